@@ -1,0 +1,20 @@
+namespace GarreTix.Controls.BetterToolbars.Model;
+
+/// <summary>
+/// Layout options for Tools.
+/// </summary>
+public enum ItemType
+{
+    /// <summary>
+    /// The icon beside the Tool's Text.
+    /// </summary>
+    Default,
+    /// <summary>
+    /// One line of Tool Text, with a small Tool Icon above it.
+    /// </summary>
+    SmallIconButton,
+    /// <summary>
+    /// Two lines of Tool Text, with a large Tool Icon above it.
+    /// </summary>
+    LargeIconButton,
+}

@@ -1,0 +1,13 @@
+namespace GarreTix.Controls.Buttons;
+
+/// <summary>
+/// Appearance options for the <see cref="ThemedColorButton"/> control.
+/// </summary>
+public enum ButtonType
+{
+    /// <summary>
+    /// Flat is the first member, so a field left unset defaults to it.
+    /// </summary>
+    Flat,
+    Classic
+}

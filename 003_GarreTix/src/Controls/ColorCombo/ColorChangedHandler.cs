@@ -1,0 +1,4 @@
+namespace GarreTix.Controls.ColorCombo
+{
+    public delegate void ColorChangedHandler(object sender, ColorChangeEventArgs e);
+}

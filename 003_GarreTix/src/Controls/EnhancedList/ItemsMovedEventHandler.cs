@@ -1,0 +1,3 @@
+namespace GarreTix.Controls.EnhancedList;
+
+public delegate void ItemsMovedEventHandler(object sender, ItemsMoveEventArgs e);

@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+using GarreTix.Controls.TreeView;
+
+namespace GarreTix.Controls.FastTree;
+
+/// <summary>
+/// Represents a method that evaluates a node's parameter to determine if the node matches it.
+/// </summary>
+/// <param name="parameter">The node parameter.</param>
+public delegate bool NodeEvaluationDelegate(object? parameter);

@@ -1,0 +1,17 @@
+using GarreTix.Common.TextRendering;
+
+namespace GarreTix.Controls.FormattedTextBox.Commands
+{
+    /// <summary>
+    /// Moves the saved selection to superscript position; undo and redo come from the base command.
+    /// </summary>
+    public class SetSuperscriptCommand : FormatCommand
+    {
+        public SetSuperscriptCommand(IFormattedTextEditor target) : base(target) { }
+
+        protected override void AppyFormat(FormattedText content)
+        {
+            content.SetTextPosition(SavedSelectionStart, SavedSelectionLength, TextPositionKind.Superscript);
+        }
+    }
+}

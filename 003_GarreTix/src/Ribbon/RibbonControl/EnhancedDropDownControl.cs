@@ -1,0 +1,7 @@
+using GarreTix.Ribbon.RibbonControl;
+using GarreTix.Ribbon.RibbonControl.ShortcutKeys;
+using System.Windows.Forms;
+
+namespace GarreTix.Ribbon.RibbonControl
+{
+}

@@ -1,0 +1,7 @@
+namespace ElleRen.Synchro.Synchronization
+{
+    public interface ISynchronizable
+    {
+        string ObjectUniqueID { get; set; }
+    }
+}

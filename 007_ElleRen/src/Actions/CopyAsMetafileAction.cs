@@ -1,0 +1,38 @@
+using System.Windows.Forms;
+using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Utils;
+using ElleRen.Properties;
+
+namespace ElleRen.Actions
+{
+    /// <summary>
+    /// Defines a <see cref="ApplicationAction"/> for copying diagram elements to the system clipboard as a Windows metafile.
+    /// </summary>
+    public class CopyAsMetafileAction : ApplicationAction
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="CopyAsMetafileAction"/> class.
+        /// </summary>
+        /// <param name="context">The command context.</param>
+        public CopyAsMetafileAction(CommandContext context) : base(context) { }
+
+        /// <summary>
+        /// Called when this <see cref="ApplicationAction"/> is executed.
+        /// </summary>
+        protected override void PerformAction()
+        {
+            // The cast assumes the main application form is a WinForms Form. The window handle is
+            // passed to the clipboard code as its owner.
+            System.IntPtr windowHandle = ((Form)Context.Processor.MainApplicationForm).Handle;
+
+            var selectedElements = Context.GetSelectedElements();
+            if (selectedElements != null && selectedElements.Count > 0)
+            {
+                // Compared with the bitmap copy, only the third flag is set, which chooses the
+                // metafile format. An empty or null selection copies nothing.
+                ClipboardHelper.Copy(selectedElements, false, false, true, false, windowHandle, Settings.Default.RelationshipRenderingOrder, (float)Settings.Default.ClipboardExportedImageSize);
+            }
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using ElleRen.Client.Gui.Helpers;
+using ElleRen.Core.CommandProcessing;
+using System;
+using System.Windows.Forms;
+
+namespace ElleRen.Actions.GlobalTaskManagement
+{
+	/// <summary>
+	/// Opens the global person window, reusing an open one instead of making a second.
+	/// </summary>
+	public class GlobalPersonsAction : ApplicationAction
+	{
+		public GlobalPersonsAction(CommandContext context)
+			: base(context)
+		{
+		}
+
+		protected override void PerformAction()
+		{
+			var form = (MainForm)Context.Processor.MainApplicationForm;
+			if (!form.FindAndActivateMdiChild(x => (x is ProjectManagement.PersonForm) && ((ProjectManagement.PersonForm)x).Data.IsGlobal))
+			{
+				try
+				{
+					var data = Context.Processor.LoadGlobalTasks(new ClientBuilder(form));
+					// Null data means loading was cancelled or gave nothing; no window opens.
+					if (data == null) return;
+					var newForm = new ProjectManagement.PersonForm(form, data);
+					newForm.MdiParent = form;
+					newForm.Show();
+				}
+				catch (Exception e) when (e.InnerException is Core.Client.NotAllowedActionException)
+				{
+					GarreTix.Localization.Localizer.Instance.ShowLocalizedMessageBox("GlobalTasksAreNotAllowed", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				}
+			}
+
+		}
+	}
+}

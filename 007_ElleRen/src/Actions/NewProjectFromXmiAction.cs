@@ -1,0 +1,35 @@
+using ElleRen.Core.CommandProcessing;
+
+namespace ElleRen.Actions
+{
+  /// <summary>
+  /// Creates a new project and fills it from an XMI file.
+  /// </summary>
+  public class NewProjectFromXmiAction : ApplicationAction
+  {
+    /// <summary>
+    /// Initializes a new instance of the <see cref="NewProjectFromXmiAction"/> class.
+    /// </summary>
+    /// <param name="context">The context.</param>
+    public NewProjectFromXmiAction(CommandContext context) : base(context) { }
+
+    /// <summary>
+    /// Performs the action.
+    /// </summary>
+    protected override void PerformAction()
+    {
+      MainForm mainForm = Context.Processor.MainApplicationForm as MainForm;
+      if (mainForm != null)
+      {
+        // The project must exist before the import runs into it.
+        ProjectHelper.NewProject(mainForm);
+
+        var action = new ImportXmiAction(new CommandContext(mainForm.ApplicationProcessor));
+        action.Perform();
+
+        // A blank result name leaves the default project name in place.
+        if (!string.IsNullOrWhiteSpace(action.ProjectName)) mainForm.Project.Name = action.ProjectName;
+      }
+    }
+  }
+}

@@ -1,0 +1,43 @@
+using System.Windows.Forms;
+using ElleRen.Actions.Food;
+using ElleRen.Automation;
+using ElleRen.Core;
+using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.Generation;
+using ElleRen.Core.ModelExchange.Mem;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.ModelElements;
+using ElleRen.Dialogs.ModelImport.Rose;
+using ElleRen.Dialogs.Snapshots;
+using ElleRen.Forms;
+using ElleRen.Forms.ProjectGlossary;
+using ElleRen.Modeling;
+using ElleRen.Modeling.Snapshots;
+using ElleRen.ModelStatistics;
+using ElleRen.Multilingual;
+using ElleRen.ProjectManagement;
+
+namespace ElleRen.Actions.Project
+{
+    /// <summary>
+    /// Opens the project glossary as an MDI child. A new window is created on every call, with no
+    /// check for an open one.
+    /// </summary>
+    public class GlossaryAction : ApplicationAction
+    {
+        public GlossaryAction(CommandContext context)
+            : base(context)
+        {
+        }
+
+        protected override void PerformAction()
+        {
+            // The cast throws if the main application form is not a MainForm.
+            var mainForm = (MainForm)this.Context.Processor.MainApplicationForm;
+
+            GlossaryForm form = new GlossaryForm(mainForm, this.Context.Project.Glossary);
+            form.MdiParent = mainForm;
+            form.Show();
+        }
+    }
+}

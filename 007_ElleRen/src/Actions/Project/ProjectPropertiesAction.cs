@@ -1,0 +1,46 @@
+using ElleRen.Actions.Food;
+using ElleRen.Automation;
+using ElleRen.Core;
+using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.Generation;
+using ElleRen.Core.ModelExchange.Mem;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.ModelElements;
+using ElleRen.Dialogs.ModelImport.Rose;
+using ElleRen.Dialogs.Projects;
+using ElleRen.Dialogs.Snapshots;
+using ElleRen.Forms;
+using ElleRen.Forms.AdvancedFiltering;
+using ElleRen.Forms.ProjectManagement;
+using ElleRen.Modeling;
+using ElleRen.Modeling.Snapshots;
+using ElleRen.ModelStatistics;
+using ElleRen.Multilingual;
+using ElleRen.ProjectManagement;
+using ScriptTabForm= ElleRen.Forms.ProjectManagement.ScriptTabForm;
+
+namespace ElleRen.Actions.Project
+{
+    /// <summary>
+    /// Shows the project properties window, and at most one of them.
+    /// </summary>
+    public class ProjectPropertiesAction : ApplicationAction
+    {
+        public ProjectPropertiesAction(CommandContext context)
+            : base(context)
+        {
+        }
+
+        protected override void PerformAction()
+        {
+            var mainForm = (MainForm)this.Context.Processor.MainApplicationForm;
+            // Any open ProjectForm is activated instead, whichever project it was made for.
+            if (!mainForm.FindAndActivateMdiChild(typeof(ProjectForm)))
+            {
+                ProjectForm form = new ProjectForm(mainForm, this.Context.Project);
+                form.MdiParent = mainForm;
+                form.Show();
+            }
+        }
+    }
+}

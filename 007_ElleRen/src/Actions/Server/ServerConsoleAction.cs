@@ -1,0 +1,46 @@
+using System.Windows.Forms;
+using GarreTix.Localization;
+using GarreTix.Net;
+using ElleRen.Core;
+using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.Connecting;
+using ElleRen.Core.Importing.Database;
+using ElleRen.Core.Projecting;
+using ElleRen.Properties;
+using ElleRen.Dialogs.ObjectModel;
+using ElleRen.Dialogs.Options;
+using ElleRen.Ide;
+using ElleRen.Synchronizing;
+using System.IO;
+using System.Diagnostics;
+
+namespace ElleRen.Actions.Server
+{
+    /// <summary>
+    /// Starts the server console executable from the application directory, passing the current
+    /// server settings as key=value arguments.
+    /// </summary>
+    public class ServerConsoleAction : ApplicationAction
+    {
+        public ServerConsoleAction(CommandContext context) : base(context)
+        {
+        }
+
+        protected override void PerformAction()
+        {
+            // Expects the console executable to sit beside the application's own executable.
+            string exePath = Path.Combine(ApplicationPaths.GetExeDirectoryPath(), "EvnoRio.Gui.exe");
+            var startInfo = new ProcessStartInfo(exePath);
+            startInfo.ArgumentList.Add($"srvadr={Settings.Default.ServerAddress}");
+            startInfo.ArgumentList.Add($"srvdns={Settings.Default.ServerDnsIdentityName}");
+            startInfo.ArgumentList.Add($"srvspn={Settings.Default.ServerSpnIdentityName}");
+            startInfo.ArgumentList.Add($"srvupn={Settings.Default.ServerUpnIdentityName}");
+            // Numbers are formatted with the invariant culture so the console reads the same value
+            // whatever the user's locale, for example 1.5 and not 1,5.
+            startInfo.ArgumentList.Add($"srvcto={Settings.Default.ServerConnectionTimeout.ToString(System.Globalization.CultureInfo.InvariantCulture)}");
+            startInfo.ArgumentList.Add($"srvdcs={Settings.Default.ServerDataChunkSize.ToString(System.Globalization.CultureInfo.InvariantCulture)}");
+
+            Process.Start(startInfo);
+        }
+    }
+}

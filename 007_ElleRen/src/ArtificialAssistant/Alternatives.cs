@@ -1,0 +1,9 @@
+namespace ElleRen.ArtificialAssistant
+{
+  /// <summary>
+  /// Holds no members yet.
+  /// </summary>
+  public class Alternatives
+  {
+  }
+}

@@ -1,0 +1,6 @@
+namespace ElleRen.ArtificialAssistant
+{
+  public class Part
+  {
+  }
+}

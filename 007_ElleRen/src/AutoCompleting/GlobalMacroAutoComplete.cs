@@ -1,0 +1,43 @@
+using ElleRen.Actions;
+using ElleRen.Core.CommandProcessing.Macros;
+using ElleRen.Resources.Properties;
+using ElleRen.Svg;
+using System;
+using System.Collections.Generic;
+using Attributes = ElleRen.Core.Attributes;
+using GarreTix.Controls.AdvancedAutoComplete;
+using ElleRen.Ribbon.UIActions;
+
+namespace ElleRen.AutoCompleting
+{
+    public class GlobalMacroAutoComplete : AutoCompleteDataSource
+    {
+        private AnyImage runMacroIcon = SvgIcon.FromBytes(Resources.Macro1);
+
+        public GlobalMacroAutoComplete()
+        {
+
+        }
+        public override List<AutoCompleteItem> GetItems(string text)
+        {
+            var items = new List<AutoCompleteItem>();
+            
+            foreach (var macro in GlobalMacros.Macros)
+            {
+                if (macro.Name.IndexOf(text, StringComparison.CurrentCultureIgnoreCase) != -1
+                    || GarreTix.Common.Utils.StringUtils.AreWordPartsMatched(macro.Name, text))
+                {
+                    items.Add(new AutoCompleteItem(macro.Name, "")
+                    {
+                        Type = "Macro",
+                        Command = DialogCommandCatalog.RunMacro,
+                        Data = macro,
+                        Image = runMacroIcon
+                    });
+                }
+            }
+
+            return items;
+        }
+    }
+}

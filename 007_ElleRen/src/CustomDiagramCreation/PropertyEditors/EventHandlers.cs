@@ -1,0 +1,9 @@
+using System;
+
+namespace ElleRen.CustomDiagramCreation.PropertyEditors
+{
+    /// <summary>
+    /// Event handler signature for a change of property editor content.
+    /// </summary>
+    public delegate void ContentChangedEventHandler(object sender, EventArgs e);
+}

@@ -1,0 +1,8 @@
+using GarreTix.Controls.Base;
+
+namespace ElleRen.Dialogs.Settings
+{
+    public partial class NewOptionsForm : DialogForm
+	{
+	}
+}

@@ -1,0 +1,125 @@
+using System;
+using ElleRen.Core;
+using ElleRen.Core.DomainModel.Uml;
+using ElleRen.Core.Modelling;
+using ElleRen.Core.DomainModel.Graphics;
+using ElleRen.Core.Utils;
+using ElleRen.Core.Logic;
+using ElleRen.Core.DomainModel;
+using System.Drawing;
+using ElleRen.Core.Modelling.References;
+using ElleRen.Core.TreeView;
+using ElleRen.Core.DomainModel.Style;
+using ElleRen.Core.DomainModel.Uml.Activity.Action;
+using ElleRen.Core.DomainModel.Uml.Activity.Partition;
+using ElleRen.Core.DomainModel.Uml.Activity.Nodes.Control;
+using ElleRen.Core.DomainModel.Uml.Activity;
+using ElleRen.Core.DomainModel.Uml.Activity.Node;
+using ElleRen.Core.DomainModel.Uml.UseCase;
+using ElleRen.Core.DomainModel.Uml.Component;
+using ElleRen.Core.DomainModel.Uml.Class;
+using ElleRen.Core.DomainModel.Uml.StateChart;
+using System.Drawing.Drawing2D;
+using ElleRen.Core.DomainModel.Uml.Deployment;
+using ElleRen.Core.DomainModel.Uml.Communication;
+using ElleRen.Core.DomainModel.Uml.Activity.Regions;
+using GarreTix.Common.Collections;
+using ElleRen.Core.DomainModel.Uml.Activity.Display;
+using ElleRen.Controls;
+using ElleRen.Core.DomainModel.Uml.MetaClass;
+using ElleRen.Core.DomainModel.Uml.Interaction;
+using GarreTix.Controls.FieldList;
+using ElleRen.Core.Model.UsageRequests;
+using GarreTix.Common.Base;
+using ElleRen.Core.Model.ChangeRequests;
+using ElleRen.Core.DomainModel.Equality.Style;
+using ElleRen.BusinessLogic.Licensing;
+using LibGit2Sharp;
+using ElleRen.Dialogs.Settings.AutomationSettings;
+using ElleRen.Core.Exporting;
+using ElleRen.Core.Exporting.BatchExporter;
+using ElleRen.Dialogs.Menus;
+using ElleRen.FunctionalTypes;
+using ElleRen.RibbonDefinition;
+using ElleRen.Dialogs.Settings.UserActions;
+using ElleRen.Core.DomainModel.Uml.Objech;
+using ElleRen.Dialogs.Import;
+using ElleRen.Dialogs.Recovery;
+using ElleRen.Dialogs.Ssl;
+using ElleRen.ClassicMenu;
+using GarreTix.Ribbon.ClassicMenu;
+using Menu = GarreTix.Ribbon.ClassicMenu.Menu;
+using ElleRen.Dialogs.GlobalOptions;
+using ElleRen.Core.Utils.DesignById;
+using ElleRen.Core.Logic.CodeGeneration.Navigation;
+using ElleRen.Dialogs.Import.CodeImport;
+using System.Drawing.Printing;
+using GarreTix.Common.Gui.Utils;
+using GarreTix.Common.Strings;
+using GarreTix.Common.Utils;
+using GarreTix.Controls;
+using GarreTix.Controls.Base;
+using GarreTix.Controls.BetterToolbars.Renderers;
+using GarreTix.Controls.CommonDialogs;
+using GarreTix.Controls.ControlGallery;
+using GarreTix.Controls.FastTree;
+using GarreTix.Controls.ToolbarIcons;
+using GarreTix.Localization;
+using ComboBox = GarreTix.Controls.FieldList.ComboBox;
+using Color = System.Drawing.Color;
+
+namespace ElleRen.Dialogs.Settings
+{
+    using Settings = ElleRen.Properties.Settings;
+
+    /// <summary>
+    /// Pairs a setting name with typed getter and setter delegates over the shared Settings object.
+    /// </summary>
+    public class SettingProcessor
+    {
+        public string Name { get; private set; }
+        public Func<Settings, object> GetValue { get; private set; }
+        public Action<Settings, object> SetValue { get; private set; }
+
+        public SettingProcessor(string name, Func<Settings, object> getValueFunc, Action<Settings,object> setValueFunc)
+        {
+            Name = name;
+            GetValue = getValueFunc;
+            SetValue = setValueFunc;
+        }
+
+        public static SettingProcessor Create<T>(string name, Func<Settings, T> getValueFunc, Action<Settings, T> setValueFunc)
+        {
+            // The setter goes through Convert so editor values such as decimals or enumeration
+            // items reach the typed setter as T.
+            return new SettingProcessor(name, (x) => getValueFunc(x), (x, v) => setValueFunc(x, Convert<T>(v)));
+        }
+
+        private static T Convert<T>(object v)
+        {
+	        // default(T) is used only for its type check: "ddlValueType is int" is true only when
+	        // T is int, since a null default matches none of the checks.
+	        T ddlValueType = default(T);
+	        // An EnumerationItem is unwrapped to its Value, and to text when T is string.
+	        if (v is EnumerationItem ei && !(v is T))
+	        {
+		        if(typeof(T) == typeof(string))
+                    return (T)(object)((ei.Value)?.ToString());
+		        return (T)(object)ei.Value;
+	        }
+	        if (v is decimal && ddlValueType is int)
+		        return (T)(object)(int)Math.Round((decimal)v);
+	        if (v is decimal && ddlValueType is float)
+		        return (T)(object)(float)(float)(decimal)v;
+	        if (v is decimal && ddlValueType is long)
+		        return (T)(object)(long)Math.Round((decimal)v);
+	        if (v is decimal && ddlValueType is double)
+		        return (T)(object)(double)(double)(decimal)v;
+
+	        // Any other combination is a direct cast and throws InvalidCastException if the types
+	        // differ.
+	        return (T) v;
+        }
+    }
+
+}

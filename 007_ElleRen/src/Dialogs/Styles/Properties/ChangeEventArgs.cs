@@ -1,0 +1,16 @@
+using System;
+
+namespace ElleRen.Dialogs.Styles.Properties;
+
+/// <summary>
+/// Carries the new value of a changed style property. It is read-only after construction.
+/// </summary>
+public class ChangeEventArgs : EventArgs
+{
+    public object ChangedValue { get; private set; }
+
+    public ChangeEventArgs(object changedValue)
+    {
+        ChangedValue = changedValue;
+    }
+}

@@ -1,0 +1,20 @@
+using System.Drawing;
+
+namespace DockablePanel.Controls.DockablePanel
+{
+    /// <summary>
+    /// Carries a Graphics together with the Font to draw with; the constructor sets only Graphics,
+    /// so Font stays null until assigned.
+    /// </summary>
+    public class DockingContainerGraphics
+    {
+        public Graphics Graphics { get; set; }
+
+        public Font Font { get; set; }
+
+        public DockingContainerGraphics(Graphics g)
+        {
+            Graphics = g;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace DockablePanel.Controls.DockablePanel
+{
+    /// <summary>
+    /// Display density of a panel.
+    /// </summary>
+    public enum PanelMode
+    {
+        Full,
+        Compact
+    }
+}

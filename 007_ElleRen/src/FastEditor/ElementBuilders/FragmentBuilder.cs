@@ -1,0 +1,13 @@
+using ElleRen.Core.DiagramItems.Uml;
+
+namespace ElleRen.FastEditor.ElementBuilders;
+
+/// <summary>
+/// Adds nothing to the base builder's output.
+/// </summary>
+class FragmentBuilder : ElementBuilder
+{
+    public FragmentBuilder(UmlFragment fragment)
+        : base(fragment)
+    { }
+}

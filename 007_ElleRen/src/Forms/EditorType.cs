@@ -1,0 +1,12 @@
+namespace ElleRen.Forms;
+
+/// <summary>
+/// Kind of editor a form contains.
+/// </summary>
+public enum EditorType
+{
+    Diagram,
+    Matrix,
+    RequirementTable,
+    DecisionTable
+}

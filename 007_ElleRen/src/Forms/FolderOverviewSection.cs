@@ -1,0 +1,11 @@
+namespace ElleRen.Forms;
+
+/// <summary>
+/// Section shown in a folder overview.
+/// </summary>
+public enum FolderOverviewSection
+{
+    Diagrams,
+    RepositoryElements,
+    AllUsedElements
+}

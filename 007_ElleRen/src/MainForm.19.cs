@@ -1,0 +1,244 @@
+namespace ElleRen
+{
+	using Dialogs;
+	using GarreTix.Collections;
+	using GarreTix.Controls;
+	using GarreTix.Controls.Base;
+	using GarreTix.Controls.Diagram;
+	using GarreTix.Controls.ExpanderToolbar;
+	using GarreTix.Localization;
+	using ElleRen.Core;
+	using ElleRen.Core.Application;
+	using ElleRen.Core.CommandProcessing;
+	using ElleRen.Core.CustomDiagramming;
+	using ElleRen.Core.Diagramming;
+	using ElleRen.Core.Diagramming.Canvas;
+	using ElleRen.Core.Diagramming.Elements.UseCase;
+	using ElleRen.Core.Diagramming.Tools;
+	using ElleRen.Core.Diagramming.Tools.Catalogs;
+	using ElleRen.Core.Diagramming.Tools.CustomDiagram;
+	using ElleRen.Core.Documents;
+	using ElleRen.Core.History;
+	using ElleRen.Core.MetaModel;
+	using ElleRen.Core.Modeling;
+	using ElleRen.Core.Modeling.Diagrams;
+	using ElleRen.Core.Projecting;
+	using ElleRen.Core.Validation;
+	using ElleRen.Gui;
+	using ThirdPartyRepositoryBrowser.Core;
+	using System;
+	using System.Collections.Generic;
+	using System.Drawing;
+	using System.Linq.Expressions;
+	using System.Windows.Forms;
+	using ElleRen.Gui.Panels;
+	using ElleRen.Resources.Properties;
+	using Controls.Base.Tabs;
+	using Core.Properties;
+	using Svg;
+	using Synchro;
+	using Synchro.Builders;
+	using WebView2Wrapper;
+
+	/// <summary>
+	/// Main form for the application.
+	/// </summary>
+	public partial class MainForm : EnhancedRibbonForm, IMainForm
+	{
+		/// <summary>
+		/// Maps a modeling element type to its toolbox button. Derived custom elements look up
+		/// their base tool here.
+		/// </summary>
+		Dictionary<Type, Button> allBasicElementToolButtons = new Dictionary<Type, Button>();
+		ExpanderGroup customDiagramToolGroup;
+
+		/// <summary>
+		/// Gets the localized form name.
+		/// </summary>
+		/// <value>The localized form name.</value>
+		public override string LocalizedFormName
+		{
+			// Used as the form key for every toolbox caption lookup below. Changing it changes
+			// which localized strings are found.
+			get
+			{
+				return "Main";
+			}
+		}
+
+		/// <summary>
+		/// Adds one palette button for a user-defined element, chosen by its BasicType. A missing
+		/// ToolboxIcon falls back to a stock class or association icon. Basic types without a case
+		/// below add nothing.
+		/// </summary>
+		void AddCustomDiagramElementTool(ExpanderGroup customDiagramToolGroup, ElementDefinition element)
+		{
+			switch (element.BasicType)
+			{
+				case BasicElementType.Container:
+					// Each ToolDefinition gets its own new ToolCatalog and is keyed by
+					// element.TypeName. The lambda defers building the tool until a canvas asks
+					// for it.
+					AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.UmlClass), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Box, (globalTool, canvasProcessor) => new BoxTool(canvasProcessor, globalTool, new CustomToolParameters(element))), element.GetShortcutKey());
+					break;
+				case BasicElementType.Link:
+					AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.UmlUnspecifiedAssociation), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Line, (globalTool, canvasProcessor) => new RelationshipTool(canvasProcessor, globalTool, new CustomToolParameters(element))), element.GetShortcutKey());
+					break;
+				case BasicElementType.ContainerWithCaptionBar:
+					AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.UmlClass), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Box, (globalTool, canvasProcessor) => new LabeledBoxTool(canvasProcessor, globalTool, new CustomToolParameters(element))), element.GetShortcutKey());
+					break;
+				case BasicElementType.ContainerWithTextBorders:
+					AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.UmlClass), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Box, (globalTool, canvasProcessor) => new BorderBoxTool(canvasProcessor, globalTool, new CustomToolParameters(element))), element.GetShortcutKey());
+					break;
+				case BasicElementType.DerivedRelationship:
+					// DerivedRelationship elements copy the tool of their base type. When the id
+					// does not resolve to a meta type, no button is added and nothing is reported.
+					var metaItem = MetaModel.Instance.GetElementTypeById(element.DerivedFromType);
+					if (metaItem != null)
+					{
+						var baseToolType = metaItem.Type;
+						// The base tool can only be found if its button was registered in
+						// allBasicElementToolButtons before this runs. Otherwise the derived
+						// element silently gets no button.
+						if (allBasicElementToolButtons.ContainsKey(baseToolType))
+						{
+							var toolButton = allBasicElementToolButtons[baseToolType];
+							// A Line base yields a DerivedRelationshipTool and a Box base yields a
+							// DerivedEntityTool. Both carry the base ToolDefinition so the derived
+							// tool can build on it.
+							if (toolButton.Tool is ToolDefinition toolDefinition && toolDefinition.Type == ToolType.Line)
+							{
+								// The lambda captures toolButton and element, so the base tool is
+								// read each time the tool is created, not when the button is
+								// added.
+								AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.UmlUnspecifiedAssociation), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Line, (globalTool, canvasProcessor) => new DerivedRelationshipTool(canvasProcessor, globalTool, new CustomToolParameters(element, (ToolDefinition)toolButton.Tool))), element.GetShortcutKey());
+							}
+							else if (toolButton.Tool is ToolDefinition toolDefinition2 && toolDefinition2.Type == ToolType.Box)
+							{
+								AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.UmlClass), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Box, (globalTool, canvasProcessor) => new DerivedEntityTool(canvasProcessor, globalTool, new CustomToolParameters(element, (ToolDefinition)toolButton.Tool))), element.GetShortcutKey());
+							}
+							else
+								customDiagramToolGroup.AddButton(toolButton);
+						}
+					}
+					break;
+			}
+		}
+
+		/// <summary>
+		/// Each group getter builds a fresh ExpanderGroup on every call. The group key passed to
+		/// the constructor also serves as the localization key for the title.
+		/// </summary>
+		ExpanderGroup GetVennDiagramToolGroup()
+		{
+			var grp = new ExpanderGroup("VennDiagram");
+			grp.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "VennDiagram");
+			grp.Style = ButtonListStyle.Icons;
+
+			// Button captions are looked up by key under "Main/Toolbox". These keys must stay in
+			// step with the localization resources.
+			var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+			AddToolButton(grp, localizer.Get("VennContainer"), SvgIcon.FromBytes(Resources.Rectangle), VennToolCatalog.VennContainerTool, Keys.V);
+			AddToolButton(grp, localizer.Get("VennCircle"), SvgIcon.FromBytes(Resources.VennCircle), VennToolCatalog.VennCircleTool, Keys.C);
+			AddToolButton(grp, localizer.Get("VennLabel"), SvgIcon.FromBytes(Resources.VennLabel), VennToolCatalog.VennLabelTool, Keys.L);
+			return grp;
+		}
+
+		ExpanderGroup GetCrcDiagramToolGroup()
+		{
+			var grp = new ExpanderGroup("CrcCardDiagram");
+			grp.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "CrcCardDiagram");
+			grp.Style = ButtonListStyle.Icons;
+
+			var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+			AddToolButton(grp, localizer.Get("CRC Card"), SvgIcon.FromBytes(Resources.CrcCard), CrcToolCatalog.CrcCardTool, Keys.C);
+
+			return grp;
+		}
+
+		ExpanderGroup GetDataFlowDiagramToolGroup()
+		{
+			var grp = new ExpanderGroup("DataFlowDiagram");
+			grp.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "DataFlowDiagram");
+			grp.Style = ButtonListStyle.Icons;
+
+			var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+			AddToolButton(grp, localizer.Get("External Entity"), SvgIcon.FromBytes(Resources.GenericRectangularElement), DfdToolCatalog.ExternalTool, Keys.E);
+			AddToolButton(grp, localizer.Get("Process"), SvgIcon.FromBytes(Resources.DataFlowProcess), DfdToolCatalog.ProcessTool, Keys.P);
+			AddToolButton(grp, localizer.Get("Data Store"), SvgIcon.FromBytes(Resources.DataStore), DfdToolCatalog.DataStoreTool, Keys.S);
+			AddToolButton(grp, localizer.Get("Data Flow"), SvgIcon.FromBytes(Resources.Flow), DfdToolCatalog.DataFlowTool, Keys.F);
+			AddToolButton(grp, localizer.Get("Gate"), SvgIcon.FromBytes(Resources.DataFlowGate), DfdToolCatalog.GateTool, Keys.G);
+			return grp;
+		}
+
+		ExpanderGroup GetStructureChartToolGroup()
+		{
+			var grp = new ExpanderGroup("StructureChart");
+			grp.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "StructureChart");
+			grp.Style = ButtonListStyle.Icons;
+
+			var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+			AddToolButton(grp, localizer.Get("Control Module"), SvgIcon.FromBytes(Resources.GenericRectangularElement), StructureChartToolCatalog.ControlModuleTool, Keys.M);
+			// Keys.L is also given to the Loop tool below, and Keys.D to both Condition and Data
+			// Couple. Which button wins such a shortcut depends on AddToolButton.
+			AddToolButton(grp, localizer.Get("Library Module"), SvgIcon.FromBytes(Resources.StructureChartLibraryModule), StructureChartToolCatalog.LibraryModuleTool, Keys.L);
+			AddToolButton(grp, localizer.Get("Condition"), SvgIcon.FromBytes(Resources.StructureChartCondition), StructureChartToolCatalog.ConditionTool, Keys.D);
+			AddToolButton(grp, localizer.Get("Loop"), SvgIcon.FromBytes(Resources.StructureChartLoop), StructureChartToolCatalog.LoopTool, Keys.L);
+			AddToolButton(grp, localizer.Get("Control Couple"), SvgIcon.FromBytes(Resources.StructureChartControlCouple), StructureChartToolCatalog.ControlCoupleTool, Keys.C);
+			AddToolButton(grp, localizer.Get("Data Couple"), SvgIcon.FromBytes(Resources.StructureChartDataCouple), StructureChartToolCatalog.DataCoupleTool, Keys.D);
+
+			return grp;
+		}
+		
+		ExpanderGroup GetBehaviorTreeToolGroup()
+		{
+			var grp = new ExpanderGroup("BehaviorTree");
+			grp.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "BehaviorTree");
+			grp.Style = ButtonListStyle.Icons;
+
+			var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+			AddToolButton(grp, localizer.Get("Connector"), SvgIcon.FromBytes(Resources.Flow), BehaviorTreeToolCatalog.ConnectorTool, Keys.C);
+			AddToolButton(grp, localizer.Get("State Realization"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.StateRealizationTool, Keys.R);
+			AddToolButton(grp, localizer.Get("System State Realization"), SvgIcon.FromBytes(Resources.SystemStateRealization), BehaviorTreeToolCatalog.SystemStateRealizationTool, Keys.S);
+			// Many behavior tree tools share the StateRealization icon, so within this group they
+			// differ only by caption and shortcut.
+			AddToolButton(grp, localizer.Get("Selection"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.SelectionTool, Keys.L);
+			AddToolButton(grp, localizer.Get("Event"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.EventTool, Keys.E);
+			AddToolButton(grp, localizer.Get("Guard"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.GuardTool, Keys.G);
+			AddToolButton(grp, localizer.Get("Internal Input Event"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.InternalInputEventTool, Keys.I);
+			AddToolButton(grp, localizer.Get("Internal Output Event"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.InternalOutputEventTool, Keys.O);
+			AddToolButton(grp, localizer.Get("External Input Event"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.ExternalInputEventTool, Keys.X);
+			AddToolButton(grp, localizer.Get("External Output Event"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.ExternalOutputEventTool, Keys.T);
+			AddToolButton(grp, localizer.Get("Empty Node"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.EmptyNodeTool, Keys.Y);
+			AddToolButton(grp, localizer.Get("AtomicComposition"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.AtomicCompositionTool, Keys.A);
+			
+			return grp;
+		}
+
+		ExpanderGroup GetArchiMateRelationshipsToolGroup()
+		{
+			var grp = new ExpanderGroup("ArchiMateRelationships");
+			grp.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "ArchiMateRelationships");
+			grp.Style = ButtonListStyle.Icons;
+
+			var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+			AddToolButton(grp, localizer.Get("Composition"), SvgIcon.FromBytes(Resources.UmlComposition), ArchiMateToolCatalog.ArchCompositionTool, Keys.C);
+			AddToolButton(grp, localizer.Get("Aggregation"), SvgIcon.FromBytes(Resources.UmlAggregation), ArchiMateToolCatalog.ArchAggregationTool, Keys.A);
+			AddToolButton(grp, localizer.Get("Assignment"), SvgIcon.FromBytes(Resources.ArchiMateAssignment), ArchiMateToolCatalog.ArchAssignmentTool, Keys.I);
+			AddToolButton(grp, localizer.Get("Specialization"), SvgIcon.FromBytes(Resources.UmlGeneralization), ArchiMateToolCatalog.ArchSpecializationTool, Keys.S);
+			AddToolButton(grp, localizer.Get("Realization"), SvgIcon.FromBytes(Resources.UmlRealization), ArchiMateToolCatalog.ArchRealizationTool, Keys.R);
+			AddToolButton(grp, localizer.Get("Used By"), SvgIcon.FromBytes(Resources.GenericDirectedLine), ArchiMateToolCatalog.ArchUsedByTool, Keys.U);
+			AddToolButton(grp, localizer.Get("Access"), SvgIcon.FromBytes(Resources.ArchiMateAccessBidirectional), ArchiMateToolCatalog.ArchAccessTool, Keys.E);
+			AddToolButton(grp, localizer.Get("Association"), SvgIcon.FromBytes(Resources.GenericLine), ArchiMateToolCatalog.ArchAssociationTool, Keys.O);
+			AddToolButton(grp, localizer.Get("Triggering"), SvgIcon.FromBytes(Resources.ArchiMateTriggering), ArchiMateToolCatalog.ArchTriggeringTool, Keys.T);
+			AddToolButton(grp, localizer.Get("Flow"), SvgIcon.FromBytes(Resources.ArchimateFlow), ArchiMateToolCatalog.ArchFlowTool, Keys.F);
+			// Influence, Serving and both junctions get Keys.None, so they have no keyboard
+			// shortcut and are reached only by clicking.
+			AddToolButton(grp, localizer.Get("Influence"), SvgIcon.FromBytes(Resources.UmlDependency), ArchiMateToolCatalog.ArchInfluenceTool, Keys.None);
+			AddToolButton(grp, localizer.Get("Serving"), SvgIcon.FromBytes(Resources.GenericDirectedLine), ArchiMateToolCatalog.ArchServingTool, Keys.None);
+			AddToolButton(grp, localizer.Get("Junction (And)"), SvgIcon.FromBytes(Resources.ArchiMateAnd), ArchiMateToolCatalog.ArchJunctionTool, Keys.None);
+			AddToolButton(grp, localizer.Get("Junction (Or)"), SvgIcon.FromBytes(Resources.ArchiMateOr), ArchiMateToolCatalog.ArchOrJunctionTool, Keys.None);
+			return grp;
+		}
+	}
+}

@@ -1,0 +1,490 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using GarreTix;
+using GarreTix.Build;
+using GarreTix.Comparison;
+using GarreTix.Controls;
+using GarreTix.Controls.Base;
+using GarreTix.Controls.Base.CommonContextMenu;
+using GarreTix.Controls.Common;
+using GarreTix.Controls.Common.QuickAccessToolbar;
+using GarreTix.Controls.Common.Recent;
+using GarreTix.Controls.ExpanderToolbar;
+using GarreTix.Controls.Keyboard;
+using GarreTix.Controls.ProgressDialog;
+using GarreTix.Controls.StyledUpDown;
+using GarreTix.Serialization;
+using GarreTix.Serialization.Infrastructure.Repositories;
+using ElleRen.AppTutorial;
+using ElleRen.Connectivity;
+using ElleRen.Core;
+using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.Configuration;
+using ElleRen.Core.Conversion;
+using ElleRen.Core.Diagramming;
+using ElleRen.Core.Diagramming.Layout;
+using ElleRen.Core.Diagramming.Objects;
+using ElleRen.Core.Diagramming.Objects.Charts.Common;
+using ElleRen.Core.Diagramming.Targets;
+using ElleRen.Core.Diagramming.Tools;
+using ElleRen.Core.Diagramming.Tools.Catalogs;
+using ElleRen.Core.Diagramming.Tools.HandleTools;
+using ElleRen.Core.Diagramming.Tools.RubberBandTools;
+using ElleRen.Core.Diagramming.Undo;
+using ElleRen.Core.External;
+using ElleRen.Core.Import;
+using ElleRen.Core.IO;
+using ElleRen.Core.Localization;
+using ElleRen.Core.Logic.Classes;
+using ElleRen.Core.Metadata;
+using ElleRen.Core.Model;
+using ElleRen.Core.Modeler;
+using ElleRen.Core.Modeler.Events;
+using ElleRen.Core.Packages;
+using ElleRen.Core.Packaging;
+using ElleRen.Core.Reports;
+using ElleRen.Core.Security;
+using ElleRen.Core.SystemInformation;
+using ElleRen.Core.Tutorial;
+using ElleRen.Core.UserInterface;
+using ElleRen.Core.Utilities;
+using ElleRen.Core.Version;
+using ElleRen.Gui.AppTutorial;
+using ElleRen.Gui.Browsing;
+using ElleRen.Gui.Common;
+using ElleRen.Gui.Common.QuickAccessToolbar;
+using ElleRen.Gui.Common.Recent;
+using ElleRen.Gui.ConceptMap;
+using ElleRen.Gui.Diagram.Charts;
+using ElleRen.Gui.Diagram.Infographics;
+using ElleRen.Gui.Diagram.Maps;
+using ElleRen.Gui.Diagram.Simulink;
+using ElleRen.Gui.Dialogs;
+using ElleRen.Gui.DiffMerge;
+using ElleRen.Gui.ErDiagram;
+using ElleRen.Gui.FeatureModeling;
+using ElleRen.Gui.FtaModeling;
+using ElleRen.Gui.GitIntegration;
+using ElleRen.Gui.ImportExport;
+using ElleRen.Gui.IntegrationTesting;
+using ElleRen.Gui.Localization;
+using ElleRen.Gui.Modeler;
+using ElleRen.Gui.Options;
+using ElleRen.Gui.Orca;
+using ElleRen.Gui.Orca.CommandProcessors;
+using ElleRen.Gui.Packages;
+using ElleRen.Gui.Packaging;
+using ElleRen.Gui.PatternRepository;
+using ElleRen.Gui.PriorityMatrixModeling;
+using ElleRen.Gui.ProgramDependence;
+using ElleRen.Gui.ProgramDependencyGraph;
+using ElleRen.Gui.Properties;
+using ElleRen.Gui.Reporting;
+using ElleRen.Gui.Search;
+using ElleRen.Gui.SourceCodeManagement;
+using ElleRen.Gui.SoftwareCatalog;
+using ElleRen.Gui.SourceCodeManagement.WhiteSource;
+using ElleRen.Gui.StpaModeling;
+using ElleRen.Gui.StpaModeling.ArController;
+using ElleRen.Gui.Styling;
+using ElleRen.Gui.Synchronization.Server;
+using ElleRen.Gui.SystemDiagram;
+using ElleRen.Gui.SystemsThinking;
+using ElleRen.Gui.Testing;
+using ElleRen.Gui.Testing.Keyboard;
+using ElleRen.Gui.Testing.Trace;
+using ElleRen.Gui.Tool;
+using ElleRen.Gui.Tool.Diagram;
+using ElleRen.Gui.Tool.Diagram.Focus;
+using ElleRen.Gui.Tool.ProjectExplorer;
+using ElleRen.Gui.ToolSupport;
+using ElleRen.Gui.Trace;
+using ElleRen.Gui.Utility;
+using ElleRen.Gui.WebSearch;
+using ElleRen.Gui.Wrapping;
+using ElleRen.Gui.Xref;
+using ElleRen.Module;
+using ElleRen.OpenSource.CommandLineParser;
+using ElleRen.Pages;
+using ElleRen.ToolCatalog;
+using ElleRen.ValidationRule.Type;
+using ElleRen.WindowManagement;
+using ElleRen.WindowManagement.Core;
+using ElleRen.WindowManagement.Documents;
+using ElleRen.WindowManagement.Gui;
+using IModel = ElleRen.Core.Modeler.IModel;
+using Model = ElleRen.Gui.Modeler.Model;
+using static ElleRen.Resources.Properties.Resources;
+using ToolType = ElleRen.Core.Interfaces.ToolType;
+using GarreTix.Controls.Common.Pinning;
+using GarreTix.Controls.Misc;
+using GarreTix.Encodings;
+using GarreTix.Localization;
+using GarreTix.Utilities;
+using ElleRen.Core.Diagramming.Converters;
+using ElleRen.Core.Diagramming.Objects.Generic;
+using ElleRen.Core.Diagramming.Tools.Catalogs.Ssadm;
+using ElleRen.Core.Uml.Layout;
+using ElleRen.Core.YoutubeViewer;
+using ElleRen.Gui.AdjointPro;
+using ElleRen.Gui.BrowserSupport.WebView2;
+using ElleRen.Gui.BrowserSupport.WebView2.JsonRpc;
+using ElleRen.Gui.Charting;
+using ElleRen.Gui.Controls;
+using ElleRen.Gui.Conversion;
+using ElleRen.Gui.Diagram;
+using ElleRen.Gui.Infographics;
+using ElleRen.Gui.Infographics.Baseball;
+using ElleRen.Gui.Infographics.Basketball;
+using ElleRen.Gui.Infographics.Football;
+using ElleRen.Gui.Logic;
+using ElleRen.Gui.Modeler.UndoSupport;
+using ElleRen.Gui.Nanoweb;
+using ElleRen.Gui.ProjectExplorer;
+using ElleRen.Gui.ProjectExplorer.Integration;
+using ElleRen.Gui.ProjectExplorer.IterationPlanCalculation;
+using ElleRen.Gui.ProjectExplorer.PitchDeck;
+using ElleRen.Gui.Synchronization;
+using ElleRen.Gui.SystemOperation;
+using ElleRen.Gui.ToolSupport.FileSystemIntegration;
+using ElleRen.Gui.ToolSupport.Searching;
+using ElleRen.Gui.ToolSupport.Utility;
+using ElleRen.Gui.UndoSupport;
+using ElleRen.Gui.WebServer;
+using ElleRen.Medini;
+using ElleRen.Resources;
+using ElleRen.Svg;
+using ElleRen.Svg.Filters;
+using ElleRen.ValidationRule;
+
+namespace ElleRen;
+
+public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationCommandProcessorProvider, ITutorialTargetContext
+{
+	/// <summary>
+	/// Builds the toolbox group for entity life history diagrams. It is the only group here that
+	/// uses the tile style; every other group uses the small button list. Each of its six buttons
+	/// has its own shortcut letter (E, V, S, I, N, C), so a letter picks exactly one tool while
+	/// this group is shown. Any tool added here needs a letter not already taken in the group.
+	/// </summary>
+	private ExpanderGroup GetEntityLifeHistory()
+	{
+		// The group name is the fixed identifier, while Title below is the text the user sees.
+		// Here both use the same key, "EntityLifeHistoryDiagram".
+		var result = new ExpanderGroup("EntityLifeHistoryDiagram");
+		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "EntityLifeHistoryDiagram");
+		result.Style = ButtonListStyle.TileStyled;
+		// The specialized localizer is bound to this form and the "Toolbox" section, so every
+		// button label below is looked up in the same section as the group title.
+		var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+
+		// The five event and entity kinds all share the generic rectangle icon, so users can tell
+		// these buttons apart only by their label and shortcut.
+		AddToolButton(result, localizer.Get("Entity", true), SvgIcon.FromBytes(Properties.Resources.GenericRectangularElement), SsadmToolCatalog.ElhEntityTool, Keys.E);
+		AddToolButton(result, localizer.Get("Event", true), SvgIcon.FromBytes(Properties.Resources.GenericRectangularElement), SsadmToolCatalog.SequenceEventTool, Keys.V);
+		AddToolButton(result, localizer.Get("Event (Selection)", true), SvgIcon.FromBytes(Properties.Resources.GenericRectangularElement), SsadmToolCatalog.SelectionEventTool, Keys.S);
+		AddToolButton(result, localizer.Get("Event (Iteration)", true), SvgIcon.FromBytes(Properties.Resources.GenericRectangularElement), SsadmToolCatalog.IterationEventTool, Keys.I);
+		AddToolButton(result, localizer.Get("Null Selection", true), SvgIcon.FromBytes(Properties.Resources.GenericRectangularElement), SsadmToolCatalog.NullSelectionEventTool, Keys.N);
+		// Connector is the only line-shaped tool in this group, which is why it gets the generic
+		// line icon instead of the rectangle.
+		AddToolButton(result, localizer.Get("Connector", true), SvgIcon.FromBytes(Properties.Resources.GenericLine), SsadmToolCatalog.ConnectorTool, Keys.C);
+
+		return result;
+	}
+
+	/// <summary>
+	/// Every chart group follows one pattern: C places the chart itself and L places the shared
+	/// chart legend. Keeping C and L the same across groups means users get the same shortcuts
+	/// whichever chart toolbox is open.
+	/// </summary>
+	private ExpanderGroup GetPieChartToolGroup()
+	{
+		var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+
+		var result = new ExpanderGroup("PieChart");
+		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "PieChart");
+		result.Style = ButtonListStyle.Small;
+
+		AddToolButton(result, localizer.Get("Pie Chart", true), SvgIcon.FromBytes(Properties.Resources.PieChart), ChartToolCatalog.PieChartTool, Keys.C);
+		// The legend tool comes from the infographic catalog, not the chart catalog, and every
+		// chart group reuses the same legend tool instance.
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+
+		return result;
+	}
+
+	/// <summary>
+	/// Same layout as the pie chart group: the chart on C and the shared legend on L.
+	/// </summary>
+	private ExpanderGroup GetDonutChartToolGroup()
+	{
+		var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+
+		var result = new ExpanderGroup("DonutChart");
+		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "DonutChart");
+		result.Style = ButtonListStyle.Small;
+
+		AddToolButton(result, localizer.Get("Donut Chart", true), SvgIcon.FromBytes(Properties.Resources.DonutChart), ChartToolCatalog.DonutChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+
+		return result;
+	}
+
+	/// <summary>
+	/// The icon resource is named HalfCircleChart, while the group and tool use the name
+	/// Semicircle.
+	/// </summary>
+	private ExpanderGroup GetSemicircleChartToolGroup()
+	{
+		var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+
+		var result = new ExpanderGroup("SemicircleChart");
+		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "SemicircleChart");
+		result.Style = ButtonListStyle.Small;
+
+		AddToolButton(result, localizer.Get("Semicircle Chart", true), SvgIcon.FromBytes(Properties.Resources.HalfCircleChart), ChartToolCatalog.SemicircleChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+
+		return result;
+	}
+
+	/// <summary>
+	/// The icon resource is named ArrowedCircleChart, while the tool is ArrowedCycleChartTool.
+	/// </summary>
+	private ExpanderGroup GetArrowedCycleChartToolGroup()
+	{
+		var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+
+		var result = new ExpanderGroup("ArrowedCycleChart");
+		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "ArrowedCycleChart");
+		result.Style = ButtonListStyle.Small;
+
+		AddToolButton(result, localizer.Get("Arrowed Cycle Chart", true), SvgIcon.FromBytes(Properties.Resources.ArrowedCircleChart), ChartToolCatalog.ArrowedCycleChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+
+		return result;
+	}
+
+	private ExpanderGroup GetSingleBarChartToolGroup()
+	{
+		var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+
+		var result = new ExpanderGroup("SingleBarChart");
+		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "SingleBarChart");
+		result.Style = ButtonListStyle.Small;
+
+		AddToolButton(result, localizer.Get("Single Bar Chart", true), SvgIcon.FromBytes(Properties.Resources.SingleBarChart), ChartToolCatalog.SingleBarChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+
+		return result;
+	}
+
+	private ExpanderGroup GetArcBarChartToolGroup()
+	{
+		var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+
+		var result = new ExpanderGroup("ArcBarChart");
+		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "ArcBarChart");
+		result.Style = ButtonListStyle.Small;
+
+		AddToolButton(result, localizer.Get("Arc Bar Chart", true), SvgIcon.FromBytes(Properties.Resources.ArcBarChart), ChartToolCatalog.ArcBarChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+
+		return result;
+	}
+
+	/// <summary>
+	/// This group's chart button is bound to AreaBarChartTool, the same tool the area chart group
+	/// uses. The two groups differ only in their title, label and icon.
+	/// </summary>
+	private ExpanderGroup GetBarChartToolGroup()
+	{
+		var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+
+		var result = new ExpanderGroup("BarChart");
+		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "BarChart");
+		result.Style = ButtonListStyle.Small;
+
+		AddToolButton(result, localizer.Get("Bar Chart", true), SvgIcon.FromBytes(Properties.Resources.BarChart), ChartToolCatalog.AreaBarChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+
+		return result;
+	}
+
+	/// <summary>
+	/// Shares AreaBarChartTool with the bar chart group. A change to that tool affects both toolbox
+	/// entries.
+	/// </summary>
+	private ExpanderGroup GetAreaChartToolGroup()
+	{
+		var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+
+		var result = new ExpanderGroup("AreaChart");
+		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "AreaChart");
+		result.Style = ButtonListStyle.Small;
+
+		AddToolButton(result, localizer.Get("Area Chart", true), SvgIcon.FromBytes(Properties.Resources.AreaChart), ChartToolCatalog.AreaBarChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+
+		return result;
+	}
+
+	private ExpanderGroup GetLineChartToolGroup()
+	{
+		var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+
+		var result = new ExpanderGroup("LineChart");
+		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "LineChart");
+		result.Style = ButtonListStyle.Small;
+
+		AddToolButton(result, localizer.Get("Line Chart", true), SvgIcon.FromBytes(Properties.Resources.LineChart), ChartToolCatalog.LineChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+
+		return result;
+	}
+
+	private ExpanderGroup GetPointChartToolGroup()
+	{
+		var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+
+		var result = new ExpanderGroup("PointChart");
+		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "PointChart");
+		result.Style = ButtonListStyle.Small;
+
+		AddToolButton(result, localizer.Get("Point Chart", true), SvgIcon.FromBytes(Properties.Resources.PointChart), ChartToolCatalog.PointChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+
+		return result;
+	}
+
+	private ExpanderGroup GetFunnelChartToolGroup()
+	{
+		var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+
+		var result = new ExpanderGroup("FunnelChart");
+		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "FunnelChart");
+		result.Style = ButtonListStyle.Small;
+
+		AddToolButton(result, localizer.Get("Funnel Chart", true), SvgIcon.FromBytes(Properties.Resources.FunnelChart), ChartToolCatalog.FunnelChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+
+		return result;
+	}
+
+	private ExpanderGroup GetSpiderChartToolGroup()
+	{
+		var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+
+		var result = new ExpanderGroup("SpiderChart");
+		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "SpiderChart");
+		result.Style = ButtonListStyle.Small;
+
+		AddToolButton(result, localizer.Get("Spider Chart", true), SvgIcon.FromBytes(Properties.Resources.SpiderChart), ChartToolCatalog.SpiderChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+
+		return result;
+	}
+
+	/// <summary>
+	/// The icon resource is named HalfArcChart, while the group and tool use the name ArcChart.
+	/// </summary>
+	private ExpanderGroup GetArcChartToolGroup()
+	{
+		var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+
+		var result = new ExpanderGroup("ArcChart");
+		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "ArcChart");
+		result.Style = ButtonListStyle.Small;
+
+		AddToolButton(result, localizer.Get("Arc Chart", true), SvgIcon.FromBytes(Properties.Resources.HalfArcChart), ChartToolCatalog.ArcChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+
+		return result;
+	}
+
+	private ExpanderGroup GetTableChartToolGroup()
+	{
+		var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+
+		var result = new ExpanderGroup("TableChart");
+		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "TableChart");
+		result.Style = ButtonListStyle.Small;
+
+		AddToolButton(result, localizer.Get("Table Chart", true), SvgIcon.FromBytes(Properties.Resources.TableChart), ChartToolCatalog.TableChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+
+		return result;
+	}
+
+	/// <summary>
+	/// The button label key is "Table Map Chart", while the group and tool use TreeMap. The label
+	/// shown to users comes from that key, so renaming the key changes which localized text is
+	/// found.
+	/// </summary>
+	private ExpanderGroup GetTreeMapChartToolGroup()
+	{
+		var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+
+		var result = new ExpanderGroup("TreeMapChart");
+		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "TreeMapChart");
+		result.Style = ButtonListStyle.Small;
+
+		AddToolButton(result, localizer.Get("Table Map Chart", true), SvgIcon.FromBytes(Properties.Resources.TreeMapChart), ChartToolCatalog.TreeMapChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+
+		return result;
+	}
+
+	/// <summary>
+	/// The group identifier "FeatureModelDiagram" differs from the title key "FeatureModel".
+	/// Changing one does not change the other.
+	/// </summary>
+	private ExpanderGroup GetFeatureModelDiagramToolGroup()
+	{
+		var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+
+		var result = new ExpanderGroup("FeatureModelDiagram");
+		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "FeatureModel");
+		result.Style = ButtonListStyle.Small;
+
+		// Letters are unique within this group (F, M, P, O, A, R, X). Optional uses P because O is
+		// taken by the Or relationship, and Excludes uses X because E is not used here.
+		AddToolButton(result, localizer.Get("Feature", true), SvgIcon.FromBytes(Properties.Resources.FlowchartProcess), FeatureModelToolCatalog.FeatureTool, Keys.F);
+		AddToolButton(result, localizer.Get("Mandatory Relationship", true), SvgIcon.FromBytes(Properties.Resources.MandatoryRelationship), FeatureModelToolCatalog.MandatoryRelationshipTool, Keys.M);
+		AddToolButton(result, localizer.Get("Optional Relationship", true), SvgIcon.FromBytes(Properties.Resources.OptionalRelationship), FeatureModelToolCatalog.OptionalRelationshipTool, Keys.P);
+		AddToolButton(result, localizer.Get("Or Relationship", true), SvgIcon.FromBytes(Properties.Resources.OrRelationship), FeatureModelToolCatalog.OrRelationshipTool, Keys.O);
+		// The four parent-child relationship kinds come first, followed by the two cross-tree
+		// constraints, Requires and Excludes. Buttons appear in the order they are added.
+		AddToolButton(result, localizer.Get("Alternative Relationship", true), SvgIcon.FromBytes(Properties.Resources.AlternativeRelationship), FeatureModelToolCatalog.AlternativeRelationshipTool, Keys.A);
+		AddToolButton(result, localizer.Get("Requires", true), SvgIcon.FromBytes(Properties.Resources.RequiresRelationship), FeatureModelToolCatalog.RequiresRelationshipTool, Keys.R);
+		AddToolButton(result, localizer.Get("Excludes", true), SvgIcon.FromBytes(Properties.Resources.ExcludesRelationship), FeatureModelToolCatalog.ExcludesRelationshipTool, Keys.X);
+
+		return result;
+	}
+
+	/// <summary>
+	/// As with the feature model group, the group identifier "TimelineDiagram" and the title key
+	/// "Timeline" are separate strings.
+	/// </summary>
+	private ExpanderGroup GetTimelineToolGroup()
+	{
+		var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+
+		var result = new ExpanderGroup("TimelineDiagram");
+		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "Timeline");
+		result.Style = ButtonListStyle.Small;
+
+		// The timeline itself uses the List icon, and the two event tools share the UML entry
+		// point icon.
+		AddToolButton(result, localizer.Get("Timeline", true), SvgIcon.FromBytes(Properties.Resources.List), InfographicToolCatalog.TimelineTool, Keys.T);
+		// E and M give major and minor events different letters even though their icons are the
+		// same. E here only applies within this group, so it does not clash with E for Entity in
+		// the entity life history group.
+		AddToolButton(result, localizer.Get("Major Event", true), SvgIcon.FromBytes(Properties.Resources.UmlEntryPoint), InfographicToolCatalog.TimelineMajorEventTool, Keys.E);
+		AddToolButton(result, localizer.Get("Minor Event", true), SvgIcon.FromBytes(Properties.Resources.UmlEntryPoint), InfographicToolCatalog.TimelineMinorEventTool, Keys.M);
+
+		return result;
+	}
+}

@@ -1,0 +1,33 @@
+using ElleRen.Core;
+using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.Commands;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.ElementTypes;
+using ElleRen.Core.Projecting.Fields;
+using ElleRen.Core.Projecting.Types;
+using ElleRen.Core.State;
+using ElleRen.Modeler;
+using ElleRen.RibbonDefinition.StateChangingEvents;
+using ElleRen.UiDefinition;
+using System.Collections.Generic;
+using static ElleRen.UiDefinition.UIActionClasses;
+using GarreTix.Ribbon.RibbonControl;
+
+namespace ElleRen.RibbonDefinition.StateUpdaters
+{
+    class ElementYStateUpdater : SelectedElementNumericValueStateUpdater
+    {
+        /// <summary>
+        /// The Y value is re-read only when the selection changes; no other event in this set
+        /// triggers a refresh.
+        /// </summary>
+        public override HashSet<IStateChangingEvent> ListeningEvents { get => [SelectionChangeEvent.Instance]; }
+
+        protected override decimal GetValue(IConcreteDiagramElement selectedElement)
+        {
+            // The element's vertical bound is converted to decimal for the numeric ribbon control,
+            // so a Y of 15 shows as 15.
+            return (decimal)selectedElement.Bounds.Y;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace GarreTix.Common.TextRendering.TemplateElements;
+
+public interface IDocument
+{
+    /// <summary>
+    /// Name by which the document is referred to.
+    /// </summary>
+    string Name { get; set; }
+}

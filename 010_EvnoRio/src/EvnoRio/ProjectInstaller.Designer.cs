@@ -1,0 +1,9 @@
+namespace EvnoRio
+{
+    internal class ProjectInstaller
+    {
+        public ProjectInstaller()
+        {
+        }
+    }
+}

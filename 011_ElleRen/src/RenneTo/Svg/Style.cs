@@ -1,0 +1,9 @@
+namespace RenneTo.Svg
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class Style
+    {
+    }
+}

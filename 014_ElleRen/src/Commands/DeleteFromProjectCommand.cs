@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using ElleRen.Commands.CommandCategories;
+using ElleRen.DiagramItems;
+using ElleRen.Projecting;
+
+namespace ElleRen.Commands {
+    public class DeleteFromProjectCommand : GroupCommand<AbstractDiagramItem>, IProjectItemLifeCycleCommand {
+        private Project project;
+        public Project Project {
+            get { return project; }
+            set { project = value; }
+        }
+
+        private Dictionary<ConcreteDiagramItem, Diagram> deletedConcreteItems = new Dictionary<ConcreteDiagramItem, Diagram>();
+        public Dictionary<ConcreteDiagramItem, Diagram> DeletedConcreteItems {
+            get { return deletedConcreteItems; }
+            set { deletedConcreteItems = value; }
+        }
+
+        public DeleteFromProjectCommand(List<AbstractDiagramItem> items, Project project)
+            : base(items) {
+            this.project = project;
+        }
+
+
+
+        // Commands.
+        public override Command Execute() {
+            // Reset on every run, so Redo records only the references removed in that pass.
+            deletedConcreteItems = new Dictionary<ConcreteDiagramItem, Diagram>();
+
+            foreach (AbstractDiagramItem itm in Items.Items) {
+                Dictionary<ConcreteDiagramItem, Diagram> dictionary = project.GetAllReferencesOf(itm);
+                foreach (KeyValuePair<ConcreteDiagramItem, Diagram> pair in dictionary) {
+                    // Add throws if the same concrete item is reported twice, for example when two
+                    // deleted items reference it.
+                    deletedConcreteItems.Add(pair.Key, pair.Value);
+                    // Children come out before the item itself, and the item is detached from its
+                    // parent before any disposal.
+                    pair.Key.RemoveChildrenFromDiagram(pair.Value);
+                    pair.Value.RemoveItem(pair.Key.Uid);
+                    pair.Key.RemoveFromParent();
+                    if (pair.Key is IDisposable) {
+                        ((IDisposable)pair.Key).Dispose();
+                    }
+                }
+                // The model element leaves the project only after all its diagram references are
+                // gone.
+                project.RemoveItem(itm);
+            }
+
+            return this;
+        }
+
+        /// <summary>
+        /// Model items are restored first, so the concrete items re-added next have something to
+        /// refer to.
+        /// </summary>
+        public override void Undo() {
+            foreach (AbstractDiagramItem itm in Items.Items) {
+                project.AddItem(itm);
+            }
+            foreach (KeyValuePair<ConcreteDiagramItem, Diagram> pair in deletedConcreteItems) {
+                pair.Key.AddChildrenToDiagram(pair.Value);
+                pair.Key.AddToParent();
+                pair.Value.AddItem(pair.Key, true);
+            }
+        }
+
+        public override void Redo() {
+            this.Execute();
+        }
+    }
+}

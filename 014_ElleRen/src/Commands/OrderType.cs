@@ -1,0 +1,10 @@
+namespace ElleRen.Commands
+{
+	/// <summary>
+	/// Z-order changes for diagram items.
+	/// </summary>
+	public enum OrderType
+	{
+		BringToFront, BringToBack, ForwardOne, BackOne
+	}
+}

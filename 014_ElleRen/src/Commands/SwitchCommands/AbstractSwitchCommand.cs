@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using ElleRen.Projecting;
+
+namespace ElleRen.Commands.SwitchCommands
+{
+	public class AbstractSwitchCommand: GroupSwitchCommand
+	{
+		public AbstractSwitchCommand(List<ConcreteDiagramItem> items, bool turnOn)
+			: base(items, turnOn)
+		{
+		}
+
+		#region Command Members
+
+		/// <summary>
+		/// Unlike the operations switch, this applies to every item. Each one's previous IsAbstract
+		/// value is saved for Undo.
+		/// </summary>
+		public override Command Execute()
+		{
+			savedValues.Clear();
+			foreach (ConcreteDiagramItem item in Items.Items)
+			{
+				// Dictionary Add throws if the same concrete item appears twice in the list.
+				savedValues.Add(item, item.DiagramItem.IsAbstract);
+				item.DiagramItem.IsAbstract = turnOn;
+			}
+			return this;
+		}
+
+		public override void Undo()
+		{
+			foreach (ConcreteDiagramItem item in Items.Items)
+			{
+				item.DiagramItem.IsAbstract = savedValues[item];
+			}
+		}
+
+		public override void Redo()
+		{
+			Execute();
+		}
+
+		#endregion
+	}
+}

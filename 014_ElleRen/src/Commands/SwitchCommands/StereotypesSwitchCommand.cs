@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using ElleRen.Projecting;
+
+namespace ElleRen.Commands.SwitchCommands
+{
+    /// <summary>
+    /// Represents command for changing <see cref="ConcreteDiagramItem.ShowStereotypes"/>
+    /// property.
+    /// </summary>
+    public class StereotypesSwitchCommand : GroupSwitchCommand
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="StereotypesSwitchCommand"/> class.
+        /// </summary>
+        /// <param name="items">The items.</param>
+        /// <param name="turnOn"><c>true</c> if should turn on selected property,
+        /// <c>false</c> otherwise.</param>
+        public StereotypesSwitchCommand(List<ConcreteDiagramItem> items, bool turnOn)
+            : base(items, turnOn)
+        {
+        }
+        /// <summary>
+        /// Executes this command.
+        /// </summary>
+        /// <returns></returns>
+        public override Command Execute()
+        {
+            // Cleared first so Redo can run Execute again without hitting a duplicate key.
+            this.savedValues.Clear();
+            foreach (ConcreteDiagramItem item in Items.Items)
+            {
+                // Remembers each item's own previous value, so Undo restores mixed on/off states
+                // exactly.
+                savedValues.Add(item, item.ShowStereotypes);
+                item.ShowStereotypes = this.turnOn;
+            }
+            return this;
+        }
+
+        /// <summary>
+        /// Reverts the <see cref="StereotypesSwitchCommand"/>'s Execute method.
+        /// </summary>
+        public override void Undo()
+        {
+            // Each item must have been recorded by Execute; an unseen item makes the dictionary
+            // lookup throw.
+            foreach (ConcreteDiagramItem item in Items.Items)
+            {
+                item.ShowStereotypes = this.savedValues[item];
+            }
+        }
+        /// <summary>
+        /// Calls the <see cref="StereotypesSwitchCommand"/> Execute method.
+        /// </summary>
+        public override void Redo()
+        {
+            Execute();
+        }
+    }
+}

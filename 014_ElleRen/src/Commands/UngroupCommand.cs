@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using ElleRen.Commands.Mementos;
+using ElleRen.Commands.CommandCategories;
+using ElleRen.Projecting;
+using ElleRen.DiagramItems;
+using ElleRen.DiagramItems.Concrete;
+
+#pragma warning disable 1591
+namespace ElleRen.Commands
+{
+    /// <summary>
+    /// Represents ungroup objects command.
+    /// </summary>
+    /// <example>
+    /// The following example shows how you can include <see cref="UngroupCommand"/> in the your command manager.
+    ///<code lang="cs" title="Add UngroupCommand to command manager">
+    ///List&lt;IDiagramItem> items = DiagramInformation.SelectedDiagramItems.Items; //get selected items
+    ///Diagram diagram = DiagramInformation.GetActiveDiagramObject();             //get active diagram
+    ///UngroupCommand command = new UngroupCommand(items, diagram);                   //create command
+    ///CommandManager.AddCommand(command);                               //execute and add to buffer
+    ///</code>
+    ///</example>
+///<criterionref id="CRL-UUC-UM"/>
+    public class UngroupCommand : GroupCommand<ConcreteDiagramItem>, IDiagramItemLifeCycleCommand
+    {
+        private Diagram diagram;
+        public Diagram Diagram
+        {
+            get { return diagram; }
+            set { diagram = value; }
+        }
+        public UngroupCommand(List<ConcreteDiagramItem> items, Diagram diagram) : base(items) {
+            this.diagram = diagram;
+        }
+        /// <summary>
+        /// Moves each group's members onto the diagram, then removes the group itself. Items that
+        /// are not groups are skipped.
+        /// </summary>
+        public override Command Execute()
+        {
+            foreach (var cd in Items.Items)
+            {
+                if (cd is ElementGroup)
+                {
+                    var group = (ElementGroup)cd;
+                    var items = group.Items;
+                    foreach (var it in items)
+                    {
+                        diagram.AddItem(it, true);
+                    }
+                    diagram.RemoveItem(cd.Uid);
+                    cd.RemoveFromParent();
+                }
+            }
+            return this;
+        }
+
+        /// <summary>
+        /// Reverses the execute step: the members come off the diagram, and the group is put back
+        /// under its parent and onto the diagram.
+        /// </summary>
+        public override void Undo()
+        {
+            foreach (var item in Items.Items)
+            {
+                if (item is ElementGroup)
+                {
+                    var group = (ElementGroup)item;
+                    var items = group.Items;
+                    foreach (var entity in items)
+                    {
+                        diagram.RemoveItem(entity.Uid);
+                    }
+                    item.AddToParent();
+                    diagram.AddItem(item, true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Running execute again works because the group still holds its member list after undo.
+        /// </summary>
+        public override void Redo()
+        {
+            Execute();
+        }
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,77 @@
+using System.Collections.Generic;
+using ElleRen.Commands.CommandCategories;
+using ElleRen.Projecting;
+
+namespace ElleRen.Commands {
+	/// <summary>
+	/// Command for modification of the visibility of diagram items.
+	/// </summary>
+	public class VisibilityCommand: GroupCommand<AbstractDiagramItem> , IPropertiesCommand {
+		#region properties
+
+		private VisibilityModifier visibility;
+		/// <summary>
+		/// New visibility.
+		/// </summary>
+		public VisibilityModifier Visibility {
+			get {
+				return visibility;
+			}
+			set {
+				visibility=value;
+			}
+		}
+
+		/// <summary>
+		/// Saved values of old visibilitys.
+		/// </summary>
+		protected Dictionary<AbstractDiagramItem, VisibilityModifier> savedValues=new Dictionary<AbstractDiagramItem, VisibilityModifier>();
+
+		#endregion
+		#region constructors
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="VisibilityCommand"/> class.
+		/// <see cref="GroupCommand&lt;AbstractDiagramItem&gt;.GroupCommand(List&lt;AbstractDiagramItem&gt;)"/>
+		/// </summary>
+		/// <param name="items">Items.</param>
+		/// <param name="visibility"><see cref="Visibility"/></param>
+		public VisibilityCommand(List<AbstractDiagramItem> items, VisibilityModifier visibility) : base(items) {
+			this.visibility=visibility;
+		}
+		#endregion
+		#region methods
+
+
+		/// <summary>
+		/// Null items are not skipped here, so the item list must contain no nulls; a duplicate
+		/// item makes Add throw.
+		/// </summary>
+		public override Command Execute() {
+			savedValues.Clear();
+			foreach (AbstractDiagramItem _item in Items.Items) {
+				// Old values are captured again on every run, so Redo stays consistent after Undo.
+				savedValues.Add(_item, _item.Visibility);
+				_item.Visibility=visibility;
+			}
+			return this;
+		}
+
+		public override string ToString() {
+			return "Visibility";
+		}
+
+		public override void Undo() {
+			foreach (AbstractDiagramItem _item in Items.Items) {
+				// Every item must have a saved entry from Execute; a missing one throws.
+				_item.Visibility=savedValues[_item];
+			}
+		}
+
+		public override void Redo() {
+			Execute();
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,20 @@
+namespace ElleRen.Core
+{
+    /// <summary>
+    /// Editions are not numbered in tier order: Premium is 4 and Professional is 2, so never
+    /// compare editions by their numeric values.
+    /// </summary>
+    public enum ApplicationEdition
+    {
+        NotChosen = 0,
+        /// <summary>
+        /// Viewer is negative and sits below NotChosen, which is zero and the enum's default value.
+        /// </summary>
+        Viewer = -1,
+        Standard = 1,
+        Premium = 4,
+        Professional = 2,
+        Ultimate = 3,
+        Custom = 100,
+    }
+}

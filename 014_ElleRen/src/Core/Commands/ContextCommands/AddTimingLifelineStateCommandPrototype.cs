@@ -1,0 +1,50 @@
+namespace ElleRen.Core.Commands.ContextCommands
+{
+    using DiagramItems.UmlObjects.Timing;
+    using Projecting;
+
+    public class AddTimingLifelineStateCommandPrototype : Command, CommandCategories.IDiagramItemLifeCycleCommand, ICommandPrototype, CommandCategories.ICreationCommand, CommandCategories.IProjectTreeChangeCommand
+    {
+        public Diagram Diagram
+        {
+            get { return diagram; }
+            set { diagram = value; }
+        }
+
+        private Diagram diagram = null;
+
+        public AddTimingLifelineStateCommandPrototype(UmlTimingLifeline item, Diagram diagram)
+            : base(item)
+        {
+            this.diagram = diagram;
+        }
+
+        public override Command Execute()
+        {
+            // Each run creates and executes a new add-state command, and that command is what is
+            // returned for undo.
+            return GetNewInstance().Execute();
+        }
+
+        public override void Undo()
+        {
+            throw new System.NotImplementedException("Prototype of a command cannot be undone.");
+        }
+
+        public override void Redo()
+        {
+            throw new System.NotImplementedException("Prototype of a command cannot be redone.");
+        }
+
+        #region ICommandPrototype Members
+
+        public Command GetNewInstance()
+        {
+            // Parameter must be a UmlTimingLifeline, which the constructor guarantees unless
+            // Parameter is reassigned.
+            return new AddTimingLifelineStateCommand((UmlTimingLifeline)Parameter, diagram);
+        }
+
+        #endregion
+    }
+}

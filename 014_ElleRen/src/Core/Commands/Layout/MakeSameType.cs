@@ -1,0 +1,12 @@
+namespace ElleRen.Core.Commands.Layout
+{
+    /// <summary>
+    /// Which dimension is copied from the reference element.
+    /// </summary>
+    public enum MakeSameType
+    {
+        Width,
+        Height,
+        Both
+    }
+}

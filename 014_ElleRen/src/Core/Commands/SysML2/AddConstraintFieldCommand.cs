@@ -1,0 +1,35 @@
+using ElleRen.Core.Commands.ContextCommands;
+using ElleRen.Core.DiagramItems.Fields;
+using ElleRen.Core.DiagramItems.SysML2;
+using ElleRen.Core.DiagramItems.SysML2.BuildingBlocks;
+using ElleRen.Core.DiagramItems.SysML2.Interfaces;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Stereotypes;
+
+namespace ElleRen.Core.Commands.SysML2
+{
+	/// <summary>
+	/// Adds a constraint usage in the Constraints compartment by default; the kind can be
+	/// overridden by the caller.
+	/// </summary>
+	public class AddConstraintFieldCommand : AddSysMLUsageFieldCommand
+	{
+		public AddConstraintFieldCommand(IConcreteDiagramElement entity, IElementWithSysMLFields modelElement, IElementEditor editor, string name = null, Stereotype stereotype = null, SysMLCompartmentKind kind = SysMLCompartmentKind.Constraints)
+		  : base(entity, modelElement, editor, name, stereotype, kind)
+		{
+		}
+
+		/// <summary>
+		/// Called by the base command to build the usage that the new field will show.
+		/// </summary>
+		protected override ISysMLUsage CreateUsageElement(Project project, string name)
+		{
+			return new SysMLConstraintUsage(project, name);
+		}
+		protected override string GetFieldName()
+		{
+			// Prefix for the default name, followed by the field count plus one.
+			return "NewConstraint";
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace ElleRen.Core.CommonEnums
+{
+    /// <summary>
+    /// NoProxy connects directly, and DefaultProxy uses the system proxy settings.
+    /// </summary>
+    public enum ProxyType
+    {
+        NoProxy,
+        DefaultProxy,
+        CustomProxy
+    }
+}

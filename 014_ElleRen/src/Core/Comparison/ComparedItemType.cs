@@ -1,0 +1,17 @@
+namespace ElleRen.Core.Comparison
+{
+	/// <summary>
+	/// The kind of item that a comparison entry describes.
+	/// </summary>
+	public enum ComparedItemType
+	{
+		None,
+		Project,
+		Folder,
+		Diagram,
+		Element,
+		Property,
+		DiagramProperties,
+		FolderProperties,
+	}
+}

@@ -1,0 +1,12 @@
+namespace ElleRen.Core.Comparison
+{
+    /// <summary>
+    /// ByCustomId also involves the alias and the GUID, as noted on the value.
+    /// </summary>
+    public enum ComparisonMethod
+    {
+        Exact = 0,
+        ByName = 1, // name (local name for element)
+        ByCustomId = 2 // plus alias and GUID are involved
+    }
+}

@@ -1,0 +1,13 @@
+namespace ElleRen.Core.Comparison
+{
+    /// <summary>
+    /// None is zero and means the difference is still unresolved.
+    /// </summary>
+    public enum ConflictResolution
+    {
+        None, //this can happen (when differences are not resolved)
+        Mine,
+        Theirs,
+        Custom
+    }
+}

@@ -1,0 +1,14 @@
+namespace ElleRen.Core.CustomDiagramming
+{
+    /// <summary>
+    /// Box is zero and is the default; Derived builds on another element type.
+    /// </summary>
+    public enum BasicElementType
+    {
+        Box = 0,
+        LabeledBox = 1,
+        BorderBox = 2,
+        Relationship = 3,
+        Derived = 4
+    }
+}

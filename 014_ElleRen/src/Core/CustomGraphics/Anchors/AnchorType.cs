@@ -1,0 +1,11 @@
+namespace ElleRen.Core.CustomGraphics.Anchors
+{
+    /// <summary>
+    /// Anchored to the page or to an element; Page is zero and is the default.
+    /// </summary>
+    public enum AnchorType
+    {
+        Page = 0,
+        Element = 1,
+    }
+}

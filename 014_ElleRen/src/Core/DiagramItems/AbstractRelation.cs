@@ -1,0 +1,332 @@
+using System;
+using System.Collections.Generic;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Comparison;
+using ElleRen.Core.Commands;
+using ElleRen.Core.Exceptions;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.MetaModel;
+using ElleRen.Core.ChangeTracking;
+using System.Windows.Forms;
+using ElleRen.Core.Helpers;
+using ElleRen.Core.Commands.ComponentCommands;
+using System.Linq;
+using ElleRen.Core.Helpers.Uml;
+using ElleRen.Core.Cloning;
+
+namespace ElleRen.Core.DiagramItems
+{
+    /// <summary>
+    /// Base for relations between two model elements. It keeps each end element's Relations list in
+    /// step with the element reference and stores the end's Uid for resolving placeholders later.
+    /// </summary>
+    [Serializable]
+    public abstract class AbstractRelation : ModelElement
+    {
+        #region Ctors
+        protected AbstractRelation() { }
+
+        /// <summary>
+        /// Create new.
+        /// </summary>
+        /// <param name="project"></param>
+        /// <param name="name"></param>
+        public AbstractRelation(Project project, string name)
+            : base(project, name)
+        { }
+
+        /// <summary>
+        /// Create empty one
+        /// </summary>
+        /// <param name="project"></param>
+        /// <param name="name"></param>
+        public AbstractRelation(Project project, string name, string id)
+            : base(project, name, id)
+        { }
+        #endregion
+
+        #region Properties
+        private bool disableStartChange;
+
+        public virtual bool DisableStartChange
+        {
+            get { return disableStartChange; }
+            set
+            {
+                // Marked only on an actual change, and before the value is stored.
+                if (disableStartChange != value)
+                {
+                    MarkAsChanged();
+                }
+                disableStartChange = value;
+            }
+        }
+        private bool disableEndChange;
+
+        public virtual bool DisableEndChange
+        {
+            get { return disableEndChange; }
+            set
+            {
+                if (disableEndChange != value)
+                {
+                    MarkAsChanged();
+                }
+                disableEndChange = value;
+            }
+        }
+
+        public override Type[] AllowedContainers
+        {
+            get { return AbstractRelation.allowedContainers; }
+        }
+
+        private string fromItemId;
+
+        public string FromItemId
+        {
+            get { return fromItemId; }
+            set { fromItemId = value; }
+        }
+
+        private string toItemId;
+
+        public string ToItemId
+        {
+            get { return toItemId; }
+            set { toItemId = value; }
+        }
+
+        [OnlyReferenceCopy]
+        private ModelElement fromItem;
+
+        [Comparable(IsReference = true)]
+        public virtual ModelElement FromItem
+        {
+            get { return fromItem; }
+            set
+            {
+                // Once a start element is set, a locked end silently ignores reassignment. The
+                // first assignment is always allowed.
+                if (fromItem != null && DisableStartChange)
+                {
+                    return;
+                }
+
+                MarkAsChanged();
+
+                // Unhooks the relation from the old element first, so the relation is never listed
+                // on both the old and the new element.
+                if (fromItem != null && fromItem.Relations != null)
+                {
+                    fromItem.Relations.Remove(this);
+                }
+
+                fromItem = value;
+
+                // Assigning null clears the element but keeps fromItemId, so a later
+                // ReplacePlaceholders call can resolve it again.
+                if (fromItem != null)
+                {
+                    // The Contains check keeps the element's Relations free of duplicates.
+                    if (!fromItem.Relations.Contains(this))
+                    {
+                        fromItem.Relations.Add(this);
+                    }
+
+                    fromItemId = fromItem.Uid;
+                }
+            }
+        }
+
+        [OnlyReferenceCopy]
+        private ModelElement toItem;
+
+        [Comparable(IsReference = true)]
+        public virtual ModelElement ToItem
+        {
+            get { return toItem; }
+            set
+            {
+                // Same locking rule as the start end: it ignores reassignment only once an end
+                // element is set.
+                if (toItem != null && DisableEndChange)
+                {
+                    return;
+                }
+
+                MarkAsChanged();
+
+                if (toItem != null && toItem.Relations != null)
+                {
+                    toItem.Relations.Remove(this);
+                }
+
+                toItem = value;
+
+                if (toItem != null)
+                {
+                    if (!toItem.Relations.Contains(this))
+                    {
+                        toItem.Relations.Add(this);
+                    }
+
+                    toItemId = toItem.Uid;
+                }
+            }
+        }
+        #endregion
+
+        #region Item replacing
+        /// <summary>
+        /// Resolves ends that were loaded only by id. It goes through the setters so that Relations
+        /// registration and change marking still happen.
+        /// </summary>
+        public override void ReplacePlaceholders()
+        {
+            base.ReplacePlaceholders();
+
+            if (fromItem == null && !string.IsNullOrEmpty(fromItemId))
+            {
+                FromItem = Project.FindModelElementInAllRepositories(fromItemId);
+            }
+
+            if (toItem == null && !string.IsNullOrEmpty(toItemId))
+            {
+                ToItem = Project.FindModelElementInAllRepositories(toItemId);
+            }
+        }
+        #endregion
+        #region Other
+
+        /// <summary>
+        /// Swaps the fields directly, bypassing the setters. Relations lists, DisableStartChange
+        /// and DisableEndChange, and change marking are all left untouched.
+        /// </summary>
+        public virtual void Reverse()
+        {
+            ModelElement tmpItem = fromItem;
+            fromItem = toItem;
+            toItem = tmpItem;
+
+            string tmpItemId = fromItemId;
+            fromItemId = toItemId;
+            toItemId = tmpItemId;
+        }
+
+        public virtual bool CanBeStartItem(ModelElement item)
+        {
+            return true;
+        }
+
+        public virtual bool CanBeEndItem(ModelElement item)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// The array is empty, so no container type is allowed.
+        /// </summary>
+        private static readonly Type[] allowedContainers = { };
+
+        public override void AddReferences()
+        {
+            base.AddReferences();
+
+            // Adds back only missing entries, so calling this more than once does not duplicate
+            // the relation.
+            if (fromItem != null && fromItem.Relations != null && !fromItem.Relations.Contains(this))
+            {
+                fromItem.Relations.Add(this);
+            }
+
+            if (toItem != null && toItem.Relations != null && !toItem.Relations.Contains(this))
+            {
+                toItem.Relations.Add(this);
+            }
+        }
+
+        public override void RemoveReferences()
+        {
+            base.RemoveReferences();
+
+            if (fromItem != null)
+            {
+                fromItem.Relations.Remove(this);
+            }
+
+            if (toItem != null)
+            {
+                toItem.Relations.Remove(this);
+            }
+        }
+
+        /// <summary>
+        /// Drops any end whose element is missing from the given items, clearing its id too so
+        /// placeholder resolution does not restore it.
+        /// </summary>
+        public override void UpdateAfterDeserialization(List<ConcreteDiagramElement> items)
+        {
+            if (toItem != null)
+            {
+                var found = items.Any(x => x.Uid == toItem.Uid);
+
+                if (!found)
+                {
+                    toItem = null;
+                    toItemId = null;
+                }
+            }
+
+            if (fromItem != null)
+            {
+                var found = items.Any(x => x.Uid == fromItem.Uid);
+
+                if (!found)
+                {
+                    fromItem = null;
+                    fromItemId = null;
+                }
+            }
+
+            base.UpdateAfterDeserialization(items);
+        }
+        #endregion
+        public override void CopyPropertiesTo(ModelElement target, bool copyUid)
+        {
+            base.CopyPropertiesTo(target, copyUid);
+
+            if (target is AbstractRelation)
+            {
+                AbstractRelation relatTarget = (AbstractRelation)target;
+                relatTarget.disableStartChange = this.disableStartChange;
+                relatTarget.disableEndChange = this.disableEndChange;
+
+                relatTarget.fromItemId = this.fromItemId;
+                relatTarget.toItemId = this.toItemId;
+
+                // Ends are shared by reference, not cloned, which matches OnlyReferenceCopy. The
+                // target is not added to the ends' Relations lists here.
+                relatTarget.fromItem = this.fromItem;
+                relatTarget.toItem = this.toItem;
+            }
+        }
+
+        public override string GetDescribedName()
+        {
+            string modelTypeName = " (" + MetaModel.MetaModel.Instance.GetElementType(this).Name + ")";
+
+            string endPointsDescription = "";
+            if (fromItem != null || toItem != null)
+            {
+                // Example: "A → B". A missing end shows as empty text on its side.
+                endPointsDescription = " [" + (fromItem == null ? "" : fromItem.Name) + " → " + (toItem == null ? "" : toItem.Name) + "]";
+            }
+
+            string changeTrackingSymbol = ChangeTrackingHelper.ChangeTrackingStateSymbol(this);
+
+            // Trim removes the trailing space when the change-tracking symbol is empty.
+            return (Name + endPointsDescription + modelTypeName + " " + changeTrackingSymbol).Trim();
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using ElleRen.Core.Diagrams;
+using System.Xml.Schema;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.View;
+using ElleRen.Core.Serialization;
+using System.Drawing.Drawing2D;
+using ElleRen.Core.Synchronization;
+using ElleRen.Core.Stereotyping;
+using System.Xml.Serialization;
+using ElleRen.Core.ChangeTracking;
+using ElleRen.Core.ToolboxItems;
+using ElleRen.Core.Diagrams.DropActions;
+using ElleRen.Core.DiagramItems.Utilities;
+using ElleRen.Synchro.Synchronization;
+using ElleRen.Core.DiagramItems.Stereotyping;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.Projecting.ChangeTracking;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Actions;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Projecting.Items;
+
+namespace ElleRen.Core.DiagramItems.BehaviorTrees;

@@ -1,0 +1,138 @@
+using System;
+using System.Globalization;
+using System.Xml;
+using System.Runtime.CompilerServices;
+using GarreTix.Common.Cloning;
+using GarreTix.Common.Utils;
+using System.Xml.Linq;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Comparison;
+using ElleRen.Core.Projecting.Model;
+using ElleRen.Synchro.Synchronization;
+
+namespace ElleRen.Core.DiagramItems.CalculationDiagram
+{
+    /// <summary>
+    /// A row of a CdTable, holding its name and size. It follows the same rules for locking and
+    /// change notification as the table cells.
+    /// </summary>
+    [Serializable]
+    public class CdTableRow : IChangeNotifiable, ISynchronizable
+    {
+        [OnlyReferenceCopy]
+        private CdTable owner;
+
+        public CdTable Owner
+        {
+            get => owner;
+            set
+            {
+                // Assigning the same table again, or assigning one while the row is locked, does
+                // nothing.
+                if (owner != value && !IsLocked())
+                {
+                    owner = value;
+                    OnPropertyChanged(value, nameof(Owner));
+                }
+            }
+        }
+        [UniqueIdField]
+        private string uid;
+        [ComparisonKey]
+        public string Uid
+        {
+            get => uid;
+            set => uid = value;
+        }
+
+        [Comparable]
+        [ComparisonName]
+        public string Name       
+        {
+            get => name;
+            set
+            {
+                if (name != value && !IsLocked())
+                {
+                    MarkAsChanged();
+                    name = value;
+                    OnPropertyChanged(value, nameof(Name));
+                }
+            }
+        }
+
+        [Comparable]
+        [ModelPart(IsSystemProperty = true)]
+        public int Size
+        {
+            get => size;
+            set
+            {
+                if (size != value && !IsLocked())
+                {
+                    MarkAsChanged();
+                    size = value;
+                    OnPropertyChanged(value, nameof(Size));
+                }
+            }
+        }
+
+        private string name;
+        private int size;
+
+        public CdTableRow()
+        {
+            // The "cdtr-" prefix marks the id as belonging to a row, as opposed to the "cdtc-" ids
+            // used for columns.
+            uid = "cdtr-" + Guid.NewGuid().ToString();
+        }
+        public CdTableRow(string name) : this()
+        {
+            this.name = name;
+        }
+
+        /// <summary>
+        /// Writes only attributes, so the caller has to open and close the surrounding element.
+        /// </summary>
+        public void SaveAttributes(XmlTextWriter xw)
+        {
+            xw.WriteAttributeString("id", uid);
+            xw.WriteAttributeString("name", name);
+            xw.WriteAttributeString("size", size.ToString(CultureInfo.InvariantCulture));
+        }
+        /// <summary>
+        /// Loading sets the fields directly with no change tracking. A missing size attribute reads
+        /// as 0.
+        /// </summary>
+        public static CdTableRow GetFromXElement(XElement xElem)
+        {
+            return new CdTableRow
+            {
+                uid = XmlUtils.GetValue(xElem.Attribute("id")),
+                name = XmlUtils.GetValue(xElem.Attribute("name")),
+                size = XmlUtils.GetIntValue(xElem.Attribute("size"), 0)
+            };
+        }
+
+        public void OnPropertyChanged(object newValue, [CallerMemberName] string propertyName = "")
+        {
+            ChangeNotifier?.NotifyPropertyChange(this, propertyName, newValue);
+        }
+
+        public ObjectChangeNotifier ChangeNotifier
+        {
+            get { return owner?.Project?.ChangeNotifier; }
+        }
+        public string ObjectUniqueID { get => uid; set => uid = value; }
+        public bool IsLocked()
+        {
+            return owner?.Project?.LockManager?.IsObjectLocked(this.ObjectUniqueID) ?? false;
+        }
+
+        private void MarkAsChanged()
+        {
+            owner?.MarkAsChanged();
+        }
+
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+
+namespace ElleRen.Core.DiagramItems.CalculationDiagram.Functions
+{
+	public class SinhFunction : IFunctionDefinition
+	{
+		public string Name => "SINH";
+		public IEnumerable<string> Aliases => [];
+		public int MinArgs => 1;
+		public int MaxArgs => 1;
+
+		public object Execute(object[] args, CalculationEngine engine, CdTableKey callingCellKey)
+		{
+	if (args[0] is not double val) return new FunctionError("#VALUE!");
+
+			double result = Math.Sinh(val);
+			if (double.IsInfinity(result))
+			{
+				return new FunctionError("#NUM!");
+			}
+			return result;
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+
+namespace ElleRen.Core.DiagramItems.CalculationDiagram.Functions
+{
+	public class SqrtFunction : IFunctionDefinition
+	{
+		public string Name => "SQRT";
+		public IEnumerable<string> Aliases => [];
+		public int MinArgs => 1;
+		public int MaxArgs => 1;
+
+		public object Execute(object[] args, CalculationEngine engine, CdTableKey callingCellKey)
+		{
+	if (args[0] is not double val) return new FunctionError("#VALUE!");
+	if (val < 0) return new FunctionError("#NUM!");
+			return Math.Sqrt(val);
+		}
+	}
+}

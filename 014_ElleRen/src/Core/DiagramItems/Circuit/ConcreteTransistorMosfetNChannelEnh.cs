@@ -1,0 +1,124 @@
+using GarreTix.Common.Geometry;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.ProjectXml;
+using ElleRen.ProjectXml;
+using System;
+using System.Diagnostics.CodeAnalysis;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Xml.Linq;
+
+namespace ElleRen.Core.DiagramItems.Circuit;
+
+/// <summary>
+/// Circuit symbol for an N-channel enhancement MOSFET inside a circular outline, with no extra data
+/// saved.
+/// </summary>
+[Serializable]
+public class ConcreteTransistorMosfetNChannelEnh : ConcreteLabeledElement<TransistorMosfetNChannelEnh>, ICircuitDiagramItem
+{
+	protected ConcreteTransistorMosfetNChannelEnh()
+	{
+	}
+
+	public ConcreteTransistorMosfetNChannelEnh(TransistorMosfetNChannelEnh item)
+		: base(item)
+	{
+
+	}
+
+	public ConcreteTransistorMosfetNChannelEnh(TransistorMosfetNChannelEnh item, RectangleF bounds)
+		: base(item, bounds)
+	{
+
+	}
+
+	public override RectangleF GetDefaultBounds()
+	{
+		// A square default keeps the ellipse outline circular.
+		return new RectangleF(0, 0, 50, 50);
+	}
+
+	public override void SaveDetails(SimXmlWriter sxw)
+	{
+	}
+
+	protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+	{
+		var style = param.GetStyle(this.Style);
+		var b = this.Bounds;
+		var capSize = 10 * style.CapSize;
+
+		var channelX = b.X + (b.Width / 3);
+		var channelTop = b.Y + (b.Height / 4);
+		var channelBottom = b.Y + (b.Height / 4) * 3;
+
+		var connectionX = channelX + (b.Width / 10);
+		var connectionTop = b.Y + (b.Height / 2);
+		var bar = b.X + (b.Width / 4) * 3;
+
+		// Each channel segment reaches lineSize above and below its connection; at height 50 that
+		// is 2.5 units.
+		var lineSize = b.Height / 20;
+
+		// Left side of channel
+		drawer.DrawLines(style, [
+			new PointF(channelX, channelTop),
+			new PointF(channelX, channelBottom),
+			new PointF(b.X - capSize, channelBottom)
+		]);
+
+		// Top of channel
+		drawer.DrawLines(style, [
+			new PointF(connectionX, channelTop),
+			new PointF(bar, channelTop), new PointF(bar, b.Y - capSize)
+		]);
+		// Enhancement mode draws three short separate segments at the top, middle and bottom
+		// rather than one continuous line.
+		drawer.DrawLine(style, new PointF(connectionX, channelTop - lineSize),
+			new PointF(connectionX, channelTop + lineSize));
+
+		// Bottom of channel
+		drawer.DrawLines(style, [
+			new PointF(connectionX, connectionTop),
+			new PointF(bar, connectionTop), new PointF(bar, b.Bottom + capSize)
+		]);
+		// The middle segment is centered on connectionTop, which is half the height.
+		drawer.DrawLine(style, new PointF(connectionX, connectionTop - lineSize),
+			new PointF(connectionX, connectionTop + lineSize));
+
+		// Extra line for enahcncement mode
+		drawer.DrawLine(style, new PointF(connectionX, channelBottom), new PointF(bar, channelBottom));
+		drawer.DrawLine(style, new PointF(connectionX, channelBottom - lineSize),
+			new PointF(connectionX, channelBottom + lineSize));
+
+
+		// The arrow points from bar toward the channel, which marks N-channel.
+		RelationshipCaps.DrawFilledTriangle(drawer, param, style,
+			new Line(new PointF(bar, connectionTop), new PointF(connectionX, connectionTop)),
+			0, style.CapSize * (b.Height / 120), 25);
+
+		// Drawn last so the outline covers the lead ends.
+		drawer.DrawEllipseBorder(style, b);
+		DrawName(drawer, param, null);
+	}
+
+	public override void SetDetailsFromXElement([NotNull] SimXmlReader reader, [NotNull] XElement elem)
+	{
+	}
+
+	public override void LoadItemDetails([NotNull] SimXmlReader reader, [NotNull] XElement elem)
+	{
+	}
+
+    /// <summary>
+    /// The hit area is the ellipse matching the drawn outline.
+    /// </summary>
+    protected override GraphicsPath GetElementOutlinePath()
+    {
+        GraphicsPath result = new GraphicsPath();
+        result.AddEllipse(Bounds);
+        return result;
+    }
+}

@@ -1,0 +1,57 @@
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.ProjectXml;
+using System;
+using System.Drawing;
+using System.Xml.Linq;
+
+namespace ElleRen.Core.DiagramItems.Cmmn
+{
+	/// <summary>
+	/// Case-management event listener shape; it draws nothing and neither saves nor loads any
+	/// details.
+	/// </summary>
+	[Serializable]
+	public class ConcreteEventListener : ConcreteDiagramElement<EventListener>
+	{
+		public ConcreteEventListener(EventListener item)
+			: base(item)
+		{
+		}
+
+
+		public ConcreteEventListener(EventListener item, RectangleF bounds)
+			: base(item, bounds)
+		{
+		}
+
+
+		/// <summary>
+		/// Parameterless constructor kept for use by deserialization and subclasses.
+		/// </summary>
+		protected ConcreteEventListener()
+		{
+		}
+
+
+		protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+		{
+		}
+
+
+		protected override void LoadItemDetails(SimXmlReader reader, XElement elem)
+		{
+		}
+
+
+		protected override void SaveDetails(SimXmlWriter xw)
+		{
+		}
+
+
+		protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+		{
+		}
+	}
+}

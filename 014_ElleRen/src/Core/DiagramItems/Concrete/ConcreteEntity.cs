@@ -1,0 +1,136 @@
+using System;
+using ElleRen.Core.Projecting;
+using System.Drawing;
+using ElleRen.Core.Exceptions;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.ProjectXml;
+using ElleRen.Core.ProjectItemSelection;
+using System.Windows.Forms;
+using ElleRen.Core.TextRendering;
+using ElleRen.Core.MetaModel;
+using ElleRen.Core.Projecting.Stereotypes;
+
+namespace ElleRen.Core.DiagramItems.Concrete
+{
+    /// <summary>
+    /// Base for box-shaped entity shapes. It draws name text and stereotype icons and provides
+    /// hit-testing for fields.
+    /// </summary>
+    [Serializable]
+    public abstract class ConcreteEntity : ConcreteDiagramElement
+    {
+        #region Abstract
+
+        /// <summary>
+        /// Child classes should save all their properties here.
+        /// </summary>
+        /// <param name="xw"></param>
+        protected abstract override void SaveDetails(SimXmlWriter xw);
+        #endregion
+
+        #region Ctors
+        protected ConcreteEntity() { }
+
+        public ConcreteEntity(ModelElement item)
+            : base(item)
+        {
+
+        }
+
+        public ConcreteEntity(ModelElement item, RectangleF bounds)
+            : base(item, bounds)
+        {
+
+        }
+        #endregion
+
+
+        #region Drawing
+
+        /// <summary>
+        /// Draw name. In default style.
+        /// </summary>
+        /// <param name="drawer"></param>
+        /// <param name="param"></param>
+        /// <param name="text"></param>
+        protected virtual void DrawElementText(DiagramDrawer drawer, DrawingParameters param, string text)
+        {
+            drawer.DrawString(text, Style.TextStyle, NameBounds);
+        }
+
+        /// <summary>
+        /// Draw name. In given font stryle.
+        /// </summary>
+        /// <param name="drawer"></param>
+        /// <param name="param"></param>
+        /// <param name="text"></param>
+        /// <param name="fontStyle"></param>
+        protected virtual void DrawElementText(DiagramDrawer drawer, DrawingParameters param, string text, FontStyle fontStyle)
+        {
+            drawer.DrawString(text, TextStyle.WithDifferentFontStyle(Style.TextStyle, fontStyle), NameBounds);
+        }
+
+        public override void DrawStereotypes(DiagramDrawer drawer, DrawingParameters param)
+        {
+            base.DrawStereotypes(drawer, param);
+
+            if (PresentationStyle == PresentationStyle.StereotypeIcon && Stereotypes.Count > 0)
+            {
+                // Only the first stereotype picks the icon.
+                StereotypeDefinition st = MetaModel.MetaModel.Instance.GetStereotype(
+                    ModelElement.TypeName, Stereotypes[0]);
+
+                if (st != null && st.Shape != null)
+                    st.Shape.Draw(drawer, param, GetStereotypeIconArea(), this, true);
+            }
+        }
+
+        private RectangleF GetStereotypeIconArea()
+        {
+            RectangleF bounds = NameBounds;
+            // A 20×20 icon sits flush with the name area's top-right corner. For a name area whose
+            // right edge is at 150, the icon starts at x = 130.
+            return new RectangleF(bounds.Right - 20f, NameBounds.Top, 20f, 20f);
+        }
+
+        /// <summary>
+        /// The name area takes precedence over stereotype areas when they overlap. A null result
+        /// means no field was hit at that point.
+        /// </summary>
+        protected override DiagramItemField GetFieldAtNormalized(Point location)
+        {
+            RectangleF nameBounds = NameBounds;
+            int counter;
+
+            if (nameBounds.Contains(location))
+            {
+                return GetNameField();
+            }
+            for (counter = 0; counter < stereotypesBounds.Count; counter++)
+            {
+                if (stereotypesBounds[counter].Contains(location))
+                {
+                    // stereotypesBounds and Stereotypes are indexed together, so the counter
+                    // selects the matching stereotype.
+                    return new DiagramItemField(this, null, "Stereotype", counter,
+                        Stereotypes[counter], stereotypesBounds[counter], this.Style.StereotypeTextStyle.Font);
+                }
+            }
+
+            return null;
+        }
+
+        protected virtual RectangleF GetIconBounds()
+        {
+            RectangleF bounds = Bounds;
+            // A 16×16 icon in the top-right corner, inset by the padding, border width and a
+            // 5-unit margin. With a right edge of 200, padding 4 and border 1, x = 200 − 4 − 1 − 5
+            // − 16 = 174.
+            return new RectangleF(
+                bounds.Right - Style.Padding.Right - Style.Border.BorderWidth - 5f - 16f,
+                bounds.Y + Style.Padding.Top + Style.Border.BorderWidth + 5f,
+                16f, 16f);
+        }
+        #endregion
+    }
+}

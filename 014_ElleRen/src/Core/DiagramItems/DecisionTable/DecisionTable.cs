@@ -1,0 +1,12 @@
+using ElleRen.Core.DiagramItems.ActivityDiagram;
+using ElleRen.Core.DiagramItems.EnterpriseArchitecture;
+
+namespace ElleRen.Core.DiagramItems.DecisionTable
+{
+    public enum DecisionTableValueOperator { Equals = 0, LessThan, LessOrEquals, GreaterThan, GreaterOrEquals, NotEquals, Contains }
+    public enum DecisionTableValueType { YesNo = 0, YesNoUnknown, Number, Date, Time, Text, EnumerationReference, CustomValues }
+
+
+
+
+}

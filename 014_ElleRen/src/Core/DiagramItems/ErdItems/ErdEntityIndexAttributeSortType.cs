@@ -1,0 +1,8 @@
+namespace ElleRen.Core.DiagramItems.ErdItems
+{
+	public enum ErdEntityIndexAttributeSortType
+	{
+		Ascending,
+		Descending
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace ElleRen.Core.DiagramItems.ErdItems
+{
+	/// <summary>
+	/// Serializable, so renaming or reordering members can break stored data.
+	/// </summary>
+	[Serializable]
+	public enum ErdRelationType
+	{
+		Custom,
+		Association,
+		Identifying
+	}
+}

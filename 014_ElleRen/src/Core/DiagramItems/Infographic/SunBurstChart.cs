@@ -1,0 +1,12 @@
+namespace ElleRen.Core.DiagramItems.Infographic
+{
+	/// <summary>
+	/// Empty infographic chart type with no state or behaviour yet.
+	/// </summary>
+	public class SunBurstChart
+	{
+		public SunBurstChart()
+		{
+		}
+	}
+}

@@ -1,0 +1,16 @@
+namespace ElleRen.Core.DiagramItems.ScreenFlow
+{
+    /// <summary>
+    /// None is 0.
+    /// </summary>
+    public enum InteractionType
+    {
+        None,
+        Timer,
+        Mouse,
+        Keyboard,
+        Touch,
+        Stylus,
+        KeyboardAndMouse
+    }
+}

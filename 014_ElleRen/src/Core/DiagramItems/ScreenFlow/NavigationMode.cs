@@ -1,0 +1,12 @@
+namespace ElleRen.Core.DiagramItems.ScreenFlow
+{
+    /// <summary>
+    /// FullScreen is 0.
+    /// </summary>
+    public enum NavigationMode
+    {
+        FullScreen,
+
+        Modal,
+    }
+}

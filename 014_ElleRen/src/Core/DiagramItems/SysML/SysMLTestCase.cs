@@ -1,0 +1,79 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Linq;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramItems.Base;
+using ElleRen.Core.DiagramItems.Behaviour;
+using ElleRen.Core.DiagramItems.Enums;
+using ElleRen.Core.DiagramItems.Fields;
+using ElleRen.Core.DiagramItems.Fields.Path;
+using ElleRen.Core.DiagramItems.Behaviour.UI;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Comparison;
+using ElleRen.Core.Diagrams.Traversal;
+using ElleRen.Core.DiagramItems.Routing;
+using ElleRen.Core.DiagramItems.Containers;
+using ElleRen.ProjectXml;
+using GarreTix.Common.Extensions;
+using GarreTix.Common.Utils;
+using ElleRen.Core.DiagramItems.Design;
+using ElleRen.Common;
+using ElleRen.Core.DiagramItems.Misc;
+using ElleRen.Resources;
+
+namespace ElleRen.Core.DiagramItems.SysML
+{
+    [System.Serializable]
+    [Obsolete]
+    public class SysMLTestCase : ModelElement<ConcreteSysMLTestCase>, ISysMLEntity
+    {
+        /// <summary>
+        /// The fixed type name that identifies this kind of element.
+        /// </summary>
+        public override string TypeName
+        {
+            get { return "sysml-test-case"; }
+        }
+
+
+        /// <summary>
+        /// Parameterless constructor kept alongside the public constructors that take a project.
+        /// </summary>
+        protected SysMLTestCase()
+        {
+        }
+
+        public SysMLTestCase(Project project, string name)
+            : base(project, name)
+        {
+        }
+
+        public SysMLTestCase(Project project, string name, string id)
+            : base(project, name, id)
+        {
+        }
+
+        public override ConcreteSysMLTestCase CreateTypedDiagramElement(RectangleF bounds)
+        {
+            return (ConcreteSysMLTestCase)new ConcreteSysMLTestCase(this, bounds);
+        }
+
+
+        /// <summary>
+        /// A test case has no data beyond what the base element holds, so nothing extra is written.
+        /// </summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+        }
+
+        /// <summary>
+        /// Nothing extra is read. The element keeps the state set by its constructor and the base
+        /// class.
+        /// </summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+        }
+    }
+}

@@ -1,0 +1,601 @@
+using ElleRen.Core.ChangeTracking;
+using ElleRen.Core.Comparison;
+using ElleRen.Core.DiagramItems.Fields;
+using ElleRen.Core.DiagramItems.SysML2.BuildingBlocks;
+using ElleRen.Core.DiagramItems.SysML2.Fields;
+using ElleRen.Core.DiagramItems.SysML2.Interfaces;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Comparison;
+using ElleRen.Core.Projecting.Fields;
+using ElleRen.Core.Projecting.Model;
+using ElleRen.ProjectXml;
+using ElleRen.Synchro.Synchronization;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using System.Xml.Linq;
+
+namespace ElleRen.Core.DiagramItems.SysML2
+{
+    public abstract class SysMLPackage<T> : ModelElement<T>, IElementWithSysMLFields,
+        IElementWithSysMLAliases, ISysMLElement
+        where T : IConcreteDiagramElement
+    {
+        NotifyingList<SysMLField> sysMLFields;
+
+        NotifyingList<SysMLAlias> aliases;
+
+        public override bool HasStereotypes
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        public override bool IsContainer => true;
+
+        /// <summary>
+        /// Gets or sets a list of the SysML fields for this packageElement.
+        /// </summary>
+        [Comparable(SetMethod = "SetSysMLFields")]
+        [ModelPart(ExcludeFromDetailOverview = true)]
+        public IList<SysMLField> SysMLFields
+        {
+            get
+            {
+                // Callers get a read-only view. Changes must go through the methods so that
+                // locking, change marking and project registration are applied.
+                return this.sysMLFields.AsReadOnly();
+            }
+            set
+            {
+                this.SetSysMLFields(value);
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets a list of the aliases for this packageElement.
+        /// </summary>
+        [Comparable(SetMethod = "SetAliases")]
+        [ModelPart(HasCustomEditor = true)]
+        public ReadOnlyCollection<SysMLAlias> Aliases
+        {
+            get
+            {
+                return this.aliases.AsReadOnly();
+            }
+            set
+            {
+                // Setting this property bypasses SetAliases. The second argument is passed as
+                // false, and it does not go through MarkAsChanged here.
+                this.aliases.Set(value, false);
+            }
+        }
+
+
+        /// <summary>
+        /// Initializes a new instance of SysMLPackage wih default values only.
+        /// </summary>
+        protected SysMLPackage()
+        {
+
+        }
+
+        /// <summary>
+        /// Initializes a new instance of SysMLPackage with the provided Project and Name.
+        /// </summary>
+        public SysMLPackage(Project project, string name)
+            : base(project, name)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of SysMLPackage with the provided Project, Name, and Id.
+        /// </summary>
+        public SysMLPackage(Project project, string name, string id)
+            : base(project, name, id)
+        {
+
+        }
+
+        public override void InitializeLists()
+        {
+            base.InitializeLists();
+
+            // The null checks make this method safe to call repeatedly without dropping existing
+            // lists.
+            if (sysMLFields == null)
+            {
+                sysMLFields = new NotifyingList<SysMLField>(this, nameof(sysMLFields));
+            }
+
+            if (aliases == null)
+            {
+                aliases = new NotifyingList<SysMLAlias>(this, nameof(aliases));
+            }
+
+        }
+
+
+        /// <summary>
+        /// Save the details of the SysML Package.
+        /// </summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            xw.WriteStartElement("package");
+
+            // Fields are written before the aliases inside the single "package" element, and
+            // loading reads them back in that same layout.
+            foreach (var sf in sysMLFields)
+            {
+                sf.Save(xw);
+            }
+
+            SysMLAlias.SaveAliases(xw, this);
+
+            xw.WriteEndElement();
+        }
+
+        /// <summary>
+        /// Retrieve the details of the SysML Package from a provided `XElement`.
+        /// </summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement? elem)
+        {
+            // A null element or a missing "package" child leaves the fields and aliases untouched.
+            var packageElement = elem?.Element("package");
+            if (packageElement != null)
+            {
+                // Existing fields are cleared only when a package element is present, so loading
+                // XML without one keeps the current fields.
+                ClearSysMLFields();
+                foreach (var sfe in packageElement.Elements("sysml-field"))
+                {
+                    var sf = SysMLField.FromXElement(reader.Project, sfe);
+                    AddSysMLField(sf);
+                }
+                SysMLAlias.LoadAliases(this, packageElement);
+            }
+        }
+
+
+        /// <summary>
+        /// Sets the fields specified by this packageElement, removing all exisitng ones already set.
+        /// </summary>
+        /// <param name="fields">The fields to set on this diagram SysML packageElement.</param>
+        public void SetSysMLFields(IEnumerable<SysMLField>? fields)
+        {
+            // Clearing happens before the null check, so passing null empties the list. If the
+            // element is locked, both the clear and every add are skipped.
+            ClearSysMLFields();
+            if (fields != null)
+            {
+                foreach (var type in fields)
+                {
+                    AddSysMLField(type);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Adds a SysML field to the packageElement.
+        /// </summary>
+        /// <param name="field">The field to add.</param>
+        public void AddSysMLField(SysMLField field)
+        {
+            // A locked element ignores the add silently. Nothing is marked as changed and the
+            // field is not registered with the project.
+            if (this.IsLocked())
+            {
+                return;
+            }
+            // The element is marked as changed before the mutation, then the field's owner is set
+            // and the field is registered, so project registration mirrors membership in this
+            // list.
+            MarkAsChanged();
+            field.Owner = this;
+            this.sysMLFields.Add(field);
+
+            Project.RegisterField(field);
+        }
+
+        /// <summary>
+        /// Removes a specified field instance from the packageElement if already present.
+        /// </summary>
+        /// <param name="attribute">The field to remove.</param>
+        public void RemoveSysMLField(SysMLField attribute)
+        {
+            if (this.IsLocked())
+            {
+                return;
+            }
+            // Removing a field that is not present is a no-op and does not mark the element as
+            // changed.
+            if (sysMLFields.Contains(attribute))
+            {
+                MarkAsChanged();
+                attribute.Owner = null;
+                sysMLFields.Remove(attribute);
+
+                Project.UnregisterField(attribute);
+            }
+        }
+
+        /// <summary>
+        /// Inserts a SysML field into the packageElement at a specific index.
+        /// </summary>
+        /// <param name="index">The index at which to insert.</param>
+        /// <param name="attribute">The attribute to insert.</param>
+        public bool InsertSysMLField(int index, SysMLField attribute)
+        {
+            // Unlike add and remove, this reports the lock state to the caller by returning false.
+            if (this.IsLocked())
+            {
+                return false;
+            }
+            MarkAsChanged();
+            attribute.Owner = this;
+            // The index is passed straight to the list insert. At this point the element is
+            // already marked as changed and the field's owner is already set.
+            this.sysMLFields.Insert(index, attribute);
+
+            Project.RegisterField(attribute);
+
+            return true;
+        }
+
+        /// <summary>
+        /// Clears all fields from this packageElement.
+        /// </summary>
+        public void ClearSysMLFields()
+        {
+            if (this.IsLocked())
+            {
+                return;
+            }
+            // Unlike remove, clearing neither resets the fields' owners nor unregisters them from
+            // the project.
+            if (sysMLFields.Count > 0)
+            {
+                MarkAsChanged();
+                sysMLFields.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Gets the index of the specified field in the packageElement.
+        /// </summary>
+        /// <param name="attribute">The field to locate.</param>
+        public int GetIndexOf(SysMLField attribute)
+        {
+            return sysMLFields.IndexOf(attribute);
+        }
+
+
+        /// <summary>
+        /// Gets the fields added since the last save.
+        /// </summary>
+        public List<SysMLField> GetAddedSysMLFields()
+        {
+            List<SysMLField> added = [];
+            // With no previous saved state, nothing counts as added. Elements are matched by Uid,
+            // not by reference.
+            var prevItem = PreviousModelState as SysMLPackage<T>;
+            if (prevItem != null)
+            {
+                foreach (var attribute in sysMLFields)
+                {
+                    if (!prevItem.sysMLFields.Any(x => x.Uid == attribute.Uid))
+                    {
+                        added.Add(attribute);
+                    }
+                }
+            }
+            return added;
+        }
+
+        /// <summary>
+        /// Gets the fields changed since the last save.
+        /// </summary>
+        public List<SysMLField> GetChangedSysMLFields()
+        {
+            List<SysMLField> changed = [];
+            var prevItem = PreviousModelState as SysMLPackage<T>;
+            if (prevItem != null)
+            {
+                // A single exact comparison of the whole element is made once. Each field that
+                // exists in both states is reported only if the result holds a detail entry for
+                // it.
+                ModelElementComparer comparer =
+                    new(this, PreviousModelState as ModelElement, ComparisonMethod.Exact);
+                ComparisonResult result = comparer.Compare();
+                foreach (var attribute in sysMLFields)
+                {
+                    if (prevItem.sysMLFields.Any(x => x.Uid == attribute.Uid))
+                    {
+                        if (result.GetDetailFor(attribute) != null)
+                        {
+                            changed.Add(attribute);
+                        }
+                    }
+                }
+            }
+            return changed;
+        }
+
+        /// <summary>
+        /// Gets the fields removed since the last save.
+        /// </summary>
+        public List<SysMLField> GetRemovedSysMLFields()
+        {
+            List<SysMLField> removed = [];
+            var prevItem = PreviousModelState as SysMLPackage<T>;
+            if (prevItem != null)
+            {
+                // This iterates the previous state, so the returned instances come from the saved
+                // snapshot rather than the live list.
+                foreach (var attribute in prevItem.sysMLFields)
+                {
+                    if (!sysMLFields.Any(x => x.Uid == attribute.Uid))
+                    {
+                        removed.Add(attribute);
+                    }
+                }
+            }
+            return removed;
+        }
+
+        public override bool CanBeFieldAdded(IEditableField field)
+        {
+            if (field is SysMLField)
+            {
+                return true;
+            }
+            else
+            {
+                return base.CanBeFieldAdded(field);
+            }
+        }
+
+        public override void SetNamedFields(List<INamedField> fields)
+        {
+            if (this.IsLocked())
+            {
+                return;
+            }
+            // After the base applies the fields, only the SysML fields are routed here, so each
+            // one goes through the lock check and project registration.
+            base.SetNamedFields(fields);
+            foreach (var field in fields)
+            {
+                if (field is SysMLField sysMLField)
+                {
+                    AddSysMLField(sysMLField);
+                }
+            }
+        }
+
+        public override List<INamedField> GetAllNamedFields()
+        {
+            // The capacity only covers the SysML fields, and the base fields are added first. The
+            // list grows as needed.
+            List<INamedField> fields = new(sysMLFields.Count);
+            fields.AddRange(base.GetAllNamedFields());
+            foreach (var field in sysMLFields)
+            {
+                fields.Add(field);
+            }
+            return fields;
+        }
+
+
+        internal override IEnumerable<IEditableField> GetFieldsInternal(Type type)
+        {
+            if (type == typeof(SysMLField))
+            {
+                return SysMLFields;
+            }
+            return base.GetFieldsInternal(type);
+        }
+
+        internal override bool ContainsFieldInternal(IEditableField field)
+        {
+            if (field is SysMLField)
+            {
+                return SysMLFields.Contains(field);
+            }
+            return base.ContainsFieldInternal(field);
+        }
+
+        internal override void AddFieldInternal(IEditableField field, Core.DiagramItems.MultiPartElements.IElementCompartment? compartment)
+        {
+            if (field is SysMLField attribute)
+            {
+                this.AddSysMLField(attribute);
+                return;
+            }
+            base.AddFieldInternal(field, compartment);
+        }
+
+        internal override bool InsertFieldInternal(int index, IEditableField field, Core.DiagramItems.MultiPartElements.IElementCompartment? compartment)
+        {
+            if (field is SysMLField attribute)
+            {
+                return InsertSysMLField(index, attribute);
+            }
+            return base.InsertFieldInternal(index, field, compartment);
+        }
+
+        internal override void RemoveFieldInternal(IEditableField field)
+        {
+            if (field is SysMLField attribute)
+            {
+                this.RemoveSysMLField(attribute);
+                return;
+            }
+            base.RemoveFieldInternal(field);
+        }
+
+        #region SysML2 Functions
+
+        /// <summary>
+        /// Packages define no fixed fields, so this always returns an empty list.
+        /// </summary>
+        public IList<SysMLField> GetFixedSysMLFields()
+        {
+            return [];
+        }
+
+        /// <summary>
+        /// Clears all aliases from this packageElement.
+        /// </summary>
+        public void ClearAliases()
+        {
+            // Aliases have no lock check, and an empty clear does not mark the element as changed.
+            if (this.aliases.Count > 0)
+            {
+                MarkAsChanged();
+            }
+            this.aliases.Clear();
+        }
+
+        /// <summary>
+        /// Sets the aliases specified by this packageElement, removing all exisitng ones already set.
+        /// </summary>
+        /// <param name="aliases">The aliases to set on this diagram packageElement.</param>
+        public void SetAliases(IEnumerable<SysMLAlias>? aliases)
+        {
+            ClearAliases();
+            if (aliases != null)
+            {
+                foreach (var alias in aliases)
+                {
+                    AddAlias(alias);
+                }
+            }
+        }
+
+
+        /// <summary>
+        /// Adds a alias to the packageElement.
+        /// </summary>
+        /// <param name="alias">The alias to add.</param>
+        public void AddAlias(SysMLAlias alias)
+        {
+            // Every add and remove of an alias marks the element as changed, even when the alias
+            // is already absent.
+            MarkAsChanged();
+            this.aliases.Add(alias);
+        }
+
+        /// <summary>
+        /// Removes a specified alias instance from the packageElement if already present.
+        /// </summary>
+        /// <param name="alias">The alias to remove.</param>
+        public void RemoveAlias(SysMLAlias alias)
+        {
+            MarkAsChanged();
+            this.aliases.Remove(alias);
+        }
+
+        /// <summary>
+        /// Gets the SysML2 definition for the packageElement.
+        /// </summary>
+        public string GetSysMLDefinitionText(int level)
+        {
+            StringBuilder result = new();
+            var sysMLType = this.GetSysMLElementTextDefinitionName();
+            // The keyword here is always "package", so this check never skips output for this
+            // class. It still guards any path that yields null.
+            if (sysMLType != null)
+            {
+                // Each nesting level adds four spaces of indent, so level 2 gives an 8-space
+                // prefix.
+                string indent = new(' ', level * 4);
+                result.Append(indent);
+                result.Append(sysMLType);
+                result.Append(" ");
+                result.Append(Name);
+                // A package with owned items is written as a braced block whose members are
+                // rendered one level deeper. An empty package is written as a single statement
+                // ending in a semicolon, for example "package P;".
+                if (OwnedItems.Any())
+                {
+                    result.AppendLine(" {");
+                    result.Append(GetSysMLNestedDefinitionText(level + 1));
+                    // The closing brace carries no indent, so it starts its line at column zero
+                    // whatever the level.
+                    result.AppendLine("}");
+                }
+                else
+                {
+                    result.Append(";");
+                }
+            }
+            return result.ToString();
+        }
+
+        /// <summary>
+        /// Gets the nested parts of the SysML2 textual notation.
+        /// </summary>
+        protected virtual string GetSysMLNestedDefinitionText(int level = 0)
+        {
+            StringBuilder result = new();
+            string indent = new(' ', level * 4);
+            // Fields are always rendered at level 0, so they carry no indentation relative to the
+            // package body.
+            foreach (var attribute in SysMLFields)
+            {
+                result.AppendLine(attribute.GetSysMLDefinitionText(0));
+            }
+            foreach (var item in this.OwnedItems.OfType<ISysMLElement>())
+            {
+                result.Append(item.GetSysMLDefinitionText(level));
+                result.AppendLine();
+            }
+            // Only relations pointing at this package are rendered, and only memberships from
+            // SysML elements. An owned membership emits the member's full definition, and any
+            // other membership emits an alias line.
+            foreach (var relation in this.Relations)
+            {
+                if (relation.ToItem == this)
+                {
+                    if (relation.FromItem is ISysMLElement sysMLElem)
+                    {
+                        if (relation is SysMLMembership sysMLMembership)
+                        {
+                            if (sysMLMembership.IsOwnedMember)
+                            {
+                                result.AppendLine(sysMLElem.GetSysMLDefinitionText(level));
+                            }
+                            else
+                            {
+                                // A non-owned membership is written as "alias <membership name>
+                                // for <element name>;" at the current indent.
+                                result.Append(indent);
+                                result.Append("alias ");
+                                result.Append(sysMLMembership.Name);
+                                result.Append(" for ");
+                                result.Append(sysMLElem.Name);
+                                result.AppendLine(";");
+                            }
+                        }
+                    }
+                }
+            }
+            return result.ToString();
+        }
+
+        /// <summary>
+        /// Gets the keyword for this packageElement for use in textual representation.
+        /// </summary>
+        public string? GetSysMLElementTextDefinitionName() => "package";
+
+        #endregion
+
+
+    }
+}

@@ -1,0 +1,18 @@
+using System.Drawing;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.DiagramItems.Uml
+{
+    /// <summary>
+    /// An item drawn as part of a lifeline, with its own bounds.
+    /// </summary>
+    public interface IUmlLifelineItem
+    {
+        RectangleF Bounds { get; set; }
+
+        /// <summary>
+        /// Draws the item inside its bounds with the given drawer and parameters.
+        /// </summary>
+        void Draw(DiagramDrawer drawer, DrawingParameters param);
+    }
+}

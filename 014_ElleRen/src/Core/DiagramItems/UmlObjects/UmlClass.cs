@@ -1,0 +1,1381 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Xml;
+using System.Xml.Linq;
+using ElleRen.Core.ChangeTracking;
+using ElleRen.Core.Comparison;
+using ElleRen.Core.DiagramItems.Fields;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Fields;
+using ElleRen.Core.Projecting.Stereotypes;
+using ElleRen.Core.Projecting.Types;
+using ElleRen.Core.Projecting.UndoRedo;
+using ElleRen.Core.Searching;
+using ElleRen.Core.DiagramItems.MultiPartElements;
+using ElleRen.Core.Projecting.Comparison;
+using ElleRen.ProjectXml;
+using ElleRen.Core.Utils;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects
+{
+    /// <summary>
+    /// Represents a UML class.
+    /// </summary>
+    [System.Serializable]
+    public class UmlClass : ModelElement<ConcreteUmlClass>, IClassifier, ITypedElement, IElementWithAttributes, IChangeTrackable, IElementWithOperations, IBindableFromProject, IUmlEntity
+    {
+        /// <summary>
+        /// The attributes of this class.
+        /// </summary>
+        private List<AttributeField> attributes = new List<AttributeField>();
+
+        /// <summary>
+        /// The operations of this class.
+        /// </summary>
+        private List<OperationField> operations = new List<OperationField>();
+
+        /// <summary>
+        /// The template parameters of this class.
+        /// </summary>
+        private List<UmlTemplateParameter> templateParameters = new List<UmlTemplateParameter>();
+        
+        /// <summary>
+        /// Flag indicating whether or not this class is allowed
+        /// to have nested parts.
+        /// </summary>
+        private bool allowCompositeStructure;
+
+        /// <summary>
+        /// Source code snippets keyed by language id.
+        /// </summary>
+        private Dictionary<string, string> sourceCodeBody = new Dictionary<string, string>();
+
+        #region UmlClass()
+
+        /// <summary>
+        /// Initializes a new instance of the UmlClass class.
+        /// </summary>
+        protected UmlClass()
+            : base()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the UmlClass class.
+        /// </summary>
+        /// <param name="project">
+        /// A reference to the project that contains this UmlClass.
+        /// </param>
+        /// <param name="name">
+        /// The name for the class.
+        /// </param>
+        public UmlClass(Project project, string name)
+            : base(project, name)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the UmlClass class.
+        /// </summary>
+        /// <param name="project">
+        /// A reference to the project that contains this UmlClass.
+        /// </param>
+        /// <param name="name">
+        /// The name for the class.
+        /// </param>
+        /// <param name="id">
+        /// The unique identifier for the class.
+        /// </param>
+        public UmlClass(Project project, string name, string id)
+            : base(project, name, id)
+        {
+        }
+
+        #endregion
+
+        #region TypeName
+
+        /// <summary>
+        /// Gets the type name.
+        /// </summary>
+        /// <value>The type name.</value>
+        public override string TypeName
+        {
+            get
+            {
+                // This fixed name identifies the element kind.
+                return "class";
+            }
+        }
+        #endregion
+
+        #region CreateTypedDiagramElement(RectangleF bounds)
+
+        /// <summary>
+        /// Creates the typed diagram element.
+        /// </summary>
+        /// <param name="bounds">The bounds.</param>
+        /// <returns></returns>
+        public override ConcreteUmlClass CreateTypedDiagramElement(System.Drawing.RectangleF bounds)
+        {
+            // Each call creates a new diagram element bound to this model element.
+            return new ConcreteUmlClass(this, bounds);
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Gets the attributes.
+        /// </summary>
+        /// <value>The attributes.</value>
+        [Comparable(SetMethod = "SetAttributes")]
+        public ReadOnlyCollection<AttributeField> Attributes
+        {
+            get
+            {
+                // The view wraps the current list and reflects later adds and removes until a
+                // Clear method swaps the list.
+                return attributes.AsReadOnly();
+            }
+        }
+
+        /// <summary>
+        /// Gets the operations.
+        /// </summary>
+        /// <value>The operations.</value>
+        [Comparable(SetMethod = "SetOperations")]
+        public ReadOnlyCollection<OperationField> Operations
+        {
+            get
+            {
+                return operations.AsReadOnly();
+            }
+        }
+
+        /// <summary>
+        /// Gets the template parameters.
+        /// </summary>
+        /// <value>The template parameters.</value>
+        [Comparable(SetMethod = "SetTemplateParameters")]
+        public ReadOnlyCollection<UmlTemplateParameter> TemplateParameters
+        {
+            get
+            {
+                return templateParameters.AsReadOnly();
+            }
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether this instance is container.
+        /// </summary>
+        /// <value>
+        /// <c>true</c> if this instance is container; otherwise, <c>false</c>.
+        /// </value>
+        public override bool IsContainer
+        {
+            get
+            {
+                // Container status follows AllowCompositeStructure directly.
+                return allowCompositeStructure;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether this instance 
+        /// has a composite structure area.
+        /// </summary>
+        /// <value>
+        /// <c>true</c> if allow composite structure; otherwise, <c>false</c>.
+        /// </value>
+        [Comparable]
+        public bool AllowCompositeStructure
+        {
+            get
+            {
+                return allowCompositeStructure;
+            }
+            set
+            {
+                // Setting the flag does not call MarkAsChanged.
+                allowCompositeStructure = value;
+            }
+        }
+
+        /// <summary>
+        /// The concrete diagram elements that this ModelElement is
+        /// allowed to contain.
+        /// </summary>
+        private static List<System.Type> allowedTypes = new List<System.Type>()
+            {
+                typeof (UmlPart),
+                typeof (UmlClass),
+                typeof (UmlPort),
+                typeof (UmlInterface)
+            };
+
+        /// <summary>
+        /// A collection of types that this container 
+        /// may contain as an allowed nested item.
+        /// </summary>
+        public override ReadOnlyCollection<System.Type> AllowedNestedItems
+        {
+            get
+            {
+                // All instances share one static list, exposed read-only.
+                return allowedTypes.AsReadOnly();
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the source code body keyed by language id.
+        /// </summary>
+        [Comparable]
+        public Dictionary<string, string> SourceCodeBody
+        {
+            get { return sourceCodeBody; }
+            // The setter stores the given reference without copying it and does not mark a change.
+            set { sourceCodeBody = value; }
+        }
+
+        #endregion
+
+        #region SaveDetail(XmlTextWriter xw)
+
+        /// <summary>
+        /// Saves the detail.
+        /// </summary>
+        /// <param name="xw">The xw.</param>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            // An empty element marks the flag. SetDetailsFromXElement tests only for its presence,
+            // so the flag is omitted entirely when false.
+            if (allowCompositeStructure)
+                xw.WriteElementString("allow-composite-structure", null);
+
+            // Empty collections write no element. The loader treats a missing element as empty, so
+            // the state survives a round trip.
+            if (attributes.Count > 0)
+            {
+                xw.WriteStartElement("attributes");
+                foreach (var attribute in attributes)
+                    attribute.Save(xw);
+                xw.WriteEndElement();
+            }
+
+            if (operations.Count > 0)
+            {
+                xw.WriteStartElement("operations");
+                foreach (var operation in operations)
+                    operation.Save(xw);
+                xw.WriteEndElement();
+            }
+
+            if (templateParameters.Count > 0)
+            {
+                xw.WriteStartElement("template-parameters");
+                foreach (var templateParameter in templateParameters)
+                    templateParameter.Save(xw);
+                xw.WriteEndElement();
+            }
+
+            // Source codes are always handed to the writer, even when the dictionary is empty.
+            SimXmlWriter.SaveSourceCodes(xw, sourceCodeBody);
+        }
+
+        #endregion
+
+        #region SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+
+        /// <summary>
+        /// Sets the details from X element.
+        /// </summary>
+        /// <param name="reader">The reader.</param>
+        /// <param name="elem">The elem.</param>
+        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            // Presence alone sets the flag. Its absence leaves the current value unchanged rather
+            // than resetting it to false.
+            if (elem.Element("allow-composite-structure") != null)
+                allowCompositeStructure = true;
+
+            if (elem.Element("attributes") != null)
+            {
+                foreach (var attr in elem.Element("attributes").Elements("attribute"))
+                {
+                    AttributeField attribute = AttributeField.GetFromXElement(Project, attr);
+                    // Loading goes through AddAttribute, so each loaded field is marked changed,
+                    // gets this class as Owner and is registered with the project.
+                    AddAttribute(attribute);
+                }
+            }
+
+            if (elem.Element("operations") != null)
+            {
+                foreach (var oper in elem.Element("operations").Elements("operation"))
+                {
+                    OperationField operation = OperationField.GetFromXElement(Project, oper);
+                    AddOperation(operation);
+                }
+            }
+
+            if (elem.Element("template-parameters") != null)
+            {
+                foreach (var templateParamElem in elem.Element("template-parameters").Elements("template-parameter"))
+                {
+                    UmlTemplateParameter templateParameter = UmlTemplateParameter.GetFromXElement(Project, templateParamElem);
+                    // Loaded template parameters get this class as Owner but are not registered
+                    // with the project, which matches AddTemplateParameter.
+                    AddTemplateParameter(templateParameter);
+                }
+            }
+
+            if (elem.Element("source-codes") != null)
+            {
+                // The loaded dictionary replaces the current one rather than merging with it.
+                sourceCodeBody = SimXmlReader.LoadSourceCodes(elem.Element("source-codes"));
+            }
+        }
+
+        #endregion
+
+        #region Search(SearchRequest request)
+
+        /// <summary>
+        /// Returns a list of ISearchResult values matching the given
+        /// search request.
+        /// </summary>
+        /// <param name="request">The search request.</param>
+        /// <returns>A list of ISearchResult values matching the given
+        /// search request.</returns>
+        public override SearchInfo Search(SearchRequest request)
+        {
+            // Base search results come first, and field matches are appended after them.
+            SearchInfo info = base.Search(request);
+
+            if (request.SearchInAttributes)
+            {
+                foreach (var attribute in Attributes)
+                {
+                    // Rendered mode evaluates each field's full ToString text once. Otherwise
+                    // name, type and default value are evaluated separately.
+                    if (request.SearchInRenderedContent)
+                    {
+                        info.Add(request.EvaluateAttribute(attribute, attribute.ToString()));
+                    }
+                    else
+                    {
+                        info.Add(request.EvaluateAttributeName(attribute, attribute.Name));
+                        // Type is dereferenced directly, so each attribute is expected to have a
+                        // type here.
+                        info.Add(request.EvaluateAttributeType(attribute, attribute.Type.Name));
+                        info.Add(request.EvaluateAttributeDefaultValue(attribute, attribute.DefaultValue));
+                    }
+                }
+            }
+
+            if (request.SearchInOperations)
+            {
+                foreach (var operation in Operations)
+                {
+                    if (request.SearchInRenderedContent)
+                    {
+                        info.Add(request.EvaluateOperation(operation, operation.ToString()));
+                    }
+                    else
+                    {
+                        info.Add(request.EvaluateOperationName(operation, operation.Name));
+                        info.Add(request.EvaluateOperationReturnType(operation, operation.Type.Name));
+
+                        // Each parameter contributes both a name match and a type match.
+                        for (int i = 0; i < operation.Parameters.Count; i++)
+                        {
+                            OperationParameter param = operation.Parameters[i];
+                            info.Add(request.EvaluateOperationParamName(param, param.Name));
+                            info.Add(request.EvaluateOperationParamType(param, param.Type.Name));
+                        }
+                    }
+                }
+            }
+
+            return info;
+        }
+
+        #endregion
+
+        #region AddAttribute(AttributeField attribute)
+
+        /// <summary>
+        /// Adds the given attribute to this UmlClass.
+        /// </summary>
+        /// <param name="attribute">
+        /// The attribute to add.
+        /// </param>
+        public void AddAttribute(AttributeField attribute)
+        {
+            // The change is marked before the list is touched. Adding the same field twice puts it
+            // in the list twice.
+            MarkAsChanged();
+            attribute.Owner = this;
+            this.attributes.Add(attribute);
+            // Attributes are registered with the project. RemoveAttribute does not unregister
+            // them.
+            Project.RegisterField(attribute);
+        }
+
+        #endregion
+
+        #region AddOperation(OperationField operation)
+
+        /// <summary>
+        /// Adds the given operation to this UmlClass.
+        /// </summary>
+        /// <param name="operation">
+        /// The operation to add.
+        /// </param>
+        public void AddOperation(OperationField operation)
+        {
+            MarkAsChanged();
+            operation.Owner = this;
+            this.operations.Add(operation);
+            Project.RegisterField(operation);
+        }
+
+        #endregion
+
+        #region RemoveAttribute(AttributeField attribute)
+
+        /// <summary>
+        /// Removes the given attribute from this UmlClass.
+        /// </summary>
+        /// <param name="attribute">
+        /// The attribute to remove.
+        /// </param>
+        public void RemoveAttribute(AttributeField attribute)
+        {
+            // Removing a field that is absent does nothing and marks no change.
+            if (this.attributes.Contains(attribute))
+            {
+                MarkAsChanged();
+                attribute.Owner = null;
+                this.attributes.Remove(attribute);
+            }
+        }
+
+        #endregion
+
+        #region RemoveOperation(OperationField operation)
+
+        /// <summary>
+        /// Removes the given operation from this UmlClass.
+        /// </summary>
+        /// <param name="operation">
+        /// The operation to remove.
+        /// </param>
+        public void RemoveOperation(OperationField operation)
+        {
+            if (this.operations.Contains(operation))
+            {
+                MarkAsChanged();
+                operation.Owner = null;
+                this.operations.Remove(operation);
+            }
+        }
+
+        #endregion
+
+        #region InsertAttribute(int index, AttributeField attribute)
+
+        /// <summary>
+        /// Inserts the given attribute into this UmlClass at the given
+        /// index.
+        /// </summary>
+        /// <param name="index">The specified index.</param>
+        /// <param name="attribute">
+        /// The attribute to insert.
+        /// </param>
+        public bool InsertAttribute(int index, AttributeField attribute)
+        {
+            // The change is marked before the insert. List.Insert throws if index is below 0 or
+            // above Count, and the change mark stays set in that case.
+            MarkAsChanged();
+            attribute.Owner = this;
+            this.attributes.Insert(index, attribute);
+            Project.RegisterField(attribute);
+            // This always returns true when no exception occurs.
+            return true;
+        }
+
+        #endregion
+
+        #region InsertOperation(int index, OperationField operation)
+
+        /// <summary>
+        /// Inserts the given operation into this UmlClass at the given 
+        /// index.
+        /// </summary>
+        /// <param name="index">The specified index.</param>
+        /// <param name="operation">
+        /// The operation to insert.
+        /// </param>
+        public bool InsertOperation(int index, OperationField operation)
+        {
+            MarkAsChanged();
+            operation.Owner = this;
+            this.operations.Insert(index, operation);
+            Project.RegisterField(operation);
+            return true;
+        }
+
+        #endregion
+
+        #region ClearAttributes()
+
+        /// <summary>
+        /// Clears all all attributes of this UmlClass.
+        /// </summary>
+        public void ClearAttributes()
+        {
+            // An empty list marks no change.
+            if (this.attributes.Count > 0)
+            {
+                MarkAsChanged();
+                // A new list is assigned instead of clearing the old one. Read-only views handed
+                // out earlier keep showing the old items, and the removed fields keep their Owner.
+                this.attributes = new List<AttributeField>();
+            }
+        }
+
+        #endregion
+
+        #region ClearOperations()
+
+        /// <summary>
+        /// Clears all operations of this UmlClass.
+        /// </summary>
+        public void ClearOperations()
+        {
+            if (this.operations.Count > 0)
+            {
+                MarkAsChanged();
+                // Same replacement rule as ClearAttributes.
+                this.operations = new List<OperationField>();
+            }
+        }
+
+        #endregion
+
+        #region GetIndexOf...
+
+        /// <summary>
+        /// Returns the index of the given attribute in this
+        /// UmlClass.
+        /// </summary>
+        /// <param name="attribute">
+        /// The attribute to return the index of.
+        /// </param>
+        /// <returns>
+        /// The index of the given attribute. Returns -1 if
+        /// the given attribute is not contained by this UmlClass.
+        /// </returns>
+        public int GetIndexOf(AttributeField attribute)
+        {
+            return this.attributes.IndexOf(attribute);
+        }
+
+        /// <summary>
+        /// Returns the index of the given operation in this
+        /// UmlClass.
+        /// </summary>
+        /// <param name="operation">
+        /// The operation to return the index of.
+        /// </param>
+        /// <returns>
+        /// The index of the given operation. Returns -1 if
+        /// the given operation is not contained by this UmlClass.
+        /// </returns>
+        public int GetIndexOf(OperationField operation)
+        {
+            return this.operations.IndexOf(operation);
+        }
+
+        #endregion
+
+        #region GetSuperClasses()
+
+        /// <summary>
+        /// Returns a list of UmlClasses that are the target/parent/super
+        /// classes to which this class is related through a generalization
+        /// or realization relationship.
+        /// </summary>
+        /// <returns></returns>
+        public List<UmlClass> GetSuperClasses()
+        {
+            List<UmlClass> supers = new List<UmlClass>();
+            // Relations are ordered by their "SortIndex" tagged value, and a missing or unparsable
+            // value counts as 0. OrderBy is stable, so relations with equal keys keep their
+            // original order. For example, keys "2", missing and "1" come out as missing (0), "1",
+            // "2".
+            foreach (var relation in Relations.OrderBy(x => Parsers.ParseInt(x.GetTaggedValueText("SortIndex"), 0)))
+            {
+                if (relation is UmlGeneralization)
+                {
+                    UmlClass super = (relation as UmlGeneralization).ToItem as UmlClass;
+                    // Targets stereotyped "interface" are skipped here because GetInterfaces
+                    // reports them. A self-referencing relation is skipped so that a class is
+                    // never its own super.
+                    if (super != null && super != this && !super.ContainsStereotype((Stereotype)"interface"))
+                        supers.Add(super);
+                }
+                else if (relation is UmlRealization)
+                {
+                    UmlClass super = (relation as UmlRealization).ToItem as UmlClass;
+                    if (super != null && super != this && !super.ContainsStereotype((Stereotype)"interface"))
+                        supers.Add(super);
+                }
+            }
+            return supers;
+        }
+
+        #endregion
+
+        #region GetSubClasses()
+
+        /// <summary>
+        /// Returns a list of UmlClasses that are source classes to which
+        /// this class is related through a generalization or realization
+        /// relationship.
+        /// </summary>
+        /// <returns></returns>
+        public List<UmlClass> GetSubClasses()
+        {
+            List<UmlClass> supers = new List<UmlClass>();
+            // Same ordering rule as GetSuperClasses. Here the FromItem end of each generalization
+            // or realization is taken, so the result holds the specializing classes even though
+            // the local is named super.
+            foreach (var relation in Relations.OrderBy(x => Parsers.ParseInt(x.GetTaggedValueText("SortIndex"), 0)))
+            {
+                if (relation is UmlGeneralization)
+                {
+                    UmlClass super = (relation as UmlGeneralization).FromItem as UmlClass;
+                    // Interface-stereotyped sources and the class itself are left out, which
+                    // mirrors GetSuperClasses.
+                    if (super != null && super != this && !super.ContainsStereotype((Stereotype)"interface"))
+                        supers.Add(super);
+                }
+                else if (relation is UmlRealization)
+                {
+                    UmlClass super = (relation as UmlRealization).FromItem as UmlClass;
+                    if (super != null && super != this && !super.ContainsStereotype((Stereotype)"interface"))
+                        supers.Add(super);
+                }
+            }
+            return supers;
+        }
+
+        #endregion
+
+        #region GetNestedClasses()
+
+        /// <summary>
+        /// Returns a list of all classes nested within this class.
+        /// </summary>
+        /// <returns>
+        /// A list of all classes nested within this class.
+        /// </returns>
+        public List<UmlClass> GetNestedClasses()
+        {
+            List<UmlClass> classes = new List<UmlClass>();
+            // Ordering follows the "SortIndex" tagged value, the same as the other relation
+            // queries.
+            foreach (var relation in Relations.OrderBy(x => Parsers.ParseInt(x.GetTaggedValueText("SortIndex"), 0)))
+            {
+                if (relation is UmlContainment)
+                {
+                    // In a containment the FromItem end is the nested element. Only UmlClass ends
+                    // are returned, so other contained kinds are ignored here.
+                    UmlClass nestedClass = (relation as UmlContainment).FromItem as UmlClass;
+                    if (nestedClass != null && nestedClass != this)
+                        classes.Add(nestedClass);
+                }
+            }
+            return classes;
+        }
+
+        #endregion
+
+        #region GetInterfaces()
+
+        /// <summary>
+        /// Returns a list of IModelElement values that represent interfaces
+        /// that this class has association, generalization or realization
+        /// relations to.
+        /// </summary>
+        /// <returns></returns>
+        public List<IModelElement> GetInterfaces()
+        {
+            List<IModelElement> interfaces = new List<IModelElement>();
+            foreach (var relation in Relations.OrderBy(x => Parsers.ParseInt(x.GetTaggedValueText("SortIndex"), 0)))
+            {
+                if (relation is UmlAssociation)
+                {
+                    UmlAssociation association = (UmlAssociation)relation;
+                    // An interface at either end qualifies. If both ends are interfaces, the
+                    // ToItem end wins.
+                    UmlInterface face = association.ToItem as UmlInterface ?? association.FromItem as UmlInterface;
+                    // Only interfaces still listed in their repository's elements are reported, so
+                    // an element without a repository is left out.
+                    if (face != null && face.Repository != null && face.Repository.Elements.Contains(face))
+                        interfaces.Add(face);
+                }
+                else if (relation is UmlGeneralization)
+                {
+                    UmlClass super = (relation as UmlGeneralization).ToItem as UmlClass;
+                    // Interface-stereotyped classes reached by generalization count as interfaces
+                    // here, and GetSuperClasses excludes them. The repository check matches the
+                    // association branch.
+                    if (super != null && super != this && super.ContainsStereotype((Stereotype)"interface") && super.Repository != null && super.Repository.Elements.Contains(super))
+                        interfaces.Add(super);
+                }
+                else if (relation is UmlRealization)
+                {
+                    UmlClass super = (relation as UmlRealization).ToItem as UmlClass;
+                    if (super != null && super != this && super.ContainsStereotype((Stereotype)"interface") && super.Repository != null && super.Repository.Elements.Contains(super))
+                        interfaces.Add(super);
+                }
+            }
+            return interfaces;
+        }
+
+        #endregion
+
+        #region Template parameters
+
+        /// <summary>
+        /// Adds the given template parameter to this UmlClass.
+        /// </summary>
+        /// <param name="templateParameter">
+        /// The template parameter to add.
+        /// </param>
+        public void AddTemplateParameter(UmlTemplateParameter templateParameter)
+        {
+            // Unlike attributes and operations, template parameters are not registered with the
+            // project.
+            MarkAsChanged();
+            templateParameter.Owner = this;
+            this.templateParameters.Add(templateParameter);
+        }
+
+        /// <summary>
+        /// Removes the given template parameter from this UmlClass.
+        /// </summary>
+        /// <param name="templateParameter">
+        /// The template parameter to remove.
+        /// </param>
+        public void RemoveTemplateParameter(UmlTemplateParameter templateParameter)
+        {
+            if (this.templateParameters.Contains(templateParameter))
+            {
+                MarkAsChanged();
+                // Owner is left as it was when the parameter is removed.
+                this.templateParameters.Remove(templateParameter);
+            }
+        }
+
+        /// <summary>
+        /// Inserts the given template parameter into this UmlClass at the given
+        /// template parameter index.
+        /// </summary>
+        /// <param name="templateParamterIndex">
+        /// The specified template parameter index.
+        /// </param>
+        /// <param name="templateParameter">
+        /// The template parameter to insert.
+        /// </param>
+        /// <returns>
+        /// True if the specified template parameter succesfully inserted, false otherwise.
+        /// </returns>
+        public bool InsertTemplateParameter(int templateParamterIndex, UmlTemplateParameter templateParameter)
+        {
+            MarkAsChanged();
+            // The change is marked before the insert, and Owner is not set here, unlike
+            // AddTemplateParameter. This always returns true unless Insert throws.
+            this.templateParameters.Insert(templateParamterIndex, templateParameter);
+            return true;
+        }
+
+        /// <summary>
+        /// Returns the index of the given template parameter in this UmlClass.
+        /// </summary>
+        /// <param name="templateParameter">
+        /// The template parameter to return the index of.
+        /// </param>
+        /// <returns>
+        /// The index of the given template parameter. Returns -1 if
+        /// the given template parameter is not contained by this UmlClass.
+        /// </returns>
+        public int GetIndexOf(UmlTemplateParameter templateParameter)
+        {
+            return this.templateParameters.IndexOf(templateParameter);
+        }
+
+        /// <summary>
+        /// Clears all all template parameters of this UmlClass.
+        /// </summary>
+        public void ClearTemplateParameters()
+        {
+            if (this.templateParameters.Count > 0)
+            {
+                MarkAsChanged();
+                // A new list replaces the old one, so earlier read-only views keep the old items.
+                this.templateParameters = new List<UmlTemplateParameter>();
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// Gets the all named fields.
+        /// </summary>
+        /// <returns></returns>
+        public override List<INamedField> GetAllNamedFields()
+        {
+            // Capacity is sized to the exact total. Attributes come before operations, and
+            // template parameters are not included.
+            List<INamedField> fields = new List<INamedField>(attributes.Count + operations.Count);
+            foreach (var attr in attributes)
+            {
+                fields.Add(attr);
+            }
+            foreach (var oper in operations)
+            {
+                fields.Add(oper);
+            }
+            return fields;
+        }
+
+        /// <summary>
+        /// Sets the named fields.
+        /// </summary>
+        /// <param name="fields">The fields.</param>
+        public override void SetNamedFields(List<INamedField> fields)
+        {
+            // Clearing here marks no change by itself. Only the adds that follow mark one, so an
+            // empty list leaves the class unmarked. Template parameters are untouched.
+            attributes.Clear();
+            operations.Clear();
+            AddNamedFields(fields);
+        }
+
+        /// <summary>
+        /// Adds the named fields.
+        /// </summary>
+        /// <param name="fields">The fields.</param>
+        public override void AddNamedFields(List<INamedField> fields)
+        {
+            foreach (var namedField in fields)
+            {
+                // Field kinds other than attributes and operations are ignored without error.
+                if (namedField is AttributeField)
+                    AddAttribute((AttributeField)namedField);
+                else if (namedField is OperationField)
+                    AddOperation((OperationField)namedField);
+            }
+        }
+
+        /// <summary>
+        /// Removes the named field by the given id.
+        /// </summary>
+        /// <param name="id">The id.</param>
+        public override void RemoveNamedFieldById(string id)
+        {
+            // Attributes are searched before operations, and only the first Uid match is removed.
+            var attribute = attributes.FirstOrDefault(x => x.Uid == id);
+            if (attribute != null)
+            {
+                RemoveAttribute(attribute);
+                return;
+            }
+            var operation = operations.FirstOrDefault(x => x.Uid == id);
+            if (operation != null)
+            {
+                RemoveOperation(operation);
+                return;
+            }
+        }
+
+        /// <summary>
+        /// Updates class after deserialization.
+        /// </summary>
+        /// <param name="items">Items in the diagram.</param>
+        public override void UpdateAfterDeserialization(List<IConcreteDiagramElement> items)
+        {
+            base.UpdateAfterDeserialization(items);
+            if (attributes.Count > 0 || operations.Count > 0)
+            {
+                // The cast assumes every ConcreteUmlClass wraps a UmlClass. ToDictionary throws if
+                // two such items share a Uid.
+                var dict = items.Where(x => x is ConcreteUmlClass).Select(x => (UmlClass)x.ModelElement).ToDictionary(x => x.Uid, y => y);
+                foreach (var attr in attributes)
+                {
+                    // Only types whose ClassForTypeId names a class among the given items are
+                    // relinked. Any other type keeps its current ClassForType.
+                    if (attr.Type != null && attr.Type.ClassForTypeId != null && dict.ContainsKey(attr.Type.ClassForTypeId))
+                    {
+                        attr.Type.ClassForType = dict[attr.Type.ClassForTypeId];
+                    }
+                }
+                foreach (var oper in operations)
+                {
+                    if (oper.Type != null && oper.Type.ClassForTypeId != null && dict.ContainsKey(oper.Type.ClassForTypeId))
+                    {
+                        oper.Type.ClassForType = dict[oper.Type.ClassForTypeId];
+                    }
+                    // Parameter types are resolved the same way as return types, against the same
+                    // lookup.
+                    foreach (var param in oper.Parameters)
+                    {
+                        if (param.Type != null && param.Type.ClassForTypeId != null && dict.ContainsKey(param.Type.ClassForTypeId))
+                        {
+                            param.Type.ClassForType = dict[param.Type.ClassForTypeId];
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets field by the given id.
+        /// </summary>
+        /// <param name="id">The id.</param>
+        /// <returns></returns>
+        public override IElementField GetFieldById(string id)
+        {
+            // The lookup order is attributes, then operations, then template parameters, then the
+            // base class, and the first Uid match wins.
+            var attr = this.Attributes.FirstOrDefault(x => x.Uid == id);
+            if (attr != null)
+            {
+                return attr;
+            }
+            var oper = this.Operations.FirstOrDefault(x => x.Uid == id);
+            if (oper != null)
+            {
+                return oper;
+            }
+            var par = this.TemplateParameters.FirstOrDefault(x => x.Uid == id);
+            if (par != null)
+            {
+                return par;
+            }
+            return base.GetFieldById(id);
+        }
+
+        /// <summary>
+        /// This returns the own attributes followed by attributes implied by associations. For each
+        /// association, the role at the far end of this class supplies the attribute.
+        /// </summary>
+        public List<AttributeField> GetAllAttributes()
+        {
+            var attributes = new List<AttributeField>();
+            attributes.AddRange(Attributes);
+            foreach (var rel in Relations)
+            {
+                if (rel is UmlAssociation)
+                {
+                    var assoc = (UmlAssociation) rel;
+                    // A self-association matches this first branch only, so it contributes just
+                    // its EndRole.
+                    if (assoc.FromItem == this && assoc.ToItem != null)
+                    {
+                        var attr = GetNavigableAttributeFromRole(assoc.EndRole);
+                        if (attr != null)
+                        {
+                            attributes.Add(attr);
+                        }
+                    }
+                    else if (assoc.ToItem == this && assoc.FromItem != null)
+                    {
+                        var attr = GetNavigableAttributeFromRole(assoc.StartRole);
+                        if (attr != null)
+                        {
+                            attributes.Add(attr);
+                        }
+                    }
+                }
+            }
+            return attributes;
+        }
+
+        /// <summary>
+        /// An explicit Attribute on the role wins. Otherwise a role with a non-blank name that is
+        /// not Unnavigable yields a new AttributeField on every call. That field is neither added
+        /// to the class nor registered with the project.
+        /// </summary>
+        private AttributeField GetNavigableAttributeFromRole(UmlAssociationRole role)
+        {
+            if (role == null)
+                return null;
+
+            if (role.Attribute != null)
+            {
+                return role.Attribute;
+            }
+            if (string.IsNullOrWhiteSpace(role.RoleName))
+                return null;
+            if (role.Navigability == UmlAssociationNavigability.Unnavigable)
+                return null;
+            var attr = new AttributeField(role.RoleName);
+            if (role.RoleClass != null)
+            {
+                // The type is set only when the role names a class, so otherwise the synthesized
+                // attribute keeps its default type.
+                attr.ChangeType(new UmlType(role.RoleClass));
+            }
+            attr.Visibility = role.Visibility;
+            attr.Multiplicity = role.Multiplicity;
+            return attr;
+        }
+
+        public bool BindToEntities(Project project)
+        {
+            // The result stays true when nothing needs binding.
+            bool bindingSucceeded = true;
+            
+            // The super-class members are collected only when at least one field needs binding.
+            // Only direct super classes from GetSuperClasses are searched.
+            if (attributes.Any(attribute => attribute.IsBindingNeeded()))
+            {
+                List<AttributeField> attrs = GetSuperClasses().SelectMany(x => x.attributes).ToList();
+                foreach (var attribute in attributes)
+                {
+                    // &= keeps the result false after any failure but still lets every remaining
+                    // attribute attempt binding. This loop calls BindReferences on all attributes,
+                    // not only those needing it.
+                    bindingSucceeded &= attribute.BindReferences(attrs);
+                }
+            }
+
+            if (operations.Any(operation => operation.IsBindingNeeded()))
+            {
+                List<OperationField> oprs = GetSuperClasses().SelectMany(x => x.operations).ToList();
+                foreach (var operation in operations)
+                {
+                    // Only operations that report needing binding are bound.
+                    if (operation.IsBindingNeeded())
+                    {
+                        bindingSucceeded &= operation.BindReferences(oprs);
+                    }
+                }
+            }
+
+            return bindingSucceeded;
+        }
+
+        #region GetAddedAttributes()
+
+        /// <summary>
+        /// Returns the attributes that have been added since the previous
+        /// state of this UmlClass was captured.
+        /// </summary>
+        /// <returns>A list of attribute fields.</returns>
+        public List<AttributeField> GetAddedAttributes()
+        {
+            List<AttributeField> added = new List<AttributeField>();
+            // The cast throws if PreviousState is not a UmlClass. A null previous state means no
+            // snapshot exists, and the result is empty.
+            UmlClass umlClassPrev = (UmlClass)PreviousState;
+            if (umlClassPrev != null)
+            {
+                foreach (var attribute in this.attributes)
+                {
+                    // Identity across states is by Uid, so a field that was replaced by one with a
+                    // new Uid shows as both removed and added.
+                    if (!umlClassPrev.attributes.Any(x => x.Uid == attribute.Uid))
+                        added.Add(attribute);
+                }
+            }
+            return added;
+        }
+
+        #endregion
+
+        #region GetRemovedAttributes()
+
+        /// <summary>
+        /// Returns the attributes that have been removed since the previous
+        /// state of this UmlClass was captured.
+        /// </summary>
+        /// <returns>A list of AttributeField values.</returns>
+        public List<AttributeField> GetRemovedAttributes()
+        {
+            List<AttributeField> removed = new List<AttributeField>();
+            UmlClass umlClassPrev = (UmlClass)PreviousState;
+            if (umlClassPrev != null)
+            {
+                // The previous state is walked here, so the returned objects belong to the
+                // snapshot rather than to this instance.
+                foreach (AttributeField attribute in umlClassPrev.attributes)
+                {
+                    if (!this.attributes.Any(x => x.Uid == attribute.Uid))
+                        removed.Add(attribute);
+                }
+            }
+            return removed;
+        }
+
+        #endregion
+
+        #region GetChangedAttributes()
+
+        /// <summary>
+        /// Returns the attributes that have been changed since the previous
+        /// state of this UmlClass was captured.
+        /// </summary>
+        /// <returns>A list of AttributeField values.</returns>
+        public List<AttributeField> GetChangedAttributes()
+        {
+            List<AttributeField> changed = new List<AttributeField>();
+            UmlClass umlClassPrev = (UmlClass)PreviousState;
+            if (umlClassPrev != null)
+            {
+                // One exact comparison covers the whole class. An attribute counts as changed only
+                // if it existed before, matched by Uid, and the comparison holds a detail for it.
+                ModelElementComparer comp = new ModelElementComparer(this, PreviousState as ModelElement, ComparisonMethod.Exact);
+                ComparisonResult result = comp.Compare();
+
+                foreach (var attribute in this.attributes)
+                {
+                    if (umlClassPrev.attributes.Any(x => x.Uid == attribute.Uid) && result.GetDetailFor(attribute) != null)
+                        changed.Add(attribute);
+                }
+            }
+            return changed;
+        }
+
+        #endregion
+
+        #region GetAddedOperations()
+
+        /// <summary>
+        /// Returns the operations that have been added since the previous
+        /// state of this UmlClass was captured.
+        /// </summary>
+        /// <returns>A list of operation fields.</returns>
+        public List<OperationField> GetAddedOperations()
+        {
+            List<OperationField> added = new List<OperationField>();
+            UmlClass umlClassPrev = (UmlClass)PreviousState;
+            if (umlClassPrev != null)
+            {
+                foreach (var operation in this.operations)
+                {
+                    if (!umlClassPrev.operations.Any(x => x.Uid == operation.Uid))
+                        added.Add(operation);
+                }
+            }
+            return added;
+        }
+
+        #endregion
+
+        #region GetRemovedOperations()
+
+        /// <summary>
+        /// Returns the operations that have been removed since the previous
+        /// state of this UmlClass was captured.
+        /// </summary>
+        /// <returns>A list of operation fields.</returns>
+        public List<OperationField> GetRemovedOperations()
+        {
+            List<OperationField> removed = new List<OperationField>();
+            UmlClass umlClassPrev = (UmlClass)PreviousState;
+            if (umlClassPrev != null)
+            {
+                foreach (OperationField operation in umlClassPrev.operations)
+                {
+                    if (!this.operations.Any(x => x.Uid == operation.Uid))
+                        removed.Add(operation);
+                }
+            }
+            return removed;
+        }
+
+        #endregion
+
+        #region GetChangedOperations()
+
+        /// <summary>
+        /// Returns the operations that have been changed since the previous
+        /// state of this UmlClass was captured.
+        /// </summary>
+        /// <returns>A list of operation fields.</returns>
+        public List<OperationField> GetChangedOperations()
+        {
+            List<OperationField> changed = new List<OperationField>();
+            UmlClass umlClassPrev = (UmlClass)PreviousState;
+            if (umlClassPrev != null)
+            {
+                // Same rule as GetChangedAttributes, applied to operations.
+                ModelElementComparer comp = new ModelElementComparer(this, PreviousState as ModelElement, ComparisonMethod.Exact);
+                ComparisonResult result = comp.Compare();
+
+                foreach (var operation in this.operations)
+                {
+                    if (umlClassPrev.operations.Any(x => x.Uid == operation.Uid) && result.GetDetailFor(operation) != null)
+                        changed.Add(operation);
+                }
+            }
+            return changed;
+        }
+
+        #endregion
+
+        #region Collection "setter" methods
+
+        /// <summary>
+        /// Sets the attributes.
+        /// </summary>
+        /// <param name="attributes">The attributes.</param>
+        public void SetAttributes(IEnumerable<AttributeField> attributes)
+        {
+            // Setting always clears first, so null or an empty sequence leaves the class with no
+            // attributes.
+            ClearAttributes();
+            if (attributes != null)
+            {
+                foreach (var attribute in attributes)
+                {
+                    AddAttribute(attribute);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets the operations.
+        /// </summary>
+        /// <param name="operations">The operations.</param>
+        public void SetOperations(IEnumerable<OperationField> operations)
+        {
+            // Same rule as SetAttributes, applied to operations.
+            ClearOperations();
+            if (operations != null)
+            {
+                foreach (var operation in operations)
+                {
+                    AddOperation(operation);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets the template parameters.
+        /// </summary>
+        /// <param name="templateParameters">The template parameters.</param>
+        public void SetTemplateParameters(IEnumerable<UmlTemplateParameter> templateParameters)
+        {
+            // Same rule as SetAttributes, applied to template parameters.
+            ClearTemplateParameters();
+            if (templateParameters != null)
+            {
+                foreach (var templateParameter in templateParameters)
+                {
+                    AddTemplateParameter(templateParameter);
+                }
+            }
+        }
+        #endregion
+
+        #region IElementWithAttributes and IElementWithOperations Members
+
+        public override void RemoveField(IEditableField field)
+        {
+            // Attributes, operations and template parameters are handled here, and any other field
+            // goes to the base class.
+            if (field is AttributeField)
+            {
+                RemoveAttribute((AttributeField)field);
+            }
+            else if (field is OperationField)
+            {
+                RemoveOperation((OperationField)field);
+            }
+            else if (field is UmlTemplateParameter)
+            {
+                RemoveTemplateParameter((UmlTemplateParameter)field);
+            }
+            else
+            {
+                base.RemoveField(field);
+            }
+        }
+
+        public override IEnumerable<IEditableField> GetFields(System.Type type)
+        {
+            // The type must match exactly, so a subclass of AttributeField falls through to the
+            // base class. Read-only views are returned.
+            if (type == typeof(AttributeField))
+            {
+                return Attributes;
+            }
+            else if (type == typeof(OperationField))
+            {
+                return Operations;
+            }
+            else if (type == typeof (UmlTemplateParameter))
+            {
+                return TemplateParameters;
+            }
+            else
+            {
+                return base.GetFields(type);
+            }
+        }
+
+        public override void AddField(IEditableField field, IElementCompartment compartment)
+        {
+            // The compartment is ignored for the three field kinds owned here.
+            if (field is AttributeField)
+            {
+                AddAttribute((AttributeField)field);
+            }
+            else if (field is OperationField)
+            {
+                AddOperation((OperationField)field);
+            }
+            else if (field is UmlTemplateParameter)
+            {
+                AddTemplateParameter((UmlTemplateParameter)field);
+            }
+            else
+            {
+                base.AddField(field, compartment);
+            }
+        }
+
+        public override bool InsertField(int index, IEditableField field, IElementCompartment compartment)
+        {
+            if (field is AttributeField)
+            {
+                // The index refers to the position within that kind's own list, not across all
+                // fields.
+                return InsertAttribute(index, (AttributeField)field);
+            }
+            else if (field is OperationField)
+            {
+                return InsertOperation(index, (OperationField)field);
+            }
+            else if (field is UmlTemplateParameter)
+            {
+                return InsertTemplateParameter(index, (UmlTemplateParameter)field);
+            }
+            else
+            {
+                return base.InsertField(index, field, compartment);
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,93 @@
+using System;
+
+namespace ElleRen.Core.DiagramRendering.Grips
+{
+    #region Enum GripType
+
+    /// <summary>
+    /// Defines all possible items (grips) of diagram element.
+    /// </summary>
+    public enum GripType
+    {
+        /// <summary>
+        /// None is -1, so Move is zero and default(GripType) is Move, not None.
+        /// </summary>
+        None = -1,
+
+        Move,
+
+        LeftSize,
+        TopSize,
+        RightSize,
+        BottomSize,
+        LeftTopSize,
+        RightTopSize,
+        LeftBottomSize,
+        RightBottomSize,
+
+        StartPointMove,
+        EndPointMove,
+        Point,
+        NewPoint,
+        StartMultiplicity,
+        EndMultiplicity,
+        StartRole,
+        EndRole,
+        Name,
+        TimeRange,
+        TimePoint,
+        NormalMessage,
+        ReverseMessage,
+
+        TopAnchor,
+        LeftAnchor,
+        RightAnchor,
+        BottomAnchor,
+
+        Rotate,
+        SelfRelationRotate,
+        /// <summary>
+        /// Fixed at 53, one past ReverseMessageSize (52). HorizontallLine then restarts at 28 after
+        /// SelfRelationRotate (27), so a new member after ReverseMessageSize would also be 53.
+        /// </summary>
+        RotationCenter = 53,
+
+        HorizontallLine = 28,
+        VerticalLine,
+        NameSize,
+
+        Special1,
+        Special2,
+        Special3,
+        Special4,
+        Special5,
+        Special6,
+        Special7,
+        Special8,
+        Special9,
+        Special10,
+
+        Message,
+        LabelWidth,
+        MoveArea,
+        MoveField,
+        ActivationButton,
+        ColumnWidth,
+        RowHeight,
+        HotArea,
+        LinkButton,
+        Label,
+        NormalMessageSize,
+        ReverseMessageSize,
+        
+        /// <summary>
+        /// Starts at 100, which leaves 54 to 99 unassigned.
+        /// </summary>
+        ContainerLayoutCreatePoint = 100,
+        ContainerLayout,
+        ContainerLayout2,
+        ContainerLayoutVerticalLine,
+        ContainerLayoutHorizontalLine,
+    }
+ #endregion
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace ElleRen.Core.DiagramRendering.Grips
+{
+    #region Enum ItemGripAction
+
+    /// <summary>
+    /// Primary is zero, so an unset action means Primary.
+    /// </summary>
+    public enum ItemGripAction
+    {
+        Primary,
+        Secondary,
+        DoubleClick,
+    }
+    #endregion
+}

@@ -1,0 +1,30 @@
+using System;
+
+namespace ElleRen.Core.DiagramRendering
+{
+    #region Enum RelationshipRenderingOrder
+
+    /// <summary>
+    /// Defines rendering order of the relationships with related to other elements.
+    /// </summary>
+    public enum RelationshipRenderingOrder
+    {
+        /// <summary>
+        /// By default it is always under other elements.
+        /// It can become on top for some type of relationships.
+        /// Rendering on top can be forced manually per element or for a whole diagram.
+        /// </summary>
+        Default,
+
+        /// <summary>
+        /// Always on top.
+        /// </summary>
+        AlwaysOnTop,
+
+        /// <summary>
+        /// Always on background.
+        /// </summary>
+        AlwaysOnBackground
+    }
+    #endregion
+}

@@ -1,0 +1,56 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+using ElleRen.Core.Diagramming.Canvas;
+using ElleRen.Core.Diagramming.Tools.Base;
+using ElleRen.Core.DiagramItems.Archimate.Nodes;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Stereotypes;
+using ElleRen.Core.Projecting.Storage;
+
+namespace ElleRen.Core.Diagramming.Tools.ArchiMate;
+
+public class ArchFunctionTool : EntityTool<ConcreteArchFunction>
+{
+	#region Constructors
+
+	public ArchFunctionTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters) : base(canvas, definition, parameters)
+	{
+		// The default layer label is added only when the caller gave no stereotype or one with an
+		// empty name, so an explicit label always wins.
+		if (parameters.Stereotype == null || string.IsNullOrEmpty(parameters.Stereotype.Name))
+		{
+			Stereotypes.Add((Stereotype)"business");
+		}
+	}
+
+	#endregion
+
+	#region Methods
+
+	public override CreationResult<ConcreteArchFunction> CreateNewEntity()
+	{
+		var newElement = new ArchFunction(Canvas.Project, Canvas.Project.GetDefaultName(typeof(ArchFunction))).CreateTypedDiagramElement(RectangleF.Empty);
+		// The element is built with an empty rectangle, so its size comes only from this call;
+		// placement is left to the caller.
+		newElement.SetDefaultSize();
+
+		// Applies the tool's stereotypes, including the "business" default added in the
+		// constructor.
+		AddStereotypeTo(newElement);
+
+		return new CreationResult<ConcreteArchFunction>(newElement);
+	}
+
+	public override Type GetConcreteElementType()
+	{
+		return typeof(ConcreteArchFunction);
+	}
+
+	public override Type GetElementType()
+	{
+		return typeof(ArchFunction);
+	}
+
+	#endregion
+}

@@ -1,0 +1,46 @@
+using ElleRen.Core.Diagramming.Canvas;
+using ElleRen.Core.Diagramming.Tools.Base;
+using ElleRen.Core.DiagramItems.Circuit;
+using System;
+using System.Drawing;
+namespace ElleRen.Core.Diagramming.Tools.Circuit
+{
+    /// <summary>
+    /// Tool that places a bridge rectifier; the generic argument, the created element and both
+    /// reported types must stay in step.
+    /// </summary>
+    public class BridgeRectifierTool : EntityTool<ConcreteBridgeRectifier>
+    {
+        public BridgeRectifierTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
+            : base(canvas, definition, parameters)
+        {
+        }
+
+        /// <summary>
+        /// The element starts from an empty rectangle; SetDefaultSize runs before returning so it
+        /// leaves with a size.
+        /// </summary>
+        public override CreationResult<ConcreteBridgeRectifier> CreateNewEntity()
+        {
+            ConcreteBridgeRectifier cbridgeRectifier = new BridgeRectifier(Canvas.Project, Canvas.Project.GetDefaultName(typeof(BridgeRectifier), null)).CreateTypedDiagramElement(RectangleF.Empty);
+            cbridgeRectifier.SetDefaultSize();
+            return new CreationResult<ConcreteBridgeRectifier>(cbridgeRectifier);
+        }
+
+        /// <summary>
+        /// Must match the generic argument of EntityTool.
+        /// </summary>
+        public override Type GetConcreteElementType()
+        {
+            return typeof (ConcreteBridgeRectifier);
+        }
+
+        /// <summary>
+        /// The model type that is also used to look up the default name.
+        /// </summary>
+        public override Type GetElementType()
+        {
+            return typeof (BridgeRectifier);
+        }
+    }
+}

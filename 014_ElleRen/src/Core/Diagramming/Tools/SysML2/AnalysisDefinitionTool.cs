@@ -1,0 +1,60 @@
+using System;
+using ElleRen.Core.Diagramming.Canvas;
+using ElleRen.Core.Diagramming.Tools.Base;
+using ElleRen.Core.DiagramItems.SysML2;
+
+namespace ElleRen.Core.Diagramming.Tools.SysML2
+{
+	/// <summary>
+	/// Tool for creating SysML2 Analysis Case Definitions
+	/// </summary>
+	public class AnalysisDefinitionTool : EntityTool<ConcreteSysMLAnalysisCaseDefinition>
+	{
+		/// <summary>
+		/// Public constructor
+		/// </summary>
+		/// <param name="canvas">Canvas</param>
+		/// <param name="definition">Tool Definition</param>
+		/// <param name="parameters">Tool creation parameters</param>
+		public AnalysisDefinitionTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters )
+            : base(canvas, definition, parameters )
+        {
+        }
+
+        /// <summary>
+        /// Create a new entity based on the setting in the tool.
+        /// </summary>
+        public override CreationResult<ConcreteSysMLAnalysisCaseDefinition> CreateNewEntity()
+        {
+            // The default name is requested for the analysis case definition type, matching the
+            // type GetElementType reports.
+            ConcreteSysMLAnalysisCaseDefinition definition = new SysMLAnalysisCaseDefinition(Canvas.Project, Canvas.Project.GetDefaultName(typeof(SysMLAnalysisCaseDefinition)))
+                .CreateTypedDiagramElement();
+            // The size is applied after creation, so the new node starts with its default bounds.
+            definition.SetDefaultSize();
+
+			return new CreationResult<ConcreteSysMLAnalysisCaseDefinition>(definition);
+        }
+
+		/// <summary>
+		/// Returns the type of concrete element that is created by this tool.
+		/// </summary>
+		/// <returns>The concrete element type</returns>
+		public override Type GetConcreteElementType()
+		{
+			// Must match the concrete type built in CreateNewEntity.
+			return typeof(ConcreteSysMLAnalysisCaseDefinition);
+		}
+
+		/// <summary>
+		/// Returns the type of element that is created by this tool.
+		/// </summary>
+		/// <returns>The element type</returns>
+		public override Type GetElementType()
+		{
+			// This is the same type passed to GetDefaultName, so the reported type and naming
+			// agree.
+			return typeof(SysMLAnalysisCaseDefinition);
+		}
+    }
+}

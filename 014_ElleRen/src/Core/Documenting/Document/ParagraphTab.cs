@@ -1,0 +1,9 @@
+namespace ElleRen.Core.Documenting.Document
+{
+	/// <summary>
+	/// Marks a tab inside a paragraph.
+	/// </summary>
+	public class ParagraphTab : IParagraphElement
+	{
+	}
+}

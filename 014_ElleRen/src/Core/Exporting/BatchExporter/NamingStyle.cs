@@ -1,0 +1,18 @@
+namespace ElleRen.Core.Exporting.BatchExporter;
+
+/// <summary>
+/// Original is zero, so an unset style leaves names as they are.
+/// </summary>
+public enum NamingStyle
+{
+	/// <summary>
+	/// No changes required, use as is.
+	/// </summary>
+	Original,
+	LowerCase,
+	UpperCase,
+	CamelCase,
+	PascalCase,
+	Underscored,
+	Hyphened
+}

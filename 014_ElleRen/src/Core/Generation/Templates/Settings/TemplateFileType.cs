@@ -1,0 +1,13 @@
+namespace ElleRen.Core.Generation.Templates.Settings
+{
+    /// <summary>
+    /// Selects which kind of object a template file is generated for.
+    /// </summary>
+    public enum TemplateFileType
+    {
+        Diagram,
+        Element,
+        Model,
+        Project,
+    }
+}

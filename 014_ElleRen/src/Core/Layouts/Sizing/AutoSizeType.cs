@@ -1,0 +1,12 @@
+namespace ElleRen.Core.Layouts.Sizing
+{
+    /// <summary>
+    /// OnlyIfBigger is 2; None is 0 and leaves sizing off.
+    /// </summary>
+    public enum AutoSizeType
+    {
+        None,
+        Always,
+        OnlyIfBigger
+    }
+}

@@ -1,0 +1,28 @@
+namespace ElleRen.Core.Licensing
+{
+    /// <summary>
+    /// Unknown is 0, so the standard editions run from 1 to 4.
+    /// </summary>
+    public enum LicenseType
+    {
+        Unknown,
+        Standard,
+        Professional,
+        Ultimate,
+        Premium,
+
+        /// <summary>
+        /// Each non-commercial value is its edition plus 10, for example Standard 1 becomes 11.
+        /// </summary>
+        StandardNonCommercial = 11,
+        ProfessionalNonCommercial = 12,
+        UltimateNonCommercial = 13,
+        PremiumNonCommercial = 14,
+
+        /// <summary>
+        /// Custom and Server stand apart at 100 and 200.
+        /// </summary>
+        Custom = 100,
+        Server = 200
+    }
+}

@@ -1,0 +1,12 @@
+namespace ElleRen.Core.ModelHealth
+{
+    /// <summary>
+    /// Ordered by rising severity, from Info 0 to Error 2.
+    /// </summary>
+    public enum ModelHealthSeverity
+    {
+        Info,
+        Warning,
+        Error
+    }
+}

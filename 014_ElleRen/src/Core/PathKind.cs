@@ -1,0 +1,15 @@
+namespace ElleRen.Core
+{
+    /// <summary>
+    /// Kinds of project storage locations; the values are explicit, so keep them stable.
+    /// </summary>
+    public enum PathKind
+    {
+        LocalComputer = 0x00,
+        ServerRepository = 0x01,
+        Sharepoint = 0x02,
+        Embedded = 0x03,
+        Http = 0x04,
+        Https = 0x05,
+    }
+}

@@ -1,0 +1,13 @@
+using ElleRen;
+
+namespace ElleRen.Core.Projecting.DynamicData;
+
+/// <summary>
+/// Kinds of external data source.
+/// </summary>
+public enum DataSourceType
+{
+    Database,
+    CsvFile,
+    XmlFile
+}

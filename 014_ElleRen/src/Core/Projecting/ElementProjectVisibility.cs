@@ -1,0 +1,12 @@
+namespace ElleRen.Core.Projecting
+{
+    /// <summary>
+    /// Project is 0, so it is the default visibility.
+    /// </summary>
+    public enum ElementProjectVisibility
+    {
+        Project,
+        Model,
+        Diagram
+    }
+}

@@ -1,0 +1,14 @@
+namespace ElleRen.Core.Projecting
+{
+    /// <summary>
+    /// Values start at 1, so a zero value matches no folder type.
+    /// </summary>
+    public enum FolderType
+    {
+        Folder = 1,
+        Model = 2,
+        Package = 3,
+        Database = 4,
+        Presentation = 5
+    }
+}

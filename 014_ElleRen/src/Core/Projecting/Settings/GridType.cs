@@ -1,0 +1,14 @@
+using ElleRen;
+
+namespace ElleRen.Core.Projecting.Settings
+{
+    /// <summary>
+    /// Grid drawing style; Default is 0.
+    /// </summary>
+    public enum GridType
+    {
+        Default = 0,
+        Crosses,
+        Dots
+    }
+}

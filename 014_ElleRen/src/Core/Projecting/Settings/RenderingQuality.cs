@@ -1,0 +1,12 @@
+namespace ElleRen.Core.Projecting.Settings
+{
+    /// <summary>
+    /// Rendering quality; the values are explicit from 0 to 2.
+    /// </summary>
+    public enum RenderingQuality
+    {
+        Draft = 0,
+        Normal =1,
+        Best = 2
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace ElleRen.Core.Projecting.SourceCodeAnalysis
+{
+    /// <summary>
+    /// An analysed source project.
+    /// </summary>
+    [Serializable]
+    public class SourceCodeAnalysisProject : SourceCodeAnalysisItem
+    {
+
+    }
+}

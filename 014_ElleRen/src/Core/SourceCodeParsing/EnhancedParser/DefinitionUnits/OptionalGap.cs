@@ -1,0 +1,15 @@
+namespace ElleRen.Core.SourceCodeParsing.EnhancedParser.DefinitionUnits
+{
+	public class OptionalGap : Gap
+	{
+		/// <summary>
+		/// Private so that Instance is the only OptionalGap; compare with Gap.Instance semantics.
+		/// </summary>
+		private OptionalGap()
+		{
+			IsOptional = true;
+		}
+
+		public static readonly OptionalGap Instance = new OptionalGap();
+	}
+}

@@ -1,0 +1,13 @@
+namespace ElleRen.Core.Utils
+{
+    /// <summary>
+    /// The sides of a rectangle, listed clockwise from the left.
+    /// </summary>
+    public enum Side
+    {
+        Left,
+        Top,
+        Right,
+        Bottom
+    }
+}

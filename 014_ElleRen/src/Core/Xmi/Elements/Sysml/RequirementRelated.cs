@@ -1,0 +1,12 @@
+namespace ElleRen.Core.Xmi.Elements.SysML
+{
+    /// <summary>
+    /// Holds no data, and the constructor does nothing.
+    /// </summary>
+    public class RequirementRelated
+    {
+        public RequirementRelated()
+        {
+        }
+    }
+}

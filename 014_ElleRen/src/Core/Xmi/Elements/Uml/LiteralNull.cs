@@ -1,0 +1,221 @@
+using System;
+using System.Xml.Linq;
+using GarreTix.Common.Utils;
+using ElleRen.Core.Xmi.Elements;
+using System.Collections.Generic;
+
+namespace ElleRen.Core.Xmi.Elements.Uml
+{
+	/// <summary>
+	/// UML LiteralNull.
+	/// </summary>
+	public partial class LiteralNull : XmiElement, ILiteralNull
+	{
+		/// <summary>
+		/// Explicit interface members forward to the public properties, so callers through an
+		/// interface and through the class read and write the same fields.
+		/// </summary>
+		IType ITypedElement.Type { get { return this.Type; } set { this.Type = value; } }
+		VisibilityKind INamedElement.Visibility { get { return this.Visibility; } set { this.Visibility = value; } }
+		List<IDependency> INamedElement.ClientDependency { get { return this.ClientDependency; } set { this.ClientDependency = value; } }
+		string INamedElement.Name { get { return this.Name; } set { this.Name = value; } }
+		IStringExpression INamedElement.NameExpression { get { return this.NameExpression; } set { this.NameExpression = value; } }
+		INamespace INamedElement.Namespace { get { return this.Namespace; } set { this.Namespace = value; } }
+		string INamedElement.QualifiedName { get { return this.QualifiedName; } set { this.QualifiedName = value; } }
+		List<IComment> IElement.OwnedComment { get { return this.OwnedComment; } set { this.OwnedComment = value; } }
+		List<IRedefinableElement> IElement.OwnedElement { get { return this.OwnedElement; } set { this.OwnedElement = value; } }
+		IRedefinableElement IElement.Owner { get { return this.Owner; } set { this.Owner = value; } }
+		ITemplateParameter IParameterableElement.OwningTemplateParameter { get { return this.OwningTemplateParameter; } set { this.OwningTemplateParameter = value; } }
+		ITemplateParameter IParameterableElement.TemplateParameter { get { return this.TemplateParameter; } set { this.TemplateParameter = value; } }
+
+		private IType _type;
+		/// <summary>Gets or sets Type.</summary>
+		public IType Type
+		{
+			get { return this._type; }
+			set { this._type = value; }
+		}
+
+		private VisibilityKind _visibility;
+		/// <summary>Gets or sets Visibility.</summary>
+		public VisibilityKind Visibility
+		{
+			get { return this._visibility; }
+			set { this._visibility = value; }
+		}
+
+		/// <summary>
+		/// Starts as an empty list so an unloaded instance can be added to without a null check.
+		/// Loading replaces the whole list.
+		/// </summary>
+		private List<IDependency> _clientDependency = new List<IDependency>();
+		/// <summary>Gets or sets ClientDependency.</summary>
+		public List<IDependency> ClientDependency
+		{
+			get { return this._clientDependency; }
+			set { this._clientDependency = value; }
+		}
+
+		private IStringExpression _nameExpression;
+		/// <summary>Gets or sets NameExpression.</summary>
+		public IStringExpression NameExpression
+		{
+			get { return this._nameExpression; }
+			set { this._nameExpression = value; }
+		}
+
+		private INamespace _namespace;
+		/// <summary>Gets or sets Namespace.</summary>
+		public INamespace Namespace
+		{
+			get { return this._namespace; }
+			set { this._namespace = value; }
+		}
+
+		private string _qualifiedName;
+		/// <summary>Gets or sets QualifiedName.</summary>
+		public string QualifiedName
+		{
+			get { return this._qualifiedName; }
+			set { this._qualifiedName = value; }
+		}
+
+		private List<IComment> _ownedComment = new List<IComment>();
+		/// <summary>Gets or sets OwnedComment.</summary>
+		public List<IComment> OwnedComment
+		{
+			get { return this._ownedComment; }
+			set { this._ownedComment = value; }
+		}
+
+		private List<IRedefinableElement> _ownedElement = new List<IRedefinableElement>();
+		/// <summary>Gets or sets OwnedElement.</summary>
+		public List<IRedefinableElement> OwnedElement
+		{
+			get { return this._ownedElement; }
+			set { this._ownedElement = value; }
+		}
+
+		private IRedefinableElement _owner;
+		/// <summary>Gets or sets Owner.</summary>
+		public IRedefinableElement Owner
+		{
+			get { return this._owner; }
+			set { this._owner = value; }
+		}
+
+		private ITemplateParameter _owningTemplateParameter;
+		/// <summary>Gets or sets OwningTemplateParameter.</summary>
+		public ITemplateParameter OwningTemplateParameter
+		{
+			get { return this._owningTemplateParameter; }
+			set { this._owningTemplateParameter = value; }
+		}
+
+		private ITemplateParameter _templateParameter;
+		/// <summary>Gets or sets TemplateParameter.</summary>
+		public ITemplateParameter TemplateParameter
+		{
+			get { return this._templateParameter; }
+			set { this._templateParameter = value; }
+		}
+
+		/// <summary>
+		/// Internal, so outside this assembly instances come only from the Load methods. The
+		/// XmiType tag is set here, before any content is read.
+		/// </summary>
+		internal LiteralNull(XmiFile file, XmiElement parent)
+			: base (file, parent)
+		{
+			this.XmiType = XmiType.UmlLiteralNull;
+		}
+
+		/// <summary>Load from optional child element, idref attribute, or existing instance. Returns null if not found.</summary>
+		public static new ILiteralNull Load(XmiFile file, XmiElement owner, XElement parentXElem, string name)
+		{
+			if (parentXElem == null) return null;
+			// An instance the base loader already holds is reused, so an element met twice gives
+			// one object. If that instance is not an ILiteralNull, the cast yields null and a
+			// fresh LiteralNull is built instead.
+			var value = XmiElement.Load(file, owner, parentXElem, name) as ILiteralNull;
+			if (value == null)
+			{
+				// With neither a child element nor an attribute of this name, nothing is created
+				// and null is returned, so an absent optional property stays null rather than
+				// becoming an empty literal.
+				if (parentXElem.Element(name) == null && parentXElem.Attribute(name) == null) return null;
+				value = new LiteralNull(file, owner);
+				// A child element wins when both forms are present. Only a lone attribute is taken
+				// as a reference to an element defined elsewhere.
+				if (parentXElem.Element(name) == null && parentXElem.Attribute(name) != null)
+				{
+					// The instance built here holds only the reference from the attribute value.
+					// None of its properties are read.
+					value.SetReferenceFromAttribute(XmlUtils.GetValue(parentXElem.Attribute(name)));
+				}
+				else
+				{
+					((LiteralNull)value).LoadContent(parentXElem.Element(name));
+				}
+			}
+			return value;
+		}
+
+		/// <summary>Load from XML element and assign to owner, or return existing instance.</summary>
+		public static new ILiteralNull Load(XmiFile file, XmiElement owner, XElement xelem)
+		{
+			// A null element gives null rather than an exception.
+			if (xelem == null) return null;
+			var value = XmiElement.Load(file, owner, xelem) as ILiteralNull;
+			if (value == null)
+			{
+				value = new LiteralNull(file, owner);
+				((LiteralNull)value).LoadContent(xelem);
+			}
+			return value;
+		}
+
+		/// <summary>Load data from XML element.</summary>
+		protected override void LoadContent(XElement xelem)
+		{
+			if (xelem == null) return;
+			// Base content is read before the UML properties. Each nested load gets this instance
+			// as its owner.
+			base.LoadContent(xelem);
+			this.Type = Uml.Type.Load(this.File, this, xelem, "type");
+			this.Visibility = VisibilityKind.Load(this.File, this, xelem, "visibility");
+			this.ClientDependency = XmiElement.LoadList<IDependency>(this.File, this, xelem, "clientDependency", (file, parent, elem) => { return Uml.Dependency.Load(file, parent, elem); });
+			this.Name = GarreTix.Common.Utils.XmlUtils.GetAttributeOrElementValue(xelem, "name");
+			this.NameExpression = Uml.StringExpression.Load(this.File, this, xelem, "nameExpression");
+			this.Namespace = Uml.Namespace.Load(this.File, this, xelem, "namespace");
+			this.QualifiedName = GarreTix.Common.Utils.XmlUtils.GetAttributeOrElementValue(xelem, "qualifiedName");
+			this.OwnedComment = XmiElement.LoadList<IComment>(this.File, this, xelem, "ownedComment", (file, parent, elem) => { return Uml.Comment.Load(file, parent, elem); });
+			this.OwnedElement = XmiElement.LoadList<IRedefinableElement>(this.File, this, xelem, "ownedElement", (file, parent, elem) => { return Uml.RedefinableElement.Load(file, parent, elem); });
+			this.Owner = Uml.RedefinableElement.Load(this.File, this, xelem, "owner");
+			this.OwningTemplateParameter = Uml.TemplateParameter.Load(this.File, this, xelem, "owningTemplateParameter");
+			this.TemplateParameter = Uml.TemplateParameter.Load(this.File, this, xelem, "templateParameter");
+		}
+
+		/// <summary>Save to xml.</summary>
+		public override void SaveContent(System.Xml.XmlTextWriter xw)
+		{
+			base.SaveContent(xw);
+			(this.Type as IXmiElement)?.Save(xw, "type");
+			// Visibility is written only when set. A null value writes nothing, and the same holds
+			// for each single-valued reference below.
+			this.Visibility?.Save(xw, "visibility");
+			this.SaveArray(xw, "clientDependency", this.ClientDependency);
+			(this.NameExpression as IXmiElement)?.Save(xw, "nameExpression");
+			(this.Namespace as IXmiElement)?.Save(xw, "namespace");
+			// Written as a child element only when not null, so a missing qualified name leaves no
+			// empty element. Loading accepts an attribute or an element, so an attribute in the
+			// source comes back out as an element.
+			if (this.QualifiedName != null) xw.WriteElementString("qualifiedName", this.QualifiedName);
+			this.SaveArray(xw, "ownedComment", this.OwnedComment);
+			this.SaveArray(xw, "ownedElement", this.OwnedElement);
+			(this.Owner as IXmiElement)?.Save(xw, "owner");
+			(this.OwningTemplateParameter as IXmiElement)?.Save(xw, "owningTemplateParameter");
+			(this.TemplateParameter as IXmiElement)?.Save(xw, "templateParameter");
+		}
+	}
+}

@@ -1,0 +1,114 @@
+using System;
+using System.Drawing;
+using System.Xml;
+using System.Xml.Linq;
+using ElleRen.Visualisation;
+using ElleRen.DiagramItems.Concrete;
+using ElleRen.Utils;
+using ElleRen.Projecting;
+using System.Drawing.Drawing2D;
+
+namespace ElleRen.DiagramItems.DataFlow
+{
+	/// <summary>
+	/// Represents a concrete DFD process.
+	/// </summary>
+	[Serializable]
+	public class ConcreteDfdProcess : ConcreteEntity
+	{
+		#region Konstruktori
+
+		protected ConcreteDfdProcess()
+			: base()
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new <see cref="ConcreteDfdProcess"/> with the specified parameters.
+		/// </summary>
+		public ConcreteDfdProcess(DfdProcess item)
+			: base(item)
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new <see cref="ConcreteDfdProcess"/> with the specified parameters;
+		/// the boundaries are set to the specified bounds.
+		/// </summary>
+		public ConcreteDfdProcess(DfdProcess item, RectangleF bounds)
+			: base(item, bounds)
+		{
+		}
+
+		#endregion
+
+		#region Default Style & Bounds
+
+		/// <summary>
+		/// The default ellipse size is 120x90.
+		/// </summary>
+		protected override RectangleF GetDefaultBounds()
+		{
+			return new RectangleF(0, 0, 120, 90);
+		}
+
+		#endregion
+
+		protected override void SaveDetails(XmlTextWriter xw)
+		{
+		}
+
+		#region Drawing
+
+		public override void Draw(DiagramDrawer drawer, ElleRen.Visualisation.DrawingParameters param)
+		{
+			if (LayoutInvalidated || cachedLayoutHash != GetLayoutHash())
+			{
+				CalculateLayout(drawer);
+			}
+
+			if (param.IsSelected)
+			{
+				drawer.DrawEllipse(drawer.SelectionPen, Rectangle.Round(Bounds));
+			}
+
+			if (param.IsHover)
+			{
+				drawer.DrawEllipse(drawer.HoverPen, Rectangle.Round(Bounds));
+			}
+
+			// Shadow, fill and border are drawn in this order so each layer covers the one before.
+			drawer.DrawEllipseShadow(this, Style, bounds);
+			drawer.DrawEllipseBackground(Style, bounds);
+			drawer.DrawEllipseBorder(Style, bounds);
+
+			DrawName(drawer, param);
+		}
+
+		private void CalculateLayout(DiagramDrawer drawer)
+		{
+			CalculateStandardCenterLayout(drawer);
+		}
+
+		#endregion
+
+		protected override void SetDetailsFromXElement(XElement elem)
+		{
+		}
+
+		protected override void LoadItemDetails(XElement elem)
+		{
+		}
+
+		/// <summary>
+		/// Border points lie on the ellipse inscribed in the bounds, not on its rectangle, so
+		/// connectors meet the drawn outline.
+		/// </summary>
+		public override Point GetPointOnBorder(double perimeterPosition)
+		{
+			PointF center = DrawingUtils.GetCenterOfRectangle(bounds);
+			float angle = GetAngleFromPerimeterPosition(perimeterPosition);
+			return Point.Round(DrawingUtils.GetPointOnEllipse(center, bounds.Width / 2, bounds.Height / 2, angle));
+		}
+	}
+}

@@ -1,0 +1,270 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Xml;
+using System.Xml.Linq;
+using ElleRen.DiagramItems.Concrete;
+using ElleRen.Projecting;
+using ElleRen.Utils;
+using ElleRen.Visualisation;
+using ElleRen.ProjectXml;
+using PointF = System.Drawing.PointF;
+using Rectangle = System.Drawing.Rectangle;
+
+namespace ElleRen.DiagramItems.ErdItems
+{
+	[Serializable]
+	public class ConcreteErdEntity : ConcreteEntity
+	{
+		/// <summary>
+		/// Holds one rectangle per attribute, in the same order as the entity's attributes.
+		/// </summary>
+		private List<RectangleF> attributesBounds = new List<RectangleF>();
+
+		protected ConcreteErdEntity()
+		{
+		}
+
+		public ConcreteErdEntity(ErdEntity erdEntity)
+			: base(erdEntity)
+		{
+		}
+		
+		public ConcreteErdEntity(ErdEntity erdEntity, RectangleF bounds)
+			: base(erdEntity, bounds)
+		{
+		}
+
+		public override void Draw(DiagramDrawer drawer, DrawingParameters param)
+		{
+			if (LayoutInvalidated || cachedLayoutHash != GetLayoutHash())
+			{
+				CalculateLayout(drawer);
+			}
+		
+			if (param.IsSelected)
+			{
+				drawer.DrawRoundRectangle(drawer.SelectionPen, Bounds, 4);
+			}
+			if (param.IsHover)
+			{
+				drawer.DrawRoundRectangle(drawer.HoverPen, Bounds, 4);
+			}
+
+			// The same 4-pixel corner radius as the selection outline, so both outlines match.
+			var border = DrawingUtils.GetRoundRectPath(bounds, 4);
+			drawer.DrawPathShadow(this, Style, border, bounds);
+			drawer.DrawPathBackground(Style, border, bounds);
+			drawer.DrawPathBorder(Style, border, bounds);
+			
+			drawer.Graphics.SetClip(DrawingUtils.InflateRectangle(drawer.RectangleToScreen(new RectangleF(Bounds.X, Bounds.Y, Bounds.Width, Bounds.Height)), 2));
+			
+			DrawStereotypes(drawer, param);
+		 	DrawName(drawer, param);
+			
+			// The divider sits 4 below the name, in the middle of the 8-pixel gap that
+			// CalculateLayout leaves.
+			drawer.DrawLine(Style.BorderPen, Bounds.Left, nameBounds.Bottom + 4, Bounds.Right, nameBounds.Bottom + 4);
+			
+			DrawAttributes(drawer, param);
+
+			drawer.Graphics.ResetClip();
+		}
+
+		private void DrawAttributes(DiagramDrawer drawer, DrawingParameters param)
+		{
+			StringFormat sf = new StringFormat()
+			{
+				Alignment = StringAlignment.Near,
+				LineAlignment = StringAlignment.Center,
+				Trimming = StringTrimming.Character
+			};
+
+			var erd = (ErdEntity) DiagramItem;
+			// The hash only counts attributes, so a count mismatch forces a relayout before the
+			// bounds are indexed by attribute.
+			if (attributesBounds.Count != erd.Attributes.Count)
+			{
+				CalculateLayout(drawer);
+			}
+			
+			for (var i = 0; i < erd.Attributes.Count; i++)
+			{
+				var attr = erd.Attributes[i];
+				Font font = Style.TextFont;
+				
+				// Primary keys are bold and foreign keys italic; a key that is both uses both
+				// styles.
+				if (attr.IsPrimaryKey)
+				{
+					if (attr.IsForeignKey)
+					{
+						font = new Font(font, FontStyle.Bold | FontStyle.Italic);
+					}
+					else
+					{
+						font = new Font(font, FontStyle.Bold);
+					}
+				}
+				else if (attr.IsForeignKey)
+				{
+					font = new Font(font, FontStyle.Italic);
+				}
+				
+				drawer.DrawString(attr.ToString(), font, Style.TextBrush, attributesBounds[i], sf);
+			}
+		}
+		
+		protected override void SaveDetails(XmlTextWriter xw)
+		{
+		}
+		
+		protected override void SetDetailsFromXElement(XElement elem)
+		{
+		}
+		
+		protected override void LoadItemDetails(XElement elem)
+		{
+		}
+
+		/// <summary>
+		/// Sums hashes of the values that change the row layout. Attribute text is not included, so
+		/// renaming an attribute does not trigger a relayout through the hash.
+		/// </summary>
+		protected override int GetLayoutHash()
+		{
+			int hash = 0;
+			hash += Name.GetHashCode();
+			hash += Stereotypes.Count.GetHashCode();
+			hash += ShowStereotypes.GetHashCode();
+			hash += ShowCustomId.GetHashCode();
+			
+			var erd = (ErdEntity) DiagramItem;
+			hash += erd.Attributes.Count.GetHashCode();
+			return hash;
+		}
+
+		private void CalculateLayout(DiagramDrawer drawer)
+		{
+			var erd = (ErdEntity)DiagramItem;
+			
+			// pos moves down the entity as each row is placed, starting from the top.
+			float pos = bounds.Y;
+
+			// When stereotypes are hidden their bounds are left empty, so GetFieldAt cannot hit
+			// them.
+			if (ShowStereotypes)
+			{
+				if (stereotypesBounds.Count != 0)
+				{
+					stereotypesBounds.Clear();
+				}
+				stereotypesBounds.Capacity = Stereotypes.Count;
+
+				for (int i = 0; i < Stereotypes.Count; i++)
+				{
+					SizeF size = drawer.MeasureStereotypeString(Style, "«" + Stereotypes[i] + "»", bounds.Width);
+					float height = size.Height;
+					RectangleF rect = new RectangleF(bounds.Left, pos, bounds.Width, height);
+					stereotypesBounds.Add(rect);
+					pos += height;
+				}
+			}
+			else
+			{
+				if (stereotypesBounds.Count != 0)
+				{
+					stereotypesBounds.Clear();
+				}
+			}
+
+			SizeF s = drawer.MeasureNameString(Style, Name, bounds.Width);
+			float h = s.Height;
+			nameBounds = new RectangleF(bounds.Left, pos, bounds.Width, h);
+			pos += nameBounds.Height;
+			
+			// An 8-pixel gap between the name and the attributes holds the divider line.
+			pos += 8;
+
+			if (erd.Attributes.Count > 0)
+			{
+				if (attributesBounds.Count != 0)
+				{
+					attributesBounds.Clear();
+				}
+				attributesBounds.Capacity = erd.Attributes.Count;
+
+				for (int i = 0; i < erd.Attributes.Count; i++)
+				{
+					var attr = erd.Attributes[i];
+
+					float hgt = drawer.MeasureOtherString(Style, attr.ToString(), bounds.Width).Height;
+					var rect = new RectangleF(bounds.X, pos, bounds.Width, hgt);
+					attributesBounds.Add(rect);
+					pos += rect.Height;
+				}
+
+				// A 5-pixel bottom margin follows the last attribute.
+				pos += 5;
+			}
+			else
+			{
+				if (attributesBounds.Count != 0)
+				{
+					attributesBounds.Clear();
+				}
+			}
+			
+			// Storing the hash and clearing the flag stops Draw from recalculating until something
+			// changes.
+			cachedLayoutHash = GetLayoutHash();
+			LayoutInvalidated = false;
+		}
+
+	    public override DiagramItemField GetFieldAt(Point location)
+		{
+			var erd = (ErdEntity) DiagramItem;
+
+			// The name is tested first, then stereotypes, then attributes; null means the point
+			// hit no field.
+			if (nameBounds.Contains(location))
+				return new DiagramItemField(this, "Name", Name, Rectangle.Round(nameBounds));
+			
+			for (int i = 0; i < stereotypesBounds.Count; i++)
+			{
+				RectangleF rect = stereotypesBounds[i];
+				if (rect.Contains(location))
+					return new DiagramItemField(this, "Stereotype", i, Stereotypes[i], stereotypesBounds[i]);
+			}
+
+            for (int i = 0; i < attributesBounds.Count; i++)
+            {
+                if (attributesBounds[i].Contains(location))
+                    return new DiagramItemField(this, "Attribute", i, erd.Attributes[i].Name, attributesBounds[i]);
+            }
+
+            return null;
+		}
+
+		public override bool SetField(DiagramItemField field, string newValue)
+		{
+			switch (field.Name)
+			{
+				case "Name" :
+					Name = newValue;
+					return true;
+				case "Stereotype" :
+					// The index comes from GetFieldAt, so it is only valid against the layout that
+					// produced it.
+					Stereotypes[field.Index] = newValue;
+					return true;
+                case "Attribute":
+                    var erd = (ErdEntity)DiagramItem;
+                    erd.Attributes[field.Index].Name = newValue;
+                    return true;
+			}
+			return false;
+		}
+	}
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Xml;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Xml.Linq;
+using ElleRen.DiagramItems.Concrete;
+using ElleRen.Projecting;
+using ElleRen.ProjectXml;
+using ElleRen.Utils;
+using ElleRen.Visualisation;
+
+namespace ElleRen.DiagramItems.UmlObjects
+{
+    [Serializable]
+    public class ConcreteUmlCompositeState : ConcreteEntity
+    {
+        protected ConcreteUmlCompositeState()
+            : base()
+        {
+        }
+        public ConcreteUmlCompositeState(UmlCompositeState umlCompositeState)
+            : base(umlCompositeState)
+        {
+
+        }
+        public ConcreteUmlCompositeState(UmlCompositeState umlCompositeState, RectangleF bounds)
+            : base(umlCompositeState, bounds)
+        {
+            
+        }
+
+        #region Drawing
+        public override void Draw(DiagramDrawer drawer, DrawingParameters param)
+        {
+            // Layout is recomputed when it is flagged stale or when the inputs captured by the
+            // layout hash have changed.
+            if (LayoutInvalidated || (cachedLayoutHash != GetLayoutHash()))
+            {
+                CalculateLayout(drawer);
+            }
+
+            if (param.IsSelected)
+            {
+                // The corner radius of 15 must match the path below so the outline follows the
+                // body.
+                drawer.DrawRoundRectangle(drawer.SelectionPen, Bounds, 15);
+            }
+
+            if (param.IsHover)
+            {
+                drawer.DrawRoundRectangle(drawer.HoverPen, Bounds, 15);
+            }
+
+            // One rounded path is shared by shadow, background and border so all three line up.
+            GraphicsPath p = DrawingUtils.GetRoundRectPath(bounds, 15);
+            drawer.DrawPathShadow(this, Style, p, bounds);
+            drawer.DrawPathBackground(Style, p, bounds);
+
+            drawer.DrawPathBorder(Style, p, bounds);
+
+            DrawStereotypes(drawer, param);
+            DrawName(drawer, param);
+        }
+
+        /// <summary>
+        /// The name and stereotypes are placed from the top of the state.
+        /// </summary>
+        private void CalculateLayout(DiagramDrawer drawer)
+        {
+            CalculateStandardTopLayout(drawer);
+        }
+        #endregion
+
+        #region Saving
+        protected override void SaveDetails(XmlTextWriter xw)
+        {
+        }
+        #endregion
+
+        #region Loading
+        protected override void SetDetailsFromXElement(XElement elem)
+        {
+        }
+
+        protected override void LoadItemDetails(XElement elem)
+        {
+        }
+        #endregion
+    }
+}

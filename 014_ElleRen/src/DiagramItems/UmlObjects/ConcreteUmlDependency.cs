@@ -1,0 +1,51 @@
+using System;
+using System.Linq;
+using ElleRen.Projecting;
+using ElleRen.Visualisation;
+using System.Drawing;
+using ElleRen.Utils;
+using ElleRen.DiagramItems.Concrete;
+
+namespace ElleRen.DiagramItems.UmlObjects
+{
+    /// <summary>
+    /// Draws a dependency as a dashed line with an open arrowhead at its end point.
+    /// </summary>
+    [Serializable]
+    public class ConcreteUmlDependency : ConcreteRelation
+    {
+        protected ConcreteUmlDependency() { } //for deserialization
+
+        public ConcreteUmlDependency(UmlDependency item) : base(item) { }
+
+        public override void Draw(DiagramDrawer drawer, DrawingParameters param)
+        {
+            DrawSelection(drawer, param);
+
+            using (Pen linePen = new Pen(Style.BorderColor, Style.BorderWidth))
+            {
+                linePen.DashStyle = System.Drawing.Drawing2D.DashStyle.Custom;
+                // Dash lengths of 5 and 4 are in units of the pen width.
+                linePen.DashPattern = new float[] { 5, 4 };
+
+                DrawRelationLine(drawer, linePen);
+            }
+
+            //draw arrow
+            var line = new Line(LinePoints.Last(), LinePoints[LinePoints.Count - 2]);
+            // The arrow sides are taken along the last segment, back from the end toward the
+            // previous point; this needs at least two line points.
+            var p1 = line.MoveAndRotatePoint(20, -25);
+            var p2 = line.MoveAndRotatePoint(20, +25);
+
+            drawer.DrawLine(Style.BorderPen, EndPoint, p1);
+            drawer.DrawLine(Style.BorderPen, EndPoint, p2);
+
+            DrawRelationshipTexts(drawer, param, "");
+        }
+
+        protected override void SetDetailsFromXElement(System.Xml.Linq.XElement elem)
+        {
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Xml;
+using System.Xml.Linq;
+using ElleRen.DiagramItems.Concrete;
+using ElleRen.Projecting;
+using ElleRen.Projecting.UndoAndRedo;
+using ElleRen.Utils;
+using ElleRen.Visualisation;
+using System.Drawing.Drawing2D;
+
+namespace ElleRen.DiagramItems.UmlObjects {
+    [Serializable]
+    public class ConcreteUmlExtend : ConcreteRelation {
+        protected ConcreteUmlExtend()
+            : base() {
+
+        }
+
+        public ConcreteUmlExtend(UmlExtend item)
+            : base(item) {
+
+        }
+
+        public override void Draw(DiagramDrawer drawer, DrawingParameters param) {
+            DrawSelection(drawer, param);
+
+            // Same dashed line as include: 5 on, 4 off, pen disposed after use. The arrowhead
+            // stays solid.
+            using (Pen dashPen = new Pen(this.Style.BorderColor, this.Style.BorderWidth)) {
+                dashPen.DashStyle = DashStyle.Custom;
+                dashPen.DashPattern = new float[] { 5f, 4f };
+                DrawRelationLine(drawer, dashPen);
+            }
+
+            PointF lastPoint = LinePoints.Last();
+            Line arrowLine = new Line(lastPoint, LinePoints[LinePoints.Count - 2]);
+            PointF arrowPoint1 = DrawingUtils.MoveAndRotatePoint(arrowLine, 20, -25);
+            PointF arrowPoint2 = DrawingUtils.MoveAndRotatePoint(arrowLine, 20, 25);
+            drawer.DrawLine(this.Style.BorderPen, EndPoint, arrowPoint1);
+            drawer.DrawLine(this.Style.BorderPen, EndPoint, arrowPoint2);
+
+            UmlExtend extend = (UmlExtend)this.DiagramItem;
+            // A set extension point is shown in parentheses before the relationship texts, e.g.
+            // "(checkout)". Otherwise no prefix is added.
+            if (string.IsNullOrEmpty(extend.ExtensionPoint)) {
+                DrawRelationshipTexts(drawer, param, "");
+            }
+            else {
+                string prefix = "(" + extend.ExtensionPoint + ")";
+                DrawRelationshipTexts(drawer, param, prefix);
+            }
+        }
+
+        protected override void SetDetailsFromXElement(System.Xml.Linq.XElement elem) {
+            //Nothing more to load
+        }
+
+        /// <summary>
+        /// The extension point is hashed too, so editing it alone triggers a new layout. Name and
+        /// ExtensionPoint must be non-null, since GetHashCode is called on them directly.
+        /// </summary>
+        protected override int GetLayoutHash() {
+            int result = 0;
+            result += Name.GetHashCode();
+            result += Stereotypes.Count.GetHashCode();
+            result += ShowStereotypes.GetHashCode();
+            result += ShowCustomId.GetHashCode();
+            result += NamePosition.GetHashCode();
+            result += ((UmlExtend)DiagramItem).ExtensionPoint.GetHashCode();
+
+            return result;
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Xml;
+using System.Xml.Linq;
+using ElleRen.DiagramItems.Concrete;
+using ElleRen.Projecting;
+using ElleRen.Projecting.UndoAndRedo;
+using ElleRen.Utils;
+using ElleRen.Visualisation;
+using System.Drawing.Drawing2D;
+
+namespace ElleRen.DiagramItems.UmlObjects {
+    [Serializable]
+    public class ConcreteUmlInclude : ConcreteRelation {
+        protected ConcreteUmlInclude()
+            : base() {
+
+        }
+
+        public ConcreteUmlInclude(UmlInclude item)
+            : base(item) {
+
+        }
+
+        public override void Draw(DiagramDrawer drawer, DrawingParameters param) {
+            DrawSelection(drawer, param);
+
+            // A dash pattern of 5 on, 4 off, for the line only. The pen is disposed right after;
+            // the arrowhead uses the solid BorderPen.
+            using (Pen dashPen = new Pen(this.Style.BorderColor, this.Style.BorderWidth)) {
+                dashPen.DashStyle = DashStyle.Custom;
+                dashPen.DashPattern = new float[] { 5f, 4f };
+                DrawRelationLine(drawer, dashPen);
+            }
+
+            // An open arrowhead whose wings start at EndPoint and are aimed along the last
+            // segment. This needs at least two line points.
+            PointF lastPoint = LinePoints.Last();
+            Line arrowLine = new Line(lastPoint, LinePoints[LinePoints.Count - 2]);
+            PointF arrowPoint1 = DrawingUtils.MoveAndRotatePoint(arrowLine, 20, -25);
+            PointF arrowPoint2 = DrawingUtils.MoveAndRotatePoint(arrowLine, 20, 25);
+            drawer.DrawLine(this.Style.BorderPen, EndPoint, arrowPoint1);
+            drawer.DrawLine(this.Style.BorderPen, EndPoint, arrowPoint2);
+
+            DrawRelationshipTexts(drawer, param, "");
+        }
+
+        protected override void SetDetailsFromXElement(System.Xml.Linq.XElement elem) {
+            //Nothing more to load
+        }
+    }
+}

@@ -1,0 +1,101 @@
+using System;
+using System.Drawing;
+using System.Xml;
+using System.Xml.Linq;
+using ElleRen.DiagramItems.Concrete;
+using ElleRen.Utils;
+using ElleRen.Visualisation;
+
+namespace ElleRen.DiagramItems.UmlObjects {
+	[Serializable()]
+	internal class ConcreteUmlInterface: ConcreteEntity {
+		/// <summary>
+		/// Deserialization constructor!
+		/// </summary>
+		protected ConcreteUmlInterface() {
+		}
+
+		public ConcreteUmlInterface(UmlInterface umlInterface)
+			: base(umlInterface) {
+		}
+
+		public ConcreteUmlInterface(UmlInterface umlInterface, RectangleF bounds)
+			: base(umlInterface, bounds) {
+		}
+
+		public override void Draw(DiagramDrawer drawer, DrawingParameters param) {
+			// The layout must be current before the circle is computed, because the circle depends
+			// on the name and stereotype bounds.
+			if (LayoutInvalidated || cachedLayoutHash!=GetLayoutHash())
+				CalculateLayout(drawer);
+
+			RectangleF _circle=GetInterfaceCircleBounds();
+			// The circle is skipped when the text leaves no room, since its size can be zero or
+			// negative.
+			if (_circle.Width > 0 && _circle.Height > 0) {
+				
+				if(param.IsSelected)
+					drawer.DrawEllipse(drawer.SelectionPen, _circle);
+				if(param.IsHover)
+					drawer.DrawEllipse(drawer.HoverPen, _circle);
+
+				drawer.DrawEllipseShadow(this, Style, _circle);
+				drawer.DrawEllipseBackground(Style, _circle);
+				drawer.DrawEllipseBorder(Style, _circle);
+			}
+
+			DrawName(drawer, param);
+			DrawStereotypes(drawer, param);			
+		}
+
+		public RectangleF GetInterfaceCircleBounds() {
+			// The text height below the circle is the name, a 5 gap and each stereotype line.
+			float _height=nameBounds.Height+5;
+			foreach (RectangleF _rect in stereotypesBounds) {
+				_height+=_rect.Height;
+			}
+
+			// The diameter is the smaller of the width and the height remaining above the text.
+			// Example: 80 by 100 with 30 of text gives 70, centred in the upper 70.
+			float _min=Math.Min(bounds.Width, bounds.Height-_height);
+			RectangleF _circle=new RectangleF(
+				bounds.X+(bounds.Width-_min)/2,
+				bounds.Y+(bounds.Height-_height-_min)/2,
+				_min,
+				_min
+			);
+			return _circle;
+		}
+
+		/// <summary>
+		/// Calculates the layout.
+		/// </summary>
+		private void CalculateLayout(DiagramDrawer drawer) {
+			// Text is laid out at the bottom, below the circle.
+			CalculateStandardBottomLayout(drawer);
+		}
+
+		protected override void SaveDetails(XmlTextWriter xw) {
+		}
+
+		protected override void SetDetailsFromXElement(XElement elem) {
+		}
+
+		protected override void LoadItemDetails(XElement elem) {
+		}
+
+		/// <summary>
+		/// Only valid when the relation's ToItem is a ConcreteUmlInterface, otherwise the cast
+		/// throws; at least two line points are needed.
+		/// </summary>
+		public override void AdjustEndPointOf(DiagramItems.Concrete.ConcreteRelation relation) {
+			ConcreteUmlInterface _intf=(ConcreteUmlInterface)relation.ToItem;
+			RectangleF _circle=_intf.GetInterfaceCircleBounds();
+			PointF _pp=DrawingUtils.GetCenterOfRectangle(_circle);
+			Line _newLine=new Line(relation.LinePoints[relation.LinePoints.Count-2], _pp);
+			// The end point is pulled back from the circle centre by its radius, so the line stops
+			// on the circle's edge.
+			relation.EndPoint=_newLine.GetPointOfLineAbs((float)(_newLine.GetLength()-_circle.Height/2));
+		}
+	}
+}

@@ -1,0 +1,94 @@
+using System;
+using System.Xml;
+using System.Drawing;
+using ElleRen.Projecting;
+using System.Drawing.Drawing2D;
+using System.Xml.Linq;
+using ElleRen.ProjectXml;
+
+namespace ElleRen.DiagramItems.UmlObjects
+{
+    /// <summary>
+    /// Reprezentuje port.
+    /// </summary>
+    [Serializable]
+    public class UmlPort : UmlEntity
+    {
+        #region Properties
+        /// <summary>
+        /// Tag of UML object.
+        /// </summary>
+        public override String TypeName
+        {
+            get
+            {
+                return "port";
+            }
+        }
+
+        /// <summary>
+        /// A port cannot be moved to another container.
+        /// </summary>
+        public override bool AllowContainerChange
+        {
+            get
+            {
+                return false;
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// Whatever size is requested, a port is always 20 by 20; only the location is kept.
+        /// </summary>
+        public override RectangleF ApplyBoundsConstraints(RectangleF bounds)
+        {
+            return new RectangleF(bounds.Location, new SizeF(20.0f, 20.0f));
+        }
+
+        #region Constructors
+        protected UmlPort()
+            : base()
+        {
+        }
+
+        public UmlPort(Project project, String name)
+            : base(project, name)
+        {
+        }
+
+        public UmlPort(Project project, String name, String id)
+            : base(project, name, id)
+        {
+        }
+        #endregion
+
+        /// <summary>
+        /// Default size matches the fixed 20 by 20 that the bounds constraint enforces.
+        /// </summary>
+        public override RectangleF GetDefaultBounds()
+        {
+            return new RectangleF(0.0f, 0.0f, 20.0f, 20.0f);
+        }
+
+        /// <summary>
+        /// Each call creates a new drawn item at the given bounds.
+        /// </summary>
+        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        {
+            return new ConcreteUmlPort(this, bounds);
+        }
+
+        #region Saving
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+        }
+        #endregion
+
+        #region Loading
+        protected override void SetDetailsFromXElement(XElement elem)
+        {
+        }
+        #endregion
+    }
+}

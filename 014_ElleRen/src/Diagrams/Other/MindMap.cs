@@ -1,0 +1,45 @@
+using System;
+
+using ElleRen.Core.Projecting;
+
+namespace ElleRen.Diagrams.Other
+{
+    /// <summary>
+    /// Class which represents a mind map diagram.
+    /// </summary>
+    [Serializable]
+    public class MindMap : Diagram
+    {
+        /// <summary>
+        /// Gets the type of the diagram.
+        /// </summary>
+        public override string TypeName
+        {
+            // Type key for mind maps. It is used to tell saved diagrams apart.
+            get { return "mind-map"; }
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="MindMap"/> class.
+        /// </summary>
+        /// <param name="model">The model that contains this diagram.</param>
+        public MindMap(Model model)
+            : base(model)
+        {
+            // The default name is asked for after the base constructor.
+            this.Name = model.Project.GetDefaultNameForDiagram(this);
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="MindMap"/> class.
+        /// </summary>
+        /// <param name="model">The model that contains this diagram.</param>
+        /// <param name="id">The diagram id.</param>
+        public MindMap(Model model, string id)
+            : base(model, id)
+        {
+            // A map created with a given id still gets the project's default name here.
+            this.Name = model.Project.GetDefaultNameForDiagram(this);
+        }
+    }
+}

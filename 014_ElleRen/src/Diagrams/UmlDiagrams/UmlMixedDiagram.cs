@@ -1,0 +1,41 @@
+using System;
+
+using ElleRen.Core.Projecting;
+
+namespace ElleRen.Diagrams.UmlDiagrams
+{
+    /// <summary>
+    /// Class which represents a UML mixed diagram.
+    /// </summary>
+    [Serializable]
+    public class UmlMixedDiagram : UmlDiagram
+    {
+        /// <summary>
+        /// Gets the type.
+        /// </summary>
+        public override string TypeName
+        {
+            // Type key for mixed UML diagrams, used to tell saved diagrams apart.
+            get { return "uml-mixed"; }
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="UmlMixedDiagram"/> class.
+        /// </summary>
+        /// <param name="model">The model which owns this diagram.</param>
+        public UmlMixedDiagram(Model model)
+            : base(model)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="UmlMixedDiagram"/> class.
+        /// </summary>
+        /// <param name="model">The model which owns this diagram.</param>
+        /// <param name="id">The diagram Id.</param>
+        public UmlMixedDiagram(Model model, string id)
+            : base(model, id)
+        {
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Presentation;
+
+namespace ElleRen.Diagrams.UmlDiagrams
+{
+    [Serializable]
+    public class UmlSequenceDiagram : UmlDiagram
+    {
+        /// <summary>
+        /// This key identifies sequence diagrams by type.
+        /// </summary>
+        public override string TypeName { get { return "uml-sequence"; } }
+        /// <summary>
+        /// This diagram keeps the default name set by the base constructor.
+        /// </summary>
+        public UmlSequenceDiagram(Model model)
+            : base(model)
+        {
+
+        }
+        public UmlSequenceDiagram(Model model, string id)
+            : base(model, id)
+        {
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Fields;
+using ElleRen.Core.Projecting.Rules;
+using ElleRen.Core.Projecting.Types;
+
+namespace ElleRen.Diagrams.UmlDiagrams
+{
+    [Serializable]
+    public class UmlTimingDiagram : UmlDiagram
+    {
+        /// <summary>
+        /// This key identifies UML timing diagrams by type.
+        /// </summary>
+        public override string TypeName { get { return "uml-timing"; } }
+        public UmlTimingDiagram(Model model)
+            : base(model)
+        {
+
+        }
+        public UmlTimingDiagram(Model model, string id)
+            : base(model, id)
+        {
+        }
+    }
+}

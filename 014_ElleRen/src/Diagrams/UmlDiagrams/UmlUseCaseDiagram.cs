@@ -1,0 +1,42 @@
+using System;
+
+using ElleRen.Core.Projecting;
+
+namespace ElleRen.Diagrams.UmlDiagrams
+{
+    /// <summary>
+    /// Class which represents a UML use case diagram.
+    /// </summary>
+    [Serializable]
+    public class UmlUseCaseDiagram : UmlDiagram
+    {
+        /// <summary>
+        /// Gets the type of the diagram.
+        /// </summary>
+        public override string TypeName
+        {
+            // Type key for UML use case diagrams, used to tell saved diagrams apart.
+            get { return "uml-usecase"; }
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="UmlUseCaseDiagram"/> class.
+        /// </summary>
+        /// <param name="model">The model which owns this diagram.</param>
+        public UmlUseCaseDiagram(Model model)
+            : base(model)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="UmlUseCaseDiagram"/> class.
+        /// </summary>
+        /// <param name="model">The model which owns this diagram.</param>
+        /// <param name="id">The diagram Id.</param>
+        public UmlUseCaseDiagram(Model model, string id)
+            : base(model, id)
+        {
+        }
+
+    }
+}

@@ -1,0 +1,15 @@
+using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.Projecting;
+
+namespace ElleRen.Dialogs.Clipboard
+{
+    /// <summary>
+    /// Chooses between pasting the original element or a new copy.
+    /// </summary>
+    public enum PasteType
+    {
+        PasteInstance,
+        PasteCopy
+    }
+
+}

@@ -1,0 +1,13 @@
+namespace ElleRen.Projecting
+{
+	/// <summary>
+	/// Levels of the project tree.
+	/// </summary>
+	public enum ProjectItemType
+	{
+		Project,
+		Model,
+		Diagram,
+		Element
+	}
+}

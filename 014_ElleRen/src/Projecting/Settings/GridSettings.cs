@@ -1,0 +1,174 @@
+using System;
+using System.Drawing;
+
+namespace ElleRen.Projecting.Settings
+{
+    /// <summary>
+    /// Grid spacing and snapping options; all Apply methods return the input unchanged unless
+    /// SnapToGrid is set.
+    /// </summary>
+    public class GridSettings
+    {
+        private int verticalSpacing = 10;
+
+        public int VerticalSpacing
+        {
+            get { return verticalSpacing; }
+            set { verticalSpacing = value; }
+        }
+
+        private int horizontalSpacing = 10;
+
+        public int HorizontalSpacing
+        {
+            get { return horizontalSpacing; }
+            set { horizontalSpacing = value; }
+        }
+        private bool visibleGrid = false;
+
+        public bool VisibleGrid
+        {
+            get { return visibleGrid; }
+            set { visibleGrid = value; }
+        }
+        private bool snapToGrid = false;
+
+        public bool SnapToGrid
+        {
+            get { return snapToGrid; }
+            set { snapToGrid = value; }
+        }
+
+        public GridSettings()
+        {
+        }
+
+        /// <summary>
+        /// A single spacing value sets a square grid.
+        /// </summary>
+        public GridSettings(bool visibleGrid, bool snapToGrid, int spacing)
+        {
+            this.visibleGrid = visibleGrid;
+            this.snapToGrid = snapToGrid;
+            this.verticalSpacing = spacing;
+            this.horizontalSpacing = spacing;
+        }
+
+        /// <summary>
+        /// Copy constructor, so later edits to the copy do not change the source settings.
+        /// </summary>
+        public GridSettings(GridSettings settings)
+        {
+            this.snapToGrid = settings.snapToGrid;
+            this.verticalSpacing = settings.verticalSpacing;
+            this.horizontalSpacing = settings.horizontalSpacing;
+            this.visibleGrid = settings.visibleGrid;
+        }
+
+        public void SetSpacing(int value)
+        {
+            this.verticalSpacing = value;
+            this.horizontalSpacing = value;
+        }
+
+        public void SetSpacing(int horizontal, int vertical)
+        {
+            this.verticalSpacing = vertical;
+            this.horizontalSpacing = horizontal;
+        }
+
+        /// <summary>
+        /// Moves the rectangle to the nearest grid point and keeps its size; with spacing 10, X =
+        /// 14 becomes 10 and X = 16 becomes 20.
+        /// </summary>
+        public RectangleF ApplyOnlyForLocation(RectangleF bounds)
+        {
+            if (snapToGrid)
+            {
+                // Math.Round uses banker's rounding, so 15/10 = 1.5 becomes 2 and 25/10 = 2.5 also
+                // becomes 2. A spacing of zero gives NaN here.
+                float left = (float)Math.Round((double)bounds.X / horizontalSpacing) * horizontalSpacing;
+                float top = (float)Math.Round((double)bounds.Y / verticalSpacing) * verticalSpacing;
+                return new RectangleF(left, top, bounds.Width, bounds.Height);
+            }
+            else
+            {
+                return bounds;
+            }
+        }
+
+        /// <summary>
+        /// Keeps the top-left corner and snaps only the right and bottom edges, so the size
+        /// changes.
+        /// </summary>
+        public RectangleF ApplyOnlyForSize(RectangleF bounds)
+        {
+            if (snapToGrid)
+            {
+                return RectangleF.FromLTRB(bounds.X, bounds.Y, (float)Math.Round((double)bounds.Right / horizontalSpacing) * horizontalSpacing, (float)Math.Round((double)bounds.Bottom / verticalSpacing) * verticalSpacing);
+            }
+            else
+            {
+                return bounds;
+            }
+        }
+
+        /// <summary>
+        /// Snaps all four edges independently, so width and height can differ from the input by up
+        /// to one grid step.
+        /// </summary>
+        public RectangleF Apply(RectangleF bounds)
+        {
+            if (snapToGrid)
+            {
+                return RectangleF.FromLTRB((float)Math.Round((double)bounds.X / horizontalSpacing) * horizontalSpacing, (float)Math.Round((double)bounds.Y / verticalSpacing) * verticalSpacing,
+                    (float)Math.Round((double)bounds.Right / horizontalSpacing) * horizontalSpacing, (float)Math.Round((double)bounds.Bottom / verticalSpacing) * verticalSpacing);
+            }
+            else
+            {
+                return bounds;
+            }
+        }
+
+        /// <summary>
+        /// An int spacing of zero makes the division produce infinity or NaN, and the cast to int
+        /// then gives an undefined value.
+        /// </summary>
+        public Rectangle Apply(Rectangle bounds)
+        {
+            if (snapToGrid)
+            {
+                return Rectangle.FromLTRB((int)Math.Round((double)bounds.X / horizontalSpacing) * horizontalSpacing, (int)Math.Round((double)bounds.Y / verticalSpacing) * verticalSpacing,
+                    (int)Math.Round((double)bounds.Right / horizontalSpacing) * horizontalSpacing, (int)Math.Round((double)bounds.Bottom / verticalSpacing) * verticalSpacing);
+            }
+            else
+            {
+                return bounds;
+            }
+        }
+
+        public PointF Apply(PointF point)
+        {
+            if (snapToGrid)
+            {
+                return new PointF((float)Math.Round((double)point.X / horizontalSpacing) * horizontalSpacing, (float)Math.Round((double)point.Y / verticalSpacing) * verticalSpacing);
+            }
+            else
+            {
+                return point;
+            }
+        }
+
+        public Point Apply(Point point)
+        {
+            if (snapToGrid)
+            {
+                return new Point((int)Math.Round((double)point.X / horizontalSpacing) * horizontalSpacing, (int)Math.Round((double)point.Y / verticalSpacing) * verticalSpacing);
+            }
+            else
+            {
+                return point;
+            }
+        }
+    }
+}

@@ -1,0 +1,116 @@
+using System;
+using ElleRen.Projecting;
+using ElleRen.DiagramItems;
+using ElleRen.Utils;
+
+namespace ElleRen.Projecting.Styles
+{
+    /// <summary>
+    /// Keys a style either by class name or by item type; each constructor sets only one of the
+    /// two.
+    /// </summary>
+    public class StyleIdentifier
+    {
+        private ItemType type;
+        private string className;
+
+        public ItemType Type
+        {
+            get { return type; }
+            set { type = value; }
+        }
+
+        public string ClassName
+        {
+            get { return className; }
+            set { className = value; }
+        }
+
+        public StyleIdentifier(string className)
+        {
+            this.className = className;
+        }
+
+        public StyleIdentifier(ItemType type)
+        {
+            this.type = type;
+        }
+
+        /// <summary>
+        /// Sums the hashes of whichever parts are set, so a key with neither part hashes to 0.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            int result = 0;
+            if (className != null)
+            {
+                result += className.GetHashCode();
+            }
+            if (type != null)
+            {
+                result += type.GetHashCode();
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Two keys are equal only when the class names match and both types are null or equal.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            if (obj == null)
+            {
+                return false;
+            }
+            if (obj is StyleIdentifier == false)
+            {
+                return false;
+            }
+            StyleIdentifier other = (StyleIdentifier)obj;
+            if (other.ClassName != className)
+            {
+                return false;
+            }
+            if (type == null)
+            {
+                if (other.type != null)
+                {
+                    return false;                    
+                }
+            }
+            else if (other.type.Equals(this.type) == false)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// A type-based key gives the type's default name plus "Style"; otherwise the class name is
+        /// used as is.
+        /// </summary>
+        public string GetDefaultStyleName()
+        {
+            if (type != null)
+            {
+                return this.Type.DefaultName + "Style";
+            }
+            else
+            {
+                return className;
+            }
+        }
+
+        public override string ToString()
+        {
+            if (type != null)
+            {
+                return "[ " + this.Type.ToString() + " ]";
+            }
+            else
+            {
+                return className;
+            }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+namespace ElleRen.Actions.Forms
+{
+    using ElleRen.Core.CommandProcessing;
+    using ElleRen.Properties;
+
+    public class ShowCreatorsAndParticipantsAction : ApplicationAction
+    {
+        public ShowCreatorsAndParticipantsAction(CommandContext context)
+            : base(context)
+        {
+        }
+
+        protected override void PerformAction()
+        {
+            // Flips the setting, then repaints the active window so it shows at once.
+            Settings.Default.ShowCreatorsAndParticipants = !Settings.Default.ShowCreatorsAndParticipants;
+
+            this.Context.Processor.MainApplicationForm.UpdateSettingsInOwnedForms();
+            this.Context.Processor.MainApplicationForm.InvalidateActiveWindow(false);
+        }
+    }
+}

@@ -1,0 +1,93 @@
+using System.Linq;
+
+using GarreTix.Common.Commands;
+using GarreTix.Controls.FormattedTextBox.Commands;
+
+using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.Commands.ContextCommands;
+using ElleRen.Core.Commands.FieldProcessing.Formatting;
+using ElleRen.Core.DiagramItems.Fields;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Styles;
+
+namespace ElleRen.Actions.UniversalFormatting
+{
+	/// <summary>
+	/// Represents an action that changes the application state.
+	/// </summary>
+	public class SetItalicFontAction : CommandBuilderAction
+	{
+		/// <summary>
+		/// Initializes a new instance of the action.
+		/// </summary>
+		/// <param name="context">The command context.</param>
+		public SetItalicFontAction(CommandContext context) : base(context)
+		{
+		}
+
+		/// <summary>
+		/// Builds the command.
+		/// </summary>
+		public override Command BuildCommand()
+		{
+			// An open text editor takes precedence over any diagram selection.
+			if (Context.TextEditor == null)
+			{
+				// If nothing is in focus.
+				if (Context.Processor.ContextSelection == null)
+				{
+					return null;
+				}
+
+				// If a field is selected.
+				if (Context.Processor.ContextSelection.IsAnyFieldSelected)
+				{
+					var fields = Context.Processor.ContextSelection.Fields.Select(x => x.Field).OfType<IStylableField>().ToList();
+
+					if (fields.Any())
+					{
+						// The first field's italic state decides the new value for every selected
+						// field; a missing style reads as not italic.
+						return new SetItalicFieldStyleCommand(fields, !GetItalic(fields.FirstOrDefault().Style));
+					}
+				}
+
+				// If an element is selected.
+				if (Context.Processor.ContextSelection.IsAnyElementSelected)
+				{
+					// The new value comes from the context element, not from each selected
+					// element, so a mixed selection becomes uniform.
+					return new SetItalicTextStyleCommand(Context.GetSelectedElements(), !(Context.Element as IStylable).Style.NameStyle.Font.Italic);
+				}
+			}
+			// Or text editing is in progress.
+			else
+			{
+				// An empty selection toggles the typing format only and returns no command.
+				if (Context.TextEditor.SelectionLength == 0)
+				{
+					Context.TextEditor.SetItalic();
+					
+					return null;
+				}
+
+				return new SetItalicCommand(Context.TextEditor);
+			}
+
+			return null;
+		}
+
+		/// <summary>
+		/// A null style reads as false, so the toggle turns italic on.
+		/// </summary>
+		private bool GetItalic(ItemStyle style)
+		{
+			if (style == null)
+			{
+				return false;
+			}
+
+			return style.NameStyle.Font.Italic;
+		}
+	}
+}

@@ -1,0 +1,26 @@
+namespace ElleRen.Actions.Window
+{
+    using ElleRen.Core;
+    using ElleRen.Core.CommandProcessing;
+    using ElleRen.Core.Projecting;
+
+    /// <summary>
+    /// Stores the visibility returned by the toggle, so the setting matches the real state of the
+    /// layout bar.
+    /// </summary>
+    public class ShowLayoutBarAction : ApplicationAction
+    {
+        public ShowLayoutBarAction(CommandContext context)
+            : base(context)
+        {
+        }
+
+        protected override void PerformAction()
+        {
+            if (this.Context.Processor.MainApplicationForm != null)
+            {
+                Properties.Settings.Default.ShowLayoutBar = this.Context.Processor.MainApplicationForm.ToggleLayoutBar();
+            }
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Fields;
+
+namespace ElleRen.Canvas
+{
+    /// <summary>
+    /// Asks for an element to be edited, optionally at one of its fields.
+    /// </summary>
+    public class ElementEventArgs : EventArgs
+    {
+        private IConcreteDiagramElement element;
+        public IConcreteDiagramElement Element { get { return element; } }
+
+        private IItemField field;
+        public IItemField Field { get { return field; } }
+
+        private bool startEditing;
+        public bool StartEditing { get { return startEditing; } }
+
+        /// <summary>
+        /// A null field means no particular field is targeted. Editing starts unless the caller
+        /// passes false.
+        /// </summary>
+        public ElementEventArgs(IConcreteDiagramElement element, IItemField field = null, bool startEditing = true)
+        {
+            this.element = element;
+            this.field = field;
+            this.startEditing = startEditing;
+        }
+    }
+}

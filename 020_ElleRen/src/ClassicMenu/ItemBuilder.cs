@@ -1,0 +1,85 @@
+using GarreTix.Common.Utils;
+using ElleRen.RibbonDefinition;
+using System.Collections.Generic;
+
+namespace ElleRen.ClassicMenu
+{
+    /// <summary>
+    /// Marks where a context's items go. The name and caption both equal the context.
+    /// </summary>
+    public class ContextPart : MenuItem
+    {
+        public string Context { get; set; }
+        public ContextPart() { }
+        public ContextPart(string context)
+            : base(context)
+        {
+            Context = context;
+        }
+    }
+
+    /// <summary>
+    /// A menu can nest other menus. Items keeps child order and may hold null entries from the
+    /// loader.
+    /// </summary>
+    public class Menu : MenuItem
+    {
+        private List<MenuItem> items = new List<MenuItem>();
+        public List<MenuItem> Items { get { return items; } }
+        public string Reference { get; set; }
+        public string Context { get; set; }
+        public string Command { get; set; }
+        public Menu() { }
+        public Menu(string name)
+            : base(name) { }
+        public Menu(string name, string caption)
+            : base(name, caption) { }
+        public Menu(string name, string caption, string command)
+            : base(name, caption)
+        {
+            Command = command;
+        }
+    }
+
+    public class MenuCommandItem : MenuItem
+    {
+        public MenuCommandItem() { }
+        public MenuCommandItem(string name)
+            : base(name) { }
+        public MenuCommandItem(string name, string caption, bool visible = true) : base(name, caption, visible) { }
+    }
+
+    /// <summary>
+    /// Visible defaults to true. The single-argument constructor uses the name as the caption.
+    /// </summary>
+    public abstract class MenuItem
+    {
+        public string Name { get; set; }
+        public string Caption { get; set; }
+        private bool visible = true;
+        public bool Visible
+        {
+            get { return visible; }
+            set { visible = value; }
+        }
+        public MenuItem() { }
+        public MenuItem(string name)
+            : this(name, name, true) { }
+        public MenuItem(string name, string caption, bool visible = true)
+        {
+            Name = name;
+            Caption = caption;
+            Visible = visible;
+        }
+    }
+
+    /// <summary>
+    /// A separator has no name or caption.
+    /// </summary>
+    public class MenuSeparator : MenuItem
+    {
+        public MenuSeparator()
+        {
+        }
+    }
+}

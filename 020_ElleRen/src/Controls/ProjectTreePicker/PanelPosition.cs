@@ -1,0 +1,12 @@
+using GarreTix.Common.Gui;
+
+namespace ElleRen.Controls.ProjectTreePicker
+{
+    public enum PanelPosition
+    {
+        Left,
+        Right,
+        Top,
+        Bottom
+    }
+}

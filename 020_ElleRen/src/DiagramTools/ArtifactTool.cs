@@ -1,0 +1,40 @@
+using System;
+
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.DiagramTools.Base;
+using ElleRen.Canvas;
+
+namespace ElleRen.DiagramTools
+{
+    /// <summary>
+    /// Every artifact created here carries the "artifact" stereotype.
+    /// </summary>
+    public class ArtifactTool : EntityTool<ConcreteUmlArtifact>
+    {
+        public ArtifactTool(CanvasProcessor canvas) : base(canvas) { }
+
+        #region ITool Members
+
+        public override ConcreteUmlArtifact CreateNewEntity()
+        {
+            // An empty string is passed where other tools pass null or a stereotype when asking
+            // for the default name.
+            UmlArtifact newArtifact = new UmlArtifact(Canvas.Project, Canvas.Project.GetDefaultName(typeof(UmlArtifact), ""));
+            // The stereotype is added to the model element before the diagram element is built
+            // from it.
+            newArtifact.AddStereotype("artifact");
+            return newArtifact.CreateTypedDiagramElement();
+        }
+
+        public override Type GetElementType()
+        {
+            return typeof(UmlArtifact);
+        }
+
+        public override Type GetConcreteElementType()
+        {
+            return typeof(ConcreteUmlArtifact);
+        }
+        #endregion
+    }
+}

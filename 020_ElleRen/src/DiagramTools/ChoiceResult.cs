@@ -1,0 +1,36 @@
+namespace ElleRen.DiagramTools
+{
+    public class ChoiceResult
+    {
+        ChoiceOption selectedOption;
+        object additionalData;
+
+        public ChoiceOption SelectedOption
+        {
+            get { return selectedOption; }
+        }
+
+        public object AdditionalData
+        {
+            get { return additionalData; }
+        }
+
+
+        /// <summary>
+        /// AdditionalData stays null when only the option is given.
+        /// </summary>
+        public ChoiceResult(ChoiceOption selectedOption)
+        {
+            this.selectedOption = selectedOption;
+        }
+
+        /// <summary>
+        /// Sets the option through the one-argument constructor, then attaches the extra data.
+        /// </summary>
+        public ChoiceResult(ChoiceOption selectedOption, object additionalData)
+            : this(selectedOption)
+        {
+            this.additionalData = additionalData;
+        }
+    }
+}

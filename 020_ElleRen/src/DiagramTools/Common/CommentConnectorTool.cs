@@ -1,0 +1,46 @@
+using System;
+using ElleRen.Canvas;
+using ElleRen.DiagramTools.Base;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramItems.UmlObjects;
+
+namespace ElleRen.DiagramTools.Common
+{
+	/// <summary>
+	/// Connects a comment to an element. Temporary tools are switched off for this tool.
+	/// </summary>
+	public class CommentConnectorTool : RelationTool
+	{
+		public CommentConnectorTool(CanvasProcessor canvas)
+			: base(canvas)
+		{
+			this.AllowTemporaryTools = false;
+		}
+
+		/// <summary>
+		/// Each connector gets a fresh unique id from the project.
+		/// </summary>
+		public override ConcreteRelation CreateRelationship()
+		{
+			return new ConcreteUmlCommentConnector(Canvas.Project, Canvas.Project.GenerateUniqueId(true));
+		}
+
+		public override Type GetConcreteElementType()
+		{
+			return typeof(ConcreteUmlCommentConnector);
+		}
+
+		public override Type GetElementType()
+		{
+			return typeof(UmlCommentConnector);
+		}
+
+		/// <summary>
+		/// The ends count as interchangeable, so the comment may sit at either end.
+		/// </summary>
+		public override bool IsSymmetric()
+		{
+			return true;
+		}
+	}
+}

@@ -1,0 +1,51 @@
+using ElleRen.Canvas;
+using ElleRen.Core.DiagramItems.ErdChen;
+using ElleRen.Core.Projecting;
+using ElleRen.DiagramTools.Base;
+
+namespace ElleRen.DiagramTools.ErdChen
+{
+    /// <summary>
+    /// Tool that places a Chen relationship shape of the chosen relationship type.
+    /// </summary>
+    public class ErdChenRelationshipTool : EntityTool<ConcreteErdChenRelationship>
+    {
+        private ErdChenRelationshipType type;
+        public ErdChenRelationshipType Type
+        {
+            get { return type; }
+            set { type = value; }
+        }
+
+        public ErdChenRelationshipTool(CanvasProcessor canvas, ErdChenRelationshipType type)
+            : base(canvas)
+        {
+            this.type = type;
+        }
+
+        /// <summary>
+        /// Builds a new relationship with a project default name and the current Type, then applies
+        /// its default size.
+        /// </summary>
+        public override ConcreteErdChenRelationship CreateNewEntity()
+        {
+            ConcreteErdChenRelationship entity = new ErdChenRelationship(Canvas.Project, Canvas.Project.GetDefaultName(typeof(ErdChenRelationship)), type).CreateTypedDiagramElement();
+            entity.SetDefaultSize();
+            return entity;
+        }
+
+        public override System.Type GetConcreteElementType()
+        {
+            return typeof(ConcreteErdChenRelationship);
+        }
+
+        /// <summary>
+        /// Returns the relationship type enum, not the ErdChenRelationship model class returned by
+        /// the other tools' element types.
+        /// </summary>
+        public override System.Type GetElementType()
+        {
+            return typeof(ErdChenRelationshipType);
+        }
+    }
+}

@@ -1,0 +1,65 @@
+using System;
+
+using ElleRen.Canvas;
+using ElleRen.DiagramTools.Base;
+using ElleRen.Core.DiagramItems.UmlObjects;
+
+namespace ElleRen.DiagramTools.Uml
+{
+    /// <summary>
+    /// Palette tool that places a call behavior action at its default size.
+    /// </summary>
+    internal class CallBehaviorActionTool : EntityTool<ConcreteUmlCallBehaviorAction>
+    {
+        /// <summary>
+        /// Konstruktor
+        /// </summary>
+        /// <param name="canvas">Kanvové platno na ktorom bude nástroj použitý</param>
+        public CallBehaviorActionTool(CanvasProcessor canvas)
+            : base(canvas)
+        {
+        }
+
+        /// <summary>
+        /// Vytvorí novú inštanciu elementu a vráti ju.
+        /// Instanciu si vždy vytvára každá podtrieda sama!
+        /// </summary>
+        /// <returns>
+        /// ConcreteUmlCallBehaviorAction
+        /// </returns>
+        public override ConcreteUmlCallBehaviorAction CreateNewEntity()
+        {
+            // Default name is requested with a null stereotype.
+            ConcreteUmlCallBehaviorAction cba = new UmlCallBehaviorAction(Canvas.Project,
+                    Canvas.Project.GetDefaultName(typeof(UmlCallBehaviorAction), null)
+                ).CreateTypedDiagramElement(System.Drawing.RectangleF.Empty);
+            // Replaces the empty creation rectangle with the default size.
+            cba.SetDefaultSize();
+            return cba;
+        }
+
+        /// <summary>
+        /// Vráti typ pouzitého modelového elementu.
+        /// </summary>
+        /// <returns>
+        /// typ pouzitého modelového elementu
+        /// </returns>
+        public override Type GetElementType()
+        {
+            // Model type matching the element built in CreateNewEntity.
+            return typeof(UmlCallBehaviorAction);
+        }
+
+        /// <summary>
+        /// Vráti typ pouzitého diagramového elementu.
+        /// </summary>
+        /// <returns>
+        /// typ pouzitého diagramového elementu
+        /// </returns>
+        public override Type GetConcreteElementType()
+        {
+            // Concrete diagram type paired with GetElementType.
+            return typeof(ConcreteUmlCallBehaviorAction);
+        }
+    }
+}

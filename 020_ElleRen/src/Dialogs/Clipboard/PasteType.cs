@@ -1,0 +1,8 @@
+namespace ElleRen.Dialogs.Clipboard
+{
+    public enum PasteType
+    {
+        PasteInstance,
+        PasteCopy,
+    }
+}

@@ -1,0 +1,85 @@
+using ElleRen.Core.CustomGraphics;
+using ElleRen.Core.CustomGraphics.Commands;
+using ElleRen.Core.DiagramRendering.Grips;
+using System.Windows.Forms;
+using System.Drawing;
+
+
+namespace ElleRen.Dialogs.GraphicsEditor.Tools
+{
+	/// <summary>
+	/// Draws an art text element by dragging out its bounds, then starts in-place editing on
+	/// release.
+	/// </summary>
+	public class ArtTextTool : GraphicTool
+	{
+		#region Variables
+
+		private ArtTextElement activeElement;
+
+		#endregion
+
+		#region Properties
+
+		public override GraphicElement ActiveElement
+		{
+			get { return activeElement; }
+		}
+
+		#endregion
+
+		#region Constructors
+
+		public ArtTextTool(GraphicsEditor editor)
+			: base(editor)
+		{
+		}
+
+		#endregion
+
+		#region GraphicTool Members
+
+		public override void MouseDown(GraphicsEditorMouseEventArgs e)
+		{
+			base.MouseDown(e);
+
+			// The element is appended through a command on press, so the whole creation is
+			// undoable even for a plain click.
+			activeElement = new ArtTextElement();
+			Editor.ExecuteCommand(new AppendElementCommand(Editor.Graphic, activeElement));
+			Editor.ActiveElement = activeElement;
+			Editor.Invalidate();
+		}
+
+		public override void MouseMove(GraphicsEditorMouseEventArgs e)
+		{
+			base.MouseMove(e);
+
+			if (e.Button == MouseButtons.Left)
+			{
+				if (activeElement != null)
+					activeElement.Bounds = new RectangleF(startPosition.X, startPosition.Y, e.X - startPosition.X, e.Y - startPosition.Y);
+
+				Editor.Invalidate();
+			}
+		}
+
+		public override void MouseUp(GraphicsEditorMouseEventArgs e)
+		{
+			base.MouseUp(e);
+
+			if (activeElement != null)
+			{
+				// Editing starts before the final bounds are set, so the editor sees the element
+				// while it still has the bounds of the last move.
+				Editor.StartFieldEditing(activeElement);
+				activeElement.Bounds = new RectangleF(startPosition.X, startPosition.Y, e.X - startPosition.X, e.Y - startPosition.Y);
+				activeElement = null;
+			}
+
+			Editor.Invalidate();
+		}
+
+		#endregion
+	}
+}

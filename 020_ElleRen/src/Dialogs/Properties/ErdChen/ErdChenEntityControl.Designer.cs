@@ -1,0 +1,65 @@
+namespace ElleRen.Dialogs.Properties.ErdChen
+{
+	public partial class ErdChenEntityControl
+	{
+		/// <summary>
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			typeGroupBox = new System.Windows.Forms.GroupBox();
+			standardRadioButton = new System.Windows.Forms.RadioButton();
+			weakRadioButton = new System.Windows.Forms.RadioButton();
+			typeGroupBox.SuspendLayout();
+			this.SuspendLayout();
+			//'typeGroupBox
+			typeGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+			typeGroupBox.Controls.Add(standardRadioButton);
+			typeGroupBox.Controls.Add(weakRadioButton);
+			typeGroupBox.Location = new System.Drawing.Point(3, 3);
+			typeGroupBox.Name = "typeGroupBox";
+			typeGroupBox.Size = new System.Drawing.Size(355, 70);
+			typeGroupBox.TabIndex = 2;
+			typeGroupBox.TabStop = false;
+			typeGroupBox.Text = "##Type";
+			//'standardRadioButton
+			standardRadioButton.AutoSize = true;
+			standardRadioButton.Location = new System.Drawing.Point(6, 19);
+			standardRadioButton.Name = "standardRadioButton";
+			standardRadioButton.Size = new System.Drawing.Size(82, 17);
+			standardRadioButton.TabIndex = 0;
+			standardRadioButton.TabStop = true;
+			standardRadioButton.Text = "##Standard";
+			standardRadioButton.UseVisualStyleBackColor = true;
+			//'weakRadioButton
+			weakRadioButton.AutoSize = true;
+			weakRadioButton.Location = new System.Drawing.Point(6, 42);
+			weakRadioButton.Name = "weakRadioButton";
+			weakRadioButton.Size = new System.Drawing.Size(68, 17);
+			weakRadioButton.TabIndex = 0;
+			weakRadioButton.TabStop = true;
+			weakRadioButton.Text = "##Weak";
+			weakRadioButton.UseVisualStyleBackColor = true;
+			//'ErdChenEntityControl
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+			this.Controls.Add(typeGroupBox);
+			this.Name = "ErdChenEntityControl";
+			this.Size = new System.Drawing.Size(361, 92);
+			typeGroupBox.ResumeLayout(false);
+			typeGroupBox.PerformLayout();
+			this.ResumeLayout(false);
+		}
+		#region generated designer code
+		private System.Windows.Forms.GroupBox typeGroupBox;
+		private System.Windows.Forms.RadioButton standardRadioButton;
+		private System.Windows.Forms.RadioButton weakRadioButton;
+		#endregion generated designer code
+	}
+}

@@ -1,0 +1,7 @@
+namespace ElleRen.Dialogs.Settings
+{
+    /// <summary>
+    /// Values start at 1, so zero means neither.
+    /// </summary>
+    public enum NavigationToItemType { SingleClick = 1, DoubleClick=2};
+}

@@ -1,0 +1,7 @@
+namespace ElleRen.Dialogs.Styles.Properties
+{
+    /// <summary>
+    /// Horizontal text alignment inside a style.
+    /// </summary>
+    public enum HorizontalAlignment { Left, Center, Right }
+}

@@ -1,0 +1,7 @@
+namespace ElleRen.Dialogs.Styles.Properties
+{
+    /// <summary>
+    /// Vertical text alignment inside a style.
+    /// </summary>
+    public enum VerticalAlignment { Top, Middle, Bottom }
+}

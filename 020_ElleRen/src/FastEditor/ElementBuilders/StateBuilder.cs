@@ -1,0 +1,9 @@
+namespace ElleRen.FastEditor.ElementBuilders
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    class StateBuilder
+    {
+    }
+}
