@@ -148,7 +148,6 @@ namespace UpdateInstaller {
 			Controls.Add(closeButton);
 			MaximizeBox=false;
 			MaximumSize=new Size(3000,145);
-			MdiChildrenMinimizedAnchorBottom=false;
 			MinimizeBox=false;
 			MinimumSize=new Size(350,145);
 			Name="UpdateProgressForm";
