@@ -1,7 +1,6 @@
 using GarreTix.Common.Drawing;
 using GarreTix.Common.Gui;
 using GarreTix.Common.Gui.DynamicItems;
-using GarreTix.Common.Gui.Editors.ColorPicker;
 using GarreTix.Common.Gui.Rendering;
 using ElleRen.Svg;
 using System;

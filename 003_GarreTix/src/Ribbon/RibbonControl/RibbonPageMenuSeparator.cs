@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using GarreTix.Localization;
-using GarreTix.Ribbon.RibbonControl.Backstage;
 
 namespace GarreTix.Ribbon.RibbonControl
 {

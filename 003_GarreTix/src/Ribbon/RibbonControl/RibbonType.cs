@@ -11,6 +11,12 @@ namespace GarreTix.Ribbon.RibbonControl {
 		/// <summary>
 		/// Specifies compacted state, where <see cref="RibbonButton"/>s are hidden, but can be shown when drop-down is clicked
 		/// </summary>
-		Compacted = 1
+		Compacted = 1,
+
+		/// <summary>
+		/// The same state as Large, under the names the designer and the group layout use.
+		/// </summary>
+		Standard = Large,
+		Default = Large
 	}
 }

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Ribbon.RibbonControl.ShortcutKeys;
-using Ribbon.Utils;
-namespace Ribbon.RibbonControl
+using GarreTix.Ribbon.RibbonControl.ShortcutKeys;
+using GarreTix.Common.Drawing;
+namespace GarreTix.Ribbon.RibbonControl
 {
 	// <summary>Represents an item on the ribbon bar.</summary>
 	public abstract class RibbonItem : IShortcutKeysTarget
@@ -129,7 +129,12 @@ namespace Ribbon.RibbonControl
 			set
 			{
 				label = value;
+				OnLabelChanged();
 			}
+		}
+		// <summary>Called after the label changes, so that sizes measured from it are redone.</summary>
+		protected virtual void OnLabelChanged()
+		{
 		}
 		private bool enabled = true;
 		// <summary>Gets or sets whether the item is enabled.</summary>

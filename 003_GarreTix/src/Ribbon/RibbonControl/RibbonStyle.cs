@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace Ribbon.RibbonControl
+namespace GarreTix.Ribbon.RibbonControl
 {
 	/// <summary>
 	/// Holds every colour and font the ribbon paints with. A renderer reads these on each paint, so
@@ -24,7 +24,7 @@ namespace Ribbon.RibbonControl
 				// Setting the header colour also resets TabForeColor so tab captions stay readable
 				// on the new background. Any TabForeColor set before this is overwritten, so set
 				// HeaderBackgroundColor first and TabForeColor after it.
-				tabForeColor = Utils.DrawingUtils.GetContrastTextColor(headerBackgroundColor);
+				tabForeColor = GarreTix.Common.Drawing.DrawingUtils.GetContrastTextColor(headerBackgroundColor);
 			}
 		}
 

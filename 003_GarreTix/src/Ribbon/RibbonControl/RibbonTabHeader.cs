@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Ribbon.RibbonControl.ShortcutKeys;
+using GarreTix.Ribbon.RibbonControl.ShortcutKeys;
 
-namespace Ribbon.RibbonControl
+namespace GarreTix.Ribbon.RibbonControl
 {
 	/// <summary>
 	/// The header entry of one RibbonTab. It draws the caption, sizes itself from the caption text,
@@ -33,6 +33,9 @@ namespace Ribbon.RibbonControl
 			set => Tab.Caption = value;
 		}
 
+
+		/// <summary>True while the mouse is over the menu part of a tab that has a menu.</summary>
+		public bool MenuButtonHover { get; private set; }
 
 		public RibbonTabHeader(RibbonTab tab) : base(tab.Caption)
 		{
@@ -119,6 +122,26 @@ namespace Ribbon.RibbonControl
 			}
 		}
 
+
+		/// <summary>The menu part is the right third of a header whose tab has a menu.</summary>
+		public override void MouseMove(MouseEventArgs e)
+		{
+			MenuButtonHover = Tab.Menu != null && RibbonBar.AllowTabMenus && e.X > HeaderBounds.Right - HeaderBounds.Width / 3;
+		}
+
+		public override void MouseLeave()
+		{
+			MenuButtonHover = false;
+		}
+
+		/// <summary>Opens the tab's menu under the header.</summary>
+		public void OpenMenu()
+		{
+			if (Tab.Menu == null || !RibbonBar.AllowTabMenus || Owner.TabWithOpenMenu == Tab)
+				return;
+			Tab.Menu.ShowMenu(Owner);
+			Owner.OpenMenu(Tab);
+		}
 
 		public override IList<IShortcutKeysTarget> GetShortcutKeyItems()
 		{

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Ribbon.Utils;
+using GarreTix.Common.Drawing;
 
-namespace Ribbon.RibbonControl
+namespace GarreTix.Ribbon.RibbonControl
 {
     public class RibbonGallery : RibbonItem
     {
@@ -338,7 +338,7 @@ namespace Ribbon.RibbonControl
                     var hoverBounds = Rectangle.Round(DrawingUtils.InflateRectangle(itemInfo.Bounds, itemOffset));
                     RibbonBar.Renderer.DrawHoverItem(g, hoverBounds);
                 }
-                itemInfo.Draw(e, RibbonBar.Style.ItemFont);
+                itemInfo.Draw(e, RibbonBar.Style.ItemFont, RibbonBar);
             }
             downButton.Draw(e.Graphics, hoverItem == downButton);
             upButton.Draw(e.Graphics, hoverItem == upButton);

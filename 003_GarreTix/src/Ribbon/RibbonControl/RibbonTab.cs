@@ -1,4 +1,4 @@
-namespace Ribbon.RibbonControl
+namespace GarreTix.Ribbon.RibbonControl
 {
     using System;
     using System.Collections.Generic;
@@ -93,6 +93,9 @@ namespace Ribbon.RibbonControl
 
         // Dodatkowe informacje
         public object Tag { get; set; }
+
+        // Menu otwierane z naglowka zakladki
+        public GarreTix.Controls.BetterToolbars.Menu.BetterContextMenu Menu { get; set; }
 
         // Etykieta
         public string Caption { get; set; }

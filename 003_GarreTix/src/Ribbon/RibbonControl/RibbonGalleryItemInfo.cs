@@ -1,8 +1,8 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Ribbon.Utils;
+using GarreTix.Common.Drawing;
 
-namespace Ribbon.RibbonControl
+namespace GarreTix.Ribbon.RibbonControl
 {
     public class RibbonGalleryItem : IRibbonGalleryItem
     {
@@ -44,7 +44,9 @@ namespace Ribbon.RibbonControl
             Item = item;
         }
 
-        public void Draw(PaintEventArgs e, Font font)
+        public bool IsSelectable { get; set; } = true;
+
+        public void Draw(PaintEventArgs e, Font font, RibbonBar ribbon)
         {
             var g = e.Graphics;
             // When the item draws itself, the default caption and picture are skipped.

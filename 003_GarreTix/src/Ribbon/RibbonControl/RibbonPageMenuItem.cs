@@ -1,8 +1,8 @@
-namespace Ribbon.RibbonControl
+namespace GarreTix.Ribbon.RibbonControl
 {
 	using System.Drawing;
 
-	using Ribbon.Utils;
+	using GarreTix.Common.Drawing;
 
 
 	public class RibbonPageMenuItem

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Ribbon.RibbonControl
+namespace GarreTix.Ribbon.RibbonControl
 {
     /// <summary>
     /// Container for gallery items

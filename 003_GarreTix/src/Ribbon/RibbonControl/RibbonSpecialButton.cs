@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 
-namespace Ribbon.RibbonControl {
+namespace GarreTix.Ribbon.RibbonControl {
   /// <summary>
   /// A small button hit-tested and drawn by its owner. Clicks arrive only through PerformClick.
   /// </summary>

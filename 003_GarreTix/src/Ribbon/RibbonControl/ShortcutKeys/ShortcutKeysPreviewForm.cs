@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Ribbon.RibbonForms;
-using Ribbon.Utils;
-namespace Ribbon.RibbonControl.ShortcutKeys
+using GarreTix.Ribbon.RibbonForms;
+using GarreTix.Common.Drawing;
+namespace GarreTix.Ribbon.RibbonControl.ShortcutKeys
 {
 	public class ShortcutKeysPreviewForm : AlphaBlendForm
 	{

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-namespace Ribbon.RibbonControl.ShortcutKeys
+namespace GarreTix.Ribbon.RibbonControl.ShortcutKeys
 {
 	public class ShortcutKeysManager
 	{

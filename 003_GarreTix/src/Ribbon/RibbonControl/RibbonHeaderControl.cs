@@ -1,0 +1,29 @@
+namespace GarreTix.Ribbon.RibbonControl;
+
+/// <summary>
+/// A header entry that hosts a control (a search box, say) in the ribbon's header strip; the
+/// control is placed over the entry's bounds.
+/// </summary>
+public class RibbonHeaderControl(string headerText, Control control) : RibbonHeaderItem(headerText)
+{
+    public Control Control { get; } = control;
+
+    public override void DrawHeader(PaintEventArgs e)
+    {
+        if (Owner != null && Control.Parent != Owner)
+            Control.Parent = Owner;
+        Control.Bounds = HeaderBounds;
+        Control.Visible = Visible;
+    }
+
+    public override void CalculateLayout(Graphics g, int x)
+    {
+        HeaderBounds = new Rectangle(x, 0, Control.Width, Owner?.Height ?? Control.Height);
+    }
+
+    public override void Use()
+    {
+        base.Use();
+        Control.Focus();
+    }
+}
