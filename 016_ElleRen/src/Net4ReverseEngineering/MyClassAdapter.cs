@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Globalization;
 
 using ElleRen.Importing.AssemblyImporting;
+using ElleRen.Core.Importing.AssemblyImporting;
 
 namespace Net4ReverseEngineering
 {
@@ -120,7 +121,7 @@ namespace Net4ReverseEngineering
                 // Each parameter adds two entries, name then type, so a method takes 12 + 2 ×
                 // Count entries; a two-parameter method takes 16. Callers must read Count to find
                 // where the next method starts.
-                foreach (AnalyzedField parameter in method.Parameters)
+                foreach (AnalyzedParameter parameter in method.Parameters)
                 {
                     list.Add(parameter.Name);
                     list.Add(parameter.Type);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
-using ElleRen.Core.Utils;
+using ElleRen.Utils;
 
 namespace ElleRen.Importing.AssemblyImporting
 {

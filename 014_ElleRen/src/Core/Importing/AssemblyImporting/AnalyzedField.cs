@@ -22,8 +22,8 @@ namespace ElleRen.Importing.AssemblyImporting
 
         public FieldInfo Field
         {
-            get { return field; }
-            private set { field = value; }
+            get { return this.field; }
+            private set { this.field = value; }
         }
 
         public string Type
