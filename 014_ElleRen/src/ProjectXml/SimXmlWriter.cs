@@ -14,7 +14,7 @@ using System.Globalization;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.References;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 using ElleRen.Core.ChangeTracking;
 using ElleRen.Core.Projecting.Types;
 using ElleRen.Core.Filters;

@@ -1,8 +1,8 @@
 using ElleRen.Core.Commands;
 using ElleRen.Core.Configuration;
 using ElleRen.Core.Generation.Documentation;
-using ElleRen.Core.TextRendering;
-using ElleRen.Core.TextRendering.Objects;
+using GarreTix.Common.TextRendering;
+using GarreTix.Common.TextRendering.Objects;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 
 namespace ElleRen.Core.CommandProcessing
 {

@@ -13,7 +13,7 @@ using ElleRen.Core.Utils;
 using ElleRen.Types;
 using ElleRen.Core.Types;
 using ElleRen.Core.Searching;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.Types.UserInterfaces;

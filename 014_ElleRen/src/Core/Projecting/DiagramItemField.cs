@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Labels;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 
 namespace ElleRen.Core.Projecting
 {

@@ -13,7 +13,7 @@ using ElleRen.Core.ChangeTracking;
 using ElleRen.Core.DiagramItems.Bpmn;
 using ElleRen.Core.Helpers;
 using ElleRen.Core.Projecting.Types;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 using ElleRen.Core.Projecting.Shapes;
 using ElleRen.Core.Infrastructure;
 

@@ -1,6 +1,6 @@
 using ElleRen.Core.Commands.BaseCommands;
 using ElleRen.Core.Commands.CommandCategories;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 using ElleRen.Core.Projecting;
 
 namespace ElleRen.Core.Commands.PropertiesCommands

@@ -6,7 +6,7 @@ using ElleRen.Core.DiagramRendering;
 using ElleRen.ProjectXml;
 using ElleRen.Core.ProjectItemSelection;
 using System.Windows.Forms;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 using ElleRen.Core.MetaModel;
 using ElleRen.Core.Projecting.Stereotypes;
 

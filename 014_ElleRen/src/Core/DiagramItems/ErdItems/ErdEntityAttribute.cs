@@ -12,7 +12,7 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.Projecting.Comparison;
 using System.Xml.Linq;
 using ElleRen.ProjectXml;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 using ElleRen.Core.Projecting.Types;
 using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.Helpers.AutoRetyping;

@@ -10,7 +10,7 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.Projecting.Comparison;
 using System.Xml.Linq;
 using ElleRen.ProjectXml;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 using ElleRen.Core.Commands.FieldProcessing;
 using ElleRen.Core.Commands.Mementos;
 

@@ -5,7 +5,7 @@ using ElleRen.Core.DiagramItems.UmlObjects.Interfaces;
 using ElleRen.Core.DiagramItems.Stereotyping;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 
 namespace ElleRen.Core.DiagramItems.ErdItems
 {

@@ -9,7 +9,7 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Types;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 using ElleRen.Core.Utils;
 using ElleRen.ProjectXml;
 using ElleRen.Types;

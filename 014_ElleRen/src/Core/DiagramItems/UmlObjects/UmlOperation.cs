@@ -4,7 +4,7 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Types;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 using ElleRen.Types;
 
 namespace ElleRen.Core.DiagramItems.UmlObjects

@@ -1,7 +1,7 @@
 using System;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 
 namespace ElleRen.Core.DiagramItems.UmlObjects
 {

@@ -6,7 +6,7 @@ using System.Xml.Linq;
 using System.Text.RegularExpressions;
 
 using ElleRen.Core.Projecting;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 using ElleRen.ProjectXml;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Commands.Mementos;

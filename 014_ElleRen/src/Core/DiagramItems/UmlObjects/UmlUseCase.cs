@@ -10,7 +10,7 @@ using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Comparison;
 using ElleRen.Core.Queries;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 using ElleRen.Core.Utils;
 using ElleRen.ProjectXml;
 

@@ -4,7 +4,7 @@ using ElleRen.Core.Utils;
 using System.Xml.XPath;
 using ElleRen.Core.Generation.Documentation.Template;
 using ElleRen.ExtensionMethods;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 using ElleRen.Core.Logging;
 using ElleRen.Svg;
 using RenneTo;

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Xml.Serialization;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 using ElleRen.Core.Generation.Documentation.TemplateElements;
 using RenneTo;
 using System.Drawing;

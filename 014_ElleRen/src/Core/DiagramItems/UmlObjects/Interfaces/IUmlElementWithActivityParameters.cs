@@ -4,7 +4,7 @@ using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.DiagramItems.Stereotyping;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 
 namespace ElleRen.Core.DiagramItems.UmlObjects.Interfaces
 {

@@ -1,7 +1,7 @@
 using System;
 using ElleRen.Core.Generation.Documentation.Template;
 using System.Drawing;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Utils;
 using RenneTo;
