@@ -20,7 +20,7 @@ using EvnoRio.Requests;
 using EvnoRio.Service;
 using EvnoRio.Service.FloatingLicenses;
 using EvnoRio.Service.ServiceGrpc.Subscribers;
-using Lock = ElleRen.Synchro.Lock;
+using Lock = EvnoRio.Lock;
 
 namespace EvnoRio
 {

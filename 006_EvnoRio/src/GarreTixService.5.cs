@@ -14,6 +14,11 @@ using Version = System.Version;
 using EvnoRio.Service.ServiceGrpc.Subscribers;
 using EvnoRio.Service.ServiceGRpc;
 using System.Threading.Tasks;
+using LockDefinition = EvnoRio.Model.LockDefinition;
+using LogItemDefinition = EvnoRio.Model.LogItemDefinition;
+using UserDefinition = EvnoRio.Model.UserDefinition;
+using UserMessage = EvnoRio.Model.UserMessage;
+using UserMessageInfo = EvnoRio.Model.UserMessageInfo;
 
 public partial class GarreTixService : IGarreTixService
 {
@@ -445,6 +450,15 @@ public partial class GarreTixService : IGarreTixService
     {
         Version version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version!;
         return version.Major + "." + version.Minor.ToString("00") + "." + version.Build + "." + version.Revision;
+    }
+
+    /// <summary>
+    /// The form of LogActivity that the other pieces call: the user's id comes as user or param3, an object's id
+    /// and further values go into the arguments.
+    /// </summary>
+    private void LogActivity(LogItemType type, string? text = null, string? projectId = null, string? user = null, string? objectId = null, string? param3 = null)
+    {
+        LogActivity(type, text, projectId, user ?? param3, new[] { objectId, user == null ? null : param3 }.Where(x => x != null).ToArray());
     }
 
     private void LogActivity(LogItemType type, string? text, string? projectId, string? userId, params string[] arguments)

@@ -24,7 +24,7 @@ namespace EvnoRio
         /// <returns></returns>
         public List<ProjectDefinition> GetTaskProjects(string path, ServerCallContext context)
         {
-            User user = this.GetCurrentUser(context, checkServer: false);
+            User user = this.GetCurrentUser(context);
             this.CheckActionRightsFor(user, ActionType.GlobalTasks);
 
             List<ProjectDefinition> list = new List<ProjectDefinition>();
@@ -45,7 +45,7 @@ namespace EvnoRio
         /// <returns></returns>
         public string CreateNewTaskProject(string name, string path, ServerCallContext context)
         {
-            var user = this.GetCurrentUser(context, checkServer: false);
+            var user = this.GetCurrentUser(context);
             this.CheckActionRightsFor(user, ActionType.GlobalTasksNewProject);
 
             this.LogActivity(LogItemType.CreateNewTaskProject, user: user.Id);
@@ -81,7 +81,7 @@ namespace EvnoRio
         public List<TaskDefinition> LoadTasks(string projectId, string[] assigneesIds, DateTime? fromDate, DateTime? toDate, string text, string[] sprints, string[] projects, string[] modules, string[] versions,
             string[] statuses, string[] taskTypes, int skip, int take, ServerCallContext context)
         {
-            User user = this.GetCurrentUser(context, checkServer: false);
+            User user = this.GetCurrentUser(context);
 
             this.CheckActionRightsFor(user, ActionType.GlobalTasks);
             this.LogActivity(LogItemType.LoadTasks, user: user.Id);
@@ -162,7 +162,7 @@ namespace EvnoRio
         /// <returns></returns>
         public int GetNextTaskId(string projectId, ServerCallContext context)
         {
-            User user = this.GetCurrentUser(context, checkServer: false);
+            User user = this.GetCurrentUser(context);
             this.CheckActionRightsFor(user, ActionType.GlobalTasks);
 
             this.LogActivity(LogItemType.GetNextTaskId, user: user.Id);
@@ -174,7 +174,7 @@ namespace EvnoRio
         /// <param name="taskRepositoryId">The task repository identifier.</param>
         public void OpenTaskRepository(string taskRepositoryId, ServerCallContext context)
         {
-            User user = this.GetCurrentUser(context, checkServer: false);
+            User user = this.GetCurrentUser(context);
             this.CheckActionRightsFor(user, ActionType.GlobalTasks);
 
             this.LogActivity(LogItemType.OpenTaskRepository, taskRepositoryId, taskRepositoryId, user: user.Id);
@@ -217,7 +217,7 @@ namespace EvnoRio
 
         public string CreateCommonDataRepository(string path, ServerCallContext context)
         {
-            User user = this.GetCurrentUser(context, checkServer: false);
+            User user = this.GetCurrentUser(context);
 
             this.LogActivity(LogItemType.CreateCommonDataRepository, path, user: user.Id);
 
@@ -244,7 +244,7 @@ namespace EvnoRio
         }
         public string OpenCommonDataRepository(string path, bool createIfNotExists, ServerCallContext context)
         {
-            User user = this.GetCurrentUser(context, checkServer: false);
+            User user = this.GetCurrentUser(context);
 
             this.LogActivity(LogItemType.OpenCommonDataRepository, path, user: user.Id);
 
@@ -357,7 +357,7 @@ namespace EvnoRio
 
         public DateTime GetRepositoryItemLastChange(string path, ServerCallContext context) 
         {
-            User user = this.GetCurrentUser(context, checkServer: false);
+            User user = this.GetCurrentUser(context);
             this.LogActivity(LogItemType.GetRepositoryItemLastChange, path, path, user: user.Id);
             var item = ServerRepository.Default.GetFolderItem(user, path, true);
             if (item == null)
@@ -369,7 +369,7 @@ namespace EvnoRio
 
         public Dictionary<string, DateTime?> GetRepositoryItemLastChanges(string[] paths, ServerCallContext context) 
         {
-            User user = this.GetCurrentUser(context, checkServer: false);
+            User user = this.GetCurrentUser(context);
             this.LogActivity(LogItemType.GetRepositoryItemLastChange, user: user.Id);
 
             Dictionary<string, DateTime?> times = new Dictionary<string, DateTime?> ();
@@ -383,7 +383,7 @@ namespace EvnoRio
 
         public bool RepositoryItemExists(string path, ServerCallContext context) 
         {
-            User user = this.GetCurrentUser(context, checkServer: false);
+            User user = this.GetCurrentUser(context);
             this.LogActivity(LogItemType.RepositoryItemExists, path, user: user.Id);
             if (ServerRepository.Default.GetFolderItem(user, path, true) == null)
             {
@@ -394,7 +394,7 @@ namespace EvnoRio
 
         public bool FolderExists(string path, ServerCallContext context) 
         {
-            User user = this.GetCurrentUser(context, checkServer: false);
+            User user = this.GetCurrentUser(context);
             this.LogActivity(LogItemType.FolderExists, path, user: user.Id);
             var item = ServerRepository.Default.GetFolderItem(user, path, true);
             if (item is Folder)
@@ -409,7 +409,7 @@ namespace EvnoRio
 
         public bool FileExists(string path, ServerCallContext context) 
         {
-            User user = this.GetCurrentUser(context, checkServer: false);
+            User user = this.GetCurrentUser(context);
             this.LogActivity(LogItemType.FileExists, path, user: user.Id);
             var item = ServerRepository.Default.GetFolderItem(user, path, true);
             if ((item is FileReference) || (item is ProjectReference))
@@ -424,7 +424,7 @@ namespace EvnoRio
 
         public RepositoryItemDefinition GetRepositoryItemInfo(string path, ServerCallContext context) 
         {
-            User user = this.GetCurrentUser(context, checkServer: false);
+            User user = this.GetCurrentUser(context);
             this.LogActivity(LogItemType.GetRepositoryItemInfo, path, user: user.Id);
             var item = ServerRepository.Default.GetFolderItem(user, path, true);
             return ConvertToDefinition(item);
@@ -432,7 +432,7 @@ namespace EvnoRio
 
         public ObjectChuckData DownloadFile(string path, int chunkIndex, int chunkSize, string downloadingSessionId, ServerCallContext context)
         {
-            User user = this.GetCurrentUser(context, checkServer: false);
+            User user = this.GetCurrentUser(context);
             var item = ServerRepository.Default.GetFolderItem(user, path, true);
             if (!(item is FileReference fileRef))
                 return null;
@@ -473,7 +473,7 @@ namespace EvnoRio
 
         public string CreateNewFile(string fileName, ServerCallContext context, string uid = null)
         {
-            User user = this.GetCurrentUser(context, checkServer: false);
+            User user = this.GetCurrentUser(context);
             this.LogActivity(LogItemType.GetRepositoryItemInfo, fileName, user: user.Id);
             var item = ServerRepository.Default.GetFolderItem(user, fileName, true);
             if (item != null)
@@ -504,7 +504,7 @@ namespace EvnoRio
             try
             {
 
-                var user = this.GetCurrentUser(context, checkServer: false);
+                var user = this.GetCurrentUser(context);
                 IFileReference fileRef = ServerRepository.Default.GetFileReference(user, request.ObjectId);
                 if (fileRef == null)
                 {
@@ -549,7 +549,7 @@ namespace EvnoRio
         {
             try
             {
-                var user = this.GetCurrentUser(context, checkServer: false);
+                var user = this.GetCurrentUser(context);
                 var repository = ServerRepository.Default;
                 var folder = repository.GetFolder(user, folderPath);
                 if (folder == null)
@@ -582,7 +582,7 @@ namespace EvnoRio
         {
             try
             {
-                var user = this.GetCurrentUser(context, checkServer: false);
+                var user = this.GetCurrentUser(context);
                 var repository = ServerRepository.Default;
                 var item = repository.GetFolderItem(user, filename, checkDelete: true);
                 if (item == null)
@@ -613,7 +613,7 @@ namespace EvnoRio
         /// </summary>
         public bool InitializeServer(ServerCallContext context) 
         {
-            User user = this.GetCurrentUser(context, checkServer: false);
+            User user = this.GetCurrentUser(context);
             this.CheckActionRightsFor(user, ActionType.InitializeServer);
 
             this.LogActivity(LogItemType.InitializeServer, user: user.Id);
@@ -642,7 +642,7 @@ namespace EvnoRio
         /// <returns></returns>
         public bool ResetServerToDefaults(ServerCallContext context) 
         {
-            User user = this.GetCurrentUser(context, checkServer: false);
+            User user = this.GetCurrentUser(context);
             this.CheckActionRightsFor(user, ActionType.ResetServerToDefaults);
 
             this.LogActivity(LogItemType.ResetServerToDefaults, user: user.Id);
@@ -664,7 +664,7 @@ namespace EvnoRio
         /// </summary>
         public void ShutDown(ServerCallContext context) 
         {
-            User user = this.GetCurrentUser(context, checkServer: false);
+            User user = this.GetCurrentUser(context);
             this.CheckActionRightsFor(user, ActionType.ShutDownServer);
             this.SaveServerState();
             ServiceCore.Default.ShutDown();
@@ -679,14 +679,14 @@ namespace EvnoRio
 
         public void Restart(ServerCallContext context) 
         {
-            User user = this.GetCurrentUser(context, checkServer: false);
+            User user = this.GetCurrentUser(context);
             this.CheckActionRightsFor(user, ActionType.ShutDownServer);
             ServiceCore.Default.RestartService();
         }
 
         public void SetFileInfo(string id, string name, string description, ServerCallContext context) 
         {
-            User user = this.GetCurrentUser(context, checkServer: false);
+            User user = this.GetCurrentUser(context);
             this.LogActivity(LogItemType.SetFileInfo, user: user.Id);
             var fileRef = ServerRepository.Default.GetFileReference(user, id);
             if (ServerRepository.CheckRights(fileRef, user, Right.Edit))

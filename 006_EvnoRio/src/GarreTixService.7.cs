@@ -18,9 +18,6 @@ namespace EvnoRio
     /// </summary>
     public partial class GarreTixService : IGarreTixService
     {
-        // Lazy<T> ensures that thread safety 
-        private static readonly Lazy<GarreTixService> lazy = new Lazy<GarreTixService>(() => new GarreTixService());
-
         /// <summary>
         /// Sets the rights of a user group or member for a file or folder
         /// </summary>

@@ -80,7 +80,7 @@ public partial class GarreTixService : IGarreTixService
 
         ApplicationProfile.Default.CommonDataMode = CommonDataMode.Persistent;
 
-        var logPath = Properties.Settings.Default.LogPath;
+        var logPath = Service.Properties.Settings.Default.LogPath;
         if (string.IsNullOrWhiteSpace(logPath))
         {
             var profilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "EvnoRio");
@@ -97,13 +97,13 @@ public partial class GarreTixService : IGarreTixService
 
         systemLogFileName = logPath;
 
-        var pathToProfile = Properties.Settings.Default.ProfilePath;
+        var pathToProfile = Service.Properties.Settings.Default.ProfilePath;
         if (!string.IsNullOrWhiteSpace(pathToProfile))
         {
             ApplicationPaths.Instance.ProfilePath = pathToProfile;
         }
 
-        var pathToData = Properties.Settings.Default.DataPath;
+        var pathToData = Service.Properties.Settings.Default.DataPath;
         if (!string.IsNullOrWhiteSpace(pathToData))
         {
             ApplicationPaths.Instance.DataPath = pathToData;
@@ -183,7 +183,7 @@ public partial class GarreTixService : IGarreTixService
     {
         try
         {
-            var path = Properties.Settings.Default.RepositoryPath;
+            var path = Service.Properties.Settings.Default.RepositoryPath;
             if (string.IsNullOrWhiteSpace(path))
             {
                 path = ApplicationPaths.Instance.ServerRepositoryRootPath;
@@ -204,7 +204,7 @@ public partial class GarreTixService : IGarreTixService
     {
         try
         {
-            var path = Properties.Settings.Default.RepositoryPath;
+            var path = Service.Properties.Settings.Default.RepositoryPath;
             if (string.IsNullOrWhiteSpace(path))
             {
                 path = ApplicationPaths.Instance.ServerRepositoryRootPath;
