@@ -463,10 +463,10 @@ public partial class SimDiagramControl : System.Windows.Forms.UserControl, Garre
     private void ProcessSingleClickRenaming(MouseEventArgs e, Point realLocation)
     {
         // Single-click renaming needs a left click released exactly where it was pressed, without
-        // modifier keys or a top-level grip. It applies always with OnEnter renaming, or with
+        // modifier keys or a top-level grip. It applies always with SingleClick renaming, or with
         // SecondClick only when the element clicked was already selected.
         if (!GripLayer.IsTopLevelGrip(GripLayer.HoverGrip) &&
-            (Settings.Default.Renaming == RenamingKind.OnEnter || (Settings.Default.Renaming ==RenamingKind.SecondClick && Selection.LastSelectionIsSameAsCurrent())) && 
+            (Settings.Default.Renaming == RenamingKind.SingleClick || (Settings.Default.Renaming ==RenamingKind.SecondClick && Selection.LastSelectionIsSameAsCurrent())) && 
             e.Button == MouseButtons.Left && !ControlPressed && !ShiftPressed && !AltPressed &&
             startLocation == e.Location)
         {

@@ -12,7 +12,7 @@ namespace ElleRen.Properties {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class Resources {
+    public class Resources {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
@@ -26,7 +26,7 @@ namespace ElleRen.Properties {
         ///   Returns the cached ResourceManager instance used by this class.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceManager {
+        public static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
                     global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ElleRen.Properties.Resources", typeof(Resources).Assembly);
@@ -41,7 +41,7 @@ namespace ElleRen.Properties {
         ///   resource lookups using this strongly typed resource class.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Globalization.CultureInfo Culture {
+        public static global::System.Globalization.CultureInfo Culture {
             get {
                 return resourceCulture;
             }
@@ -50,3830 +50,3871 @@ namespace ElleRen.Properties {
             }
         }
         
-        internal static System.Drawing.Bitmap Accept {
+        public static System.Drawing.Bitmap Accept {
             get {
                 object obj = ResourceManager.GetObject("Accept", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AcceptAllChanges {
+        public static System.Drawing.Bitmap AcceptAllChanges {
             get {
                 object obj = ResourceManager.GetObject("AcceptAllChanges", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ActivationBar128 {
+        public static System.Drawing.Bitmap ActivationBar128 {
             get {
                 object obj = ResourceManager.GetObject("ActivationBar128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ActivityParameterNode128 {
+        public static System.Drawing.Bitmap ActivityParameterNode128 {
             get {
                 object obj = ResourceManager.GetObject("ActivityParameterNode128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Actor128 {
+        public static System.Drawing.Bitmap Actor128 {
             get {
                 object obj = ResourceManager.GetObject("Actor128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap add {
+        public static System.Drawing.Bitmap add {
             get {
                 object obj = ResourceManager.GetObject("add", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AddAttribute16 {
+        public static System.Drawing.Bitmap AddAttribute16 {
             get {
                 object obj = ResourceManager.GetObject("AddAttribute16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AddDiagram {
+        public static System.Drawing.Bitmap AddDiagram {
             get {
                 object obj = ResourceManager.GetObject("AddDiagram", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AddDocument {
+        public static System.Drawing.Bitmap AddDocument {
             get {
                 object obj = ResourceManager.GetObject("AddDocument", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AddDocument16 {
+        public static System.Drawing.Bitmap AddDocument16 {
             get {
                 object obj = ResourceManager.GetObject("AddDocument16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AddExistingDiagram {
+        public static System.Drawing.Bitmap AddExistingDiagram {
             get {
                 object obj = ResourceManager.GetObject("AddExistingDiagram", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AddFilter {
+        public static System.Drawing.Bitmap AddFilter {
             get {
                 object obj = ResourceManager.GetObject("AddFilter", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AddMessage {
+        public static System.Drawing.Bitmap AddMessage {
             get {
                 object obj = ResourceManager.GetObject("AddMessage", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AddModel {
+        public static System.Drawing.Bitmap AddModel {
             get {
                 object obj = ResourceManager.GetObject("AddModel", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AddOperation16 {
+        public static System.Drawing.Bitmap AddOperation16 {
             get {
                 object obj = ResourceManager.GetObject("AddOperation16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AddResource {
+        public static System.Drawing.Bitmap AddResource {
             get {
                 object obj = ResourceManager.GetObject("AddResource", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AddReverseMessage {
+        public static System.Drawing.Bitmap AddReverseMessage {
             get {
                 object obj = ResourceManager.GetObject("AddReverseMessage", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AddStereotype {
+        public static System.Drawing.Bitmap AddStereotype {
             get {
                 object obj = ResourceManager.GetObject("AddStereotype", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AddSubClass16 {
+        public static System.Drawing.Bitmap AddSubClass16 {
             get {
                 object obj = ResourceManager.GetObject("AddSubClass16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AddSuperClass16 {
+        public static System.Drawing.Bitmap AddSuperClass16 {
             get {
                 object obj = ResourceManager.GetObject("AddSuperClass16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Aggregation128 {
+        public static System.Drawing.Bitmap Aggregation128 {
             get {
                 object obj = ResourceManager.GetObject("Aggregation128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Aliases {
+        public static System.Drawing.Bitmap Aliases {
             get {
                 object obj = ResourceManager.GetObject("Aliases", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AlignBottom {
+        public static System.Drawing.Bitmap AlignBottom {
             get {
                 object obj = ResourceManager.GetObject("AlignBottom", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AlignCenterH {
+        public static System.Drawing.Bitmap AlignCenterH {
             get {
                 object obj = ResourceManager.GetObject("AlignCenterH", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AlignCenterV {
+        public static System.Drawing.Bitmap AlignCenterV {
             get {
                 object obj = ResourceManager.GetObject("AlignCenterV", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AlignLeft {
+        public static System.Drawing.Bitmap AlignLeft {
             get {
                 object obj = ResourceManager.GetObject("AlignLeft", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AlignRight {
+        public static System.Drawing.Bitmap AlignRight {
             get {
                 object obj = ResourceManager.GetObject("AlignRight", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AlignTop {
+        public static System.Drawing.Bitmap AlignTop {
             get {
                 object obj = ResourceManager.GetObject("AlignTop", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AllBorders {
+        public static System.Drawing.Bitmap AllBorders {
             get {
                 object obj = ResourceManager.GetObject("AllBorders", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AnchorBottom {
+        public static System.Drawing.Bitmap AnchorBottom {
             get {
                 object obj = ResourceManager.GetObject("AnchorBottom", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AnchorLeft {
+        public static System.Drawing.Bitmap AnchorLeft {
             get {
                 object obj = ResourceManager.GetObject("AnchorLeft", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AnchorRight {
+        public static System.Drawing.Bitmap AnchorRight {
             get {
                 object obj = ResourceManager.GetObject("AnchorRight", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AnchorTop {
+        public static System.Drawing.Bitmap AnchorTop {
             get {
                 object obj = ResourceManager.GetObject("AnchorTop", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiAssessment128 {
+        public static System.Drawing.Bitmap ArchiAssessment128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiAssessment128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiAssignment128 {
+        public static System.Drawing.Bitmap ArchiAssignment128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiAssignment128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiCollaboration128 {
+        public static System.Drawing.Bitmap ArchiCollaboration128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiCollaboration128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiCommunicationPath128 {
+        public static System.Drawing.Bitmap ArchiCommunicationPath128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiCommunicationPath128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiConstraint128 {
+        public static System.Drawing.Bitmap ArchiConstraint128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiConstraint128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiDevice128 {
+        public static System.Drawing.Bitmap ArchiDevice128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiDevice128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiDriver128 {
+        public static System.Drawing.Bitmap ArchiDriver128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiDriver128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiEvent128 {
+        public static System.Drawing.Bitmap ArchiEvent128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiEvent128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiFlow128 {
+        public static System.Drawing.Bitmap ArchiFlow128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiFlow128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiFunction128 {
+        public static System.Drawing.Bitmap ArchiFunction128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiFunction128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiGap128 {
+        public static System.Drawing.Bitmap ArchiGap128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiGap128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiGoal128 {
+        public static System.Drawing.Bitmap ArchiGoal128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiGoal128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiInteraction128 {
+        public static System.Drawing.Bitmap ArchiInteraction128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiInteraction128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiInterface128 {
+        public static System.Drawing.Bitmap ArchiInterface128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiInterface128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiLocation128 {
+        public static System.Drawing.Bitmap ArchiLocation128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiLocation128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiMeaning128 {
+        public static System.Drawing.Bitmap ArchiMeaning128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiMeaning128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiNetwork128 {
+        public static System.Drawing.Bitmap ArchiNetwork128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiNetwork128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiObject128 {
+        public static System.Drawing.Bitmap ArchiObject128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiObject128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiPlateau128 {
+        public static System.Drawing.Bitmap ArchiPlateau128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiPlateau128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiPrinciple128 {
+        public static System.Drawing.Bitmap ArchiPrinciple128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiPrinciple128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiProcess128 {
+        public static System.Drawing.Bitmap ArchiProcess128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiProcess128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiProduct128 {
+        public static System.Drawing.Bitmap ArchiProduct128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiProduct128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiRole128 {
+        public static System.Drawing.Bitmap ArchiRole128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiRole128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiStakeholder128 {
+        public static System.Drawing.Bitmap ArchiStakeholder128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiStakeholder128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiSystemSoftware128 {
+        public static System.Drawing.Bitmap ArchiSystemSoftware128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiSystemSoftware128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiTriggering128 {
+        public static System.Drawing.Bitmap ArchiTriggering128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiTriggering128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArchiWorkPackage128 {
+        public static System.Drawing.Bitmap ArchiWorkPackage128 {
             get {
                 object obj = ResourceManager.GetObject("ArchiWorkPackage128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Array {
+        public static System.Drawing.Bitmap Array {
             get {
                 object obj = ResourceManager.GetObject("Array", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Arrow128 {
+        public static System.Drawing.Bitmap Arrow128 {
             get {
                 object obj = ResourceManager.GetObject("Arrow128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ArtText128 {
+        public static System.Drawing.Bitmap ArtText128 {
             get {
                 object obj = ResourceManager.GetObject("ArtText128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Association3_128 {
+        public static System.Drawing.Bitmap Association3_128 {
             get {
                 object obj = ResourceManager.GetObject("Association3_128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AssociationBiDir128 {
+        public static System.Drawing.Bitmap AssociationBiDir128 {
             get {
                 object obj = ResourceManager.GetObject("AssociationBiDir128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AssociationUniDir128 {
+        public static System.Drawing.Bitmap AssociationUniDir128 {
             get {
                 object obj = ResourceManager.GetObject("AssociationUniDir128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AssociationUnspecified128 {
+        public static System.Drawing.Bitmap AssociationUnspecified128 {
             get {
                 object obj = ResourceManager.GetObject("AssociationUnspecified128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AssyncCall128 {
+        public static System.Drawing.Bitmap AssyncCall128 {
             get {
                 object obj = ResourceManager.GetObject("AssyncCall128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AutoCascade {
+        public static System.Drawing.Bitmap AutoCascade {
             get {
                 object obj = ResourceManager.GetObject("AutoCascade", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AutoCircle {
+        public static System.Drawing.Bitmap AutoCircle {
             get {
                 object obj = ResourceManager.GetObject("AutoCircle", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AutoColumns {
+        public static System.Drawing.Bitmap AutoColumns {
             get {
                 object obj = ResourceManager.GetObject("AutoColumns", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AutoExpand {
+        public static System.Drawing.Bitmap AutoExpand {
             get {
                 object obj = ResourceManager.GetObject("AutoExpand", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AutoForceDirected {
+        public static System.Drawing.Bitmap AutoForceDirected {
             get {
                 object obj = ResourceManager.GetObject("AutoForceDirected", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AutoRectangle {
+        public static System.Drawing.Bitmap AutoRectangle {
             get {
                 object obj = ResourceManager.GetObject("AutoRectangle", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AutoResolveRelationships {
+        public static System.Drawing.Bitmap AutoResolveRelationships {
             get {
                 object obj = ResourceManager.GetObject("AutoResolveRelationships", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AutoRows {
+        public static System.Drawing.Bitmap AutoRows {
             get {
                 object obj = ResourceManager.GetObject("AutoRows", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AutoRows16 {
+        public static System.Drawing.Bitmap AutoRows16 {
             get {
                 object obj = ResourceManager.GetObject("AutoRows16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AutoSetTypes {
+        public static System.Drawing.Bitmap AutoSetTypes {
             get {
                 object obj = ResourceManager.GetObject("AutoSetTypes", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AutoSize {
+        public static System.Drawing.Bitmap AutoSize {
             get {
                 object obj = ResourceManager.GetObject("AutoSize", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap AutoSmart {
+        public static System.Drawing.Bitmap AutoSmart {
             get {
                 object obj = ResourceManager.GetObject("AutoSmart", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BackOne {
+        public static System.Drawing.Bitmap BackOne {
             get {
                 object obj = ResourceManager.GetObject("BackOne", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Bold {
+        public static System.Drawing.Bitmap Bold {
             get {
                 object obj = ResourceManager.GetObject("Bold", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BorderColor {
+        public static System.Drawing.Bitmap BorderColor {
             get {
                 object obj = ResourceManager.GetObject("BorderColor", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BorderType {
+        public static System.Drawing.Bitmap BorderType {
             get {
                 object obj = ResourceManager.GetObject("BorderType", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BorderWidth {
+        public static System.Drawing.Bitmap BorderWidth {
             get {
                 object obj = ResourceManager.GetObject("BorderWidth", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BottomBorder {
+        public static System.Drawing.Bitmap BottomBorder {
             get {
                 object obj = ResourceManager.GetObject("BottomBorder", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BottomCenter {
+        public static System.Drawing.Bitmap BottomCenter {
             get {
                 object obj = ResourceManager.GetObject("BottomCenter", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BottomLeft {
+        public static System.Drawing.Bitmap BottomLeft {
             get {
                 object obj = ResourceManager.GetObject("BottomLeft", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BottomRight {
+        public static System.Drawing.Bitmap BottomRight {
             get {
                 object obj = ResourceManager.GetObject("BottomRight", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Box {
+        public static System.Drawing.Bitmap Box {
             get {
                 object obj = ResourceManager.GetObject("Box", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Box2 {
+        public static System.Drawing.Bitmap Box2 {
             get {
                 object obj = ResourceManager.GetObject("Box2", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BoxType {
+        public static System.Drawing.Bitmap BoxType {
             get {
                 object obj = ResourceManager.GetObject("BoxType", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BpmnGroup128 {
+        public static System.Drawing.Bitmap BpmnGroup128 {
             get {
                 object obj = ResourceManager.GetObject("BpmnGroup128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BringToFront {
+        public static System.Drawing.Bitmap BringToFront {
             get {
                 object obj = ResourceManager.GetObject("BringToFront", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BulletList {
+        public static System.Drawing.Bitmap BulletList {
             get {
                 object obj = ResourceManager.GetObject("BulletList", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Call128 {
+        public static System.Drawing.Bitmap Call128 {
             get {
                 object obj = ResourceManager.GetObject("Call128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap CallActivity128 {
+        public static System.Drawing.Bitmap CallActivity128 {
             get {
                 object obj = ResourceManager.GetObject("CallActivity128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap CellBackgroundColor {
+        public static System.Drawing.Bitmap CellBackgroundColor {
             get {
                 object obj = ResourceManager.GetObject("CellBackgroundColor", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap CenterAlignment {
+        public static System.Drawing.Bitmap CenterAlignment {
             get {
                 object obj = ResourceManager.GetObject("CenterAlignment", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ChangeTracking {
+        public static System.Drawing.Bitmap ChangeTracking {
             get {
                 object obj = ResourceManager.GetObject("ChangeTracking", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap chinese {
+        public static System.Drawing.Bitmap chinese {
             get {
                 object obj = ResourceManager.GetObject("chinese", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Class128 {
+        public static System.Drawing.Bitmap Class128 {
             get {
                 object obj = ResourceManager.GetObject("Class128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static string ClassRegex {
+        public static string ClassRegex {
             get {
                 return ResourceManager.GetString("ClassRegex", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Close {
+        public static System.Drawing.Bitmap Close {
             get {
                 object obj = ResourceManager.GetObject("Close", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap CloseAll {
+        public static System.Drawing.Bitmap CloseAll {
             get {
                 object obj = ResourceManager.GetObject("CloseAll", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap CloseHover {
+        public static System.Drawing.Bitmap CloseHover {
             get {
                 object obj = ResourceManager.GetObject("CloseHover", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap CloseInactive {
+        public static System.Drawing.Bitmap CloseInactive {
             get {
                 object obj = ResourceManager.GetObject("CloseInactive", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap CloseWhite {
+        public static System.Drawing.Bitmap CloseWhite {
             get {
                 object obj = ResourceManager.GetObject("CloseWhite", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap CloseWindow {
+        public static System.Drawing.Bitmap CloseWindow {
             get {
                 object obj = ResourceManager.GetObject("CloseWindow", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap CodeDocument32 {
+        public static System.Drawing.Bitmap CodeDocument32 {
             get {
                 object obj = ResourceManager.GetObject("CodeDocument32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Collaboration128 {
+        public static System.Drawing.Bitmap Collaboration128 {
             get {
                 object obj = ResourceManager.GetObject("Collaboration128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Collapse16 {
+        public static System.Drawing.Bitmap Collapse16 {
             get {
                 object obj = ResourceManager.GetObject("Collapse16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Collate128 {
+        public static System.Drawing.Bitmap Collate128 {
             get {
                 object obj = ResourceManager.GetObject("Collate128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Cols {
+        public static System.Drawing.Bitmap Cols {
             get {
                 object obj = ResourceManager.GetObject("Cols", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Combine {
+        public static System.Drawing.Bitmap Combine {
             get {
                 object obj = ResourceManager.GetObject("Combine", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Combine16 {
+        public static System.Drawing.Bitmap Combine16 {
             get {
                 object obj = ResourceManager.GetObject("Combine16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Comment128 {
+        public static System.Drawing.Bitmap Comment128 {
             get {
                 object obj = ResourceManager.GetObject("Comment128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Communication128 {
+        public static System.Drawing.Bitmap Communication128 {
             get {
                 object obj = ResourceManager.GetObject("Communication128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Comparison {
+        public static System.Drawing.Bitmap Comparison {
             get {
                 object obj = ResourceManager.GetObject("Comparison", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap component128 {
+        public static System.Drawing.Bitmap component128 {
             get {
                 object obj = ResourceManager.GetObject("component128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Composition128 {
+        public static System.Drawing.Bitmap Composition128 {
             get {
                 object obj = ResourceManager.GetObject("Composition128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Concurrent128 {
+        public static System.Drawing.Bitmap Concurrent128 {
             get {
                 object obj = ResourceManager.GetObject("Concurrent128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ConditionalFlow128 {
+        public static System.Drawing.Bitmap ConditionalFlow128 {
             get {
                 object obj = ResourceManager.GetObject("ConditionalFlow128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ConnectionStrings {
+        public static System.Drawing.Bitmap ConnectionStrings {
             get {
                 object obj = ResourceManager.GetObject("ConnectionStrings", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Connector128 {
+        public static System.Drawing.Bitmap Connector128 {
             get {
                 object obj = ResourceManager.GetObject("Connector128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ContainerLayout {
+        public static System.Drawing.Bitmap ContainerLayout {
             get {
                 object obj = ResourceManager.GetObject("ContainerLayout", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Containment128 {
+        public static System.Drawing.Bitmap Containment128 {
             get {
                 object obj = ResourceManager.GetObject("Containment128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ConvertDiagram {
+        public static System.Drawing.Bitmap ConvertDiagram {
             get {
                 object obj = ResourceManager.GetObject("ConvertDiagram", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ConvertElement {
+        public static System.Drawing.Bitmap ConvertElement {
             get {
                 object obj = ResourceManager.GetObject("ConvertElement", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ConvertToPath16 {
+        public static System.Drawing.Bitmap ConvertToPath16 {
             get {
                 object obj = ResourceManager.GetObject("ConvertToPath16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Cooperation {
+        public static System.Drawing.Bitmap Cooperation {
             get {
                 object obj = ResourceManager.GetObject("Cooperation", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Copy {
+        public static System.Drawing.Bitmap Copy {
             get {
                 object obj = ResourceManager.GetObject("Copy", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Coregion128 {
+        public static System.Drawing.Bitmap Coregion128 {
             get {
                 object obj = ResourceManager.GetObject("Coregion128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap CrcCard128 {
+        public static System.Drawing.Bitmap CrcCard128 {
             get {
                 object obj = ResourceManager.GetObject("CrcCard128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap CustomDiagramEditor {
+        public static System.Drawing.Bitmap CustomDiagramEditor {
             get {
                 object obj = ResourceManager.GetObject("CustomDiagramEditor", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Cut {
+        public static System.Drawing.Bitmap Cut {
             get {
                 object obj = ResourceManager.GetObject("Cut", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Data128 {
+        public static System.Drawing.Bitmap Data128 {
             get {
                 object obj = ResourceManager.GetObject("Data128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Database128 {
+        public static System.Drawing.Bitmap Database128 {
             get {
                 object obj = ResourceManager.GetObject("Database128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Database16 {
+        public static System.Drawing.Bitmap Database16 {
             get {
                 object obj = ResourceManager.GetObject("Database16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Database32 {
+        public static System.Drawing.Bitmap Database32 {
             get {
                 object obj = ResourceManager.GetObject("Database32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DatabaseServer16 {
+        public static System.Drawing.Bitmap DatabaseServer16 {
             get {
                 object obj = ResourceManager.GetObject("DatabaseServer16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DatabaseSidebar {
+        public static System.Drawing.Bitmap DatabaseSidebar {
             get {
                 object obj = ResourceManager.GetObject("DatabaseSidebar", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DatabaseTable16 {
+        public static System.Drawing.Bitmap DatabaseTable16 {
             get {
                 object obj = ResourceManager.GetObject("DatabaseTable16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DataInput128 {
+        public static System.Drawing.Bitmap DataInput128 {
             get {
                 object obj = ResourceManager.GetObject("DataInput128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DataObject128 {
+        public static System.Drawing.Bitmap DataObject128 {
             get {
                 object obj = ResourceManager.GetObject("DataObject128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DataOutput128 {
+        public static System.Drawing.Bitmap DataOutput128 {
             get {
                 object obj = ResourceManager.GetObject("DataOutput128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DataStore128 {
+        public static System.Drawing.Bitmap DataStore128 {
             get {
                 object obj = ResourceManager.GetObject("DataStore128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Decision128 {
+        public static System.Drawing.Bitmap Decision128 {
             get {
                 object obj = ResourceManager.GetObject("Decision128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DecreaseFontSize {
+        public static System.Drawing.Bitmap DecreaseFontSize {
             get {
                 object obj = ResourceManager.GetObject("DecreaseFontSize", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DecreaseIndent {
+        public static System.Drawing.Bitmap DecreaseIndent {
             get {
                 object obj = ResourceManager.GetObject("DecreaseIndent", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DecreaseSpaceBetweenParagraphs {
+        public static System.Drawing.Bitmap DecreaseSpaceBetweenParagraphs {
             get {
                 object obj = ResourceManager.GetObject("DecreaseSpaceBetweenParagraphs", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DeepHistory128 {
+        public static System.Drawing.Bitmap DeepHistory128 {
             get {
                 object obj = ResourceManager.GetObject("DeepHistory128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DefaultFlow128 {
+        public static System.Drawing.Bitmap DefaultFlow128 {
             get {
                 object obj = ResourceManager.GetObject("DefaultFlow128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Deflate {
+        public static System.Drawing.Bitmap Deflate {
             get {
                 object obj = ResourceManager.GetObject("Deflate", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Delay128 {
+        public static System.Drawing.Bitmap Delay128 {
             get {
                 object obj = ResourceManager.GetObject("Delay128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Delete {
+        public static System.Drawing.Bitmap Delete {
             get {
                 object obj = ResourceManager.GetObject("Delete", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DeleteLayer {
+        public static System.Drawing.Bitmap DeleteLayer {
             get {
                 object obj = ResourceManager.GetObject("DeleteLayer", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DeploymentDiagram16 {
+        public static System.Drawing.Bitmap DeploymentDiagram16 {
             get {
                 object obj = ResourceManager.GetObject("DeploymentDiagram16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Description128 {
+        public static System.Drawing.Bitmap Description128 {
             get {
                 object obj = ResourceManager.GetObject("Description128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DesignPatterns {
+        public static System.Drawing.Bitmap DesignPatterns {
             get {
                 object obj = ResourceManager.GetObject("DesignPatterns", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Diagram {
+        public static System.Drawing.Bitmap Diagram {
             get {
                 object obj = ResourceManager.GetObject("Diagram", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Diagram16 {
+        public static System.Drawing.Bitmap Diagram16 {
             get {
                 object obj = ResourceManager.GetObject("Diagram16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DiagramFolder {
+        public static System.Drawing.Bitmap DiagramFolder {
             get {
                 object obj = ResourceManager.GetObject("DiagramFolder", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DiagramSize {
+        public static System.Drawing.Bitmap DiagramSize {
             get {
                 object obj = ResourceManager.GetObject("DiagramSize", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Difference {
+        public static System.Drawing.Bitmap Difference {
             get {
                 object obj = ResourceManager.GetObject("Difference", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DirectData128 {
+        public static System.Drawing.Bitmap DirectData128 {
             get {
                 object obj = ResourceManager.GetObject("DirectData128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Disable {
+        public static System.Drawing.Bitmap Disable {
             get {
                 object obj = ResourceManager.GetObject("Disable", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Display128 {
+        public static System.Drawing.Bitmap Display128 {
             get {
                 object obj = ResourceManager.GetObject("Display128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Dispose128 {
+        public static System.Drawing.Bitmap Dispose128 {
             get {
                 object obj = ResourceManager.GetObject("Dispose128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Distribute {
+        public static System.Drawing.Bitmap Distribute {
             get {
                 object obj = ResourceManager.GetObject("Distribute", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Dock {
+        public static System.Drawing.Bitmap Dock {
             get {
                 object obj = ResourceManager.GetObject("Dock", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Document128 {
+        public static System.Drawing.Bitmap Document128 {
             get {
                 object obj = ResourceManager.GetObject("Document128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Documentation {
+        public static System.Drawing.Bitmap Documentation {
             get {
                 object obj = ResourceManager.GetObject("Documentation", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DocumentationFlag {
+        public static System.Drawing.Bitmap DocumentationFlag {
             get {
                 object obj = ResourceManager.GetObject("DocumentationFlag", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DocumentPart32 {
+        public static System.Drawing.Bitmap DocumentPart32 {
             get {
                 object obj = ResourceManager.GetObject("DocumentPart32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DocumentWB32 {
+        public static System.Drawing.Bitmap DocumentWB32 {
             get {
                 object obj = ResourceManager.GetObject("DocumentWB32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Down {
+        public static System.Drawing.Bitmap Down {
             get {
                 object obj = ResourceManager.GetObject("Down", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DownArrow128 {
+        public static System.Drawing.Bitmap DownArrow128 {
             get {
                 object obj = ResourceManager.GetObject("DownArrow128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Drawings {
+        public static System.Drawing.Bitmap Drawings {
             get {
                 object obj = ResourceManager.GetObject("Drawings", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DropDown {
+        public static System.Drawing.Bitmap DropDown {
             get {
                 object obj = ResourceManager.GetObject("DropDown", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DurationConstraint128 {
+        public static System.Drawing.Bitmap DurationConstraint128 {
             get {
                 object obj = ResourceManager.GetObject("DurationConstraint128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap DurationMessage128 {
+        public static System.Drawing.Bitmap DurationMessage128 {
             get {
                 object obj = ResourceManager.GetObject("DurationMessage128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Edit {
+        public static System.Drawing.Bitmap Edit {
             get {
                 object obj = ResourceManager.GetObject("Edit", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Element {
+        public static System.Drawing.Bitmap Element {
             get {
                 object obj = ResourceManager.GetObject("Element", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ElementBrowser {
+        public static System.Drawing.Bitmap ElementBrowser {
             get {
                 object obj = ResourceManager.GetObject("ElementBrowser", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ElementBrowser16 {
+        public static System.Drawing.Bitmap ElementBrowser16 {
             get {
                 object obj = ResourceManager.GetObject("ElementBrowser16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static string ElementContextMenu {
+        public static string ElementContextMenu {
             get {
                 return ResourceManager.GetString("ElementContextMenu", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap ElementGrid {
+        public static System.Drawing.Bitmap ElementGrid {
             get {
                 object obj = ResourceManager.GetObject("ElementGrid", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Ellipse128 {
+        public static System.Drawing.Bitmap Ellipse128 {
             get {
                 object obj = ResourceManager.GetObject("Ellipse128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap english {
+        public static System.Drawing.Bitmap english {
             get {
                 object obj = ResourceManager.GetObject("english", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap EntryPoint128 {
+        public static System.Drawing.Bitmap EntryPoint128 {
             get {
                 object obj = ResourceManager.GetObject("EntryPoint128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Enumeration128 {
+        public static System.Drawing.Bitmap Enumeration128 {
             get {
                 object obj = ResourceManager.GetObject("Enumeration128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap EpicUserStory128 {
+        public static System.Drawing.Bitmap EpicUserStory128 {
             get {
                 object obj = ResourceManager.GetObject("EpicUserStory128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap error {
+        public static System.Drawing.Bitmap error {
             get {
                 object obj = ResourceManager.GetObject("error", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap EventSubProcess128 {
+        public static System.Drawing.Bitmap EventSubProcess128 {
             get {
                 object obj = ResourceManager.GetObject("EventSubProcess128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ExceptionHandler128 {
+        public static System.Drawing.Bitmap ExceptionHandler128 {
             get {
                 object obj = ResourceManager.GetObject("ExceptionHandler128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Expand16 {
+        public static System.Drawing.Bitmap Expand16 {
             get {
                 object obj = ResourceManager.GetObject("Expand16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ExpandRightDown {
+        public static System.Drawing.Bitmap ExpandRightDown {
             get {
                 object obj = ResourceManager.GetObject("ExpandRightDown", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ExpansionNode128 {
+        public static System.Drawing.Bitmap ExpansionNode128 {
             get {
                 object obj = ResourceManager.GetObject("ExpansionNode128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ExpansionRegion128 {
+        public static System.Drawing.Bitmap ExpansionRegion128 {
             get {
                 object obj = ResourceManager.GetObject("ExpansionRegion128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Export {
+        public static System.Drawing.Bitmap Export {
             get {
                 object obj = ResourceManager.GetObject("Export", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Extend128 {
+        public static System.Drawing.Bitmap Extend128 {
             get {
                 object obj = ResourceManager.GetObject("Extend128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ExternalEntity128 {
+        public static System.Drawing.Bitmap ExternalEntity128 {
             get {
                 object obj = ResourceManager.GetObject("ExternalEntity128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Extract128 {
+        public static System.Drawing.Bitmap Extract128 {
             get {
                 object obj = ResourceManager.GetObject("Extract128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap FastEditor {
+        public static System.Drawing.Bitmap FastEditor {
             get {
                 object obj = ResourceManager.GetObject("FastEditor", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap FieldPatterns {
+        public static System.Drawing.Bitmap FieldPatterns {
             get {
                 object obj = ResourceManager.GetObject("FieldPatterns", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static string FieldRegex {
+        public static string FieldRegex {
             get {
                 return ResourceManager.GetString("FieldRegex", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Fill {
+        public static System.Drawing.Bitmap Fill {
             get {
                 object obj = ResourceManager.GetObject("Fill", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Filter {
+        public static System.Drawing.Bitmap Filter {
             get {
                 object obj = ResourceManager.GetObject("Filter", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap FinalState128 {
+        public static System.Drawing.Bitmap FinalState128 {
             get {
                 object obj = ResourceManager.GetObject("FinalState128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap FindWhite {
+        public static System.Drawing.Bitmap FindWhite {
             get {
                 object obj = ResourceManager.GetObject("FindWhite", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap FitToHeight {
+        public static System.Drawing.Bitmap FitToHeight {
             get {
                 object obj = ResourceManager.GetObject("FitToHeight", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap FitToWidth {
+        public static System.Drawing.Bitmap FitToWidth {
             get {
                 object obj = ResourceManager.GetObject("FitToWidth", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap FitToWindow {
+        public static System.Drawing.Bitmap FitToWindow {
             get {
                 object obj = ResourceManager.GetObject("FitToWindow", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Flow128 {
+        public static System.Drawing.Bitmap Flow128 {
             get {
                 object obj = ResourceManager.GetObject("Flow128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap FlowchartMerge128 {
+        public static System.Drawing.Bitmap FlowchartMerge128 {
             get {
                 object obj = ResourceManager.GetObject("FlowchartMerge128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap FlowFinal128 {
+        public static System.Drawing.Bitmap FlowFinal128 {
             get {
                 object obj = ResourceManager.GetObject("FlowFinal128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Folder {
+        public static System.Drawing.Bitmap Folder {
             get {
                 object obj = ResourceManager.GetObject("Folder", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap FontBold {
+        public static System.Drawing.Bitmap FontBold {
             get {
                 object obj = ResourceManager.GetObject("FontBold", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap FontItalic {
+        public static System.Drawing.Bitmap FontItalic {
             get {
                 object obj = ResourceManager.GetObject("FontItalic", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap FontStrikethrough {
+        public static System.Drawing.Bitmap FontStrikethrough {
             get {
                 object obj = ResourceManager.GetObject("FontStrikethrough", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap FontUnderline {
+        public static System.Drawing.Bitmap FontUnderline {
             get {
                 object obj = ResourceManager.GetObject("FontUnderline", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Fork128 {
+        public static System.Drawing.Bitmap Fork128 {
             get {
                 object obj = ResourceManager.GetObject("Fork128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ForkedConversationLink128 {
+        public static System.Drawing.Bitmap ForkedConversationLink128 {
             get {
                 object obj = ResourceManager.GetObject("ForkedConversationLink128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap FormattedText {
+        public static System.Drawing.Bitmap FormattedText {
             get {
                 object obj = ResourceManager.GetObject("FormattedText", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ForwardOne {
+        public static System.Drawing.Bitmap ForwardOne {
             get {
                 object obj = ResourceManager.GetObject("ForwardOne", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap FoundMessage128 {
+        public static System.Drawing.Bitmap FoundMessage128 {
             get {
                 object obj = ResourceManager.GetObject("FoundMessage128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Fragment128 {
+        public static System.Drawing.Bitmap Fragment128 {
             get {
                 object obj = ResourceManager.GetObject("Fragment128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap FreeHand128 {
+        public static System.Drawing.Bitmap FreeHand128 {
             get {
                 object obj = ResourceManager.GetObject("FreeHand128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Fullscreen {
+        public static System.Drawing.Bitmap Fullscreen {
             get {
                 object obj = ResourceManager.GetObject("Fullscreen", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Generalization128 {
+        public static System.Drawing.Bitmap Generalization128 {
             get {
                 object obj = ResourceManager.GetObject("Generalization128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Generation {
+        public static System.Drawing.Bitmap Generation {
             get {
                 object obj = ResourceManager.GetObject("Generation", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Glossary {
+        public static System.Drawing.Bitmap Glossary {
             get {
                 object obj = ResourceManager.GetObject("Glossary", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Glossary16 {
+        public static System.Drawing.Bitmap Glossary16 {
             get {
                 object obj = ResourceManager.GetObject("Glossary16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap GlossaryItem32 {
+        public static System.Drawing.Bitmap GlossaryItem32 {
             get {
                 object obj = ResourceManager.GetObject("GlossaryItem32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap GrafcetAction128 {
+        public static System.Drawing.Bitmap GrafcetAction128 {
             get {
                 object obj = ResourceManager.GetObject("GrafcetAction128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap GrafcetActionOnActivation128 {
+        public static System.Drawing.Bitmap GrafcetActionOnActivation128 {
             get {
                 object obj = ResourceManager.GetObject("GrafcetActionOnActivation128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap GrafcetActionOnDeactivation128 {
+        public static System.Drawing.Bitmap GrafcetActionOnDeactivation128 {
             get {
                 object obj = ResourceManager.GetObject("GrafcetActionOnDeactivation128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap GrafcetActionOnEvent128 {
+        public static System.Drawing.Bitmap GrafcetActionOnEvent128 {
             get {
                 object obj = ResourceManager.GetObject("GrafcetActionOnEvent128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap GrafcetAnd128 {
+        public static System.Drawing.Bitmap GrafcetAnd128 {
             get {
                 object obj = ResourceManager.GetObject("GrafcetAnd128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap GrafcetConditionalAction128 {
+        public static System.Drawing.Bitmap GrafcetConditionalAction128 {
             get {
                 object obj = ResourceManager.GetObject("GrafcetConditionalAction128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap GrafcetEnclosingStep128 {
+        public static System.Drawing.Bitmap GrafcetEnclosingStep128 {
             get {
                 object obj = ResourceManager.GetObject("GrafcetEnclosingStep128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap GrafcetForcingOrderAction128 {
+        public static System.Drawing.Bitmap GrafcetForcingOrderAction128 {
             get {
                 object obj = ResourceManager.GetObject("GrafcetForcingOrderAction128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap GrafcetInitialEnclosingStep128 {
+        public static System.Drawing.Bitmap GrafcetInitialEnclosingStep128 {
             get {
                 object obj = ResourceManager.GetObject("GrafcetInitialEnclosingStep128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap GrafcetInitialStep128 {
+        public static System.Drawing.Bitmap GrafcetInitialStep128 {
             get {
                 object obj = ResourceManager.GetObject("GrafcetInitialStep128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap GrafcetJump128 {
+        public static System.Drawing.Bitmap GrafcetJump128 {
             get {
                 object obj = ResourceManager.GetObject("GrafcetJump128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap GrafcetOr128 {
+        public static System.Drawing.Bitmap GrafcetOr128 {
             get {
                 object obj = ResourceManager.GetObject("GrafcetOr128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap GrafcetRegularStep128 {
+        public static System.Drawing.Bitmap GrafcetRegularStep128 {
             get {
                 object obj = ResourceManager.GetObject("GrafcetRegularStep128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap GrafcetStepMacro128 {
+        public static System.Drawing.Bitmap GrafcetStepMacro128 {
             get {
                 object obj = ResourceManager.GetObject("GrafcetStepMacro128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap GrafcetTaskStep128 {
+        public static System.Drawing.Bitmap GrafcetTaskStep128 {
             get {
                 object obj = ResourceManager.GetObject("GrafcetTaskStep128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap GrafcetTransition128 {
+        public static System.Drawing.Bitmap GrafcetTransition128 {
             get {
                 object obj = ResourceManager.GetObject("GrafcetTransition128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Graphics {
+        public static System.Drawing.Bitmap Graphics {
             get {
                 object obj = ResourceManager.GetObject("Graphics", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap grid {
+        public static System.Drawing.Bitmap grid {
             get {
                 object obj = ResourceManager.GetObject("grid", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Group {
+        public static System.Drawing.Bitmap Group {
             get {
                 object obj = ResourceManager.GetObject("Group", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Height {
+        public static System.Drawing.Bitmap Height {
             get {
                 object obj = ResourceManager.GetObject("Height", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap HideCurrentLayer {
+        public static System.Drawing.Bitmap HideCurrentLayer {
             get {
                 object obj = ResourceManager.GetObject("HideCurrentLayer", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap HideLayer {
+        public static System.Drawing.Bitmap HideLayer {
             get {
                 object obj = ResourceManager.GetObject("HideLayer", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Higher {
+        public static System.Drawing.Bitmap Higher {
             get {
                 object obj = ResourceManager.GetObject("Higher", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap HighlightChanges {
+        public static System.Drawing.Bitmap HighlightChanges {
             get {
                 object obj = ResourceManager.GetObject("HighlightChanges", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap image {
+        public static System.Drawing.Bitmap image {
             get {
                 object obj = ResourceManager.GetObject("image", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ImportXsd {
+        public static System.Drawing.Bitmap ImportXsd {
             get {
                 object obj = ResourceManager.GetObject("ImportXsd", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap include128 {
+        public static System.Drawing.Bitmap include128 {
             get {
                 object obj = ResourceManager.GetObject("include128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap IncreaseFontSize {
+        public static System.Drawing.Bitmap IncreaseFontSize {
             get {
                 object obj = ResourceManager.GetObject("IncreaseFontSize", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap IncreaseIndent {
+        public static System.Drawing.Bitmap IncreaseIndent {
             get {
                 object obj = ResourceManager.GetObject("IncreaseIndent", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap IncreaseSpaceBetweenParagraphs {
+        public static System.Drawing.Bitmap IncreaseSpaceBetweenParagraphs {
             get {
                 object obj = ResourceManager.GetObject("IncreaseSpaceBetweenParagraphs", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap IndependentModel {
+        public static System.Drawing.Bitmap IndependentModel {
             get {
                 object obj = ResourceManager.GetObject("IndependentModel", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Inflate {
+        public static System.Drawing.Bitmap Inflate {
             get {
                 object obj = ResourceManager.GetObject("Inflate", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Info {
+        public static System.Drawing.Bitmap Info {
             get {
                 object obj = ResourceManager.GetObject("Info", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap InitialState128 {
+        public static System.Drawing.Bitmap InitialState128 {
             get {
                 object obj = ResourceManager.GetObject("InitialState128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap InnerBorders {
+        public static System.Drawing.Bitmap InnerBorders {
             get {
                 object obj = ResourceManager.GetObject("InnerBorders", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap InsertColumnLeft {
+        public static System.Drawing.Bitmap InsertColumnLeft {
             get {
                 object obj = ResourceManager.GetObject("InsertColumnLeft", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap InsertColumnRight {
+        public static System.Drawing.Bitmap InsertColumnRight {
             get {
                 object obj = ResourceManager.GetObject("InsertColumnRight", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap InsertDiagramDescription {
+        public static System.Drawing.Bitmap InsertDiagramDescription {
             get {
                 object obj = ResourceManager.GetObject("InsertDiagramDescription", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap InsertRowAbove {
+        public static System.Drawing.Bitmap InsertRowAbove {
             get {
                 object obj = ResourceManager.GetObject("InsertRowAbove", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap InsertRowBelow {
+        public static System.Drawing.Bitmap InsertRowBelow {
             get {
                 object obj = ResourceManager.GetObject("InsertRowBelow", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap InsertTable {
+        public static System.Drawing.Bitmap InsertTable {
             get {
                 object obj = ResourceManager.GetObject("InsertTable", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap InteractionDocumentation {
+        public static System.Drawing.Bitmap InteractionDocumentation {
             get {
                 object obj = ResourceManager.GetObject("InteractionDocumentation", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap InterfaceClass128 {
+        public static System.Drawing.Bitmap InterfaceClass128 {
             get {
                 object obj = ResourceManager.GetObject("InterfaceClass128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap InternalStorage128 {
+        public static System.Drawing.Bitmap InternalStorage128 {
             get {
                 object obj = ResourceManager.GetObject("InternalStorage128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Intersection {
+        public static System.Drawing.Bitmap Intersection {
             get {
                 object obj = ResourceManager.GetObject("Intersection", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap InteruptibleRegion128 {
+        public static System.Drawing.Bitmap InteruptibleRegion128 {
             get {
                 object obj = ResourceManager.GetObject("InteruptibleRegion128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Italic {
+        public static System.Drawing.Bitmap Italic {
             get {
                 object obj = ResourceManager.GetObject("Italic", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Join128 {
+        public static System.Drawing.Bitmap Join128 {
             get {
                 object obj = ResourceManager.GetObject("Join128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap JustifyAlignment {
+        public static System.Drawing.Bitmap JustifyAlignment {
             get {
                 object obj = ResourceManager.GetObject("JustifyAlignment", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap key {
+        public static System.Drawing.Bitmap key {
             get {
                 object obj = ResourceManager.GetObject("key", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap LabeledType {
+        public static System.Drawing.Bitmap LabeledType {
             get {
                 object obj = ResourceManager.GetObject("LabeledType", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap LabelPosition {
+        public static System.Drawing.Bitmap LabelPosition {
             get {
                 object obj = ResourceManager.GetObject("LabelPosition", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Layers {
+        public static System.Drawing.Bitmap Layers {
             get {
                 object obj = ResourceManager.GetObject("Layers", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Left {
+        public static System.Drawing.Bitmap Left {
             get {
                 object obj = ResourceManager.GetObject("Left", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap left16 {
+        public static System.Drawing.Bitmap left16 {
             get {
                 object obj = ResourceManager.GetObject("left16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap LeftAlignment {
+        public static System.Drawing.Bitmap LeftAlignment {
             get {
                 object obj = ResourceManager.GetObject("LeftAlignment", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap LeftArrow128 {
+        public static System.Drawing.Bitmap LeftArrow128 {
             get {
                 object obj = ResourceManager.GetObject("LeftArrow128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap LeftBorder {
+        public static System.Drawing.Bitmap LeftBorder {
             get {
                 object obj = ResourceManager.GetObject("LeftBorder", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Lifeline128 {
+        public static System.Drawing.Bitmap Lifeline128 {
             get {
                 object obj = ResourceManager.GetObject("Lifeline128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Lifeline2_128 {
+        public static System.Drawing.Bitmap Lifeline2_128 {
             get {
                 object obj = ResourceManager.GetObject("Lifeline2_128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Line128 {
+        public static System.Drawing.Bitmap Line128 {
             get {
                 object obj = ResourceManager.GetObject("Line128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap LineSpacing {
+        public static System.Drawing.Bitmap LineSpacing {
             get {
                 object obj = ResourceManager.GetObject("LineSpacing", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap LineStyle {
+        public static System.Drawing.Bitmap LineStyle {
             get {
                 object obj = ResourceManager.GetObject("LineStyle", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap LineWidth {
+        public static System.Drawing.Bitmap LineWidth {
             get {
                 object obj = ResourceManager.GetObject("LineWidth", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Link {
+        public static System.Drawing.Bitmap Link {
             get {
                 object obj = ResourceManager.GetObject("Link", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Lock64 {
+        public static System.Drawing.Bitmap Lock64 {
             get {
                 object obj = ResourceManager.GetObject("Lock64", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap LockEndPoint {
+        public static System.Drawing.Bitmap LockEndPoint {
             get {
                 object obj = ResourceManager.GetObject("LockEndPoint", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap lockImage {
+        public static System.Drawing.Bitmap lockImage {
             get {
                 object obj = ResourceManager.GetObject("lockImage", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap LockStartPoint {
+        public static System.Drawing.Bitmap LockStartPoint {
             get {
                 object obj = ResourceManager.GetObject("LockStartPoint", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap LockToFields {
+        public static System.Drawing.Bitmap LockToFields {
             get {
                 object obj = ResourceManager.GetObject("LockToFields", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap LostMessage128 {
+        public static System.Drawing.Bitmap LostMessage128 {
             get {
                 object obj = ResourceManager.GetObject("LostMessage128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Lower {
+        public static System.Drawing.Bitmap Lower {
             get {
                 object obj = ResourceManager.GetObject("Lower", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Macro {
+        public static System.Drawing.Bitmap Macro {
             get {
                 object obj = ResourceManager.GetObject("Macro", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MacroEdit {
+        public static System.Drawing.Bitmap MacroEdit {
             get {
                 object obj = ResourceManager.GetObject("MacroEdit", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MacroStartRecording {
+        public static System.Drawing.Bitmap MacroStartRecording {
             get {
                 object obj = ResourceManager.GetObject("MacroStartRecording", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MacroStopRecording {
+        public static System.Drawing.Bitmap MacroStopRecording {
             get {
                 object obj = ResourceManager.GetObject("MacroStopRecording", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MaximizeWindow {
+        public static System.Drawing.Bitmap MaximizeWindow {
             get {
                 object obj = ResourceManager.GetObject("MaximizeWindow", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Menu {
+        public static System.Drawing.Bitmap Menu {
             get {
                 object obj = ResourceManager.GetObject("Menu", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap merge {
+        public static System.Drawing.Bitmap merge {
             get {
                 object obj = ResourceManager.GetObject("merge", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Merge128 {
+        public static System.Drawing.Bitmap Merge128 {
             get {
                 object obj = ResourceManager.GetObject("Merge128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MergeAllLayers {
+        public static System.Drawing.Bitmap MergeAllLayers {
             get {
                 object obj = ResourceManager.GetObject("MergeAllLayers", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Message128 {
+        public static System.Drawing.Bitmap Message128 {
             get {
                 object obj = ResourceManager.GetObject("Message128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MessageEnvelope128 {
+        public static System.Drawing.Bitmap MessageEnvelope128 {
             get {
                 object obj = ResourceManager.GetObject("MessageEnvelope128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MessageFlow128 {
+        public static System.Drawing.Bitmap MessageFlow128 {
             get {
                 object obj = ResourceManager.GetObject("MessageFlow128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MiddleCenter {
+        public static System.Drawing.Bitmap MiddleCenter {
             get {
                 object obj = ResourceManager.GetObject("MiddleCenter", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MiddleLeft {
+        public static System.Drawing.Bitmap MiddleLeft {
             get {
                 object obj = ResourceManager.GetObject("MiddleLeft", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MiddleRight {
+        public static System.Drawing.Bitmap MiddleRight {
             get {
                 object obj = ResourceManager.GetObject("MiddleRight", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MinimizeWindow {
+        public static System.Drawing.Bitmap MinimizeWindow {
             get {
                 object obj = ResourceManager.GetObject("MinimizeWindow", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Minus {
+        public static System.Drawing.Bitmap Minus {
             get {
                 object obj = ResourceManager.GetObject("Minus", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Model {
+        public static System.Drawing.Bitmap Model {
             get {
                 object obj = ResourceManager.GetObject("Model", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Model16 {
+        public static System.Drawing.Bitmap Model16 {
             get {
                 object obj = ResourceManager.GetObject("Model16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ModelNavigator {
+        public static System.Drawing.Bitmap ModelNavigator {
             get {
                 object obj = ResourceManager.GetObject("ModelNavigator", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Move128 {
+        public static System.Drawing.Bitmap Move128 {
             get {
                 object obj = ResourceManager.GetObject("Move128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MoveDown {
+        public static System.Drawing.Bitmap MoveDown {
             get {
                 object obj = ResourceManager.GetObject("MoveDown", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MoveDown2 {
+        public static System.Drawing.Bitmap MoveDown2 {
             get {
                 object obj = ResourceManager.GetObject("MoveDown2", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MoveLeft {
+        public static System.Drawing.Bitmap MoveLeft {
             get {
                 object obj = ResourceManager.GetObject("MoveLeft", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MoveRight {
+        public static System.Drawing.Bitmap MoveRight {
             get {
                 object obj = ResourceManager.GetObject("MoveRight", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MoveToZero {
+        public static System.Drawing.Bitmap MoveToZero {
             get {
                 object obj = ResourceManager.GetObject("MoveToZero", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MoveUp {
+        public static System.Drawing.Bitmap MoveUp {
             get {
                 object obj = ResourceManager.GetObject("MoveUp", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MoveUp2 {
+        public static System.Drawing.Bitmap MoveUp2 {
             get {
                 object obj = ResourceManager.GetObject("MoveUp2", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MultiDocument128 {
+        public static System.Drawing.Bitmap MultiDocument128 {
             get {
                 object obj = ResourceManager.GetObject("MultiDocument128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap MultiplePages {
+        public static System.Drawing.Bitmap MultiplePages {
             get {
                 object obj = ResourceManager.GetObject("MultiplePages", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Names {
+        public static System.Drawing.Bitmap Names {
             get {
                 object obj = ResourceManager.GetObject("Names", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Narrower {
+        public static System.Drawing.Bitmap Narrower {
             get {
                 object obj = ResourceManager.GetObject("Narrower", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Nary128 {
+        public static System.Drawing.Bitmap Nary128 {
             get {
                 object obj = ResourceManager.GetObject("Nary128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Navigation {
+        public static System.Drawing.Bitmap Navigation {
             get {
                 object obj = ResourceManager.GetObject("Navigation", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap NewAlias {
+        public static System.Drawing.Bitmap NewAlias {
             get {
                 object obj = ResourceManager.GetObject("NewAlias", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap NewProject {
+        public static System.Drawing.Bitmap NewProject {
             get {
                 object obj = ResourceManager.GetObject("NewProject", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap NoBorders {
+        public static System.Drawing.Bitmap NoBorders {
             get {
                 object obj = ResourceManager.GetObject("NoBorders", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap node128 {
+        public static System.Drawing.Bitmap node128 {
             get {
                 object obj = ResourceManager.GetObject("node128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap NumberedList {
+        public static System.Drawing.Bitmap NumberedList {
             get {
                 object obj = ResourceManager.GetObject("NumberedList", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Object128 {
+        public static System.Drawing.Bitmap Object128 {
             get {
                 object obj = ResourceManager.GetObject("Object128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap OffPageConnector {
+        public static System.Drawing.Bitmap OffPageConnector {
             get {
                 object obj = ResourceManager.GetObject("OffPageConnector", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Open {
+        public static System.Drawing.Bitmap Open {
             get {
                 object obj = ResourceManager.GetObject("Open", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap OrJunction128 {
+        public static System.Drawing.Bitmap OrJunction128 {
             get {
                 object obj = ResourceManager.GetObject("OrJunction128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Package128 {
+        public static System.Drawing.Bitmap Package128 {
             get {
                 object obj = ResourceManager.GetObject("Package128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap PackageDiagram16 {
+        public static System.Drawing.Bitmap PackageDiagram16 {
             get {
                 object obj = ResourceManager.GetObject("PackageDiagram16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap PageOrientation {
+        public static System.Drawing.Bitmap PageOrientation {
             get {
                 object obj = ResourceManager.GetObject("PageOrientation", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap PageSettings {
+        public static System.Drawing.Bitmap PageSettings {
             get {
                 object obj = ResourceManager.GetObject("PageSettings", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap PageSettings16 {
+        public static System.Drawing.Bitmap PageSettings16 {
             get {
                 object obj = ResourceManager.GetObject("PageSettings16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Pan128 {
+        public static System.Drawing.Bitmap Pan128 {
             get {
                 object obj = ResourceManager.GetObject("Pan128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap paragraph {
+        public static System.Drawing.Bitmap paragraph {
             get {
                 object obj = ResourceManager.GetObject("paragraph", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Parser {
+        public static System.Drawing.Bitmap Parser {
             get {
                 object obj = ResourceManager.GetObject("Parser", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Paste {
+        public static System.Drawing.Bitmap Paste {
             get {
                 object obj = ResourceManager.GetObject("Paste", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap PasteCopy {
+        public static System.Drawing.Bitmap PasteCopy {
             get {
                 object obj = ResourceManager.GetObject("PasteCopy", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap PasteInstance {
+        public static System.Drawing.Bitmap PasteInstance {
             get {
                 object obj = ResourceManager.GetObject("PasteInstance", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Person16 {
+        public static System.Drawing.Bitmap Person16 {
             get {
                 object obj = ResourceManager.GetObject("Person16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Persons {
+        public static System.Drawing.Bitmap Persons {
             get {
                 object obj = ResourceManager.GetObject("Persons", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Persons16 {
+        public static System.Drawing.Bitmap Persons16 {
             get {
                 object obj = ResourceManager.GetObject("Persons16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Pin128 {
+        public static System.Drawing.Bitmap Pin128 {
             get {
                 object obj = ResourceManager.GetObject("Pin128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static string PlantUmlRegex {
+        public static string PlantUmlRegex {
             get {
                 return ResourceManager.GetString("PlantUmlRegex", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Plus {
+        public static System.Drawing.Bitmap Plus {
             get {
                 object obj = ResourceManager.GetObject("Plus", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Polygon128 {
+        public static System.Drawing.Bitmap Polygon128 {
             get {
                 object obj = ResourceManager.GetObject("Polygon128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Port128 {
+        public static System.Drawing.Bitmap Port128 {
             get {
                 object obj = ResourceManager.GetObject("Port128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap PredefinedProcess128 {
+        public static System.Drawing.Bitmap PredefinedProcess128 {
             get {
                 object obj = ResourceManager.GetObject("PredefinedProcess128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Preparation128 {
+        public static System.Drawing.Bitmap Preparation128 {
             get {
                 object obj = ResourceManager.GetObject("Preparation128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Preview {
+        public static System.Drawing.Bitmap Preview {
             get {
                 object obj = ResourceManager.GetObject("Preview", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap PreviousSelection {
+        public static System.Drawing.Bitmap PreviousSelection {
             get {
                 object obj = ResourceManager.GetObject("PreviousSelection", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Print {
+        public static System.Drawing.Bitmap Print {
             get {
                 object obj = ResourceManager.GetObject("Print", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap PrintPreview {
+        public static System.Drawing.Bitmap PrintPreview {
             get {
                 object obj = ResourceManager.GetObject("PrintPreview", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Process128 {
+        public static System.Drawing.Bitmap Process128 {
             get {
                 object obj = ResourceManager.GetObject("Process128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ProfileDiagram16 {
+        public static System.Drawing.Bitmap ProfileDiagram16 {
             get {
                 object obj = ResourceManager.GetObject("ProfileDiagram16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Project {
+        public static System.Drawing.Bitmap Project {
             get {
                 object obj = ResourceManager.GetObject("Project", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Project16 {
+        public static System.Drawing.Bitmap Project16 {
             get {
                 object obj = ResourceManager.GetObject("Project16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ProjectTree {
+        public static System.Drawing.Bitmap ProjectTree {
             get {
                 object obj = ResourceManager.GetObject("ProjectTree", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Properties {
+        public static System.Drawing.Bitmap Properties {
             get {
                 object obj = ResourceManager.GetObject("Properties", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Quality {
+        public static System.Drawing.Bitmap Quality {
             get {
                 object obj = ResourceManager.GetObject("Quality", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap question {
+        public static System.Drawing.Bitmap question {
             get {
                 object obj = ResourceManager.GetObject("question", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Realization128 {
+        public static System.Drawing.Bitmap Realization128 {
             get {
                 object obj = ResourceManager.GetObject("Realization128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Rectangle128 {
+        public static System.Drawing.Bitmap Rectangle128 {
             get {
                 object obj = ResourceManager.GetObject("Rectangle128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap RecursiveMessage128 {
+        public static System.Drawing.Bitmap RecursiveMessage128 {
             get {
                 object obj = ResourceManager.GetObject("RecursiveMessage128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Redo {
+        public static System.Drawing.Bitmap Redo {
             get {
                 object obj = ResourceManager.GetObject("Redo", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Refresh {
+        public static System.Drawing.Bitmap Refresh {
             get {
                 object obj = ResourceManager.GetObject("Refresh", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Region128 {
+        public static System.Drawing.Bitmap Region128 {
             get {
                 object obj = ResourceManager.GetObject("Region128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Reject {
+        public static System.Drawing.Bitmap Reject {
             get {
                 object obj = ResourceManager.GetObject("Reject", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap RejectAllChanges {
+        public static System.Drawing.Bitmap RejectAllChanges {
             get {
                 object obj = ResourceManager.GetObject("RejectAllChanges", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Relationship {
+        public static System.Drawing.Bitmap Relationship {
             get {
                 object obj = ResourceManager.GetObject("Relationship", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap RemoveColumn {
+        public static System.Drawing.Bitmap RemoveColumn {
             get {
                 object obj = ResourceManager.GetObject("RemoveColumn", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap RemoveRow {
+        public static System.Drawing.Bitmap RemoveRow {
             get {
                 object obj = ResourceManager.GetObject("RemoveRow", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Replace16 {
+        public static System.Drawing.Bitmap Replace16 {
             get {
                 object obj = ResourceManager.GetObject("Replace16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ReplaceModel {
+        public static System.Drawing.Bitmap ReplaceModel {
             get {
                 object obj = ResourceManager.GetObject("ReplaceModel", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap RequiredInterface128 {
+        public static System.Drawing.Bitmap RequiredInterface128 {
             get {
                 object obj = ResourceManager.GetObject("RequiredInterface128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Requirements {
+        public static System.Drawing.Bitmap Requirements {
             get {
                 object obj = ResourceManager.GetObject("Requirements", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ResetRotation {
+        public static System.Drawing.Bitmap ResetRotation {
             get {
                 object obj = ResourceManager.GetObject("ResetRotation", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap RestoreSelection {
+        public static System.Drawing.Bitmap RestoreSelection {
             get {
                 object obj = ResourceManager.GetObject("RestoreSelection", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Return128 {
+        public static System.Drawing.Bitmap Return128 {
             get {
                 object obj = ResourceManager.GetObject("Return128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ReverseRelationship {
+        public static System.Drawing.Bitmap ReverseRelationship {
             get {
                 object obj = ResourceManager.GetObject("ReverseRelationship", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static string Ribbon {
+        public static string Ribbon {
             get {
                 return ResourceManager.GetString("Ribbon", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Right {
+        public static System.Drawing.Bitmap Right {
             get {
                 object obj = ResourceManager.GetObject("Right", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap right16 {
+        public static System.Drawing.Bitmap right16 {
             get {
                 object obj = ResourceManager.GetObject("right16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap RightAlignment {
+        public static System.Drawing.Bitmap RightAlignment {
             get {
                 object obj = ResourceManager.GetObject("RightAlignment", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap RightBorder {
+        public static System.Drawing.Bitmap RightBorder {
             get {
                 object obj = ResourceManager.GetObject("RightBorder", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Roadmap128 {
+        public static System.Drawing.Bitmap Roadmap128 {
             get {
                 object obj = ResourceManager.GetObject("Roadmap128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap RoadmapLabel128 {
+        public static System.Drawing.Bitmap RoadmapLabel128 {
             get {
                 object obj = ResourceManager.GetObject("RoadmapLabel128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap RoadmapMilestone128 {
+        public static System.Drawing.Bitmap RoadmapMilestone128 {
             get {
                 object obj = ResourceManager.GetObject("RoadmapMilestone128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap RoadmapPartition128 {
+        public static System.Drawing.Bitmap RoadmapPartition128 {
             get {
                 object obj = ResourceManager.GetObject("RoadmapPartition128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Rotate {
+        public static System.Drawing.Bitmap Rotate {
             get {
                 object obj = ResourceManager.GetObject("Rotate", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap RoundedRectangle128 {
+        public static System.Drawing.Bitmap RoundedRectangle128 {
             get {
                 object obj = ResourceManager.GetObject("RoundedRectangle128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap RouteRelation {
+        public static System.Drawing.Bitmap RouteRelation {
             get {
                 object obj = ResourceManager.GetObject("RouteRelation", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Rows {
+        public static System.Drawing.Bitmap Rows {
             get {
                 object obj = ResourceManager.GetObject("Rows", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap RunCommand {
+        public static System.Drawing.Bitmap RunCommand {
             get {
                 object obj = ResourceManager.GetObject("RunCommand", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Russian {
+        public static System.Drawing.Bitmap Russian {
             get {
                 object obj = ResourceManager.GetObject("Russian", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SameHeight {
+        public static System.Drawing.Bitmap SameHeight {
             get {
                 object obj = ResourceManager.GetObject("SameHeight", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SameSize {
+        public static System.Drawing.Bitmap SameSize {
             get {
                 object obj = ResourceManager.GetObject("SameSize", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SameSpaceHorizontal {
+        public static System.Drawing.Bitmap SameSpaceHorizontal {
             get {
                 object obj = ResourceManager.GetObject("SameSpaceHorizontal", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SameSpaceVertical {
+        public static System.Drawing.Bitmap SameSpaceVertical {
             get {
                 object obj = ResourceManager.GetObject("SameSpaceVertical", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SameWidth {
+        public static System.Drawing.Bitmap SameWidth {
             get {
                 object obj = ResourceManager.GetObject("SameWidth", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Save {
+        public static System.Drawing.Bitmap Save {
             get {
                 object obj = ResourceManager.GetObject("Save", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SCCondition {
+        public static System.Drawing.Bitmap SCCondition {
             get {
                 object obj = ResourceManager.GetObject("SCCondition", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SCControlCouple {
+        public static System.Drawing.Bitmap SCControlCouple {
             get {
                 object obj = ResourceManager.GetObject("SCControlCouple", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SCDataCouple {
+        public static System.Drawing.Bitmap SCDataCouple {
             get {
                 object obj = ResourceManager.GetObject("SCDataCouple", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SCLoop {
+        public static System.Drawing.Bitmap SCLoop {
             get {
                 object obj = ResourceManager.GetObject("SCLoop", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Search {
+        public static System.Drawing.Bitmap Search {
             get {
                 object obj = ResourceManager.GetObject("Search", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Selection128 {
+        public static System.Drawing.Bitmap Selection128 {
             get {
                 object obj = ResourceManager.GetObject("Selection128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SelfMessage128 {
+        public static System.Drawing.Bitmap SelfMessage128 {
             get {
                 object obj = ResourceManager.GetObject("SelfMessage128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SendToBack {
+        public static System.Drawing.Bitmap SendToBack {
             get {
                 object obj = ResourceManager.GetObject("SendToBack", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Separate16 {
+        public static System.Drawing.Bitmap Separate16 {
             get {
                 object obj = ResourceManager.GetObject("Separate16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SetDefault {
+        public static System.Drawing.Bitmap SetDefault {
             get {
                 object obj = ResourceManager.GetObject("SetDefault", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ShallowHistory128 {
+        public static System.Drawing.Bitmap ShallowHistory128 {
             get {
                 object obj = ResourceManager.GetObject("ShallowHistory128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ShowAllLayers {
+        public static System.Drawing.Bitmap ShowAllLayers {
             get {
                 object obj = ResourceManager.GetObject("ShowAllLayers", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ShowBorder {
+        public static System.Drawing.Bitmap ShowBorder {
             get {
                 object obj = ResourceManager.GetObject("ShowBorder", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ShowChanges {
+        public static System.Drawing.Bitmap ShowChanges {
             get {
                 object obj = ResourceManager.GetObject("ShowChanges", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ShowLayer {
+        public static System.Drawing.Bitmap ShowLayer {
             get {
                 object obj = ResourceManager.GetObject("ShowLayer", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ShowPaper {
+        public static System.Drawing.Bitmap ShowPaper {
             get {
                 object obj = ResourceManager.GetObject("ShowPaper", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ShowParts {
+        public static System.Drawing.Bitmap ShowParts {
             get {
                 object obj = ResourceManager.GetObject("ShowParts", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Sidebars {
+        public static System.Drawing.Bitmap Sidebars {
             get {
                 object obj = ResourceManager.GetObject("Sidebars", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SignalReceipt128 {
+        public static System.Drawing.Bitmap SignalReceipt128 {
             get {
                 object obj = ResourceManager.GetObject("SignalReceipt128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SignalSend128 {
+        public static System.Drawing.Bitmap SignalSend128 {
             get {
                 object obj = ResourceManager.GetObject("SignalSend128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SimLogo10 {
+        public static System.Drawing.Bitmap SimLogo10 {
             get {
                 object obj = ResourceManager.GetObject("SimLogo10", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SimName {
+        public static System.Drawing.Bitmap SimName {
             get {
                 object obj = ResourceManager.GetObject("SimName", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SimProfessional {
+        public static System.Drawing.Bitmap SimProfessional {
             get {
                 object obj = ResourceManager.GetObject("SimProfessional", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SimStandard {
+        public static System.Drawing.Bitmap SimStandard {
             get {
                 object obj = ResourceManager.GetObject("SimStandard", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SimUltimate {
+        public static System.Drawing.Bitmap SimUltimate {
             get {
                 object obj = ResourceManager.GetObject("SimUltimate", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SimViewer {
+        public static System.Drawing.Bitmap SimViewer {
             get {
                 object obj = ResourceManager.GetObject("SimViewer", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap slovak {
+        public static System.Drawing.Bitmap slovak {
             get {
                 object obj = ResourceManager.GetObject("slovak", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SnapLines {
+        public static System.Drawing.Bitmap SnapLines {
             get {
                 object obj = ResourceManager.GetObject("SnapLines", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Sort {
+        public static System.Drawing.Bitmap Sort {
             get {
                 object obj = ResourceManager.GetObject("Sort", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Sort128 {
+        public static System.Drawing.Bitmap Sort128 {
             get {
                 object obj = ResourceManager.GetObject("Sort128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SourceCode {
+        public static System.Drawing.Bitmap SourceCode {
             get {
                 object obj = ResourceManager.GetObject("SourceCode", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap splash10 {
+        public static System.Drawing.Bitmap splash10 {
             get {
                 object obj = ResourceManager.GetObject("splash10", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SplitDiagram {
+        public static System.Drawing.Bitmap SplitDiagram {
             get {
                 object obj = ResourceManager.GetObject("SplitDiagram", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Sprint128 {
+        public static System.Drawing.Bitmap Sprint128 {
             get {
                 object obj = ResourceManager.GetObject("Sprint128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static string StandardMenu {
+        public static string StandardMenu {
             get {
                 return ResourceManager.GetString("StandardMenu", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Star128 {
+        public static System.Drawing.Bitmap Star128 {
             get {
                 object obj = ResourceManager.GetObject("Star128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap StartEndSymbol128 {
+        public static System.Drawing.Bitmap StartEndSymbol128 {
             get {
                 object obj = ResourceManager.GetObject("StartEndSymbol128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap StartPage {
+        public static System.Drawing.Bitmap StartPage {
             get {
                 object obj = ResourceManager.GetObject("StartPage", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap StartPage16 {
+        public static System.Drawing.Bitmap StartPage16 {
             get {
                 object obj = ResourceManager.GetObject("StartPage16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap State128 {
+        public static System.Drawing.Bitmap State128 {
             get {
                 object obj = ResourceManager.GetObject("State128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Stereotypes {
+        public static System.Drawing.Bitmap Stereotypes {
             get {
                 object obj = ResourceManager.GetObject("Stereotypes", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap StoredData128 {
+        public static System.Drawing.Bitmap StoredData128 {
             get {
                 object obj = ResourceManager.GetObject("StoredData128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Strikethrough {
+        public static System.Drawing.Bitmap Strikethrough {
             get {
                 object obj = ResourceManager.GetObject("Strikethrough", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Structure128 {
+        public static System.Drawing.Bitmap Structure128 {
             get {
                 object obj = ResourceManager.GetObject("Structure128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Style {
+        public static System.Drawing.Bitmap Style {
             get {
                 object obj = ResourceManager.GetObject("Style", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Styles {
+        public static System.Drawing.Bitmap Styles {
             get {
                 object obj = ResourceManager.GetObject("Styles", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap StyleSet {
+        public static System.Drawing.Bitmap StyleSet {
             get {
                 object obj = ResourceManager.GetObject("StyleSet", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Subscript {
+        public static System.Drawing.Bitmap Subscript {
             get {
                 object obj = ResourceManager.GetObject("Subscript", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SummingJunction128 {
+        public static System.Drawing.Bitmap SummingJunction128 {
             get {
                 object obj = ResourceManager.GetObject("SummingJunction128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Superscript {
+        public static System.Drawing.Bitmap Superscript {
             get {
                 object obj = ResourceManager.GetObject("Superscript", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Swap {
+        public static System.Drawing.Bitmap Swap {
             get {
                 object obj = ResourceManager.GetObject("Swap", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Swimlane128 {
+        public static System.Drawing.Bitmap Swimlane128 {
             get {
                 object obj = ResourceManager.GetObject("Swimlane128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SwitchVerticalHorizontal16 {
+        public static System.Drawing.Bitmap SwitchVerticalHorizontal16 {
             get {
                 object obj = ResourceManager.GetObject("SwitchVerticalHorizontal16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap sync {
+        public static System.Drawing.Bitmap sync {
             get {
                 object obj = ResourceManager.GetObject("sync", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap SystemBoundary128 {
+        public static System.Drawing.Bitmap SystemBoundary128 {
             get {
                 object obj = ResourceManager.GetObject("SystemBoundary128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Table1 {
+        public static System.Drawing.Bitmap Table1 {
             get {
                 object obj = ResourceManager.GetObject("Table1", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap TableAddColumn {
+        public static System.Drawing.Bitmap TableAddColumn {
             get {
                 object obj = ResourceManager.GetObject("TableAddColumn", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap TableAddRow {
+        public static System.Drawing.Bitmap TableAddRow {
             get {
                 object obj = ResourceManager.GetObject("TableAddRow", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap TableBorderColor {
+        public static System.Drawing.Bitmap TableBorderColor {
             get {
                 object obj = ResourceManager.GetObject("TableBorderColor", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap TableBorderWidth {
+        public static System.Drawing.Bitmap TableBorderWidth {
             get {
                 object obj = ResourceManager.GetObject("TableBorderWidth", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap TableRemoveColumn {
+        public static System.Drawing.Bitmap TableRemoveColumn {
             get {
                 object obj = ResourceManager.GetObject("TableRemoveColumn", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap TableRemoveRow {
+        public static System.Drawing.Bitmap TableRemoveRow {
             get {
                 object obj = ResourceManager.GetObject("TableRemoveRow", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap tabs1 {
+        public static System.Drawing.Bitmap tabs1 {
             get {
                 object obj = ResourceManager.GetObject("tabs1", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap TaggedValues {
+        public static System.Drawing.Bitmap TaggedValues {
             get {
                 object obj = ResourceManager.GetObject("TaggedValues", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Tasks {
+        public static System.Drawing.Bitmap Tasks {
             get {
                 object obj = ResourceManager.GetObject("Tasks", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Tasks161 {
+        public static System.Drawing.Bitmap Tasks161 {
             get {
                 object obj = ResourceManager.GetObject("Tasks161", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Text128 {
+        public static System.Drawing.Bitmap Text128 {
             get {
                 object obj = ResourceManager.GetObject("Text128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap TextAnnotation128 {
+        public static System.Drawing.Bitmap TextAnnotation128 {
             get {
                 object obj = ResourceManager.GetObject("TextAnnotation128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap TextBackground {
+        public static System.Drawing.Bitmap TextBackground {
             get {
                 object obj = ResourceManager.GetObject("TextBackground", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap TextColor {
+        public static System.Drawing.Bitmap TextColor {
             get {
                 object obj = ResourceManager.GetObject("TextColor", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap TextShadow {
+        public static System.Drawing.Bitmap TextShadow {
             get {
                 object obj = ResourceManager.GetObject("TextShadow", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap TimeEventAction128 {
+        public static System.Drawing.Bitmap TimeEventAction128 {
             get {
                 object obj = ResourceManager.GetObject("TimeEventAction128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap TimingDiagram16 {
+        public static System.Drawing.Bitmap TimingDiagram16 {
             get {
                 object obj = ResourceManager.GetObject("TimingDiagram16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ToDo {
+        public static System.Drawing.Bitmap ToDo {
             get {
                 object obj = ResourceManager.GetObject("ToDo", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static string Toolbars {
+        public static string Toolbars {
             get {
                 return ResourceManager.GetString("Toolbars", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap TopBorder {
+        public static System.Drawing.Bitmap TopBorder {
             get {
                 object obj = ResourceManager.GetObject("TopBorder", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap TopCenter {
+        public static System.Drawing.Bitmap TopCenter {
             get {
                 object obj = ResourceManager.GetObject("TopCenter", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap TopLeft {
+        public static System.Drawing.Bitmap TopLeft {
             get {
                 object obj = ResourceManager.GetObject("TopLeft", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap TopRight {
+        public static System.Drawing.Bitmap TopRight {
             get {
                 object obj = ResourceManager.GetObject("TopRight", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Transaction128 {
+        public static System.Drawing.Bitmap Transaction128 {
             get {
                 object obj = ResourceManager.GetObject("Transaction128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Transfer128 {
+        public static System.Drawing.Bitmap Transfer128 {
             get {
                 object obj = ResourceManager.GetObject("Transfer128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Type128 {
+        public static System.Drawing.Bitmap Type128 {
             get {
                 object obj = ResourceManager.GetObject("Type128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Types {
+        public static System.Drawing.Bitmap Types {
             get {
                 object obj = ResourceManager.GetObject("Types", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiArea128 {
+        public static System.Drawing.Bitmap UiArea128 {
             get {
                 object obj = ResourceManager.GetObject("UiArea128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiButton128 {
+        public static System.Drawing.Bitmap UiButton128 {
             get {
                 object obj = ResourceManager.GetObject("UiButton128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiCheckBox128 {
+        public static System.Drawing.Bitmap UiCheckBox128 {
             get {
                 object obj = ResourceManager.GetObject("UiCheckBox128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiComboBox128 {
+        public static System.Drawing.Bitmap UiComboBox128 {
             get {
                 object obj = ResourceManager.GetObject("UiComboBox128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiGrid128 {
+        public static System.Drawing.Bitmap UiGrid128 {
             get {
                 object obj = ResourceManager.GetObject("UiGrid128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiGroup128 {
+        public static System.Drawing.Bitmap UiGroup128 {
             get {
                 object obj = ResourceManager.GetObject("UiGroup128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiLabel128 {
+        public static System.Drawing.Bitmap UiLabel128 {
             get {
                 object obj = ResourceManager.GetObject("UiLabel128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiListBox128 {
+        public static System.Drawing.Bitmap UiListBox128 {
             get {
                 object obj = ResourceManager.GetObject("UiListBox128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiMenu128 {
+        public static System.Drawing.Bitmap UiMenu128 {
             get {
                 object obj = ResourceManager.GetObject("UiMenu128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiNumericBox128 {
+        public static System.Drawing.Bitmap UiNumericBox128 {
             get {
                 object obj = ResourceManager.GetObject("UiNumericBox128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiOnOff128 {
+        public static System.Drawing.Bitmap UiOnOff128 {
             get {
                 object obj = ResourceManager.GetObject("UiOnOff128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiPanel128 {
+        public static System.Drawing.Bitmap UiPanel128 {
             get {
                 object obj = ResourceManager.GetObject("UiPanel128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiParagraph128 {
+        public static System.Drawing.Bitmap UiParagraph128 {
             get {
                 object obj = ResourceManager.GetObject("UiParagraph128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiProgress128 {
+        public static System.Drawing.Bitmap UiProgress128 {
             get {
                 object obj = ResourceManager.GetObject("UiProgress128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiRadioButton128 {
+        public static System.Drawing.Bitmap UiRadioButton128 {
             get {
                 object obj = ResourceManager.GetObject("UiRadioButton128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiScrollbar128 {
+        public static System.Drawing.Bitmap UiScrollbar128 {
             get {
                 object obj = ResourceManager.GetObject("UiScrollbar128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiTabControl128 {
+        public static System.Drawing.Bitmap UiTabControl128 {
             get {
                 object obj = ResourceManager.GetObject("UiTabControl128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiTextBox128 {
+        public static System.Drawing.Bitmap UiTextBox128 {
             get {
                 object obj = ResourceManager.GetObject("UiTextBox128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiToolbar128 {
+        public static System.Drawing.Bitmap UiToolbar128 {
             get {
                 object obj = ResourceManager.GetObject("UiToolbar128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiTrackBar128 {
+        public static System.Drawing.Bitmap UiTrackBar128 {
             get {
                 object obj = ResourceManager.GetObject("UiTrackBar128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiTree128 {
+        public static System.Drawing.Bitmap UiTree128 {
             get {
                 object obj = ResourceManager.GetObject("UiTree128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UiWindow128 {
+        public static System.Drawing.Bitmap UiWindow128 {
             get {
                 object obj = ResourceManager.GetObject("UiWindow128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Underline {
+        public static System.Drawing.Bitmap Underline {
             get {
                 object obj = ResourceManager.GetObject("Underline", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Undo {
+        public static System.Drawing.Bitmap Undo {
             get {
                 object obj = ResourceManager.GetObject("Undo", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Ungroup {
+        public static System.Drawing.Bitmap Ungroup {
             get {
                 object obj = ResourceManager.GetObject("Ungroup", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Union {
+        public static System.Drawing.Bitmap Union {
             get {
                 object obj = ResourceManager.GetObject("Union", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Up {
+        public static System.Drawing.Bitmap Up {
             get {
                 object obj = ResourceManager.GetObject("Up", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UpArrow128 {
+        public static System.Drawing.Bitmap UpArrow128 {
             get {
                 object obj = ResourceManager.GetObject("UpArrow128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Usage128 {
+        public static System.Drawing.Bitmap Usage128 {
             get {
                 object obj = ResourceManager.GetObject("Usage128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UseCase128 {
+        public static System.Drawing.Bitmap UseCase128 {
             get {
                 object obj = ResourceManager.GetObject("UseCase128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UseCases {
+        public static System.Drawing.Bitmap UseCases {
             get {
                 object obj = ResourceManager.GetObject("UseCases", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UserInput128 {
+        public static System.Drawing.Bitmap UserInput128 {
             get {
                 object obj = ResourceManager.GetObject("UserInput128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UserOperation128 {
+        public static System.Drawing.Bitmap UserOperation128 {
             get {
                 object obj = ResourceManager.GetObject("UserOperation128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap UserStory128 {
+        public static System.Drawing.Bitmap UserStory128 {
             get {
                 object obj = ResourceManager.GetObject("UserStory128", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static string ViewerRibbon {
+        public static string ViewerRibbon {
             get {
                 return ResourceManager.GetString("ViewerRibbon", resourceCulture);
             }
         }
         
-        internal static System.Drawing.Bitmap Visibility {
+        public static System.Drawing.Bitmap Visibility {
             get {
                 object obj = ResourceManager.GetObject("Visibility", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Wider {
+        public static System.Drawing.Bitmap Wider {
             get {
                 object obj = ResourceManager.GetObject("Wider", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Width {
+        public static System.Drawing.Bitmap Width {
             get {
                 object obj = ResourceManager.GetObject("Width", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Windows {
+        public static System.Drawing.Bitmap Windows {
             get {
                 object obj = ResourceManager.GetObject("Windows", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap Zoom100 {
+        public static System.Drawing.Bitmap Zoom100 {
             get {
                 object obj = ResourceManager.GetObject("Zoom100", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ZoomIn {
+        public static System.Drawing.Bitmap ZoomIn {
             get {
                 object obj = ResourceManager.GetObject("ZoomIn", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap ZoomOut {
+        public static System.Drawing.Bitmap ZoomOut {
             get {
                 object obj = ResourceManager.GetObject("ZoomOut", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+            /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap LimitedOffer {
+            get {
+                object obj = ResourceManager.GetObject("LimitedOffer", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap NewSimLogo {
+            get {
+                object obj = ResourceManager.GetObject("NewSimLogo", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to &lt;?xml version="1.0" encoding="utf-8" ?&gt;
+        ///&lt;Promotions&gt;
+        ///	&lt;Promotion Title="Another new update!" Message="Get SIM 15.xx, our latest release." Enabled="true"&gt;&lt;/Promotion&gt;
+        ///&lt;/Promotions&gt;.
+        /// </summary>
+        public static string Promotions {
+            get {
+                return ResourceManager.GetString("Promotions", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap sim_full_logo {
+            get {
+                object obj = ResourceManager.GetObject("sim-full-logo", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
