@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using GarreTix.Controls.TreeView;
 
 namespace GarreTix.Controls.FastTree;
 
