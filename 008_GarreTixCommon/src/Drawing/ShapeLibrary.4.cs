@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 namespace GarreTix.Common.Drawing;
-public static class ShapeLibrary
+public static partial class ShapeLibrary
 {
     /// <summary>
     /// returns the path for 2 semi-circles

@@ -1,4 +1,3 @@
-using GarreTix.Common.Controls;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Collections.ObjectModel;
+using ElleRen.Core.Geometry;
 
 namespace GarreTix.Common.Geometry
 {

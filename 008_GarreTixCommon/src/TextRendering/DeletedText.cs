@@ -1,4 +1,3 @@
-using GarreTix.Common.Text.Editors;
 using GarreTix.Common.Utils;
 using System.Drawing.Drawing2D;
 

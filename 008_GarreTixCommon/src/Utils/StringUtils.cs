@@ -10,7 +10,6 @@ using GarreTix.Common.Drawing;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using GarreTix.Common.Types;
 
 #endregion
 

@@ -1,6 +1,7 @@
 using GarreTix.Common.Drawing;
 using GarreTix.Common.Geometry;
 using GarreTix.Common.TextRendering;
+using TextRenderer = GarreTix.Common.TextRendering.TextRenderer;
 using GarreTix.Common.Utils;
 using ElleRen.Core.Generation.Documentation.TemplateElements;
 using System.Drawing;

@@ -1,4 +1,3 @@
-using ElleRen.Synchro.XmlSerialization;
 using System.Drawing;
 using System.Xml;
 using System.Xml.Linq;

@@ -1,7 +1,6 @@
 using GarreTix.Common.TextRendering.Objects;
 using GarreTix.Common.TextRendering;
 using GarreTix.Common.Utils;
-using ElleRen.Synchro.XmlSerialization;
 using System.Xml;
 using System.Xml.Linq;
 
