@@ -201,6 +201,65 @@ public class SharePointClient : IDisposable
         this.context.ExecuteQuery();
     }
     
+    /// <summary>
+    /// The document libraries, as folders whose path is of the List type and holds the list id.
+    /// </summary>
+    public IList<SharePointFolder> GetLists()
+    {
+        ListCollection lists = context.Web.Lists;
+        context.Load(lists);
+        context.ExecuteQuery();
+        List<SharePointFolder> result = new List<SharePointFolder>();
+        foreach (List list in lists)
+        {
+            SharePointFolder folder = new SharePointFolder(list.Title, list.Id.ToString());
+            folder.Path = new SharePointPath(SharePointPathType.List, list.Id.ToString(), list.Title);
+            folder.SharePointObject = list;
+            result.Add(folder);
+        }
+        return result;
+    }
+
+    public IList<IRepositoryFile> GetListFiles(string listId)
+    {
+        return GetFiles(GetListRootFolder(listId).Id);
+    }
+
+    public IList<IRepositoryFolder> GetListFolders(string listId)
+    {
+        return GetFolders(GetListRootFolder(listId).Id);
+    }
+
+    public IList<IRepositoryFile> GetFiles(string folderPath)
+    {
+        Folder folder = context.Web.GetFolderByServerRelativeUrl(folderPath);
+        context.Load(folder.Files);
+        context.ExecuteQuery();
+        List<IRepositoryFile> result = new List<IRepositoryFile>();
+        foreach (File file in folder.Files)
+        {
+            context.Load(file, f => f.Author, f => f.CheckedOutByUser);
+            result.Add(CreateFileWrapper(file));
+        }
+        context.ExecuteQuery();
+        return result;
+    }
+
+    public IList<IRepositoryFolder> GetFolders(string folderPath)
+    {
+        Folder folder = context.Web.GetFolderByServerRelativeUrl(folderPath);
+        context.Load(folder.Folders);
+        context.ExecuteQuery();
+        List<IRepositoryFolder> result = new List<IRepositoryFolder>();
+        foreach (Folder subFolder in folder.Folders)
+        {
+            context.Load(subFolder, f => f.Properties);
+            result.Add(CreateFolderWrapper(subFolder));
+        }
+        context.ExecuteQuery();
+        return result;
+    }
+
     private IRepositoryFolder CreateFolderWrapper(Folder folder)
     {
         SharePointFolder folderWrapper = new SharePointFolder(folder.Name, folder.ServerRelativeUrl);
