@@ -496,12 +496,12 @@ public static partial class DrawingUtils
 		return new RectangleF(x, y, System.Math.Max(width, 1), System.Math.Max(height, 1));
 	}
 
-	public static PointF GetCenterOfRectangle(RectangleF rectangleF)
+	public static PointF GetCenterOfRectangle(this RectangleF rectangleF)
 	{
 		return new PointF(rectangleF.X + rectangleF.Width / 2, rectangleF.Y + rectangleF.Height / 2);
 	}
 
-	public static Point GetCenterOfRectangle(Rectangle rectangle)
+	public static Point GetCenterOfRectangle(this Rectangle rectangle)
 	{
 		return new Point(rectangle.X + rectangle.Width / 2, rectangle.Y + rectangle.Height / 2);
 	}
@@ -571,10 +571,10 @@ public static partial class DrawingUtils
 		
 		// A zero original width or height makes the ratio infinite or NaN. In that case the axis
 		// is not scaled and only moved.
-		if (!float.IsFinite(widthRatio))
+		if (float.IsInfinity(widthRatio) || float.IsNaN(widthRatio))
 			widthRatio = 1;
 		
-		if (!float.IsFinite(heightRatio))
+		if (float.IsInfinity(heightRatio) || float.IsNaN(heightRatio))
 			heightRatio = 1;
 
 		var newX = originalBounds.X + (targetBounds.X - originalBounds.X) * widthRatio + moveXOffset;
@@ -734,7 +734,7 @@ public static partial class DrawingUtils
 		return rectangle;
 	}
 	
-	public static RectangleF OffsetRectangle(RectangleF rect, PointF offset)
+	public static RectangleF OffsetRectangle(this RectangleF rect, PointF offset)
 	{
 		var rectangle = rect;
 		rectangle.Offset(offset);

@@ -34,7 +34,7 @@ namespace GarreTix.Common.Drawing {
             return str.ToString();
         }
 
-        public static string GetColorHexString(Color color) {
+        public static string GetColorHexString(this Color color) {
             return "#" + (string.Format("{0:X8}", color.ToArgb()));
         }
 
@@ -502,7 +502,7 @@ namespace GarreTix.Common.Drawing {
         /// Example: width 4, growth 2, minimum 10 raise the growth to 6, giving width 10 with X
         /// moved left by 3.
         /// </summary>
-        public static RectangleF InflateRectangle(RectangleF rectangle, SizeF size, int minimalSize) {
+        public static RectangleF InflateRectangle(this RectangleF rectangle, SizeF size, int minimalSize = 0) {
             if (rectangle.Width + size.Width < minimalSize)
                 size.Width = minimalSize - rectangle.Width;
             if (rectangle.Height + size.Height < minimalSize)

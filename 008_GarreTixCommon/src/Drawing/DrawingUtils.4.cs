@@ -99,7 +99,7 @@ namespace GarreTix.Common.Drawing
         /// Same fit-and-align rule as the integer overload. The position and size are truncated to
         /// whole numbers before the RectangleF is built.
         /// </summary>
-        public static RectangleF GetBoundsWithinBounds(SizeF originalSize, RectangleF targetBounds, bool enlargeEnabled, ContentAlignment alignment = ContentAlignment.MiddleCenter)
+        public static RectangleF GetBoundsWithinBounds(SizeF originalSize, RectangleF targetBounds, bool enlargeEnabled = true, ContentAlignment alignment = ContentAlignment.MiddleCenter)
         {
             // Calculate ratio to resize original image to fit into targetBounds
             float ratioWidth = (float)originalSize.Width / targetBounds.Width;

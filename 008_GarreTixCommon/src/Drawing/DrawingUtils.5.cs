@@ -487,7 +487,7 @@ public static partial class DrawingUtils
         return Color.FromArgb(r, g, b);
     }
 
-    public static Color LighterColor(Color color, double factor)
+    public static Color LighterColor(this Color color, double factor)
     {
         var r = (byte)Math.Round(color.R + (255 - color.R) * factor);
         var g = (byte)Math.Round(color.G + (255 - color.G) * factor);

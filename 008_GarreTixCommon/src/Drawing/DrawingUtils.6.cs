@@ -352,7 +352,7 @@ namespace GarreTix.Common.Drawing
         /// Draws the check mark in the largest square centred in the bounds, inset by deflate on
         /// every side. The stroke is 3 px wide and uses the style colour unless a colour is given.
         /// </summary>
-        public static void DrawCheck(Graphics g, Rectangle bounds, int deflate = 2, Color? color = default(Color?))
+        public static void DrawCheck(this Graphics g, Rectangle bounds, int deflate = 2, Color? color = default(Color?))
         {
             int s = Math.Min(bounds.Width, bounds.Height);
             Rectangle checkBounds = new Rectangle(bounds.X + (bounds.Width - s) / 2, bounds.Y + (bounds.Height - s) / 2, s, s);

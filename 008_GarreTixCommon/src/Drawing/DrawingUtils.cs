@@ -194,7 +194,7 @@ public static partial class DrawingUtils
         return true;
     }
 
-    public static Color HexToColor(string hexColor, Color defaultColor)
+    public static Color HexToColor(this string hexColor, Color defaultColor)
     {
         if (hexColor == null)
         {
@@ -804,7 +804,7 @@ public static partial class DrawingUtils
     /// <param name="angle"></param>
     /// <param name="distance"></param>
     /// <returns></returns>
-    public static PointF RotatePoint(PointF centerPoint, double angle, double distance)
+    public static PointF RotatePoint(this PointF centerPoint, double angle, double distance)
     {
         // Angle 0 points along +Y: sine drives X and cosine drives Y, with the angle in degrees.
         double radAngle = angle.DegreeToRad();
@@ -839,7 +839,7 @@ public static partial class DrawingUtils
     /// <param name="angleInDegrees"></param>
     /// <param name="distance"></param>
     /// <returns></returns>
-    public static PointF MoveFromPoint(PointF startPoint, double angleInDegrees,
+    public static PointF MoveFromPoint(this PointF startPoint, double angleInDegrees,
         double distance)
     {
         double angle = angleInDegrees.DegreeToRad();

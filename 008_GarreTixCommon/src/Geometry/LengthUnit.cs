@@ -84,7 +84,7 @@ namespace GarreTix.Common.Geometry
                 ConvertTo(unit, rect.Width, dpi), ConvertTo(unit, rect.Height, dpi));
         }
 
-        public static float ConvertMMToPixels(float value, float dpi)
+        public static float ConvertMMToPixels(double value, float dpi)
         {
             return Milimeter.GetPrecisePixels(value, dpi);
         }

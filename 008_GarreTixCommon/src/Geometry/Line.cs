@@ -60,6 +60,19 @@ namespace GarreTix.Common.Geometry
             return Math.Atan2(Y2 - Y1, X2 - X1) * 180 / Math.PI;
         }
 
+        public double GetAngleInRad()
+        {
+            return Math.Atan2(Y2 - Y1, X2 - X1);
+        }
+
+        /// <summary>
+        /// The line cut short by the given distances at its start and at its end.
+        /// </summary>
+        public Line GetShorterLine(float fromStart, float fromEnd)
+        {
+            return new Line(GetPointOfLineAbs(fromStart), GetPointOfLineAbs((float)GetLength() - fromEnd));
+        }
+
         /// <summary>
         /// The point at the relative position; values outside 0..1 lie on the extension of the line.
         /// </summary>

@@ -1910,7 +1910,7 @@ namespace GarreTix.Common.TextRendering
       // Carriage returns are removed so both CRLF and LF inputs give the same lines, and each line
       // gets a new paragraph copying the last definition.
       text = text.Replace("\r", ""); // clean the text
-      var lines = text.Split("\n");
+      var lines = text.Split('\n');
 
       foreach (var line in lines)
       {

@@ -4,7 +4,7 @@ namespace GarreTix.Common.Utils;
 
 public static class GaussianUtils
 {
-    private static readonly Random Rng = Random.Shared;
+    private static readonly Random Rng = new Random();
 
     /// <summary>
     /// Draws from a normal distribution and rejects samples outside [lower, upper].

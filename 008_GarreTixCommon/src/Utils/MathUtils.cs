@@ -14,7 +14,7 @@ namespace GarreTix.Common.Utils
     /// </summary>
     public static class MathUtils
     {
-        public static double DegreeToRad(double degree)
+        public static double DegreeToRad(this double degree)
         {
             // Converts degrees to radians; 90 gives PI/2.
             return degree / 180f * Math.PI;

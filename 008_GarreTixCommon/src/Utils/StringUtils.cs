@@ -853,7 +853,7 @@ public static class StringUtils
         }
     }
 
-    public static string AddLinesToText(IGraphics g, string text, Font font, int maximumWidth, out float foundMaxWidth)
+    public static string AddLinesToText(this IGraphics g, string text, Font font, int maximumWidth, out float foundMaxWidth)
     {
         foundMaxWidth = 0;
 

@@ -116,7 +116,7 @@ namespace GarreTix.Common.TextRendering.Objects
             if (part == null) return RectangleF.Empty;
 
             RectangleF bounds = GetBoundsInPx(rendering.Dpi);
-            bounds.Offset(part.Bounds.X, part.Bounds.Y);
+            bounds.Offset(part.BoundsPx.X, part.BoundsPx.Y);
             return bounds;
         }
 
