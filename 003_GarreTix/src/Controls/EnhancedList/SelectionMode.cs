@@ -17,5 +17,15 @@ public enum SelectionMode
     /// <summary>
     /// Ctrl and shift can be used to select individual items or ranges of items.
     /// </summary>
-    Multiple
+    Multiple,
+    /// <summary>
+    /// Nothing can be selected.
+    /// </summary>
+    None,
+    /// <summary>
+    /// The names of the Windows Forms list boxes that the designer files use for the modes above.
+    /// </summary>
+    One = Single,
+    MultiExtended = Multiple,
+    MultiSimple = Multiple
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using GarreTix.Common.TextRendering;
+using HorizontalAlignment = GarreTix.Common.TextRendering.HorizontalAlignment;
 
 namespace GarreTix.Controls.FormattedTextBox.Commands
 {
