@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace ElleRen.Controls.FastGrid
+namespace GarreTix.Controls.FastGrid
 {
     /// <summary>
     /// The rows, their old and new indexes, and the target index are fixed; only Cancel can be

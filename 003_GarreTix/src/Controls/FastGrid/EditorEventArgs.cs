@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace ElleRen.Controls.FastGrid
+namespace GarreTix.Controls.FastGrid
 {
     /// <summary>
     /// Passes the Windows Forms control that serves as the cell editor.

@@ -1,4 +1,4 @@
-namespace ElleRen.Controls.FastGrid {
+namespace GarreTix.Controls.FastGrid {
     /// <summary>
     /// Visibility of a tree row; a row is shown only while its parent row is expanded and itself
     /// visible.

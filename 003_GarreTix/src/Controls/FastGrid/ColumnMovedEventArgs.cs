@@ -1,6 +1,6 @@
 using System;
 
-namespace ElleRen.Controls.FastGrid
+namespace GarreTix.Controls.FastGrid
 {
     /// <summary>
     /// Describes a single column move; handlers can set Cancel to reject it.

@@ -1,6 +1,6 @@
 using System;
 
-namespace ElleRen.Controls.FastGrid
+namespace GarreTix.Controls.FastGrid
 {
     /// <summary>
     /// Every field is settable, so a handler may alter the new value or the position it applies to.

@@ -1,6 +1,6 @@
 using System;
 
-namespace ElleRen.Controls.FastGrid
+namespace GarreTix.Controls.FastGrid
 {
     /// <summary>
     /// Carries a cell and its position; handlers may cancel the action or choose the value editor

@@ -1,6 +1,6 @@
 using System;
 
-namespace ElleRen.Controls.FastGrid
+namespace GarreTix.Controls.FastGrid
 {
     /// <summary>
     /// Identifies the column an event concerns.
