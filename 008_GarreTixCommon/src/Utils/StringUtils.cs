@@ -10,7 +10,6 @@ using GarreTix.Common.Drawing;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using GarreTix.Common.Types;
 
 #endregion
 
@@ -854,7 +853,7 @@ public static class StringUtils
         }
     }
 
-    public static string AddLinesToText(IGraphics g, string text, Font font, int maximumWidth, out float foundMaxWidth)
+    public static string AddLinesToText(this IGraphics g, string text, Font font, int maximumWidth, out float foundMaxWidth)
     {
         foundMaxWidth = 0;
 
