@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using GarreTix;
 using GarreTix.Common.Utils;
-using ElleRen.Core.Utilities;
-using GarreTix.Controls.Text;
 using System.Windows.Forms;
 
 namespace ElleRen.Core.Xmi.Elements

@@ -1,7 +1,5 @@
 using GarreTix;
 using GarreTix.Common.Utils;
-using ElleRen.Core.Utilities;
-using GarreTix.Controls.Text;
 using System.Xml;
 using System.Xml.Linq;
 using System.Windows.Forms;

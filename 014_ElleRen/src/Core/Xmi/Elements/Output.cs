@@ -1,8 +1,6 @@
 using System;
 using GarreTix;
 using GarreTix.Common.Utils;
-using ElleRen.Core.Utilities;
-using GarreTix.Controls.Text;
 using System.Xml;
 using System.Xml.Linq;
 using System.Windows.Forms;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml.Linq;
 using System.Xml;
 using GarreTix.Common.Utils;
-using ElleRen.Core.Xmi.Utils;
 
 namespace ElleRen.Core.Xmi.Elements
 {

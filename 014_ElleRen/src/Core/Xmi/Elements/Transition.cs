@@ -3,8 +3,6 @@ using System.Xml.Linq;
 using System.Xml;
 using System.Xml.Serialization;
 using GarreTix.Common.Utils;
-using ElleRen.Core.Xmi.Utils;
-using ElleRen.Core.Helpers.Extensions;
 
 namespace ElleRen.Core.Xmi.Elements
 {

@@ -1,7 +1,6 @@
 using System.Xml.Linq;
 using System.Xml;
 using System.Xml.Serialization;
-using ElleRen.Core.Xmi.Utils;
 
 namespace ElleRen.Core.Xmi.Elements
 {

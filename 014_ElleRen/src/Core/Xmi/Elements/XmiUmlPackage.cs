@@ -4,7 +4,6 @@ using System.Xml.Linq;
 using System.Xml;
 using System.Xml.Serialization;
 using GarreTix.Common.Utils;
-using ElleRen.Core.Xmi.Utils;
 
 namespace ElleRen.Core.Xmi.Elements
 {

@@ -1,4 +1,3 @@
-using ElleRen.Core.Project;
 
 namespace ElleRen.Core.Xmi.Elements.SysML
 {

@@ -2,10 +2,8 @@ using System.Xml.Linq;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using GarreTix.Common.Utils;
-using ElleRen.Core.Models;
 using System.Xml;
 using ElleRen.Core.Xmi.Elements;
-using ElleRen.Core.Xmi.Utils;
 
 namespace ElleRen.Core.Xmi.Elements.SysML
 {

@@ -2,7 +2,6 @@ using System.Xml.Linq;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using GarreTix.Common.Utils;
-using ElleRen.Core.Models;
 using ElleRen.Core.Xmi.Elements;
 
 namespace ElleRen.Core.Xmi.Elements.SysML

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Linq;
 using GarreTix.Common.Utils;
-using ElleRen.Core.Xmi.Elements.Xml;
 
 namespace ElleRen.Core.Xmi.Elements.Uml
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Linq;
 using GarreTix.Common.Utils;
-using ElleRen.Core.Xmi.ModelReferences;
-using ElleRen.Core.Xmi.ModelReferences.Uml;
 
 namespace ElleRen.Core.Xmi.Elements.Uml;
 

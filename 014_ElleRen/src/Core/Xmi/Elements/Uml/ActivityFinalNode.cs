@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Linq;
 using GarreTix.Common.Utils;
-using ElleRen.Core.Extensions;
 
 namespace ElleRen.Core.Xmi.Elements.Uml;
 

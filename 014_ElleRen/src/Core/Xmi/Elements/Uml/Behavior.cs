@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Linq;
 using GarreTix.Common.Utils;
-using ElleRen.Core.Construction;
-using ElleRen.Core.Extensions;
-using ElleRen.Core.Model;
 
 namespace ElleRen.Core.Xmi.Elements.Uml
 {

@@ -4,7 +4,6 @@ using System.Xml.Linq;
 using System.Collections.Generic;
 using GarreTix;
 using GarreTix.Common.Utils;
-using ElleRen.Core.XmiAdaptors;
 
 namespace ElleRen.Core.Xmi.Elements.Uml
 {              

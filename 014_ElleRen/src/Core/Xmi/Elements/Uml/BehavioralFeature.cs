@@ -1,12 +1,9 @@
-using ElleRen.Core.Interfaces;
-using ElleRen.Core.Xmi.Elements.PrimitiveTypes;
 using GarreTix.Common.Utils;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using System.Xml.Linq;
-using ElleRen.Core.Diagram;
 using ElleRen.Core.Utils;
 using System.Windows.Forms;
 using Newtonsoft.Json;

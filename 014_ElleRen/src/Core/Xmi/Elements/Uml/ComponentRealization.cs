@@ -4,7 +4,6 @@ using System.IO;
 using System.Xml;
 using System.Xml.Linq;
 using GarreTix.Common.Utils;
-using ElleRen.Core.Xmi.Elements.Diagram;
 
 namespace ElleRen.Core.Xmi.Elements.Uml
 {

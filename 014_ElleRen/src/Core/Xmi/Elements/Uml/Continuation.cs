@@ -1,5 +1,4 @@
 using GarreTix.Common.Utils;
-using GarreTix.Utilities.Collections;
 using System;
 using System.Collections.Generic;
 using System.Xml;

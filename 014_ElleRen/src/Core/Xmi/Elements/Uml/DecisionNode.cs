@@ -4,7 +4,6 @@ using System.Xml.Linq;
 using GarreTix.Common;
 using GarreTix.Common.Utils;
 using ElleRen.Core.Xmi.Elements;
-using ElleRen.Core.Xmi.XmiIDGenerator;
 
 namespace ElleRen.Core.Xmi.Elements.Uml
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
-using GarreTix.Common.Interfaces.Enums;
 using GarreTix.Common.Utils;
-using ElleRen.Core.Interfaces;
 using ElleRen.Core.Xmi.Elements;
 
 namespace ElleRen.Core.Xmi.Elements.Uml {

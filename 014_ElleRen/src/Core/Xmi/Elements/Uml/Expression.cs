@@ -4,7 +4,6 @@ using System.Xml.Linq;
 
 using GarreTix.Common.Utils;
 
-using ElleRen.Core.Xmi.Interfaces.Uml;
 
 namespace ElleRen.Core.Xmi.Elements.Uml
 {

@@ -4,8 +4,6 @@ using System.Xml;
 using System.Xml.Linq;
 
 using GarreTix.Common.Utils;
-using ElleRen.Common.Global;
-using ElleRen.Common.Util;
 
 
 namespace ElleRen.Core.Xmi.Elements.Uml

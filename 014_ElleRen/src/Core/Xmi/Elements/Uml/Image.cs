@@ -2,7 +2,6 @@ using GarreTix.Common.Utils;
 using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
-using DID3 = ThirdPartyRepositoryBrowser.Core.Data.Interfaces;
 
 namespace ElleRen.Core.Xmi.Elements.Uml
 {

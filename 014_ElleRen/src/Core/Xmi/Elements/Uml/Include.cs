@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using DID3 = ThirdPartyRepositoryBrowser.Core.Data.Interfaces;
 
 namespace ElleRen.Core.Xmi.Elements.Uml
 {

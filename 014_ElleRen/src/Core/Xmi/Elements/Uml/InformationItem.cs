@@ -1,5 +1,4 @@
 using GarreTix.Common.Utils;
-using ElleRen.Core.Enums;
 using System;
 using System.Collections.Generic;
 using System.Xml.Linq;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using ElleRen.Core.Interfaces;
 using GarreTix.Common.Utils;
 using ElleRen.Core;
 using System.Xml.Linq;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using GarreTix.Common.Utils;
 using System.Xml;
 using System.Xml.Linq;
-using ElleRen.Core.Xmi.Elements.Interfaces;
 
 namespace ElleRen.Core.Xmi.Elements.Uml
 {

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Xml.Linq;
-using ElleRen.Core.Xmi.Visitors;
-using ElleRen.Core.Uml.Visitors;
 
 namespace ElleRen.Core.Xmi.Elements.Uml
 {

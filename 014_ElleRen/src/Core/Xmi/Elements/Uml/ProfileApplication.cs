@@ -5,7 +5,6 @@ using System.Xml.Linq;
 using GarreTix.Common.Utils;
 using ElleRen.Core.Xmi.Elements;
 using ElleRen.Core.Xmi.Elements.Uml;
-using ElleRen.Core.Xmi.Elements.Uml.Serializer;
 
 namespace ElleRen.Core.Xmi.Elements.Uml;
 

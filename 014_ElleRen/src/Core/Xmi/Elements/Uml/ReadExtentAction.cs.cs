@@ -1,4 +1,3 @@
-using ElleRen.Core.Xmi.Interfaces;
 using System;
 using System.Xml;
 using ElleRen.Core.Xmi.Elements.Uml;

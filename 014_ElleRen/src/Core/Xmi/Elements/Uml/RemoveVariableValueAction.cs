@@ -3,8 +3,6 @@ using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 using GarreTix.Common.Utils;
-using ElleRen.Core.Xmi.Elements.Uml.Actions;
-using ElleRen.Core.Xmi.Elements.XmiFiles;
 
 namespace ElleRen.Core.Xmi.Elements.Uml;
 

@@ -7,7 +7,6 @@ using System.IO;
 using System.Xml;
 using GarreTix.Controls;
 using ElleRen.Core.Xmi;
-using ElleRen.Core.Xmi.Shapes;
 
 using GarreTix.Common;
 using GarreTix.Common.Utils;

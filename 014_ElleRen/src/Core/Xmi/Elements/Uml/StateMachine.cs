@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Linq;
 using GarreTix.Common.Utils;
-using ElleRen.Core.Common;
-using ElleRen.Core.Defaults;
 
 namespace ElleRen.Core.Xmi.Elements.Uml;
 

@@ -1,4 +1,3 @@
-using ElleRen.Core.Code;
 using ElleRen.Core.Utils;
 using System;
 

@@ -7,8 +7,6 @@ using System.Xml.Linq;
 
 
 
-using ElleRen.Core.FileManagement;
-using ElleRen.Core.ModelUtilities;
 
 using System.Xml;
 

@@ -6,8 +6,6 @@ using System.Xml.Linq;
 
 
 
-using ElleRen.Core.FileManagement;
-using ElleRen.Core.ModelUtilities;
 using GarreTix.Common.Utils;
 using System.Xml;
 

@@ -8,8 +8,6 @@ using System.Xml.Linq;
 
 
 
-using ElleRen.Core.FileManagement;
-using ElleRen.Core.ModelUtilities;
 
 using System.Xml;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Linq;
 using GarreTix.Common.Utils;
-using ElleRen.Core.Xmi.Elements.Uml.Interfaces;
 
 namespace ElleRen.Core.Xmi.Elements.Uml
 {

@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Collections.Generic;
-using GarreTix.Common.Extensions;
 using GarreTix.Common.Utils;
 using ElleRen.Core.Xmi.Elements;
 using System;

@@ -1,0 +1,143 @@
+using System.Text;
+using System.Xml;
+using System.Xml.Linq;
+using GarreTix.Common.Utils;
+
+using ElleRen.Core.Xmi.Elements;
+
+namespace ElleRen.Core.Xmi;
+
+/// <summary>
+/// An XMI document: its models, packages, profiles and other top-level elements (stereotype
+/// applications), with an index of every loaded element by xmi:id.
+/// </summary>
+public class XmiFile
+{
+	public const string XmiNamespaceUri = "http://schema.omg.org/spec/XMI/2.1";
+	public const string UmlNamespaceUri = "http://schema.omg.org/spec/UML/2.1";
+
+	private readonly Dictionary<string, XmiElement> elementsById = new Dictionary<string, XmiElement>();
+
+	public XNamespace XmiNamespace { get; private set; } = XmiNamespaceUri;
+
+	public XNamespace UmlNamespace { get; private set; } = UmlNamespaceUri;
+
+	public string FileName { get; private set; }
+
+	public List<XmiElement> Models { get; } = new List<XmiElement>();
+
+	public List<XmiElement> Packages { get; } = new List<XmiElement>();
+
+	public List<XmiElement> Profiles { get; } = new List<XmiElement>();
+
+	/// <summary>
+	/// Top-level elements that are no model, package or profile.
+	/// </summary>
+	public List<XmiElement> Elements { get; } = new List<XmiElement>();
+
+	public List<XmiFile> IncludedFiles { get; } = new List<XmiFile>();
+
+	internal void Register(XmiElement element)
+	{
+		if (element.Id != null)
+			elementsById[element.Id] = element;
+	}
+
+	public XmiElement GetElement(string id)
+	{
+		if (id == null)
+			return null;
+		elementsById.TryGetValue(id, out XmiElement element);
+		return element;
+	}
+
+	/// <summary>
+	/// The reference named name on xelem: a child's xmi:idref or href, else the attribute's id.
+	/// </summary>
+	public Reference GetReference(XElement xelem, string name)
+	{
+		XElement child = xelem?.Element(name);
+		if (child != null)
+		{
+			string href = XmlUtils.GetValue(child.Attribute("href"));
+			return href != null ? Reference.CreateHReference(this, href) : new Reference(this, XmlUtils.GetValue(child.Attribute(XmiNamespace + "idref")));
+		}
+		string id = XmlUtils.GetValue(xelem?.Attribute(name));
+		return id == null ? null : new Reference(this, id);
+	}
+
+	public static void SaveReference(XmlTextWriter xw, string name, Reference reference)
+	{
+		if (reference?.ID != null)
+			xw.WriteAttributeString(name, reference.ID);
+	}
+
+	/// <summary>
+	/// Reads an XMI file. The root is xmi:XMI holding the top-level elements, or a single uml
+	/// element. Files that an href of the main file names are loaded from includeFolder (the main
+	/// file's folder when empty) into IncludedFiles.
+	/// </summary>
+	public static XmiFile Load(string fileName, string includeFolder)
+	{
+		if (!System.IO.File.Exists(fileName))
+			return null;
+		XDocument doc = XDocument.Load(fileName);
+		XmiFile file = new XmiFile { FileName = fileName };
+		XElement root = doc.Root;
+		file.XmiNamespace = root.GetNamespaceOfPrefix("xmi") ?? file.XmiNamespace;
+		file.UmlNamespace = root.GetNamespaceOfPrefix("uml") ?? file.UmlNamespace;
+		IEnumerable<XElement> tops = root.Name.LocalName == "XMI" ? root.Elements() : new[] { root };
+		foreach (XElement xelem in tops)
+		{
+			if (xelem.Name.Namespace == file.XmiNamespace)
+				continue;
+			string prefix = root.GetPrefixOfNamespace(xelem.Name.Namespace);
+			XmiElement element = XmiElement.Create(file, null, (prefix ?? "uml") + ":" + xelem.Name.LocalName);
+			if (element == null)
+			{
+				element = new XmiUnknownElement(file, xelem);
+				file.Elements.Add(element);
+				continue;
+			}
+			element.LoadFrom(xelem);
+			if (xelem.Name.Namespace == file.UmlNamespace && xelem.Name.LocalName == "Model")
+				file.Models.Add(element);
+			else if (xelem.Name.Namespace == file.UmlNamespace && xelem.Name.LocalName == "Package")
+				file.Packages.Add(element);
+			else if (xelem.Name.Namespace == file.UmlNamespace && xelem.Name.LocalName == "Profile")
+				file.Profiles.Add(element);
+			else
+				file.Elements.Add(element);
+		}
+		string folder = string.IsNullOrEmpty(includeFolder) ? System.IO.Path.GetDirectoryName(fileName) : includeFolder;
+		foreach (string included in root.Descendants().Select(x => XmlUtils.GetValue(x.Attribute("href"))).Where(x => x != null && x.Contains("#"))
+			.Select(x => x.Substring(0, x.IndexOf('#'))).Where(x => x.Length > 0).Distinct())
+		{
+			XmiFile includedFile = Load(System.IO.Path.Combine(folder, included), folder);
+			if (includedFile != null)
+				file.IncludedFiles.Add(includedFile);
+		}
+		return file;
+	}
+
+	/// <summary>
+	/// Writes xmi:XMI with the uml and xmi prefixes, then the models, packages, profiles and the
+	/// other elements.
+	/// </summary>
+	public void Save(string fileName)
+	{
+		using (XmlTextWriter xw = new XmlTextWriter(fileName, Encoding.UTF8))
+		{
+			xw.Formatting = Formatting.Indented;
+			xw.WriteStartDocument();
+			xw.WriteStartElement("xmi", "XMI", XmiNamespace.NamespaceName);
+			xw.WriteAttributeString("xmi", "version", XmiNamespace.NamespaceName, "2.1");
+			xw.WriteAttributeString("xmlns", "uml", null, UmlNamespace.NamespaceName);
+			foreach (XmiElement element in Models.Concat(Packages).Concat(Profiles).Concat(Elements))
+				element.SaveTopLevel(xw);
+			xw.WriteEndElement();
+			xw.WriteEndDocument();
+		}
+		FileName = fileName;
+	}
+}
