@@ -2,7 +2,7 @@ using System;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Fields;
 
-namespace ElleRen.Canvas
+namespace ElleRen.Core.Diagramming.Canvas
 {
     /// <summary>
     /// Asks for an element to be edited, optionally at one of its fields.

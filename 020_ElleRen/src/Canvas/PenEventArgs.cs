@@ -4,7 +4,7 @@ using System.Drawing;
 using ElleRen.Core.DiagramRendering.Grips;
 using ElleRen.Core.Projecting;
 
-namespace ElleRen.Canvas
+namespace ElleRen.Core.Diagramming.Canvas
 {
     /// <summary>
     /// Pointer event data. Location is in canvas coordinates; ScreenLocation stays at Point.Empty
@@ -101,6 +101,11 @@ namespace ElleRen.Canvas
         /// Wheel rotation as reported by the mouse event. It is zero when the wheel did not move.
         /// </summary>
         public int WheelDelta { get; set; }
+
+        /// <summary>
+        /// Zoom of the view the event came from, 1 at 100 %.
+        /// </summary>
+        public float Zoom { get; set; } = 1;
 
         private ItemGrip grip;
         public ItemGrip Grip { get { return grip; } set { grip = value; } }

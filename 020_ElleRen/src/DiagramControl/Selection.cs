@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.DiagramItems;
-using ElleRen.Core.Projecting.DiagramsProject;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.DiagramItems.Concrete;
 using System.Windows.Forms;
 using ElleRen.Core;
 
-namespace ElleRen.DiagramControl
+namespace ElleRen.Core.Diagramming
 {
-    public class Selection
+    public class DiagramSelectionController
     {
         public delegate void SelectionChangedEventHandler(object sender, EventArgs e);
 
@@ -49,19 +49,19 @@ namespace ElleRen.DiagramControl
         }
 
         bool updating;
-        SimDiagramControl owner;
-        HashSet<ConcreteDiagramItem> lastSelectedElements;
+        CanvasProcessor owner;
+        HashSet<IConcreteDiagramElement> lastSelectedElements;
         bool suppressSelectionHistory;
-        List<HashSet<ConcreteDiagramItem>> selectionHistory = new List<HashSet<ConcreteDiagramItem>>();
-        List<HashSet<ConcreteDiagramItem>> undoneSelections = new List<HashSet<ConcreteDiagramItem>>();
+        List<HashSet<IConcreteDiagramElement>> selectionHistory = new List<HashSet<IConcreteDiagramElement>>();
+        List<HashSet<IConcreteDiagramElement>> undoneSelections = new List<HashSet<IConcreteDiagramElement>>();
 
-        HashSet<ConcreteDiagramItem> elements = new HashSet<ConcreteDiagramItem>();
+        HashSet<IConcreteDiagramElement> elements = new HashSet<IConcreteDiagramElement>();
 
         /// <summary>
         /// Replacing the whole set through the setter records the previous selection, resets the
         /// cached group and raises SelectionChanged.
         /// </summary>
-        public HashSet<ConcreteDiagramItem> Elements
+        public HashSet<IConcreteDiagramElement> Elements
         {
             get { return elements; }
             private set
@@ -88,8 +88,8 @@ namespace ElleRen.DiagramControl
             }
         }
 
-        ConcreteDiagramItem element;
-        public ConcreteDiagramItem Element
+        IConcreteDiagramElement element;
+        public IConcreteDiagramElement Element
         {
             // This returns the explicitly chosen main element while it is still selected, and
             // otherwise an arbitrary member of the set. It returns null only when nothing is
@@ -116,7 +116,7 @@ namespace ElleRen.DiagramControl
             }
         }
 
-        public ModelElement ModelElement
+        public IModelElement ModelElement
         {
             get
             {
@@ -125,13 +125,13 @@ namespace ElleRen.DiagramControl
         }
         #endregion //Properties
         #region Constructors
-        public Selection(SimDiagramControl owner)
+        public DiagramSelectionController(CanvasProcessor owner)
         {
             this.owner = owner;
         }
         #endregion //Constructors
         #region Methods
-        public void Add(ConcreteDiagramItem item)
+        public void Add(IConcreteDiagramElement item)
         {
             if (item == null)
                 return;
@@ -146,7 +146,7 @@ namespace ElleRen.DiagramControl
         }
         private void OnBeforeSelectionChanged(EventArgs eventArgs)
         {
-            lastSelectedElements = new HashSet<ConcreteDiagramItem>(elements);
+            lastSelectedElements = new HashSet<IConcreteDiagramElement>(elements);
         }
         private void AddSelectionHistoryItem(bool clearRedo = true)
         {
@@ -163,7 +163,7 @@ namespace ElleRen.DiagramControl
                     // suppress history, so they never reach this branch.
                     if (clearRedo)
                         undoneSelections.Clear();
-                    selectionHistory.Add(new HashSet<ConcreteDiagramItem>(elements));
+                    selectionHistory.Add(new HashSet<IConcreteDiagramElement>(elements));
                     // The history keeps at most 20 selections, and the oldest one is dropped
                     // first.
                     if (selectionHistory.Count > 20)
@@ -175,7 +175,7 @@ namespace ElleRen.DiagramControl
         {
             if (selectionHistory.Count > 0)
             {
-                HashSet<ConcreteDiagramItem> item = selectionHistory[selectionHistory.Count - 1];
+                HashSet<IConcreteDiagramElement> item = selectionHistory[selectionHistory.Count - 1];
                 selectionHistory.RemoveAt(selectionHistory.Count - 1);
                 undoneSelections.Add(item);
                 // The newest history entry is usually the current selection, because every change
@@ -200,7 +200,7 @@ namespace ElleRen.DiagramControl
         {
             if (undoneSelections.Count > 0)
             {
-                HashSet<ConcreteDiagramItem> item = undoneSelections[undoneSelections.Count - 1];
+                HashSet<IConcreteDiagramElement> item = undoneSelections[undoneSelections.Count - 1];
                 undoneSelections.RemoveAt(undoneSelections.Count - 1);
                 selectionHistory.Add(item);
                 // This mirrors Undo. If the next redo entry equals the current selection, it is
@@ -217,7 +217,7 @@ namespace ElleRen.DiagramControl
             }
         }
 
-        public void Remove(ConcreteDiagramItem item)
+        public void Remove(IConcreteDiagramElement item)
         {
             OnBeforeSelectionChanged(new EventArgs());
             Elements.Remove(item);
@@ -233,9 +233,9 @@ namespace ElleRen.DiagramControl
         private void PerformClear()
         {
             group = null;
-            elements = new HashSet<ConcreteDiagramItem>();
+            elements = new HashSet<IConcreteDiagramElement>();
         }
-        public void SelectElements(List<ConcreteDiagramItem> items)
+        public void SelectElements(List<IConcreteDiagramElement> items)
         {
             OnBeforeSelectionChanged(new EventArgs());
             PerformClear();
@@ -252,7 +252,7 @@ namespace ElleRen.DiagramControl
         {
             return (elements == null || elements.Count == 0);
         }
-        public ConcreteDiagramItem GetAsSingleElement()
+        public IConcreteDiagramElement GetAsSingleElement()
         {
             // With zero or several items selected this returns the group, which is empty when
             // nothing is selected. Only with exactly one item does it return that item.
@@ -261,7 +261,7 @@ namespace ElleRen.DiagramControl
             else
                 return Element;
         }
-        public void SelectElement(ConcreteDiagramItem element)
+        public void SelectElement(IConcreteDiagramElement element)
         {
             PerformClear();
             Add(element);
@@ -287,7 +287,7 @@ namespace ElleRen.DiagramControl
             OnBeforeSelectionChanged(EventArgs.Empty);
             // The set is cleared in place rather than replaced, so references to the old set held
             // elsewhere see the inverted contents.
-            var tempElements = new HashSet<ConcreteDiagramItem>(this.elements);
+            var tempElements = new HashSet<IConcreteDiagramElement>(this.elements);
             this.elements.Clear();
             var availableElements = owner.Diagram.AllItems;
             foreach (var item in availableElements)
@@ -366,6 +366,10 @@ namespace ElleRen.DiagramControl
             }
         }
 
+        public int ElementCount => elements.Count;
+
+        public bool IsAnyElementSelected => elements.Count > 0;
+
         public void UpdateSelectionGroup()
         {
             if(group != null)
@@ -404,7 +408,7 @@ namespace ElleRen.DiagramControl
             SelectElement(owner.Diagram.GetNextItem(Element));
         }
 
-        public bool Contains(ConcreteDiagramItem element)
+        public bool Contains(IConcreteDiagramElement element)
         {
             return elements.Contains(element);
         }
@@ -414,7 +418,7 @@ namespace ElleRen.DiagramControl
         /// </summary>
         public void SetLastSelectedItems()
         {
-            lastSelectedElements = new HashSet<ConcreteDiagramItem>(elements);
+            lastSelectedElements = new HashSet<IConcreteDiagramElement>(elements);
         }
 
 
@@ -431,13 +435,13 @@ namespace ElleRen.DiagramControl
         }
 
 
-        public List<ConcreteDiagramItem> GetSelectedElementsWithNested(bool order)
+        public List<IConcreteDiagramElement> GetSelectedElementsWithNested(bool order)
         {
-            List<ConcreteDiagramItem> list;
+            List<IConcreteDiagramElement> list;
             if (order)
                 list = Elements.OrderBy(x => x.OrderIndex).ToList();
             else
-                list = new List<ConcreteDiagramItem>(Elements);
+                list = new List<IConcreteDiagramElement>(Elements);
             var relations = owner.Diagram.AllItems.Where(x => x is ConcreteRelation).Cast<ConcreteRelation>().ToList();
             foreach (var element in Elements)
             {
@@ -468,10 +472,10 @@ namespace ElleRen.DiagramControl
         /// </summary>
         public void Reselect()
         {
-            var selections = new List<ConcreteDiagramItem>(elements);
+            var selections = new List<IConcreteDiagramElement>(elements);
             var oldElement = this.element;
             PerformClear();
-            foreach (ConcreteDiagramItem element in selections)
+            foreach (IConcreteDiagramElement element in selections)
             {
                 if (owner.Diagram.Contains(element))
                     this.elements.Add(element);
@@ -484,7 +488,7 @@ namespace ElleRen.DiagramControl
                 this.element = oldElement;
         }
 
-        public List<ModelElement> GetSelectedModelElements()
+        public List<IModelElement> GetSelectedModelElements()
         {
             var selectedElements = Elements;
             return selectedElements.Select(x => x.ModelElement).ToList();
@@ -510,10 +514,10 @@ namespace ElleRen.DiagramControl
         /// Reading selection.Group builds the source group if it did not exist yet. This copy then
         /// shares that group instance, and no events are raised.
         /// </summary>
-        public void CopyFrom(Selection selection)
+        public void CopyFrom(DiagramSelectionController selection)
         {
             element = selection.Element;
-            elements = new HashSet<ConcreteDiagramItem>(selection.Elements);
+            elements = new HashSet<IConcreteDiagramElement>(selection.Elements);
             group = selection.Group;
         }
 
@@ -521,7 +525,7 @@ namespace ElleRen.DiagramControl
         /// The main element can only be one of the already selected items. The call returns false
         /// and changes nothing otherwise.
         /// </summary>
-        public bool SetMainSelectedElement(ConcreteDiagramItem item)
+        public bool SetMainSelectedElement(IConcreteDiagramElement item)
         {
             if (Contains(item))
             {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
-namespace ElleRen.DiagramTools
+namespace ElleRen.Core.Diagramming.Tools
 {
     public class ChoiceEventArgs
     {

@@ -1,4 +1,4 @@
-namespace ElleRen.DiagramTools
+namespace ElleRen.Core.Diagramming.Tools
 {
     public class ChoiceResult
     {

@@ -73,6 +73,11 @@ namespace ElleRen.Drawing
         /// <summary>
         /// The points that define the stroke.
         /// </summary>
+        /// <summary>
+        /// Pen width the stroke is drawn with; null draws it with the default pen.
+        /// </summary>
+        public float? PreferredSize { get; set; }
+
         private List<PointF> points = new List<PointF>();
         /// <summary>
         /// The points that define the stroke.

@@ -2,15 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using ElleRen.Canvas;
 using ElleRen.Core.Commands;
-using ElleRen.Core.DiagramElements;
-using ElleRen.Core.DiagramItems.Base;
+using ElleRen.Core.Diagramming.Canvas;
+using ElleRen.Core.Diagramming.Tools.Settings;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Utils;
-using ElleRen.DiagramTools.Settings;
 
-namespace ElleRen.DiagramTools.Base
+namespace ElleRen.Core.Diagramming.Tools.Base
 {
     /// <summary>
     /// Base for tools that create one element per click, or one per drag once the drag exceeds 10
@@ -24,12 +21,16 @@ namespace ElleRen.DiagramTools.Base
         /// </summary>
         private bool createdNewEntity;
         private T createdItem;
-        public abstract T CreateNewEntity();
+        public abstract CreationResult<T> CreateNewEntity();
 
-        protected bool CreatedNewEntity
+        public abstract Type GetConcreteElementType();
+
+        public abstract Type GetElementType();
+
+        public bool CreatedNewEntity
         {
             get { return createdNewEntity; }
-            set { createdNewEntity = value; }
+            protected set { createdNewEntity = value; }
         }
 
         protected T CreatedItem
@@ -43,8 +44,8 @@ namespace ElleRen.DiagramTools.Base
             get { return true; }
         }
 
-        public EntityTool(CanvasProcessor canvas)
-            : base(canvas)
+        public EntityTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
+            : base(canvas, definition, parameters)
         {
         }
 
@@ -73,25 +74,40 @@ namespace ElleRen.DiagramTools.Base
         public override Command GetDefaultCommand(PointF location, IConcreteDiagramElement overItem)
         {
             List<Command> commands = new List<Command>();
-            IConcreteDiagramElement element = CreateNewEntity();
+            CreationResult<T> creation = CreateNewEntity();
+            AdjustCreation(creation, location, overItem);
+            IConcreteDiagramElement element = creation.CreatedElement;
+
+            // Creation and container insertion go into one combined command, so they undo
+            // together; elements created beside the main one come with it.
+            commands.Add(new CreateCommand(element, Canvas.Diagram, Canvas.CommonToolSettings.DefaultElementProjectVisibility));
+            foreach (IConcreteDiagramElement additional in creation.AdditionalElements)
+            {
+                commands.Add(new CreateCommand(additional, Canvas.Diagram, Canvas.CommonToolSettings.DefaultElementProjectVisibility));
+            }
+            TryToAddToContainer(commands, element, overItem, location);
+
+            return new CombinedCreateCommand("CreateElement", commands, element);
+        }
+
+        /// <summary>
+        /// Places a clicked element: tool settings size first, then grid snapping of location and
+        /// then size, so the snapped size is the final one.
+        /// </summary>
+        protected virtual void AdjustCreation(CreationResult<T> creation, PointF location, IConcreteDiagramElement overItem)
+        {
+            IConcreteDiagramElement element = creation.CreatedElement;
             element.Location = location;
             element.Bounds = ApplyDefaultToolSettings(element.Bounds);
             element.Bounds = Canvas.GridSettings.ApplyOnlyForLocation(element.Bounds);
             element.Bounds = Canvas.GridSettings.ApplyOnlyForSize(element.Bounds);
-
-            // Creation and container insertion go into one combined command, so they undo
-            // together.
-            commands.Add(new CreateCommand(element, Canvas.Diagram, ElleRen.Properties.Settings.Default.DefaultElementProjectVisibility));
-            TryToAddToContainer(commands, element, overItem, location);
-
-            return new CombinedCreateCommand("CreateElement", commands, element);
         }
 
         private RectangleF ApplyDefaultToolSettings(RectangleF bounds)
         {
             RectangleF newBounds = bounds;
             // Settings that are not ShapeToolSetting, including null, leave the bounds unchanged.
-            DiagramTools.Settings.ToolSetting settings = ToolSettingManager.Default.GetSettingsFor(this, Name);
+            ToolSetting settings = ToolSettingManager.Default.GetSettingsFor<Tool>(this, Name);
             if (settings is ShapeToolSetting)
             {
                 ShapeToolSetting shapeSettings = (ShapeToolSetting)settings;
@@ -126,12 +142,12 @@ namespace ElleRen.DiagramTools.Base
                 {
                     if (!createdNewEntity)
                     {
-                        T item = CreateNewEntity();
+                        T item = CreateNewEntity().CreatedElement;
                         createdItem = item;
                         createdItem.Bounds = GetCurrentDrawedBounds();
                         // Executed immediately rather than returned, so the element is visible and
                         // resizable while dragging continues.
-                        Canvas.Diagram.Folder.Project.Execute(new CreateCommand(item, Canvas.Diagram, ElleRen.Properties.Settings.Default.DefaultElementProjectVisibility));
+                        Canvas.Project.Execute(new CreateCommand(item, Canvas.Diagram, Canvas.CommonToolSettings.DefaultElementProjectVisibility));
                         Canvas.Selection.Element = item;
                         createdNewEntity = true;
 
@@ -139,10 +155,9 @@ namespace ElleRen.DiagramTools.Base
                         {
                             // If the element is accepted into the container under the pen, its
                             // location is made relative to that container's origin.
-                            if (SelectionTool.TryToAddToContainer(Canvas.Diagram, e.OverElements, new List<IConcreteDiagramElement>() { Canvas.Selection.Element }))
+                            if (e.OverElement.IsContainer && e.OverElement.CanBeUsedAsContainerFor(item))
                             {
-                                RectangleF bounds = e.OverElement.Bounds;
-                                item.UpdateRelativeLocation(bounds.Location);
+                                Canvas.Project.Execute(new AddToContainerCommand(new List<IConcreteDiagramElement>() { item }, e.OverElement));
                             }
                         }
                     }
@@ -181,7 +196,7 @@ namespace ElleRen.DiagramTools.Base
                     {
                         // The rectangle is normalized so dragging up or left still gives positive
                         // width and height, then snapped to the grid.
-                        Canvas.Selection.Element.Bounds = Canvas.GridSettings.Apply(DrawingUtils.GetNormalizedRectangle(startPosition.X, startPosition.Y, (endPosition.X - startPosition.X), (endPosition.Y - startPosition.Y)));
+                        Canvas.Selection.Element.Bounds = Canvas.GridSettings.Apply(GetCurrentDrawedBounds());
                         Canvas.NotifyNewItemCreated(Canvas.Selection.Element, true);
                         Canvas.Invalidate();
                     }
@@ -194,10 +209,10 @@ namespace ElleRen.DiagramTools.Base
         /// </summary>
         public override IConcreteDiagramElement GetElement()
         {
-            return CreateNewEntity();
+            return CreateNewEntity().CreatedElement;
         }
 
-        IConcreteDiagramElement IEntityTool.CreateNewEntity()
+        ICreationResult IEntityTool.CreateNewEntity()
         {
             return CreateNewEntity();
         }

@@ -2,25 +2,23 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using ElleRen.Canvas;
 using ElleRen.Core.Commands;
-using ElleRen.Core.Commands.PropertiesCommands;
+using ElleRen.Core.Diagramming.Canvas;
+using ElleRen.Core.Diagramming.Tools.Settings;
 using ElleRen.Core.DiagramItems;
-using ElleRen.Core.DiagramItems.Behaviours;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.Geometry;
 using ElleRen.Core.Layouts.Lines;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Fields;
-using ElleRen.Core.Projecting.Types;
 using ElleRen.Core.SmartHelpers;
 using ElleRen.Core.Utils;
-using ElleRen.DiagramTools.Settings;
-using ElleRen.Dialogs.Inserting;
 using ElleRen.Drawing;
-using ElleRen.Properties;
+using GarreTix.Common.Drawing;
+using GarreTix.Common.Geometry;
+using Side = ElleRen.Core.Projecting.Side;
 
-namespace ElleRen.DiagramTools.Base
+namespace ElleRen.Core.Diagramming.Tools.Base
 {
 	/// <summary>
 	/// Base for tools that draw a relation between two diagram elements. Primary pen drags a
@@ -31,7 +29,7 @@ namespace ElleRen.DiagramTools.Base
 	public abstract class RelationTool : Tool
 	{
 		private IConcreteDiagramElement fromItem;
-		protected ConcreteRelation editedRelation;
+		protected ConcreteRelation editedRelationship;
 		private bool isReversedDirection;
 		private IItemField fromField;
 		private IItemField toField;
@@ -50,15 +48,20 @@ namespace ElleRen.DiagramTools.Base
 		protected IItemField FromField => fromField;
 		protected IItemField ToField => toField;
 
-		public RelationTool(CanvasProcessor canvas, string stereotype)
-			: base(canvas, stereotype)
+		/// <summary>
+		/// Whether a line dropped on a displayed field of an element is bound to that field.
+		/// </summary>
+		public virtual bool AllowLockToFields => true;
+
+		public abstract Type GetElementType();
+
+		public abstract Type GetConcreteElementType();
+
+		public RelationTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
+			: base(canvas, definition, parameters)
 		{
 			AllowTemporaryTools = false;
 		}
-
-		public RelationTool(CanvasProcessor canvas)
-			: this(canvas, null)
-		{ }
 
 		public override SizeF GetDefaultSize()
 		{
@@ -68,7 +71,7 @@ namespace ElleRen.DiagramTools.Base
 		private void InitializeSettings()
 		{
 			isReversedDirection = false;
-			ToolSetting setting = ToolSettingManager.Default.GetSettingsFor(this, Name);
+			ToolSetting setting = ToolSettingManager.Default.GetSettingsFor<Tool>(this, Name);
 
 			if (setting is PathToolSetting && ((PathToolSetting)setting).Direction == PathDirectionType.ReversedDirection)
 			{
@@ -89,8 +92,8 @@ namespace ElleRen.DiagramTools.Base
 			if (e.Mode == PenMode.Primary)
 			{
 				ConcreteRelation relation = CreateRelationship();
-				editedRelation = relation;
-				relation.LineStyle = Settings.Default.DefaultLineStyle;
+				editedRelationship = relation;
+				relation.LineStyle = Canvas.CommonToolSettings.DefaultLineStyle;
 
 				IConcreteDiagramElement endElement = Canvas.GetEndElementForConnector(e.Location, relation, false);
 
@@ -163,13 +166,13 @@ namespace ElleRen.DiagramTools.Base
 				// The relation is added to the project at pen down, so it exists while it is
 				// dragged. If PenUp drops it, only the active element is cleared and the created
 				// relation is not removed.
-				Canvas.Diagram.Folder.Project.Execute(new CreateCommand(relation, Canvas.Diagram, Settings.Default.DefaultElementProjectVisibility));
+				Canvas.Project.Execute(new CreateCommand(relation, Canvas.Diagram, Canvas.CommonToolSettings.DefaultElementProjectVisibility));
 				Canvas.ActiveElement = relation;
 			}
 			else if (e.Mode == PenMode.Secondary)
 			{
 				Canvas.CurrentStroke = new Stroke();
-				Canvas.CurrentStroke.Add(e.Location);
+				Canvas.CurrentStroke.Points.Add(e.Location);
 
 				if (e.OverElement != null && CanBeItemInRelation(e.OverElement.ModelElement))
 				{
@@ -216,7 +219,7 @@ namespace ElleRen.DiagramTools.Base
 					}
 					relation.UpdatePoints();
 
-					return new CreateCommand(relation, Canvas.Diagram, Settings.Default.DefaultElementProjectVisibility);
+					return new CreateCommand(relation, Canvas.Diagram, Canvas.CommonToolSettings.DefaultElementProjectVisibility);
 				}
 				// Several selected elements each get their own relation to the clicked item. They
 				// are grouped into one combined command, so a single undo removes them all.
@@ -246,7 +249,7 @@ namespace ElleRen.DiagramTools.Base
 
 						relation.UpdatePoints();
 
-						commands.Add(new CreateCommand(relation, Canvas.Diagram, Settings.Default.DefaultElementProjectVisibility));
+						commands.Add(new CreateCommand(relation, Canvas.Diagram, Canvas.CommonToolSettings.DefaultElementProjectVisibility));
 						createdRelations.Add(relation);
 					}
 
@@ -263,14 +266,13 @@ namespace ElleRen.DiagramTools.Base
 				// nothing is created.
 				if (!(relationPlacementResult.Exactly && IsSymmetric()))
 				{
-					RelationInsertForm relationInsertForm = new RelationInsertForm(Canvas.Diagram);
-					relationInsertForm.FromElement = relationPlacementResult.FromItem;
-					relationInsertForm.ToElement = relationPlacementResult.ToItem;
-					relationInsertForm.ShowDialog();
-
-					if (relationInsertForm.DialogResult == System.Windows.Forms.DialogResult.OK)
+					// The program's handler asks the user and answers with the confirmed placement,
+					// or with nothing when the user cancels.
+					UserInputEventArgs request = new UserInputEventArgs("RelationInsert", relationPlacementResult);
+					Canvas.RequestUserInput(request);
+					if (request.CustomData is RelationPlacementResult confirmed)
 					{
-						relationPlacementResult = new RelationPlacementResult(relationInsertForm.FromElement, relationInsertForm.ToElement, true);
+						relationPlacementResult = new RelationPlacementResult(confirmed.FromItem, confirmed.ToItem, true);
 					}
 					else
 					{
@@ -283,7 +285,7 @@ namespace ElleRen.DiagramTools.Base
 				relation.ToItem = relationPlacementResult.ToItem;
 				relation.UpdatePoints();
 
-				return new CreateCommand(relation, Canvas.Diagram, Settings.Default.DefaultElementProjectVisibility);
+				return new CreateCommand(relation, Canvas.Diagram, Canvas.CommonToolSettings.DefaultElementProjectVisibility);
 			}
 			else
 			{
@@ -303,7 +305,7 @@ namespace ElleRen.DiagramTools.Base
 			relation.CalculateSelfRelation(item, Side.Top, 0, 40);
 			relation.UpdatePoints();
 
-			return new CreateCommand(relation, Canvas.Diagram, Settings.Default.DefaultElementProjectVisibility);
+			return new CreateCommand(relation, Canvas.Diagram, Canvas.CommonToolSettings.DefaultElementProjectVisibility);
 		}
 
 		public override void PenMove(PenEventArgs e)
@@ -334,7 +336,7 @@ namespace ElleRen.DiagramTools.Base
 				{
 					if (Canvas.CurrentStroke != null)
 					{
-						Canvas.CurrentStroke.Add(e.Location);
+						Canvas.CurrentStroke.Points.Add(e.Location);
 					}
 				}
 			}
@@ -513,7 +515,7 @@ namespace ElleRen.DiagramTools.Base
 		private void CreateFreehandRelation(PenEventArgs e)
 		{
 			ConcreteRelation relation = CreateRelationship();
-			editedRelation = relation;
+			editedRelationship = relation;
 			relation.LineStyle = LineStyle.Freehand;
 
 			relation.FromItem = fromItem;
@@ -526,7 +528,7 @@ namespace ElleRen.DiagramTools.Base
 				}
 			}
 			
-			Canvas.CurrentStroke.Add(e.Location);
+			Canvas.CurrentStroke.Points.Add(e.Location);
 			
 			List<PointF> linePoints = new RectangularLineCalculator().Calculate(Canvas.CurrentStroke.Points.ToList());
 			
@@ -550,7 +552,7 @@ namespace ElleRen.DiagramTools.Base
 					FixRelation(relation);
 
 					Canvas.Selection.Element = Canvas.ActiveElement;
-					Canvas.Diagram.Folder.Project.Execute(new CreateCommand(relation, Canvas.Diagram, Settings.Default.DefaultElementProjectVisibility));
+					Canvas.Project.Execute(new CreateCommand(relation, Canvas.Diagram, Canvas.CommonToolSettings.DefaultElementProjectVisibility));
 					Canvas.NotifyNewItemCreated(Canvas.Selection.Element, true);
 				}
 			}
@@ -619,6 +621,14 @@ namespace ElleRen.DiagramTools.Base
 
 		}
 
+		/// <summary>
+		/// Last step before the created elements are added: tools may change them, or ask the user
+		/// about them.
+		/// </summary>
+		protected virtual void AdjustCreation(IList<ConcreteDiagramElementBase> elements)
+		{
+		}
+
 		private IModelElement GetModelElement(IConcreteDiagramElement element)
 		{
 			if (element == null)
@@ -661,33 +671,22 @@ namespace ElleRen.DiagramTools.Base
 			return CreateRelationship();
 		}
 
-		public Command GetDefaultCommandFor(IConcreteDiagramElement startItem, IConcreteDiagramElement endItem)
+		/// <summary>
+		/// The command creating a relation from startItem to endItem through the given end points;
+		/// lockPoints keeps those points where they are.
+		/// </summary>
+		public Command GetDefaultCommandFor(IConcreteDiagramElement startItem, IConcreteDiagramElement endItem, bool lockPoints, PointF startPoint, PointF endPoint)
 		{
 			ConcreteRelation relation = CreateRelationship();
 			relation.FromItem = startItem;
 			relation.ToItem = endItem;
+			relation.StartPoint = startPoint;
+			relation.EndPoint = endPoint;
+			relation.LockedStartPoint = lockPoints;
+			relation.LockedEndPoint = lockPoints;
 			relation.UpdatePoints();
 
-			return new CreateCommand(relation, Canvas.Diagram, Settings.Default.DefaultElementProjectVisibility);
-		}
-
-		protected void CheckFieldPair(IConcreteDiagramElement fromElement, IConcreteDiagramElement toElement, ITypedField fromField, ITypedField toField, List<Command> commands)
-		{
-			if (fromField != null && toField != null && fromField.Type != toField.Type)
-			{
-				ChoiceResult result = ChooseOption("InconsistentAttributeTypes", new ChoiceOption("StartAttribute", UmlType.GetID(fromField.Type), fromField, false), new ChoiceOption("EndAttribute", UmlType.GetID(toField.Type), toField, false), new ChoiceOption("KeepInconsistentTypes", null, true));
-
-				// When the user picks one attribute's type, the other attribute is changed to
-				// match. "KeepInconsistentTypes" matches neither, so no command is added.
-				if (fromField.Equals(result.SelectedOption.Value))
-				{
-					commands.Add(new ChangeFieldTypeCommand(toElement, toField, fromField.Type));
-				}
-				else if (toField.Equals(result.SelectedOption.Value))
-				{
-					commands.Add(new ChangeFieldTypeCommand(fromElement, fromField, toField.Type));
-				}
-			}
+			return new CreateCommand(relation, Canvas.Diagram, Canvas.CommonToolSettings.DefaultElementProjectVisibility);
 		}
 	}
 }

@@ -1,7 +1,7 @@
 using System;
-using ElleRen.Core.Visualisation.ObjectClasses;
 
-namespace ElleRen.Core.Visualisation.Grips
+
+namespace ElleRen.Core.DiagramRendering.Grips
 {
     /// <summary>
     /// Контроллер формы

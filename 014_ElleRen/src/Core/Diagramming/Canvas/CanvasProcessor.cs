@@ -1,0 +1,242 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Diagramming.Tools;
+using ElleRen.Core.Diagramming.Tools.Settings;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.MetaModel;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Settings;
+using ElleRen.Drawing;
+
+namespace ElleRen.Core.Diagramming.Canvas
+{
+    /// <summary>
+    /// The editing state of one diagram view: its selection, the active and hovered elements, the
+    /// stroke being drawn, and the active tool, to which it hands the pointer events of the view.
+    /// Requests that need the user (a text, an option, an element type) go to the view through
+    /// events.
+    /// </summary>
+    public class CanvasProcessor
+    {
+        private IConcreteDiagramElement activeElement;
+        private Rectangle selectionBounds;
+        private Point hoverLocation;
+        private Point lastLocation;
+
+        public CanvasProcessor(Diagram diagram, ApplicationCommandProcessor context, GridSettings gridSettings, ICommonToolSettings commonToolSettings)
+        {
+            Diagram = diagram;
+            Context = context;
+            GridSettings = gridSettings;
+            CommonToolSettings = commonToolSettings;
+            Selection = new DiagramSelectionController(this);
+            Selection.SelectionChanged += (sender, e) => SelectedElementsChanged?.Invoke(this, e);
+        }
+
+        public event EventHandler<ElementEventArgs> ElementCreated;
+        public event EventHandler SelectionBoundsChanged;
+        public event EventHandler CanvasChanged;
+        public event EventHandler<TextInputRequestEventArgs> TextInputRequested;
+        public event EventHandler SelectedElementsChanged;
+        public event EventHandler ActiveElementChanged;
+        public event EventHandler<UserInputEventArgs> UserInputRequested;
+        public event EventHandler<ElementTypeChoiceEventArgs> ElementTypeChoiceRequested;
+        public event EventHandler<ChoiceEventArgs> OptionChoiceRequested;
+
+        public Diagram Diagram { get; set; }
+
+        public Project Project => Diagram?.Project;
+
+        /// <summary>
+        /// The command processor of the application the view belongs to.
+        /// </summary>
+        public ApplicationCommandProcessor Context { get; set; }
+
+        public GridSettings GridSettings { get; set; }
+
+        public ICommonToolSettings CommonToolSettings { get; set; }
+
+        public DiagramSelectionController Selection { get; }
+
+        /// <summary>
+        /// The tool that receives the pointer events.
+        /// </summary>
+        public Tool ActiveTool { get; set; }
+
+        /// <summary>
+        /// The element being created or edited by the active tool (a connector being drawn, say).
+        /// </summary>
+        public IConcreteDiagramElement ActiveElement
+        {
+            get => activeElement;
+            set
+            {
+                if (activeElement == value) return;
+                activeElement = value;
+                ActiveElementChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public IConcreteDiagramElement HoverElement { get; set; }
+
+        public DiagramNavigableField HoverField { get; set; }
+
+        public FieldHoverType HoverFieldHoverType { get; set; }
+
+        public PointF? HoverSnapPoint { get; set; }
+
+        /// <summary>
+        /// The freehand stroke being drawn; null when none is.
+        /// </summary>
+        public Stroke CurrentStroke { get; set; }
+
+        public SelectionAreaType SelectionAreaType { get; set; }
+
+        public Rectangle SelectionBounds
+        {
+            get => selectionBounds;
+            set
+            {
+                selectionBounds = value;
+                SelectionBoundsChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public List<PointF> SelectionPoints { get; } = new List<PointF>();
+
+        /// <summary>
+        /// While set, the view is not repainted by Invalidate.
+        /// </summary>
+        public bool SuppressUpdate { get; set; }
+
+        public bool LockedPositions { get; set; }
+
+        /// <summary>
+        /// The diagram area shown by the view.
+        /// </summary>
+        public Rectangle DisplayedBounds { get; set; }
+
+        public float ScaleZoom { get; set; } = 1;
+
+        /// <summary>
+        /// Asks the view to repaint.
+        /// </summary>
+        public void Invalidate()
+        {
+            if (!SuppressUpdate)
+                CanvasChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void SetCurrentView(Rectangle view)
+        {
+            DisplayedBounds = view;
+        }
+
+        public void UpdateDiagramBounds(Rectangle view)
+        {
+            DisplayedBounds = view;
+            Invalidate();
+        }
+
+        public void SetHoverLocation(Point location)
+        {
+            hoverLocation = location;
+        }
+
+        public void MouseDown(Point location, Point screenLocation, PenModifiers modifiers)
+        {
+            lastLocation = location;
+            ActiveTool?.PenDown(CreatePenEventArgs(location, screenLocation, modifiers));
+        }
+
+        public void MouseMove(Point location, Point screenLocation, PenModifiers modifiers)
+        {
+            lastLocation = location;
+            ActiveTool?.PenMove(CreatePenEventArgs(location, screenLocation, modifiers));
+        }
+
+        public void MouseUp(Point location, Point screenLocation, PenModifiers modifiers)
+        {
+            lastLocation = location;
+            ActiveTool?.PenUp(CreatePenEventArgs(location, screenLocation, modifiers));
+            Invalidate();
+        }
+
+        /// <summary>
+        /// Runs the active tool's command for a click at the last pointer location: the element
+        /// created there is selected and announced.
+        /// </summary>
+        public void DoDefaultAction()
+        {
+            if (ActiveTool == null || Diagram == null) return;
+
+            IConcreteDiagramElement overElement = Diagram.GetElementAt(lastLocation, CommonToolSettings.RelationsAlwaysOnTop, true);
+            Command command = ActiveTool.GetDefaultCommand(lastLocation, overElement);
+            if (command == null) return;
+
+            Project.Execute(command);
+            if (command is CombinedCreateCommand created && created.MainElement != null)
+            {
+                Selection.SelectElement(created.MainElement);
+                NotifyNewItemCreated(created.MainElement, true);
+            }
+            Invalidate();
+        }
+
+        private PenEventArgs CreatePenEventArgs(Point location, Point screenLocation, PenModifiers modifiers)
+        {
+            IConcreteDiagramElement overElement = Diagram?.GetElementAt(location, ActiveElement, CommonToolSettings.RelationsAlwaysOnTop, true);
+            return new PenEventArgs(modifiers, location, screenLocation, overElement, null)
+            {
+                OverElement = overElement,
+                OverElements = overElement == null ? new List<IConcreteDiagramElement>() : new List<IConcreteDiagramElement> { overElement }
+            };
+        }
+
+        /// <summary>
+        /// The element under location that a connector may end on: relations only when asked for,
+        /// and never the connector itself.
+        /// </summary>
+        public IConcreteDiagramElement GetEndElementForConnector(Point location, ConcreteRelation relation, bool allowRelations, bool isStart = false, bool preferElements = false)
+        {
+            IConcreteDiagramElement element = Diagram.GetElementAt(location, relation, preferElements ? Core.DiagramRendering.RelationshipRenderingOrder.BehindElements : CommonToolSettings.RelationsAlwaysOnTop, true);
+            if (element == relation || (element is ConcreteRelation && !allowRelations))
+                return null;
+            return element;
+        }
+
+        public void NotifyNewItemCreated(IConcreteDiagramElement element, bool startEditing)
+        {
+            ElementCreated?.Invoke(this, new ElementEventArgs(element, null, startEditing));
+        }
+
+        public void RequestTextInput(TextInputRequestEventArgs e)
+        {
+            TextInputRequested?.Invoke(this, e);
+        }
+
+        public void RequestUserInput(UserInputEventArgs e)
+        {
+            UserInputRequested?.Invoke(this, e);
+        }
+
+        public void RequestOptionChoice(object sender, ChoiceEventArgs e)
+        {
+            OptionChoiceRequested?.Invoke(sender, e);
+        }
+
+        /// <summary>
+        /// Asks the view which element type the targets should become; null when nobody answers.
+        /// </summary>
+        public ElementType RequestNewElementType(List<IModelElement> targets, bool immediateExecution)
+        {
+            ElementTypeChoiceEventArgs e = new ElementTypeChoiceEventArgs(targets, immediateExecution);
+            ElementTypeChoiceRequested?.Invoke(this, e);
+            return e.Result;
+        }
+    }
+}
