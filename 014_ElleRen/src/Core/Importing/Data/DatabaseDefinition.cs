@@ -3,12 +3,7 @@ using System.Collections.Generic;
 using System.Data.Odbc;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using ElleRen.Providers.Uris;
-using ElleRen.Importers;
-using ElleRen.Core.Types;
-using ElleRen.Helpers;
 using ElleRen.Core.CustomLists;
-using ElleRen.Core.Importing.Data.SqlClient;
 
 namespace ElleRen.Core.Importing.Data
 {

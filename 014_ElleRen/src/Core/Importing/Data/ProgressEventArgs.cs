@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using ElleRen.Core.Mvc;
 
 namespace ElleRen.Core.Importing.Data
 {

@@ -1,5 +1,4 @@
 using ElleRen.Core.CustomLists;
-using ElleRen.Core.Datatypes;
 using System;
 using System.Collections.Generic;
 using System.Data;

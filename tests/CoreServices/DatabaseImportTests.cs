@@ -1,0 +1,40 @@
+using ElleRen.Core.CustomLists;
+using ElleRen.Core.Importing.Data;
+using ElleRen.Core.Importing.Data.MySql;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace Tests.CoreServices
+{
+    /// <summary>
+    /// Needs the MariaDB database elleren_test and its user, which .ci/run creates.
+    /// </summary>
+    public class DatabaseImportTests
+    {
+        const string Connection = "Server=localhost;Database=elleren_test;Uid=elleren;Pwd=elleren";
+
+        [Fact]
+        public void ReadsTablesColumnsKeysAndReferencesOfAMariaDbSchema()
+        {
+            using (var conn = new MySqlConnection(Connection))
+            {
+                conn.Open();
+                new MySqlCommand("DROP TABLE IF EXISTS orders, customer;"
+                    + "CREATE TABLE customer (id INT PRIMARY KEY, name VARCHAR(40) NOT NULL COMMENT 'Full name');"
+                    + "CREATE TABLE orders (id INT PRIMARY KEY, customer_id INT, FOREIGN KEY (customer_id) REFERENCES customer(id));", conn).ExecuteNonQuery();
+            }
+            var database = new MySqlDatabase(new ConnectionString(ConnectionStringType.MySql, "test", Connection, true));
+
+            var definition = DatabaseDefinition.CreateDatabaseDefinition(database);
+
+            Assert.Equal("elleren_test", definition.Name);
+            var customer = definition.Tables.Single(t => t.Name == "customer");
+            Assert.Equal(new[] { "id", "name" }, customer.Columns.Select(c => c.Name));
+            Assert.True(customer.Columns[0].IsPrimaryKey);
+            var name = customer.Columns[1];
+            Assert.Equal(("varchar", "40", false, "Full name"), (name.Type, name.Size, name.IsNullable, name.Description));
+            Assert.Equal("orders", customer.RelatedTables.Single().TableName);
+            Assert.True(definition.Tables.Single(t => t.Name == "orders").Columns.Single(c => c.Name == "customer_id").IsForeignKey);
+        }
+    }
+}
