@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using ElleRen.Core.Projecting;
 using System.Drawing;
 
-namespace ElleRen.Core.Visualisation
+namespace ElleRen.Core.DiagramRendering
 {
     /// <summary>
     /// Caches pictures by file path; pixels are counted and the oldest loads are freed first once

@@ -1,4 +1,4 @@
-namespace ElleRen.Core.Visualisation
+namespace ElleRen.Core.DiagramRendering
 {
     using System;
     using System.Collections.Generic;
@@ -7,7 +7,6 @@ namespace ElleRen.Core.Visualisation
     using ElleRen.Core.CustomDiagramming;
     using ElleRen.Core.Projecting;
     using ElleRen.Core.Utils;
-    using ElleRen.Visualisation;
 
     #region Type Declarations
 

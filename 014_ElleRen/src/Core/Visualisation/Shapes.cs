@@ -2,15 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
-using ElleRen.Visualisation;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Textual;
 using ElleRen.Core.Utils;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using ElleRen.Core.Grid;
 
-namespace ElleRen.Core.Visualisation
+namespace ElleRen.Core.DiagramRendering
 {
     public class Shapes
     {

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace ElleRen.Core.Visualisation.Grips
+namespace ElleRen.Core.DiagramRendering.Grips
 {
     /// <summary>
     /// Pairs one resize grip of an item with the rectangle that grip occupies.
