@@ -272,7 +272,7 @@ public partial class GarreTixService : IGarreTixService
 
                 var physicalFileName = ServerRepository.Default.GetObjectPhysicalFileName(projectId);
 
-                var reader = new SimXmlReader(new GarreTixPath(ElleRen.Core.PathKind.FileSystem, physicalFileName, null));
+                var reader = new SimXmlReader(new GarreTixPath(ElleRen.Core.PathKind.LocalComputer, physicalFileName, null));
                 var project = reader.Load() as Project;
                 project.UnlockFile();
                 if (project is null)

@@ -279,7 +279,7 @@ namespace EvnoRio
                 {
                     var maxNumber = ServerRepository.Default.Users.Where(x => 
                             x.IsDeleted == false && x.LicenseId != null &&  x.LicenseId.StartsWith(siteLicense)).Select(x => x.LicenseId)
-                        .Select(x => x.Substring(x.LastIndexOf(":") + 1).ParseInt(0))
+                        .Select(x => Parsers.ParseInt(x.Substring(x.LastIndexOf(":") + 1), 0))
                         .OrderByDescending(x => x)
                         .FirstOrDefault();
 

@@ -584,7 +584,7 @@ namespace EvnoRio
             {
                 var user = this.GetCurrentUser(context);
                 var repository = ServerRepository.Default;
-                var item = repository.GetFolderItem(user, filename, checkDelete: true);
+                var item = repository.GetFolderItem(user, filename, true);
                 if (item == null)
                 {
                     return false;

@@ -275,7 +275,7 @@ namespace EvnoRio
         /// </summary>
         public void RemoveSubscriber(ISubscriber subscriber)
         {
-            this.subscribers.Remove(subscriber, out _);
+            this.subscribers.TryRemove(subscriber, out _);
         }
         #endregion Subscriptions
 

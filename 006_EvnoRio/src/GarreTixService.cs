@@ -53,7 +53,7 @@ public partial class GarreTixService : IGarreTixService
     private readonly List<LogItemDefinition> log = [];
     private int logLimit = 1000;
     private readonly List<UserMessage> messages = [];
-    private readonly List<NormalizedRequest> requests = [];
+    private List<NormalizedRequest> requests = [];
     private readonly List<NormalizedRequest> unconfirmedRequests = [];
     private int lastSavedMessages;
     private DateTime messagesLastSaveDate;

@@ -16,6 +16,5 @@ namespace EvnoRio.Responses { }
 namespace EvnoRio.Results { }
 namespace EvnoRio.Messages { }
 namespace EvnoRio.Extensions { }
-namespace EvnoRio.Conversions { }
 namespace ElleRen.Core.Client.Conversions { }
 namespace ElleRen.Core.Logging { }

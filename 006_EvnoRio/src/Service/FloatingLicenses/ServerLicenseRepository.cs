@@ -206,7 +206,7 @@ namespace EvnoRio.Service.FloatingLicenses
 
             var usedFloatingLicense = new UsedFloatingLicense();
             usedFloatingLicense.LicenseKey = k.LicenseKey;
-            usedFloatingLicense.Edition = k.LicenseType;
+            usedFloatingLicense.Edition = ApplicationInfo.ConvertLicenseTypeToEdition(k.LicenseType);
             usedFloatingLicense.ClientId = clientId;
             usedFloatingLicense.Version = version;
             usedFloatingLicense.LicenseFile = k.Owner;
