@@ -4,7 +4,9 @@ namespace ElleRen.RibbonDefinition {
     using ElleRen.Core;
     using ElleRen.Core.CommandProcessing;
     using ElleRen.RibbonDefinition.StateUpdaters;
+    using ElleRen.Svg;
     using System;
+    using System.Collections.Generic;
     using System.Drawing;
     using System.Windows.Forms;
 
@@ -21,11 +23,21 @@ namespace ElleRen.RibbonDefinition {
         /// <summary>
         /// The icon for this UIAction
         /// </summary>
-        public Image Icon { get; private set; }
+        public AnyImage Icon { get; private set; }
+        /// <summary>
+        /// The outline icon shown when outline ribbon icons are chosen
+        /// </summary>
+        public AnyImage SimpleIcon { get; private set; }
         /// <summary>
         /// The command definition that this UIAction governs
         /// </summary>
-        public CommandDefinition Command { get; private set; }
+        public CommandDefinition Command {
+            // A definition built from its name alone finds its command by that name in the
+            // command catalog, once the catalogs have registered their commands.
+            get { return command ?? CommandCatalog.Default.GetCommand(Name); }
+            private set { command = value; }
+        }
+        private CommandDefinition command;
         /// <summary>
         /// The arguments that should be used when executing the command
         /// </summary>
@@ -45,6 +57,14 @@ namespace ElleRen.RibbonDefinition {
             }
         }
         /// <summary>
+        /// The features of which at least one is required for this action
+        /// </summary>
+        public IEnumerable<ApplicationFeature> Features {
+            get {
+                return Feature == ApplicationFeature.None ? new ApplicationFeature[0] : new[] { Feature };
+            }
+        }
+        /// <summary>
         /// Indicates whether this action is displayed as depressable state button on the Ribbon
         /// </summary>
         public bool Checkable { get; private set; }
@@ -57,9 +77,28 @@ namespace ElleRen.RibbonDefinition {
         /// </summary>
         public IUIActionStateUpdater StateUpdater { get; private set; }
         /// <summary>
+        /// The object that decides whether the UIAction is shown
+        /// </summary>
+        public IUIActionStateUpdater VisibilityUpdater { get; private set; }
+        /// <summary>
+        /// The object that decides whether the UIAction is enabled
+        /// </summary>
+        public IUIActionStateUpdater EnabledUpdater { get; private set; }
+        /// <summary>
         /// The default keys for this UIAction, which will be set into the UIActionStyle
         /// </summary>
         public Keys DefaultShortcutKeys { get; private set; }
+
+        /// <summary>
+        /// Constructor for a UI action definition known by its name: it is added to the default
+        /// catalog, and its command is the command of the same name.
+        /// </summary>
+        /// <param name="catalogName">The name of the catalog that declares it</param>
+        /// <param name="name">The name of the UIAction for identifying it later</param>
+        public UIActionDefinition(string catalogName, string name) {
+            Name = name;
+            UIActionCatalog.Default.Add(this);
+        }
 
         /// <summary>
         /// Constructor for a UI action definition
@@ -78,7 +117,7 @@ namespace ElleRen.RibbonDefinition {
                                   string name,
                                   CommandDefinition command,
                                   Func<RibbonGroup, RibbonItem> ribbonItem,
-                                  Image icon = null,
+                                  AnyImage icon = null,
                                   bool checkable = false,
                                   Func<IApplicationCommandProcessorProvider, IDynamicItemsProvider> itemsProvider = null,
                                   IUIActionStateUpdater stateUpdater = null,
