@@ -7,18 +7,6 @@ using GarreTix.Controls;
 
 namespace ElleRen.Dialogs.Styles.Properties
 {
-    public class EnumItem
-    {
-        public string Name { get; set; }
-        public object Value { get; set; }
-
-        public EnumItem(string name, object value)
-        {
-            Name = name;
-            Value = value;
-        }
-    }
-
     /// <summary>
     /// A choice entry that picks one EnumItem from Items through a context menu. GetValue returns
     /// the Value of the chosen item, not the item itself.

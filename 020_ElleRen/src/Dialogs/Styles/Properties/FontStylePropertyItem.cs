@@ -5,12 +5,10 @@ using System.Drawing;
 using GarreTix.Common.Drawing;
 using ElleRen.Properties;
 using ElleRen.Utils;
-using ElleRen.Dialogs.Styles.Core;
 using System.Windows.Forms;
 using GarreTix.Common.Utils;
 using GarreTix.Common.Gui.Rendering;
 using GarreTix.Controls;
-using ElleRen.Api.Core;
 #endregion
 
 namespace ElleRen.Dialogs.Styles.Properties

@@ -3,14 +3,12 @@ using System;
 using System.Drawing;
 using ElleRen.Controls.LineWidthMenu;
 using ElleRen.Utils;
-using ElleRen.Dialogs.Styles.Core;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using GarreTix.Common.Gui.Rendering;
 using GarreTix.Common.Drawing;
 using GarreTix.Controls;
 using GarreTix.Common.Utils;
-using ToolStripManagerRenderMode = GarreTix.Controls.ToolStripManagerRenderMode;
 #endregion
 
 namespace ElleRen.Dialogs.Styles.Properties

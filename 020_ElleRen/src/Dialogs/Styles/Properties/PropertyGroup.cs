@@ -1,7 +1,6 @@
 #region Using directives
 using System.Collections.Generic;
 using System.Drawing;
-using ElleRen.Dialogs.Styles.Core;
 using System.ComponentModel;
 #endregion
 
