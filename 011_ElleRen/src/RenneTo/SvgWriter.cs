@@ -656,6 +656,15 @@ namespace RenneTo
 			currentClipPath = clipPath;
 		}
 
+		/// <summary>
+		/// Opens a group clipped by the clip path with this id; WriteEndGraphics closes it.
+		/// </summary>
+		public void WriteBeginClip(string clipPath)
+		{
+			xw.WriteStartElement("g");
+			xw.WriteAttributeString("clip-path", "url(#" + clipPath + ")");
+		}
+
 		public void WriteClip()
 		{
 			xw.WriteAttributeString("clip-path", "url(#" + currentClipPath + ")");

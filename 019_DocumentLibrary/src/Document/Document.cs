@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 using PdfSharp.Pdf;
 
 namespace DocumentLibrary.Document

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 using DocumentLibrary.Document.Values;
 
 namespace DocumentLibrary.Document

@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-using HorizontalAlignment = ElleRen.Core.TextRendering.HorizontalAlignment;
+using HorizontalAlignment = GarreTix.Common.TextRendering.HorizontalAlignment;
 
 namespace DocumentLibrary.Document
 {

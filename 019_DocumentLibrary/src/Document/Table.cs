@@ -1,4 +1,4 @@
-using ElleRen.Core.TextRendering.Objects;
+using GarreTix.Common.TextRendering.Objects;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 namespace DocumentLibrary.Document

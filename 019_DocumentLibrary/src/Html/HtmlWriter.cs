@@ -6,7 +6,7 @@ using System.IO;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Net;
-using HorizontalAlignment = ElleRen.Core.TextRendering.HorizontalAlignment;
+using HorizontalAlignment = GarreTix.Common.TextRendering.HorizontalAlignment;
 
 namespace DocumentLibrary.Html
 {
@@ -157,7 +157,7 @@ namespace DocumentLibrary.Html
             sb.Append("src=\"");
             sb.Append(filename);
             sb.Append("\"");
-            sb.Append("alt=\"");
+            sb.Append(" alt=\"");
             sb.Append(WebUtility.HtmlEncode(documentImage.AlternateText));
             sb.Append("\"");
             sb.Append(">");
@@ -347,7 +347,7 @@ namespace DocumentLibrary.Html
                         builder.Append("right");
                         break;
 
-                    case HorizontalAlignment.Justify:
+                    case HorizontalAlignment.Justified:
                         builder.Append("justify");
                         break;
                 }

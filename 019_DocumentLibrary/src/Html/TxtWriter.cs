@@ -206,10 +206,10 @@ namespace DocumentLibrary.Html
 				// give chunks of 100, 100 and 50.
 				sb.AppendLine(text.Substring(i, Math.Min(text.Length - i, maxWidth)));
 			}
-			// Removes the last newline, assuming it is two characters (CRLF).
-			if (sb.Length >= 2)
+			// Removes the last newline, which is two characters (CRLF) on Windows and one on Linux.
+			if (sb.Length >= Environment.NewLine.Length)
 			{
-				sb.Remove(sb.Length - 2, 2);
+				sb.Remove(sb.Length - Environment.NewLine.Length, Environment.NewLine.Length);
 			}
 			return sb.ToString();
 		}

@@ -3,9 +3,9 @@ using System.IO;
 
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.TextRendering.Objects;
+using GarreTix.Common.TextRendering.Objects;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 

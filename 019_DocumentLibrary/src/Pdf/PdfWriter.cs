@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using DocumentLibrary.Document;
 using PdfSharp.Pdf;
 using S = PdfSharp.Drawing;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 using System.Drawing;
-using ElleRen.Core.TextRendering.Objects;
+using GarreTix.Common.TextRendering.Objects;
 using ElleRen.Core.Utils;
 using ElleRen.Core.Projecting;
 using System.Drawing.Drawing2D;
@@ -181,7 +181,7 @@ namespace DocumentLibrary.Pdf
                         {
                             for (int x = 0; x < table.ColumnCount; x++)
                             {
-                                ElleRen.Core.TextRendering.Objects.TableCell cell = table.GetCell(x, y);
+                                GarreTix.Common.TextRendering.Objects.TableCell cell = table.GetCell(x, y);
                                 if (cell != null && cell.Text != null)
                                 {
                                     TextRenderer cellRenderer = new TextRenderer();

@@ -197,7 +197,7 @@ namespace DocumentLibrary.Rtf
                 }
                 if (text.Font.Font.Strikeout)
                 {
-                    sb.Append("\\s");
+                    sb.Append("\\strike");
                 }
                 if (text.Font.Font.Underline)
                 {
@@ -225,7 +225,7 @@ namespace DocumentLibrary.Rtf
                 }
                 if (text.Font.Font.Strikeout)
                 {
-                    sb.Append("\\s0");
+                    sb.Append("\\strike0");
                 }
                 if (text.Font.Font.Underline)
                 {

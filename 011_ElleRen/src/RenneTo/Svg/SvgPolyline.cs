@@ -24,7 +24,7 @@ namespace RenneTo.Svg
             return elem;
         }
 
-        private static List<PointF> ParsePoints(string data)
+        protected static List<PointF> ParsePoints(string data)
         {
             List<PointF> points = new List<PointF>();
             // Commas, spaces and tabs all separate tokens, so "10,20 30,40" and "10 20,30 40" both

@@ -82,7 +82,7 @@ namespace RenneTo.Utils
 			return result;
 		}
 
-		public static float ParseFloatInvariant(string str, float defaultValue)
+		public static float ParseFloatInvariant(string str, float defaultValue = 0)
 		{
 			float result = defaultValue;
 

@@ -173,12 +173,12 @@ namespace ElleRen.Svg.Svg
 			linearGradient.Name = xElement.Attribute("id").GetValue();
 
 			linearGradient.StartPoint = new System.Drawing.PointF(
-				xElement.Attribute("x1").GetFloatValue(0),
-				xElement.Attribute("y1").GetFloatValue(0));
+				XmlUtils.GetFloatValue(xElement.Attribute("x1"), 0),
+				XmlUtils.GetFloatValue(xElement.Attribute("y1"), 0));
 
 			linearGradient.EndPoint = new System.Drawing.PointF(
-				xElement.Attribute("x2").GetFloatValue(0),
-				xElement.Attribute("y2").GetFloatValue(0));
+				XmlUtils.GetFloatValue(xElement.Attribute("x2"), 0),
+				XmlUtils.GetFloatValue(xElement.Attribute("y2"), 0));
 
 			linearGradient.gradientUnits = xElement.Attribute("gradientUnits").GetValue();
 

@@ -238,15 +238,15 @@ namespace ElleRen.Svg.Svg
 			radialGradient.Name = xElement.Attribute("id").GetValue();
 
 			radialGradient.centerPoint = new System.Drawing.PointF(
-				xElement.Attribute("cx").GetFloatValue(0),
-				xElement.Attribute("cy").GetFloatValue(0));
+				XmlUtils.GetFloatValue(xElement.Attribute("cx"), 0),
+				XmlUtils.GetFloatValue(xElement.Attribute("cy"), 0));
 
 			// fx and fy default to 0, not to the centre.
 			radialGradient.endCenterPoint = new System.Drawing.PointF(
-				xElement.Attribute("fx").GetFloatValue(0),
-				xElement.Attribute("fy").GetFloatValue(0));
+				XmlUtils.GetFloatValue(xElement.Attribute("fx"), 0),
+				XmlUtils.GetFloatValue(xElement.Attribute("fy"), 0));
 
-			radialGradient.radius = xElement.Attribute("r").GetFloatValue(0);
+			radialGradient.radius = XmlUtils.GetFloatValue(xElement.Attribute("r"), 0);
 
 			radialGradient.gradientUnits = xElement.Attribute("gradientUnits").GetValue();
 			radialGradient.gradientTransform = SvgTransformation.ParseTransform(xElement.Attribute("gradientTransform").GetValue());

@@ -9,6 +9,7 @@ using System.Xml;
 using DocumentLibrary.Document;
 using AODL.Document.Styles;
 using ElleRen.Core.Utils;
+using GarreTix.Common.Drawing;
 using AODL.Document.Content.Draw;
 using Document = DocumentLibrary.Document;
 using Paragraph = AODL.Document.Content.Text.Paragraph;
@@ -159,6 +160,7 @@ namespace Sim.DocumentLibrary.Odt
                     // A table cannot sit inside a paragraph, so the table is added to the content
                     // after the paragraph built so far. The text after it goes into a new
                     // paragraph.
+                    content.Add(p);
                     content.Add(table);
                     p = new Paragraph(odfDocument);
                 }
@@ -188,7 +190,7 @@ namespace Sim.DocumentLibrary.Odt
             // The invariant culture keeps a dot as the decimal separator whatever the system
             // locale.
             style.TextProperties.FontSize = font.Font.Size.ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
-            style.TextProperties.FontColor = DrawingUtils.GetColorHexValue2(color.Color);
+            style.TextProperties.FontColor = DrawingUtils.GetColorHexStringWithoutAlpha(color.Color);
             odfDocument.Styles.Add(style);
             return style;
         }
