@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using ElleRen.Core.Geometry;
 
 namespace GarreTix.Common.Geometry
@@ -132,6 +133,98 @@ namespace GarreTix.Common.Geometry
                 result.Add(new BezierPoint(new PointF((float)x, (float)y), (float)t));
             }
             return result;
+        }
+
+        /// <summary>
+        /// The Bezier points (3n + 1 of them) of the cardinal spline through the points: each
+        /// segment's handles follow the chord of the neighbouring points, scaled by tension / 3
+        /// (0.5 gives a Catmull-Rom spline, 0 straight lines).
+        /// </summary>
+        public static IEnumerable<PointF> ConvertCardinalSplineToBezier(IList<PointF> points, float tension)
+        {
+            if (points.Count == 0) yield break;
+            yield return points[0];
+            for (int i = 0; i < points.Count - 1; i++)
+            {
+                PointF previous = points[Math.Max(i - 1, 0)], from = points[i], to = points[i + 1], next = points[Math.Min(i + 2, points.Count - 1)];
+                yield return new PointF(from.X + (to.X - previous.X) * tension / 3, from.Y + (to.Y - previous.Y) * tension / 3);
+                yield return new PointF(to.X - (next.X - from.X) * tension / 3, to.Y - (next.Y - from.Y) * tension / 3);
+                yield return to;
+            }
+        }
+
+        /// <summary>
+        /// A smooth curve through the points that leaves the start shape, and enters the end shape,
+        /// at right angles to the given sides of them (when a side is given); elsewhere it is the
+        /// Catmull-Rom spline through the points.
+        /// </summary>
+        public static List<PointF> GetSmoothLine(IList<PointF> points, Line startSide, Line endSide)
+        {
+            List<PointF> result = ConvertCardinalSplineToBezier(points, 0.5f).ToList();
+            if (result.Count < 4) return result;
+            if (startSide != null) result[1] = GetHandleAcrossSide(result[0], result[3], startSide);
+            if (endSide != null) result[result.Count - 2] = GetHandleAcrossSide(result[result.Count - 1], result[result.Count - 4], endSide);
+            return result;
+        }
+
+        /// <summary>
+        /// The handle at the end point, perpendicular to the side and towards the other end of the
+        /// segment, a third of the segment long.
+        /// </summary>
+        private static PointF GetHandleAcrossSide(PointF end, PointF other, Line side)
+        {
+            double length = side.GetLength();
+            double distance = Distance(end, other) / 3;
+            if (length == 0 || distance == 0) return end;
+            double nx = -(side.Y2 - side.Y1) / length, ny = (side.X2 - side.X1) / length;
+            if (nx * (other.X - end.X) + ny * (other.Y - end.Y) < 0)
+            {
+                nx = -nx;
+                ny = -ny;
+            }
+            return new PointF((float)(end.X + nx * distance), (float)(end.Y + ny * distance));
+        }
+
+        /// <summary>
+        /// The circular arc from start to end through the third point, as cubic segments of at most a
+        /// quarter turn each; null when the three points lie on one line. The arc runs between the
+        /// given points; the areas of the shapes at its ends do not change it.
+        /// </summary>
+        public static PolyBezierCurve GetArcFromThreePoints(PointF start, PointF end, PointF through, RectangleF startArea, RectangleF endArea)
+        {
+            double d = 2 * (start.X * (through.Y - end.Y) + through.X * (end.Y - start.Y) + end.X * (start.Y - through.Y));
+            if (Math.Abs(d) < 1e-6) return null;
+            double s2 = start.X * start.X + start.Y * start.Y, t2 = through.X * through.X + through.Y * through.Y, e2 = end.X * end.X + end.Y * end.Y;
+            double cx = (s2 * (through.Y - end.Y) + t2 * (end.Y - start.Y) + e2 * (start.Y - through.Y)) / d;
+            double cy = (s2 * (end.X - through.X) + t2 * (start.X - end.X) + e2 * (through.X - start.X)) / d;
+            double radius = Math.Sqrt((start.X - cx) * (start.X - cx) + (start.Y - cy) * (start.Y - cy));
+
+            double startAngle = Math.Atan2(start.Y - cy, start.X - cx);
+            double sweep = NormalizeAngle(Math.Atan2(end.Y - cy, end.X - cx) - startAngle);
+            // The sweep goes the way that passes the third point.
+            if (NormalizeAngle(Math.Atan2(through.Y - cy, through.X - cx) - startAngle) > sweep) sweep -= 2 * Math.PI;
+
+            int segments = (int)Math.Ceiling(Math.Abs(sweep) / (Math.PI / 2));
+            double step = sweep / segments;
+            double handle = 4.0 / 3 * Math.Tan(step / 4) * radius;
+            var points = new List<PointF> { start };
+            for (int i = 0; i < segments; i++)
+            {
+                double a1 = startAngle + i * step, a2 = a1 + step;
+                points.Add(new PointF((float)(cx + radius * Math.Cos(a1) - handle * Math.Sin(a1)), (float)(cy + radius * Math.Sin(a1) + handle * Math.Cos(a1))));
+                points.Add(new PointF((float)(cx + radius * Math.Cos(a2) + handle * Math.Sin(a2)), (float)(cy + radius * Math.Sin(a2) - handle * Math.Cos(a2))));
+                points.Add(i == segments - 1 ? end : new PointF((float)(cx + radius * Math.Cos(a2)), (float)(cy + radius * Math.Sin(a2))));
+            }
+            return new PolyBezierCurve(points);
+        }
+
+        /// <summary>
+        /// The angle brought into 0 .. 2π.
+        /// </summary>
+        private static double NormalizeAngle(double angle)
+        {
+            angle %= 2 * Math.PI;
+            return angle < 0 ? angle + 2 * Math.PI : angle;
         }
 
         private PointF[] ToArray()
