@@ -1,4 +1,3 @@
-using GarreTix.Common.DynamicClasses;
 
 namespace GarreTix.Controls.EnhancedList
 {

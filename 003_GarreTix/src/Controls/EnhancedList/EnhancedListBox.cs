@@ -22,10 +22,19 @@ public class EnhancedListBox : UserControl, IEnhancedListBox
     private int updateCount;
     private float zoom = 1f;
 
+    private readonly bool takesFocus = true;
+
     public EnhancedListBox()
     {
         DoubleBuffered = true;
         BackColor = ApplicationRenderer.BasicStyle.ListBackgroundColor;
+    }
+
+    /// <summary>A list that does not take the focus when clicked, as in a drop-down.</summary>
+    public EnhancedListBox(bool takesFocus) : this()
+    {
+        this.takesFocus = takesFocus;
+        SetStyle(ControlStyles.Selectable, takesFocus);
     }
 
     #region Settings
@@ -194,6 +203,10 @@ public class EnhancedListBox : UserControl, IEnhancedListBox
 
     private object ValueOf(EnhancedListItem item) =>
         ValueMember == null || item.Tag == null ? item.Tag : item.Tag.GetType().GetProperty(ValueMember)?.GetValue(item.Tag);
+
+    public void SelectFirst() => SelectedIndex = items.Count > 0 ? 0 : -1;
+
+    public void SelectLast() => SelectedIndex = items.Count - 1;
 
     public void SelectNext() => SelectedIndex = Math.Min(items.Count - 1, SelectedIndex + 1);
 
@@ -371,7 +384,8 @@ public class EnhancedListBox : UserControl, IEnhancedListBox
     protected override void OnMouseDown(MouseEventArgs e)
     {
         base.OnMouseDown(e);
-        Focus();
+        if (takesFocus)
+            Focus();
         var item = GetItemAt(e.Location);
         if (item == null)
             return;

@@ -6,6 +6,16 @@ namespace GarreTix.Ribbon.RibbonControl;
 /// </summary>
 public class PaintContext
 {
+    public PaintContext()
+    {
+    }
+
+    /// <summary>A context for the ribbon's resolution, with nothing under the mouse.</summary>
+    public PaintContext(RibbonBar ribbonBar)
+    {
+        DeviceDpi = ribbonBar?.DeviceDpi ?? 96;
+    }
+
     public int DeviceDpi { get; set; } = 96;
     public RibbonItem HoverItem { get; set; }
     public bool IsDropDown { get; set; }

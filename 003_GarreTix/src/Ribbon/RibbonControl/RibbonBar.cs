@@ -234,9 +234,7 @@ public class RibbonBar : UserControl
 
     public void UpdateGalleries()
     {
-        foreach (var gallery in Content.Tabs.SelectMany(t => t.Groups).SelectMany(g => g.Items).OfType<RibbonGallery>())
-            gallery.UpdateLayout();
-        Body.Invalidate();
+        NotifyLayoutChange();
     }
 
     protected override void OnResize(EventArgs e)

@@ -115,6 +115,17 @@ public class RibbonBarBody : UserControl
 
     public void Invalidate(RibbonItem item) => Invalidate(item.Bounds);
 
+    /// <summary>Lays the shown tab out again, after an item was shown or hidden.</summary>
+    public void UpdateLayout()
+    {
+        var current = Tab;
+        if (current == null)
+            return;
+        using (var g = CreateGraphics())
+            current.CalculateLayout(g, Owner.CreatePaintContext(IsFloating));
+        Invalidate();
+    }
+
     /// <summary>Called when an item is pressed; a text item that allows editing opens its editor.</summary>
     public void ActivateRibbonItem(RibbonItem item)
     {

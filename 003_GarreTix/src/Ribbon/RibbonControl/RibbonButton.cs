@@ -1,3 +1,4 @@
+using ElleRen.Svg;
 using GarreTix.Common.Drawing;
 using GarreTix.Common.Gui.Rendering;
 

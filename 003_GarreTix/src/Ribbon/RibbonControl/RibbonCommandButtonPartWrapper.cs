@@ -19,7 +19,7 @@ public class RibbonCommandButtonPartWrapper : IShortcutKeysTarget
     /// ButtonBounds is shifted down by the ribbon body's top to give a position in the ribbon's own
     /// coordinates.
     /// </summary>
-    public Rectangle Bounds { get { return item.ButtonBounds.OffsetRectangle(0, item.RibbonBarBody.Top); } }
+    public Rectangle Bounds { get { return DrawingUtils.OffsetRectangle(item.ButtonBounds, 0, item.RibbonBarBody.Top); } }
 
     public RibbonCommandButtonPartWrapper(RibbonSplitButton item)
     {

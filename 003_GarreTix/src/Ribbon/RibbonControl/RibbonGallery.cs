@@ -99,7 +99,7 @@ namespace GarreTix.Ribbon.RibbonControl
                 // Groups, so one paint may fetch the data several times.
                 if (dataProvider != null)
                 {
-                    groups = dataProvider.GetData(out loadedVersion);
+                    groups = dataProvider.GetData(ref loadedVersion, RibbonBar.DeviceDpi);
                     return groups;
                 }
                 return groups;
@@ -344,7 +344,7 @@ namespace GarreTix.Ribbon.RibbonControl
             upButton.Draw(e.Graphics, hoverItem == upButton);
             dropDownButton.Draw(e.Graphics, hoverItem == dropDownButton);
             if (PermanentlyNotAvailable)
-                RibbonBar.Renderer.DrawPermanentlyNotAvialable(g, Bounds);
+                RibbonBar.Renderer.DrawPermanentlyNotAvailable(g, Bounds);
         }
 
         public override void MouseDown(MouseEventArgs e)

@@ -1,3 +1,5 @@
+using ElleRen.Svg;
+using GarreTix.Common.Gui.Rendering;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -14,7 +16,7 @@ namespace GarreTix.Ribbon.RibbonControl
         /// <summary>
         /// Main image of the component
         /// </summary>
-        public Image Image
+        public AnyImage Image
         {
             get { return image; }
             set
@@ -22,6 +24,11 @@ namespace GarreTix.Ribbon.RibbonControl
                 image = value;
             }
         }
+
+        /// <summary>
+        /// Image drawn in the command palette when the ribbon shows simple icons
+        /// </summary>
+        public AnyImage SimpleImage { get; set; }
 
         /// <summary>
         /// Size of button image
@@ -54,7 +61,7 @@ namespace GarreTix.Ribbon.RibbonControl
         /// This size is also used by the combo box layout to reserve space for the image.
         /// </summary>
         private Size imageSize = new Size(16, 16);
-        private Image image;
+        private AnyImage image;
         private Image smallImage;
         private Image largeImage;
 
@@ -96,6 +103,28 @@ namespace GarreTix.Ribbon.RibbonControl
             this.LargeImage = item.LargeImage;
             this.SmallImage = item.SmallImage;
             this.Image = item.Image;
+            this.SimpleImage = item.SimpleImage;
+        }
+
+        /// <summary>
+        /// Draws the item's icon in the bounds: the simple image in the command palette when the
+        /// ribbon shows simple icons and the item has one, else the image. Returns whether an
+        /// icon was drawn.
+        /// </summary>
+        protected bool DrawCommandIcon(Graphics g, Rectangle bounds)
+        {
+            var ribbon = RibbonBar;
+            int dpi = ribbon?.DeviceDpi ?? 96;
+            bool darkMode = ApplicationRenderer.BasicStyle.IsDarkMode;
+            if (ribbon != null && ribbon.ShowSimpleIcons && SimpleImage != null)
+            {
+                SimpleImage.DrawWithCommandPalette(g, bounds, dpi, darkMode, !Enabled);
+                return true;
+            }
+            if (Image == null)
+                return false;
+            Image.Draw(g, bounds, dpi, imageScaleAdjust: darkMode, disabled: !Enabled);
+            return true;
         }
 
     }
@@ -273,7 +302,7 @@ namespace GarreTix.Ribbon.RibbonControl
             // rectangle after the caption.
             if (item.PermanentlyNotAvailable)
             {
-                RibbonBar.Renderer.DrawPermanentlyNotAvialable(g
+                RibbonBar.Renderer.DrawPermanentlyNotAvailable(g
                     , hoverRect);
             }
         }

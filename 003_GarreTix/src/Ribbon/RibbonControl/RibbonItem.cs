@@ -340,6 +340,14 @@ namespace GarreTix.Ribbon.RibbonControl
 					RibbonBar.RegisterStateUpdatable(this);
 			}
 		}
+		// <summary>Gets or sets the updater of the item's visibility.</summary>
+		public RibbonItemStateUpdater VisibilityStateUpdater { get; set; }
+		// <summary>Gets or sets the updater of the item's enabled state.</summary>
+		public RibbonItemStateUpdater EnabledStateUpdater { get; set; }
+		// <summary>Gets or sets whether the group hides the item for want of room.</summary>
+		public bool IsTemporarilyHidden { get; set; }
+		// <summary>Gets or sets whether the item was made from a dynamic data item.</summary>
+		public bool IsDataItem { get; set; }
 		// <summary>Constructs a new RibbonItem object.</summary>
 		internal RibbonItem() { }
 		// <summary>Constructs a new RibbonItem object.<para>name - The Name of this item. Should agree we the name of the Localizer-string used to load this item.</para></summary>
@@ -460,7 +468,7 @@ namespace GarreTix.Ribbon.RibbonControl
 			{
 				// Item bounds are relative to the body, so they are shifted down by the body's top
 				// to match the bar's coordinates used by the preview overlay.
-				return bounds.OffsetRectangle(0, RibbonBarBody.Top);
+				return DrawingUtils.OffsetRectangle(bounds, 0, RibbonBarBody.Top);
 			}
 		}
 		void IShortcutKeysTarget.Use()

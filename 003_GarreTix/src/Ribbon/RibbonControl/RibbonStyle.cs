@@ -481,5 +481,84 @@ namespace GarreTix.Ribbon.RibbonControl
 			get => headerHoverBackgroundColor2;
 			set => headerHoverBackgroundColor2 = value;
 		}
+
+		private Color hoverItemBorderColor = Color.FromArgb(100, Color.DodgerBlue);
+		public Color HoverItemBorderColor
+		{
+			get => hoverItemBorderColor;
+			set => hoverItemBorderColor = value;
+		}
+
+		private Color activeSideMenuBackgroundColor = Color.FromArgb(60, Color.DodgerBlue);
+		public Color ActiveSideMenuBackgroundColor
+		{
+			get => activeSideMenuBackgroundColor;
+			set => activeSideMenuBackgroundColor = value;
+		}
+
+		private Color hoverSideMenuBackgroundColor = Color.FromArgb(30, Color.DodgerBlue);
+		public Color HoverSideMenuBackgroundColor
+		{
+			get => hoverSideMenuBackgroundColor;
+			set => hoverSideMenuBackgroundColor = value;
+		}
+
+		private Color activeTabMarkerColor = Color.DodgerBlue;
+		public Color ActiveTabMarkerColor
+		{
+			get => activeTabMarkerColor;
+			set => activeTabMarkerColor = value;
+		}
+
+		private Color hoverTabMarkerColor = Color.FromArgb(120, Color.DodgerBlue);
+		public Color HoverTabMarkerColor
+		{
+			get => hoverTabMarkerColor;
+			set => hoverTabMarkerColor = value;
+		}
+
+		private Color dropDownItemForeColor = Color.Black;
+		public Color DropDownItemForeColor
+		{
+			get => dropDownItemForeColor;
+			set => dropDownItemForeColor = value;
+		}
+
+		private Color textBoxForeColor = Color.Black;
+		public Color TextBoxForeColor
+		{
+			get => textBoxForeColor;
+			set => textBoxForeColor = value;
+		}
+
+		/// <summary>
+		/// Roundings are given at 96 DPI; Scale sets the values the renderers read for a device.
+		/// </summary>
+		private int basicButtonRounding = 3;
+		private int basicMenuItemRounding = 3;
+		private int basicRibbonRounding = 0;
+		public int ButtonRounding { get; private set; } = 3;
+		public int MenuItemRounding { get; private set; } = 3;
+		public int RibbonRounding { get; private set; }
+
+		public RibbonStyle()
+		{
+		}
+
+		/// <summary>A copy of another style, its colours, fonts and roundings.</summary>
+		public RibbonStyle(RibbonStyle style)
+		{
+			foreach (var field in typeof(RibbonStyle).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+				field.SetValue(this, field.GetValue(style));
+		}
+
+		/// <summary>Scales the roundings from 96 DPI to the device's resolution.</summary>
+		public void Scale(int deviceDpi, int graphicsDpi)
+		{
+			float factor = deviceDpi / 96f;
+			ButtonRounding = (int)Math.Round(basicButtonRounding * factor);
+			MenuItemRounding = (int)Math.Round(basicMenuItemRounding * factor);
+			RibbonRounding = (int)Math.Round(basicRibbonRounding * factor);
+		}
 	}
 }

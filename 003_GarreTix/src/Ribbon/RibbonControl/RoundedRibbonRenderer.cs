@@ -555,19 +555,19 @@ namespace GarreTix.Ribbon.RibbonControl
 			// Menu items read their colors and rounding from the application's shared basic style
 			// scaled for this Graphics, not from this renderer's Style, so they match other menus
 			// in the app.
-			var roundRectPath = DrawingUtils.GetRoundRectPath(bounds, ApplicationRenderer.GetScaled(g).ButtonRounding);
+			var roundRectPath = DrawingUtils.GetRoundRectPath(bounds, ApplicationRenderer.GetScaled(g).DefaultRounding);
 			g.FillPath(new SolidBrush(ApplicationRenderer.BasicStyle.HoverColor1), roundRectPath);
 		}
 
 		public override void DrawSelectedMenuItem(Graphics g, Rectangle bounds)
 		{
-			var roundRectPath = DrawingUtils.GetRoundRectPath(bounds, ApplicationRenderer.GetScaled(g).ButtonRounding);
+			var roundRectPath = DrawingUtils.GetRoundRectPath(bounds, ApplicationRenderer.GetScaled(g).DefaultRounding);
 			g.FillPath(new SolidBrush(ApplicationRenderer.BasicStyle.CheckedColor1), roundRectPath);
 		}
 
 		public override void DrawActiveItemMarker(Graphics g, Rectangle bounds)
 		{
-			var roundRectPath = DrawingUtils.GetRoundRectPath(bounds, ApplicationRenderer.GetScaled(g).ButtonRounding);
+			var roundRectPath = DrawingUtils.GetRoundRectPath(bounds, ApplicationRenderer.GetScaled(g).DefaultRounding);
 			g.FillPath(new SolidBrush(ApplicationRenderer.BasicStyle.ActiveItemMarkerColor), roundRectPath);
 		}
 

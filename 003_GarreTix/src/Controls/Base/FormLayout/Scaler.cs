@@ -68,11 +68,11 @@ namespace GarreTix.Controls.Base.FormLayout {
                     if (targetForm is Control targetControl) {
                         // If only one limit was cleared, both are still rewritten.
                         if ((targetControl.MinimumSize.IsEmpty && !this.Layout.MinimumSize.IsEmpty) || (targetControl.MaximumSize.IsEmpty && !this.Layout.MaximumSize.IsEmpty)) {
-                            targetControl.MinimumSize = Size.Round(this.Layout.MinimumSize * this.snapshotScaleFactor);
-                            targetControl.MaximumSize = Size.Round(this.Layout.MaximumSize * this.snapshotScaleFactor);
+                            targetControl.MinimumSize = Size.Round(this.Layout.MinimumSize.Scale(this.snapshotScaleFactor));
+                            targetControl.MaximumSize = Size.Round(this.Layout.MaximumSize.Scale(this.snapshotScaleFactor));
                         }
 
-                        targetControl.ClientSize = Size.Round(this.Layout.InitialClientSize * this.snapshotScaleFactor);
+                        targetControl.ClientSize = Size.Round(this.Layout.InitialClientSize.Scale(this.snapshotScaleFactor));
 
                         if (targetControl is not Form) {
                             targetControl.SetBounds(targetControl.Left, targetControl.Top, targetControl.ClientSize.Width, targetControl.ClientSize.Height);
@@ -105,7 +105,7 @@ namespace GarreTix.Controls.Base.FormLayout {
                     // Resizable forms keep their current size unless the caller asks for it to be
                     // scaled.
                     if (form.FormBorderStyle == FormBorderStyle.FixedSingle || form.FormBorderStyle == FormBorderStyle.FixedDialog || form.FormBorderStyle == FormBorderStyle.FixedToolWindow || scaleSizeForNonFixedForms) {
-                        form.ClientSize = Size.Round(this.Layout.InitialClientSize * this.snapshotScaleFactor);
+                        form.ClientSize = Size.Round(this.Layout.InitialClientSize.Scale(this.snapshotScaleFactor));
                     }
 
                     ScaleControl(form, this.Layout.Root);
@@ -121,8 +121,8 @@ namespace GarreTix.Controls.Base.FormLayout {
 
                     // The limits are set after layout so they do not clamp the client size while
                     // it is being recomputed.
-                    form.MinimumSize = Size.Round(this.Layout.MinimumSize * this.snapshotScaleFactor);
-                    form.MaximumSize = Size.Round(this.Layout.MaximumSize * this.snapshotScaleFactor);
+                    form.MinimumSize = Size.Round(this.Layout.MinimumSize.Scale(this.snapshotScaleFactor));
+                    form.MaximumSize = Size.Round(this.Layout.MaximumSize.Scale(this.snapshotScaleFactor));
                 } else if (targetForm is Control targetFormControl) {
                     var scrollableControls = ControlUtils.GetAllControls(targetFormControl.Controls)
                         .OfType<ScrollableControl>()
@@ -132,7 +132,7 @@ namespace GarreTix.Controls.Base.FormLayout {
                     scrollableControls.Keys.ToList().ForEach(x => x.AutoScroll = false);
 
                     targetFormControl.SuspendLayout();
-                    targetFormControl.ClientSize = Size.Round(this.Layout.InitialClientSize * this.snapshotScaleFactor);
+                    targetFormControl.ClientSize = Size.Round(this.Layout.InitialClientSize.Scale(this.snapshotScaleFactor));
                     ScaleControl(targetFormControl, this.Layout.Root);
 
                     targetFormControl.ResumeLayout(performLayout: false);

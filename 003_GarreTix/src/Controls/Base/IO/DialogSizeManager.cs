@@ -65,7 +65,7 @@ namespace GarreTix.Controls.Base.IO
             {
                 // A stored 500x400 at 144 DPI returns 750x600.
                 float scale = form.DeviceDpi / 96f;
-                return Size.Round(sizes[k] * scale);
+                return Size.Round(sizes[k].Scale(scale));
             }
             else
             {
@@ -84,7 +84,7 @@ namespace GarreTix.Controls.Base.IO
 
             float scale = form.DeviceDpi / 96f;
             // Converted back to 96 DPI: 750x600 at 144 DPI stores 500x400.
-            Size committedSize = Size.Round(form.ClientSize / scale);
+            Size committedSize = Size.Round(form.ClientSize.Scale(1 / scale));
 
             if (sizes.ContainsKey(k))
             {

@@ -288,7 +288,7 @@ public class MenuForm : FloatingForm
         // coordinates.
         if (!this.ClientRectangle.Contains(e.Location))
         {
-            CloseAllMenus();
+            CloseAllMenus(null);
             base.OnMouseDown(e);
             return;
         }
@@ -446,7 +446,7 @@ public class MenuForm : FloatingForm
                     this.HoverItem.ToolTipTitle.Length != 0)
                 {
                     ToolTips.ToolTipForm.ShowToolTip(this.HoverItem.ToolTipTitle, this.HoverItem.ToolTipText,
-                        default(Point?), 200, tag: this.HoverItem);
+                        default(Point?), 200, tooltipTarget: this.HoverItem);
                 }
                 else
                 {

@@ -17,4 +17,8 @@ public enum ItemType
     /// Two lines of Tool Text, with a large Tool Icon above it.
     /// </summary>
     LargeIconButton,
+    /// <summary>
+    /// A button that opens its items below it; a menu puts it on a line of its own.
+    /// </summary>
+    DropDownButton,
 }

@@ -57,7 +57,7 @@ namespace GarreTix.Ribbon.RibbonControl.ShortcutKeys
 				textRect.Inflate(2, 1);
 				// A translucent halo 8 pixels wider on each side is drawn first, then the white
 				// badge over it.
-				g.FillRectangle(new SolidBrush(Color.FromArgb(100, Color.DodgerBlue)), textRect.InflateRectangle(8));
+				g.FillRectangle(new SolidBrush(Color.FromArgb(100, Color.DodgerBlue)), DrawingUtils.InflateRectangle(textRect, 8));
 				g.FillRectangle(Brushes.White, textRect);
 				g.DrawRectangle(Pens.DodgerBlue, textRect);
 				g.DrawString(item.Keys.ToUpper(), Font, Brushes.Black, textRect, RibbonRenderer.CenterSf);

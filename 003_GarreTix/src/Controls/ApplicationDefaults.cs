@@ -1,0 +1,8 @@
+namespace GarreTix.Controls;
+
+/// <summary>What the application sets once for all its toolbars and menus.</summary>
+public static class ApplicationDefaults
+{
+    /// <summary>The renderer that new menus and toolbars draw with; null lets each use its own.</summary>
+    public static BetterToolbars.Rendering.Renderer DefaultBetterToolbarRenderer { get; set; }
+}

@@ -1,0 +1,25 @@
+namespace GarreTix.Controls.StyledPanel
+{
+    /// <summary>
+    /// A panel that takes the focus when clicked, so that it gets the keys. With ProcessAllKeys
+    /// it also gets the arrow, tab and enter keys that a container passes on otherwise.
+    /// </summary>
+    public class SelectablePanel : Panel
+    {
+        public SelectablePanel()
+        {
+            SetStyle(ControlStyles.Selectable, true);
+            TabStop = true;
+        }
+
+        public bool ProcessAllKeys { get; set; }
+
+        protected override bool IsInputKey(Keys keyData) => ProcessAllKeys || base.IsInputKey(keyData);
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            Focus();
+            base.OnMouseDown(e);
+        }
+    }
+}
