@@ -1,3 +1,4 @@
+using GarreTix.Common.Geometry;
 using System.Drawing.Drawing2D;
 using ElleRen.Core.Utils;
 
