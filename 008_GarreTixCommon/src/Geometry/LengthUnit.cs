@@ -6,7 +6,8 @@ namespace GarreTix.Common.Geometry
 {
     /// <summary>
     /// A unit of length for documents and pages. PixelsPerUnit is the count at 100 dpi; for the units
-    /// that depend on the resolution the pixel count is scaled to the dpi given.
+    /// that depend on the resolution the pixel count is scaled to the dpi given. A unit is known by
+    /// its symbol, so a copy (from cloning or synchronization) equals the static unit it came from.
     /// </summary>
     [Serializable]
     public class LengthUnit
@@ -100,6 +101,26 @@ namespace GarreTix.Common.Geometry
         public override string ToString()
         {
             return Symbol;
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is LengthUnit unit && unit.Symbol == Symbol;
+        }
+
+        public override int GetHashCode()
+        {
+            return Symbol?.GetHashCode() ?? 0;
+        }
+
+        public static bool operator ==(LengthUnit unit1, LengthUnit unit2)
+        {
+            return ReferenceEquals(unit1, unit2) || (unit1 is object && unit1.Equals(unit2));
+        }
+
+        public static bool operator !=(LengthUnit unit1, LengthUnit unit2)
+        {
+            return !(unit1 == unit2);
         }
     }
 }
