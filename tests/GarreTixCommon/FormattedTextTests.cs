@@ -63,5 +63,32 @@ namespace Tests.GarreTixCommon
             Assert.True(wide > 0);
             Assert.True(narrow > wide * 3, $"narrow {narrow}, wide {wide}");
         }
+    
+        [Fact]
+        public void TextIsDrawnWhereItIsLaidOut()
+        {
+            var text = new FormattedText("Hello world");
+            var renderer = new TextRenderer(text, 96, 96f) { DrawBounds = new RectangleF(0, 0, 300, 100) };
+            using (var bitmap = new Bitmap(300, 100))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.Clear(Color.White);
+                    renderer.Draw(g, new Rectangle(0, 0, 300, 100), false);
+                }
+
+                RectangleF textBounds = renderer.TextBounds;
+                int inked = 0, outside = 0;
+                for (int x = 0; x < 300; x++)
+                    for (int y = 0; y < 100; y++)
+                        if (bitmap.GetPixel(x, y).GetBrightness() < 0.5f)
+                        {
+                            if (textBounds.Contains(x, y)) inked++;
+                            else outside++;
+                        }
+                Assert.True(inked > 20, $"{inked} dark pixels in {textBounds}");
+                Assert.Equal(0, outside);
+            }
+        }
     }
 }
