@@ -63,7 +63,7 @@ namespace Tests.GarreTixCommon
             Assert.True(wide > 0);
             Assert.True(narrow > wide * 3, $"narrow {narrow}, wide {wide}");
         }
-    
+
         [Fact]
         public void TextIsDrawnWhereItIsLaidOut()
         {
