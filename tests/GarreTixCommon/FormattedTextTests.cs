@@ -1,9 +1,11 @@
 using System.Drawing;
+using System.Linq;
 using System.IO;
 using System.Text;
 using System.Xml;
 using System.Xml.Linq;
 using GarreTix.Common.TextRendering;
+using GarreTix.Common.TextRendering.Objects;
 using TextRenderer = GarreTix.Common.TextRendering.TextRenderer;
 using Xunit;
 
@@ -36,6 +38,24 @@ namespace Tests.GarreTixCommon
             Assert.Equal(ParagraphType.Text, copy.Paragraphs[1].Definition.ParagraphType);
             Assert.True(copy.GetParts(6, 5)[0].Style.Bold);
             Assert.False(copy.GetParts(12, 5)[0].Style?.Bold ?? false);
+        }
+
+        [Fact]
+        public void TableCellsSurviveXml()
+        {
+            var table = new TableObject(2, 2, new SizeF(100, 40));
+            table.GetCell(1, 0).Text = new FormattedText("B1");
+            var text = new FormattedText("Before");
+            text.AppendObject(table);
+
+            FormattedText copy = RoundTrip(text);
+
+            var loaded = (TableObject)copy.Paragraphs[0].Parts.First(x => x.InlineObject != null).InlineObject;
+            Assert.Equal(2, loaded.ColumnCount);
+            Assert.Equal(2, loaded.RowCount);
+            Assert.Equal("B1", loaded.GetCell(1, 0).Text.Text);
+            Assert.Same(loaded.GetCell(1, 0), loaded.GetCell(1, 0).Text.Owner);
+            Assert.Null(loaded.GetCell(0, 1).Text);
         }
 
         [Fact]
