@@ -1,7 +1,8 @@
 namespace GarreTix.Common.Commands
 {
     /// <summary>
-    /// Marks a command that works on an editor's own content rather than on the project.
+    /// Marks a command that changes something outside the project (a text being edited, say), so it
+    /// is run through a local editor rather than the project's command stack.
     /// </summary>
     public interface INonProjectCommand
     {
