@@ -10,6 +10,9 @@ namespace GarreTix
     {
         public static int Scale(this int value, Control context) => ApplicationRenderer.Scale(value, context);
 
+        /// <summary>The ribbon scales by its own ScaleFactor, as its Scaled sizes do.</summary>
+        public static int Scale(this int value, Ribbon.RibbonControl.RibbonBar ribbon) => (int)(value * ribbon.ScaleFactor);
+
         public static int Scale(this int value, float zoom) => ApplicationRenderer.Scale(value, zoom);
 
         public static float GetScaleFactor(this Graphics g) => g.DpiX / 96f;

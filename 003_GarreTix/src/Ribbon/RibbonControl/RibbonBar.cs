@@ -153,10 +153,8 @@ public class RibbonBar : UserControl
                 return;
             activeTab = value;
             if (activeTab != null)
-            {
                 activeTab.Owner = Body;
-                activeTab.CalculateLayout(CreateGraphics(), CreatePaintContext(false));
-            }
+            LayoutActiveTab();
             Header.NotifyActiveTabChanged();
             Header.Invalidate();
             Body.Invalidate();
@@ -228,7 +226,7 @@ public class RibbonBar : UserControl
         foreach (var headerItem in Content.TabHeaders)
             if (headerItem is not RibbonTabHeader)
                 headerItem.Owner = Header;
-        activeTab?.CalculateLayout(CreateGraphics(), CreatePaintContext(false));
+        LayoutActiveTab();
         Body.Invalidate();
     }
 
@@ -237,14 +235,21 @@ public class RibbonBar : UserControl
         NotifyLayoutChange();
     }
 
+    /// <summary>Lays the active tab's groups out in the body as it is now.</summary>
+    private void LayoutActiveTab()
+    {
+        if (activeTab == null || Body == null)
+            return;
+        activeTab.BodyBounds = new Rectangle(Point.Empty, Body.ClientSize);
+        using var g = CreateGraphics();
+        activeTab.CalculateLayout(g, CreatePaintContext(false));
+    }
+
     protected override void OnResize(EventArgs e)
     {
         base.OnResize(e);
-        if (activeTab != null && Body.Width > 0)
-        {
-            activeTab.BodyBounds = Body.ClientRectangle;
-            activeTab.CalculateLayout(CreateGraphics(), CreatePaintContext(false));
-        }
+        PerformLayout();
+        LayoutActiveTab();
         Header?.UpdateLayout();
     }
     #endregion
