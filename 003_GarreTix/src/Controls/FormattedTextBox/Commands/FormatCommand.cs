@@ -1,6 +1,7 @@
 using System;
 using GarreTix.Common.Commands;
 using GarreTix.Common.TextRendering;
+using TextRenderer = GarreTix.Common.TextRendering.TextRenderer;
 
 namespace GarreTix.Controls.FormattedTextBox.Commands
 {

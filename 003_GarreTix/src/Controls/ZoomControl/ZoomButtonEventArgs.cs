@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace ElleRen.Controls.ZoomControl
+namespace GarreTix.Controls.ZoomControl
 {
     /// <summary>
     /// A Zoom handler sets Cancel when nothing changed, and the button then stops repeating.

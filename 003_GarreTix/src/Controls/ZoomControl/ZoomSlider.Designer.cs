@@ -1,17 +1,16 @@
-using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.ComponentModel;
 using System.Windows.Forms;
+using System.ComponentModel;
 
-namespace ElleRen.Controls.ZoomControl
+namespace GarreTix.Controls.ZoomControl
 {
-    partial class ZoomButton
+    partial class ZoomSlider
     {
         /// <summary> 
         /// Required designer variable.
         /// </summary>
-        private IContainer components = null;
+        private System.ComponentModel.IContainer components = null;
 
         /// <summary> 
         /// Clean up any resources being used.
@@ -34,27 +33,20 @@ namespace ElleRen.Controls.ZoomControl
         /// </summary>
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
-            this.zoomTimer = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
-            // zoomTimer
+            // ZoomSlider
             // 
-            this.zoomTimer.Tick += new System.EventHandler(this.zoomTimer_Tick);
-            // 
-            // ZoomButton
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.DoubleBuffered = true;
-            this.Name = "ZoomButton";
-            this.Size = new System.Drawing.Size(25, 25);
+            this.Name = "ZoomControl";
+            this.Size = new System.Drawing.Size(261, 33);
             this.ResumeLayout(false);
 
         }
 
         #endregion
 
-        private System.Windows.Forms.Timer zoomTimer;
+
     }
 }

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-namespace ElleRen.Controls.ZoomControl
+namespace GarreTix.Controls.ZoomControl
 {
     /// <summary>
     /// ZoomSlider is a control that provides a slider for changing the zoom level.

@@ -3,10 +3,9 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ElleRen.Core.Utils;
-using ElleRen.Core.DiagramRendering;
+using GarreTix.Common.Drawing;
 
-namespace ElleRen.Controls.ZoomControl
+namespace GarreTix.Controls.ZoomControl
 {
     /// <summary>
     /// ZoomButton is a control that provides a button for zooming in/out.
@@ -160,7 +159,7 @@ namespace ElleRen.Controls.ZoomControl
 
             if (type == ZoomButtonType.ZoomIn)
             {
-                PointF[] plusPoints = Shapes.GetPlusPoints(bounds);
+                PointF[] plusPoints = ShapeLibrary.GetPlusPoints(bounds);
                 g.FillPolygon(brush, plusPoints);
             }
             else if (type == ZoomButtonType.ZoomOut)

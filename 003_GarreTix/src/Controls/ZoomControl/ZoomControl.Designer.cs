@@ -5,7 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-namespace ElleRen.Controls.ZoomControl
+namespace GarreTix.Controls.ZoomControl
 {
     partial class ZoomControl
     {
@@ -37,9 +37,9 @@ namespace ElleRen.Controls.ZoomControl
         {
             this.zoomComboPanel = new System.Windows.Forms.Panel();
             this.zoomComboBox = new System.Windows.Forms.ComboBox();
-            this.zoomOutButton = new ElleRen.Controls.ZoomControl.ZoomButton();
-            this.zoomSlider = new ElleRen.Controls.ZoomControl.ZoomSlider();
-            this.zoomInButton = new ElleRen.Controls.ZoomControl.ZoomButton();
+            this.zoomOutButton = new GarreTix.Controls.ZoomControl.ZoomButton();
+            this.zoomSlider = new GarreTix.Controls.ZoomControl.ZoomSlider();
+            this.zoomInButton = new GarreTix.Controls.ZoomControl.ZoomButton();
             this.zoomComboPanel.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -85,8 +85,8 @@ namespace ElleRen.Controls.ZoomControl
             this.zoomOutButton.Name = "zoomOutButton";
             this.zoomOutButton.Size = new System.Drawing.Size(22, 22);
             this.zoomOutButton.TabIndex = 6;
-            this.zoomOutButton.Type = ElleRen.Controls.ZoomControl.ZoomButtonType.ZoomOut;
-            this.zoomOutButton.Zoom += new ElleRen.Controls.ZoomControl.ZoomButtonClickedEventHandler(this.zoomOutButton_Zoom);
+            this.zoomOutButton.Type = GarreTix.Controls.ZoomControl.ZoomButtonType.ZoomOut;
+            this.zoomOutButton.Zoom += new GarreTix.Controls.ZoomControl.ZoomButtonClickedEventHandler(this.zoomOutButton_Zoom);
             // 
             // zoomSlider
             // 
@@ -99,7 +99,7 @@ namespace ElleRen.Controls.ZoomControl
             this.zoomSlider.TabIndex = 3;
             this.zoomSlider.TabStop = false;
             this.zoomSlider.Zoom = 1F;
-            this.zoomSlider.Zoomed += new ElleRen.Controls.ZoomControl.ZoomedEventHandler(this.zoomSlider_Zoomed);
+            this.zoomSlider.Zoomed += new GarreTix.Controls.ZoomControl.ZoomedEventHandler(this.zoomSlider_Zoomed);
             // 
             // zoomInButton
             // 
@@ -108,8 +108,8 @@ namespace ElleRen.Controls.ZoomControl
             this.zoomInButton.Name = "zoomInButton";
             this.zoomInButton.Size = new System.Drawing.Size(22, 22);
             this.zoomInButton.TabIndex = 5;
-            this.zoomInButton.Type = ElleRen.Controls.ZoomControl.ZoomButtonType.ZoomIn;
-            this.zoomInButton.Zoom += new ElleRen.Controls.ZoomControl.ZoomButtonClickedEventHandler(this.zoomInButton_Zoom);
+            this.zoomInButton.Type = GarreTix.Controls.ZoomControl.ZoomButtonType.ZoomIn;
+            this.zoomInButton.Zoom += new GarreTix.Controls.ZoomControl.ZoomButtonClickedEventHandler(this.zoomInButton_Zoom);
             // 
             // ZoomControl
             // 

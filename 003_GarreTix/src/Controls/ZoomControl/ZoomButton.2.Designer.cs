@@ -1,16 +1,17 @@
+using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Windows.Forms;
 using System.ComponentModel;
+using System.Windows.Forms;
 
-namespace ElleRen.Controls.ZoomControl
+namespace GarreTix.Controls.ZoomControl
 {
-    partial class ZoomSlider
+    partial class ZoomButton
     {
         /// <summary> 
         /// Required designer variable.
         /// </summary>
-        private System.ComponentModel.IContainer components = null;
+        private IContainer components = null;
 
         /// <summary> 
         /// Clean up any resources being used.
@@ -33,20 +34,27 @@ namespace ElleRen.Controls.ZoomControl
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
+            this.zoomTimer = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
-            // ZoomSlider
+            // zoomTimer
             // 
+            this.zoomTimer.Tick += new System.EventHandler(this.zoomTimer_Tick);
+            // 
+            // ZoomButton
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.DoubleBuffered = true;
-            this.Name = "ZoomControl";
-            this.Size = new System.Drawing.Size(261, 33);
+            this.Name = "ZoomButton";
+            this.Size = new System.Drawing.Size(25, 25);
             this.ResumeLayout(false);
 
         }
 
         #endregion
 
-
+        private System.Windows.Forms.Timer zoomTimer;
     }
 }

@@ -2,15 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
-namespace ElleRen.Controls.ZoomControl
+namespace GarreTix.Controls.ZoomControl
 {
-    #region ZoomControlEventHandler
-    /// <summary>
-	/// Zoom event handler
-	/// </summary>
-	public delegate void ZoomedEventHandler(object sender, EventArgs e);
-    #endregion
-
     public partial class ZoomControl : UserControl
     {
         #region Constructor     
