@@ -130,7 +130,7 @@ public class TextAreaField : Field
 			HighlightText(highlightText, g, Caption, Owner.Font, LabelBounds, new StringFormat { LineAlignment = StringAlignment.Center });
 		g.DrawString(Caption, Owner.Font, new SolidBrush(Owner.ForeColor), LabelBounds);
 		// The text is inset 4 on each side and anchored to the top, so it wraps inside the border.
-		g.DrawString(this.value, Owner.Font, new SolidBrush(ApplicationRenderer.BasicStyle.ListForeColor), ValueEditorBounds.InflateRectangle(-4), new StringFormat { LineAlignment = StringAlignment.Near });
+		g.DrawString(this.value, Owner.Font, new SolidBrush(ApplicationRenderer.BasicStyle.ListForeColor), DrawingUtils.InflateRectangle(ValueEditorBounds, -4), new StringFormat { LineAlignment = StringAlignment.Near });
 	}
 
 	/// <summary>
