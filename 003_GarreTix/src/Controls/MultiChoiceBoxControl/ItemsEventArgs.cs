@@ -12,4 +12,9 @@ public class ItemsEventArgs : EventArgs
     /// </summary>
     public ItemsEventArgs(IEnumerable<MultiChoiceOption> items)
         => Items = new List<MultiChoiceOption>(items);
+
+    public ItemsEventArgs(MultiChoiceOption item)
+        : this(new[] { item })
+    {
+    }
 }

@@ -127,7 +127,7 @@ namespace GarreTix.Controls.MultiChoiceBoxControl
             // longer, so a 75-character text shows 60 characters plus "...". This line reads the
             // parameter rather than the null-guarded field, so a null text reaches Truncate as
             // null.
-            this.previewText = text.Truncate(60) + (this.text.Length > 60 ? "..." : "");
+            this.previewText = StringUtils.Truncate(text, 60) + (this.text.Length > 60 ? "..." : "");
             this.description = description;
             this.image = image;
             this.tag = tag;
@@ -230,7 +230,7 @@ namespace GarreTix.Controls.MultiChoiceBoxControl
                 Pen p = new Pen(Color.Black, 1) { DashStyle = DashStyle.Custom, DashPattern = [3, 3] };
                 // The dashed focus outline is drawn 4 pixels inside the tile so it stays clear of
                 // the selection border.
-                DrawingUtils.DrawRoundRectangle(g, p, Bounds.InflateRectangle(-4), radius);
+                DrawingUtils.DrawRoundRectangle(g, p, DrawingUtils.InflateRectangle(Bounds, -4), radius);
             }
 
             Rectangle b = contentBounds.DeflateRectangle(owner.ItemPadding);
