@@ -17,6 +17,10 @@ namespace GarreTix
 
         public static float GetScaleFactor(this Graphics g) => g.DpiX / 96f;
 
+        public static float GetScaleFactor(this Control control) => ApplicationRenderer.GetScaleFactor(control);
+
+        public static int GetDpi(this Control control) => control.DeviceDpi;
+
         public static SizeF Scale(this Size size, float factor) => new(size.Width * factor, size.Height * factor);
     }
 }

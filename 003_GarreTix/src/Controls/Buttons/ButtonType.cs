@@ -9,5 +9,9 @@ public enum ButtonType
     /// Flat is the first member, so a field left unset defaults to it.
     /// </summary>
     Flat,
-    Classic
+    Classic,
+    /// <summary>
+    /// Drawn by the better toolbars' renderer, as a toolbar button.
+    /// </summary>
+    BetterToolbar
 }

@@ -193,9 +193,9 @@ namespace GarreTix.Controls.Buttons
                 g.InterpolationMode = InterpolationMode.HighQualityBicubic;
 
                 // A pressed button is inset by 6 instead of 2, so the image shrinks while held.
-                Rectangle imageBounds = this.isClickedOver ? this.ClientRectangle.InflateRectangle(-6) : this.ClientRectangle.InflateRectangle(-2);
+                Rectangle imageBounds = this.isClickedOver ? DrawingUtils.InflateRectangle(this.ClientRectangle, -6) : DrawingUtils.InflateRectangle(this.ClientRectangle, -2);
                 // The image size is fitted into the inset bounds and centred.
-                imageBounds = image.GetSize().GetBoundsWithinBounds(imageBounds, true, ContentAlignment.MiddleCenter);
+                imageBounds = DrawingUtils.GetBoundsWithinBounds(image.GetSize(), imageBounds, true, ContentAlignment.MiddleCenter);
 
                 // The bitmap is rebuilt only when DeviceDpi changes or the cache was cleared. A
                 // new size alone reuses the existing bitmap.
@@ -209,11 +209,11 @@ namespace GarreTix.Controls.Buttons
                 if (this.isHover)
                 {
                     // The same bitmap is used for both states. Only the opacity differs.
-                    g.DrawAlphaImage(renderedImage, imageBounds, this.hoverOpacity);
+                    DrawingUtils.DrawAlphaImage(g, renderedImage, imageBounds, this.hoverOpacity);
                 }
                 else
                 {
-                    g.DrawAlphaImage(renderedImage, imageBounds, this.normalOpacity);
+                    DrawingUtils.DrawAlphaImage(g, renderedImage, imageBounds, this.normalOpacity);
                 }
             }
         }

@@ -55,8 +55,8 @@ internal sealed class ScreenColorPickerOverlay : Form
         }
 
         // Clamping keeps GetPixel in range when the cursor reports a point at or past the edge.
-        int x = Math.Clamp(_cursorPos.X, 0, _screenBitmap.Width - 1);
-        int y = Math.Clamp(_cursorPos.Y, 0, _screenBitmap.Height - 1);
+        int x = Math.Max(0, Math.Min(_screenBitmap.Width - 1, _cursorPos.X));
+        int y = Math.Max(0, Math.Min(_screenBitmap.Height - 1, _cursorPos.Y));
         PickedColor = _screenBitmap.GetPixel(x, y);
     }
 
@@ -145,8 +145,8 @@ internal sealed class ScreenColorPickerOverlay : Form
             for (int col = -halfGrid; col <= halfGrid; col++)
             {
                 // Neighbours past the screen edge repeat the edge pixel instead of throwing.
-                int srcX = Math.Clamp(_cursorPos.X + col, 0, _screenBitmap!.Width - 1);
-                int srcY = Math.Clamp(_cursorPos.Y + row, 0, _screenBitmap.Height - 1);
+                int srcX = Math.Max(0, Math.Min(_screenBitmap!.Width - 1, _cursorPos.X + col));
+                int srcY = Math.Max(0, Math.Min(_screenBitmap.Height - 1, _cursorPos.Y + row));
                 Color c = _screenBitmap.GetPixel(srcX, srcY);
                 Rectangle cell = new Rectangle(
                     magnifierX + (col + halfGrid) * cellSize,

@@ -41,10 +41,10 @@ namespace GarreTix.Controls.VerticalMenu
             get => hoverItem; set
             {
                 if (hoverItem is not null)
-                    Invalidate(hoverItem.Bounds.InflateRectangle(2));
+                    Invalidate(DrawingUtils.InflateRectangle(hoverItem.Bounds, 2));
                 hoverItem = value;
                 if (hoverItem is not null)
-                    Invalidate(hoverItem.Bounds.InflateRectangle(2));
+                    Invalidate(DrawingUtils.InflateRectangle(hoverItem.Bounds, 2));
             }
         }
 
@@ -56,13 +56,13 @@ namespace GarreTix.Controls.VerticalMenu
             get => selectedItem; set
             {
                 if (selectedItem is not null)
-                    Invalidate(selectedItem.Bounds.InflateRectangle(2));
+                    Invalidate(DrawingUtils.InflateRectangle(selectedItem.Bounds, 2));
                 selectedItem = value;
                 // Raised on every assignment, including setting the same item again, and before
                 // the new item is repainted.
                 OnSelectedItemChanged(new MenuItemEventArgs(selectedItem));
                 if (selectedItem is not null)
-                    Invalidate(selectedItem.Bounds.InflateRectangle(2));
+                    Invalidate(DrawingUtils.InflateRectangle(selectedItem.Bounds, 2));
             }
         }
 
@@ -319,7 +319,7 @@ namespace GarreTix.Controls.VerticalMenu
 
         public void ProcessMouseWheel(MouseEventArgs e)
         {
-            this.DoSystemMouseWheelScroll(e);
+            GarreTix.Common.Gui.Utils.ControlUtils.DoSystemMouseWheelScroll((IScrollBar)this, e);
         }
 
         protected override void OnMouseEnter(EventArgs e)
