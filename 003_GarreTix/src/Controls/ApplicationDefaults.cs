@@ -5,4 +5,7 @@ public static class ApplicationDefaults
 {
     /// <summary>The renderer that new menus and toolbars draw with; null lets each use its own.</summary>
     public static BetterToolbars.Rendering.Renderer DefaultBetterToolbarRenderer { get; set; }
+
+    /// <summary>The renderer of the tool strips and context menus; null keeps the system's.</summary>
+    public static ToolStripRenderer DefaultToolStripRenderer { get; set; }
 }

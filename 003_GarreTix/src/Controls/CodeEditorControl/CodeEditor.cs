@@ -1,5 +1,6 @@
-using ElleRen.Core;
-using ElleRen.Properties;
+using ElleRen.Svg;
+using GarreTix.Common.Gui.Rendering;
+using ElleRen.Resources.Properties;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -11,7 +12,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
-namespace ElleRen.Controls.CodeEditorControl
+namespace GarreTix.Controls.CodeEditorControl
 {
     public class CodeEditor : UserControl, Localization.ILocalizable, Common.Gui.Scrollable.IGlobalScrollable
     {
@@ -338,7 +339,7 @@ namespace ElleRen.Controls.CodeEditorControl
                 if (value != GetText())
                 {
                     BindText(value);
-                    this.commands = new Core.Projecting.CommandStack();
+                    this.commands = new Common.Commands.CommandStack();
                     OnTextChanged(EventArgs.Empty);
 
                     verticalScrollBar.Value = 0;
@@ -354,7 +355,7 @@ namespace ElleRen.Controls.CodeEditorControl
         }
 
         private int textColumns = 0;
-        private Core.Projecting.CommandStack commands = new Core.Projecting.CommandStack();
+        private Common.Commands.CommandStack commands = new Common.Commands.CommandStack();
 
         public bool WasChanged
         {
@@ -409,7 +410,7 @@ namespace ElleRen.Controls.CodeEditorControl
 
         private void Initialize()
         {
-            contextMenuStrip.Renderer = ApplicationInfo.DefaultToolStripRenderer;
+            contextMenuStrip.Renderer = ApplicationDefaults.DefaultToolStripRenderer ?? contextMenuStrip.Renderer;
             SetCharacterSize();
             BindText("");
             UpdateFirstAndLastLine();
@@ -869,22 +870,22 @@ namespace ElleRen.Controls.CodeEditorControl
             Brush brush;
             if (this.Focused)
             {
-                brush = new SolidBrush(ApplicationRenderer.TextHighlightColor);
+                brush = new SolidBrush(ApplicationRenderer.BasicStyle.TextHighlightColor);
             }
             else
             {
-                brush = new SolidBrush(ApplicationRenderer.InactiveTextHighlightColor);
+                brush = new SolidBrush(ApplicationRenderer.BasicStyle.InactiveTextHighlightColor);
             }
 
             Pen borderPen;
 
             if (this.Focused)
             {
-                borderPen = new Pen(ApplicationRenderer.TextHighlightBorderColor, 1);
+                borderPen = new Pen(ApplicationRenderer.BasicStyle.TextHighlightBorderColor, 1);
             }
             else
             {
-                borderPen = new Pen(ApplicationRenderer.InactiveTextHighlightBorderColor, 1);
+                borderPen = new Pen(ApplicationRenderer.BasicStyle.InactiveTextHighlightBorderColor, 1);
             }
 
             for (int l = firstHighlightedRow; l <= lastHighlightedRow; l++)
@@ -1530,7 +1531,7 @@ namespace ElleRen.Controls.CodeEditorControl
             // away from where the last insert ended, or when a selection exists.
             if (IsEmptySelection() && commands.UndoStack.Count > 0)
             {
-                Core.Commands.Command lastCommand = commands.UndoStack.First.Value;
+                Common.Commands.Command lastCommand = commands.UndoStack.First.Value;
 
                 if (lastCommand is Commands.InsertTextCommand)
                 {
@@ -1543,7 +1544,9 @@ namespace ElleRen.Controls.CodeEditorControl
                         insertTextCommand.TextToInsert += ch;
                         // The command's end marker must follow the cursor, or the next keystroke
                         // would fail the adjacency test and start a new command.
-                        insertTextCommand.InsertedTextEnd.Column++;
+                        var insertedTextEnd = insertTextCommand.InsertedTextEnd;
+                        insertedTextEnd.Column++;
+                        insertTextCommand.InsertedTextEnd = insertedTextEnd;
                         preventCreatingNewCommand = true;
                         // The character is inserted directly rather than through Execute, so the
                         // change flag has to be set by hand.
@@ -2230,7 +2233,7 @@ namespace ElleRen.Controls.CodeEditorControl
             // 
             // undoToolStripMenuItem
             // 
-            this.undoToolStripMenuItem.Image = global::ElleRen.Properties.Resources.Undo;
+            this.undoToolStripMenuItem.Image = global::ElleRen.Resources.Properties.Resources.Undo;
             this.undoToolStripMenuItem.Name = "undoToolStripMenuItem";
             this.undoToolStripMenuItem.Size = new System.Drawing.Size(188, 22);
             this.undoToolStripMenuItem.Text = "##Undo";
@@ -2238,7 +2241,7 @@ namespace ElleRen.Controls.CodeEditorControl
             // 
             // redoToolStripMenuItem
             // 
-            this.redoToolStripMenuItem.Image = global::ElleRen.Properties.Resources.Redo;
+            this.redoToolStripMenuItem.Image = SvgIcon.FromBytes(global::ElleRen.Resources.Properties.Resources.Redo1).GetBitmap(new Size(16, 16), 96);
             this.redoToolStripMenuItem.Name = "redoToolStripMenuItem";
             this.redoToolStripMenuItem.Size = new System.Drawing.Size(188, 22);
             this.redoToolStripMenuItem.Text = "##Redo";
@@ -2251,7 +2254,7 @@ namespace ElleRen.Controls.CodeEditorControl
             // 
             // cutToolStripMenuItem
             // 
-            this.cutToolStripMenuItem.Image = global::ElleRen.Properties.Resources.Cut;
+            this.cutToolStripMenuItem.Image = SvgIcon.FromBytes(global::ElleRen.Resources.Properties.Resources.Cut1).GetBitmap(new Size(16, 16), 96);
             this.cutToolStripMenuItem.Name = "cutToolStripMenuItem";
             this.cutToolStripMenuItem.Size = new System.Drawing.Size(188, 22);
             this.cutToolStripMenuItem.Text = "##Cut";
@@ -2259,7 +2262,7 @@ namespace ElleRen.Controls.CodeEditorControl
             // 
             // copyToolStripMenuItem
             // 
-            this.copyToolStripMenuItem.Image = global::ElleRen.Properties.Resources.Copy;
+            this.copyToolStripMenuItem.Image = SvgIcon.FromBytes(global::ElleRen.Resources.Properties.Resources.Copy1).GetBitmap(new Size(16, 16), 96);
             this.copyToolStripMenuItem.Name = "copyToolStripMenuItem";
             this.copyToolStripMenuItem.Size = new System.Drawing.Size(188, 22);
             this.copyToolStripMenuItem.Text = "##Copy";
@@ -2267,7 +2270,7 @@ namespace ElleRen.Controls.CodeEditorControl
             // 
             // pasteToolStripMenuItem
             // 
-            this.pasteToolStripMenuItem.Image = global::ElleRen.Properties.Resources.Paste;
+            this.pasteToolStripMenuItem.Image = SvgIcon.FromBytes(global::ElleRen.Resources.Properties.Resources.Paste1).GetBitmap(new Size(16, 16), 96);
             this.pasteToolStripMenuItem.Name = "pasteToolStripMenuItem";
             this.pasteToolStripMenuItem.Size = new System.Drawing.Size(188, 22);
             this.pasteToolStripMenuItem.Text = "##Paste";
