@@ -1,8 +1,11 @@
 using System.Drawing;
+using System.IO;
+using System.IO.Compression;
 using DocumentLibrary.Document;
 using DocumentLibrary.Document.Values;
 using DocumentLibrary.Html;
 using DocumentLibrary.Rtf;
+using Sim.DocumentLibrary.Odt;
 using Xunit;
 
 namespace Tests.Graphics
@@ -25,8 +28,9 @@ namespace Tests.Graphics
             table.Columns.Add(new CmValue(5));
             var row = new TableRow();
             table.AddRow(row);
-            row.Cells[0].Paragraphs.Add(new Paragraph("A1"));
-            row.Cells[1].Paragraphs.Add(new Paragraph("B1"));
+            DefinedFont plain = document.GetFont(new Font("Arial", 10));
+            row.Cells[0].Paragraphs.Add(new Paragraph(new ParagraphText("A1", plain, document.GetColor(Color.Black))));
+            row.Cells[1].Paragraphs.Add(new Paragraph(new ParagraphText("B1", plain, document.GetColor(Color.Black))));
             var withTable = new Paragraph();
             withTable.Elements.Add(table);
             page.AddParagraph(withTable);
@@ -63,6 +67,23 @@ namespace Tests.Graphics
             Assert.Contains("\\red255\\green0\\blue0", rtf);
             Assert.Contains("\\cf1\\f0\\b\\strike\\fs24 Hello\\b0\\strike0", rtf);
             Assert.Matches(@"A1.*\\cell.*B1.*\\cell.*\\row", rtf);
+        }
+    
+        [Fact]
+        public void OdtPackageHoldsStyledTextAndTheTableAfterIt()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            new OdtWriter(Sample()).Save(file);
+
+            using (ZipArchive zip = ZipFile.OpenRead(file + ".odt"))
+            {
+                Assert.Equal("mimetype", zip.Entries[0].FullName);
+                string content = new StreamReader(zip.GetEntry("content.xml").Open()).ReadToEnd();
+                Assert.Matches("<style:style style:name=\"Style1\" style:family=\"text\"><style:text-properties fo:font-weight=\"bold\" fo:font-family=\"[^\"]+\" fo:font-size=\"12pt\" fo:color=\"#FF0000\"", content);
+                Assert.Contains("<text:p><text:span text:style-name=\"Style1\">Hello</text:span></text:p>", content);
+                Assert.Matches("<text:p /><table:table .*<table:table-column .*<table:table-column .*A1.*B1.*</table:table><text:p />", content);
+            }
+            File.Delete(file + ".odt");
         }
     }
 }

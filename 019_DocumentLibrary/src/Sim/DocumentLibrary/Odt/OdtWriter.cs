@@ -190,7 +190,7 @@ namespace Sim.DocumentLibrary.Odt
             // The invariant culture keeps a dot as the decimal separator whatever the system
             // locale.
             style.TextProperties.FontSize = font.Font.Size.ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
-            style.TextProperties.FontColor = DrawingUtils.GetColorHexStringWithoutAlpha(color.Color);
+            style.TextProperties.FontColor = DrawingUtils.GetColorHexValue2(color.Color);
             odfDocument.Styles.Add(style);
             return style;
         }
