@@ -8,7 +8,7 @@ using DocumentLibrary.Rtf;
 using Sim.DocumentLibrary.Odt;
 using Xunit;
 
-namespace Tests.Graphics
+namespace Tests.GraphicsTests
 {
     /// <summary>
     /// One document, a bold red heading line and a two-cell table, written by each writer.

@@ -3,7 +3,7 @@ using System.Text;
 using ElleRen.Svg;
 using Xunit;
 
-namespace Tests.Graphics
+namespace Tests.GraphicsTests
 {
     /// <summary>
     /// SVG icons rendered to bitmaps the way the program draws them.
