@@ -18,6 +18,9 @@ namespace RenneTo.Svg
     {
         public static readonly XNamespace svgNamespace = "http://www.w3.org/2000/svg";
 
+        /// <summary>
+        /// The svg element as XML text, without a declaration, so it can be written inside other XML.
+        /// </summary>
         public string Data { get; private set; }
         public float Width { get; set; }
         public float Height { get; set; }
@@ -41,10 +44,7 @@ namespace RenneTo.Svg
         {
             using (var reader = new StreamReader(new MemoryStream(data), Encoding.UTF8, true))
             {
-                string text = reader.ReadToEnd();
-                SvgFile file = Load(XDocument.Parse(text).Root);
-                file.Data = text;
-                return file;
+                return Load(XDocument.Parse(reader.ReadToEnd()).Root);
             }
         }
 
