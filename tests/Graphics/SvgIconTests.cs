@@ -54,5 +54,15 @@ namespace Tests.GraphicsTests
             Assert.Equal(0, bitmap.GetPixel(20, 5).A);
             Assert.Equal(255, bitmap.GetPixel(20, 20).A);
         }
+    
+        [Fact]
+        public void ProgramResourcesLoadAsIconsAndPictures()
+        {
+            AnyImage icon = SvgIcon.FromBytes(ElleRen.Resources.Properties.Resources.Accept1);
+
+            Assert.Equal(new Size(16, 16), icon.GetSize());
+            Assert.NotNull(icon.GetBitmap(new Size(16, 16), 96));
+            Assert.Equal(new Size(16, 16), ElleRen.Resources.Properties.Resources.Minus.Size);
+        }
     }
 }
