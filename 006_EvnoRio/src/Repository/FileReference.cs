@@ -114,17 +114,17 @@ public class FileReference : IFolderItem, IRepositoryItem, IUploadableItem, IFil
             Id = xElem.Attribute("id").GetValue(),
             Name = xElem.Attribute("n").GetValue(),
             Description = xElem.Attribute("desc").GetValue(),
-            CreationDate = xElem.Attribute("cd").GetValue().ParseDateTimeInvariant(DateTime.MinValue),
-            ChangeDate = xElem.Attribute("md").GetValue().ParseDateTimeInvariant(DateTime.MinValue),
+            CreationDate = Parsers.ParseDateTimeInvariant(xElem.Attribute("cd").GetValue(), DateTime.MinValue),
+            ChangeDate = Parsers.ParseDateTimeInvariant(xElem.Attribute("md").GetValue(), DateTime.MinValue),
             CreationUserId = xElem.Attribute("cu").GetValue(),
             ChangeUserId = xElem.Attribute("mu").GetValue(),
-            IsDeleted = xElem.Attribute("d").GetBooleanValue(false),
-            UploadingStartDate = xElem.Attribute("u").GetValue().ParseDateTimeInvariant(),
+            IsDeleted = XmlUtils.GetBooleanValue(xElem.Attribute("d"), false),
+            UploadingStartDate = Parsers.ParseDateTimeInvariant(xElem.Attribute("u").GetValue()),
             UploadingSession = xElem.Attribute("us").GetValue(),
-            Length = xElem.Attribute("l").GetValue().ParseIntInvariant(0),
+            Length = Parsers.ParseIntInvariant(xElem.Attribute("l").GetValue(), 0),
         };
         // When no version is read, Guid.Empty is used.
-        r.Version = xElem.Attribute("v").GetGuidValue() ?? Guid.Empty;
+        r.Version = XmlUtils.GetGuidValue(xElem.Attribute("v")) ?? Guid.Empty;
 
         r.Rights.Clear();
         r.Rights.AddRange(UserRight.LoadRights(repository, xElem.Element("urs")));

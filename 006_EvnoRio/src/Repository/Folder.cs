@@ -193,7 +193,7 @@ public class Folder : IFolderItem
         folder.ChangeDate = Parsers.ParseDateTimeInvariant(xFolder.Attribute("md").GetValue(), DateTime.MinValue);
         folder.CreationUserId = xFolder.Attribute("cu").GetValue();
         folder.ChangeUserId = xFolder.Attribute("mu").GetValue();
-        folder.IsDeleted = xFolder.Attribute("d").GetBooleanValue(false);
+        folder.IsDeleted = XmlUtils.GetBooleanValue(xFolder.Attribute("d"), false);
 
         // Elements with other names are skipped here. The "urs" rights element is read separately
         // below.

@@ -45,10 +45,10 @@ namespace EvnoRio.Service.FloatingLicenses
 
             var clientId = xElement.Attribute("client-id").GetValue();
             var edition = xElement.Attribute("edition").GetValue();
-            var acquiredDate = xElement.Attribute("acquired").GetDateValue(new DateTime());
+            var acquiredDate = XmlUtils.GetDateValue(xElement.Attribute("acquired"), new DateTime());
             var version = xElement.Attribute("version").GetValue();
             var key = xElement.Attribute("key").GetValue();
-            var counter = xElement.Attribute("counter").GetIntValue(0);
+            var counter = XmlUtils.GetIntValue(xElement.Attribute("counter"), 0);
 
             var usedFloatingLicense = new UsedFloatingLicense()
             {
