@@ -1,0 +1,2 @@
+// Namespaces that the views' files name in their usings and whose classes they don't use.
+namespace ElleRen.Core.DataII { }
