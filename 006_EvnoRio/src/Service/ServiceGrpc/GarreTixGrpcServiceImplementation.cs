@@ -938,7 +938,7 @@ namespace EvnoRio.Service.ServiceGRpc
             return
                 Task.FromResult(new SetPasswordResponse()
                 {
-                    ResponseData = GarreTixService.Instance.SetPassword(request.Password, request.OldPassword, request.Password, context)
+                    ResponseData = GarreTixService.Instance.SetPassword(request.UserId, request.OldPassword, request.Password, context)
                 });
         }
 
