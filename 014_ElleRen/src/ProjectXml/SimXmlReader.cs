@@ -1,0 +1,70 @@
+using System.Drawing;
+using System.Globalization;
+using System.Xml.Linq;
+
+namespace ElleRen.ProjectXml
+{
+    /// <summary>
+    /// Reads project files that SimXmlWriter writes. These are the helpers for the attribute values
+    /// ("true"/"false", "x,y", "width,height" in the invariant culture).
+    /// </summary>
+    public partial class SimXmlReader
+    {
+        public static readonly IFormatProvider invariantNumberFormat = CultureInfo.InvariantCulture.NumberFormat;
+
+        /// <summary>
+        /// The attribute's value; null when there is no such attribute.
+        /// </summary>
+        public static string GetValue(XAttribute xAttribute)
+        {
+            return xAttribute?.Value;
+        }
+
+        /// <summary>
+        /// Only "true", as SimXmlWriter.BooleanToString writes it, is true.
+        /// </summary>
+        public static bool GetBoolean(string value)
+        {
+            return value == "true";
+        }
+
+        public static bool GetBoolean(XAttribute xAttribute)
+        {
+            return GetBoolean(GetValue(xAttribute));
+        }
+
+        /// <summary>
+        /// Null when there is no such attribute: the setting was not written.
+        /// </summary>
+        public static bool? GetNullableBoolean(XAttribute xAttribute)
+        {
+            return xAttribute == null ? null : GetBoolean(xAttribute.Value);
+        }
+
+        /// <summary>
+        /// Reads "x,y"; Empty for null or another number of parts.
+        /// </summary>
+        public static PointF PointFromString(string value)
+        {
+            float[] parts = FloatsFromString(value);
+            return parts == null ? PointF.Empty : new PointF(parts[0], parts[1]);
+        }
+
+        /// <summary>
+        /// Reads "width,height"; Empty for null or another number of parts.
+        /// </summary>
+        public static SizeF SizeFromString(string value)
+        {
+            float[] parts = FloatsFromString(value);
+            return parts == null ? SizeF.Empty : new SizeF(parts[0], parts[1]);
+        }
+
+        private static float[] FloatsFromString(string value)
+        {
+            string[] parts = value?.Split(',');
+            if (parts == null || parts.Length != 2)
+                return null;
+            return new[] { GarreTix.Common.Utils.Parsers.ParseFloatInvariant(parts[0], 0f), GarreTix.Common.Utils.Parsers.ParseFloatInvariant(parts[1], 0f) };
+        }
+    }
+}
