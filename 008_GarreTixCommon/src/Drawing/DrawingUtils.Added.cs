@@ -102,6 +102,15 @@ namespace GarreTix.Common.Drawing
         }
 
         /// <summary>
+        /// A colour written in hex ("#RRGGBB", "#AARRGGBB") or by its name ("red").
+        /// </summary>
+        public static Color GetColorFromHexOrName(string text)
+        {
+            text = text.Trim();
+            return text.StartsWith("#") ? HexToColor(text) : Color.FromName(text);
+        }
+
+        /// <summary>
         /// The colour as "#RRGGBB", without alpha.
         /// </summary>
         public static string GetColorHexValue2(Color color)
