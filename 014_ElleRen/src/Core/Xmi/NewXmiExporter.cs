@@ -323,16 +323,16 @@ namespace ElleRen.Core.Xmi
 			xmiModel.PackagedElements.Add(pkg);
 			pkg.Id = diagram.Uid;
 			pkg.Name = diagram.Name;
-			pkg.Type = XmiType.UmlPackage;
+			pkg.XmiType = XmiType.UmlPackage;
 			var statemachine = new PackagedElement(xmiModel.File);
 			statemachine.Id = diagram.Uid + "_s";
 			statemachine.Name = diagram.Name;
-			statemachine.Type = XmiType.UmlStateMachine;
+			statemachine.XmiType = XmiType.UmlStateMachine;
 			pkg.NestedElements.Add(statemachine);
 
 			var region = new Region(xmiModel.File, statemachine);
 			region.Id = diagram.Uid + "_region";
-			region.Type = XmiType.UmlRegion;
+			region.XmiType = XmiType.UmlRegion;
 			region.Name = diagram.Name;
 			statemachine.OwnedElements.Add(region);
 
@@ -459,7 +459,7 @@ namespace ElleRen.Core.Xmi
 			var transition = new Transition(region.File, region);
 			transition.Id = umlTransition.Uid;
 			transition.Name = umlTransition.Name;
-			transition.Type = XmiType.UmlTransition;
+			transition.XmiType = XmiType.UmlTransition;
 			region.Elements.Add(transition);
 
 			// FromItem and ToItem are dereferenced without a check, so a transition must have both
@@ -473,11 +473,11 @@ namespace ElleRen.Core.Xmi
 				// Id example: transition "t1" gives constraint "t1_prec" and specification
 				// "t1_prec_spec".
 				pre.Id = transition.Id + "_prec";
-				pre.Type = XmiType.UmlConstraint;
+				pre.XmiType = XmiType.UmlConstraint;
 				pre.ConstrainedElement = transition.GetReference();
 				pre.Specification = new Specification(region.File, pre);
 				pre.Specification.Id = pre.Id+"_spec";
-				pre.Specification.Type = XmiType.UmlOpaqueExpression;
+				pre.Specification.XmiType = XmiType.UmlOpaqueExpression;
 				pre.Specification.Body = umlTransition.PreCondition;
 
 				transition.PreCondition = pre.GetReference();
@@ -489,11 +489,11 @@ namespace ElleRen.Core.Xmi
 			{
 				var post = new OwnedRule(region.File, transition);
 				post.Id = transition.Id + "_postc";
-				post.Type = XmiType.UmlConstraint;
+				post.XmiType = XmiType.UmlConstraint;
 				post.ConstrainedElement = transition.GetReference();
 				post.Specification = new Specification(region.File, post);
 				post.Specification.Id = post.Id + "_spec";
-				post.Specification.Type = XmiType.UmlOpaqueExpression;
+				post.Specification.XmiType = XmiType.UmlOpaqueExpression;
 				post.Specification.Body = umlTransition.PostCondition;
 
 				transition.PostCondition = post.GetReference();
@@ -512,9 +512,9 @@ namespace ElleRen.Core.Xmi
 			xmiModel.PackagedElements.Add(pkg);
 			pkg.Id = diagram.Uid;
 			pkg.Name = diagram.Name;
-			pkg.Type = XmiType.UmlPackage;
+			pkg.XmiType = XmiType.UmlPackage;
 
-			pkg.Type = XmiType.UmlActivity;
+			pkg.XmiType = XmiType.UmlActivity;
 
 			foreach (var item in diagram.AllElements)
 			{
@@ -756,7 +756,7 @@ namespace ElleRen.Core.Xmi
 				{
 					edge.Guard = new Guard(activity.File, activity){Body = guard};
 					edge.Guard.Id = ((IIdentifiable) item).Uid + "_g";
-					edge.Guard.Type = XmiType.UmlOpaqueExpression;
+					edge.Guard.XmiType = XmiType.UmlOpaqueExpression;
 				}
 			}
 			else if (item is UmlObjectFlow)
@@ -766,7 +766,7 @@ namespace ElleRen.Core.Xmi
 				{
 					edge.Guard = new Guard(activity.File, activity) { Body = guard };
 					edge.Guard.Id = ((IIdentifiable)item).Uid + "_g";
-					edge.Guard.Type = XmiType.UmlOpaqueExpression;
+					edge.Guard.XmiType = XmiType.UmlOpaqueExpression;
 				}
 			}
 			else if (item is UmlTransition)
@@ -776,7 +776,7 @@ namespace ElleRen.Core.Xmi
 				{
 					edge.Guard = new Guard(activity.File, activity) { Body = guard };
 					edge.Guard.Id = ((IIdentifiable)item).Uid + "_g";
-					edge.Guard.Type = XmiType.UmlOpaqueExpression;
+					edge.Guard.XmiType = XmiType.UmlOpaqueExpression;
 				}
 			}
 			else if (item is UmlProtocolTransition)
@@ -786,7 +786,7 @@ namespace ElleRen.Core.Xmi
 				{
 					edge.Guard = new Guard(activity.File, activity) { Body = guard };
 					edge.Guard.Id = ((IIdentifiable)item).Uid + "_g";
-					edge.Guard.Type = XmiType.UmlOpaqueExpression;
+					edge.Guard.XmiType = XmiType.UmlOpaqueExpression;
 				}
 			}
 			activity.OwnedElements.Add(edge);
@@ -876,7 +876,7 @@ namespace ElleRen.Core.Xmi
 			// The id comes from the stored reference, which GetType built from the same type's Id.
 			dataType.Id = type.Value.ID;
 			dataType.Name = type.Key.Name;
-			dataType.Type = XmiType.UmlDataType;
+			dataType.XmiType = XmiType.UmlDataType;
 		}
 
 		private void AddDiagram(XmiUmlModel xmiModel, Diagram diagram)
@@ -945,7 +945,7 @@ namespace ElleRen.Core.Xmi
 				var association = new PackagedElement(package.File);
 				association.Id = umlAssociation.Uid;
 				association.Name = umlAssociation.Name;
-				association.Type = XmiType.UmlAssociation;
+				association.XmiType = XmiType.UmlAssociation;
 				// A role without a Uid gets the association Uid plus "_er" or "_sr";
 				// AddAssociationAttribute derives the same ids, so the member ends and the owned
 				// properties match.
@@ -1124,7 +1124,7 @@ namespace ElleRen.Core.Xmi
 			var newAttribute = new OwnedAttribute(owner.File, owner);
 			newAttribute.Id = id;
 			newAttribute.Name = umlAssociation.Name;
-			newAttribute.Type = XmiType.UmlProperty;
+			newAttribute.XmiType = XmiType.UmlProperty;
 			owner.OwnedElements.Add(newAttribute);
 			newAttribute.Visibility = GetVisibility(umlAssociation.Visibility);
 			newAttribute.Association = new Reference(owner.File, umlAssociation.Uid);
@@ -1157,7 +1157,7 @@ namespace ElleRen.Core.Xmi
 				var include = new Include(owner.File, owner);
 				include.Id = umlInclude.Uid;
 				include.Name = umlInclude.Name;
-				include.Type = XmiType.UmlInclude;
+				include.XmiType = XmiType.UmlInclude;
 				owner.OwnedElements.Add(include);
 				include.Addition = new Reference(include.File, umlInclude.ToItem.Uid);
 			}
@@ -1170,7 +1170,7 @@ namespace ElleRen.Core.Xmi
 				var extend = new Extend(owner.File, owner);
 				extend.Id = umlExtend.Uid;
 				extend.Name = umlExtend.Name;
-				extend.Type = XmiType.UmlExtend;
+				extend.XmiType = XmiType.UmlExtend;
 				owner.OwnedElements.Add(extend);
 				extend.ExtendedCase = new Reference(extend.File, umlExtend.ToItem.Uid);
 			}
@@ -1183,7 +1183,7 @@ namespace ElleRen.Core.Xmi
 				var dependency = new PackagedElement(package.File);
 				dependency.Id = umlDependency.Uid;
 				dependency.Name = umlDependency.Name;
-				dependency.Type = XmiType.UmlDependency;
+				dependency.XmiType = XmiType.UmlDependency;
 				package.NestedElements.Add(dependency);
 				dependency.Client = new Reference(dependency.File, ((IModelElement) umlDependency.FromItem).Uid);
 				dependency.Supplier = new Reference(dependency.File, ((IModelElement) umlDependency.ToItem).Uid);
@@ -1199,7 +1199,7 @@ namespace ElleRen.Core.Xmi
 				var realization = new PackagedElement(package.File);
 				realization.Id = umlRealization.Uid;
 				realization.Name = umlRealization.Name;
-				realization.Type = XmiType.UmlRealization;
+				realization.XmiType = XmiType.UmlRealization;
 				package.NestedElements.Add(realization);
 				realization.Client = new Reference(realization.File, ((IModelElement) umlRealization.FromItem).Uid);
 				realization.Supplier = new Reference(realization.File, ((IModelElement) umlRealization.ToItem).Uid);
@@ -1233,7 +1233,7 @@ namespace ElleRen.Core.Xmi
 			package.NestedElements.Add(xmiClass);
 			xmiClass.Id = umlClass.Uid;
 			xmiClass.Name = umlClass.Name;
-			xmiClass.Type = XmiType.UmlClass;
+			xmiClass.XmiType = XmiType.UmlClass;
 			xmiClass.IsAbstract = umlClass.IsAbstract;
 
 			foreach (var tp in umlClass.TemplateParameters)
@@ -1267,7 +1267,7 @@ namespace ElleRen.Core.Xmi
 		private void AddPort(PackagedElement xmiClass, UmlPort port)
 		{
 			var xmiPort = new OwnedAttribute(xmiClass.File, xmiClass);
-			xmiPort.Type = XmiType.UmlPort;
+			xmiPort.XmiType = XmiType.UmlPort;
 			xmiPort.Name = port.Name;
 			xmiPort.Id = port.Uid;
 			xmiClass.OwnedElements.Add(xmiPort);
@@ -1276,7 +1276,7 @@ namespace ElleRen.Core.Xmi
 		private void AddFlowPort(PackagedElement xmiClass, SysMLFlowPort port)
 		{
 			var xmiPort = new OwnedAttribute(xmiClass.File, xmiClass);
-			xmiPort.Type = XmiType.UmlPort;
+			xmiPort.XmiType = XmiType.UmlPort;
 			xmiPort.Name = port.Name;
 			xmiPort.Id = port.Uid;
 			if (port.PortType == FlowPortType.Conjugated)
@@ -1292,7 +1292,7 @@ namespace ElleRen.Core.Xmi
 			package.NestedElements.Add(xmiBlock);
 			xmiBlock.Id = block.Uid;
 			xmiBlock.Name = block.Name;
-			xmiBlock.Type = XmiType.UmlClass;
+			xmiBlock.XmiType = XmiType.UmlClass;
 			xmiBlock.IsAbstract = block.IsAbstract;
 
 			// Blocks read fields from their compartments rather than from typed lists; fields of
@@ -1351,7 +1351,7 @@ namespace ElleRen.Core.Xmi
 			var xmiGeneralization = new Generalization(xmiClass.File, xmiClass);
 			xmiGeneralization.Id = umlGeneralization.Uid;
 			xmiGeneralization.Name = umlGeneralization.Name;
-			xmiGeneralization.Type = XmiType.UmlGeneralization;
+			xmiGeneralization.XmiType = XmiType.UmlGeneralization;
 			xmiGeneralization.General = new Reference(xmiClass.File, umlGeneralization.ToItem.Uid);
 			xmiClass.OwnedElements.Add(xmiGeneralization);
 		}
@@ -1367,19 +1367,19 @@ namespace ElleRen.Core.Xmi
 				xmiTemplateSignature.Id = xmiClass.Id + "_" + tp.Name;
 			}
 			xmiTemplateSignature.Name = tp.Name;
-			xmiTemplateSignature.Type = XmiType.UmlRedefinableTemplateSignature;
+			xmiTemplateSignature.XmiType = XmiType.UmlRedefinableTemplateSignature;
 			xmiClass.OwnedElements.Add(xmiTemplateSignature);
 			xmiTemplateSignature.Parameter = new Reference(xmiClass.File, xmiTemplateSignature.Id);
 
 			var xmiOwnedParameter = new OwnedParameter(xmiClass.File, xmiTemplateSignature);
 			// Signature, parameter and parametered element all share one id.
 			xmiOwnedParameter.Id = xmiTemplateSignature.Id;
-			xmiOwnedParameter.Type = XmiType.UmlClassifierTemplateParameter;
+			xmiOwnedParameter.XmiType = XmiType.UmlClassifierTemplateParameter;
 			xmiTemplateSignature.OwnedParameter = xmiOwnedParameter;
 			
 			var xmiOwnedParameteredElement = new OwnedParameteredElement(xmiClass.File, xmiOwnedParameter);
 			xmiOwnedParameteredElement.Id = xmiTemplateSignature.Id;
-			xmiOwnedParameteredElement.Type = XmiType.UmlClass;
+			xmiOwnedParameteredElement.XmiType = XmiType.UmlClass;
 			xmiOwnedParameteredElement.TemplateParameter = new Reference(xmiClass.File, xmiTemplateSignature.Id);
 			xmiOwnedParameteredElement.Name = tp.Name;
 			xmiOwnedParameter.OwnedParameteredElement = xmiOwnedParameteredElement;
@@ -1390,7 +1390,7 @@ namespace ElleRen.Core.Xmi
 			var xmiOperation = new OwnedOperation(xmiClass.File, xmiClass);
 			xmiOperation.Name = operation.Name;
 			xmiOperation.Id = operation.Uid;
-			xmiOperation.Type = XmiType.UmlOperation;
+			xmiOperation.XmiType = XmiType.UmlOperation;
 			xmiOperation.Visibility = GetVisibility(operation.Visibility);
 			xmiClass.OwnedElements.Add(xmiOperation);
 
@@ -1408,7 +1408,7 @@ namespace ElleRen.Core.Xmi
 			// operation id plus "_ret".
 			returnType.Id = xmiOperation.Id + "_ret";
 			returnType.Name = "return";
-			returnType.Type = XmiType.UmlParameter;
+			returnType.XmiType = XmiType.UmlParameter;
 			returnType.Direction = ParameterDirection.Return;
 			returnType.ParameterType = GetType(xmiOperation.File, umlType);
 			xmiOperation.OwnedParameters.Add(returnType);
@@ -1446,7 +1446,7 @@ namespace ElleRen.Core.Xmi
 				xmiParameter.Id = xmiOperation.Id + "_" + param.Name;
 			}
 			xmiParameter.Name = param.Name;
-			xmiParameter.Type = XmiType.UmlParameter;
+			xmiParameter.XmiType = XmiType.UmlParameter;
 			xmiParameter.Direction = GetXmiDirection(param.Direction);
 			xmiParameter.ParameterType = GetType(xmiOperation.File, param.Type);
 			xmiOperation.OwnedParameters.Add(xmiParameter);

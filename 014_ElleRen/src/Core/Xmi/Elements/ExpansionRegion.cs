@@ -24,7 +24,7 @@ namespace ElleRen.Core.Xmi.Elements
 		{
 			// The type is set in the constructor so instances made in code save with the expansion
 			// region type.
-			this.Type = XmiType.UmlExpansionRegion;
+			this.XmiType = XmiType.UmlExpansionRegion;
 		}
 		
 		public static new ExpansionRegion Load(XmiFile file, XmiElement owner, XElement xelem)

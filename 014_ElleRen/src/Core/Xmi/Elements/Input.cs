@@ -14,7 +14,7 @@ namespace ElleRen.Core.Xmi.Elements
 	{
 		public Input(XmiFile file, XmiElement owner) : base(file, owner)
 		{
-			this.Type = XmiType.UmlInputPin;
+			this.XmiType = XmiType.UmlInputPin;
 		}
 		
 		public static new Input Load(XmiFile file, XmiElement owner, XElement xelem)

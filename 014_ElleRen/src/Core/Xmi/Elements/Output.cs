@@ -14,7 +14,7 @@ namespace ElleRen.Core.Xmi.Elements
 	{
 		public Output(XmiFile file, XmiElement owner) : base(file, owner)
 		{
-			this.Type = XmiType.UmlOutputPin;
+			this.XmiType = XmiType.UmlOutputPin;
 		}
 		
 		public static new Output Load(XmiFile file, XmiElement owner, XElement xelem)

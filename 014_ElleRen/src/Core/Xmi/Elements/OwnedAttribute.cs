@@ -72,7 +72,7 @@ namespace ElleRen.Core.Xmi.Elements
 		public OwnedAttribute(XmiFile file, XmiElement owner)
 			: base(file, owner)
 		{
-			this.Type = XmiType.UmlProperty;
+			this.XmiType = XmiType.UmlProperty;
 		}
 
 		/// <summary>

@@ -31,7 +31,7 @@ namespace ElleRen.Core.Xmi.Elements
         public OwnedComment(XmiFile file, XmiElement owner)
             : base(file, owner)
         {
-            this.Type = XmiType.UmlComment;
+            this.XmiType = XmiType.UmlComment;
         }
 
         public static OwnedElement Load(XmiFile file, XmiElement owner, XElement elem)

@@ -14,7 +14,7 @@ namespace ElleRen.Core.Xmi.Elements
 	{
 		public OwnedLiteral(XmiFile file, XmiElement owner) : base(file, owner)
 		{
-			this.Type = XmiType.UmlProperty;
+			this.XmiType = XmiType.UmlProperty;
 		}
 
 		public static OwnedElement Load(XmiFile file, XmiElement owner, XElement elem)

@@ -37,7 +37,7 @@ namespace ElleRen.Core.Xmi.Elements
 		public OwnedOperation(XmiFile file, XmiElement owner)
 			: base(file, owner)
 		{
-			this.Type = XmiType.UmlOperation;
+			this.XmiType = XmiType.UmlOperation;
 		}
 
 		public static OwnedElement Load(XmiFile file, XmiElement owner, XElement elem)

@@ -40,24 +40,7 @@ public class XmiElement : IXmiElement
 
 	public XmiType XmiType { get; set; }
 
-	/// <summary>
-	/// The same value as XmiType, under the name the simple element classes use.
-	/// </summary>
-	public XmiType Type
-	{
-		get { return XmiType; }
-		set { XmiType = value; }
-	}
-
 	public XmiElement ParentElement { get; set; }
-
-	/// <summary>
-	/// The "uml:Name" form of an XmiType value, or null for None.
-	/// </summary>
-	public static string GetTypeName(XmiType type)
-	{
-		return type == XmiType.None ? null : "uml:" + type.ToString().Substring(3);
-	}
 
 	/// <summary>
 	/// Writes the common attributes (xmi:type, xmi:id, name) into the element the caller opened.
@@ -69,8 +52,8 @@ public class XmiElement : IXmiElement
 
 	protected void SaveCommon(XmlTextWriter xw)
 	{
-		if (XmiType != XmiType.None)
-			xw.WriteAttributeString("xmi", "type", XmiFile.XmiNamespaceUri, GetTypeName(XmiType));
+		if (XmiType != null)
+			xw.WriteAttributeString("xmi", "type", XmiFile.XmiNamespaceUri, XmiType.Name);
 		if (Id != null)
 			xw.WriteAttributeString("xmi", "id", XmiFile.XmiNamespaceUri, Id);
 		if (Name != null)
@@ -97,8 +80,8 @@ public class XmiElement : IXmiElement
 		}
 		else
 		{
-			if (XmiType != XmiType.None)
-				xw.WriteAttributeString("xmi", "type", XmiFile.XmiNamespaceUri, GetTypeName(XmiType));
+			if (XmiType != null)
+				xw.WriteAttributeString("xmi", "type", XmiFile.XmiNamespaceUri, XmiType.Name);
 			if (Id != null)
 				xw.WriteAttributeString("xmi", "id", XmiFile.XmiNamespaceUri, Id);
 			SaveContent(xw);
@@ -119,7 +102,7 @@ public class XmiElement : IXmiElement
 		if (GetType().GetMethod("Save", new[] { typeof(XmlTextWriter) }).DeclaringType != typeof(XmiElement))
 			Save(xw);
 		else
-			Save(xw, GetTypeName(XmiType) ?? "uml:" + GetType().Name);
+			Save(xw, XmiType?.Name ?? "uml:" + GetType().Name);
 	}
 
 	internal void LoadFrom(XElement xelem)
@@ -133,7 +116,16 @@ public class XmiElement : IXmiElement
 			xw.WriteAttributeString("name", Name);
 	}
 
-	public void SaveArray(XmlTextWriter xw, string name, IList elements)
+	public void SaveArray<T>(XmlTextWriter xw, string name, IEnumerable<T> elements)
+		where T : IXmiElement
+	{
+		if (elements == null)
+			return;
+		foreach (T element in elements)
+			element?.Save(xw, name);
+	}
+
+	void IXmiElement.SaveArray(XmlTextWriter xw, string name, IList elements)
 	{
 		if (elements == null)
 			return;
@@ -217,10 +209,16 @@ public class XmiElement : IXmiElement
 		XmiFile file = element.File;
 		element.Id = GetValue(xelem.Attribute(file.XmiNamespace + "id"));
 		element.Name = XmlUtils.GetAttributeOrElementValue(xelem, "name") ?? element.Name;
-		string type = GetValue(xelem.Attribute(file.XmiNamespace + "type"));
-		if (type != null && type.StartsWith("uml:") && Enum.TryParse("Uml" + type.Substring(4), out XmiType xmiType))
-			element.XmiType = xmiType;
+		element.XmiType = LoadType(file, xelem) ?? element.XmiType;
 		file.Register(element);
+	}
+
+	/// <summary>
+	/// The type that xelem's xmi:type attribute names; null when absent or unknown.
+	/// </summary>
+	public static XmiType LoadType(XmiFile file, XElement xelem)
+	{
+		return XmiType.FromName(GetValue(xelem?.Attribute(file.XmiNamespace + "type")));
 	}
 
 	protected static string GetValue(XAttribute attribute)

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Linq;
-using Utils = GarreTix.Common.Utils;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.Xmi.Elements.Uml
 {
@@ -1271,7 +1271,7 @@ namespace ElleRen.Core.Xmi.Elements.Uml
 				// only its value is recorded. If the child element and the attribute are both
 				// present, the element wins and the attribute is ignored.
 				if (parentXElem.Element(name) == null && parentXElem.Attribute(name) != null)
-					node.SetReferenceFromAttribute(Utils.XmlUtils.GetValue(parentXElem.Attribute(name)));
+					node.SetReferenceFromAttribute(XmlUtils.GetValue(parentXElem.Attribute(name)));
 				else
 					((LoopNode)node).LoadContent(parentXElem.Element(name));
 			}
@@ -1316,7 +1316,7 @@ namespace ElleRen.Core.Xmi.Elements.Uml
 			Decider = OutputPin.Load(File, this, xelem, "decider");
 			// The flags are read from either an attribute or a child element. That accepts both
 			// forms of input, although SaveContent always writes them as attributes.
-			IsTestedFirst = Utils.XmlUtils.GetBoolean(Utils.XmlUtils.GetAttributeOrElementValue(xelem, "isTestedFirst"));
+			IsTestedFirst = XmlUtils.GetBoolean(XmlUtils.GetAttributeOrElementValue(xelem, "isTestedFirst"));
 			LoopVariable = XmiElement.LoadList<IOutputPin>(File, this, xelem, "loopVariable", (file, parent, elem) => OutputPin.Load(file, parent, elem));
 			LoopVariableInput = XmiElement.LoadList<IInputPin>(File, this, xelem, "loopVariableInput", (file, parent, elem) => InputPin.Load(file, parent, elem));
 			Result = XmiElement.LoadList<IOutputPin>(File, this, xelem, "result", (file, parent, elem) => OutputPin.Load(file, parent, elem));
@@ -1328,7 +1328,7 @@ namespace ElleRen.Core.Xmi.Elements.Uml
 			// PackageImport and Namespace below follow the same pattern.
 			this.Activity = (IActivity)Uml.Activity.Load(File, this, xelem, "activity");
 			Edge = XmiElement.LoadList<IActivityEdge>(File, this, xelem, "edge", (file, parent, elem) => ActivityEdge.Load(file, parent, elem));
-			MustIsolate = Utils.XmlUtils.GetBoolean(Utils.XmlUtils.GetAttributeOrElementValue(xelem, "mustIsolate"));
+			MustIsolate = XmlUtils.GetBoolean(XmlUtils.GetAttributeOrElementValue(xelem, "mustIsolate"));
 			this.Node = XmiElement.LoadList<IActivityNode>(File, this, xelem, "node", (file, parent, elem) => ActivityNode.Load(file, parent, elem));
 			StructuredNodeInput = XmiElement.LoadList<IInputPin>(File, this, xelem, "structuredNodeInput", (file, parent, elem) => InputPin.Load(file, parent, elem));
 			StructuredNodeOutput = XmiElement.LoadList<IOutputPin>(File, this, xelem, "structuredNodeOutput", (file, parent, elem) => OutputPin.Load(file, parent, elem));
@@ -1346,17 +1346,17 @@ namespace ElleRen.Core.Xmi.Elements.Uml
 			SuperGroup = ActivityGroup.Load(File, this, xelem, "superGroup");
 			Context = Classifier.Load(File, this, xelem, "context");
 			Input = XmiElement.LoadList<IInputPin>(File, this, xelem, "input", (file, parent, elem) => InputPin.Load(file, parent, elem));
-			IsLocallyReentrant = Utils.XmlUtils.GetBoolean(Utils.XmlUtils.GetAttributeOrElementValue(xelem, "isLocallyReentrant"));
+			IsLocallyReentrant = XmlUtils.GetBoolean(XmlUtils.GetAttributeOrElementValue(xelem, "isLocallyReentrant"));
 			LocalPostcondition = XmiElement.LoadList<IConstraint>(File, this, xelem, "localPostcondition", (file, parent, elem) => Constraint.Load(file, parent, elem));
 			LocalPrecondition = XmiElement.LoadList<IConstraint>(File, this, xelem, "localPrecondition", (file, parent, elem) => Constraint.Load(file, parent, elem));
 			Output = XmiElement.LoadList<IOutputPin>(File, this, xelem, "output", (file, parent, elem) => OutputPin.Load(file, parent, elem));
 			ClientDependency = XmiElement.LoadList<IDependency>(File, this, xelem, "clientDependency", (file, parent, elem) => Dependency.Load(file, parent, elem));
 			// Name is not declared in this class. It is inherited, and INamedElement.Name forwards
 			// to it.
-			Name = Utils.XmlUtils.GetAttributeOrElementValue(xelem, "name");
+			Name = XmlUtils.GetAttributeOrElementValue(xelem, "name");
 			NameExpression = Uml.StringExpression.Load(File, this, xelem, "nameExpression");
 			this.Namespace = (INamespace)Uml.Namespace.Load(File, this, xelem, "namespace");
-			QualifiedName = Utils.XmlUtils.GetAttributeOrElementValue(xelem, "qualifiedName");
+			QualifiedName = XmlUtils.GetAttributeOrElementValue(xelem, "qualifiedName");
 			Visibility = ElleRen.Core.Xmi.Elements.Uml.VisibilityKind.Load(File, this, xelem, "visibility");
 			OwnedComment = XmiElement.LoadList<IComment>(File, this, xelem, "ownedComment", (file, parent, elem) => Comment.Load(file, parent, elem));
 			OwnedElement = XmiElement.LoadList<IRedefinableElement>(File, this, xelem, "ownedElement", (file, parent, elem) => RedefinableElement.Load(file, parent, elem));
@@ -1369,7 +1369,7 @@ namespace ElleRen.Core.Xmi.Elements.Uml
 			Incoming = XmiElement.LoadList<IActivityEdge>(File, this, xelem, "incoming", (file, parent, elem) => ActivityEdge.Load(file, parent, elem));
 			Outgoing = XmiElement.LoadList<IActivityEdge>(File, this, xelem, "outgoing", (file, parent, elem) => ActivityEdge.Load(file, parent, elem));
 			RedefinedNode = XmiElement.LoadList<IActivityNode>(File, this, xelem, "redefinedNode", (file, parent, elem) => ActivityNode.Load(file, parent, elem));
-			IsLeaf = Utils.XmlUtils.GetBoolean(Utils.XmlUtils.GetAttributeOrElementValue(xelem, "isLeaf"));
+			IsLeaf = XmlUtils.GetBoolean(XmlUtils.GetAttributeOrElementValue(xelem, "isLeaf"));
 			RedefinedElement = XmiElement.LoadList<IRedefinableElement>(File, this, xelem, "redefinedElement", (file, parent, elem) => RedefinableElement.Load(file, parent, elem));
 			RedefinitionContext = XmiElement.LoadList<IClassifier>(File, this, xelem, "redefinitionContext", (file, parent, elem) => Classifier.Load(file, parent, elem));
 		}
@@ -1388,10 +1388,10 @@ namespace ElleRen.Core.Xmi.Elements.Uml
 			// Moving one of these lines below a call that has already written a child element
 			// makes the writer throw InvalidOperationException. The flags are written even when
 			// false, so a saved node always carries all four.
-			xw.WriteAttributeString("isTestedFirst", Utils.XmlUtils.BooleanToString(_isTestedFirst));
-			xw.WriteAttributeString("mustIsolate", Utils.XmlUtils.BooleanToString(_mustIsolate));
-			xw.WriteAttributeString("isLocallyReentrant", Utils.XmlUtils.BooleanToString(_isLocallyReentrant));
-			xw.WriteAttributeString("isLeaf", Utils.XmlUtils.BooleanToString(_isLeaf));
+			xw.WriteAttributeString("isTestedFirst", XmlUtils.BooleanToString(_isTestedFirst));
+			xw.WriteAttributeString("mustIsolate", XmlUtils.BooleanToString(_mustIsolate));
+			xw.WriteAttributeString("isLocallyReentrant", XmlUtils.BooleanToString(_isLocallyReentrant));
+			xw.WriteAttributeString("isLeaf", XmlUtils.BooleanToString(_isLeaf));
 			base.SaveContent(xw);
 			SaveArray(xw, "bodyOutput", BodyOutput);
 			SaveArray(xw, "bodyPart", BodyPart);

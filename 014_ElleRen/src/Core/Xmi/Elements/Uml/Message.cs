@@ -1,6 +1,6 @@
 using ElleRen.Core;
 using GarreTix.Common.Utils;
-using ElleRen.Core.Helpers;
+
 using System;
 using System.Collections.Generic;
 using System.IO;

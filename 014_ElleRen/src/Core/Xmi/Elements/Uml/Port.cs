@@ -726,7 +726,7 @@ namespace ElleRen.Core.Xmi.Elements.Uml
 			// Lower and Upper are parsed with the invariant culture, matching the invariant
 			// formatting used by SaveContent. For example, 2 is written as "2" and read back as 2
 			// on any machine culture.
-			Lower = Parsers.ParseIntInvariant(xelem.GetAttributeOrElementValue("lower"));
+			Lower = Parsers.ParseIntInvariant(xelem.GetAttributeOrElementValue("lower"), 0);
 			LowerValue = ValueSpecification.Load(File, this, xelem, "lowerValue");
 			// Upper is nullable, so a port with no upper can carry null. SaveContent then writes
 			// no upper element.

@@ -387,7 +387,7 @@ namespace ElleRen.Core.Xmi.Elements.Uml
                 return null;
             // Whatever the shared loader returns is used as is when it is an IRealization. Any
             // other result falls through, and a new Realization is built.
-            IRealization elem = Xmi.XmiElement.Load(file, owner, parentXElem, name) as IRealization;
+            IRealization elem = XmiElement.Load(file, owner, parentXElem, name) as IRealization;
             if (elem == null)
             {
                 // An absent name yields null, not an empty Realization, so callers can tell a
@@ -415,7 +415,7 @@ namespace ElleRen.Core.Xmi.Elements.Uml
         {
             if (xelem == null)
                 return null;
-            IRealization elem = Xmi.XmiElement.Load(file, owner, xelem) as IRealization;
+            IRealization elem = XmiElement.Load(file, owner, xelem) as IRealization;
             if (elem == null)
             {
                 elem = new Realization(file, owner);
@@ -438,18 +438,18 @@ namespace ElleRen.Core.Xmi.Elements.Uml
             this.Mapping = Xmi.Elements.Uml.OpaqueExpression.Load(this.File, this, xelem, "mapping");
             // Every child loader gets this instance as its parent, so loaded members are owned by
             // this realization.
-            this.Client = Xmi.XmiElement.LoadList<INamedElement>(this.File, this, xelem, "client", (file, parent, elem) => { return Xmi.Elements.Uml.NamedElement.Load(file, parent, elem); });
-            this.Supplier = Xmi.XmiElement.LoadList<INamedElement>(this.File, this, xelem, "supplier", (file, parent, elem) => { return Xmi.Elements.Uml.NamedElement.Load(file, parent, elem); });
-            this.Source = Xmi.XmiElement.LoadList<IRedefinableElement>(this.File, this, xelem, "source", (file, parent, elem) => { return Xmi.Elements.Uml.RedefinableElement.Load(file, parent, elem); });
-            this.Target = Xmi.XmiElement.LoadList<IRedefinableElement>(this.File, this, xelem, "target", (file, parent, elem) => { return Xmi.Elements.Uml.RedefinableElement.Load(file, parent, elem); });
+            this.Client = XmiElement.LoadList<INamedElement>(this.File, this, xelem, "client", (file, parent, elem) => { return Xmi.Elements.Uml.NamedElement.Load(file, parent, elem); });
+            this.Supplier = XmiElement.LoadList<INamedElement>(this.File, this, xelem, "supplier", (file, parent, elem) => { return Xmi.Elements.Uml.NamedElement.Load(file, parent, elem); });
+            this.Source = XmiElement.LoadList<IRedefinableElement>(this.File, this, xelem, "source", (file, parent, elem) => { return Xmi.Elements.Uml.RedefinableElement.Load(file, parent, elem); });
+            this.Target = XmiElement.LoadList<IRedefinableElement>(this.File, this, xelem, "target", (file, parent, elem) => { return Xmi.Elements.Uml.RedefinableElement.Load(file, parent, elem); });
             this.Visibility = Xmi.Elements.Uml.VisibilityKind.Load(this.File, this, xelem, "visibility");
-            this.RelatedElement = Xmi.XmiElement.LoadList<IRedefinableElement>(this.File, this, xelem, "relatedElement", (file, parent, elem) => { return Xmi.Elements.Uml.RedefinableElement.Load(file, parent, elem); });
-            this.OwnedComment = Xmi.XmiElement.LoadList<IComment>(this.File, this, xelem, "ownedComment", (file, parent, elem) => { return Xmi.Elements.Uml.Comment.Load(file, parent, elem); });
-            this.OwnedElement = Xmi.XmiElement.LoadList<IRedefinableElement>(this.File, this, xelem, "ownedElement", (file, parent, elem) => { return Xmi.Elements.Uml.RedefinableElement.Load(file, parent, elem); });
+            this.RelatedElement = XmiElement.LoadList<IRedefinableElement>(this.File, this, xelem, "relatedElement", (file, parent, elem) => { return Xmi.Elements.Uml.RedefinableElement.Load(file, parent, elem); });
+            this.OwnedComment = XmiElement.LoadList<IComment>(this.File, this, xelem, "ownedComment", (file, parent, elem) => { return Xmi.Elements.Uml.Comment.Load(file, parent, elem); });
+            this.OwnedElement = XmiElement.LoadList<IRedefinableElement>(this.File, this, xelem, "ownedElement", (file, parent, elem) => { return Xmi.Elements.Uml.RedefinableElement.Load(file, parent, elem); });
             this.Owner = Xmi.Elements.Uml.RedefinableElement.Load(this.File, this, xelem, "owner");
             this.OwningTemplateParameter = Xmi.Elements.Uml.TemplateParameter.Load(this.File, this, xelem, "owningTemplateParameter");
             this.TemplateParameter = Xmi.Elements.Uml.TemplateParameter.Load(this.File, this, xelem, "templateParameter");
-            this.ClientDependency = Xmi.XmiElement.LoadList<IDependency>(this.File, this, xelem, "clientDependency", (file, parent, elem) => { return Xmi.Elements.Uml.Dependency.Load(file, parent, elem); });
+            this.ClientDependency = XmiElement.LoadList<IDependency>(this.File, this, xelem, "clientDependency", (file, parent, elem) => { return Xmi.Elements.Uml.Dependency.Load(file, parent, elem); });
             // Name and qualifiedName may appear either as an attribute or as a child element.
             this.Name = xelem.GetAttributeOrElementValue("name");
             this.NameExpression = Xmi.Elements.Uml.StringExpression.Load(this.File, this, xelem, "nameExpression");

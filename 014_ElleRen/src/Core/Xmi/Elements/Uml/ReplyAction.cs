@@ -559,7 +559,7 @@ namespace ElleRen.Core.Xmi.Elements.Uml
       NameExpression = Xmi.Elements.Uml.StringExpression.Load(File, this, xelem, @"nameExpression");
       Namespace = Xmi.Elements.Uml.Namespace.Load(File, this, xelem, @"namespace");
       QualifiedName = XmlUtils.GetAttributeOrElementValue(xelem, @"qualifiedName");
-      Visibility = Xmi.Elements.VisibilityKind.Load(File, this, xelem, @"visibility");
+      Visibility = VisibilityKind.Load(File, this, xelem, @"visibility");
       OwnedComment = LoadList<IComment>(File, this, xelem, @"ownedComment", (file, parent, elem) => Comment.Load(file, parent, elem));
       OwnedElement = LoadList<IRedefinableElement>(File, this, xelem, @"ownedElement", (file, parent, elem) => RedefinableElement.Load(file, parent, elem));
       Owner = Xmi.Elements.Uml.RedefinableElement.Load(File, this, xelem, @"owner");
