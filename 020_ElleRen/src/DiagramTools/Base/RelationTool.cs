@@ -53,10 +53,6 @@ namespace ElleRen.Core.Diagramming.Tools.Base
 		/// </summary>
 		public virtual bool AllowLockToFields => true;
 
-		public abstract Type GetElementType();
-
-		public abstract Type GetConcreteElementType();
-
 		public RelationTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
 			: base(canvas, definition, parameters)
 		{

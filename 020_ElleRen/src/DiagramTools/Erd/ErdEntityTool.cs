@@ -1,19 +1,20 @@
 using System;
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Canvas;
+using ElleRen.Core.Diagramming.Tools.Base;
 using ElleRen.Core.DiagramItems;
-using ElleRen.Core.DiagramItems.ErdItems;
+using ElleRen.Core.DiagramItems.Erd;
 using ElleRen.Core.Projecting;
 
-namespace ElleRen.DiagramTools.Erd
+namespace ElleRen.Core.Diagramming.Tools.Erd
 {
     /// <summary>
     /// Places entity-relationship entities whose nullability display follows the global default
     /// element settings.
     /// </summary>
-    public class ErdEntityTool : Base.EntityTool<ConcreteErdEntity>
+    public class ErdEntityTool : EntityTool<ConcreteErdEntity>
     {
-        public ErdEntityTool(CanvasProcessor canvas)
-            : base(canvas)
+        public ErdEntityTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
+            : base(canvas, definition, parameters)
         {
         }
 
@@ -26,9 +27,9 @@ namespace ElleRen.DiagramTools.Erd
         /// Goes through the virtual CreateNewErdEntity, so a subclass that overrides it changes
         /// what this tool places.
         /// </summary>
-        public override ConcreteErdEntity CreateNewEntity()
+        public override CreationResult<ConcreteErdEntity> CreateNewEntity()
         {
-            return CreateNewErdEntity();
+            return new CreationResult<ConcreteErdEntity>(CreateNewErdEntity());
         }
 
         public virtual ConcreteErdEntity CreateNewErdEntity()

@@ -1,20 +1,20 @@
 using System;
 using System.Collections.Generic;
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.Hta;
 using ElleRen.Core.DiagramItems.HierarchicalTaskAnalysis;
 using ElleRen.Core.Projecting;
 using ElleRen.Drawing;
 
-namespace ElleRen.DiagramTools.Hta {
+namespace ElleRen.Core.Diagramming.Tools.Hta {
     /// <summary>
     /// Creates a plan by dragging between two tasks; the higher task on the canvas becomes the
     /// plan's owner and the lower one is added to it.
     /// </summary>
     public class PlanTool : Tool {
-        public PlanTool(CanvasProcessor canvas)
-            : base(canvas) {
+        public PlanTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
+            : base(canvas, definition, parameters) {
             this.AllowTemporaryTools = false;
         }
 
@@ -34,8 +34,8 @@ namespace ElleRen.DiagramTools.Hta {
             // The stroke starts with two copies of the press point so that PenMove can move index
             // 1 as the rubber-band end while index 0 stays fixed.
             this.Canvas.CurrentStroke = new Stroke();
-            this.Canvas.CurrentStroke.Add(e.Location);
-            this.Canvas.CurrentStroke.Add(e.Location);
+            this.Canvas.CurrentStroke.Points.Add(e.Location);
+            this.Canvas.CurrentStroke.Points.Add(e.Location);
             this.Canvas.Invalidate();
 
             if(e.OverElement != null) {
@@ -55,7 +55,7 @@ namespace ElleRen.DiagramTools.Hta {
             // Only a primary-button drag on a two-point stroke moves the end point; any other
             // stroke shape is left untouched.
             if(e.Mode == PenMode.Primary && this.Canvas.CurrentStroke != null && this.Canvas.CurrentStroke.Points.Count == 2) {
-                this.Canvas.CurrentStroke.UpdatePoint(1, e.Location);
+                this.Canvas.CurrentStroke.Points[1] = e.Location;
             }
         }
 
@@ -90,14 +90,14 @@ namespace ElleRen.DiagramTools.Hta {
                     List<Command> list = new List<Command>();
                     // Creating the plan and adding the task are combined into one command, so they
                     // are executed, and can be undone, as a single step.
-                    list.Add(new CreateCommand(cPlan, this.Canvas.Diagram, ElleRen.Properties.Settings.Default.DefaultElementProjectVisibility));
+                    list.Add(new CreateCommand(cPlan, this.Canvas.Diagram, this.Canvas.CommonToolSettings.DefaultElementProjectVisibility));
                     list.Add(new AddTaskToPlanCommand(cPlan, secondTask));
                     CombinedCommand com = new CombinedCommand("CreateHtaPlan", list);
-                    this.Canvas.Diagram.Folder.Project.Execute(com);
+                    this.Canvas.Project.Execute(com);
                     this.Canvas.Selection.Element = cPlan;
                 } else {
                     Command command = new AddTaskToPlanCommand(firstTask.Plan, secondTask);
-                    this.Canvas.Diagram.Folder.Project.Execute(command);
+                    this.Canvas.Project.Execute(command);
                     this.Canvas.Selection.Element = firstTask.Plan;
                 }
             }

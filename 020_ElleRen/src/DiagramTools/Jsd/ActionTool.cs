@@ -1,4 +1,5 @@
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Canvas;
+using ElleRen.Core.Diagramming.Tools.Base;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Jsd;
 using ElleRen.Core.Projecting;
@@ -6,17 +7,17 @@ using System;
 using System.Drawing;
 using Action = ElleRen.Core.DiagramItems.Jsd.Action;
 
-namespace ElleRen.DiagramTools.Jsd
+namespace ElleRen.Core.Diagramming.Tools.Jsd
 {
     /// <summary>
     /// Tool that places JSD actions; the ActionType given at construction is applied to every
     /// action it creates.
     /// </summary>
-    public class ActionTool : DiagramTools.Base.EntityTool<ConcreteAction>
+    public class ActionTool : EntityTool<ConcreteAction>
     {
         ActionType type;
-        public ActionTool(CanvasProcessor canvas, ActionType type)
-            : base(canvas)
+        public ActionTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters, ActionType type)
+            : base(canvas, definition, parameters)
         {
             this.type = type;
         }
@@ -30,7 +31,7 @@ namespace ElleRen.DiagramTools.Jsd
             return typeof(Action);
         }
 
-        public override ConcreteAction CreateNewEntity()
+        public override CreationResult<ConcreteAction> CreateNewEntity()
         {
             // ActionType is set before the diagram element is built. The alias makes Action mean
             // the JSD type rather than System.Action.
@@ -38,7 +39,7 @@ namespace ElleRen.DiagramTools.Jsd
                 Canvas.Project.GetDefaultName(typeof(Action))) { ActionType = type }).CreateTypedDiagramElement(RectangleF.Empty);
             // Gives the element a size instead of the empty rectangle it was created with.
             element.SetDefaultSize();
-            return element;
+            return new CreationResult<ConcreteAction>(element);
         }
     }
 }

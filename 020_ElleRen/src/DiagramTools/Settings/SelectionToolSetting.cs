@@ -1,10 +1,10 @@
 using System;
 
-using ElleRen.Core.Utils;
+using GarreTix.Common.Utils;
 using System.Xml;
 using System.Xml.Linq;
 
-namespace ElleRen.DiagramTools.Settings
+namespace ElleRen.Core.Diagramming.Tools.Settings
 {
     /// <summary>
     /// Options for the selection tool. The public name constants let listeners match
@@ -14,6 +14,8 @@ namespace ElleRen.DiagramTools.Settings
     {
         public static readonly String IgnoreLabelsSettingName = "IgnoreLabels";
         public static readonly String SelectionTypeSettingName = "SelectionType";
+        public static readonly String SelectFieldsSettingName = "SelectFields";
+        public static readonly String IsFreehandSettingName = "IsFreehand";
         private SelectionType selectionType;
         public SelectionType SelectionType
         {
@@ -24,7 +26,7 @@ namespace ElleRen.DiagramTools.Settings
             set
             {
                 selectionType = value;
-                OnSelectionChanged(new SettingEventArgs(typeof(SelectionToolSetting),
+                OnSettingChanged(new SettingEventArgs(typeof(SelectionToolSetting),
                     SelectionTypeSettingName, value));
             }
         }
@@ -39,8 +41,41 @@ namespace ElleRen.DiagramTools.Settings
             set
             {
                 ignoreLabels = value;
-                OnSelectionChanged(new SettingEventArgs(typeof(SelectionToolSetting),
+                OnSettingChanged(new SettingEventArgs(typeof(SelectionToolSetting),
                     IgnoreLabelsSettingName, value));
+            }
+        }
+
+        private FieldSelectionType selectFields;
+        public FieldSelectionType SelectFields
+        {
+            get
+            {
+                return selectFields;
+            }
+            set
+            {
+                selectFields = value;
+                OnSettingChanged(new SettingEventArgs(typeof(SelectionToolSetting),
+                    SelectFieldsSettingName, value));
+            }
+        }
+
+        /// <summary>
+        /// Selection by a freehand lasso instead of a rectangle.
+        /// </summary>
+        private bool isFreehand;
+        public bool IsFreehand
+        {
+            get
+            {
+                return isFreehand;
+            }
+            set
+            {
+                isFreehand = value;
+                OnSettingChanged(new SettingEventArgs(typeof(SelectionToolSetting),
+                    IsFreehandSettingName, value));
             }
         }
 
@@ -50,6 +85,8 @@ namespace ElleRen.DiagramTools.Settings
             xw.WriteAttributeString("selection-type", selectionType.ToString());
             // Written through the property, which only reads the field, so saving raises no event.
             xw.WriteAttributeString("ignore-labels", XmlUtils.BooleanToString(IgnoreLabels));
+            xw.WriteAttributeString("select-fields", selectFields.ToString());
+            xw.WriteAttributeString("freehand", XmlUtils.BooleanToString(isFreehand));
             xw.WriteEndElement();
         }
 
@@ -64,7 +101,10 @@ namespace ElleRen.DiagramTools.Settings
             {
                 selectionType = (SelectionType)Enum.Parse(typeof(SelectionType),
                         XmlUtils.GetValue(xelem.Attribute("selection-type"))),
-                IgnoreLabels = XmlUtils.GetBooleanValue(xelem.Attribute("ignore-labels"))
+                IgnoreLabels = XmlUtils.GetBooleanValue(xelem.Attribute("ignore-labels")),
+                selectFields = xelem.Attribute("select-fields") == null ? FieldSelectionType.Never :
+                    (FieldSelectionType)Enum.Parse(typeof(FieldSelectionType), XmlUtils.GetValue(xelem.Attribute("select-fields"))),
+                isFreehand = XmlUtils.GetBooleanValue(xelem.Attribute("freehand"))
             };
         }
     }

@@ -2,7 +2,7 @@ using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 
-namespace ElleRen.DiagramTools.Settings
+namespace ElleRen.Core.Diagramming.Tools.Settings
 {
     /// <summary>
     /// Base for per-tool options that can be written to XML and report changes through
@@ -14,7 +14,7 @@ namespace ElleRen.DiagramTools.Settings
 
         public event SettingChangedEventHandler SettingChanged;
 
-        protected virtual void OnSelectionChanged(SettingEventArgs e)
+        protected virtual void OnSettingChanged(SettingEventArgs e)
         {
             if (SettingChanged!=null)
             {

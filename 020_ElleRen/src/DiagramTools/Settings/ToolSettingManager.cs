@@ -2,13 +2,14 @@ using System;
 using System.Collections.Generic;
 
 using System.Text;
-using ElleRen.DiagramTools.Base;
+using ElleRen.Core.Diagramming.Tools.Base;
+using ElleRen.Core.Diagramming.Tools.Common;
 using System.Xml;
 using System.Xml.Linq;
-using ElleRen.Core.Utils;
+using GarreTix.Common.Utils;
 using System.IO;
 
-namespace ElleRen.DiagramTools.Settings
+namespace ElleRen.Core.Diagramming.Tools.Settings
 {
     /// <summary>
     /// Keeps one option set per tool name and forwards every option change through its own
@@ -49,7 +50,7 @@ namespace ElleRen.DiagramTools.Settings
 
         public event SettingChangedEventHandler SettingChanged;
 
-        protected virtual void OnSelectionChanged(SettingEventArgs e)
+        protected virtual void OnSettingChanged(SettingEventArgs e)
         {
             if (SettingChanged != null)
             {
@@ -117,14 +118,14 @@ namespace ElleRen.DiagramTools.Settings
 
         private void toolSettings_SettingChanged(object sender, SettingEventArgs e)
         {
-            OnSelectionChanged(e);
+            OnSettingChanged(e);
         }
 
         /// <summary>
         /// Returns the stored setting for the name or creates, stores and returns a default one by
         /// tool kind. Null or empty names and unknown tool kinds give null and store nothing.
         /// </summary>
-        public ToolSetting GetSettingsFor(Tool tool, String toolName)
+        public ToolSetting GetSettingsFor<T>(T tool, String toolName) where T : Tool
         {
             if (String.IsNullOrEmpty(toolName))
             {

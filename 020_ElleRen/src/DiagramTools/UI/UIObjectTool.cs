@@ -2,22 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using ElleRen.Canvas;
-using ElleRen.Core;
 using ElleRen.Core.Commands;
-using ElleRen.Core.DiagramItems;
+using ElleRen.Core.Diagramming.Canvas;
+using ElleRen.Core.Diagramming.Tools.Base;
 using ElleRen.Core.DiagramItems.UserInterface;
 using ElleRen.Core.Projecting;
-using ElleRen.DiagramTools.Base;
-using ElleRen.Editors;
-using ElleRen.Properties;
 
-namespace ElleRen.DiagramTools.UI
+namespace ElleRen.Core.Diagramming.Tools.UI
 {
 	/// <summary>
 	/// This is a base class for dragging UI objects on the canvas. They all have similar behaviour.
 	/// </summary>
-	public abstract class UIObjectTool<T> : Tool, IEntityTool where T : ConcreteUIObject
+	public abstract class UIObjectTool<T> : Tool, IEntityTool where T : IConcreteDiagramElement
 	{
 		/// <summary>
 		/// Set once a drag has created its element, so later pen moves only resize it and pen up
@@ -29,9 +25,11 @@ namespace ElleRen.DiagramTools.UI
 		/// Initializes a new instance of the <see cref="UIObjectTool{T}"/> class.
 		/// </summary>
 		/// <param name="canvas">The canvas tool is working with.</param>
-		public UIObjectTool(CanvasProcessor canvas) : base(canvas)
+		public UIObjectTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters) : base(canvas, definition, parameters)
 		{
 		}
+
+		public bool CreatedNewEntity => createdNewEntity;
 
 		/// <summary>
 		/// Lets the tool stay active so several controls can be placed in a row.
@@ -54,7 +52,7 @@ namespace ElleRen.DiagramTools.UI
 
 			// Creation comes first in the list so the element exists before any container command
 			// refers to it.
-			list.Add(new CreateCommand(element, Canvas.Diagram));
+			list.Add(new CreateCommand(element, Canvas.Diagram, Canvas.CommonToolSettings.DefaultElementProjectVisibility));
 
 			TryToAddToContainer(list, element, overItem, location);
 
@@ -87,19 +85,18 @@ namespace ElleRen.DiagramTools.UI
 
 					// Executing through the project makes the creation an undoable command that
 					// takes the default visibility from settings.
-					Canvas.Diagram.Folder.Project.Execute(new CreateCommand(newUIObject,
+					Canvas.Project.Execute(new CreateCommand(newUIObject,
 					                                                         Canvas.Diagram,
-					                                                         Settings.Default.DefaultElementProjectVisibility));
+					                                                         Canvas.CommonToolSettings.DefaultElementProjectVisibility));
 
 					Canvas.Selection.Element = newUIObject;
 					Canvas.Selection.Element.Bounds = GetCurrentDrawedBounds();
 					createdNewEntity = true;
 
 					//trying to insert to container
-					if (e.OverElement != null && e.OverElement.IsContainer)
+					if (e.OverElement != null && e.OverElement.IsContainer && e.OverElement.CanBeUsedAsContainerFor(newUIObject))
 					{
-						// The cast assumes every container under the pen is a ConcreteUIObject.
-						newUIObject.Container = (ConcreteUIObject) e.OverElement;
+						Canvas.Project.Execute(new AddToContainerCommand(new List<IConcreteDiagramElement> { newUIObject }, e.OverElement));
 					}
 				}
 
@@ -131,11 +128,6 @@ namespace ElleRen.DiagramTools.UI
 			}
 		}
 
-		public override Type GetConcreteElementType()
-		{
-			return typeof (ConcreteUIObject);
-		}
-
 		public override Type GetElementType()
 		{
 			return typeof (IUIObject);
@@ -148,9 +140,9 @@ namespace ElleRen.DiagramTools.UI
 			return CreateNewUIObject();
 		}
 
-		IConcreteDiagramElement IEntityTool.CreateNewEntity()
+		ICreationResult IEntityTool.CreateNewEntity()
 		{
-			return CreateNewUIObject();
+			return new CreationResult<T>(CreateNewUIObject());
 		}
 	}
 }
