@@ -1,5 +1,6 @@
 using System.CodeDom.Compiler;
 using System.Diagnostics;
+using ElleRen.Core.Importing.Net4Assembly;
 using Microsoft.CSharp;
 using Xunit;
 
@@ -23,21 +24,37 @@ namespace Tests.CoreServices
             }
         }
 
-        [Fact]
-        public void PrintsClassesWithFieldsMethodsAndParameters()
+        static string CompileSample()
         {
             var dll = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dll");
             var compiled = new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters { OutputAssembly = dll },
                 "namespace Shop { public class Cart { int count; public int Add(string item, int amount) { return count += amount; } } }");
             Assert.False(compiled.Errors.HasErrors);
+            return dll;
+        }
 
-            var lines = Run(dll);
+        [Fact]
+        public void PrintsClassesWithFieldsMethodsAndParameters()
+        {
+            var lines = Run(CompileSample());
 
             Assert.Equal(new[] { "1", "<[c]>", "Cart", "Shop.Cart", "False", "Shop",
                 "<[f]>", "False", "False", "True", "False", "False", "count", "Int32", "<[/f]>",
                 "<[m]>", "False", "False", "False", "True", "False", "False", "False", "False", "False", "Add", "Int32", "2",
                 "<[p]>", "item", "String", "False", "False", "False", "False", "<[/p]>",
                 "<[p]>", "amount", "Int32", "False", "False", "False", "False", "<[/p]>", "<[/m]>", "<[/c]>", "<[/]>" }, lines);
+        }
+
+        [Fact]
+        public void TheProgramReadsTheAnalysisBackIntoClasses()
+        {
+            var cart = new Net4AssemblyReader().Read(CompileSample()).Single();
+
+            Assert.Equal(("Cart", "Shop.Cart", "Shop", false), (cart.Name, cart.FullName, cart.ClassNamespace, cart.IsEnumeration));
+            Assert.Equal(("count", "Int32"), (cart.Fields.Single().Name, cart.Fields.Single().Type));
+            var add = cart.Methods.Single();
+            Assert.Equal(("Add", "Int32", true, false), (add.Name, add.ReturnType, add.IsPublic, add.IsStatic));
+            Assert.Equal(new[] { "item:String", "amount:Int32" }, add.Parameters.Select(p => p.Name + ":" + p.Type));
         }
 
         [Fact]
