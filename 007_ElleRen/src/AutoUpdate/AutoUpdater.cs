@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using GarreTix.Online.Common;
 using ElleRen.Properties;
 using ElleRen.Core.Licensing;
 using System.Windows.Forms;

@@ -132,13 +132,4 @@ namespace ElleRen.RibbonDefinition
             this.items.Remove(item);
         }
     }
-
-    /// <summary>
-    /// Default means unchanged or a container of changes, Add means new, and Remove means present
-    /// only in the base definition.
-    /// </summary>
-    public enum PlacementType
-    {
-        Default, Add, Remove
-    }
 }

@@ -108,10 +108,6 @@ namespace ElleRen.RibbonDefinition
         }
     }
 
-    public enum RibbonItemType
-    {
-        Action, EntityType, DiagramType, Element, GroupToolbar, DiagramView
-    }
     public enum ParameterType
     {
         Element,

@@ -527,11 +527,4 @@ namespace ElleRen.Controls.ReferencePicker
             }
         }
     }
-
-    public enum ReferencedElementType
-    {
-        ModelElement,
-        DiagramElement,
-        Field
-    }
 }

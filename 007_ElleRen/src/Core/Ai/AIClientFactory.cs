@@ -1,9 +1,7 @@
 using GarreTix.Common.Utils;
 
-using ElleRen.Core.AI.GoogleAIApi;
 
 using ElleRen.Core.AI;
-using ElleRen.Core.OpenAIApi;
 
 namespace ElleRen.Core.Ai
 {

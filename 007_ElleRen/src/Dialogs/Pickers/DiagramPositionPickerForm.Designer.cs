@@ -1,6 +1,5 @@
 namespace ElleRen.Dialogs.Pickers
 {
-    using Diagram;
     partial class DiagramPositionPickerForm
     {
         private System.ComponentModel.IContainer components = null;

@@ -1,6 +1,5 @@
 using GarreTix.Controls;
 using GarreTix.Controls.ThemedControls;
-using ElleRen.Dialogs.Properties.Common;
 using ElleRen.Properties;
 using System.Drawing;
 using System.Windows.Forms;

@@ -12,7 +12,7 @@ namespace DockablePanel.Controls.DockablePanel
     {
         private DateTime animationStart = DateTime.MinValue;
         private HeaderButton hoverButton;
-        private Timer animationTimer;
+        private System.Windows.Forms.Timer animationTimer;
         private IContainer components = null;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -1,7 +1,6 @@
 using GarreTix.Common;
 using GarreTix.Common.Utils;
 using GarreTix.Controls;
-using GarreTix.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
