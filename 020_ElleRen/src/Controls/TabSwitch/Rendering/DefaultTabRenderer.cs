@@ -45,10 +45,10 @@ namespace ElleRen.Controls.TabSwitch.Rendering {
                 // The cross is fully opaque while the pointer is over the close area and alpha 180
                 // otherwise.
                 if (Parent.CloseHover) {
-                    g.FillPolygon(new SolidBrush(ApplicationRenderer.ForeColor), closePoints);
+                    g.FillPolygon(new SolidBrush(ApplicationRenderer.BasicStyle.ForeColor), closePoints);
                 }
                 else {
-                    g.FillPolygon(new SolidBrush(Color.FromArgb(180, ApplicationRenderer.ForeColor)), closePoints);
+                    g.FillPolygon(new SolidBrush(Color.FromArgb(180, ApplicationRenderer.BasicStyle.ForeColor)), closePoints);
                 }
             }
         }
@@ -60,16 +60,16 @@ namespace ElleRen.Controls.TabSwitch.Rendering {
             GraphicsPath gp = DrawingUtils.GetNewTabPath(tabBounds, 0, 8);
             // The 4 px border is stroked before the fill. The fill then covers the inner half of
             // the stroke, leaving about 2 px of border outside the path.
-            g.DrawPath(new Pen(ApplicationRenderer.HighlightTabBorderColor, 4), gp);
-            g.FillPath(new LinearGradientBrush(tabBounds, ApplicationRenderer.HighlightTabColor1, ApplicationRenderer.HighlightTabColor2, LinearGradientMode.Vertical), gp);
+            g.DrawPath(new Pen(ApplicationRenderer.BasicStyle.HighlightTabBorderColor, 4), gp);
+            g.FillPath(new LinearGradientBrush(tabBounds, ApplicationRenderer.BasicStyle.HighlightTabColor1, ApplicationRenderer.BasicStyle.HighlightTabColor2, LinearGradientMode.Vertical), gp);
             if (Parent.AllowCloseTabs) {
 
                 PointF[] closePoints = ShapeLibrary.GetCloseCross(closeRect, 2);
                 if (Parent.ActiveTabIndex == Parent.HoverTabIndex && Parent.CloseHover) {
-                    g.FillPolygon(new SolidBrush(ApplicationRenderer.HighlightTabForeColor), closePoints);
+                    g.FillPolygon(new SolidBrush(ApplicationRenderer.BasicStyle.HighlightTabForeColor), closePoints);
                 }
                 else {
-                    g.FillPolygon(new SolidBrush(Color.FromArgb(180, ApplicationRenderer.HighlightTabForeColor)), closePoints);
+                    g.FillPolygon(new SolidBrush(Color.FromArgb(180, ApplicationRenderer.BasicStyle.HighlightTabForeColor)), closePoints);
                 }
             }
 
@@ -78,7 +78,7 @@ namespace ElleRen.Controls.TabSwitch.Rendering {
             g.FillRectangle(new LinearGradientBrush(rect, Color.Transparent, Color.FromArgb(140, SystemColors.ControlDarkDark), LinearGradientMode.Vertical), rect);
             // The 4 px pen is centred on the last row, so only its upper half is visible inside
             // the control.
-            g.DrawLine(new Pen(ApplicationRenderer.HighlightTabBorderColor, 4), 0, Parent.Height - 1, Parent.Width, Parent.Height - 1);
+            g.DrawLine(new Pen(ApplicationRenderer.BasicStyle.HighlightTabBorderColor, 4), 0, Parent.Height - 1, Parent.Width, Parent.Height - 1);
         }
 
 

@@ -107,7 +107,7 @@ namespace ElleRen.Controls.TabSwitch.Rendering {
                 tabBounds.Offset(Parent.ScrollPositionX, 0);
                 if (clientRect.IntersectsWith(tabBounds)) {
                     RenderActiveTab(g, tab, tabBounds);
-                    DrawTabContent(g, this.Parent.Font, ApplicationRenderer.HighlightTabForeColor, false, tab, tabBounds);
+                    DrawTabContent(g, this.Parent.Font, ApplicationRenderer.BasicStyle.HighlightTabForeColor, false, tab, tabBounds);
                 }
             }
         }
@@ -144,8 +144,8 @@ namespace ElleRen.Controls.TabSwitch.Rendering {
             // A plus shape sized 16x16 is fitted into the button bounds shrunk by 10. Hover adds a
             // white layer at alpha 80 over the fill.
             PointF[] points = ShapeLibrary.GetPlusPoints(DrawingUtils.GetBoundsWithinBounds(new Size(16, 16), DrawingUtils.InflateRectangle(addButtonBounds, -10), true));
-            g.FillPolygon(new SolidBrush(ApplicationRenderer.HighlightTabColor1), points);
-            g.DrawPolygon(new Pen(ApplicationRenderer.HighlightTabBorderColor), points);
+            g.FillPolygon(new SolidBrush(ApplicationRenderer.BasicStyle.HighlightTabColor1), points);
+            g.DrawPolygon(new Pen(ApplicationRenderer.BasicStyle.HighlightTabBorderColor), points);
             if (isHover) {
                 g.FillPolygon(new SolidBrush(Color.FromArgb(80, Color.White)), points);
 
