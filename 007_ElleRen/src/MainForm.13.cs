@@ -18,12 +18,6 @@ public partial class MainForm :
 {
     #region Properties
 
-    /// <summary>
-    /// This name is the first key of every toolbox lookup below. Changing it moves all of these
-    /// captions and group titles to a different set of localized entries.
-    /// </summary>
-    public override string LocalizedFormName => "MainForm";
-
     #endregion
 
     /// <summary>

@@ -53,20 +53,6 @@ namespace ElleRen
 		ExpanderGroup customDiagramToolGroup;
 
 		/// <summary>
-		/// Gets the localized form name.
-		/// </summary>
-		/// <value>The localized form name.</value>
-		public override string LocalizedFormName
-		{
-			// Used as the form key for every toolbox caption lookup below. Changing it changes
-			// which localized strings are found.
-			get
-			{
-				return "Main";
-			}
-		}
-
-		/// <summary>
 		/// Adds one palette button for a user-defined element, chosen by its BasicType. A missing
 		/// ToolboxIcon falls back to a stock class or association icon. Basic types without a case
 		/// below add nothing.

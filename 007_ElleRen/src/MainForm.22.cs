@@ -13,12 +13,6 @@ namespace ElleRen
                             ElleRen.AppTutorial.ITutorialTargetContext
     {
         /// <summary>
-        /// Used as the section key for every toolbox caption and group title lookup below, so
-        /// renaming it moves all those lookups to a different localization section.
-        /// </summary>
-        public override string LocalizedFormName { get { return "MainForm"; } }
-
-        /// <summary>
         /// Builds the BPMN choreography toolbox group. The group is always created and returned,
         /// even when the Bpmn2 feature is unavailable. In that case callers get a titled group with
         /// no tool buttons rather than null.

@@ -15,20 +15,6 @@ namespace ElleRen
 	{
 		#region Overrides
 
-		/// <summary>
-		/// Localization lookups throughout this form use this value as the form key. Because it
-		/// comes from nameof, renaming the class also changes the key under which every toolbox
-		/// string is looked up.
-		/// </summary>
-		public override string LocalizedFormName
-		{
-			get
-			{
-				// The interpolation yields the same string as nameof alone.
-				return $"{nameof(MainForm)}";
-			}
-		}
-
 		#endregion
 
 		#region Private Methods

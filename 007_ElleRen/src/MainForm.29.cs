@@ -39,16 +39,6 @@ namespace ElleRen
 	{
 		#region Properties
 
-		/// <summary>
-		/// This name selects the section used for every localized lookup in this form, including
-		/// all toolbox captions and group titles. Changing it moves all of those lookups to another
-		/// section.
-		/// </summary>
-		public override string LocalizedFormName
-		{
-			get { return Localizer.MainFile; }
-		}
-
 		#endregion
 
 		#region Methods

@@ -30,12 +30,6 @@ namespace ElleRen;
 public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationCommandProcessorProvider, ITutorialTargetContext
 {
     /// <summary>
-    /// Used as the form key for every localized lookup below. Renaming it changes which resource
-    /// entries all the toolbox titles and tool names resolve from.
-    /// </summary>
-    public override string LocalizedFormName { get { return "MainForm"; } }
-
-    /// <summary>
     /// Helper function to get the Petri Net Diagram Toolbox group.
     /// </summary>
     private ExpanderGroup GetPetriNetDiagramToolGroup()

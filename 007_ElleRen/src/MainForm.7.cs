@@ -77,15 +77,6 @@ namespace ElleRen
     public partial class MainForm : EnhancedRibbonForm, IMainForm, IWin32Window, IApplicationCommandProcessorProvider, ITutorialTargetContext
     {
         /// <summary>
-        /// The name of the form to use when localizing
-        /// </summary>
-        override public string LocalizedFormName
-        {
-            // The returned key is the first argument to every localizer lookup below, so changing
-            // it detaches all toolbox titles and button labels from their translations.
-            get { return "MainWindow"; }
-        }
-        /// <summary>
         /// Returns the pie cycle diagram expander toolbar group
         /// </summary>
         /// <returns>The pie cycle diagram expander toolbar group</returns>
