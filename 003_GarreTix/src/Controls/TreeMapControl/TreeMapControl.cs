@@ -113,7 +113,7 @@ namespace GarreTix.Controls.TreeMapControl
             borderColors.Clear();
             foreach (Color color in fillColors)
             {
-                borderColors.Add(color.DarkerColor(factor));
+                borderColors.Add(DrawingUtils.DarkerColor(color, factor));
             }
         }
 
@@ -154,7 +154,7 @@ namespace GarreTix.Controls.TreeMapControl
 
                 if (level < renderingLevel && area.Key.NestedItems.Count > 0)
                 {
-                    RectangleF bb = area.Key.Bounds.InflateRectangle(-levelPadding);
+                    RectangleF bb = DrawingUtils.InflateRectangle(area.Key.Bounds, -levelPadding);
                     // Reserves two font heights for the caption; with a 13 px font, title is 26
                     // and the inner box must exceed 104 px each way to recurse.
                     int title = this.Font.Height * 2;
@@ -204,7 +204,7 @@ namespace GarreTix.Controls.TreeMapControl
                     var borderColor = borderColors[i % borderColors.Count];
                     g.FillRectangle(new SolidBrush(fillColor), item.Bounds);
                     g.DrawRectangle(new Pen(borderColor, borderWidth), Rectangle.Round(item.Bounds));
-                    g.DrawString(item.Caption, Font, new SolidBrush(fillColor.GetContrastTextColor()), new RectangleF(item.Bounds.X + 5, item.Bounds.Y + 5, item.Bounds.Width - 5, item.Bounds.Height - 5));
+                    g.DrawString(item.Caption, Font, new SolidBrush(DrawingUtils.GetContrastTextColor(fillColor)), new RectangleF(item.Bounds.X + 5, item.Bounds.Y + 5, item.Bounds.Width - 5, item.Bounds.Height - 5));
                 }
             }
         }
@@ -293,11 +293,11 @@ namespace GarreTix.Controls.TreeMapControl
             // The old and new hover areas are repainted, inflated by 4 so the thicker hover border
             // is also cleared.
             if (hoverItem != null)
-                Invalidate(Rectangle.Round(hoverItem.Bounds.InflateRectangle(4)));
+                Invalidate(Rectangle.Round(DrawingUtils.InflateRectangle(hoverItem.Bounds, 4)));
 
             hoverItem = GetItemAt(e.Location);
             if (hoverItem != null)
-                Invalidate(Rectangle.Round(hoverItem.Bounds.InflateRectangle(4)));
+                Invalidate(Rectangle.Round(DrawingUtils.InflateRectangle(hoverItem.Bounds, 4)));
         }
 
         private TreeMapItem? GetItemAt(Point location)
