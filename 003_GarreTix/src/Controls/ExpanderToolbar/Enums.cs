@@ -16,7 +16,15 @@ public enum ToolbarAlignment
     /// <summary>
     /// The toolbar items are aligned starting at the right of the control.
     /// </summary>
-    Far
+    Far,
+    /// <summary>
+    /// The toolbar items fill the width of the control.
+    /// </summary>
+    Stretch,
+    /// <summary>
+    /// The name the designer files use for Near.
+    /// </summary>
+    Left = Near
 }
 
 /// <summary>
@@ -62,7 +70,18 @@ public enum ButtonListStyle
     /// <summary>
     /// The button's owner rendering method is invoked.
     /// </summary>
-    Custom
+    Custom,
+    /// <summary>
+    /// The names the program's tool groups use for the styles above: icons only, icon and text
+    /// in a row, or large icons.
+    /// </summary>
+    Icons = Icon, IconOnly = Icon, Small = Icon, SmallImages = Icon, SmallIconTile = Icon, Grid = Icon,
+    Palette = Icon, Images = Icon, Tile = Icon, Horizontal = Icon, FlowDown = Icon,
+    IconAndName = IconTextRow, IconAndText = IconTextRow, IconImageAndCaption = IconTextRow, IconsWithLabel = IconTextRow,
+    List = IconTextRow, SingleColumn = IconTextRow, SmallImagesWithText = IconTextRow, SmallWithText = IconTextRow,
+    TextAndImage = IconTextRow, Full = IconTextRow, Tool = IconTextRow, Wide = IconTextRow,
+    Large = LargeIcon, LargeIcons = LargeIcon, LargeIconsWithText = LargeIcon, UseLargeIcons = LargeIcon,
+    OneColumnImageWithoutCaption = LargeIcon, TileStyled = LargeIcon
 }
 
 /// <summary>
