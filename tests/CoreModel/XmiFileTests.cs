@@ -11,7 +11,8 @@ namespace Tests.CoreModel
     {
         /// <summary>
         /// The exporter's elements written to a file come back through the reader as the UML
-        /// classes their xmi:type names, with names, ids and owned attributes.
+        /// classes their xmi:type names, with names, ids and owned attributes, and the SysML
+        /// stereotype application stays among the file's elements.
         /// </summary>
         [Fact]
         public void ModelWrittenAndReadBack()
@@ -23,6 +24,7 @@ namespace Tests.CoreModel
             var order = new PackagedElement(file) { Id = "c1", Name = "Order", XmiType = XmiType.UmlClass };
             order.OwnedElements.Add(new OwnedAttribute(file, order) { Id = "a1", Name = "total" });
             model.PackagedElements.Add(order);
+            file.Elements.Add(new ElleRen.Core.Xmi.Elements.SysML.Block(file) { Id = "s1", BaseClass = "c1" });
             file.Save(path);
 
             XmiFile read = XmiFile.Load(path, "");
@@ -34,6 +36,7 @@ namespace Tests.CoreModel
             Assert.Equal("Order", readOrder.Name);
             Assert.Same(readOrder, read.GetElement("c1"));
             Assert.Equal("total", Assert.Single(readOrder.OwnedAttribute).Name);
+            Assert.Equal("s1", Assert.Single(read.Elements).Id);
         }
 
         /// <summary>

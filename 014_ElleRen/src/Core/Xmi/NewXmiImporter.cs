@@ -1,7 +1,15 @@
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Stereotyping;
+using ElleRen.Core.Labelling;
+using ElleRen.Core.Metadata.Extending;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Behaviors;
+using ElleRen.Core.Projecting.Interaction.Interactions;
+using ElleRen.Core.Projecting.StateMachines;
 using ElleRen.Core.Projecting.Stereotypes;
+using ElleRen.Core.Projecting.Structures.Classes;
+using ElleRen.Core.Projecting.UseCases;
+using ElleRen.Core.Utilities;
 using ElleRen.Core.Xmi.Elements.Uml;
 using ElleRen.Resources.Properties;
 using System;

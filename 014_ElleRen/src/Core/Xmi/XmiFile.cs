@@ -15,6 +15,7 @@ public class XmiFile
 {
 	public const string XmiNamespaceUri = "http://schema.omg.org/spec/XMI/2.1";
 	public const string UmlNamespaceUri = "http://schema.omg.org/spec/UML/2.1";
+	public const string SysmlNamespaceUri = "http://www.omg.org/spec/SysML/20181001/SysML";
 
 	private readonly Dictionary<string, XmiElement> elementsById = new Dictionary<string, XmiElement>();
 
@@ -52,24 +53,24 @@ public class XmiFile
 	}
 
 	/// <summary>
-	/// The reference named name on xelem: a child's xmi:idref or href, else the attribute's id.
+	/// The id that the reference named name on xelem holds: the attribute's value, else a child
+	/// element's xmi:idref or href; null when there is neither.
 	/// </summary>
-	public Reference GetReference(XElement xelem, string name)
+	public string GetReference(XElement xelem, string name)
 	{
 		XElement child = xelem?.Element(name);
 		if (child != null)
-		{
-			string href = XmlUtils.GetValue(child.Attribute("href"));
-			return href != null ? Reference.CreateHReference(this, href) : new Reference(this, XmlUtils.GetValue(child.Attribute(XmiNamespace + "idref")));
-		}
-		string id = XmlUtils.GetValue(xelem?.Attribute(name));
-		return id == null ? null : new Reference(this, id);
+			return XmlUtils.GetValue(child.Attribute(XmiNamespace + "idref")) ?? XmlUtils.GetValue(child.Attribute("href"));
+		return XmlUtils.GetValue(xelem?.Attribute(name));
 	}
 
-	public static void SaveReference(XmlTextWriter xw, string name, Reference reference)
+	/// <summary>
+	/// Writes the reference as an attribute holding the id; nothing when there is none.
+	/// </summary>
+	public static void SaveReference(XmlTextWriter xw, string name, string id)
 	{
-		if (reference?.ID != null)
-			xw.WriteAttributeString(name, reference.ID);
+		if (id != null)
+			xw.WriteAttributeString(name, id);
 	}
 
 	/// <summary>
@@ -121,7 +122,7 @@ public class XmiFile
 	}
 
 	/// <summary>
-	/// Writes xmi:XMI with the uml and xmi prefixes, then the models, packages, profiles and the
+	/// Writes xmi:XMI with the xmi, uml and sysml prefixes, then the models, packages, profiles and the
 	/// other elements.
 	/// </summary>
 	public void Save(string fileName)
@@ -133,6 +134,8 @@ public class XmiFile
 			xw.WriteStartElement("xmi", "XMI", XmiNamespace.NamespaceName);
 			xw.WriteAttributeString("xmi", "version", XmiNamespace.NamespaceName, "2.1");
 			xw.WriteAttributeString("xmlns", "uml", null, UmlNamespace.NamespaceName);
+			// The SysML stereotype applications are written under the sysml prefix.
+			xw.WriteAttributeString("xmlns", "sysml", null, SysmlNamespaceUri);
 			foreach (XmiElement element in Models.Concat(Packages).Concat(Profiles).Concat(Elements))
 				element.SaveTopLevel(xw);
 			xw.WriteEndElement();

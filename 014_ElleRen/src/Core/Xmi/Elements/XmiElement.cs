@@ -95,14 +95,14 @@ public class XmiElement : IXmiElement
 	/// </summary>
 	/// <summary>
 	/// A top-level element of the file: the classes that write their own tag in Save do so, the
-	/// others are written under "uml:" and their type.
+	/// others are written under their xmi:type, or the uml or sysml prefix and their class name.
 	/// </summary>
 	internal void SaveTopLevel(XmlTextWriter xw)
 	{
 		if (GetType().GetMethod("Save", new[] { typeof(XmlTextWriter) }).DeclaringType != typeof(XmiElement))
 			Save(xw);
 		else
-			Save(xw, XmiType?.Name ?? "uml:" + GetType().Name);
+			Save(xw, XmiType?.Name ?? (GetType().Namespace.EndsWith(".Sysml") ? "sysml:" : "uml:") + GetType().Name);
 	}
 
 	internal void LoadFrom(XElement xelem)

@@ -1,0 +1,10 @@
+namespace ElleRen.Core.Commands
+{
+    /// <summary>
+    /// A command that changes the bounds of diagram items: moving, resizing, aligning or ordering
+    /// them.
+    /// </summary>
+    public interface IBoundsCommand
+    {
+    }
+}
