@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using ElleRen.DiagramItems;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Projecting;
 
-namespace ElleRen.Layouts
+namespace ElleRen.Core.Layouts
 {
     /// <summary>
     /// Places shapes diagonally in columns of ten. Each column starts to the right of the widest
@@ -29,10 +28,10 @@ namespace ElleRen.Layouts
             float cascadedright = 0;
 
             // Relations are skipped because their position follows the shapes they connect.
-            List<ConcreteDiagramItem> shapeItems = items.Where(itm => !(itm is ConcreteRelation)).ToList();
+            List<IConcreteDiagramElement> shapeItems = elements.Where(itm => !(itm is ConcreteRelation)).ToList();
             
 
-            foreach (ConcreteDiagramItem itm in shapeItems)
+            foreach (IConcreteDiagramElement itm in shapeItems)
             {
                 // Only the location changes; each shape keeps its size.
                 itm.Bounds = new RectangleF(left, top, itm.Bounds.Width, itm.Bounds.Height);

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Drawing;
-using ElleRen.Projecting;
-using ElleRen.Utils;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Projecting;
 using System.Linq;
 
-namespace ElleRen.Layouts {
+namespace ElleRen.Core.Layouts {
 
 	public class RowLayoutMaker: LayoutMaker {
 		/// <summary>
@@ -21,9 +21,9 @@ namespace ElleRen.Layouts {
 			float _height=10;
 
 			// Relations are left out; their positions follow their end items.
-			List<ConcreteDiagramItem> _items=items.Where(itm => !(itm is DiagramItems.Concrete.ConcreteRelation)).ToList();
+			List<IConcreteDiagramElement> _items=elements.Where(itm => !(itm is ConcreteRelation)).ToList();
 			
-			foreach (ConcreteDiagramItem _item in _items) {
+			foreach (IConcreteDiagramElement _item in _items) {
 				_item.Bounds=new RectangleF(_x, _y, _item.Bounds.Width, _item.Bounds.Height);
 				_height=System.Math.Max(_height, _item.Bounds.Height);
 				_x+=_item.Bounds.Width+_intvX;

@@ -14,7 +14,7 @@ public class AutoLayoutCommands
 	/// </summary>
 	public static Command GetCommand(AutoLayoutType layoutType, Diagram diagram, ISelectionController contextSelection, RectangleF targetArea)
 	{
-		Layout layoutMaker;
+		LayoutMaker layoutMaker;
 		
 		switch (layoutType)
 		{

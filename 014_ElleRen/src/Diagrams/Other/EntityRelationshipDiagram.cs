@@ -1,9 +1,10 @@
+using System.Linq;
 using System;
 using System.Drawing;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.DiagramItems.ErdItems;
 
-namespace ElleRen.Diagrams.Other
+namespace ElleRen.Core.Diagrams.Other
 {
     /// <summary>
     /// Class which represents an entity relationship diagram.
@@ -23,23 +24,23 @@ namespace ElleRen.Diagrams.Other
         /// <summary>
         /// Initializes a new instance of the <see cref="EntityRelationshipDiagram"/> class.
         /// </summary>
-        /// <param name="model">The model which owns this diagram.</param>
-        public EntityRelationshipDiagram(Model model)
-            : base(model)
+        /// <param name="owner">The model which owns this diagram.</param>
+        public EntityRelationshipDiagram(IDiagramOwner owner)
+            : base(owner)
         {
-            this.Name = model.Project.GetDefaultNameForDiagram(this);
+            this.Name = owner.Project.GetDefaultNameForDiagram(this);
         }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="EntityRelationshipDiagram"/> class.
         /// </summary>
-        /// <param name="model">The model which owns this diagram.</param>
+        /// <param name="owner">The model which owns this diagram.</param>
         /// <param name="id">The diagram Id.</param>
-        public EntityRelationshipDiagram(Model model, string id)
-            : base(model, id)
+        public EntityRelationshipDiagram(IDiagramOwner owner, string id)
+            : base(owner, id)
         {
             // A diagram created with a given id still gets the project's default name here.
-            this.Name = model.Project.GetDefaultNameForDiagram(this);
+            this.Name = owner.Project.GetDefaultNameForDiagram(this);
         }
 
         /// <summary>
@@ -49,13 +50,13 @@ namespace ElleRen.Diagrams.Other
         {
             // Lays entities out in rows left to right, starting at (10,10) with a 100-unit gap.
             // Other items are not moved.
-            var items = AllItems;
+            var items = AllElements.ToList();
 
             Point location = new Point(10, 10);
             int largestHeight = 0;
             for (int i = 0; i < items.Count; i++)
             {
-                if (items[i].DiagramItem is ErdEntity)
+                if (items[i].ModelElement is ErdEntity)
                 {
                     items[i].Bounds = new RectangleF(location, items[i].Bounds.Size);
                     if (items[i].Bounds.Height > largestHeight)

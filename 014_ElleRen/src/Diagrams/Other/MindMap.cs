@@ -2,7 +2,7 @@ using System;
 
 using ElleRen.Core.Projecting;
 
-namespace ElleRen.Diagrams.Other
+namespace ElleRen.Core.Diagrams.Other
 {
     /// <summary>
     /// Class which represents a mind map diagram.
@@ -22,24 +22,24 @@ namespace ElleRen.Diagrams.Other
         /// <summary>
         /// Initializes a new instance of the <see cref="MindMap"/> class.
         /// </summary>
-        /// <param name="model">The model that contains this diagram.</param>
-        public MindMap(Model model)
-            : base(model)
+        /// <param name="owner">The model that contains this diagram.</param>
+        public MindMap(IDiagramOwner owner)
+            : base(owner)
         {
             // The default name is asked for after the base constructor.
-            this.Name = model.Project.GetDefaultNameForDiagram(this);
+            this.Name = owner.Project.GetDefaultNameForDiagram(this);
         }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="MindMap"/> class.
         /// </summary>
-        /// <param name="model">The model that contains this diagram.</param>
+        /// <param name="owner">The model that contains this diagram.</param>
         /// <param name="id">The diagram id.</param>
-        public MindMap(Model model, string id)
-            : base(model, id)
+        public MindMap(IDiagramOwner owner, string id)
+            : base(owner, id)
         {
             // A map created with a given id still gets the project's default name here.
-            this.Name = model.Project.GetDefaultNameForDiagram(this);
+            this.Name = owner.Project.GetDefaultNameForDiagram(this);
         }
     }
 }

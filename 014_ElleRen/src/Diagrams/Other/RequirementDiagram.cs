@@ -2,7 +2,7 @@ using System;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Rules;
 
-namespace ElleRen.Diagrams.Other
+namespace ElleRen.Core.Diagrams.Other
 {
     [Serializable]
     public class RequirementDiagram : Diagram
@@ -11,18 +11,18 @@ namespace ElleRen.Diagrams.Other
         /// This key identifies requirements diagrams.
         /// </summary>
         public override string TypeName { get { return "requirements"; } }
-        public RequirementDiagram(Model model)
-            : base(model)
+        public RequirementDiagram(IDiagramOwner owner)
+            : base(owner)
         {
             
             // The default name is derived from this instance after the base constructor has run.
-            Name = model.Project.GetDefaultNameForDiagram(this);
+            Name = owner.Project.GetDefaultNameForDiagram(this);
         }
-        public RequirementDiagram(Model model, string id)
-            : base(model, id)
+        public RequirementDiagram(IDiagramOwner owner, string id)
+            : base(owner, id)
         {
             
-            Name = model.Project.GetDefaultNameForDiagram(this);
+            Name = owner.Project.GetDefaultNameForDiagram(this);
         }
     }
 }

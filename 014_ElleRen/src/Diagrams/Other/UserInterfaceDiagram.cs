@@ -1,7 +1,7 @@
 using System;
 using ElleRen.Core.Projecting;
 
-namespace ElleRen.Diagrams.Other
+namespace ElleRen.Core.Diagrams.Other
 {
     /// <summary>
     /// Diagram for user-interface designs; it sets its default name itself because it derives from
@@ -15,16 +15,16 @@ namespace ElleRen.Diagrams.Other
             get { return "user-interface"; }
         }
 
-        public UserInterfaceDiagram(Model model)
-            : base(model) 
+        public UserInterfaceDiagram(IDiagramOwner owner)
+            : base(owner) 
         {
-            Name = model.Project.GetDefaultNameForDiagram(this);
+            Name = owner.Project.GetDefaultNameForDiagram(this);
         }
 
-        public UserInterfaceDiagram(Model model, string id)
-            : base(model, id)
+        public UserInterfaceDiagram(IDiagramOwner owner, string id)
+            : base(owner, id)
         {
-            Name = model.Project.GetDefaultNameForDiagram(this);
+            Name = owner.Project.GetDefaultNameForDiagram(this);
         }
     }
 }

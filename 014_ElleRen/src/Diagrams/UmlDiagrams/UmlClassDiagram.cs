@@ -2,7 +2,7 @@ using System;
 
 using ElleRen.Core.Projecting;
 
-namespace ElleRen.Diagrams.UmlDiagrams
+namespace ElleRen.Core.Diagrams.UmlDiagrams
 {
     /// <summary>
     /// Class which represents a UML class diagram.
@@ -24,19 +24,19 @@ namespace ElleRen.Diagrams.UmlDiagrams
         /// <summary>
         /// Initializes a new instance of the <see cref="UmlClassDiagram"/> class.
         /// </summary>
-        /// <param name="model">The model which owns this diagram.</param>
-        public UmlClassDiagram(Model model)
-            : base(model)
+        /// <param name="owner">The model which owns this diagram.</param>
+        public UmlClassDiagram(IDiagramOwner owner)
+            : base(owner)
         {
         }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="UmlClassDiagram"/> class.
         /// </summary>
-        /// <param name="model">The model.</param>
+        /// <param name="owner">The model.</param>
         /// <param name="id">The id.</param>
-        public UmlClassDiagram(Model model, string id)
-            : base(model, id)
+        public UmlClassDiagram(IDiagramOwner owner, string id)
+            : base(owner, id)
         {
         }
     }

@@ -4,7 +4,7 @@ using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Rules;
 using ElleRen.Core.Projecting.Types;
 
-namespace ElleRen.Diagrams.UmlDiagrams
+namespace ElleRen.Core.Diagrams.UmlDiagrams
 {
     [Serializable]
     public class UmlCommunicationDiagram : UmlDiagram
@@ -13,13 +13,13 @@ namespace ElleRen.Diagrams.UmlDiagrams
         /// This key identifies UML communication diagrams by type.
         /// </summary>
         public override string TypeName { get { return "uml-communication"; } }
-        public UmlCommunicationDiagram(Model model)
-            : base(model)
+        public UmlCommunicationDiagram(IDiagramOwner owner)
+            : base(owner)
         {
 
         }
-        public UmlCommunicationDiagram(Model model, string id)
-            : base(model, id)
+        public UmlCommunicationDiagram(IDiagramOwner owner, string id)
+            : base(owner, id)
         {
         }
     }

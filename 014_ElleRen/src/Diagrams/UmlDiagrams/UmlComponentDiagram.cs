@@ -4,7 +4,7 @@ using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Rules;
 using ElleRen.Core.Projecting.Types;
 
-namespace ElleRen.Diagrams.UmlDiagrams
+namespace ElleRen.Core.Diagrams.UmlDiagrams
 {
     [Serializable]
     public class UmlComponentDiagram : UmlDiagram
@@ -13,13 +13,13 @@ namespace ElleRen.Diagrams.UmlDiagrams
         /// This key identifies UML component diagrams by type.
         /// </summary>
         public override string TypeName { get { return "uml-component"; } }
-        public UmlComponentDiagram(Model model)
-            : base(model)
+        public UmlComponentDiagram(IDiagramOwner owner)
+            : base(owner)
         {
 
         }
-        public UmlComponentDiagram(Model model, string id)
-            : base(model, id)
+        public UmlComponentDiagram(IDiagramOwner owner, string id)
+            : base(owner, id)
         {
         }
     }

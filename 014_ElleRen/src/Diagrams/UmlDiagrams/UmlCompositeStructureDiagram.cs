@@ -2,7 +2,7 @@ using System;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Presentation;
 
-namespace ElleRen.Diagrams.UmlDiagrams
+namespace ElleRen.Core.Diagrams.UmlDiagrams
 {
     [Serializable]
     public class UmlCompositeStructureDiagram : UmlDiagram
@@ -11,12 +11,12 @@ namespace ElleRen.Diagrams.UmlDiagrams
         /// This key identifies UML composite structure diagrams by type.
         /// </summary>
         public override string TypeName { get { return "uml-composite-structure"; } }
-        public UmlCompositeStructureDiagram(Model model)
-            : base(model)
+        public UmlCompositeStructureDiagram(IDiagramOwner owner)
+            : base(owner)
         {
         }
-        public UmlCompositeStructureDiagram(Model model, string id)
-            : base(model, id)
+        public UmlCompositeStructureDiagram(IDiagramOwner owner, string id)
+            : base(owner, id)
         {
         }
     }

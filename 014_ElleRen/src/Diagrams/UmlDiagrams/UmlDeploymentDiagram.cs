@@ -2,7 +2,7 @@ using System;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Presentation;
 
-namespace ElleRen.Diagrams.UmlDiagrams
+namespace ElleRen.Core.Diagrams.UmlDiagrams
 {
     [Serializable]
     public class UmlDeploymentDiagram : UmlDiagram
@@ -12,12 +12,12 @@ namespace ElleRen.Diagrams.UmlDiagrams
         /// This key identifies UML deployment diagrams by type.
         /// </summary>
         public override string TypeName { get { return "uml-deployment"; } }
-        public UmlDeploymentDiagram(Model model)
-            : base(model)
+        public UmlDeploymentDiagram(IDiagramOwner owner)
+            : base(owner)
         {
         }
-        public UmlDeploymentDiagram(Model model, string id)
-            : base(model, id)
+        public UmlDeploymentDiagram(IDiagramOwner owner, string id)
+            : base(owner, id)
         {
         }
         

@@ -1,9 +1,10 @@
+using System.Linq;
 using System;
 using ElleRen.Core.Projecting;
 using System.Drawing;
 using ElleRen.Core.DiagramItems.UmlObjects;
 
-namespace ElleRen.Diagrams.UmlDiagrams
+namespace ElleRen.Core.Diagrams.UmlDiagrams
 {
     /// <summary>
     /// Base for UML diagrams; each constructor gives the new diagram the project's default name for
@@ -12,16 +13,16 @@ namespace ElleRen.Diagrams.UmlDiagrams
     [Serializable]
     public abstract class UmlDiagram : Core.Projecting.Diagram
     {
-        public UmlDiagram(Model model)
-            : base(model)
+        public UmlDiagram(IDiagramOwner owner)
+            : base(owner)
         {
-            Name = model.Project.GetDefaultNameForDiagram(this);
+            Name = owner.Project.GetDefaultNameForDiagram(this);
         }
 
-        public UmlDiagram(Model model, string id)
-            : base(model, id)
+        public UmlDiagram(IDiagramOwner owner, string id)
+            : base(owner, id)
         {
-            Name = model.Project.GetDefaultNameForDiagram(this);
+            Name = owner.Project.GetDefaultNameForDiagram(this);
         }
 
         /// <summary>
@@ -31,12 +32,12 @@ namespace ElleRen.Diagrams.UmlDiagrams
         /// </summary>
         public override void AutoArrange()
         {
-            var items = AllItems;
+            var items = AllElements.ToList();
             var point = new Point(10, 10);
             var maxY = 0;
             for (int i = 0; i < items.Count; i++)
             {
-                if (items[i].DiagramItem is UmlEntity)
+                if (items[i].ModelElement is UmlEntity)
                 {
                     items[i].Bounds = new RectangleF(point, items[i].Bounds.Size);
                     if (items[i].Bounds.Height > maxY) maxY = (int)items[i].Bounds.Height;
@@ -62,7 +63,7 @@ namespace ElleRen.Diagrams.UmlDiagrams
             // Starts at float.MaxValue so the first lifeline found always wins. Returns null when
             // the diagram has no lifeline; on a tie the earlier item is kept.
             var minX = (float)float.MaxValue;
-            var items = AllItems;
+            var items = AllElements.ToList();
             foreach (var item in items)
             {
                 if (item is ConcreteUmlBaseLifeline)

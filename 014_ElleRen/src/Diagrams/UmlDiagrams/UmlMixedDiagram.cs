@@ -2,7 +2,7 @@ using System;
 
 using ElleRen.Core.Projecting;
 
-namespace ElleRen.Diagrams.UmlDiagrams
+namespace ElleRen.Core.Diagrams.UmlDiagrams
 {
     /// <summary>
     /// Class which represents a UML mixed diagram.
@@ -22,19 +22,19 @@ namespace ElleRen.Diagrams.UmlDiagrams
         /// <summary>
         /// Initializes a new instance of the <see cref="UmlMixedDiagram"/> class.
         /// </summary>
-        /// <param name="model">The model which owns this diagram.</param>
-        public UmlMixedDiagram(Model model)
-            : base(model)
+        /// <param name="owner">The model which owns this diagram.</param>
+        public UmlMixedDiagram(IDiagramOwner owner)
+            : base(owner)
         {
         }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="UmlMixedDiagram"/> class.
         /// </summary>
-        /// <param name="model">The model which owns this diagram.</param>
+        /// <param name="owner">The model which owns this diagram.</param>
         /// <param name="id">The diagram Id.</param>
-        public UmlMixedDiagram(Model model, string id)
-            : base(model, id)
+        public UmlMixedDiagram(IDiagramOwner owner, string id)
+            : base(owner, id)
         {
         }
     }

@@ -2,7 +2,7 @@ using System;
 
 using ElleRen.Core.Projecting;
 
-namespace ElleRen.Diagrams.UmlDiagrams
+namespace ElleRen.Core.Diagrams.UmlDiagrams
 {
     /// <summary>
     /// Class which represents a UML object diagram.
@@ -22,19 +22,19 @@ namespace ElleRen.Diagrams.UmlDiagrams
         /// <summary>
         /// Initializes a new instance of the <see cref="UmlObjectDiagram"/> class.
         /// </summary>
-        /// <param name="model">The model.</param>
-        public UmlObjectDiagram(Model model)
-            : base(model)
+        /// <param name="owner">The model.</param>
+        public UmlObjectDiagram(IDiagramOwner owner)
+            : base(owner)
         {
         }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="UmlObjectDiagram"/> class.
         /// </summary>
-        /// <param name="model">The model.</param>
+        /// <param name="owner">The model.</param>
         /// <param name="id">The id.</param>
-        public UmlObjectDiagram(Model model, string id)
-            : base(model, id)
+        public UmlObjectDiagram(IDiagramOwner owner, string id)
+            : base(owner, id)
         {
         }
     }

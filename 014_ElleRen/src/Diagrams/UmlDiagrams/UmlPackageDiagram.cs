@@ -2,7 +2,7 @@ using System;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Rules;
 
-namespace ElleRen.Diagrams.UmlDiagrams
+namespace ElleRen.Core.Diagrams.UmlDiagrams
 {
     [Serializable]
     public class UmlPackageDiagram : UmlDiagram
@@ -11,12 +11,12 @@ namespace ElleRen.Diagrams.UmlDiagrams
         /// This key identifies UML package diagrams by type.
         /// </summary>
         public override string TypeName { get { return "uml-package"; } }
-        public UmlPackageDiagram(Model model)
-            : base(model)
+        public UmlPackageDiagram(IDiagramOwner owner)
+            : base(owner)
         {
         }
-        public UmlPackageDiagram(Model model, string id)
-            : base(model, id)
+        public UmlPackageDiagram(IDiagramOwner owner, string id)
+            : base(owner, id)
         {
         }
     }

@@ -1,7 +1,7 @@
 using System;
 using ElleRen.Core.Projecting;
 
-namespace ElleRen.Diagrams.UmlDiagrams
+namespace ElleRen.Core.Diagrams.UmlDiagrams
 {
     [Serializable]
     public class UmlProfileDiagram : UmlDiagram
@@ -14,13 +14,13 @@ namespace ElleRen.Diagrams.UmlDiagrams
             get { return "uml-profile"; }
         }
 
-        public UmlProfileDiagram(Model model)
-            : base(model) 
+        public UmlProfileDiagram(IDiagramOwner owner)
+            : base(owner) 
         {
         }
 
-        public UmlProfileDiagram(Model model, string id)
-            : base(model, id)
+        public UmlProfileDiagram(IDiagramOwner owner, string id)
+            : base(owner, id)
         {
         }
     }

@@ -2,7 +2,7 @@ using System;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Presentation;
 
-namespace ElleRen.Diagrams.UmlDiagrams
+namespace ElleRen.Core.Diagrams.UmlDiagrams
 {
     [Serializable]
     public class UmlSequenceDiagram : UmlDiagram
@@ -14,13 +14,13 @@ namespace ElleRen.Diagrams.UmlDiagrams
         /// <summary>
         /// This diagram keeps the default name set by the base constructor.
         /// </summary>
-        public UmlSequenceDiagram(Model model)
-            : base(model)
+        public UmlSequenceDiagram(IDiagramOwner owner)
+            : base(owner)
         {
 
         }
-        public UmlSequenceDiagram(Model model, string id)
-            : base(model, id)
+        public UmlSequenceDiagram(IDiagramOwner owner, string id)
+            : base(owner, id)
         {
         }
     }

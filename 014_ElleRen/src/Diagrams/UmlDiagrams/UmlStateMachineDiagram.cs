@@ -4,7 +4,7 @@ using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Rules;
 using ElleRen.Core.Projecting.Types;
 
-namespace ElleRen.Diagrams.UmlDiagrams
+namespace ElleRen.Core.Diagrams.UmlDiagrams
 {
     [Serializable]
     public class UmlStateMachineDiagram : UmlDiagram
@@ -13,13 +13,13 @@ namespace ElleRen.Diagrams.UmlDiagrams
         /// The key is "uml-statechart", which differs from the class name.
         /// </summary>
         public override string TypeName { get { return "uml-statechart"; } }
-        public UmlStateMachineDiagram(Model model)
-            : base(model)
+        public UmlStateMachineDiagram(IDiagramOwner owner)
+            : base(owner)
         {
 
         }
-        public UmlStateMachineDiagram(Model model, string id)
-            : base(model, id)
+        public UmlStateMachineDiagram(IDiagramOwner owner, string id)
+            : base(owner, id)
         {
         }
     }

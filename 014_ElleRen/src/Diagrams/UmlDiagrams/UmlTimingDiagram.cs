@@ -4,7 +4,7 @@ using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Rules;
 using ElleRen.Core.Projecting.Types;
 
-namespace ElleRen.Diagrams.UmlDiagrams
+namespace ElleRen.Core.Diagrams.UmlDiagrams
 {
     [Serializable]
     public class UmlTimingDiagram : UmlDiagram
@@ -13,13 +13,13 @@ namespace ElleRen.Diagrams.UmlDiagrams
         /// This key identifies UML timing diagrams by type.
         /// </summary>
         public override string TypeName { get { return "uml-timing"; } }
-        public UmlTimingDiagram(Model model)
-            : base(model)
+        public UmlTimingDiagram(IDiagramOwner owner)
+            : base(owner)
         {
 
         }
-        public UmlTimingDiagram(Model model, string id)
-            : base(model, id)
+        public UmlTimingDiagram(IDiagramOwner owner, string id)
+            : base(owner, id)
         {
         }
     }
