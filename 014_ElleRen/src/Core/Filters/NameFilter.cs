@@ -1,10 +1,8 @@
 using ElleRen.Core.Filters;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.DiagramItems;
-using GarreTix.Utils;
 using System.Xml;
 using System.Xml.Linq;
-using GarreTix.Common.Services;
 using GarreTix.Common.Utils;
 using ElleRen.Core.Projecting.Fields;
 using System;
@@ -22,6 +20,10 @@ namespace ElleRen.Core.Filters
         {
             get { return name; }
             set { name = value; }
+        }
+
+        public NameFilter(string name) : this(name, false)
+        {
         }
 
         public NameFilter(string name, bool useRegex)
