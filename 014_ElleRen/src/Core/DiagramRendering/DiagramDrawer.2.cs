@@ -8,28 +8,15 @@ using GarreTix.Common.Drawing;
 using GarreTix.Common.Gui;
 using GarreTix.Common.Gui.Rendering;
 using ElleRen.Core.ChangeTracking;
-using ElleRen.Core.Conversion.Justification;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramItems.ExternalElementImplementations.Containers;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Labels;
 using ElleRen.Core.DiagramItems.Stereotyping;
 using ElleRen.Core.DiagramItems.Uml;
-using ElleRen.Core.FrameInfrastructure;
-using ElleRen.Core.Plugins.Behaviors.RulesProviders;
-using ElleRen.Core.Plugins.ExportTargets.Bitmap;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.Collections;
-using ElleRen.Core.Projecting.Concrete;
 using ElleRen.Core.Projecting.Management;
 using ElleRen.Core.Projecting.Styles;
-using ElleRen.Core.Projecting.Uml.Concrete;
-using ElleRen.Core.ResourceManagement;
-using ElleRen.Core.Tools.NavigationTree;
-using ElleRen.Core.ToolWindows.FrequentComponents;
-using ElleRen.Synchro.ObjectSynchronization.Messages;
-using ElleRen.Core.DiagramItems.Note;
 
 namespace ElleRen.Core.DiagramRendering
 {

@@ -13,7 +13,6 @@ using GarreTix.Common.Geometry;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering.Grips;
-using ElleRen.Core.DiagramRendering.SimplifiedRendering;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Settings;

@@ -1,0 +1,93 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Linq;
+using ElleRen.Core.DiagramItems;
+using ElleRen.Core.DiagramItems.Labels;
+using ElleRen.Core.Projecting;
+
+namespace ElleRen.Core.DiagramRendering
+{
+    /// <summary>
+    /// How the drawer marks selected, hovered and active elements and the selection rectangle: a
+    /// translucent blue outline, wide for the selection and narrower for the hover. A view may
+    /// hand the drawer another strategy.
+    /// </summary>
+    public class SelectionDrawingStrategy
+    {
+        public static readonly SelectionDrawingStrategy Default = new SelectionDrawingStrategy();
+
+        private static readonly Color SelectionColor = Color.FromArgb(100, Color.DodgerBlue);
+
+        public virtual void DrawSelection(DiagramDrawer drawer, RectangleF bounds)
+        {
+            using (Brush brush = new SolidBrush(Color.FromArgb(40, Color.DodgerBlue)))
+            using (Pen pen = new Pen(Color.DodgerBlue) { DashStyle = DashStyle.Dash })
+            {
+                drawer.FillRectangle(brush, bounds);
+                drawer.DrawRectangle(pen, bounds);
+            }
+        }
+
+        public virtual void DrawLabelSelection(DiagramDrawer drawer, ElementLabel label)
+        {
+            using (Pen pen = new Pen(Color.DodgerBlue) { DashStyle = DashStyle.Dot })
+            {
+                drawer.DrawRectangle(pen, label.Bounds);
+            }
+        }
+
+        public virtual void DrawActiveRelationSelection(DiagramDrawer drawer, List<PointF> points, LineStyle lineStyle, float borderWidth)
+        {
+            if (points == null || points.Count < 2)
+                return;
+
+            using (Pen pen = new Pen(SelectionColor, 5 + borderWidth) { LineJoin = LineJoin.Round })
+            {
+                drawer.DrawLines(pen, points);
+            }
+        }
+
+        /// <summary>
+        /// The rectangle is in screen coordinates already.
+        /// </summary>
+        public virtual void DrawActiveObjectSelection(DiagramDrawer drawer, IConcreteDiagramElement item, Rectangle rectangle)
+        {
+            using (Pen pen = new Pen(Color.DodgerBlue) { DashStyle = DashStyle.Dash })
+            {
+                drawer.Graphics.DrawRectangle(pen, rectangle);
+            }
+        }
+
+        public virtual void DrawObjectSelectionUnder(DiagramDrawer drawer, IConcreteDiagramElement item)
+        {
+            DrawOutline(drawer, item, 9);
+        }
+
+        public virtual void DrawObjectSelectionOver(DiagramDrawer drawer, IConcreteDiagramElement item)
+        {
+        }
+
+        public virtual void DrawObjectHoverUnder(DiagramDrawer drawer, IConcreteDiagramElement item)
+        {
+            DrawOutline(drawer, item, 5);
+        }
+
+        public virtual void DrawObjectHoverOver(DiagramDrawer drawer, IConcreteDiagramElement item)
+        {
+        }
+
+        private static void DrawOutline(DiagramDrawer drawer, IConcreteDiagramElement item, float width)
+        {
+            // The element may hand out a path it keeps, so it is not disposed here.
+            GraphicsPath path = item.GetOutlinePath();
+            using (Pen pen = new Pen(SelectionColor, width) { LineJoin = LineJoin.Round })
+            {
+                if (path.PointCount > 0)
+                    drawer.DrawPath(pen, path);
+                else
+                    drawer.DrawRectangle(pen, item.Bounds);
+            }
+        }
+    }
+}
