@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using GarreTix.Common.Utils;
 using ElleRen.Core.MetaModel;
 using ElleRen.Core.Projecting;

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.DiagramItems;
 using GarreTix.Localization;

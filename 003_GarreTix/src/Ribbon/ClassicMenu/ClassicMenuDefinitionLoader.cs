@@ -3,7 +3,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Linq;
 
-namespace ElleRen.ClassicMenu
+namespace GarreTix.Ribbon.ClassicMenu
 {
     /// <summary>
     /// Reads a ClassicMenuDefinition from a stream. The XmlReader is created without CloseInput, so

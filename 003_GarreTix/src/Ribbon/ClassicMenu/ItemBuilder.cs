@@ -1,8 +1,7 @@
 using GarreTix.Common.Utils;
-using ElleRen.RibbonDefinition;
 using System.Collections.Generic;
 
-namespace ElleRen.ClassicMenu
+namespace GarreTix.Ribbon.ClassicMenu
 {
     /// <summary>
     /// Marks where a context's items go. The name and caption both equal the context.
@@ -47,30 +46,6 @@ namespace ElleRen.ClassicMenu
         public MenuCommandItem(string name)
             : base(name) { }
         public MenuCommandItem(string name, string caption, bool visible = true) : base(name, caption, visible) { }
-    }
-
-    /// <summary>
-    /// Visible defaults to true. The single-argument constructor uses the name as the caption.
-    /// </summary>
-    public abstract class MenuItem
-    {
-        public string Name { get; set; }
-        public string Caption { get; set; }
-        private bool visible = true;
-        public bool Visible
-        {
-            get { return visible; }
-            set { visible = value; }
-        }
-        public MenuItem() { }
-        public MenuItem(string name)
-            : this(name, name, true) { }
-        public MenuItem(string name, string caption, bool visible = true)
-        {
-            Name = name;
-            Caption = caption;
-            Visible = visible;
-        }
     }
 
     /// <summary>

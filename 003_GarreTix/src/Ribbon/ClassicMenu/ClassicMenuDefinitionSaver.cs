@@ -3,7 +3,7 @@ using GarreTix.Common.Utils;
 using System.Collections.Generic;
 using System.Text;
 
-namespace ElleRen.ClassicMenu
+namespace GarreTix.Ribbon.ClassicMenu
 {
     /// <summary>
     /// Writes a ClassicMenuDefinition as XML in the form ClassicMenuDefinitionLoader reads.
