@@ -1,8 +1,6 @@
 using System;
 using GarreTix;
 using GarreTix.Common.Utils;
-using ElleRen.Core.Utilities;
-using GarreTix.Controls.Text;
 using System.Xml;
 using System.Xml.Linq;
 using System.Windows.Forms;
@@ -16,7 +14,7 @@ namespace ElleRen.Core.Xmi.Elements
 	{
 		public Output(XmiFile file, XmiElement owner) : base(file, owner)
 		{
-			this.Type = XmiType.UmlOutputPin;
+			this.XmiType = XmiType.UmlOutputPin;
 		}
 		
 		public static new Output Load(XmiFile file, XmiElement owner, XElement xelem)

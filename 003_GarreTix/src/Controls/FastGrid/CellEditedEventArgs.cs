@@ -1,0 +1,25 @@
+using System;
+
+namespace GarreTix.Controls.FastGrid
+{
+    /// <summary>
+    /// Every field is settable, so a handler may alter the new value or the position it applies to.
+    /// </summary>
+    public class CellEditedEventArgs : EventArgs
+    {
+        private object newValue;
+        private int rowIndex;
+        private int columnIndex;
+
+        public object NewValue { get { return newValue; } set { newValue = value; } }
+        public int RowIndex { get { return rowIndex; } set { rowIndex = value; } }
+        public int ColumnIndex { get { return columnIndex; } set { columnIndex = value; } }
+
+        public CellEditedEventArgs(object newValue, int rowIndex, int columnIndex)
+        {
+            this.newValue = newValue;
+            this.rowIndex = rowIndex;
+            this.columnIndex = columnIndex;
+        }
+    }
+}
