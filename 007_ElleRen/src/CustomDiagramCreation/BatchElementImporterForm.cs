@@ -1,9 +1,6 @@
-using GarreTix.Common.Enums;
 using GarreTix.Common.Utils;
-using GarreTix.Common.Utils.IO;
 using GarreTix.Controls;
 using GarreTix.Controls.Base;
-using GarreTix.Controls.Core;
 using GarreTix.Controls.FastTree;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;

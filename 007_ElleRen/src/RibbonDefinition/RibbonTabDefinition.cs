@@ -1,4 +1,5 @@
 using GarreTix.Ribbon.ClassicMenu;
+using Menu = GarreTix.Ribbon.ClassicMenu.Menu;
 using System;
 using System.Collections.Generic;
 

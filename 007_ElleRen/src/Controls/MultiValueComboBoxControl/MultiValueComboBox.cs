@@ -1,6 +1,5 @@
 using GarreTix.Common;
 using GarreTix.Common.Drawing;
-using GarreTix.Common.ExtensionsMethods;
 using GarreTix.Common.Gui.Rendering;
 using GarreTix.Common.Utils;
 using GarreTix.Controls.EnhancedList;

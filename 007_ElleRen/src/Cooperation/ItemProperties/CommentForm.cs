@@ -1,11 +1,8 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ElleRen.Core.CustomCommands;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.Cooperation;
 using GarreTix.Common;
-using GarreTix.Controls.UndoManagement;
 using GarreTix.Controls;
 using GarreTix.Controls.Base;
 using ElleRen.Resources.Properties;
@@ -13,7 +10,6 @@ using ElleRen.Controls;
 using ElleRen.Svg;
 using GarreTix.Common.TextRendering;
 using ElleRen.Controls.FormattedTextEditor;
-using ElleRen.Core.Projecting.Features;
 
 namespace ElleRen.Cooperation.ItemProperties
 {

@@ -9,7 +9,6 @@ using GarreTix.Controls.Base;
 using GarreTix.Controls.EnhancedList;
 using GarreTix.Localization;
 using ElleRen.Core.DiagramItems;
-using ElleRen.Core.DiagramItems.Groups;
 using ElleRen.Core.Layouts;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;

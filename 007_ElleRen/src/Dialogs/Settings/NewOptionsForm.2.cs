@@ -1,11 +1,8 @@
-using SharpSvn;
 using GarreTix.Common.Gui;
-using GarreTix.Common.Localization;
 using GarreTix.Common.Utils;
 using GarreTix.Controls;
 using GarreTix.Controls.Base;
 using ElleRen.AI;
-using ElleRen.CodeProviders;
 using ElleRen.Core;
 using ElleRen.DiagramControl;
 using ElleRen.Dialogs.Clipboard;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using GarreTix.Controls.Base;
 using GarreTix.Controls.ThemedControls;
-using GarreTix.Controls.Win32Functions;
 
 namespace ElleRen.Forms.Filters {
 	/// \brief Dialog used to enter a value for a custom filter.

@@ -6,17 +6,14 @@ using System.Windows.Forms;
 using GarreTix.Common.Gui.Utils;
 using GarreTix.Controls.EnhancedList;
 using GarreTix.Controls.ThemedControls;
-using GarreTix.Globalization;
 using GarreTix.Localization;
 using GarreTix.Ribbon.RibbonControl;
 using ElleRen.Actions;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Forms;
-using ElleRen.Intl.Interface;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
-using ElleRen.Svg.Images;
 
 namespace ElleRen.RibbonDefinition.MenuPages
 {

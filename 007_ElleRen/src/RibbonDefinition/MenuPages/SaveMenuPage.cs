@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using GarreTix.Common.Gui.Utils;
-using GarreTix.Globalization;
 using GarreTix.Localization;
 using GarreTix.Ribbon.RibbonControl;
 using ElleRen.Actions;

@@ -1,10 +1,8 @@
 using GarreTix.Ribbon.RibbonControl;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.RibbonDefinition.StateChangingEvents;
-using ElleRen.UiDefinition;
 using System.Collections.Generic;
 using System.Data.Common;
-using static ElleRen.UiDefinition.UIActionClasses;
 
 namespace ElleRen.RibbonDefinition.StateUpdaters
 {

@@ -2,7 +2,6 @@ using GarreTix.Common.Utils;
 using GarreTix.Controls;
 using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.BetterToolbars.Toolbar;
-using GarreTix.Controls.CheckedTreeViewControl;
 using GarreTix.Controls.ThemedControls;
 using GarreTix.Localization;
 using ElleRen.Core;

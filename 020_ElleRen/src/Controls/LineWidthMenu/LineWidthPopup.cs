@@ -235,6 +235,11 @@ namespace ElleRen.Controls.LineWidthMenu
             }
         }
 
+        /// <summary>
+        /// Null: the drop-down takes the popup's own size.
+        /// </summary>
+        Size? IDropDownPanel.DropDownPreferredSize => null;
+
         #endregion
 	}
 }

@@ -5,8 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using GarreTix.Common.Drawing;
 using GarreTix.Common.Gui.Rendering;
-using ElleRen.Diagram;
-using ElleRen.DrawingElements.Shapes;
 
 namespace ElleRen.Dialogs.Styles.Properties;
 
