@@ -593,9 +593,9 @@ namespace DockablePanel.Controls.DockablePanel
         {
             // Detect the color of title bar
             if (IsActive())
-                return ApplicationRenderer.BasicStyle.ActivePanelTitleColor1.GetContrastTextColor();
+                return DrawingUtils.GetContrastTextColor(ApplicationRenderer.BasicStyle.ActivePanelTitleColor1);
             else
-                return ApplicationRenderer.BasicStyle.PanelTitleColor1.GetContrastTextColor();
+                return DrawingUtils.GetContrastTextColor(ApplicationRenderer.BasicStyle.PanelTitleColor1);
         }
 
         private void DrawMaximizeButton(Graphics g, Rectangle bounds)
