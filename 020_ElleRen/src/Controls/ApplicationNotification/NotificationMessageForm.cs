@@ -17,7 +17,7 @@ namespace ElleRen.Controls.ApplicationNotification
     public class NotificationMessageForm : Form
     {
         private IContainer components;
-        private Timer timer;
+        private System.Windows.Forms.Timer timer;
 
         public string MessageText { get; set; }
 
@@ -275,7 +275,7 @@ namespace ElleRen.Controls.ApplicationNotification
         private void InitializeComponent()
         {
             this.components = new Container();
-            this.timer = new Timer(this.components);
+            this.timer = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
             // timer
