@@ -64,5 +64,18 @@ namespace Tests.GraphicsTests
             Assert.NotNull(icon.GetBitmap(new Size(16, 16), 96));
             Assert.Equal(new Size(16, 16), ElleRen.Resources.Properties.Resources.Minus.Size);
         }
+    
+        [Fact]
+        public void CommandPaletteDrawsBlackAsGraphite()
+        {
+            AnyImage image = Load("<svg xmlns=\"http://www.w3.org/2000/svg\" viewBox=\"0 0 10 10\"><rect width=\"10\" height=\"10\"/></svg>");
+            using (var bitmap = new Bitmap(20, 20))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                    image.DrawWithCommandPalette(g, new Rectangle(0, 0, 20, 20), 96, false);
+
+                Assert.Equal(Color.FromArgb(255, 26, 40, 65), bitmap.GetPixel(10, 10));
+            }
+        }
     }
 }
