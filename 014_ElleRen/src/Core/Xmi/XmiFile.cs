@@ -80,7 +80,15 @@ public class XmiFile
 	/// </summary>
 	public static XmiFile Load(string fileName, string includeFolder)
 	{
-		if (!System.IO.File.Exists(fileName))
+		return Load(fileName, includeFolder, new HashSet<string>(StringComparer.OrdinalIgnoreCase));
+	}
+
+	/// <summary>
+	/// loading holds the files already read, so that files naming each other are read once.
+	/// </summary>
+	private static XmiFile Load(string fileName, string includeFolder, HashSet<string> loading)
+	{
+		if (!System.IO.File.Exists(fileName) || !loading.Add(System.IO.Path.GetFullPath(fileName)))
 			return null;
 		XDocument doc = XDocument.Load(fileName);
 		XmiFile file = new XmiFile { FileName = fileName };
@@ -114,7 +122,7 @@ public class XmiFile
 		foreach (string included in root.Descendants().Select(x => XmlUtils.GetValue(x.Attribute("href"))).Where(x => x != null && x.Contains("#"))
 			.Select(x => x.Substring(0, x.IndexOf('#'))).Where(x => x.Length > 0).Distinct())
 		{
-			XmiFile includedFile = Load(System.IO.Path.Combine(folder, included), folder);
+			XmiFile includedFile = Load(System.IO.Path.Combine(folder, included), folder, loading);
 			if (includedFile != null)
 				file.IncludedFiles.Add(includedFile);
 		}
