@@ -60,5 +60,26 @@ namespace Tests.CoreModel
             Assert.True(general.IsReference);
             Assert.Same(read.GetElement("a"), general.GetResolvedElement());
         }
+
+        /// <summary>
+        /// A stereotype application of a user profile has no class: it is kept as it was read, its
+        /// base reference is read through GetValue, and a missing file gives no XmiFile.
+        /// </summary>
+        [Fact]
+        public void UnknownElementKeptAndMissingFileGivesNull()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "xmi-" + System.Guid.NewGuid() + ".xmi");
+            File.WriteAllText(path,
+                "<xmi:XMI xmlns:xmi='http://schema.omg.org/spec/XMI/2.1' xmlns:uml='http://schema.omg.org/spec/UML/2.1' xmlns:p='urn:p'>" +
+                "<uml:Model xmi:id='m' name='M'><packagedElement xmi:type='uml:Class' xmi:id='a' name='A'/></uml:Model>" +
+                "<p:Entity xmi:id='s' base_Class='a'/></xmi:XMI>");
+            XmiFile read = XmiFile.Load(path, "");
+            File.Delete(path);
+
+            var unknown = Assert.IsType<XmiUnknownElement>(Assert.Single(read.Elements));
+            Assert.Equal("Entity", unknown.Element.Name.LocalName);
+            Assert.Equal("a", XmiElement.GetValue(read, unknown.Element, "base_Class"));
+            Assert.Null(XmiFile.Load(path, ""));
+        }
     }
 }
