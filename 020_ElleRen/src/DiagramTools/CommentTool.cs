@@ -1,28 +1,26 @@
 using System;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Canvas;
+using ElleRen.Core.Diagramming.Tools.Base;
 using ElleRen.Core.DiagramItems.UmlObjects.Base;
 using System.Drawing;
 
-namespace ElleRen.DiagramTools
+namespace ElleRen.Core.Diagramming.Tools.Common
 {
-    public class CommentTool : ElleRen.DiagramTools.Base.EntityTool<ConcreteUmlComment>
+    public class CommentTool : EntityTool<ConcreteUmlComment>
     {
-        public CommentTool(CanvasProcessor canvas) : base(canvas) { }
+        public CommentTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters) : base(canvas, definition, parameters) { }
 
-        public override ConcreteUmlComment CreateNewEntity()
+        public override CreationResult<ConcreteUmlComment> CreateNewEntity()
         {
             // Starts with empty strings; the user fills the text in afterwards.
             UmlComment comment = new UmlComment(Canvas.Project, "", "", "");
             // Bounds start empty; the element is presumably positioned after creation.
             ConcreteUmlComment tool = comment.CreateTypedDiagramElement(RectangleF.Empty);
-            // The stereotype is applied only when one is set, so plain comments carry none.
-            if (!string.IsNullOrEmpty(stereotype))
-            {
-                tool.AddStereotype(Stereotype);
-            }
-            return tool;
+            // The tool's stereotypes are applied, so plain comments carry none.
+            AddStereotypeTo(comment);
+            return new CreationResult<ConcreteUmlComment>(tool);
         }
 
         public override Type GetConcreteElementType()

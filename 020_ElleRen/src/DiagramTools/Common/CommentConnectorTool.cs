@@ -1,18 +1,18 @@
 using System;
-using ElleRen.Canvas;
-using ElleRen.DiagramTools.Base;
+using ElleRen.Core.Diagramming.Canvas;
+using ElleRen.Core.Diagramming.Tools.Base;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.UmlObjects;
 
-namespace ElleRen.DiagramTools.Common
+namespace ElleRen.Core.Diagramming.Tools.Common
 {
 	/// <summary>
 	/// Connects a comment to an element. Temporary tools are switched off for this tool.
 	/// </summary>
 	public class CommentConnectorTool : RelationTool
 	{
-		public CommentConnectorTool(CanvasProcessor canvas)
-			: base(canvas)
+		public CommentConnectorTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
+			: base(canvas, definition, parameters)
 		{
 			this.AllowTemporaryTools = false;
 		}
