@@ -11,6 +11,7 @@ using ElleRen.Core.MetaModel;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Settings;
 using ElleRen.Drawing;
+using GarreTix.Common.Geometry;
 
 namespace ElleRen.Core.Diagramming.Canvas
 {
@@ -121,6 +122,76 @@ namespace ElleRen.Core.Diagramming.Canvas
         public Rectangle DisplayedBounds { get; set; }
 
         public float ScaleZoom { get; set; } = 1;
+
+        /// <summary>
+        /// A tool that takes over from the active one for one gesture (a grip's, say); null when
+        /// none does.
+        /// </summary>
+        public Tool TemporaryTool { get; set; }
+
+        public bool IgnoreLabelsForSelection { get; set; }
+
+        public FieldSelectionType SelectFields { get; set; }
+
+        public bool AllowedResizing { get; set; } = true;
+
+        public bool AllowedFieldEditing { get; set; } = true;
+
+        public bool AllowAddNewElements { get; set; } = true;
+
+        public bool ContextMenuIsDisplayed { get; set; }
+
+        /// <summary>
+        /// The line the move tool shows where space is made or taken; null when none is shown.
+        /// </summary>
+        public Line MoveLine { get; set; }
+
+        public bool MoveToolAddSpace { get; set; }
+
+        /// <summary>
+        /// Outlines of what is being dragged over the diagram (elements from the project tree, say)
+        /// and the connectors that would join it.
+        /// </summary>
+        public List<RectangleF> DragBounds { get; } = new List<RectangleF>();
+
+        public List<Polyline> DragLines { get; } = new List<Polyline>();
+
+        public bool AreDraggedBoundsVisible { get; private set; }
+
+        public bool IsDraggedLineAttachedToElements { get; private set; }
+
+        /// <summary>
+        /// Adds an outline of dragged content, snapped to the grid when asked, and returns it.
+        /// </summary>
+        public RectangleF AddDragBounds(RectangleF bounds, bool applyGridSettings)
+        {
+            RectangleF added = applyGridSettings ? GridSettings.Apply(bounds) : bounds;
+            DragBounds.Add(added);
+            return added;
+        }
+
+        public void AddDragLine(Polyline line)
+        {
+            DragLines.Add(line);
+        }
+
+        public void ShowDraggedBounds(bool isAttachedToElements)
+        {
+            AreDraggedBoundsVisible = true;
+            IsDraggedLineAttachedToElements = isAttachedToElements;
+        }
+
+        public void HideDraggedBounds()
+        {
+            AreDraggedBoundsVisible = false;
+        }
+
+        public void ResetDragBounds()
+        {
+            DragBounds.Clear();
+            DragLines.Clear();
+            IsDraggedLineAttachedToElements = false;
+        }
 
         /// <summary>
         /// Asks the view to repaint.
