@@ -148,7 +148,7 @@ namespace DockablePanel.Controls.DockablePanel
         private void InitializeComponent()
         {
             components = new Container();
-            animationTimer = new Timer(components);
+            animationTimer = new System.Windows.Forms.Timer(components);
             SuspendLayout();
             animationTimer.Interval = 30;
             animationTimer.Tick += new EventHandler(animationTimer_Tick);
