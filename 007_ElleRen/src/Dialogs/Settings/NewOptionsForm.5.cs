@@ -13,24 +13,6 @@ namespace ElleRen.Dialogs.Settings
 {
     public partial class NewOptionsForm : GarreTix.Controls.Base.DialogForm
     {
-        private GarreTix.Controls.VerticalMenu.MenuItem serverTab;
-        private Button moreButton;
-        private Button cancelButton;
-        private Button okButton;
-        private FieldListControl fieldsControl;
-        private GarreTix.Controls.ThemedControls.ThemedTextBox settingFilterTextBox;
-        private Label findSettingLabel;
-        private DefaultFoldersControl defaultFoldersControl;
-        private RibbonEditorControl ribbonEditorControl;
-        private MenuEditorControl menuEditorControl;
-        private ToolStripEditorControl toolStripEditorControl;
-        private GarreTix.Controls.ImmediateSplitContainerControl.ImmediateSplitContainer splitContainer;
-        private Panel filterPanel;
-        private Button clearFilterButton;
-        private GarreTix.Controls.VerticalMenu.VerticalMenuControl settingGroupsMenu;
-        private SettingsTab startUpTab;
-        private IContainer components;
-
         private void OpenSettingsTab(GarreTix.Controls.VerticalMenu.MenuItem tab)
         {
             settingGroupsMenu.SelectedItem = tab;

@@ -26,7 +26,7 @@ namespace ElleRen.Sidebars.Databases
     /// Sidebar listing connected servers and databases in a tree. Database nodes load their tables
     /// lazily on first expand, one database at a time, on a background worker.
     /// </summary>
-    public class DatabaseSidebar : BaseSidebar, ILocalizable
+    public partial class DatabaseSidebar : BaseSidebar, ILocalizable
     {
         private BetterToolbar mainToolbar;
 

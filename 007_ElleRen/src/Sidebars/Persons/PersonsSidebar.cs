@@ -18,7 +18,7 @@ namespace ElleRen.Sidebars.Persons
     /// Side panel listing the project's team members. Checking members filters the active diagram
     /// by author.
     /// </summary>
-    public class PersonsSidebar : BaseSidebar, ILocalizable
+    public partial class PersonsSidebar : BaseSidebar, ILocalizable
     {
         private BetterToolbar mainToolbar;
         private Item addPersonButton;

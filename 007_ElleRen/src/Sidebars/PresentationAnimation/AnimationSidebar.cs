@@ -17,7 +17,7 @@ namespace ElleRen.Sidebars.PresentationAnimation
     /// reordering and deletion go through the application processor as commands, and the grid is
     /// then rebuilt from the slide.
     /// </summary>
-    public class AnimationSidebar : BaseSidebar, ILocalizable
+    public partial class AnimationSidebar : BaseSidebar, ILocalizable
     {
         private GridColumn typeColumn;
         private GridColumn durationColumn;
