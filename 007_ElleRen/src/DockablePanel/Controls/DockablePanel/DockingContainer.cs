@@ -72,6 +72,12 @@ namespace DockablePanel.Controls.DockablePanel
             place.RemoveControlsFrom(this);
             place.ParentContainer = null!;
             place.Bounds = Rectangle.Empty;
+            // A docked container left without places becomes a free, collapsed slot of its side.
+            if (places.Count == 0 && FloatingForm == null && ContainerMode == ContainerMode.Docked)
+            {
+                IsCollapsed = true;
+                Width = 0;
+            }
             if (updateDockingSide && DockingSide != null)
             {
                 DockingSide.UpdateContainers();
@@ -318,9 +324,19 @@ namespace DockablePanel.Controls.DockablePanel
                 case TitleButtonType.AutoHideButton:
                     DockingSide side = DockingSide!;
                     if (side == null) break;
-                    panel.IsAutoHidden = true;
-                    place.RemovePanel(panel, true, true);
-                    side.AddToAutoHidenStack(panel);
+                    if (ContainerMode == ContainerMode.Docked)
+                    {
+                        place.RemovePanel(panel, true, true);
+                        side.AddToAutoHidenStack(panel);
+                    }
+                    else
+                    {
+                        // An auto-hidden panel shown in its pop-out container is docked back.
+                        place.RemoveFromParentBeforeDragging();
+                        place.RemovePanel(panel, true, false);
+                        Visible = false;
+                        side.AddWrappedPanel(panel);
+                    }
                     break;
                 case TitleButtonType.RightButton:
                     if (panel.IsPinned)
