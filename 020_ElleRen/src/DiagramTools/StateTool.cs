@@ -2,13 +2,10 @@ using System;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.DiagramItems;
-using ElleRen.Core.DiagramItems.Base;
-using ElleRen.Core.Styles;
-using ElleRen.Canvas;
-using ElleRen.DiagramTools.Base;
-using ElleRen.Core.DiagramItems.Edges;
+using ElleRen.Core.Diagramming.Canvas;
+using ElleRen.Core.Diagramming.Tools.Base;
 
-namespace ElleRen.DiagramTools
+namespace ElleRen.Core.Diagramming.Tools.Uml
 {
     /// <summary>
     /// Palette tool for a UML state; it has no stereotype form, so the default name is requested
@@ -16,18 +13,18 @@ namespace ElleRen.DiagramTools
     /// </summary>
     public class StateTool : EntityTool<ConcreteUmlState>
     {
-        public StateTool(CanvasProcessor canvas)
-            : base(canvas)
+        public StateTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
+            : base(canvas, definition, parameters)
         {
         }
 
-        public override ConcreteUmlState CreateNewEntity()
+        public override CreationResult<ConcreteUmlState> CreateNewEntity()
         {
             // Created with empty bounds, so the following SetDefaultSize call is what gives the
             // state a usable size.
             ConcreteUmlState concreteI = new UmlState(Canvas.Project, Canvas.Project.GetDefaultName(typeof(UmlState), null)).CreateTypedDiagramElement(System.Drawing.RectangleF.Empty);
             concreteI.SetDefaultSize();
-            return concreteI;
+            return new CreationResult<ConcreteUmlState>(concreteI);
         }
 
         public override Type GetElementType()

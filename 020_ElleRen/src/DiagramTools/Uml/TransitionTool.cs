@@ -1,31 +1,38 @@
 using System;
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.DiagramTools.Base;
+using ElleRen.Core.Diagramming.Tools.Base;
+using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 
-namespace ElleRen.DiagramTools.Uml
+namespace ElleRen.Core.Diagramming.Tools.Uml
 {
 	/// <summary>
 	/// Represents all the settings and character of a tool which
 	/// creates a UML transition
 	/// </summary>
-	public class TransitionTool : AssociationTool
+	public class TransitionTool : RelationTool
 	{
 		public override ConcreteRelation CreateRelationship()
 		{
-			// Empty name; the stereotype is added only when non-empty, before the diagram element
-			// is created.
+			// Empty name; the tool's stereotypes are added before the diagram element is created.
 			UmlTransition transition = new UmlTransition(Canvas.Project, "");
-			if (!string.IsNullOrEmpty(Stereotype))
-				transition.AddStereotype(Stereotype);
+			AddStereotypeTo(transition);
 			// Null when the created element is not a ConcreteRelation.
 			return transition.CreateDiagramElement() as ConcreteRelation;
 		}
 
-		public TransitionTool(CanvasProcessor canvas)
-			: base(canvas, Core.DiagramItems.UmlObjects.UmlRelationType.Transition)
+		public TransitionTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
+			: base(canvas, definition, parameters)
 		{
+		}
+
+		/// <summary>
+		/// A transition leads from its source state to its target state.
+		/// </summary>
+		public override bool IsSymmetric()
+		{
+			return false;
 		}
 
 		public override Type GetElementType()

@@ -1,10 +1,10 @@
 using System.Drawing;
 using System.Linq;
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.DiagramItems.Venn;
-using ElleRen.DiagramTools.Base;
+using ElleRen.Core.Diagramming.Tools.Base;
 
-namespace ElleRen.DiagramTools.Venn
+namespace ElleRen.Core.Diagramming.Tools.Venn
 {
 	/// <summary>
 	/// Informs <see cref="AdapterTool"/> that venn circle should be inserted.
@@ -15,7 +15,7 @@ namespace ElleRen.DiagramTools.Venn
 		/// Initializes a new instance of the <see cref="VennCircleTool"/> class.
 		/// </summary>
 		/// <param name="canvas">The canvas tool is working with.</param>
-		public VennCircleTool(CanvasProcessor canvas) : base(canvas)
+		public VennCircleTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters) : base(canvas, definition, parameters)
 		{
 		}
 
@@ -23,7 +23,7 @@ namespace ElleRen.DiagramTools.Venn
 		/// Creates the new entity.
 		/// </summary>
 		/// <returns>Newly created entity.</returns>
-		public override ConcreteVennCircle CreateNewEntity()
+		public override CreationResult<ConcreteVennCircle> CreateNewEntity()
 		{
 			var item =
 				new VennCircle(Canvas.Project, Canvas.Project.GetDefaultName(typeof (VennCircle), null));
@@ -53,7 +53,7 @@ namespace ElleRen.DiagramTools.Venn
 			// gives it zero size.
 			var diagramItem = item.CreateTypedDiagramElement(RectangleF.Empty);
 			diagramItem.SetDefaultSize();
-			return diagramItem;
+			return new CreationResult<ConcreteVennCircle>(diagramItem);
 		}
 
 		/// <summary>
