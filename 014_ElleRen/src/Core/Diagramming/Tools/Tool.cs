@@ -24,8 +24,6 @@ namespace ElleRen.Core.Diagramming.Tools
         /// </summary>
         protected Point originalStartPoint;
 
-        private readonly List<Stereotype> stereotypes = new List<Stereotype>();
-
         protected Tool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
         {
             Canvas = canvas;
@@ -65,11 +63,11 @@ namespace ElleRen.Core.Diagramming.Tools
         public virtual bool SuppressContextMenu => false;
 
         /// <summary>
-        /// Stereotypes given to every element the tool creates.
+        /// Stereotypes given to every element the tool creates, from its parameters.
         /// </summary>
-        public IReadOnlyList<Stereotype> Stereotypes => stereotypes;
+        public IReadOnlyList<Stereotype> Stereotypes => Parameters?.Stereotypes ?? new List<Stereotype>();
 
-        public bool HasStereotypes => stereotypes.Count > 0;
+        public bool HasStereotypes => Stereotypes.Count > 0;
 
         public virtual Type GetElementType() => null;
 
@@ -149,7 +147,7 @@ namespace ElleRen.Core.Diagramming.Tools
 
         public void AddStereotypeTo(IStereotypable element)
         {
-            element.AddStereotypes(stereotypes);
+            element.AddStereotypes(Stereotypes);
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace ElleRen.Core.Diagramming.Tools
     /// this class.
     /// </summary>
     [Serializable]
-    public class ToolParameters
+    public partial class ToolParameters
     {
         /// <summary>
         /// Text a tool may ask the user for; derived parameters can hide it with their own default.

@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using System.Linq;
+using ElleRen.Core.Projecting.Stereotypes;
+
+namespace ElleRen.Core.Diagramming.Tools
+{
+    /// <summary>
+    /// The stereotypes a tool gives to every element it creates (the ArchiMate business actor,
+    /// say).
+    /// </summary>
+    public partial class ToolParameters
+    {
+        private readonly List<Stereotype> stereotypes = new List<Stereotype>();
+
+        public ToolParameters()
+        {
+        }
+
+        public ToolParameters(IEnumerable<Stereotype> stereotypes)
+        {
+            this.stereotypes.AddRange(stereotypes);
+        }
+
+        public IReadOnlyList<Stereotype> Stereotypes => stereotypes;
+    }
+}
