@@ -1,21 +1,21 @@
 using System;
 
 using ElleRen.Core.DiagramItems.UmlObjects;
-using ElleRen.DiagramTools.Base;
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Tools.Base;
+using ElleRen.Core.Diagramming.Canvas;
 
-namespace ElleRen.DiagramTools
+namespace ElleRen.Core.Diagramming.Tools.Uml
 {
     /// <summary>
     /// Every artifact created here carries the "artifact" stereotype.
     /// </summary>
     public class ArtifactTool : EntityTool<ConcreteUmlArtifact>
     {
-        public ArtifactTool(CanvasProcessor canvas) : base(canvas) { }
+        public ArtifactTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters) : base(canvas, definition, parameters) { }
 
         #region ITool Members
 
-        public override ConcreteUmlArtifact CreateNewEntity()
+        public override CreationResult<ConcreteUmlArtifact> CreateNewEntity()
         {
             // An empty string is passed where other tools pass null or a stereotype when asking
             // for the default name.
@@ -23,7 +23,7 @@ namespace ElleRen.DiagramTools
             // The stereotype is added to the model element before the diagram element is built
             // from it.
             newArtifact.AddStereotype("artifact");
-            return newArtifact.CreateTypedDiagramElement();
+            return new CreationResult<ConcreteUmlArtifact>(newArtifact.CreateTypedDiagramElement());
         }
 
         public override Type GetElementType()

@@ -2,10 +2,10 @@ using System;
 
 using ElleRen.Core.Diagrams;
 using ElleRen.Core.DiagramItems.UmlObjects;
-using ElleRen.DiagramTools.Base;
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Tools.Base;
+using ElleRen.Core.Diagramming.Canvas;
 
-namespace ElleRen.DiagramTools
+namespace ElleRen.Core.Diagramming.Tools.Uml
 {
 	/// <summary>
 	/// Creates classes, optionally with a stereotype and composite-structure support fixed when the
@@ -23,35 +23,30 @@ namespace ElleRen.DiagramTools
 			set { allowCompositeStructure = value; }
 		}
 
-		public ClassTool(CanvasProcessor canvas)
-			: base(canvas)
+		/// <summary>
+		/// The stereotype, if any, comes with the parameters.
+		/// </summary>
+		public ClassTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
+			: base(canvas, definition, parameters)
 		{ }
 
-		public ClassTool(CanvasProcessor canvas, string stereotype)
-			: base(canvas)
+		public ClassTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters, bool allowCompositeStructure)
+			: base(canvas, definition, parameters)
 		{
-			this.stereotype = stereotype;
-		}
-
-		public ClassTool(CanvasProcessor canvas, string stereotype, bool allowCompositeStructure)
-			: base(canvas)
-		{
-			this.stereotype = stereotype;
 			this.allowCompositeStructure = allowCompositeStructure;
 		}
 
-        public override ConcreteUmlClass CreateNewEntity()
+        public override CreationResult<ConcreteUmlClass> CreateNewEntity()
 		{
             // The composite-structure flag is set on the model class before its diagram element is
             // created.
-            ConcreteUmlClass newClass = new UmlClass(Canvas.Project, Canvas.Project.GetDefaultName(typeof(UmlClass), stereotype)) { AllowCompositeStructure = allowCompositeStructure }.CreateTypedDiagramElement();
+            UmlClass umlClass = new UmlClass(Canvas.Project, Canvas.Project.GetDefaultName(typeof(UmlClass), Parameters?.Stereotype)) { AllowCompositeStructure = allowCompositeStructure };
 
-			// The stereotype is used for naming even when empty, but it is added to the class only
-			// when it is not empty.
-			if (!string.IsNullOrEmpty(this.stereotype))
-				newClass.AddStereotype(this.Stereotype);
+			// The stereotype is used for naming even when there is none; the tool's stereotypes
+			// are added to the class.
+			AddStereotypeTo(umlClass);
 
-			return newClass;
+			return new CreationResult<ConcreteUmlClass>(umlClass.CreateTypedDiagramElement());
 		}
 
 		public override Type GetElementType()

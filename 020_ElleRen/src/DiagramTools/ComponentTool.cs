@@ -1,10 +1,10 @@
 using System;
 
 using ElleRen.Core.DiagramItems.UmlObjects;
-using ElleRen.DiagramTools.Base;
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Tools.Base;
+using ElleRen.Core.Diagramming.Canvas;
 
-namespace ElleRen.DiagramTools
+namespace ElleRen.Core.Diagramming.Tools.Uml
 {
     /// <summary>
     /// Every component created here carries the "component" stereotype.
@@ -12,19 +12,19 @@ namespace ElleRen.DiagramTools
     public class ComponentTool
         : EntityTool<ConcreteUmlComponent>
     {
-        public ComponentTool(CanvasProcessor canvas):
-            base(canvas)
+        public ComponentTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters):
+            base(canvas, definition, parameters)
         { }
 
         #region ITool Members
 
-        public override ConcreteUmlComponent CreateNewEntity()
+        public override CreationResult<ConcreteUmlComponent> CreateNewEntity()
 		{
 			// The stereotype text is also passed when asking for the default name, so naming
 			// depends on it.
 			UmlComponent newComponent = new UmlComponent(Canvas.Project, Canvas.Project.GetDefaultName(typeof(UmlComponent), "component"));
 			newComponent.AddStereotype("component");
-			return newComponent.CreateTypedDiagramElement();
+			return new CreationResult<ConcreteUmlComponent>(newComponent.CreateTypedDiagramElement());
         }
 
         public override Type GetElementType()

@@ -1,33 +1,25 @@
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.DiagramItems.UmlObjects;
-using ElleRen.DiagramTools.Base;
+using ElleRen.Core.Diagramming.Tools.Base;
 
-namespace ElleRen.DiagramTools
+namespace ElleRen.Core.Diagramming.Tools.Uml
 {
     public class EnumerationTool : EntityTool<ConcreteUmlEnumeration>
     {
 
-        public EnumerationTool(CanvasProcessor canvas) : base(canvas)
+        public EnumerationTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters) : base(canvas, definition, parameters)
         {
         }
 
-        public EnumerationTool(CanvasProcessor canvas, string stereotype) : base(canvas)
-        {
-            this.stereotype = stereotype;
-        }
-
-        public override ConcreteUmlEnumeration CreateNewEntity()
+        public override CreationResult<ConcreteUmlEnumeration> CreateNewEntity()
         {
             // The view comes from the model itself via CreateTypedDiagramElement, with empty
             // bounds and no SetDefaultSize call, unlike the other tools.
-            var view = new UmlEnumeration(Canvas.Project, Canvas.Project.GetDefaultName(typeof(UmlEnumeration),stereotype)
-                ).CreateTypedDiagramElement(System.Drawing.RectangleF.Empty);
-            // A stereotype is added only when one was chosen; null or empty adds nothing.
-            if (!string.IsNullOrEmpty(stereotype))
-            {
-                view.AddStereotype(Stereotype);
-            }
-            return view;
+            var enumeration = new UmlEnumeration(Canvas.Project, Canvas.Project.GetDefaultName(typeof(UmlEnumeration), Parameters?.Stereotype));
+            // The tool's stereotypes are added; without any nothing is added.
+            AddStereotypeTo(enumeration);
+            var view = enumeration.CreateTypedDiagramElement(System.Drawing.RectangleF.Empty);
+            return new CreationResult<ConcreteUmlEnumeration>(view);
         }
 
         public override System.Type GetElementType()

@@ -22,5 +22,19 @@ namespace ElleRen.Core.Diagramming.Tools
         }
 
         public IReadOnlyList<Stereotype> Stereotypes => stereotypes;
+
+        /// <summary>
+        /// The one stereotype of tools that give a single one; setting it replaces the others.
+        /// </summary>
+        public Stereotype Stereotype
+        {
+            get { return stereotypes.FirstOrDefault(); }
+            set
+            {
+                stereotypes.Clear();
+                if (value != null)
+                    stereotypes.Add(value);
+            }
+        }
     }
 }
