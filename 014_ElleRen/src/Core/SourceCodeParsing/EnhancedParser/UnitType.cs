@@ -591,5 +591,9 @@ public enum UnitType {
     /// <summary>
     /// Identifies a class name that is exported from its module.
     /// </summary>
-    ExportedClassName
+    ExportedClassName,
+    /// <summary>
+    /// Identifies a declaration of a class without its body.
+    /// </summary>
+    ClassDeclaration
 }
