@@ -39,6 +39,8 @@ namespace ElleRen
         private String profilePath;
         private String listsPath;
         private String environmentPath;
+        private String serverRepositoryRootPath;
+        private String serverTempRootPath;
 
         private ApplicationPaths()
         {
@@ -202,6 +204,23 @@ namespace ElleRen
             get { return this.environmentPath; }
             set { this.environmentPath = value; }
         }
+        /// <summary>
+        /// The team server's repository (its projects, users, licences and messages), in the profile.
+        /// </summary>
+        public String ServerRepositoryRootPath
+        {
+            get { return this.serverRepositoryRootPath; }
+            set { this.serverRepositoryRootPath = value; }
+        }
+
+        /// <summary>
+        /// The team server's temporary files (uploads in progress, projects being written).
+        /// </summary>
+        public String ServerTempRootPath
+        {
+            get { return this.serverTempRootPath; }
+            set { this.serverTempRootPath = value; }
+        }
         #endregion Properties
 
         #region Public methods
@@ -234,6 +253,8 @@ namespace ElleRen
             this.environmentPath = Path.Combine(this.profilePath, "Environment");
             this.designPatternsPath = Path.Combine(this.profilePath, "DesignPatterns");
             this.customDiagramsPath = Path.Combine(this.profilePath, "CustomDiagrams");
+            this.serverRepositoryRootPath = Path.Combine(this.profilePath, "Repository");
+            this.serverTempRootPath = Path.Combine(this.tempPath, "Server");
         }
 
         #endregion Public methods

@@ -16,5 +16,14 @@ namespace ElleRen.Core
         Professional = 2,
         Ultimate = 3,
         Custom = 100,
+
+        /// <summary>
+        /// The editions whose floating licences the team server hands out, and the server's own.
+        /// </summary>
+        ElleRen = 200,
+        ModelerPlusSynchro = 201,
+        IdeasArchitectReportingServices = 202,
+        IdeasArchitectAnalysisServices = 203,
+        ElrozaModelServer = 204,
     }
 }

@@ -11,5 +11,12 @@ namespace ElleRen.Core
         OnlyServer = 2,
         BothPreferLocal = 3,
         BothPreferServer = 4,
+
+        /// <summary>
+        /// Persistent: the team server's own, kept in its profile; Server: the common data that a
+        /// server keeps for its clients.
+        /// </summary>
+        Persistent = 5,
+        Server = 6,
     }
 }

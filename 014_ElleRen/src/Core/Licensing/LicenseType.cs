@@ -23,6 +23,18 @@ namespace ElleRen.Core.Licensing
         /// Custom and Server stand apart at 100 and 200.
         /// </summary>
         Custom = 100,
-        Server = 200
+        Server = 200,
+
+        /// <summary>
+        /// What the team server's floating licences and their files name: None asks for any type,
+        /// Reader and Demo are not counted as floating licences.
+        /// </summary>
+        None = 300,
+        Reader = 301,
+        Demo = 302,
+        Synchro = 303,
+        ArchitectReportingServices = 304,
+        ArchitectAnalysisServices = 305,
+        ElrozaServer = 306
     }
 }
