@@ -18,6 +18,15 @@ namespace ElleRen.Core
         public static ApplicationProfile Default { get; } = new ApplicationProfile();
 
         /// <summary>
+        /// The team server's repository folders for what all its projects share: global tasks,
+        /// the profile's lists and the common data repository.
+        /// </summary>
+        public const string ServerGlobalPath = "Global";
+        public const string ServerTasksPath = ServerGlobalPath + "/Tasks";
+        public const string ServerListsPath = ServerGlobalPath + "/Lists";
+        public const string ServerCommonRepositoryPath = ServerGlobalPath + "/CommonData";
+
+        /// <summary>
         /// Where the common data (templates, lists, type sets ...) is taken from.
         /// </summary>
         public CommonDataMode CommonDataMode { get; set; }
@@ -54,6 +63,8 @@ namespace ElleRen.Core
         /// </summary>
         public GarreTixPath GetStandardFilePath(ApplicationProfileFileKind kind, CommonDataMode mode)
         {
+            if (mode == CommonDataMode.Server)
+                return new GarreTixPath(PathKind.ServerRepository, ServerListsPath + "/" + kind + ".xml");
             return new GarreTixPath(PathKind.LocalComputer, Path.Combine(GetFolder(kind), kind + ".xml"));
         }
 

@@ -15,6 +15,11 @@ namespace ElleRen.Core
         public string Path { get; }
 
         /// <summary>
+        /// The whole path in its storage: a file path on this computer, a repository path on the server.
+        /// </summary>
+        public string FullName => Path;
+
+        /// <summary>
         /// The server or site that holds a path of the server repository or SharePoint; null for
         /// the other kinds.
         /// </summary>
