@@ -889,14 +889,6 @@ namespace ElleRen.Properties
 		}
 
 		[UserScopedSetting]
-		[DefaultSettingValue("EmbedImage")]
-		public ElleRen.Core.ProjectXml.ImageSaveType ImageSaveType
-		{
-			get => (ElleRen.Core.ProjectXml.ImageSaveType)this[nameof(ImageSaveType)];
-			set => this[nameof(ImageSaveType)] = value;
-		}
-
-		[UserScopedSetting]
 		[DefaultSettingValue("False")]
 		public bool IncludeEmptyPages
 		{
@@ -1302,14 +1294,6 @@ namespace ElleRen.Properties
 		{
 			get => (int)this[nameof(RunCounter)];
 			set => this[nameof(RunCounter)] = value;
-		}
-
-		[UserScopedSetting]
-		[DefaultSettingValue("SaveToSeparateUserFile")]
-		public ElleRen.Core.ProjectXml.OpenWindowsSavingType SaveLastOpenWindows
-		{
-			get => (ElleRen.Core.ProjectXml.OpenWindowsSavingType)this[nameof(SaveLastOpenWindows)];
-			set => this[nameof(SaveLastOpenWindows)] = value;
 		}
 
 		[UserScopedSetting]
