@@ -13,7 +13,7 @@ namespace ElleRen.Controls.MultiValueComboBoxControl;
 /// A multi-select combo box. Chips for the selected values are laid out again on every paint. A
 /// borderless text box takes typed values, and a drop-down list toggles values with check boxes.
 /// </summary>
-public class MultiValueComboBox : UserControl
+public partial class MultiValueComboBox : UserControl
 {
     List<ValueItem> availableItems = new List<ValueItem>();
     List<ValueItem> selectedItems = new List<ValueItem>();
@@ -155,7 +155,7 @@ public class MultiValueComboBox : UserControl
 
         DrawSelectedValues(g);
 
-        ApplicationRenderer.GetRenderer(this).DrawDropDown(g, dropDownButtonBounds, isDropDownButtonHover && IsHover, IsFocused);
+        ApplicationRenderer.GetRenderer(this).DrawDropDown(g, dropDownButtonBounds, isDropDownButtonHover && IsHover, IsFocused, false);
     }
 
     /// <summary>
@@ -271,7 +271,7 @@ public class MultiValueComboBox : UserControl
     /// click on the button caused that close. It is then disposed instead of reopened, so the list
     /// does not pop straight back up.
     /// </summary>
-    void ShowDropDown()
+    public void ShowDropDown()
     {
         var diff = DateTime.Now.Subtract(dropDownCloseDate);
         if (dropDown != null && ((diff.TotalMilliseconds < 100 && dropDownCloseOnFocusChange) || dropDown.Visible))
@@ -543,7 +543,7 @@ public class MultiValueComboBox : UserControl
             }
             else if (allowCustomValues)
             {
-                AddSelectedItem(new ValueItem(text.Trim(), text.Trim()));
+                AddSelectedItem(new ValueItem(text.Trim(), CustomValueFactory != null ? CustomValueFactory(text.Trim()) : text.Trim()));
                 textBox.Clear();
             }
         }
