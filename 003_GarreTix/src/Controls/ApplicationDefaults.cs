@@ -8,4 +8,7 @@ public static class ApplicationDefaults
 
     /// <summary>The renderer of the tool strips and context menus; null keeps the system's.</summary>
     public static ToolStripRenderer DefaultToolStripRenderer { get; set; }
+
+    /// <summary>The file that GridManager keeps the grids' saved column layouts in.</summary>
+    public static string GridsFileName { get; set; } = System.IO.Path.Combine(Application.UserAppDataPath, "grids.xml");
 }

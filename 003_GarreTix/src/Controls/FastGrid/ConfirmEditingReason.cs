@@ -13,5 +13,7 @@ public enum ConfirmEditingReason
     SelectionCompleted,
     KeyNavigation,
     Leaving,
-    BeginAnotherEditing
+    BeginAnotherEditing,
+    ArrowKeyPressed,
+    TabPressed
 }

@@ -83,6 +83,7 @@ namespace GarreTix.Controls.ThemedControls
         public int SelectionStart { get => textBox.SelectionStart; set => textBox.SelectionStart = value; }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public int SelectionLength { get => textBox.SelectionLength; set => textBox.SelectionLength = value; }
+        public string SelectedText { get => textBox.SelectedText; set => textBox.SelectedText = value; }
 
         /// <summary>Setting a list of objects replaces the items with it.</summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -1,13 +1,13 @@
 using System;
 using System.Text;
 using System.IO;
-using ElleRen.Controls.FastGrid;
+using GarreTix.Controls.FastGrid;
 
 namespace ElleRen.Saving.Grid
 {
 	public class CsvGridSaver : GridSaver
 	{
-		public CsvGridSaver(GridData data) : base(data)
+		public CsvGridSaver(IGridData data) : base(data)
 		{
 		}
 

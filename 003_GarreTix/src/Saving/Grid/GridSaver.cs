@@ -1,4 +1,4 @@
-using ElleRen.Controls.FastGrid;
+using GarreTix.Controls.FastGrid;
 
 namespace ElleRen.Saving.Grid
 {
@@ -7,16 +7,16 @@ namespace ElleRen.Saving.Grid
 	/// </summary>
 	public abstract class GridSaver
 	{
-		private GridData data;
+		private IGridData data;
 
 		public abstract void Save(string filename);
 
-		public GridSaver(GridData data)
+		public GridSaver(IGridData data)
 		{
 			this.data = data;
 		}
 
-		public GridData Data
+		public IGridData Data
 		{
 			get { return data; }
 			set { data = value; }
