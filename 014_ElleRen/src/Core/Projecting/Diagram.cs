@@ -6,6 +6,12 @@ using ElleRen.Core.ProjectXml;
 using System.Drawing.Drawing2D;
 using ElleRen.Core.Layouts;
 using GarreTix.Common;
+using System.Collections.ObjectModel;
+using System.Globalization;
+using System.Xml;
+using System.Xml.Linq;
+using GarreTix.Common.Commands;
+using ElleRen.Core.Diagramming.Tools;
 
 namespace ElleRen.Core.Projecting
 {
@@ -13,4 +19,299 @@ namespace ElleRen.Core.Projecting
     /// Handler for diagram events, receiving the sender and the diagram arguments.
     /// </summary>
     public delegate void DiagramEventHandler(object sender, DiagramEventArgs e);
+
+    public class DiagramEventArgs : EventArgs
+    {
+        public Diagram Diagram { get; }
+
+        public DiagramEventArgs(Diagram diagram)
+        {
+            this.Diagram = diagram;
+        }
+    }
+
+    /// <summary>
+    /// A diagram: its owner (a folder or an element), its layers and the diagram elements on
+    /// them. Each diagram kind names itself by TypeName, which the project file stores.
+    /// </summary>
+    [Serializable]
+    public abstract class Diagram : IIdentifiableProjectItem
+    {
+        private readonly List<DiagramLayer> layers = new List<DiagramLayer>();
+        private DiagramLayer currentLayer;
+        private string name;
+
+        protected Diagram()
+        {
+            this.Uid = Guid.NewGuid().ToString();
+            this.CreationDate = DateTime.Now;
+            this.currentLayer = new DiagramLayer(this, "Default");
+            this.layers.Add(currentLayer);
+            InitializeLists();
+        }
+
+        protected Diagram(IDiagramOwner owner) : this(owner, owner.GenerateUniqueId())
+        {
+        }
+
+        protected Diagram(IDiagramOwner owner, string id) : this()
+        {
+            this.Uid = id;
+            this.Owner = owner;
+            OnFirstInitialization();
+        }
+
+        public string Uid { get; set; }
+        public DateTime CreationDate { get; private set; }
+        public abstract string TypeName { get; }
+        public IDiagramOwner Owner { get; set; }
+        public SizeF Size { get; set; }
+        public string Documentation { get; set; }
+
+        public string Name
+        {
+            get { return name; }
+            set
+            {
+                if (name == value) return;
+                name = value;
+                NameChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public Project Project
+        {
+            get { return Owner?.Project; }
+            set { }
+        }
+
+        public List<DiagramLayer> Layers { get { return layers; } }
+
+        public DiagramLayer CurrentLayer
+        {
+            get { return currentLayer; }
+            set { if (value != null && layers.Contains(value)) currentLayer = value; }
+        }
+
+        /// <summary>The elements of all layers, bottom layer first.</summary>
+        public ReadOnlyCollection<IConcreteDiagramElement> AllElements
+        {
+            get { return layers.SelectMany(l => l.Elements).ToList().AsReadOnly(); }
+        }
+
+        public event EventHandler NameChanged;
+        public event EventHandler ContentChanged;
+
+        protected virtual void InitializeLists() { }
+        protected virtual void OnFirstInitialization() { }
+
+        protected virtual void OnContentChanged(EventArgs e)
+        {
+            ContentChanged?.Invoke(this, e);
+        }
+
+        public Folder GetOwningFolder()
+        {
+            if (Owner is Folder folder) return folder;
+            return Owner?.GetOwningFolder();
+        }
+
+        public IConcreteDiagramElement AddElement(IConcreteDiagramElement element)
+        {
+            if (element == null) return null;
+            currentLayer.AddElement(element);
+            element.OnParentDiagramChanged(this);
+            OnContentChanged(EventArgs.Empty);
+            return element;
+        }
+
+        public void RemoveElement(IConcreteDiagramElement element)
+        {
+            foreach (DiagramLayer layer in layers)
+            {
+                if (layer.RemoveElement(element))
+                {
+                    OnContentChanged(EventArgs.Empty);
+                    return;
+                }
+            }
+        }
+
+        public IConcreteDiagramElement GetElement(string uid)
+        {
+            if (uid == null) return null;
+            return AllElements.FirstOrDefault(e => e.Uid == uid);
+        }
+
+        public bool ContainsElement(IConcreteDiagramElement element)
+        {
+            return layers.Any(l => l.Elements.Contains(element));
+        }
+
+        public DiagramLayer GetLayerOf(IConcreteDiagramElement element)
+        {
+            return layers.FirstOrDefault(l => l.Elements.Contains(element));
+        }
+
+        public DiagramLayer AddLayer(string layerName)
+        {
+            DiagramLayer layer = new DiagramLayer(this, layerName);
+            layers.Add(layer);
+            return layer;
+        }
+
+        /// <summary>
+        /// Removes a layer; its elements move to the layer below (the first layer stays).
+        /// </summary>
+        public void RemoveLayer(DiagramLayer layer)
+        {
+            int index = layers.IndexOf(layer);
+            if (index < 0 || layers.Count == 1) return;
+            DiagramLayer target = layers[index == 0 ? 1 : index - 1];
+            foreach (IConcreteDiagramElement element in layer.Elements.ToList()) layer.MoveToLayer(element, target);
+            layers.RemoveAt(index);
+            if (currentLayer == layer) currentLayer = target;
+        }
+
+        /// <summary>The area that the diagram's elements cover; empty for an empty diagram.</summary>
+        public RectangleF GetBounds()
+        {
+            RectangleF bounds = RectangleF.Empty;
+            foreach (IConcreteDiagramElement element in AllElements)
+                bounds = bounds.IsEmpty ? element.Bounds : RectangleF.Union(bounds, element.Bounds);
+            return bounds;
+        }
+
+        public virtual ToolDefinition GetDefaultTool()
+        {
+            return null;
+        }
+
+        protected virtual Type GetDefaultRelationshipSystemType()
+        {
+            return null;
+        }
+
+        public Type DefaultRelationshipSystemType
+        {
+            get { return GetDefaultRelationshipSystemType(); }
+        }
+
+        public virtual Command GetAdditionalCreationCommand()
+        {
+            return null;
+        }
+
+        public virtual bool IsAutoLayoutSupported
+        {
+            get { return false; }
+        }
+
+        public virtual void PerformAutoLayout(IConcreteDiagramElement lastMovedElement) { }
+
+        public virtual void AutoArrange() { }
+
+        /// <summary>Binds what the elements refer to after loading; false when nothing was bound.</summary>
+        public virtual bool BindReferences()
+        {
+            foreach (IConcreteDiagramElement element in AllElements) element.BindReferences();
+            return true;
+        }
+
+        public void InvalidateLayoutOfAllInstances()
+        {
+            foreach (IConcreteDiagramElement element in AllElements) element.InvalidateLayout();
+        }
+
+        public void RegisterReferences() { }
+        public void UnregisterReferences() { }
+
+        public bool IsIdentifyingReference(IIdentifiableProjectItem item)
+        {
+            return false;
+        }
+
+        protected virtual void SaveOtherAttributes(XmlTextWriter xw) { }
+        protected virtual void SaveOtherData(XmlTextWriter xw) { }
+        protected virtual void LoadOtherData(XElement elem) { }
+        protected virtual void LoadOtherDataAfter(XElement elem) { }
+
+        /// <summary>
+        /// Writes the diagram: its kind, id, name and size, then each layer with its elements'
+        /// places and the ids of their model elements.
+        /// </summary>
+        public void Save(XmlTextWriter xw)
+        {
+            xw.WriteStartElement("diagram");
+            xw.WriteAttributeString("type", TypeName);
+            xw.WriteAttributeString("id", Uid);
+            xw.WriteAttributeString("name", Name ?? "");
+            xw.WriteAttributeString("size", Size.Width.ToString(CultureInfo.InvariantCulture) + ";" + Size.Height.ToString(CultureInfo.InvariantCulture));
+            SaveOtherAttributes(xw);
+            if (!string.IsNullOrEmpty(Documentation)) xw.WriteElementString("documentation", Documentation);
+            xw.WriteStartElement("layers");
+            foreach (DiagramLayer layer in layers) layer.Save(xw);
+            xw.WriteEndElement();
+            SaveOtherData(xw);
+            xw.WriteEndElement();
+        }
+
+        /// <summary>
+        /// Reads a diagram written by Save: the diagram class is the one whose TypeName the file
+        /// names; its elements are made again from their model elements in the project.
+        /// </summary>
+        public static Diagram FromXElement(IDiagramOwner owner, XElement elem)
+        {
+            string type = (string)elem.Attribute("type");
+            Type diagramType = FindDiagramType(type);
+            if (diagramType == null) return null;
+            Diagram diagram = (Diagram)Activator.CreateInstance(diagramType, true);
+            diagram.Owner = owner;
+            diagram.Uid = (string)elem.Attribute("id") ?? diagram.Uid;
+            diagram.Name = (string)elem.Attribute("name");
+            string[] size = ((string)elem.Attribute("size") ?? "").Split(';');
+            if (size.Length == 2)
+                diagram.Size = new SizeF(float.Parse(size[0], CultureInfo.InvariantCulture), float.Parse(size[1], CultureInfo.InvariantCulture));
+            diagram.Documentation = (string)elem.Element("documentation");
+            diagram.LoadOtherData(elem);
+            XElement layersElement = elem.Element("layers");
+            if (layersElement != null)
+            {
+                diagram.layers.Clear();
+                foreach (XElement layerElement in layersElement.Elements("layer"))
+                    diagram.layers.Add(DiagramLayer.Load(diagram, layerElement));
+                if (diagram.layers.Count == 0) diagram.layers.Add(new DiagramLayer(diagram, "Default"));
+                diagram.currentLayer = diagram.layers[0];
+            }
+            diagram.LoadOtherDataAfter(elem);
+            return diagram;
+        }
+
+        private static Dictionary<string, Type> diagramTypes;
+
+        private static Type FindDiagramType(string typeName)
+        {
+            if (diagramTypes == null)
+            {
+                Dictionary<string, Type> types = new Dictionary<string, Type>();
+                foreach (Type t in typeof(Diagram).Assembly.GetTypes().Where(t => !t.IsAbstract && typeof(Diagram).IsAssignableFrom(t)))
+                {
+                    try
+                    {
+                        Diagram sample = (Diagram)Activator.CreateInstance(t, true);
+                        if (sample.TypeName != null && !types.ContainsKey(sample.TypeName)) types.Add(sample.TypeName, t);
+                    }
+                    catch (MissingMethodException) { }
+                }
+                diagramTypes = types;
+            }
+            diagramTypes.TryGetValue(typeName ?? "", out Type type);
+            return type;
+        }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+    }
 }

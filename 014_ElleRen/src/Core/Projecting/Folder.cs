@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
 using ElleRen.Core.ProjectXml;
 
 namespace ElleRen.Core.Projecting
@@ -6,4 +10,231 @@ namespace ElleRen.Core.Projecting
     /// Handler for folder events, receiving the sender and the folder arguments.
     /// </summary>
     public delegate void FolderEventHandler(object sender, FolderEventArgs e);
+
+    public class FolderEventArgs : EventArgs
+    {
+        public Folder Folder { get; }
+
+        public FolderEventArgs(Folder folder)
+        {
+            this.Folder = folder;
+        }
+    }
+
+    /// <summary>
+    /// A folder of the project tree: it holds diagrams, model elements and nested folders, and is
+    /// the repository of the elements that stand in it.
+    /// </summary>
+    public class Folder : IElementRepository, IDiagramOwner
+    {
+        private readonly List<Folder> nestedFolders = new List<Folder>();
+        private readonly List<Diagram> diagrams = new List<Diagram>();
+        private readonly List<IModelElement> elements = new List<IModelElement>();
+        private readonly List<TaggedValue> taggedValues = new List<TaggedValue>();
+
+        public Folder(Project project) : this(project, Guid.NewGuid().ToString())
+        {
+        }
+
+        public Folder(Project project, string id)
+        {
+            this.Project = project;
+            this.Uid = id;
+            this.CreationDate = DateTime.Now;
+            this.Name = project != null ? project.GetDefaultNameForFolder() : "Folder";
+        }
+
+        public string Uid { get; set; }
+        public string Name { get; set; }
+        public string Namespace { get; set; }
+        public string Documentation { get; set; }
+        public string DefaultTypeSetName { get; set; }
+        public DateTime CreationDate { get; private set; }
+        public Project Project { get; set; }
+        public Folder ParentFolder { get; private set; }
+        public FolderType FolderType { get; set; }
+        public string TypeName { get { return "folder"; } }
+
+        public IReadOnlyList<Folder> NestedFolders { get { return nestedFolders; } }
+        public IReadOnlyList<Diagram> Diagrams { get { return diagrams; } }
+        public ICollection<IModelElement> Elements { get { return elements; } }
+        public ICollection<ModelElementBase> ElementBases { get { return elements.Select(x => x.Base).ToList(); } }
+        public IReadOnlyList<TaggedValue> TaggedValues { get { return taggedValues; } }
+
+        public event FolderEventHandler FolderAdded;
+        public event FolderEventHandler FolderRemoved;
+
+        public void AddNestedFolder(Folder folder)
+        {
+            if (folder == null || nestedFolders.Contains(folder)) return;
+            folder.ParentFolder = this;
+            folder.Project = this.Project;
+            nestedFolders.Add(folder);
+            FolderAdded?.Invoke(this, new FolderEventArgs(folder));
+        }
+
+        public void RemoveNestedFolder(Folder folder)
+        {
+            if (!nestedFolders.Remove(folder)) return;
+            folder.ParentFolder = null;
+            FolderRemoved?.Invoke(this, new FolderEventArgs(folder));
+        }
+
+        public IEnumerable<Folder> GetAllNestedFolders()
+        {
+            foreach (Folder folder in nestedFolders)
+            {
+                yield return folder;
+                foreach (Folder nested in folder.GetAllNestedFolders()) yield return nested;
+            }
+        }
+
+        public void AddNestedDiagram(Diagram diagram)
+        {
+            if (diagram == null || diagrams.Contains(diagram)) return;
+            diagram.Owner = this;
+            diagrams.Add(diagram);
+        }
+
+        public void RemoveNestedDiagram(Diagram diagram)
+        {
+            diagrams.Remove(diagram);
+        }
+
+        public bool ContainsDiagramName(string name)
+        {
+            return diagrams.Any(d => d.Name == name);
+        }
+
+        public Folder GetOwningFolder()
+        {
+            return this;
+        }
+
+        public string GenerateUniqueId()
+        {
+            return Guid.NewGuid().ToString();
+        }
+
+        /// <summary>
+        /// The namespace of the folder: its own, else (when allowed) the names of the folders
+        /// above it and its own, joined by the separator.
+        /// </summary>
+        public string GetNamespace(bool allowAutoNamespaces, string namespaceSeparator = ".")
+        {
+            if (!string.IsNullOrEmpty(Namespace)) return Namespace;
+            if (!allowAutoNamespaces) return string.Empty;
+            string parent = ParentFolder != null ? ParentFolder.GetNamespace(true, namespaceSeparator) : string.Empty;
+            return string.IsNullOrEmpty(parent) ? Name : parent + namespaceSeparator + Name;
+        }
+
+        public void AddElementToRepository(IModelElement item)
+        {
+            if (item == null || elements.Contains(item)) return;
+            elements.Add(item);
+            item.Repository = this;
+            Project?.RegisterModelElement(item);
+        }
+
+        public void AddElementBaseToRepository(ModelElementBase item)
+        {
+            if (item != null && item.Model != null) AddElementToRepository(item.Model);
+        }
+
+        public void RemoveElementFromRepository(IModelElement item)
+        {
+            if (elements.Remove(item) && item.Repository == this) item.Repository = null;
+        }
+
+        public void RemoveElementBaseFromRepository(ModelElementBase item)
+        {
+            if (item != null) RemoveElementFromRepository(item.Model);
+        }
+
+        public ModelElementBase RemoveElementFromRepository(string uid)
+        {
+            IModelElement item = elements.FirstOrDefault(x => x.Uid == uid);
+            if (item == null) return null;
+            RemoveElementFromRepository(item);
+            return item.Base;
+        }
+
+        public List<IModelElement> FindModelElementsInRepository(Func<IModelElement, bool> filter)
+        {
+            return elements.Where(filter).ToList();
+        }
+
+        public void AddTaggedValue(TaggedValue taggedValue)
+        {
+            taggedValues.Add(taggedValue);
+        }
+
+        public bool ContainsTag(string tag)
+        {
+            return taggedValues.Any(x => x.Name == tag);
+        }
+
+        public bool ContainsTaggedValue(string tag, string value)
+        {
+            return taggedValues.Any(x => x.Name == tag && x.Text == value);
+        }
+
+        public string GetTaggedValue(string tag)
+        {
+            return taggedValues.FirstOrDefault(x => x.Name == tag)?.Text;
+        }
+
+        public List<object> GetTaggedValues(string tag)
+        {
+            return taggedValues.Where(x => x.Name == tag).Select(x => (object)x.Value).ToList();
+        }
+
+        public GarreTix.Common.TextRendering.ILinkableObject GetLinkableObjectByID(string uid)
+        {
+            return Project?.GetLinkableObjectByID(uid);
+        }
+
+        public void InvalidateLayoutOfAllInstances() { }
+        public void RegisterReferences() { }
+        public void UnregisterReferences() { }
+
+        public bool IsIdentifyingReference(IIdentifiableProjectItem item)
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// Writes the folder with its elements' references, its diagrams and nested folders.
+        /// </summary>
+        public void Save(ElleRen.ProjectXml.SimXmlWriter sxw, bool withContent)
+        {
+            XmlTextWriter xw = sxw.Writer;
+            xw.WriteStartElement("model");
+            xw.WriteAttributeString("id", Uid);
+            xw.WriteAttributeString("name", Name ?? "");
+            if (!string.IsNullOrEmpty(Namespace)) xw.WriteAttributeString("namespace", Namespace);
+            if (!string.IsNullOrEmpty(Documentation)) xw.WriteElementString("documentation", Documentation);
+            if (withContent)
+            {
+                xw.WriteStartElement("elements");
+                foreach (IModelElement element in elements)
+                {
+                    xw.WriteStartElement("element");
+                    xw.WriteAttributeString("ref", element.Uid);
+                    xw.WriteEndElement();
+                }
+                xw.WriteEndElement();
+                xw.WriteStartElement("diagrams");
+                foreach (Diagram diagram in diagrams) diagram.Save(xw);
+                xw.WriteEndElement();
+                foreach (Folder folder in nestedFolders) folder.Save(sxw, true);
+            }
+            xw.WriteEndElement();
+        }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+    }
 }

@@ -1,0 +1,38 @@
+using System;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Stereotypes;
+
+namespace ElleRen.Core.DiagramItems.Common
+{
+    /// <summary>
+    /// A stereotype applied to one element: the stereotype it applies and an id of its own, so
+    /// that the same stereotype applied to two elements stays two instances.
+    /// </summary>
+    [Serializable]
+    public class StereotypeInstance
+    {
+        public StereotypeInstance(Stereotype stereotype) : this(stereotype, Guid.NewGuid().ToString())
+        {
+        }
+
+        public StereotypeInstance(Stereotype stereotype, string uid)
+        {
+            this.Stereotype = stereotype;
+            this.Uid = uid;
+        }
+
+        public string Uid { get; set; }
+        public Stereotype Stereotype { get; set; }
+        public string VersionedEntityId { get; set; }
+
+        public string Name
+        {
+            get { return Stereotype?.Name; }
+        }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+    }
+}

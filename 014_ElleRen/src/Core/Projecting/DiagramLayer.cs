@@ -1,0 +1,115 @@
+using System.Collections.ObjectModel;
+using System.Xml;
+using System.Xml.Linq;
+
+namespace ElleRen.Core.Projecting
+{
+    /// <summary>
+    /// A layer of a diagram: its elements in drawing order, and whether it is shown, can be
+    /// edited and is locked. Elements are found by area through a spatial index.
+    /// </summary>
+    [Serializable]
+    public class DiagramLayer
+    {
+        private readonly List<IConcreteDiagramElement> elements = new List<IConcreteDiagramElement>();
+        [NonSerialized]
+        private DiagramLayerSpatialIndex spatialIndex = new DiagramLayerSpatialIndex();
+        private long version;
+
+        public DiagramLayer(Diagram diagram, string name)
+        {
+            this.Diagram = diagram;
+            this.Name = name;
+        }
+
+        public Diagram Diagram { get; private set; }
+        public Project Project { get { return Diagram?.Project; } }
+        public string Name { get; set; }
+        public bool Visible { get; set; } = true;
+        public bool Enabled { get; set; } = true;
+        public bool Locked { get; set; }
+
+        public ReadOnlyCollection<IConcreteDiagramElement> Elements { get { return elements.AsReadOnly(); } }
+
+        /// <summary>The elements by their order index, the lowest drawn first.</summary>
+        public List<IConcreteDiagramElement> OrderedElements
+        {
+            get { return elements.OrderBy(e => e.OrderIndex).ToList(); }
+        }
+
+        public void AddElement(IConcreteDiagramElement element)
+        {
+            if (element == null || elements.Contains(element)) return;
+            element.OrderIndex = elements.Count == 0 ? 0 : elements.Max(e => e.OrderIndex) + 1;
+            elements.Add(element);
+            version++;
+        }
+
+        public bool RemoveElement(IConcreteDiagramElement element)
+        {
+            if (!elements.Remove(element)) return false;
+            version++;
+            return true;
+        }
+
+        public void MoveToLayer(IConcreteDiagramElement element, DiagramLayer target)
+        {
+            if (target == null || target == this || !RemoveElement(element)) return;
+            target.AddElement(element);
+        }
+
+        /// <summary>Gives the elements the order of the list: the first gets index 0.</summary>
+        public void SetElementOrder(IList<IConcreteDiagramElement> orderedElements)
+        {
+            for (int i = 0; i < orderedElements.Count; i++) orderedElements[i].OrderIndex = i;
+            version++;
+        }
+
+        public IList<IConcreteDiagramElement> GetElementsIntersecting(RectangleF area, bool allowRecalculation)
+        {
+            if (spatialIndex == null) spatialIndex = new DiagramLayerSpatialIndex();
+            if (allowRecalculation) spatialIndex.Reset();
+            return spatialIndex.Query(OrderedElements, version, area);
+        }
+
+        public void Save(XmlTextWriter xw)
+        {
+            xw.WriteStartElement("layer");
+            xw.WriteAttributeString("name", Name ?? "");
+            xw.WriteAttributeString("visible", Visible ? "true" : "false");
+            xw.WriteAttributeString("enabled", Enabled ? "true" : "false");
+            xw.WriteAttributeString("locked", Locked ? "true" : "false");
+            foreach (IConcreteDiagramElement element in OrderedElements)
+            {
+                xw.WriteStartElement("element");
+                xw.WriteAttributeString("id", element.Uid);
+                if (element.ModelElement != null) xw.WriteAttributeString("model", element.ModelElement.Uid);
+                element.SaveLayoutAttributes(xw);
+                element.SaveLayout(xw);
+                xw.WriteEndElement();
+            }
+            xw.WriteEndElement();
+        }
+
+        /// <summary>
+        /// Reads a layer that Save wrote; each element is made again by its model element, which
+        /// must already be in the project.
+        /// </summary>
+        public static DiagramLayer Load(Diagram diagram, XElement elem)
+        {
+            DiagramLayer layer = new DiagramLayer(diagram, (string)elem.Attribute("name"));
+            layer.Visible = (string)elem.Attribute("visible") != "false";
+            layer.Enabled = (string)elem.Attribute("enabled") != "false";
+            layer.Locked = (string)elem.Attribute("locked") == "true";
+            foreach (XElement elementXml in elem.Elements("element"))
+            {
+                IModelElement model = diagram.Project?.GetModelElementById((string)elementXml.Attribute("model"), false);
+                if (model == null) continue;
+                IConcreteDiagramElement element = model.CreateDiagramElement();
+                element.LoadLayout(elementXml);
+                layer.AddElement(element);
+            }
+            return layer;
+        }
+    }
+}

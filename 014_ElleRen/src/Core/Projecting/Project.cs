@@ -1,0 +1,326 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using GarreTix.Common.Commands;
+using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.Filters;
+using ElleRen.Core.Projecting.DynamicData;
+using ElleRen.Core.DiagramItems.Fields;
+using ElleRen.Core.Projecting.Fields;
+
+namespace ElleRen.Core.Projecting
+{
+	/// <summary>
+	/// A project: its folders (which hold diagrams and elements), the elements that stand at the
+	/// project's top, the command history, and the settings that SimXmlWriter saves with it.
+	/// </summary>
+	public class Project : IDisposable, GarreTix.Common.TextRendering.ILinkableObjectOwner
+	{
+		private readonly List<Folder> folders = new List<Folder>();
+		private readonly List<IModelElement> elements = new List<IModelElement>();
+		private readonly Dictionary<string, IModelElement> modelElements = new Dictionary<string, IModelElement>();
+		private readonly Dictionary<string, IElementField> fields = new Dictionary<string, IElementField>();
+		private readonly CommandStack executedCommands = new CommandStack();
+		// Counters for default names, keyed by type name and stereotype; each is raised before
+		// use, so the first name ends in 1.
+		private readonly Dictionary<string, int> nameCounters = new Dictionary<string, int>();
+		private Dictionary<string, int> savedNameCounters;
+		private FileStream lockStream;
+
+		public Project(string name)
+		{
+			this.Name = name;
+			this.Uid = Guid.NewGuid().ToString();
+			this.CreationDate = DateTime.Now;
+			this.executedCommands.Executed += (s, e) => { this.IsChanged = true; this.CommandExecuted?.Invoke(this, e); };
+			this.executedCommands.Undone += (s, e) => { this.IsChanged = true; this.CommandUndone?.Invoke(this, e); };
+			this.executedCommands.Redone += (s, e) => { this.IsChanged = true; this.CommandRedone?.Invoke(this, e); };
+		}
+
+		public string Uid { get; set; }
+		public string Name { get; set; }
+		public string Authors { get; set; }
+		public string Description { get; set; }
+		public DateTime CreationDate { get; set; }
+		public bool IsChanged { get; set; }
+		public bool IsReadOnly { get; set; }
+		public bool IsReadOnlyFile { get; set; }
+		public bool IsMultiFile { get; set; }
+		public bool TrackedChanges { get; set; }
+		public string Password { get; set; }
+		public FileInfo Filename { get; set; }
+		public string ProjectDirectory { get; set; }
+		public string ProjectResourceDirectory { get; set; }
+		public string DefaultTypeSetName { get; set; }
+
+		public ApplicationCommandProcessor ApplicationProcessor { get; set; }
+		public Styles.StyleSet StyleSet { get; set; }
+		public TypeManager TypeManager { get; set; } = new TypeManager();
+		public List<CustomFilter> Filters { get; } = new List<CustomFilter>();
+		public List<DataSource> DataSources { get; } = new List<DataSource>();
+		public List<ItemDataBinding> DataBindings { get; } = new List<ItemDataBinding>();
+
+		public CommandStack ExecutedCommands { get { return executedCommands; } }
+
+		public event CommandStack.ExecutedEventHandler CommandExecuted;
+		public event CommandStack.ExecutedEventHandler CommandUndone;
+		public event CommandStack.ExecutedEventHandler CommandRedone;
+
+		/// <summary>Top-level folders of the project, in their order.</summary>
+		public IReadOnlyList<Folder> Folders { get { return folders; } }
+
+		/// <summary>Elements that stand at the project's top (saved under "items").</summary>
+		public IReadOnlyList<IModelElement> Elements { get { return elements; } }
+
+		public void AddFolder(Folder folder)
+		{
+			if (folder == null || folders.Contains(folder)) return;
+			folder.Project = this;
+			folders.Add(folder);
+			this.IsChanged = true;
+		}
+
+		public void RemoveFolder(Folder folder)
+		{
+			if (folders.Remove(folder)) this.IsChanged = true;
+		}
+
+		public void AddElement(IModelElement element)
+		{
+			if (element == null || elements.Contains(element)) return;
+			elements.Add(element);
+			RegisterModelElement(element);
+		}
+
+		public void RemoveElement(IModelElement element)
+		{
+			elements.Remove(element);
+			UnregisterModelElement(element);
+		}
+
+		/// <summary>Every element of the project is registered here by its id, wherever it stands.</summary>
+		public void RegisterModelElement(IModelElement element)
+		{
+			if (element == null || string.IsNullOrEmpty(element.Uid)) return;
+			modelElements[element.Uid] = element;
+			if (element.Project != this) element.Project = this;
+		}
+
+		public void UnregisterModelElement(IModelElement element)
+		{
+			if (element == null || element.Uid == null) return;
+			if (modelElements.TryGetValue(element.Uid, out IModelElement known) && known == element)
+				modelElements.Remove(element.Uid);
+		}
+
+		public void RegisterField(IElementField field)
+		{
+			if (field != null && field.Uid != null) fields[field.Uid] = field;
+		}
+
+		public void UnregisterField(IElementField field)
+		{
+			if (field != null && field.Uid != null) fields.Remove(field.Uid);
+		}
+
+		public IElementField GetFieldById(string id)
+		{
+			if (id == null) return null;
+			fields.TryGetValue(id, out IElementField field);
+			return field;
+		}
+
+		/// <summary>
+		/// Finds an element by its id; with searchInFields, a field of that id gives its owner.
+		/// </summary>
+		public IModelElement GetModelElementById(string id, bool searchInFields)
+		{
+			if (id == null) return null;
+			if (modelElements.TryGetValue(id, out IModelElement element)) return element;
+			if (searchInFields && fields.TryGetValue(id, out IElementField field) && field.OwnerElement != null)
+				return field.OwnerElement.Model;
+			return null;
+		}
+
+		public IModelElement FindModelElementInAllRepositories(string id)
+		{
+			return GetModelElementById(id, false);
+		}
+
+		public IEnumerable<IModelElement> FindModelElements(Func<IModelElement, bool> filter)
+		{
+			return GetAllModelElementsInProject().Where(filter);
+		}
+
+		public IModelElement GetModelElementByName(string name, Type type)
+		{
+			return GetAllModelElementsInProject().FirstOrDefault(x => x.Name == name && (type == null || type.IsInstanceOfType(x)));
+		}
+
+		public List<IModelElement> GetAllModelElementsInProject()
+		{
+			return modelElements.Values.ToList();
+		}
+
+		/// <summary>
+		/// Elements of the project: those at the top, in folders (recursively) and nested in other
+		/// elements, as the flags say, that pass the filter.
+		/// </summary>
+		public IEnumerable<IModelElement> GetElements(bool includeProjectElements, bool includeFolderElements, bool includeNested, Func<IModelElement, bool> filter)
+		{
+			IEnumerable<IModelElement> result = Enumerable.Empty<IModelElement>();
+			if (includeProjectElements) result = result.Concat(elements);
+			if (includeFolderElements) result = result.Concat(GetAllFolders().SelectMany(f => f.Elements));
+			if (includeNested) result = result.Concat(result.ToList().SelectMany(e => e.GetAllOwnedItemsRecursively(false)));
+			return result.Distinct().Where(x => filter == null || filter(x)).ToList();
+		}
+
+		public IEnumerable<Folder> GetAllFolders()
+		{
+			foreach (Folder folder in folders)
+			{
+				yield return folder;
+				foreach (Folder nested in folder.GetAllNestedFolders()) yield return nested;
+			}
+		}
+
+		public List<Diagram> GetAllDiagrams()
+		{
+			List<Diagram> diagrams = new List<Diagram>();
+			foreach (Folder folder in GetAllFolders()) diagrams.AddRange(folder.Diagrams);
+			foreach (IModelElement element in GetAllModelElementsInProject())
+				if (element.NestedDiagrams != null) diagrams.AddRange(element.NestedDiagrams);
+			return diagrams.Distinct().ToList();
+		}
+
+		public Diagram GetDiagramById(string id)
+		{
+			return GetAllDiagrams().FirstOrDefault(d => d.Uid == id);
+		}
+
+		public Folder GetFolderById(string id)
+		{
+			return GetAllFolders().FirstOrDefault(f => f.Uid == id);
+		}
+
+		public GarreTix.Common.TextRendering.ILinkableObject GetLinkableObjectByID(string uid)
+		{
+			return (GarreTix.Common.TextRendering.ILinkableObject)GetModelElementById(uid, false) ?? GetDiagramById(uid);
+		}
+
+		/// <summary>Runs a command and puts it on the undo stack.</summary>
+		public void Execute(Command command)
+		{
+			executedCommands.Execute(command);
+		}
+
+		public Command Undo()
+		{
+			return executedCommands.Undo();
+		}
+
+		public Command Redo()
+		{
+			return executedCommands.Redo();
+		}
+
+		/// <summary>A default name: the type's name followed by its next number, e.g. "Class1".</summary>
+		public string GetDefaultName(Type type, string stereotype = null)
+		{
+			string typeName = !string.IsNullOrEmpty(stereotype)
+				? stereotype.Substring(0, 1).ToUpper() + stereotype.Substring(1)
+				: type.Name;
+			return typeName + NextCounter(type.FullName + "|" + stereotype);
+		}
+
+		public string GetDefaultName(IModelElement element)
+		{
+			return GetDefaultName(element.GetType());
+		}
+
+		public string GetDefaultNameForDiagram(Diagram diagram)
+		{
+			string typeName = diagram.TypeName ?? "Diagram";
+			return typeName + " " + NextCounter("diagram|" + diagram.GetType().FullName);
+		}
+
+		public string GetDefaultNameForFolder()
+		{
+			return "Folder " + NextCounter("folder");
+		}
+
+		private int NextCounter(string key)
+		{
+			nameCounters.TryGetValue(key, out int value);
+			value++;
+			nameCounters[key] = value;
+			return value;
+		}
+
+		public void SaveCountersState()
+		{
+			savedNameCounters = new Dictionary<string, int>(nameCounters);
+		}
+
+		public void RestoreCountersState()
+		{
+			if (savedNameCounters == null) return;
+			nameCounters.Clear();
+			foreach (var pair in savedNameCounters) nameCounters[pair.Key] = pair.Value;
+		}
+
+		public void SaveCounters(XmlTextWriter writer)
+		{
+			writer.WriteStartElement("counters");
+			foreach (var pair in nameCounters)
+			{
+				writer.WriteStartElement("counter");
+				writer.WriteAttributeString("key", pair.Key);
+				writer.WriteAttributeString("value", pair.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+				writer.WriteEndElement();
+			}
+			writer.WriteEndElement();
+		}
+
+		public void LoadCounters(System.Xml.Linq.XElement countersElement)
+		{
+			if (countersElement == null) return;
+			foreach (var counter in countersElement.Elements("counter"))
+				nameCounters[(string)counter.Attribute("key")] = (int)counter.Attribute("value");
+		}
+
+		/// <summary>The folder beside a project file that holds its images and other resources.</summary>
+		public static string GetProjectResourceDirectory(string fileName)
+		{
+			return Path.Combine(Path.GetDirectoryName(fileName) ?? "", Path.GetFileNameWithoutExtension(fileName) + "_files");
+		}
+
+		/// <summary>Keeps the saved file open for reading only, so that others see it in use.</summary>
+		public void LockFile()
+		{
+			UnlockFile();
+			if (Filename == null || !Filename.Exists) return;
+			try { lockStream = new FileStream(Filename.FullName, FileMode.Open, FileAccess.Read, FileShare.Read); }
+			catch (IOException) { lockStream = null; }
+		}
+
+		public void UnlockFile()
+		{
+			lockStream?.Dispose();
+			lockStream = null;
+		}
+
+		public void Dispose()
+		{
+			UnlockFile();
+			executedCommands.Clear();
+		}
+
+		public override string ToString()
+		{
+			return Name;
+		}
+	}
+}
