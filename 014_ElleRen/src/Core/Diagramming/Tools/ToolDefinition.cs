@@ -18,13 +18,13 @@ namespace ElleRen.Core.Diagramming.Tools
         public const int DefaultDisplayPriority = 100;
 
         public ToolDefinition(ToolCatalog catalog, string name, ToolType type, Func<CanvasProcessor, Tool> tool,
-            Type forDiagramElementType, int toolboxOrder)
-            : this(catalog, name, type, tool, forDiagramElementType, null, toolboxOrder)
+            Type forDiagramElementType, int ordinal)
+            : this(catalog, name, type, tool, forDiagramElementType, null, ordinal)
         {
         }
 
         public ToolDefinition(ToolCatalog catalog, string name, ToolType type, Func<CanvasProcessor, Tool> tool,
-            Type forDiagramElementType, Func<IConcreteDiagramElement, bool> recognizer, int toolboxOrder)
+            Type forDiagramElementType, Func<IConcreteDiagramElement, bool> recognizer, int nameOrder)
         {
             Catalog = catalog;
             Name = name;
@@ -32,7 +32,7 @@ namespace ElleRen.Core.Diagramming.Tools
             Tool = tool;
             ForDiagramElementType = forDiagramElementType;
             Recognizer = recognizer;
-            Priority = toolboxOrder;
+            Priority = nameOrder;
             catalog?.Add(this);
         }
 

@@ -24,7 +24,7 @@ public class ComputerNetworkToolCatalog : ToolCatalog
         ToolType.Box,
         x => new CellPhoneTool(x, CellPhoneTool, new ToolParameters()),
         typeof(ConcreteCellPhone),
-        toolboxOrder: 520);
+        ordinal: 520);
 
     /// <summary>
     /// Each factory call builds a fresh ToolParameters, so tool instances never share a parameters
@@ -36,7 +36,7 @@ public class ComputerNetworkToolCatalog : ToolCatalog
         ToolType.Box,
         x => new CloudTool(x, CloudTool, new ToolParameters()),
         typeof(ConcreteCloud),
-        toolboxOrder: 920);
+        ordinal: 920);
 
     public static readonly ToolDefinition ComputerTool = new(
         Default,
@@ -44,7 +44,7 @@ public class ComputerNetworkToolCatalog : ToolCatalog
         ToolType.Box,
         x => new ComputerTool(x, ComputerTool, new ToolParameters()),
         typeof(ConcreteComputer),
-        toolboxOrder: 940);
+        ordinal: 940);
 
     /// <summary>
     /// Cluster (620) and Layer (580) are declared between entries with much higher order values.
@@ -57,7 +57,7 @@ public class ComputerNetworkToolCatalog : ToolCatalog
         ToolType.Box,
         x => new ClusterTool(x, ClusterTool, new ToolParameters()),
         typeof(ConcreteCluster),
-        toolboxOrder: 620);
+        ordinal: 620);
 
     public static readonly ToolDefinition DatabaseTool = new(
         Default,
@@ -65,7 +65,7 @@ public class ComputerNetworkToolCatalog : ToolCatalog
         ToolType.Box,
         x => new DatabaseTool(x, DatabaseTool, new ToolParameters()),
         typeof(ConcreteDatabase),
-        toolboxOrder: 880);
+        ordinal: 880);
 
     public static readonly ToolDefinition InternetTool = new(
         Default,
@@ -73,7 +73,7 @@ public class ComputerNetworkToolCatalog : ToolCatalog
         ToolType.Box,
         x => new InternetTool(x, InternetTool, new ToolParameters()),
         typeof(ConcreteInternet),
-        toolboxOrder: 900);
+        ordinal: 900);
 
     public static readonly ToolDefinition FirewallTool = new(
         Default,
@@ -81,7 +81,7 @@ public class ComputerNetworkToolCatalog : ToolCatalog
         ToolType.Box,
         x => new FirewallTool(x, FirewallTool, new ToolParameters()),
         typeof(ConcreteFirewall),
-        toolboxOrder: 860);
+        ordinal: 860);
 
     public static readonly ToolDefinition LayerTool = new(
         Default,
@@ -89,7 +89,7 @@ public class ComputerNetworkToolCatalog : ToolCatalog
         ToolType.Box,
         x => new LayerTool(x, LayerTool, new ToolParameters()),
         typeof(ConcreteLayer),
-        toolboxOrder: 580);
+        ordinal: 580);
 
     public static readonly ToolDefinition NotebookTool = new(
         Default,
@@ -97,7 +97,7 @@ public class ComputerNetworkToolCatalog : ToolCatalog
         ToolType.Box,
         x => new NotebookTool(x, NotebookTool, new ToolParameters()),
         typeof(ConcreteNotebook),
-        toolboxOrder: 820);
+        ordinal: 820);
 
     public static readonly ToolDefinition PrinterTool = new(
         Default,
@@ -105,7 +105,7 @@ public class ComputerNetworkToolCatalog : ToolCatalog
         ToolType.Box,
         x => new PrinterTool(x, PrinterTool, new ToolParameters()),
         typeof(ConcretePrinter),
-        toolboxOrder: 650);
+        ordinal: 650);
 
     public static readonly ToolDefinition RouterTool = new(
         Default,
@@ -113,7 +113,7 @@ public class ComputerNetworkToolCatalog : ToolCatalog
         ToolType.Box,
         x => new RouterTool(x, RouterTool, new ToolParameters()),
         typeof(ConcreteRouter),
-        toolboxOrder: 980);
+        ordinal: 980);
 
     public static readonly ToolDefinition ServerTool = new(
         Default,
@@ -121,7 +121,7 @@ public class ComputerNetworkToolCatalog : ToolCatalog
         ToolType.Box,
         x => new ServerTool(x, ServerTool, new ToolParameters()),
         typeof(ConcreteServer),
-        toolboxOrder: 1000);
+        ordinal: 1000);
 
     public static readonly ToolDefinition SmartPhoneTool = new(
         Default,
@@ -129,7 +129,7 @@ public class ComputerNetworkToolCatalog : ToolCatalog
         ToolType.Box,
         x => new SmartPhoneTool(x, SmartPhoneTool, new ToolParameters()),
         typeof(ConcreteSmartPhone),
-        toolboxOrder: 760);
+        ordinal: 760);
 
     public static readonly ToolDefinition SwitchTool = new(
         Default,
@@ -137,7 +137,7 @@ public class ComputerNetworkToolCatalog : ToolCatalog
         ToolType.Box,
         x => new SwitchTool(x, SwitchTool, new ToolParameters()),
         typeof(ConcreteSwitch),
-        toolboxOrder: 960);
+        ordinal: 960);
 
     public static readonly ToolDefinition TabletTool = new(
         Default,
@@ -145,7 +145,7 @@ public class ComputerNetworkToolCatalog : ToolCatalog
         ToolType.Box,
         x => new TabletTool(x, TabletTool, new ToolParameters()),
         typeof(ConcreteTablet),
-        toolboxOrder: 700);
+        ordinal: 700);
 
     public static readonly ToolDefinition UserTool = new(
         Default,
@@ -153,7 +153,7 @@ public class ComputerNetworkToolCatalog : ToolCatalog
         ToolType.Box,
         x => new UserTool(x, UserTool, new ToolParameters()),
         typeof(ConcreteUser),
-        toolboxOrder: 840);
+        ordinal: 840);
 
     /// <summary>
     /// The key string follows the "ComputerNetwork.&lt;Name&gt;" pattern used by every entry here.
@@ -166,5 +166,5 @@ public class ComputerNetworkToolCatalog : ToolCatalog
         ToolType.Box,
         x => new WifiRouterTool(x, WifiRouterTool, new ToolParameters()),
         typeof(ConcreteWifiRouter),
-        toolboxOrder: 800);
+        ordinal: 800);
 }

@@ -21,7 +21,7 @@ public class ConcurrencyToolCatalog : ToolCatalog
         ToolType.Box,
         x => new EventFlagTool(x, EventFlagTool, new ToolParameters()),
         typeof(ConcurrencyEventFlag),
-        toolboxOrder: 800);
+        ordinal: 800);
 
     public static readonly ToolDefinition HardwareBoundaryTool = new(
         Default,
@@ -29,7 +29,7 @@ public class ConcurrencyToolCatalog : ToolCatalog
         ToolType.Box,
         x => new HardwareBoundaryTool(x, HardwareBoundaryTool, new ToolParameters()),
         typeof(ConcurrencyHardwareBoundary),
-        toolboxOrder: 650);
+        ordinal: 650);
 
     public static readonly ToolDefinition MailBoxTool = new(
         Default,
@@ -37,7 +37,7 @@ public class ConcurrencyToolCatalog : ToolCatalog
         ToolType.Box,
         x => new MailBoxTool(x, MailBoxTool, new ToolParameters()),
         typeof(ConcurrencyMailBox),
-        toolboxOrder: 830);
+        ordinal: 830);
 
     public static readonly ToolDefinition MutexTool = new(
         Default,
@@ -45,7 +45,7 @@ public class ConcurrencyToolCatalog : ToolCatalog
         ToolType.Box,
         x => new MutexTool(x, MutexTool, new ToolParameters()),
         typeof(ConcurrencyMutex),
-        toolboxOrder: 900);
+        ordinal: 900);
 
     public static readonly ToolDefinition PoolTool = new(
         Default,
@@ -53,7 +53,7 @@ public class ConcurrencyToolCatalog : ToolCatalog
         ToolType.Box,
         x => new PoolTool(x, PoolTool, new ToolParameters()),
         typeof(ConcurrencyPool),
-        toolboxOrder: 760);
+        ordinal: 760);
 
     public static readonly ToolDefinition QueueTool = new(
         Default,
@@ -61,7 +61,7 @@ public class ConcurrencyToolCatalog : ToolCatalog
         ToolType.Box,
         x => new QueueTool(x, QueueTool, new ToolParameters()),
         typeof(ConcurrencyQueue),
-        toolboxOrder: 940);
+        ordinal: 940);
 
     public static readonly ToolDefinition SemaphoreTool = new(
         Default,
@@ -69,7 +69,7 @@ public class ConcurrencyToolCatalog : ToolCatalog
         ToolType.Box,
         x => new SemaphoreTool(x, SemaphoreTool, new ToolParameters()),
         typeof(ConcurrencySemaphore),
-        toolboxOrder: 920);
+        ordinal: 920);
 
     /// <summary>
     /// Task uses the highest value, 1000, so it sits at the end of this catalog's ordering.
@@ -80,7 +80,7 @@ public class ConcurrencyToolCatalog : ToolCatalog
         ToolType.Box,
         x => new TaskTool(x, TaskTool, new ToolParameters()),
         typeof(ConcurrencyTask),
-        toolboxOrder: 1000);
+        ordinal: 1000);
 
     public static readonly ToolDefinition TimerTool = new(
         Default,
@@ -88,5 +88,5 @@ public class ConcurrencyToolCatalog : ToolCatalog
         ToolType.Box,
         x => new TimerTool(x, TimerTool, new ToolParameters()),
         typeof(ConcurrencyTimer),
-        toolboxOrder: 850);
+        ordinal: 850);
 }

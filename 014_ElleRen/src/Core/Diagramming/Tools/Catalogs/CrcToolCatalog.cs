@@ -15,5 +15,5 @@ public class CrcToolCatalog : ToolCatalog
         ToolType.Box,
         x => new CrcCardTool(x, CrcCardTool, new ToolParameters()),
         typeof(ConcreteCrcCard),
-        toolboxOrder: 1000);
+        ordinal: 1000);
 }

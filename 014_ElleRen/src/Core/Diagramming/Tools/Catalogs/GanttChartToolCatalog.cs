@@ -17,11 +17,11 @@ public class GanttChartToolCatalog : ToolCatalog
     /// </summary>
     public static readonly ToolDefinition TaskTableTool = new ToolDefinition(Default, "Gantt.TaskTable", ToolType.Box,
         (p) => new global::ElleRen.Core.Diagramming.Tools.GanttChart.TaskTableTool(p, TaskTableTool, new ToolParameters()),
-        typeof(ConcreteGcTaskTable), order: 940);
+        typeof(ConcreteGcTaskTable), ordinal: 940);
 
     public static readonly ToolDefinition TaskTool = new ToolDefinition(Default, "Gantt.Task", ToolType.Box,
         (p) => new global::ElleRen.Core.Diagramming.Tools.GanttChart.TaskTool(p, TaskTool, new ToolParameters()),
-        typeof(ConcreteGcTask), order: 1000);
+        typeof(ConcreteGcTask), ordinal: 1000);
 
     /// <summary>
     /// Sorting uses the order value, not declaration order, so Activity (900) comes before
@@ -29,9 +29,9 @@ public class GanttChartToolCatalog : ToolCatalog
     /// </summary>
     public static readonly ToolDefinition ActivityTool = new ToolDefinition(Default, "Gantt.Activity", ToolType.Box,
         (p) => new global::ElleRen.Core.Diagramming.Tools.GanttChart.ActivityTool(p, ActivityTool, new ToolParameters()),
-        typeof(ConcreteGcActivity), order: 900);
+        typeof(ConcreteGcActivity), ordinal: 900);
 
     public static readonly ToolDefinition DependencyTool = new ToolDefinition(Default, "Gantt.Dependency", ToolType.Relationship,
         (p) => new global::ElleRen.Core.Diagramming.Tools.GanttChart.DependencyTool(p, DependencyTool, new ToolParameters()),
-        typeof(ConcreteGcDependency), order: 960);
+        typeof(ConcreteGcDependency), ordinal: 960);
 }
