@@ -2,7 +2,6 @@ using ElleRen.Core.Projecting;
 using GarreTix.Common;
 
 using System.Security.Cryptography;
-using ElleRen.Core.Rulesets;
 using ElleRen.Synchro;
 using ElleRen.Core.Licensing;
 using ElleRen.Core.Generation.Templates;

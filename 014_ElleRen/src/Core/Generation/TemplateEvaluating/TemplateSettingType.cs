@@ -4,7 +4,6 @@ using ElleRen.Core.Generation.TemplateEvaluating.Commands;
 using ElleRen.Core.Generation.TemplateEvaluating.Parsing;
 using ElleRen.Core.Generation.Templates;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Rulesets;
 using ElleRen.Resources;
 using System.Windows.Forms;
 

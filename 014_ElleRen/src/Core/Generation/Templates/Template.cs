@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.Generation.Templates.Settings;
-using ElleRen.Core.Graphs;
 using ElleRen.Core.Helpers;
 using ElleRen.Core.Projecting;
 using SIM = ElleRen.Core;
