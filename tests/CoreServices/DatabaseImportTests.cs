@@ -16,25 +16,38 @@ namespace Tests.CoreServices
         [Fact]
         public void ReadsTablesColumnsKeysAndReferencesOfAMariaDbSchema()
         {
+            // table names of their own, so that runs in other work trees do not meet
+            string id = Guid.NewGuid().ToString("N").Substring(0, 8), customers = "customer_" + id, orders = "orders_" + id;
+            Execute("CREATE TABLE " + customers + " (id INT PRIMARY KEY, name VARCHAR(40) NOT NULL COMMENT 'Full name');"
+                + "CREATE TABLE " + orders + " (id INT PRIMARY KEY, customer_id INT, FOREIGN KEY (customer_id) REFERENCES " + customers + "(id));");
+            try
+            {
+                var database = new MySqlDatabase(new ConnectionString(ConnectionStringType.MySql, "test", Connection, true));
+
+                var definition = DatabaseDefinition.CreateDatabaseDefinition(database);
+
+                Assert.Equal("elleren_test", definition.Name);
+                var customer = definition.Tables.Single(t => t.Name == customers);
+                Assert.Equal(new[] { "id", "name" }, customer.Columns.Select(c => c.Name));
+                Assert.True(customer.Columns[0].IsPrimaryKey);
+                var name = customer.Columns[1];
+                Assert.Equal(("varchar", "40", false, "Full name"), (name.Type, name.Size, name.IsNullable, name.Description));
+                Assert.Equal(orders, customer.RelatedTables.Single().TableName);
+                Assert.True(definition.Tables.Single(t => t.Name == orders).Columns.Single(c => c.Name == "customer_id").IsForeignKey);
+            }
+            finally
+            {
+                Execute("DROP TABLE " + orders + ", " + customers + ";");
+            }
+        }
+
+        static void Execute(string sql)
+        {
             using (var conn = new MySqlConnection(Connection))
             {
                 conn.Open();
-                new MySqlCommand("DROP TABLE IF EXISTS orders, customer;"
-                    + "CREATE TABLE customer (id INT PRIMARY KEY, name VARCHAR(40) NOT NULL COMMENT 'Full name');"
-                    + "CREATE TABLE orders (id INT PRIMARY KEY, customer_id INT, FOREIGN KEY (customer_id) REFERENCES customer(id));", conn).ExecuteNonQuery();
+                new MySqlCommand(sql, conn).ExecuteNonQuery();
             }
-            var database = new MySqlDatabase(new ConnectionString(ConnectionStringType.MySql, "test", Connection, true));
-
-            var definition = DatabaseDefinition.CreateDatabaseDefinition(database);
-
-            Assert.Equal("elleren_test", definition.Name);
-            var customer = definition.Tables.Single(t => t.Name == "customer");
-            Assert.Equal(new[] { "id", "name" }, customer.Columns.Select(c => c.Name));
-            Assert.True(customer.Columns[0].IsPrimaryKey);
-            var name = customer.Columns[1];
-            Assert.Equal(("varchar", "40", false, "Full name"), (name.Type, name.Size, name.IsNullable, name.Description));
-            Assert.Equal("orders", customer.RelatedTables.Single().TableName);
-            Assert.True(definition.Tables.Single(t => t.Name == "orders").Columns.Single(c => c.Name == "customer_id").IsForeignKey);
         }
     }
 }
