@@ -28,11 +28,11 @@ namespace Tests.GarreTixTests
             Assert.True(grid.BeginEditing(EditSource.Called));
             grid.EditedText = "42";
 
-            Assert.False(grid.EndEditing(ConfirmEditingReason.TabPressed));
+            Assert.False(grid.ConfirmEditing(ConfirmEditingReason.TabPressed));
             Assert.True(grid.IsActiveEditing);
 
             cancel = false;
-            Assert.True(grid.EndEditing(ConfirmEditingReason.Enter));
+            Assert.True(grid.ConfirmEditing(ConfirmEditingReason.Enter));
             Assert.False(grid.IsActiveEditing);
             Assert.Equal("42", grid.Data.GetCell(1, 2).Value);
             Assert.Equal(new[] { "1,2=42" }, edits);

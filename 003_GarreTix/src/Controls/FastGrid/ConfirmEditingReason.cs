@@ -15,5 +15,7 @@ public enum ConfirmEditingReason
     Leaving,
     BeginAnotherEditing,
     ArrowKeyPressed,
-    TabPressed
+    TabPressed,
+    Undefined,
+    Programmatically
 }

@@ -328,6 +328,11 @@ public partial class FastGrid
                     g.FillRectangle(fixedBrush, bounds);
                 else if (row.IsSelected || (range != null && range.Contains(row.Index, column.Index)))
                     g.FillRectangle(selectionBrush, bounds);
+                else if (!EvenRowColor.IsEmpty && row.Index % 2 == 0)
+                {
+                    using var evenBrush = new SolidBrush(EvenRowColor);
+                    g.FillRectangle(evenBrush, bounds);
+                }
                 var cell = data.TryGetCell(column.Index, row.Index);
                 if (cell?.Value is Image image)
                     g.DrawImage(image, bounds.X + 2, bounds.Y + (bounds.Height - image.Height) / 2);
@@ -372,9 +377,12 @@ public partial class FastGrid
         if (rowIndex < 0 || columnIndex < 0)
             return;
         if (editing)
-            EndEditing(ConfirmEditingReason.SelectionStarted);
+            ConfirmEditing(ConfirmEditingReason.SelectionStarted);
+        bool rowChanged = rowIndex != currentRowIndex;
         currentRowIndex = rowIndex;
         currentColumnIndex = columnIndex;
+        if (rowChanged)
+            CurrentRowChanged?.Invoke(this, EventArgs.Empty);
         if (!extend || selectionStartRow < 0)
         {
             selectionStartRow = rowIndex;
@@ -401,7 +409,7 @@ public partial class FastGrid
         if (EnableFillHandle && GetFillHandleBounds().Contains(e.Location))
         {
             if (editing)
-                EndEditing(ConfirmEditingReason.SelectionStarted);
+                ConfirmEditing(ConfirmEditingReason.SelectionStarted);
             filling = true;
             fillTarget = SelectedRange;
             return;
@@ -417,7 +425,9 @@ public partial class FastGrid
         SetCurrentCell(row, column, (ModifierKeys & Keys.Shift) != 0);
         selecting = true;
         TryAutoScroll(e);
-        if (sameCell && AllowEditing && e.Clicks == 1)
+        if (EditStyle == EditStyle.OnSingleClick && e.Clicks == 1)
+            BeginEditing(EditSource.SingleClick);
+        else if (sameCell && EditStyle == EditStyle.OnDelayedSingleClick && e.Clicks == 1)
         {
             renamingRow = row;
             renamingColumn = column;
@@ -477,7 +487,7 @@ public partial class FastGrid
     {
         renamingTimer.Stop();
         var (row, column) = GetCellAt(PointToClient(Cursor.Position));
-        if (row >= data.FixedRows && column >= data.FixedColumns)
+        if (row >= data.FixedRows && column >= data.FixedColumns && EditStyle != EditStyle.Disabled)
         {
             if (row != currentRowIndex || column != currentColumnIndex)
                 SetCurrentCell(row, column, false);
@@ -627,11 +637,16 @@ public partial class FastGrid
             || !data.IsCellEditable(currentColumnIndex, currentRowIndex))
             return false;
         if (editing)
-            EndEditing(ConfirmEditingReason.BeginAnotherEditing);
+            ConfirmEditing(ConfirmEditingReason.BeginAnotherEditing);
         var column = data.GetColumn(currentColumnIndex);
         var row = data.GetRow(currentRowIndex);
         var cell = data.GetCell(currentColumnIndex, currentRowIndex) ?? new GridCell(null);
         var bounds = GetCellDisplayBounds(currentColumnIndex, currentRowIndex);
+
+        var before = new CellEventArgs(cell, currentRowIndex, currentColumnIndex) { Editor = GetEditorType(column, row) };
+        BeforeEditing?.Invoke(this, before);
+        if (before.Cancel)
+            return false;
 
         var showing = new CustomEditorEventArgs(cell, column, row, currentColumnIndex, currentRowIndex, bounds);
         EditorShowing?.Invoke(this, showing);
@@ -651,7 +666,7 @@ public partial class FastGrid
         }
         else
         {
-            var type = GetEditorType(column, row);
+            var type = before.Editor;
             var items = row.Items ?? column?.Items ?? new List<object>();
             if (type == ValueEditorType.Dynamic)
             {
@@ -711,7 +726,7 @@ public partial class FastGrid
     }
 
     /// <summary>Closes the editor and stores its value, unless a ConfirmingEditing handler keeps it open.</summary>
-    public bool EndEditing(ConfirmEditingReason reason)
+    public bool ConfirmEditing(ConfirmEditingReason reason)
     {
         if (!editing || suppressedEditorClose)
             return false;
@@ -788,16 +803,16 @@ public partial class FastGrid
                 CancelEditing();
                 break;
             case Keys.Enter when !(textBox.Multiline && e.Shift):
-                if (EndEditing(ConfirmEditingReason.Enter))
+                if (ConfirmEditing(ConfirmEditingReason.Enter))
                     SetCurrentCell(currentRowIndex + 1, currentColumnIndex, false);
                 break;
             case Keys.Tab:
-                if (EndEditing(ConfirmEditingReason.TabPressed))
+                if (ConfirmEditing(ConfirmEditingReason.TabPressed))
                     SetCurrentCell(currentRowIndex, currentColumnIndex + 1, false);
                 break;
             case Keys.Up:
             case Keys.Down:
-                if (!textBox.Multiline && EndEditing(ConfirmEditingReason.ArrowKeyPressed))
+                if (!textBox.Multiline && ConfirmEditing(ConfirmEditingReason.ArrowKeyPressed))
                     SetCurrentCell(Math.Max(data.FixedRows, currentRowIndex + (e.KeyCode == Keys.Up ? -1 : 1)), currentColumnIndex, false);
                 break;
             default:
@@ -809,9 +824,9 @@ public partial class FastGrid
 
     // ---- scrolling and layout ----
 
-    private void HorizontalScrollBar_Scroll(object sender, ThemedScrollEventArgs e) => EndEditing(ConfirmEditingReason.Scrolling);
+    private void HorizontalScrollBar_Scroll(object sender, ThemedScrollEventArgs e) => ConfirmEditing(ConfirmEditingReason.Scrolling);
 
-    private void VerticalScrollBar_Scroll(object sender, ThemedScrollEventArgs e) => EndEditing(ConfirmEditingReason.Scrolling);
+    private void VerticalScrollBar_Scroll(object sender, ThemedScrollEventArgs e) => ConfirmEditing(ConfirmEditingReason.Scrolling);
 
     private void HorizontalScrollBar_ValueChanged(object sender, EventArgs e) => Invalidate();
 

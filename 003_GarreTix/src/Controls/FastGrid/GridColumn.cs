@@ -16,6 +16,12 @@ public class GridColumn
         IsEditable = isEditable;
     }
 
+    public GridColumn(IGridData grid, string name, string header, int width)
+        : this(grid, name, header)
+    {
+        BasicWidth = width;
+    }
+
     public IGridData Grid { get; set; }
     public string Name { get; set; }
     public string Header { get; set; }
@@ -28,6 +34,7 @@ public class GridColumn
     public bool Visible { get; set; } = true;
     public bool IsEditable { get; set; }
     public bool IsResizable { get; set; } = true;
+    public bool IsSortable { get; set; } = true;
     public bool ShowTree { get; set; }
     public bool AutoComplete { get; set; }
     /// <summary>Set on a column made only to answer a question about a column the grid does not hold.</summary>
