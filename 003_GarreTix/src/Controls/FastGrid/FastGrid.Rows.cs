@@ -71,8 +71,11 @@ public partial class FastGrid
     /// <summary>The first row below the fixed rows, or null while there is none.</summary>
     public GridRow FirstRow => data.Rows.FirstOrDefault(r => !r.IsFixed);
 
+    /// <summary>Adds the column after the last one, unless it already names its index.</summary>
     public GridColumn AddColumn(GridColumn column)
     {
+        if (column.Index < 0)
+            column.Index = data.Columns.Count == 0 ? 0 : data.Columns.Max(c => c.Index) + 1;
         data.AddColumn(column);
         data.UpdateLayout();
         Invalidate();
