@@ -316,24 +316,30 @@ public partial class FastGrid
         using var selectionBrush = new SolidBrush(SelectionColor);
         using var format = new StringFormat { LineAlignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisCharacter, FormatFlags = StringFormatFlags.NoWrap };
         textBrush.Color = ForeColor;
-        foreach (var row in data.Rows.Where(r => r.IsVisible()).Reverse())
+        // Fixed rows that hold no cells yet still show, with the column headers in the first one.
+        var rows = Enumerable.Range(0, data.FixedRows).Where(i => !data.IsRowDefined(i)).Select(i => (index: i, row: data.GetRow(i)))
+            .Concat(data.Rows.Select(r => (index: r.Index, row: r)));
+        foreach (var (rowIndex, row) in rows.Where(r => r.row.IsVisible()).Reverse())
         {
+            bool isFixedRow = rowIndex < data.FixedRows;
             foreach (var column in data.Columns.Where(c => c.Visible).Reverse())
             {
-                var bounds = GetCellDisplayBounds(column.Index, row.Index);
+                var bounds = GetCellDisplayBounds(column.Index, rowIndex);
                 if (!bounds.IntersectsWith(view))
                     continue;
-                bool isFixed = row.IsFixed || column.Index < data.FixedColumns;
+                bool isFixed = isFixedRow || column.Index < data.FixedColumns;
                 if (isFixed)
                     g.FillRectangle(fixedBrush, bounds);
-                else if (row.IsSelected || (range != null && range.Contains(row.Index, column.Index)))
+                else if (row.IsSelected || (range != null && range.Contains(rowIndex, column.Index)))
                     g.FillRectangle(selectionBrush, bounds);
-                else if (!EvenRowColor.IsEmpty && row.Index % 2 == 0)
+                else if (!EvenRowColor.IsEmpty && rowIndex % 2 == 0)
                 {
                     using var evenBrush = new SolidBrush(EvenRowColor);
                     g.FillRectangle(evenBrush, bounds);
                 }
-                var cell = data.TryGetCell(column.Index, row.Index);
+                var cell = data.TryGetCell(column.Index, rowIndex);
+                if ((cell == null || cell.IsEmpty()) && rowIndex == 0 && isFixedRow)
+                    cell = new GridCell(column.Header);
                 if (cell?.Value is Image image)
                     g.DrawImage(image, bounds.X + 2, bounds.Y + (bounds.Height - image.Height) / 2);
                 else if (cell != null)
