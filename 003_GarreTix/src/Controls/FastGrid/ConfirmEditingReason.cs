@@ -13,5 +13,9 @@ public enum ConfirmEditingReason
     SelectionCompleted,
     KeyNavigation,
     Leaving,
-    BeginAnotherEditing
+    BeginAnotherEditing,
+    ArrowKeyPressed,
+    TabPressed,
+    Undefined,
+    Programmatically
 }
