@@ -1,5 +1,6 @@
 using GarreTix.Common.Geometry;
 using ElleRen.Core.Projecting.Management;
+using Task = ElleRen.Core.Projecting.Management.Task;
 
 namespace ElleRen.Forms.ProjectManagement
 {

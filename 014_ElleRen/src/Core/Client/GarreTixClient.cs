@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Google.Protobuf.WellKnownTypes;
+using Grpc.Core;
+
+namespace ElleRen.Core.Client
+{
+    /// <summary>
+    /// The program's client of the team server: each call goes to the server's gRPC service
+    /// (GarreTixGrpcService) at <see cref="ServiceUrl"/> ("host:port", from the program's settings),
+    /// with the session token that <see cref="LogIn"/> received sent as the "token" header.
+    /// </summary>
+    public class GarreTixClient : IDisposable
+    {
+        readonly bool allowAdmin;
+        Credentials credentials;
+        Channel channel;
+        GarreTixGrpcService.GarreTixGrpcServiceClient service;
+        string sessionToken;
+
+        public GarreTixClient(IWin32Window owner, Credentials credentials)
+        {
+            this.credentials = credentials;
+        }
+
+        public GarreTixClient(IWin32Window owner, string login, string password, bool allowAdmin)
+            : this(owner, new Credentials(login, password))
+        {
+            this.allowAdmin = allowAdmin;
+        }
+
+        public string ServiceUrl { get; set; }
+        public bool AllowTypeMapBuilding { get; set; }
+        public int OpenTimeout { get; set; }
+        public int SendTimeout { get; set; }
+        public int ReceiveTimeout { get; set; }
+        public int DataChunkSize { get; set; }
+        public string UpnIdentityName { get; set; }
+        public string DnsIdentityName { get; set; }
+        public string SpnIdentityName { get; set; }
+        public bool IsLoggedIn => !string.IsNullOrEmpty(sessionToken);
+        public bool IsDisposed { get; private set; }
+        public string UserId { get; private set; }
+        public string ProjectId { get; set; }
+
+        Metadata Headers => new Metadata { { "token", sessionToken ?? "" } };
+
+        /// <summary>Connects to the server and logs in with the credentials given, when they hold a password.</summary>
+        public async Task Open()
+        {
+            channel = new Channel(ServiceUrl, ChannelCredentials.Insecure);
+            if (OpenTimeout > 0)
+                await channel.ConnectAsync(DateTime.UtcNow.AddSeconds(OpenTimeout));
+            service = new GarreTixGrpcService.GarreTixGrpcServiceClient(channel);
+            if (!string.IsNullOrEmpty(credentials?.Password))
+                await LogIn(credentials.Login, credentials.Password);
+        }
+
+        /// <summary>Logs in; a refused login leaves <see cref="IsLoggedIn"/> false.</summary>
+        public async Task LogIn(string login, string password)
+        {
+            credentials = new Credentials(login, password);
+            var response = await service.LoginAsync(new LoginRequest { Login = login ?? "", PasswordHash = password ?? "", AllowAdmin = allowAdmin }, Headers);
+            sessionToken = response.ResponseData;
+            UserId = IsLoggedIn ? (await service.GetUserIdAsync(new GetUserIdRequest { Login = login }, Headers)).ResponseData : null;
+        }
+
+        public async Task<UserSettings> GetUserSettings()
+            => (await service.GetUserSettingsAsync(new GetUserSettingsRequest(), Headers)).ResponseData;
+
+        public async Task SetUserSettingsAsync(UserSettings settings)
+            => await service.SetUserSettingsAsync(new SetUserSettingsRequest { Settings = settings }, Headers);
+
+        public string GetUserName(string userId)
+            => service.GetUserName(new GetUserNameRequest { Id = userId ?? "" }, Headers).ResponseData;
+
+        /// <summary>Locks held in the project; <paramref name="refresh"/> is kept for the callers, every call asks the server.</summary>
+        public async Task<List<LockDefinition>> GetLocks(string projectId, bool refresh)
+            => (await service.GetLocksAsync(new GetLocksRequest { ProjectId = projectId ?? "" }, Headers)).ResponseData.ToList();
+
+        public async Task ReleaseLocks(IEnumerable<string> objectIds)
+        {
+            var request = new UnlockModelElementsRequest { ProjectId = ProjectId ?? "" };
+            request.ElementIds.AddRange(objectIds);
+            await service.UnlockModelElementsAsync(request, Headers);
+        }
+
+        /// <summary>Up to <paramref name="take"/> log items before <paramref name="toDate"/>, of the open project only when <paramref name="projectOnly"/>.</summary>
+        public async Task<List<LogItemDefinition>> GetLastLogs(DateTime toDate, int skip, int take, bool projectOnly)
+        {
+            var request = new GetLastLogsRequest { ProjectId = projectOnly ? ProjectId ?? "" : "", ToDate = Timestamp.FromDateTime(toDate.ToUniversalTime()), Skip = skip, Take = take };
+            return (await service.GetLastLogsAsync(request, Headers)).ResponseData.ToList();
+        }
+
+        /// <summary>The client sends each call as it is made, so nothing waits to be sent.</summary>
+        public void WaitForSendingAllData(int timeout)
+        {
+        }
+
+        public void Dispose()
+        {
+            if (IsDisposed)
+                return;
+            IsDisposed = true;
+            try
+            {
+                if (IsLoggedIn)
+                    service.CloseSession(new CloseSessionRequest(), Headers);
+            }
+            catch (RpcException)
+            {
+            }
+            channel?.ShutdownAsync().Wait();
+        }
+    }
+}
