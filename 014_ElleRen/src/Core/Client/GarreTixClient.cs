@@ -45,6 +45,10 @@ namespace ElleRen.Core.Client
         public bool IsDisposed { get; private set; }
         public string UserId { get; private set; }
         public string ProjectId { get; set; }
+        /// <summary>The project open through this client (a model project or a task project).</summary>
+        public object Project { get; set; }
+        /// <summary>The data of the project that <see cref="OpenProject"/> opened, as the server keeps it.</summary>
+        public byte[] ProjectData { get; private set; }
 
         Metadata Headers => new Metadata { { "token", sessionToken ?? "" } };
 
@@ -93,6 +97,50 @@ namespace ElleRen.Core.Client
         {
             var request = new GetLastLogsRequest { ProjectId = projectOnly ? ProjectId ?? "" : "", ToDate = Timestamp.FromDateTime(toDate.ToUniversalTime()), Skip = skip, Take = take };
             return (await service.GetLastLogsAsync(request, Headers)).ResponseData.ToList();
+        }
+
+        /// <summary>Opens a project on the server and downloads its data into <see cref="ProjectData"/>; returns its version.</summary>
+        public async Task<Guid> OpenProject(string projectId)
+        {
+            string version = (await service.OpenProjectAsync(new OpenProjectRequest { ProjectId = projectId }, Headers)).ResponseData;
+            ProjectId = projectId;
+            ProjectData = (await DownloadProjectData(projectId)).Data;
+            return Guid.TryParse(version, out Guid guid) ? guid : Guid.Empty;
+        }
+
+        /// <summary>Downloads a project's data chunk by chunk, <see cref="DataChunkSize"/> bytes at a time.</summary>
+        public async Task<ProjectDataDownload> DownloadProjectData(string projectId)
+        {
+            var result = new ProjectDataDownload();
+            var data = new System.IO.MemoryStream();
+            string downloadingSessionId = Guid.NewGuid().ToString();
+            int chunkSize = DataChunkSize > 0 ? DataChunkSize : 1 << 20;
+            for (int chunkIndex = 0; ; chunkIndex++)
+            {
+                var request = new DownloadProjectDataRequest { ProjectId = projectId, ChunkIndex = chunkIndex, ChunkSize = chunkSize, DownloadingSessionId = downloadingSessionId };
+                ObjectChuckData chunk = (await service.DownloadProjectDataAsync(request, Headers)).ResponseData;
+                if (chunk == null)
+                    return result;
+                data.Write(chunk.ChunkData.ToByteArray(), 0, chunk.ChunkSize);
+                if (Guid.TryParse(chunk.Version, out Guid version))
+                    result.Version = version;
+                if (chunk.IsLast)
+                    break;
+            }
+            result.Data = data.ToArray();
+            return result;
+        }
+
+        public async Task<bool> LockProject(string projectId)
+            => (await service.LockProjectAsync(new LockProjectRequest { ProjectId = projectId }, Headers)).ResponseData;
+
+        public async Task CloseUserProjectSession()
+            => await service.CloseUserProjectSessionAsync(new CloseUserProjectSessionRequest { ProjectId = ProjectId ?? "" }, Headers);
+
+        public void CloseProject(bool preserveProjectSession)
+        {
+            service.CloseProject(new CloseProjectRequest { ProjectId = ProjectId ?? "", PreserveProjectSession = preserveProjectSession }, Headers);
+            Project = null;
         }
 
         /// <summary>The client sends each call as it is made, so nothing waits to be sent.</summary>
