@@ -99,6 +99,19 @@ namespace ElleRen.Core.Client
             return (await service.GetLastLogsAsync(request, Headers)).ResponseData.ToList();
         }
 
+        /// <summary>The project, folder or file at a path of the repository; null when nothing stands there.</summary>
+        public async Task<IListedRepositoryItem> GetRepositoryItemInfo(string path)
+            => ListedRepositoryItem.From((await service.GetRepositoryItemInfoAsync(new GetRepositoryItemInfoRequest { Path = path ?? "" }, Headers)).ResponseData);
+
+        public ListedFolder[] ListFolders(string folderPath, string pattern)
+            => service.ListFolders(new ListFoldersRequest { FolderPath = folderPath ?? "", Pattern = pattern ?? "" }, Headers).ResponseData.Select(x => new ListedFolder(x)).ToArray();
+
+        public ListedProject[] ListProjects(string folderPath, string pattern)
+            => service.ListProjects(new ListProjectsRequest { FolderPath = folderPath ?? "", Pattern = pattern ?? "" }, Headers).ResponseData.Select(x => new ListedProject(x)).ToArray();
+
+        public ListedFile[] ListFiles(string folderPath, string pattern, bool allSubFolders)
+            => service.ListFiles(new ListFilesRequest { FolderPath = folderPath ?? "", Pattern = pattern ?? "", AllSubFolders = allSubFolders }, Headers).ResponseData.Select(x => new ListedFile(x)).ToArray();
+
         /// <summary>Opens a project on the server and downloads its data into <see cref="ProjectData"/>; returns its version.</summary>
         public async Task<Guid> OpenProject(string projectId)
         {
