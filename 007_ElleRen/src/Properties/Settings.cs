@@ -1305,7 +1305,7 @@ namespace ElleRen.Properties
 		}
 
 		[UserScopedSetting]
-		[DefaultSettingValue("localhost:50051")]
+		[DefaultSettingValue("127.0.0.1:8080")]
 		public string ServerAddress
 		{
 			get => (string)this[nameof(ServerAddress)];
