@@ -99,6 +99,35 @@ namespace ElleRen.Core.Client
             return (await service.GetLastLogsAsync(request, Headers)).ResponseData.ToList();
         }
 
+        public List<UserDefinition> GetUsers(bool includingDeleted)
+            => service.GetUsers(new GetUsersRequest { IncludingDeleted = includingDeleted }, Headers).ResponseData.ToList();
+
+        /// <summary>Adds the user when the server has none with its id, else changes it.</summary>
+        public bool SetUser(UserDefinition user)
+        {
+            var request = new SetUserInfoRequest { UserId = user.Id ?? "", LicenseId = user.LicenseId ?? "", UserName = user.Name ?? "", Description = user.Description ?? "", Login = user.Login ?? "", Password = user.PasswordHash ?? "" };
+            request.AllowedActions.AddRange(user.AllowedActions);
+            return service.SetUserInfo(request, Headers).ResponseData;
+        }
+
+        public bool LockUser(UserDefinition user) => service.LockUser(new LockUserRequest { UserId = user.Id }, Headers).ResponseData;
+
+        public bool UnlockUser(UserDefinition user) => service.UnlockUser(new UnlockUserRequest { UserId = user.Id }, Headers).ResponseData;
+
+        public bool DeleteUser(UserDefinition user) => service.DeleteUser(new DeleteUserRequest { UserId = user.Id }, Headers).ResponseData;
+
+        /// <summary>The licences of the server that no user holds yet.</summary>
+        public List<string> GetFreeLicenses() => service.GetFreeLicenses(new GetFreeLicensesRequest(), Headers).ResponseData.ToList();
+
+        /// <summary>The server's licence files; <paramref name="refresh"/> is kept for the callers, every call asks the server.</summary>
+        public List<LicenseFileInfo> GetLicenseFiles(bool refresh)
+            => service.GetLicenseFiles(new GetLicenseFilesRequest(), Headers).ResponseData.ToList();
+
+        /// <summary>Hands a licence key file's text to the server, which checks it.</summary>
+        public bool InsertLicense(string licenseKey) => service.SetLicense(new SetLicenseRequest { LicenseKey = licenseKey }, Headers).ResponseData;
+
+        public bool RemoveLicense(string fileName) => service.RemoveLicense(new RemoveLicenseRequest { Name = fileName }, Headers).ResponseData;
+
         /// <summary>The project, folder or file at a path of the repository; null when nothing stands there.</summary>
         public async Task<IListedRepositoryItem> GetRepositoryItemInfo(string path)
             => ListedRepositoryItem.From((await service.GetRepositoryItemInfoAsync(new GetRepositoryItemInfoRequest { Path = path ?? "" }, Headers)).ResponseData);
