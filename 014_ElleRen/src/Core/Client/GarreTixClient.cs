@@ -116,6 +116,17 @@ namespace ElleRen.Core.Client
 
         public bool DeleteUser(UserDefinition user) => service.DeleteUser(new DeleteUserRequest { UserId = user.Id }, Headers).ResponseData;
 
+        /// <summary>Whether a user that is not deleted has this login.</summary>
+        public bool UserLoginExists(string login)
+            => !string.IsNullOrEmpty(service.GetExistingUserId(new GetExistingUserIdRequest { Login = login ?? "" }, Headers).ResponseData);
+
+        public bool IsActionAllowed(GarreTixServiceReference.ActionType actionType)
+            => service.IsActionAllowed(new IsActionAllowedRequest { ActionType = (int)actionType }, Headers).ResponseData;
+
+        /// <summary>Deletes the messages sent up to <paramref name="toDate"/>.</summary>
+        public bool DeleteMessages(DateTime toDate)
+            => service.DeleteMessages(new DeleteMessagesRequest { ToDate = Timestamp.FromDateTime(toDate.ToUniversalTime()) }, Headers).ResponseData;
+
         /// <summary>The licences of the server that no user holds yet.</summary>
         public List<string> GetFreeLicenses() => service.GetFreeLicenses(new GetFreeLicensesRequest(), Headers).ResponseData.ToList();
 
