@@ -1,0 +1,220 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Google.Protobuf.WellKnownTypes;
+using Grpc.Core;
+
+namespace ElleRen.Core.Client
+{
+    /// <summary>
+    /// The program's client of the team server: each call goes to the server's gRPC service
+    /// (GarreTixGrpcService) at <see cref="ServiceUrl"/> ("host:port", from the program's settings),
+    /// with the session token that <see cref="LogIn"/> received sent as the "token" header.
+    /// </summary>
+    public class GarreTixClient : IDisposable
+    {
+        readonly bool allowAdmin;
+        Credentials credentials;
+        Channel channel;
+        GarreTixGrpcService.GarreTixGrpcServiceClient service;
+        string sessionToken;
+
+        public GarreTixClient(IWin32Window owner, Credentials credentials)
+        {
+            this.credentials = credentials;
+        }
+
+        public GarreTixClient(IWin32Window owner, string login, string password, bool allowAdmin)
+            : this(owner, new Credentials(login, password))
+        {
+            this.allowAdmin = allowAdmin;
+        }
+
+        public string ServiceUrl { get; set; }
+        public bool AllowTypeMapBuilding { get; set; }
+        public int OpenTimeout { get; set; }
+        public int SendTimeout { get; set; }
+        public int ReceiveTimeout { get; set; }
+        public int DataChunkSize { get; set; }
+        public string UpnIdentityName { get; set; }
+        public string DnsIdentityName { get; set; }
+        public string SpnIdentityName { get; set; }
+        public bool IsLoggedIn => !string.IsNullOrEmpty(sessionToken);
+        public bool IsDisposed { get; private set; }
+        public string UserId { get; private set; }
+        public string ProjectId { get; set; }
+        /// <summary>The project open through this client (a model project or a task project).</summary>
+        public object Project { get; set; }
+        /// <summary>The data of the project that <see cref="OpenProject"/> opened, as the server keeps it.</summary>
+        public byte[] ProjectData { get; private set; }
+
+        Metadata Headers => new Metadata { { "token", sessionToken ?? "" } };
+
+        /// <summary>Connects to the server and logs in with the credentials given, when they hold a password.</summary>
+        public async Task Open()
+        {
+            channel = new Channel(ServiceUrl, ChannelCredentials.Insecure);
+            if (OpenTimeout > 0)
+                await channel.ConnectAsync(DateTime.UtcNow.AddSeconds(OpenTimeout));
+            service = new GarreTixGrpcService.GarreTixGrpcServiceClient(channel);
+            if (!string.IsNullOrEmpty(credentials?.Password))
+                await LogIn(credentials.Login, credentials.Password);
+        }
+
+        /// <summary>Logs in; a refused login leaves <see cref="IsLoggedIn"/> false.</summary>
+        public async Task LogIn(string login, string password)
+        {
+            credentials = new Credentials(login, password);
+            var response = await service.LoginAsync(new LoginRequest { Login = login ?? "", PasswordHash = password ?? "", AllowAdmin = allowAdmin }, Headers);
+            sessionToken = response.ResponseData;
+            UserId = IsLoggedIn ? (await service.GetUserIdAsync(new GetUserIdRequest { Login = login }, Headers)).ResponseData : null;
+        }
+
+        public async Task<UserSettings> GetUserSettings()
+            => (await service.GetUserSettingsAsync(new GetUserSettingsRequest(), Headers)).ResponseData;
+
+        public async Task SetUserSettingsAsync(UserSettings settings)
+            => await service.SetUserSettingsAsync(new SetUserSettingsRequest { Settings = settings }, Headers);
+
+        public string GetUserName(string userId)
+            => service.GetUserName(new GetUserNameRequest { Id = userId ?? "" }, Headers).ResponseData;
+
+        /// <summary>Locks held in the project; <paramref name="refresh"/> is kept for the callers, every call asks the server.</summary>
+        public async Task<List<LockDefinition>> GetLocks(string projectId, bool refresh)
+            => (await service.GetLocksAsync(new GetLocksRequest { ProjectId = projectId ?? "" }, Headers)).ResponseData.ToList();
+
+        public async Task ReleaseLocks(IEnumerable<string> objectIds)
+        {
+            var request = new UnlockModelElementsRequest { ProjectId = ProjectId ?? "" };
+            request.ElementIds.AddRange(objectIds);
+            await service.UnlockModelElementsAsync(request, Headers);
+        }
+
+        /// <summary>Up to <paramref name="take"/> log items before <paramref name="toDate"/>, of the open project only when <paramref name="projectOnly"/>.</summary>
+        public async Task<List<LogItemDefinition>> GetLastLogs(DateTime toDate, int skip, int take, bool projectOnly)
+        {
+            var request = new GetLastLogsRequest { ProjectId = projectOnly ? ProjectId ?? "" : "", ToDate = Timestamp.FromDateTime(toDate.ToUniversalTime()), Skip = skip, Take = take };
+            return (await service.GetLastLogsAsync(request, Headers)).ResponseData.ToList();
+        }
+
+        public List<UserDefinition> GetUsers(bool includingDeleted)
+            => service.GetUsers(new GetUsersRequest { IncludingDeleted = includingDeleted }, Headers).ResponseData.ToList();
+
+        /// <summary>Adds the user when the server has none with its id, else changes it.</summary>
+        public bool SetUser(UserDefinition user)
+        {
+            var request = new SetUserInfoRequest { UserId = user.Id ?? "", LicenseId = user.LicenseId ?? "", UserName = user.Name ?? "", Description = user.Description ?? "", Login = user.Login ?? "", Password = user.PasswordHash ?? "" };
+            request.AllowedActions.AddRange(user.AllowedActions);
+            return service.SetUserInfo(request, Headers).ResponseData;
+        }
+
+        public bool LockUser(UserDefinition user) => service.LockUser(new LockUserRequest { UserId = user.Id }, Headers).ResponseData;
+
+        public bool UnlockUser(UserDefinition user) => service.UnlockUser(new UnlockUserRequest { UserId = user.Id }, Headers).ResponseData;
+
+        public bool DeleteUser(UserDefinition user) => service.DeleteUser(new DeleteUserRequest { UserId = user.Id }, Headers).ResponseData;
+
+        /// <summary>Whether a user that is not deleted has this login.</summary>
+        public bool UserLoginExists(string login)
+            => !string.IsNullOrEmpty(service.GetExistingUserId(new GetExistingUserIdRequest { Login = login ?? "" }, Headers).ResponseData);
+
+        public bool IsActionAllowed(GarreTixServiceReference.ActionType actionType)
+            => service.IsActionAllowed(new IsActionAllowedRequest { ActionType = (int)actionType }, Headers).ResponseData;
+
+        /// <summary>Deletes the messages sent up to <paramref name="toDate"/>.</summary>
+        public bool DeleteMessages(DateTime toDate)
+            => service.DeleteMessages(new DeleteMessagesRequest { ToDate = Timestamp.FromDateTime(toDate.ToUniversalTime()) }, Headers).ResponseData;
+
+        /// <summary>The licences of the server that no user holds yet.</summary>
+        public List<string> GetFreeLicenses() => service.GetFreeLicenses(new GetFreeLicensesRequest(), Headers).ResponseData.ToList();
+
+        /// <summary>The server's licence files; <paramref name="refresh"/> is kept for the callers, every call asks the server.</summary>
+        public List<LicenseFileInfo> GetLicenseFiles(bool refresh)
+            => service.GetLicenseFiles(new GetLicenseFilesRequest(), Headers).ResponseData.ToList();
+
+        /// <summary>Hands a licence key file's text to the server, which checks it.</summary>
+        public bool InsertLicense(string licenseKey) => service.SetLicense(new SetLicenseRequest { LicenseKey = licenseKey }, Headers).ResponseData;
+
+        public bool RemoveLicense(string fileName) => service.RemoveLicense(new RemoveLicenseRequest { Name = fileName }, Headers).ResponseData;
+
+        /// <summary>The project, folder or file at a path of the repository; null when nothing stands there.</summary>
+        public async Task<IListedRepositoryItem> GetRepositoryItemInfo(string path)
+            => ListedRepositoryItem.From((await service.GetRepositoryItemInfoAsync(new GetRepositoryItemInfoRequest { Path = path ?? "" }, Headers)).ResponseData);
+
+        public ListedFolder[] ListFolders(string folderPath, string pattern)
+            => service.ListFolders(new ListFoldersRequest { FolderPath = folderPath ?? "", Pattern = pattern ?? "" }, Headers).ResponseData.Select(x => new ListedFolder(x)).ToArray();
+
+        public ListedProject[] ListProjects(string folderPath, string pattern)
+            => service.ListProjects(new ListProjectsRequest { FolderPath = folderPath ?? "", Pattern = pattern ?? "" }, Headers).ResponseData.Select(x => new ListedProject(x)).ToArray();
+
+        public ListedFile[] ListFiles(string folderPath, string pattern, bool allSubFolders)
+            => service.ListFiles(new ListFilesRequest { FolderPath = folderPath ?? "", Pattern = pattern ?? "", AllSubFolders = allSubFolders }, Headers).ResponseData.Select(x => new ListedFile(x)).ToArray();
+
+        /// <summary>Opens a project on the server and downloads its data into <see cref="ProjectData"/>; returns its version.</summary>
+        public async Task<Guid> OpenProject(string projectId)
+        {
+            string version = (await service.OpenProjectAsync(new OpenProjectRequest { ProjectId = projectId }, Headers)).ResponseData;
+            ProjectId = projectId;
+            ProjectData = (await DownloadProjectData(projectId)).Data;
+            return Guid.TryParse(version, out Guid guid) ? guid : Guid.Empty;
+        }
+
+        /// <summary>Downloads a project's data chunk by chunk, <see cref="DataChunkSize"/> bytes at a time.</summary>
+        public async Task<ProjectDataDownload> DownloadProjectData(string projectId)
+        {
+            var result = new ProjectDataDownload();
+            var data = new System.IO.MemoryStream();
+            string downloadingSessionId = Guid.NewGuid().ToString();
+            int chunkSize = DataChunkSize > 0 ? DataChunkSize : 1 << 20;
+            for (int chunkIndex = 0; ; chunkIndex++)
+            {
+                var request = new DownloadProjectDataRequest { ProjectId = projectId, ChunkIndex = chunkIndex, ChunkSize = chunkSize, DownloadingSessionId = downloadingSessionId };
+                ObjectChuckData chunk = (await service.DownloadProjectDataAsync(request, Headers)).ResponseData;
+                if (chunk == null)
+                    return result;
+                data.Write(chunk.ChunkData.ToByteArray(), 0, chunk.ChunkSize);
+                if (Guid.TryParse(chunk.Version, out Guid version))
+                    result.Version = version;
+                if (chunk.IsLast)
+                    break;
+            }
+            result.Data = data.ToArray();
+            return result;
+        }
+
+        public async Task<bool> LockProject(string projectId)
+            => (await service.LockProjectAsync(new LockProjectRequest { ProjectId = projectId }, Headers)).ResponseData;
+
+        public async Task CloseUserProjectSession()
+            => await service.CloseUserProjectSessionAsync(new CloseUserProjectSessionRequest { ProjectId = ProjectId ?? "" }, Headers);
+
+        public void CloseProject(bool preserveProjectSession)
+        {
+            service.CloseProject(new CloseProjectRequest { ProjectId = ProjectId ?? "", PreserveProjectSession = preserveProjectSession }, Headers);
+            Project = null;
+        }
+
+        /// <summary>The client sends each call as it is made, so nothing waits to be sent.</summary>
+        public void WaitForSendingAllData(int timeout)
+        {
+        }
+
+        public void Dispose()
+        {
+            if (IsDisposed)
+                return;
+            IsDisposed = true;
+            try
+            {
+                if (IsLoggedIn)
+                    service.CloseSession(new CloseSessionRequest(), Headers);
+            }
+            catch (RpcException)
+            {
+            }
+            channel?.ShutdownAsync().Wait();
+        }
+    }
+}
