@@ -1,5 +1,5 @@
 using System.Drawing;
-using GarreTix.Common.Commands.CommandCategories;
+using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.Commands.ContextCommands;
 using ElleRen.Core.DiagramItems.Infographic;
 using ElleRen.Core.Projecting;

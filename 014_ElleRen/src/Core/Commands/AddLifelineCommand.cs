@@ -1,6 +1,6 @@
 using System.Drawing;
 using GarreTix.Common.Commands;
-using GarreTix.Common.Commands.CommandCategories;
+using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.Commands.ContextCommands;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Diagramming.Tools.Common;

@@ -1,5 +1,5 @@
 using System.Drawing;
-using GarreTix.Common.Commands.CommandCategories;
+using ElleRen.Core.Commands.CommandCategories;
 using GarreTix.Common.Utils;
 using ElleRen.Core.Commands.ContextCommands;
 using ElleRen.Core.DiagramItems.Concrete;

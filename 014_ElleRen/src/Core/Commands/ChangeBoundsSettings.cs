@@ -1,4 +1,4 @@
-namespace ElleRen.Core.Commands
+namespace ElleRen.Core.Commands.Mementos
 {
 	/// <summary>
 	/// Options for a bounds change. The default constructor leaves all three flags false.

@@ -1,7 +1,7 @@
 using ElleRen.Core.Commands.BaseCommands;
 using ElleRen.Core.Exceptions;
 using ElleRen.Core.Projecting;
-using GarreTix.Common.Commands.CommandCategories;
+using ElleRen.Core.Commands.CommandCategories;
 using GarreTix.Localization;
 
 namespace ElleRen.Core.Commands

@@ -1,5 +1,6 @@
 using ElleRen.Core.Geometry;
 using ElleRen.Core.Utils;
+using GarreTix.Common.Geometry;
 using System.Drawing.Drawing2D;
 
 namespace ElleRen.Core.DiagramRendering

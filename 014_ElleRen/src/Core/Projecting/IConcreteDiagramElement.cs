@@ -34,7 +34,7 @@ namespace ElleRen.Core.Projecting
 	/// Contract for a shape placed on a diagram, covering layout, drawing, nesting in containers,
 	/// connections, field editing, drag-and-drop and saving to project XML.
 	/// </summary>
-	public interface IConcreteDiagramElement : IIdentifiableProjectItem, Core.Commands.Mementos.IMultiMementoOriginator, IStereotypableElement, IStereotypable, IOrderableItem, IStyleable, Synchro.Synchronization.IChangeNotifiable, ISynchronizable, IDocumentable
+	public interface IConcreteDiagramElement : IIdentifiableProjectItem, Core.Commands.Mementos.IMultiMementoOriginator, IStereotypableElement, ElleRen.Core.DiagramItems.Stereotyping.IStereotypable, IOrderableItem, IStyleable, Synchro.Synchronization.IChangeNotifiable, ISynchronizable, IDocumentable
 	{
 		int OrderIndex {get; set;}
 

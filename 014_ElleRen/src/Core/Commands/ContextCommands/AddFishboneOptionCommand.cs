@@ -1,4 +1,4 @@
-using GarreTix.Common.Commands.CommandCategories;
+using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.DiagramItems.Fishbone;
 using ElleRen.Core.Projecting;
 using System.Drawing;

@@ -1,7 +1,7 @@
 namespace ElleRen.Core.Commands.ContextCommands
 {
     using System.Drawing;
-    using GarreTix.Common.Commands.CommandCategories;
+    using ElleRen.Core.Commands.CommandCategories;
     using GarreTix.Common.Utils;
     using ElleRen.Core.DiagramItems;
     using ElleRen.Core.DiagramItems.Concrete;

@@ -1,5 +1,5 @@
 using GarreTix.Common.Commands;
-using GarreTix.Common.Commands.CommandCategories;
+using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Settings;
 using System.Collections.Generic;

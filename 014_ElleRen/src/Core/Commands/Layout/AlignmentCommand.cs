@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using ElleRen.Core.Projecting;
-using GarreTix.Common.Commands.CommandCategories;
+using ElleRen.Core.Commands.CommandCategories;
 using GarreTix.Common.Commands;
 
 namespace ElleRen.Core.Commands.Layout

@@ -1,7 +1,7 @@
 using System;
 using ElleRen.Core.Algorithms.PathFinding;
 using GarreTix.Common.Commands;
-using GarreTix.Common.Commands.CommandCategories;
+using ElleRen.Core.Commands.CommandCategories;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using GarreTix.Common.Commands;
-using GarreTix.Common.Commands.CommandCategories;
+using ElleRen.Core.Commands.CommandCategories;
 using GarreTix.Common.Drawing;
 using GarreTix.Common.Geometry;
 using ElleRen.Core.Algorithms.PathFinding;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using GarreTix.Common.Commands;
-using GarreTix.Common.Commands.CommandCategories;
+using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.Projecting;
 
 namespace ElleRen.Core.Commands.Layout;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System;
-using GarreTix.Common.Commands.CommandCategories;
+using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.DiagramItems.Layouts;
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using GarreTix.Common.Commands;
-using GarreTix.Common.Commands.CommandCategories;
+using ElleRen.Core.Commands.CommandCategories;
 using GarreTix.Common.Model;
 using ElleRen.Core.Model;
 using ElleRen.Core.Projecting;

@@ -1,6 +1,6 @@
 using ElleRen.Core.Commands.BaseCommands;
 using ElleRen.Core.Projecting;
-using GarreTix.Common.Commands.CommandCategories;
+using ElleRen.Core.Commands.CommandCategories;
 
 namespace ElleRen.Core.Commands.PropertiesCommands;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using GarreTix.Common.Commands.CommandCategories;
+using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.Commands.ContextCommands;
 using ElleRen.Core.DiagramItems.Layouts;
 using ElleRen.Core.DiagramItems.SysML2;

@@ -11,6 +11,7 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.EventArguments;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Core.Utils;
+using GarreTix.Common.Geometry;
 using ElleRen.ProjectXml;
 using ElleRen.Core.Validation;
 

@@ -6,7 +6,7 @@ namespace ElleRen.Core.DiagramRendering.Grips
     /// <summary>
     /// Контроллер формы
     /// </summary>
-    public class ItemGrip
+    public partial class ItemGrip
     {
         private GripType type = GripType.None;
         /// <summary>
@@ -94,6 +94,19 @@ namespace ElleRen.Core.DiagramRendering.Grips
         {
             this.type = type;
             this.pointIndex = pointIndex;
+        }
+
+        public ItemGrip(GripType type, bool isSelectable)
+        {
+            this.type = type;
+            this.isSelectable = isSelectable;
+        }
+
+        public ItemGrip(GripType type, int pointIndex, bool isSelectable)
+        {
+            this.type = type;
+            this.pointIndex = pointIndex;
+            this.isSelectable = isSelectable;
         }
 
         /// <summary>
