@@ -91,9 +91,9 @@ namespace EvnoRio.Gui.Forms.Licenses
             this.usersGrid.ColumnAutoSize = false;
             this.usersGrid.DefaultRowHeight = 20;
             this.usersGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.usersGrid.EditStyle = GarreTix.Controls.FastGrid.EditStyle.Default;
+            this.usersGrid.EditStyle = GarreTix.Controls.FastGrid.EditStyle.OnDoubleClick;
             this.usersGrid.ExtendLastColumn = false;
-            this.usersGrid.FixedCellEditStyle = GarreTix.Controls.FastGrid.EditStyle.NA;
+            this.usersGrid.FixedCellEditStyle = GarreTix.Controls.FastGrid.EditStyle.Disabled;
             this.usersGrid.FixedColumns = 1;
             this.usersGrid.FixedRows = 1;
             this.usersGrid.Location = new System.Drawing.Point(0, 25);

@@ -86,15 +86,15 @@ namespace EvnoRio.Gui.Forms.Licenses
             // Columns are added in the order BindData supplies row values. Inserting or moving one
             // shifts every later value.
             nameColumn = usersGrid.AddColumn("Name", "Name");
-            nameColumn.EditorType = ValueEditorType.Text;
+            nameColumn.EditorType = ValueEditorType.TextBox;
 
             licensesColumn = usersGrid.AddColumn("Licenses", "Licenses");
             licensesColumn.IsEditable = true;
-            licensesColumn.EditorType = ValueEditorType.Text;
+            licensesColumn.EditorType = ValueEditorType.TextBox;
 
             insertedDateColumn = usersGrid.AddColumn("InsertedDate", "InsertedDate");
             insertedDateColumn.IsEditable = false;
-            insertedDateColumn.EditorType = ValueEditorType.Text;
+            insertedDateColumn.EditorType = ValueEditorType.TextBox;
 
             validFromDateColumn = usersGrid.AddColumn("ValidFrom", "ValidFrom");
             validFromDateColumn.IsEditable = false;
@@ -118,7 +118,7 @@ namespace EvnoRio.Gui.Forms.Licenses
             {
                 // Null fills the fixed column. Tag holds the record that GetSelectedLicense reads
                 // back.
-                GridRow row = usersGrid.AddRow(null, licenseFileInfo.FileName, licenseFileInfo.LicenseCount, licenseFileInfo.InsertedDate, licenseFileInfo.ValidFrom, licenseFileInfo.ValidTo);
+                GridRow row = usersGrid.AddRow(new object[] { null, licenseFileInfo.FileName, licenseFileInfo.LicenseCount, licenseFileInfo.InsertedDate, licenseFileInfo.ValidFrom, licenseFileInfo.ValidTo });
                 row.Tag = licenseFileInfo;
             }
             usersGrid.AutoSizeColumns();

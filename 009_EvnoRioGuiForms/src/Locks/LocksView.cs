@@ -12,7 +12,7 @@ using ElleRen.Core.Client;
 using System;
 using System.Windows.Forms;
 
-using SI = ElleRen.Core.GarreTixServiceReference;
+using SI = ElleRen.Core.Client;
 using EvnoRio.Gui.Properties;
 
 #endregion
@@ -86,39 +86,39 @@ namespace EvnoRio.Gui.Forms.Locks
 						
 			creationDateColumn = this.locksGrid.AddColumn("CreationDate", "CreationDate");
 			creationDateColumn.IsEditable = false;
-			creationDateColumn.EditorType = ValueEditorType.String;
+			creationDateColumn.EditorType = ValueEditorType.TextBox;
 			
 			objectColumn = this.locksGrid.AddColumn("Object", "Object");
 			objectColumn.IsEditable = false;
-			objectColumn.EditorType = ValueEditorType.String;
+			objectColumn.EditorType = ValueEditorType.TextBox;
 
 			userColumn = this.locksGrid.AddColumn("Owner", "Owner");
 			userColumn.IsEditable = false;
-			userColumn.EditorType = ValueEditorType.String;
+			userColumn.EditorType = ValueEditorType.TextBox;
 
 			projectColumn = this.locksGrid.AddColumn("Project", "Project");
 			projectColumn.IsEditable = false;
-			projectColumn.EditorType = ValueEditorType.String;
+			projectColumn.EditorType = ValueEditorType.TextBox;
 		}
 
-		private void BindData()
+		private async void BindData()
 		{
 			locksGrid.BeginUpdate();
 			locksGrid.ClearNonFixedRows();
 
 			// This reads the client field, so it must be assigned beforehand. With no open
 			// projects, the grid is left empty apart from its header.
-			SI.ProjectDefinition[] projectDefinitions = client.GetOpenProjects();
+			ListedProject[] projectDefinitions = client.GetOpenProjects();
 
-			foreach (SI.ProjectDefinition project in projectDefinitions)
+			foreach (ListedProject project in projectDefinitions)
 			{
-				SI.LockDefinition[] lockDefinitions = client.GetLocks(project.Id, false);
+				var lockDefinitions = await client.GetLocks(project.Id, false);
 
 				foreach (SI.LockDefinition lockDefinition in lockDefinitions)
 				{
 					// The project cell comes from the loop's project, not from the lock. Rows
 					// appear grouped by project in the order the server returns them.
-					RowData row = locksGrid.AddRow(new object[] { null, lockDefinition.CreationDate, lockDefinition.ObjectId, lockDefinition.OwnerUserId, project.Id });
+					GridRow row = locksGrid.AddRow(new object[] { null, lockDefinition.CreationDate, lockDefinition.ObjectId, lockDefinition.OwnerUserId, project.Id });
 					// The tag keeps the LockDefinition for later lookups on the selected row.
 					row.Tag = lockDefinition;
 				}
@@ -186,10 +186,9 @@ namespace EvnoRio.Gui.Forms.Locks
 			this.locksGrid.ColumnAutoSize = false;
 			this.locksGrid.DefaultRowHeight = 20;
 			this.locksGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.locksGrid.EditStyle = GarreTix.Controls.FastGrid.EditStyle.SingleClick;
+			this.locksGrid.EditStyle = GarreTix.Controls.FastGrid.EditStyle.OnSingleClick;
 			this.locksGrid.ExtendLastColumn = false;
-			this.locksGrid.FixedCellEditStyle = ((GarreTix.Controls.FastGrid.EditStyle)(((GarreTix.Controls.FastGrid.EditStyle.NoEdit | GarreTix.Controls.FastGrid.EditStyle.SingleClick) 
-				| GarreTix.Controls.FastGrid.EditStyle.AlwaysEdit)));
+			this.locksGrid.FixedCellEditStyle = GarreTix.Controls.FastGrid.EditStyle.Disabled;
 			this.locksGrid.FixedColumns = 1;
 			this.locksGrid.FixedRows = 1;
 			this.locksGrid.Location = new System.Drawing.Point(0, 25);

@@ -12,7 +12,7 @@ using ElleRen.Core.Client;
 using System;
 using System.Windows.Forms;
 
-using SI = ElleRen.Core.GarreTixServiceReference;
+using SI = ElleRen.Core.Client;
 using EvnoRio.Gui.Properties;
 
 #endregion
@@ -90,23 +90,23 @@ namespace EvnoRio.Gui.Forms.Logs
 			// row arrays.
 			creationDateColumn = this.logGrid.AddColumn("CreationDate", "CreationDate");
 			creationDateColumn.IsEditable = false;
-			creationDateColumn.EditorType = ValueEditorType.String;
+			creationDateColumn.EditorType = ValueEditorType.TextBox;
 			
 			typeColumn = this.logGrid.AddColumn("Type", "Type");
 			typeColumn.IsEditable = false;
-			typeColumn.EditorType = ValueEditorType.String;
+			typeColumn.EditorType = ValueEditorType.TextBox;
 
 			textColumn = this.logGrid.AddColumn("Text", "Text");
 			textColumn.IsEditable = false;
-			textColumn.EditorType = ValueEditorType.String;
+			textColumn.EditorType = ValueEditorType.TextBox;
 						
 			userColumn = this.logGrid.AddColumn("User", "User");
 			userColumn.IsEditable = false;
-			userColumn.EditorType = ValueEditorType.String;
+			userColumn.EditorType = ValueEditorType.TextBox;
 
 			projectColumn = this.logGrid.AddColumn("Project", "Project");
 			projectColumn.IsEditable = false;
-			projectColumn.EditorType = ValueEditorType.String;
+			projectColumn.EditorType = ValueEditorType.TextBox;
 		}
 
 		private void BindData()
@@ -120,7 +120,7 @@ namespace EvnoRio.Gui.Forms.Logs
 			// both ends can differ by a few ticks.
 			foreach (SI.LogItemDefinition logItem in Client.GetLogs(DateTime.Now.AddDays(-31), DateTime.Now, null, 0, 100))				
 			{
-				RowData row = logGrid.AddRow(new object[] { null, logItem.LogDate, logItem.Type , logItem.Text, logItem.UserId, logItem.ProjectId });
+				GridRow row = logGrid.AddRow(new object[] { null, logItem.LogDate, logItem.Type , logItem.Text, logItem.UserId, logItem.ProjectId });
 				// The tag keeps the full LogItemDefinition behind the displayed cells.
 				row.Tag = logItem;
 			}
@@ -187,10 +187,9 @@ namespace EvnoRio.Gui.Forms.Logs
 			this.logGrid.ColumnAutoSize = false;
 			this.logGrid.DefaultRowHeight = 20;
 			this.logGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.logGrid.EditStyle = GarreTix.Controls.FastGrid.EditStyle.SingleClick;
+			this.logGrid.EditStyle = GarreTix.Controls.FastGrid.EditStyle.OnSingleClick;
 			this.logGrid.ExtendLastColumn = false;
-			this.logGrid.FixedCellEditStyle = ((GarreTix.Controls.FastGrid.EditStyle)(((GarreTix.Controls.FastGrid.EditStyle.NoEdit | GarreTix.Controls.FastGrid.EditStyle.SingleClick) 
-				| GarreTix.Controls.FastGrid.EditStyle.AlwaysEdit)));
+			this.logGrid.FixedCellEditStyle = GarreTix.Controls.FastGrid.EditStyle.Disabled;
 			this.logGrid.FixedColumns = 1;
 			this.logGrid.FixedRows = 1;
 			this.logGrid.Location = new System.Drawing.Point(0, 25);

@@ -96,11 +96,11 @@ namespace EvnoRio.Gui.Forms.Messages
             // Clearing and refilling inside one update avoids a repaint per row.
             messageGrid.BeginUpdate();
             messageGrid.ClearNonFixedRows();
-            foreach (ElleRen.Core.GarreTixServiceReference.UserMessageInfo userMessageInfo in client.GetMessageInfos())
+            foreach (UserMessageInfo userMessageInfo in client.GetMessageInfos())
             {
                 // Values follow the column order: null for the fixed column, then user, count and
                 // last sent. Tag keeps the source record.
-                GridRow row = messageGrid.AddRow(null, userMessageInfo.UserName, userMessageInfo.MessageCount, userMessageInfo.LastMessageSent);
+                GridRow row = messageGrid.AddRow(new object[] { null, userMessageInfo.UserName, userMessageInfo.MessageCount, userMessageInfo.LastMessageSent });
                 row.Tag = userMessageInfo;
             }
             messageGrid.EndUpdate();
@@ -230,9 +230,9 @@ namespace EvnoRio.Gui.Forms.Messages
             this.messageGrid.ColumnAutoSize = false;
             this.messageGrid.DefaultRowHeight = 20;
             this.messageGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.messageGrid.EditStyle = GarreTix.Controls.FastGrid.EditStyle.Default;
+            this.messageGrid.EditStyle = GarreTix.Controls.FastGrid.EditStyle.OnDoubleClick;
             this.messageGrid.ExtendLastColumn = false;
-            this.messageGrid.FixedCellEditStyle = GarreTix.Controls.FastGrid.EditStyle.NA;
+            this.messageGrid.FixedCellEditStyle = GarreTix.Controls.FastGrid.EditStyle.Disabled;
             this.messageGrid.FixedColumns = 1;
             this.messageGrid.FixedRows = 1;
             this.messageGrid.Location = new System.Drawing.Point(0, 25);

@@ -218,9 +218,9 @@ namespace EvnoRio.Gui.Forms.Repository
             this.repositoryGrid.ColumnAutoSize = false;
             this.repositoryGrid.DefaultRowHeight = 20;
             this.repositoryGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.repositoryGrid.EditStyle = GarreTix.Controls.FastGrid.EditStyle.DoubleClick;
+            this.repositoryGrid.EditStyle = GarreTix.Controls.FastGrid.EditStyle.OnDoubleClick;
             this.repositoryGrid.ExtendLastColumn = false;
-            this.repositoryGrid.FixedCellEditStyle = GarreTix.Controls.FastGrid.EditStyle.None;
+            this.repositoryGrid.FixedCellEditStyle = GarreTix.Controls.FastGrid.EditStyle.Disabled;
             this.repositoryGrid.FixedColumns = 1;
             this.repositoryGrid.FixedRows = 1;
             this.repositoryGrid.Location = new System.Drawing.Point(0, 53);

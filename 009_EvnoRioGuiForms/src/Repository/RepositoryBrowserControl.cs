@@ -64,7 +64,7 @@ namespace EvnoRio.Gui.Forms.Repository
 
             nameColumn = new GridColumn(repositoryGrid.Data, "Name", localizer.Get("Name", true));
             nameColumn.IsEditable = true;
-            nameColumn.EditorType = ValueEditorType.StringInput;            
+            nameColumn.EditorType = ValueEditorType.TextBox;            
             nameColumn.BasicWidth = 200;
             repositoryGrid.Data.AddColumn(nameColumn);               
 
@@ -192,7 +192,7 @@ namespace EvnoRio.Gui.Forms.Repository
             foreach (ListedProject project in projects)
             {
                 object[] values = new object[]{projectIcon, project.Name, project.CreationUser, project.CreationDate, project.ChangeDate, GetInfo(project)};
-                Row row = repositoryGrid.AddRow(values);
+                GridRow row = repositoryGrid.AddRow(values);
                 row.Tag = project;
             }
         }
@@ -212,7 +212,7 @@ namespace EvnoRio.Gui.Forms.Repository
             foreach (ListedFolder folder in folders)
             {
                 object[] values = new object[] { folderIcon, folder.Name, GetUser(folder.CreationUser), folder.CreationDate, folder.ChangeDate , "" };
-                Row row = repositoryGrid.AddRow(values);
+                GridRow row = repositoryGrid.AddRow(values);
                 row.Tag = folder;
             }
             foreach (ListedProject project in projects)
@@ -222,7 +222,7 @@ namespace EvnoRio.Gui.Forms.Repository
                 if (string.IsNullOrEmpty(Filter) || StringUtils.CheckWildcardPattern(project.Name, Filter))
                 {
                     object[] values = new object[] { projectIcon, project.Name, GetUser(project.CreationUser), project.CreationDate, project.ChangeDate, GetInfo(project) };
-                    Row row = repositoryGrid.AddRow(values);
+                    GridRow row = repositoryGrid.AddRow(values);
                     row.Tag = project;
                 }
             }
@@ -232,7 +232,7 @@ namespace EvnoRio.Gui.Forms.Repository
                 {
                     // Files reuse the project icon.
                     object[] values = new object[] { projectIcon, file.Name, GetUser(file.CreationUser), file.CreationDate, file.ChangeDate, "" };
-                    Row row = repositoryGrid.AddRow(values);
+                    GridRow row = repositoryGrid.AddRow(values);
                     row.Tag = file;
                 }
             }
@@ -249,7 +249,7 @@ namespace EvnoRio.Gui.Forms.Repository
                 foreach (SolutionDefinition solution in solutions)
                 {
                     object[] values = new object[] { solutionIcon, solution.Name, GetUser(solution.CreationUser), solution.CreationDate, solution.ChangeDate, "" };
-                    Row row = repositoryGrid.AddRow(values);
+                    GridRow row = repositoryGrid.AddRow(values);
                     row.Tag = solution;
                 }
             }
@@ -266,7 +266,7 @@ namespace EvnoRio.Gui.Forms.Repository
         private void repositoryGrid_DoubleClick(object sender, EventArgs e)
         {
             // Double-clicks on the header row are ignored.
-            if (repositoryGrid.HoverRowIndex < repositoryGrid.FixedRows)
+            if (repositoryGrid.CurrentRowIndex < repositoryGrid.FixedRows)
             {
                 return;
             }
@@ -372,14 +372,14 @@ namespace EvnoRio.Gui.Forms.Repository
                     // Deleted items have no icon. The user column shows CreationUser as stored,
                     // with no name lookup. Entries of any other type are skipped.
                     object[] values = new object[] { null, project.Name, project.CreationUser, project.CreationDate, project.ChangeDate, "" };
-                    Row row = repositoryGrid.AddRow(values);
+                    GridRow row = repositoryGrid.AddRow(values);
                     row.Tag = project;
                 }
                 else if (o is SolutionDefinition)
                 {
                     SolutionDefinition solution = (SolutionDefinition)o;
                     object[] values = new object[] { null, solution.Name, solution.CreationUser, solution.CreationDate, solution.ChangeDate, "" };
-                    Row row = repositoryGrid.AddRow(values);
+                    GridRow row = repositoryGrid.AddRow(values);
                     row.Tag = solution;
                 }
             }

@@ -69,7 +69,7 @@ namespace EvnoRio.Gui.Forms.Repository
 
         public GarreTixPath SelectedPath
         {
-            get { return GarreTixPath.Combine( new GarreTixPath(PathKind.Cloud, CurrentPath), SelectedFileName); }
+            get { return GarreTixPath.Combine( new GarreTixPath(PathKind.ServerRepository, CurrentPath), SelectedFileName); }
         }
 
         public string SelectedFileName 

@@ -72,7 +72,7 @@ namespace EvnoRio.Gui.Forms.Users
             this.usersGrid.ColumnAutoSize = false;
             this.usersGrid.DefaultRowHeight = 20;
             this.usersGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.usersGrid.EditStyle = GarreTix.Controls.FastGrid.EditStyle.Default;
+            this.usersGrid.EditStyle = GarreTix.Controls.FastGrid.EditStyle.OnDoubleClick;
             this.usersGrid.ExtendLastColumn = false;
             this.usersGrid.FixedCellEditStyle = ((GarreTix.Controls.FastGrid.EditStyle)(-1));
             this.usersGrid.FixedColumns = 1;

@@ -5,6 +5,8 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Google.Protobuf.WellKnownTypes;
 using Grpc.Core;
+using Grpc.Core.Interceptors;
+using ElleRen.Core.GarreTixServiceReference;
 
 namespace ElleRen.Core.Client
 {
@@ -58,7 +60,7 @@ namespace ElleRen.Core.Client
             channel = new Channel(ServiceUrl, ChannelCredentials.Insecure);
             if (OpenTimeout > 0)
                 await channel.ConnectAsync(DateTime.UtcNow.AddSeconds(OpenTimeout));
-            service = new GarreTixGrpcService.GarreTixGrpcServiceClient(channel);
+            service = new GarreTixGrpcService.GarreTixGrpcServiceClient(channel.Intercept(new FaultInterceptor()));
             if (!string.IsNullOrEmpty(credentials?.Password))
                 await LogIn(credentials.Login, credentials.Password);
         }
@@ -120,7 +122,7 @@ namespace ElleRen.Core.Client
         public bool UserLoginExists(string login)
             => !string.IsNullOrEmpty(service.GetExistingUserId(new GetExistingUserIdRequest { Login = login ?? "" }, Headers).ResponseData);
 
-        public bool IsActionAllowed(GarreTixServiceReference.ActionType actionType)
+        public bool IsActionAllowed(ActionType actionType)
             => service.IsActionAllowed(new IsActionAllowedRequest { ActionType = (int)actionType }, Headers).ResponseData;
 
         /// <summary>Deletes the messages sent up to <paramref name="toDate"/>.</summary>
@@ -151,6 +153,48 @@ namespace ElleRen.Core.Client
 
         public ListedFile[] ListFiles(string folderPath, string pattern, bool allSubFolders)
             => service.ListFiles(new ListFilesRequest { FolderPath = folderPath ?? "", Pattern = pattern ?? "", AllSubFolders = allSubFolders }, Headers).ResponseData.Select(x => new ListedFile(x)).ToArray();
+
+        /// <summary>The projects that have a session open on the server.</summary>
+        public ListedProject[] GetOpenProjects()
+            => service.GetOpenProjects(new GetOpenProjectsRequest(), Headers).ResponseData.Select(x => new ListedProject(x)).ToArray();
+
+        /// <summary>The log items between two dates, of one project when <paramref name="projectId"/> is given.</summary>
+        public List<LogItemDefinition> GetLogs(DateTime fromDate, DateTime toDate, string projectId, int skip, int take)
+        {
+            var request = new GetLogsRequest { FromDate = Timestamp.FromDateTime(fromDate.ToUniversalTime()), ToDate = Timestamp.FromDateTime(toDate.ToUniversalTime()), ProjectId = projectId ?? "", Skip = skip, Take = take };
+            return service.GetLogs(request, Headers).ResponseData.ToList();
+        }
+
+        /// <summary>For each user, how many messages were sent and when the last one was.</summary>
+        public List<UserMessageInfo> GetMessageInfos() => service.GetMessageInfos(new GetMessageInfosRequest(), Headers).ResponseData.ToList();
+
+        public SolutionDefinition[] ListSolutions()
+            => service.ListSolutions(new ListSolutionsRequest(), Headers).ResponseData.Select(x => new SolutionDefinition(x)).ToArray();
+
+        /// <summary>The solutions, folders, projects and files in the trash.</summary>
+        public List<object> ListDeletedItems()
+            => service.ListDeletedItems(new ListDeletedItemsRequest(), Headers).ResponseData.Select(x => (object)ListedRepositoryItem.From(x)).Where(x => x != null).ToList();
+
+        public bool AddSolution(string name, string description)
+            => service.AddSolution(new AddSolutionRequest { Name = name ?? "", Description = description ?? "" }, Headers).ResponseData;
+
+        public bool AddFolder(string folderPath, string name, string description)
+            => service.AddFolder(new AddFolderRequest { FolderPath = folderPath ?? "", Name = name ?? "", Description = description ?? "" }, Headers).ResponseData;
+
+        public bool DeleteSolution(string id, bool irreversibleDelete)
+            => service.DeleteSolution(new DeleteSolutionRequest { Id = id, IrreversibleDelete = irreversibleDelete }, Headers).ResponseData;
+
+        public bool DeleteProject(string folderPath, string id, bool irreversibleDelete)
+            => service.DeleteProject(new DeleteProjectRequest { FolderPath = folderPath ?? "", Id = id, IrreversibleDelete = irreversibleDelete }, Headers).ResponseData;
+
+        public bool RemoveFolder(string folderPath, string id, bool irreversibleDelete)
+            => service.RemoveFolder(new RemoveFolderRequest { FolderPath = folderPath ?? "", Id = id, IrreversibleDelete = irreversibleDelete }, Headers).ResponseData;
+
+        public bool RestoreDeletedItem(string id) => service.RestoreDeletedItem(new RestoreDeletedItemRequest { Id = id }, Headers).ResponseData;
+
+        public bool RestoreDeletedSolution(string id) => service.RestoreDeletedSolution(new RestoreDeletedSolutionRequest { Id = id }, Headers).ResponseData;
+
+        public bool UnlockProject(string projectId) => service.UnlockProject(new UnlockProjectRequest { ProjectId = projectId }, Headers).ResponseData;
 
         /// <summary>Opens a project on the server and downloads its data into <see cref="ProjectData"/>; returns its version.</summary>
         public async Task<Guid> OpenProject(string projectId)

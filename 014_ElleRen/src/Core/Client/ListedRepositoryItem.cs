@@ -38,6 +38,7 @@ namespace ElleRen.Core.Client
                 case RepositoryItemDefinition.Types.RepositoryItemDefinitionType.ProjectDefinition: return new ListedProject(definition);
                 case RepositoryItemDefinition.Types.RepositoryItemDefinitionType.FolderDefinition: return new ListedFolder(definition);
                 case RepositoryItemDefinition.Types.RepositoryItemDefinitionType.FileDefinition: return new ListedFile(definition);
+                case RepositoryItemDefinition.Types.RepositoryItemDefinitionType.SolutionDefinition: return new GarreTixServiceReference.SolutionDefinition(definition);
                 default: return null;
             }
         }

@@ -3,6 +3,7 @@ using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.ServiceModel;
+using ElleRen.Core.Client;
 
 namespace ElleRen.Core.GarreTixServiceReference
 {
