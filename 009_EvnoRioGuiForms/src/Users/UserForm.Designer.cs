@@ -202,8 +202,8 @@ namespace EvnoRio.Gui.Forms.Users
 			this.rightsEnhancedListBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.rightsEnhancedListBox.CheckOnClick = true;
 			this.rightsEnhancedListBox.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.rightsEnhancedListBox.GroupHeaderHeight = 18;
-			this.rightsEnhancedListBox.ItemHeight = 20;
+			this.rightsEnhancedListBox.BasicGroupHeaderHeight = 18;
+			this.rightsEnhancedListBox.BasicItemHeight = 20;
 			this.rightsEnhancedListBox.ListBoxType = null;
 			this.rightsEnhancedListBox.Location = new System.Drawing.Point(3, 3);
 			this.rightsEnhancedListBox.Name = "rightsEnhancedListBox";

@@ -82,9 +82,8 @@ namespace EvnoRio.Gui.Forms.Users
 		{
 			SpecializedLocalizer localizer = Localizer.Instance.GetSpecializedLocalizer("Global", "ActionType");
 
-			// The localizer is set before any items are added, so the enum names shown are
+			// Every item is localized once all are added, so the enum names shown are
 			// translated.
-			rightsEnhancedListBox.Localizer = localizer;
 			rightsEnhancedListBox.Clear();
 
 			rightsEnhancedListBox.AddItem(new EnhancedListItem(ActionType.All.ToString(), true, ActionType.All), false);
@@ -119,6 +118,7 @@ namespace EvnoRio.Gui.Forms.Users
 			rightsEnhancedListBox.AddItem(new EnhancedListItem(ActionType.DeleteSolution.ToString(), true, ActionType.DeleteSolution), false);
 			rightsEnhancedListBox.AddItem(new EnhancedListItem(ActionType.RestoreSolution.ToString(), true, ActionType.RestoreSolution), false);
 			rightsEnhancedListBox.AddItem(new EnhancedListItem(ActionType.LockFile.ToString(), true, ActionType.LockFile), false);
+			rightsEnhancedListBox.Items.ForEach(x => x.Localize(localizer));
 		}
 
 		private void BindLicenses()
@@ -131,10 +131,10 @@ namespace EvnoRio.Gui.Forms.Users
 			if (CheckForm())
 			{
 				// A fresh object replaces the one passed in, so only the fields set below reach
-				// the caller. Id stays null for a new user because editedUserId is only set by the
+				// the caller. Id stays empty for a new user because editedUserId is only set by the
 				// editing constructor.
 				userDefinition = new UserDefinition();
-				userDefinition.Id = editedUserId;
+				userDefinition.Id = editedUserId ?? "";
 				userDefinition.LicenseId = licenseComboBox.SelectedItem as string;
 				userDefinition.Name = usernameTextBox.Text.Trim();
 				userDefinition.Description = descriptionTextBox.Text.Trim();
@@ -147,7 +147,7 @@ namespace EvnoRio.Gui.Forms.Users
 					userDefinition.PasswordHash = passwordTextBox.Text;
 				}
 
-				userDefinition.AllowedActions = GetAllowedActions();
+				userDefinition.AllowedActions.AddRange(GetAllowedActions().Cast<int>());
 			}
 			else
 			{
@@ -171,7 +171,7 @@ namespace EvnoRio.Gui.Forms.Users
 			{
 				Localizer.Instance.ShowLocalizedMessageBox("MissingLicenseKey", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				licenseComboBox.Focus();
-				licenseComboBox.ShowDropDown(true);
+				licenseComboBox.ShowDropDown();
 				return false;
 			}
 
@@ -234,7 +234,7 @@ namespace EvnoRio.Gui.Forms.Users
 
 		private void BindAllowedActions(UserDefinition user)
 		{
-			rightsEnhancedListBox.UncheckAll();
+			rightsEnhancedListBox.UncheckAllVisible();
 
 			if (user.AllowedActions != null)
 			{

@@ -194,6 +194,12 @@ namespace ElleRen.Core.Client
 
         public bool RestoreDeletedSolution(string id) => service.RestoreDeletedSolution(new RestoreDeletedSolutionRequest { Id = id }, Headers).ResponseData;
 
+        public void SetFileInfo(string id, string name, string description)
+            => service.SetFileInfo(new SetFileInfoRequest { Id = id, Name = name ?? "", Description = description ?? "" }, Headers);
+
+        public bool SetSolutionInfo(string id, string name, string description)
+            => service.SetSolutionInfo(new SetSolutionInfoRequest { Id = id, Name = name ?? "", Description = description ?? "" }, Headers).ResponseData;
+
         public bool UnlockProject(string projectId) => service.UnlockProject(new UnlockProjectRequest { ProjectId = projectId }, Headers).ResponseData;
 
         /// <summary>Opens a project on the server and downloads its data into <see cref="ProjectData"/>; returns its version.</summary>
