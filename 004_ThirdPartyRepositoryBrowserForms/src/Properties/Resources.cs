@@ -20,5 +20,11 @@ namespace ThirdPartyRepositoryBrowser.Forms.Properties
         internal static System.Drawing.Bitmap Folder => (System.Drawing.Bitmap)ResourceManager.GetObject("Folder");
 
         internal static System.Drawing.Bitmap File => (System.Drawing.Bitmap)ResourceManager.GetObject("File");
+
+        internal static System.Drawing.Bitmap Up => (System.Drawing.Bitmap)ResourceManager.GetObject("Up");
+
+        internal static System.Drawing.Bitmap Refresh => (System.Drawing.Bitmap)ResourceManager.GetObject("Refresh");
+
+        internal static System.Drawing.Bitmap Delete => (System.Drawing.Bitmap)ResourceManager.GetObject("Delete");
     }
 }

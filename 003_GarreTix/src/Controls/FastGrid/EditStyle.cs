@@ -10,4 +10,6 @@ public enum EditStyle
     OnDoubleClick = 0,
     OnSingleClick = 1,
     OnDelayedSingleClick = 2,
+    None = Disabled,
+    Double = OnDoubleClick,
 }

@@ -101,6 +101,14 @@ public partial class FastGrid
         Invalidate();
     }
 
+    public void Clear()
+    {
+        ClearRows();
+        ClearColumns();
+    }
+
+    public GridRow AddRow(params object[] values) => AddRow(values, null);
+
     /// <summary>Adds a row with the values in column order and the tag.</summary>
     public GridRow AddRow(object[] values, object tag = null)
     {
