@@ -3,17 +3,16 @@ using System;
 namespace ElleRen.Commands
 {
     /// <summary>
-    /// Undoable action; Parameter is the object the command works on.
+    /// Undoable action; Parameter is the object the command works on. It is a GarreTix command:
+    /// its parameter and date are GarreTix's, and GarreTix's stacks read IsCumulative and
+    /// CumulateWith through IsAutoCumulative and the GarreTix CumulateWith.
     /// </summary>
-    public abstract class Command
+    public abstract class Command : ElleRen.Core.Commands.CommandExecution<Command>
     {
         #region Properties
-        private object parameter;
-
-        public object Parameter
+        public override bool IsAutoCumulative
         {
-            get { return parameter; }
-            private set { parameter = value; }
+            get { return IsCumulative; }
         }
 
         public virtual bool IsCumulative
@@ -24,60 +23,39 @@ namespace ElleRen.Commands
 
             }
         }
-
-         /// <summary>
-         /// Creation time, used to merge fast repeated commands.
-         /// </summary>
-         public DateTime CreationDate
-        {
-            get ;
-             private set;
-        }
         #endregion
 
         #region Constructors/Destructors
-        public Command(object parameter)
+        public Command(object parameter) : base(parameter)
         {
-            this.parameter = parameter;
-            CreationDate = DateTime.Now;
         }
         #endregion
 
         #region Methods
         /// <summary>
-        /// Commands of the same type created less than 3 seconds apart can be merged; the argument
-        /// should be the later one.
-        /// </summary>
-        public bool CanBeCumulatedWith(Command cmd)
-        {
-            if (this.GetType() == cmd.GetType())
-            {
-                if (cmd.CreationDate.Subtract(this.CreationDate).TotalSeconds < 3)
-                {
-                    return true;
-                }
-                else
-                { 
-                    return false; 
-                }
-            }
-            else
-            {
-                return false;
-            }
-        }
-
-        /// <summary>
         /// Takes the newer time, so a chain of edits each under 3 s apart keeps merging.
         /// </summary>
         public virtual void CumulateWith(Command command)
         {
-            CreationDate = command.CreationDate;
+            base.CumulateWith(command);
         }
 
-        public abstract Command Execute();
-        public abstract void Undo();
-        public abstract void Redo();
+        public sealed override void CumulateWith(GarreTix.Common.Commands.Command command)
+        {
+            if (command is Command own)
+                CumulateWith(own);
+            else
+                base.CumulateWith(command);
+        }
+
+        public new abstract Command Execute();
+        public abstract override void Undo();
+        public abstract override void Redo();
+
+        protected sealed override Command ExecuteCommand()
+        {
+            return Execute();
+        }
         #endregion
 
 

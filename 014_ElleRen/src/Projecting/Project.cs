@@ -456,7 +456,7 @@ namespace ElleRen.Projecting
             {
                 this.ExecutedCommands.UndoStack.RemoveLast();
             }
-            if (cmd.IsCumulative)
+            if (cmd.IsAutoCumulative)
             {
                 // The command runs first, and Execute returns the entry kept for undo.
                 Command finishedHistoryCommand = cmd.Execute();

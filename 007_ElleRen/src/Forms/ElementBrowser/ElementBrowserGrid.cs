@@ -38,7 +38,6 @@ using ElleRen.Controls.DiagramMenu;
 using ElleRen.Resources.Properties;
 using ElleRen.Controls;
 using Label = GarreTix.Controls.ApplicationControls.Label;
-using Command = GarreTix.Common.Commands.Command;
 
 namespace ElleRen.Forms.ElementBrowser
 {

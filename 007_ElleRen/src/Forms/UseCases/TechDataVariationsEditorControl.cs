@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.DiagramItems.Uml;
-using Command = GarreTix.Common.Commands.Command;
 
 namespace ElleRen.Forms.UseCases
 {

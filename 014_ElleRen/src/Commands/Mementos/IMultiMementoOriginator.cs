@@ -5,7 +5,7 @@ namespace ElleRen.Commands.Mementos
 	/// </summary>
 	public interface IMultiMementoOriginator
 	{
-		Memento GetMementoFor(Command command);
+		Memento GetMementoFor(GarreTix.Common.Commands.Command command);
 		void SetMemento(Memento memento);
 		void SetMemento(IGroupMemento memento);
 	}

@@ -8,7 +8,6 @@ using GarreTix.Localization;
 using ElleRen.Core.Commands.PropertiesCommands.Bpmn;
 using ElleRen.Core.DiagramItems.Bpmn;
 using ElleRen.Core.Projecting;
-using Command = GarreTix.Common.Commands.Command;
 
 namespace ElleRen.Dialogs.Properties.Bpmn;
 

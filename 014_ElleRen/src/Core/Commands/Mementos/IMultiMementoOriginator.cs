@@ -7,7 +7,7 @@ namespace ElleRen.Core.Commands.Mementos
         /// <summary>
         /// An originator that can be restored either from its own memento or from a group memento.
         /// </summary>
-        Memento GetMementoFor(Command command);
+        Memento GetMementoFor(GarreTix.Common.Commands.Command command);
         void SetMemento(Memento memento);
         void SetMemento(IGroupMemento memento);
     }
