@@ -1,6 +1,6 @@
 using ElleRen.Core.Projecting;
 
-namespace ElleRen.ProjectXml
+namespace ElleRen.Core.ProjectXml
 {
     public partial class SimXmlReader
     {

@@ -1,8 +1,9 @@
 using System.Drawing;
 using System.Globalization;
 using System.Xml.Linq;
+using GarreTix.Common.TextRendering;
 
-namespace ElleRen.ProjectXml
+namespace ElleRen.Core.ProjectXml
 {
     /// <summary>
     /// Reads project files that SimXmlWriter writes. These are the helpers for the attribute values
@@ -57,6 +58,34 @@ namespace ElleRen.ProjectXml
         {
             float[] parts = FloatsFromString(value);
             return parts == null ? SizeF.Empty : new SizeF(parts[0], parts[1]);
+        }
+
+        /// <summary>
+        /// Reads what SimXmlWriter.SaveDocumentation wrote: formatted text in a "text" element, or
+        /// plain text. No element gives empty documentation.
+        /// </summary>
+        public static FormattedText LoadDocumentation(XElement documentationElement)
+        {
+            if (documentationElement == null)
+                return new FormattedText();
+            XElement textElement = documentationElement.Element("text");
+            if (textElement != null)
+                return FormattedText.LoadFromXml(textElement, true);
+            return new FormattedText(documentationElement.Value);
+        }
+
+        /// <summary>
+        /// Reads what SimXmlWriter.SaveSourceCodes wrote: one text per language. No element gives
+        /// an empty dictionary.
+        /// </summary>
+        public static Dictionary<string, string> LoadSourceCodes(XElement sourceCodesElement)
+        {
+            Dictionary<string, string> result = new Dictionary<string, string>();
+            if (sourceCodesElement == null)
+                return result;
+            foreach (XElement sourceCode in sourceCodesElement.Elements("source-code"))
+                result[GetValue(sourceCode.Attribute("language")) ?? ""] = sourceCode.Value;
+            return result;
         }
 
         private static float[] FloatsFromString(string value)

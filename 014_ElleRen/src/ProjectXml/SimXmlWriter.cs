@@ -23,9 +23,8 @@ using ElleRen.Core.Glossaries;
 using ElleRen.Core.CustomDiagramming;
 using ElleRen.Core.Diagrams.Custom;
 using ElleRen.Core.ProjectModelling;
-using ElleRen.Core.ProjectXml;
 
-namespace ElleRen.ProjectXml
+namespace ElleRen.Core.ProjectXml
 {
     public class SimXmlWriter
     {

@@ -45,8 +45,8 @@ namespace ElleRen.Core.CustomDiagramming
             xw.WriteAttributeString("type", this.type.ToString());
             // Invariant formatting keeps the number readable across cultures, so a size of 1.5 is
             // always written as "1.5". This matches ParseFloatInvariant on load.
-            xw.WriteAttributeString("size", this.size.ToString(ElleRen.ProjectXml.SimXmlReader.invariantNumberFormat));
-            xw.WriteAttributeString("arrow-angle", this.arrowAngle.ToString(ElleRen.ProjectXml.SimXmlReader.invariantNumberFormat));
+            xw.WriteAttributeString("size", this.size.ToString(ElleRen.Core.ProjectXml.SimXmlReader.invariantNumberFormat));
+            xw.WriteAttributeString("arrow-angle", this.arrowAngle.ToString(ElleRen.Core.ProjectXml.SimXmlReader.invariantNumberFormat));
             xw.WriteEndElement();
         }
 

@@ -48,7 +48,7 @@ public class AbstractElementGroup :
 	/// <summary>
 	/// Reads nothing, which matches SaveDetail writing nothing.
 	/// </summary>
-	public override void SetDetailsFromXElement(ElleRen.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
+	public override void SetDetailsFromXElement(ElleRen.Core.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
 	{
 	}
 }

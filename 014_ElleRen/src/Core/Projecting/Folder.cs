@@ -206,7 +206,7 @@ namespace ElleRen.Core.Projecting
         /// <summary>
         /// Writes the folder with its elements' references, its diagrams and nested folders.
         /// </summary>
-        public void Save(ElleRen.ProjectXml.SimXmlWriter sxw, bool withContent)
+        public void Save(ElleRen.Core.ProjectXml.SimXmlWriter sxw, bool withContent)
         {
             XmlTextWriter xw = sxw.Writer;
             xw.WriteStartElement("model");

@@ -398,7 +398,7 @@ public interface IModelElement : IMultiMementoOriginator, IStereotypableElement,
     /// Loading counterpart of SaveDetail. It receives both the reader and the element whose details
     /// are read.
     /// </summary>
-    void SetDetailsFromXElement(ElleRen.ProjectXml.SimXmlReader reader, XElement elem);
+    void SetDetailsFromXElement(ElleRen.Core.ProjectXml.SimXmlReader reader, XElement elem);
     /// <summary>
     /// Provides search of the <paramref name="request" />.
     /// </summary>

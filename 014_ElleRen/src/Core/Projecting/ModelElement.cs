@@ -1132,7 +1132,7 @@ namespace ElleRen.Core.Projecting
 
         public virtual void SaveDetailExternal(ElleRen.Core.ProjectXml.SimXmlWriter sxw) { }
 
-        public abstract void SetDetailsFromXElement(ElleRen.ProjectXml.SimXmlReader reader, XElement elem);
+        public abstract void SetDetailsFromXElement(ElleRen.Core.ProjectXml.SimXmlReader reader, XElement elem);
 
         /// <summary>Reads what Save wrote, besides the details (read by SetDetailsFromXElement).</summary>
         public void LoadItem(XElement elem)

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 
-namespace ElleRen.Projecting.Settings
+namespace ElleRen.Core.Projecting.Settings
 {
     /// <summary>
     /// Grid spacing and snapping options; all Apply methods return the input unchanged unless

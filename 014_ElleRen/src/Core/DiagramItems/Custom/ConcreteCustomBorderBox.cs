@@ -10,7 +10,7 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Settings;
 using ElleRen.Core.Commands.Layout;
 using ElleRen.Core.Commands.Mementos;
-using SimXmlReader = ElleRen.ProjectXml.SimXmlReader;
+using SimXmlReader = ElleRen.Core.ProjectXml.SimXmlReader;
 using SD = System.Drawing;
 
 namespace ElleRen.Core.DiagramItems.Custom;

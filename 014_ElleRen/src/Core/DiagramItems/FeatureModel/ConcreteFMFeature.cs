@@ -25,7 +25,7 @@ public class ConcreteFMFeature : ConcreteEntity<FMFeature> {
 	/// <summary>
 	/// Nothing beyond the base item is loaded or saved for a feature.
 	/// </summary>
-	public override void LoadItemDetails(ElleRen.ProjectXml.SimXmlReader reader, XElement elem) {
+	public override void LoadItemDetails(ElleRen.Core.ProjectXml.SimXmlReader reader, XElement elem) {
 	}
 
 	public override void SaveDetails(ProjectXml.SimXmlWriter xw) {

@@ -76,11 +76,11 @@ namespace ElleRen.Core.DiagramItems.Idef3
         {
         }
 
-        public override void SetDetailsFromXElement(ElleRen.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
+        public override void SetDetailsFromXElement(ElleRen.Core.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
         {
         }
 
-        public override void LoadItemDetails(ElleRen.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
+        public override void LoadItemDetails(ElleRen.Core.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
         {
         }
         #endregion // Persistence

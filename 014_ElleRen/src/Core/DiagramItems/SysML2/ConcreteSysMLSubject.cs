@@ -36,7 +36,7 @@ namespace ElleRen.Core.DiagramItems.SysML2
 		/// <summary>
 		/// No extra details are stored, so there is nothing to load.
 		/// </summary>
-		public override void LoadItemDetails(ElleRen.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
+		public override void LoadItemDetails(ElleRen.Core.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
 		{
 		}
 

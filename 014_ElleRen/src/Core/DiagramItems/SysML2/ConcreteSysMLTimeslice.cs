@@ -35,7 +35,7 @@ namespace ElleRen.Core.DiagramItems.SysML2
 		/// <summary>
 		/// Left empty because this shape stores no extra details; loading reads nothing.
 		/// </summary>
-		public override void LoadItemDetails(ElleRen.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
+		public override void LoadItemDetails(ElleRen.Core.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
 		{
 		}
 

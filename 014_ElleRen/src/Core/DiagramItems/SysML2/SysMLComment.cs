@@ -104,7 +104,7 @@ namespace ElleRen.Core.DiagramItems.SysML2
         /// Reads the comment specific details from the provided XML Element
         /// </summary>
         /// <param name="xElem">The <see cref="T:System.Xml.Linq.XElement"/> contain the instructions for how to read the node</param>
-        /// <param name="reader">The <see cref="T:ElleRen.ProjectXml.SimXmlReader"/> used to read in the comment</param>
+        /// <param name="reader">The <see cref="T:ElleRen.Core.ProjectXml.SimXmlReader"/> used to read in the comment</param>
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem)
         {
             base.SetDetailsFromXElement(reader, xElem);

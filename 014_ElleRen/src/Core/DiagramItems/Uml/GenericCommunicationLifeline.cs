@@ -9,7 +9,7 @@ using ElleRen.Core.Projecting;
 
 using GarreTix;
 using ElleRen.Core.Commands.Mementos;
-using SimXmlReader = ElleRen.ProjectXml.SimXmlReader;
+using SimXmlReader = ElleRen.Core.ProjectXml.SimXmlReader;
 
 namespace ElleRen.Core.DiagramItems.Uml
 {

@@ -440,7 +440,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 				xw.WriteAttributeString("type-id", p.Type.Id);
 				// Parameter direction is not written, so it is lost on a save and load.
 				xw.WriteAttributeString("default-value", p.DefaultValue);
-				ElleRen.ProjectXml.SimXmlWriter.SaveDocumentation(xw, p.Documentation);
+				ElleRen.Core.ProjectXml.SimXmlWriter.SaveDocumentation(xw, p.Documentation);
 				xw.WriteEndElement();
 			}
 			xw.WriteEndElement();
@@ -450,8 +450,8 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 				xw.WriteElementString("stereotype", s);
 			}
 			xw.WriteEndElement();
-			ElleRen.ProjectXml.SimXmlWriter.SaveDocumentation(xw, this.Documentation);
-			ElleRen.ProjectXml.SimXmlWriter.SaveSourceCodes(xw, this.sourceCodeBody);
+			ElleRen.Core.ProjectXml.SimXmlWriter.SaveDocumentation(xw, this.Documentation);
+			ElleRen.Core.ProjectXml.SimXmlWriter.SaveSourceCodes(xw, this.sourceCodeBody);
 			xw.WriteEndElement();
 		}
 		#endregion
