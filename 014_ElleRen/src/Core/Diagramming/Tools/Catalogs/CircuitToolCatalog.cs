@@ -45,7 +45,7 @@ namespace ElleRen.Core.Diagramming.Tools.Catalogs
 		/// The element type argument is passed as it stands. The catalog does not check that it
 		/// matches the tool's name or the type its tool builds.
 		/// </summary>
-		public static readonly ToolDefinition ResistorTool = new ToolDefinition(Default, "Circuit.Resistor", ToolType.Box, i => new ResistorTool(i, ResistorTool, new ToolParameters()), typeof(ConcreteDiode), ordinal: 970);
+		public static readonly ToolDefinition ResistorTool = new ToolDefinition(Default, "Circuit.Resistor", ToolType.Box, i => new ResistorTool(i, ResistorTool, new ToolParameters()), typeof(ConcreteResistor), ordinal: 970);
 		public static readonly ToolDefinition ACVoltageSourceTool = new ToolDefinition(Default, "Circuit.ACVoltageSource", ToolType.Box, i => new ACVoltageSourceTool(i, ACVoltageSourceTool, new ToolParameters()), typeof(ConcreteACVoltageSource), ordinal: 810);
 		public static readonly ToolDefinition DCVoltageSourceTool = new ToolDefinition(Default, "Circuit.DCVoltageSource", ToolType.Box, i => new DCVoltageSourceTool(i, DCVoltageSourceTool, new ToolParameters()), typeof(ConcreteDCVoltageSource), ordinal: 950);
 		/// <summary>
