@@ -530,7 +530,7 @@ namespace ElleRen.Core.Commands.Layout
 
             return length;
         }
-        private RectangleF GetPortCorridor(PortCandidate port)
+        private static RectangleF GetPortCorridor(PortCandidate port)
         {
             // The corridor pads the border-to-escape leg by 10 units on every side.
             float corridor = 10f;

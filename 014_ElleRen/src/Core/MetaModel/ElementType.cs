@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ElleRen.Core.MetaModel
+{
+    /// <summary>
+    /// A kind of model element that the meta model knows: its id (as the project file and the
+    /// diagram types name it), its display name, the model element class and the diagram element
+    /// classes that show it.
+    /// </summary>
+    public class ElementType
+    {
+        public ElementType(string id, string name, Type type, IEnumerable<Type> concreteTypes, bool canBeContainer)
+        {
+            Id = id;
+            Name = name;
+            Type = type;
+            ConcreteTypes = concreteTypes?.ToList() ?? new List<Type>();
+            CanBeContainer = canBeContainer;
+        }
+
+        public string Id { get; }
+
+        public string Name { get; }
+
+        /// <summary>The model element class.</summary>
+        public Type Type { get; }
+
+        /// <summary>The diagram element classes that can show an element of this kind.</summary>
+        public List<Type> ConcreteTypes { get; }
+
+        /// <summary>True when an element of this kind can hold other elements on a diagram.</summary>
+        public bool CanBeContainer { get; }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+    }
+}
