@@ -28,7 +28,6 @@ using ElleRen.Core.ProjectXml;
 using ElleRen.Core.Searching;
 using ElleRen.ProjectXml;
 using ElleRen.Synchro.Synchronization;
-using Command = GarreTix.Common.Commands.Command;
 using Orientation = System.Windows.Forms.Orientation;
 
 namespace ElleRen.Core.Projecting
@@ -604,9 +603,19 @@ namespace ElleRen.Core.Projecting
             BaseElement.UpdateBoundsWithinGroup(originalGroupBounds, itemOriginalBounds, itemOriginalPreferredBounds, newBounds);
         }
 
+        /// <summary>The size that shows all the content, no smaller than the present size when useCurrentSizeAsDefault is set.</summary>
         public virtual RectangleF GetAutoSize(DiagramDrawer drawer, bool includeNested = true, int maxWidth = 0, bool useCurrentSizeAsDefault = false)
         {
-            RectangleF result = useCurrentSizeAsDefault ? Bounds : new RectangleF(Location, GetDefaultBounds().Size);
+            RectangleF result = GetAutoSize(drawer, includeNested, maxWidth);
+            if (useCurrentSizeAsDefault)
+                result = new RectangleF(result.Location, new SizeF(Math.Max(result.Width, Bounds.Width), Math.Max(result.Height, Bounds.Height)));
+            return result;
+        }
+
+        /// <summary>The default size at the present location, grown to hold the nested elements.</summary>
+        public virtual RectangleF GetAutoSize(DiagramDrawer drawer, bool includeNested, int maxWidth)
+        {
+            RectangleF result = new RectangleF(Location, GetDefaultBounds().Size);
             if (includeNested)
             {
                 foreach (IConcreteDiagramElement item in nestedElements)
@@ -779,6 +788,11 @@ namespace ElleRen.Core.Projecting
         }
 
         public virtual bool IsInContainerMainArea(PointF location)
+        {
+            return IsInContainerMainArea(Point.Round(location));
+        }
+
+        public virtual bool IsInContainerMainArea(Point location)
         {
             return IsInContainerMainAreaInternal(InverseTransformPoint(location));
         }
@@ -1796,6 +1810,11 @@ namespace ElleRen.Core.Projecting
         /// <summary>The grip at a location: a resize grip at the corners and sides of a selected element's bounds, else the move grip inside it.</summary>
         public virtual ItemGrip GetGripTypeAt(PointF location)
         {
+            return GetGripTypeAt(Point.Round(location));
+        }
+
+        public virtual ItemGrip GetGripTypeAt(Point location)
+        {
             PointF point = InverseTransformPoint(location);
             RectangleF r = Bounds;
             bool left = Math.Abs(point.X - r.Left) <= GripSize, right = Math.Abs(point.X - r.Right) <= GripSize;
@@ -1813,7 +1832,7 @@ namespace ElleRen.Core.Projecting
                 if (top) return new ItemGrip(GripType.TopSize);
                 if (bottom) return new ItemGrip(GripType.BottomSize);
             }
-            return ContainsPoint(Point.Round(location), false) ? ItemGrip.MoveGrip : ItemGrip.NoneGrip;
+            return ContainsPoint(location, false) ? ItemGrip.MoveGrip : ItemGrip.NoneGrip;
         }
 
         public virtual List<PlacedItemGrip> GetCustomGrips()
@@ -1840,9 +1859,14 @@ namespace ElleRen.Core.Projecting
         /// <summary>Applies a grip drag, measured in the element's unrotated space, and keeps the bounds to the element's rules.</summary>
         public virtual ItemGrip DoGripAction(ItemGrip grip, PointF startLocation, PointF endLocation, LocationSizeMemento savedLSState, GridSettings gridSettings, ChangeBoundsSettings settings)
         {
+            return DoGripAction(grip, Point.Round(startLocation), Point.Round(endLocation), savedLSState, gridSettings, settings);
+        }
+
+        public virtual ItemGrip DoGripAction(ItemGrip grip, Point startLocation, Point endLocation, LocationSizeMemento savedLSState, GridSettings gridSettings, ChangeBoundsSettings settings)
+        {
             using (Matrix matrix = GetInvertedTransformMatrix())
             {
-                PointF[] points = { startLocation, endLocation };
+                PointF[] points = { (PointF)startLocation, (PointF)endLocation };
                 if (grip.Type != GripType.Move)
                     matrix.TransformPoints(points);
                 ItemGrip result = DoInternalGripAction(grip, points[0], points[1], savedLSState, gridSettings, settings);
@@ -1919,7 +1943,7 @@ namespace ElleRen.Core.Projecting
             return memento;
         }
 
-        public virtual Memento GetMementoFor(ElleRen.Core.Commands.Command command)
+        public virtual Memento GetMementoFor(Command command)
         {
             return GetFullLayoutMemento(null);
         }
@@ -2105,8 +2129,13 @@ namespace ElleRen.Core.Projecting
         {
         }
 
+        void IConcreteDiagramElement.LoadLayout(XElement elem)
+        {
+            LoadLayout(elem);
+        }
+
         /// <summary>Reads what SaveLayoutAttributes and SaveLayout wrote.</summary>
-        public virtual void LoadLayout(XElement elem)
+        protected virtual void LoadLayout(XElement elem)
         {
             if (elem == null)
                 return;
