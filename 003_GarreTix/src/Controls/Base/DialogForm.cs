@@ -341,6 +341,7 @@ namespace GarreTix.Controls.Base
         /// Ignored until InitializeScalingAndTheme has finished; changingDpi blocks re-entry while
         /// one change is being handled.
         /// </summary>
+#if !MONO
         protected override void OnDpiChanged(DpiChangedEventArgs e)
         {
             try
@@ -401,11 +402,13 @@ namespace GarreTix.Controls.Base
                 changingDpi = false;
             }
         }
+#endif
 
         /// <summary>
         /// Scales the whole window size linearly and rounds it: 800x600 at 96 to 120 DPI gives
         /// 1000x750. Returning true makes the framework use desiredSize.
         /// </summary>
+#if !MONO
         protected override bool OnGetDpiScaledSize(int deviceDpiOld, int deviceDpiNew, ref Size desiredSize)
         {
             var currentSize = Size;
@@ -418,16 +421,21 @@ namespace GarreTix.Controls.Base
 
             return true;
         }
+#endif
         
+#if !MONO
         protected override void OnDpiChangedAfterParent(EventArgs e)
         {
             base.OnDpiChangedAfterParent(e);
         }
+#endif
 
+#if !MONO
         protected override void OnDpiChangedBeforeParent(EventArgs e)
         {
             base.OnDpiChangedBeforeParent(e);
         }
+#endif
 
         protected override void OnLayout(LayoutEventArgs levent)
         {
@@ -479,7 +487,7 @@ namespace GarreTix.Controls.Base
                 scaler = new Scaler(this);
             }
 
-            scaler?.Scale(DeviceDpi, scaleSize);
+            scaler?.Scale(this.DeviceDpi, scaleSize);
         }
 
 

@@ -46,7 +46,7 @@ namespace GarreTix.Controls.Base
             base.OnLoad(e);
             // Unlike DialogForm, this scaling runs after base.OnLoad, so subclass Load handlers
             // see the layout before scaling.
-            scaler?.Scale(DeviceDpi, scaleSize);;
+            scaler?.Scale(this.DeviceDpi, scaleSize);;
 
             scaler?.UpdateSnapshot();
         }
@@ -85,6 +85,7 @@ namespace GarreTix.Controls.Base
         /// changingDpi blocks re-entry. The scaler runs only when DeviceDpi matches the new DPI;
         /// otherwise only the font is zoomed.
         /// </summary>
+#if !MONO
         protected override void OnDpiChanged(DpiChangedEventArgs e)
         {
             try
@@ -116,6 +117,7 @@ namespace GarreTix.Controls.Base
                 changingDpi = false;
             }
         }
+#endif
 
         protected void InitializeScalingAndTheme()
         {
@@ -144,9 +146,11 @@ namespace GarreTix.Controls.Base
                 initialized = true;
             }
         }
+#if !MONO
         protected override bool OnGetDpiScaledSize(int deviceDpiOld, int deviceDpiNew, ref Size desiredSize)
         {
             return true;
         }
+#endif
     }
 }

@@ -41,7 +41,7 @@ namespace GarreTix.Controls.Base
             }
             // Scales to the current DPI before captions are localized, without resizing the
             // window.
-            scaler.Scale(DeviceDpi, false);
+            scaler.Scale(this.DeviceDpi, false);
 
             ApplyLocalization();
             SetWindowSkin();
@@ -88,11 +88,14 @@ namespace GarreTix.Controls.Base
             base.OnParentFontChanged(e);
         }
 
+#if !MONO
         protected override void OnDpiChangedBeforeParent(EventArgs e)
         {
             base.OnDpiChangedBeforeParent(e);
         }
+#endif
 
+#if !MONO
         protected override void OnDpiChanged(DpiChangedEventArgs e)
         {
             if (scaler == null)
@@ -107,5 +110,6 @@ namespace GarreTix.Controls.Base
             scaler.Scale(e.DeviceDpiNew, false);
 
         }
+#endif
     }
 }

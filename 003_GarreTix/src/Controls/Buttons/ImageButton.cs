@@ -199,9 +199,9 @@ namespace GarreTix.Controls.Buttons
 
                 // The bitmap is rebuilt only when DeviceDpi changes or the cache was cleared. A
                 // new size alone reuses the existing bitmap.
-                if (renderedForDpi != DeviceDpi || renderedImage == null)
+                if (renderedForDpi != this.DeviceDpi || renderedImage == null)
                 {
-                    renderedForDpi = DeviceDpi;
+                    renderedForDpi = this.DeviceDpi;
                     renderedImage = image.GetBitmap(imageBounds.Size, 96);
                 }
 

@@ -581,7 +581,7 @@ namespace GarreTix.Controls.Buttons
             
             // Scale factor relative to 96 DPI; for example, 144 DPI gives 1.5, so the 6 px icon
             // gap becomes 9 px.
-            float dpi = DeviceDpi / 96.0f;
+            float dpi = this.DeviceDpi / 96.0f;
 
             // Get pixel-scaled padding
             ScaledPadding = ScalingHelper.ZoomPadding(Padding, dpi);

@@ -80,7 +80,7 @@ namespace GarreTix.Controls.ColorCombo
             base.OnLoad(e);
             // Scale is applied before the scroll layout, because UpdateScrollbars depends on the
             // padding and scrollbar width set by UpdateScale.
-            UpdateScale(DeviceDpi);
+            UpdateScale(this.DeviceDpi);
             UpdateScrollbars();
         }
 
@@ -186,7 +186,7 @@ namespace GarreTix.Controls.ColorCombo
                                     // restored so later cells are not cut to this one.
                                     var previousClip = g.Clip;
                                     g.SetClip(path, CombineMode.Intersect);
-                                    ColorUtil.DrawChessboard(g, hoverRectPixels, DeviceDpi);
+                                    ColorUtil.DrawChessboard(g, hoverRectPixels, this.DeviceDpi);
                                     g.Clip = previousClip;
                                 }
 
@@ -506,12 +506,14 @@ namespace GarreTix.Controls.ColorCombo
             }
             ScrollMessageFilter.Instance.LeaveControl(this);
         }
+#if !MONO
         protected override void OnDpiChangedAfterParent(EventArgs e)
         {
             base.OnDpiChangedAfterParent(e);
             UpdateScale(DeviceDpi);
             UpdateScrollbars();
         }
+#endif
 
         protected override void OnKeyDown(KeyEventArgs e)
         {

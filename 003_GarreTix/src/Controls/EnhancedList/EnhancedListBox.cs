@@ -11,6 +11,9 @@ namespace GarreTix.Controls.EnhancedList;
 /// </summary>
 public class EnhancedListBox : UserControl, IEnhancedListBox
 {
+#if MONO
+    int IEnhancedListBox.DeviceDpi => this.DeviceDpi;
+#endif
     public event EventHandler ItemSelected;
     public event EventHandler ItemChecked;
     public event ItemsMovedEventHandler ItemsMoved;

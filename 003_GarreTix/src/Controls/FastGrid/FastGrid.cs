@@ -150,11 +150,13 @@ namespace GarreTix.Controls.FastGrid
             data.UpdateLayout();
         }
 
+#if !MONO
         protected override void OnDpiChangedAfterParent(EventArgs e)
         {
             base.OnDpiChangedAfterParent(e);
             UpdateScale(DeviceDpi);
         }
+#endif
 
         private void ComboBox_DrawItem(object sender, DrawItemEventArgs e)
         {
@@ -386,7 +388,7 @@ namespace GarreTix.Controls.FastGrid
             base.OnVisibleChanged(e);
             if (Visible)
             {
-                UpdateScale(DeviceDpi);
+                UpdateScale(this.DeviceDpi);
             }
         }
 
@@ -435,7 +437,7 @@ namespace GarreTix.Controls.FastGrid
         {
             // Scales the font by the ratio of the drawing DPI to the device DPI, so text keeps its
             // apparent size on the target surface.
-            float zoomFactor = graphicsDpi / DeviceDpi;
+            float zoomFactor = graphicsDpi / this.DeviceDpi;
             var core = GetFont(column, row);
             return new TextStyle(new Font(core.FontFamily, core.Size * zoomFactor, core.Style), this.ForeColor);
         }

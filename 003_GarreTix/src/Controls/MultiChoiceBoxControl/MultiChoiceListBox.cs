@@ -186,7 +186,7 @@ public class MultiChoiceListBox : UserControl, IGlobalScrollable
             if (draggedItems != null && draggedItems.Contains(item))
                 continue;
 
-            item.Draw(g, hoverItem == item, selectedItems.Contains(item), selectedItem == item, DeviceDpi);
+            item.Draw(g, hoverItem == item, selectedItems.Contains(item), selectedItem == item, this.DeviceDpi);
             DrawNestedItems(g, item, visibleBounds);
         }
 
@@ -231,7 +231,7 @@ public class MultiChoiceListBox : UserControl, IGlobalScrollable
             if (draggedItems != null && draggedItems.Contains(nestedItem))
                 continue;
 
-            nestedItem.Draw(g, hoverItem == nestedItem, selectedItems.Contains(nestedItem), selectedItem == nestedItem, DeviceDpi);
+            nestedItem.Draw(g, hoverItem == nestedItem, selectedItems.Contains(nestedItem), selectedItem == nestedItem, this.DeviceDpi);
         }
     }
 
@@ -241,11 +241,11 @@ public class MultiChoiceListBox : UserControl, IGlobalScrollable
         if (rotateLimit > 1)
         {
             for (int i = rotateLimit - 1; i >= 0; i--)
-                draggedItems[i].Draw(g, false, false, false, DeviceDpi);
+                draggedItems[i].Draw(g, false, false, false, this.DeviceDpi);
         }
         else
         {
-            draggedItem.Draw(g, false, false, false, DeviceDpi);
+            draggedItem.Draw(g, false, false, false, this.DeviceDpi);
         }
     }
 
@@ -263,7 +263,7 @@ public class MultiChoiceListBox : UserControl, IGlobalScrollable
 
             Size nestedSize = CalculateNestedLayout(g, item, x);
 
-            Size contentSize = item.GetSize(g, DeviceDpi);
+            Size contentSize = item.GetSize(g, this.DeviceDpi);
 
             int itemWidth = Math.Max(contentSize.Width, nestedSize.Width);
             if (left + itemWidth > x)
@@ -301,7 +301,7 @@ public class MultiChoiceListBox : UserControl, IGlobalScrollable
         {
             foreach (MultiChoiceOption nestedItem in item.NestedOptions)
             {
-                Size size = nestedItem.GetSize(g, DeviceDpi);
+                Size size = nestedItem.GetSize(g, this.DeviceDpi);
 
                 nestedItem.Bounds = new Rectangle(left, top, size.Width, size.Height);
                 rowHeight = Math.Max(nestedItem.Bounds.Height, rowHeight);

@@ -121,7 +121,8 @@ namespace GarreTix.Controls.ThemedControls
         {
             items.Add(item);
             SyncListItems();
-            return listItems[listItems.Count - 1];
+            // Between BeginUpdate and EndUpdate the list items are made at EndUpdate.
+            return updateCount > 0 ? null : listItems[listItems.Count - 1];
         }
 
         public void AddItems(IEnumerable newItems)

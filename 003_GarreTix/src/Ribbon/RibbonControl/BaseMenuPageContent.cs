@@ -46,8 +46,9 @@ public class BaseMenuPageContent: UserControl, IRibbonPageContentControl {
     private void CalculateLayout() {
         // Scales to the control's current DPI; the null check lets load and visibility changes run
         // before Initialized.
-        scaler?.Scale(DeviceDpi, false);
+        scaler?.Scale(this.DeviceDpi, false);
     }
+#if !MONO
     protected override void OnDpiChangedAfterParent(EventArgs e) {
         base.OnDpiChangedAfterParent(e);
 
@@ -58,6 +59,7 @@ public class BaseMenuPageContent: UserControl, IRibbonPageContentControl {
         Dock = DockStyle.None;
         Dock = DockStyle.Fill;
     }
+#endif
 
     public virtual void UpdateContent() {
 

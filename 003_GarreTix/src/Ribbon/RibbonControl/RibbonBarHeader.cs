@@ -616,6 +616,7 @@ namespace GarreTix.Ribbon.RibbonControl
             this.animTimer.Start();
         }
 
+#if !MONO
         protected override void OnDpiChangedAfterParent(EventArgs e)
         {
             base.OnDpiChangedAfterParent(e);
@@ -623,6 +624,7 @@ namespace GarreTix.Ribbon.RibbonControl
             activeTabMarkerBounds = GetActiveTabMarkerBounds();
             previousActiveTabMarkerBounds = activeTabMarkerBounds;
         }
+#endif
 
         protected override void Dispose(bool disposing)
         {

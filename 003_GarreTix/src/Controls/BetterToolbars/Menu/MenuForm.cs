@@ -78,6 +78,7 @@ public class MenuForm : FloatingForm
         }
     }
 
+#if !MONO
     protected override void OnDpiChanged(DpiChangedEventArgs e)
     {
         // DPI messages can arrive while the form is being torn down. Handling them then would
@@ -91,6 +92,7 @@ public class MenuForm : FloatingForm
 
         var c = this.AssociatedGroup.DropDownControl;
     }
+#endif
 
     protected override void SetVisibleCore(bool value)
     {

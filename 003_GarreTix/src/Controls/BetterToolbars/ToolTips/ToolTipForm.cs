@@ -186,10 +186,12 @@ namespace GarreTix.Controls.BetterToolbars.ToolTips
       base.OnFontChanged(e);
     }
 
+#if !MONO
     protected override void OnDpiChanged(DpiChangedEventArgs e)
     {
       base.OnDpiChanged(e);
     }
+#endif
 
     private void CalculateLayout(Graphics g)
     {

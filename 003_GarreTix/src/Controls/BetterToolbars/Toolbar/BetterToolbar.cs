@@ -182,7 +182,7 @@ namespace GarreTix.Controls.BetterToolbars.Toolbar
         public int ScaledGripSize
         {
             // The grip size is scaled from 96 DPI. For example, 10 at 144 DPI gives 15.
-            get { return (int)(GripSize * (DeviceDpi / 96f)); }
+            get { return (int)(GripSize * (this.DeviceDpi / 96f)); }
         }
 
         public bool Moving
@@ -371,7 +371,7 @@ namespace GarreTix.Controls.BetterToolbars.Toolbar
 
         private int GetMoreButtonsButtonSize()
         {
-            return (int)(10 * (DeviceDpi / 96f));
+            return (int)(10 * (this.DeviceDpi / 96f));
         }
 
         protected override void OnPaint(PaintEventArgs e)
