@@ -533,7 +533,7 @@ namespace ElleRen.Core.Projecting
 
         #region Stereotypes
 
-        public IReadOnlyList<Stereotype> Stereotypes { get { return stereotypeInstances.Select(x => x.Stereotype).ToList(); } }
+        public IReadOnlyList<Stereotypes.Stereotype> Stereotypes { get { return stereotypeInstances.Select(x => x.Stereotype).ToList(); } }
         public IReadOnlyList<StereotypeInstance> StereotypeInstances { get { return stereotypeInstances; } }
         public IReadOnlyList<StereotypeField> StereotypeFields { get { return stereotypeFields; } }
         public IReadOnlyList<StereotypeField> AppliedStereotypeFields { get { return stereotypeFields.Where(x => x.Stereotype != null).ToList(); } }
@@ -545,12 +545,12 @@ namespace ElleRen.Core.Projecting
             return InsertStereotype(stereotypeInstances.Count, instance);
         }
 
-        public StereotypeInstance AddStereotype(Stereotype stereotype)
+        public StereotypeInstance AddStereotype(Stereotypes.Stereotype stereotype)
         {
             return InsertStereotype(stereotypeInstances.Count, stereotype);
         }
 
-        public List<StereotypeInstance> AddStereotypes(IEnumerable<Stereotype> stereotypes)
+        public List<StereotypeInstance> AddStereotypes(IEnumerable<Stereotypes.Stereotype> stereotypes)
         {
             return stereotypes.Select(AddStereotype).Where(x => x != null).ToList();
         }
@@ -564,7 +564,7 @@ namespace ElleRen.Core.Projecting
             return true;
         }
 
-        public StereotypeInstance InsertStereotype(int index, Stereotype stereotype)
+        public StereotypeInstance InsertStereotype(int index, Stereotypes.Stereotype stereotype)
         {
             if (stereotype == null || ContainsStereotype(stereotype)) return null;
             StereotypeInstance instance = new StereotypeInstance(stereotype);
@@ -572,7 +572,7 @@ namespace ElleRen.Core.Projecting
             return instance;
         }
 
-        public void RemoveStereotype(Stereotype stereotype)
+        public void RemoveStereotype(Stereotypes.Stereotype stereotype)
         {
             if (stereotypeInstances.RemoveAll(x => x.Stereotype == stereotype) > 0) MarkAsChanged();
         }
@@ -582,7 +582,7 @@ namespace ElleRen.Core.Projecting
             if (stereotypeInstances.Remove(stereotype)) MarkAsChanged();
         }
 
-        public List<StereotypeInstance> SetStereotypes(IEnumerable<Stereotype> stereotypes)
+        public List<StereotypeInstance> SetStereotypes(IEnumerable<Stereotypes.Stereotype> stereotypes)
         {
             stereotypeInstances.Clear();
             return AddStereotypes(stereotypes);
@@ -602,7 +602,7 @@ namespace ElleRen.Core.Projecting
         }
 
         /// <summary>With withDefinedInstance, only an instance of a class of its own (not the plain one) counts.</summary>
-        public bool ContainsStereotype(Stereotype stereotype, bool withDefinedInstance = false)
+        public bool ContainsStereotype(Stereotypes.Stereotype stereotype, bool withDefinedInstance = false)
         {
             return stereotypeInstances.Any(x => x.Stereotype == stereotype && (!withDefinedInstance || x.GetType() != typeof(StereotypeInstance)));
         }
@@ -622,7 +622,7 @@ namespace ElleRen.Core.Projecting
             return stereotypeInstances.Any(x => x is T);
         }
 
-        StereotypeField IStereotypableElement.AddStereotype(Stereotype stereotype)
+        StereotypeField IStereotypableElement.AddStereotype(Stereotypes.Stereotype stereotype)
         {
             return ((IStereotypableElement)this).InsertStereotype(stereotypeFields.Count, stereotype);
         }
@@ -639,7 +639,7 @@ namespace ElleRen.Core.Projecting
             return stereotype;
         }
 
-        StereotypeField IStereotypableElement.InsertStereotype(int index, Stereotype stereotype)
+        StereotypeField IStereotypableElement.InsertStereotype(int index, Stereotypes.Stereotype stereotype)
         {
             return ((IStereotypableElement)this).InsertStereotype(index, new StereotypeInstance(stereotype));
         }
@@ -659,7 +659,7 @@ namespace ElleRen.Core.Projecting
             RemoveStereotypeInstance(stereotype.StereotypeInstance);
         }
 
-        StereotypeField IStereotypableElement.RemoveStereotype(Stereotype stereotype)
+        StereotypeField IStereotypableElement.RemoveStereotype(Stereotypes.Stereotype stereotype)
         {
             StereotypeField field = stereotypeFields.FirstOrDefault(x => x.Stereotype == stereotype);
             if (field != null) RemoveStereotype(field);
@@ -1106,7 +1106,7 @@ namespace ElleRen.Core.Projecting
             xw.WriteStartElement("item");
             xw.WriteAttributeString("type", TypeName);
             SaveItemAttributes(xw);
-            foreach (Stereotype stereotype in Stereotypes) xw.WriteElementString("stereotype", stereotype?.Name);
+            foreach (Stereotypes.Stereotype stereotype in Stereotypes) xw.WriteElementString("stereotype", stereotype?.Name);
             foreach (TaggedValue taggedValue in taggedValues)
             {
                 xw.WriteStartElement("tagged-value");

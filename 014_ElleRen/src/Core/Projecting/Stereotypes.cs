@@ -7,12 +7,11 @@ using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Core.Utils;
-using ElleRen.Core.Projecting.ElementProperties;
 using ElleRen.Core.Helpers;
 
-namespace ElleRen.Core.Projecting
+namespace ElleRen.Core.Projecting.Stereotypes
 {
-    public class Stereotype
+    public partial class Stereotype
     {
         /// <summary>
         /// Writes nothing when the item has no stereotypes, so readers must accept a missing

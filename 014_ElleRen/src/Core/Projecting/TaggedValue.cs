@@ -7,7 +7,7 @@ namespace ElleRen.Core.Projecting
     /// value's text is what searching and the grids show.
     /// </summary>
     [Serializable]
-    public class TaggedValue
+    public partial class TaggedValue
     {
         public string Name { get; set; }
         public TaggedValueType Type { get; set; } = TaggedValueType.Text;

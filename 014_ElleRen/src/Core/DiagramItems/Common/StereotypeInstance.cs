@@ -25,6 +25,9 @@ namespace ElleRen.Core.DiagramItems.Common
         public Stereotype Stereotype { get; set; }
         public string VersionedEntityId { get; set; }
 
+        /// <summary>The field that carries this instance, when a field does.</summary>
+        public ElleRen.Core.DiagramItems.Fields.IStereotypableField OwnerField { get; set; }
+
         public string Name
         {
             get { return Stereotype?.Name; }

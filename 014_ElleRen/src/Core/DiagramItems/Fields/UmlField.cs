@@ -1,3 +1,5 @@
+using ElleRen.Synchro.Synchronization;
+
 namespace ElleRen.Core.DiagramItems.Fields;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System.Drawing;
 
-using ElleRen.Core.Shapes;
 
 namespace ElleRen.Core.Projecting.Documentation
 {

@@ -1,4 +1,3 @@
-using DiagrammingTools.Shapes;
 
 namespace ElleRen.Core.Projecting.Documentation
 {        

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 
-using DiagrammingTools.Shapes;
 
 namespace ElleRen.Core.Projecting.Documentation
 {
