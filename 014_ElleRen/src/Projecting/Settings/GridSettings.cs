@@ -1,13 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 
 namespace ElleRen.Core.Projecting.Settings
 {
     /// <summary>
-    /// Grid spacing and snapping options; all Apply methods return the input unchanged unless
-    /// SnapToGrid is set.
+    /// Grid spacing and snapping options; the grid applies only when SnapToGrid is set, the snap
+    /// lines and preferred sizes (GridSettings.Snapping.cs) when there are any.
     /// </summary>
-    public class GridSettings
+    public partial class GridSettings
     {
         private int verticalSpacing = 10;
 
@@ -44,6 +46,22 @@ namespace ElleRen.Core.Projecting.Settings
         }
 
         /// <summary>
+        /// Settings for a canvas of the given dpi; the snapping distance grows with it.
+        /// </summary>
+        public GridSettings(int dpi)
+        {
+            this.Dpi = dpi;
+        }
+
+        /// <summary>
+        /// A copy of the settings for a canvas of another dpi.
+        /// </summary>
+        public GridSettings(GridSettings settings, int dpi) : this(settings)
+        {
+            this.Dpi = dpi;
+        }
+
+        /// <summary>
         /// A single spacing value sets a square grid.
         /// </summary>
         public GridSettings(bool visibleGrid, bool snapToGrid, int spacing)
@@ -63,6 +81,16 @@ namespace ElleRen.Core.Projecting.Settings
             this.verticalSpacing = settings.verticalSpacing;
             this.horizontalSpacing = settings.horizontalSpacing;
             this.visibleGrid = settings.visibleGrid;
+            this.Dpi = settings.Dpi;
+            this.GridType = settings.GridType;
+            this.SnapToBorders = settings.SnapToBorders;
+            this.SnapToCenter = settings.SnapToCenter;
+            this.SnapToPreferredSizes = settings.SnapToPreferredSizes;
+            this.SnapToPreferredDistance = settings.SnapToPreferredDistance;
+            this.SnapToBorderSnapPoints = settings.SnapToBorderSnapPoints;
+            this.PreferredWidths = new List<int>(settings.PreferredWidths);
+            this.PreferredHeights = new List<int>(settings.PreferredHeights);
+            this.SnapLines = new List<SnapLine>(settings.SnapLines);
         }
 
         public void SetSpacing(int value)
@@ -83,18 +111,19 @@ namespace ElleRen.Core.Projecting.Settings
         /// </summary>
         public RectangleF ApplyOnlyForLocation(RectangleF bounds)
         {
+            if (DisableAnySnapping)
+            {
+                return bounds;
+            }
             if (snapToGrid)
             {
                 // Math.Round uses banker's rounding, so 15/10 = 1.5 becomes 2 and 25/10 = 2.5 also
                 // becomes 2. A spacing of zero gives NaN here.
                 float left = (float)Math.Round((double)bounds.X / horizontalSpacing) * horizontalSpacing;
                 float top = (float)Math.Round((double)bounds.Y / verticalSpacing) * verticalSpacing;
-                return new RectangleF(left, top, bounds.Width, bounds.Height);
+                bounds = new RectangleF(left, top, bounds.Width, bounds.Height);
             }
-            else
-            {
-                return bounds;
-            }
+            return ApplySnapLines(bounds);
         }
 
         /// <summary>
@@ -103,14 +132,15 @@ namespace ElleRen.Core.Projecting.Settings
         /// </summary>
         public RectangleF ApplyOnlyForSize(RectangleF bounds)
         {
-            if (snapToGrid)
-            {
-                return RectangleF.FromLTRB(bounds.X, bounds.Y, (float)Math.Round((double)bounds.Right / horizontalSpacing) * horizontalSpacing, (float)Math.Round((double)bounds.Bottom / verticalSpacing) * verticalSpacing);
-            }
-            else
+            if (DisableAnySnapping)
             {
                 return bounds;
             }
+            if (snapToGrid)
+            {
+                bounds = RectangleF.FromLTRB(bounds.X, bounds.Y, (float)Math.Round((double)bounds.Right / horizontalSpacing) * horizontalSpacing, (float)Math.Round((double)bounds.Bottom / verticalSpacing) * verticalSpacing);
+            }
+            return ApplyPreferredSize(bounds);
         }
 
         /// <summary>
