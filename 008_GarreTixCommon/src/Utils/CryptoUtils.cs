@@ -56,7 +56,7 @@ namespace GarreTix.Common.Utils
             }
         }
 
-        private static byte[] Decrypt(string passPhrase, byte[] data)
+        public static byte[] Decrypt(string passPhrase, byte[] data)
         {
             using (Aes aes = CreateAes(passPhrase))
             using (ICryptoTransform decryptor = aes.CreateDecryptor())

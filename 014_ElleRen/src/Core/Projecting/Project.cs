@@ -9,6 +9,7 @@ using ElleRen.Core.Filters;
 using ElleRen.Core.Projecting.DynamicData;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Projecting.Fields;
+using ElleRen.Core.Projecting.Types;
 
 namespace ElleRen.Core.Projecting
 {
@@ -50,7 +51,7 @@ namespace ElleRen.Core.Projecting
 		public bool IsMultiFile { get; set; }
 		public bool TrackedChanges { get; set; }
 		public string Password { get; set; }
-		public FileInfo Filename { get; set; }
+		public GarreTixPath Filename { get; set; }
 		public string ProjectDirectory { get; set; }
 		public string ProjectResourceDirectory { get; set; }
 		public string DefaultTypeSetName { get; set; }
@@ -301,7 +302,7 @@ namespace ElleRen.Core.Projecting
 		public void LockFile()
 		{
 			UnlockFile();
-			if (Filename == null || !Filename.Exists) return;
+			if (Filename == null || !File.Exists(Filename.Path)) return;
 			try { lockStream = new FileStream(Filename.FullName, FileMode.Open, FileAccess.Read, FileShare.Read); }
 			catch (IOException) { lockStream = null; }
 		}

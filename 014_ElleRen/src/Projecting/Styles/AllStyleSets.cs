@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 
 
-namespace ElleRen.Projecting.Styles
+namespace ElleRen.Core.Projecting.Styles
 {
     /// <summary>
     /// Single shared registry of style sets, keyed by file name without extension; sets are loaded

@@ -1,9 +1,7 @@
 using System;
-using ElleRen.Projecting;
-using ElleRen.DiagramItems;
-using ElleRen.Utils;
+using ElleRen.Core.DiagramItems;
 
-namespace ElleRen.Projecting.Styles
+namespace ElleRen.Core.Projecting.Styles
 {
     /// <summary>
     /// Keys a style either by class name or by item type; each constructor sets only one of the
@@ -11,10 +9,10 @@ namespace ElleRen.Projecting.Styles
     /// </summary>
     public class StyleIdentifier
     {
-        private ItemType type;
+        private StereotypedType type;
         private string className;
 
-        public ItemType Type
+        public StereotypedType Type
         {
             get { return type; }
             set { type = value; }
@@ -31,8 +29,15 @@ namespace ElleRen.Projecting.Styles
             this.className = className;
         }
 
-        public StyleIdentifier(ItemType type)
+        public StyleIdentifier(StereotypedType type)
         {
+            this.type = type;
+        }
+
+        /// <summary>A named style (a style class) that is given to items of the type.</summary>
+        public StyleIdentifier(string className, StereotypedType type)
+        {
+            this.className = className;
             this.type = type;
         }
 

@@ -5,11 +5,10 @@ using System.IO;
 using System.Xml.Linq;
 using System.Text;
 using System.Drawing;
-using ElleRen.Projecting;
-using ElleRen.DiagramItems;
+using ElleRen.Core.DiagramItems;
 
 
-namespace ElleRen.Projecting.Styles
+namespace ElleRen.Core.Projecting.Styles
 {
     /// <summary>
     /// A named set of item styles keyed by style class or item type, with a fallback default style
@@ -51,6 +50,42 @@ namespace ElleRen.Projecting.Styles
         {
             get { return this.styles; }
             set { this.styles = value; }
+        }
+
+        /// <summary>The named colors of the set (its palette).</summary>
+        public Dictionary<string, Color> Colors { get; set; } = new Dictionary<string, Color>();
+
+        /// <summary>Raised by each change of the set's styles, so that drawings made with it know when to renew.</summary>
+        public int Version { get; private set; }
+
+        public void AddStyle(StyleIdentifier id, ItemStyle style)
+        {
+            style.Owner = this;
+            this.styles[id] = style;
+            Version++;
+        }
+
+        public void RemoveStyle(StyleIdentifier id)
+        {
+            if (this.styles.Remove(id))
+                Version++;
+        }
+
+        public bool ContainsStyle(StyleIdentifier id)
+        {
+            return this.styles.ContainsKey(id);
+        }
+
+        /// <summary>The style of the identifier; with create, a missing one is added as a copy of the default style.</summary>
+        public ItemStyle GetStyle(StyleIdentifier id, bool create = false)
+        {
+            if (this.styles.TryGetValue(id, out ItemStyle style))
+                return style;
+            if (!create)
+                return null;
+            style = new ItemStyle(id.GetDefaultStyleName(), this.defaultStyle);
+            AddStyle(id, style);
+            return style;
         }
 
         /// <summary>
@@ -136,7 +171,7 @@ namespace ElleRen.Projecting.Styles
             {
                 if (xStyle.Name == "style")
                 {
-                    ItemType type = ItemType.FromXElement(xStyle.Element("item-type"));
+                    StereotypedType type = StereotypedType.FromXElement(xStyle.Element("item-type"));
                     string className = GetValue(xStyle.Attribute("class"));
                     ItemStyle itemStyle = ItemStyle.FromXElement(xStyle.Element("style-definition"), className);
 
@@ -280,22 +315,21 @@ namespace ElleRen.Projecting.Styles
         /// One shared instance is returned by Default, so changes made through it are seen by every
         /// caller.
         /// </summary>
-        private static readonly StyleSet defaultStyleSet = CreateDefaultStyle();
+        private static readonly StyleSet defaultStyleSet = CreateDefaultStyleSet();
 
         /// <summary>
         /// Each call builds a new set. Only UmlComment items get a style beyond the default.
         /// </summary>
-        public static StyleSet CreateDefaultStyle()
+        public static StyleSet CreateDefaultStyleSet()
         {
             StyleSet res = new StyleSet("Default");
-            res.styles.Add(new StyleIdentifier(new ItemType(typeof(DiagramItems.UmlObjects.UmlComment), null)),
+            res.styles.Add(new StyleIdentifier(new StereotypedType(typeof(DiagramItems.UmlObjects.UmlComment), null)),
                 new ItemStyle("CommentStyle")
                 {
                     BackgroundColor = Color.Gold,
                     BackgroundColor2 = Color.LightYellow,
                     BackgroundType = BackgroundType.ForwardDiagonalGradient,
-                    BorderColor = Color.Orange,
-                    BorderWidth = 1
+                    Border = new ItemStyleBorder { BorderColor = Color.Orange, BorderWidth = 1 }
                 });
             return res;
         }

@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ElleRen.Core.Projecting.Types
+{
+    /// <summary>
+    /// The data types that a project's elements can be given: those of the type sets the project
+    /// uses (one per language: C#, Java, SQL ...) and the project's own custom types, which a type
+    /// that is named and found nowhere is added to.
+    /// </summary>
+    public class TypeManager
+    {
+        private readonly List<TypeSet> usedTypeSets = new List<TypeSet>();
+
+        public TypeManager()
+        {
+            CustomTypes = new TypeSet("Custom");
+        }
+
+        public IReadOnlyList<TypeSet> UsedTypeSets { get { return usedTypeSets; } }
+
+        public TypeSet CustomTypes { get; }
+
+        public void AddUsedTypeSet(TypeSet typeSet)
+        {
+            if (typeSet != null && !usedTypeSets.Contains(typeSet))
+                usedTypeSets.Add(typeSet);
+        }
+
+        public void SetUsedTypeSets(IEnumerable<TypeSet> typeSets)
+        {
+            usedTypeSets.Clear();
+            foreach (TypeSet typeSet in typeSets) AddUsedTypeSet(typeSet);
+        }
+
+        public TypeSet GetTypeSet(string name)
+        {
+            return usedTypeSets.FirstOrDefault(x => x.Name == name);
+        }
+
+        /// <summary>The types of the used type sets, and with includeCustom the custom ones too.</summary>
+        public List<UmlType> GetAllTypes(bool includeCustom = false)
+        {
+            IEnumerable<UmlType> types = usedTypeSets.SelectMany(x => x.Types);
+            if (includeCustom) types = types.Concat(CustomTypes.Types);
+            return types.ToList();
+        }
+
+        public UmlType GetTypeById(string id)
+        {
+            if (string.IsNullOrEmpty(id)) return null;
+            return GetAllTypes(true).FirstOrDefault(x => x.Id == id);
+        }
+
+        /// <summary>
+        /// The type of the name (the first type set first, custom types last); with
+        /// createIfMissing, a name found nowhere becomes a new custom type. An empty name is Void.
+        /// </summary>
+        public UmlType GetTypeByName(string name, bool createIfMissing)
+        {
+            if (string.IsNullOrEmpty(name)) return UmlType.Void;
+            UmlType type = GetAllTypes(true).FirstOrDefault(x => x.Name == name);
+            if (type == null && createIfMissing)
+            {
+                type = new UmlType(name) { Id = Guid.NewGuid().ToString() };
+                CustomTypes.AddType(type);
+            }
+            return type;
+        }
+
+        /// <summary>The type of the id, else of the name; a custom type of both when neither is known.</summary>
+        public UmlType GetTypeOrCreateNew(string id, string name)
+        {
+            UmlType type = GetTypeById(id);
+            if (type != null) return type;
+            if (string.IsNullOrEmpty(name)) return UmlType.Void;
+            type = GetAllTypes(true).FirstOrDefault(x => x.Name == name);
+            if (type != null) return type;
+            type = new UmlType(name) { Id = string.IsNullOrEmpty(id) ? Guid.NewGuid().ToString() : id };
+            CustomTypes.AddType(type);
+            return type;
+        }
+
+        /// <summary>The type whose name is nearest to the name (case aside, then by edit distance).</summary>
+        public UmlType FindMostSimilarType(string name, bool includeCustom)
+        {
+            if (string.IsNullOrEmpty(name)) return null;
+            return GetAllTypes(includeCustom)
+                .OrderBy(x => string.Equals(x.Name, name, StringComparison.OrdinalIgnoreCase) ? 0 : 1)
+                .ThenBy(x => EditDistance(x.Name ?? "", name))
+                .FirstOrDefault();
+        }
+
+        private static int EditDistance(string a, string b)
+        {
+            int[] previous = Enumerable.Range(0, b.Length + 1).ToArray();
+            for (int i = 1; i <= a.Length; i++)
+            {
+                int[] current = new int[b.Length + 1];
+                current[0] = i;
+                for (int j = 1; j <= b.Length; j++)
+                    current[j] = Math.Min(Math.Min(current[j - 1] + 1, previous[j] + 1), previous[j - 1] + (char.ToLowerInvariant(a[i - 1]) == char.ToLowerInvariant(b[j - 1]) ? 0 : 1));
+                previous = current;
+            }
+            return previous[b.Length];
+        }
+    }
+}

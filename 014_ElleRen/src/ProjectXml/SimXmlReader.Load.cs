@@ -1,0 +1,198 @@
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Xml;
+using System.Xml.Linq;
+using GarreTix.Common.Utils;
+using ElleRen.Core.CustomDiagramming;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Styles;
+
+namespace ElleRen.Core.ProjectXml
+{
+    /// <summary>The password of an encrypted project file, asked for while it is read.</summary>
+    public class PasswordEventArgs : EventArgs
+    {
+        public string Password { get; set; }
+    }
+
+    /// <summary>The file is no project file (or its password was wrong).</summary>
+    public class InvalidFileFormatException : Exception
+    {
+        public InvalidFileFormatException(string message, Exception innerException = null) : base(message, innerException)
+        {
+        }
+    }
+
+    /// <summary>
+    /// Reads a project file that SimXmlWriter wrote and builds the Project again: its meta data,
+    /// name counters, style set, the elements at its top and its folders with their diagrams,
+    /// elements and nested folders. A reader reads once.
+    /// </summary>
+    public partial class SimXmlReader
+    {
+        private const string EncryptedFileMarker = "SIM:ENC>";
+        private static Dictionary<string, Type> elementTypes;
+        private readonly GarreTixPath path;
+
+        public SimXmlReader(GarreTixPath path)
+        {
+            this.path = path;
+        }
+
+        public Project Project { get; private set; }
+
+        /// <summary>The version that the file names ("9.2"); null before Load.</summary>
+        public string FileVersion { get; private set; }
+
+        /// <summary>Custom diagram definitions embedded in the file.</summary>
+        public List<CustomDiagramDefinition> NewEmbeddedCustomDiagramDefinitions { get; } = new List<CustomDiagramDefinition>();
+
+        /// <summary>Raised for an encrypted file: the handler gives the password.</summary>
+        public event EventHandler<PasswordEventArgs> PasswordRequested;
+
+        public Project Load()
+        {
+            if (Project != null)
+                throw new InvalidOperationException("Load was already performed");
+            if (path == null || !File.Exists(path.Path))
+                throw new FileNotFoundException("The project file does not exist.", path?.Path);
+
+            XElement root = ReadRoot(File.ReadAllBytes(path.Path));
+            if (root == null || root.Name != "sim-project")
+                throw new InvalidFileFormatException("The file is no project file: " + path.Path);
+            FileVersion = GetValue(root.Attribute("version"));
+
+            Project = new Project("");
+            Project.Filename = path;
+            Project.ProjectDirectory = Path.GetDirectoryName(path.Path);
+            Project.ProjectResourceDirectory = Project.GetProjectResourceDirectory(path.Path);
+            Project.IsMultiFile = GetValue(root.Attribute("multi-file")) == "yes";
+            Project.TrackedChanges = root.Element("change-tracking") != null;
+            Project.IsReadOnlyFile = new FileInfo(path.Path).IsReadOnly;
+
+            XElement meta = root.Element("meta");
+            Project.Name = (string)meta?.Element("name") ?? "";
+            Project.Authors = (string)meta?.Element("authors");
+            Project.Description = (string)meta?.Element("description");
+            Project.LoadCounters(root.Element("counters"));
+
+            foreach (XElement definition in root.Element("custom-diagrams")?.Elements() ?? Enumerable.Empty<XElement>())
+                NewEmbeddedCustomDiagramDefinitions.Add(CustomDiagramDefinition.GetFromXElement(definition));
+
+            XElement styleSet = root.Element("style-set");
+            if (styleSet != null)
+                Project.StyleSet = StyleSet.FromXElement(styleSet);
+
+            foreach (XElement item in root.Element("items")?.Elements("item") ?? Enumerable.Empty<XElement>())
+            {
+                IModelElement element = LoadModelElement(this, Project, item);
+                if (element != null) Project.AddElement(element);
+            }
+            foreach (XElement folderElement in root.Element("models")?.Elements("model") ?? Enumerable.Empty<XElement>())
+                Project.AddFolder(LoadFolder(folderElement));
+
+            // References between elements, and from diagrams to elements, are bound once all exist.
+            foreach (Diagram diagram in Project.GetAllDiagrams())
+                diagram.BindReferences();
+            Project.IsChanged = false;
+            return Project;
+        }
+
+        /// <summary>
+        /// A file is plain XML, or the marker followed by the XML encrypted with the password
+        /// (which PasswordRequested gives).
+        /// </summary>
+        private XElement ReadRoot(byte[] bytes)
+        {
+            byte[] marker = Encoding.ASCII.GetBytes(EncryptedFileMarker);
+            if (bytes.Length >= marker.Length && bytes.Take(marker.Length).SequenceEqual(marker))
+            {
+                PasswordEventArgs e = new PasswordEventArgs();
+                PasswordRequested?.Invoke(this, e);
+                try
+                {
+                    bytes = CryptoUtils.Decrypt(e.Password, bytes.Skip(marker.Length).ToArray());
+                }
+                catch (System.Security.Cryptography.CryptographicException ex)
+                {
+                    throw new InvalidFileFormatException("The password does not open the file.", ex);
+                }
+            }
+            try
+            {
+                using (XmlTextReader reader = new XmlTextReader(new MemoryStream(bytes)) { XmlResolver = null })
+                    return XDocument.Load(reader).Root;
+            }
+            catch (XmlException ex)
+            {
+                throw new InvalidFileFormatException("The file is no project file.", ex);
+            }
+        }
+
+        /// <summary>
+        /// A folder as Folder.Save wrote it: its elements stand in the project's items and are
+        /// named by id; its diagrams and nested folders follow.
+        /// </summary>
+        private Folder LoadFolder(XElement elem)
+        {
+            Folder folder = new Folder(Project, GetValue(elem.Attribute("id")) ?? Guid.NewGuid().ToString());
+            folder.Name = GetValue(elem.Attribute("name"));
+            folder.Namespace = GetValue(elem.Attribute("namespace"));
+            folder.Documentation = (string)elem.Element("documentation");
+            foreach (XElement reference in elem.Element("elements")?.Elements("element") ?? Enumerable.Empty<XElement>())
+            {
+                IModelElement element = Project.GetModelElementById(GetValue(reference.Attribute("ref")), false);
+                if (element == null) continue;
+                Project.RemoveElement(element);
+                folder.AddElementToRepository(element);
+            }
+            foreach (XElement diagramElement in elem.Element("diagrams")?.Elements("diagram") ?? Enumerable.Empty<XElement>())
+            {
+                Diagram diagram = Diagram.FromXElement(folder, diagramElement);
+                if (diagram != null) folder.AddNestedDiagram(diagram);
+            }
+            foreach (XElement nested in elem.Elements("model"))
+                folder.AddNestedFolder(LoadFolder(nested));
+            return folder;
+        }
+
+        /// <summary>
+        /// An element as ModelElement.Save wrote it; its class is the one whose TypeName the file
+        /// names. Null for a type that the program does not know.
+        /// </summary>
+        public static IModelElement LoadModelElement(SimXmlReader reader, Project project, XElement elem)
+        {
+            Type type = GetElementType(GetValue(elem.Attribute("type")));
+            if (type == null) return null;
+            ModelElement element = (ModelElement)Activator.CreateInstance(type, true);
+            element.Project = project;
+            element.LoadItem(elem);
+            element.SetDetailsFromXElement(reader, elem);
+            return element;
+        }
+
+        private static Type GetElementType(string typeName)
+        {
+            if (elementTypes == null)
+            {
+                Dictionary<string, Type> types = new Dictionary<string, Type>();
+                foreach (Type type in typeof(ModelElement).Assembly.GetTypes())
+                {
+                    if (type.IsAbstract || type.ContainsGenericParameters || !typeof(ModelElement).IsAssignableFrom(type)) continue;
+                    // TypeName is a constant of each class: it is read from an object whose
+                    // constructor has not run.
+                    string name = ((ModelElement)FormatterServices.GetUninitializedObject(type)).TypeName;
+                    if (name != null && !types.ContainsKey(name)) types.Add(name, type);
+                }
+                elementTypes = types;
+            }
+            elementTypes.TryGetValue(typeName ?? "", out Type result);
+            return result;
+        }
+    }
+}
