@@ -4,7 +4,7 @@ namespace ElleRen.Core.Commands.CommandCategories
     /// A command that changes the items that the project tree shows: one created, removed or
     /// moved.
     /// </summary>
-    public interface IProjectTreeChangeCommand
+    public interface IProjectTreeChangeCommand : GarreTix.Common.Commands.CommandCategories.IProjectTreeChangeCommand
     {
     }
 }

@@ -1,10 +1,10 @@
-namespace ElleRen.Core.Commands
+namespace ElleRen.Core.Commands.CommandCategories
 {
     /// <summary>
     /// A command that changes the bounds of diagram items: moving, resizing, aligning or ordering
     /// them.
     /// </summary>
-    public interface IBoundsCommand
+    public interface IBoundsCommand : GarreTix.Common.Commands.CommandCategories.IBoundsCommand
     {
     }
 }

@@ -1,0 +1,9 @@
+namespace ElleRen.Core.Commands.CommandCategories
+{
+    /// <summary>
+    /// A command that renames an item.
+    /// </summary>
+    public interface IRenamingCommand : GarreTix.Common.Commands.CommandCategories.IRenamingCommand
+    {
+    }
+}

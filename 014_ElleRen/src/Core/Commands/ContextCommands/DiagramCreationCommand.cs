@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using ElleRen.Core.Projecting;
+
+namespace ElleRen.Core.Commands.ContextCommands
+{
+    /// <summary>
+    /// A command that creates elements on a diagram: the subclass builds them in SpecificExecute
+    /// and hands each to AddCreatedElement, which puts it on the diagram. Undo takes the created
+    /// elements off the diagram and their parents, Redo puts them back.
+    /// </summary>
+    public abstract class DiagramCreationCommand : Command
+    {
+        private readonly List<IConcreteDiagramElement> createdElements = new List<IConcreteDiagramElement>();
+
+        public Diagram Diagram { get; }
+
+        /// <summary>
+        /// The editor that shows the diagram, told about new items by the subclasses; it may be null.
+        /// </summary>
+        public IElementEditor DiagramControl { get; }
+
+        public IList<IConcreteDiagramElement> CreatedElements
+        {
+            get { return createdElements; }
+        }
+
+        protected DiagramCreationCommand(Diagram diagram, IElementEditor diagramControl)
+            : base(diagram)
+        {
+            Diagram = diagram;
+            DiagramControl = diagramControl;
+        }
+
+        /// <summary>
+        /// Builds the elements and returns the main one.
+        /// </summary>
+        protected abstract IConcreteDiagramElement SpecificExecute();
+
+        protected void AddCreatedElement(IConcreteDiagramElement element)
+        {
+            createdElements.Add(element);
+            Diagram.AddElement(element);
+        }
+
+        public override Command Execute()
+        {
+            ProcessCallback(SpecificExecute());
+            return this;
+        }
+
+        public override void Undo()
+        {
+            for (int i = createdElements.Count - 1; i >= 0; i--)
+            {
+                createdElements[i].RemoveFromParent();
+                Diagram.RemoveElement(createdElements[i]);
+            }
+        }
+
+        public override void Redo()
+        {
+            foreach (IConcreteDiagramElement element in createdElements)
+            {
+                Diagram.AddElement(element);
+                element.AddToParent();
+            }
+        }
+    }
+}

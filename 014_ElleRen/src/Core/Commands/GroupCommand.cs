@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+namespace ElleRen.Core.Commands
+{
+    /// <summary>
+    /// Command whose parameter is a group of items. A plain list is wrapped in a DiagramItemGroup.
+    /// </summary>
+    public abstract class GroupCommand<T> : Command
+    {
+        public DiagramItemGroup<T> Items
+        {
+            get { return (DiagramItemGroup<T>)Parameter; }
+        }
+
+        public GroupCommand(List<T> items) : base(new DiagramItemGroup<T>(items))
+        {
+        }
+
+        public GroupCommand(DiagramItemGroup<T> diagramItemGroup) : base(diagramItemGroup)
+        {
+        }
+    }
+}
