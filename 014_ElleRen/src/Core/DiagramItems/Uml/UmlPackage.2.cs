@@ -19,7 +19,7 @@ namespace ElleRen.Core.DiagramItems.Uml;
 [Serializable]
 [ModelElement(Name = "UmlPackage")]
 public abstract class UmlPackage<T> : UmlPackageableElement<T>, IUmlNamespace, IUmlEntity, IMultiMementoOriginator, IUmlPackage
-    where T : IConcreteDiagramElement
+    where T : class, IConcreteDiagramElement
 {
     /// <summary>
     /// Null or whitespace means no URI, and then nothing is written to the project XML.

@@ -14,7 +14,7 @@ namespace ElleRen.Core.DiagramItems.Uml;
 /// </summary>
 [Serializable]
 public abstract class UmlPackageableElement<T> : UmlNamedElement<T>, IUmlPackageableElement
-    where T : IConcreteDiagramElement
+    where T : class, IConcreteDiagramElement
 {
     public UmlPackageableElement(Project project, string name)
         : base(project, name)
