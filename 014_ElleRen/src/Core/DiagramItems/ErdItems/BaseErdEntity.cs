@@ -16,7 +16,7 @@ using ElleRen.Core.Comparison;
 using ElleRen.Core.Projecting.Comparison;
 using ElleRen.Core.Projecting.Types;
 
-namespace ElleRen.Core.DiagramItems.ErdItems
+namespace ElleRen.Core.DiagramItems.Erd
 {
     /// <summary>
     /// Base class for the entities of an entity relationship diagram. It holds the

@@ -9,7 +9,7 @@ using ElleRen.ProjectXml;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.Projecting;
 
-namespace ElleRen.Core.DiagramItems.ErdItems
+namespace ElleRen.Core.DiagramItems.Erd
 {
 	[Serializable()]
 	public abstract class BaseErdRelationship : AbstractRelation

@@ -9,7 +9,7 @@ using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.ProjectXml;
 using System.Xml;
 
-namespace ElleRen.Core.DiagramItems.ErdItems
+namespace ElleRen.Core.DiagramItems.Erd
 {
     /// <summary>
     /// Base class for the relationships of an entity relationship diagram. It pairs the

@@ -19,7 +19,7 @@ using ElleRen.Core.Helpers.AutoRetyping;
 using ElleRen.Core.Commands.FieldProcessing;
 using ElleRen.Core.Utils;
 
-namespace ElleRen.Core.DiagramItems.ErdItems
+namespace ElleRen.Core.DiagramItems.Erd
 {
 	/// <summary>
 	/// Represents an attribute of an ERD entity.

@@ -1,6 +1,6 @@
 using ElleRen.Core.Projecting;
 
-namespace ElleRen.Core.DiagramItems.ErdItems
+namespace ElleRen.Core.DiagramItems.Erd
 {
     /// <summary>
     /// Placeholder - represents an attribute only by the unique reference to it (uid); used in indexes to

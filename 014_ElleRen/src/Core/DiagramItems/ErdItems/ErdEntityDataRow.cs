@@ -7,7 +7,7 @@ using ElleRen.Core.Projecting.Comparison;
 using System.Xml.Linq;
 using ElleRen.Core.Utils;
 
-namespace ElleRen.Core.DiagramItems.ErdItems
+namespace ElleRen.Core.DiagramItems.Erd
 {
     [Serializable]
     public class ErdEntityDataRow

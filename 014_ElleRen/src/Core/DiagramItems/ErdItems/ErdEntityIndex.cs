@@ -14,7 +14,7 @@ using GarreTix.Common.TextRendering;
 using ElleRen.Core.Commands.FieldProcessing;
 using ElleRen.Core.Commands.Mementos;
 
-namespace ElleRen.Core.DiagramItems.ErdItems
+namespace ElleRen.Core.DiagramItems.Erd
 {
     [Serializable]
     public class ErdEntityIndex : BaseField, IEditableField, IElementField, IMovableField, IRemovableField, INamedField

@@ -5,7 +5,7 @@ using ElleRen.Core.Projecting.Comparison;
 using System.Xml.Linq;
 using System.Xml;
 
-namespace ElleRen.Core.DiagramItems.ErdItems
+namespace ElleRen.Core.DiagramItems.Erd
 {
     [Serializable]
     public class ErdEntityIndexAttribute

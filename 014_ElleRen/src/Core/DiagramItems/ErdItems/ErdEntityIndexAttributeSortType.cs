@@ -1,4 +1,4 @@
-namespace ElleRen.Core.DiagramItems.ErdItems
+namespace ElleRen.Core.DiagramItems.Erd
 {
 	public enum ErdEntityIndexAttributeSortType
 	{

@@ -7,7 +7,7 @@ using System.Xml.Linq;
 using ElleRen.ProjectXml;
 using System.Drawing;
 
-namespace ElleRen.Core.DiagramItems.ErdItems
+namespace ElleRen.Core.DiagramItems.Erd
 {
 	/// <summary>
 	/// Represents an ERD-Relationship in the Entity-Relationshops sense.

@@ -1,4 +1,4 @@
-namespace ElleRen.Core.DiagramItems.ErdItems
+namespace ElleRen.Core.DiagramItems.Erd
 {
 	/// <summary>
 	/// Multiplicity strings in UML range notation. "*" and "0..*" are kept as separate values.

@@ -1,6 +1,6 @@
 using System;
 
-namespace ElleRen.Core.DiagramItems.ErdItems
+namespace ElleRen.Core.DiagramItems.Erd
 {
 	/// <summary>
 	/// Serializable, so renaming or reordering members can break stored data.

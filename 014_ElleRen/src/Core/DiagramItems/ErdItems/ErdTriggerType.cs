@@ -8,7 +8,7 @@ using ElleRen.Core.Styling.Marshalling;
 using ElleRen.Core.Synchronization;
 using System;
 
-namespace ElleRen.Core.DiagramItems.ErdItems
+namespace ElleRen.Core.DiagramItems.Erd
 {
     /// <summary>
     /// Serializable, so Before must stay 0 and After 1.

@@ -1,7 +1,7 @@
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.UmlObjects;
 
-namespace ElleRen.Core.DiagramItems.ErdItems
+namespace ElleRen.Core.DiagramItems.Erd
 {
 	/// <summary>
 	///     Represents a concrete erd entity.

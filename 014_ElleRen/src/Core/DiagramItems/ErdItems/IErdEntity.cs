@@ -7,7 +7,7 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
 using GarreTix.Common.TextRendering;
 
-namespace ElleRen.Core.DiagramItems.ErdItems
+namespace ElleRen.Core.DiagramItems.Erd
 {
 	/// <summary>
 	/// Model-side ERD entity. Attributes are exposed read-only, so changes go through Add, Insert,

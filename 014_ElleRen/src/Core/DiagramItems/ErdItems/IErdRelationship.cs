@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.DiagramItems.Stereotyping;
 
-namespace ElleRen.Core.DiagramItems.ErdItems
+namespace ElleRen.Core.DiagramItems.Erd
 {
     /// <summary>
     /// Contract for a database diagram relationship that links entities through key attribute pairs
