@@ -4,6 +4,7 @@ using System.Linq;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.Utils;
+using Side = ElleRen.Core.Projecting.Side;
 
 namespace ElleRen.Core.Layouts.AutoPositioning
 {
