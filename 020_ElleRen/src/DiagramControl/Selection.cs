@@ -370,6 +370,9 @@ namespace ElleRen.Core.Diagramming
 
         public bool IsAnyElementSelected => elements.Count > 0;
 
+        /// <summary>A fixed copy of the selected elements, for drawing.</summary>
+        public DiagramSelection CurrentSelection => new DiagramSelection(elements, Enumerable.Empty<ElleRen.Core.DiagramItems.Fields.ConcreteField>());
+
         public void UpdateSelectionGroup()
         {
             if(group != null)
