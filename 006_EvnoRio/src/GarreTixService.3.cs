@@ -262,7 +262,7 @@ public partial class GarreTixService : IGarreTixService
 
 		if (project != null)
 		{
-			new SimXmlWriter(project, ImageSaveType.None) { SaveUniqueInstanceId = true, OpenWindowsSaveType = OpenWindowsSavingType.None }.Save(project.Filename);
+			new SimXmlWriter(project, ImageSaveType.EmbedImage) { SaveUniqueInstanceId = true, OpenWindowsSaveType = OpenWindowsSavingType.DoNotSave }.Save(project.Filename);
 			project.UnlockFile();
 
 			LogActivity(LogItemType.ProjectSaved, null, projectId);

@@ -213,9 +213,8 @@ public partial class GarreTixService : IGarreTixService
     {
         if (!this.IsActionAllowedFor(user, actionType))
         {
-            throw new FaultException<NotAllowedActionFault>(
-                new NotAllowedActionFault(actionType, user.Id),
-                new FaultReason("Action is not allowed"));
+            throw CreateServiceException("Action is not allowed", nameof(NotAllowedActionFault), StatusCode.PermissionDenied,
+                new Service.Service.ExceptionParameter("action", actionType.ToString()), new Service.Service.ExceptionParameter("userId", user.Id));
         }
     }
 

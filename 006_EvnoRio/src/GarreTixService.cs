@@ -539,7 +539,7 @@ public partial class GarreTixService : IGarreTixService
         if (uid != null)
             project.Uid = uid;
 
-        var xmlWriter = new SimXmlWriter(project, ImageSaveType.File);
+        var xmlWriter = new SimXmlWriter(project, ImageSaveType.EmbedImage);
         xmlWriter.SaveUniqueInstanceId = true;
 
         var folder = ServerRepository.Default.GetFolder(user, path);
