@@ -101,6 +101,27 @@ namespace ElleRen.Core.Client
             return (await service.GetLastLogsAsync(request, Headers)).ResponseData.ToList();
         }
 
+        /// <summary>
+        /// The user's licence from the server, which sends its key and file encrypted for this user
+        /// (GarreTixService.GetLicenseInfo); the program's licence checks still judge the file.
+        /// </summary>
+        public UserLicense GetUserLicense()
+        {
+            string login = credentials?.Login ?? "";
+            UserLicenseInfo info = service.GetLicenseInfo(new GetLicenseInfoRequest { UserName = login }, Headers).ResponseData;
+            if (info == null || string.IsNullOrEmpty(info.LicenseKey))
+                throw new NoLicenseKeyAvailableException();
+            try
+            {
+                return new UserLicense(GarreTix.Common.Utils.CryptoUtils.DecryptString("LICENSE_KEY_PLACEHOLDER-" + login, info.LicenseKey),
+                    GarreTix.Common.Utils.CryptoUtils.DecryptString("LICENSE_FILE_KEY_PLACEHOLDER-" + login, info.LicenseFile));
+            }
+            catch (Exception ex)
+            {
+                throw new InvalidLicenseKeyException(ex);
+            }
+        }
+
         public List<UserDefinition> GetUsers(bool includingDeleted)
             => service.GetUsers(new GetUsersRequest { IncludingDeleted = includingDeleted }, Headers).ResponseData.ToList();
 
