@@ -199,3 +199,4 @@ namespace GarreTix.Presentation.Designers { }
 namespace GarreTix.Resources.Images { }
 namespace GarreTix.Serialization { }
 namespace ModelingEnvironment { }
+namespace ElleRen.Localization { }

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ElleRen.Localization;
+using GarreTix.Localization;
 
 namespace ElleRen.Core.Localization.Special
 {
