@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Xml;
 using System.Xml.Linq;
+using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.Labels;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
@@ -67,7 +68,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
                 NameLabel.UpdateBounds();
             }
             NameBounds = NameLabel.Bounds;
-            return null;
+            return new LayoutCalculationInfo();
         }
 
         protected override void SaveLayoutData(XmlTextWriter xw)

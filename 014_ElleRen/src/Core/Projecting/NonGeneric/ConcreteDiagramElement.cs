@@ -12,7 +12,9 @@ using ElleRen.Core.ChangeTracking;
 using ElleRen.Core.Commands.ContextCommands;
 using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.DiagramItems;
+using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Labels;
 using ElleRen.Core.DiagramItems.Layouts;
 using ElleRen.Core.DiagramItems.Stereotyping;
@@ -1500,7 +1502,7 @@ namespace ElleRen.Core.Projecting
         protected virtual LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer)
         {
             NameBounds = Bounds;
-            return null;
+            return new LayoutCalculationInfo();
         }
 
         /// <summary>A number that changes when anything that the layout depends on changes.</summary>
