@@ -39,7 +39,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn
             return new RectangleF(0, 0, 60, 50);
         }
 
-        protected override void SaveDetails(SimXmlWriter xw)
+        public override void SaveDetails(SimXmlWriter xw)
         {
 
         }
@@ -85,11 +85,11 @@ namespace ElleRen.Core.DiagramItems.Bpmn
 			DrawName(drawer, param);
 		}
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
 
-        protected override void LoadItemDetails(SimXmlReader reader, XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
         }
 

@@ -39,17 +39,17 @@ namespace ElleRen.Core.DiagramItems.Cmmn
 		}
 
 
-		protected override void LoadItemDetails(SimXmlReader reader, XElement elem)
+		public override void LoadItemDetails(SimXmlReader reader, XElement elem)
 		{
 		}
 
 
-		protected override void SaveDetails(SimXmlWriter xw)
+		public override void SaveDetails(SimXmlWriter xw)
 		{
 		}
 
 
-		protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
 		{
 		}
 	}

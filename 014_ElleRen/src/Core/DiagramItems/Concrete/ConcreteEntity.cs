@@ -25,7 +25,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
         /// Child classes should save all their properties here.
         /// </summary>
         /// <param name="xw"></param>
-        protected abstract override void SaveDetails(SimXmlWriter xw);
+        public abstract override void SaveDetails(SimXmlWriter xw);
         #endregion
 
         #region Ctors

@@ -48,7 +48,7 @@ namespace ElleRen.Core.DiagramItems.SysML
 		/// <summary>
 		/// Reads nothing. Connector state comes only from the base relation loading.
 		/// </summary>
-		protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
 		{
 			
 		}

@@ -143,7 +143,7 @@ namespace ElleRen.Core.DiagramItems.Uml
         /// </summary>
         /// <param name="reader">The SimXmlReader.</param>
         /// <param name="elem">The XElement.</param>
-        protected override void SetDetailsFromXElement(ElleRen.Core.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
+        public override void SetDetailsFromXElement(ElleRen.Core.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
         {
             //Do nothing. Detail is saved by Entity.
         }
@@ -153,7 +153,7 @@ namespace ElleRen.Core.DiagramItems.Uml
         /// </summary>
         /// <param name="reader">The SimXmlReader.</param>
         /// <param name="elem">The XElement.</param>
-        protected override void LoadItemDetails(ElleRen.Core.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
+        public override void LoadItemDetails(ElleRen.Core.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
         {
             //Do nothing - because Entity handled this
             return;

@@ -127,7 +127,7 @@ namespace ElleRen.Core.DiagramItems.Uml
         /// </summary>
         /// <param name="reader">The SimXmlReader.</param>
         /// <param name="elem">The Xml element.</param>
-        protected override void SetDetailsFromXElement(SimXmlReader reader, System.Xml.Linq.XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, System.Xml.Linq.XElement elem)
         {
             //Do nothing. Saved by Concrete Entity.
         }
@@ -136,7 +136,7 @@ namespace ElleRen.Core.DiagramItems.Uml
         /// </summary>
         /// <param name="reader">The SimXmlReader.</param>
         /// <param name="elem">The XElement.</param>
-        protected override void LoadItemDetails(SimXmlReader reader, System.Xml.Linq.XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, System.Xml.Linq.XElement elem)
         {
             //Do nothing. Saved by Concrete Entity.
         }

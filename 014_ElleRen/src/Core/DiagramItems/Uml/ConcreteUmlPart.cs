@@ -93,7 +93,7 @@ namespace ElleRen.Core.DiagramItems.Uml
         /// </summary>
         /// <param name="reader">The SimXmlReader.</param>
         /// <param name="elem">The element.</param>
-        protected override void SetDetailsFromXElement(ElleRen.Core.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
+        public override void SetDetailsFromXElement(ElleRen.Core.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
         {
             //Do Nothing. Detail is saved by Entity.
         }
@@ -102,7 +102,7 @@ namespace ElleRen.Core.DiagramItems.Uml
         /// </summary>
         /// <param name="reader">The SimXmlReader.</param>
         /// <param name="elem">The XElement.</param>
-        protected override void LoadItemDetails(ElleRen.Core.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
+        public override void LoadItemDetails(ElleRen.Core.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
         {
             //Do Nothing. Detail is saved by Entity.
         }

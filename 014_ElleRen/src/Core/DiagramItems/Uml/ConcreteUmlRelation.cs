@@ -296,14 +296,14 @@ namespace ElleRen.Core.DiagramItems.Uml
         }
 
 
-        protected override void SaveDetails(ElleRen.Core.ProjectXml.SimXmlWriter sxw)
+        public override void SaveDetails(ElleRen.Core.ProjectXml.SimXmlWriter sxw)
         {
             base.SaveDetails(sxw);
 
             var xw = sxw.Writer;
         }
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             // get roles position
             var pos = elem.Element("role-positions") ;

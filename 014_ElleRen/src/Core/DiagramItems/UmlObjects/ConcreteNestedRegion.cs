@@ -101,7 +101,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         {
         }
 
-        protected override void OnContainerChanged(IConcreteDiagramElement oldContainer)
+        public override void OnContainerChanged(IConcreteDiagramElement oldContainer)
         {
             base.OnContainerChanged(oldContainer);
             ApplyBoundsConstraints();

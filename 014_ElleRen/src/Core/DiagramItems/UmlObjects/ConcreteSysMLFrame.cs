@@ -158,11 +158,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			{
 				return Bounds.Contains(point);
 			}
-			protected override void SetDetailsFromXElement(SimXmlReader reader, System.Xml.Linq.XElement elem)
+			public override void SetDetailsFromXElement(SimXmlReader reader, System.Xml.Linq.XElement elem)
 			{
 			}
 
-            protected override void LoadItemDetails(SimXmlReader reader, System.Xml.Linq.XElement elem)
+            public override void LoadItemDetails(SimXmlReader reader, System.Xml.Linq.XElement elem)
 			{
 			}
 

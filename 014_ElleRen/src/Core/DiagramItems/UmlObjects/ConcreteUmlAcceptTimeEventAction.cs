@@ -119,11 +119,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         {
         }
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
 
-        protected override void LoadItemDetails(SimXmlReader reader, XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
         }
 

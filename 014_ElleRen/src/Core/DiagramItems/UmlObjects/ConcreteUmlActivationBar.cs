@@ -145,7 +145,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             PreferredBounds = Bounds;
         }
 
-        protected override void OnContainerChanged(IConcreteDiagramElement oldContainer)
+        public override void OnContainerChanged(IConcreteDiagramElement oldContainer)
         {
             base.OnContainerChanged(oldContainer);
 
@@ -250,12 +250,12 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             
         }
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             
         }
 
-        protected override void LoadItemDetails(SimXmlReader reader, XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
             
         }
@@ -279,7 +279,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             NotifyNestedElementsAboutBoundsChange();
         }
 
-        protected override void OnBoundsChanged(RectangleF previousBounds)
+        public override void OnBoundsChanged(RectangleF previousBounds)
         {
             base.OnBoundsChanged(previousBounds);
 

@@ -84,10 +84,10 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
             return retValue;
         }
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
-        protected override void LoadItemDetails(SimXmlReader reader, XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
         }
         /// <summary>

@@ -471,7 +471,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 		}
 
 
-		protected override void OnBoundsChanged(RectangleF previousBounds)
+		public override void OnBoundsChanged(RectangleF previousBounds)
 		{
 			base.OnBoundsChanged(preferredBounds);
 

@@ -115,13 +115,13 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
         #region XML related
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
         #endregion
 
         #region Implements abstract methods
-        protected override void LoadItemDetails(SimXmlReader reader, XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
         }
         #endregion

@@ -687,11 +687,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			xw.WriteEndElement();
 		}
 
-		protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
 		{
 		}
 
-		protected override void LoadItemDetails(SimXmlReader reader, XElement elem)
+		public override void LoadItemDetails(SimXmlReader reader, XElement elem)
 		{
 			if (elem != null)
 			{

@@ -43,7 +43,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             return new RectangleF(0, 0, 25, 25);
         }
 
-        protected override void SaveDetails(SimXmlWriter sxw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
         }
 
@@ -81,11 +81,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             DrawName(drawer, param);
         }
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
 
-        protected override void LoadItemDetails(SimXmlReader reader, XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
         }
 

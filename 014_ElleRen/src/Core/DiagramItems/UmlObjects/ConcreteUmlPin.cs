@@ -116,7 +116,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// </summary>
         /// <param name="reader">The XML content reader.</param>
         /// <param name="elem">The XML element to read the data from.</param>
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             // no extra data
         }
@@ -124,7 +124,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// <summary>
         /// Loads the item details from the binary stream.
         /// </summary>
-        protected override void LoadItemDetails(SimXmlReader reader, XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
             // no extra data
         }

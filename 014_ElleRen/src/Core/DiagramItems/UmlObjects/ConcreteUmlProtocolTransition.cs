@@ -98,7 +98,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// </summary>
         /// <param name="reader">The XML content reader.</param>
         /// <param name="elem">The XML element to read the data from.</param>
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             // no extra data
         }

@@ -95,11 +95,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         {
         }
 
-        protected override void SetDetailsFromXElement(ProjectXml.SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(ProjectXml.SimXmlReader reader, XElement elem)
         {
         }
 
-        protected override void LoadItemDetails(ProjectXml.SimXmlReader reader, XElement elem)
+        public override void LoadItemDetails(ProjectXml.SimXmlReader reader, XElement elem)
         {
         }
 

@@ -90,11 +90,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         {
         }
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
 
-        protected override void LoadItemDetails(SimXmlReader reader, XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
         }
 
@@ -134,7 +134,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// Registers with a lifeline container if not already listed, then re-centres on it; a
         /// container of any other type leaves the location unchanged.
         /// </summary>
-        protected override void OnContainerChanged(IConcreteDiagramElement oldContainer)
+        public override void OnContainerChanged(IConcreteDiagramElement oldContainer)
         {
             base.OnContainerChanged(oldContainer);
             if (Container is ConcreteUmlBaseLifeline)

@@ -40,7 +40,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             return "";
         }
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
 

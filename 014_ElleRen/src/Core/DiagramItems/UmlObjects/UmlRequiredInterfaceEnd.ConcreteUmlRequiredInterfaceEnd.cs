@@ -117,7 +117,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             return boundsInstead;
         }
 
-        protected override void SaveDetails(SimXmlWriter sxw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
             sxw.Writer.WriteStartElement("required-interface");
             if (ConnectedInterface != null)
@@ -128,11 +128,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             sxw.Writer.WriteEndElement();
         }
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, System.Xml.Linq.XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, System.Xml.Linq.XElement elem)
         {
         }
 
-        protected override void LoadItemDetails(SimXmlReader reader, XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
             var itemRequiredInterface = elem.Element("required-interface");
             if (itemRequiredInterface != null && itemRequiredInterface.Attribute("interface-ref") != null)
@@ -165,7 +165,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             base.OnNestedItemAdded(item);
         }
 
-        protected override void OnBoundsChanged(RectangleF previousBounds)
+        public override void OnBoundsChanged(RectangleF previousBounds)
         {
             base.OnBoundsChanged(previousBounds);
         }

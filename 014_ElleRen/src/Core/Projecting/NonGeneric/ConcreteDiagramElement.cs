@@ -518,11 +518,25 @@ namespace ElleRen.Core.Projecting
             {
                 if (Container != null)
                     relativeLocation = new PointF(bounds.X - Container.Location.X, bounds.Y - Container.Location.Y);
+                OffsetInnerParts(bounds.X - previousBounds.X, bounds.Y - previousBounds.Y);
                 UpdateNestedItemsLocation();
             }
+            if (previousBounds.Size != bounds.Size && Container is ConcreteDiagramElement container)
+                container.OnUpdatedNestedItemSize();
             foreach (ConcreteRelation relation in relationships)
                 relation.InvalidateLayout();
             NormalizeAfterBoundsChange();
+            InvalidateLayout();
+        }
+
+        /// <summary>Moves the parts that the element places itself (field and label areas) with the element; the base element has none.</summary>
+        protected virtual void OffsetInnerParts(float offsetX, float offsetY)
+        {
+        }
+
+        /// <summary>Called when a nested element changed its size: the layout is done again.</summary>
+        protected virtual void OnUpdatedNestedItemSize()
+        {
             InvalidateLayout();
         }
 
@@ -1095,6 +1109,7 @@ namespace ElleRen.Core.Projecting
             if (item.Container != this)
                 item.SetContainer(this, suppressLayoutChanges);
             OnNestedElementAdded(item);
+            OnNestedItemAdded(item);
             if (!suppressLayoutChanges)
                 InvalidateLayout();
         }
@@ -1106,6 +1121,7 @@ namespace ElleRen.Core.Projecting
             if (item.Container == this)
                 item.SetContainer(null, suppressLayoutChanges);
             OnNestedElementRemoved(item);
+            OnNestedItemRemoved(item);
             if (!suppressLayoutChanges)
                 InvalidateLayout();
         }
@@ -1115,6 +1131,14 @@ namespace ElleRen.Core.Projecting
         }
 
         public virtual void OnNestedElementRemoved(IConcreteDiagramElement item)
+        {
+        }
+
+        protected virtual void OnNestedItemAdded(IConcreteDiagramElement item)
+        {
+        }
+
+        protected virtual void OnNestedItemRemoved(IConcreteDiagramElement item)
         {
         }
 
@@ -1760,7 +1784,7 @@ namespace ElleRen.Core.Projecting
             return fieldName == "Name" ? GetNameField() : null;
         }
 
-        public DiagramNavigableField GetFieldAt(Point location)
+        public virtual DiagramNavigableField GetFieldAt(Point location)
         {
             return GetFieldAtNormalized(Point.Round(InverseTransformPoint(location)));
         }
@@ -1889,7 +1913,7 @@ namespace ElleRen.Core.Projecting
             float dy = endLocation.Y - startLocation.Y;
             if (grip.Type == GripType.Move)
             {
-                Location = new PointF(saved.X + dx, saved.Y + dy);
+                UserMove(startLocation, endLocation, saved, savedLSState?.CoreBounds ?? saved, gridSettings, settings);
                 return grip;
             }
             float left = saved.Left, top = saved.Top, right = saved.Right, bottom = saved.Bottom;
@@ -1925,6 +1949,12 @@ namespace ElleRen.Core.Projecting
                 y = saved.Top;
             Bounds = new RectangleF(x, y, width, height);
             return grip;
+        }
+
+        /// <summary>Moves the element by the drag from the location saved when the drag began.</summary>
+        protected virtual void UserMove(PointF startLocation, PointF endLocation, RectangleF savedBounds, RectangleF savedCoreBounds, GridSettings gridSettings, ChangeBoundsSettings settings)
+        {
+            Location = new PointF(savedBounds.X + endLocation.X - startLocation.X, savedBounds.Y + endLocation.Y - startLocation.Y);
         }
 
         #endregion
