@@ -1,3 +1,5 @@
+using ElleRen.Core.DiagramRendering.Grips;
+
 namespace ElleRen.DiagramTools {
     /// <summary>
     /// Identifies which handle of a diagram item is in use. Two grips are equal when their type and

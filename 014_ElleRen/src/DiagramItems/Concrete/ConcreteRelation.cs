@@ -1,4 +1,5 @@
 using System;
+using ElleRen.Core.DiagramRendering.Grips;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;

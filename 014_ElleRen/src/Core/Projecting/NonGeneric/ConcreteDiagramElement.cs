@@ -1677,7 +1677,7 @@ namespace ElleRen.Core.Projecting
         public void MarkAsChanged()
         {
             if (ChangeTrackingState == ChangeTrackingState.Unchanged)
-                ChangeTrackingState = ChangeTrackingState.Modified;
+                ChangeTrackingState = ChangeTrackingState.Changed;
             if (Project != null)
                 Project.IsChanged = true;
         }
@@ -1710,22 +1710,23 @@ namespace ElleRen.Core.Projecting
 
         #region Stereotypes (those of the model element)
 
-        private IStereotypableElement Stereotypable => (IStereotypableElement)ModelElement;
+        private IStereotypableElement Stereotypable => ModelElement;
+        private ElleRen.Core.DiagramItems.Stereotyping.IStereotypable StereotypeInstanceOwner => ModelElement;
 
         public IReadOnlyList<Stereotype> Stereotypes => ModelElement?.Stereotypes ?? new List<Stereotype>();
         public IReadOnlyList<StereotypeInstance> StereotypeInstances => ModelElement?.StereotypeInstances ?? new List<StereotypeInstance>();
         public IReadOnlyList<StereotypeField> StereotypeFields => ModelElement?.StereotypeFields ?? new List<StereotypeField>();
         public virtual IReadOnlyList<StereotypeField> AppliedStereotypeFields => ModelElement?.AppliedStereotypeFields ?? new List<StereotypeField>();
 
-        public bool AddStereotype(StereotypeInstance instance) => ModelElement.AddStereotype(instance);
-        public StereotypeInstance AddStereotype(Stereotype stereotype) => ModelElement.AddStereotype(stereotype);
-        public List<StereotypeInstance> AddStereotypes(IEnumerable<Stereotype> stereotypes) => ModelElement.AddStereotypes(stereotypes);
-        public bool InsertStereotype(int index, StereotypeInstance instance) => ModelElement.InsertStereotype(index, instance);
-        public StereotypeInstance InsertStereotype(int index, Stereotype stereotype) => ModelElement.InsertStereotype(index, stereotype);
-        public void RemoveStereotype(Stereotype stereotype) => ModelElement.RemoveStereotype(stereotype);
-        public void RemoveStereotypeInstance(StereotypeInstance stereotype) => ModelElement.RemoveStereotypeInstance(stereotype);
-        public List<StereotypeInstance> SetStereotypes(IEnumerable<Stereotype> stereotypes) => ModelElement.SetStereotypes(stereotypes);
-        public void SetStereotypeInstances(IEnumerable<StereotypeInstance> stereotypes) => ModelElement.SetStereotypeInstances(stereotypes);
+        public bool AddStereotype(StereotypeInstance instance) => StereotypeInstanceOwner.AddStereotype(instance);
+        public StereotypeInstance AddStereotype(Stereotype stereotype) => StereotypeInstanceOwner.AddStereotype(stereotype);
+        public List<StereotypeInstance> AddStereotypes(IEnumerable<Stereotype> stereotypes) => StereotypeInstanceOwner.AddStereotypes(stereotypes);
+        public bool InsertStereotype(int index, StereotypeInstance instance) => StereotypeInstanceOwner.InsertStereotype(index, instance);
+        public StereotypeInstance InsertStereotype(int index, Stereotype stereotype) => StereotypeInstanceOwner.InsertStereotype(index, stereotype);
+        public void RemoveStereotype(Stereotype stereotype) => StereotypeInstanceOwner.RemoveStereotype(stereotype);
+        public void RemoveStereotypeInstance(StereotypeInstance stereotype) => StereotypeInstanceOwner.RemoveStereotypeInstance(stereotype);
+        public List<StereotypeInstance> SetStereotypes(IEnumerable<Stereotype> stereotypes) => StereotypeInstanceOwner.SetStereotypes(stereotypes);
+        public void SetStereotypeInstances(IEnumerable<StereotypeInstance> stereotypes) => StereotypeInstanceOwner.SetStereotypeInstances(stereotypes);
         public void ClearStereotypes() => ModelElement?.ClearStereotypes();
         public bool ContainsStereotype(Stereotype stereotype, bool withDefinedInstance = false) => ModelElement != null && ModelElement.ContainsStereotype(stereotype, withDefinedInstance);
         public bool ContainsStereotypeWithName(string name) => ModelElement != null && ModelElement.ContainsStereotypeWithName(name);
