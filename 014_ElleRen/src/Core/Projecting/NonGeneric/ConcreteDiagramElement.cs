@@ -8,6 +8,7 @@ using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 using GarreTix.Common.Commands;
+using GarreTix.Common.Drawing;
 using ElleRen.Core.ChangeTracking;
 using ElleRen.Core.Commands.ContextCommands;
 using ElleRen.Core.Commands.Mementos;
@@ -50,7 +51,8 @@ namespace ElleRen.Core.Projecting
         protected const float MinimalSize = 5f;
 
         private IModelElement modelElement;
-        private RectangleF bounds;
+        /// <summary>The element's bounds; items that lay themselves out read and set it without the notifications that Bounds gives.</summary>
+        protected RectangleF bounds;
         private RectangleF preferredBounds;
         private PointF relativeLocation;
         private float rotationAngle;
@@ -63,7 +65,8 @@ namespace ElleRen.Core.Projecting
         private readonly List<ElementLabel> labels = new List<ElementLabel>();
         private readonly List<ConcreteField> fields = new List<ConcreteField>();
         private int layoutSuspendCount;
-        private bool layoutInvalidated = true;
+        /// <summary>The layout hash that the last layout was calculated for (see GetLayoutHash).</summary>
+        protected int cachedLayoutHash;
         private RectangleF? outlineBounds;
         [NonSerialized]
         private Diagram parentDiagram;
@@ -479,6 +482,7 @@ namespace ElleRen.Core.Projecting
         public float Y => bounds.Y;
         public float Width => bounds.Width;
         public float Height => bounds.Height;
+        public float Bottom => bounds.Bottom;
 
         /// <summary>The location measured from the container's location (the absolute one when there is no container).</summary>
         public PointF RelativeLocation
@@ -1459,7 +1463,7 @@ namespace ElleRen.Core.Projecting
 
         #region Layout
 
-        public bool LayoutInvalidated => layoutInvalidated;
+        public bool LayoutInvalidated { get; protected set; } = true;
 
         public bool LayoutSuspended
         {
@@ -1487,7 +1491,7 @@ namespace ElleRen.Core.Projecting
 
         public void InvalidateLayout()
         {
-            layoutInvalidated = true;
+            LayoutInvalidated = true;
             InvalidateOutlineBounds();
             OnLayoutInvalidated();
         }
@@ -1513,7 +1517,7 @@ namespace ElleRen.Core.Projecting
 
         public void RefreshLayoutIfNeeded()
         {
-            if (layoutInvalidated)
+            if (LayoutInvalidated)
                 RefreshLayout();
         }
 
@@ -1521,6 +1525,8 @@ namespace ElleRen.Core.Projecting
         protected virtual void CalculateLayout(DiagramDrawer drawer)
         {
             CalculateLayoutInternal(drawer);
+            cachedLayoutHash = GetLayoutHash();
+            LayoutInvalidated = false;
         }
 
         protected virtual LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer)
@@ -1542,11 +1548,8 @@ namespace ElleRen.Core.Projecting
         /// <summary>Lays the element out when needed and draws it, then its nested elements.</summary>
         public virtual void Draw(DiagramDrawer drawer, DrawingParameters param)
         {
-            if (layoutInvalidated && !LayoutSuspended)
-            {
+            if ((LayoutInvalidated || cachedLayoutHash != GetLayoutHash()) && !LayoutSuspended)
                 CalculateLayout(drawer);
-                layoutInvalidated = false;
-            }
             DrawElement(drawer, param);
             DrawNestedElements(drawer, param, ActiveContainerPage);
         }
@@ -1558,6 +1561,27 @@ namespace ElleRen.Core.Projecting
 
         protected virtual void DrawSelection(DiagramDrawer drawer, DrawingParameters param)
         {
+        }
+
+        /// <summary>
+        /// Draws a rectangle (with round corners when roundWidth is above 0) in the element's style
+        /// or the given one: its shadow when asked, its background (or the given brush) and its border.
+        /// </summary>
+        protected void DrawRectangle(DiagramDrawer drawer, DrawingParameters param, RectangleF area, float roundWidth = 0, bool drawShadow = true, Brush background = null, ItemStyle style = null)
+        {
+            ItemStyle drawingStyle = style ?? param.GetStyle(Style);
+            using (GraphicsPath path = roundWidth > 0 ? DrawingUtils.GetRoundRectPath(area, roundWidth) : new GraphicsPath())
+            {
+                if (roundWidth <= 0)
+                    path.AddRectangle(area);
+                if (drawShadow)
+                    drawer.DrawPathShadow(drawingStyle, path, area);
+                if (background != null)
+                    drawer.Graphics.FillPath(background, path);
+                else
+                    drawer.DrawPathBackground(drawingStyle, path, area);
+                drawer.DrawPathBorder(drawingStyle, path, area);
+            }
         }
 
         public virtual void DrawName(DiagramDrawer drawer, DrawingParameters param, RectangleF? bounds = null)
