@@ -75,11 +75,13 @@ namespace ElleRen
 			}
 		}
 
+#if !MONO
 		protected override void OnDpiChangedAfterParent(EventArgs e)
 		{
 			base.OnDpiChangedAfterParent(e);
 			UpdateScale(DeviceDpi);
 		}
+#endif
 
 		private void ChangeSnapPointsTargetTimer_Tick(object sender, EventArgs e)
 		{

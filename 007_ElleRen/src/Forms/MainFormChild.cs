@@ -421,11 +421,13 @@ public class MainFormChild : UserControl, ILocalizable, ElleRen.Forms.IMainFormC
         return this;
     }
     
+#if !MONO
     protected override void OnDpiChangedAfterParent(EventArgs e)
     {
         base.OnDpiChangedAfterParent(e);
         UpdateScale();
     }
+#endif
 
     public void UpdateScale()
     {

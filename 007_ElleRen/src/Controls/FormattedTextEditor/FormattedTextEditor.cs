@@ -963,12 +963,14 @@ namespace ElleRen.Controls.FormattedTextEditor
             UpdateToolbarVisibility();
         }
 
+#if !MONO
         protected override void OnDpiChangedAfterParent(EventArgs e)
         {
             base.OnDpiChangedAfterParent(e);
 
             ApplyTextAreaBounds();
         }
+#endif
 
         /// <summary>
         /// Toolbar visibility changes the text box's position inside the control. The requested

@@ -1010,12 +1010,14 @@ namespace ElleRen.Controls.Layers
 			BindLayers();
 		}
 
+#if !MONO
         protected override void OnDpiChangedAfterParent(EventArgs e)
         {
             base.OnDpiChangedAfterParent(e);
 			// The SVG icons are reloaded so they render at the new DPI.
 			LoadIcons();
         }
+#endif
 
 		protected override void Dispose(bool disposing)
 		{

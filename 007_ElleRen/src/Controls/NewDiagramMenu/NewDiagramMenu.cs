@@ -186,6 +186,7 @@ namespace ElleRen.Controls.NewDiagramMenu
             return base.ProcessCmdKey(ref msg, keyData);
         }
 
+#if !MONO
         protected override void OnDpiChangedBeforeParent(EventArgs e)
         {
             base.OnDpiChangedBeforeParent(e);
@@ -196,11 +197,14 @@ namespace ElleRen.Controls.NewDiagramMenu
             // the setter again to refresh MinimumSize.
             DropDownPanelSize = dropDownPanelSize;
         }
+#endif
 
+#if !MONO
         protected override void OnDpiChangedAfterParent(EventArgs e)
         {
             base.OnDpiChangedAfterParent(e);
         }
+#endif
 
         #endregion Methods
 

@@ -269,6 +269,7 @@ namespace ElleRen.Controls.NewsFeedControl
             Invalidate();
         }
 
+#if !MONO
         protected override void OnDpiChangedAfterParent(EventArgs e)
         {
             base.OnDpiChangedAfterParent(e);
@@ -277,6 +278,7 @@ namespace ElleRen.Controls.NewsFeedControl
             // zoom is never applied twice.
             UpdateScale();
         }
+#endif
 
         /// <summary>
         /// Make sure the fonts match the DPI zoom level

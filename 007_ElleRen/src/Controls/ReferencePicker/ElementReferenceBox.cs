@@ -504,11 +504,13 @@ namespace ElleRen.Controls.ReferencePicker
             UpdateComboBox();
         }
 
+#if !MONO
         protected override void OnDpiChangedAfterParent(EventArgs e)
         {
             base.OnDpiChangedAfterParent(e);
             AdjustReferenceBox();
         }
+#endif
 
         /// <summary>
         /// When the clear button is hidden, the panel only keeps room for the browse button and the

@@ -144,11 +144,13 @@ namespace ElleRen.Controls.SpecialComboBoxes
             UpdatePreferredHeight();
         }
 
+#if !MONO
         protected override void OnDpiChangedAfterParent(EventArgs e)
         {
             base.OnDpiChangedAfterParent(e);
             UpdatePreferredHeight();
         }
+#endif
 
         protected override void OnMouseEnter(EventArgs e)
         {

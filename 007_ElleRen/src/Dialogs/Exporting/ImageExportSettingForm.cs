@@ -1164,17 +1164,21 @@ namespace ElleRen.Dialogs.Exporting
 
         #endregion
 
+#if !MONO
         protected override void OnDpiChangedAfterParent(EventArgs e)
         {
             base.OnDpiChangedAfterParent(e);
         }
+#endif
 
+#if !MONO
         protected override void OnDpiChanged(DpiChangedEventArgs e)
         {
             base.OnDpiChanged(e);
             // The scaled 16-pixel gap changes with the DPI, so the height is recalculated.
             UpdateHeight();
         }
+#endif
 
         /// <summary>
         /// Shrinks or grows the form so that exactly 16 scaled pixels remain between the bottom of

@@ -140,6 +140,7 @@ public class RelationInsertForm : DialogForm
 	}
 
 	/// <summary cref="Form.OnDpiChanged"/>
+#if !MONO
 	protected override void OnDpiChanged(DpiChangedEventArgs e)
 	{
 		base.OnDpiChanged(e);
@@ -147,6 +148,7 @@ public class RelationInsertForm : DialogForm
 		// changes.
 		SetIcons();
 	}
+#endif
 
 	/// <inheritdoc />
 	public override string LocalizedFormName => "RelationInsertForm";

@@ -1537,11 +1537,13 @@ namespace ElleRen.Dialogs.Properties
         /// <summary>
         /// Only the base handling runs. No extra rescaling is done here.
         /// </summary>
+#if !MONO
         protected override void OnDpiChanged(DpiChangedEventArgs e)
         {
             base.OnDpiChanged(e);
             // the dialog handles that by itself
         }
+#endif
 
         /// <summary>
         /// The general tab's editor values are exposed so other editor pages can read them through

@@ -2114,6 +2114,7 @@ namespace ElleRen.Dialogs.Styles
         /// After a DPI change, sizes and fonts are rescaled before the layout that depends on them
         /// is recomputed.
         /// </summary>
+#if !MONO
         protected override void OnDpiChangedAfterParent(EventArgs e)
         {
             base.OnDpiChangedAfterParent(e);
@@ -2122,5 +2123,6 @@ namespace ElleRen.Dialogs.Styles
             Calculate();
             CalculateTitlePanelLayout();
         }
+#endif
     }
 }

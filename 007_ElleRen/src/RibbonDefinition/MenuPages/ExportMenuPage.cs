@@ -82,11 +82,13 @@ namespace ElleRen.RibbonDefinition.MenuPages
 			return localizer;
 		}
 
+#if !MONO
 		protected override void OnDpiChangedAfterParent(EventArgs e)
 		{
 			base.OnDpiChangedAfterParent(e);
 			UpdateLayout();
 		}
+#endif
 
 		private void UpdateLayout()
 		{

@@ -101,11 +101,13 @@ namespace ElleRen.RibbonDefinition.MenuPages
             get { return "HelpMenu";  }
         }
     
+#if !MONO
         protected override void OnDpiChangedAfterParent(EventArgs e)
         {
             base.OnDpiChangedAfterParent(e);
             UpdateLayout();
         }
+#endif
 
         private void UpdateLayout()
         {         

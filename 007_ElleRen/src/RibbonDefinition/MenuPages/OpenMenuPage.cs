@@ -174,10 +174,12 @@ namespace ElleRen.RibbonDefinition.MenuPages
             foldersEnhancedListBox.SelectedListItem = null;
         }
 
+#if !MONO
         protected override void OnDpiChangedAfterParent(EventArgs e)
         {
             base.OnDpiChangedAfterParent(e);            
         }
+#endif
 
         protected override void Dispose(bool disposing)
         {

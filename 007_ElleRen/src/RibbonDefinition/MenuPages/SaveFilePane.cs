@@ -203,6 +203,7 @@ namespace ElleRen.RibbonDefinition.MenuPages
 			layoutUpdated = true;
 		}
 
+#if !MONO
 		protected override void OnDpiChangedAfterParent(EventArgs e)
 		{
 			base.OnDpiChangedAfterParent(e);
@@ -214,6 +215,7 @@ namespace ElleRen.RibbonDefinition.MenuPages
 				MaximumSize = new Size(10000, height + bottomPanel.Height);
 			}
 		}
+#endif
 
 		protected override void Dispose(bool disposing)
 		{

@@ -80,12 +80,14 @@ namespace ElleRen.RibbonDefinition.MenuPages
 			}
 		}
 
+#if !MONO
 		protected override void OnDpiChangedAfterParent(EventArgs e)
 		{
 			base.OnDpiChangedAfterParent(e);
 
 			UpdateLayout();
 		}
+#endif
 
 		private void UpdateLayout()
 		{

@@ -164,6 +164,7 @@ namespace ElleRen.Sidebars.Base
 			}
 		}
 
+#if !MONO
 		protected override void OnDpiChangedAfterParent(EventArgs e)
 		{
 			base.OnDpiChangedAfterParent(e);
@@ -173,6 +174,7 @@ namespace ElleRen.Sidebars.Base
 
 			scaler.Scale(DeviceDpi, false);
 		}
+#endif
 	}
 
 	public class ProjectChangeEventArgs

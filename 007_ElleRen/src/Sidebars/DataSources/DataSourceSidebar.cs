@@ -364,10 +364,12 @@ namespace ElleRen.Sidebars.DataSources
 
 
 
+#if !MONO
         protected override void OnDpiChangedAfterParent(EventArgs e)
         {
             base.OnDpiChangedAfterParent(e);
         }
+#endif
 
         private void DataSourceTree_NodeClick(object sender, NodeClickEventArgs e)
         {

@@ -312,11 +312,13 @@ namespace ElleRen.Sidebars.ModelHealth
 			RefreshHealth();
 		}
 
+#if !MONO
 		protected override void OnDpiChangedAfterParent(EventArgs e)
 		{
 			base.OnDpiChangedAfterParent(e);
 			InitializeIcons();
 		}
+#endif
 
 		#endregion
 

@@ -2533,6 +2533,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
     {
     }
 
+#if !MONO
     protected override void OnDpiChangedAfterParent(EventArgs e)
     {
       base.OnDpiChangedAfterParent(e);
@@ -2541,6 +2542,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
       var height = formLayout.Bounds.Height + ApplicationRenderer.Scale(4, this);
       Height = height;
     }
+#endif
 
     protected override void OnVisibleChanged(EventArgs e)
     {

@@ -844,6 +844,7 @@ namespace DockablePanel.Controls.DockablePanel
             return false;
         }
 
+#if !MONO
 			protected override void OnDpiChangedAfterParent(EventArgs e)
 			{
 				base.OnDpiChangedAfterParent(e);
@@ -852,6 +853,7 @@ namespace DockablePanel.Controls.DockablePanel
 				// The left padding reserves the grip width, at the current DPI.
 				Padding = new Padding(scaledSizeGripWidth, 0, 0, 0);
 			}
+#endif
 
         protected override void Dispose(bool disposing)
         {

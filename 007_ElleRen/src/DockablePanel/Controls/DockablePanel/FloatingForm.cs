@@ -128,6 +128,7 @@ public class FloatingForm : Form
 
     bool changingDpi = false;
 
+#if !MONO
      protected override void OnDpiChanged(DpiChangedEventArgs e)
     {
         try
@@ -147,6 +148,7 @@ public class FloatingForm : Form
             changingDpi = false;
         }
     }
+#endif
 
     public void UpdateScale()
     {

@@ -302,12 +302,14 @@ namespace DockablePanel.Controls.DockablePanel
             }
         }
 
+#if !MONO
         protected override void OnDpiChangedAfterParent(EventArgs e)
         {
             base.OnDpiChangedAfterParent(e);
             // Button sizes depend on DPI, so they are recalculated after a DPI change.
             UpdateContent();
         }
+#endif
 
         protected override void OnResize(EventArgs e)
         {

@@ -102,12 +102,14 @@ namespace ElleRen.Forms.ProjectDocumenting.Dialogs
 			initialized = true;
 		}
 
+#if !MONO
 		protected override void OnDpiChangedAfterParent(EventArgs e)
 		{
 			base.OnDpiChangedAfterParent(e);
 			// Rebuilds the button images for the new DPI.
 			SetIcons();
 		}
+#endif
 
 		private void SetIcons()
 		{
