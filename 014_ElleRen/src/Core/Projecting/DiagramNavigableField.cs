@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using ElleRen.Core.DiagramItems;
+using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Labels;
+using ElleRen.Core.Projecting.Fields;
 using GarreTix.Common.TextRendering;
 
 namespace ElleRen.Core.Projecting
@@ -37,6 +39,12 @@ namespace ElleRen.Core.Projecting
         public string TextValue => Value is FormattedText ? null : Value?.ToString();
 
         public FormattedText FormattedValue => Value as FormattedText;
+
+        /// <summary>The value when it is built of parts (name, type ...), so that one part can be selected for editing.</summary>
+        public StructuredString StructuredValue => Value as StructuredString;
+
+        /// <summary>The part that editing selects first: the edited field's, else the name.</summary>
+        public FieldPartType DefaultFieldPart => (FieldObject as IElementField)?.DefaultFieldPart ?? FieldPartType.Name;
 
         /// <summary>The choices offered for the value; null when the value is typed freely.</summary>
         public IList<object> Values { get; set; }
@@ -110,6 +118,36 @@ namespace ElleRen.Core.Projecting
         {
             Font = font;
             Moveable = moveable;
+        }
+
+        /// <summary>A field whose text may span several lines; Enter confirms it only when confirmationPreferred.</summary>
+        public static DiagramNavigableField GetMultiLineTextField(IConcreteDiagramElement parent, object fieldObject, string name, object value, Rectangle bounds, bool confirmationPreferred = false)
+        {
+            return new DiagramNavigableField(parent, fieldObject, name, value, bounds)
+            {
+                MultilineText = true,
+                ConfirmationPreferred = confirmationPreferred,
+            };
+        }
+
+        public static DiagramNavigableField GetMultiLineTextField(IConcreteDiagramElement parent, object fieldObject, string name, object value, Rectangle bounds, Font font, bool confirmationPreferred = false)
+        {
+            DiagramNavigableField field = GetMultiLineTextField(parent, fieldObject, name, value, bounds, confirmationPreferred);
+            field.Font = font;
+            return field;
+        }
+
+        /// <summary>
+        /// Checks new text for the edited field before it is set: an editable field checks it
+        /// itself (unknown types ...); any other text can always be set.
+        /// </summary>
+        public FieldParsingCheckResult CheckParsing(Project project, string text)
+        {
+            FieldParsingCheckResult result = FieldObject is IEditableField editable
+                ? editable.CheckParsing(project, Parent, text)
+                : new FieldParsingCheckResult(FieldObject, Parent, true);
+            result.DiagramField = this;
+            return result;
         }
 
         /// <summary>Matches the field name exactly and case-sensitively.</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -9,9 +10,11 @@ using System.Xml.Linq;
 using ElleRen.Core.ChangeTracking;
 using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.MultiPartElements;
+using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Aliases;
 using ElleRen.Core.Projecting.Fields;
+using ElleRen.Core.Projecting.Styles;
 using GarreTix.Common.Utils;
 using ElleRen.Synchro.Synchronization;
 
@@ -24,7 +27,7 @@ namespace ElleRen.Core.DiagramItems.Fields;
 /// and is locked while its owner is.
 /// </summary>
 [Serializable]
-public abstract class BaseField : IChangeNotifiable, IChangeTrackable, IProjectItemWithLinks, INameAliasedItem, IDocumentable, IElementField
+public abstract class BaseField : IChangeNotifiable, IChangeTrackable, IProjectItemWithLinks, INameAliasedItem, IDocumentable, IElementField, IStyleable
 {
     private string name;
     private IIdentifiableProjectItem owner;
@@ -192,6 +195,8 @@ public abstract class BaseField : IChangeNotifiable, IChangeTrackable, IProjectI
         hyperLink = other.hyperLink;
         defaultAliasName = other.defaultAliasName;
         IsFilteredOut = other.IsFilteredOut;
+        style = other.style;
+        StyleClass = other.StyleClass;
         associatedDiagrams = new List<Diagram>(other.associatedDiagrams);
         associatedDiagramRefs = new List<string>(other.associatedDiagramRefs);
         documentations.Set(other.documentations.Select(x => x.Clone()), false);
@@ -355,6 +360,60 @@ public abstract class BaseField : IChangeNotifiable, IChangeTrackable, IProjectI
         if (string.IsNullOrWhiteSpace(condition)) return true;
         string expected = condition.Contains("==") ? condition.Substring(condition.IndexOf("==") + 2) : condition;
         return string.Equals(expected.Trim().Trim('"'), Name, StringComparison.OrdinalIgnoreCase);
+    }
+
+    #endregion
+
+    #region Style
+
+    private ItemStyle style;
+
+    /// <summary>The field's own style; null while it takes the style of its element.</summary>
+    public ItemStyle Style
+    {
+        get { return style; }
+        set
+        {
+            if (style != value)
+            {
+                MarkAsChanged();
+                style = value;
+                InvalidateLayoutOfAllInstances();
+            }
+        }
+    }
+
+    public ItemStyle NativeStyle => style;
+
+    public string StyleClass { get; set; }
+
+    public bool HasDefaultStyle => style == null;
+
+    /// <summary>A field with a style of its own fills its bounds with that style's background.</summary>
+    public void DrawBackground(DiagramDrawer drawer, RectangleF bounds)
+    {
+        if (style != null) drawer.DrawRectangleBackground(style, bounds);
+    }
+
+    public void DrawBorder(DiagramDrawer drawer, RectangleF bounds)
+    {
+        if (style != null) drawer.DrawRectangleBorder(style, bounds);
+    }
+
+    /// <summary>The text style the field is written with: its own style's, else the element's.</summary>
+    public TextStyle OverrideTextStyle(TextStyle textStyle)
+    {
+        return style?.TextStyle ?? textStyle;
+    }
+
+    public Padding GetPadding(Padding defaultPadding = default)
+    {
+        return style?.Padding ?? defaultPadding;
+    }
+
+    public Padding GetMargin()
+    {
+        return Padding.Empty;
     }
 
     #endregion
