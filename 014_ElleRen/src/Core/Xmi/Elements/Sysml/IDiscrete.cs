@@ -1,0 +1,8 @@
+namespace ElleRen.Core.Xmi.Elements.Sysml;
+
+/// <summary>
+/// SysML discrete rate of a flow.
+/// </summary>
+public interface IDiscrete : IRate
+{
+}
