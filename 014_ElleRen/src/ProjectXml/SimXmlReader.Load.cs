@@ -80,6 +80,7 @@ namespace ElleRen.Core.ProjectXml
             Project.Authors = (string)meta?.Element("authors");
             Project.Description = (string)meta?.Element("description");
             Project.LoadCounters(root.Element("counters"));
+            Project.AliasManager.Load(root.Element("alias-groups"));
 
             foreach (XElement definition in root.Element("custom-diagrams")?.Elements() ?? Enumerable.Empty<XElement>())
                 NewEmbeddedCustomDiagramDefinitions.Add(CustomDiagramDefinition.GetFromXElement(definition));

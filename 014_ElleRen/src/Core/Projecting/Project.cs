@@ -10,6 +10,7 @@ using ElleRen.Core.Projecting.DynamicData;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Types;
+using ElleRen.Core.Projecting.Aliases;
 
 namespace ElleRen.Core.Projecting
 {
@@ -60,6 +61,9 @@ namespace ElleRen.Core.Projecting
 		public Styles.StyleSet StyleSet { get; set; }
 		public TypeManager TypeManager { get; set; } = new TypeManager();
 		public List<CustomFilter> Filters { get; } = new List<CustomFilter>();
+		public AliasManager AliasManager { get; } = new AliasManager();
+		/// <summary>The alias group whose aliases elements show; null shows their names.</summary>
+		public AliasGroup CurrentAliasGroup { get; set; }
 		public List<DataSource> DataSources { get; } = new List<DataSource>();
 		public List<ItemDataBinding> DataBindings { get; } = new List<ItemDataBinding>();
 
