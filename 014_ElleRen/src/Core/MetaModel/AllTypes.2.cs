@@ -75,7 +75,7 @@ namespace ElleRen.Core.MetaModel
     /// Static catalogue that pairs each diagram element type with the short text key used to save,
     /// load and identify it. Nothing is cached here; every caller builds and owns its own copy.
     /// </summary>
-    public static class AllTypes
+    public static partial class AllTypes
     {
         /// <summary>
         /// Returns a new dictionary on every call, so a caller may add or remove entries without

@@ -7,7 +7,7 @@ namespace ElleRen.Core.MetaModel;
 /// Lookup from each kind of model element to the concrete shape types that can show it on a
 /// diagram. Every kind listed here has an entry, including kinds that have no shape at all.
 /// </summary>
-public static class AllTypes
+public static partial class AllTypes
 {
     /// <summary>
     /// Builds a new dictionary on every call, so the caller owns the result and may change it

@@ -19,6 +19,7 @@ using ElleRen.Core.Searching;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Core.Projecting.Versioning;
+using ElleRen.Core.Projecting.Management;
 using ElleRen.Synchro.Synchronization;
 
 namespace ElleRen.Core.Projecting
