@@ -7,7 +7,7 @@ namespace ElleRen.Core.Projecting
 	/// Holds model elements, both as IModelElement and as ModelElementBase, together with tagged
 	/// values.
 	/// </summary>
-	public interface IElementRepository: SW.Common.TextRendering.ILinkableObjectOwner
+	public interface IElementRepository: GarreTix.Common.TextRendering.ILinkableObjectOwner
 	{
 		Project Project {get;}
 		string Name {get; set;}

@@ -11,6 +11,8 @@ using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Types;
 using ElleRen.Core.Projecting.Aliases;
+using ElleRen.Core.Projecting.Management;
+using ElleRen.Core.Projecting.Versioning;
 
 namespace ElleRen.Core.Projecting
 {
@@ -36,13 +38,23 @@ namespace ElleRen.Core.Projecting
 			this.Name = name;
 			this.Uid = Guid.NewGuid().ToString();
 			this.CreationDate = DateTime.Now;
-			this.executedCommands.Executed += (s, e) => { this.IsChanged = true; this.CommandExecuted?.Invoke(this, e); };
-			this.executedCommands.Undone += (s, e) => { this.IsChanged = true; this.CommandUndone?.Invoke(this, e); };
-			this.executedCommands.Redone += (s, e) => { this.IsChanged = true; this.CommandRedone?.Invoke(this, e); };
+			this.executedCommands.Executed += (s, e) => { this.IsChanged = true; this.ChangeVersion++; this.CommandExecuted?.Invoke(this, e); this.CommandAdded?.Invoke(this, EventArgs.Empty); };
+			this.executedCommands.Undone += (s, e) => { this.IsChanged = true; this.ChangeVersion++; this.CommandUndone?.Invoke(this, e); };
+			this.executedCommands.Redone += (s, e) => { this.IsChanged = true; this.ChangeVersion++; this.CommandRedone?.Invoke(this, e); };
 		}
 
 		public string Uid { get; set; }
-		public string Name { get; set; }
+		private string name;
+		public string Name
+		{
+			get { return name; }
+			set
+			{
+				if (name == value) return;
+				name = value;
+				NameChanged?.Invoke(this, EventArgs.Empty);
+			}
+		}
 		public string Authors { get; set; }
 		public string Description { get; set; }
 		public DateTime CreationDate { get; set; }
@@ -321,6 +333,201 @@ namespace ElleRen.Core.Projecting
 		{
 			UnlockFile();
 			executedCommands.Clear();
+		}
+
+		public event EventHandler NameChanged;
+		/// <summary>Raised after each command that runs (besides undo and redo).</summary>
+		public event EventHandler CommandAdded;
+		public event DiagramEventHandler DiagramDeleted;
+		public event ModelElementEventHandler ModelElementDeleted;
+
+		/// <summary>Raised by every command done, undone or redone: the automatic backup saves when it has grown.</summary>
+		public int ChangeVersion { get; private set; }
+
+		/// <summary>A project made for a while (a draft, a comparison ...), which is never offered to save.</summary>
+		public bool IsTemporary { get; set; }
+
+		/// <summary>The resolution that diagram sizes in pixels are reckoned at.</summary>
+		public int DefaultDpi { get; set; } = 96;
+
+		public List<ModelVersion> Versions { get; } = new List<ModelVersion>();
+
+		/// <summary>The person who works on the project now; new elements name them as their creator.</summary>
+		public Person CurrentPerson { get; private set; }
+
+		public void SetCurrentPerson(string id, string firstName, string lastName, string email)
+		{
+			CurrentPerson = new Person { ObjectUniqueID = id, Name = ((firstName ?? "") + " " + (lastName ?? "")).Trim() };
+		}
+
+		public void RegisterProcessor(ApplicationCommandProcessor processor)
+		{
+			this.ApplicationProcessor = processor;
+		}
+
+		public IList<Diagram> Diagrams { get { return GetAllDiagrams(); } }
+
+		public List<IModelElement> AllModelElements { get { return GetAllModelElementsInProject(); } }
+
+		/// <summary>A new id: a GUID (the same for diagram elements and for the rest).</summary>
+		public string GenerateUniqueId(bool forDiagramItem)
+		{
+			return Guid.NewGuid().ToString();
+		}
+
+		/// <summary>The element stands at the project's top.</summary>
+		public void AddElementToRepository(IModelElement element)
+		{
+			AddElement(element);
+		}
+
+		/// <summary>Removes the diagram from its folder (or element) and tells DiagramDeleted.</summary>
+		public void RemoveDiagram(Diagram diagram)
+		{
+			if (diagram == null) return;
+			if (diagram.Owner is Folder folder) folder.RemoveNestedDiagram(diagram);
+			else if (diagram.Owner is IModelElement owner) owner.NestedDiagrams?.Remove(diagram);
+			DiagramDeleted?.Invoke(this, new DiagramEventArgs(diagram));
+		}
+
+		/// <summary>Tells ModelElementDeleted that the element left the project.</summary>
+		public void OnModelElementDeleted(IModelElement element)
+		{
+			ModelElementDeleted?.Invoke(this, new ModelElementEventArgs(element));
+		}
+
+		public bool IsEmpty()
+		{
+			return elements.Count == 0 && !GetAllFolders().Any(f => f.Diagrams.Count > 0 || f.Elements.Count > 0);
+		}
+
+		public List<Diagram> FindDiagrams(Func<Diagram, bool> filter)
+		{
+			return GetAllDiagrams().Where(filter).ToList();
+		}
+
+		public Folder FindFolder(Func<Folder, bool> filter)
+		{
+			return GetAllFolders().FirstOrDefault(filter);
+		}
+
+		/// <summary>The folders (and the project's elements) that hold elements and pass the filter.</summary>
+		public List<IElementRepository> FindRepositories(Func<IElementRepository, bool> filter)
+		{
+			return GetAllFolders().Cast<IElementRepository>().Where(filter).ToList();
+		}
+
+		/// <summary>The diagram elements of all diagrams.</summary>
+		public List<IConcreteDiagramElement> GetAllDiagramElements()
+		{
+			return GetAllDiagrams().SelectMany(d => d.AllElements).ToList();
+		}
+
+		public List<IConcreteDiagramElement> FindDiagramElements(Func<IConcreteDiagramElement, bool> filter)
+		{
+			return GetAllDiagramElements().Where(filter).ToList();
+		}
+
+		public IConcreteDiagramElement FindConcreteElement(string id)
+		{
+			if (id == null) return null;
+			return GetAllDiagramElements().FirstOrDefault(e => e.Uid == id);
+		}
+
+		public IEnumerable<IConcreteDiagramElement> GetConcreteElementsByName(string name, Type modelElementType)
+		{
+			return GetAllDiagramElements().Where(e => e.ModelElement != null && e.ModelElement.Name == name
+				&& (modelElementType == null || modelElementType.IsInstanceOfType(e.ModelElement)));
+		}
+
+		/// <summary>
+		/// The diagram of an item: the diagram itself, the diagram of a diagram element, or the first
+		/// diagram that shows a model element.
+		/// </summary>
+		public Diagram GetDiagramOfItem(object item)
+		{
+			switch (item)
+			{
+				case Diagram diagram:
+					return diagram;
+				case IConcreteDiagramElement element:
+					return GetAllDiagrams().FirstOrDefault(d => d.ContainsElement(element));
+				case IModelElement modelElement:
+					return GetAllDiagrams().FirstOrDefault(d => d.AllElements.Any(e => e.ModelElement == modelElement));
+				default:
+					return null;
+			}
+		}
+
+		/// <summary>The diagrams that show the element, by the diagram element that shows it there.</summary>
+		public Dictionary<IConcreteDiagramElement, Diagram> GetAllReferencesOf(IModelElement element)
+		{
+			Dictionary<IConcreteDiagramElement, Diagram> result = new Dictionary<IConcreteDiagramElement, Diagram>();
+			foreach (Diagram diagram in GetAllDiagrams())
+				foreach (IConcreteDiagramElement concrete in diagram.AllElements.Where(e => e.ModelElement == element))
+					result[concrete] = diagram;
+			return result;
+		}
+
+		/// <summary>The folder that holds an item: a folder itself, a diagram's or an element's folder.</summary>
+		public Folder GetFolderOfItem(object item)
+		{
+			switch (item)
+			{
+				case Folder folder:
+					return folder;
+				case Diagram diagram:
+					return diagram.GetOwningFolder();
+				case IModelElement element:
+					return element.Repository as Folder;
+				case IConcreteDiagramElement concrete:
+					return GetDiagramOfItem(concrete)?.GetOwningFolder();
+				default:
+					return null;
+			}
+		}
+
+		/// <summary>A folder, diagram, model element or diagram element of the id.</summary>
+		public IIdentifiableProjectItem GetItemById(string id)
+		{
+			if (id == null) return null;
+			return (IIdentifiableProjectItem)GetFolderById(id) ?? (IIdentifiableProjectItem)GetDiagramById(id)
+				?? (IIdentifiableProjectItem)GetModelElementById(id, false) ?? (IIdentifiableProjectItem)FindConcreteElement(id);
+		}
+
+		/// <summary>The versions of an element: the elements made from it (and it), the oldest first.</summary>
+		public IList<IModelElement> GetModelElementVersions(IModelElement element)
+		{
+			string original = (element as ModelElement)?.OriginalUid ?? element.Uid;
+			return GetAllModelElementsInProject().Where(e => e == element || e.Uid == original || (e as ModelElement)?.OriginalUid == original)
+				.OrderBy(e => (e as ModelElement)?.CreationDate ?? DateTime.MinValue).ToList();
+		}
+
+		/// <summary>The names of all tagged values in the project, each once, sorted.</summary>
+		public List<string> GetAllTaggedValueNames()
+		{
+			return GetAllModelElementsInProject().SelectMany(e => e.TaggedValues).Select(t => t.Name)
+				.Where(n => !string.IsNullOrEmpty(n)).Distinct().OrderBy(n => n).ToList();
+		}
+
+		/// <summary>A path relative to the project file's folder made absolute; an absolute one as it is.</summary>
+		public GarreTixPath GetAbsolutePath(GarreTixPath path)
+		{
+			if (path == null || Path.IsPathRooted(path.Path) || string.IsNullOrEmpty(ProjectDirectory)) return path;
+			return new GarreTixPath(PathKind.Local, Path.GetFullPath(Path.Combine(ProjectDirectory, path.Path)));
+		}
+
+		/// <summary>The path relative to the project file's folder; a path elsewhere as it is.</summary>
+		public string GetRelativePath(string fileName)
+		{
+			if (string.IsNullOrEmpty(fileName) || string.IsNullOrEmpty(ProjectDirectory)) return fileName;
+			string directory = ProjectDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+			return fileName.StartsWith(directory, StringComparison.Ordinal) ? fileName.Substring(directory.Length) : fileName;
+		}
+
+		public string GetRelativePath(GarreTixPath path)
+		{
+			return GetRelativePath(path?.Path);
 		}
 
 		public override string ToString()
