@@ -368,7 +368,7 @@ namespace ElleRen.Core.ProjectXml
         /// A stylable item writes either a class reference ("default" or a named class) or, when it
         /// has neither, its full inline style. Null items write nothing.
         /// </summary>
-        public static void SaveStyle(XmlTextWriter writer, IStylable itm)
+        public static void SaveStyle(XmlTextWriter writer, IStyleable itm)
         {
             if (itm == null) return;
 

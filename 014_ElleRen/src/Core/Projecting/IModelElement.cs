@@ -30,7 +30,7 @@ namespace ElleRen.Core.Projecting;
 /// They only agree if both resolve to the same value, for example through one public property.
 /// </summary>
 public interface IModelElement : IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, IIdentifiableProjectItem, IProjectOwned,
-    INamedItem, IStereotypable, IDocumentable, ITaggedValuableElement, IStyleable, ILinkableObject, IChangeNotifiable,
+    INamedItem, DiagramItems.Stereotyping.IStereotypable, IDocumentable, ITaggedValuableElement, IStyleable, ILinkableObject, IChangeNotifiable,
     ISynchronizable, IModelVersionable, IDiagramOwner, IProjectItemWithLinks, IChangeTrackingPrincipal, INameAliasedItem
 {
     #region IIdentifiableProjectItem implementation
