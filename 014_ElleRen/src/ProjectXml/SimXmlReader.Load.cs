@@ -11,6 +11,7 @@ using GarreTix.Common.Utils;
 using ElleRen.Core.CustomDiagramming;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
+using ElleRen.Core.Projecting.Types;
 
 namespace ElleRen.Core.ProjectXml
 {
@@ -175,6 +176,40 @@ namespace ElleRen.Core.ProjectXml
             element.LoadItem(elem);
             element.SetDetailsFromXElement(reader, elem);
             return element;
+        }
+
+        /// <summary>
+        /// Reads what SimXmlWriter.SaveStyle wrote: "default", a style class, or the item's own
+        /// style. With resetToDefault, a missing element or "default" clears the item's own style
+        /// and class; else they stay as they are.
+        /// </summary>
+        public static void LoadStyleTo(IStyleable item, XElement styleElement, bool resetToDefault)
+        {
+            string styleClass = GetValue(styleElement?.Attribute("class"));
+            if (styleElement == null || styleClass == "default")
+            {
+                if (resetToDefault)
+                {
+                    item.StyleClass = null;
+                    item.Style = null;
+                }
+                return;
+            }
+            if (!string.IsNullOrEmpty(styleClass))
+                item.StyleClass = styleClass;
+            else
+                item.Style = ItemStyle.FromXElement(styleElement, "Custom");
+        }
+
+        /// <summary>Reads what SimXmlWriter.SaveTypeReference wrote: the type of the id, else of the name.</summary>
+        public static UmlType LoadTypeReference(Project project, XElement elem)
+        {
+            return project.TypeManager.GetTypeOrCreateNew(GetValue(elem.Attribute("type-id")), GetValue(elem.Attribute("type")));
+        }
+
+        public UmlType LoadTypeReference(XElement elem)
+        {
+            return LoadTypeReference(Project, elem);
         }
 
         private static Type GetElementType(string typeName)

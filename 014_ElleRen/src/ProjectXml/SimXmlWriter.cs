@@ -352,6 +352,14 @@ namespace ElleRen.Core.ProjectXml
 
         public static readonly IFormatProvider invariantNumberFormat = CultureInfo.InvariantCulture.NumberFormat;
 
+        public static IFormatProvider InvariantNumberFormat
+        {
+            get { return invariantNumberFormat; }
+        }
+
+        /// <summary>Whether the project's open windows are saved, and where.</summary>
+        public OpenWindowsSavingType OpenWindowsSaveType { get; set; }
+
         public static string BooleanToString(bool value)
         {
             if (value)
