@@ -352,6 +352,14 @@ namespace ElleRen.Core.ProjectXml
 
         public static readonly IFormatProvider invariantNumberFormat = CultureInfo.InvariantCulture.NumberFormat;
 
+        public static IFormatProvider InvariantNumberFormat
+        {
+            get { return invariantNumberFormat; }
+        }
+
+        /// <summary>Whether the project's open windows are saved, and where.</summary>
+        public OpenWindowsSavingType OpenWindowsSaveType { get; set; }
+
         public static string BooleanToString(bool value)
         {
             if (value)
@@ -368,7 +376,7 @@ namespace ElleRen.Core.ProjectXml
         /// A stylable item writes either a class reference ("default" or a named class) or, when it
         /// has neither, its full inline style. Null items write nothing.
         /// </summary>
-        public static void SaveStyle(XmlTextWriter writer, IStylable itm)
+        public static void SaveStyle(XmlTextWriter writer, IStyleable itm)
         {
             if (itm == null) return;
 
