@@ -5,13 +5,12 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Linq;
 using System.Windows.Forms.Design;
-using Ribbon.Utils;
 using System.Windows.Forms;
-using ElleRen.Common.Gui.Scrollable;
+using GarreTix.Common.Gui.Scrollable;
 using ElleRen.Core;
 using ElleRen.Common.Gui.Utils;
 
-namespace ElleRen.Controls.AdvancedAutoComplete
+namespace GarreTix.Controls.AdvancedAutoComplete
 {
 	public class AutoCompleteForm : Form, IGlobalScrollable
 	{

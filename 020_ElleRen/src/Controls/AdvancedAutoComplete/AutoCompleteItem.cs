@@ -6,7 +6,7 @@ using ElleRen.Core.CommandProcessing;
 
 #endregion
 
-namespace ElleRen.Controls.AdvancedAutoComplete
+namespace GarreTix.Controls.AdvancedAutoComplete
 {
     public class AutoCompleteItem
     {

@@ -4,7 +4,7 @@ using System;
 
 #endregion
 
-namespace ElleRen.Controls.AdvancedAutoComplete
+namespace GarreTix.Controls.AdvancedAutoComplete
 {
     /// <summary>
     /// Carries the chosen suggestion to handlers; the item can be null and cannot be replaced after
