@@ -15,6 +15,14 @@ namespace GarreTix.Common.Commands.CommandCategories
     }
 
     /// <summary>
+    /// A command that lays out diagram items (aligning, arranging); the diagram redraws its layout
+    /// after one.
+    /// </summary>
+    public interface ILayoutCommand
+    {
+    }
+
+    /// <summary>
     /// A command that renames an item.
     /// </summary>
     public interface IRenamingCommand
