@@ -1,6 +1,6 @@
 using ElleRen.Types;
 
-namespace ElleRen.Core.DiagramItems.UmlObjects.Interfaces
+namespace ElleRen.Core.DiagramItems.Uml.Interfaces
 {
     /// <summary>
     /// A packageable element with a visibility of its own.
