@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using ElleRen.Core.ChangeTracking;
 using ElleRen.Core.Commands.Mementos;
-using ElleRen.Core.DiagramItems.UmlObjects.Interfaces;
+using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.Core.DiagramItems.Stereotyping;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;

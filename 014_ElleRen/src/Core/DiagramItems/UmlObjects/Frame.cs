@@ -8,7 +8,7 @@ using ElleRen.Core.Projecting.Comparison;
 using ElleRen.ProjectXml;
 using System.Xml.Linq;
 using System.Text;
-using ElleRen.Core.DiagramItems.UmlObjects.Interfaces;
+using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.Core.Projecting.Types;
 using ElleRen.Core.DiagramItems.Fields;
 

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using ElleRen.Core.AppModelling;
 using ElleRen.Core.DiagramItems.Shapes;
-using ElleRen.Core.DiagramItems.UmlObjects.Interfaces;
+using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.Core.Diagrams;
 using ElleRen.Core.ModelRelationship;
 using ElleRen.Core.Projecting;

@@ -1,6 +1,6 @@
 using System;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.DiagramItems.UmlObjects.Interfaces;
+using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Stereotyping;
 using ElleRen.Core.Projecting.Comparison;

@@ -10,7 +10,7 @@ using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.Commands.Mementos.DiagramItems;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Placeholders;
-using ElleRen.Core.DiagramItems.UmlObjects.Interfaces;
+using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.ProjectXml;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Comparison;

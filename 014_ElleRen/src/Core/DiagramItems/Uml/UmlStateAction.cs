@@ -1,0 +1,38 @@
+using System;
+using ElleRen.Core.DiagramItems.Uml.Interfaces;
+
+namespace ElleRen.Core.DiagramItems.Uml
+{
+    /// <summary>
+    /// An action of a state (entry, exit, do or an event's name) and its behavior: free text, or a
+    /// behavior element of the model that it references.
+    /// </summary>
+    [Serializable]
+    public class UmlStateAction
+    {
+        public UmlStateAction(string name, string behavior)
+        {
+            Name = name;
+            Behavior = behavior;
+        }
+
+        public UmlStateAction(string name, IUmlBehavior behaviorReference)
+        {
+            Name = name;
+            BehaviorReference = behaviorReference;
+        }
+
+        public string Name { get; set; }
+
+        public string Behavior { get; set; }
+
+        public IUmlBehavior BehaviorReference { get; set; }
+
+        /// <summary>
+        /// "name / behavior", as the state shows it.
+        /// </summary>
+        public string GetActionString() => Name + " / " + (BehaviorReference != null ? BehaviorReference.ToString() : Behavior);
+
+        public override string ToString() => GetActionString();
+    }
+}
