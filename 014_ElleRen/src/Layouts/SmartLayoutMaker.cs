@@ -1,33 +1,40 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ElleRen.Projecting;
-using ElleRen.DiagramItems;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.DiagramItems.UmlObjects;
 using System.Drawing;
-using ElleRen.Utils;
+using GarreTix.Common.Drawing;
+using GarreTix.Common.Geometry;
+using ElleRen.Core.DiagramItems;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.Projecting;
 
-namespace ElleRen.Layouts
+namespace ElleRen.Core.Layouts
 {
     /// <summary>
-    /// Lays out items on a grid of cellSize pixel cells. It places related items around the most
-    /// connected ones, then tries random orders to lower a weighted count of line crossings.
+    /// Lays out elements on a grid of cellSize pixel cells. It places related elements around the most
+    /// connected ones, then tries random orders to lower a weighted count of line crossings. The
+    /// relationships are left in the maker's line style.
     /// </summary>
-    public class SmartLayoutMaker : LayoutMaker
+    public class EnhancedSmartLayoutMaker : LayoutMaker
     {
+        public EnhancedSmartLayoutMaker(LineStyle lineStyle = LineStyle.Default)
+            : base(lineStyle)
+        {
+        }
+
         /// <summary>
         /// Grid cells, in cellSize units, that already hold an item.
         /// </summary>
         private HashSet<Point> occupiedPositions = new HashSet<Point>();
-        private HashSet<ConcreteDiagramItem> placedItems = new HashSet<ConcreteDiagramItem>();
+        private HashSet<IConcreteDiagramElement> placedItems = new HashSet<IConcreteDiagramElement>();
 
         private int cellSize = 30;
         /// <summary>
         /// -1 means no layout has been scored yet.
         /// </summary>
         private int bestIntersactionCount = -1;
-        Dictionary<ConcreteDiagramItem, RectangleF> bestBounds = new Dictionary<ConcreteDiagramItem,RectangleF>();
+        Dictionary<IConcreteDiagramElement, RectangleF> bestBounds = new Dictionary<IConcreteDiagramElement,RectangleF>();
         Random rnd = new Random();
 
         protected override void Layout()
@@ -38,19 +45,19 @@ namespace ElleRen.Layouts
             RowLayoutMaker rowMaker = new RowLayoutMaker();
             // The row layout gives every item a starting position before the grid placement
             // starts.
-            rowMaker.ApplyLayout(items.OrderBy(x => x.Relationships.Count).ToList());
+            rowMaker.ApplyLayout(elements.OrderBy(x => x.Relationships.Count).ToList());
 
-            List<ConcreteDiagramItem> allRelations = items.Where(itm => itm is ConcreteRelation).ToList();
+            List<IConcreteDiagramElement> allRelations = elements.Where(itm => itm is ConcreteRelation).ToList();
             foreach (ConcreteRelation rel in allRelations)
             {
                 // Relations are made straight so each one can be scored as a single segment.
-                rel.RelationStyle = RelationStyle.Straight;
+                rel.LineStyle = LineStyle.Straight;
             }
 
             // Items with the most relationships are placed first, so their neighbours cluster
             // around them.
-            List<ConcreteDiagramItem> mostConnected = items.Where(itm => !(itm is ConcreteRelation)).OrderByDescending(itm => itm.Relationships.Count).ToList();
-            foreach (ConcreteDiagramItem item in mostConnected)
+            List<IConcreteDiagramElement> mostConnected = elements.Where(itm => !(itm is ConcreteRelation)).OrderByDescending(itm => itm.Relationships.Count).ToList();
+            foreach (IConcreteDiagramElement item in mostConnected)
             {
                 OccupyPosition(item.Bounds);
                 PlaceRelatedItems(item);
@@ -65,24 +72,24 @@ namespace ElleRen.Layouts
             }
 
             // This is a snapshot of the first layout to compare the random attempts against.
-            SaveBestBounds(items);
+            SaveBestBounds(elements);
 
             TryOtherLayouts(allRelations);
             
         }
 
-        private void SaveBestBounds(List<ConcreteDiagramItem> items)
+        private void SaveBestBounds(List<IConcreteDiagramElement> elements)
         {
             bestBounds.Clear();
-            foreach (var item in items)
+            foreach (var item in elements)
             {
                 bestBounds.Add(item, item.Bounds);
             }
         }
 
-        private void SetBestBounds(List<ConcreteDiagramItem> items)
+        private void SetBestBounds(List<IConcreteDiagramElement> elements)
         {
-            foreach (var item in items)
+            foreach (var item in elements)
             {
                 if (bestBounds.ContainsKey(item))
                 {
@@ -98,23 +105,23 @@ namespace ElleRen.Layouts
             bestBounds.Clear();
         }
 
-        private void TryOtherLayouts(List<ConcreteDiagramItem> allRelations)
+        private void TryOtherLayouts(List<IConcreteDiagramElement> allRelations)
         {
             // Up to 100 random item orders are tried. A zero count stops early; otherwise the
             // lowest count seen is kept.
             for (int i = 0; i < 100; i++)
             {
-                var mostConnected = items.Where(itm => !(itm is ConcreteRelation)).OrderBy(itm => rnd.NextDouble()).ToList();
-                foreach (ConcreteDiagramItem item in mostConnected)
+                var mostConnected = elements.Where(itm => !(itm is ConcreteRelation)).OrderBy(itm => rnd.NextDouble()).ToList();
+                foreach (IConcreteDiagramElement item in mostConnected)
                 {
                     OccupyPosition(item.Bounds);
                     PlaceRelatedItems(item);
                 }
 
-                int intersectionCount = CountIntersectingLines(items);
+                int intersectionCount = CountIntersectingLines(elements);
                 if (intersectionCount == 0)
                 {
-                    SetBestBounds(items);
+                    SetBestBounds(elements);
 
                     AdjustFinalPosition(mostConnected);
                     return;
@@ -122,12 +129,12 @@ namespace ElleRen.Layouts
                 if (bestIntersactionCount > intersectionCount)
                 {
                     bestIntersactionCount = intersectionCount;
-                    SaveBestBounds(items);
+                    SaveBestBounds(elements);
                 }
             }
             // After all attempts, the best snapshot is restored.
-            SetBestBounds(items);
-            AdjustFinalPosition(items);
+            SetBestBounds(elements);
+            AdjustFinalPosition(elements);
         }
 
         /// <summary>
@@ -135,7 +142,7 @@ namespace ElleRen.Layouts
         /// for item edges, 1 for relations and 0.5 for comment connectors. Each pair is visited in
         /// both orders, so a relation crossing one item edge adds 1*2 twice, which is 4.
         /// </summary>
-        private int CountIntersectingLines(List<ConcreteDiagramItem> allItems)
+        private int CountIntersectingLines(List<IConcreteDiagramElement> allItems)
         {
             float res = 0;
 
@@ -143,7 +150,7 @@ namespace ElleRen.Layouts
             List<Line> allLines = new List<Line>(allItems.Count);
             List<RectangleF> bounds = new List<RectangleF>(allItems.Count);
 
-            foreach (ConcreteDiagramItem item in allItems)
+            foreach (IConcreteDiagramElement item in allItems)
             {
                 if (item is ConcreteRelation)
                 {
@@ -151,8 +158,8 @@ namespace ElleRen.Layouts
                     relation.UpdatePoints();
                     Line line = new Line(relation.StartPoint, relation.EndPoint);
                     allLines.Add(line);
-                    bounds.Add(line.GetBounds());
-                    if (relation is UmlCommentConnector)
+                    bounds.Add(GetBounds(line));
+                    if (relation is ConcreteUmlCommentConnector)
                     {
                         weights.Add(0.5f);
                     }
@@ -221,14 +228,14 @@ namespace ElleRen.Layouts
             return (int)res;
         }
 
-        private void AdjustFinalPosition(List<ConcreteDiagramItem> allItems)
+        private void AdjustFinalPosition(List<IConcreteDiagramElement> allItems)
         {
 
             //Treba cele dijagrame pomeriti tako da im je gornje levo teme na poziciji 10,10.
             float smallestX = float.MaxValue;
             float smallestY = float.MaxValue;
 
-            foreach (ConcreteDiagramItem item in allItems)
+            foreach (IConcreteDiagramElement item in allItems)
             {
                 if (item.Location.X < smallestX)
                 {
@@ -239,23 +246,33 @@ namespace ElleRen.Layouts
                     smallestY = item.Location.Y;
                 }
             }
-            foreach (ConcreteDiagramItem item in allItems)
+            foreach (IConcreteDiagramElement item in allItems)
             {
                 item.Location = new PointF(item.Location.X - smallestX + 10, item.Location.Y - smallestY + 10);
             }
 
-            foreach (ConcreteRelation rel in allItems.Where(x => x is ConcreteRelation))
+            // All relations of the layout, also when allItems holds only the shapes.
+            foreach (ConcreteRelation rel in elements.OfType<ConcreteRelation>())
             {
-                // Relation endpoints are recomputed after their items move.
+                // Relation endpoints are recomputed after their elements move, in the maker's
+                // line style (the scoring above drew them straight).
+                rel.LineStyle = LineStyle;
                 rel.UpdatePoints();
             }
          }
 
-        private void PlaceRelatedItems(ConcreteDiagramItem itm)
+        /// <summary>The bounds of a line, at least one unit wide and high, like the shape edges.</summary>
+        private static RectangleF GetBounds(Line line)
+        {
+            return new RectangleF(Math.Min(line.X1, line.X2), Math.Min(line.Y1, line.Y2),
+                Math.Max(1, Math.Abs(line.X2 - line.X1)), Math.Max(1, Math.Abs(line.Y2 - line.Y1)));
+        }
+
+        private void PlaceRelatedItems(IConcreteDiagramElement itm)
         { 
             // The placedItems check stops the recursion on cyclic relationships. Items outside
             // this layout are never moved.
-            if (placedItems.Contains(itm) || !items.Contains(itm))
+            if (placedItems.Contains(itm) || !elements.Contains(itm))
             {
                 return;
             }
@@ -269,7 +286,7 @@ namespace ElleRen.Layouts
             // relations take the free space.
             foreach (var rel in generalizations.OrderBy(x => rnd.NextDouble()))
             {
-               ConcreteDiagramItem relatedItem = null;
+               IConcreteDiagramElement relatedItem = null;
                 if (rel.FromItem != itm)
                 {
                     relatedItem = rel.FromItem;
@@ -287,7 +304,7 @@ namespace ElleRen.Layouts
             
             foreach (ConcreteRelation rel in itm.Relationships.OrderBy(x => rnd.NextDouble()))
             {
-                ConcreteDiagramItem relatedItem = null;
+                IConcreteDiagramElement relatedItem = null;
                 if (rel.FromItem != itm)
                 {
                     relatedItem = rel.FromItem;
@@ -304,9 +321,9 @@ namespace ElleRen.Layouts
             
         }
 
-        private void PlaceItem(ConcreteDiagramItem relatedItem, ConcreteRelation relation, ConcreteDiagramItem relatedWith)
+        private void PlaceItem(IConcreteDiagramElement relatedItem, ConcreteRelation relation, IConcreteDiagramElement relatedWith)
         {
-            if (relatedItem == null || !items.Contains(relatedItem))
+            if (relatedItem == null || !elements.Contains(relatedItem))
             {
                 return;
             }
@@ -514,7 +531,7 @@ namespace ElleRen.Layouts
         private bool IsFreeArea(Rectangle area)
         {
             // The bounds are inclusive, matching OccupyPosition, so a gap of at least one cell is
-            // kept between items.
+            // kept between elements.
             for (int i = area.Y; i <= area.Bottom; i++)
             {
                 for (int j = area.X; j <= area.Right; j++)
