@@ -1,15 +1,13 @@
-namespace ElleRen.DiagramTools.CustomDiagram
+namespace ElleRen.Core.Diagramming.Tools.CustomDiagram
 {
-    using ElleRen.Canvas;
+    using ElleRen.Core.Diagramming.Canvas;
     using ElleRen.Core.CustomDiagramming;
     using ElleRen.Core.DiagramItems;
     using ElleRen.Core.DiagramItems.Concrete;
     using ElleRen.Core.DiagramItems.Custom;
     using ElleRen.Core.Projecting;
-    using ElleRen.Core.Projecting.Custom;
     using ElleRen.Core.Projecting.Styles;
-    using ElleRen.Core.Util;
-    using ElleRen.DiagramTools.Base;
+    using ElleRen.Core.Diagramming.Tools.Base;
     using System;
     using System.Drawing;
 
@@ -26,10 +24,10 @@ namespace ElleRen.DiagramTools.CustomDiagram
             get { return definition; }
         }
 
-        public BorderBoxTool(CanvasProcessor canvas, ElementDefinition definition)
-            : base(canvas)
+        public BorderBoxTool(CanvasProcessor canvas, ToolDefinition toolDefinition, ToolParameters parameters)
+            : base(canvas, toolDefinition, parameters)
         {
-            this.definition = definition;
+            this.definition = (parameters as CustomToolParameters)?.Definition;
         }
 
         /// <summary>
@@ -41,7 +39,7 @@ namespace ElleRen.DiagramTools.CustomDiagram
             return definition.DefaultSize;
         }
 
-        public override ConcreteCustomBorderBox CreateNewEntity()
+        public override CreationResult<ConcreteCustomBorderBox> CreateNewEntity()
         {
             CustomBorderBox element = new CustomBorderBox(this.Canvas.Project, this.Canvas.Project.GetDefaultName(typeof(CustomBorderBox), null));
             // The definition is set before the stereotypes, tagged values and style are copied
@@ -56,7 +54,7 @@ namespace ElleRen.DiagramTools.CustomDiagram
 
             // Bounds start at the origin with the definition's size; moving the element to the
             // clicked point is left to the caller.
-            return element.CreateTypedDiagramElement(new RectangleF(new PointF(0.0F, 0.0F), definition.DefaultSize));
+            return new CreationResult<ConcreteCustomBorderBox>(element.CreateTypedDiagramElement(new RectangleF(new PointF(0.0F, 0.0F), definition.DefaultSize)));
         }
 
         public override Type GetConcreteElementType()
@@ -83,10 +81,10 @@ namespace ElleRen.DiagramTools.CustomDiagram
             get { return definition; }
         }
 
-        public BoxTool(CanvasProcessor canvas, ElementDefinition definition)
-            : base(canvas)
+        public BoxTool(CanvasProcessor canvas, ToolDefinition toolDefinition, ToolParameters parameters)
+            : base(canvas, toolDefinition, parameters)
         {
-            this.definition = definition;
+            this.definition = (parameters as CustomToolParameters)?.Definition;
         }
 
         public override SizeF GetDefaultSize()
@@ -94,7 +92,7 @@ namespace ElleRen.DiagramTools.CustomDiagram
             return definition.DefaultSize;
         }
 
-        public override ConcreteCustomBox CreateNewEntity()
+        public override CreationResult<ConcreteCustomBox> CreateNewEntity()
         {
             CustomBox element = new CustomBox(this.Canvas.Project, this.Canvas.Project.GetDefaultName(typeof(CustomBox), null));
             element.Definition = definition;
@@ -105,7 +103,7 @@ namespace ElleRen.DiagramTools.CustomDiagram
 			element.Style = definition.Style;
 			element.StyleClass = definition.StyleClass;
 
-			return element.CreateTypedDiagramElement(new RectangleF(new PointF(0.0F, 0.0F), definition.DefaultSize));
+			return new CreationResult<ConcreteCustomBox>(element.CreateTypedDiagramElement(new RectangleF(new PointF(0.0F, 0.0F), definition.DefaultSize)));
         }
 
         public override Type GetConcreteElementType()
@@ -134,11 +132,14 @@ namespace ElleRen.DiagramTools.CustomDiagram
             get { return definition; }
         }
 
-        public DerivedEntityTool(CanvasProcessor canvas, ElementDefinition definition, IEntityTool originalTool)
-            : base(canvas)
+        /// <summary>
+        /// The parameters carry the definition and the tool definition of the wrapped tool.
+        /// </summary>
+        public DerivedEntityTool(CanvasProcessor canvas, ToolDefinition toolDefinition, ToolParameters parameters)
+            : base(canvas, toolDefinition, parameters)
         {
-            this.definition = definition;
-            this.originalTool = originalTool;
+            this.definition = (parameters as CustomToolParameters)?.Definition;
+            this.originalTool = (IEntityTool)(parameters as CustomToolParameters)?.BaseTool?.Tool(canvas);
         }
 
         public override SizeF GetDefaultSize()
@@ -146,12 +147,12 @@ namespace ElleRen.DiagramTools.CustomDiagram
             return definition.DefaultSize;
         }
 
-        public override IConcreteDiagramElement CreateNewEntity()
+        public override CreationResult<IConcreteDiagramElement> CreateNewEntity()
         {
             // The wrapped tool must be pointed at this tool's canvas first, so that it names and
             // builds the element in the current project.
             originalTool.Canvas = this.Canvas;
-            IConcreteDiagramElement element = originalTool.CreateNewEntity();
+            IConcreteDiagramElement element = originalTool.CreateNewEntity().CreatedElement;
             IModelElement modelElem = element.ModelElement;
             // Stereotypes are added to whatever the wrapped tool already set, and the style then
             // overwrites the original one.
@@ -163,7 +164,7 @@ namespace ElleRen.DiagramTools.CustomDiagram
             // Size is set last, so the definition's size replaces the wrapped tool's default size.
             element.Size = definition.DefaultSize;
 
-            return element;
+            return new CreationResult<IConcreteDiagramElement>(element);
         }
 
         /// <summary>
@@ -195,8 +196,17 @@ namespace ElleRen.DiagramTools.CustomDiagram
             get { return definition; }
         }
 
-        public DerivedRelationshipTool(CanvasProcessor canvas, ElementDefinition definition, RelationTool originalTool)
-            : base(canvas)
+        /// <summary>
+        /// The parameters carry the definition and the tool definition of the wrapped tool.
+        /// </summary>
+        public DerivedRelationshipTool(CanvasProcessor canvas, ToolDefinition toolDefinition, ToolParameters parameters)
+            : this(canvas, toolDefinition, parameters, (parameters as CustomToolParameters)?.Definition,
+                   (RelationTool)(parameters as CustomToolParameters)?.BaseTool?.Tool(canvas))
+        {
+        }
+
+        private DerivedRelationshipTool(CanvasProcessor canvas, ToolDefinition toolDefinition, ToolParameters parameters, ElementDefinition definition, RelationTool originalTool)
+            : base(canvas, toolDefinition, parameters)
         {
             this.definition = definition;
             this.originalTool = originalTool;
@@ -262,10 +272,10 @@ namespace ElleRen.DiagramTools.CustomDiagram
             get { return definition; }
         }
 
-        public LabeledBoxTool(CanvasProcessor canvas, ElementDefinition definition)
-            : base(canvas)
+        public LabeledBoxTool(CanvasProcessor canvas, ToolDefinition toolDefinition, ToolParameters parameters)
+            : base(canvas, toolDefinition, parameters)
         {
-            this.definition = definition;
+            this.definition = (parameters as CustomToolParameters)?.Definition;
         }
 
         public override SizeF GetDefaultSize()
@@ -273,7 +283,7 @@ namespace ElleRen.DiagramTools.CustomDiagram
             return definition.DefaultSize;
         }
 
-        public override ConcreteCustomLabeledBox CreateNewEntity()
+        public override CreationResult<ConcreteCustomLabeledBox> CreateNewEntity()
         {
             CustomLabeledBox element = new CustomLabeledBox(this.Canvas.Project, this.Canvas.Project.GetDefaultName(typeof(CustomLabeledBox), null));
             element.Definition = definition;
@@ -282,7 +292,7 @@ namespace ElleRen.DiagramTools.CustomDiagram
             element.Style = definition.Style;
             element.StyleClass = definition.StyleClass;
 
-            return element.CreateTypedDiagramElement(new RectangleF(new PointF(0.0F, 0.0F), definition.DefaultSize));
+            return new CreationResult<ConcreteCustomLabeledBox>(element.CreateTypedDiagramElement(new RectangleF(new PointF(0.0F, 0.0F), definition.DefaultSize)));
         }
 
         public override Type GetConcreteElementType()
@@ -309,10 +319,10 @@ namespace ElleRen.DiagramTools.CustomDiagram
             get { return definition; }
         }
 
-        public RelationshipTool(CanvasProcessor canvas, ElementDefinition definition)
-            : base(canvas)
+        public RelationshipTool(CanvasProcessor canvas, ToolDefinition toolDefinition, ToolParameters parameters)
+            : base(canvas, toolDefinition, parameters)
         {
-            this.definition = definition;
+            this.definition = (parameters as CustomToolParameters)?.Definition;
         }
 
         public override ConcreteRelation CreateRelationship()
