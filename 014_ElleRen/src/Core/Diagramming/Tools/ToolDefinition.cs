@@ -36,6 +36,16 @@ namespace ElleRen.Core.Diagramming.Tools
             catalog?.Add(this);
         }
 
+        /// <summary>
+        /// For tools defined at run time (the elements of a custom diagram): the factory is handed
+        /// this definition together with the canvas.
+        /// </summary>
+        public ToolDefinition(ToolCatalog catalog, string name, ToolType type, Func<ToolDefinition, CanvasProcessor, Tool> tool)
+            : this(catalog, name, type, null, null, null, DefaultDisplayPriority)
+        {
+            Tool = canvas => tool(this, canvas);
+        }
+
         public ToolCatalog Catalog { get; }
 
         /// <summary>
