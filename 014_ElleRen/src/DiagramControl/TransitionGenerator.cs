@@ -18,6 +18,8 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Settings;
 using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Core.Projecting.Styles;
+using CombinedCommand = ElleRen.Core.Commands.CombinedCommand;
+using FlowDirection = ElleRen.Core.Diagramming.Measuring.FlowDirection;
 
 namespace ElleRen.DiagramControl
 {
