@@ -1,31 +1,32 @@
 using System;
-using ElleRen.Canvas;
+using System.Drawing;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.DiagramItems.Archimate.Nodes;
-using ElleRen.DiagramTools.Base;
+using ElleRen.Core.Diagramming.Tools.Base;
 
-namespace ElleRen.DiagramTools.ArchiMate
+namespace ElleRen.Core.Diagramming.Tools.ArchiMate
 {
 	/// <summary>
 	/// Canvas tool that places a new deliverable node, built by CreateNewEntity.
 	/// </summary>
 	public class ArchDeliverableTool : EntityTool<ConcreteArchDeliverable>
 	{
-		public ArchDeliverableTool(CanvasProcessor canvas)
-			: base(canvas)
+		public ArchDeliverableTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
+			: base(canvas, definition, parameters)
 		{
 		}
 
 		#region overrides
 
-		public override ConcreteArchDeliverable CreateNewEntity()
+		public override CreationResult<ConcreteArchDeliverable> CreateNewEntity()
 		{
 			// The default name is looked up by the model type ArchDeliverable, matching
 			// GetElementType rather than the concrete type.
 			var archDeliverable = new ArchDeliverable(Canvas.Project, Canvas.Project.GetDefaultName(typeof(ArchDeliverable)))
-				.CreateTypedDiagramElement();
+				.CreateTypedDiagramElement(RectangleF.Empty);
 			// Size is set before the node is handed back for placement.
 			archDeliverable.SetDefaultSize();
-			return archDeliverable;
+			return new CreationResult<ConcreteArchDeliverable>(archDeliverable);
 		}
 
 		/// <summary>

@@ -2,13 +2,12 @@ using System;
 using System.Drawing;
 using System.Linq;
 using ElleRen.Core.DiagramItems.Bpmn;
-using ElleRen.DiagramTools.Base;
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Tools.Base;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems;
-using ElleRen.Core.DiagramItems.Class;
 
-namespace ElleRen.DiagramTools.Bpmn
+namespace ElleRen.Core.Diagramming.Tools.Bpmn
 {
 	public class ConditionalFlowTool : RelationTool
 	{
@@ -17,8 +16,8 @@ namespace ElleRen.DiagramTools.Bpmn
 			return true;
 		}
 
-		public ConditionalFlowTool(CanvasProcessor canvas)
-			: base(canvas)
+		public ConditionalFlowTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
+			: base(canvas, definition, parameters)
 		{
 		}
 
@@ -29,10 +28,7 @@ namespace ElleRen.DiagramTools.Bpmn
 		public override ConcreteRelation CreateRelationship()
 		{
 			BpmnConditionalFlow type = new BpmnConditionalFlow(Canvas.Project, "");
-			if (!string.IsNullOrEmpty(Stereotype))
-			{
-				type.AddStereotype(Stereotype);
-			}
+			AddStereotypeTo(type);
 
 			return (ConcreteRelation)type.CreateDiagramElement(RectangleF.Empty);
 		}

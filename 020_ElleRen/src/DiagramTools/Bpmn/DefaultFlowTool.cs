@@ -1,9 +1,9 @@
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.DiagramItems.Bpmn;
 using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.DiagramTools.Base;
+using ElleRen.Core.Diagramming.Tools.Base;
 
-namespace ElleRen.DiagramTools.Bpmn
+namespace ElleRen.Core.Diagramming.Tools.Bpmn
 {
     /// <summary>
     /// Draws a directed default flow; the Stereotype set on the tool is copied onto each new flow.
@@ -15,7 +15,7 @@ namespace ElleRen.DiagramTools.Bpmn
             return false;
         }
 
-        public DefaultFlowTool(CanvasProcessor canvas) : base(canvas) { }
+        public DefaultFlowTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters) : base(canvas, definition, parameters) { }
 
         /// <summary>
         /// The flow gets an empty name and an empty rectangle, since its placement comes from the
@@ -26,8 +26,7 @@ namespace ElleRen.DiagramTools.Bpmn
             var defaultFlow = new BpmnDefaultFlow(Canvas.Project, "");
 
             // A null or empty Stereotype adds nothing, so a plain flow carries no stereotype.
-            if (!string.IsNullOrEmpty(Stereotype))
-                defaultFlow.AddStereotype(Stereotype);
+            AddStereotypeTo(defaultFlow);
 
             return (ConcreteRelation)defaultFlow.CreateDiagramElement(System.Drawing.RectangleF.Empty);
         }

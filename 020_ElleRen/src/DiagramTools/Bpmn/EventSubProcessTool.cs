@@ -1,8 +1,8 @@
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.DiagramItems.Bpmn;
-using ElleRen.DiagramTools.Base;
+using ElleRen.Core.Diagramming.Tools.Base;
 
-namespace ElleRen.DiagramTools.Bpmn
+namespace ElleRen.Core.Diagramming.Tools.Bpmn
 {
     /// <summary>
     /// Palette tool that places a BPMN event subprocess under the project's default name for
@@ -10,9 +10,9 @@ namespace ElleRen.DiagramTools.Bpmn
     /// </summary>
     public class EventSubProcessTool : EntityTool<ConcreteBpmnEventSubProcess>
     {
-        public EventSubProcessTool(CanvasProcessor canvas) : base(canvas) { }
+        public EventSubProcessTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters) : base(canvas, definition, parameters) { }
 
-        public override ConcreteBpmnEventSubProcess CreateNewEntity()
+        public override CreationResult<ConcreteBpmnEventSubProcess> CreateNewEntity()
         {
             // Created with an empty rectangle and then resized to its default, so the new
             // subprocess never starts with no size.
@@ -20,7 +20,7 @@ namespace ElleRen.DiagramTools.Bpmn
                 new BpmnEventSubProcess(Canvas.Project, Canvas.Project.GetDefaultName(typeof(BpmnEventSubProcess))).
                     CreateTypedDiagramElement(System.Drawing.RectangleF.Empty);
             result.SetDefaultSize();
-            return result;
+            return new CreationResult<ConcreteBpmnEventSubProcess>(result);
         }
 
         public override System.Type GetConcreteElementType()

@@ -1,17 +1,17 @@
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.DiagramItems.Bpmn;
-using ElleRen.DiagramTools.Base;
+using ElleRen.Core.Diagramming.Tools.Base;
 
-namespace ElleRen.DiagramTools.Bpmn
+namespace ElleRen.Core.Diagramming.Tools.Bpmn
 {
     /// <summary>
     /// Palette tool that places a BPMN gateway under the project's default name for BpmnGateway.
     /// </summary>
     public class GatewayTool : EntityTool<ConcreteBpmnGateway>
     {
-        public GatewayTool(CanvasProcessor canvas) : base(canvas) { }
+        public GatewayTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters) : base(canvas, definition, parameters) { }
 
-        public override ConcreteBpmnGateway CreateNewEntity()
+        public override CreationResult<ConcreteBpmnGateway> CreateNewEntity()
         {
             // Built with an empty rectangle, so the following SetDefaultSize call is what gives
             // the gateway its size.
@@ -19,7 +19,10 @@ namespace ElleRen.DiagramTools.Bpmn
                 new BpmnGateway(Canvas.Project, Canvas.Project.GetDefaultName(typeof(BpmnGateway))).
                     CreateTypedDiagramElement(System.Drawing.RectangleF.Empty);
             result.SetDefaultSize();
-            return result;
+            // A null type leaves the gateway's own default type.
+            if (Parameters is GatewayToolParameters parameters && parameters.GatewayType != null)
+                result.ModelElement.GatewayType = parameters.GatewayType;
+            return new CreationResult<ConcreteBpmnGateway>(result);
         }
 
         public override System.Type GetConcreteElementType()

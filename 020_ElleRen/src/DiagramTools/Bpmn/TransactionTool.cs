@@ -1,8 +1,8 @@
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.DiagramItems.Bpmn;
-using ElleRen.DiagramTools.Base;
+using ElleRen.Core.Diagramming.Tools.Base;
 
-namespace ElleRen.DiagramTools.Bpmn
+namespace ElleRen.Core.Diagramming.Tools.Bpmn
 {
     /// <summary>
     /// Palette tool that places a BPMN transaction under the project's default name for
@@ -10,9 +10,9 @@ namespace ElleRen.DiagramTools.Bpmn
     /// </summary>
     public class TransactionTool : EntityTool<ConcreteBpmnTransaction>
     {
-        public TransactionTool(CanvasProcessor canvas) : base(canvas) { }
+        public TransactionTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters) : base(canvas, definition, parameters) { }
 
-        public override ConcreteBpmnTransaction CreateNewEntity()
+        public override CreationResult<ConcreteBpmnTransaction> CreateNewEntity()
         {
             // Built with an empty rectangle, so SetDefaultSize is needed to give the transaction a
             // usable size before it is returned.
@@ -20,7 +20,7 @@ namespace ElleRen.DiagramTools.Bpmn
                 new BpmnTransaction(Canvas.Project, Canvas.Project.GetDefaultName(typeof(BpmnTransaction))).
                     CreateTypedDiagramElement(System.Drawing.RectangleF.Empty);
             result.SetDefaultSize();
-            return result;
+            return new CreationResult<ConcreteBpmnTransaction>(result);
         }
 
         public override System.Type GetConcreteElementType()
