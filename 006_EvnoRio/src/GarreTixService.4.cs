@@ -197,7 +197,7 @@ namespace EvnoRio
         {
             var updateUser = ServerRepository.Default.GetUserById(userId);
             var currentUser = GetCurrentUser(context,false);
-            if (IsActiveLicense(licenseId) || updateUser.IsAdmin && currentUser.IsAdmin)
+            if (IsActiveLicense(licenseId) || updateUser?.IsAdmin == true && currentUser.IsAdmin)
             {
                 if (ServerRepository.Default.UserExists(userId))
                 {

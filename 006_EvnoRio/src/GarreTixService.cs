@@ -131,7 +131,7 @@ public partial class GarreTixService : IGarreTixService
     /// </summary>
     private void LoadSettings()
     {
-        var configFile = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly()!.Location)!, "EvnoRio.exe.config");
+        var configFile = Path.Combine(Path.GetDirectoryName(typeof(GarreTixService).Assembly.Location)!, "EvnoRio.exe.config");
         try
         {
             // Get the current configuration file.

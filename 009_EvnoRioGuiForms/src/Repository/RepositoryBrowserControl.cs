@@ -60,29 +60,29 @@ namespace EvnoRio.Gui.Forms.Repository
             iconColumn = new GridColumn(repositoryGrid.Data, "Icon", "");
             iconColumn.IsEditable = false;
             iconColumn.BasicWidth = 30;
-            repositoryGrid.Data.AddColumn(iconColumn);
+            repositoryGrid.AddColumn(iconColumn);
 
             nameColumn = new GridColumn(repositoryGrid.Data, "Name", localizer.Get("Name", true));
             nameColumn.IsEditable = true;
             nameColumn.EditorType = ValueEditorType.TextBox;            
             nameColumn.BasicWidth = 200;
-            repositoryGrid.Data.AddColumn(nameColumn);               
+            repositoryGrid.AddColumn(nameColumn);               
 
             creationUserColumn = new GridColumn(repositoryGrid.Data, "CreationUser", localizer.Get("CreationUser", true));
             creationUserColumn.IsEditable = false;            
-            repositoryGrid.Data.AddColumn(creationUserColumn);
+            repositoryGrid.AddColumn(creationUserColumn);
             
             creationDateColumn = new GridColumn(repositoryGrid.Data, "CreationDate", localizer.Get("CreationDate", true));
             creationDateColumn.IsEditable = false;
-            repositoryGrid.Data.AddColumn(creationDateColumn);
+            repositoryGrid.AddColumn(creationDateColumn);
 
             changeDateColumn = new GridColumn(repositoryGrid.Data, "ChangeDate", localizer.Get("ChangeDate", true));
             changeDateColumn.IsEditable = false;            
-            repositoryGrid.Data.AddColumn(changeDateColumn);
+            repositoryGrid.AddColumn(changeDateColumn);
 
             infoColumn = new GridColumn(repositoryGrid.Data, "Info", localizer.Get("Info", true));
             infoColumn.IsEditable = false;
-            repositoryGrid.Data.AddColumn(infoColumn);
+            repositoryGrid.AddColumn(infoColumn);
         }
 
         public event SolutionEventHandler SolutionOpen;

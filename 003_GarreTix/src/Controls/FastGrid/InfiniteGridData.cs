@@ -35,10 +35,12 @@ namespace GarreTix.Controls.FastGrid
 
         public InfiniteGridData()
         {
-            // Each backing field already equals the value being assigned, so the setter's creation
-            // loop does not run here. Only UpdateLayout is triggered.
+            // The fixed columns are created from the start: the grids' callers set the fixed
+            // column's width right after construction (Data.Columns[0]).
             FixedRows = _fixedRows;
-            FixedColumns = _fixedColumns;
+            int fixedColumns = _fixedColumns;
+            _fixedColumns = 0;
+            FixedColumns = fixedColumns;
         }
 
         private GridRow GetOrCreateRowInstance(int rowIndex, bool isEditable = true, int? customHeight = null)
@@ -147,6 +149,11 @@ namespace GarreTix.Controls.FastGrid
                     {
                         GetOrCreateColumnInstance(i, $"FixedCol{i}", $"Fixed Header {i}", isEditable: false);
                     }
+                }
+                // Fixed columns no longer wanted go, so that the next added column takes their place.
+                for (int i = _fixedColumns; i < oldFixedCols; i++)
+                {
+                    _instantiatedColumns.Remove(i);
                 }
                 UpdateLayout();
             }

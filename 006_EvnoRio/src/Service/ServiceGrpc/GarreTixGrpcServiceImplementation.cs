@@ -1325,12 +1325,15 @@ namespace EvnoRio.Service.ServiceGRpc
             GetLogsResponse result = new GetLogsResponse();
 
             result.ResponseData.AddRange(GarreTixService.Instance.GetLogs(
-                request.FromDate.ToDateTime(), request.ToDate.ToDateTime(), request.ProjectId, 
+                request.FromDate.ToDateTime().ToLocalTime(), request.ToDate.ToDateTime().ToLocalTime(), NullIfEmpty(request.ProjectId), 
                 request.Skip, request.Take, context).Select(x => Convert(x)));
 
             return
                 Task.FromResult(result);
         }
+
+        /// <summary>A message's empty string stands for "no project" (proto3 strings are never null).</summary>
+        private static string NullIfEmpty(string value) => string.IsNullOrEmpty(value) ? null : value;
 
         private LogItemDefinition Convert(EvnoRio.Model.LogItemDefinition input)
         {
@@ -1352,7 +1355,7 @@ namespace EvnoRio.Service.ServiceGRpc
             GetLastLogsResponse result = new GetLastLogsResponse();
 
             result.ResponseData.AddRange(GarreTixService.Instance.GetLastLogs(
-                request.ProjectId, request.ToDate.ToDateTime(), 
+                NullIfEmpty(request.ProjectId), request.ToDate?.ToDateTime().ToLocalTime(), 
                 request.Skip, request.Take, context).Select(x => Convert(x)));
 
             return
