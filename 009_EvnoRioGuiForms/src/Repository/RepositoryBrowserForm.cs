@@ -40,6 +40,11 @@ namespace EvnoRio.Gui.Forms.Repository
 			get { return "RepositoryBrowser"; }
 		}
 
+		/// <summary>A browser that opens an item (OpenServerProjectAction).</summary>
+		public RepositoryBrowserForm(GarreTixClient simClient) : this(simClient, RepositoryBrowserMode.Open)
+		{
+		}
+
 		public RepositoryBrowserForm(GarreTixClient simClient, RepositoryBrowserMode mode)
 		{
 			this.InitializeComponent();
