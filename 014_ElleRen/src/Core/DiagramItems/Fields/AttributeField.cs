@@ -293,8 +293,7 @@ public class AttributeField : UmlField, IEditableField, IMovableField, IRemovabl
         Match match = attributeRegex.Match(text ?? "");
         attribute.Name = match.Groups["Name"].Value.Trim();
 
-        string[] stereotypes = match.Groups["Stereotypes"].Value.Split(new[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-        attribute.SetStereotypes(stereotypes.Select(x => x.Trim()).Where(x => x.Length > 0).Select(x => (Stereotype)x));
+        attribute.SetStereotypes(FieldNotation.ParseStereotypes(match.Groups["Stereotypes"].Value));
 
         if (match.Groups["Visibility"].Success)
             attribute.Visibility = VisibilityType.Parse(match.Groups["Visibility"].Value);
@@ -343,17 +342,7 @@ public class AttributeField : UmlField, IEditableField, IMovableField, IRemovabl
             text.Append(Visibility.Symbol, FieldPartType.Visibility);
             text.Append(" ");
         }
-        if (Stereotypes.Count > 0)
-        {
-            text.Append("«");
-            foreach (Stereotype stereotype in Stereotypes)
-            {
-                text.Append(stereotype.Name, FieldPartType.Stereotype);
-                text.Append(", ");
-            }
-            text.RemoveLast();
-            text.Append("» ");
-        }
+        FieldNotation.AppendStereotypes(text, Stereotypes);
         if (IsDerived) text.Append("/");
         text.Append(Name, FieldPartType.Name);
         if (Type != null && Type != UmlType.Void)
@@ -452,7 +441,52 @@ public class AttributeField : UmlField, IEditableField, IMovableField, IRemovabl
             isAbstract = attribute.isAbstract;
             isVirtual = attribute.isVirtual;
             typeSize = attribute.typeSize;
+            redefinedAttribute = attribute.redefinedAttribute;
+            redefinedAttributeRef = attribute.redefinedAttributeRef;
         }
+    }
+
+    #endregion
+
+    #region References
+
+    private AttributeField redefinedAttribute;
+    private string redefinedAttributeRef;
+
+    /// <summary>The attribute of a super class that this one redefines, or null.</summary>
+    public AttributeField Redefines
+    {
+        get { return redefinedAttribute; }
+        set
+        {
+            if (redefinedAttribute != value)
+            {
+                MarkAsChanged();
+                redefinedAttribute = value;
+                redefinedAttributeRef = null;
+            }
+        }
+    }
+
+    /// <summary>True while the redefined attribute is known only by the id read from the project file.</summary>
+    public bool IsBindingNeeded()
+    {
+        return redefinedAttributeRef != null;
+    }
+
+    /// <summary>
+    /// Finds the redefined attribute among the given ones (a super class's) and binds the tagged
+    /// values; false when the redefined attribute is not among them, whose id is kept to try again.
+    /// </summary>
+    public bool BindReferences(IEnumerable<AttributeField> attributes)
+    {
+        TaggedValue.BindTaggedValues(Project, this);
+        if (redefinedAttributeRef == null) return true;
+        AttributeField found = attributes?.FirstOrDefault(x => x.Uid == redefinedAttributeRef);
+        if (found == null) return false;
+        redefinedAttribute = found;
+        redefinedAttributeRef = null;
+        return true;
     }
 
     #endregion
@@ -510,12 +544,10 @@ public class AttributeField : UmlField, IEditableField, IMovableField, IRemovabl
         if (!string.IsNullOrEmpty(TypeSize)) xw.WriteAttributeString("type-size", TypeSize);
         if (!string.IsNullOrEmpty(CustomID)) xw.WriteAttributeString("custom-id", CustomID);
         if (!string.IsNullOrEmpty(HyperLink)) xw.WriteAttributeString("hyperlink", HyperLink);
-        if (Stereotypes.Count > 0)
-        {
-            xw.WriteStartElement("stereotypes");
-            foreach (Stereotype stereotype in Stereotypes) xw.WriteElementString("stereotype", stereotype.Name);
-            xw.WriteEndElement();
-        }
+        string redefines = redefinedAttribute?.Uid ?? redefinedAttributeRef;
+        if (!string.IsNullOrEmpty(redefines)) xw.WriteAttributeString("redefines", redefines);
+        FieldNotation.SaveStereotypes(xw, Stereotypes);
+        TaggedValue.SaveTaggedValues(xw, this);
         ItemDocumentation.SaveDocumentations(xw, Documentations);
         xw.WriteEndElement();
     }
@@ -539,10 +571,9 @@ public class AttributeField : UmlField, IEditableField, IMovableField, IRemovabl
         attribute.typeSize = XmlUtils.GetValue(elem.Attribute("type-size"));
         attribute.CustomID = XmlUtils.GetValue(elem.Attribute("custom-id"));
         attribute.HyperLink = XmlUtils.GetValue(elem.Attribute("hyperlink"));
-        XElement stereotypes = elem.Element("stereotypes");
-        if (stereotypes != null)
-            foreach (XElement stereotype in stereotypes.Elements("stereotype"))
-                attribute.AddStereotype((Stereotype)XmlUtils.GetValue(stereotype));
+        FieldNotation.LoadStereotypes(attribute, elem);
+        attribute.redefinedAttributeRef = XmlUtils.GetValue(elem.Attribute("redefines"));
+        attribute.SetTaggedValues(TaggedValue.GetTaggedValuesFromXElement(project, attribute, elem.Element("tagged-values")));
         attribute.Documentations?.Set(ItemDocumentation.LoadDocumentations(elem), false);
         return attribute;
     }

@@ -1,4 +1,3 @@
-using ElleRen.Core.Layouts.SpaceManagement;
 using ElleRen.Core.Storage;
 
 namespace ElleRen.Core.DiagramItems.Fields

@@ -27,7 +27,7 @@ namespace ElleRen.Core.DiagramItems.Fields;
 /// and is locked while its owner is.
 /// </summary>
 [Serializable]
-public abstract class BaseField : IChangeNotifiable, IChangeTrackable, IProjectItemWithLinks, INameAliasedItem, IDocumentable, IElementField, IStyleable
+public abstract class BaseField : IChangeNotifiable, IChangeTrackable, IProjectItemWithLinks, INameAliasedItem, IDocumentable, IElementField, IStyleable, ITaggedValuable
 {
     private string name;
     private IIdentifiableProjectItem owner;
@@ -40,6 +40,7 @@ public abstract class BaseField : IChangeNotifiable, IChangeTrackable, IProjectI
     private List<Diagram> associatedDiagrams = new List<Diagram>();
     private List<string> associatedDiagramRefs = new List<string>();
     private NotifyingList<ItemDocumentation> documentations;
+    private NotifyingList<TaggedValue> taggedValues;
 
     protected BaseField()
     {
@@ -165,12 +166,66 @@ public abstract class BaseField : IChangeNotifiable, IChangeTrackable, IProjectI
         return ItemDocumentation.GetDefaultDocumentationSections();
     }
 
+    #region Tagged values
+
+    public ReadOnlyCollection<TaggedValue> TaggedValues => taggedValues.AsReadOnly();
+
+    public void AddTaggedValue(TaggedValue taggedValue)
+    {
+        InsertTaggedValue(taggedValues.Count, taggedValue);
+    }
+
+    public void InsertTaggedValue(int index, TaggedValue taggedValue)
+    {
+        if (taggedValue == null) return;
+        MarkAsChanged();
+        taggedValue.Owner = this;
+        taggedValues.Insert(index, taggedValue);
+    }
+
+    public void AddTaggedValues(IEnumerable<TaggedValue> newTaggedValues)
+    {
+        foreach (TaggedValue taggedValue in newTaggedValues) AddTaggedValue(taggedValue);
+    }
+
+    /// <summary>Replaces the tagged values; null leaves none.</summary>
+    public void SetTaggedValues(IEnumerable<TaggedValue> newTaggedValues)
+    {
+        ClearTaggedValues();
+        if (newTaggedValues != null) AddTaggedValues(newTaggedValues.ToList());
+    }
+
+    public void RemoveTaggedValue(TaggedValue taggedValue)
+    {
+        if (taggedValues.Remove(taggedValue)) MarkAsChanged();
+    }
+
+    public void ClearTaggedValues()
+    {
+        if (taggedValues.Count == 0) return;
+        MarkAsChanged();
+        taggedValues.Clear();
+    }
+
+    public string GetTaggedValueText(string tag)
+    {
+        return TaggedValue.GetTaggedValueText(this, tag);
+    }
+
+    public bool HasTaggedValue(string tag)
+    {
+        return TaggedValue.HasTaggedValue(this, tag);
+    }
+
+    #endregion
+
     #region Lists and copying
 
     /// <summary>Creates the lists that are still missing; subclasses add theirs.</summary>
     protected virtual void InitializeLists()
     {
         documentations ??= new NotifyingList<ItemDocumentation>(this, nameof(documentations));
+        taggedValues ??= new NotifyingList<TaggedValue>(this, nameof(taggedValues));
         associatedDiagrams ??= new List<Diagram>();
         associatedDiagramRefs ??= new List<string>();
     }
@@ -200,6 +255,8 @@ public abstract class BaseField : IChangeNotifiable, IChangeTrackable, IProjectI
         associatedDiagrams = new List<Diagram>(other.associatedDiagrams);
         associatedDiagramRefs = new List<string>(other.associatedDiagramRefs);
         documentations.Set(other.documentations.Select(x => x.Clone()), false);
+        taggedValues.Set(other.taggedValues.Select(x => x.Clone()), false);
+        foreach (TaggedValue taggedValue in taggedValues) taggedValue.Owner = this;
     }
 
     /// <summary>A new id: a letter, the 32 digits of a new Guid and the current millisecond.</summary>

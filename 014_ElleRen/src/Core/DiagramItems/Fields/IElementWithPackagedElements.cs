@@ -1,8 +1,4 @@
 using System.Collections.Generic;
-using ElleRen.Core.DiagramItems.Uml2;
-using ElleRen.Core.DiagramItems.Uml2.Components.BuildingBlocks;
-using ElleRen.Core.DiagramItems.Uml2.StructuredClasses;
-using ElleRen.Core.DiagramItems.Uml2.StructuredClasses.BuildingBlocks;
 
 using ElleRen.Core.ChangeTracking;
 using ElleRen.Core.Projecting;

@@ -46,7 +46,7 @@ namespace ElleRen.Core.Projecting.Stereotypes
             return !(left == right);
         }
 
-        public static explicit operator Stereotype(string name)
+        public static implicit operator Stereotype(string name)
         {
             return name == null ? null : new Stereotype(name);
         }
