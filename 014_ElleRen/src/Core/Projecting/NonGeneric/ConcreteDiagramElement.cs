@@ -12,7 +12,9 @@ using ElleRen.Core.ChangeTracking;
 using ElleRen.Core.Commands.ContextCommands;
 using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.DiagramItems;
+using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Labels;
 using ElleRen.Core.DiagramItems.Layouts;
 using ElleRen.Core.DiagramItems.Stereotyping;
@@ -28,7 +30,6 @@ using ElleRen.Core.ProjectXml;
 using ElleRen.Core.Searching;
 using ElleRen.ProjectXml;
 using ElleRen.Synchro.Synchronization;
-using Command = GarreTix.Common.Commands.Command;
 using Orientation = System.Windows.Forms.Orientation;
 
 namespace ElleRen.Core.Projecting
@@ -517,11 +518,25 @@ namespace ElleRen.Core.Projecting
             {
                 if (Container != null)
                     relativeLocation = new PointF(bounds.X - Container.Location.X, bounds.Y - Container.Location.Y);
+                OffsetInnerParts(bounds.X - previousBounds.X, bounds.Y - previousBounds.Y);
                 UpdateNestedItemsLocation();
             }
+            if (previousBounds.Size != bounds.Size && Container is ConcreteDiagramElement container)
+                container.OnUpdatedNestedItemSize();
             foreach (ConcreteRelation relation in relationships)
                 relation.InvalidateLayout();
             NormalizeAfterBoundsChange();
+            InvalidateLayout();
+        }
+
+        /// <summary>Moves the parts that the element places itself (field and label areas) with the element; the base element has none.</summary>
+        protected virtual void OffsetInnerParts(float offsetX, float offsetY)
+        {
+        }
+
+        /// <summary>Called when a nested element changed its size: the layout is done again.</summary>
+        protected virtual void OnUpdatedNestedItemSize()
+        {
             InvalidateLayout();
         }
 
@@ -604,9 +619,19 @@ namespace ElleRen.Core.Projecting
             BaseElement.UpdateBoundsWithinGroup(originalGroupBounds, itemOriginalBounds, itemOriginalPreferredBounds, newBounds);
         }
 
+        /// <summary>The size that shows all the content, no smaller than the present size when useCurrentSizeAsDefault is set.</summary>
         public virtual RectangleF GetAutoSize(DiagramDrawer drawer, bool includeNested = true, int maxWidth = 0, bool useCurrentSizeAsDefault = false)
         {
-            RectangleF result = useCurrentSizeAsDefault ? Bounds : new RectangleF(Location, GetDefaultBounds().Size);
+            RectangleF result = GetAutoSize(drawer, includeNested, maxWidth);
+            if (useCurrentSizeAsDefault)
+                result = new RectangleF(result.Location, new SizeF(Math.Max(result.Width, Bounds.Width), Math.Max(result.Height, Bounds.Height)));
+            return result;
+        }
+
+        /// <summary>The default size at the present location, grown to hold the nested elements.</summary>
+        public virtual RectangleF GetAutoSize(DiagramDrawer drawer, bool includeNested, int maxWidth)
+        {
+            RectangleF result = new RectangleF(Location, GetDefaultBounds().Size);
             if (includeNested)
             {
                 foreach (IConcreteDiagramElement item in nestedElements)
@@ -779,6 +804,11 @@ namespace ElleRen.Core.Projecting
         }
 
         public virtual bool IsInContainerMainArea(PointF location)
+        {
+            return IsInContainerMainArea(Point.Round(location));
+        }
+
+        public virtual bool IsInContainerMainArea(Point location)
         {
             return IsInContainerMainAreaInternal(InverseTransformPoint(location));
         }
@@ -1079,6 +1109,7 @@ namespace ElleRen.Core.Projecting
             if (item.Container != this)
                 item.SetContainer(this, suppressLayoutChanges);
             OnNestedElementAdded(item);
+            OnNestedItemAdded(item);
             if (!suppressLayoutChanges)
                 InvalidateLayout();
         }
@@ -1090,6 +1121,7 @@ namespace ElleRen.Core.Projecting
             if (item.Container == this)
                 item.SetContainer(null, suppressLayoutChanges);
             OnNestedElementRemoved(item);
+            OnNestedItemRemoved(item);
             if (!suppressLayoutChanges)
                 InvalidateLayout();
         }
@@ -1099,6 +1131,14 @@ namespace ElleRen.Core.Projecting
         }
 
         public virtual void OnNestedElementRemoved(IConcreteDiagramElement item)
+        {
+        }
+
+        protected virtual void OnNestedItemAdded(IConcreteDiagramElement item)
+        {
+        }
+
+        protected virtual void OnNestedItemRemoved(IConcreteDiagramElement item)
         {
         }
 
@@ -1486,7 +1526,7 @@ namespace ElleRen.Core.Projecting
         protected virtual LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer)
         {
             NameBounds = Bounds;
-            return null;
+            return new LayoutCalculationInfo();
         }
 
         /// <summary>A number that changes when anything that the layout depends on changes.</summary>
@@ -1744,7 +1784,7 @@ namespace ElleRen.Core.Projecting
             return fieldName == "Name" ? GetNameField() : null;
         }
 
-        public DiagramNavigableField GetFieldAt(Point location)
+        public virtual DiagramNavigableField GetFieldAt(Point location)
         {
             return GetFieldAtNormalized(Point.Round(InverseTransformPoint(location)));
         }
@@ -1796,6 +1836,11 @@ namespace ElleRen.Core.Projecting
         /// <summary>The grip at a location: a resize grip at the corners and sides of a selected element's bounds, else the move grip inside it.</summary>
         public virtual ItemGrip GetGripTypeAt(PointF location)
         {
+            return GetGripTypeAt(Point.Round(location));
+        }
+
+        public virtual ItemGrip GetGripTypeAt(Point location)
+        {
             PointF point = InverseTransformPoint(location);
             RectangleF r = Bounds;
             bool left = Math.Abs(point.X - r.Left) <= GripSize, right = Math.Abs(point.X - r.Right) <= GripSize;
@@ -1813,7 +1858,7 @@ namespace ElleRen.Core.Projecting
                 if (top) return new ItemGrip(GripType.TopSize);
                 if (bottom) return new ItemGrip(GripType.BottomSize);
             }
-            return ContainsPoint(Point.Round(location), false) ? ItemGrip.MoveGrip : ItemGrip.NoneGrip;
+            return ContainsPoint(location, false) ? ItemGrip.MoveGrip : ItemGrip.NoneGrip;
         }
 
         public virtual List<PlacedItemGrip> GetCustomGrips()
@@ -1840,9 +1885,14 @@ namespace ElleRen.Core.Projecting
         /// <summary>Applies a grip drag, measured in the element's unrotated space, and keeps the bounds to the element's rules.</summary>
         public virtual ItemGrip DoGripAction(ItemGrip grip, PointF startLocation, PointF endLocation, LocationSizeMemento savedLSState, GridSettings gridSettings, ChangeBoundsSettings settings)
         {
+            return DoGripAction(grip, Point.Round(startLocation), Point.Round(endLocation), savedLSState, gridSettings, settings);
+        }
+
+        public virtual ItemGrip DoGripAction(ItemGrip grip, Point startLocation, Point endLocation, LocationSizeMemento savedLSState, GridSettings gridSettings, ChangeBoundsSettings settings)
+        {
             using (Matrix matrix = GetInvertedTransformMatrix())
             {
-                PointF[] points = { startLocation, endLocation };
+                PointF[] points = { (PointF)startLocation, (PointF)endLocation };
                 if (grip.Type != GripType.Move)
                     matrix.TransformPoints(points);
                 ItemGrip result = DoInternalGripAction(grip, points[0], points[1], savedLSState, gridSettings, settings);
@@ -1863,7 +1913,7 @@ namespace ElleRen.Core.Projecting
             float dy = endLocation.Y - startLocation.Y;
             if (grip.Type == GripType.Move)
             {
-                Location = new PointF(saved.X + dx, saved.Y + dy);
+                UserMove(startLocation, endLocation, saved, savedLSState?.CoreBounds ?? saved, gridSettings, settings);
                 return grip;
             }
             float left = saved.Left, top = saved.Top, right = saved.Right, bottom = saved.Bottom;
@@ -1901,6 +1951,12 @@ namespace ElleRen.Core.Projecting
             return grip;
         }
 
+        /// <summary>Moves the element by the drag from the location saved when the drag began.</summary>
+        protected virtual void UserMove(PointF startLocation, PointF endLocation, RectangleF savedBounds, RectangleF savedCoreBounds, GridSettings gridSettings, ChangeBoundsSettings settings)
+        {
+            Location = new PointF(savedBounds.X + endLocation.X - startLocation.X, savedBounds.Y + endLocation.Y - startLocation.Y);
+        }
+
         #endregion
 
         #region Mementos
@@ -1919,7 +1975,7 @@ namespace ElleRen.Core.Projecting
             return memento;
         }
 
-        public virtual Memento GetMementoFor(ElleRen.Core.Commands.Command command)
+        public virtual Memento GetMementoFor(Command command)
         {
             return GetFullLayoutMemento(null);
         }
@@ -2105,8 +2161,13 @@ namespace ElleRen.Core.Projecting
         {
         }
 
+        void IConcreteDiagramElement.LoadLayout(XElement elem)
+        {
+            LoadLayout(elem);
+        }
+
         /// <summary>Reads what SaveLayoutAttributes and SaveLayout wrote.</summary>
-        public virtual void LoadLayout(XElement elem)
+        protected virtual void LoadLayout(XElement elem)
         {
             if (elem == null)
                 return;
