@@ -156,7 +156,7 @@ namespace ElleRen.Core.ProjectXml
             foreach (XElement diagramElement in elem.Element("diagrams")?.Elements("diagram") ?? Enumerable.Empty<XElement>())
             {
                 Diagram diagram = Diagram.FromXElement(folder, diagramElement);
-                if (diagram != null) folder.AddNestedDiagram(diagram);
+                if (diagram != null) folder.AddDiagram(diagram);
             }
             foreach (XElement nested in elem.Elements("model"))
                 folder.AddNestedFolder(LoadFolder(nested));

@@ -309,6 +309,177 @@ namespace ElleRen.Core.Projecting
             return type;
         }
 
+        private readonly List<TaggedValue> taggedValues = new List<TaggedValue>();
+
+        /// <summary>A locked diagram takes no changes from the canvas.</summary>
+        public bool Locked { get; set; }
+        public bool IsLocked()
+        {
+            return Locked;
+        }
+
+        public string Namespace { get; set; }
+        public string DefaultTypeSetName { get; set; }
+        public bool ShowFrame { get; set; }
+        public bool ProjectTreeExpanded { get; set; }
+        public BackgroundType BackgroundType { get; set; } = BackgroundType.Solid;
+        public Color BackgroundColor1 { get; set; } = Color.White;
+        public Color BackgroundColor2 { get; set; } = Color.White;
+        public MetaData Meta { get; set; } = new MetaData();
+        /// <summary>The diagram's own style set; null uses the project's.</summary>
+        public Styles.StyleSet StyleSet { get; set; }
+
+        public Folder Folder
+        {
+            get { return GetOwningFolder(); }
+        }
+
+        public int ElementCount
+        {
+            get { return layers.Sum(l => l.Elements.Count); }
+        }
+
+        /// <summary>The area that the elements cover, in whole units.</summary>
+        public Rectangle OutlineBounds
+        {
+            get { return Rectangle.Round(GetBounds()); }
+        }
+
+        public IReadOnlyList<TaggedValue> TaggedValues { get { return taggedValues; } }
+
+        public void AddTaggedValue(TaggedValue taggedValue)
+        {
+            taggedValues.Add(taggedValue);
+        }
+
+        public bool ContainsTag(string tag)
+        {
+            return taggedValues.Any(x => x.Name == tag);
+        }
+
+        /// <summary>The program's names for AddElement and RemoveElement.</summary>
+        public void AddItem(IConcreteDiagramElement element)
+        {
+            AddElement(element);
+        }
+
+        public void RemoveItem(IConcreteDiagramElement element)
+        {
+            RemoveElement(element);
+        }
+
+        /// <summary>Whether the diagram shows the element; with nested, also inside the elements it shows.</summary>
+        public bool Contains(IConcreteDiagramElement element, bool nested)
+        {
+            if (element == null) return false;
+            if (ContainsElement(element)) return true;
+            return nested && AllElements.Any(e => e.GetAllNestedItemsRecursive(false).Contains(element));
+        }
+
+        public IConcreteDiagramElement GetItemByIid(string iid)
+        {
+            return AllElements.FirstOrDefault(e => e.Iid == iid);
+        }
+
+        /// <summary>The diagram elements that show the model element of the id.</summary>
+        public List<IConcreteDiagramElement> GetAllItems(string modelElementUid)
+        {
+            return AllElements.Where(e => e.ModelElement != null && e.ModelElement.Uid == modelElementUid).ToList();
+        }
+
+        public IConcreteDiagramElement GetFirstItem(string modelElementUid)
+        {
+            return GetAllItems(modelElementUid).FirstOrDefault();
+        }
+
+        /// <summary>The one of the elements that show the model element that was added last.</summary>
+        public IConcreteDiagramElement GetNewestElement(string modelElementUid)
+        {
+            return GetAllItems(modelElementUid).LastOrDefault();
+        }
+
+        /// <summary>
+        /// The topmost element under the point on a visible layer; with relationsOnTop, a relation
+        /// there wins over the element below it.
+        /// </summary>
+        public IConcreteDiagramElement GetElementAt(Point location, bool relationsOnTop, bool ignoreLabels)
+        {
+            return GetElementAt(location, null, relationsOnTop, ignoreLabels);
+        }
+
+        /// <summary>The same, leaving out one element (the one being dragged).</summary>
+        public IConcreteDiagramElement GetElementAt(Point location, IConcreteDiagramElement except, bool relationsOnTop, bool ignoreLabels)
+        {
+            List<IConcreteDiagramElement> hits = layers.Where(l => l.Visible)
+                .SelectMany(l => l.OrderedElements)
+                .Where(e => e != except && e.ContainsPoint(location, ignoreLabels))
+                .ToList();
+            if (relationsOnTop)
+            {
+                IConcreteDiagramElement relation = hits.LastOrDefault(e => e is DiagramItems.Concrete.ConcreteRelation);
+                if (relation != null) return relation;
+            }
+            return hits.LastOrDefault();
+        }
+
+        /// <summary>True when no element (but the one left out) covers any part of the bounds.</summary>
+        public bool IsEmptySpace(RectangleF bounds, IConcreteDiagramElement except = null)
+        {
+            return !AllElements.Any(e => e != except && e.IntersectsWith(bounds));
+        }
+
+        public bool IntersectsAnyElement(RectangleF area)
+        {
+            return AllElements.Any(e => e.IntersectsWith(area));
+        }
+
+        /// <summary>The size of the diagram in pixels at the dpi: its own size, grown to its elements.</summary>
+        public Size GetSize(int dpi = 96)
+        {
+            RectangleF bounds = GetBounds();
+            float width = Math.Max(Size.Width, bounds.Right);
+            float height = Math.Max(Size.Height, bounds.Bottom);
+            return new Size((int)Math.Ceiling(width * dpi / 96f), (int)Math.Ceiling(height * dpi / 96f));
+        }
+
+        /// <summary>Grows the diagram's size to hold its elements.</summary>
+        public void UpdateBounds()
+        {
+            RectangleF bounds = GetBounds();
+            Size = new SizeF(Math.Max(Size.Width, bounds.Right), Math.Max(Size.Height, bounds.Bottom));
+        }
+
+        public void InvalidateLayout()
+        {
+            InvalidateLayoutOfAllInstances();
+        }
+
+        public void RefreshLayout()
+        {
+            InvalidateLayoutOfAllInstances();
+            OnContentChanged(EventArgs.Empty);
+        }
+
+        public void InsertLayer(int index, DiagramLayer layer)
+        {
+            layers.Insert(Math.Max(0, Math.Min(index, layers.Count)), layer);
+        }
+
+        /// <summary>Puts the layers in place of the diagram's (undo of a layer change); the first becomes current.</summary>
+        public void SetLayers(IEnumerable<DiagramLayer> newLayers)
+        {
+            layers.Clear();
+            layers.AddRange(newLayers);
+            if (layers.Count == 0) layers.Add(new DiagramLayer(this, "Default"));
+            if (!layers.Contains(currentLayer)) currentLayer = layers[0];
+        }
+
+        /// <summary>Removes every layer and its elements; one empty layer stays.</summary>
+        public void ClearLayers()
+        {
+            SetLayers(Enumerable.Empty<DiagramLayer>());
+        }
+
         public override string ToString()
         {
             return Name;

@@ -89,17 +89,50 @@ namespace ElleRen.Core.Projecting
             }
         }
 
-        public void AddNestedDiagram(Diagram diagram)
+        public void AddDiagram(Diagram diagram)
         {
             if (diagram == null || diagrams.Contains(diagram)) return;
             diagram.Owner = this;
             diagrams.Add(diagram);
         }
 
+        /// <summary>A diagram owner's name for AddDiagram.</summary>
+        public void AddNestedDiagram(Diagram diagram)
+        {
+            AddDiagram(diagram);
+        }
+
         public void RemoveNestedDiagram(Diagram diagram)
         {
             diagrams.Remove(diagram);
         }
+
+        public void RemoveDiagramByID(string uid)
+        {
+            diagrams.RemoveAll(d => d.Uid == uid);
+        }
+
+        /// <summary>Removes every nested folder.</summary>
+        public void DeleteAllNestedModels()
+        {
+            foreach (Folder folder in nestedFolders.ToList()) RemoveNestedFolder(folder);
+        }
+
+        /// <summary>This folder and the folders in it that pass the filter.</summary>
+        public List<IElementRepository> FindRepository(Func<IElementRepository, bool> filter)
+        {
+            return new[] { this }.Concat(GetAllNestedFolders()).Cast<IElementRepository>().Where(filter).ToList();
+        }
+
+        /// <summary>Binds what the diagrams of the folder (and of the folders in it) refer to, after loading.</summary>
+        public void BindReferences()
+        {
+            foreach (Diagram diagram in diagrams) diagram.BindReferences();
+            foreach (Folder folder in nestedFolders) folder.BindReferences();
+        }
+
+        /// <summary>Whether the project tree shows the folder open.</summary>
+        public bool ProjectTreeExpanded { get; set; }
 
         public bool ContainsDiagramName(string name)
         {
