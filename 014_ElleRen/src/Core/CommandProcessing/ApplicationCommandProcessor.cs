@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using GarreTix.Common.TextRendering;
+using ElleRen.Core.CommandProcessing.Macros;
 using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Projecting;
@@ -121,6 +122,9 @@ namespace ElleRen.Core.CommandProcessing
         /// <summary>The diagram point where the context menu was opened or the drop happened.</summary>
         public Point? ContextPoint { get; set; }
 
+        /// <summary>Set while a macro is recorded; it gets each recordable definition that runs.</summary>
+        public MacroRecorder MacroRecorder { get; set; }
+
         public void EnterContextEditor(IContextEditor editor)
         {
             if (editor == null || editor == contextEditor) return;
@@ -176,6 +180,7 @@ namespace ElleRen.Core.CommandProcessing
             if (definition.CommandCreator != null)
             {
                 Execute(definition.CommandCreator(context));
+                MacroRecorder?.Record(definition, arguments);
                 return;
             }
             ApplicationAction action = definition.ActionCreator?.Invoke(context);
@@ -183,6 +188,23 @@ namespace ElleRen.Core.CommandProcessing
             action.Perform();
             if (action is CommandBuilderAction builder)
                 Execute(builder.Command);
+            if (action.IsRecordable)
+                MacroRecorder?.Record(definition, arguments);
+        }
+
+        /// <summary>Runs the macro's steps; the recorder, if any, does not record them.</summary>
+        public void RunMacro(MacroProgram macro)
+        {
+            MacroRecorder recorder = MacroRecorder;
+            MacroRecorder = null;
+            try
+            {
+                macro.Run(this);
+            }
+            finally
+            {
+                MacroRecorder = recorder;
+            }
         }
 
         /// <summary>Runs a definition from inside an action.</summary>

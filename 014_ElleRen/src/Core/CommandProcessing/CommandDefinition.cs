@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace ElleRen.Core.CommandProcessing
 {
@@ -15,7 +16,7 @@ namespace ElleRen.Core.CommandProcessing
 
         public Func<CommandContext, ApplicationAction> ActionCreator { get; }
 
-        public ArgumentDefinition[] Arguments { get; set; }
+        public IList<ArgumentDefinition> Arguments { get; set; }
 
         /// <summary>The feature that the edition must hold for the command to be available.</summary>
         public ApplicationFeature Feature { get; set; }
@@ -31,13 +32,13 @@ namespace ElleRen.Core.CommandProcessing
             bool flag3 = false, bool flag4 = false, bool flag5 = false, bool flag6 = false,
             object value7 = null, object value8 = null, object value9 = null,
             Func<CommandContext, ApplicationAction> actionCreator = null, object value11 = null,
-            ArgumentDefinition[] arguments = null, object value13 = null, bool flag14 = false, bool flag15 = false,
+            IList<ArgumentDefinition> arguments = null, object value13 = null, bool flag14 = false, bool flag15 = false,
             ApplicationFeature guiSupportedFeatures = ApplicationFeature.None, object value17 = null)
             : this(catalog, name, arguments, actionCreator, guiSupportedFeatures, commandCreator)
         {
         }
 
-        public CommandDefinition(CommandCatalog catalog, string name, ArgumentDefinition[] arguments = null,
+        public CommandDefinition(CommandCatalog catalog, string name, IList<ArgumentDefinition> arguments = null,
             Func<CommandContext, ApplicationAction> actionFactory = null,
             ApplicationFeature applicationFeature = ApplicationFeature.None, Func<CommandContext, GarreTix.Common.Commands.Command> commandCreator = null)
         {

@@ -41,7 +41,7 @@ namespace ElleRen.Core.Commands.ContextCommands
             this.lane = lane;
         }
 
-        protected override ConcreteDiagramElement SpecificExecute()
+        protected override IConcreteDiagramElement SpecificExecute()
         {
             var newLane = (ConcreteBpmnLane)new BpmnLane(Diagram.Project, "").GetConcreteItem(RectangleF.Empty);
 

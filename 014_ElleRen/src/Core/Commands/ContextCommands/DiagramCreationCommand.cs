@@ -17,14 +17,14 @@ namespace ElleRen.Core.Commands.ContextCommands
         /// <summary>
         /// The editor that shows the diagram, told about new items by the subclasses; it may be null.
         /// </summary>
-        public IElementEditor DiagramControl { get; }
+        public IContextCommandDiagramControl DiagramControl { get; }
 
         public IList<IConcreteDiagramElement> CreatedElements
         {
             get { return createdElements; }
         }
 
-        protected DiagramCreationCommand(Diagram diagram, IElementEditor diagramControl)
+        protected DiagramCreationCommand(Diagram diagram, IContextCommandDiagramControl diagramControl)
             : base(diagram)
         {
             Diagram = diagram;

@@ -3,7 +3,7 @@ using ElleRen.Core.Projecting.Fields;
 
 namespace ElleRen.Core.Commands.ContextCommands
 {
-    public interface IElementEditor
+    public interface IElementEditor : IContextCommandDiagramControl
     {
         /// <summary>
         /// NotifyNewItemCreated starts editing the new item by default; other overloads focus a
