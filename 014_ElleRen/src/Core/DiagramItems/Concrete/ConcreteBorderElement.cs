@@ -31,7 +31,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
 
         public BorderElementAlignment BorderElementAlignment { get; set; } = BorderElementAlignment.Center;
 
-        public override void OnContainerBoundsChanged()
+        protected override void OnContainerBoundsChanged()
         {
             base.OnContainerBoundsChanged();
             SnapToContainerBorder();

@@ -7,7 +7,6 @@ using System.Xml;
 using System.Xml.Linq;
 
 using ElleRen.Core.Commands;
-using ElleRen.Core.Commands.ChangeProperty;
 using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.DiagramRendering.Grips;
@@ -141,7 +140,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
             outlineBounds = null;
         }
 
-        public override ItemGrip GetGripTypeAt(Point location)
+        public override ItemGrip GetGripTypeAt(PointF location)
         {
             // The name label is tested before the base grips, so a label overlapping a border grip
             // takes precedence.
@@ -150,7 +149,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
             return base.GetGripTypeAt(location);
         }
 
-        public override ItemGrip DoGripAction(ItemGrip grip, Point startLocation, Point endLocation, 
+        public override ItemGrip DoGripAction(ItemGrip grip, PointF startLocation, PointF endLocation, 
             LocationSizeMemento savedLSState, GridSettings gridSettings, ChangeBoundsSettings settings)
         {
             switch (grip.Type)
@@ -165,7 +164,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
             return grip;
         }
 
-        private void MoveName(Point startLocation, Point endLocation, LocationSizeMemento savedLSState,
+        private void MoveName(PointF startLocation, PointF endLocation, LocationSizeMemento savedLSState,
             GridSettings gridSettings)
         {
             // The drag offset is added to the name offset saved when the drag began, not to the
@@ -176,7 +175,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
             InvalidateLayout();
         }
 
-        public override bool ContainsPoint(Point point)
+        protected override bool ContainsPointInternal(Point point, bool ignoreLabels)
         {
             // Hit testing includes the label even when it lies outside the shape.
             return NameBounds.Contains(point) || bounds.Contains(point);
@@ -213,7 +212,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
             xw.WriteAttributeString("name-position", SimXmlWriter.PointToString(this.nameRelativePosition));
         }
 
-        protected override void LoadLayout(XElement elem)
+        public override void LoadLayout(XElement elem)
         {
             base.LoadLayout(elem);
             // The name offset is saved and loaded as relative to the element's top-left corner.

@@ -25,7 +25,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
         /// Child classes should save all their properties here.
         /// </summary>
         /// <param name="xw"></param>
-        protected abstract override void SaveDetails(SimXmlWriter xw);
+        public abstract override void SaveDetails(SimXmlWriter xw);
         #endregion
 
         #region Ctors
@@ -97,7 +97,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
         /// The name area takes precedence over stereotype areas when they overlap. A null result
         /// means no field was hit at that point.
         /// </summary>
-        protected override DiagramItemField GetFieldAtNormalized(Point location)
+        protected override DiagramNavigableField GetFieldAtNormalized(Point location)
         {
             RectangleF nameBounds = NameBounds;
             int counter;
@@ -112,8 +112,8 @@ namespace ElleRen.Core.DiagramItems.Concrete
                 {
                     // stereotypesBounds and Stereotypes are indexed together, so the counter
                     // selects the matching stereotype.
-                    return new DiagramItemField(this, null, "Stereotype", counter,
-                        Stereotypes[counter], stereotypesBounds[counter], this.Style.StereotypeTextStyle.Font);
+                    return new DiagramNavigableField(this, null, "Stereotype", counter,
+                        Stereotypes[counter], stereotypesBounds[counter], this.Style.StereotypeTextStyle.Font, false);
                 }
             }
 
