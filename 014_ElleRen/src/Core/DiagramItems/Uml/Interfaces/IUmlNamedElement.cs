@@ -1,5 +1,4 @@
 using ElleRen.Core.Commands.Mementos;
-using ElleRen.Core.DiagramItems.Stereotyping;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Core.Projecting.Versioning;
