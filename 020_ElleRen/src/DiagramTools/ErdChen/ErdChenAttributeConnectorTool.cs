@@ -1,9 +1,9 @@
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.ErdChen;
-using ElleRen.DiagramTools.Base;
+using ElleRen.Core.Diagramming.Tools.Base;
 
-namespace ElleRen.DiagramTools.ErdChen
+namespace ElleRen.Core.Diagramming.Tools.ErdChen
 {
     /// <summary>
     /// This class describes the tool which is used for creation of link type.
@@ -14,14 +14,10 @@ namespace ElleRen.DiagramTools.ErdChen
         /// Initializes a new instance of the ErdChenAttributeConnectorTool class.
         /// </summary>
         /// <param name="canvas">The drawing area.</param>
-        public ErdChenAttributeConnectorTool(CanvasProcessor canvas, string stereotype)
-            : base(canvas, stereotype)
+        public ErdChenAttributeConnectorTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
+            : base(canvas, definition, parameters)
         {
             AllowTemporaryTools = false;
-        }
-
-        public ErdChenAttributeConnectorTool(CanvasProcessor canvas) : this(canvas, null)
-        {
         }
 
         private ErdChenParticipationType type;
@@ -50,8 +46,7 @@ namespace ElleRen.DiagramTools.ErdChen
             // Type and the multiplicity properties are not applied to the created connector.
             ErdChenAttributeConnector connector = new ErdChenAttributeConnector(Canvas.Project, "");
             ConcreteErdChenAttributeConnector concreteConnector = new ConcreteErdChenAttributeConnector(connector);
-            if (!string.IsNullOrEmpty(Stereotype))
-                connector.AddStereotype(Stereotype);
+            AddStereotypeTo(connector);
             return concreteConnector;
         }
 
@@ -86,12 +81,12 @@ namespace ElleRen.DiagramTools.ErdChen
 
         public override System.Type GetConcreteElementType()
         {
-            return typeof(ConcreteErdChenAttribute);
+            return typeof(ConcreteErdChenAttributeConnector);
         }
 
         public override System.Type GetElementType()
         {
-            return typeof(ErdChenAttribute);
+            return typeof(ErdChenAttributeConnector);
         }
     }
 }

@@ -1,7 +1,8 @@
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.DiagramItems.ErdChen;
-using ElleRen.DiagramTools.Base;
+using ElleRen.Core.Diagramming.Tools.Base;
 
-namespace ElleRen.DiagramTools.ErdChen
+namespace ElleRen.Core.Diagramming.Tools.ErdChen
 {
     /// <summary>
     /// This class describes the tool which is used for creation of ConcreteErdChenAttribute type.
@@ -12,11 +13,11 @@ namespace ElleRen.DiagramTools.ErdChen
         /// Initializes a new instance of the ErdChenAttributeTool class.
         /// </summary>
         /// <param name="canvas">The drawing area.</param>
-        public ErdChenAttributeTool(Canvas.CanvasProcessor canvas, ErdChenAttributeType type) : base(canvas)
+        public ErdChenAttributeTool(CanvasProcessor canvas, ToolDefinition definition, ErdChenAttributeToolParameters parameters) : base(canvas, definition, parameters)
         {
             // Each attribute created by this tool takes this type; changing Type affects only
             // later attributes.
-            this.type = type;
+            this.type = parameters.Type;
         }
 
         private ErdChenAttributeType type;
@@ -33,12 +34,12 @@ namespace ElleRen.DiagramTools.ErdChen
         /// Creates a new instance of ErdChenAttribute.
         /// </summary>
         /// <returns>The created instance of ErdChenAttribute.</returns>
-        public override ConcreteErdChenAttribute CreateNewEntity()
+        public override CreationResult<ConcreteErdChenAttribute> CreateNewEntity()
         {
             // Built with an empty rectangle, then sized by SetDefaultSize before being returned.
             ConcreteErdChenAttribute attribute = new ErdChenAttribute(Canvas.Project, Canvas.Project.GetDefaultName(typeof(ErdChenAttribute), null), type).CreateTypedDiagramElement(System.Drawing.RectangleF.Empty);
             attribute.SetDefaultSize();
-            return attribute;
+            return new CreationResult<ConcreteErdChenAttribute>(attribute);
         }
 
         #region IDiagramTool Members

@@ -1,11 +1,11 @@
 using System;
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.ErdChen;
 using ElleRen.Core.Projecting;
-using ElleRen.DiagramTools.Base;
+using ElleRen.Core.Diagramming.Tools.Base;
 
-namespace ElleRen.DiagramTools.ErdChen
+namespace ElleRen.Core.Diagramming.Tools.ErdChen
 {
     /// <summary>
     /// Connector tool linking Chen entities and relationships, carrying a participation type and an
@@ -31,20 +31,13 @@ namespace ElleRen.DiagramTools.ErdChen
         /// <summary>
         /// AllowTemporaryTools is switched off for this tool.
         /// </summary>
-        public ErdChenParticipationTool(CanvasProcessor canvas, ErdChenParticipationType type, string multiplicity)
-            : base(canvas)
+        public ErdChenParticipationTool(CanvasProcessor canvas, ToolDefinition definition, ErdChenParticipationToolParameters parameters)
+            : base(canvas, definition, parameters)
         {
             AllowTemporaryTools = false;
-            this.type = type;
-            this.multiplicity = multiplicity;
+            this.type = parameters.Type;
+            this.multiplicity = parameters.Multiplicity;
         }
-
-        /// <summary>
-        /// Multiplicity defaults to null when not given.
-        /// </summary>
-        public ErdChenParticipationTool(CanvasProcessor canvas, ErdChenParticipationType type)
-            : this(canvas, type, null)
-        { }
 
         /// <summary>
         /// The current Type, multiplicity and any stereotype are copied onto a new participation
@@ -57,10 +50,7 @@ namespace ElleRen.DiagramTools.ErdChen
             erdChenParticipation.ParticipationType = Type;
             erdChenParticipation.Multiplicity = multiplicity;
             // A null or empty stereotype adds nothing.
-            if (!String.IsNullOrEmpty(Stereotype))
-            {
-                erdChenParticipation.AddStereotype(Stereotype);
-            }
+            AddStereotypeTo(erdChenParticipation);
             return relation;
         }
 

@@ -1,9 +1,9 @@
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.DiagramItems.ErdChen;
 using ElleRen.Core.Projecting;
-using ElleRen.DiagramTools.Base;
+using ElleRen.Core.Diagramming.Tools.Base;
 
-namespace ElleRen.DiagramTools.ErdChen
+namespace ElleRen.Core.Diagramming.Tools.ErdChen
 {
     /// <summary>
     /// Tool that places a Chen relationship shape of the chosen relationship type.
@@ -17,21 +17,21 @@ namespace ElleRen.DiagramTools.ErdChen
             set { type = value; }
         }
 
-        public ErdChenRelationshipTool(CanvasProcessor canvas, ErdChenRelationshipType type)
-            : base(canvas)
+        public ErdChenRelationshipTool(CanvasProcessor canvas, ToolDefinition definition, ErdChenRelationshipToolParameters parameters)
+            : base(canvas, definition, parameters)
         {
-            this.type = type;
+            this.type = parameters.Type;
         }
 
         /// <summary>
         /// Builds a new relationship with a project default name and the current Type, then applies
         /// its default size.
         /// </summary>
-        public override ConcreteErdChenRelationship CreateNewEntity()
+        public override CreationResult<ConcreteErdChenRelationship> CreateNewEntity()
         {
-            ConcreteErdChenRelationship entity = new ErdChenRelationship(Canvas.Project, Canvas.Project.GetDefaultName(typeof(ErdChenRelationship)), type).CreateTypedDiagramElement();
+            ConcreteErdChenRelationship entity = new ErdChenRelationship(Canvas.Project, Canvas.Project.GetDefaultName(typeof(ErdChenRelationship)), type).CreateTypedDiagramElement(System.Drawing.RectangleF.Empty);
             entity.SetDefaultSize();
-            return entity;
+            return new CreationResult<ConcreteErdChenRelationship>(entity);
         }
 
         public override System.Type GetConcreteElementType()
@@ -45,7 +45,7 @@ namespace ElleRen.DiagramTools.ErdChen
         /// </summary>
         public override System.Type GetElementType()
         {
-            return typeof(ErdChenRelationshipType);
+            return typeof(ErdChenRelationship);
         }
     }
 }
