@@ -118,7 +118,7 @@ namespace EvnoRio.Gui.Forms.Licenses
             {
                 // Null fills the fixed column. Tag holds the record that GetSelectedLicense reads
                 // back.
-                GridRow row = usersGrid.AddRow(new object[] { null, licenseFileInfo.FileName, licenseFileInfo.LicenseCount, licenseFileInfo.InsertedDate, licenseFileInfo.ValidFrom, licenseFileInfo.ValidTo });
+                GridRow row = usersGrid.AddRow(new object[] { null, licenseFileInfo.FileName, licenseFileInfo.LicenseCount, licenseFileInfo.InsertedDate?.ToDateTime().ToLocalTime(), licenseFileInfo.ValidFrom?.ToDateTime().ToLocalTime(), licenseFileInfo.ValidTo?.ToDateTime().ToLocalTime() });
                 row.Tag = licenseFileInfo;
             }
             usersGrid.AutoSizeColumns();

@@ -118,7 +118,7 @@ namespace EvnoRio.Gui.Forms.Locks
 				{
 					// The project cell comes from the loop's project, not from the lock. Rows
 					// appear grouped by project in the order the server returns them.
-					GridRow row = locksGrid.AddRow(new object[] { null, lockDefinition.CreationDate, lockDefinition.ObjectId, lockDefinition.OwnerUserId, project.Id });
+					GridRow row = locksGrid.AddRow(new object[] { null, lockDefinition.CreationDate?.ToDateTime().ToLocalTime(), lockDefinition.ObjectId, lockDefinition.OwnerUserId, project.Id });
 					// The tag keeps the LockDefinition for later lookups on the selected row.
 					row.Tag = lockDefinition;
 				}

@@ -120,7 +120,7 @@ namespace EvnoRio.Gui.Forms.Logs
 			// both ends can differ by a few ticks.
 			foreach (SI.LogItemDefinition logItem in Client.GetLogs(DateTime.Now.AddDays(-31), DateTime.Now, null, 0, 100))				
 			{
-				GridRow row = logGrid.AddRow(new object[] { null, logItem.LogDate, logItem.Type , logItem.Text, logItem.UserId, logItem.ProjectId });
+				GridRow row = logGrid.AddRow(new object[] { null, logItem.LogDate?.ToDateTime().ToLocalTime(), logItem.Type , logItem.Text, logItem.UserId, logItem.ProjectId });
 				// The tag keeps the full LogItemDefinition behind the displayed cells.
 				row.Tag = logItem;
 			}

@@ -100,7 +100,7 @@ namespace EvnoRio.Gui.Forms.Messages
             {
                 // Values follow the column order: null for the fixed column, then user, count and
                 // last sent. Tag keeps the source record.
-                GridRow row = messageGrid.AddRow(new object[] { null, userMessageInfo.UserName, userMessageInfo.MessageCount, userMessageInfo.LastMessageSent });
+                GridRow row = messageGrid.AddRow(new object[] { null, userMessageInfo.UserName, userMessageInfo.MessageCount, userMessageInfo.LastMessageSent?.ToDateTime().ToLocalTime() });
                 row.Tag = userMessageInfo;
             }
             messageGrid.EndUpdate();

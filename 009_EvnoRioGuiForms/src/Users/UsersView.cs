@@ -90,7 +90,7 @@ namespace EvnoRio.Gui.Forms.Users
             {
                 // The values must follow the column order set in InitializeGrid. The leading null
                 // fills the fixed column 0, so the user's name lands in column 1.
-                var row = usersGrid.AddRow(new object[] { null, user.Name, user.Login, user.Description, user.CreationDate, user.LastLoginDate, user.IsLockedOut, user.Id });
+                var row = usersGrid.AddRow(new object[] { null, user.Name, user.Login, user.Description, user.CreationDate?.ToDateTime().ToLocalTime(), user.LastLoginDate?.ToDateTime().ToLocalTime(), user.IsLockedOut, user.Id });
                 // GetSelectedUser reads this tag back, so every data row must carry its
                 // UserDefinition here.
                 row.Tag = user;
