@@ -130,7 +130,7 @@ namespace EvnoRio.Service.ServiceGRpc
             return 
                 Task.FromResult(new CreateNewProjectResponse()
                 {
-                    ResponseData = GarreTixService.Instance.CreateNewProject(request.Name, request.Path, context, request.Uid)
+                    ResponseData = GarreTixService.Instance.CreateNewProject(request.Name, request.Path, context, NullIfEmpty(request.Uid))
                 });
         }
         
@@ -1557,7 +1557,7 @@ namespace EvnoRio.Service.ServiceGRpc
             return
                 Task.FromResult(new CreateNewFileResponse()
                 {
-                    ResponseData = GarreTixService.Instance.CreateNewFile(request.FileName, context, request.Uid)
+                    ResponseData = GarreTixService.Instance.CreateNewFile(request.FileName, context, NullIfEmpty(request.Uid))
                 });
         }
 

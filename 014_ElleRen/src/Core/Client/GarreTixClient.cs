@@ -223,6 +223,24 @@ namespace ElleRen.Core.Client
 
         public bool UnlockProject(string projectId) => service.UnlockProject(new UnlockProjectRequest { ProjectId = projectId }, Headers).ResponseData;
 
+        /// <summary>Creates the folder and the folders above it that the repository lacks.</summary>
+        public async Task CreateFolder(string folderPath)
+            => await service.CreateFoldersAsync(new CreateFoldersRequest { FolderPath = folderPath ?? "" }, Headers);
+
+        /// <summary>Stores a file at a path of the repository, sent <see cref="DataChunkSize"/> bytes at a time.</summary>
+        public async Task UploadByteFile(string fileName, byte[] data)
+        {
+            string fileId = (await service.CreateNewFileAsync(new CreateNewFileRequest { FileName = fileName ?? "" }, Headers)).ResponseData;
+            int chunkSize = DataChunkSize > 0 ? DataChunkSize : 1 << 20;
+            for (int chunkIndex = 0; chunkIndex == 0 || chunkIndex * chunkSize < data.Length; chunkIndex++)
+            {
+                int offset = chunkIndex * chunkSize;
+                var chunk = new ObjectChuckData { ObjectId = fileId, ChunkOffset = chunkIndex, ChunkSize = chunkSize, IsLast = offset + chunkSize >= data.Length,
+                    ChunkData = Google.Protobuf.ByteString.CopyFrom(data, offset, Math.Min(chunkSize, data.Length - offset)) };
+                await service.UploadFileAsync(new UploadFileRequest { Request = chunk }, Headers);
+            }
+        }
+
         /// <summary>Opens a project on the server and downloads its data into <see cref="ProjectData"/>; returns its version.</summary>
         public async Task<Guid> OpenProject(string projectId)
         {
