@@ -10,11 +10,14 @@ using GarreTix;
 namespace EvnoRio.Gui.Forms.Repository
 {
     /// <summary>
-    /// Tells whether the repository browser opens or saves.
+    /// Tells whether the repository browser opens, saves or picks an item.
     /// </summary>
     public enum RepositoryBrowserMode
     {
         Open,
-        Save
+        Save,
+        // a project to refer to (ExternalElementPickerForm) and an item to link (TaskAttachmentControl); both keep the OK text
+        Project,
+        SelectVirtual
     }
 }
