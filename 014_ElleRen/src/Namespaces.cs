@@ -200,3 +200,4 @@ namespace GarreTix.Resources.Images { }
 namespace GarreTix.Serialization { }
 namespace ModelingEnvironment { }
 namespace ElleRen.Localization { }
+namespace ElleRen.Core.Generation.TemplateEvaluating.Commands { }
