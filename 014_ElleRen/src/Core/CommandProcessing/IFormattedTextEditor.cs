@@ -125,9 +125,9 @@ namespace ElleRen.Core.CommandProcessing
 
         void SetTextStyle(TextStyle textStyle);
 
-        TextRendering.TextRenderer Renderer { get; set; }
+        GarreTix.Common.TextRendering.TextRenderer Renderer { get; set; }
 
-        void SetAlignment(TextRendering.HorizontalAlignment alignment);
+        void SetAlignment(GarreTix.Common.TextRendering.HorizontalAlignment alignment);
 
         Selection Selection { get; }
 
