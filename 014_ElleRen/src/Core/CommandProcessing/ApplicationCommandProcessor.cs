@@ -81,14 +81,24 @@ namespace ElleRen.Core.CommandProcessing
         }
         private Folder contextFolder;
 
+        /// <summary>
+        /// The selection that commands act on: one set by an editor (a table's cells, say), else the
+        /// selection of the diagram or model editor in context. Entering an editor clears a set one.
+        /// </summary>
         public ISelectionController ContextSelection
         {
             get
             {
-                object selection = (object)ContextDiagramEditor?.Selection ?? FindEditor<IModelEditor>()?.Selection;
+                object selection = contextSelection ?? (object)ContextDiagramEditor?.Selection ?? FindEditor<IModelEditor>()?.Selection;
                 return selection as ISelectionController;
             }
+            set
+            {
+                contextSelection = value;
+                NotifySelectionChange();
+            }
         }
+        private ISelectionController contextSelection;
 
         public CanvasProcessor Canvas
         {
@@ -130,6 +140,7 @@ namespace ElleRen.Core.CommandProcessing
             if (editor == null || editor == contextEditor) return;
             editor.AssociatedProcessor = this;
             contextEditor = editor;
+            contextSelection = null;
             OnContextChanged(editor is IFormattedTextEditor ? ContextChangeKind.FormattedTextEditingStarts : ContextChangeKind.DiagramChanged);
         }
 
