@@ -131,6 +131,22 @@ namespace ElleRen.Core.Projecting
             foreach (Folder folder in nestedFolders) folder.BindReferences();
         }
 
+        /// <summary>The files that the folder refers to.</summary>
+        public List<ResourceItem> ResourceItems { get; } = new List<ResourceItem>();
+
+        public void AddResourceItem(ResourceItem item)
+        {
+            if (item == null || ResourceItems.Contains(item)) return;
+            item.ParentFolder = this;
+            ResourceItems.Add(item);
+        }
+
+        /// <summary>Removes the item; the project tells ResourceItemDeleted.</summary>
+        public void RemoveResourceItem(ResourceItem item)
+        {
+            if (ResourceItems.Remove(item)) Project?.OnResourceItemDeleted(item);
+        }
+
         /// <summary>Whether the project tree shows the folder open.</summary>
         public bool ProjectTreeExpanded { get; set; }
 

@@ -340,6 +340,12 @@ namespace ElleRen.Core.Projecting
 		public event EventHandler CommandAdded;
 		public event DiagramEventHandler DiagramDeleted;
 		public event ModelElementEventHandler ModelElementDeleted;
+		public event ResourceItemEventHandler ResourceItemDeleted;
+
+		public void OnResourceItemDeleted(ResourceItem item)
+		{
+			ResourceItemDeleted?.Invoke(this, new ResourceItemEventArgs(item));
+		}
 
 		/// <summary>Raised by every command done, undone or redone: the automatic backup saves when it has grown.</summary>
 		public int ChangeVersion { get; private set; }

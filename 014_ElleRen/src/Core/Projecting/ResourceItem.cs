@@ -11,3 +11,91 @@ namespace ElleRen.Core.Projecting;
 /// Handler for events that carry ResourceItemEventArgs.
 /// </summary>
 public delegate void ResourceItemEventHandler(object sender, ResourceItemEventArgs e);
+
+/// <summary>The resource item that an event of the project (deleted ...) is about.</summary>
+public class ResourceItemEventArgs : EventArgs
+{
+    public ResourceItemEventArgs(ResourceItem resourceItem)
+    {
+        ResourceItem = resourceItem;
+    }
+
+    public ResourceItem ResourceItem { get; }
+}
+
+/// <summary>
+/// A file that a folder of the project refers to (a document, a picture, an attachment): its
+/// name and description in the project tree and the path of the file.
+/// </summary>
+public class ResourceItem : IIdentifiableProjectItem, ElleRen.Core.ChangeTracking.IChangeTrackable
+{
+    private string name;
+    private string description;
+    private string resourcePath;
+
+    public ResourceItem(Project project, string name, string resourcePath)
+    {
+        Project = project;
+        Uid = Guid.NewGuid().ToString();
+        CreationDate = DateTime.Now;
+        this.name = name;
+        this.resourcePath = resourcePath;
+    }
+
+    public string Uid { get; set; }
+    public DateTime CreationDate { get; private set; }
+    public string TypeName { get { return "resource-item"; } }
+    public Project Project { get; set; }
+    public Folder ParentFolder { get; set; }
+    public bool ProjectTreeExpanded { get; set; }
+
+    [ModelPart]
+    public string Name
+    {
+        get { return name; }
+        set { if (name != value) { name = value; MarkAsChanged(); } }
+    }
+
+    [ModelPart]
+    public string Description
+    {
+        get { return description; }
+        set { if (description != value) { description = value; MarkAsChanged(); } }
+    }
+
+    /// <summary>The file, relative to the project file's folder when it lies there.</summary>
+    [ModelPart]
+    public string ResourcePath
+    {
+        get { return resourcePath; }
+        set { if (resourcePath != value) { resourcePath = value; MarkAsChanged(); } }
+    }
+
+    public ElleRen.Core.ChangeTracking.ChangeTrackingState ChangeTrackingState { get; set; }
+    public ElleRen.Core.ChangeTracking.IChangeTrackingPrincipal PreviousState { get; set; }
+
+    public void MarkAsChanged()
+    {
+        if (ChangeTrackingState == ElleRen.Core.ChangeTracking.ChangeTrackingState.Unchanged && Project != null && Project.TrackedChanges)
+            ChangeTrackingState = ElleRen.Core.ChangeTracking.ChangeTrackingState.Changed;
+    }
+
+    public bool IsChangeOf(ElleRen.Core.ChangeTracking.IChangeTrackable item)
+    {
+        return item is ResourceItem other && other.Uid == Uid && other != this;
+    }
+
+    public void InvalidateLayoutOfAllInstances() { }
+    public void RegisterReferences() { }
+    public void UnregisterReferences() { }
+
+    public bool IsIdentifyingReference(IIdentifiableProjectItem item)
+    {
+        return false;
+    }
+
+    public override string ToString()
+    {
+        return name;
+    }
+}
