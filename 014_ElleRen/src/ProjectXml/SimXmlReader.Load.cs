@@ -39,6 +39,7 @@ namespace ElleRen.Core.ProjectXml
         private const string EncryptedFileMarker = "SIM:ENC>";
         private static Dictionary<string, Type> elementTypes;
         private readonly GarreTixPath path;
+        private readonly List<KeyValuePair<Folder, XElement>> foldersWithDiagrams = new List<KeyValuePair<Folder, XElement>>();
 
         public SimXmlReader(GarreTixPath path)
         {
@@ -97,6 +98,14 @@ namespace ElleRen.Core.ProjectXml
             }
             foreach (XElement folderElement in root.Element("models")?.Elements("model") ?? Enumerable.Empty<XElement>())
                 Project.AddFolder(LoadFolder(folderElement));
+            foreach (KeyValuePair<Folder, XElement> pair in foldersWithDiagrams)
+            {
+                foreach (XElement diagramElement in pair.Value?.Elements("diagram") ?? Enumerable.Empty<XElement>())
+                {
+                    Diagram diagram = Diagram.FromXElement(pair.Key, diagramElement);
+                    if (diagram != null) pair.Key.AddDiagram(diagram);
+                }
+            }
 
             // References between elements, and from diagrams to elements, are bound once all exist.
             foreach (Diagram diagram in Project.GetAllDiagrams())
@@ -137,15 +146,22 @@ namespace ElleRen.Core.ProjectXml
         }
 
         /// <summary>
-        /// A folder as Folder.Save wrote it: its elements stand in the project's items and are
-        /// named by id; its diagrams and nested folders follow.
+        /// A folder as Folder.Save wrote it: its elements (or the ids of elements that stand in
+        /// the project's items), its diagrams and nested folders.
         /// </summary>
         private Folder LoadFolder(XElement elem)
         {
-            Folder folder = new Folder(Project, GetValue(elem.Attribute("id")) ?? Guid.NewGuid().ToString());
+            // Made without the project, which would count a default name for it.
+            Folder folder = new Folder(null, GetValue(elem.Attribute("id")) ?? Guid.NewGuid().ToString());
+            folder.Project = Project;
             folder.Name = GetValue(elem.Attribute("name"));
             folder.Namespace = GetValue(elem.Attribute("namespace"));
             folder.Documentation = (string)elem.Element("documentation");
+            foreach (XElement item in elem.Element("elements")?.Elements("item") ?? Enumerable.Empty<XElement>())
+            {
+                IModelElement element = LoadModelElement(this, Project, item);
+                if (element != null) folder.AddElementToRepository(element);
+            }
             foreach (XElement reference in elem.Element("elements")?.Elements("element") ?? Enumerable.Empty<XElement>())
             {
                 IModelElement element = Project.GetModelElementById(GetValue(reference.Attribute("ref")), false);
@@ -153,11 +169,8 @@ namespace ElleRen.Core.ProjectXml
                 Project.RemoveElement(element);
                 folder.AddElementToRepository(element);
             }
-            foreach (XElement diagramElement in elem.Element("diagrams")?.Elements("diagram") ?? Enumerable.Empty<XElement>())
-            {
-                Diagram diagram = Diagram.FromXElement(folder, diagramElement);
-                if (diagram != null) folder.AddDiagram(diagram);
-            }
+            // Diagrams show elements of any folder: they are read once every folder's elements are.
+            foldersWithDiagrams.Add(new KeyValuePair<Folder, XElement>(folder, elem.Element("diagrams")));
             foreach (XElement nested in elem.Elements("model"))
                 folder.AddNestedFolder(LoadFolder(nested));
             return folder;

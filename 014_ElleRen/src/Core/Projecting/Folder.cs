@@ -253,7 +253,7 @@ namespace ElleRen.Core.Projecting
         }
 
         /// <summary>
-        /// Writes the folder with its elements' references, its diagrams and nested folders.
+        /// Writes the folder with its elements, its diagrams and nested folders.
         /// </summary>
         public void Save(ElleRen.Core.ProjectXml.SimXmlWriter sxw, bool withContent)
         {
@@ -265,13 +265,11 @@ namespace ElleRen.Core.Projecting
             if (!string.IsNullOrEmpty(Documentation)) xw.WriteElementString("documentation", Documentation);
             if (withContent)
             {
+                // The folder's elements are written in full here: the project's "items" hold only
+                // the elements at its top.
                 xw.WriteStartElement("elements");
                 foreach (IModelElement element in elements)
-                {
-                    xw.WriteStartElement("element");
-                    xw.WriteAttributeString("ref", element.Uid);
-                    xw.WriteEndElement();
-                }
+                    (element as ModelElement)?.Save(xw, true);
                 xw.WriteEndElement();
                 xw.WriteStartElement("diagrams");
                 foreach (Diagram diagram in diagrams) diagram.Save(xw);
