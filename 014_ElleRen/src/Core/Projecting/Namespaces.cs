@@ -66,3 +66,6 @@ namespace ElleRen.Core.Projecting.Visitors { }
 namespace ElleRen.Core.Projecting.Xml { }
 namespace ElleRen.Core.Projecting.Dynamics.Connecting { }
 namespace ElleRen.Core.Projecting.Serialization.Diagram { }
+namespace ElleRen.Core.Projecting.Diagrams { }
+namespace ElleRen.Core.Projecting.Interaction.Interactions { }
+namespace ElleRen.Core.Projecting.Structures.Classes { }

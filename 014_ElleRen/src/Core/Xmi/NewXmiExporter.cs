@@ -23,6 +23,7 @@ using Node = ElleRen.Core.Xmi.Elements.Node;
 using Requirement = ElleRen.Core.Xmi.Elements.SysML.Requirement;
 using ValueType = ElleRen.Core.Xmi.Elements.SysML.ValueType;
 using Generalization = ElleRen.Core.Xmi.Elements.Generalization;
+using Region = ElleRen.Core.Xmi.Elements.Region;
 
 namespace ElleRen.Core.Xmi
 {

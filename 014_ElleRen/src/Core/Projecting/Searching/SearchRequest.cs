@@ -1,3 +1,5 @@
+using ElleRen.Projecting.Searching;
+
 namespace ElleRen.Core.Projecting.Searching {
 
     /// <summary>
