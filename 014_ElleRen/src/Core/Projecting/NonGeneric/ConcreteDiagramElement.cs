@@ -53,7 +53,7 @@ namespace ElleRen.Core.Projecting
         private IModelElement modelElement;
         /// <summary>The element's bounds; items that lay themselves out read and set it without the notifications that Bounds gives.</summary>
         protected RectangleF bounds;
-        private RectangleF preferredBounds;
+        protected RectangleF preferredBounds;
         private PointF relativeLocation;
         private float rotationAngle;
         private PointF relativeRotationCenter = new PointF(0.5f, 0.5f);
@@ -949,11 +949,11 @@ namespace ElleRen.Core.Projecting
         {
             Point border = GetUnrotatedPointOnBorder(NormalizePerimeter(perimeterPosition));
             PointF result;
-            switch (Math.Min(3, (int)(NormalizePerimeter(perimeterPosition) * 4)))
+            switch (GetPointSide(perimeterPosition))
             {
-                case 0: result = new PointF(border.X, border.Y - distance); break;
-                case 1: result = new PointF(border.X + distance, border.Y); break;
-                case 2: result = new PointF(border.X, border.Y + distance); break;
+                case Side.Top: result = new PointF(border.X, border.Y - distance); break;
+                case Side.Right: result = new PointF(border.X + distance, border.Y); break;
+                case Side.Bottom: result = new PointF(border.X, border.Y + distance); break;
                 default: result = new PointF(border.X - distance, border.Y); break;
             }
             return TransformPoint(result);
@@ -973,6 +973,18 @@ namespace ElleRen.Core.Projecting
         public virtual bool AllowNearRelationshipEndsVertically => true;
 
         public virtual bool AllowNearRelationshipEndsHorizontally => true;
+
+        /// <summary>The side of the element that a perimeter position lies on (see GetPointOnBorder).</summary>
+        public static Side GetPointSide(double perimeterPosition)
+        {
+            switch (Math.Min(3, (int)(NormalizePerimeter(perimeterPosition) * 4)))
+            {
+                case 0: return Side.Top;
+                case 1: return Side.Right;
+                case 2: return Side.Bottom;
+                default: return Side.Left;
+            }
+        }
 
         protected static double NormalizePerimeter(double perimeterPosition)
         {

@@ -75,6 +75,13 @@ namespace ElleRen.Core.DiagramRendering.Grips
             get { return ItemGrip.endPointMoveGrip; }
         }
 
+        private static readonly ItemGrip moveAreaGrip = new ItemGrip(GripType.MoveArea);
+        /// <summary>The grip of an area that moves the element it belongs to.</summary>
+        public static ItemGrip MoveArea
+        {
+            get { return ItemGrip.moveAreaGrip; }
+        }
+
         private static readonly ItemGrip noneGrip = new ItemGrip(GripType.None);
         public static ItemGrip NoneGrip
         {
