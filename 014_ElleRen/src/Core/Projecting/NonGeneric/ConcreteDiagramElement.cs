@@ -1575,6 +1575,13 @@ namespace ElleRen.Core.Projecting
         {
         }
 
+        /// <summary>Outlines the field of this element that the pointer is over.</summary>
+        protected void DrawFieldSelection(DiagramDrawer drawer, DrawingParameters param)
+        {
+            if (param.HoverField != null && param.HoverField.Parent == this)
+                drawer.DrawRectangle(drawer.FieldSelectionPen, param.HoverField.Bounds);
+        }
+
         /// <summary>
         /// Draws a rectangle (with round corners when roundWidth is above 0) in the element's style
         /// or the given one: its shadow when asked, its background (or the given brush) and its border.
