@@ -1317,6 +1317,8 @@ namespace ElleRen.Core.Projecting
                 bounds = new RectangleF(newLocation, bounds.Size);
                 InvalidateOutlineBounds();
                 UpdateNestedItemsLocation();
+                foreach (ConcreteRelation relation in relationships)
+                    relation.InvalidateLayout();
             }
             OnUpdatedLocationByContainer();
         }
