@@ -1,5 +1,4 @@
 using System;
-using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.Commands.Mementos;
@@ -65,8 +64,6 @@ public class ConstraintField : UmlField, IEditableField, ICompartmentField
         }
     }
 
-    private static readonly Regex constraintRegex = new Regex(@"^\s*(?<Name>[^{]*?)\s*\{(?<Constraint>.*)\}\s*$");
-
     public static ConstraintField ParseConstraint(Project project, string text)
     {
         return ParseConstraintIn(project, new ConstraintField("", ""), text);
@@ -74,32 +71,12 @@ public class ConstraintField : UmlField, IEditableField, ICompartmentField
 
     public static ConstraintField ParseConstraintIn(Project project, ConstraintField field, string text)
     {
-        Match match = constraintRegex.Match(text ?? "");
-        if (match.Success)
-        {
-            field.Name = match.Groups["Name"].Value.Trim();
-            field.Constraint = match.Groups["Constraint"].Value.Trim();
-        }
-        else
-        {
-            field.Constraint = (text ?? "").Trim();
-        }
+        if (FieldNotation.ParseNamedConstraint(text, out string name, out string constraint)) field.Name = name;
+        field.Constraint = constraint;
         return field;
     }
 
-    public StructuredString GetEditString()
-    {
-        var text = new StructuredString();
-        if (!string.IsNullOrEmpty(Name))
-        {
-            text.Append(Name, FieldPartType.Name);
-            text.Append(" ");
-        }
-        text.Append("{");
-        text.Append(constraint, FieldPartType.Constraint);
-        text.Append("}");
-        return text;
-    }
+    public StructuredString GetEditString() => FieldNotation.GetNamedConstraint(Name, constraint);
 
     public override string ToString()
     {

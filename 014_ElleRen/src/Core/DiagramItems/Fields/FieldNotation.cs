@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Common;
@@ -50,5 +51,33 @@ internal static class FieldNotation
         if (stereotypes == null) return;
         foreach (XElement stereotype in stereotypes.Elements("stereotype"))
             field.AddStereotype((Stereotype)XmlUtils.GetValue(stereotype));
+    }
+
+    private static readonly Regex namedConstraintRegex = new Regex(@"^\s*(?<Name>[^{]*?)\s*\{(?<Constraint>.*)\}\s*$");
+
+    /// <summary>
+    /// Reads "name {constraint}" (the name may be left out); false for text without braces,
+    /// which is then the constraint itself.
+    /// </summary>
+    public static bool ParseNamedConstraint(string text, out string name, out string constraint)
+    {
+        Match match = namedConstraintRegex.Match(text ?? "");
+        name = match.Groups["Name"].Value.Trim();
+        constraint = match.Success ? match.Groups["Constraint"].Value.Trim() : (text ?? "").Trim();
+        return match.Success;
+    }
+
+    public static StructuredString GetNamedConstraint(string name, string constraint)
+    {
+        var text = new StructuredString();
+        if (!string.IsNullOrEmpty(name))
+        {
+            text.Append(name, FieldPartType.Name);
+            text.Append(" ");
+        }
+        text.Append("{");
+        text.Append(constraint, FieldPartType.Constraint);
+        text.Append("}");
+        return text;
     }
 }
