@@ -1,7 +1,5 @@
-using System.Collections.Generic;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.Fields;
 using ElleRen.Types;
 
 namespace ElleRen.Core.DiagramItems.Fields
@@ -10,32 +8,22 @@ namespace ElleRen.Core.DiagramItems.Fields
     /// A line in a class's receptions compartment that shows one reception (the signal the class
     /// reacts to), written "+ «signal» Name".
     /// </summary>
-    public class ReceptionField : BaseField, IFieldWithAssociatedModelElement
+    public class ReceptionField : ModelElementField
     {
         private VisibilityType visibility = VisibilityTypes.Public;
 
-        public ReceptionField(UmlReception reception)
+        public ReceptionField(UmlReception reception) : base("r", reception)
         {
-            Uid = NewUid("r");
-            Reception = reception;
         }
 
         public override string TypeName => "reception-field";
 
-        public UmlReception Reception { get; }
-
-        public IModelElement AssociatedElement => Reception;
+        public UmlReception Reception => (UmlReception)Element;
 
         public new IElementWithReceptions Owner
         {
             get { return base.Owner as IElementWithReceptions; }
             set { base.Owner = value; }
-        }
-
-        public override string Name
-        {
-            get { return Reception?.Name; }
-            set { if (Reception != null) Reception.Name = value; }
         }
 
         public VisibilityType Visibility
@@ -50,11 +38,6 @@ namespace ElleRen.Core.DiagramItems.Fields
                     InvalidateLayoutOfAllInstances();
                 }
             }
-        }
-
-        public override List<IModelElement> GetAllReferencedElements()
-        {
-            return Reception == null ? new List<IModelElement>() : new List<IModelElement> { Reception };
         }
 
         public override string ToString()
