@@ -6,7 +6,6 @@ using ElleRen.Core.DiagramItems.Erd.ErdChen;
 using ElleRen.Core.DiagramItems.Stereotyping;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.Uml.Components;
-using ElleRen.Core.DiagramItems.Uml.Core;
 using ElleRen.Core.FragmentProcessors;
 using ElleRen.Core.Generation.Documentation;
 using ElleRen.Core.Importing.Projects;

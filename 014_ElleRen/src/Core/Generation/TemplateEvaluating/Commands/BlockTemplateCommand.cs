@@ -1,4 +1,3 @@
-using ElleRen.Core.DiagramItems.Uml.Core;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Management;
 using ElleRen.Core.Projecting.Stereotypes;

@@ -1,5 +1,4 @@
 using System;
-using ElleRen.Core.DiagramItems.Uml.Core;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Management;
 using ElleRen.Core.Projecting.Stereotypes;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ElleRen.Core.DiagramItems.Erd;
-using ElleRen.Core.DiagramItems.Uml.Core;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Management;
 using ElleRen.Core.Projecting.Stereotypes;
