@@ -545,7 +545,7 @@ public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrol
                 results.Add(new ChoiceEventArgs("ResolveUnknownType",
                     "UnknownType", item.Value, [.. choices2]));
             }
-            else if (item.Type == FieldParsingErrorType.UnknownObject)
+            else if (item.Type == FieldParsingErrorType.ObjectNotFound)
             {
                 Type t = item.Tag as Type;
                 IModelElement mostSimilarElement = Project.FindMostSimilarElement(item.Value, t);

@@ -34,6 +34,7 @@ namespace ElleRen.Core.DiagramCanvas { }
 namespace ElleRen.Core.DiagramCanvas.Interaction { }
 namespace ElleRen.Core.DiagramDesign { }
 namespace ElleRen.Core.DiagramEditing.Selections { }
+namespace ElleRen.Core.DiagramItems.SysML2.Parsers { }
 namespace ElleRen.Core.DocumentSynchro { }
 namespace ElleRen.Core.DragDrop { }
 namespace ElleRen.Core.Drawing { }

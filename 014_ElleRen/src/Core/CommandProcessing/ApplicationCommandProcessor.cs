@@ -5,6 +5,7 @@ using System.Linq;
 using GarreTix.Common.TextRendering;
 using ElleRen.Core.CommandProcessing.Macros;
 using ElleRen.Core.Commands.CommandCategories;
+using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Fields;

@@ -57,7 +57,7 @@ namespace ElleRen.Core.Projecting
 
 
         [NonSerialized]
-        Model parent;
+        Folder parent;
 
         [NonSerialized]
         HashSet<ConcreteDiagramItem> concreteItems = new HashSet<ConcreteDiagramItem>();
@@ -865,7 +865,7 @@ namespace ElleRen.Core.Projecting
             get { return concreteItems.Count > 1; }
         }
 
-        public Model Parent
+        public Folder Parent
         {
             get
             {

@@ -1,3 +1,5 @@
+using ElleRen.Core.DiagramItems.Concrete;
+
 namespace ElleRen.Core.Commands.ContextCommands
 {
     using System.Drawing;

@@ -3,7 +3,6 @@ using System.Linq;
 using GarreTix.Common.Commands;
 using ElleRen.Core.Commands.CommandCategories;
 using GarreTix.Common.Model;
-using ElleRen.Core.Model;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.DiagramItems.Concrete;
 

@@ -17,7 +17,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
     /// hit-testing for fields.
     /// </summary>
     [Serializable]
-    public abstract class ConcreteEntity : ConcreteDiagramElement
+    public abstract class ConcreteEntity : ConcreteDiagramElement, IConcreteEntity
     {
         #region Abstract
 

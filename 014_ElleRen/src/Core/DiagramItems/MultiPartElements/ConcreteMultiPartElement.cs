@@ -8,7 +8,6 @@ using ElleRen.Core.Commands.ContextCommands;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
-using ElleRen.Core.Model;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Utils;

@@ -5,7 +5,6 @@ using System.Linq;
 using ElleRen.Core.ChangeTracking;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Model;
 
 namespace ElleRen.Core.DiagramItems.MultiPartElements
 {

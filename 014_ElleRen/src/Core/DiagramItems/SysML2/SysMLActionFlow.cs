@@ -7,7 +7,6 @@ using System.Xml.Linq;
 using GarreTix.Common.Utils;
 using ElleRen.Core.Algorithms.Model;
 using ElleRen.Core.Commands.Mementos;
-using ElleRen.Core.Commands.Model;
 using ElleRen.Core.Diagramming.View;
 using ElleRen.Core.DiagramItems.Shapes.Text;
 using ElleRen.Core.DiagramItems.Stereotyping;

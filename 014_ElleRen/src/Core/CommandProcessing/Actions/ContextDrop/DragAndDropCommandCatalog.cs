@@ -9,7 +9,6 @@ using ElleRen.Core.DiagramItems.SysML2;
 using ElleRen.Core.DiagramItems.SysML2.BuildingBlocks;
 using ElleRen.Core.DiagramItems.SysML2.Interfaces;
 using ElleRen.Core.Commands.SysML2;
-using ElleRen.Core.Model;
 using ElleRen.Core.MetaModel;
 using ElleRen.Core.TypeConversion;
 

@@ -2,8 +2,6 @@ using GarreTix.Common.Commands;
 using ElleRen.Core.Commands.Diagram;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.Diagramming.CommandBuilders;
-using ElleRen.Core.Model;
-using ElleRen.Core.Model.Diagram;
 using ElleRen.Core.Projecting;
 using System.Linq;
 

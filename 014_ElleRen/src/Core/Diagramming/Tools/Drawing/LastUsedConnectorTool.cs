@@ -1,4 +1,3 @@
-using ElleRen.Core.Commands.Model;
 using ElleRen.Core.Diagrams.Other;
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Tools.Base;

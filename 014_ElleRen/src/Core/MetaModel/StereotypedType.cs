@@ -1,19 +1,19 @@
 using System;
 using System.Collections.Generic;
-using ElleRen.Projecting;
+using ElleRen.Core.Projecting;
 using System.Runtime.Serialization;
 using System.Xml.Linq;
 using System.Xml;
 using ElleRen.Utils;
 
-namespace ElleRen.DiagramItems
+namespace ElleRen.Core.MetaModel
 {
     /// <summary>
     /// Describes a creatable diagram element: its item type, an optional stereotype and an optional
     /// default name.
     /// </summary>
     [Serializable]
-    public class ItemType : ISerializable
+    public class StereotypedType : ISerializable
     {
         private Type type;
         private String stereotype;
@@ -37,26 +37,20 @@ namespace ElleRen.DiagramItems
             set { defaultName = value; }
         }
 
-        /// <summary>
-        /// Copies the type and default name of an existing ItemType and replaces only the
-        /// stereotype.
-        /// </summary>
-        public ItemType( ItemType type, String stereotype )
-        {
-            this.type = type.type;
-            this.defaultName = type.defaultName;
-            this.stereotype = stereotype;
-        }
-
-        public ItemType( Type type, String stereotype )
+        public StereotypedType( Type type, String stereotype )
         {
             this.type = type;
             this.stereotype = stereotype;
         }
 
-        public ItemType( Type type, String stereotype, String name )
+        public StereotypedType( ElementType elementType )
+            : this( elementType, null, elementType.Name )
         {
-            this.type = type;
+        }
+
+        public StereotypedType( ElementType elementType, String stereotype, String name )
+        {
+            this.type = elementType?.Type;
             this.stereotype = stereotype;
             this.defaultName = name;
         }
@@ -67,7 +61,7 @@ namespace ElleRen.DiagramItems
         /// </summary>
         public override bool Equals( object obj )
         {
-            ItemType t = (ItemType)obj;
+            StereotypedType t = (StereotypedType)obj;
             if( t.type != this.type )
                 return false;
             if( !String.IsNullOrEmpty( this.stereotype ) || !String.IsNullOrEmpty( t.stereotype ) )
@@ -97,7 +91,7 @@ namespace ElleRen.DiagramItems
         /// Any failure while reading leaves the remaining fields at their defaults instead of
         /// failing deserialization.
         /// </summary>
-        private ItemType( SerializationInfo info, StreamingContext ctxt )
+        private StereotypedType( SerializationInfo info, StreamingContext ctxt )
         {
             try
             {
@@ -156,7 +150,7 @@ namespace ElleRen.DiagramItems
             xw.WriteEndElement();
         }
 
-        public static ItemType FromXElement( XElement element )
+        public static StereotypedType FromXElement( XElement element )
         {
             if( element == null )
                 return null;
@@ -164,19 +158,17 @@ namespace ElleRen.DiagramItems
             String typeName = XmlUtils.GetValue( element.Attribute( "type" ) );
             String stereotype = XmlUtils.GetValue( element.Attribute( "stereotype" ) );
 
-            String defaultName = "";
+            // The first registered element type whose short type name matches wins. If nothing
+            // matches, the type stays null.
             Type type = null;
-            // The first registered entry whose short type name matches wins. If nothing matches,
-            // the type stays null and the default name stays "".
-            foreach( KeyValuePair<ItemType, String> v in AllItems.Instance.EntityNames )
-                if( v.Key.type.Name == typeName )
+            foreach( Type t in AllTypes.GetElementTypes().Keys )
+                if( t.Name == typeName )
                 {
-                    type = v.Key.type;
-                    defaultName = v.Key.defaultName;
+                    type = t;
                     break;
                 }
 
-            return new ItemType( type, stereotype, defaultName );
+            return new StereotypedType( type, stereotype ) { defaultName = "" };
         }
     }
 }
