@@ -20,6 +20,7 @@ using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Core.Projecting.Versioning;
 using ElleRen.Core.Projecting.Management;
+using ElleRen.Core.Projecting.Cooperation;
 using ElleRen.Synchro.Synchronization;
 
 namespace ElleRen.Core.Projecting
@@ -1156,7 +1157,7 @@ namespace ElleRen.Core.Projecting
     /// A model element shown on diagrams by diagram elements of type T.
     /// </summary>
     [Serializable]
-    public abstract class ModelElement<T> : ModelElement where T : class, IConcreteDiagramElement
+    public abstract class ModelElement<T> : ModelElement where T : IConcreteDiagramElement
     {
         protected ModelElement() { }
 
