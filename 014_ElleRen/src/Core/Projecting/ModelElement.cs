@@ -1156,7 +1156,7 @@ namespace ElleRen.Core.Projecting
     /// A model element shown on diagrams by diagram elements of type T.
     /// </summary>
     [Serializable]
-    public abstract class ModelElement<T> : ModelElement where T : class, IConcreteDiagramElement
+    public abstract class ModelElement<T> : ModelElement where T : IConcreteDiagramElement
     {
         protected ModelElement() { }
 
