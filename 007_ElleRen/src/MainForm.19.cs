@@ -39,6 +39,7 @@ namespace ElleRen
 	using Synchro;
 	using Synchro.Builders;
 	using WebView2Wrapper;
+	using Button = GarreTix.Controls.ExpanderToolbar.Button;
 
 	/// <summary>
 	/// Main form for the application.
@@ -68,7 +69,7 @@ namespace ElleRen
 					AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.UmlClass), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Box, (globalTool, canvasProcessor) => new BoxTool(canvasProcessor, globalTool, new CustomToolParameters(element))), element.GetShortcutKey());
 					break;
 				case BasicElementType.Link:
-					AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.UmlUnspecifiedAssociation), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Line, (globalTool, canvasProcessor) => new RelationshipTool(canvasProcessor, globalTool, new CustomToolParameters(element))), element.GetShortcutKey());
+					AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.UmlUnspecifiedAssociation), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Relationship, (globalTool, canvasProcessor) => new RelationshipTool(canvasProcessor, globalTool, new CustomToolParameters(element))), element.GetShortcutKey());
 					break;
 				case BasicElementType.ContainerWithCaptionBar:
 					AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.UmlClass), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Box, (globalTool, canvasProcessor) => new LabeledBoxTool(canvasProcessor, globalTool, new CustomToolParameters(element))), element.GetShortcutKey());
@@ -92,12 +93,12 @@ namespace ElleRen
 							// A Line base yields a DerivedRelationshipTool and a Box base yields a
 							// DerivedEntityTool. Both carry the base ToolDefinition so the derived
 							// tool can build on it.
-							if (toolButton.Tool is ToolDefinition toolDefinition && toolDefinition.Type == ToolType.Line)
+							if (toolButton.Tool is ToolDefinition toolDefinition && toolDefinition.Type == ToolType.Relationship)
 							{
 								// The lambda captures toolButton and element, so the base tool is
 								// read each time the tool is created, not when the button is
 								// added.
-								AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.UmlUnspecifiedAssociation), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Line, (globalTool, canvasProcessor) => new DerivedRelationshipTool(canvasProcessor, globalTool, new CustomToolParameters(element, (ToolDefinition)toolButton.Tool))), element.GetShortcutKey());
+								AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.UmlUnspecifiedAssociation), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Relationship, (globalTool, canvasProcessor) => new DerivedRelationshipTool(canvasProcessor, globalTool, new CustomToolParameters(element, (ToolDefinition)toolButton.Tool))), element.GetShortcutKey());
 							}
 							else if (toolButton.Tool is ToolDefinition toolDefinition2 && toolDefinition2.Type == ToolType.Box)
 							{

@@ -122,7 +122,7 @@ namespace ElleRen
         public string LocalizedFormName
             => "DiagramControl";
 
-        private void WheelZoom(bool zoomIn, Point location)
+        internal void WheelZoom(bool zoomIn, Point location)
         {
             using (var graphics = CreateGraphics())
             using (var drawer = new DiagramDrawer(graphics, Diagram, true, renderingQuality, antiAliasing, DeviceDpi))

@@ -22,6 +22,7 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.DiagramItems;
 using ElleRen.GuiModel;
 using ElleRen.RibbonDefinition;
+using Menu = GarreTix.Ribbon.ClassicMenu.Menu;
 
 namespace ElleRen.ClassicMenu
 {

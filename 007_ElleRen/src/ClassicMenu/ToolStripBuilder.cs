@@ -11,6 +11,7 @@ using ElleRen.Core.CommandProcessing;
 using GarreTix.Localization;
 using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.BetterToolbars.Toolbar;
+using Menu = GarreTix.Ribbon.ClassicMenu.Menu;
 
 namespace ElleRen.ClassicMenu
 {

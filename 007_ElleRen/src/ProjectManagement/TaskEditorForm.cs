@@ -20,6 +20,7 @@ using System.IO;
 using ElleRen.Core;
 using ElleRen.Core.Client;
 using System.Globalization;
+using Task = ElleRen.Core.Projecting.Management.Task;
 
 namespace ElleRen.ProjectManagement {
     public class TaskEditorForm : MainFormChild {

@@ -8,6 +8,8 @@ using ElleRen.Dialogs.SpecialEditors.ContentItemEditor;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using TextRenderer = GarreTix.Common.TextRendering.TextRenderer;
+using HorizontalAlignment = GarreTix.Common.TextRendering.HorizontalAlignment;
 
 namespace ElleRen.Actions.UniversalFormatting
 {

@@ -32,6 +32,7 @@ using ElleRen.Properties;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 using Settings=ElleRen.Properties.Settings;
+using TextStyle = GarreTix.Common.TextRendering.TextStyle;
 
 namespace ElleRen.Controls.FormattedTextEditor
 {

@@ -38,6 +38,7 @@ using ElleRen.Controls.DiagramMenu;
 using ElleRen.Resources.Properties;
 using ElleRen.Controls;
 using Label = GarreTix.Controls.ApplicationControls.Label;
+using DiagramEventArgs = ElleRen.Controls.DiagramMenu.DiagramEventArgs;
 
 namespace ElleRen.Forms.ElementBrowser
 {

@@ -25,6 +25,7 @@ using ElleRen.Properties;
 
 using GarreTix.Controls.ThemedControls;
 using Screen = ElleRen.Core.DiagramItems.ScreenFlow.Screen;
+using Side = ElleRen.Core.DiagramItems.UserInterface.Side;
 
 namespace ElleRen.Forms.GuiSimulation
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using ElleRen.Core.Projecting.Management;
+using Task = ElleRen.Core.Projecting.Management.Task;
 
 namespace ElleRen.Forms.ProjectManagement
 {

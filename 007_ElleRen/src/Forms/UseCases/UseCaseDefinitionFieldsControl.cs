@@ -22,6 +22,7 @@ namespace ElleRen.Forms.UseCases
 	using ElleRen.Core.Commands;
 	using System.Linq;
 	using ElleRen.Core;
+	using Command = GarreTix.Common.Commands.Command;
 	#endregion
 
 	public class UseCaseDefinitionFieldsControl : UserControl, ILocalizable

@@ -1,5 +1,4 @@
 using ElleRen.Core.Diagramming.Canvas;
-using ElleRen.Core.Diagramming.Core;
 using ElleRen.Core.Diagramming.Tools;
 using System;
 using System.Drawing;
@@ -54,7 +53,7 @@ namespace ElleRen.DiagramControl.Tools
         public override void PenMove(PenEventArgs e)
         {
             base.PenMove(e);
-            if (e.Mode == PenMode.Pressed || PanWithoutPressedButton)
+            if (e.Mode == PenMode.Primary || PanWithoutPressedButton)
             {
                 // When panning without a pressed button, the first move has no start point. It
                 // becomes the start point and the scroll does not change.

@@ -15,6 +15,7 @@ using ElleRen.Core.Layouts;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types;
 using GarreTix.Controls.ProgressForm;
+using ProgressEventArgs = ElleRen.Core.Importing.Data.ProgressEventArgs;
 
 namespace ElleRen.Dialogs.Importing.Databases;
 

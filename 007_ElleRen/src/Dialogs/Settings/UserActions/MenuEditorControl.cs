@@ -74,6 +74,7 @@ using FontFamily = System.Drawing.FontFamily;
 using LanguageList = ElleRen.RibbonDefinition.LanguageList;
 using Menu = GarreTix.Ribbon.ClassicMenu.Menu;
 using Settings = ElleRen.Properties.Settings;
+using MenuItem = GarreTix.Ribbon.ClassicMenu.MenuItem;
 
 namespace ElleRen.Dialogs.Settings.UserActions
 {

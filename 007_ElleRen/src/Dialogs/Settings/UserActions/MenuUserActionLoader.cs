@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System;
 using ElleRen.Core.DomainModel.Uml;
 using GarreTix.Ribbon.ClassicMenu;
+using Menu = GarreTix.Ribbon.ClassicMenu.Menu;
 
 namespace ElleRen.Dialogs.Settings.UserActions
 {

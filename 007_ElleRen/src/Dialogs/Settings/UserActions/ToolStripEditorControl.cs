@@ -10,6 +10,8 @@ using GarreTix.Localization;
 using ElleRen.Core;
 using GarreTix.Ribbon.ClassicMenu;
 using GarreTix.Controls.CommonDialogs;
+using Menu = GarreTix.Ribbon.ClassicMenu.Menu;
+using MenuItem = GarreTix.Ribbon.ClassicMenu.MenuItem;
 
 namespace ElleRen.Dialogs.Settings.UserActions
 {
