@@ -13,7 +13,7 @@ namespace ElleRen.Core
     /// The user's profile: the folders of ApplicationPaths that hold filters, style sets, templates,
     /// reports and lists, and the file work on GarreTixPath places of this computer.
     /// </summary>
-    public class ApplicationProfile
+    public partial class ApplicationProfile
     {
         public static ApplicationProfile Default { get; } = new ApplicationProfile();
 
