@@ -26,7 +26,7 @@ namespace ElleRen.Core.Projecting
 		private readonly List<IModelElement> elements = new List<IModelElement>();
 		private readonly Dictionary<string, IModelElement> modelElements = new Dictionary<string, IModelElement>();
 		private readonly Dictionary<string, IElementField> fields = new Dictionary<string, IElementField>();
-		private readonly CommandStack executedCommands = new CommandStack();
+		private readonly GarreTix.Common.Commands.CommandStack executedCommands = new GarreTix.Common.Commands.CommandStack();
 		// Counters for default names, keyed by type name and stereotype; each is raised before
 		// use, so the first name ends in 1.
 		private readonly Dictionary<string, int> nameCounters = new Dictionary<string, int>();
@@ -42,6 +42,14 @@ namespace ElleRen.Core.Projecting
 			this.executedCommands.Undone += (s, e) => { this.IsChanged = true; this.ChangeVersion++; this.CommandUndone?.Invoke(this, e); };
 			this.executedCommands.Redone += (s, e) => { this.IsChanged = true; this.ChangeVersion++; this.CommandRedone?.Invoke(this, e); };
 		}
+
+		/// <summary>A project whose type sets come from the repository (null: none).</summary>
+		public Project(string name, CommonDataRepository commonDataRepository) : this(name)
+		{
+			this.CommonDataRepository = commonDataRepository;
+		}
+
+		public CommonDataRepository CommonDataRepository { get; set; }
 
 		public string Uid { get; set; }
 		private string name;
@@ -79,11 +87,11 @@ namespace ElleRen.Core.Projecting
 		public List<DataSource> DataSources { get; } = new List<DataSource>();
 		public List<ItemDataBinding> DataBindings { get; } = new List<ItemDataBinding>();
 
-		public CommandStack ExecutedCommands { get { return executedCommands; } }
+		public GarreTix.Common.Commands.CommandStack ExecutedCommands { get { return executedCommands; } }
 
-		public event CommandStack.ExecutedEventHandler CommandExecuted;
-		public event CommandStack.ExecutedEventHandler CommandUndone;
-		public event CommandStack.ExecutedEventHandler CommandRedone;
+		public event GarreTix.Common.Commands.CommandStack.ExecutedEventHandler CommandExecuted;
+		public event GarreTix.Common.Commands.CommandStack.ExecutedEventHandler CommandUndone;
+		public event GarreTix.Common.Commands.CommandStack.ExecutedEventHandler CommandRedone;
 
 		/// <summary>Top-level folders of the project, in their order.</summary>
 		public IReadOnlyList<Folder> Folders { get { return folders; } }

@@ -1,12 +1,19 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Xml;
+using System.Xml.Linq;
+using ElleRen.Synchro.Synchronization;
 
 namespace ElleRen.Core.Projecting.Types;
 
 /// <summary>
-/// A named set of types, such as a language's built-in types or the project's own types.
+/// A named set of types, such as a language's built-in types or the project's own types. A set of
+/// a common data repository is kept in a file of its own ("ts-UID.xml") and synchronized by its Uid.
 /// </summary>
-public class TypeSet
+public class TypeSet : IChangeNotifiable
 {
     private readonly List<UmlType> types = new List<UmlType>();
 
@@ -17,6 +24,17 @@ public class TypeSet
 
     public string Name { get; set; }
 
+    public string Uid { get; set; }
+
+    /// <summary>The language whose types the set holds (C#, Java, MsSql ...); null for a project's own types.</summary>
+    public string Language { get; set; }
+
+    /// <summary>The repository that keeps the set; its change notifier reports the set's changes.</summary>
+    public CommonDataRepository Owner { get; set; }
+
+    /// <summary>The file the set was last loaded from or saved to.</summary>
+    public string FileName { get; set; }
+
     public ReadOnlyCollection<UmlType> Types => types.AsReadOnly();
 
     /// <summary>
@@ -26,5 +44,66 @@ public class TypeSet
     {
         type.ParentTypeSet = this;
         types.Add(type);
+    }
+
+    public ObjectChangeNotifier ChangeNotifier => Owner?.ChangeNotifier;
+
+    string ISynchronizable.ObjectUniqueID
+    {
+        get { return Uid; }
+        set { Uid = value; }
+    }
+
+    public void OnPropertyChanged(object newValue, [CallerMemberName] string propertyName = "")
+    {
+        ChangeNotifier?.NotifyPropertyChange(this, propertyName, newValue);
+    }
+
+    public bool IsLocked() => false;
+
+    /// <summary>Reads a set written by Save: the root "type-set" with its name, uid and language, and its "type" elements.</summary>
+    public static TypeSet Load(GarreTixPath path)
+    {
+        XElement root = XDocument.Load(path.Path).Root;
+        TypeSet typeSet = new TypeSet((string)root.Attribute("name")) { Uid = (string)root.Attribute("uid"), Language = (string)root.Attribute("language"), FileName = path.Path };
+        foreach (XElement type in root.Elements("type"))
+            typeSet.AddType(new UmlType((string)type.Attribute("name")) { Id = (string)type.Attribute("id"), Description = (string)type.Attribute("description") });
+        return typeSet;
+    }
+
+    /// <summary>Writes the set to the profile's type sets folder, as "ts-UID.xml".</summary>
+    public void Save()
+    {
+        Directory.CreateDirectory(ApplicationPaths.Instance.TypeSetsPath);
+        Save(new GarreTixPath(PathKind.LocalComputer, Path.Combine(ApplicationPaths.Instance.TypeSetsPath, "ts-" + Uid + ".xml")));
+    }
+
+    public void Save(GarreTixPath path)
+    {
+        using (XmlTextWriter writer = new XmlTextWriter(path.Path, Encoding.UTF8) { Formatting = Formatting.Indented })
+        {
+            writer.WriteStartDocument();
+            writer.WriteStartElement("type-set");
+            writer.WriteAttributeString("name", Name ?? "");
+            writer.WriteAttributeString("uid", Uid ?? "");
+            if (Language != null) writer.WriteAttributeString("language", Language);
+            SaveTypes(writer);
+            writer.WriteEndElement();
+            writer.WriteEndDocument();
+        }
+        FileName = path.Path;
+    }
+
+    /// <summary>Writes one "type" element (id, name, description) for each type into the open element.</summary>
+    public void SaveTypes(XmlWriter writer)
+    {
+        foreach (UmlType type in types)
+        {
+            writer.WriteStartElement("type");
+            writer.WriteAttributeString("id", type.Id ?? "");
+            writer.WriteAttributeString("name", type.Name);
+            if (type.Description != null) writer.WriteAttributeString("description", type.Description);
+            writer.WriteEndElement();
+        }
     }
 }
