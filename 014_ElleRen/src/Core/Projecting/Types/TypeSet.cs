@@ -67,7 +67,11 @@ public class TypeSet : IChangeNotifiable
         XElement root = XDocument.Load(path.Path).Root;
         TypeSet typeSet = new TypeSet((string)root.Attribute("name")) { Uid = (string)root.Attribute("uid"), Language = (string)root.Attribute("language"), FileName = path.Path };
         foreach (XElement type in root.Elements("type"))
-            typeSet.AddType(new UmlType((string)type.Attribute("name")) { Id = (string)type.Attribute("id"), Description = (string)type.Attribute("description") });
+        {
+            UmlType umlType = new UmlType((string)type.Attribute("name")) { Description = (string)type.Attribute("description") };
+            umlType.Id = (string)type.Attribute("id") ?? umlType.Id;
+            typeSet.AddType(umlType);
+        }
         return typeSet;
     }
 
