@@ -1,4 +1,4 @@
-using ElleRen.Core.Projecting;
+using GarreTix.Common.Commands;
 using Xunit;
 
 namespace Tests.ElleRenCore
