@@ -8,14 +8,6 @@ using GarreTix.Common.Commands;
 namespace ElleRen.Core.Commands.Layout
 {
     /// <summary>
-    /// ToGrid is accepted but currently leaves items where they are.
-    /// </summary>
-    public enum AligmentType
-    {
-        Left, Right, Top, Bottom, CenterVertically, CenterHorizontally, ToGrid
-    }
-
-    /// <summary>
     /// Aligns a selection of shapes by rewriting their bounds; base.Execute records their previous
     /// state before any bounds change.
     /// </summary>
