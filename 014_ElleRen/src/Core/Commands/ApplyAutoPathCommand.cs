@@ -9,6 +9,7 @@ using ElleRen.Core.Geometry;
 using ElleRen.Core.Utils;
 using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.DiagramItems;
+using Side = ElleRen.Core.Projecting.Side;
 
 namespace ElleRen.Core.Commands
 {

@@ -4,6 +4,7 @@ using System;
 using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.DiagramItems.Layouts;
+using FlowDirection = ElleRen.Core.DiagramItems.Layouts.FlowDirection;
 
 namespace ElleRen.Core.Commands.Layout
 {

@@ -21,6 +21,7 @@ using ElleRen.Core.Projecting.Settings;
 using ElleRen.ProjectXml;
 using ElleRen.Core.Commands.Layout;
 using ElleRen.Core.ProjectXml;
+using Side = ElleRen.Core.Projecting.Side;
 
 namespace ElleRen.Core.DiagramItems.Uml
 {
