@@ -1,11 +1,8 @@
 using System;
 using System.Xml.Serialization;
 using ElleRen.Core.Commands.Mementos;
-using ElleRen.Core.DiagramItems.BindableDiagramItems;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.References;
-using ElleRen.Core.Projecting.Util.Exceptions;
-using ElleRen.Core.Projecting.Util.ExtensionMethods;
 using ElleRen.Core.XmlPersistence;
 using ElleRen.Core.XmlPersistence.VersionedObjects;
 using ElleRen.Resources;

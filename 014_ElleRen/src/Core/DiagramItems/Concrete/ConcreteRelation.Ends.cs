@@ -1,0 +1,402 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Drawing;
+using System.Linq;
+using GarreTix.Common.Geometry;
+using ElleRen.Core.DiagramItems.Labels;
+using ElleRen.Core.Projecting;
+
+namespace ElleRen.Core.DiagramItems.Concrete
+{
+  /// <summary>
+  /// The ends of a relation: the connected elements, the end points and their perimeter positions
+  /// (0-1 clockwise from the top left corner, a quarter per side), the control points and the line
+  /// style that UpdateAllPoints turns into the drawn path.
+  /// </summary>
+  public abstract partial class ConcreteRelation
+  {
+    /// <summary>
+    /// The sides that the rectangular routing tells apart. Left to Bottom have the values of
+    /// ElleRen.Core.Projecting.Side, which GetPointSide maps to.
+    /// </summary>
+    public enum Side { Left = 0, Top = 1, Right = 2, Bottom = 3, TopLeft, TopRight, BottomLeft, BottomRight }
+
+    #region Fields
+
+    private readonly object pointsLock = new object();
+    private List<PointF> controlPoints = new List<PointF> { PointF.Empty, PointF.Empty };
+    private List<PointF> allPoints = new List<PointF>();
+    private List<Tuple<int, int>> mappingToControlPoints = new List<Tuple<int, int>>();
+    private PolyBezierCurve polyBezierCurve;
+    private List<PointF> flattenPoints = new List<PointF>();
+    private LineStyle lineStyle = LineStyle.Straight;
+    private PointF startPoint;
+    private PointF endPoint;
+    private double startPerimeterPosition;
+    private double endPerimeterPosition;
+    private IConcreteDiagramElement fromElement;
+    private IConcreteDiagramElement toElement;
+    private bool? showLabels;
+
+    #endregion
+
+    protected ConcreteRelation()
+    {
+    }
+
+    protected ConcreteRelation(IModelElement item)
+      : base(item)
+    {
+    }
+
+    #region Ends
+
+    /// <summary>The start element where it is a ConcreteDiagramElement (its bounds are read by the routing).</summary>
+    private ConcreteDiagramElement fromItem => fromElement as ConcreteDiagramElement;
+
+    private ConcreteDiagramElement toItem => toElement as ConcreteDiagramElement;
+
+    /// <summary>
+    /// The element at the start. Setting it moves this relation from the old element's
+    /// relationships to the new one's.
+    /// </summary>
+    public IConcreteDiagramElement FromItem
+    {
+      get { return fromElement; }
+      set
+      {
+        if (fromElement == value) return;
+        if (fromElement != null && fromElement != toElement) fromElement.RemoveRelationship(this);
+        fromElement = value;
+        fromElement?.AddRelationship(this);
+        OnFromItemChanged();
+      }
+    }
+
+    public IConcreteDiagramElement ToItem
+    {
+      get { return toElement; }
+      set
+      {
+        if (toElement == value) return;
+        if (toElement != null && toElement != fromElement) toElement.RemoveRelationship(this);
+        toElement = value;
+        toElement?.AddRelationship(this);
+        OnToItemChanged();
+      }
+    }
+
+    protected virtual void OnFromItemChanged()
+    {
+      InvalidateLayout();
+    }
+
+    protected virtual void OnToItemChanged()
+    {
+      InvalidateLayout();
+    }
+
+    public virtual bool CanBeSetFromItem(IConcreteDiagramElement element)
+    {
+      return element != null;
+    }
+
+    public virtual bool CanBeSetToItem(IConcreteDiagramElement element)
+    {
+      return element != null;
+    }
+
+    public PointF StartPoint
+    {
+      get { return startPoint; }
+      set
+      {
+        if (DisableStartChange) return;
+        startPoint = value;
+        controlPoints[0] = value;
+        OnStartPointChanged();
+        UpdateAllPoints();
+      }
+    }
+
+    public PointF EndPoint
+    {
+      get { return endPoint; }
+      set
+      {
+        if (DisableEndChange) return;
+        endPoint = value;
+        controlPoints[controlPoints.Count - 1] = value;
+        OnEndPointChanged();
+        UpdateAllPoints();
+      }
+    }
+
+    protected virtual void OnStartPointChanged()
+    {
+    }
+
+    protected virtual void OnEndPointChanged()
+    {
+    }
+
+    public void SetStartAndEndPoint(PointF startPosition, PointF endPosition)
+    {
+      SetEndPointsWithoutEvents(startPosition, endPosition);
+      OnStartPointChanged();
+      OnEndPointChanged();
+      UpdateAllPoints();
+    }
+
+    /// <summary>Writes both ends without raising OnStartPointChanged and OnEndPointChanged.</summary>
+    protected void SetEndPointsWithoutEvents(PointF startPosition, PointF endPosition)
+    {
+      startPoint = startPosition;
+      endPoint = endPosition;
+      controlPoints[0] = startPosition;
+      controlPoints[controlPoints.Count - 1] = endPosition;
+      UpdateAllPoints();
+    }
+
+    /// <summary>The start point as an adjustment: the path follows it, the start side stays.</summary>
+    protected void SetStartPointAsAdjustment(PointF point)
+    {
+      startPoint = point;
+      controlPoints[0] = point;
+    }
+
+    protected void SetEndPointAsAdjustment(PointF point)
+    {
+      endPoint = point;
+      controlPoints[controlPoints.Count - 1] = point;
+    }
+
+    /// <summary>The start's position on the start element's perimeter (0-1 clockwise, top side from 0).</summary>
+    public double StartPerimeterPosition
+    {
+      get { return startPerimeterPosition; }
+      set { startPerimeterPosition = value; }
+    }
+
+    public double EndPerimeterPosition
+    {
+      get { return endPerimeterPosition; }
+      set { endPerimeterPosition = value; }
+    }
+
+    public bool DisableStartChange { get; set; }
+
+    public bool DisableEndChange { get; set; }
+
+    /// <summary>Works out the perimeter positions from the end points and puts the ends on the borders.</summary>
+    public void UpdatePoints(bool updatePerimeterPositions = false)
+    {
+      PointF towardStart = controlPoints.Count > 2 ? controlPoints[1] : endPoint;
+      PointF towardEnd = controlPoints.Count > 2 ? controlPoints[controlPoints.Count - 2] : startPoint;
+      if (fromElement != null)
+      {
+        if (updatePerimeterPositions)
+          startPerimeterPosition = fromElement.GetPerimeterPosition(startPoint, towardStart);
+        startPoint = fromElement.GetPointOnBorder(startPerimeterPosition);
+      }
+      if (toElement != null)
+      {
+        if (updatePerimeterPositions)
+          endPerimeterPosition = toElement.GetPerimeterPosition(endPoint, towardEnd);
+        endPoint = toElement.GetPointOnBorder(endPerimeterPosition);
+      }
+      controlPoints[0] = startPoint;
+      controlPoints[controlPoints.Count - 1] = endPoint;
+      UpdateAllPoints();
+      OnAfterPointsUpdate();
+    }
+
+    protected virtual void OnAfterPointsUpdate()
+    {
+    }
+
+    /// <summary>Puts the ends on the connected elements' borders, facing each other.</summary>
+    protected void InitializePointsOfRelationLine()
+    {
+      if (fromElement != null && toElement != null)
+      {
+        PointF fromCenter = Center(fromElement.Bounds);
+        PointF toCenter = Center(toElement.Bounds);
+        startPerimeterPosition = fromElement.GetPerimeterPosition(fromCenter, toCenter);
+        endPerimeterPosition = toElement.GetPerimeterPosition(toCenter, fromCenter);
+      }
+      UpdatePoints();
+    }
+
+    private static PointF Center(RectangleF area)
+    {
+      return new PointF(area.X + area.Width / 2, area.Y + area.Height / 2);
+    }
+
+    /// <summary>
+    /// The elements that move together with targetElement because of this relation; none unless a
+    /// relation ties its ends firmly.
+    /// </summary>
+    public virtual List<FirmlyConnectedElementInfo> GetFirmlyConnectedElementsTo(IConcreteDiagramElement targetElement)
+    {
+      return new List<FirmlyConnectedElementInfo>();
+    }
+
+    #endregion
+
+    #region Path
+
+    /// <summary>Start point, bends and end point, as the user set them.</summary>
+    public ReadOnlyCollection<PointF> ControlPoints => controlPoints.AsReadOnly();
+
+    /// <summary>Every point of the drawn path, from StartPoint to EndPoint.</summary>
+    public List<PointF> AllPoints
+    {
+      get
+      {
+        lock (pointsLock)
+          return new List<PointF>(allPoints);
+      }
+    }
+
+    public LineStyle LineStyle
+    {
+      get { return lineStyle; }
+      set
+      {
+        lineStyle = value;
+        UpdateAllPoints();
+      }
+    }
+
+    public virtual bool AllowChangeControlPoints => true;
+
+    /// <summary>Replaces the bends between start and end.</summary>
+    public void SetControlPoints(IEnumerable<PointF> points)
+    {
+      controlPoints = new List<PointF>(points);
+      if (controlPoints.Count < 2)
+        controlPoints = new List<PointF> { startPoint, endPoint };
+      startPoint = controlPoints[0];
+      endPoint = controlPoints[controlPoints.Count - 1];
+      UpdateAllPoints();
+    }
+
+    /// <summary>The side of a perimeter position (see ConcreteDiagramElement.GetPointSide).</summary>
+    public static new Side GetPointSide(double perimeterPosition)
+    {
+      return (Side)ConcreteDiagramElement.GetPointSide(perimeterPosition);
+    }
+
+    /// <summary>The start after UpdatePoints: on the start element's border where there is one.</summary>
+    protected PointF GetFinalRecalculatedStartPointPosition()
+    {
+      return fromElement != null ? (PointF)fromElement.GetPointOnBorder(startPerimeterPosition) : startPoint;
+    }
+
+    protected PointF GetFinalRecalculatedEndPointPosition()
+    {
+      return toElement != null ? (PointF)toElement.GetPointOnBorder(endPerimeterPosition) : endPoint;
+    }
+
+    /// <summary>The first segment of the control points, from the start.</summary>
+    protected Line GetStartSideLine()
+    {
+      return new Line(controlPoints[0], controlPoints[1]);
+    }
+
+    /// <summary>The last segment of the control points, ending at the end.</summary>
+    protected Line GetEndSideLine()
+    {
+      return new Line(controlPoints[controlPoints.Count - 2], controlPoints[controlPoints.Count - 1]);
+    }
+
+    private static LineDirection GetDirection(Line line)
+    {
+      float dx = line.X2 - line.X1;
+      float dy = line.Y2 - line.Y1;
+      if (Math.Abs(dx) >= Math.Abs(dy))
+        return dx < 0 ? LineDirection.Left : LineDirection.Right;
+      return dy < 0 ? LineDirection.Up : LineDirection.Down;
+    }
+
+    /// <summary>Adds a path point that stands for the control point at controlPointIndex (-1 for a detour point).</summary>
+    private static void AddCalculatedPoint(List<PointF> points, List<Tuple<int, int>> tuples, PointF point, PointF target, int controlPointIndex)
+    {
+      points.Add(point);
+      if (controlPointIndex >= 0 && Math.Abs(point.X - target.X) <= 1 && Math.Abs(point.Y - target.Y) <= 1)
+        tuples.Add(new Tuple<int, int>(points.Count - 1, controlPointIndex));
+    }
+
+    /// <summary>
+    /// The path ran vertically into a point it must leave horizontally: the last point moves to
+    /// the target's height, so that the line reaches the target with a horizontal segment.
+    /// </summary>
+    private static void CorrectPreviousConflictedPointsVertical(List<PointF> points, List<Tuple<int, int>> tuples, PointF target, int controlPointIndex)
+    {
+      if (points.Count > 1)
+        points[points.Count - 1] = new PointF(points[points.Count - 1].X, target.Y);
+      AddCalculatedPoint(points, tuples, target, target, controlPointIndex);
+    }
+
+    private static void CorrectPreviousConflictedPointsHorizontal(List<PointF> points, List<Tuple<int, int>> tuples, PointF target, int controlPointIndex)
+    {
+      if (points.Count > 1)
+        points[points.Count - 1] = new PointF(target.X, points[points.Count - 1].Y);
+      AddCalculatedPoint(points, tuples, target, target, controlPointIndex);
+    }
+
+    /// <summary>Drops repeated points and the middle point of three on one straight line, keeping the mapping in step.</summary>
+    private static void SimplifyPoints(List<PointF> points, List<Tuple<int, int>> tuples)
+    {
+      for (int i = points.Count - 2; i > 0; i--)
+      {
+        PointF a = points[i - 1], b = points[i], c = points[i + 1];
+        bool same = Math.Abs(a.X - b.X) < 1 && Math.Abs(a.Y - b.Y) < 1;
+        bool straight = (Math.Abs(a.X - b.X) < 1 && Math.Abs(b.X - c.X) < 1) || (Math.Abs(a.Y - b.Y) < 1 && Math.Abs(b.Y - c.Y) < 1);
+        if (!same && !straight) continue;
+        points.RemoveAt(i);
+        for (int t = tuples.Count - 1; t >= 0; t--)
+        {
+          if (tuples[t].Item1 == i) tuples.RemoveAt(t);
+          else if (tuples[t].Item1 > i) tuples[t] = new Tuple<int, int>(tuples[t].Item1 - 1, tuples[t].Item2);
+        }
+      }
+    }
+
+    #endregion
+
+    #region Labels
+
+    public ElementLabel NameLabel { get; set; }
+
+    /// <summary>Null follows the style.</summary>
+    public bool? ShowLabels
+    {
+      get { return showLabels; }
+      set
+      {
+        showLabels = value;
+        InvalidateLayout();
+      }
+    }
+
+    public bool AreLabelsDisplayed => showLabels ?? true;
+
+    /// <summary>The text drawn beside the line; none unless a relation kind has one.</summary>
+    public virtual string GetRelationText()
+    {
+      return string.Empty;
+    }
+
+    #endregion
+
+    /// <summary>Finds the end elements in the diagram; false when one is missing.</summary>
+    public virtual bool BindToEntities(Diagram diagram)
+    {
+      UpdatePoints();
+      return fromElement != null && toElement != null;
+    }
+  }
+}
