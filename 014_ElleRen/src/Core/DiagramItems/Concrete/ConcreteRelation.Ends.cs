@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using GarreTix.Common.Geometry;
 using ElleRen.Core.DiagramItems.Labels;
+using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 
 namespace ElleRen.Core.DiagramItems.Concrete
@@ -38,6 +39,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
     private IConcreteDiagramElement fromElement;
     private IConcreteDiagramElement toElement;
     private bool? showLabels;
+    private bool showTexts = true;
 
     #endregion
 
@@ -272,8 +274,8 @@ namespace ElleRen.Core.DiagramItems.Concrete
 
     public virtual bool AllowChangeControlPoints => true;
 
-    /// <summary>Replaces the bends between start and end.</summary>
-    public void SetControlPoints(IEnumerable<PointF> points)
+    /// <summary>Replaces the control points, start and end included.</summary>
+    public void SetLinePoints(List<PointF> points)
     {
       controlPoints = new List<PointF>(points);
       if (controlPoints.Count < 2)
@@ -281,6 +283,67 @@ namespace ElleRen.Core.DiagramItems.Concrete
       startPoint = controlPoints[0];
       endPoint = controlPoints[controlPoints.Count - 1];
       UpdateAllPoints();
+    }
+
+    /// <summary>Inserts a bend at index (1 puts it right after the start).</summary>
+    public void AddLinePoint(int index, PointF point)
+    {
+      controlPoints.Insert(Math.Max(1, Math.Min(index, controlPoints.Count - 1)), point);
+      UpdateAllPoints();
+    }
+
+    /// <summary>Removes a bend; the start and end stay.</summary>
+    public void RemoveLinePoint(int index)
+    {
+      if (index <= 0 || index >= controlPoints.Count - 1) return;
+      controlPoints.RemoveAt(index);
+      UpdateAllPoints();
+    }
+
+    /// <summary>A locked start keeps the side of its element that it was put on.</summary>
+    public bool LockedStartPoint { get; set; }
+
+    public bool LockedEndPoint { get; set; }
+
+    /// <summary>The ends are tied to fields of their elements and keep their places.</summary>
+    public bool LockedToFields { get; set; }
+
+    public AutoPathType AutoPath { get; set; }
+
+    /// <summary>
+    /// Works out the start's perimeter position: a locked start keeps its side, seen from the
+    /// start toward the next point; otherwise the start faces the next bend, or the end element's
+    /// centre (the free end point) when there is no bend. A self relation starts at 0.05.
+    /// </summary>
+    public void CalculatePerimeterStartPosition()
+    {
+      if (fromElement == null) return;
+      if (LockedStartPoint)
+        startPerimeterPosition = fromElement.GetPerimeterPosition(startPoint, controlPoints[1], false);
+      else if (fromElement == toElement)
+        startPerimeterPosition = 0.05;
+      else
+      {
+        PointF toward = controlPoints.Count == 2 ? (toElement != null ? Center(toElement.Bounds) : endPoint) : controlPoints[1];
+        startPerimeterPosition = fromElement.GetPerimeterPosition(Center(fromElement.Bounds), toward, true);
+      }
+      StartPoint = fromElement.GetPointOnBorder(startPerimeterPosition);
+    }
+
+    /// <summary>As CalculatePerimeterStartPosition, for the end; a self relation ends at 0.8.</summary>
+    public void CalculatePerimeterEndPosition()
+    {
+      if (toElement == null) return;
+      if (LockedEndPoint)
+        endPerimeterPosition = toElement.GetPerimeterPosition(endPoint, controlPoints[controlPoints.Count - 2], false);
+      else if (fromElement == toElement)
+        endPerimeterPosition = 0.8;
+      else
+      {
+        PointF toward = controlPoints.Count == 2 ? (fromElement != null ? Center(fromElement.Bounds) : startPoint) : controlPoints[controlPoints.Count - 2];
+        endPerimeterPosition = toElement.GetPerimeterPosition(Center(toElement.Bounds), toward, true);
+      }
+      EndPoint = toElement.GetPointOnBorder(endPerimeterPosition);
     }
 
     /// <summary>The side of a perimeter position (see ConcreteDiagramElement.GetPointSide).</summary>
@@ -384,10 +447,79 @@ namespace ElleRen.Core.DiagramItems.Concrete
 
     public bool AreLabelsDisplayed => showLabels ?? true;
 
+    /// <summary>Whether the relation's texts (GetRelationText) are drawn.</summary>
+    public bool ShowTexts
+    {
+      get { return showTexts; }
+      set
+      {
+        showTexts = value;
+        InvalidateLayout();
+      }
+    }
+
     /// <summary>The text drawn beside the line; none unless a relation kind has one.</summary>
     public virtual string GetRelationText()
     {
       return string.Empty;
+    }
+
+    #endregion
+
+    #region Drawing
+
+    /// <summary>The drawn path as straight pieces: the flattened curve for the curved styles.</summary>
+    protected List<PointF> GetFlattenPoints()
+    {
+      lock (pointsLock)
+      {
+        bool curved = lineStyle == LineStyle.Curve || lineStyle == LineStyle.Smooth || lineStyle == LineStyle.Circle;
+        return new List<PointF>(curved && flattenPoints.Count > 1 ? flattenPoints : allPoints);
+      }
+    }
+
+    /// <summary>The first piece of the drawn path, leaving the start (where a start cap goes).</summary>
+    protected Line GetStartLine()
+    {
+      List<PointF> points = GetFlattenPoints();
+      return points.Count > 1 ? new Line(points[1], points[0]) : new Line(startPoint, startPoint);
+    }
+
+    /// <summary>The last piece of the drawn path, ending at the end (where an arrow head goes).</summary>
+    protected Line GetEndLine()
+    {
+      List<PointF> points = GetFlattenPoints();
+      return points.Count > 1 ? new Line(points[points.Count - 2], points[points.Count - 1]) : new Line(endPoint, endPoint);
+    }
+
+    protected void DrawRelationLine(DiagramDrawer drawer, DrawingParameters param)
+    {
+      DrawRelationLine(drawer, param, Style.BorderPen);
+    }
+
+    protected void DrawRelationLine(DiagramDrawer drawer, DrawingParameters param, Pen pen)
+    {
+      List<PointF> points = GetFlattenPoints();
+      if (points.Count > 1)
+        drawer.DrawLines(pen, points);
+    }
+
+    /// <summary>The name and relationText, centred above the middle of the path while ShowTexts is on.</summary>
+    protected virtual void DrawRelationshipTexts(DiagramDrawer drawer, DrawingParameters param, string relationText)
+    {
+      DrawRelationshipTexts(drawer, param, relationText, true);
+    }
+
+    internal virtual void DrawRelationshipTexts(DiagramDrawer drawer, DrawingParameters param, string relationText = "", bool includeName = true)
+    {
+      if (!ShowTexts) return;
+      string text = string.Join(" ", new[] { includeName ? GetDisplayedName() : null, relationText }.Where(x => !string.IsNullOrEmpty(x)));
+      List<PointF> points = GetFlattenPoints();
+      if (text.Length == 0 || points.Count < 2) return;
+      int middle = (points.Count - 1) / 2;
+      PointF center = new Line(points[middle], points[middle + 1]).GetMiddle();
+      using (StringFormat format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Far })
+        drawer.DrawString(text, Style.TextStyle, new RectangleF(center.X - 100, center.Y - 42, 200, 40), format);
     }
 
     #endregion
