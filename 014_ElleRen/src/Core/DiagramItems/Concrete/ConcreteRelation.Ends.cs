@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
+using System.Xml;
+using System.Xml.Linq;
 using GarreTix.Common.Geometry;
 using ElleRen.Core.DiagramItems.Labels;
 using ElleRen.Core.DiagramRendering;
@@ -40,6 +43,8 @@ namespace ElleRen.Core.DiagramItems.Concrete
     private IConcreteDiagramElement toElement;
     private bool? showLabels;
     private bool showTexts = true;
+    private string fromItemId;
+    private string toItemId;
 
     #endregion
 
@@ -118,7 +123,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
         startPoint = value;
         controlPoints[0] = value;
         OnStartPointChanged();
-        UpdateAllPoints();
+        UpdatePath();
       }
     }
 
@@ -131,7 +136,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
         endPoint = value;
         controlPoints[controlPoints.Count - 1] = value;
         OnEndPointChanged();
-        UpdateAllPoints();
+        UpdatePath();
       }
     }
 
@@ -148,7 +153,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
       SetEndPointsWithoutEvents(startPosition, endPosition);
       OnStartPointChanged();
       OnEndPointChanged();
-      UpdateAllPoints();
+      UpdatePath();
     }
 
     /// <summary>Writes both ends without raising OnStartPointChanged and OnEndPointChanged.</summary>
@@ -158,7 +163,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
       endPoint = endPosition;
       controlPoints[0] = startPosition;
       controlPoints[controlPoints.Count - 1] = endPosition;
-      UpdateAllPoints();
+      UpdatePath();
     }
 
     /// <summary>The start point as an adjustment: the path follows it, the start side stays.</summary>
@@ -210,7 +215,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
       }
       controlPoints[0] = startPoint;
       controlPoints[controlPoints.Count - 1] = endPoint;
-      UpdateAllPoints();
+      UpdatePath();
       OnAfterPointsUpdate();
     }
 
@@ -268,7 +273,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
       set
       {
         lineStyle = value;
-        UpdateAllPoints();
+        UpdatePath();
       }
     }
 
@@ -282,14 +287,14 @@ namespace ElleRen.Core.DiagramItems.Concrete
         controlPoints = new List<PointF> { startPoint, endPoint };
       startPoint = controlPoints[0];
       endPoint = controlPoints[controlPoints.Count - 1];
-      UpdateAllPoints();
+      UpdatePath();
     }
 
     /// <summary>Inserts a bend at index (1 puts it right after the start).</summary>
     public void AddLinePoint(int index, PointF point)
     {
       controlPoints.Insert(Math.Max(1, Math.Min(index, controlPoints.Count - 1)), point);
-      UpdateAllPoints();
+      UpdatePath();
     }
 
     /// <summary>Removes a bend; the start and end stay.</summary>
@@ -297,7 +302,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
     {
       if (index <= 0 || index >= controlPoints.Count - 1) return;
       controlPoints.RemoveAt(index);
-      UpdateAllPoints();
+      UpdatePath();
     }
 
     /// <summary>A locked start keeps the side of its element that it was put on.</summary>
@@ -344,6 +349,43 @@ namespace ElleRen.Core.DiagramItems.Concrete
         endPerimeterPosition = toElement.GetPerimeterPosition(Center(toElement.Bounds), toward, true);
       }
       EndPoint = toElement.GetPointOnBorder(endPerimeterPosition);
+    }
+
+    /// <summary>Lays the drawn path out again from the control points and takes the bounds from it.</summary>
+    private void UpdatePath()
+    {
+      UpdateAllPoints();
+      UpdateBounds();
+    }
+
+    /// <summary>The bounds of the drawn path.</summary>
+    protected virtual void UpdateBounds()
+    {
+      List<PointF> points = GetFlattenPoints();
+      if (points.Count == 0) return;
+      float left = points.Min(x => x.X), top = points.Min(x => x.Y);
+      SetBoundsWithoutRecalculation(new RectangleF(left, top, points.Max(x => x.X) - left, points.Max(x => x.Y) - top));
+    }
+
+    /// <summary>A point hits the relation within 5 units of its drawn path.</summary>
+    protected override bool ContainsPointInternal(Point point, bool ignoreLabels)
+    {
+      List<PointF> points = GetFlattenPoints();
+      for (int i = 1; i < points.Count; i++)
+      {
+        if (DistanceToSegment(point, points[i - 1], points[i]) <= 5)
+          return true;
+      }
+      return false;
+    }
+
+    private static double DistanceToSegment(PointF point, PointF a, PointF b)
+    {
+      double dx = b.X - a.X, dy = b.Y - a.Y;
+      double lengthSquared = dx * dx + dy * dy;
+      double t = lengthSquared == 0 ? 0 : Math.Max(0, Math.Min(1, ((point.X - a.X) * dx + (point.Y - a.Y) * dy) / lengthSquared));
+      double px = a.X + t * dx - point.X, py = a.Y + t * dy - point.Y;
+      return Math.Sqrt(px * px + py * py);
     }
 
     /// <summary>The side of a perimeter position (see ConcreteDiagramElement.GetPointSide).</summary>
@@ -447,6 +489,8 @@ namespace ElleRen.Core.DiagramItems.Concrete
 
     public bool AreLabelsDisplayed => showLabels ?? true;
 
+    public bool AreRelationTextsDisplayed => showTexts;
+
     /// <summary>Whether the relation's texts (GetRelationText) are drawn.</summary>
     public bool ShowTexts
     {
@@ -524,11 +568,60 @@ namespace ElleRen.Core.DiagramItems.Concrete
 
     #endregion
 
-    /// <summary>Finds the end elements in the diagram; false when one is missing.</summary>
+    #region Saving
+
+    /// <summary>Writes the ends (the elements' iids and perimeter positions), the line style and the control points.</summary>
+    public override bool SaveLayoutAttributes(XmlTextWriter xw)
+    {
+      bool result = base.SaveLayoutAttributes(xw);
+      if (fromElement != null)
+        xw.WriteAttributeString("from", fromElement.Iid);
+      if (toElement != null)
+        xw.WriteAttributeString("to", toElement.Iid);
+      xw.WriteAttributeString("start-position", startPerimeterPosition.ToString("R", CultureInfo.InvariantCulture));
+      xw.WriteAttributeString("end-position", endPerimeterPosition.ToString("R", CultureInfo.InvariantCulture));
+      xw.WriteAttributeString("line-style", lineStyle.ToString());
+      xw.WriteAttributeString("points", string.Join(";", controlPoints.Select(x => x.X.ToString("R", CultureInfo.InvariantCulture) + " " + x.Y.ToString("R", CultureInfo.InvariantCulture))));
+      return result;
+    }
+
+    /// <summary>Reads what SaveLayoutAttributes wrote; the ends are bound by BindToEntities or UpdateAfterDeserialization.</summary>
+    protected override void LoadLayoutData(XElement elem)
+    {
+      base.LoadLayoutData(elem);
+      fromItemId = (string)elem.Attribute("from");
+      toItemId = (string)elem.Attribute("to");
+      startPerimeterPosition = double.Parse((string)elem.Attribute("start-position") ?? "0", CultureInfo.InvariantCulture);
+      endPerimeterPosition = double.Parse((string)elem.Attribute("end-position") ?? "0", CultureInfo.InvariantCulture);
+      if (Enum.TryParse((string)elem.Attribute("line-style"), out LineStyle style))
+        lineStyle = style;
+      string points = (string)elem.Attribute("points");
+      if (!string.IsNullOrEmpty(points))
+        SetLinePoints(points.Split(';').Select(x => x.Split(' ')).Select(x => new PointF(float.Parse(x[0], CultureInfo.InvariantCulture), float.Parse(x[1], CultureInfo.InvariantCulture))).ToList());
+    }
+
+    /// <summary>Finds the end elements that the loaded iids name in the diagram; false when one is missing.</summary>
     public virtual bool BindToEntities(Diagram diagram)
     {
+      if (fromItemId != null)
+        FromItem = diagram.GetItemByIid(fromItemId);
+      if (toItemId != null)
+        ToItem = diagram.GetItemByIid(toItemId);
       UpdatePoints();
       return fromElement != null && toElement != null;
     }
+
+    /// <summary>Binds the ends among the elements read with this relation.</summary>
+    public override void UpdateAfterDeserialization(IReadOnlyList<IConcreteDiagramElement> elements, Project project, bool reuseExistingModel, IReadOnlyDictionary<IModelElement, string> originalIds)
+    {
+      base.UpdateAfterDeserialization(elements, project, reuseExistingModel, originalIds);
+      if (fromItemId != null)
+        FromItem = elements.FirstOrDefault(x => x.Iid == fromItemId) ?? FromItem;
+      if (toItemId != null)
+        ToItem = elements.FirstOrDefault(x => x.Iid == toItemId) ?? ToItem;
+      UpdatePoints();
+    }
+
+    #endregion
   }
 }
