@@ -59,10 +59,25 @@ namespace ElleRen.Core.DiagramItems.Concrete
 
     #region Ends
 
-    /// <summary>The start element where it is a ConcreteDiagramElement (its bounds are read by the routing).</summary>
-    private ConcreteDiagramElement fromItem => fromElement as ConcreteDiagramElement;
+    /// <summary>The bounds of the start element that the rectangular routing goes around; null without one.</summary>
+    private EndArea fromItem => fromElement == null ? null : new EndArea(fromElement.Bounds);
 
-    private ConcreteDiagramElement toItem => toElement as ConcreteDiagramElement;
+    private EndArea toItem => toElement == null ? null : new EndArea(toElement.Bounds);
+
+    private sealed class EndArea
+    {
+      private readonly RectangleF bounds;
+
+      public EndArea(RectangleF bounds)
+      {
+        this.bounds = bounds;
+      }
+
+      public float X => bounds.X;
+      public float Y => bounds.Y;
+      public float Right => bounds.Right;
+      public float Bottom => bounds.Bottom;
+    }
 
     /// <summary>
     /// The element at the start. Setting it moves this relation from the old element's
