@@ -1,3 +1,11 @@
+using ElleRen.Core.DiagramItems.Common;
+using ElleRen.Core.DiagramItems.Fields;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Comparison;
+using ElleRen.Core.Projecting.Model;
+using System.Xml.Linq;
+
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>

@@ -1,3 +1,7 @@
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using System.Xml.Linq;
+
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>

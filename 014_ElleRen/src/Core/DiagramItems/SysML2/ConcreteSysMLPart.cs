@@ -1,3 +1,10 @@
+using ElleRen.Core.ChangeTracking;
+using ElleRen.Core.DiagramItems.Common;
+using ElleRen.Core.DiagramItems.SysML2.Interfaces;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Styles;
+
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 public abstract class ConcreteSysMLPart<T>

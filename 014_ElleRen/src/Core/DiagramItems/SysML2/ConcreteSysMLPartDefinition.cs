@@ -1,3 +1,5 @@
+using System.Xml.Linq;
+
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>

@@ -1,0 +1,19 @@
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Projecting;
+
+namespace ElleRen.Core.DiagramItems.SysML2;
+
+/// <summary>
+/// Base class of the SysML v2 relationships drawn as lines (memberships, imports, assume and
+/// require relationships, include use case).
+/// </summary>
+public abstract class ConcreteSysMLGeneralRelationship<T> : ConcreteRelation<T> where T : ModelElement, IAbstractRelation
+{
+    protected ConcreteSysMLGeneralRelationship()
+    {
+    }
+
+    protected ConcreteSysMLGeneralRelationship(T item) : base(item)
+    {
+    }
+}
