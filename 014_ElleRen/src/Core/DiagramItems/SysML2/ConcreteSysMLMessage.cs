@@ -14,7 +14,6 @@ using System.Text;
 using System.Xml.Linq;
 using ElleRen.Core.Commands.Layout;
 using ElleRen.Core.Commands.Mementos;
-using ElleRen.Core.Resources;
 using ElleRen.Core.ProjectXml;
 using ElleRen.Core;
 using ElleRen.Core.Extensions;

@@ -7,7 +7,6 @@ using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Exceptions;
 using ElleRen.Core.ProjectXml;
-using ElleRen.Core.Resources;
 using ElleRen.Core.Validation;
 using ElleRen.ProjectXml;
 

@@ -6,7 +6,6 @@ using GarreTix.Common.Utils;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
-using ElleRen.Core.Resources;
 using ElleRen.Core.Validation;
 using ElleRen.ProjectXml;
 

@@ -8,7 +8,6 @@ using ElleRen.Core.DiagramItems.TaggedValues;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
-using ElleRen.Core.Resources;
 using ElleRen.Core.Validation;
 using ElleRen.ProjectXml;
 

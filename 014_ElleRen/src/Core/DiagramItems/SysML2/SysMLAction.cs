@@ -1,14 +1,12 @@
 using ElleRen.Core.Projecting;
-using System.Xml;
-using System.Xml.Linq;
 
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Model element of a SysML v2 action usage. It has no details of
-/// its own beyond what the base class saves.
+/// its own beyond what the action usage base saves.
 /// </summary>
-public class SysMLAction : ModelElement<ConcreteSysMLAction>
+public class SysMLAction : SysMLActionUsage<ConcreteSysMLAction>
 {
     public override string TypeName => "sysml2-action";
     public override bool HasStereotypes => true;
@@ -28,13 +26,5 @@ public class SysMLAction : ModelElement<ConcreteSysMLAction>
     public override ConcreteSysMLAction CreateTypedDiagramElement(RectangleF bounds)
     {
         return new ConcreteSysMLAction(this, bounds);
-    }
-
-    public override void SaveDetail(XmlTextWriter xw)
-    {
-    }
-
-    public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
-    {
     }
 }

@@ -1,0 +1,59 @@
+using ElleRen.Core.DiagramItems.SysML2.Fields;
+using ElleRen.Core.Projecting;
+using System.Xml;
+using System.Xml.Linq;
+
+namespace ElleRen.Core.DiagramItems.SysML2;
+
+/// <summary>
+/// Base of the SysML v2 action usages (actions, assignment, if-then, loop and perform actions):
+/// each kind adds its own fields, details and textual notation.
+/// </summary>
+public abstract class SysMLActionUsage<T> : ModelElement<T>, IBindableFromProject where T : IConcreteDiagramElement
+{
+    protected SysMLActionUsage()
+    {
+    }
+
+    protected SysMLActionUsage(Project project, string name) : base(project, name)
+    {
+    }
+
+    protected SysMLActionUsage(Project project, string name, string id) : base(project, name, id)
+    {
+    }
+
+    /// <summary>
+    /// The fields that every action of this kind shows; a plain action shows none.
+    /// </summary>
+    public virtual IList<SysMLField> GetFixedSysMLFields()
+    {
+        return [];
+    }
+
+    public virtual bool BindToEntities(Project project)
+    {
+        return true;
+    }
+
+    public virtual string GetSysMLElementTextDefinitionName()
+    {
+        return "action";
+    }
+
+    /// <summary>
+    /// The action in SysML textual notation, indented by four spaces a level.
+    /// </summary>
+    public virtual string GetSysMLDefinitionText(int level = 0)
+    {
+        return new string(' ', level * 4) + GetSysMLElementTextDefinitionName() + " " + Name + ";" + Environment.NewLine;
+    }
+
+    public override void SaveDetail(XmlTextWriter xw)
+    {
+    }
+
+    public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+    {
+    }
+}
