@@ -20,6 +20,8 @@ using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Core.Projecting.Versioning;
 using ElleRen.Core.Projecting.Management;
+using ElleRen.Core.Projecting.Cooperation;
+using ElleRen.Core.Comparison.ChangeApplication;
 using ElleRen.Synchro.Synchronization;
 
 namespace ElleRen.Core.Projecting
@@ -538,7 +540,7 @@ namespace ElleRen.Core.Projecting
         public IReadOnlyList<StereotypeInstance> StereotypeInstances { get { return stereotypeInstances; } }
         public IReadOnlyList<StereotypeField> StereotypeFields { get { return stereotypeFields; } }
         public IReadOnlyList<StereotypeField> AppliedStereotypeFields { get { return stereotypeFields.Where(x => x.Stereotype != null).ToList(); } }
-        public IReadOnlyList<StereotypeField> AdditionalStereotypeFields { get { return stereotypeFields.Where(x => x.Stereotype == null).ToList(); } }
+        public virtual IReadOnlyList<StereotypeField> AdditionalStereotypeFields { get { return stereotypeFields.Where(x => x.Stereotype == null).ToList(); } }
         public virtual bool HasStereotypes { get { return true; } }
 
         public bool AddStereotype(StereotypeInstance instance)
