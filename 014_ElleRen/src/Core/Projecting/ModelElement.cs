@@ -9,6 +9,7 @@ using GarreTix.Common.Commands;
 using GarreTix.Common.TextRendering;
 using ElleRen.Core.ChangeTracking;
 using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.CustomGraphics;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Common;
