@@ -12,6 +12,9 @@ namespace ElleRen.Core.CustomGraphics
     {
         public const string DefaultFileExtension = "shape";
 
+        // The element the graphic was read from: written back as it was, so nothing read is lost.
+        private XElement source;
+
         /// <summary>
         /// The file the graphic was loaded from or last saved to; null for a new graphic.
         /// </summary>
@@ -35,7 +38,7 @@ namespace ElleRen.Core.CustomGraphics
         {
             if (element == null || element.Name.LocalName != "graphic")
                 return null;
-            return new Graphic();
+            return new Graphic { source = new XElement(element) };
         }
 
         /// <summary>
@@ -66,8 +69,13 @@ namespace ElleRen.Core.CustomGraphics
         {
             if (writeDocument)
                 xw.WriteStartDocument();
-            xw.WriteStartElement("graphic");
-            xw.WriteEndElement();
+            if (source != null)
+                source.WriteTo(xw);
+            else
+            {
+                xw.WriteStartElement("graphic");
+                xw.WriteEndElement();
+            }
             if (writeDocument)
                 xw.WriteEndDocument();
         }
