@@ -1,3 +1,4 @@
+using GarreTix.Common.Drawing;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -39,7 +40,7 @@ namespace ElleRen.Core.SmartHelpers
             {
                 for (int j = i + 1; j < elements.Count; j++)
                 {
-                    float? distance = GetDistanceBetween(Center(elements[i].Bounds), Center(elements[j].Bounds), location);
+                    float? distance = GetDistanceBetween(elements[i].Bounds.GetCenter(), elements[j].Bounds.GetCenter(), location);
                     if (distance.HasValue && distance.Value <= MaximalDistance)
                         candidates.Add(Tuple.Create(distance.Value, elements[i], elements[j]));
                 }
@@ -49,7 +50,7 @@ namespace ElleRen.Core.SmartHelpers
 
             var nearest = candidates.OrderBy(x => x.Item1).First();
             IConcreteDiagramElement first = nearest.Item2, second = nearest.Item3;
-            PointF firstCenter = Center(first.Bounds), secondCenter = Center(second.Bounds);
+            PointF firstCenter = first.Bounds.GetCenter(), secondCenter = second.Bounds.GetCenter();
             if (firstCenter.X > secondCenter.X || (firstCenter.X == secondCenter.X && firstCenter.Y > secondCenter.Y))
             {
                 first = nearest.Item3;
@@ -77,9 +78,5 @@ namespace ElleRen.Core.SmartHelpers
             return (float)Math.Sqrt(fx * fx + fy * fy);
         }
 
-        private static PointF Center(RectangleF bounds)
-        {
-            return new PointF(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2);
-        }
     }
 }

@@ -1,3 +1,4 @@
+using GarreTix.Common.Drawing;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -243,18 +244,14 @@ namespace ElleRen.Core.DiagramItems.Concrete
     {
       if (fromElement != null && toElement != null)
       {
-        PointF fromCenter = Center(fromElement.Bounds);
-        PointF toCenter = Center(toElement.Bounds);
+        PointF fromCenter = fromElement.Bounds.GetCenter();
+        PointF toCenter = toElement.Bounds.GetCenter();
         startPerimeterPosition = fromElement.GetPerimeterPosition(fromCenter, toCenter);
         endPerimeterPosition = toElement.GetPerimeterPosition(toCenter, fromCenter);
       }
       UpdatePoints();
     }
 
-    private static PointF Center(RectangleF area)
-    {
-      return new PointF(area.X + area.Width / 2, area.Y + area.Height / 2);
-    }
 
     /// <summary>
     /// The elements that move together with targetElement because of this relation; none unless a
@@ -344,8 +341,8 @@ namespace ElleRen.Core.DiagramItems.Concrete
         startPerimeterPosition = 0.05;
       else
       {
-        PointF toward = controlPoints.Count == 2 ? (toElement != null ? Center(toElement.Bounds) : endPoint) : controlPoints[1];
-        startPerimeterPosition = fromElement.GetPerimeterPosition(Center(fromElement.Bounds), toward, true);
+        PointF toward = controlPoints.Count == 2 ? (toElement != null ? toElement.Bounds.GetCenter() : endPoint) : controlPoints[1];
+        startPerimeterPosition = fromElement.GetPerimeterPosition(fromElement.Bounds.GetCenter(), toward, true);
       }
       StartPoint = fromElement.GetPointOnBorder(startPerimeterPosition);
     }
@@ -360,8 +357,8 @@ namespace ElleRen.Core.DiagramItems.Concrete
         endPerimeterPosition = 0.8;
       else
       {
-        PointF toward = controlPoints.Count == 2 ? (fromElement != null ? Center(fromElement.Bounds) : startPoint) : controlPoints[controlPoints.Count - 2];
-        endPerimeterPosition = toElement.GetPerimeterPosition(Center(toElement.Bounds), toward, true);
+        PointF toward = controlPoints.Count == 2 ? (fromElement != null ? fromElement.Bounds.GetCenter() : startPoint) : controlPoints[controlPoints.Count - 2];
+        endPerimeterPosition = toElement.GetPerimeterPosition(toElement.Bounds.GetCenter(), toward, true);
       }
       EndPoint = toElement.GetPointOnBorder(endPerimeterPosition);
     }

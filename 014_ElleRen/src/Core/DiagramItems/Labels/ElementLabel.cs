@@ -1,3 +1,4 @@
+using GarreTix.Common.Drawing;
 using System;
 using System.Drawing;
 using System.Globalization;
@@ -94,9 +95,9 @@ namespace ElleRen.Core.DiagramItems.Labels
             switch (AnchorType)
             {
                 case LabelAnchorType.ToStartElement:
-                    return relation?.FromItem != null ? Center(relation.FromItem.Bounds) : center;
+                    return relation?.FromItem != null ? relation.FromItem.Bounds.GetCenter() : center;
                 case LabelAnchorType.ToEndElement:
-                    return relation?.ToItem != null ? Center(relation.ToItem.Bounds) : center;
+                    return relation?.ToItem != null ? relation.ToItem.Bounds.GetCenter() : center;
                 case LabelAnchorType.ToStartPoint:
                     return relation != null ? relation.StartPoint : center;
                 case LabelAnchorType.ToEndPoint:
@@ -130,10 +131,6 @@ namespace ElleRen.Core.DiagramItems.Labels
             }
         }
 
-        private static PointF Center(RectangleF bounds)
-        {
-            return new PointF(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2);
-        }
 
         /// <summary>
         /// Measures the text in the owner's font (within maxWidth, or the width the user gave) and
