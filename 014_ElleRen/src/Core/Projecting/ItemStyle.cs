@@ -365,14 +365,14 @@ namespace ElleRen.Core.Projecting
             xw.WriteAttributeString("shadow-visible", ShadowVisible ? "true" : "false");
             xw.WriteAttributeString("shadow-type", ShadowType.ToString());
             xw.WriteAttributeString("shadow-color", ColorToString(shadowColor));
-            xw.WriteAttributeString("shadow-offset", PointToString(ShadowOffset));
-            xw.WriteAttributeString("shadow-size", PointToString(new PointF(ShadowSize.Width, ShadowSize.Height)));
+            xw.WriteAttributeString("shadow-offset", GarreTix.Common.Utils.XmlUtils.PointToString(ShadowOffset));
+            xw.WriteAttributeString("shadow-size", GarreTix.Common.Utils.XmlUtils.PointToString(new PointF(ShadowSize.Width, ShadowSize.Height)));
             xw.WriteAttributeString("shadow-radius", ShadowRadius.ToString(CultureInfo.InvariantCulture));
             xw.WriteAttributeString("glow-visible", GlowVisible ? "true" : "false");
             xw.WriteAttributeString("glow-color", ColorToString(GlowColor));
             xw.WriteAttributeString("glow-radius", GlowRadius.ToString(CultureInfo.InvariantCulture));
-            xw.WriteAttributeString("glow-size", PointToString(new PointF(GlowSize.Width, GlowSize.Height)));
-            xw.WriteAttributeString("glow-offset", PointToString(GlowOffset));
+            xw.WriteAttributeString("glow-size", GarreTix.Common.Utils.XmlUtils.PointToString(new PointF(GlowSize.Width, GlowSize.Height)));
+            xw.WriteAttributeString("glow-offset", GarreTix.Common.Utils.XmlUtils.PointToString(GlowOffset));
             xw.WriteAttributeString("gloss-effect", GlossEffect ? "true" : "false");
             xw.WriteAttributeString("threed-gloss-effect", GlossThreeDEffect ? "true" : "false");
             xw.WriteAttributeString("sketching", Sketching ? "true" : "false");
@@ -487,11 +487,6 @@ namespace ElleRen.Core.Projecting
             if (parts[2].Contains('U')) fontStyle |= FontStyle.Underline;
             if (parts[2].Contains('S')) fontStyle |= FontStyle.Strikeout;
             return new Font(parts[0], FloatFromString(parts[1], 10), fontStyle);
-        }
-
-        private static string PointToString(PointF point)
-        {
-            return point.X.ToString(CultureInfo.InvariantCulture) + "," + point.Y.ToString(CultureInfo.InvariantCulture);
         }
 
         private static PointF PointFromString(string value, PointF otherwise)

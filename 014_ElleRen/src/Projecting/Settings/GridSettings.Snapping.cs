@@ -111,7 +111,7 @@ namespace ElleRen.Core.Projecting.Settings
         {
             if (SnapPoints == null) return null;
             return SnapPoints
-                .Select(p => new { Point = p, Distance = Distance(p.Location, location) })
+                .Select(p => new { Point = p, Distance = GarreTix.Common.Utils.MathUtils.GetPointDistance(p.Location, location) })
                 .Where(x => x.Distance <= SnappingDistance * 2)
                 .OrderBy(x => x.Distance)
                 .Select(x => x.Point)
@@ -160,12 +160,6 @@ namespace ElleRen.Core.Projecting.Settings
             if (values == null || values.Count == 0) return null;
             int nearest = values.OrderBy(v => Math.Abs(v - value)).First();
             return Math.Abs(nearest - value) <= SnappingDistance ? nearest : (int?)null;
-        }
-
-        private static float Distance(PointF a, PointF b)
-        {
-            float dx = a.X - b.X, dy = a.Y - b.Y;
-            return (float)Math.Sqrt(dx * dx + dy * dy);
         }
     }
 }
