@@ -74,7 +74,7 @@ namespace ElleRen.Core.DiagramItems.SysML
 		/// <summary>
 		/// Nothing extra is stored for this item, and the loaders below read nothing either.
 		/// </summary>
-		protected override void SaveDetails(SimXmlWriter sxw)
+		public override void SaveDetails(SimXmlWriter sxw)
 		{
 
 		}

@@ -73,5 +73,11 @@ namespace ElleRen.Core.DiagramItems.SysML
         /// <param name="xw">The XmlTextWriter to write to.</param>
         public override void SaveDetail(XmlTextWriter xw)
         { }
+
+        /// <summary>
+        /// Reads nothing, as SaveDetail writes nothing.
+        /// </summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, System.Xml.Linq.XElement elem)
+        { }
     }
 }

@@ -61,7 +61,7 @@ namespace ElleRen.Core.DiagramItems.SysML
 		{
 		}
 
-		protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
 		{
 		}
 	}

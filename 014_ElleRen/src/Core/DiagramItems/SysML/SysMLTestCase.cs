@@ -4,23 +4,14 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.Commands.Mementos;
-using ElleRen.Core.DiagramItems.Base;
-using ElleRen.Core.DiagramItems.Behaviour;
-using ElleRen.Core.DiagramItems.Enums;
 using ElleRen.Core.DiagramItems.Fields;
-using ElleRen.Core.DiagramItems.Fields.Path;
-using ElleRen.Core.DiagramItems.Behaviour.UI;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Comparison;
 using ElleRen.Core.Diagrams.Traversal;
-using ElleRen.Core.DiagramItems.Routing;
-using ElleRen.Core.DiagramItems.Containers;
 using ElleRen.ProjectXml;
 using GarreTix.Common.Extensions;
 using GarreTix.Common.Utils;
-using ElleRen.Core.DiagramItems.Design;
 using ElleRen.Common;
-using ElleRen.Core.DiagramItems.Misc;
 using ElleRen.Resources;
 
 namespace ElleRen.Core.DiagramItems.SysML

@@ -6,7 +6,6 @@ using GarreTix.Common.Geometry;
 using GarreTix.Common.Utils;
 using ElleRen.Core.Commands.Layout;
 using ElleRen.Core.Commands.Mementos;
-using ElleRen.Core.DiagramItems.Association;
 using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Fields;
@@ -521,7 +520,7 @@ public class ConcreteSysMLLifeline : ConcreteEntity<SysMLPartUsage>, IConcreteSy
         return result;
     }
 
-    protected override void DrawElementNonStereotypedArea(DiagramDrawer drawer, DrawingParameters param)
+    protected void DrawElementNonStereotypedArea(DiagramDrawer drawer, DrawingParameters param)
     {
         if (IsLineDisabled)
             return;

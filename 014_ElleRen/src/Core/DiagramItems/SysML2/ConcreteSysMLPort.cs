@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Xml.Linq;
 using GarreTix.Common.Utils;
 using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramItems.Relations.Interfaces;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Exceptions;

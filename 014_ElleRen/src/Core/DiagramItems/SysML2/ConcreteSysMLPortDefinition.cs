@@ -3,7 +3,6 @@ using GarreTix.Common.Geometry;
 using GarreTix.Common.Utils;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.SysML2.Interfaces;
-using ElleRen.Core.DiagramItems.TaggedValues;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;

@@ -3,8 +3,6 @@ using System.Xml.Linq;
 using GarreTix.Common.Drawing;
 using GarreTix.Common.Geometry;
 using GarreTix.Common.Utils;
-using ElleRen.Core.DiagramItems.Diagrams.Interfaces;
-using ElleRen.Core.DiagramItems.TaggedValues;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;

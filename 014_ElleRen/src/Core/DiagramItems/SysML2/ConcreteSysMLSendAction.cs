@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Xml.Linq;
 using GarreTix.Common.Drawing;
-using ElleRen.Core.DiagramItems.Bases;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.ProjectXml;
 using ElleRen.ProjectXml;

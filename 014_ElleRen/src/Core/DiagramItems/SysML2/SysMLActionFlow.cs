@@ -8,7 +8,6 @@ using GarreTix.Common.Utils;
 using ElleRen.Core.Algorithms.Model;
 using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.Diagramming.View;
-using ElleRen.Core.DiagramItems.Shapes.Text;
 using ElleRen.Core.DiagramItems.Stereotyping;
 using ElleRen.Core.DiagramItems.SysML2.Interfaces;
 using ElleRen.Core.Projecting;

@@ -1,7 +1,5 @@
 using ElleRen.Core.DiagramItems.SysML2.Fields;
 using ElleRen.Core.Projecting;
-using System.Xml;
-using System.Xml.Linq;
 
 namespace ElleRen.Core.DiagramItems.SysML2;
 
@@ -9,7 +7,7 @@ namespace ElleRen.Core.DiagramItems.SysML2;
 /// Base of the SysML v2 action usages (actions, assignment, if-then, loop and perform actions):
 /// each kind adds its own fields, details and textual notation.
 /// </summary>
-public abstract class SysMLActionUsage<T> : ModelElement<T>, IBindableFromProject where T : IConcreteDiagramElement
+public abstract class SysMLActionUsage<T> : SysMLUsage<T> where T : IConcreteDiagramElement
 {
     protected SysMLActionUsage()
     {
@@ -31,12 +29,7 @@ public abstract class SysMLActionUsage<T> : ModelElement<T>, IBindableFromProjec
         return [];
     }
 
-    public virtual bool BindToEntities(Project project)
-    {
-        return true;
-    }
-
-    public virtual string GetSysMLElementTextDefinitionName()
+    public override string GetSysMLElementTextDefinitionName()
     {
         return "action";
     }
@@ -44,16 +37,8 @@ public abstract class SysMLActionUsage<T> : ModelElement<T>, IBindableFromProjec
     /// <summary>
     /// The action in SysML textual notation, indented by four spaces a level.
     /// </summary>
-    public virtual string GetSysMLDefinitionText(int level = 0)
+    public override string GetSysMLDefinitionText(int level = 0)
     {
         return new string(' ', level * 4) + GetSysMLElementTextDefinitionName() + " " + Name + ";" + Environment.NewLine;
-    }
-
-    public override void SaveDetail(XmlTextWriter xw)
-    {
-    }
-
-    public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
-    {
     }
 }

@@ -28,4 +28,9 @@ public class SysMLAssumeRelationship : SysMLGeneralRelationship<ConcreteSysMLAss
 	/// Writes no detail XML, and does not call the base SaveDetail.
 	/// </summary>
 	public override void SaveDetail(XmlTextWriter xw) { }
+
+	/// <summary>
+	/// Reads nothing, as SaveDetail writes nothing.
+	/// </summary>
+	public override void SetDetailsFromXElement(SimXmlReader reader, System.Xml.Linq.XElement elem) { }
 }

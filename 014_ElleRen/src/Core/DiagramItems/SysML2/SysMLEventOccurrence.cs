@@ -1,4 +1,3 @@
-using ElleRen.Core.DiagramItems.DiagramItems;
 using ElleRen.Core.Projecting;
 using System.Drawing;
 using System.Xml;

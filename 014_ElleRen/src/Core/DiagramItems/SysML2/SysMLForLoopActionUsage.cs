@@ -1,5 +1,3 @@
-using ElleRen.Core.DiagramItems.AbstractItems;
-using ElleRen.Core.DiagramItems.DiagramItems;
 using ElleRen.Core.DiagramItems.SysML2.BuildingBlocks;
 using ElleRen.Core.DiagramItems.SysML2.Fields;
 using ElleRen.Core.DiagramItems.SysML2.Interfaces;

@@ -1,11 +1,8 @@
-using ElleRen.Core.DiagramItems.AbstractItems;
-using ElleRen.Core.DiagramItems.DiagramItems;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Stereotyping;
 using ElleRen.Core.DiagramItems.SysML2.Fields;
 using ElleRen.Core.DiagramItems.SysML2.Interfaces;
 using ElleRen.Core.DiagramItems.SysML2.Items;
-using ElleRen.Core.DiagramItems.Types;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Comparison;
 using ElleRen.Core.Projecting.Model;

@@ -392,51 +392,51 @@ namespace ElleRen.Core.DiagramItems.SysML2
         }
 
 
-        internal override IEnumerable<IEditableField> GetFieldsInternal(Type type)
+        public override IEnumerable<IEditableField> GetFields(Type type)
         {
             if (type == typeof(SysMLField))
             {
                 return SysMLFields;
             }
-            return base.GetFieldsInternal(type);
+            return base.GetFields(type);
         }
 
-        internal override bool ContainsFieldInternal(IEditableField field)
+        public new bool ContainsField(IEditableField field)
         {
             if (field is SysMLField)
             {
                 return SysMLFields.Contains(field);
             }
-            return base.ContainsFieldInternal(field);
+            return base.ContainsField(field);
         }
 
-        internal override void AddFieldInternal(IEditableField field, Core.DiagramItems.MultiPartElements.IElementCompartment? compartment)
+        public override void AddField(IEditableField field, Core.DiagramItems.MultiPartElements.IElementCompartment? compartment)
         {
             if (field is SysMLField attribute)
             {
                 this.AddSysMLField(attribute);
                 return;
             }
-            base.AddFieldInternal(field, compartment);
+            base.AddField(field, compartment);
         }
 
-        internal override bool InsertFieldInternal(int index, IEditableField field, Core.DiagramItems.MultiPartElements.IElementCompartment? compartment)
+        public override bool InsertField(int index, IEditableField field, Core.DiagramItems.MultiPartElements.IElementCompartment? compartment)
         {
             if (field is SysMLField attribute)
             {
                 return InsertSysMLField(index, attribute);
             }
-            return base.InsertFieldInternal(index, field, compartment);
+            return base.InsertField(index, field, compartment);
         }
 
-        internal override void RemoveFieldInternal(IEditableField field)
+        public override void RemoveField(IEditableField field)
         {
             if (field is SysMLField attribute)
             {
                 this.RemoveSysMLField(attribute);
                 return;
             }
-            base.RemoveFieldInternal(field);
+            base.RemoveField(field);
         }
 
         #region SysML2 Functions

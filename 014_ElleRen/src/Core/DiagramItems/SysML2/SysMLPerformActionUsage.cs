@@ -10,4 +10,12 @@ public abstract class SysMLPerformActionUsage<T> : SysMLActionUsage<T> where T :
 	protected SysMLPerformActionUsage()
 	{
 	}
+
+	protected SysMLPerformActionUsage(Project project, string name) : base(project, name)
+	{
+	}
+
+	protected SysMLPerformActionUsage(Project project, string name, string id) : base(project, name, id)
+	{
+	}
 }

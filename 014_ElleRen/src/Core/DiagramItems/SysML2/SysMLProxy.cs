@@ -2,7 +2,6 @@ using GarreTix;
 using GarreTix.Common.Utils;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Comparison;
-using ElleRen.Core.Projecting.Diagramming;
 using ElleRen.Core.Projecting.Model;
 using ElleRen.Core.Undo;
 using ElleRen.ProjectXml;

@@ -54,6 +54,11 @@ namespace ElleRen.Core.DiagramItems.SysML2.Fields
 			}
 		}
 
+		public void ClearOwner()
+		{
+			base.Owner = null;
+		}
+
 		/// <summary>
 		/// Gets or sets the enumeration usage.
 		/// </summary>

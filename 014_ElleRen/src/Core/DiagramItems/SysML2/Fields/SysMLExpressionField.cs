@@ -14,7 +14,6 @@ using ElleRen.Core.Projecting.Executing;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Model;
 using ElleRen.Core.Projecting.Visitors;
-using ElleRen.Core.Projecting.Xmi;
 using ElleRen.Core.Serialization;
 using ElleRen.Core.DiagramItems.Common;
 using System.Linq;

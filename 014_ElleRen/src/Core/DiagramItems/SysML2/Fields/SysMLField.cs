@@ -6,7 +6,6 @@ using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.Commands.SysML2;
 using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.Fields;
-using ElleRen.Core.DiagramItems.Shapes;
 using ElleRen.Core.DiagramItems.Stereotyping;
 using ElleRen.Core.DiagramItems.SysML2.BuildingBlocks;
 using ElleRen.Core.DiagramItems.SysML2.Diagrams;

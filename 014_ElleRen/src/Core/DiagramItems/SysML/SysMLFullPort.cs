@@ -1,0 +1,47 @@
+using ElleRen.Core.Projecting;
+using System.Xml;
+using System.Xml.Linq;
+
+namespace ElleRen.Core.DiagramItems.SysML;
+
+/// <summary>
+/// Model element of a SysML 1 full port: a property on the border of a block, written in property notation; it saves nothing beyond the element.
+/// </summary>
+[Obsolete]
+public class SysMLFullPort : UmlObjects.UmlProperty<ConcreteSysMLFullPort>, ISysMLEntity
+{
+    public override string TypeName => "sysml-full-port";
+
+    protected SysMLFullPort()
+    {
+    }
+
+    public SysMLFullPort(Project project, string name) : base(project, name)
+    {
+    }
+
+    public SysMLFullPort(Project project, string name, string id) : base(project, name, id)
+    {
+    }
+
+    public override ConcreteSysMLFullPort CreateTypedDiagramElement(RectangleF bounds)
+    {
+        return new ConcreteSysMLFullPort(this, bounds);
+    }
+
+    /// <summary>
+    /// A new port parsed from its property notation (name : Type [multiplicity] = default).
+    /// </summary>
+    public override ISyntacticItem GetNewItem(Project project, string definition)
+    {
+        return (ISyntacticItem)ParsePartIn(project, new SysMLFullPort(project, ""), definition);
+    }
+
+    public override void SaveDetail(XmlTextWriter xw)
+    {
+    }
+
+    public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+    {
+    }
+}
