@@ -32,18 +32,18 @@ namespace ElleRen.Core.DiagramItems.SysML
 		/// <summary>
 		/// Adds nothing to the saved XML. Only the base writes data for this item.
 		/// </summary>
-		protected override void SaveDetails(SimXmlWriter sxw)
+		public override void SaveDetails(SimXmlWriter sxw)
 		{
 
 		}
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
 		{ }
 		
 		/// <summary>
 		/// Reads nothing beyond what the base loader reads, matching the empty SaveDetails.
 		/// </summary>
-		protected override void LoadItemDetails(SimXmlReader reader, XElement elem)
+		public override void LoadItemDetails(SimXmlReader reader, XElement elem)
 		{
 
 		}

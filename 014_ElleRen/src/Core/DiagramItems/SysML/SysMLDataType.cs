@@ -1,3 +1,4 @@
+using ElleRen.Core.DiagramItems.MultiPartElements;
 using ElleRen.Core.Projecting;
 using System.Xml;
 using System.Xml.Linq;
@@ -5,10 +6,10 @@ using System.Xml.Linq;
 namespace ElleRen.Core.DiagramItems.SysML;
 
 /// <summary>
-/// Model element of a SysML 1 data type; it saves nothing of its own.
+/// Model element of a SysML 1 data type: a multi-part element whose compartments hold its fields.
 /// </summary>
 [Obsolete]
-public class SysMLDataType : ModelElement<ConcreteSysMLDataType>, ISysMLEntity
+public class SysMLDataType : AbstractMultiPartElement, ISysMLEntity
 {
     public override string TypeName => "sysml-data-type";
 
@@ -24,16 +25,29 @@ public class SysMLDataType : ModelElement<ConcreteSysMLDataType>, ISysMLEntity
     {
     }
 
-    public override ConcreteSysMLDataType CreateTypedDiagramElement(RectangleF bounds)
+    public override List<ElementCompartmentType> GetCompartmentTypes()
+    {
+        return [ElementCompartmentType.PropertiesCompartment, ElementCompartmentType.OperationsCompartment];
+    }
+
+    public override void InitializeLists()
+    {
+        base.InitializeLists();
+        Compartments = GetCompartmentTypes().Select(x => new ElementCompartment(this, x)).ToList();
+    }
+
+    public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
     {
         return new ConcreteSysMLDataType(this, bounds);
     }
 
     public override void SaveDetail(XmlTextWriter xw)
     {
+        SaveCompartments(xw);
     }
 
     public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
     {
+        LoadCompartments(elem);
     }
 }

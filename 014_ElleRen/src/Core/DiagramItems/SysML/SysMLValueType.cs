@@ -1,3 +1,4 @@
+using ElleRen.Core.DiagramItems.MultiPartElements;
 using ElleRen.Core.Projecting;
 using System.Xml;
 using System.Xml.Linq;
@@ -5,10 +6,10 @@ using System.Xml.Linq;
 namespace ElleRen.Core.DiagramItems.SysML;
 
 /// <summary>
-/// Model element of a SysML 1 value type; it saves nothing of its own.
+/// Model element of a SysML 1 value type: a multi-part element whose compartments hold its fields.
 /// </summary>
 [Obsolete]
-public class SysMLValueType : ModelElement<ConcreteSysMLValueType>, ISysMLEntity
+public class SysMLValueType : AbstractMultiPartElement, ISysMLEntity
 {
     public override string TypeName => "sysml-value-type";
 
@@ -24,16 +25,29 @@ public class SysMLValueType : ModelElement<ConcreteSysMLValueType>, ISysMLEntity
     {
     }
 
-    public override ConcreteSysMLValueType CreateTypedDiagramElement(RectangleF bounds)
+    public override List<ElementCompartmentType> GetCompartmentTypes()
+    {
+        return [ElementCompartmentType.ValuesCompartment];
+    }
+
+    public override void InitializeLists()
+    {
+        base.InitializeLists();
+        Compartments = GetCompartmentTypes().Select(x => new ElementCompartment(this, x)).ToList();
+    }
+
+    public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
     {
         return new ConcreteSysMLValueType(this, bounds);
     }
 
     public override void SaveDetail(XmlTextWriter xw)
     {
+        SaveCompartments(xw);
     }
 
     public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
     {
+        LoadCompartments(elem);
     }
 }

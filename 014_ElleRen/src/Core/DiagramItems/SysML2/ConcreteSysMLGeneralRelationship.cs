@@ -17,3 +17,17 @@ public abstract class ConcreteSysMLGeneralRelationship<T> : ConcreteRelation<T> 
     {
     }
 }
+
+/// <summary>
+/// Diagram line of a plain general relationship, with no text of its own.
+/// </summary>
+public class ConcreteSysMLGeneralRelationship : ConcreteSysMLGeneralRelationship<SysMLGeneralRelationship>
+{
+    public ConcreteSysMLGeneralRelationship()
+    {
+    }
+
+    public ConcreteSysMLGeneralRelationship(SysMLGeneralRelationship item) : base(item)
+    {
+    }
+}

@@ -7,7 +7,7 @@ namespace ElleRen.Core.DiagramItems.SysML2;
 /// Base of the SysML v2 action usages (actions, assignment, if-then, loop and perform actions):
 /// each kind adds its own fields, details and textual notation.
 /// </summary>
-public abstract class SysMLActionUsage<T> : SysMLUsage<T> where T : IConcreteDiagramElement
+public abstract class SysMLActionUsage<T> : SysMLUsage<T>, Interfaces.ISysMLActionUsage where T : IConcreteDiagramElement
 {
     protected SysMLActionUsage()
     {

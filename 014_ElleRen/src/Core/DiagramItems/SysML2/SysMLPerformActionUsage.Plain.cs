@@ -4,10 +4,13 @@ namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Model element of a SysML v2 perform action usage: drawn as an action, or as the perform
-/// relationship from the performer to the action it performs.
+/// relationship from the performer (its start) to the action it performs (its end).
 /// </summary>
-public class SysMLPerformActionUsage : SysMLPerformActionUsage<ConcreteSysMLPerformActionUsage>
+public class SysMLPerformActionUsage : SysMLPerformActionUsage<ConcreteSysMLPerformActionUsage>, IAbstractRelation
 {
+    private IModelElement fromItem;
+    private IModelElement toItem;
+
     public override string TypeName => "sysml2-perform-action";
 
     public SysMLPerformActionUsage()
@@ -31,4 +34,64 @@ public class SysMLPerformActionUsage : SysMLPerformActionUsage<ConcreteSysMLPerf
     {
         return "perform";
     }
+
+    public bool DisableStartChange { get; set; }
+
+    public bool DisableEndChange { get; set; }
+
+    public string FromItemId { get; set; }
+
+    public string ToItemId { get; set; }
+
+    /// <summary>
+    /// The performer; a locked start keeps the element it has.
+    /// </summary>
+    public IModelElement FromItem
+    {
+        get => fromItem;
+        set
+        {
+            if (fromItem != null && DisableStartChange)
+                return;
+            MarkAsChanged();
+            fromItem = value;
+            if (value != null)
+                FromItemId = value.Uid;
+        }
+    }
+
+    /// <summary>
+    /// The performed action; a locked end keeps the element it has.
+    /// </summary>
+    public IModelElement ToItem
+    {
+        get => toItem;
+        set
+        {
+            if (toItem != null && DisableEndChange)
+                return;
+            MarkAsChanged();
+            toItem = value;
+            if (value != null)
+                ToItemId = value.Uid;
+        }
+    }
+
+    public void Reverse()
+    {
+        (fromItem, toItem) = (toItem, fromItem);
+        (FromItemId, ToItemId) = (ToItemId, FromItemId);
+    }
+
+    public bool CanBeStartItem(IModelElement item) => true;
+
+    public bool CanBeEndItem(IModelElement item) => true;
+
+    public TEnd GetEndElement<TEnd>() => toItem is TEnd end ? end : default;
+
+    public IModelElement GetRelationshipContainer() => Owner;
+
+    public string GetFromRoleName() => "";
+
+    public string GetToRoleName() => "";
 }

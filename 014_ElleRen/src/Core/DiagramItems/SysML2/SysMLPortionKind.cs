@@ -1,13 +1,13 @@
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
-/// Portion kind of a SysML v2 occurrence usage; None is the default value.
+/// Portion kind of a SysML v2 occurrence usage; Occurrence, the whole occurrence, is the default value.
 /// </summary>
 public enum SysMLPortionKind
 {
 	#region Public Enumerations
 
-	None,
+	Occurrence,
 
 	Timeslice,
 

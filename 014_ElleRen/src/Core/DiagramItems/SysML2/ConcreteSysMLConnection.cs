@@ -1,0 +1,23 @@
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.DiagramItems.SysML2;
+
+/// <summary>
+/// Diagram line of a connection between two usages.
+/// </summary>
+public class ConcreteSysMLConnection : ConcreteRelation<SysMLConnectionUsage>
+{
+    public ConcreteSysMLConnection()
+    {
+    }
+
+    public ConcreteSysMLConnection(SysMLConnectionUsage item) : base(item)
+    {
+    }
+
+    public override string GetRelationText()
+    {
+        return "";
+    }
+}

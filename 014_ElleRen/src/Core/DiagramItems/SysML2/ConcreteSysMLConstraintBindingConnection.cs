@@ -1,0 +1,23 @@
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.DiagramItems.SysML2;
+
+/// <summary>
+/// Diagram line of the binding of a constraint parameter to a value, labelled =.
+/// </summary>
+public class ConcreteSysMLConstraintBindingConnection : ConcreteRelation<SysMLConstraintBindingConnection>
+{
+    public ConcreteSysMLConstraintBindingConnection()
+    {
+    }
+
+    public ConcreteSysMLConstraintBindingConnection(SysMLConstraintBindingConnection item) : base(item)
+    {
+    }
+
+    public override string GetRelationText()
+    {
+        return "=";
+    }
+}

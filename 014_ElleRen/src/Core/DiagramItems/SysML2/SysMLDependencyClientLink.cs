@@ -1,0 +1,40 @@
+using ElleRen.Core.Projecting;
+using System.Xml;
+using System.Xml.Linq;
+
+namespace ElleRen.Core.DiagramItems.SysML2;
+
+/// <summary>
+/// Model element of the link of an n-ary dependency to one of its clients (SysML v2); it saves nothing of its own.
+/// </summary>
+public class SysMLDependencyClientLink : AbstractRelation<ConcreteSysMLDependencyClientLink>
+{
+    public override string TypeName => "sysml2-dependency-client-link";
+
+    public SysMLDependencyClientLink()
+    {
+    }
+
+    public SysMLDependencyClientLink(Project project, string name) : base(project, name)
+    {
+    }
+
+    public SysMLDependencyClientLink(Project project, string name, string id) : base(project, name, id)
+    {
+    }
+
+    public override bool HasStereotypes => true;
+
+    public override ConcreteSysMLDependencyClientLink CreateTypedDiagramElement(RectangleF bounds)
+    {
+        return new ConcreteSysMLDependencyClientLink(this);
+    }
+
+    public override void SaveDetail(XmlTextWriter xw)
+    {
+    }
+
+    public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+    {
+    }
+}
