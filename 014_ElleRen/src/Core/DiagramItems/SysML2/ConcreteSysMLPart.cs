@@ -46,6 +46,23 @@ public abstract class ConcreteSysMLPart<T>
     }
 
     #endregion
+
+    /// <summary>
+    /// Draws the rake in the top right corner of a part that a diagram of its own decomposes: a
+    /// stem down to a bar with three prongs.
+    /// </summary>
+    protected void DrawCompositionIcon(DiagramDrawer drawer, DrawingParameters param, ItemStyle style)
+    {
+        if (ModelElement?.AssociatedDiagrams is not { Count: > 0 })
+            return;
+        var pen = param.GetStyle(style).BorderPen;
+        float right = Bounds.Right - 6, top = Bounds.Top + 6, width = 12, height = 10;
+        float left = right - width, middle = right - width / 2, barY = top + height / 2;
+        drawer.DrawLine(pen, new PointF(middle, top), new PointF(middle, top + height));
+        drawer.DrawLine(pen, new PointF(left, barY), new PointF(right, barY));
+        drawer.DrawLine(pen, new PointF(left, barY), new PointF(left, top + height));
+        drawer.DrawLine(pen, new PointF(right, barY), new PointF(right, top + height));
+    }
 }
 
 /// <summary>

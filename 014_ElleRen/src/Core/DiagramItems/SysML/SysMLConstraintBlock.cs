@@ -1,0 +1,53 @@
+using ElleRen.Core.DiagramItems.MultiPartElements;
+using ElleRen.Core.Projecting;
+using System.Xml;
+using System.Xml.Linq;
+
+namespace ElleRen.Core.DiagramItems.SysML;
+
+/// <summary>
+/// Model element of a SysML 1 constraint block: a multi-part element whose compartments hold its fields.
+/// </summary>
+[Obsolete]
+public class SysMLConstraintBlock : AbstractMultiPartElement, ISysMLEntity
+{
+    public override string TypeName => "sysml-constraint-block";
+
+    protected SysMLConstraintBlock()
+    {
+    }
+
+    public SysMLConstraintBlock(Project project, string name) : base(project, name)
+    {
+    }
+
+    public SysMLConstraintBlock(Project project, string name, string id) : base(project, name, id)
+    {
+    }
+
+    public override List<ElementCompartmentType> GetCompartmentTypes()
+    {
+        return [ElementCompartmentType.ConstraintsCompartment, ElementCompartmentType.ParametersCompartment];
+    }
+
+    public override void InitializeLists()
+    {
+        base.InitializeLists();
+        Compartments = GetCompartmentTypes().Select(x => new ElementCompartment(this, x)).ToList();
+    }
+
+    public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
+    {
+        return new ConcreteSysMLConstraintBlock(this, bounds);
+    }
+
+    public override void SaveDetail(XmlTextWriter xw)
+    {
+        SaveCompartments(xw);
+    }
+
+    public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+    {
+        LoadCompartments(elem);
+    }
+}
