@@ -1,17 +1,16 @@
 using System.Collections.Generic;
 using System.Drawing;
-using ElleRen.Commands.CommandCategories;
-using ElleRen.Commands.ContextCommands;
-using ElleRen.DiagramItems;
-using ElleRen.DiagramItems.UmlObjects;
 using ElleRen.Main;
 using ElleRen.ProgSettings;
-using ElleRen.Visualisation;
-using ElleRen.Projecting;
 using ElleRen.Core.Commands.ContextCommands;
-using ElleRen.DiagramItems.Concrete;
 
-namespace ElleRen.Commands {
+using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Commands.CommandCategories;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.Commands {
     /// <summary>
     /// Adds a comment below an item, joined to it by a connector. Both are recorded so Undo and
     /// Redo can remove and re-add them.

@@ -1,7 +1,11 @@
-using ElleRen.Projecting;
-using ElleRen.Commands.CommandCategories;
 
-namespace ElleRen.Commands
+using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Commands.CommandCategories;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.Commands
 {
     /// <summary>
     /// Creates a diagram, links it to an item and adds it under the parent diagram's model.
@@ -38,7 +42,7 @@ namespace ElleRen.Commands
         #region Constructors/Destructors
 
         public AddDiagramCommand(Project project, Diagram parentDiagram, Diagram newDiagram,
-            AbstractDiagramItem item)
+            IModelElement item)
             : base(item)
         {
             this.project = project;
@@ -51,7 +55,7 @@ namespace ElleRen.Commands
 
         public override Command Execute()
         {
-            ((AbstractDiagramItem)Parameter).AddAssociatedDiagram(newDiagram);
+            ((IModelElement)Parameter).AddAssociatedDiagram(newDiagram);
             // The new diagram goes into the parent diagram's model.
             project.AddDiagram(this.diagram.Model, newDiagram);
             return this;
@@ -62,7 +66,7 @@ namespace ElleRen.Commands
         /// </summary>
         public override void Undo()
         {
-            ((AbstractDiagramItem)Parameter).RemoveAssociatedDiagram(newDiagram);
+            ((IModelElement)Parameter).RemoveAssociatedDiagram(newDiagram);
             this.project.RemoveDiagram(newDiagram);
         }
 

@@ -1,10 +1,13 @@
 using System;
-using ElleRen.Projecting;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.Commands.CommandCategories;
 using ElleRen.Core.Commands.ContextCommands;
 
-namespace ElleRen.Commands
+using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Commands.CommandCategories;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.Commands
 {
     /// <summary>
     /// A prototype of the command adding a super class - it creates the actual command to be executed.

@@ -1,13 +1,14 @@
 using System.Collections.Generic;
 using System.Drawing;
-using ElleRen.Commands.CommandCategories;
 using ElleRen.Core.Commands.ContextCommands;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.DiagramItems.UmlObjects;
-using ElleRen.Projecting;
-using ElleRen.Visualisation;
 
-namespace ElleRen.Commands
+using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Commands.CommandCategories;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.Commands
 {
     /// <summary>
     /// Prototype for a context action. Each Execute builds a fresh AddUseCaseToActorCommand and

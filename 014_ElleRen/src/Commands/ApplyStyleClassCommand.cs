@@ -1,12 +1,17 @@
 using System.Collections.Generic;
-using ElleRen.Commands.CommandCategories;
-using ElleRen.Projecting;
 
-namespace ElleRen.Commands {
+using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Commands.CommandCategories;
+using IPropertiesCommand = GarreTix.Common.Commands.CommandCategories.IPropertiesCommand;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.Commands {
 	/// <summary>
 	/// Command for modification of style class of diagram items.
 	/// </summary>
-	public class ApplyStyleClassCommand: MementoGroupCommand<AbstractDiagramItem>, IPropertiesCommand {
+	public class ApplyStyleClassCommand: MementoGroupCommand<IModelElement>, IPropertiesCommand {
 
 		#region properties
 
@@ -26,7 +31,7 @@ namespace ElleRen.Commands {
 		/// <summary>
 		/// Consecutive style class changes may be merged into one undo step.
 		/// </summary>
-		public override bool IsCumulative {
+		public override bool IsAutoCumulative {
 			get {
 				return true;
 			}
@@ -35,8 +40,8 @@ namespace ElleRen.Commands {
 		/// <summary>
 		/// Saved values of old style classes.
 		/// </summary>
-		protected Dictionary<AbstractDiagramItem, string> savedValues=new Dictionary<AbstractDiagramItem, string>();
-		protected Dictionary<AbstractDiagramItem, ItemStyle> savedValues2=new Dictionary<AbstractDiagramItem, ItemStyle>();
+		protected Dictionary<IModelElement, string> savedValues=new Dictionary<IModelElement, string>();
+		protected Dictionary<IModelElement, ItemStyle> savedValues2=new Dictionary<IModelElement, ItemStyle>();
 
 		#endregion
 
@@ -47,7 +52,7 @@ namespace ElleRen.Commands {
 		/// </summary>
 		/// <param name="items">Items.</param>
 		/// <param name="styleClass">New style class.</param>
-		public ApplyStyleClassCommand(List<AbstractDiagramItem> items, string styleClass)
+		public ApplyStyleClassCommand(List<IModelElement> items, string styleClass)
 			: base(items) {
 
 			this.styleClass=styleClass;
@@ -64,7 +69,7 @@ namespace ElleRen.Commands {
 		public override Command Execute() {
 			savedValues.Clear();
 			savedValues2.Clear();
-			foreach (AbstractDiagramItem _item in Items.Items) {
+			foreach (IModelElement _item in Items.Items) {
 				if (_item != null) {
 					// A duplicate item in the list would make Add throw.
 					savedValues.Add(_item, _item.StyleClass);
@@ -80,7 +85,7 @@ namespace ElleRen.Commands {
 		/// Null items were skipped in Execute, so they are skipped here too to avoid a missing key.
 		/// </summary>
 		public override void Undo() {
-			foreach (AbstractDiagramItem _item in Items.Items) {
+			foreach (IModelElement _item in Items.Items) {
 				if (_item != null) {
 					_item.StyleClass=savedValues[_item];
 					_item.Style=savedValues2[_item];

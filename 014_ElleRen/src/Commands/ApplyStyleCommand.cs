@@ -1,7 +1,12 @@
 using System.Collections.Generic;
-using ElleRen.Projecting;
 
-namespace ElleRen.Commands
+using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Commands.CommandCategories;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.Commands
 {
     public class ApplyStyleCommand : MementoGroupCommand<ConcreteDiagramItem>
     {

@@ -1,7 +1,11 @@
-using ElleRen.Commands.CommandCategories;
-using ElleRen.Projecting;
 
-namespace ElleRen.Commands
+using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Commands.CommandCategories;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.Commands
 {
     /// <summary>
     /// Links an existing diagram to an item without adding that diagram to the project.
@@ -39,7 +43,7 @@ namespace ElleRen.Commands
         #region Constructors/Destructors
 
         public AssignExistingDiagramCommand(Project project, Diagram parentDiagram, Diagram assigningDiagram,
-            AbstractDiagramItem item)
+            IModelElement item)
             : base(item)
         {
             this.project = project;
@@ -52,13 +56,13 @@ namespace ElleRen.Commands
 
         public override Command Execute()
         {
-            ((AbstractDiagramItem)Parameter).AddAssociatedDiagram(this.assigningDiagram);
+            ((IModelElement)Parameter).AddAssociatedDiagram(this.assigningDiagram);
             return this;
         }
 
         public override void Undo()
         {
-            ((AbstractDiagramItem)Parameter).RemoveAssociatedDiagram(this.assigningDiagram);
+            ((IModelElement)Parameter).RemoveAssociatedDiagram(this.assigningDiagram);
         }
 
         /// <summary>

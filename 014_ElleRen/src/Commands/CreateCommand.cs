@@ -1,7 +1,11 @@
-using ElleRen.Projecting;
-using ElleRen.Commands.CommandCategories;
 
-namespace ElleRen.Commands
+using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Commands.CommandCategories;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.Commands
 {
     /// <summary>
     /// Records an item that has already been added to a diagram. The item is the command parameter.

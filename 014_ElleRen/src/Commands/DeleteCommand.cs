@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
 using ElleRen.Exceptions;
-using ElleRen.Projecting;
-using ElleRen.Commands.CommandCategories;
-using ElleRen.Commands.Mementos;
 
-namespace ElleRen.Commands
+using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Commands.CommandCategories;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.Commands
 {
 	/// <summary>
 	/// Deletes a group of diagram items; Undo puts them back and Redo runs the deletion again.

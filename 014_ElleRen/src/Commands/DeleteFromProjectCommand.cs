@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
-using ElleRen.Commands.CommandCategories;
-using ElleRen.DiagramItems;
-using ElleRen.Projecting;
 
-namespace ElleRen.Commands {
-    public class DeleteFromProjectCommand : GroupCommand<AbstractDiagramItem>, IProjectItemLifeCycleCommand {
+using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Commands.CommandCategories;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.Commands {
+    public class DeleteFromProjectCommand : GroupCommand<IModelElement>, IProjectItemLifeCycleCommand {
         private Project project;
         public Project Project {
             get { return project; }
@@ -18,7 +21,7 @@ namespace ElleRen.Commands {
             set { deletedConcreteItems = value; }
         }
 
-        public DeleteFromProjectCommand(List<AbstractDiagramItem> items, Project project)
+        public DeleteFromProjectCommand(List<IModelElement> items, Project project)
             : base(items) {
             this.project = project;
         }
@@ -30,7 +33,7 @@ namespace ElleRen.Commands {
             // Reset on every run, so Redo records only the references removed in that pass.
             deletedConcreteItems = new Dictionary<ConcreteDiagramItem, Diagram>();
 
-            foreach (AbstractDiagramItem itm in Items.Items) {
+            foreach (IModelElement itm in Items.Items) {
                 Dictionary<ConcreteDiagramItem, Diagram> dictionary = project.GetAllReferencesOf(itm);
                 foreach (KeyValuePair<ConcreteDiagramItem, Diagram> pair in dictionary) {
                     // Add throws if the same concrete item is reported twice, for example when two
@@ -58,7 +61,7 @@ namespace ElleRen.Commands {
         /// refer to.
         /// </summary>
         public override void Undo() {
-            foreach (AbstractDiagramItem itm in Items.Items) {
+            foreach (IModelElement itm in Items.Items) {
                 project.AddItem(itm);
             }
             foreach (KeyValuePair<ConcreteDiagramItem, Diagram> pair in deletedConcreteItems) {

@@ -1,15 +1,18 @@
 using System.Collections.Generic;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.DiagramItems.UmlObjects;
-using ElleRen.Projecting;
-using ElleRen.Commands.CommandCategories;
 
-namespace ElleRen.Commands
+using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Commands.CommandCategories;
+using IPropertiesCommand = GarreTix.Common.Commands.CommandCategories.IPropertiesCommand;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.Commands
 {
     /// <summary>
     /// A command for changing documentation of diagram items.
     /// </summary>
-    public class DocumentationCommand : MementoGroupCommand<AbstractDiagramItem>, IPropertiesCommand
+    public class DocumentationCommand : MementoGroupCommand<IModelElement>, IPropertiesCommand
     {
         private string documentation;
         /// <summary>
@@ -28,7 +31,7 @@ namespace ElleRen.Commands
         /// <value>
         /// 	<c>true</c> if this instance is cumulative; otherwise, <c>false</c>.
         /// </value>
-        public override bool IsCumulative
+        public override bool IsAutoCumulative
         {
             // Cumulative, so repeated documentation edits may be combined into one undo step.
             get { return true; }
@@ -40,7 +43,7 @@ namespace ElleRen.Commands
         /// </summary>
         /// <param name="items">Items whose documentation should be changed.</param>
         /// <param name="documentation">The new documentation.</param>
-        public DocumentationCommand(List<AbstractDiagramItem> items, string documentation)
+        public DocumentationCommand(List<IModelElement> items, string documentation)
             : base(items)
         {
             this.documentation = documentation;

@@ -1,11 +1,13 @@
 using System.Collections.Generic;
 using System.Drawing;
-using ElleRen.Projecting;
-using ElleRen.Commands.CommandCategories;
-using ElleRen.DiagramItems;
-using ElleRen.Utils;
 
-namespace ElleRen.Commands
+using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Commands.CommandCategories;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.Commands
 {
     /// <summary>
     /// Grows every item's bounds by a size and restores them on undo.

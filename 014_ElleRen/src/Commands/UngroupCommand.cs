@@ -1,12 +1,13 @@
 using System.Collections.Generic;
-using ElleRen.Commands.Mementos;
-using ElleRen.Commands.CommandCategories;
-using ElleRen.Projecting;
-using ElleRen.DiagramItems;
-using ElleRen.DiagramItems.Concrete;
 
 #pragma warning disable 1591
-namespace ElleRen.Commands
+using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Commands.CommandCategories;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.Commands
 {
     /// <summary>
     /// Represents ungroup objects command.

@@ -1,12 +1,17 @@
 using System.Collections.Generic;
-using ElleRen.Commands.CommandCategories;
-using ElleRen.Projecting;
 
-namespace ElleRen.Commands {
+using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Commands.CommandCategories;
+using IPropertiesCommand = GarreTix.Common.Commands.CommandCategories.IPropertiesCommand;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.Commands {
 	/// <summary>
 	/// Command for modification of the visibility of diagram items.
 	/// </summary>
-	public class VisibilityCommand: GroupCommand<AbstractDiagramItem> , IPropertiesCommand {
+	public class VisibilityCommand: GroupCommand<IModelElement> , IPropertiesCommand {
 		#region properties
 
 		private VisibilityModifier visibility;
@@ -25,18 +30,18 @@ namespace ElleRen.Commands {
 		/// <summary>
 		/// Saved values of old visibilitys.
 		/// </summary>
-		protected Dictionary<AbstractDiagramItem, VisibilityModifier> savedValues=new Dictionary<AbstractDiagramItem, VisibilityModifier>();
+		protected Dictionary<IModelElement, VisibilityModifier> savedValues=new Dictionary<IModelElement, VisibilityModifier>();
 
 		#endregion
 		#region constructors
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="VisibilityCommand"/> class.
-		/// <see cref="GroupCommand&lt;AbstractDiagramItem&gt;.GroupCommand(List&lt;AbstractDiagramItem&gt;)"/>
+		/// <see cref="GroupCommand&lt;IModelElement&gt;.GroupCommand(List&lt;IModelElement&gt;)"/>
 		/// </summary>
 		/// <param name="items">Items.</param>
 		/// <param name="visibility"><see cref="Visibility"/></param>
-		public VisibilityCommand(List<AbstractDiagramItem> items, VisibilityModifier visibility) : base(items) {
+		public VisibilityCommand(List<IModelElement> items, VisibilityModifier visibility) : base(items) {
 			this.visibility=visibility;
 		}
 		#endregion
@@ -49,7 +54,7 @@ namespace ElleRen.Commands {
 		/// </summary>
 		public override Command Execute() {
 			savedValues.Clear();
-			foreach (AbstractDiagramItem _item in Items.Items) {
+			foreach (IModelElement _item in Items.Items) {
 				// Old values are captured again on every run, so Redo stays consistent after Undo.
 				savedValues.Add(_item, _item.Visibility);
 				_item.Visibility=visibility;
@@ -62,7 +67,7 @@ namespace ElleRen.Commands {
 		}
 
 		public override void Undo() {
-			foreach (AbstractDiagramItem _item in Items.Items) {
+			foreach (IModelElement _item in Items.Items) {
 				// Every item must have a saved entry from Execute; a missing one throws.
 				_item.Visibility=savedValues[_item];
 			}

@@ -1,7 +1,13 @@
 using System.Collections.Generic;
-using ElleRen.DiagramItems.UmlObjects;
 
-namespace ElleRen.Commands.ContextCommands
+using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Commands;
+using ElleRen.Core.Commands.CommandCategories;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.Commands.ContextCommands
 {
     class AddOperationCommand : Command
     {

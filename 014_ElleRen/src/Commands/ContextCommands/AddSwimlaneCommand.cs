@@ -1,12 +1,15 @@
 using System.Collections.Generic;
 using System.Drawing;
-using ElleRen.Commands.CommandCategories;
 using ElleRen.Core.Commands.ContextCommands;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.DiagramItems.UmlObjects;
-using ElleRen.Projecting;
 
-namespace ElleRen.Commands.ContextCommands
+using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Commands;
+using ElleRen.Core.Commands.CommandCategories;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.Commands.ContextCommands
 {
     /// <summary>
     /// Adds a swimlane of the same size and orientation directly after the selected one.

@@ -1,13 +1,15 @@
 using System.Collections.Generic;
 using System.Drawing;
-using ElleRen.Commands.CommandCategories;
 using ElleRen.Core.Commands.ContextCommands;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.DiagramItems.UmlObjects;
-using ElleRen.Projecting;
-using ElleRen.Visualisation;
 
-namespace ElleRen.Commands.ContextCommands
+using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Commands;
+using ElleRen.Core.Commands.CommandCategories;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.Commands.ContextCommands
 {
     /// <summary>
     /// Creates a use case to the right of the selected one and an extend link from the new use case

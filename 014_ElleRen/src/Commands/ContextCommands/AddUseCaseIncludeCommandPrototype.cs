@@ -1,11 +1,14 @@
 using System;
-using ElleRen.Control;
-using ElleRen.Projecting;
-using ElleRen.Commands.CommandCategories;
-using ElleRen.DiagramItems.Concrete;
 using ElleRen.Core.Commands.ContextCommands;
 
-namespace ElleRen.Commands.ContextCommands
+using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Commands;
+using ElleRen.Core.Commands.CommandCategories;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.Commands.ContextCommands
 {
     /// <summary>
     /// A reusable template that is not itself recorded. Each execution builds a fresh

@@ -1,7 +1,13 @@
 using System.Collections.Generic;
-using ElleRen.Projecting;
 
-namespace ElleRen.Commands.SwitchCommands
+using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Commands;
+using ElleRen.Core.Commands.CommandCategories;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering;
+
+namespace ElleRen.Core.Commands.SwitchCommands
 {
 	public class AbstractSwitchCommand: GroupSwitchCommand
 	{

@@ -4,15 +4,18 @@ using System.Drawing;
 using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
-using ElleRen.IO;
-using ElleRen.Projecting;
-using ElleRen.Visualisation;
-using ElleRen.Commands;
 
-namespace ElleRen.DiagramItems.Crc
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.Crc
 {
 	[Serializable]
-	public class ConcreteCrcCard : ConcreteDiagramItem
+	public class ConcreteCrcCard : ConcreteDiagramElement<CrcCard>
 	{
 		private RectangleF superclassLabelBounds;
 		private RectangleF subclassesLabelBounds;
@@ -25,18 +28,18 @@ namespace ElleRen.DiagramItems.Crc
 		protected ConcreteCrcCard()
 		{}
 		
-		public ConcreteCrcCard(AbstractDiagramItem item)
+		public ConcreteCrcCard(CrcCard item)
 			:base(item)
 		{}
 		
-		public ConcreteCrcCard(AbstractDiagramItem item, RectangleF bounds)
+		public ConcreteCrcCard(CrcCard item, RectangleF bounds)
 			:base(item, bounds)
 		{}
 
 		/// <summary>
 		/// Default size of a new card, used when no bounds are given.
 		/// </summary>
-		protected override RectangleF GetDefaultBounds()
+		public override RectangleF GetDefaultBounds()
 		{
 			return new RectangleF(0f, 0f, 300, 200);
 		}
@@ -64,15 +67,15 @@ namespace ElleRen.DiagramItems.Crc
 			
 			// Shadow, background and border are drawn in this order so that each later layer
 			// paints over the earlier one.
-			drawer.DrawRectangleShadow(this, Style, bounds);
+			drawer.DrawRectangleShadow(Style, bounds);
 			drawer.DrawRectangleBackground(Style, bounds);
 			drawer.DrawRectangleBorder(Style, bounds);
 			
 			DrawName(drawer, param);
 			//Draw superclass line
-			drawer.DrawLine(Style.BorderPen, Bounds.Left, nameBounds.Bottom + 4, Bounds.Right, nameBounds.Bottom + 4);
+			drawer.DrawLine(Style.BorderPen, Bounds.Left, NameBounds.Bottom + 4, Bounds.Right, NameBounds.Bottom + 4);
 			
-			CrcCard card = (CrcCard)DiagramItem;
+			CrcCard card = ModelElement;
 			// The label is always drawn, while the superclass name beside it is drawn only when
 			// one is set.
 			drawer.DrawString("Superclass:", Style.TextFont, Style.TextBrush, superclassLabelBounds, DiagramDrawer.LeftAlignmentFormat);
@@ -114,7 +117,7 @@ namespace ElleRen.DiagramItems.Crc
 			//draw responsibilities
 			for(int i = 0; i < card.Responsibilities.Count; i++)
 			{
-				string responsibility = card.Responsibilities[i];
+				string responsibility = card.Responsibilities[i].Text;
 				
 				drawer.DrawString(responsibility,  Style.TextFont, Style.TextBrush, responsibilitiesBounds[i], DiagramDrawer.LeftAlignmentFormat);
 			}
@@ -145,13 +148,13 @@ namespace ElleRen.DiagramItems.Crc
 			result += Stereotypes.Count.GetHashCode();
 			result += ShowStereotypes.GetHashCode();
 			result += ShowCustomId.GetHashCode();
-			CrcCard card = (CrcCard)DiagramItem;
+			CrcCard card = ModelElement;
 			result += card.Responsibilities.Count.GetHashCode();
 			result += card.Collaborators.Count.GetHashCode();
 			return result;
 		}
 		
-		private void CalculateLayout(DiagramDrawer drawer)
+		protected override void CalculateLayout(DiagramDrawer drawer)
 		{
 			//calculate the bounds of this normal item
 			float y = bounds.Y;
@@ -164,13 +167,13 @@ namespace ElleRen.DiagramItems.Crc
 			//set the bounds of the name partition
 			SizeF nameSize = drawer.MeasureNameString(Style, Name, bounds.Width);
 			float nameHeight = nameSize.Height;
-			nameBounds = new RectangleF(bounds.Left, y, bounds.Width, nameHeight);
-			y += nameBounds.Height;
+			NameBounds = new RectangleF(bounds.Left, y, bounds.Width, nameHeight);
+			y += NameBounds.Height;
 			
 			y += 8;
 			
 			//create superclass bounds
-			CrcCard card = (CrcCard)DiagramItem;
+			CrcCard card = ModelElement;
 			// The leading space keeps the measured string non-empty, so the row keeps the height
 			// of one text line when there is no superclass.
 			string superclassString = " ";
@@ -240,7 +243,7 @@ namespace ElleRen.DiagramItems.Crc
 			responsibilitiesBounds.Capacity = card.Responsibilities.Count;
 			for(int i = 0; i < card.Responsibilities.Count; i++)
 			{
-				string responsibility = card.Responsibilities[i];
+				string responsibility = card.Responsibilities[i].Text;
 				
 				float responsibilityHeight = drawer.MeasureOtherString(Style, responsibility, bounds.Width).Height;
 				RectangleF responsibilityBounds = new RectangleF(x, y, columnWidth, responsibilityHeight);
@@ -282,18 +285,18 @@ namespace ElleRen.DiagramItems.Crc
 		/// Fields are tested in the order name, superclass, subclasses, responsibilities,
 		/// collaborators, and the first hit wins; the method returns null when no field is hit.
 		/// </summary>
-		public override DiagramItemField GetFieldAt(Point location)
+		protected override DiagramNavigableField GetFieldAtNormalized(Point location)
 		{
 			// test name
-			if (nameBounds.Contains(location))
+			if (NameBounds.Contains(location))
 			{
-				return new DiagramItemField(this, "Name", Name, Rectangle.Round(nameBounds));
+				return GetNameField();
 			}
 			
-			CrcCard card = (CrcCard)DiagramItem;
+			CrcCard card = ModelElement;
 			if (card.SuperClass != null && superClassBounds.Contains(location))
 			{
-				return new DiagramItemField(this, "SuperClass", card.SuperClass.Name, Rectangle.Round(superClassBounds));
+				return new DiagramNavigableField(this, null, "SuperClass", card.SuperClass.Name, Rectangle.Round(superClassBounds));
 			}
 			
 			//test subclasses
@@ -305,7 +308,7 @@ namespace ElleRen.DiagramItems.Crc
 				{
 					// The index i is also the index into card.SubClasses, which holds only while
 					// the bounds lists match the card's lists.
-					return new DiagramItemField(this, "SubClass", i, card.SubClasses[i].Name, subClassesBounds[i]);
+					return new DiagramNavigableField(this, null, "SubClass", i, card.SubClasses[i].Name, subClassesBounds[i]);
 				}
 			}
 			
@@ -317,7 +320,7 @@ namespace ElleRen.DiagramItems.Crc
 
 				if (r.Contains(location))
 				{
-					return new DiagramItemField(this, "Responsibility", i, card.Responsibilities[i], responsibilitiesBounds[i]);
+					return new DiagramNavigableField(this, null, "Responsibility", i, card.Responsibilities[i].Text, responsibilitiesBounds[i]);
 				}
 			}
 			//collaborators
@@ -325,7 +328,7 @@ namespace ElleRen.DiagramItems.Crc
 			{
 				if (collaboratorsBounds[i].Contains(location))
 				{
-					return new DiagramItemField(this, "Collaborator", i, card.Collaborators[i].Name, collaboratorsBounds[i]);
+					return new DiagramNavigableField(this, null, "Collaborator", i, card.Collaborators[i].Name, collaboratorsBounds[i]);
 				}
 			}
 			return null;
@@ -334,8 +337,9 @@ namespace ElleRen.DiagramItems.Crc
 		/// <summary>
 		/// Returns false for unknown field names so the caller can tell the edit was not applied.
 		/// </summary>
-		public override bool SetField(DiagramItemField field, string newValue)
+		public override bool SetField(DiagramNavigableField field, string newValue, out BasicMemento dependantChangeMemento)
 		{
+		    dependantChangeMemento = null;
 			//test name
 			switch (field.Name)
 			{
@@ -343,35 +347,35 @@ namespace ElleRen.DiagramItems.Crc
 					Name = newValue;
 					return true;
 				case "SuperClass":
-					CrcCard cardSup = (CrcCard)DiagramItem;
+					CrcCard cardSup = ModelElement;
 					// A "SuperClass" field is only produced when SuperClass is not null.
 					cardSup.SuperClass.Name = newValue;
 					return true;
 				case "SubClass":
-					CrcCard cardSub = (CrcCard)DiagramItem;
+					CrcCard cardSub = ModelElement;
 					cardSub.SubClasses[field.Index].Name = newValue;
 					return true;
 				case "Responsibility":
-					CrcCard cardRes = (CrcCard)DiagramItem;
-					cardRes.Responsibilities[field.Index] = newValue;
+					CrcCard cardRes = ModelElement;
+					cardRes.Responsibilities[field.Index].Text = newValue;
 					return true;
 				case "Collaborator":
-					CrcCard cardCol = (CrcCard)DiagramItem;
+					CrcCard cardCol = ModelElement;
 					cardCol.Collaborators[field.Index].Name = newValue;
 					return true;
 			}
 			return false;
 		}
 		#region IO Methods
-		protected override void SaveDetails(XmlTextWriter xw)
+		public override void SaveDetails(SimXmlWriter xw)
 		{	
 		}
 		
-		protected override void SetDetailsFromXElement(XElement elem)
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
 		{
 		}
 		
-		protected override void LoadItemDetails(XElement elem)
+		public override void LoadItemDetails(SimXmlReader reader, XElement elem)
 		{
 		}
 		#endregion

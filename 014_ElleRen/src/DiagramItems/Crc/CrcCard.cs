@@ -2,22 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using ElleRen.ProjectXml;
-using ElleRen.Projecting;
-using ElleRen.Projecting.Searching;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.Searching;
 using System.Xml;
-using System.Windows.Forms;
-using ElleRen.Utils;
+using GarreTix.Common.Utils;
 using System.Xml.Linq;
-using ElleRen.DiagramItems.UmlObjects;
 
-namespace ElleRen.DiagramItems.Crc
+namespace ElleRen.Core.DiagramItems.Crc
 {
     /// <summary>
     /// A model for a CRC card.
     /// </summary>
     [Serializable()]
-    public class CrcCard : AbstractDiagramItem
+    public class CrcCard : ModelElement<ConcreteCrcCard>
     {
         /// <summary>
         /// The card has no name of its own; its name is the name of this classifier.
@@ -62,7 +60,7 @@ namespace ElleRen.DiagramItems.Crc
         /// Gets or sets the responsibilities.
         /// </summary>
         /// <value>The responsibilities.</value>
-        public List<string> Responsibilities
+        public List<CrcResponsibility> Responsibilities
         {
             get { return responsibilities; }
             set { responsibilities = value; }
@@ -97,7 +95,7 @@ namespace ElleRen.DiagramItems.Crc
             get { return subClasses; }
             set { subClasses = value; }
         }
-        List<string> responsibilities = new List<string>();
+        List<CrcResponsibility> responsibilities = new List<CrcResponsibility>();
 
         List<CrcCollaborator> collaborators = new List<CrcCollaborator>();
 
@@ -108,6 +106,24 @@ namespace ElleRen.DiagramItems.Crc
         CrcCollaborator superClass = new CrcCollaborator("");
 
         List<CrcCollaborator> subClasses = new List<CrcCollaborator>();
+
+        public void SetResponsibilities(List<CrcResponsibility> newResponsibilities)
+        {
+            MarkAsChanged();
+            responsibilities = new List<CrcResponsibility>(newResponsibilities);
+        }
+
+        public void SetCollaborators(List<CrcCollaborator> newCollaborators)
+        {
+            MarkAsChanged();
+            collaborators = new List<CrcCollaborator>(newCollaborators);
+        }
+
+        public void SetSubClasses(List<CrcCollaborator> newSubClasses)
+        {
+            MarkAsChanged();
+            subClasses = new List<CrcCollaborator>(newSubClasses);
+        }
 
         string description;
         /// <summary>
@@ -150,7 +166,7 @@ namespace ElleRen.DiagramItems.Crc
         private void AddClassForCard(Project project, string name)
         {
             UmlClass aClass = new UmlClass(project, name);
-            project.AddItem(aClass);
+            project.AddElement(aClass);
             ForClass = aClass;
         }
 
@@ -159,7 +175,7 @@ namespace ElleRen.DiagramItems.Crc
         /// </summary>
         /// <param name="bounds">Bounds of the concrete item data.</param>
         /// <returns>Concrete item of the item.</returns>
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        public override ConcreteCrcCard CreateTypedDiagramElement(RectangleF bounds)
         {
             return new ConcreteCrcCard(this, bounds);
         }
@@ -198,7 +214,7 @@ namespace ElleRen.DiagramItems.Crc
             foreach (var r in responsibilities)
             {
                 xw.WriteStartElement("responsibility");
-                xw.WriteString(r);
+                xw.WriteString(r.Text);
                 xw.WriteEndElement();
             }
             xw.WriteEndElement();
@@ -219,7 +235,7 @@ namespace ElleRen.DiagramItems.Crc
         /// Sets details from the supplied XML element.
         /// </summary>
         /// <param name="xElem">XML element to be used to extract details.</param>
-        protected override void SetDetailsFromXElement(XElement xElem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem)
         {
             if (xElem == null)
                 return;
@@ -245,7 +261,7 @@ namespace ElleRen.DiagramItems.Crc
             {
                 foreach (var col in elem.Element("responsibilities").Elements("responsibility"))
                 {
-                    responsibilities.Add(XmlUtils.GetValue(col));
+                    responsibilities.Add(new CrcResponsibility(this, XmlUtils.GetValue(col)));
                 }
             }
 
@@ -264,20 +280,20 @@ namespace ElleRen.DiagramItems.Crc
         /// <param name="project">The project.</param>
         public void BindEntities(Project project)
         {
-            forClass = project.GetDiagramItemById(forClass.Uid) as IClassifier;
+            forClass = project.GetModelElementById(forClass.Uid, false) as IClassifier;
             if (superClass.Reference != null)
-                superClass.Reference = project.GetDiagramItemById(superClass.Reference.Uid) as IClassifier;
+                superClass.Reference = project.GetModelElementById(superClass.Reference.Uid, false) as IClassifier;
 
             foreach (var item in collaborators)
             {
                 if (item.Reference != null)
-                    item.Reference = project.GetDiagramItemById(item.Reference.Uid) as IClassifier;
+                    item.Reference = project.GetModelElementById(item.Reference.Uid, false) as IClassifier;
             }
 
             foreach (var item in subClasses)
             {
                 if (item.Reference != null)
-                    item.Reference = project.GetDiagramItemById(item.Reference.Uid) as IClassifier;
+                    item.Reference = project.GetModelElementById(item.Reference.Uid, false) as IClassifier;
             }
         }
 
@@ -286,11 +302,11 @@ namespace ElleRen.DiagramItems.Crc
         /// </summary>
         /// <param name="request">The request.</param>
         /// <returns>Search informations.</returns>
-        public override SearchInfo Search(SearchRequest request)
+        public override SearchInfo Search(SearchRequest request, IConcreteDiagramElement parentDiagramElement = null)
         {
             // The base search runs first; the card's own texts are only checked when it fails and
             // other texts are searched.
-            SearchInfo si = base.Search(request);
+            SearchInfo si = base.Search(request, parentDiagramElement);
             if (si.Successful)
                 return si;
 
@@ -298,24 +314,24 @@ namespace ElleRen.DiagramItems.Crc
             // that order and returns the first match. Subclasses are not searched.
             if (request.SearchInOtherTexts)
             {
-                si = request.EvaluateOther(description);
+                si = request.EvaluateOther(parentDiagramElement, this, description, PartType.CrcDescription);
                 if (si.Successful) return si;
 
-                si = request.EvaluateOther(ForClass.Name);
+                si = request.EvaluateOther(parentDiagramElement, ForClass, ForClass.Name, PartType.CrcClass);
                 if (si.Successful) return si;
 
-                si = request.EvaluateOther(superClass.Name);
+                si = request.EvaluateOther(parentDiagramElement, superClass, superClass.Name, PartType.CrcSuperClass);
                 if (si.Successful) return si;
 
                 foreach (var item in responsibilities)
                 {
-                    si = request.EvaluateOther(item);
+                    si = request.EvaluateOther(parentDiagramElement, item, item.Text, PartType.CrcResponsibility);
                     if (si.Successful) return si;
                 }
 
                 foreach (var item in collaborators)
                 {
-                    si = request.EvaluateOther(item.Name);
+                    si = request.EvaluateOther(parentDiagramElement, item, item.Name, PartType.CrcCollaborator);
                     if (si.Successful) return si;
                 }
             }

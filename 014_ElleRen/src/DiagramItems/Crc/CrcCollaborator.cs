@@ -1,10 +1,11 @@
 using System;
-using ElleRen.DiagramItems.UmlObjects;
 using System.Xml;
 using System.Xml.Linq;
-using ElleRen.Utils;
+using ElleRen.Core.Projecting;
+using GarreTix.Common.Utils;
+using ClassifierPlaceholder = ElleRen.DiagramItems.UmlObjects.ClassifierPlaceholder;
 
-namespace ElleRen.DiagramItems.Crc
+namespace ElleRen.Core.DiagramItems.Crc
 {
     /// <summary>
     /// Collaborator on a CRC card, given either by a free name or by a reference to a classifier.
@@ -36,6 +37,11 @@ namespace ElleRen.DiagramItems.Crc
             set { this.reference = value; }
         }
 
+        /// <summary>
+        /// The card (a CrcCard) that the collaborator stands on.
+        /// </summary>
+        public INamedItem Card { get; private set; }
+
         protected CrcCollaborator()
         {
         }
@@ -48,6 +54,16 @@ namespace ElleRen.DiagramItems.Crc
         public CrcCollaborator(IClassifier reference)
         {
             this.reference = reference;
+        }
+
+        public CrcCollaborator(INamedItem card, string name) : this(name)
+        {
+            Card = card;
+        }
+
+        public CrcCollaborator(INamedItem card, IClassifier reference) : this(reference)
+        {
+            Card = card;
         }
 
         public void Save(XmlTextWriter xw, string elementName)

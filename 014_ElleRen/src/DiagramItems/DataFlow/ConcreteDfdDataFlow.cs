@@ -2,15 +2,18 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Xml.Linq;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.Projecting;
-using ElleRen.Projecting.UndoAndRedo;
-using ElleRen.Utils;
-using ElleRen.Visualisation;
 
-namespace ElleRen.DiagramItems.DataFlow {
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+using GarreTix.Common.Geometry;
+
+namespace ElleRen.Core.DiagramItems.DataFlow {
     [Serializable]
-    public class ConcreteDfdDataFlow : ConcreteRelation {
+    public class ConcreteDfdDataFlow : ConcreteRelation<DfdDataFlow> {
         protected ConcreteDfdDataFlow()
             : base() {
 
@@ -39,16 +42,16 @@ namespace ElleRen.DiagramItems.DataFlow {
             DrawRelationshipTexts(drawer, param, "");
         }
 
-        protected override void SetDetailsFromXElement(XElement elem) {
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) {
             //NOTHING MORE TO LOAD
         }
 
         /// <summary>
         /// Only the name label is an editable field. A location anywhere else yields null.
         /// </summary>
-        public override DiagramItemField GetFieldAt(Point location) {
-            if (nameBounds.Contains(location)) {
-                return new DiagramItemField(this, "Name", this.Name, Rectangle.Round(nameBounds));
+        protected override DiagramNavigableField GetFieldAtNormalized(Point location) {
+            if (NameBounds.Contains(location)) {
+                return new DiagramNavigableField(this, null, "Name", this.Name, Rectangle.Round(NameBounds));
             }
 
             return null;
@@ -57,7 +60,7 @@ namespace ElleRen.DiagramItems.DataFlow {
         /// <summary>
         /// Only "Name" is accepted. Any other field returns false and leaves the item unchanged.
         /// </summary>
-        public override bool SetField(DiagramItemField field, string newValue) {
+        public override bool SetField(DiagramNavigableField field, string newValue, out BasicMemento dependantChangeMemento) {     dependantChangeMemento = null;
             if (field.Name == "Name") {
                 this.Name = newValue;
                 return true;

@@ -3,18 +3,21 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml;
 using System.Xml.Linq;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.Projecting;
-using ElleRen.Visualisation;
-using ElleRen.Utils;
 
-namespace ElleRen.DiagramItems.DataFlow
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.DataFlow
 {
 	/// <summary>
 	/// Represents a concrete DFD data store.
 	/// </summary>
 	[Serializable]
-	public class ConcreteDfdDataStore : ConcreteEntity
+	public class ConcreteDfdDataStore : ConcreteEntity<DfdDataStore>
 	{
 		#region Konstruktori
 
@@ -46,7 +49,7 @@ namespace ElleRen.DiagramItems.DataFlow
 		#endregion
 
 		#region Layout Calculation
-		protected override void SaveDetails(XmlTextWriter xw)
+		public override void SaveDetails(SimXmlWriter xw)
 		{
 		}
 
@@ -54,7 +57,7 @@ namespace ElleRen.DiagramItems.DataFlow
 		/// A data store is drawn as its name between two horizontal lines; there is no side border,
 		/// shadow or fill.
 		/// </summary>
-		public override void Draw(DiagramDrawer drawer, ElleRen.Visualisation.DrawingParameters param)
+		public override void Draw(DiagramDrawer drawer, DrawingParameters param)
 		{
 			if (LayoutInvalidated || cachedLayoutHash != GetLayoutHash())
 			{
@@ -77,17 +80,17 @@ namespace ElleRen.DiagramItems.DataFlow
 			drawer.DrawLine(Style.BorderPen, Bounds.Left, Bounds.Bottom, Bounds.Right, Bounds.Bottom);
 		}
 
-		private void CalculateLayout(DiagramDrawer drawer)
+		protected override void CalculateLayout(DiagramDrawer drawer)
 		{
 			CalculateStandardCenterLayout(drawer);
 		}
 		#endregion
 
-		protected override void SetDetailsFromXElement(XElement elem)
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
 		{
 		}
 
-		protected override void LoadItemDetails(XElement elem)
+		public override void LoadItemDetails(SimXmlReader reader, XElement elem)
 		{
 		}
 	}

@@ -1,27 +1,30 @@
 using System;
-using ElleRen.Projecting;
 using System.Drawing;
-using ElleRen.DiagramItems.Concrete;
 using System.Xml.Linq;
-using ElleRen.Utils;
-using ElleRen.Visualisation;
 using System.Xml;
 
-namespace ElleRen.DiagramItems.DataFlow
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.DataFlow
 {
     /// <summary>
     /// A data flow external entity, drawn as a plain rectangle with its name centred inside. The
     /// default size is 120 by 70.
     /// </summary>
     [Serializable]
-    public class ConcreteDfdExternal : ConcreteEntity
+    public class ConcreteDfdExternal : ConcreteEntity<DfdExternal>
     {
         protected ConcreteDfdExternal() { }
         public ConcreteDfdExternal( DfdExternal item ) : base( item ) { }
         public ConcreteDfdExternal( DfdExternal item, RectangleF bounds ) : base( item, bounds ) { }
         #region Overrides
 
-        protected override RectangleF GetDefaultBounds()
+        public override RectangleF GetDefaultBounds()
         {
             return new RectangleF( 0, 0, 120, 70 );
         }
@@ -53,17 +56,17 @@ namespace ElleRen.DiagramItems.DataFlow
             this.CalculateStandardCenterLayout( drawer );
         }
 
-        protected override void SaveDetails( XmlTextWriter xw )
+        public override void SaveDetails(SimXmlWriter xw)
         {
 
         }
 
-        protected override void SetDetailsFromXElement( XElement elem )
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
 
         }
 
-        protected override void LoadItemDetails( XElement elem )
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
         }
         #endregion

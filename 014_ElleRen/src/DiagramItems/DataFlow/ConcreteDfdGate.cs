@@ -2,18 +2,21 @@ using System;
 using System.Drawing;
 using System.Xml;
 using System.Xml.Linq;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.Projecting;
-using ElleRen.ProjectXml;
-using ElleRen.Visualisation;
 
-namespace ElleRen.DiagramItems.DataFlow
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.DataFlow
 {
     /// <summary>
     /// Data-flow gate drawn as a plain rectangle; it saves and loads no details of its own.
     /// </summary>
     [Serializable]
-    public class ConcreteDfdGate : ConcreteEntity
+    public class ConcreteDfdGate : ConcreteEntity<DfdGate>
     {
         protected ConcreteDfdGate()
         {
@@ -27,7 +30,7 @@ namespace ElleRen.DiagramItems.DataFlow
         {
         }
 
-        protected override void SaveDetails(XmlTextWriter xw)
+        public override void SaveDetails(SimXmlWriter xw)
         {
 
         }
@@ -43,16 +46,16 @@ namespace ElleRen.DiagramItems.DataFlow
                 drawer.DrawRectangle(drawer.HoverPen, Rectangle.Round(this.Bounds));
             }
            
-            drawer.DrawRectangleShadow(this, this.Style, this.bounds);
+            drawer.DrawRectangleShadow(this.Style, this.bounds);
             drawer.DrawRectangleBackground(this.Style, this.bounds);
             drawer.DrawRectangleBorder(this.Style, this.bounds);
         }
 
-        protected override void SetDetailsFromXElement(XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
 
-        protected override void LoadItemDetails(XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
         }
     }

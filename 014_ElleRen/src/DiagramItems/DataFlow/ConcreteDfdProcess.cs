@@ -2,19 +2,22 @@ using System;
 using System.Drawing;
 using System.Xml;
 using System.Xml.Linq;
-using ElleRen.Visualisation;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.Utils;
-using ElleRen.Projecting;
 using System.Drawing.Drawing2D;
 
-namespace ElleRen.DiagramItems.DataFlow
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.DataFlow
 {
 	/// <summary>
 	/// Represents a concrete DFD process.
 	/// </summary>
 	[Serializable]
-	public class ConcreteDfdProcess : ConcreteEntity
+	public class ConcreteDfdProcess : ConcreteEntity<DfdProcess>
 	{
 		#region Konstruktori
 
@@ -47,20 +50,20 @@ namespace ElleRen.DiagramItems.DataFlow
 		/// <summary>
 		/// The default ellipse size is 120x90.
 		/// </summary>
-		protected override RectangleF GetDefaultBounds()
+		public override RectangleF GetDefaultBounds()
 		{
 			return new RectangleF(0, 0, 120, 90);
 		}
 
 		#endregion
 
-		protected override void SaveDetails(XmlTextWriter xw)
+		public override void SaveDetails(SimXmlWriter xw)
 		{
 		}
 
 		#region Drawing
 
-		public override void Draw(DiagramDrawer drawer, ElleRen.Visualisation.DrawingParameters param)
+		public override void Draw(DiagramDrawer drawer, DrawingParameters param)
 		{
 			if (LayoutInvalidated || cachedLayoutHash != GetLayoutHash())
 			{
@@ -78,25 +81,25 @@ namespace ElleRen.DiagramItems.DataFlow
 			}
 
 			// Shadow, fill and border are drawn in this order so each layer covers the one before.
-			drawer.DrawEllipseShadow(this, Style, bounds);
+			drawer.DrawEllipseShadow(Style, bounds);
 			drawer.DrawEllipseBackground(Style, bounds);
 			drawer.DrawEllipseBorder(Style, bounds);
 
 			DrawName(drawer, param);
 		}
 
-		private void CalculateLayout(DiagramDrawer drawer)
+		protected override void CalculateLayout(DiagramDrawer drawer)
 		{
 			CalculateStandardCenterLayout(drawer);
 		}
 
 		#endregion
 
-		protected override void SetDetailsFromXElement(XElement elem)
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
 		{
 		}
 
-		protected override void LoadItemDetails(XElement elem)
+		public override void LoadItemDetails(SimXmlReader reader, XElement elem)
 		{
 		}
 

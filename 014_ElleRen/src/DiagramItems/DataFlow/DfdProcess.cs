@@ -2,20 +2,23 @@ using System;
 using System.Xml;
 using System.Drawing;
 using System.Xml.Linq;
-using ElleRen.Utils;
-using Ext = ElleRen.ProjectXml.SimXmlExtensions;
-using Ext2 = ElleRen.ProjectXml.SimXmlAttributeExtensions;
-using ElleRen.Projecting;
 
 #pragma warning disable 1591
-namespace ElleRen.DiagramItems.DataFlow
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.DataFlow
 {
     /// <summary>
     /// An abstract data-flow process. It has no details of its own to persist, so only the base
     /// item data is stored.
     /// </summary>
     [Serializable]
-    public class DfdProcess : AbstractDiagramItem, DfdEntity
+    public class DfdProcess : ModelElement<ConcreteDfdProcess>, IDfdEntity
     {
         public override string TypeName
         {
@@ -37,7 +40,7 @@ namespace ElleRen.DiagramItems.DataFlow
         /// <summary>
         /// Each placement on a diagram gets its own concrete process with the given bounds.
         /// </summary>
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        public override ConcreteDfdProcess CreateTypedDiagramElement(RectangleF bounds)
         {
             return new ConcreteDfdProcess(this, bounds);
         }
@@ -47,7 +50,7 @@ namespace ElleRen.DiagramItems.DataFlow
             //empty
         }
 
-        protected override void SetDetailsFromXElement(XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             //empty
         }

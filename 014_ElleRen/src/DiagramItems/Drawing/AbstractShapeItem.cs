@@ -1,16 +1,20 @@
 using System;
 using System.Drawing;
 using System.Xml;
-using ElleRen.DiagramItems.Concrete;
 using ElleRen.Exceptions;
-using ElleRen.Projecting;
 using System.Xml.Linq;
-using ElleRen.Utils;
 
-namespace ElleRen.DiagramItems.Drawing
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.Drawing
 {
     [Serializable]
-    public class AbstractShapeItem : AbstractDiagramItem
+    public class AbstractShapeItem : ModelElement
     {
         public override bool IsNullObject
         {
@@ -34,13 +38,13 @@ namespace ElleRen.DiagramItems.Drawing
         }
 
         /// <summary>
-        /// Passes null as the first base argument; only the name and uid are kept.
+        /// Only the project, name and uid are kept.
         /// </summary>
-        public AbstractShapeItem(string name, string uid)
-            : base(null, name, uid)
+        public AbstractShapeItem(Project project, string name, string uid)
+            : base(project, name, uid)
         {
         }
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
         {
             return null;
         }
@@ -50,7 +54,7 @@ namespace ElleRen.DiagramItems.Drawing
         }
 
 
-        protected override void SetDetailsFromXElement(XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
     }

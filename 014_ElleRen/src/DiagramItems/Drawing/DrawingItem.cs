@@ -1,37 +1,39 @@
 using System;
-using ElleRen.Commands;
-using ElleRen.Projecting;
-using ElleRen.Visualisation;
-using ElleRen.Strings;
+using System.Drawing.Drawing2D;
 
-namespace ElleRen.DiagramItems.Drawing {
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.Drawing {
     /// <summary>
     /// Base for freehand drawing shapes. It has no model element, so it builds its own
-    /// AbstractShapeItem carrying the given uid.
+    /// AbstractShapeItem carrying the given uid; its style is that item's unless it has its own.
     /// </summary>
     [Serializable]
-    public abstract class DrawingItem : ConcreteDiagramItem {
+    public abstract class DrawingItem : ConcreteDiagramElement {
         public override string TypeName {
             get { return "drawing"; }
-        }
-
-        /// <summary>
-        /// Style comes from the shape item created in the constructor, so DiagramItem must be set
-        /// before Style is read.
-        /// </summary>
-        public override ItemStyle Style {
-            get {
-                return DiagramItem.Style;
-            }
         }
 
         protected DrawingItem() {
             
         }
 
-        public DrawingItem(string uid, string name) : base(null) {
+        public DrawingItem(Project project, string uid, string name) : base(new AbstractShapeItem(project, name, uid)) {
             Name = name;
-            DiagramItem = new AbstractShapeItem(name, uid);
+        }
+
+        /// <summary>
+        /// The outline of the shape; by default its bounds.
+        /// </summary>
+        public virtual GraphicsPath GetGraphicsPath() {
+            GraphicsPath path = new GraphicsPath();
+            path.AddRectangle(Bounds);
+            return path;
         }
     }
 }

@@ -2,18 +2,20 @@ using System;
 using ElleRen.Core.DiagramRendering.Grips;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using ElleRen.Commands;
-using ElleRen.Commands.CommandCategories;
-using ElleRen.Commands.Mementos;
-using ElleRen.DiagramTools;
-using ElleRen.ProjectXml;
-using ElleRen.Projecting;
 using System.Xml;
-using ElleRen.Projecting.Settings;
-using ElleRen.Utils;
-using ElleRen.Visualisation;
 using System.Xml.Linq;
-namespace ElleRen.DiagramItems.Drawing
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Settings;
+using ElleRen.Core.Commands;
+using ElleRen.Core.Commands.CommandCategories;
+using GarreTix.Common.Utils;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.Drawing
 {
     /// <summary>
     /// Free line between two points whose bounds always follow those points.
@@ -73,8 +75,8 @@ namespace ElleRen.DiagramItems.Drawing
         /// <summary>
         /// Initializes a new instance of the <see cref="LineItem"/> class.
         /// </summary>
-        public LineItem(string uid, string name)
-            :base(uid, name)
+        public LineItem(Project project, string uid, string name)
+            :base(project, uid, name)
         {
         }
 
@@ -103,8 +105,8 @@ namespace ElleRen.DiagramItems.Drawing
         /// <summary>
         /// Grip types not listed are ignored and leave the line unchanged.
         /// </summary>
-        public override void ChangeBounds(ItemGrip grip, Point startLocation, Point endLocation,
-            LocationSizeMemento savedLSState, GridSettings gridSettings)
+        protected override ItemGrip DoInternalGripAction(ItemGrip grip, PointF startLocation, PointF endLocation,
+            LocationSizeMemento savedLSState, GridSettings gridSettings, ChangeBoundsSettings settings)
         {
             switch (grip.Type)
             {
@@ -121,12 +123,13 @@ namespace ElleRen.DiagramItems.Drawing
                     MoveAllPoints(startLocation, endLocation, savedLSState, gridSettings);
                     break;
             }
+            return grip;
         }
         /// <summary>
         /// Both ends move by the mouse delta from the positions saved at drag start, not from the
         /// current ones, so repeated calls during a drag do not add up.
         /// </summary>
-        private void MoveAllPoints(Point startLocation, Point endLocation,
+        private void MoveAllPoints(PointF startLocation, PointF endLocation,
             LocationSizeMemento savedLSState, GridSettings gridSettings)
         {
             float distX = endLocation.X - startLocation.X;
@@ -140,18 +143,18 @@ namespace ElleRen.DiagramItems.Drawing
         /// <summary>
         /// Has no body, so GripType.Point leaves the line unchanged.
         /// </summary>
-        private void MovePoint(int index, Point startLocation, Point endLocation,
+        private void MovePoint(int index, PointF startLocation, PointF endLocation,
             LocationSizeMemento savedLSState, GridSettings gridSettings)
         {
         }
-        private void MoveStartPoint(Point startLocation, Point endLocation,
+        private void MoveStartPoint(PointF startLocation, PointF endLocation,
             LocationSizeMemento savedLSState, GridSettings gridSettings)
         {
             StartPoint = gridSettings.Apply(new PointF(
                 savedLSState.StartPoint.X + (endLocation.X - startLocation.X), 
                 savedLSState.StartPoint.Y + (endLocation.Y - startLocation.Y)));
         }
-        private void MoveEndPoint(Point startLocation, Point endLocation,
+        private void MoveEndPoint(PointF startLocation, PointF endLocation,
             LocationSizeMemento savedLSState, GridSettings gridSettings)
         {
             EndPoint = gridSettings.Apply(new PointF(
@@ -171,7 +174,7 @@ namespace ElleRen.DiagramItems.Drawing
             this.Bounds = new RectangleF(xMin, yMin, xMax - xMin + 1, yMax - yMin + 1);
         }
 
-        public override LocationSizeMemento  GetLSState()
+        public override LocationSizeMemento GetLayoutMemento(ItemGrip grip)
         {
             return new LocationSizeMemento(Bounds, StartPoint, EndPoint);
         }
@@ -204,25 +207,25 @@ namespace ElleRen.DiagramItems.Drawing
             return base.GetMementoFor(command);
         }
 
-        protected override void SaveDetails(XmlTextWriter xw)
+        public override void SaveDetails(SimXmlWriter xw)
         {
             xw.WriteStartElement("drawing-line");
             xw.WriteAttributeString("start-point", SimXmlWriter.PointToString(StartPoint));
             xw.WriteAttributeString("end-point", SimXmlWriter.PointToString(EndPoint));
             xw.WriteEndElement();
-            SimXmlWriter.SaveStyle(xw, DiagramItem);
+            SimXmlWriter.SaveStyle(xw, ModelElement);
         }
 
-        public static LineItem LoadConcreteOnlyItem(XElement elem, string id)
+        public static LineItem LoadConcreteOnlyItem(XElement elem, Project project, string id)
         {
-            LineItem diagram = new LineItem(String.Empty, id);
+            LineItem diagram = new LineItem(project, String.Empty, id);
             return diagram;
         }
 
         /// <summary>
         /// Requires a drawing-line child element; each point setter recalculates Bounds in turn.
         /// </summary>
-        protected override void LoadItemDetails(XElement xElem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement xElem)
         {
             XElement elem = xElem.Element("drawing-line");
             this.StartPoint = SimXmlReader.PointFromString(XmlUtils.GetValue(
@@ -231,7 +234,7 @@ namespace ElleRen.DiagramItems.Drawing
                 elem.Attribute("end-point")));
         }
 
-        protected override void SetDetailsFromXElement(XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
         #endregion

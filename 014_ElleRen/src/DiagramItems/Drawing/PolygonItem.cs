@@ -2,16 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using ElleRen.Drawing;
 using System.Xml.Linq;
-using ElleRen.Utils;
-using ElleRen.Visualisation;
 
 using System.Xml;
-using ElleRen.ProjectXml;
 
 #pragma warning disable 1591
-namespace ElleRen.DiagramItems.Drawing
+using ElleRen.Core.Projecting;
+using ElleRen.Drawing;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.Drawing
 {
     /// <summary>
     /// A freehand polygon whose points are always recomputed from a snapshot of points and bounds,
@@ -55,9 +59,9 @@ namespace ElleRen.DiagramItems.Drawing
 
         protected PolygonItem() { }
 
-        public PolygonItem(string uid, string name) : base(uid, name) { }
+        public PolygonItem(Project project, string uid, string name) : base(project, uid, name) { }
 
-        public PolygonItem(Stroke stroke, string uid, string name) : base(uid, name)
+        public PolygonItem(Project project, Stroke stroke, string uid, string name) : base(project, uid, name)
         {
             originalPoints = stroke.Points.ToArray();
             originalBounds = DrawingUtils.GetBoundsOfPoints(originalPoints);
@@ -67,7 +71,7 @@ namespace ElleRen.DiagramItems.Drawing
 
         public override void Draw(DiagramDrawer drawer, DrawingParameters param)
         {
-            drawer.DrawPolygonShadow(this, Style, points, bounds);
+            drawer.DrawPolygonShadow(Style, points, bounds);
             drawer.DrawPolygonBackground(Style, points, bounds);
             drawer.DrawPolygonBorder(Style, points, bounds);
         }
@@ -78,9 +82,9 @@ namespace ElleRen.DiagramItems.Drawing
         /// Base handling runs first. The points are then rebuilt from the snapshot, offset by the
         /// move and inflated by the change in size.
         /// </summary>
-        protected override void OnBoundsChanged()
+        public override void OnBoundsChanged(RectangleF previousBounds)
         {
-            base.OnBoundsChanged();
+            base.OnBoundsChanged(previousBounds);
             if(points !=null) {
                 var offset = new PointF(bounds.X-originalBounds.X, bounds.Y-originalBounds.Y);
                 var newsize = new SizeF(bounds.Width-originalBounds.Width, bounds.Height-originalBounds.Height);
@@ -91,7 +95,7 @@ namespace ElleRen.DiagramItems.Drawing
             }
         }
 
-        protected override void SaveDetails(System.Xml.XmlTextWriter xw)
+        public override void SaveDetails(SimXmlWriter xw)
         {
             xw.WriteStartElement("drawing-polygon");
             xw.WriteStartElement("points");
@@ -106,14 +110,14 @@ namespace ElleRen.DiagramItems.Drawing
             }
             xw.WriteEndElement();
             xw.WriteEndElement();
-            SimXmlWriter.SaveStyle(xw, DiagramItem);
+            SimXmlWriter.SaveStyle(xw, ModelElement);
         }
-        public static PolygonItem LoadConcreteOnlyItem(XElement elem, string id)
+        public static PolygonItem LoadConcreteOnlyItem(XElement elem, Project project, string id)
         {
-            var item = new PolygonItem(id, "");
+            var item = new PolygonItem(project, id, "");
             return item;
         }
-        protected override void LoadItemDetails(System.Xml.Linq.XElement xElem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement xElem)
         {
             var elem = xElem.Element("drawing-polygon");
             IEnumerable<XElement> points = elem.Element("points").Elements("point");
@@ -130,7 +134,7 @@ namespace ElleRen.DiagramItems.Drawing
             }
         }
 
-        protected override void SetDetailsFromXElement(System.Xml.Linq.XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
     }

@@ -1,15 +1,18 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using ElleRen.ProjectXml;
-using ElleRen.Projecting;
-using ElleRen.Visualisation;
 using System.Xml;
 using System.Windows.Forms;
-using ElleRen.Utils;
 using System.Xml.Linq;
 
-namespace ElleRen.DiagramItems.Drawing
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.Drawing
 {
     /// <summary>
     /// A model for a concrete shape like a rectangle or an ellipse.
@@ -40,8 +43,8 @@ namespace ElleRen.DiagramItems.Drawing
         /// <param name="shapeType">The type of the shape.</param>
         /// <param name="uid">The uid of the item.</param>
         /// <param name="name">The name of the item.</param>
-        public SimpleShape(ShapeType shapeType, string uid, string name)
-            : base(uid, name)
+        public SimpleShape(Project project, ShapeType shapeType, string uid, string name)
+            : base(project, uid, name)
         {
             this.shapeType = shapeType;
         }
@@ -57,12 +60,12 @@ namespace ElleRen.DiagramItems.Drawing
             switch (shapeType)
             {
                 case ShapeType.Rectangle:
-                    drawer.DrawRectangleShadow(this, Style, bounds);
+                    drawer.DrawRectangleShadow(Style, bounds);
                     drawer.DrawRectangleBackground(Style, bounds);
                     drawer.DrawRectangleBorder(Style, bounds);
                     break;
                 case ShapeType.Ellipse:
-                    drawer.DrawEllipseShadow(this, Style, bounds);
+                    drawer.DrawEllipseShadow(Style, bounds);
                     drawer.DrawEllipseBackground(Style, bounds);
                     drawer.DrawEllipseBorder(Style, bounds);
                     break;
@@ -103,7 +106,7 @@ namespace ElleRen.DiagramItems.Drawing
             var pointList = new PointF[] { new PointF(x1, bounds.Y), new PointF(x1, topY), new PointF(bounds.X, topY), new PointF(middleX, bounds.Bottom), new PointF(bounds.Right, topY), new PointF(x2, topY), new PointF(x2, bounds.Y), new PointF(x1, bounds.Y) };
             // Shadow first, then background, then border, so each layer paints over the one before
             // it.
-            drawer.DrawPolygonShadow(this, Style, pointList,this.bounds);
+            drawer.DrawPolygonShadow(Style, pointList,this.bounds);
             drawer.DrawPolygonBackground(Style, pointList, this.bounds);
             drawer.DrawPolygonBorder(Style, pointList, this.bounds);
         }
@@ -123,7 +126,7 @@ namespace ElleRen.DiagramItems.Drawing
             float topY = bounds.Y + bounds.Height / 4f;
 
             var pointList = new PointF[] { new PointF(x1, bounds.Bottom), new PointF(x1, topY), new PointF(bounds.X, topY), new PointF(middleX, bounds.Y), new PointF(bounds.Right, topY), new PointF(x2, topY), new PointF(x2, bounds.Bottom), new PointF(x1, bounds.Bottom) };
-            drawer.DrawPolygonShadow(this, Style, pointList, this.bounds);
+            drawer.DrawPolygonShadow(Style, pointList, this.bounds);
             drawer.DrawPolygonBackground(Style, pointList, this.bounds);
             drawer.DrawPolygonBorder(Style, pointList, this.bounds);
         }
@@ -144,7 +147,7 @@ namespace ElleRen.DiagramItems.Drawing
             float rightX = bounds.X + bounds.Width / 4f * 3f;
 
             var pointList = new PointF[] { new PointF(bounds.X, y1), new PointF(rightX, y1), new PointF(rightX, bounds.Y), new PointF(bounds.Right, middleY), new PointF(rightX, bounds.Bottom), new PointF(rightX, y2), new PointF(bounds.X, y2), new PointF(bounds.X, y1) };
-            drawer.DrawPolygonShadow(this, Style, pointList, this.bounds);
+            drawer.DrawPolygonShadow(Style, pointList, this.bounds);
             drawer.DrawPolygonBackground(Style, pointList, this.bounds);
             drawer.DrawPolygonBorder(Style, pointList, this.bounds);
         }
@@ -164,7 +167,7 @@ namespace ElleRen.DiagramItems.Drawing
             float leftX = bounds.X + bounds.Width / 4f;
 
             var pointList = new PointF[] { new PointF(bounds.Right, y1), new PointF(leftX, y1), new PointF(leftX, bounds.Y), new PointF(bounds.X, middleY), new PointF(leftX, bounds.Bottom), new PointF(leftX, y2), new PointF(bounds.Right, y2), new PointF(bounds.Right, y1) };
-            drawer.DrawPolygonShadow(this, Style, pointList, this.bounds);
+            drawer.DrawPolygonShadow(Style, pointList, this.bounds);
             drawer.DrawPolygonBackground(Style, pointList, this.bounds);
             drawer.DrawPolygonBorder(Style, pointList, this.bounds);
         }
@@ -174,7 +177,7 @@ namespace ElleRen.DiagramItems.Drawing
         /// for any special item-specific handling that needs to be done.
         /// </summary>
         /// <param name="xw">The xml writer to use.</param>
-        protected override void SaveDetails(XmlTextWriter xw)
+        public override void SaveDetails(SimXmlWriter xw)
         {
             // Only the shape type is written here; LoadItemDetails reads it back from the same
             // element and attribute names.
@@ -183,7 +186,7 @@ namespace ElleRen.DiagramItems.Drawing
             xw.WriteEndElement();
 
             // The style is written after the shape element.
-            SimXmlWriter.SaveStyle(xw, DiagramItem);
+            SimXmlWriter.SaveStyle(xw, ModelElement);
         }
 
         /// <summary>
@@ -192,11 +195,11 @@ namespace ElleRen.DiagramItems.Drawing
         /// <param name="elem">Element to load the item from.</param>
         /// <param name="id">Id of the item.</param>
         /// <returns>Loaded item.</returns>
-        public static SimpleShape LoadConcreteOnlyItem(XElement elem, string id)
+        public static SimpleShape LoadConcreteOnlyItem(XElement elem, Project project, string id)
         {
             // The shape type is not read here; it is always Rectangle until LoadItemDetails sets
             // it.
-            SimpleShape shape = new SimpleShape(ShapeType.Rectangle, id, "");
+            SimpleShape shape = new SimpleShape(project, ShapeType.Rectangle, id, "");
             return shape;
         }
 
@@ -205,7 +208,7 @@ namespace ElleRen.DiagramItems.Drawing
         /// for any special item-specific detail handling that needs to be done.
         /// </summary>
         /// <param name="xElem">The XmlNode from which item data can be read.</param>
-        protected override void LoadItemDetails(XElement xElem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement xElem)
         {
             // Expects a drawing-shape child element; a missing element fails on the attribute
             // lookup.
@@ -232,7 +235,7 @@ namespace ElleRen.DiagramItems.Drawing
         /// Sets the detail from xml element.
         /// </summary>
         /// <param name="elem">The elem.</param>
-        protected override void SetDetailsFromXElement(XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
     }

@@ -4,18 +4,19 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml;
 using System.Xml.Linq;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.Projecting;
-using ElleRen.Utils;
-using ElleRen.Visualisation;
-using ElleRen.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
 using PointF = System.Drawing.PointF;
 using Rectangle = System.Drawing.Rectangle;
 
-namespace ElleRen.DiagramItems.ErdItems
+namespace ElleRen.Core.DiagramItems.Erd
 {
 	[Serializable]
-	public class ConcreteErdEntity : ConcreteEntity
+	public class ConcreteErdEntity : ConcreteEntity<ErdEntity>, IConcreteErdEntity
 	{
 		/// <summary>
 		/// Holds one rectangle per attribute, in the same order as the entity's attributes.
@@ -36,6 +37,20 @@ namespace ElleRen.DiagramItems.ErdItems
 		{
 		}
 
+		/// <summary>
+		/// Whether the attributes show their nullability; unset follows the diagram.
+		/// </summary>
+		public bool? ShowNullability { get; set; }
+
+		/// <summary>
+		/// Whether the attributes show their description; unset follows the diagram.
+		/// </summary>
+		public bool? ShowFieldDescription { get; set; }
+
+		public bool IsFieldDescriptionDisplayed => ShowFieldDescription ?? false;
+
+		public IErdEntity BaseErdEntity => ModelElement;
+
 		public override void Draw(DiagramDrawer drawer, DrawingParameters param)
 		{
 			if (LayoutInvalidated || cachedLayoutHash != GetLayoutHash())
@@ -54,7 +69,7 @@ namespace ElleRen.DiagramItems.ErdItems
 
 			// The same 4-pixel corner radius as the selection outline, so both outlines match.
 			var border = DrawingUtils.GetRoundRectPath(bounds, 4);
-			drawer.DrawPathShadow(this, Style, border, bounds);
+			drawer.DrawPathShadow(Style, border, bounds);
 			drawer.DrawPathBackground(Style, border, bounds);
 			drawer.DrawPathBorder(Style, border, bounds);
 			
@@ -65,7 +80,7 @@ namespace ElleRen.DiagramItems.ErdItems
 			
 			// The divider sits 4 below the name, in the middle of the 8-pixel gap that
 			// CalculateLayout leaves.
-			drawer.DrawLine(Style.BorderPen, Bounds.Left, nameBounds.Bottom + 4, Bounds.Right, nameBounds.Bottom + 4);
+			drawer.DrawLine(Style.BorderPen, Bounds.Left, NameBounds.Bottom + 4, Bounds.Right, NameBounds.Bottom + 4);
 			
 			DrawAttributes(drawer, param);
 
@@ -81,7 +96,7 @@ namespace ElleRen.DiagramItems.ErdItems
 				Trimming = StringTrimming.Character
 			};
 
-			var erd = (ErdEntity) DiagramItem;
+			var erd = ModelElement;
 			// The hash only counts attributes, so a count mismatch forces a relayout before the
 			// bounds are indexed by attribute.
 			if (attributesBounds.Count != erd.Attributes.Count)
@@ -116,15 +131,11 @@ namespace ElleRen.DiagramItems.ErdItems
 			}
 		}
 		
-		protected override void SaveDetails(XmlTextWriter xw)
+		public override void SaveDetails(SimXmlWriter xw)
 		{
 		}
 		
-		protected override void SetDetailsFromXElement(XElement elem)
-		{
-		}
-		
-		protected override void LoadItemDetails(XElement elem)
+		public override void LoadItemDetails(SimXmlReader reader, XElement elem)
 		{
 		}
 
@@ -140,21 +151,21 @@ namespace ElleRen.DiagramItems.ErdItems
 			hash += ShowStereotypes.GetHashCode();
 			hash += ShowCustomId.GetHashCode();
 			
-			var erd = (ErdEntity) DiagramItem;
+			var erd = ModelElement;
 			hash += erd.Attributes.Count.GetHashCode();
 			return hash;
 		}
 
-		private void CalculateLayout(DiagramDrawer drawer)
+		protected override void CalculateLayout(DiagramDrawer drawer)
 		{
-			var erd = (ErdEntity)DiagramItem;
+			var erd = ModelElement;
 			
 			// pos moves down the entity as each row is placed, starting from the top.
 			float pos = bounds.Y;
 
 			// When stereotypes are hidden their bounds are left empty, so GetFieldAt cannot hit
 			// them.
-			if (ShowStereotypes)
+			if (AreStereotypesDisplayed)
 			{
 				if (stereotypesBounds.Count != 0)
 				{
@@ -181,8 +192,8 @@ namespace ElleRen.DiagramItems.ErdItems
 
 			SizeF s = drawer.MeasureNameString(Style, Name, bounds.Width);
 			float h = s.Height;
-			nameBounds = new RectangleF(bounds.Left, pos, bounds.Width, h);
-			pos += nameBounds.Height;
+			NameBounds = new RectangleF(bounds.Left, pos, bounds.Width, h);
+			pos += NameBounds.Height;
 			
 			// An 8-pixel gap between the name and the attributes holds the divider line.
 			pos += 8;
@@ -222,33 +233,34 @@ namespace ElleRen.DiagramItems.ErdItems
 			LayoutInvalidated = false;
 		}
 
-	    public override DiagramItemField GetFieldAt(Point location)
+	    protected override DiagramNavigableField GetFieldAtNormalized(Point location)
 		{
-			var erd = (ErdEntity) DiagramItem;
+			var erd = ModelElement;
 
 			// The name is tested first, then stereotypes, then attributes; null means the point
 			// hit no field.
-			if (nameBounds.Contains(location))
-				return new DiagramItemField(this, "Name", Name, Rectangle.Round(nameBounds));
+			if (NameBounds.Contains(location))
+				return GetNameField();
 			
 			for (int i = 0; i < stereotypesBounds.Count; i++)
 			{
 				RectangleF rect = stereotypesBounds[i];
 				if (rect.Contains(location))
-					return new DiagramItemField(this, "Stereotype", i, Stereotypes[i], stereotypesBounds[i]);
+					return new DiagramNavigableField(this, null, "Stereotype", i, Stereotypes[i], stereotypesBounds[i]);
 			}
 
             for (int i = 0; i < attributesBounds.Count; i++)
             {
                 if (attributesBounds[i].Contains(location))
-                    return new DiagramItemField(this, "Attribute", i, erd.Attributes[i].Name, attributesBounds[i]);
+                    return new DiagramNavigableField(this, erd.Attributes[i], "Attribute", i, erd.Attributes[i].Name, attributesBounds[i]);
             }
 
             return null;
 		}
 
-		public override bool SetField(DiagramItemField field, string newValue)
+		public override bool SetField(DiagramNavigableField field, string newValue, out BasicMemento dependantChangeMemento)
 		{
+			dependantChangeMemento = null;
 			switch (field.Name)
 			{
 				case "Name" :
@@ -260,7 +272,7 @@ namespace ElleRen.DiagramItems.ErdItems
 					Stereotypes[field.Index] = newValue;
 					return true;
                 case "Attribute":
-                    var erd = (ErdEntity)DiagramItem;
+                    var erd = ModelElement;
                     erd.Attributes[field.Index].Name = newValue;
                     return true;
 			}

@@ -1,17 +1,18 @@
 using System;
 using System.Linq;
-using ElleRen.DiagramItems;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.Projecting;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
 using System.Drawing;
 using System.Xml.Linq;
-using ElleRen.Visualisation;
-using ElleRen.Utils;
+using GarreTix.Common.Drawing;
+using GarreTix.Common.Geometry;
 
-namespace ElleRen.DiagramItems.ErdItems
+namespace ElleRen.Core.DiagramItems.Erd
 {
     [Serializable]
-    public class ConcreteErdRelation : ConcreteRelation
+    public class ConcreteErdRelation : ConcreteRelation<ErdRelation>
     {
         #region constructors
 
@@ -65,8 +66,8 @@ namespace ElleRen.DiagramItems.ErdItems
             {
                 drawer.DrawLines(Style.BorderPen, LinePoints);
             }
-            DrawLineEnd(drawer, ((ErdRelation)DiagramItem).EndMultiplicity, endLine);
-            DrawLineEnd(drawer, ((ErdRelation)DiagramItem).StartMultiplicity, startLine);
+            DrawLineEnd(drawer, ModelElement.EndMultiplicity, endLine);
+            DrawLineEnd(drawer, ModelElement.StartMultiplicity, startLine);
         }
 
         /// <summary>
@@ -129,7 +130,7 @@ namespace ElleRen.DiagramItems.ErdItems
 
         #region load/store
 
-        protected override void SetDetailsFromXElement(XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
         }
 

@@ -1,31 +1,33 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
-using ElleRen.ProjectXml;
-using ElleRen.Projecting;
-using ElleRen.Projecting.Searching;
-using ElleRen.Utils;
-using ElleRen.Visualisation;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
 
-namespace ElleRen.DiagramItems.ErdItems {
+namespace ElleRen.Core.DiagramItems.Erd {
+    /// <summary>
+    /// An entity-relationship entity: its attributes (kept by <see cref="BaseErdEntity{T}"/>) and
+    /// its indexes, written to and read from the "attributes" and "indexes" XML elements.
+    /// </summary>
     [Serializable]
-    public class ErdEntity : AbstractDiagramItem {
+    public class ErdEntity : BaseErdEntity<ConcreteErdEntity> {
         public override string TypeName {
             get { return "erd-entity"; }
         }
 
-        private List<ErdEntityAttribute> attributes = new List<ErdEntityAttribute>();
-        public List<ErdEntityAttribute> Attributes {
-            get { return attributes; }
-            set { attributes = value; }
+        private List<ErdEntityIndex> indexes = new List<ErdEntityIndex>();
+        public List<ErdEntityIndex> Indexes {
+            get { return indexes; }
         }
 
-        private List<ErdRelation> relationships = new List<ErdRelation>();
-        public List<ErdRelation> Relationships {
-            get { return relationships; }
-            private set { relationships = value; }
+        /// <summary>
+        /// The ERD relationships that this entity is an end of.
+        /// </summary>
+        public List<ErdRelation> ErdRelationships {
+            get { return Relations.OfType<ErdRelation>().ToList(); }
         }
 
         protected ErdEntity()
@@ -41,89 +43,69 @@ namespace ElleRen.DiagramItems.ErdItems {
             : base(project, name, id) {
         }
 
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds) {
+        public override ConcreteErdEntity CreateTypedDiagramElement(RectangleF bounds) {
             return new ConcreteErdEntity(this, bounds);
+        }
+
+        public void AddIndex(ErdEntityIndex index) {
+            MarkAsChanged();
+            index.Owner = this;
+            indexes.Add(index);
+        }
+
+        public void SetIndexes(List<ErdEntityIndex> newIndexes) {
+            MarkAsChanged();
+            indexes = new List<ErdEntityIndex>();
+            foreach (ErdEntityIndex index in newIndexes) {
+                index.Owner = this;
+                indexes.Add(index);
+            }
         }
 
         /// <summary>
         /// One "attributes" element is always written, even with no attributes, and
-        /// SetDetailsFromXElement requires it. Booleans go through SimXmlWriter.BooleanToString and
-        /// are read by SimXmlReader.GetBoolean, so the pair must agree.
+        /// SetDetailsFromXElement requires it.
         /// </summary>
         public override void SaveDetail(XmlTextWriter xw) {
+            SaveBaseErdDetails(xw);
             xw.WriteStartElement("attributes");
             foreach (ErdEntityAttribute att in Attributes) {
-                SaveErdAttribute(xw, att);
+                att.Save(xw);
             }
 
             xw.WriteEndElement();
-        }
 
-        private void SaveErdAttribute(XmlTextWriter xw, ErdEntityAttribute att) {
-            xw.WriteStartElement("attribute");
-            xw.WriteAttributeString("name", att.Name);
-            xw.WriteAttributeString("type", att.Type);
-            // The type size is stored trimmed, through TryTrim.
-            xw.WriteAttributeString("type-size", StringUtils.TryTrim(att.TypeSize));
-            xw.WriteAttributeString("foreign-key", SimXmlWriter.BooleanToString(att.IsForeignKey));
-            xw.WriteAttributeString("primary-key", SimXmlWriter.BooleanToString(att.IsPrimaryKey));
-            xw.WriteAttributeString("nullable", SimXmlWriter.BooleanToString(att.IsNullable));
-            xw.WriteAttributeString("description", att.Description);
-            xw.WriteAttributeString("default-value", att.DefaultValue);
+            xw.WriteStartElement("indexes");
+            foreach (ErdEntityIndex index in indexes) {
+                index.Save(xw);
+            }
+
             xw.WriteEndElement();
         }
 
         /// <summary>
         /// Requires the "attributes" element. Loaded attributes are appended to the current list,
-        /// not put in its place. Each attribute name here must match the one written in
-        /// SaveErdAttribute.
+        /// not put in its place; the indexes' attribute references are bound to them by uid.
         /// </summary>
-        protected override void SetDetailsFromXElement(XElement elem) {
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) {
+            LoadBaseErdDetails(reader, elem);
             foreach (XElement att in elem.Element("attributes").Elements("attribute")) {
-                ErdEntityAttribute attNew = new ErdEntityAttribute();
-                attNew.Name = SimXmlReader.GetValue(att.Attribute("name"));
-                attNew.Type = SimXmlReader.GetValue(att.Attribute("type"));
-                attNew.TypeSize = SimXmlReader.GetValue(att.Attribute("type-size"));
-                attNew.Description = SimXmlReader.GetValue(att.Attribute("description"));
-                attNew.IsPrimaryKey = SimXmlReader.GetBoolean(SimXmlReader.GetValue(att.Attribute("primary-key")));
-                attNew.IsForeignKey = SimXmlReader.GetBoolean(SimXmlReader.GetValue(att.Attribute("foreign-key")));
-                attNew.IsNullable = SimXmlReader.GetBoolean(SimXmlReader.GetValue(att.Attribute("nullable")));
-                attNew.DefaultValue = SimXmlReader.GetValue(att.Attribute("default-value"));
-                this.attributes.Add(attNew);
-            }
-        }
-
-        /// <summary>
-        /// The base search runs first, then each attribute's name, type and description in order,
-        /// and the first hit is returned. Type size and default value are never searched.
-        /// Attributes are checked only when SearchInAttributes is set.
-        /// </summary>
-        public override SearchInfo Search(SearchRequest request) {
-            SearchInfo baseInfo = base.Search(request);
-            if (baseInfo.Successful) {
-                return baseInfo;
+                AddAttribute(ErdEntityAttribute.GetFromXElement(Project, att));
             }
 
-            if (request.SearchInAttributes) {
-                foreach (ErdEntityAttribute att in this.attributes) {
-                    baseInfo = request.EvaluateAttribute(att.Name);
-                    if (baseInfo.Successful) {
-                        return baseInfo;
-                    }
+            XElement indexesElem = elem.Element("indexes");
+            if (indexesElem == null) {
+                return;
+            }
 
-                    baseInfo = request.EvaluateAttribute(att.Type);
-                    if (baseInfo.Successful) {
-                        return baseInfo;
-                    }
-
-                    baseInfo = request.EvaluateAttribute(att.Description);
-                    if (baseInfo.Successful) {
-                        return baseInfo;
-                    }
+            foreach (XElement indexElem in indexesElem.Elements("index")) {
+                ErdEntityIndex index = ErdEntityIndex.GetFromXElement(Project, indexElem);
+                foreach (ErdEntityIndexAttribute indexAttribute in index.IndexAttributes) {
+                    indexAttribute.Attribute = Attributes.FirstOrDefault(x => x.Uid == indexAttribute.Attribute.Uid) ?? indexAttribute.Attribute;
                 }
-            }
 
-            return SearchInfo.Unsuccessful;
+                AddIndex(index);
+            }
         }
     }
 }

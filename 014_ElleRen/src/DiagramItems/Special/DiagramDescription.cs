@@ -1,23 +1,28 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using ElleRen.Projecting;
 
-using ElleRen.Visualisation;
 
 using System.Xml;
 using System.ComponentModel;
 using System.Xml.Linq;
 
 
-namespace ElleRen.DiagramItems.Special
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.Special
 {
     /// <summary>
     /// Info block showing project, model, diagram name, authors, change date, version and
     /// description as label and value rows.
     /// </summary>
     [System.Serializable]
-    public class DiagramDescription : ConcreteDiagramItem
+    public class DiagramDescription : ConcreteDiagramElement<AbstractDiagramDescription>
     {
         public override string TypeName
         {
@@ -66,7 +71,7 @@ namespace ElleRen.DiagramItems.Special
             this.DiagramItem = new AbstractDiagramDescription(null, name, uid);
         }
 
-        protected override RectangleF GetDefaultBounds()
+        public override RectangleF GetDefaultBounds()
         {
             return new RectangleF(0, 0, 350, 180);
         }
@@ -81,7 +86,7 @@ namespace ElleRen.DiagramItems.Special
             }
 
             // Draw the component's shadow, if any.
-            drawer.DrawRectangleShadow(this, Style, bounds);
+            drawer.DrawRectangleShadow(Style, bounds);
 
             // Draw the backround.
             drawer.DrawRectangleBackground(Style, bounds);
@@ -91,7 +96,7 @@ namespace ElleRen.DiagramItems.Special
 
             // Draw indexes rows 0 to 6, so CalculateLayout must have filled both lists before any
             // string is drawn.
-            AbstractDiagramDescription rootItem = (AbstractDiagramDescription)this.DiagramItem;
+            AbstractDiagramDescription rootItem = ModelElement;
 
             drawer.DrawString(projectName, Style.TextFont, Style.TextBrush, fieldLabelBounds[0]);
             drawer.DrawString(modelName, Style.TextFont, Style.TextBrush, fieldLabelBounds[1]);
@@ -155,7 +160,7 @@ namespace ElleRen.DiagramItems.Special
             res += Name.GetHashCode();
             res += this.Stereotypes.Count.GetHashCode();
 
-            AbstractDiagramDescription rootItem = (AbstractDiagramDescription)this.DiagramItem;
+            AbstractDiagramDescription rootItem = ModelElement;
 
             return res;
         }
@@ -164,7 +169,7 @@ namespace ElleRen.DiagramItems.Special
         /// Stacks seven rows top to bottom; each row height is the measured height of its current
         /// value plus a trailing space.
         /// </summary>
-        private void CalculateLayout(DiagramDrawer drawer)
+        protected override void CalculateLayout(DiagramDrawer drawer)
         {
             fieldBounds.Clear();
             fieldLabelBounds.Clear();
@@ -177,7 +182,7 @@ namespace ElleRen.DiagramItems.Special
             RectangleF currentFieldBounds;
 
             AbstractDiagramDescription rootItem =
-                (AbstractDiagramDescription)this.DiagramItem;
+                ModelElement;
 
             // The project row measures the model item's Project, while Draw shows
             // ParentDiagram.Project.
@@ -280,9 +285,9 @@ namespace ElleRen.DiagramItems.Special
         /// Returns the editable value under the point, or null; the count check guards the indexed
         /// lookups before the first layout.
         /// </summary>
-        public override DiagramItemField GetFieldAt(Point location)
+        protected override DiagramNavigableField GetFieldAtNormalized(Point location)
         {
-            AbstractDiagramDescription rootItem = (AbstractDiagramDescription)this.DiagramItem;
+            AbstractDiagramDescription rootItem = ModelElement;
 
             if (fieldBounds.Count > 5)
             {
@@ -337,9 +342,10 @@ namespace ElleRen.DiagramItems.Special
         /// Field names must match those created in GetFieldAt; an unknown name returns false and
         /// changes nothing.
         /// </summary>
-        public override bool SetField(DiagramItemField field, string newValue)
+        public override bool SetField(DiagramNavigableField field, string newValue, out BasicMemento dependantChangeMemento)
         {
-            AbstractDiagramDescription rootItem = (AbstractDiagramDescription)this.DiagramItem;
+            dependantChangeMemento = null;
+            AbstractDiagramDescription rootItem = ModelElement;
 
             switch (field.Name)
             {
@@ -367,7 +373,7 @@ namespace ElleRen.DiagramItems.Special
 
         #region XML serialisation & deserialisation
 
-        protected override void SaveDetails(XmlTextWriter xw)
+        public override void SaveDetails(SimXmlWriter xw)
         {
         }
 
@@ -382,10 +388,10 @@ namespace ElleRen.DiagramItems.Special
         }
 
 
-        protected override void SetDetailsFromXElement(System.Xml.Linq.XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
-        protected override void LoadItemDetails(System.Xml.Linq.XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
         }
         #endregion

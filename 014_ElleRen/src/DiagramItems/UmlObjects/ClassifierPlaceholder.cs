@@ -3,7 +3,7 @@ namespace ElleRen.DiagramItems.UmlObjects
 	/// <summary>
 	/// Stands in as a classifier with a fixed uid and name; the Name setter ignores assignments.
 	/// </summary>
-	public class ClassifierPlaceholder : IClassifier
+	public class ClassifierPlaceholder : ElleRen.Core.DiagramItems.IClassifier
 	{
 		#region IClassifier Members
 

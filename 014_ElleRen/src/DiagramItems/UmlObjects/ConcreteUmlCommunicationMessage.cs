@@ -4,15 +4,18 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.Utils;
-using ElleRen.Visualisation;
-using ElleRen.Visualisation.Enums;
 
-namespace ElleRen.DiagramItems.UmlObjects
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     [Serializable]
-    public class ConcreteUmlCommunicationMessage : ConcreteRelation
+    public class ConcreteUmlCommunicationMessage : ConcreteRelation<UmlCommunicationMessage>
     {
         protected ConcreteUmlCommunicationMessage()
         {
@@ -50,7 +53,7 @@ namespace ElleRen.DiagramItems.UmlObjects
         /// </summary>
         private void DrawTransitionText(DiagramDrawer drawer, DrawingParameters param)
         {
-            UmlCommunicationMessage item = (UmlCommunicationMessage) DiagramItem;
+            UmlCommunicationMessage item = ModelElement;
             StringBuilder testBuilder = new StringBuilder();
 
             foreach (UmlSequenceExpression expression in item.SequenceExpressions)
@@ -75,7 +78,7 @@ namespace ElleRen.DiagramItems.UmlObjects
             DrawRelationshipTexts(drawer, param, transitionText);
         }
 
-        protected override void SetDetailsFromXElement(XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
     }

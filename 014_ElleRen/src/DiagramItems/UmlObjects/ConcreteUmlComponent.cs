@@ -1,16 +1,19 @@
 using System;
 using System.Drawing;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.Projecting;
-using ElleRen.Utils;
-using ElleRen.Visualisation;
 using System.Xml;
 using System.Xml.Linq;
 using System.Drawing.Drawing2D;
 
-namespace ElleRen.DiagramItems.UmlObjects {
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects {
     [Serializable]
-    public class ConcreteUmlComponent : ConcreteEntity {
+    public class ConcreteUmlComponent : ConcreteEntity<UmlComponent> {
         protected ConcreteUmlComponent()
             : base() {
 
@@ -40,7 +43,7 @@ namespace ElleRen.DiagramItems.UmlObjects {
                 drawer.DrawRectangle(drawer.HoverPen, Rectangle.Round(Bounds));
             }
 
-            drawer.DrawRectangleShadow(this, this.Style, bounds);
+            drawer.DrawRectangleShadow(this.Style, bounds);
 
             // Everything after this is clipped to the bounds grown by 1 in screen coordinates, so
             // the name and icon cannot spill outside. ResetClip at the end must stay paired with
@@ -72,17 +75,17 @@ namespace ElleRen.DiagramItems.UmlObjects {
         /// <summary>
         /// Name and stereotypes are laid out at the top of the box.
         /// </summary>
-        private void CalculateLayout(DiagramDrawer drawer) {
+        protected override void CalculateLayout(DiagramDrawer drawer) {
             CalculateStandardTopLayout(drawer);
         }
 
-        protected override void SaveDetails(XmlTextWriter xw) {
+        public override void SaveDetails(SimXmlWriter xw) {
         }
 
-        protected override void SetDetailsFromXElement(XElement elem) {
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) {
         }
 
-        protected override void LoadItemDetails(XElement elem) {
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem) {
         }
     }
 }

@@ -3,16 +3,18 @@ using System.Xml;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml.Linq;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.Projecting;
-using ElleRen.ProjectXml;
-using ElleRen.Utils;
-using ElleRen.Visualisation;
 
-namespace ElleRen.DiagramItems.UmlObjects
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     [Serializable]
-    public class ConcreteUmlCompositeState : ConcreteEntity
+    public class ConcreteUmlCompositeState : ConcreteEntity<UmlCompositeState>
     {
         protected ConcreteUmlCompositeState()
             : base()
@@ -53,7 +55,7 @@ namespace ElleRen.DiagramItems.UmlObjects
 
             // One rounded path is shared by shadow, background and border so all three line up.
             GraphicsPath p = DrawingUtils.GetRoundRectPath(bounds, 15);
-            drawer.DrawPathShadow(this, Style, p, bounds);
+            drawer.DrawPathShadow(Style, p, bounds);
             drawer.DrawPathBackground(Style, p, bounds);
 
             drawer.DrawPathBorder(Style, p, bounds);
@@ -65,24 +67,24 @@ namespace ElleRen.DiagramItems.UmlObjects
         /// <summary>
         /// The name and stereotypes are placed from the top of the state.
         /// </summary>
-        private void CalculateLayout(DiagramDrawer drawer)
+        protected override void CalculateLayout(DiagramDrawer drawer)
         {
             CalculateStandardTopLayout(drawer);
         }
         #endregion
 
         #region Saving
-        protected override void SaveDetails(XmlTextWriter xw)
+        public override void SaveDetails(SimXmlWriter xw)
         {
         }
         #endregion
 
         #region Loading
-        protected override void SetDetailsFromXElement(XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
 
-        protected override void LoadItemDetails(XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
         }
         #endregion

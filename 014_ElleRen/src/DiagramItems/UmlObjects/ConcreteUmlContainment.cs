@@ -2,19 +2,22 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Xml.Linq;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.Projecting;
-using ElleRen.ProjectXml;
-using ElleRen.Utils;
-using ElleRen.Visualisation;
 
-namespace ElleRen.DiagramItems.UmlObjects
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+using GarreTix.Common.Geometry;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects
 {
 	/// <summary>
 	/// Relation drawn with a circle marker and a cross line at its last end point.
 	/// </summary>
 	[Serializable]
-	class ConcreteUmlContainment : ConcreteRelation
+	public class ConcreteUmlContainment : ConcreteRelation<UmlContainment>
 	{
 		protected ConcreteUmlContainment()
 		{
@@ -39,20 +42,20 @@ namespace ElleRen.DiagramItems.UmlObjects
 			PointF p2 = DrawingUtils.MoveWithRotationFromPoint(l, p, -90, 10);
 			// get circle bounds and draw circle
 			RectangleF bounds = DrawingUtils.GetEllipseBoundsFromCircle(p, 10);
-			drawer.DrawEllipseShadow(this, this.Style, bounds);
+			drawer.DrawEllipseShadow(this.Style, bounds);
 			drawer.DrawEllipseBackground(this.Style, bounds);
 			drawer.DrawEllipseBorder(this.Style, bounds);
 			drawer.DrawLine(Style.BorderPen, p1, p2);
 
 			DrawRelationLine(drawer);
 
-			UmlContainment item = (UmlContainment)DiagramItem;
+			UmlContainment item = ModelElement;
 
 			DrawRelationshipTexts(drawer, param, String.Empty);
 		}
 
 
-		protected override void SetDetailsFromXElement(XElement elem)
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
 		{
 		}
 	}

@@ -1,19 +1,24 @@
 using System;
-using ElleRen.Projecting;
-using ElleRen.Visualisation;
 using System.Drawing;
 using System.Xml;
-using ElleRen.Utils;
 using System.Xml.Linq;
 
 
-namespace ElleRen.DiagramItems.UmlObjects
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+using GarreTix.Common.Geometry;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     /// <summary>
     /// Decision drawn as a diamond whose corners are the midpoints of the four sides of its bounds.
     /// </summary>
     [Serializable]
-    public class ConcreteUmlDecision : ElleRen.DiagramItems.Concrete.ConcreteEntity
+    public class ConcreteUmlDecision : ConcreteEntity<UmlDecision>
     {
         protected ConcreteUmlDecision() { }
 
@@ -49,20 +54,20 @@ namespace ElleRen.DiagramItems.UmlObjects
                 drawer.DrawPath(drawer.HoverPen, path);
             }
 
-            drawer.DrawPathShadow(this, Style, path, bounds);
+            drawer.DrawPathShadow(Style, path, bounds);
             drawer.DrawPathBackground(Style, path, bounds);
             drawer.DrawPathBorder(Style, path, bounds);
         }
 
-        protected override void SaveDetails(XmlTextWriter xw)
+        public override void SaveDetails(SimXmlWriter xw)
         {
         }
 
-        protected override void SetDetailsFromXElement(System.Xml.Linq.XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
 
-        protected override void LoadItemDetails(System.Xml.Linq.XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
         }
 

@@ -1,18 +1,23 @@
 using System;
+using System.Xml.Linq;
 using System.Linq;
-using ElleRen.Projecting;
-using ElleRen.Visualisation;
 using System.Drawing;
-using ElleRen.Utils;
-using ElleRen.DiagramItems.Concrete;
 
-namespace ElleRen.DiagramItems.UmlObjects
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+using GarreTix.Common.Geometry;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     /// <summary>
     /// Draws a dependency as a dashed line with an open arrowhead at its end point.
     /// </summary>
     [Serializable]
-    public class ConcreteUmlDependency : ConcreteRelation
+    public class ConcreteUmlDependency : ConcreteRelation<UmlDependency>
     {
         protected ConcreteUmlDependency() { } //for deserialization
 
@@ -44,7 +49,7 @@ namespace ElleRen.DiagramItems.UmlObjects
             DrawRelationshipTexts(drawer, param, "");
         }
 
-        protected override void SetDetailsFromXElement(System.Xml.Linq.XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
     }

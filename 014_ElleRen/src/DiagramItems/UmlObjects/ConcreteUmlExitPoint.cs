@@ -1,17 +1,20 @@
 using System;
-using ElleRen.DiagramItems.Concrete;
 using System.Drawing;
-using ElleRen.Visualisation;
-using ElleRen.Projecting;
-using ElleRen.Utils;
 using System.Xml.Linq;
 using System.Drawing.Drawing2D;
 using System.Xml;
 
-namespace ElleRen.DiagramItems.UmlObjects
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     [Serializable()]
-    internal class ConcreteUmlExitPoint : ConcreteBorderElement
+    public class ConcreteUmlExitPoint : ConcreteBorderElement
     {
         #region Constructors
 
@@ -33,7 +36,7 @@ namespace ElleRen.DiagramItems.UmlObjects
         }
         #endregion
 
-        protected override void SaveDetails(XmlTextWriter xw)
+        public override void SaveDetails(SimXmlWriter xw)
         {
  
         }
@@ -54,7 +57,7 @@ namespace ElleRen.DiagramItems.UmlObjects
             }
 
             // Shadow first, then fill, then outline, so each layer paints over the one before.
-            drawer.DrawEllipseShadow(this, Style, bounds);
+            drawer.DrawEllipseShadow(Style, bounds);
 
             
 
@@ -76,11 +79,11 @@ namespace ElleRen.DiagramItems.UmlObjects
             drawer.DrawLine(Style.BorderPen, angle135, angle315);
         }
 
-        protected override void SetDetailsFromXElement(XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
            
         }
-        protected override void LoadItemDetails(XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
 
         }

@@ -3,16 +3,19 @@ using System.Drawing;
 using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.Projecting;
-using ElleRen.Projecting.UndoAndRedo;
-using ElleRen.Utils;
-using ElleRen.Visualisation;
 using System.Drawing.Drawing2D;
 
-namespace ElleRen.DiagramItems.UmlObjects {
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+using GarreTix.Common.Geometry;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects {
     [Serializable]
-    public class ConcreteUmlExtend : ConcreteRelation {
+    public class ConcreteUmlExtend : ConcreteRelation<UmlExtend> {
         protected ConcreteUmlExtend()
             : base() {
 
@@ -41,7 +44,7 @@ namespace ElleRen.DiagramItems.UmlObjects {
             drawer.DrawLine(this.Style.BorderPen, EndPoint, arrowPoint1);
             drawer.DrawLine(this.Style.BorderPen, EndPoint, arrowPoint2);
 
-            UmlExtend extend = (UmlExtend)this.DiagramItem;
+            UmlExtend extend = ModelElement;
             // A set extension point is shown in parentheses before the relationship texts, e.g.
             // "(checkout)". Otherwise no prefix is added.
             if (string.IsNullOrEmpty(extend.ExtensionPoint)) {
@@ -53,7 +56,7 @@ namespace ElleRen.DiagramItems.UmlObjects {
             }
         }
 
-        protected override void SetDetailsFromXElement(System.Xml.Linq.XElement elem) {
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) {
             //Nothing more to load
         }
 
@@ -68,7 +71,7 @@ namespace ElleRen.DiagramItems.UmlObjects {
             result += ShowStereotypes.GetHashCode();
             result += ShowCustomId.GetHashCode();
             result += NamePosition.GetHashCode();
-            result += ((UmlExtend)DiagramItem).ExtensionPoint.GetHashCode();
+            result += ModelElement.ExtensionPoint.GetHashCode();
 
             return result;
         }

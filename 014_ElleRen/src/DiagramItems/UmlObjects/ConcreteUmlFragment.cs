@@ -1,18 +1,21 @@
 using System;
 using System.Linq;
-using ElleRen.Projecting;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml;
-using ElleRen.DiagramItems.Concrete;
 using System.Xml.Linq;
-using ElleRen.Visualisation;
-using ElleRen.Utils;
 
-namespace ElleRen.DiagramItems.UmlObjects
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     [Serializable]
-    public class ConcreteUmlFragment : ConcreteEntity
+    public class ConcreteUmlFragment : ConcreteEntity<UmlFragment>
     {
         #region constructors
 
@@ -54,7 +57,7 @@ namespace ElleRen.DiagramItems.UmlObjects
             operatorPath.AddLine(operatorBounds.Right, operatorBounds.Top, operatorBounds.Left, operatorBounds.Top);
             drawer.DrawPathBackground(Style, operatorPath, bounds);
             drawer.DrawPathBorder(Style, operatorPath, bounds);
-            var fragment = (UmlFragment)DiagramItem;
+            var fragment = ModelElement;
             drawer.DrawString(fragment.InteractionOperator, Style.StrongTextFont, Style.TextBrush, 
                 Rectangle.Round(operatorBounds), new StringFormat()
                 {
@@ -86,17 +89,17 @@ namespace ElleRen.DiagramItems.UmlObjects
 
         #region load/store
 
-        protected override void SaveDetails(XmlTextWriter xw)
+        public override void SaveDetails(SimXmlWriter xw)
         {
             
         }
 
-        protected override void SetDetailsFromXElement(XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             
         }
 
-        protected override void LoadItemDetails(XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
             
         }

@@ -1,17 +1,21 @@
 using System;
 using System.Linq;
-using ElleRen.Projecting;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml.Linq;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.Visualisation;
-using ElleRen.Utils;
 
-namespace ElleRen.DiagramItems.UmlObjects
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+using GarreTix.Common.Geometry;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     [Serializable]
-    public class ConcreteUmlGeneralization : ConcreteRelation
+    public class ConcreteUmlGeneralization : ConcreteRelation<UmlGeneralization>
     {
         protected ConcreteUmlGeneralization() { }
 
@@ -44,7 +48,7 @@ namespace ElleRen.DiagramItems.UmlObjects
        
         #region load/store
 
-        protected override void SetDetailsFromXElement(XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
 
         }

@@ -3,16 +3,19 @@ using System.Drawing;
 using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.Projecting;
-using ElleRen.Projecting.UndoAndRedo;
-using ElleRen.Utils;
-using ElleRen.Visualisation;
 using System.Drawing.Drawing2D;
 
-namespace ElleRen.DiagramItems.UmlObjects {
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+using GarreTix.Common.Geometry;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects {
     [Serializable]
-    public class ConcreteUmlInclude : ConcreteRelation {
+    public class ConcreteUmlInclude : ConcreteRelation<UmlInclude> {
         protected ConcreteUmlInclude()
             : base() {
 
@@ -46,7 +49,7 @@ namespace ElleRen.DiagramItems.UmlObjects {
             DrawRelationshipTexts(drawer, param, "");
         }
 
-        protected override void SetDetailsFromXElement(System.Xml.Linq.XElement elem) {
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) {
             //Nothing more to load
         }
     }

@@ -2,13 +2,18 @@ using System;
 using System.Drawing;
 using System.Xml;
 using System.Xml.Linq;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.Utils;
-using ElleRen.Visualisation;
 
-namespace ElleRen.DiagramItems.UmlObjects {
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+using GarreTix.Common.Geometry;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects {
 	[Serializable()]
-	internal class ConcreteUmlInterface: ConcreteEntity {
+	public class ConcreteUmlInterface: ConcreteEntity<UmlInterface> {
 		/// <summary>
 		/// Deserialization constructor!
 		/// </summary>
@@ -39,7 +44,7 @@ namespace ElleRen.DiagramItems.UmlObjects {
 				if(param.IsHover)
 					drawer.DrawEllipse(drawer.HoverPen, _circle);
 
-				drawer.DrawEllipseShadow(this, Style, _circle);
+				drawer.DrawEllipseShadow(Style, _circle);
 				drawer.DrawEllipseBackground(Style, _circle);
 				drawer.DrawEllipseBorder(Style, _circle);
 			}
@@ -50,7 +55,7 @@ namespace ElleRen.DiagramItems.UmlObjects {
 
 		public RectangleF GetInterfaceCircleBounds() {
 			// The text height below the circle is the name, a 5 gap and each stereotype line.
-			float _height=nameBounds.Height+5;
+			float _height=NameBounds.Height+5;
 			foreach (RectangleF _rect in stereotypesBounds) {
 				_height+=_rect.Height;
 			}
@@ -70,25 +75,25 @@ namespace ElleRen.DiagramItems.UmlObjects {
 		/// <summary>
 		/// Calculates the layout.
 		/// </summary>
-		private void CalculateLayout(DiagramDrawer drawer) {
+		protected override void CalculateLayout(DiagramDrawer drawer) {
 			// Text is laid out at the bottom, below the circle.
 			CalculateStandardBottomLayout(drawer);
 		}
 
-		protected override void SaveDetails(XmlTextWriter xw) {
+		public override void SaveDetails(SimXmlWriter xw) {
 		}
 
-		protected override void SetDetailsFromXElement(XElement elem) {
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) {
 		}
 
-		protected override void LoadItemDetails(XElement elem) {
+		public override void LoadItemDetails(SimXmlReader reader, XElement elem) {
 		}
 
 		/// <summary>
 		/// Only valid when the relation's ToItem is a ConcreteUmlInterface, otherwise the cast
 		/// throws; at least two line points are needed.
 		/// </summary>
-		public override void AdjustEndPointOf(DiagramItems.Concrete.ConcreteRelation relation) {
+		public void AdjustEndPointOf(ConcreteRelation relation) {
 			ConcreteUmlInterface _intf=(ConcreteUmlInterface)relation.ToItem;
 			RectangleF _circle=_intf.GetInterfaceCircleBounds();
 			PointF _pp=DrawingUtils.GetCenterOfRectangle(_circle);

@@ -1,25 +1,31 @@
 using System;
+using System.Xml.Linq;
 using ElleRen.Core.DiagramRendering.Grips;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Xml;
-using ElleRen.Commands;
-using ElleRen.Commands.Mementos;
-using ElleRen.Projecting;
-using ElleRen.Projecting.Settings;
-using ElleRen.Utils;
-using ElleRen.Visualisation;
 
-namespace ElleRen.DiagramItems.UmlObjects
+using ElleRen.Core.Projecting;
+using GarreTix.Common.Utils;
+using ElleRen.Core.Commands;
+using ElleRen.Core.Projecting.Settings;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+using GarreTix.Common.Geometry;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     /// <summary>
     /// A sequence-diagram message drawn between two activation bars; the kind of arrow and the
     /// label come from the wrapped UmlSequenceAction.
     /// </summary>
     [Serializable]
-    public class ConcreteUmlSequenceAction : ConcreteDiagramItem, IDisposable
+    public class ConcreteUmlSequenceAction : ConcreteDiagramElement<UmlSequenceAction>, IDisposable
     {
         /// <summary>
         /// Either bar may be a placeholder after loading, holding only a Uid until BindToEntities
@@ -49,11 +55,11 @@ namespace ElleRen.DiagramItems.UmlObjects
         {
             get
             {
-                return ((UmlSequenceAction)DiagramItem).MessageText;
+                return ModelElement.MessageText;
             }
             set
             {
-                ((UmlSequenceAction)DiagramItem).MessageText = value;
+                ModelElement.MessageText = value;
             }
         }
 
@@ -61,11 +67,11 @@ namespace ElleRen.DiagramItems.UmlObjects
         {
             get
             {
-                return ((UmlSequenceAction)DiagramItem).ActionType;
+                return ModelElement.ActionType;
             }
             set
             {
-                ((UmlSequenceAction)DiagramItem).ActionType = value;
+                ModelElement.ActionType = value;
             }
         }
 
@@ -214,41 +220,42 @@ namespace ElleRen.DiagramItems.UmlObjects
         /// raw position value. Anywhere else the whole message moves, and with a missing bar
         /// nothing can be grabbed.
         /// </summary>
-        public override DiagramTools.ItemGrip GetGripTypeAt(Point location)
+        public override ItemGrip GetGripTypeAt(Point location)
         {
             if (fromActivationBar != null && toActivationBar != null)
             {
                 Point fromActivationPoint = new Point((int)(fromActivationBar.Bounds.X + fromActivationBar.Bounds.Width / 2.0f), startPosition);
                 Point toActivationPoint = new Point((int)(toActivationBar.Bounds.X + toActivationBar.Bounds.Width / 2.0f), endPosition);
-                if (Utils.MathUtils.GetPointDistance(location, fromActivationPoint) < 6)
+                if (MathUtils.GetPointDistance(location, fromActivationPoint) < 6)
                 {
-                    return new DiagramTools.ItemGrip(GripType.StartPointMove);
+                    return new ItemGrip(GripType.StartPointMove);
                 }
-                else if (Utils.MathUtils.GetPointDistance(location, toActivationPoint) < 6)
+                else if (MathUtils.GetPointDistance(location, toActivationPoint) < 6)
                 {
-                    return new DiagramTools.ItemGrip(GripType.EndPointMove);
+                    return new ItemGrip(GripType.EndPointMove);
                 }
                 else
                 {
-                    return DiagramTools.ItemGrip.MoveGrip;
+                    return ItemGrip.MoveGrip;
                 }
             }
-            return DiagramTools.ItemGrip.NoneGrip;
+            return ItemGrip.NoneGrip;
         }
         /// <summary>
         /// Stores both positions so a drag can be computed from the values at drag start rather
         /// than accumulating per-move deltas.
         /// </summary>
-        public override LocationSizeMemento GetLSState()
+        public override LocationSizeMemento GetLayoutMemento(ItemGrip grip)
         {
             return new LocationSizeMemento(startPosition, endPosition);
         }
-        public override void ChangeBounds(DiagramTools.ItemGrip grip, Point startLocation, Point endLocation, LocationSizeMemento savedLSState, GridSettings gridSettings)
+        public override ItemGrip DoGripAction(ItemGrip grip, Point startLocation, Point endLocation, LocationSizeMemento savedLSState, GridSettings gridSettings, ChangeBoundsSettings settings)
         {
             if (grip.Type == GripType.Move)
             {
                 MovePosition(startLocation, endLocation, savedLSState, gridSettings);
             }
+            return grip;
         }
 
         /// <summary>
@@ -516,7 +523,7 @@ namespace ElleRen.DiagramItems.UmlObjects
         /// Only the bar Uids are written. Loading turns them back into placeholders that
         /// BindToEntities resolves.
         /// </summary>
-        protected override void SaveDetails(XmlTextWriter xw)
+        public override void SaveDetails(SimXmlWriter xw)
         {
             xw.WriteStartElement("sequence-action");
             if (fromActivationBar != null)
@@ -530,7 +537,7 @@ namespace ElleRen.DiagramItems.UmlObjects
             xw.WriteEndElement();
         }
 
-        protected override void LoadItemDetails(System.Xml.Linq.XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
             var seqA = elem.Element("sequence-action");
 
@@ -568,44 +575,46 @@ namespace ElleRen.DiagramItems.UmlObjects
             float height = float.Parse(XmlUtils.GetValue(elem.Attribute("height")), ProjectXml.SimXmlReader.invariantNumberFormat);
         }
 
-        protected override void SetDetailsFromXElement(System.Xml.Linq.XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
 
         }
-        protected override void SaveLayout(XmlTextWriter xw)
+        public override bool SaveLayout(XmlTextWriter xw)
         {
             xw.WriteStartElement("layout");
-            xw.WriteAttributeString("position", StartPosition.ToString(ProjectXml.SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("x1", StartPoint.X.ToString(ProjectXml.SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("y1", StartPoint.Y.ToString(ProjectXml.SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("x2", EndPoint.X.ToString(ProjectXml.SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("y2", EndPoint.Y.ToString(ProjectXml.SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("ax", Bounds.X.ToString(ProjectXml.SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("ay", Bounds.Y.ToString(ProjectXml.SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("awidth", Bounds.Width.ToString(ProjectXml.SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("aheight", Bounds.Height.ToString(ProjectXml.SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("x", PreferedBounds.X.ToString(ProjectXml.SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("y", PreferedBounds.Y.ToString(ProjectXml.SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("width", PreferedBounds.Width.ToString(ProjectXml.SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("height", PreferedBounds.Height.ToString(ProjectXml.SimXmlWriter.invariantNumberFormat));
+            xw.WriteAttributeString("position", StartPosition.ToString(SimXmlWriter.invariantNumberFormat));
+            xw.WriteAttributeString("x1", StartPoint.X.ToString(SimXmlWriter.invariantNumberFormat));
+            xw.WriteAttributeString("y1", StartPoint.Y.ToString(SimXmlWriter.invariantNumberFormat));
+            xw.WriteAttributeString("x2", EndPoint.X.ToString(SimXmlWriter.invariantNumberFormat));
+            xw.WriteAttributeString("y2", EndPoint.Y.ToString(SimXmlWriter.invariantNumberFormat));
+            xw.WriteAttributeString("ax", Bounds.X.ToString(SimXmlWriter.invariantNumberFormat));
+            xw.WriteAttributeString("ay", Bounds.Y.ToString(SimXmlWriter.invariantNumberFormat));
+            xw.WriteAttributeString("awidth", Bounds.Width.ToString(SimXmlWriter.invariantNumberFormat));
+            xw.WriteAttributeString("aheight", Bounds.Height.ToString(SimXmlWriter.invariantNumberFormat));
+            xw.WriteAttributeString("x", PreferedBounds.X.ToString(SimXmlWriter.invariantNumberFormat));
+            xw.WriteAttributeString("y", PreferedBounds.Y.ToString(SimXmlWriter.invariantNumberFormat));
+            xw.WriteAttributeString("width", PreferedBounds.Width.ToString(SimXmlWriter.invariantNumberFormat));
+            xw.WriteAttributeString("height", PreferedBounds.Height.ToString(SimXmlWriter.invariantNumberFormat));
             xw.WriteEndElement();
+            return true;
         }
 
         /// <summary>
         /// Returns null unless the point lies in the label area from the last Draw; before any draw
         /// this is the empty rectangle.
         /// </summary>
-        public override Projecting.DiagramItemField GetFieldAt(Point location)
+        protected override DiagramNavigableField GetFieldAtNormalized(Point location)
         {
             if (messageBounds.Contains(location))
             {
-                return new Projecting.DiagramItemField(this, "message", MessageText,
+                return new DiagramNavigableField(this, null, "message", MessageText,
                      Rectangle.Round(messageBounds));
             }
             return null;
         }
-        public override bool SetField(Projecting.DiagramItemField field, string newValue)
+        public override bool SetField(DiagramNavigableField field, string newValue, out BasicMemento dependantChangeMemento)
         {
+            dependantChangeMemento = null;
             switch (field.Name)
             {
                 case "message":

@@ -1,12 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using ElleRen.Projecting;
 using System.Xml.Linq;
-using ElleRen.ProjectXml;
 using System.Drawing;
 
-namespace ElleRen.DiagramItems.UmlObjects
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     [Serializable]
     public class UmlActivationBar : UmlEntity
@@ -37,11 +42,11 @@ namespace ElleRen.DiagramItems.UmlObjects
         /// <summary>
         /// Only a lifeline may hold an activation bar.
         /// </summary>
-        public override Type AllowedContainer
+        public override Type[] AllowedContainers
         {
             get
             {
-                return typeof(UmlLifeline);
+                return new[] { typeof(UmlLifeline) };
             }
         }
 
@@ -65,12 +70,12 @@ namespace ElleRen.DiagramItems.UmlObjects
         /// <summary>
         /// Default is a narrow, tall bar, 20 wide and 50 high.
         /// </summary>
-        public override RectangleF GetDefaultBounds()
+        public RectangleF GetDefaultBounds()
         {
             return new RectangleF(0.0f, 0.0f, 20.0f, 50.0f);
         }
 
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlActivationBar(this, bounds);
         }
@@ -82,7 +87,7 @@ namespace ElleRen.DiagramItems.UmlObjects
         #endregion
 
         #region Loading
-        protected override void SetDetailsFromXElement(XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
         #endregion

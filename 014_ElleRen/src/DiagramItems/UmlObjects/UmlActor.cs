@@ -49,7 +49,7 @@ namespace ElleRen.DiagramItems.UmlObjects
 			return bounds;
 		}
 		
-		public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+		public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
 		{
 			return new ConcreteUmlActor(this, bounds);
 		}

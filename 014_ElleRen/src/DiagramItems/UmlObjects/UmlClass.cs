@@ -144,7 +144,7 @@ namespace ElleRen.DiagramItems.UmlObjects {
 		/// </summary>
 		/// <param name="bounds">The bounds of the item.</param>
 		/// <returns>A diagram item.</returns>
-		public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds) {
+		public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) {
 			return new ConcreteUmlClass(this, bounds);
 		}
 

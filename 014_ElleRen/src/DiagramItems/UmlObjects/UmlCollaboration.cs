@@ -54,7 +54,7 @@ namespace ElleRen.DiagramItems.UmlObjects
                 (float)Math.Round(((bounds.Width / 120) * 90)));
         }
 
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlCollaboration(this, bounds);
         }

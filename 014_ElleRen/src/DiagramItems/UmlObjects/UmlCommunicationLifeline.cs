@@ -63,7 +63,7 @@ namespace ElleRen.DiagramItems.UmlObjects
 
 		#region Metode
 
-		public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+		public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
 		{
 			return new ConcreteUmlCommunicationLifeline(this, bounds);
 		}

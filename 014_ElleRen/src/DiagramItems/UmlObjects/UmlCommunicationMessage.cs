@@ -53,7 +53,7 @@ namespace ElleRen.DiagramItems.UmlObjects
 
         #region Overrides
 
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlCommunicationMessage(this);
         }

@@ -42,7 +42,7 @@ namespace ElleRen.DiagramItems.UmlObjects {
 
         }
 
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds) {
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) {
             return new ConcreteUmlComponent(this, bounds);
         }
 

@@ -75,7 +75,7 @@ namespace ElleRen.DiagramItems.UmlObjects
         /// <summary>
         /// Gets the ConcreteUmlCompositeState representing this object.
         /// </summary>
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlCompositeState(this, bounds);
         }

@@ -37,7 +37,7 @@ namespace ElleRen.DiagramItems.UmlObjects
             return new RectangleF(0, 0, 30, 50);
         }
 
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlDecision(this, bounds);
         }

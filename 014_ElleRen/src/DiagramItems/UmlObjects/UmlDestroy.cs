@@ -54,7 +54,7 @@ namespace ElleRen.DiagramItems.UmlObjects {
 		/// <summary>
 		/// The requested bounds are ignored; the concrete item uses its own.
 		/// </summary>
-		public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds) {
+		public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) {
 			return new ConcreteUmlDestroy(this);
 		}
 

@@ -48,7 +48,7 @@ namespace ElleRen.DiagramItems.UmlObjects {
             return new RectangleF(0, 0, 30, 30);
         }
 
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds) {
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) {
             return new ConcreteUmlEntryPoint(this, bounds);
         }
 

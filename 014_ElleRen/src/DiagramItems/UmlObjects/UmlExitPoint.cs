@@ -91,7 +91,7 @@ namespace ElleRen.DiagramItems.UmlObjects
         /// <summary>
         /// Gets the ConcreteExitPoint representing this object.
         /// </summary>
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlExitPoint(this, bounds);
         }

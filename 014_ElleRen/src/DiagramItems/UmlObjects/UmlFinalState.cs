@@ -2,10 +2,15 @@ using System;
 using System.Drawing;
 using System.Xml;
 using System.Xml.Linq;
-using ElleRen.Projecting;
-using ElleRen.DiagramItems.Concrete;
 
-namespace ElleRen.DiagramItems.UmlObjects
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     /// <summary>
     /// Has no details of its own to save or load.
@@ -24,12 +29,12 @@ namespace ElleRen.DiagramItems.UmlObjects
         /// <summary>
         /// Always drawn at a fixed 25 by 25, keeping only the position.
         /// </summary>
-        public override RectangleF ApplyBoundsConstraints(RectangleF bounds)
+        public RectangleF ApplyBoundsConstraints(RectangleF bounds)
         {
             return new RectangleF(bounds.X, bounds.Y, 25, 25);
         }
 
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlFinalState(this, bounds);
         }
@@ -40,7 +45,7 @@ namespace ElleRen.DiagramItems.UmlObjects
         {
         }
 
-        protected override void SetDetailsFromXElement(XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
 

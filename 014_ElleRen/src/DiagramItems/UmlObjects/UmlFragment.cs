@@ -69,7 +69,7 @@ namespace ElleRen.DiagramItems.UmlObjects
             return new Rectangle(0, 0, 300, 200);
         }
 
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlFragment(this, bounds);
         }

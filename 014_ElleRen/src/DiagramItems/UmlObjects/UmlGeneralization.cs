@@ -35,7 +35,7 @@ namespace ElleRen.DiagramItems.UmlObjects {
         /// The bounds argument is not passed on; the connector's geometry comes from the concrete
         /// item itself.
         /// </summary>
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds) {
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) {
             return new ConcreteUmlGeneralization(this);
         }
 

@@ -66,7 +66,7 @@ namespace ElleRen.DiagramItems.UmlObjects {
 		/// </summary>
 		/// <param name="bounds">The bounds of the item.</param>
 		/// <returns>A diagram item.</returns>
-		public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds) {
+		public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) {
 			// The bounds are ignored here, unlike in UmlClass, so the concrete item gets its
 			// geometry from elsewhere.
 			return new ConcreteUmlInclude(this);

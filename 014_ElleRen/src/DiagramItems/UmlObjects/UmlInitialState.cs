@@ -2,9 +2,15 @@ using System;
 using System.Drawing;
 using System.Xml;
 using System.Xml.Linq;
-using ElleRen.Projecting;
 
-namespace ElleRen.DiagramItems.UmlObjects
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects
 {
 	/// <summary>
 	/// Represents a UML Initial State.
@@ -47,13 +53,13 @@ namespace ElleRen.DiagramItems.UmlObjects
 		/// Whatever size the user drags, the shape stays 25x25; only the position is taken from the
 		/// requested bounds.
 		/// </summary>
-		public override RectangleF ApplyBoundsConstraints(RectangleF bounds)
+		public RectangleF ApplyBoundsConstraints(RectangleF bounds)
 		{
 			// Force the square shape and the 25x25 size.
 			return new RectangleF(bounds.X, bounds.Y, 25, 25);
 		}
 		
-		public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+		public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
 		{
 			return new ConcreteUmlInitialState(this, bounds);
 		}
@@ -65,7 +71,7 @@ namespace ElleRen.DiagramItems.UmlObjects
 		{
 		}
 
-		protected override void SetDetailsFromXElement(XElement elem)
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
 		{
 		}
 

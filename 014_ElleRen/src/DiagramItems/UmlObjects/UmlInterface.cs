@@ -62,7 +62,7 @@ namespace ElleRen.DiagramItems.UmlObjects {
 		/// <summary>
 		/// The interface is drawn as a lollipop circle through ConcreteUmlInterface.
 		/// </summary>
-		public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds) {
+		public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) {
 			return new ConcreteUmlInterface(this, bounds);
 		}
 

@@ -68,7 +68,7 @@ namespace ElleRen.DiagramItems.UmlObjects
         /// <summary>
         /// Gets the ConcreteUmlNaryAssociation representing this object.
         /// </summary>
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
         {
             // Creates the drawable item for these bounds; the association itself stores no size.
             return new ConcreteUmlNaryAssociation(this, bounds);

@@ -66,7 +66,7 @@ namespace ElleRen.DiagramItems.UmlObjects
         /// <summary>
         /// Each call creates a new drawn item at the given bounds.
         /// </summary>
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlNode(this, bounds);
         }

@@ -87,7 +87,7 @@ namespace ElleRen.DiagramItems.UmlObjects
         /// </summary>
         /// <param name="bounds">Bounds of the concrete item data.</param>
         /// <returns>Concrete item of the item.</returns>
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlPackage(this, bounds);
         }

@@ -1,11 +1,16 @@
 using System;
 using System.Drawing;
-using ElleRen.IO;
-using ElleRen.Projecting;
 using System.Xml;
 using System.Xml.Linq;
 
-namespace ElleRen.DiagramItems.UmlObjects
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects
 {
 	[Serializable]
 	public class UmlPart : UmlEntity
@@ -30,7 +35,7 @@ namespace ElleRen.DiagramItems.UmlObjects
 		/// <summary>
 		/// Default size of a new part.
 		/// </summary>
-		public override RectangleF GetDefaultBounds()
+		public RectangleF GetDefaultBounds()
 		{
 			return new RectangleF(0, 0, 100, 40);
 		}		
@@ -38,7 +43,7 @@ namespace ElleRen.DiagramItems.UmlObjects
 		/// <summary>
 		/// Creates the drawable item for this part at the given bounds.
 		/// </summary>
-		public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+		public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
 		{
 			return new ConcreteUmlPart(this, bounds);
 		}
@@ -48,7 +53,7 @@ namespace ElleRen.DiagramItems.UmlObjects
 		{
 		}
 		
-		protected override void SetDetailsFromXElement(XElement elem)
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
 		{
 		}
 		#endregion

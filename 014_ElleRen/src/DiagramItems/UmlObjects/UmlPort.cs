@@ -1,12 +1,17 @@
 using System;
 using System.Xml;
 using System.Drawing;
-using ElleRen.Projecting;
 using System.Drawing.Drawing2D;
 using System.Xml.Linq;
-using ElleRen.ProjectXml;
 
-namespace ElleRen.DiagramItems.UmlObjects
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     /// <summary>
     /// Reprezentuje port.
@@ -41,7 +46,7 @@ namespace ElleRen.DiagramItems.UmlObjects
         /// <summary>
         /// Whatever size is requested, a port is always 20 by 20; only the location is kept.
         /// </summary>
-        public override RectangleF ApplyBoundsConstraints(RectangleF bounds)
+        public RectangleF ApplyBoundsConstraints(RectangleF bounds)
         {
             return new RectangleF(bounds.Location, new SizeF(20.0f, 20.0f));
         }
@@ -66,7 +71,7 @@ namespace ElleRen.DiagramItems.UmlObjects
         /// <summary>
         /// Default size matches the fixed 20 by 20 that the bounds constraint enforces.
         /// </summary>
-        public override RectangleF GetDefaultBounds()
+        public RectangleF GetDefaultBounds()
         {
             return new RectangleF(0.0f, 0.0f, 20.0f, 20.0f);
         }
@@ -74,7 +79,7 @@ namespace ElleRen.DiagramItems.UmlObjects
         /// <summary>
         /// Each call creates a new drawn item at the given bounds.
         /// </summary>
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlPort(this, bounds);
         }
@@ -86,7 +91,7 @@ namespace ElleRen.DiagramItems.UmlObjects
         #endregion
 
         #region Loading
-        protected override void SetDetailsFromXElement(XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
         #endregion

@@ -64,7 +64,7 @@ namespace ElleRen.DiagramItems.UmlObjects {
 
         #endregion
 
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds) {
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) {
             return new ConcreteUmlSequenceAction(this, bounds);
         }
 

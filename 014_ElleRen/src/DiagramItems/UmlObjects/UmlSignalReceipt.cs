@@ -1,12 +1,17 @@
 using System;
-using ElleRen.DiagramItems.UmlObjects;
-using ElleRen.Projecting;
 using System.Xml;
 using System.Drawing;
 using System.Xml.Linq;
 using ElleRen.ProjectFactories;
 
-namespace ElleRen.DiagramItems.UmlObjects
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     /// <summary>
     /// The signal-receipt UML object. 
@@ -62,7 +67,7 @@ namespace ElleRen.DiagramItems.UmlObjects
         /// <summary>
         /// Gets the ConcreteUmlSignalReceipt representing this object.
         /// </summary>
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
         {
             // Any bounds may be passed; this item applies no size constraint of its own.
             return new ConcreteUmlSignalReceipt(this, bounds);
@@ -75,7 +80,7 @@ namespace ElleRen.DiagramItems.UmlObjects
         {
         }
 
-        protected override void SetDetailsFromXElement(XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
 

@@ -50,7 +50,7 @@ namespace ElleRen.DiagramItems.UmlObjects
         /// <summary>
         /// Produces the drawable counterpart placed at the given bounds.
         /// </summary>
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlState(this, bounds);
         }

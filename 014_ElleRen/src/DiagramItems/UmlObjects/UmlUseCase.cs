@@ -34,7 +34,7 @@ namespace ElleRen.DiagramItems.UmlObjects
             return new RectangleF(bounds.X, bounds.Y, bounds.Width, (float)Math.Round(bounds.Width / 120.0f * 75.0f));
         }
 
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlUseCase(this, bounds);
         }

@@ -1,12 +1,18 @@
 using System;
-using ElleRen.Projecting;
+using System.Xml.Linq;
 using System.Drawing;
-using ElleRen.Visualisation;
 using ElleRen.FileDependency;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
 
-namespace ElleRen.DiagramItems.UserInterface
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.UserInterface
 {
     [Serializable]
     public class ConcreteButton : ConcreteUIObject
@@ -15,12 +21,12 @@ namespace ElleRen.DiagramItems.UserInterface
         {
         }
 
-        public ConcreteButton(UIObject obj)
+        public ConcreteButton(ModelElement obj)
             : base(obj)
         {
         }
 
-        public ConcreteButton(UIObject obj, RectangleF bounds)
+        public ConcreteButton(ModelElement obj, RectangleF bounds)
             : base(obj, bounds)
         {
         }
@@ -29,7 +35,7 @@ namespace ElleRen.DiagramItems.UserInterface
         /// Draws a rounded button with a vertical gradient, a lighter gloss over the top half, a
         /// black outline and the name centred in the bounds.
         /// </summary>
-        public override void Draw(DiagramDrawer drawer, DrawingParameters param)
+        protected override void DrawUIElement(DiagramDrawer drawer, DrawingParameters param)
         {
             drawer.FillGradientRoundRectangle(Color.WhiteSmoke, Color.LightGray, LinearGradientMode.Vertical, Bounds, 4);
             // The gloss covers only the upper half; for bounds 100 by 40 it is 100 by 20 at the
@@ -52,15 +58,15 @@ namespace ElleRen.DiagramItems.UserInterface
         /// The button has no state beyond the base item, so saving and loading details write and
         /// read nothing.
         /// </summary>
-        protected override void SaveDetails(System.Xml.XmlTextWriter xw)
+        public override void SaveDetails(SimXmlWriter xw)
         {
         }
 
-        protected override void SetDetailsFromXElement(System.Xml.Linq.XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
 
-        protected override void LoadItemDetails(System.Xml.Linq.XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
         }
     }

@@ -1,12 +1,16 @@
 using System;
-using ElleRen.Projecting.Styles;
-using ElleRen.Visualisation;
 using System.Xml;
 using System.Drawing;
-using ElleRen.Projecting;
 using System.Xml.Linq;
 
-namespace ElleRen.DiagramItems.UserInterface
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.UserInterface
 {
     [Serializable]
     public class ConcreteCheckBox : ConcreteUIObject
@@ -17,20 +21,20 @@ namespace ElleRen.DiagramItems.UserInterface
 
         }
 
-        public ConcreteCheckBox(UIObject obj)
+        public ConcreteCheckBox(ModelElement obj)
             : base(obj)
         {
 
         }
 
-        public ConcreteCheckBox(UIObject obj, RectangleF bounds)
+        public ConcreteCheckBox(ModelElement obj, RectangleF bounds)
             : base(obj, bounds)
         {
 
         }
 
         #region Drawing
-        public override void Draw(DiagramDrawer drawer, DrawingParameters param)
+        protected override void DrawUIElement(DiagramDrawer drawer, DrawingParameters param)
         {
             // The 15 by 15 box is centred vertically; for a height of 25 it starts 5 below the
             // top.
@@ -60,15 +64,15 @@ namespace ElleRen.DiagramItems.UserInterface
         }
         #endregion
 
-        protected override void SaveDetails(XmlTextWriter xw)
+        public override void SaveDetails(SimXmlWriter xw)
         {
         }
 
-        protected override void SetDetailsFromXElement(XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
 
-        protected override void LoadItemDetails(XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
         }
     }

@@ -2,23 +2,27 @@ using System;
 using System.Drawing;
 using System.Xml;
 using System.Xml.Linq;
-using ElleRen.DiagramItems.Concrete;
-using ElleRen.Utils;
-using ElleRen.Visualisation;
 
-namespace ElleRen.DiagramItems.UserInterface {
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.UserInterface {
 	[Serializable()]
 	public class ConcreteRadioButton: ConcreteUIObject {
 		protected ConcreteRadioButton() {
 		}
 
-		public ConcreteRadioButton(UIObject obj): base(obj) {
+		public ConcreteRadioButton(ModelElement obj): base(obj) {
 		}
 
-		public ConcreteRadioButton(UIObject obj, RectangleF bounds): base(obj, bounds) {
+		public ConcreteRadioButton(ModelElement obj, RectangleF bounds): base(obj, bounds) {
 		}
 
-		public override void Draw(DiagramDrawer drawer, DrawingParameters param) {
+		protected override void DrawUIElement(DiagramDrawer drawer, DrawingParameters param) {
 			// A 15 by 15 circle, centred vertically at the left edge.
 			RectangleF _circle=new RectangleF(Bounds.X, Bounds.Y+(Bounds.Height-15)/2, 15, 15);
 			drawer.FillEllipse(new SolidBrush(Style.BackgroundColor), _circle);
@@ -38,13 +42,13 @@ namespace ElleRen.DiagramItems.UserInterface {
 		/// <summary>
 		/// No extra state beyond the base item is stored.
 		/// </summary>
-		protected override void SaveDetails(XmlTextWriter xw) {
+		public override void SaveDetails(SimXmlWriter xw) {
 		}
 
-		protected override void SetDetailsFromXElement(XElement elem) {
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) {
 		}
 
-		protected override void LoadItemDetails(XElement elem) {
+		public override void LoadItemDetails(SimXmlReader reader, XElement elem) {
 		}
 	}
 }

@@ -1,10 +1,16 @@
 using System;
-using ElleRen.Projecting;
-using ElleRen.Visualisation;
+using System.Xml.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
-namespace ElleRen.DiagramItems.UserInterface
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Mementos;
+using GarreTix.Common.Drawing;
+
+namespace ElleRen.Core.DiagramItems.UserInterface
 {
     [Serializable]
     public class ConcreteWindow : ConcreteUIObject
@@ -14,15 +20,15 @@ namespace ElleRen.DiagramItems.UserInterface
         /// </summary>
         protected ConcreteWindow() : base() { }//for deserialize
 
-        public ConcreteWindow(UIObject obj) : base(obj) { }
+        public ConcreteWindow(ModelElement obj) : base(obj) { }
 
-        public ConcreteWindow(UIObject obj, RectangleF bounds) : base(obj, bounds) { }
+        public ConcreteWindow(ModelElement obj, RectangleF bounds) : base(obj, bounds) { }
 
         /// <summary>
         /// Draws a window mock-up with a 25-unit title bar that holds the centered name; a window
         /// shorter than 25 still draws the full bar.
         /// </summary>
-        public override void Draw(DiagramDrawer drawer, DrawingParameters param)
+        protected override void DrawUIElement(DiagramDrawer drawer, DrawingParameters param)
         {
             drawer.FillGradientRectangle(Color.White, Color.WhiteSmoke, System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal, Bounds);
             drawer.DrawRectangle(Pens.Black, Bounds);
@@ -41,15 +47,15 @@ namespace ElleRen.DiagramItems.UserInterface
         /// <summary>
         /// The window stores no details of its own, so saving and loading do nothing.
         /// </summary>
-        protected override void SaveDetails(System.Xml.XmlTextWriter xw)
+        public override void SaveDetails(SimXmlWriter xw)
         {
         }
 
-        protected override void SetDetailsFromXElement(System.Xml.Linq.XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
 
-        protected override void LoadItemDetails(System.Xml.Linq.XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
         }
     }
