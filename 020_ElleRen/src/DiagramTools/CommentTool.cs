@@ -3,7 +3,6 @@ using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Tools.Base;
-using ElleRen.Core.DiagramItems.UmlObjects.Base;
 using System.Drawing;
 
 namespace ElleRen.Core.Diagramming.Tools.Common
