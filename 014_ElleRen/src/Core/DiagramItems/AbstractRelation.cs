@@ -13,6 +13,7 @@ using ElleRen.Core.Commands.ComponentCommands;
 using System.Linq;
 using ElleRen.Core.Helpers.Uml;
 using ElleRen.Core.Cloning;
+using GarreTix.Common.Cloning;
 
 namespace ElleRen.Core.DiagramItems
 {
@@ -21,7 +22,7 @@ namespace ElleRen.Core.DiagramItems
     /// step with the element reference and stores the end's Uid for resolving placeholders later.
     /// </summary>
     [Serializable]
-    public abstract class AbstractRelation : ModelElement
+    public abstract class AbstractRelation : ModelElement, IAbstractRelation
     {
         #region Ctors
         protected AbstractRelation() { }
@@ -98,10 +99,10 @@ namespace ElleRen.Core.DiagramItems
         }
 
         [OnlyReferenceCopy]
-        private ModelElement fromItem;
+        private IModelElement fromItem;
 
         [Comparable(IsReference = true)]
-        public virtual ModelElement FromItem
+        public virtual IModelElement FromItem
         {
             get { return fromItem; }
             set
@@ -119,7 +120,7 @@ namespace ElleRen.Core.DiagramItems
                 // on both the old and the new element.
                 if (fromItem != null && fromItem.Relations != null)
                 {
-                    fromItem.Relations.Remove(this);
+                    fromItem.RemoveRelationship(this);
                 }
 
                 fromItem = value;
@@ -129,9 +130,9 @@ namespace ElleRen.Core.DiagramItems
                 if (fromItem != null)
                 {
                     // The Contains check keeps the element's Relations free of duplicates.
-                    if (!fromItem.Relations.Contains(this))
+                    if (!fromItem.ContainsRelationship(this))
                     {
-                        fromItem.Relations.Add(this);
+                        fromItem.AddRelationship(this);
                     }
 
                     fromItemId = fromItem.Uid;
@@ -140,10 +141,10 @@ namespace ElleRen.Core.DiagramItems
         }
 
         [OnlyReferenceCopy]
-        private ModelElement toItem;
+        private IModelElement toItem;
 
         [Comparable(IsReference = true)]
-        public virtual ModelElement ToItem
+        public virtual IModelElement ToItem
         {
             get { return toItem; }
             set
@@ -159,16 +160,16 @@ namespace ElleRen.Core.DiagramItems
 
                 if (toItem != null && toItem.Relations != null)
                 {
-                    toItem.Relations.Remove(this);
+                    toItem.RemoveRelationship(this);
                 }
 
                 toItem = value;
 
                 if (toItem != null)
                 {
-                    if (!toItem.Relations.Contains(this))
+                    if (!toItem.ContainsRelationship(this))
                     {
-                        toItem.Relations.Add(this);
+                        toItem.AddRelationship(this);
                     }
 
                     toItemId = toItem.Uid;
@@ -205,7 +206,7 @@ namespace ElleRen.Core.DiagramItems
         /// </summary>
         public virtual void Reverse()
         {
-            ModelElement tmpItem = fromItem;
+            IModelElement tmpItem = fromItem;
             fromItem = toItem;
             toItem = tmpItem;
 
@@ -214,14 +215,45 @@ namespace ElleRen.Core.DiagramItems
             toItemId = tmpItemId;
         }
 
-        public virtual bool CanBeStartItem(ModelElement item)
+        public virtual bool CanBeStartItem(IModelElement item)
         {
             return true;
         }
 
-        public virtual bool CanBeEndItem(ModelElement item)
+        public virtual bool CanBeEndItem(IModelElement item)
         {
             return true;
+        }
+
+        /// <summary>
+        /// The end that is a T, the start end first; default when neither is.
+        /// </summary>
+        public T GetEndElement<T>()
+        {
+            if (fromItem is T fromEnd) return fromEnd;
+            if (toItem is T toEnd) return toEnd;
+            return default(T);
+        }
+
+        /// <summary>
+        /// The start end, which owns the relationship.
+        /// </summary>
+        public virtual IModelElement GetRelationshipContainer()
+        {
+            return fromItem;
+        }
+
+        /// <summary>
+        /// The role names that the related elements views show before the other end.
+        /// </summary>
+        public virtual string GetFromRoleName()
+        {
+            return "From";
+        }
+
+        public virtual string GetToRoleName()
+        {
+            return "To";
         }
 
         /// <summary>
@@ -235,14 +267,14 @@ namespace ElleRen.Core.DiagramItems
 
             // Adds back only missing entries, so calling this more than once does not duplicate
             // the relation.
-            if (fromItem != null && fromItem.Relations != null && !fromItem.Relations.Contains(this))
+            if (fromItem != null && fromItem.Relations != null && !fromItem.ContainsRelationship(this))
             {
-                fromItem.Relations.Add(this);
+                fromItem.AddRelationship(this);
             }
 
-            if (toItem != null && toItem.Relations != null && !toItem.Relations.Contains(this))
+            if (toItem != null && toItem.Relations != null && !toItem.ContainsRelationship(this))
             {
-                toItem.Relations.Add(this);
+                toItem.AddRelationship(this);
             }
         }
 
@@ -252,12 +284,12 @@ namespace ElleRen.Core.DiagramItems
 
             if (fromItem != null)
             {
-                fromItem.Relations.Remove(this);
+                fromItem.RemoveRelationship(this);
             }
 
             if (toItem != null)
             {
-                toItem.Relations.Remove(this);
+                toItem.RemoveRelationship(this);
             }
         }
 
@@ -265,7 +297,7 @@ namespace ElleRen.Core.DiagramItems
         /// Drops any end whose element is missing from the given items, clearing its id too so
         /// placeholder resolution does not restore it.
         /// </summary>
-        public override void UpdateAfterDeserialization(List<ConcreteDiagramElement> items)
+        public override void UpdateAfterDeserialization(List<IConcreteDiagramElement> items)
         {
             if (toItem != null)
             {
@@ -292,7 +324,7 @@ namespace ElleRen.Core.DiagramItems
             base.UpdateAfterDeserialization(items);
         }
         #endregion
-        public override void CopyPropertiesTo(ModelElement target, bool copyUid)
+        public override void CopyPropertiesTo(IModelElement target, bool copyUid)
         {
             base.CopyPropertiesTo(target, copyUid);
 
@@ -310,6 +342,14 @@ namespace ElleRen.Core.DiagramItems
                 relatTarget.fromItem = this.fromItem;
                 relatTarget.toItem = this.toItem;
             }
+        }
+
+        /// <summary>
+        /// A relation reads no details of its own: its ends are read by its diagram element. The
+        /// relations that write details read them after calling this.
+        /// </summary>
+        public override void SetDetailsFromXElement(ElleRen.Core.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
+        {
         }
 
         public override string GetDescribedName()

@@ -1,6 +1,6 @@
 namespace ElleRen.Core.Commands.ContextCommands
 {
-    using DiagramItems.UmlObjects.Timing;
+    using DiagramItems.Uml.Timing;
     using Projecting;
 
     public class AddTimingLifelineStateCommandPrototype : Command, CommandCategories.IDiagramItemLifeCycleCommand, ICommandPrototype, CommandCategories.ICreationCommand, CommandCategories.IProjectTreeChangeCommand

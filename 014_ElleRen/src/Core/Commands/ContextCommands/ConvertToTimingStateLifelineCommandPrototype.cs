@@ -1,6 +1,6 @@
 namespace ElleRen.Core.Commands.ContextCommands
 {
-    using DiagramItems.UmlObjects.Timing;
+    using DiagramItems.Uml.Timing;
     using Projecting;
 
     public class ConvertToTimingStateLifelineCommandPrototype : Command, CommandCategories.IDiagramItemLifeCycleCommand, ICommandPrototype, CommandCategories.ICreationCommand, CommandCategories.IProjectTreeChangeCommand

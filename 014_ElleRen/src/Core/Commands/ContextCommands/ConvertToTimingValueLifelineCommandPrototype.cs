@@ -1,4 +1,4 @@
-using ElleRen.Core.DiagramItems.UmlObjects.Timing;
+using ElleRen.Core.DiagramItems.Uml.Timing;
 using System;
 using ElleRen.Core.Projecting;
 

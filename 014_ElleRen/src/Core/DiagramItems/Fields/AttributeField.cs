@@ -27,7 +27,7 @@ namespace ElleRen.Core.DiagramItems.Fields;
 /// custom id, link and documentation. The line is parsed back from the same notation.
 /// </summary>
 [Serializable]
-public class AttributeField : UmlField, IEditableField, IMovableField, IRemovableField, ITypedNamedField, IFieldWithAssociatedModelElement, IBasicModifiable, ICompartmentField
+public class AttributeField : UmlField, IAttributeField, IEditableField, IMovableField, IRemovableField, ITypedNamedField, IFieldWithAssociatedModelElement, IBasicModifiable, ICompartmentField
 {
     public const string XmlTagName = "attribute";
 

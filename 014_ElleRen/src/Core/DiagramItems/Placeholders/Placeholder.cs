@@ -13,7 +13,7 @@ namespace ElleRen.Core.DiagramItems.Placeholders
     /// Placeholder element. Used during loading all the saved projects. 
     /// It will be replaced with the concrete element when the loading is complete.
     /// </summary>
-    public class Placeholder :
+    public class Placeholder : ModelElement,
             IUmlLifeline,
             IIdentifiable,
             INamedItem,
@@ -51,6 +51,15 @@ namespace ElleRen.Core.DiagramItems.Placeholders
         /// Message shared by members that throw NotSupportedException.
         /// </summary>
         private static readonly string OnlyPlaceholderExceptionMessage = "This is only placeholder.";
+
+        public override IConcreteDiagramElement CreateDiagramElement(System.Drawing.RectangleF bounds)
+        { throw new NotSupportedException(OnlyPlaceholderExceptionMessage); }
+
+        public override void SaveDetail(System.Xml.XmlTextWriter xw)
+        { throw new NotSupportedException(OnlyPlaceholderExceptionMessage); }
+
+        public override void SetDetailsFromXElement(ElleRen.Core.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
+        { throw new NotSupportedException(OnlyPlaceholderExceptionMessage); }
 
         #endregion
 
@@ -203,7 +212,7 @@ namespace ElleRen.Core.DiagramItems.Placeholders
             set { throw new NotImplementedException(); }
         }
 
-        public UmlClass Class
+        public IUmlClass Class
         {
             get { throw new NotImplementedException(); }
         }
@@ -212,7 +221,7 @@ namespace ElleRen.Core.DiagramItems.Placeholders
 
         #region ISyntacticItem Members
 
-        public string TypeName
+        public override string TypeName
         {
             get { throw new NotImplementedException(); }
         }
@@ -221,7 +230,7 @@ namespace ElleRen.Core.DiagramItems.Placeholders
 
         #region IEnumerationField Members
 
-        public ElleRen.Core.DiagramItems.Fields.EnumerationItemField DefaultValueReference
+        public IIdentifiableProjectItem DefaultValueReference
         {
             get { throw new NotImplementedException(); }
             set { throw new NotImplementedException(); }
@@ -250,7 +259,7 @@ namespace ElleRen.Core.DiagramItems.Placeholders
         public Regex GetRegex(string part = null)
         { throw new NotImplementedException(); }
 
-        public Dictionary<string, ElleRen.Core.Projecting.Fields.FieldSubText> GetSubTextTypes()
+        public Dictionary<string, FieldSubText> GetSubTextTypes()
         { throw new NotImplementedException(); }
 
         public ISyntacticItem GetNewItem(Project project, string definition)
@@ -294,7 +303,7 @@ namespace ElleRen.Core.DiagramItems.Placeholders
 
         #region IProjectOwned Members
 
-        public IModelElement OwnerElement
+        public ModelElementBase OwnerElement
         {
             get { throw new NotImplementedException(); }
             set { throw new NotImplementedException(); }
@@ -311,6 +320,115 @@ namespace ElleRen.Core.DiagramItems.Placeholders
         /// </summary>
         public Project Project
         { get { throw new NotImplementedException(); } }
+
+        #endregion
+
+        #region Members the interfaces gained
+
+        public IUmlConnectableElement Represents
+        {
+            get { throw new NotSupportedException(OnlyPlaceholderExceptionMessage); }
+            set { throw new NotSupportedException(OnlyPlaceholderExceptionMessage); }
+        }
+
+        public bool IsAbstract
+        {
+            get { throw new NotImplementedException(); }
+            set { throw new NotImplementedException(); }
+        }
+
+        public bool IsComposite
+        {
+            get { throw new NotImplementedException(); }
+            set { throw new NotImplementedException(); }
+        }
+
+        public bool IsVirtual
+        {
+            get { throw new NotImplementedException(); }
+            set { throw new NotImplementedException(); }
+        }
+
+        public bool IsRoot
+        {
+            get { throw new NotImplementedException(); }
+            set { throw new NotImplementedException(); }
+        }
+
+        public ElleRen.Core.DiagramItems.Fields.Ordering Ordered
+        {
+            get { throw new NotImplementedException(); }
+            set { throw new NotImplementedException(); }
+        }
+
+        public ElleRen.Core.DiagramItems.Common.FieldPartType DefaultFieldPart
+        { get { throw new NotImplementedException(); } }
+
+        public bool IsFilteredOut
+        {
+            get { throw new NotImplementedException(); }
+            set { throw new NotImplementedException(); }
+        }
+
+        public ElleRen.Core.DiagramItems.Common.StructuredString GetPropertyString()
+        { throw new NotImplementedException(); }
+
+        public int? GetMaxMultiplicity()
+        { throw new NotImplementedException(); }
+
+        public int? GetMinMultiplicity()
+        { throw new NotImplementedException(); }
+
+        public void SetRedefinesRef(string id)
+        { throw new NotImplementedException(); }
+
+        public void SetSubsetsRef(string id)
+        { throw new NotImplementedException(); }
+
+        public ElleRen.Core.Commands.Mementos.BasicMemento ChangeType(UmlType newType)
+        { throw new NotImplementedException(); }
+
+        public void SetValue(object newValue)
+        { throw new NotImplementedException(); }
+
+        public string GetActionNameForRepresentingElementSetting(IConcreteDiagramElement element)
+        { throw new NotImplementedException(); }
+
+        public string GetActionNameForRepresentingElementSetting(IModelElement element)
+        { throw new NotImplementedException(); }
+
+        public bool CanBeElementDroppedToThisField(IConcreteDiagramElement element)
+        { throw new NotImplementedException(); }
+
+        public bool CanBeElementDroppedToThisField(IModelElement element)
+        { throw new NotImplementedException(); }
+
+        public bool CanBeFieldDroppedToThisField(ElleRen.Core.Projecting.Fields.IElementField element)
+        { throw new NotImplementedException(); }
+
+        public DropElementResult DropElementToThisField(IConcreteDiagramElement element)
+        { throw new NotImplementedException(); }
+
+        public DropElementResult DropElementToThisField(IModelElement element)
+        { throw new NotImplementedException(); }
+
+        public DropElementResult DropFieldToThisField(ElleRen.Core.Projecting.Fields.IElementField element)
+        { throw new NotImplementedException(); }
+
+        public bool IsConditionFulfilled(string condition)
+        { throw new NotImplementedException(); }
+
+        public ElleRen.Synchro.Synchronization.NotifyingDictionary<string, ElleRen.Core.Projecting.SourceCodes.SourceCodeSet> SourceCodeSets
+        { get { throw new NotImplementedException(); } }
+
+        public IList<ElleRen.Core.Projecting.SourceCodes.SourceCodeSection> GetSourceCodeSections()
+        { throw new NotImplementedException(); }
+
+        public string GetSourceCode(string language, string section)
+        { throw new NotImplementedException(); }
+
+        public void SetSourceCode(string language, string section, string newSourceCode)
+        { throw new NotImplementedException(); }
 
         #endregion
     }

@@ -10,7 +10,6 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramItems.SpecialProject;
 using ElleRen.Core.ProjectXml;
 
 using ElleRen.ProjectXml;

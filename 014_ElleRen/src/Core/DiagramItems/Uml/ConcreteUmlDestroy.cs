@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml.Linq;
-using ElleRen.Core.DiagramItems.Common.Layouts;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.DiagramRendering.Hitting;
@@ -132,7 +131,7 @@ namespace ElleRen.Core.DiagramItems.Uml
 			UpdateLocation();
 		}
 
-		public override void OnContainerBoundsChanged()
+		protected override void OnContainerBoundsChanged()
 		{
 			base.OnContainerBoundsChanged();
 			// Reads Container without a null check, so this relies on a container being present

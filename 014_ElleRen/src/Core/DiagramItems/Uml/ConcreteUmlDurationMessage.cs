@@ -8,7 +8,6 @@ using System.Drawing.Drawing2D;
 using GarreTix;
 using ElleRen.Core.DiagramItems.Common;
 using GarreTix.Common.Drawing;
-using ElleRen.Core.DiagramItems.Common.Connectors;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.ProjectXml;

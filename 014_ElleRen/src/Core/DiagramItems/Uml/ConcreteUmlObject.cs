@@ -116,7 +116,7 @@ namespace ElleRen.Core.DiagramItems.Uml
         /// Saves the detail.
         /// </summary>
         /// <param name="sxw">The xmlwriter.</param>
-        protected override void SaveDetails(SimXmlWriter sxw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
             //Do nothing. Saved by Concrete Entity.
         }

@@ -43,7 +43,7 @@ namespace ElleRen.Core.DiagramItems.Uml
         /// Saves the Details.
         /// </summary>
         /// <param name="sxw">The xmlwriter.</param>
-        protected override void SaveDetails(ProjectXml.SimXmlWriter sxw)
+        public override void SaveDetails(ProjectXml.SimXmlWriter sxw)
         {
             //Do nothing. Detail is saved by Entity.
         }

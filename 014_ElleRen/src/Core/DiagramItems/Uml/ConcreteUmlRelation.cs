@@ -12,7 +12,6 @@ using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Labels;
 using ElleRen.Core.DiagramItems.Stereotyping;
-using ElleRen.Core.DiagramItems.TaggedValues;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.DiagramRendering.Grips;
 using ElleRen.Core.Projecting;
@@ -87,7 +86,7 @@ namespace ElleRen.Core.DiagramItems.Uml
         /// <summary>
         /// Initializes the default labels, including the role and multiplicity labels.
         /// </summary>
-        protected override void InitializeLabels()
+        public override void InitializeLabels()
         {
             base.InitializeLabels();
 

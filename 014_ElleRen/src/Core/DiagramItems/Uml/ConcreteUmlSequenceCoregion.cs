@@ -4,7 +4,6 @@ using System.Xml.Linq;
 using GarreTix.Common.Drawing;
 using ElleRen.Core;
 using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramItems.SpecialOperations;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.ProjectXml;
 using ElleRen.Core.Projecting;
@@ -83,7 +82,7 @@ namespace ElleRen.Core.DiagramItems.Uml
             this.UpdateLocation();
         }
 
-        public override void OnContainerBoundsChanged()
+        protected override void OnContainerBoundsChanged()
         {
             base.OnContainerBoundsChanged();
             UpdateLocationByContainer(Container.Location);

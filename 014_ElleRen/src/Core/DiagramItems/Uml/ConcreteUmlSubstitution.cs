@@ -8,7 +8,6 @@ using ElleRen.Core.Projecting;
 using System.Drawing.Drawing2D;
 using GarreTix.Common.Drawing;
 
-using ElleRen.Core.DiagramItems.Uml.Static;
 using System.Drawing;
 
 

@@ -12,7 +12,6 @@ using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.DiagramRendering.Grips;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Fields;
-using ElleRen.Core.Projecting.Notations.Uml;
 using ElleRen.ProjectXml;
 
 namespace ElleRen.Core.DiagramItems.Uml

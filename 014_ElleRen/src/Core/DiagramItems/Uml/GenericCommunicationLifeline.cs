@@ -103,7 +103,7 @@ namespace ElleRen.Core.DiagramItems.Uml
         /// </summary>
         /// <param name="reader">The SimXmlReader.</param>
         /// <param name="xElem">The xElement.</param>
-        protected override void SetDetailsFromXElement(SimXmlReader reader, System.Xml.Linq.XElement xElem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, System.Xml.Linq.XElement xElem)
         {
             System.Xml.Linq.XElement compartmentElem = xElem.Element("communication-lifeline");
             if (compartmentElem == null) return;

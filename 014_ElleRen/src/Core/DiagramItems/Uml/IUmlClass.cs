@@ -6,7 +6,6 @@ using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.Core.ElementBuilders;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.Alias;
 using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Dialog;
 using GarreTix.Common.Extensions;

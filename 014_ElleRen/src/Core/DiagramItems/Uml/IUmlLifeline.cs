@@ -2,7 +2,6 @@ using System.Xml.Serialization;
 using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.Alias;
 using ElleRen.Core.Projecting.Styles;
 
 namespace ElleRen.Core.DiagramItems.Uml

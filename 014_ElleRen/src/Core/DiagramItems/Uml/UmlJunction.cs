@@ -6,9 +6,7 @@ namespace ElleRen.Core.DiagramItems.Uml
     using System.Xml.Linq;
 
     using GarreTix.Common.TextRendering;
-    using ElleRen.Core.DiagramItems.CompartmentRendering;
     using ElleRen.Core.DiagramItems.Stereotyping;
-    using ElleRen.Core.ProjectXml.Linq;
     using ElleRen.Core.Projecting;
     using ElleRen.Core.Projecting.Links;
     using ElleRen.ProjectXml;

@@ -5,8 +5,6 @@ namespace ElleRen.Core.DiagramItems.Uml
 
     using ElleRen.Core.Commands.Mementos;
     using ElleRen.Core.DataTypes;
-    using ElleRen.Core.DiagramItems.CompartmentRendering;
-    using ElleRen.Core.ProjectXml.Linq;
     using ElleRen.Core.Projecting;
     using ElleRen.ProjectXml;
 

@@ -5,8 +5,6 @@ namespace ElleRen.Core.DiagramItems.Uml
     using System.Xml;
     using System.Xml.Linq;
 
-    using ElleRen.Core.DiagramItems.CompartmentRendering;
-    using ElleRen.Core.ProjectXml.Linq;
     using ElleRen.Core.Projecting;
     using ElleRen.ProjectXml;
 

@@ -134,7 +134,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 				                             Math.Min(Math.Max(typeSize.Height, nameSize.Height) + 5, bounds.Height));
 			}
 	
-			protected override void SaveDetails(SimXmlWriter sxw)
+			public override void SaveDetails(SimXmlWriter sxw)
 			{
 			}
 

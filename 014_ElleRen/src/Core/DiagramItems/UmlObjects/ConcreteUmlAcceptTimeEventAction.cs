@@ -7,7 +7,6 @@ using System.Drawing;
 using ElleRen.Core.Utils;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.DiagramItems.Fields;
-using ElleRen.Core.Projecting.Geometry;
 using System.Xml.Linq;
 using System.Drawing.Drawing2D;
 using ElleRen.Core.DiagramItems.Concrete;
@@ -115,7 +114,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             LayoutInvalidated = false;
         }
 
-        protected override void SaveDetails(SimXmlWriter sxw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
         }
 

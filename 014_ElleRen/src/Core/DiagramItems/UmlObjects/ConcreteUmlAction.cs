@@ -7,7 +7,6 @@ using System.Drawing.Drawing2D;
 using ElleRen.Core.Utils;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.DiagramItems.Fields;
-using ElleRen.Core.Projecting.Geometry;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.DiagramItems.Concrete;
 using System.Xml.Linq;
@@ -86,7 +85,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             CalculateStandardCenterLayout(drawer);
         }
 
-        protected override void SaveDetails(SimXmlWriter sxw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
             
         }

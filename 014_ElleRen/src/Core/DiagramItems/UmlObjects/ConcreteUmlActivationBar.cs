@@ -8,7 +8,6 @@ using System.Drawing;
 using ElleRen.Core.Utils;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.DiagramItems.Fields;
-using ElleRen.Core.Projecting.Geometry;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.DiagramItems.Concrete;
 using System.Xml.Linq;
@@ -245,7 +244,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             drawer.DrawRectangleBorder(Style, bounds);
         }
 
-        protected override void SaveDetails(SimXmlWriter sxw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
             
         }

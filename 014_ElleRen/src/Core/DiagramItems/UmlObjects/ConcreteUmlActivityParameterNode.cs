@@ -3,8 +3,6 @@ using System.Drawing;
 using ElleRen.Core.Achilles;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Fields;
-using ElleRen.Core.DiagramItems.Lines;
-using ElleRen.Core.DiagramItems.Lines.Terminations;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Utils;
 using ElleRen.ProjectXml;
@@ -34,7 +32,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         #endregion
 
         #region XML
-        protected override void SaveDetails(SimXmlWriter sxw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
         }
         #endregion

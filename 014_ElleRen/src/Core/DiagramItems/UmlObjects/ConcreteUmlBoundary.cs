@@ -28,7 +28,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         #endregion
 
         #region XML related
-        protected override void SaveDetails(SimXmlWriter sxw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
         }
         #endregion

@@ -92,7 +92,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             this.CalculateStandardCenterLayout(drawer);
         }
 
-        protected override void SaveDetails(SimXmlWriter sxw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
         }
 

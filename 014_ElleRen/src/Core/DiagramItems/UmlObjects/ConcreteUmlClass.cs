@@ -648,7 +648,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 		/// Writes a "class" element even when it has no attributes. LoadItemDetails reads a missing
 		/// attribute back as null.
 		/// </summary>
-		protected override void SaveDetails(SimXmlWriter sxw)
+		public override void SaveDetails(SimXmlWriter sxw)
 		{
 			XmlTextWriter xw = sxw.Writer;
 

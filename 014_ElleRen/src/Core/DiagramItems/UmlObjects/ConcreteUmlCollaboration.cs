@@ -117,7 +117,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
         #region Save & Load
 
-        protected override void SaveDetails(SimXmlWriter sxw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
         }
 

@@ -17,7 +17,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
     /// text; the whole shape is one editable field.
     /// </summary>
     [System.Serializable()]
-    public class ConcreteUmlComment : ConcreteEntity<UmlComment>, IComment
+    public class ConcreteUmlComment : ConcreteEntity<UmlComment>, IUmlComment
     {
         #region Construction
 
@@ -132,7 +132,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
         #region Save & Load
 
-        protected override void SaveDetails(SimXmlWriter sxw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
         }
 

@@ -67,7 +67,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             drawer.FillRectangle(new SolidBrush(Style.Border.BorderColor), Bounds);
         }
 
-        protected override void SaveDetails(SimXmlWriter sxw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
         }
 

@@ -277,7 +277,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// Saves the item details.
         /// </summary>
         /// <param name="sxw">The XML writer.</param>
-        protected override void SaveDetails(SimXmlWriter sxw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
             // no extra data
         }

@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramItems.LinkedObjects;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Geometry;
 using ElleRen.Core.Projecting;
@@ -79,7 +78,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// Saves the item details.
         /// </summary>
         /// <param name="sxw">The XML writer.</param>
-        protected override void SaveDetails(SimXmlWriter sxw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
             // no extra data
         }

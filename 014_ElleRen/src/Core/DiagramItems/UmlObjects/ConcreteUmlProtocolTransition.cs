@@ -79,8 +79,9 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             if (!string.IsNullOrEmpty(transition.PreCondition))
                 text += "[" + transition.PreCondition + "] ";
 
-            if (!string.IsNullOrEmpty(transition.Operation))
-                text += transition.Operation;
+            string operation = transition.Operation?.Name ?? transition.OperationName;
+            if (!string.IsNullOrEmpty(operation))
+                text += operation;
 
             // The slash is only added when a precondition or operation came before it; a
             // postcondition alone gets no slash.

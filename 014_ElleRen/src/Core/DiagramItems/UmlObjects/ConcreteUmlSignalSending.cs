@@ -3,19 +3,14 @@ using System.Drawing;
 using System.Xml.Linq;
 using ElleRen.ProjectXml;
 using ElleRen.Core.Utils;
-using AODL.Document.Content.Text;
 using ElleRen.Projecting.Headers;
-using AODL.Document.BaseImplementation;
 using System.Windows.Forms;
-using AODL.Document.AODLExceptions;
-using ElleRen.Properties;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.DiagramRendering;
 using System.Drawing.Drawing2D;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.DiagramItems;
-using ElleRen.Core.Utils.Math;
 using ElleRen.Core.Projecting.NodeRepository;
 using ElleRen.ProjectXml.Linq;
 using ElleRen.Core.Helpers;
@@ -91,7 +86,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             CalculateStandardCenterLayout(drawer, RectangleF.FromLTRB(Bounds.X, Bounds.Y, Bounds.Right - Bounds.Height / 2, Bounds.Bottom));
         }
 
-        protected override void SaveDetails(ProjectXml.SimXmlWriter sxw)
+        public override void SaveDetails(ProjectXml.SimXmlWriter sxw)
         {
         }
 

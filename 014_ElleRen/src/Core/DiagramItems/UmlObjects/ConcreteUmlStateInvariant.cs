@@ -86,7 +86,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
         #region Save/load
 
-        protected override void SaveDetails(SimXmlWriter sxw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
         }
 

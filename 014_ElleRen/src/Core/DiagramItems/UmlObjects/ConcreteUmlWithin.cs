@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml.Linq;
-using ElleRen.Core.Commands.ChangeCommands.Options;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Exceptions;
@@ -82,7 +81,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
         #region Save/load
 
-        protected override void SaveDetails(SimXmlWriter sxw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
         }
 
@@ -212,7 +211,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
         #region Save/load
 
-        protected override void SaveDetails(SimXmlWriter sxw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
         }
 
@@ -291,7 +290,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
         #region Save/load
 
-        protected override void SaveDetails(SimXmlWriter sxw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
         }
 

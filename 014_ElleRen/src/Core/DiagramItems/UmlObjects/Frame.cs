@@ -147,7 +147,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         #endregion
 
         #region  Protected Methods
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             var frameType = elem.Element("frame");
 

@@ -5,6 +5,7 @@ using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.ChangeTracking;
 using ElleRen.Core.Cloning;
+using GarreTix.Common.Cloning;
 using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.UmlObjects.Serializers;
@@ -213,7 +214,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             xw.WriteEndElement();
         }
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             // A missing activity-parameter element leaves every detail at its current value.
             XElement elemParameter = elem.Element("activity-parameter");

@@ -145,7 +145,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             xw.WriteEndElement();
         }
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             // The base details are loaded first, and the RelationType setter below then applies
             // its navigability and aggregation defaults before the roles are loaded, so the stored

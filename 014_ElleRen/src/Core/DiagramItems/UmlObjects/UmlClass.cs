@@ -294,7 +294,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// </summary>
         /// <param name="reader">The reader.</param>
         /// <param name="elem">The elem.</param>
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             // Presence alone sets the flag. Its absence leaves the current value unchanged rather
             // than resetting it to false.

@@ -35,7 +35,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects {
 
 		public override void SaveDetail(XmlTextWriter xw) { }
 
-		protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
 	}
 
 }

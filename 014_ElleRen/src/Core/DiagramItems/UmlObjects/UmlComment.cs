@@ -58,7 +58,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects {
 			xw.WriteEndElement();
 		}
 
-		protected override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem) {
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem) {
 			var comment = xElem.Element("comment");
 			CommentText = XmlUtils.GetValue(comment);
 		}

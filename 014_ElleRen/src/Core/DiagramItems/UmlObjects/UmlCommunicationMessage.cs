@@ -62,7 +62,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects {
 		/// Loading expects the "communication-message" and "messages" elements to be present and
 		/// appends to the current expressions rather than replacing them.
 		/// </summary>
-		protected override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem) {
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem) {
 			base.SetDetailsFromXElement(reader, xElem);
 			var communicationMessage = xElem.Element("communication-message");
 			// Only the end ids are stored here; the end objects themselves are resolved elsewhere.

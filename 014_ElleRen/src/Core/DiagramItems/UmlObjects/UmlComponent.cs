@@ -81,7 +81,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects {
 			xw.WriteEndElement();
 		}
 
-		protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) {
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) {
 			var component = elem.Element("component");
 			// Older or sparse XML may have no "component" element; the flag then keeps its current
 			// value.

@@ -53,7 +53,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects {
 			xw.WriteEndElement();
 		}
 
-		protected override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem) {
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem) {
 			var constraint = xElem.Element("constraint");
 			Constraint = XmlUtils.GetValue(constraint);
 		}

@@ -31,6 +31,6 @@ namespace ElleRen.Core.DiagramItems.UmlObjects {
 
 		public override void SaveDetail(XmlTextWriter xw) { }
 
-		protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
 	}
 }

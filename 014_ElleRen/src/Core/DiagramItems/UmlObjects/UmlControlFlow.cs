@@ -41,7 +41,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects {
 			xw.WriteEndElement();
 		}
 
-		protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) {
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) {
 			base.SetDetailsFromXElement(reader, elem);
 			var flow = elem.Element("control-flow");
 			if (flow == null) {

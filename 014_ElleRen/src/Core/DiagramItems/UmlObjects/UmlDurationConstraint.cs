@@ -53,7 +53,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects {
 		/// <summary>
 		/// A missing element is passed on to XmlUtils.GetValue as null.
 		/// </summary>
-		protected override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem) {
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem) {
 			var durationConstraint = xElem.Element("duration-constraint");
 			Constraint = XmlUtils.GetValue(durationConstraint);
 		}

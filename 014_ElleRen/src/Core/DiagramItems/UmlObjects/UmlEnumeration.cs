@@ -85,7 +85,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             xw.WriteEndElement();
         }
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             // A missing enumeration-items element leaves the list untouched. Loaded items are
             // appended to any items already present, not swapped in for them.

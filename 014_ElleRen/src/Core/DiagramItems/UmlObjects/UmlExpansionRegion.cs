@@ -87,7 +87,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// A missing region element keeps the current mode. Loading assigns the field directly and
         /// does not call MarkAsChanged.
         /// </summary>
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem)
         {
             var xEntry = xElem.Element("region");
             if (xEntry != null)

@@ -94,7 +94,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// Base details load first. The extension point is then set through the property, which
         /// marks the element changed when the loaded value differs.
         /// </summary>
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem)
         {
             base.SetDetailsFromXElement(reader, xElem);
 

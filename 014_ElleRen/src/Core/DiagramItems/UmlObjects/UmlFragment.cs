@@ -125,7 +125,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             xw.WriteEndElement();
         }
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             var xEntry = elem.Element("fragment");
 

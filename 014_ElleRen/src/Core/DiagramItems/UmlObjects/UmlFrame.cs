@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using ElleRen.Core.AppModelling;
-using ElleRen.Core.DiagramItems.Shapes;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.Core.Diagrams;
 using ElleRen.Core.ModelRelationship;
@@ -9,7 +8,6 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Comparison;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.ProjectXml;
-using ElleRen.Core.DiagramItems.Generic;
 using ElleRen.Core.DiagramItems.Fields;
 
 namespace ElleRen.Core.DiagramItems.UmlObjects

@@ -50,7 +50,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// Nothing to read, matching the empty SaveDetail; anything added to one must be added to
         /// the other.
         /// </summary>
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
     }

@@ -80,7 +80,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// Assumes an "interaction" child exists; a file without one throws here. Goes through the
         /// property, so a differing loaded type marks the element changed.
         /// </summary>
-        protected override void SetDetailsFromXElement(ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
+        public override void SetDetailsFromXElement(ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
         {
             var detailElem = elem.Element("interaction");
             FrameType = SimXmlReader.GetValue(detailElem.Attribute("type"));

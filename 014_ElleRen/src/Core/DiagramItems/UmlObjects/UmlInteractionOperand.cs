@@ -95,7 +95,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// Assumes an "interaction-operand" child exists, otherwise this throws; uses the property,
         /// so a differing guard marks the element changed.
         /// </summary>
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem)
         {
             var detailElem = xElem.Element("interaction-operand");
             Guard = SimXmlReader.GetValue(detailElem.Attribute("guard"));

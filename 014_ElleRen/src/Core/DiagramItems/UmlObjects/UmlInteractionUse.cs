@@ -194,7 +194,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// Reads directly into the fields, so loading never marks the element changed. Each Uid
         /// found becomes a Placeholder that must be bound later.
         /// </summary>
-        protected override void SetDetailsFromXElement(SimXmlReader reader, System.Xml.Linq.XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, System.Xml.Linq.XElement elem)
         {
             var detailElem = elem.Element("interaction-use");
             if (detailElem != null)

@@ -124,7 +124,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             xw.WriteEndElement();
         }
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             XElement detailElem = elem.Element("interface");
             if (detailElem != null)

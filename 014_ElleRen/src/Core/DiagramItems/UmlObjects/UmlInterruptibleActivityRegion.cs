@@ -50,7 +50,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// <summary>
         /// Reads nothing, matching the empty SaveDetail; keep the two in step.
         /// </summary>
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
     }

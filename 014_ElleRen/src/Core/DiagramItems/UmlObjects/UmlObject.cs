@@ -134,7 +134,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			xw.WriteEndElement(); // object
 		}
 
-		protected override void SetDetailsFromXElement(ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
+		public override void SetDetailsFromXElement(ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
 		{
 			// Assumes an "object" child with an "attributes" child; a missing one throws here.
 			var oe = elem.Element("object");

@@ -73,7 +73,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			xw.WriteEndElement();
 		}
 
-		protected override void SetDetailsFromXElement(ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
+		public override void SetDetailsFromXElement(ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
 		{
 			// Base details are read first; the guard is optional for files without an object-flow
 			// element.

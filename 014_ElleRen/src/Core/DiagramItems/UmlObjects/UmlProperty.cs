@@ -7,7 +7,6 @@ using System.Xml;
 using AppServices;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.Mementos;
-using ElleRen.Core.Commands.Mementos.DiagramItems;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Placeholders;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;

@@ -264,7 +264,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             }
         }
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem)
         {
             XElement actionElem = xElem.Element("sequence-action");
             ActionType = GetSequenceActionType(SimXmlReader.GetValue(actionElem.Attribute("type")));

@@ -10,7 +10,7 @@ using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.ProjectXml;
 using ElleRen.Core.Utils;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.DiagramItems.UmlObjects.Timing;
+using ElleRen.Core.DiagramItems.Uml.Timing;
 using ElleRen.Core.Projecting.Comparison;
 
 namespace ElleRen.Core.DiagramItems.UmlObjects

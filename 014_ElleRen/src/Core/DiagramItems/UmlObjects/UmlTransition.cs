@@ -107,7 +107,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			xw.WriteEndElement();
 		}
 
-		protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
 		{
 			base.SetDetailsFromXElement(reader, elem);
 

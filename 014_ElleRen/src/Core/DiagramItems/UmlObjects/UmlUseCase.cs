@@ -373,7 +373,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// </summary>
         /// <param name="reader">Основний об'єкт, що здійснює читання.</param>
         /// <param name="xElem">Поточний XML елемент, що зв'язаний з сутністною.</param>
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem)
         {
             // A missing "use-case" element leaves every detail field untouched, so the entity
             // keeps its constructor defaults.

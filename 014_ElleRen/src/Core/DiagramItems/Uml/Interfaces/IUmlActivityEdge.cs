@@ -3,7 +3,6 @@ using ElleRen.Core.ChangeTracking;
 using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.DiagramItems.Stereotyping;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.Conversion;
 using ElleRen.Core.Projecting.Validation;
 
 namespace ElleRen.Core.DiagramItems.Uml.Interfaces

@@ -5,7 +5,6 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.Exceptions;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.Conversion;
 using ElleRen.Core.Projecting.Validation;
 using ElleRen.Synchro.Synchronization;
 using System.Drawing.Drawing2D;

@@ -11,7 +11,7 @@ using System.Xml.Linq;
 
 using System.Collections.ObjectModel;
 
-namespace ElleRen.Core.DiagramItems.UmlObjects.Timing
+namespace ElleRen.Core.DiagramItems.Uml.Timing
 {
     [Serializable]
     public class UmlTimingLifeline : ModelElement
@@ -110,7 +110,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects.Timing
             xw.WriteEndElement();
         }
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             // Throws if the "states" element is missing, because Element returns null and Elements
             // is then called on it.
