@@ -13,6 +13,7 @@ using ElleRen.Core.Commands.ComponentCommands;
 using System.Linq;
 using ElleRen.Core.Helpers.Uml;
 using ElleRen.Core.Cloning;
+using GarreTix.Common.Cloning;
 
 namespace ElleRen.Core.DiagramItems
 {
@@ -21,7 +22,7 @@ namespace ElleRen.Core.DiagramItems
     /// step with the element reference and stores the end's Uid for resolving placeholders later.
     /// </summary>
     [Serializable]
-    public abstract class AbstractRelation : ModelElement
+    public abstract class AbstractRelation : ModelElement, IAbstractRelation
     {
         #region Ctors
         protected AbstractRelation() { }
@@ -119,7 +120,7 @@ namespace ElleRen.Core.DiagramItems
                 // on both the old and the new element.
                 if (fromItem != null && fromItem.Relations != null)
                 {
-                    fromItem.Relations.Remove(this);
+                    fromItem.RemoveRelationship(this);
                 }
 
                 fromItem = value;
@@ -131,7 +132,7 @@ namespace ElleRen.Core.DiagramItems
                     // The Contains check keeps the element's Relations free of duplicates.
                     if (!fromItem.Relations.Contains(this))
                     {
-                        fromItem.Relations.Add(this);
+                        fromItem.AddRelationship(this);
                     }
 
                     fromItemId = fromItem.Uid;
@@ -159,7 +160,7 @@ namespace ElleRen.Core.DiagramItems
 
                 if (toItem != null && toItem.Relations != null)
                 {
-                    toItem.Relations.Remove(this);
+                    toItem.RemoveRelationship(this);
                 }
 
                 toItem = value;
@@ -168,7 +169,7 @@ namespace ElleRen.Core.DiagramItems
                 {
                     if (!toItem.Relations.Contains(this))
                     {
-                        toItem.Relations.Add(this);
+                        toItem.AddRelationship(this);
                     }
 
                     toItemId = toItem.Uid;
@@ -224,6 +225,57 @@ namespace ElleRen.Core.DiagramItems
             return true;
         }
 
+        IModelElement IAbstractRelation.FromItem
+        {
+            get { return FromItem; }
+            set { FromItem = (ModelElement)value; }
+        }
+
+        IModelElement IAbstractRelation.ToItem
+        {
+            get { return ToItem; }
+            set { ToItem = (ModelElement)value; }
+        }
+
+        bool IAbstractRelation.CanBeStartItem(IModelElement item)
+        {
+            return CanBeStartItem(item as ModelElement);
+        }
+
+        bool IAbstractRelation.CanBeEndItem(IModelElement item)
+        {
+            return CanBeEndItem(item as ModelElement);
+        }
+
+        /// <summary>
+        /// The end element (ToItem) typed as T, or the default when it is none.
+        /// </summary>
+        public virtual T GetEndElement<T>()
+        {
+            return toItem is T to ? to : default;
+        }
+
+        /// <summary>
+        /// The element that owns the relation: none for a plain relation.
+        /// </summary>
+        public virtual IModelElement GetRelationshipContainer()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// The role of each end, as the related-elements views name it (localized by them).
+        /// </summary>
+        public virtual string GetFromRoleName()
+        {
+            return "From";
+        }
+
+        public virtual string GetToRoleName()
+        {
+            return "To";
+        }
+
         /// <summary>
         /// The array is empty, so no container type is allowed.
         /// </summary>
@@ -237,12 +289,12 @@ namespace ElleRen.Core.DiagramItems
             // the relation.
             if (fromItem != null && fromItem.Relations != null && !fromItem.Relations.Contains(this))
             {
-                fromItem.Relations.Add(this);
+                fromItem.AddRelationship(this);
             }
 
             if (toItem != null && toItem.Relations != null && !toItem.Relations.Contains(this))
             {
-                toItem.Relations.Add(this);
+                toItem.AddRelationship(this);
             }
         }
 
@@ -252,12 +304,12 @@ namespace ElleRen.Core.DiagramItems
 
             if (fromItem != null)
             {
-                fromItem.Relations.Remove(this);
+                fromItem.RemoveRelationship(this);
             }
 
             if (toItem != null)
             {
-                toItem.Relations.Remove(this);
+                toItem.RemoveRelationship(this);
             }
         }
 
@@ -265,7 +317,7 @@ namespace ElleRen.Core.DiagramItems
         /// Drops any end whose element is missing from the given items, clearing its id too so
         /// placeholder resolution does not restore it.
         /// </summary>
-        public override void UpdateAfterDeserialization(List<ConcreteDiagramElement> items)
+        public override void UpdateAfterDeserialization(List<IConcreteDiagramElement> items)
         {
             if (toItem != null)
             {
@@ -292,7 +344,7 @@ namespace ElleRen.Core.DiagramItems
             base.UpdateAfterDeserialization(items);
         }
         #endregion
-        public override void CopyPropertiesTo(ModelElement target, bool copyUid)
+        public override void CopyPropertiesTo(IModelElement target, bool copyUid)
         {
             base.CopyPropertiesTo(target, copyUid);
 

@@ -11,7 +11,7 @@ namespace ElleRen.Core.DiagramItems;
 /// Shape that can show the names of its super elements and the fields it inherits.
 /// </summary>
 public interface IConcreteElementWithInheritance : IConcreteDiagramElement, IIdentifiableProjectItem, IProjectOwned, INamedItem, IIdentifiable,
-    IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, IStereotypable, IOrderableItem, IStyleable,
+    IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, Stereotyping.IStereotypable, IOrderableItem, IStyleable,
     IChangeNotifiable, ISynchronizable, IDocumentable
 {
     /// <summary>

@@ -12,7 +12,7 @@ namespace ElleRen.Core.DiagramItems;
 /// Swimlane shape that can switch between horizontal and vertical, and can be closed or collapsed.
 /// </summary>
 public interface IConcreteSwimlane : IOrientationSwitchable, IConcreteEntity, IConcreteDiagramElement, IIdentifiableProjectItem, IProjectOwned,
-    INamedItem, IIdentifiable, IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, IStereotypable, IOrderableItem,
+    INamedItem, IIdentifiable, IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, Stereotyping.IStereotypable, IOrderableItem,
     IStyleable, IChangeNotifiable, ISynchronizable, IDocumentable
 {
     /// <summary>

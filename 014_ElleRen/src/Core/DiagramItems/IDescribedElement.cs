@@ -12,7 +12,7 @@ namespace ElleRen.Core.DiagramItems;
 /// IsDescriptionDisplayed gives the value in effect.
 /// </summary>
 public interface IDescribedElement : IConcreteDiagramElement, IIdentifiableProjectItem, IProjectOwned, INamedItem, IIdentifiable,
-    IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, IStereotypable, IOrderableItem, IStyleable,
+    IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, Stereotyping.IStereotypable, IOrderableItem, IStyleable,
     IChangeNotifiable, ISynchronizable, IDocumentable
 {
     bool? ShowDescription { get; set; }

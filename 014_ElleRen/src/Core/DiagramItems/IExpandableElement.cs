@@ -14,7 +14,7 @@ namespace ElleRen.Core.DiagramItems;
 /// Shape that can be drawn in several states of detail, chosen by a zero-based index.
 /// </summary>
 public interface IExpandableElement : IConcreteDiagramElement, IIdentifiableProjectItem, IProjectOwned, INamedItem, IIdentifiable,
-    IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, IStereotypable, IOrderableItem, IStyleable,
+    IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, Stereotyping.IStereotypable, IOrderableItem, IStyleable,
     IChangeNotifiable, ISynchronizable, IDocumentable
 {
     List<string> GetExpandableStateNames();

@@ -15,7 +15,7 @@ namespace ElleRen.Core.DiagramItems;
 /// Frame around diagram content, with a frame type and activity parameters.
 /// </summary>
 public interface IFrame : IModelElement, IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, IIdentifiableProjectItem,
-    IProjectOwned, INamedItem, IIdentifiable, IStereotypable, IDocumentable, ITaggedValuableElement, ITaggedValuable, IStyleable,
+    IProjectOwned, INamedItem, IIdentifiable, Stereotyping.IStereotypable, IDocumentable, ITaggedValuableElement, ITaggedValuable, IStyleable,
     ILinkableObject, IChangeNotifiable, ISynchronizable, IModelVersionable, IDiagramOwner, IProjectItemWithLinks,
     IChangeTrackingPrincipal, INameAliasedItem, IUmlElementWithActivityParameters
 {

@@ -12,7 +12,7 @@ namespace ElleRen.Core.DiagramItems;
 /// Shape that can be laid out vertically or horizontally.
 /// </summary>
 public interface IOrientationSwitchable : IConcreteEntity, IConcreteDiagramElement, IIdentifiableProjectItem, IProjectOwned, INamedItem,
-    IIdentifiable, IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, IStereotypable, IOrderableItem, IStyleable,
+    IIdentifiable, IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, Stereotyping.IStereotypable, IOrderableItem, IStyleable,
     IChangeNotifiable, ISynchronizable, IDocumentable
 {
     bool IsVertical { get; set; }

@@ -12,7 +12,7 @@ namespace ElleRen.Core.DiagramItems.Autosar
     /// stereotypes, styling, change tracking and synchronization.
     /// </summary>
     public interface IConcreteAsPort : IConcreteDiagramElement, IIdentifiableProjectItem, IProjectOwned, INamedItem, IIdentifiable,
-        IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, IStereotypable, IOrderableItem, IStyleable,
+        IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, Stereotyping.IStereotypable, IOrderableItem, IStyleable,
         IChangeNotifiable, ISynchronizable, IDocumentable
     {
         /// <summary>

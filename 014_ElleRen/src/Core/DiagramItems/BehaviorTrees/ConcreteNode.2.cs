@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Xml.Linq;
 using ElleRen.Core.Diagramming;
-using ElleRen.Core.DiagramItems.Edges;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Menus;
@@ -50,12 +49,12 @@ namespace ElleRen.Core.DiagramItems.BehaviorTrees
         {
         }
 
-        public ConcreteNode(Node item)
+        public ConcreteNode(ModelElement item)
             : base(item)
         {
         }
 
-        public ConcreteNode(Node item, RectangleF bounds)
+        public ConcreteNode(ModelElement item, RectangleF bounds)
             : base(item, bounds)
         {
         }
@@ -120,7 +119,7 @@ namespace ElleRen.Core.DiagramItems.BehaviorTrees
             // Text is clipped to the node inflated by 2 on screen, so long strings cannot spill
             // over neighbouring shapes.
             drawer.Graphics.SetClip(DrawingUtils.InflateRectangle(drawer.RectangleToScreen(new RectangleF(this.Bounds.X, this.Bounds.Y, this.Bounds.Width, this.Bounds.Height)), 2));
-            Node stateMachine = (Node)this.ModelElement;
+            INode stateMachine = (INode)this.ModelElement;
 
             // A linked component or traceability reference shows its name in preference to the
             // free-text value.
@@ -189,7 +188,7 @@ namespace ElleRen.Core.DiagramItems.BehaviorTrees
             float currentStartY = innerRect.Y;
 
             currentStartY = innerRect.Y;
-            Node stateMachine = (Node)this.ModelElement;
+            INode stateMachine = (INode)this.ModelElement;
 
             // The right part starts after the fixed 60-wide left column and fills the rest of the
             // inner bounds.
@@ -279,7 +278,7 @@ namespace ElleRen.Core.DiagramItems.BehaviorTrees
             // The hash is the sum of the text hashes; null fields add nothing. Changes that keep
             // the sum the same do not trigger a relayout.
             hash += this.Name.GetHashCode();
-            Node stateMachine = (Node)this.ModelElement;
+            INode stateMachine = (INode)this.ModelElement;
             if (stateMachine.Behavior != null)
             {
                 hash += stateMachine.Behavior.GetHashCode();
@@ -307,7 +306,7 @@ namespace ElleRen.Core.DiagramItems.BehaviorTrees
             return hash;
         }
 
-        protected override void SaveDetails(SimXmlWriter xw)
+        public override void SaveDetails(SimXmlWriter xw)
         {
         }
 
@@ -323,9 +322,9 @@ namespace ElleRen.Core.DiagramItems.BehaviorTrees
         /// Fields are hit-tested in this order, so overlapping areas resolve to the earlier field;
         /// operator bounds are never matched.
         /// </summary>
-        protected override DiagramItemField GetFieldAtNormalized(Point location)
+        protected override DiagramNavigableField GetFieldAtNormalized(Point location)
         {
-            Node stateMachine = (Node)this.ModelElement;
+            INode stateMachine = (INode)this.ModelElement;
             
                 if (this.NameBounds.Contains(location))
                 {
@@ -333,29 +332,29 @@ namespace ElleRen.Core.DiagramItems.BehaviorTrees
                 }
                 else if (this.behaviorBounds.Contains(location))
                 {
-                    return new DiagramItemField(this, null, "Behavior", stateMachine.Behavior, Rectangle.Round(this.behaviorBounds));
+                    return new DiagramNavigableField(this, null, "Behavior", stateMachine.Behavior, Rectangle.Round(this.behaviorBounds));
                 }                
                 else if (this.labelBounds.Contains(location))
                 {
-                    return new DiagramItemField(this, null, "Label", stateMachine.Label, Rectangle.Round(this.labelBounds));
+                    return new DiagramNavigableField(this, null, "Label", stateMachine.Label, Rectangle.Round(this.labelBounds));
                 }
                 else if (this.tagBounds.Contains(location))
                 {
-                    return new DiagramItemField(this, null, "Tag", stateMachine.Tag, Rectangle.Round(this.tagBounds));
+                    return new DiagramNavigableField(this, null, "Tag", stateMachine.Tag, Rectangle.Round(this.tagBounds));
                 }
                 else if (this.traceabilityBounds.Contains(location))
                 {
-                    return new DiagramItemField(this, null, "TraceabilityLink", stateMachine.TraceabilityLinkReference == null ? stateMachine.TraceabilityLink : stateMachine.TraceabilityLinkReference.Name, Rectangle.Round(this.traceabilityBounds));
+                    return new DiagramNavigableField(this, null, "TraceabilityLink", stateMachine.TraceabilityLinkReference == null ? stateMachine.TraceabilityLink : stateMachine.TraceabilityLinkReference.Name, Rectangle.Round(this.traceabilityBounds));
                 }
                
                 return null;
             
         }
 
-        public override DiagramItemField GetNameField()
+        public override DiagramNavigableField GetNameField()
         {
-            Node stateMachine = (Node)this.ModelElement;
-                return new DiagramItemField(this, null, "Component", stateMachine.ComponentReference == null ? stateMachine.Component : stateMachine.ComponentReference.Name, Rectangle.Round(this.NameBounds));
+            INode stateMachine = (INode)this.ModelElement;
+                return new DiagramNavigableField(this, null, "Component", stateMachine.ComponentReference == null ? stateMachine.Component : stateMachine.ComponentReference.Name, Rectangle.Round(this.NameBounds));
 
 
            

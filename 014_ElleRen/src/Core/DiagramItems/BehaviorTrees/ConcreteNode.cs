@@ -1,23 +1,38 @@
-using ElleRen.Core.Diagrams;
-using System.Xml.Schema;
+using System;
+using System.Drawing;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.View;
-using ElleRen.Core.Serialization;
-using System.Drawing.Drawing2D;
-using ElleRen.Core.Synchronization;
-using ElleRen.Core.Stereotyping;
-using System.Xml.Serialization;
-using ElleRen.Core.ChangeTracking;
-using ElleRen.Core.ToolboxItems;
-using ElleRen.Core.Diagrams.DropActions;
-using ElleRen.Core.DiagramItems.Utilities;
-using ElleRen.Synchro.Synchronization;
-using ElleRen.Core.DiagramItems.Stereotyping;
-using ElleRen.Core.Commands.Mementos;
-using ElleRen.Core.Projecting.ChangeTracking;
-using ElleRen.Core.DiagramRendering;
-using ElleRen.Core.Commands.Actions;
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.Projecting.Items;
 
 namespace ElleRen.Core.DiagramItems.BehaviorTrees;
+
+/// <summary>
+/// Diagram shape of a behavior tree node of model type TNode; TSelf is the shape class itself.
+/// Drawing and layout are ConcreteNode's, which reads the node through INode.
+/// </summary>
+[Serializable]
+public abstract class ConcreteNode<TSelf, TNode> : ConcreteNode
+    where TSelf : ConcreteNode<TSelf, TNode>
+    where TNode : ModelElement, INode
+{
+    protected ConcreteNode()
+    {
+    }
+
+    public ConcreteNode(TNode item)
+        : base(item)
+    {
+    }
+
+    public ConcreteNode(TNode item, RectangleF bounds)
+        : base(item, bounds)
+    {
+    }
+
+    /// <summary>
+    /// The node this shape shows, typed as TNode; storage stays in the base.
+    /// </summary>
+    public new TNode ModelElement
+    {
+        get { return base.ModelElement as TNode; }
+        set { base.ModelElement = value; }
+    }
+}

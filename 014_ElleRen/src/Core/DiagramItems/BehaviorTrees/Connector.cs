@@ -36,4 +36,8 @@ public class Connector : AbstractRelation<ConcreteConnector>
 	public override void SaveDetail(XmlTextWriter xw)
 	{
 	}
+
+	public override void SetDetailsFromXElement(ElleRen.Core.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
+	{
+	}
 }

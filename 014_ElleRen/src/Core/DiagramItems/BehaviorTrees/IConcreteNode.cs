@@ -12,7 +12,7 @@ namespace ElleRen.Core.DiagramItems.BehaviorTrees;
 /// shape only shows.
 /// </summary>
 public interface IConcreteNode : IConcreteDiagramElement, IIdentifiableProjectItem, IProjectOwned, INamedItem, IIdentifiable,
-    IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, IStereotypable, IOrderableItem, IStyleable,
+    IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, Stereotyping.IStereotypable, IOrderableItem, IStyleable,
     IChangeNotifiable, ISynchronizable, IDocumentable
 {
     /// <summary>

@@ -14,7 +14,7 @@ namespace ElleRen.Core.DiagramItems.BehaviorTrees;
 /// together with the usual project and versioning contracts.
 /// </summary>
 public interface INode : IModelElement, IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, IIdentifiableProjectItem,
-    IProjectOwned, INamedItem, IIdentifiable, IStereotypable, IDocumentable, ITaggedValuableElement, ITaggedValuable, IStyleable,
+    IProjectOwned, INamedItem, IIdentifiable, Stereotyping.IStereotypable, IDocumentable, ITaggedValuableElement, ITaggedValuable, IStyleable,
     ILinkableObject, IChangeNotifiable, ISynchronizable, IModelVersionable, IDiagramOwner, IProjectItemWithLinks,
     IChangeTrackingPrincipal, INameAliasedItem
 {

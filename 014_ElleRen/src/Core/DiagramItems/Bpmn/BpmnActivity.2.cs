@@ -63,7 +63,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn {
 			xw.WriteEndElement(); // activity
 		}
 
-		protected override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem) {
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem) {
 			XElement activityElem = xElem.Element("activity");
 			if (activityElem != null) {
 				// Loading writes the field directly, without MarkAsChanged, and adds markers to

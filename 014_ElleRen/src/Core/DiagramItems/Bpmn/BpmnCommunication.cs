@@ -46,7 +46,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn
 		{
 		}
 
-		protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
 		{
 		}
 	}

@@ -16,7 +16,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 /// common model element contracts.
 /// </summary>
 public interface IBpmnActivity : IModelElement, IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, IIdentifiableProjectItem,
-    IProjectOwned, INamedItem, IIdentifiable, IStereotypable, IDocumentable, ITaggedValuableElement, ITaggedValuable, IStyleable,
+    IProjectOwned, INamedItem, IIdentifiable, Stereotyping.IStereotypable, IDocumentable, ITaggedValuableElement, ITaggedValuable, IStyleable,
     ILinkableObject, IChangeNotifiable, ISynchronizable, IModelVersionable, IDiagramOwner, IProjectItemWithLinks,
     IChangeTrackingPrincipal, INameAliasedItem
 {

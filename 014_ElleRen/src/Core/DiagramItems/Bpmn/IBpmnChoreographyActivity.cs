@@ -14,7 +14,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 /// BPMN choreography activity between participants, one of whom is the initiator.
 /// </summary>
 public interface IBpmnChoreographyActivity : IModelElement, IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, IIdentifiableProjectItem,
-    IProjectOwned, INamedItem, IIdentifiable, IStereotypable, IDocumentable, ITaggedValuableElement, ITaggedValuable, IStyleable,
+    IProjectOwned, INamedItem, IIdentifiable, Stereotyping.IStereotypable, IDocumentable, ITaggedValuableElement, ITaggedValuable, IStyleable,
     ILinkableObject, IChangeNotifiable, ISynchronizable, IModelVersionable, IDiagramOwner, IProjectItemWithLinks,
     IChangeTrackingPrincipal, INameAliasedItem
 {

@@ -72,7 +72,7 @@ namespace ElleRen.Core.DiagramItems.Custom
             xw.WriteEndElement();
         }
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XTxML::XElement xelem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XTxML::XElement xelem)
         {
             XTxML::XElement elem = xelem.Element("custom-entity");
             customSubType = XmlUtils.GetValue(elem.Attribute("sub-type"));

@@ -59,7 +59,7 @@ namespace ElleRen.Core.DiagramItems.Drawing
 
         }
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
            
         }
@@ -110,7 +110,7 @@ namespace ElleRen.Core.DiagramItems.Drawing
         {
         }
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
     }

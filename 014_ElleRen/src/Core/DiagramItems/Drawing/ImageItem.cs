@@ -62,7 +62,7 @@ namespace ElleRen.Core.DiagramItems.Drawing
         {
         }
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, System.Xml.Linq.XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, System.Xml.Linq.XElement elem)
         {
         }
 

@@ -225,7 +225,7 @@ namespace ElleRen.Core.DiagramItems.Drawing
 
 		#endregion
 
-		protected override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem)
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem)
 		{ }
 
 		#region GetGripTypeAt(Point location)

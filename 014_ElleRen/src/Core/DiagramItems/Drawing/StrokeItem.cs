@@ -364,7 +364,7 @@ namespace ElleRen.Core.DiagramItems.Drawing
 		/// </summary>
 		/// <param name="reader">The reader.<see cref="SimXmlReader"/></param>
 		/// <param name="xElem">The element.<see cref="XElement"/></param>
-		protected override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem)
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem)
 		{
 		}
 

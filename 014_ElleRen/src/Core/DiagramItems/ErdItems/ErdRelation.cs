@@ -125,7 +125,7 @@ namespace ElleRen.Core.DiagramItems.Erd
 			xw.WriteEndElement();
 		}
 
-		protected override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem)
+		public override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem)
 		{
 			base.SetDetailsFromXElement(reader, xElem);
 

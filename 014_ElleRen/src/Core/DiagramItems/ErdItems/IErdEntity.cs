@@ -14,7 +14,7 @@ namespace ElleRen.Core.DiagramItems.Erd
 	/// Remove and Clear.
 	/// </summary>
 	public interface IErdEntity : IModelElement, IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, ITypedElement,
-		IStereotypable, IDocumentable, INamedItem, ITaggedValuableElement, ITaggedValuable, IStylable, ILinkableObject,
+		Stereotyping.IStereotypable, IDocumentable, INamedItem, ITaggedValuableElement, ITaggedValuable, IStylable, ILinkableObject,
 		IIdentifiable, IChangeTrackingPrincipal, IProjectItem, IUmlFeature, IUmlRedefinableElement, IUmlNamedElement
 	{
 		System.Collections.ObjectModel.ReadOnlyCollection<ErdEntityAttribute> Attributes { get; }
