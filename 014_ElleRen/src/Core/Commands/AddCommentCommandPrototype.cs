@@ -5,11 +5,9 @@ using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Serialization;
 using ElleRen.Core.UmlMetaModel;
-using ElleRen.Core.File;
 using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.Diagrams.Uml;
-using ElleRen.Core.Project;
 using ElleRen.Core.Commands.ContextCommands;
 
 namespace ElleRen.Core.Commands
@@ -21,6 +19,11 @@ namespace ElleRen.Core.Commands
     /// </summary>
     public class AddCommentCommandPrototype : Command, IDiagramItemLifeCycleCommand, ICommandPrototype, ICreationCommand, IProjectTreeChangeCommand
     {
+        /// <summary>
+        /// A prototype creates nothing itself: the command that its Execute returns holds the created elements.
+        /// </summary>
+        public System.Collections.Generic.IList<IConcreteDiagramElement> CreatedElements => new System.Collections.Generic.List<IConcreteDiagramElement>();
+
         #region Properties
 
         /// <summary>

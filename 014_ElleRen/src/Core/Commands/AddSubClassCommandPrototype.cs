@@ -10,6 +10,11 @@ namespace ElleRen.Core.Commands
     /// </summary>
     public class AddSubClassCommandPrototype : Command, CommandCategories.IDiagramItemLifeCycleCommand, ICommandPrototype, CommandCategories.ICreationCommand, CommandCategories.IProjectTreeChangeCommand
     {
+        /// <summary>
+        /// A prototype creates nothing itself: the command that its Execute returns holds the created elements.
+        /// </summary>
+        public System.Collections.Generic.IList<IConcreteDiagramElement> CreatedElements => new System.Collections.Generic.List<IConcreteDiagramElement>();
+
         public Diagram Diagram
         {
             get { return diagram; }

@@ -13,7 +13,7 @@ namespace ElleRen.Core.Commands
 	/// </summary>
 	public class CombinedCreateCommand : CombinedCommand, IDiagramItemLifeCycleCommand, ICreationCommand, IProjectTreeChangeCommand
 	{
-		public List<IConcreteDiagramElement> CreatedElements
+		public IList<IConcreteDiagramElement> CreatedElements
 		{
 			get { return createdElements; }
 		}

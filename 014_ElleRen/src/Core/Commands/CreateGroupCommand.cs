@@ -28,6 +28,11 @@ namespace ElleRen.Core.Commands
 			get { return newGroup; }
 		}
 
+		public IList<IConcreteDiagramElement> CreatedElements
+		{
+			get { return new List<IConcreteDiagramElement> { newGroup }; }
+		}
+
 		public CreateGroupCommand(IEnumerable<IConcreteDiagramElement> items, Diagram diagram)
 			: base(OrderItems(items))
 		{

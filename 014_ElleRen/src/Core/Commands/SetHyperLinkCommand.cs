@@ -1,5 +1,4 @@
 using ElleRen.Core.Commands.BaseCommands;
-using ElleRen.Core.Graphics;
 using ElleRen.Core.Projecting;
 
 namespace ElleRen.Core.Commands

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramItems.SimpleLines;
 
 namespace ElleRen.Core.Commands
 {

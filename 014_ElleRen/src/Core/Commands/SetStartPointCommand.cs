@@ -1,6 +1,5 @@
 using System.Drawing;
 using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramItems.SimpleLines;
 
 namespace ElleRen.Core.Commands
 {

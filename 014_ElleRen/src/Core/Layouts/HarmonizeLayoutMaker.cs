@@ -6,6 +6,7 @@ using System.Text.RegularExpressions;
 using GarreTix.Collections;
 using GarreTix.Common.Drawing;
 using ElleRen.Core.Algorithms.PathFinding;
+using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.Drawing;
 using ElleRen.Core.Commands.Layout;
 using ElleRen.Core.DiagramItems;

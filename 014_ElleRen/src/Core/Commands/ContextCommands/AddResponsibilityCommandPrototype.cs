@@ -3,7 +3,6 @@ using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Serialization;
 using ElleRen.Core.UmlMetaModel;
-using ElleRen.Core.File;
 using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.DiagramItems.Crc;
 using ElleRen.Core.Diagrams.Uml;

@@ -5,10 +5,8 @@ using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Serialization;
 using ElleRen.Core.UmlMetaModel;
-using ElleRen.Core.File;
 using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.Diagrams.Uml;
-using ElleRen.Core.Project;
 
 namespace ElleRen.Core.Commands.ContextCommands
 {
@@ -22,6 +20,11 @@ namespace ElleRen.Core.Commands.ContextCommands
     /// </remarks>
     public class AddStateLifelineCommandPrototype : Command, IDiagramItemLifeCycleCommand, ICommandPrototype, ICreationCommand, IProjectTreeChangeCommand
     {
+        /// <summary>
+        /// A prototype creates nothing itself: the command that its Execute returns holds the created elements.
+        /// </summary>
+        public System.Collections.Generic.IList<IConcreteDiagramElement> CreatedElements => new System.Collections.Generic.List<IConcreteDiagramElement>();
+
         #region Properties
 
         /// <summary>

@@ -1,8 +1,5 @@
 using ElleRen.Core.Projecting;
-using ElleRen.Core.DiagramItems.Factories;
 using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramItems.ComplexShapes;
-using ElleRen.Core.DiagramItems.Layouters;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.DiagramItems.ErdItems;
 using ElleRen.Core.DiagramItems.UmlObjects;

@@ -3,7 +3,6 @@ using System.Linq;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Types;
-using ElleRen.Core.DiagramItems.Links;
 using ElleRen.Core.Commands.BaseCommands;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.UmlObjects;

@@ -27,7 +27,7 @@ namespace ElleRen.Core.Commands.Layout
 			this.direction = direction;
 		}
 
-		public override GarreTix.Common.Commands.Command Execute()
+		public override Command Execute()
 		{
 			// Cleared on each run because Redo calls Execute again, and a second Add for the same
 			// item would throw.

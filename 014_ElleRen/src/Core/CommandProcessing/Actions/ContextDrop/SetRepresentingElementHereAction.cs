@@ -1,5 +1,4 @@
 using GarreTix.Common.Commands;
-using ElleRen.Core.Commands.Diagram;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.Diagramming.CommandBuilders;
 using ElleRen.Core.Projecting;

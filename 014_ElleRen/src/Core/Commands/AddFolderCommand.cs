@@ -6,17 +6,17 @@ namespace ElleRen.Core.Commands
 	/// <summary>
 	/// Adds a top-level model to the project; Redo simply runs Execute again.
 	/// </summary>
-	public class AddModelCommand : Command, IProjectTreeChangeCommand
+	public class AddFolderCommand : Command, IProjectTreeChangeCommand
 	{
 		private Project project;
 
-		public Model NewModel
+		public Folder NewFolder
 		{
-			get { return (Model)Parameter; }
+			get { return (Folder)Parameter; }
 		}
 
-		public AddModelCommand(Project project, Model newModel)
-			: base(newModel)
+		public AddFolderCommand(Project project, Folder newFolder)
+			: base(newFolder)
 		{
 			this.project = project;
 		}
@@ -24,7 +24,7 @@ namespace ElleRen.Core.Commands
 
 		public override Command Execute()
 		{
-			project.AddModel(NewModel);
+			project.AddFolder(NewFolder);
             return this;
 		}
 
@@ -32,7 +32,7 @@ namespace ElleRen.Core.Commands
 		{
 			// Undo removes the very model instance that Execute added, so Redo restores that same
 			// object.
-			project.RemoveModel(NewModel);
+			project.RemoveFolder(NewFolder);
 		}
 
 		public override void Redo()

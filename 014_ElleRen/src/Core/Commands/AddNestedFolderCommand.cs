@@ -6,31 +6,31 @@ namespace ElleRen.Core.Commands
 	/// <summary>
 	/// Adds a model as a child of parentModel rather than at project level; Redo repeats Execute.
 	/// </summary>
-	public class AddNestedModelCommand : Command, IProjectTreeChangeCommand
+	public class AddNestedFolderCommand : Command, IProjectTreeChangeCommand
 	{
-		private Model parentModel;
+		private Folder parentFolder;
 
-		public Model NewModel
+		public Folder NewFolder
 		{
-			get { return (Model)Parameter; }
+			get { return (Folder)Parameter; }
 		}
 
-		public AddNestedModelCommand(Model parentModel, Model newModel)
-			: base(newModel)
+		public AddNestedFolderCommand(Folder parentFolder, Folder newFolder)
+			: base(newFolder)
 		{
-			this.parentModel = parentModel;
+			this.parentFolder = parentFolder;
 		}
 
 
 		public override Command Execute()
 		{
-			parentModel.AddNestedModel(NewModel);
+			parentFolder.AddNestedFolder(NewFolder);
             return this;
 		}
 
 		public override void Undo()
 		{
-			parentModel.RemoveNestedModel(NewModel);
+			parentFolder.RemoveNestedFolder(NewFolder);
 		}
 
 		public override void Redo()

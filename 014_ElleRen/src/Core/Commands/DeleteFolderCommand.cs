@@ -8,15 +8,16 @@ namespace ElleRen.Core.Commands
 	/// Deletes a group of models, each removed from its parent model if nested or from the project
 	/// if top-level.
 	/// </summary>
-	public class DeleteModelCommand : GroupCommand<Model>, IProjectItemLifeCycleCommand, IProjectTreeChangeCommand
+	public class DeleteFolderCommand : GroupCommand<Folder>, IProjectItemLifeCycleCommand, IProjectTreeChangeCommand
 	{
-		public DeleteModelCommand(List<Model> items, Project project)
+		public DeleteFolderCommand(List<Folder> items, Project project)
 			: base(items)
 		{
 			this.project = project;
 		}
 
 		private Project project;
+		private readonly Dictionary<Folder, Folder> parents = new Dictionary<Folder, Folder>();
 		public Project Project
 		{
 			get { return project; }
@@ -26,17 +27,19 @@ namespace ElleRen.Core.Commands
 
 		public override Command Execute()
 		{
-            foreach (var model in Items.Items)
+            parents.Clear();
+            foreach (var folder in Items.Items)
             {
-                // ParentModel is read before removal; Undo relies on it still pointing to the old
-                // parent afterwards.
-                if (model.ParentModel == null)
+                // The parent is kept before removal, which clears it; Undo puts the folder back
+                // there.
+                parents[folder] = folder.ParentFolder;
+                if (folder.ParentFolder == null)
                 {
-                    project.RemoveModel(model);
+                    project.RemoveFolder(folder);
                 }
                 else
                 {
-                    model.ParentModel.RemoveNestedModel(model);
+                    folder.ParentFolder.RemoveNestedFolder(folder);
                 }
             }
             return this;
@@ -44,17 +47,17 @@ namespace ElleRen.Core.Commands
 
 		public override void Undo()
 		{
-            foreach (var model in Items.Items)
+            foreach (var folder in Items.Items)
             {
                 // Undo appends models back in list order, so their original position among
                 // siblings is not restored by this code.
-                if (model.ParentModel == null)
+                if (parents[folder] == null)
                 {
-                    project.AddModel(model);
+                    project.AddFolder(folder);
                 }
                 else
                 {
-                    model.ParentModel.AddNestedModel(model);
+                    parents[folder].AddNestedFolder(folder);
                 }
             }
 		}

@@ -1,0 +1,29 @@
+namespace ElleRen.Core.Projecting
+{
+    /// <summary>
+    /// The parts that a diagram shows on its elements where an element sets none of its own: the
+    /// diagram part switches turn these on and off, and the elements read them through their
+    /// ParentDiagram.
+    /// </summary>
+    public class PartSettings
+    {
+        public bool ShowID { get; set; }
+        public bool ShowName { get; set; } = true;
+        public bool ShowParentName { get; set; }
+        public bool ShowStereotypes { get; set; } = true;
+        public bool ShowTaggedValues { get; set; } = true;
+        public bool ShowDescription { get; set; }
+        public bool ShowFieldDescription { get; set; }
+        public bool ShowEmptyCompartments { get; set; } = true;
+        public bool ShowAttributes { get; set; } = true;
+        public bool ShowAttributeVisibility { get; set; } = true;
+        public bool ShowOperations { get; set; } = true;
+        public bool ShowOperationVisibility { get; set; } = true;
+        public bool ShowOperationParameters { get; set; } = true;
+        public bool ShowTemplateParameters { get; set; } = true;
+        public bool ShowExtensionPoints { get; set; } = true;
+        public bool ShowNullability { get; set; }
+        public bool ShowLabels { get; set; } = true;
+        public bool ShowSequenceNumber { get; set; } = true;
+    }
+}
