@@ -787,5 +787,25 @@ namespace ElleRen.Core.DiagramRendering
 			if (applyZoomToPens)
 				pen.Dispose();
 		}
+
+		/// <summary>
+		/// Draws the points as joined bezier pieces (a start point, then three points a piece);
+		/// points of another count are drawn as straight lines.
+		/// </summary>
+		public void DrawBeziers(Pen pen, IList<PointF> points)
+		{
+			if (points.Count < 4 || (points.Count - 1) % 3 != 0)
+			{
+				DrawLines(pen, points);
+				return;
+			}
+
+			if (applyZoomToPens)
+				pen = ApplyZoom(pen);
+			Graphics.PixelOffsetMode = (int)pen.Width % 2 == 1 ? PixelOffsetMode.None : PixelOffsetMode.HighQuality;
+			Graphics.DrawBeziers(pen, points.Select(PointToScreen).ToArray());
+			if (applyZoomToPens)
+				pen.Dispose();
+		}
 	}
 }

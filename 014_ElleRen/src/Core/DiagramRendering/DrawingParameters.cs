@@ -71,11 +71,42 @@ namespace ElleRen.Core.DiagramRendering
         public List<DrawnField> DrawnFields { get; } = new List<DrawnField>();
 
         /// <summary>
-        /// The style the element is drawn with: its own.
+        /// What the drawing changes of the element (a replacement style, hidden); null for none.
+        /// </summary>
+        public DrawingModification DrawingModification { get; set; }
+
+        private static readonly string[] textStyleGroups = { "Name", "Stereotype", "TaggedValue", "PartHeader", "StrongText", "Text" };
+
+        /// <summary>
+        /// The style the element is drawn with: its own, with the parts that the drawing
+        /// modification replaces taken from its replacement style.
         /// </summary>
         public ItemStyle GetStyle(ItemStyle style)
         {
-            return style;
+            ItemStyle replacement = DrawingModification?.ReplacementStyle;
+            if (replacement == null || style == null)
+                return style;
+            if (DrawingModification.ReplaceAll)
+                return replacement;
+
+            ItemStyle result = new ItemStyle(style);
+            if (DrawingModification.ReplaceBorder)
+                result.Border = replacement.Border;
+            if (DrawingModification.ReplaceBackgroundColor)
+                result.Background = replacement.Background;
+            foreach (string group in textStyleGroups)
+            {
+                var from = replacement.GetTextStyle(group);
+                var to = result.GetTextStyle(group);
+                if (DrawingModification.ReplaceTextStyle || DrawingModification.ReplaceTextFont)
+                {
+                    to.Font = from.Font;
+                    to.FitTextToBounds = from.FitTextToBounds;
+                }
+                if (DrawingModification.ReplaceTextStyle || DrawingModification.ReplaceTextColor)
+                    to.Color = from.Color;
+            }
+            return result;
         }
     }
 }

@@ -4,3 +4,4 @@ namespace ElleRen.Core.Diagrams.DropActions { }
 namespace ElleRen.Core.Diagrams.Layout { }
 namespace ElleRen.Core.Diagrams.Traversal { }
 namespace ElleRen.Core.Diagrams.Uml { }
+namespace ElleRen.Core.Diagrams.Use_Case { }

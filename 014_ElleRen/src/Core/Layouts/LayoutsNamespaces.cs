@@ -2,3 +2,5 @@
 // here so that those usings resolve.
 namespace ElleRen.Core.Layouts.Borders { }
 namespace ElleRen.Core.Layouts.SpaceManagement { }
+// named by the harmonizing layout beside the layout commands
+namespace ElleRen.Core.Commands.Drawing { }

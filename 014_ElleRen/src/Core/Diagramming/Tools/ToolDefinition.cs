@@ -46,6 +46,28 @@ namespace ElleRen.Core.Diagramming.Tools
             Tool = canvas => tool(this, canvas);
         }
 
+        /// <summary>
+        /// For tools that take the parameters they are set with (the pan tool's): the factory is
+        /// handed the canvas and those parameters, null when the tool is made without any.
+        /// </summary>
+        public ToolDefinition(ToolCatalog catalog, string name, ToolType type, Func<CanvasProcessor, ToolParameters, Tool> tool)
+            : this(catalog, name, type, null, null, null, DefaultDisplayPriority)
+        {
+            parametrizedTool = tool;
+            Tool = canvas => tool(canvas, null);
+        }
+
+        private readonly Func<CanvasProcessor, ToolParameters, Tool> parametrizedTool;
+
+        /// <summary>
+        /// Creates the tool working on the given canvas with the given parameters; a definition
+        /// whose factory takes none ignores them.
+        /// </summary>
+        public Tool CreateTool(CanvasProcessor canvas, ToolParameters parameters)
+        {
+            return parametrizedTool != null && parameters != null ? parametrizedTool(canvas, parameters) : Tool(canvas);
+        }
+
         public ToolCatalog Catalog { get; }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using ElleRen.Core.Core;
 using System.Windows.Forms;
 using GarreTix;
 using ElleRen.Core.DiagramItems;

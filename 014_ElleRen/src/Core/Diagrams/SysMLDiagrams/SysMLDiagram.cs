@@ -1,6 +1,5 @@
 using System;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Core;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.Tools.Catalogs;

@@ -1,0 +1,37 @@
+using System;
+using System.Drawing;
+using GarreTix.Common.Geometry;
+
+namespace ElleRen.Core.DiagramItems.Concrete
+{
+  /// <summary>
+  /// The points on the path, near each end, where the connector lines of the end labels
+  /// (multiplicities, roles) meet the relation.
+  /// </summary>
+  public abstract partial class ConcreteRelation
+  {
+    /// <summary>How far from its end, along the path, an end label's point lies.</summary>
+    private const float EndLabelPointDistance = 20;
+
+    /// <summary>The point of the start labels' connectors.</summary>
+    public PointF StartLabelPoint { get; private set; }
+
+    /// <summary>The point of the end labels' connectors.</summary>
+    public PointF EndLabelPoint { get; private set; }
+
+    /// <summary>
+    /// Places the end label points on the first and the last piece of the path, at most half
+    /// way along a short piece.
+    /// </summary>
+    protected void CalculateEndLabelPoints()
+    {
+      StartLabelPoint = GetEndLabelPoint(GetStartLine().Invert());
+      EndLabelPoint = GetEndLabelPoint(GetEndLine().Invert());
+    }
+
+    private static PointF GetEndLabelPoint(Line fromEnd)
+    {
+      return fromEnd.GetPointOfLineAbs(Math.Min(EndLabelPointDistance, (float)fromEnd.GetLength() / 2));
+    }
+  }
+}
