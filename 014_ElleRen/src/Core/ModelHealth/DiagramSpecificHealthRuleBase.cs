@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramItems.Shapes;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
 

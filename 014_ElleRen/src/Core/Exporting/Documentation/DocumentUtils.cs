@@ -1,8 +1,8 @@
 using System;
 
-using MigraDoc.DocumentObjectModel;
-using DocFont = MigraDoc.DocumentObjectModel.Font;
-using DocColor = MigraDoc.DocumentObjectModel.Color;
+using MigraDocCore.DocumentObjectModel;
+using DocFont = MigraDocCore.DocumentObjectModel.Font;
+using DocColor = MigraDocCore.DocumentObjectModel.Color;
 using DrawFont = System.Drawing.Font;
 using DrawColor = System.Drawing.Color;
 

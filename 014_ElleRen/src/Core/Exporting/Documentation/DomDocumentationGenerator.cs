@@ -3,19 +3,15 @@ using System.Collections.ObjectModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.ErdItems;
-using ElleRen.Core.DiagramItems.Misc;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.DiagramItems.Flowchart;
-using ElleRen.Core.DiagramItems.BPMN;
-using ElleRen.Core.DiagramItems.ArchimateEnterprise;
-using ElleRen.Core.DiagramItems.i_Star;
 using ElleRen.Core.Enumerators;
 using ElleRen.Core.Exporting.Images;
 using ElleRen.Core.Projecting;
@@ -40,7 +36,7 @@ namespace ElleRen.Core.Exporting.Documentation {
         /// Called after all content is built and before the temp images are deleted. The images
         /// must still exist at this point, because they are read while the document is saved.
         /// </summary>
-        protected abstract void SaveDocument(MigraDoc.DocumentObjectModel.Document document);
+        protected abstract void SaveDocument(MigraDocCore.DocumentObjectModel.Document document);
 
         public string TempPath {
             get { return tempPath; }
@@ -61,7 +57,7 @@ namespace ElleRen.Core.Exporting.Documentation {
             set { tempImageIndex = value; }
         }
 
-        private MigraDoc.DocumentObjectModel.Document document;
+        private MigraDocCore.DocumentObjectModel.Document document;
 
         public DomDocumentationGenerator(Project project, string tempPath) : base(project) {
             this.tempPath = tempPath;
@@ -74,7 +70,7 @@ namespace ElleRen.Core.Exporting.Documentation {
         public override void Generate() {
             Directory.CreateDirectory(tempPath);
 
-            document = new MigraDoc.DocumentObjectModel.Document();
+            document = new MigraDocCore.DocumentObjectModel.Document();
 
             GenerateTitlePage();
             GenerateContent();
@@ -182,7 +178,7 @@ namespace ElleRen.Core.Exporting.Documentation {
         /// </summary>
         /// <param name="section">The section to which to add elements.</param>
         /// <param name="model">The model for which to generate the content.</param>
-        private void GenerateModelContent(MigraDoc.DocumentObjectModel.Section section, Model model) {
+        private void GenerateModelContent(MigraDocCore.DocumentObjectModel.Section section, Model model) {
             Paragraph p = section.AddParagraph();
             p.AddText(model.Name ?? "");
             p.Format.Font = DocumentUtils.GetFont(Settings.Heading1Font);
@@ -206,7 +202,7 @@ namespace ElleRen.Core.Exporting.Documentation {
         /// </summary>
         /// <param name="section">The section to which to add elements.</param>
         /// <param name="diagram">The diagram for which to generate the content.</param>
-        private void GenerateDiagramContent(MigraDoc.DocumentObjectModel.Section section, Diagram diagram) {
+        private void GenerateDiagramContent(MigraDocCore.DocumentObjectModel.Section section, Diagram diagram) {
             Paragraph p = section.AddParagraph();
             p.AddText(diagram.Name ?? "");
             p.Format.Font = DocumentUtils.GetFont(Settings.Heading2Font);
@@ -228,7 +224,7 @@ namespace ElleRen.Core.Exporting.Documentation {
             Size size = exporter.Diagram.GetSize();
             Paragraph imgParagraph = section.AddParagraph();
             imgParagraph.Format.Alignment = ParagraphAlignment.Center;
-            MigraDoc.DocumentObjectModel.Shapes.Image image = imgParagraph.AddImage(imagePath);
+            MigraDocCore.DocumentObjectModel.Shapes.Image image = imgParagraph.AddImage(imagePath);
             // Pixels are scaled at 50 px per cm using integer division, for example 640 px → 12
             // cm. A diagram under 50 px ends up 0 cm wide.
             image.Width = new Unit(size.Width / 50, UnitType.Centimeter);
@@ -268,7 +264,7 @@ namespace ElleRen.Core.Exporting.Documentation {
         /// </summary>
         /// <param name="section">The section.</param>
         /// <param name="items">The items.</param>
-        private void GenerateElementTable(MigraDoc.DocumentObjectModel.Section section, ReadOnlyCollection<ConcreteDiagramItem> items) {
+        private void GenerateElementTable(MigraDocCore.DocumentObjectModel.Section section, ReadOnlyCollection<ConcreteDiagramItem> items) {
             // Build element table
             Table table = section.AddTable();
             table.Borders.Color = Colors.Black;

@@ -1,4 +1,4 @@
-using MigraDoc.Rendering;
+using MigraDocCore.Rendering;
 using ElleRen.Core.Projecting;
 
 namespace ElleRen.Core.Exporting.Documentation
@@ -21,10 +21,10 @@ namespace ElleRen.Core.Exporting.Documentation
         /// Saves the document.
         /// </summary>
         /// <param name="document">The document.</param>
-        protected override void SaveDocument(MigraDoc.DocumentObjectModel.Document document) {
+        protected override void SaveDocument(MigraDocCore.DocumentObjectModel.Document document) {
             // Unicode output is on and fonts are embedded as needed, so non-Latin text renders in
             // the PDF.
-            PdfDocumentRenderer renderer = new PdfDocumentRenderer(true, PdfSharp.Pdf.PdfFontEmbedding.Automatic);
+            PdfDocumentRenderer renderer = new PdfDocumentRenderer(true, PdfSharpCore.Pdf.PdfFontEmbedding.Automatic);
             renderer.Document = document;
             renderer.RenderDocument();
             // OutputPath must be set before Generate. Nothing here supplies a default.

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using GarreTix.Common.Math;
-using ElleRen.Core.DiagramItems.Diagram;
 using ElleRen.Core.DiagramItems.Erd;
-using ElleRen.Core.DiagramItems.Erd.ErdChen;
 using ElleRen.Core.DiagramItems.Stereotyping;
 using ElleRen.Core.DiagramItems.Uml;
-using ElleRen.Core.DiagramItems.Uml.Components;
 using ElleRen.Core.FragmentProcessors;
 using ElleRen.Core.Generation.Documentation;
 using ElleRen.Core.Importing.Projects;

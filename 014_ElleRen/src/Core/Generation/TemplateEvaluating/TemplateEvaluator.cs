@@ -1,5 +1,4 @@
 using ElleRen.Core.DiagramItems;
-using ElleRen.Core.DiagramItems.Abstract;
 using ElleRen.Core.DiagramItems.Erd;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Uml;

@@ -1,0 +1,95 @@
+using System.Collections.Generic;
+using System.Linq;
+using ElleRen.Core.Projecting;
+
+namespace ElleRen.Core.Importing
+{
+    /// <summary>
+    /// Base of the importers that read model files into folders of a project: each file is read
+    /// by <see cref="ImportFile"/>, the elements built go to the folders they are added to, and
+    /// each such folder gets a diagram from <see cref="CreateDiagram"/>.
+    /// </summary>
+    public abstract class ModelImporter
+    {
+        private readonly Dictionary<Folder, List<IModelElement>> elementsByFolder = new Dictionary<Folder, List<IModelElement>>();
+
+        public Project Project { get; }
+
+        /// <summary>
+        /// The elements created so far, in the order they were added.
+        /// </summary>
+        public List<IModelElement> CreatedElements { get; } = new List<IModelElement>();
+
+        public List<Diagram> CreatedDiagrams { get; } = new List<Diagram>();
+
+        /// <summary>
+        /// The name of the import as the project's change history shows it.
+        /// </summary>
+        protected abstract string ImportCommandName { get; }
+
+        protected ModelImporter(Project project)
+        {
+            Project = project;
+        }
+
+        protected abstract void ImportFile(string file);
+
+        /// <summary>
+        /// Runs once every file is read.
+        /// </summary>
+        protected virtual void ProcessAfterImportingAllFiles()
+        {
+        }
+
+        protected abstract Diagram CreateDiagram(Folder parentFolder, string nmspace, List<IModelElement> elements);
+
+        protected void AddCreatedElement(Folder folder, IModelElement element)
+        {
+            if (!elementsByFolder.TryGetValue(folder, out List<IModelElement> elements))
+            {
+                elements = new List<IModelElement>();
+                elementsByFolder.Add(folder, elements);
+            }
+            elements.Add(element);
+            CreatedElements.Add(element);
+        }
+
+        /// <summary>
+        /// The first created element of that name, or null.
+        /// </summary>
+        protected IModelElement GetItemByName(string name)
+        {
+            return CreatedElements.FirstOrDefault(x => x.Name == name);
+        }
+
+        /// <summary>
+        /// Reads the files and puts what they hold into <paramref name="targetFolder"/>: a folder
+        /// for each group of created elements, with its diagram.
+        /// </summary>
+        public List<Diagram> Import(Folder targetFolder, IEnumerable<string> files)
+        {
+            foreach (string file in files)
+            {
+                ImportFile(file);
+            }
+            ProcessAfterImportingAllFiles();
+
+            foreach (KeyValuePair<Folder, List<IModelElement>> pair in elementsByFolder)
+            {
+                Folder folder = pair.Key;
+                targetFolder.AddNestedFolder(folder);
+                foreach (IModelElement element in pair.Value)
+                {
+                    folder.AddElementToRepository(element);
+                }
+                Diagram diagram = CreateDiagram(folder, folder.Namespace ?? folder.Name, pair.Value);
+                if (diagram != null)
+                {
+                    folder.AddDiagram(diagram);
+                    CreatedDiagrams.Add(diagram);
+                }
+            }
+            return CreatedDiagrams;
+        }
+    }
+}
