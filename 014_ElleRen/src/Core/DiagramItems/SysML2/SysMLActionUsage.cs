@@ -24,7 +24,7 @@ public abstract class SysMLActionUsage<T> : SysMLUsage<T>, Interfaces.ISysMLActi
     /// <summary>
     /// The fields that every action of this kind shows; a plain action shows none.
     /// </summary>
-    public virtual IList<SysMLField> GetFixedSysMLFields()
+    public override IList<SysMLField> GetFixedSysMLFields()
     {
         return [];
     }

@@ -1,13 +1,11 @@
 using ElleRen.Core.Projecting;
-using System.Xml;
-using System.Xml.Linq;
 
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
-/// Model element of an allocation of one element to another (SysML v2); it saves nothing of its own.
+/// Model element of an allocation of one element to another (SysML v2), saved as a usage with the uids of its ends.
 /// </summary>
-public class SysMLAllocationUsage : AbstractRelation<ConcreteSysMLAllocationRelationship>
+public class SysMLAllocationUsage : SysMLConnectorUsage<ConcreteSysMLAllocationRelationship>
 {
     public override string TypeName => "sysml2-allocation";
 
@@ -23,18 +21,13 @@ public class SysMLAllocationUsage : AbstractRelation<ConcreteSysMLAllocationRela
     {
     }
 
-    public override bool HasStereotypes => true;
-
     public override ConcreteSysMLAllocationRelationship CreateTypedDiagramElement(RectangleF bounds)
     {
         return new ConcreteSysMLAllocationRelationship(this);
     }
 
-    public override void SaveDetail(XmlTextWriter xw)
+    public override string GetSysMLElementTextDefinitionName()
     {
-    }
-
-    public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
-    {
+        return "allocation";
     }
 }

@@ -1,13 +1,11 @@
 using ElleRen.Core.Projecting;
-using System.Xml;
-using System.Xml.Linq;
 
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
-/// Model element of a binding connector: its two ends have equal values (SysML v2); it saves nothing of its own.
+/// Model element of a binding connector: its two ends have equal values (SysML v2), saved as a usage with the uids of its ends.
 /// </summary>
-public class SysMLBindingConnectorAsUsage : AbstractRelation<ConcreteSysMLBindingConnector>
+public class SysMLBindingConnectorAsUsage : SysMLConnectorUsage<ConcreteSysMLBindingConnector>
 {
     public override string TypeName => "sysml2-binding-connector";
 
@@ -23,18 +21,13 @@ public class SysMLBindingConnectorAsUsage : AbstractRelation<ConcreteSysMLBindin
     {
     }
 
-    public override bool HasStereotypes => true;
-
     public override ConcreteSysMLBindingConnector CreateTypedDiagramElement(RectangleF bounds)
     {
         return new ConcreteSysMLBindingConnector(this);
     }
 
-    public override void SaveDetail(XmlTextWriter xw)
+    public override string GetSysMLElementTextDefinitionName()
     {
-    }
-
-    public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
-    {
+        return "binding";
     }
 }

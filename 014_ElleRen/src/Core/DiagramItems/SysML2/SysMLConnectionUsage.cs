@@ -1,13 +1,11 @@
 using ElleRen.Core.Projecting;
-using System.Xml;
-using System.Xml.Linq;
 
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
-/// Model element of a connection between two usages (SysML v2); it saves nothing of its own.
+/// Model element of a connection between two usages (SysML v2), saved as a usage with the uids of its ends.
 /// </summary>
-public class SysMLConnectionUsage : AbstractRelation<ConcreteSysMLConnection>
+public class SysMLConnectionUsage : SysMLConnectorUsage<ConcreteSysMLConnection>
 {
     public override string TypeName => "sysml2-connection";
 
@@ -23,18 +21,13 @@ public class SysMLConnectionUsage : AbstractRelation<ConcreteSysMLConnection>
     {
     }
 
-    public override bool HasStereotypes => true;
-
     public override ConcreteSysMLConnection CreateTypedDiagramElement(RectangleF bounds)
     {
         return new ConcreteSysMLConnection(this);
     }
 
-    public override void SaveDetail(XmlTextWriter xw)
+    public override string GetSysMLElementTextDefinitionName()
     {
-    }
-
-    public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
-    {
+        return "connection";
     }
 }

@@ -10,9 +10,10 @@ namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Base of the SysML v2 definitions: the abstract and variation flags that ISysMLDefinition
-/// names, the textual notation, and the usage that each kind of definition types.
+/// names, the SysML fields it shows, the textual notation, and the usage that each kind of
+/// definition types.
 /// </summary>
-public abstract class SysMLDefinition<T> : ModelElement<T>, ISysMLDefinition where T : IConcreteDiagramElement
+public abstract class SysMLDefinition<T> : SysMLElement<T>, ISysMLDefinition where T : IConcreteDiagramElement
 {
     private bool isAbstract;
     private bool isVariation;
@@ -76,18 +77,18 @@ public abstract class SysMLDefinition<T> : ModelElement<T>, ISysMLDefinition whe
     }
 
     /// <summary>
-    /// The definition in SysML textual notation, indented by four spaces a level; the elements it
-    /// owns follow inside braces.
+    /// The definition in SysML textual notation, indented by four spaces a level; its fields and
+    /// the elements it owns follow inside braces.
     /// </summary>
     public virtual string GetSysMLDefinitionText(int level = 0)
     {
         var indent = new string(' ', level * 4);
         var text = indent + (isAbstract ? "abstract " : "") + (isVariation ? "variation " : "") + GetSysMLElementTextDefinitionName() + " " + Name;
-        var owned = OwnedItems.OfType<ISysMLElement>().ToList();
-        if (owned.Count == 0)
+        var inner = SysMLFields.Select(x => x.GetSysMLDefinitionText(level + 1))
+            .Concat(OwnedItems.OfType<ISysMLElement>().Select(x => x.GetSysMLDefinitionText(level + 1))).ToList();
+        if (inner.Count == 0)
             return text + ";" + Environment.NewLine;
-        return text + " {" + Environment.NewLine + string.Concat(owned.Select(x => x.GetSysMLDefinitionText(level + 1)))
-            + indent + "}" + Environment.NewLine;
+        return text + " {" + Environment.NewLine + string.Concat(inner) + indent + "}" + Environment.NewLine;
     }
 
     public override void SaveDetail(XmlTextWriter xw)
@@ -97,6 +98,7 @@ public abstract class SysMLDefinition<T> : ModelElement<T>, ISysMLDefinition whe
             xw.WriteAttributeString("abstract", "true");
         if (isVariation)
             xw.WriteAttributeString("variation", "true");
+        SaveSysMLFields(xw);
         xw.WriteEndElement();
     }
 
@@ -105,5 +107,7 @@ public abstract class SysMLDefinition<T> : ModelElement<T>, ISysMLDefinition whe
         var d = elem?.Element("definition");
         isAbstract = XmlUtils.GetValue(d?.Attribute("abstract")) == "true";
         isVariation = XmlUtils.GetValue(d?.Attribute("variation")) == "true";
+        if (d != null)
+            LoadSysMLFields(reader.Project, d);
     }
 }

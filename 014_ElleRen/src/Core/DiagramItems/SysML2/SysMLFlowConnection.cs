@@ -1,13 +1,11 @@
 using ElleRen.Core.Projecting;
-using System.Xml;
-using System.Xml.Linq;
 
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
-/// Model element of a flow connection that carries items from its source to its target (SysML v2); it saves nothing of its own.
+/// Model element of a flow connection that carries items from its source to its target (SysML v2), saved as a usage with the uids of its ends.
 /// </summary>
-public class SysMLFlowConnection : AbstractRelation<ConcreteSysMLFlowConnection>
+public class SysMLFlowConnection : SysMLConnectorUsage<ConcreteSysMLFlowConnection>
 {
     public override string TypeName => "sysml2-flow-connection";
 
@@ -23,18 +21,13 @@ public class SysMLFlowConnection : AbstractRelation<ConcreteSysMLFlowConnection>
     {
     }
 
-    public override bool HasStereotypes => true;
-
     public override ConcreteSysMLFlowConnection CreateTypedDiagramElement(RectangleF bounds)
     {
         return new ConcreteSysMLFlowConnection(this);
     }
 
-    public override void SaveDetail(XmlTextWriter xw)
+    public override string GetSysMLElementTextDefinitionName()
     {
-    }
-
-    public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
-    {
+        return "flow";
     }
 }

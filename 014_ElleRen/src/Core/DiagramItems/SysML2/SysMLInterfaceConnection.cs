@@ -1,13 +1,11 @@
 using ElleRen.Core.Projecting;
-using System.Xml;
-using System.Xml.Linq;
 
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
-/// Model element of an interface connection between two ports (SysML v2); it saves nothing of its own.
+/// Model element of an interface connection between two ports (SysML v2), saved as a usage with the uids of its ends.
 /// </summary>
-public class SysMLInterfaceConnection : AbstractRelation<ConcreteSysMLInterfaceConnection>
+public class SysMLInterfaceConnection : SysMLConnectorUsage<ConcreteSysMLInterfaceConnection>
 {
     public override string TypeName => "sysml2-interface-connection";
 
@@ -23,18 +21,13 @@ public class SysMLInterfaceConnection : AbstractRelation<ConcreteSysMLInterfaceC
     {
     }
 
-    public override bool HasStereotypes => true;
-
     public override ConcreteSysMLInterfaceConnection CreateTypedDiagramElement(RectangleF bounds)
     {
         return new ConcreteSysMLInterfaceConnection(this);
     }
 
-    public override void SaveDetail(XmlTextWriter xw)
+    public override string GetSysMLElementTextDefinitionName()
     {
-    }
-
-    public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
-    {
+        return "interface";
     }
 }

@@ -1,17 +1,15 @@
+using ElleRen.Core.DiagramItems.SysML2.Interfaces;
 using ElleRen.Core.Projecting;
-using System.Xml;
-using System.Xml.Linq;
 
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
-/// Model element of a SysML v2 part definition, the type of part usages. It has no details of
-/// its own beyond what the base class saves.
+/// Model element of a SysML v2 part definition, the type of part usages; the definition base
+/// saves its flags and fields.
 /// </summary>
-public class SysMLPartDefinition : ModelElement<ConcreteSysMLPartDefinition>
+public class SysMLPartDefinition : SysMLDefinition<ConcreteSysMLPartDefinition>
 {
     public override string TypeName => "sysml2-part-df";
-    public override bool HasStereotypes => true;
 
     public SysMLPartDefinition()
     {
@@ -30,11 +28,13 @@ public class SysMLPartDefinition : ModelElement<ConcreteSysMLPartDefinition>
         return new ConcreteSysMLPartDefinition(this, bounds);
     }
 
-    public override void SaveDetail(XmlTextWriter xw)
+    public override ISysMLUsage CreateUsageElement()
     {
+        return new SysMLPartUsage(Project, Name) { Definition = this };
     }
 
-    public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+    public override string GetSysMLElementTextDefinitionName()
     {
+        return "part def";
     }
 }

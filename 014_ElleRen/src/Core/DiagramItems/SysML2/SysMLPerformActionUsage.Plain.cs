@@ -1,4 +1,6 @@
 using ElleRen.Core.Projecting;
+using System.Xml;
+using System.Xml.Linq;
 
 namespace ElleRen.Core.DiagramItems.SysML2;
 
@@ -54,7 +56,7 @@ public class SysMLPerformActionUsage : SysMLPerformActionUsage<ConcreteSysMLPerf
             if (fromItem != null && DisableStartChange)
                 return;
             MarkAsChanged();
-            fromItem = value;
+            fromItem = SysMLRelationEnds.Reattach(this, fromItem, value);
             if (value != null)
                 FromItemId = value.Uid;
         }
@@ -71,10 +73,31 @@ public class SysMLPerformActionUsage : SysMLPerformActionUsage<ConcreteSysMLPerf
             if (toItem != null && DisableEndChange)
                 return;
             MarkAsChanged();
-            toItem = value;
+            toItem = SysMLRelationEnds.Reattach(this, toItem, value);
             if (value != null)
                 ToItemId = value.Uid;
         }
+    }
+
+    public override void SaveDetail(XmlTextWriter xw)
+    {
+        base.SaveDetail(xw);
+        SysMLRelationEnds.Save(xw, this);
+    }
+
+    public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+    {
+        base.SetDetailsFromXElement(reader, elem);
+        SysMLRelationEnds.Load(elem, this);
+    }
+
+    /// <summary>
+    /// Finds the performer and the performed action that the file names by uid.
+    /// </summary>
+    public override void ReplacePlaceholders()
+    {
+        base.ReplacePlaceholders();
+        SysMLRelationEnds.Find(Project, this);
     }
 
     public void Reverse()

@@ -1,13 +1,11 @@
 using ElleRen.Core.Projecting;
-using System.Xml;
-using System.Xml.Linq;
 
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
-/// Model element of a succession: the target occurrence follows the source (SysML v2); it saves nothing of its own.
+/// Model element of a succession: the target occurrence follows the source (SysML v2), saved as a usage with the uids of its ends.
 /// </summary>
-public class SysMLSuccessionAsUsage : AbstractRelation<ConcreteSysMLSuccession>
+public class SysMLSuccessionAsUsage : SysMLConnectorUsage<ConcreteSysMLSuccession>
 {
     public override string TypeName => "sysml2-succession";
 
@@ -23,18 +21,13 @@ public class SysMLSuccessionAsUsage : AbstractRelation<ConcreteSysMLSuccession>
     {
     }
 
-    public override bool HasStereotypes => true;
-
     public override ConcreteSysMLSuccession CreateTypedDiagramElement(RectangleF bounds)
     {
         return new ConcreteSysMLSuccession(this);
     }
 
-    public override void SaveDetail(XmlTextWriter xw)
+    public override string GetSysMLElementTextDefinitionName()
     {
-    }
-
-    public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
-    {
+        return "succession";
     }
 }

@@ -13,10 +13,10 @@ namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Base of the SysML v2 usages: the feature flags, direction, multiplicity, typing definitions,
-/// subsettings, redefinitions and value that ISysMLUsage names, saved with the usage and bound
-/// to the project's elements after a load.
+/// subsettings, redefinitions and value that ISysMLUsage names, and the SysML fields it shows,
+/// saved with the usage and bound to the project's elements after a load.
 /// </summary>
-public abstract class SysMLUsage<T> : ModelElement<T>, ISysMLUsage, IBindableFromProject where T : IConcreteDiagramElement
+public abstract class SysMLUsage<T> : SysMLElement<T>, ISysMLUsage, IBindableFromProject where T : IConcreteDiagramElement
 {
     private bool isReference, isVariation, isVariant, isAbstract, isNonUnique, isOrdered, isReadOnly, isDerived, isEnd;
     private bool isInitialValue, isDefaultValue;
@@ -180,6 +180,7 @@ public abstract class SysMLUsage<T> : ModelElement<T>, ISysMLUsage, IBindableFro
             WriteReference(xw, "subsets", usage);
         foreach (var usage in redefinitions)
             WriteReference(xw, "redefines", usage);
+        SaveSysMLFields(xw);
         xw.WriteEndElement();
     }
 
@@ -231,6 +232,7 @@ public abstract class SysMLUsage<T> : ModelElement<T>, ISysMLUsage, IBindableFro
             { ReferencedModelElementId = XmlUtils.GetValue(x.Attribute("ref")) }).ToList();
         subsettingRefs = u.Elements("subsets").Select(x => XmlUtils.GetValue(x.Attribute("ref"))).ToList();
         redefinitionRefs = u.Elements("redefines").Select(x => XmlUtils.GetValue(x.Attribute("ref"))).ToList();
+        LoadSysMLFields(reader.Project, u);
     }
 
     /// <summary>
