@@ -6,3 +6,4 @@ namespace ElleRen.Core.DiagramItems.SysML2.Enums { }
 namespace ElleRen.Core.DiagramItems.SysML2.Items { }
 namespace ElleRen.Core.DiagramItems.SysML2.Parsers { }
 namespace ElleRen.Core.DiagramItems.SysML2.Types { }
+namespace ElleRen.Core.DiagramItems.SysML2.Requirements { }
