@@ -86,7 +86,7 @@ namespace ElleRen.Core.Commands {
 
         public override void Undo() {
             foreach (ConcreteDiagramItem item in createdItems) {
-                Diagram.RemoveItem(item.Uid);
+                Diagram.RemoveItem(item);
             }
         }
 

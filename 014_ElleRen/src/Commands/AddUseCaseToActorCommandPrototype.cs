@@ -176,7 +176,7 @@ namespace ElleRen.Core.Commands
         {
             foreach (ConcreteDiagramItem item in createdItems)
             {
-                Diagram.RemoveItem(item.Uid);
+                Diagram.RemoveItem(item);
             }
         }
 

@@ -53,14 +53,14 @@ namespace ElleRen.Core.Commands
         {
             // Undo removes the item from the diagram, then its children, then detaches it from its
             // parent. Redo applies the reverse steps in matching order.
-            Diagram.RemoveItem(DiagramItem.Uid);
+            Diagram.RemoveItem(DiagramItem);
             DiagramItem.RemoveChildrenFromDiagram(diagram);
             DiagramItem.RemoveFromParent();
         }
 
         public override void Redo()
         {
-            Diagram.AddItem(DiagramItem, true);
+            Diagram.AddItem(DiagramItem);
             DiagramItem.AddChildrenToDiagram(diagram);
             DiagramItem.AddToParent();
         }

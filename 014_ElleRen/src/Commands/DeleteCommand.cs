@@ -36,7 +36,7 @@ namespace ElleRen.Core.Commands
 				//if this item has children, remove them
 				item.RemoveChildrenFromDiagram(diagram);
 				
-				diagram.RemoveItem(item.Uid);
+				diagram.RemoveItem(item);
 				item.RemoveFromParent();
 				
 				if(item is IDisposable)
@@ -56,7 +56,7 @@ namespace ElleRen.Core.Commands
 				// link, then the item.
 				item.AddChildrenToDiagram(diagram);
 				item.AddToParent();
-				diagram.AddItem(item, true);
+				diagram.AddItem(item);
 			}
 		}
 		

@@ -42,7 +42,7 @@ namespace ElleRen.Core.Commands {
                     // Children come out before the item itself, and the item is detached from its
                     // parent before any disposal.
                     pair.Key.RemoveChildrenFromDiagram(pair.Value);
-                    pair.Value.RemoveItem(pair.Key.Uid);
+                    pair.Value.RemoveItem(pair.Key);
                     pair.Key.RemoveFromParent();
                     if (pair.Key is IDisposable) {
                         ((IDisposable)pair.Key).Dispose();
@@ -67,7 +67,7 @@ namespace ElleRen.Core.Commands {
             foreach (KeyValuePair<ConcreteDiagramItem, Diagram> pair in deletedConcreteItems) {
                 pair.Key.AddChildrenToDiagram(pair.Value);
                 pair.Key.AddToParent();
-                pair.Value.AddItem(pair.Key, true);
+                pair.Value.AddItem(pair.Key);
             }
         }
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 
 using ElleRen.Core.Projecting;
+using GarreTix.Common.Drawing;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.Commands.Mementos;

@@ -47,9 +47,9 @@ namespace ElleRen.Core.Commands
                     var items = group.Items;
                     foreach (var it in items)
                     {
-                        diagram.AddItem(it, true);
+                        diagram.AddItem(it);
                     }
-                    diagram.RemoveItem(cd.Uid);
+                    diagram.RemoveItem(cd);
                     cd.RemoveFromParent();
                 }
             }
@@ -70,10 +70,10 @@ namespace ElleRen.Core.Commands
                     var items = group.Items;
                     foreach (var entity in items)
                     {
-                        diagram.RemoveItem(entity.Uid);
+                        diagram.RemoveItem(entity);
                     }
                     item.AddToParent();
-                    diagram.AddItem(item, true);
+                    diagram.AddItem(item);
                 }
             }
         }

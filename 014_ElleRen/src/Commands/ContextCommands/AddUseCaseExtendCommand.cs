@@ -108,7 +108,7 @@ namespace ElleRen.Core.Commands.ContextCommands
         {
             foreach (ConcreteDiagramItem item in createdItems)
             {
-                Diagram.RemoveItem(item.Uid);
+                Diagram.RemoveItem(item);
             }
         }
 

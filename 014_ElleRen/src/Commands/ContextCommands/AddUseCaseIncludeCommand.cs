@@ -119,7 +119,7 @@ namespace ElleRen.Core.Commands.ContextCommands {
 		/// </summary>
 		public override void Undo() {
 			foreach (ConcreteDiagramItem _concreteDiagramItem in createdItems) {
-				Diagram.RemoveItem(_concreteDiagramItem.Uid);
+				Diagram.RemoveItem(_concreteDiagramItem);
 			}
 		}
 

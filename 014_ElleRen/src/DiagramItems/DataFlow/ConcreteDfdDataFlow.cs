@@ -27,12 +27,12 @@ namespace ElleRen.Core.DiagramItems.DataFlow {
         public override void Draw(DiagramDrawer drawer, DrawingParameters param) {
             DrawSelection(drawer, param);
 
-            DrawRelationLine(drawer);
+            DrawRelationLine(drawer, param);
 
             // A filled triangular head with its tip at the last point and wings at -18 and 18,
             // narrower than the open arrows. This needs at least two line points.
-            PointF lastPoint = LinePoints.Last();
-            Line arrowLine = new Line(lastPoint, LinePoints[LinePoints.Count - 2]);
+            PointF lastPoint = AllPoints.Last();
+            Line arrowLine = new Line(lastPoint, AllPoints[AllPoints.Count - 2]);
             PointF arrowPoint1 = DrawingUtils.MoveAndRotatePoint(arrowLine, 20, -18);
             PointF arrowPoint2 = DrawingUtils.MoveAndRotatePoint(arrowLine, 20, 18);
             PointF[] poly = new PointF[] { lastPoint, arrowPoint1, arrowPoint2 };

@@ -44,7 +44,7 @@ namespace ElleRen.Core.DiagramItems.DataFlow
 
             // The order is shadow, then background, then border, so each layer paints over the one
             // before.
-            drawer.DrawRectangleShadow( this, this.Style, this.bounds );
+            drawer.DrawRectangleShadow( this.Style, this.bounds );
             drawer.DrawRectangleBackground( this.Style, this.bounds );
             drawer.DrawRectangleBorder( this.Style, this.bounds );
 

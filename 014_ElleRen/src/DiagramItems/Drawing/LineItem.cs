@@ -207,8 +207,9 @@ namespace ElleRen.Core.DiagramItems.Drawing
             return base.GetMementoFor(command);
         }
 
-        public override void SaveDetails(SimXmlWriter xw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
+            XmlTextWriter xw = sxw.Writer;
             xw.WriteStartElement("drawing-line");
             xw.WriteAttributeString("start-point", SimXmlWriter.PointToString(StartPoint));
             xw.WriteAttributeString("end-point", SimXmlWriter.PointToString(EndPoint));

@@ -14,6 +14,7 @@ using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Commands.Mementos;
 using GarreTix.Common.Drawing;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.Drawing
 {
@@ -95,8 +96,9 @@ namespace ElleRen.Core.DiagramItems.Drawing
             }
         }
 
-        public override void SaveDetails(SimXmlWriter xw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
+            XmlTextWriter xw = sxw.Writer;
             xw.WriteStartElement("drawing-polygon");
             xw.WriteStartElement("points");
             foreach (var point in this.Points)

@@ -11,6 +11,7 @@ using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Commands.Mementos;
 using GarreTix.Common.Drawing;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.Drawing
 {
@@ -177,8 +178,9 @@ namespace ElleRen.Core.DiagramItems.Drawing
         /// for any special item-specific handling that needs to be done.
         /// </summary>
         /// <param name="xw">The xml writer to use.</param>
-        public override void SaveDetails(SimXmlWriter xw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
+            XmlTextWriter xw = sxw.Writer;
             // Only the shape type is written here; LoadItemDetails reads it back from the same
             // element and attribute names.
             xw.WriteStartElement("drawing-shape");

@@ -31,40 +31,40 @@ namespace ElleRen.Core.DiagramItems.Erd
         {
             if (param.IsSelected)
             {
-                if (RelationStyle == RelationStyle.Curve)
+                if (LineStyle == LineStyle.Curve)
                 {
                     drawer.DrawCurve(
-                    drawer.SelectionPen, LinePoints);
+                    drawer.SelectionPen, AllPoints);
                 }
                 else
                 {
                     drawer.DrawLines(
-                    drawer.SelectionPen, LinePoints);
+                    drawer.SelectionPen, AllPoints);
                 }
             }
             if (param.IsHover)
             {
-                if (RelationStyle == RelationStyle.Curve)
+                if (LineStyle == LineStyle.Curve)
                 {
                     drawer.DrawCurve(
-                        drawer.HoverPen, LinePoints);
+                        drawer.HoverPen, AllPoints);
                 }
                 else
                 {
                     drawer.DrawLines(
-                        drawer.HoverPen, LinePoints);
+                        drawer.HoverPen, AllPoints);
                 }
             }
             // Both end segments need at least two line points; each points from the end inward.
-            var endLine = new Line(LinePoints.Last(), LinePoints[LinePoints.Count-2]);
-            var startLine = new Line(LinePoints[0], LinePoints[1]);
-            if (RelationStyle == RelationStyle.Curve)
+            var endLine = new Line(AllPoints.Last(), AllPoints[AllPoints.Count-2]);
+            var startLine = new Line(AllPoints[0], AllPoints[1]);
+            if (LineStyle == LineStyle.Curve)
             {
-                drawer.DrawCurve(Style.BorderPen, LinePoints);
+                drawer.DrawCurve(Style.BorderPen, AllPoints);
             }
             else
             {
-                drawer.DrawLines(Style.BorderPen, LinePoints);
+                drawer.DrawLines(Style.BorderPen, AllPoints);
             }
             DrawLineEnd(drawer, ModelElement.EndMultiplicity, endLine);
             DrawLineEnd(drawer, ModelElement.StartMultiplicity, startLine);

@@ -34,14 +34,14 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         {
             if (param.IsSelected)
             {
-                drawer.DrawLines(drawer.SelectionPen, LinePoints);
+                drawer.DrawLines(drawer.SelectionPen, AllPoints);
             }
             if (param.IsHover)
             {
-                drawer.DrawLines(drawer.HoverPen, LinePoints);
+                drawer.DrawLines(drawer.HoverPen, AllPoints);
             }
 
-            drawer.DrawLines(Style.BorderPen, LinePoints);
+            drawer.DrawLines(Style.BorderPen, AllPoints);
 
             DrawTransitionText(drawer, param);
         }

@@ -32,7 +32,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			DrawSelection(drawer, param);
 
 			// get the feet of the perpendicular
-			Line l = new Line(this.LinePoints.Last(), this.LinePoints[this.LinePoints.Count - 2]);
+			Line l = new Line(this.AllPoints.Last(), this.AllPoints[this.AllPoints.Count - 2]);
 			// Circle centre lies 10 units in from the end, so a radius of 10 makes the circle
 			// touch the end point.
 			PointF p = l.GetPointOfLineAbs(10);
@@ -47,7 +47,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			drawer.DrawEllipseBorder(this.Style, bounds);
 			drawer.DrawLine(Style.BorderPen, p1, p2);
 
-			DrawRelationLine(drawer);
+			DrawRelationLine(drawer, param);
 
 			UmlContainment item = ModelElement;
 

@@ -33,15 +33,15 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
                 // Dash lengths of 5 and 4 are in units of the pen width.
                 linePen.DashPattern = new float[] { 5, 4 };
 
-                DrawRelationLine(drawer, linePen);
+                DrawRelationLine(drawer, param, linePen);
             }
 
             //draw arrow
-            var line = new Line(LinePoints.Last(), LinePoints[LinePoints.Count - 2]);
+            var line = new Line(AllPoints.Last(), AllPoints[AllPoints.Count - 2]);
             // The arrow sides are taken along the last segment, back from the end toward the
             // previous point; this needs at least two line points.
-            var p1 = line.MoveAndRotatePoint(20, -25);
-            var p2 = line.MoveAndRotatePoint(20, +25);
+            var p1 = DrawingUtils.MoveAndRotatePoint(line, 20, -25);
+            var p2 = DrawingUtils.MoveAndRotatePoint(line, 20, +25);
 
             drawer.DrawLine(Style.BorderPen, EndPoint, p1);
             drawer.DrawLine(Style.BorderPen, EndPoint, p2);

@@ -58,7 +58,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             drawer.DrawPathBackground(Style, operatorPath, bounds);
             drawer.DrawPathBorder(Style, operatorPath, bounds);
             var fragment = ModelElement;
-            drawer.DrawString(fragment.InteractionOperator, Style.StrongTextFont, Style.TextBrush, 
+            drawer.DrawString(fragment.InteractionOperator, Style.StrongTextStyle.Font, Style.TextBrush, 
                 Rectangle.Round(operatorBounds), new StringFormat()
                 {
                     LineAlignment = StringAlignment.Center,
@@ -66,7 +66,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
                 });
             // The name is shifted right by the measured width of the operator text so the two do
             // not overlap.
-            var sizeOfOperator = drawer.Graphics.MeasureString(fragment.InteractionOperator, Style.StrongTextFont).Width;
+            var sizeOfOperator = drawer.Graphics.MeasureString(fragment.InteractionOperator, Style.StrongTextStyle.Font).Width;
             drawer.DrawString(fragment.Name, Style.TextFont, Style.TextBrush,
                 Rectangle.Round(DrawingUtils.OffsetRectangle(operatorBounds, new PointF(sizeOfOperator,0))), new StringFormat()
                 {

@@ -27,11 +27,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         public override void Draw(DiagramDrawer drawer, DrawingParameters param)
         {
             DrawSelection(drawer, param);
-            DrawRelationLine(drawer);
-            var endpoint = LinePoints.Last();
+            DrawRelationLine(drawer, param);
+            var endpoint = AllPoints.Last();
             // Needs at least two line points; the line runs backwards from the end point along the
             // last segment.
-            var line = new Line(endpoint, LinePoints[LinePoints.Count-2]);
+            var line = new Line(endpoint, AllPoints[AllPoints.Count-2]);
             // The arrowhead corners lie 20 along that line and 18 to each side, by the
             // MoveAndRotatePoint arguments.
             var point1 = DrawingUtils.MoveAndRotatePoint(line, 20,-18);

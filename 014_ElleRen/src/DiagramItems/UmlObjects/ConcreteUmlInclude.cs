@@ -34,13 +34,13 @@ namespace ElleRen.Core.DiagramItems.UmlObjects {
             using (Pen dashPen = new Pen(this.Style.BorderColor, this.Style.BorderWidth)) {
                 dashPen.DashStyle = DashStyle.Custom;
                 dashPen.DashPattern = new float[] { 5f, 4f };
-                DrawRelationLine(drawer, dashPen);
+                DrawRelationLine(drawer, param, dashPen);
             }
 
             // An open arrowhead whose wings start at EndPoint and are aimed along the last
             // segment. This needs at least two line points.
-            PointF lastPoint = LinePoints.Last();
-            Line arrowLine = new Line(lastPoint, LinePoints[LinePoints.Count - 2]);
+            PointF lastPoint = AllPoints.Last();
+            Line arrowLine = new Line(lastPoint, AllPoints[AllPoints.Count - 2]);
             PointF arrowPoint1 = DrawingUtils.MoveAndRotatePoint(arrowLine, 20, -25);
             PointF arrowPoint2 = DrawingUtils.MoveAndRotatePoint(arrowLine, 20, 25);
             drawer.DrawLine(this.Style.BorderPen, EndPoint, arrowPoint1);

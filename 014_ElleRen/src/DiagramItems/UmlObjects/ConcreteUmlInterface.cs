@@ -97,7 +97,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects {
 			ConcreteUmlInterface _intf=(ConcreteUmlInterface)relation.ToItem;
 			RectangleF _circle=_intf.GetInterfaceCircleBounds();
 			PointF _pp=DrawingUtils.GetCenterOfRectangle(_circle);
-			Line _newLine=new Line(relation.LinePoints[relation.LinePoints.Count-2], _pp);
+			Line _newLine=new Line(relation.AllPoints[relation.AllPoints.Count-2], _pp);
 			// The end point is pulled back from the circle centre by its radius, so the line stops
 			// on the circle's edge.
 			relation.EndPoint=_newLine.GetPointOfLineAbs((float)(_newLine.GetLength()-_circle.Height/2));

@@ -395,7 +395,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
                 case UmlSequenceActionType.Call:
                     DrawSequenceCall(drawer, drawFromPoint, drawToPoint);
                     break;
-                case UmlSequenceActionType.Return:
+                case UmlSequenceActionType.Reply:
                     DrawSequenceReturn(drawer, drawFromPoint, drawToPoint);
                     break;
                 case UmlSequenceActionType.Send:
@@ -523,8 +523,9 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// Only the bar Uids are written. Loading turns them back into placeholders that
         /// BindToEntities resolves.
         /// </summary>
-        public override void SaveDetails(SimXmlWriter xw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
+            XmlTextWriter xw = sxw.Writer;
             xw.WriteStartElement("sequence-action");
             if (fromActivationBar != null)
             {
@@ -591,10 +592,10 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             xw.WriteAttributeString("ay", Bounds.Y.ToString(SimXmlWriter.invariantNumberFormat));
             xw.WriteAttributeString("awidth", Bounds.Width.ToString(SimXmlWriter.invariantNumberFormat));
             xw.WriteAttributeString("aheight", Bounds.Height.ToString(SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("x", PreferedBounds.X.ToString(SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("y", PreferedBounds.Y.ToString(SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("width", PreferedBounds.Width.ToString(SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("height", PreferedBounds.Height.ToString(SimXmlWriter.invariantNumberFormat));
+            xw.WriteAttributeString("x", PreferredBounds.X.ToString(SimXmlWriter.invariantNumberFormat));
+            xw.WriteAttributeString("y", PreferredBounds.Y.ToString(SimXmlWriter.invariantNumberFormat));
+            xw.WriteAttributeString("width", PreferredBounds.Width.ToString(SimXmlWriter.invariantNumberFormat));
+            xw.WriteAttributeString("height", PreferredBounds.Height.ToString(SimXmlWriter.invariantNumberFormat));
             xw.WriteEndElement();
             return true;
         }

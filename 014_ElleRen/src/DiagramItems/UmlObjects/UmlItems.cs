@@ -60,7 +60,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
                 drawer.DrawPolygon( drawer.HoverPen, mainPoly );
 
             // The shadow goes first so the faces painted after it cover it.
-            drawer.DrawPolygonShadow( this, Style, mainPoly, bounds );
+            drawer.DrawPolygonShadow( Style, mainPoly, bounds );
             drawer.DrawPolygonBackground( Style, sidePoly, new Rectangle( (int)Bounds.Right - 15, (int)Bounds.Y, 15, (int)Bounds.Height ) );
             drawer.DrawPolygon( Style.BorderPen, sidePoly );
             drawer.DrawPolygonBackground( Style, topPoly, new Rectangle( (int)Bounds.X, (int)Bounds.Y, (int)Bounds.Width, 15 ) );
@@ -125,7 +125,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
             // The shadow is drawn only for the classic shadow type; other shadow types draw
             // nothing here.
-            if( Style.ShadowVisible && Style.ShadowType == Utils.ShadowType.Classic )
+            if( Style.ShadowVisible && Style.ShadowType == ShadowType.Flat )
                 drawer.FillEllipse( Style.ShadowBrush, DrawingUtils.OffsetRectangle( Rectangle.Truncate( Bounds ), 5 ) );
 
             drawer.FillEllipse( new SolidBrush( Style.BorderColor ), Rectangle.Round( Bounds ) );
