@@ -70,7 +70,7 @@ namespace ElleRen.Core.Commands {
 
 
             // The connector needs both ends set before UpdatePoints can place its line.
-            UmlCommentConnector cConnector = new UmlCommentConnector(diagram.Project.GenerateUniqueId(true));
+            ConcreteUmlCommentConnector cConnector = new ConcreteUmlCommentConnector(diagram.Project, diagram.Project.GenerateUniqueId(true));
             cConnector.CommentedItem = this.DiagramItem;
             cConnector.CommentItem = commentItem;
             cConnector.UpdatePoints();

@@ -56,8 +56,8 @@ namespace ElleRen.Core.Commands
         public override Command Execute()
         {
             ((IModelElement)Parameter).AddAssociatedDiagram(newDiagram);
-            // The new diagram goes into the parent diagram's model.
-            project.AddDiagram(this.diagram.Model, newDiagram);
+            // The new diagram goes into the parent diagram's folder.
+            this.diagram.Folder.AddDiagram(newDiagram);
             return this;
         }
 

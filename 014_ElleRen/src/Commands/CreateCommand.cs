@@ -8,11 +8,20 @@ using ElleRen.Core.DiagramRendering;
 namespace ElleRen.Core.Commands
 {
     /// <summary>
-    /// Records an item that has already been added to a diagram. The item is the command parameter.
+    /// Records an item that has already been added to a diagram, or, made with a project visibility,
+    /// adds it when executed. The item is the command parameter.
     /// </summary>
     public class CreateCommand : Command, IDiagramItemLifeCycleCommand
     {
         private Diagram diagram;
+
+        /// <summary>
+        /// Set by the three-argument form: the item is created on Execute and its model element,
+        /// when the project does not hold it yet, joins the project with this visibility.
+        /// </summary>
+        private ElementProjectVisibility? projectVisibility;
+
+        private bool addedToProject;
         
         /// <summary>
         /// The diagram this command was executed on.
@@ -26,9 +35,9 @@ namespace ElleRen.Core.Commands
         /// <summary>
         /// The item created.
         /// </summary>
-        public ConcreteDiagramItem DiagramItem
+        public IConcreteDiagramElement DiagramItem
         {
-            get { return (ConcreteDiagramItem)Parameter; }
+            get { return (IConcreteDiagramElement)Parameter; }
         }
 
         /// <summary>
@@ -36,16 +45,40 @@ namespace ElleRen.Core.Commands
         /// </summary>
         /// <param name="item">Item to create.</param>
         /// <param name="diagram">The source diagram.</param>
-        public CreateCommand(ConcreteDiagramItem item, Diagram diagram)
+        public CreateCommand(IConcreteDiagramElement item, Diagram diagram)
             : base(item)
         {
             this.diagram = diagram;
         }
 
+        /// <summary>
+        /// Initializes a new instance of CreateCommand that creates the item when executed.
+        /// </summary>
+        /// <param name="item">Item to create.</param>
+        /// <param name="diagram">The diagram to create it on.</param>
+        /// <param name="projectVisibility">Where a new model element shows in the project.</param>
+        public CreateCommand(IConcreteDiagramElement item, Diagram diagram, ElementProjectVisibility projectVisibility)
+            : this(item, diagram)
+        {
+            this.projectVisibility = projectVisibility;
+        }
+
         public override Command Execute()
         {
-            // The item already exists when the command is made, so executing adds nothing. Only
-            // Undo and Redo change the diagram.
+            // With the two-argument form the item already exists when the command is made, so
+            // executing adds nothing. Only Undo and Redo change the diagram.
+            if (projectVisibility == null)
+            {
+                return this;
+            }
+
+            IModelElement element = DiagramItem.ModelElement;
+            addedToProject = element != null && diagram.Project.GetModelElementById(element.Uid, false) == null;
+            if (addedToProject)
+            {
+                element.ProjectVisibility = projectVisibility.Value;
+            }
+            Redo();
             return this;
         }
 
@@ -56,10 +89,18 @@ namespace ElleRen.Core.Commands
             Diagram.RemoveItem(DiagramItem);
             DiagramItem.RemoveChildrenFromDiagram(diagram);
             DiagramItem.RemoveFromParent();
+            if (addedToProject)
+            {
+                diagram.Project.RemoveElement(DiagramItem.ModelElement);
+            }
         }
 
         public override void Redo()
         {
+            if (addedToProject)
+            {
+                diagram.Project.AddElement(DiagramItem.ModelElement);
+            }
             Diagram.AddItem(DiagramItem);
             DiagramItem.AddChildrenToDiagram(diagram);
             DiagramItem.AddToParent();

@@ -15,8 +15,8 @@ namespace ElleRen.Core.Commands {
             set { project = value; }
         }
 
-        private Dictionary<ConcreteDiagramItem, Diagram> deletedConcreteItems = new Dictionary<ConcreteDiagramItem, Diagram>();
-        public Dictionary<ConcreteDiagramItem, Diagram> DeletedConcreteItems {
+        private Dictionary<IConcreteDiagramElement, Diagram> deletedConcreteItems = new Dictionary<IConcreteDiagramElement, Diagram>();
+        public Dictionary<IConcreteDiagramElement, Diagram> DeletedConcreteItems {
             get { return deletedConcreteItems; }
             set { deletedConcreteItems = value; }
         }
@@ -31,11 +31,11 @@ namespace ElleRen.Core.Commands {
         // Commands.
         public override Command Execute() {
             // Reset on every run, so Redo records only the references removed in that pass.
-            deletedConcreteItems = new Dictionary<ConcreteDiagramItem, Diagram>();
+            deletedConcreteItems = new Dictionary<IConcreteDiagramElement, Diagram>();
 
             foreach (IModelElement itm in Items.Items) {
-                Dictionary<ConcreteDiagramItem, Diagram> dictionary = project.GetAllReferencesOf(itm);
-                foreach (KeyValuePair<ConcreteDiagramItem, Diagram> pair in dictionary) {
+                Dictionary<IConcreteDiagramElement, Diagram> dictionary = project.GetAllReferencesOf(itm);
+                foreach (KeyValuePair<IConcreteDiagramElement, Diagram> pair in dictionary) {
                     // Add throws if the same concrete item is reported twice, for example when two
                     // deleted items reference it.
                     deletedConcreteItems.Add(pair.Key, pair.Value);
@@ -50,7 +50,7 @@ namespace ElleRen.Core.Commands {
                 }
                 // The model element leaves the project only after all its diagram references are
                 // gone.
-                project.RemoveItem(itm);
+                project.RemoveElement(itm);
             }
 
             return this;
@@ -62,9 +62,9 @@ namespace ElleRen.Core.Commands {
         /// </summary>
         public override void Undo() {
             foreach (IModelElement itm in Items.Items) {
-                project.AddItem(itm);
+                project.AddElement(itm);
             }
-            foreach (KeyValuePair<ConcreteDiagramItem, Diagram> pair in deletedConcreteItems) {
+            foreach (KeyValuePair<IConcreteDiagramElement, Diagram> pair in deletedConcreteItems) {
                 pair.Key.AddChildrenToDiagram(pair.Value);
                 pair.Key.AddToParent();
                 pair.Value.AddItem(pair.Key);

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 #pragma warning disable 1591
 using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.Commands.Mementos;
@@ -44,7 +45,7 @@ namespace ElleRen.Core.Commands
                 if (cd is ElementGroup)
                 {
                     var group = (ElementGroup)cd;
-                    var items = group.Items;
+                    var items = group.GroupedElements;
                     foreach (var it in items)
                     {
                         diagram.AddItem(it);
@@ -67,7 +68,7 @@ namespace ElleRen.Core.Commands
                 if (item is ElementGroup)
                 {
                     var group = (ElementGroup)item;
-                    var items = group.Items;
+                    var items = group.GroupedElements;
                     foreach (var entity in items)
                     {
                         diagram.RemoveItem(entity);

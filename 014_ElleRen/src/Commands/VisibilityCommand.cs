@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 
 using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems;
+using ElleRen.Types;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.Commands.CommandCategories;
 using IPropertiesCommand = GarreTix.Common.Commands.CommandCategories.IPropertiesCommand;
@@ -11,14 +13,14 @@ namespace ElleRen.Core.Commands {
 	/// <summary>
 	/// Command for modification of the visibility of diagram items.
 	/// </summary>
-	public class VisibilityCommand: GroupCommand<IModelElement> , IPropertiesCommand {
+	public class VisibilityCommand: GroupCommand<IUmlVisible> , IPropertiesCommand {
 		#region properties
 
-		private VisibilityModifier visibility;
+		private VisibilityType visibility;
 		/// <summary>
 		/// New visibility.
 		/// </summary>
-		public VisibilityModifier Visibility {
+		public VisibilityType Visibility {
 			get {
 				return visibility;
 			}
@@ -30,19 +32,22 @@ namespace ElleRen.Core.Commands {
 		/// <summary>
 		/// Saved values of old visibilitys.
 		/// </summary>
-		protected Dictionary<IModelElement, VisibilityModifier> savedValues=new Dictionary<IModelElement, VisibilityModifier>();
+		protected Dictionary<IUmlVisible, VisibilityType> savedValues=new Dictionary<IUmlVisible, VisibilityType>();
 
 		#endregion
 		#region constructors
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="VisibilityCommand"/> class.
-		/// <see cref="GroupCommand&lt;IModelElement&gt;.GroupCommand(List&lt;IModelElement&gt;)"/>
+		/// <see cref="GroupCommand&lt;IUmlVisible&gt;.GroupCommand(List&lt;IUmlVisible&gt;)"/>
 		/// </summary>
 		/// <param name="items">Items.</param>
 		/// <param name="visibility"><see cref="Visibility"/></param>
-		public VisibilityCommand(List<IModelElement> items, VisibilityModifier visibility) : base(items) {
+		public VisibilityCommand(List<IUmlVisible> items, VisibilityType visibility) : base(items) {
 			this.visibility=visibility;
+		}
+
+		public VisibilityCommand(IUmlVisible item, VisibilityType visibility) : this(new List<IUmlVisible> { item }, visibility) {
 		}
 		#endregion
 		#region methods
@@ -54,7 +59,7 @@ namespace ElleRen.Core.Commands {
 		/// </summary>
 		public override Command Execute() {
 			savedValues.Clear();
-			foreach (IModelElement _item in Items.Items) {
+			foreach (IUmlVisible _item in Items.Items) {
 				// Old values are captured again on every run, so Redo stays consistent after Undo.
 				savedValues.Add(_item, _item.Visibility);
 				_item.Visibility=visibility;
@@ -67,7 +72,7 @@ namespace ElleRen.Core.Commands {
 		}
 
 		public override void Undo() {
-			foreach (IModelElement _item in Items.Items) {
+			foreach (IUmlVisible _item in Items.Items) {
 				// Every item must have a saved entry from Execute; a missing one throws.
 				_item.Visibility=savedValues[_item];
 			}

@@ -10,6 +10,7 @@ using ElleRen.Core.Projecting.Styles;
 using System.Xml;
 using System.IO;
 using ElleRen.Core.Utils;
+using GarreTix.Common.Utils;
 using System.Globalization;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.References;

@@ -1,13 +1,8 @@
 using System.Collections.Generic;
+using ElleRen.DiagramItems.Concrete;
+using ElleRen.DiagramItems.UmlObjects;
 
-using ElleRen.Core.Projecting;
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.Commands;
-using ElleRen.Core.Commands.CommandCategories;
-using ElleRen.Core.Commands.Mementos;
-using ElleRen.Core.DiagramRendering;
-
-namespace ElleRen.Core.Commands.ContextCommands
+namespace ElleRen.Commands.ContextCommands
 {
     /// <summary>
     /// Adds an attribute to a UML class. It is named from the attribute count, so a class with 2

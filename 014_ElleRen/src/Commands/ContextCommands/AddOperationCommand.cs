@@ -1,13 +1,7 @@
 using System.Collections.Generic;
+using ElleRen.DiagramItems.UmlObjects;
 
-using ElleRen.Core.Projecting;
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.Commands;
-using ElleRen.Core.Commands.CommandCategories;
-using ElleRen.Core.Commands.Mementos;
-using ElleRen.Core.DiagramRendering;
-
-namespace ElleRen.Core.Commands.ContextCommands
+namespace ElleRen.Commands.ContextCommands
 {
     class AddOperationCommand : Command
     {

@@ -7,7 +7,7 @@ using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.DiagramRendering;
 
-namespace ElleRen.Core.Commands.SwitchCommands
+namespace ElleRen.Core.Commands.Switching
 {
     /// <summary>
     /// Represents command for changing <see cref="ConcreteDiagramItem.ShowStereotypes"/>
@@ -21,7 +21,7 @@ namespace ElleRen.Core.Commands.SwitchCommands
         /// <param name="items">The items.</param>
         /// <param name="turnOn"><c>true</c> if should turn on selected property,
         /// <c>false</c> otherwise.</param>
-        public StereotypesSwitchCommand(List<ConcreteDiagramItem> items, bool turnOn)
+        public StereotypesSwitchCommand(List<IConcreteDiagramElement> items, bool turnOn)
             : base(items, turnOn)
         {
         }
@@ -33,11 +33,11 @@ namespace ElleRen.Core.Commands.SwitchCommands
         {
             // Cleared first so Redo can run Execute again without hitting a duplicate key.
             this.savedValues.Clear();
-            foreach (ConcreteDiagramItem item in Items.Items)
+            foreach (IConcreteDiagramElement item in Items.Items)
             {
                 // Remembers each item's own previous value, so Undo restores mixed on/off states
                 // exactly.
-                savedValues.Add(item, item.ShowStereotypes);
+                savedValues.Add(item, item.AreStereotypesDisplayed);
                 item.ShowStereotypes = this.turnOn;
             }
             return this;
@@ -50,7 +50,7 @@ namespace ElleRen.Core.Commands.SwitchCommands
         {
             // Each item must have been recorded by Execute; an unseen item makes the dictionary
             // lookup throw.
-            foreach (ConcreteDiagramItem item in Items.Items)
+            foreach (IConcreteDiagramElement item in Items.Items)
             {
                 item.ShowStereotypes = this.savedValues[item];
             }

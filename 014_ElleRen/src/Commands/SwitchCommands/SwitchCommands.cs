@@ -7,11 +7,11 @@ using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.DiagramRendering;
 
-namespace ElleRen.Core.Commands.SwitchCommands
+namespace ElleRen.Core.Commands.Switching
 {
     public class CustomIdSwitchCommand : GroupSwitchCommand
     {
-        public CustomIdSwitchCommand( List<ConcreteDiagramItem> items, bool turnOn ) : base( items, turnOn ) { }
+        public CustomIdSwitchCommand( List<IConcreteDiagramElement> items, bool turnOn ) : base( items, turnOn ) { }
 
         public override Command Execute()
         {
@@ -19,9 +19,9 @@ namespace ElleRen.Core.Commands.SwitchCommands
             // keys already present.
             this.savedValues.Clear();
 
-            foreach( ConcreteDiagramItem item in this.Items.Items )
+            foreach( IConcreteDiagramElement item in this.Items.Items )
             {
-                this.savedValues.Add( item, item.ShowCustomId );
+                this.savedValues.Add( item, item.IsCustomIdDisplayed );
                 item.ShowCustomId = this.turnOn;
             }
 
@@ -30,7 +30,7 @@ namespace ElleRen.Core.Commands.SwitchCommands
 
         public override void Undo()
         {
-            foreach( ConcreteDiagramItem item in this.Items.Items )
+            foreach( IConcreteDiagramElement item in this.Items.Items )
             {
                 // Each item gets back its own earlier value, not the opposite of turnOn.
                 item.ShowCustomId = this.savedValues[item];

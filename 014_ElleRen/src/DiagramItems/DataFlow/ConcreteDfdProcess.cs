@@ -111,7 +111,7 @@ namespace ElleRen.Core.DiagramItems.DataFlow
 		{
 			PointF center = DrawingUtils.GetCenterOfRectangle(bounds);
 			float angle = GetAngleFromPerimeterPosition(perimeterPosition);
-			return Point.Round(DrawingUtils.GetPointOnEllipse(center, bounds.Width / 2, bounds.Height / 2, angle));
+			return Point.Round(DrawingUtils.GetPointOnEllipseByAngle(center, bounds.Width / 2, bounds.Height / 2, angle));
 		}
 	}
 }

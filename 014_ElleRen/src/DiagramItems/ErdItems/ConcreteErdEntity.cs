@@ -7,6 +7,7 @@ using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Core.ProjectXml;
 using ElleRen.Core.Commands.Mementos;
 using GarreTix.Common.Drawing;
@@ -269,7 +270,9 @@ namespace ElleRen.Core.DiagramItems.Erd
 				case "Stereotype" :
 					// The index comes from GetFieldAt, so it is only valid against the layout that
 					// produced it.
-					Stereotypes[field.Index] = newValue;
+					var stereotypes = Stereotypes.ToList();
+					stereotypes[field.Index] = (Stereotype)newValue;
+					SetStereotypes(stereotypes);
 					return true;
                 case "Attribute":
                     var erd = ModelElement;

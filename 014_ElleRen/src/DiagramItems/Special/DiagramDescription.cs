@@ -65,10 +65,9 @@ namespace ElleRen.Core.DiagramItems.Special
         /// a DiagramItem.
         /// </summary>
         public DiagramDescription(string name, string uid)
-            : base(null)
+            : base(new AbstractDiagramDescription(null, name, uid))
         {
             this.Name = name;
-            this.DiagramItem = new AbstractDiagramDescription(null, name, uid);
         }
 
         public override RectangleF GetDefaultBounds()
@@ -120,7 +119,7 @@ namespace ElleRen.Core.DiagramItems.Special
             if (this.ParentDiagram != null)
             {
                 drawer.DrawString(
-                    this.ParentDiagram.Model.Name,
+                    this.ParentDiagram.Folder.Name,
                     Style.TextFont, Style.TextBrush, fieldBounds[1]);
             }
 
@@ -200,7 +199,7 @@ namespace ElleRen.Core.DiagramItems.Special
             curY += (currentFieldBounds.Height + 5);
 
             fieldH = drawer.MeasureOtherString(Style,
-                this.ParentDiagram.Model.Name + " ", bounds.Width).Height;
+                this.ParentDiagram.Folder.Name + " ", bounds.Width).Height;
             currentFieldBounds = new RectangleF(
                 bounds.X + fieldHorizontalMargin, curY, fieldLabelW, fieldH);
             fieldLabelBounds.Add(currentFieldBounds);
@@ -224,7 +223,7 @@ namespace ElleRen.Core.DiagramItems.Special
             curY += (currentFieldBounds.Height + 5);
 
             fieldH = drawer.MeasureOtherString(Style,
-                this.ParentDiagram.Meta.Authors + " ",
+                this.ParentDiagram.Meta.AuthorsString + " ",
                 bounds.Width).Height;
             currentFieldBounds = new RectangleF(
                 bounds.X + fieldHorizontalMargin, curY, fieldLabelW, fieldH);
@@ -293,28 +292,28 @@ namespace ElleRen.Core.DiagramItems.Special
             {
                 if (fieldBounds[0].Contains(location))
                 {
-                    return new DiagramItemField(this,
+                    return new DiagramNavigableField(this, null,
                         "Project",
                         this.ParentDiagram.Project.Name,
                         Rectangle.Round(fieldBounds[0]));
                 }
                 if (fieldBounds[1].Contains(location))
                 {
-                    return new DiagramItemField(this,
+                    return new DiagramNavigableField(this, null,
                         "Model",
-                        this.ParentDiagram.Model.Name,
+                        this.ParentDiagram.Folder.Name,
                         Rectangle.Round(fieldBounds[1]));
                 }
                 if (fieldBounds[2].Contains(location))
                 {
-                    return new DiagramItemField(this,
+                    return new DiagramNavigableField(this, null,
                         "Name",
                         this.ParentDiagram.Name,
                         Rectangle.Round(fieldBounds[2]));
                 }
                 if (fieldBounds[3].Contains(location))
                 {
-                    return new DiagramItemField(this,
+                    return new DiagramNavigableField(this, null,
                         "Authors",
                         this.ParentDiagram.Meta.AuthorsString,
                         Rectangle.Round(fieldBounds[3]));
@@ -322,14 +321,14 @@ namespace ElleRen.Core.DiagramItems.Special
                 // The change date row, index 4, is not offered for editing.
                 if (fieldBounds[5].Contains(location))
                 {
-                    return new DiagramItemField(this,
+                    return new DiagramNavigableField(this, null,
                         "Version",
                         this.ParentDiagram.Meta.Version,
                         Rectangle.Round(fieldBounds[5]));
                 }
                 if (fieldBounds[6].Contains(location))
                 {
-                    return new DiagramItemField(this,
+                    return new DiagramNavigableField(this, null,
                         "Description",
                         this.ParentDiagram.Meta.Description,
                         Rectangle.Round(fieldBounds[6]));
@@ -353,7 +352,7 @@ namespace ElleRen.Core.DiagramItems.Special
                     this.ParentDiagram.Project.Name = newValue;
                     return true;
                 case "Model":
-                    this.ParentDiagram.Model.Name = newValue;
+                    this.ParentDiagram.Folder.Name = newValue;
                     return true;
                 case "Name":
                     this.ParentDiagram.Name = newValue;

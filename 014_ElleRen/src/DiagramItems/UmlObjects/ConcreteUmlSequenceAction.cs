@@ -88,11 +88,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             {
                 if (fromActivationBar != null)
                 {
-                    fromActivationBar.AssociatedActions.Remove(this);
+                    fromActivationBar.RemoveAssociatedAction(this);
                 }
                 if (value != null)
                 {
-                    value.AssociatedActions.Add(this);
+                    value.AddAssociatedAction(this);
                 }
                 fromActivationBar = value;
                 if (value != null && !fromActivationBar.IsPlaceholder)
@@ -112,11 +112,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             {
                 if (toActivationBar != null)
                 {
-                    toActivationBar.AssociatedActions.Remove(this);
+                    toActivationBar.RemoveAssociatedAction(this);
                 }
                 if (value != null)
                 {
-                    value.AssociatedActions.Add(this);
+                    value.AddAssociatedAction(this);
                 }
                 toActivationBar = value;
                 if (value != null && !toActivationBar.IsPlaceholder)
@@ -204,11 +204,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         {
             if (FromActivationBar != null)
             {
-                FromActivationBar.AssociatedActions.Remove(this);
+                FromActivationBar.RemoveAssociatedAction(this);
             }
             if (ToActivationBar != null)
             {
-                ToActivationBar.AssociatedActions.Remove(this);
+                ToActivationBar.RemoveAssociatedAction(this);
             }
         }
 
@@ -286,13 +286,13 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             
             // The lifelines are asked to relayout their bars, which may move bar bounds, so the
             // rectangle is rebuilt afterwards from the updated geometry.
-            if (fromActivationBar.Container is ConcreteUmlLifeline)
+            if (fromActivationBar.Container is ConcreteUmlBaseLifeline)
             {
-                ((ConcreteUmlLifeline)fromActivationBar.Container).UpdateActivationBars();
+                ((ConcreteUmlBaseLifeline)fromActivationBar.Container).UpdateActivationBars();
             }
-            if (toActivationBar.Container is ConcreteUmlLifeline)
+            if (toActivationBar.Container is ConcreteUmlBaseLifeline)
             {
-                ((ConcreteUmlLifeline)toActivationBar.Container).UpdateActivationBars();
+                ((ConcreteUmlBaseLifeline)toActivationBar.Container).UpdateActivationBars();
             }
             //if activations bars belong to the same lifeline then extend rectangle to the right
             if (fromActivationBar.Container != ToActivationBar.Container)
@@ -319,19 +319,19 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         {
             if (FromActivationBar.IsPlaceholder)
             {
-                FromActivationBar = (ConcreteUmlActivationBar)diagram.GetItem(FromActivationBar.Uid);
+                FromActivationBar = (ConcreteUmlActivationBar)diagram.GetElement(FromActivationBar.Uid);
             }
             if (ToActivationBar.IsPlaceholder)
             {
-                ToActivationBar = (ConcreteUmlActivationBar)diagram.GetItem(ToActivationBar.Uid);
+                ToActivationBar = (ConcreteUmlActivationBar)diagram.GetElement(ToActivationBar.Uid);
             }
         }
 
         public override void RemoveFromParent()
         {
             base.RemoveFromParent();
-            fromActivationBar.AssociatedActions.Remove(this);
-            toActivationBar.AssociatedActions.Remove(this);
+            fromActivationBar.RemoveAssociatedAction(this);
+            toActivationBar.RemoveAssociatedAction(this);
         }
 
         /// <summary>
@@ -341,8 +341,8 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         public override void AddToParent()
         {
             base.AddToParent();
-            fromActivationBar.AssociatedActions.Add(this);
-            toActivationBar.AssociatedActions.Add(this);
+            fromActivationBar.AddAssociatedAction(this);
+            toActivationBar.AddAssociatedAction(this);
         }
 
         public override void Draw(DiagramDrawer drawer, DrawingParameters param)

@@ -78,7 +78,7 @@ namespace ElleRen.SourceCodeParsing.Parsers
 
             // The second argument of each keyword is the name passed on for the model; Friend maps
             // to "package".
-            DefinitionPart visibilityPart = new AlternativePart(new KeywordPart("Public", "public") { Role = "Visibility" },
+            AlternativePart visibilityPart = new AlternativePart(new KeywordPart("Public", "public") { Role = "Visibility" },
                                                                    new KeywordPart("Friend", "package") { Role = "Visibility" },
                                                                    new KeywordPart("Protected", "protected") { Role = "Visibility" },
                                                                    new KeywordPart("Private", "private") { Role = "Visibility" });

@@ -8,7 +8,8 @@ using System.Windows.Forms.Design;
 using System.Windows.Forms;
 using GarreTix.Common.Gui.Scrollable;
 using ElleRen.Core;
-using ElleRen.Common.Gui.Utils;
+using GarreTix.Common.Gui.Utils;
+using GarreTix.Common.Drawing;
 
 namespace GarreTix.Controls.AdvancedAutoComplete
 {
