@@ -1013,7 +1013,7 @@ namespace ElleRen.Core.Projecting
             if (copyUid && target is ModelElement element) element.Uid = Uid;
         }
 
-        public bool IsEqual(ModelElement item)
+        public virtual bool IsEqual(ModelElement item)
         {
             return item != null && item.Uid == Uid;
         }

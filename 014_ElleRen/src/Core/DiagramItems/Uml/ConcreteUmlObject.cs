@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
 using ElleRen.Core.DiagramItems.Fields;
-using SimXmlReader = ElleRen.Core.ProjectXml.SimXmlReader;
 
 namespace ElleRen.Core.DiagramItems.Uml
 {

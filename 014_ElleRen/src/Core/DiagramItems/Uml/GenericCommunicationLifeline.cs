@@ -9,7 +9,6 @@ using ElleRen.Core.Projecting;
 
 using GarreTix;
 using ElleRen.Core.Commands.Mementos;
-using SimXmlReader = ElleRen.Core.ProjectXml.SimXmlReader;
 
 namespace ElleRen.Core.DiagramItems.Uml
 {

@@ -179,12 +179,12 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             return base.CanBeConnectedWith(item);
         }
 
-        public override void ConnectWith(IConcreteDiagramElement item)
+        public override bool ConnectWith(IConcreteDiagramElement item)
         {
             if (item == null)
             {
                 ConnectedInterface = null;
-                return;
+                return false;
             }
             else if(item is ConcreteUmlInterface)
             {
@@ -195,10 +195,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
                     // when drawing the relation arc.
                     Bounds = ConnectedInterface.Bounds.InflateRectangle(8);
                 }
+                return true;
             }
             else
             {
-                base.ConnectWith(item);
+                return base.ConnectWith(item);
             }
         }
 
