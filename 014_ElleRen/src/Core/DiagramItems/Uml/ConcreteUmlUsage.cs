@@ -7,7 +7,7 @@ namespace ElleRen.Core.DiagramItems.Uml
     /// </summary>
     [Serializable]
     public abstract class ConcreteUmlUsage<T> : ConcreteUmlDependency<T>
-        where T : Projecting.ModelElement
+        where T : Projecting.ModelElement, IAbstractRelation
     {
         protected ConcreteUmlUsage() { }
 
