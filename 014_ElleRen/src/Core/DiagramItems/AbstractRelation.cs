@@ -225,6 +225,57 @@ namespace ElleRen.Core.DiagramItems
             return true;
         }
 
+        IModelElement IAbstractRelation.FromItem
+        {
+            get { return FromItem; }
+            set { FromItem = (ModelElement)value; }
+        }
+
+        IModelElement IAbstractRelation.ToItem
+        {
+            get { return ToItem; }
+            set { ToItem = (ModelElement)value; }
+        }
+
+        bool IAbstractRelation.CanBeStartItem(IModelElement item)
+        {
+            return CanBeStartItem(item as ModelElement);
+        }
+
+        bool IAbstractRelation.CanBeEndItem(IModelElement item)
+        {
+            return CanBeEndItem(item as ModelElement);
+        }
+
+        /// <summary>
+        /// The end element (ToItem) typed as T, or the default when it is none.
+        /// </summary>
+        public virtual T GetEndElement<T>()
+        {
+            return toItem is T to ? to : default;
+        }
+
+        /// <summary>
+        /// The element that owns the relation: none for a plain relation.
+        /// </summary>
+        public virtual IModelElement GetRelationshipContainer()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// The role of each end, as the related-elements views name it (localized by them).
+        /// </summary>
+        public virtual string GetFromRoleName()
+        {
+            return "From";
+        }
+
+        public virtual string GetToRoleName()
+        {
+            return "To";
+        }
+
         /// <summary>
         /// The end that is a T, the start end first; default when neither is.
         /// </summary>
