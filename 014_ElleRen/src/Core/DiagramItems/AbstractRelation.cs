@@ -364,6 +364,14 @@ namespace ElleRen.Core.DiagramItems
             }
         }
 
+        /// <summary>
+        /// Reads no details: the ends are written and read with the relation's line
+        /// (ConcreteRelation); a relation kind with data of its own reads it in its override.
+        /// </summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, System.Xml.Linq.XElement elem)
+        {
+        }
+
         public override string GetDescribedName()
         {
             string modelTypeName = " (" + MetaModel.MetaModel.Instance.GetElementType(this).Name + ")";

@@ -9,7 +9,6 @@ using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.ProjectXml;
 using ElleRen.ProjectXml;
 using System.Xml.Linq;
-using Text = ElleRen.Core.DiagramItems.Flowchart.Text;
 
 namespace ElleRen.Core.DiagramItems.Flowchart
 {

@@ -10,7 +10,6 @@ using ElleRen.Core.ProjectXml;
 using ElleRen.ProjectXml;
 using System.Xml.Linq;
 using Math = System.Math;
-using Text = ElleRen.Core.DiagramItems.Flowchart.Text;
 
 namespace ElleRen.Core.DiagramItems.Flowchart
 {

@@ -1,4 +1,3 @@
-using ElleRen.Core.Formatting;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting.Styles;

@@ -1,0 +1,39 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using GarreTix.Common.Drawing;
+using ElleRen.Core.DiagramItems.Common;
+
+namespace ElleRen.Core.DiagramItems.Flowchart;
+
+/// <summary>
+/// Flowchart shape of a OrJunction, drawn as a circle with its name inside.
+/// </summary>
+[Serializable]
+public class ConcreteOrJunction : ConcreteShapedEntity<OrJunction>
+{
+    protected ConcreteOrJunction()
+    {
+    }
+
+    public ConcreteOrJunction(OrJunction item) : base(item)
+    {
+    }
+
+    public ConcreteOrJunction(OrJunction item, RectangleF bounds) : base(item, bounds)
+    {
+    }
+
+    public override RectangleF GetDefaultBounds()
+    {
+        return new RectangleF(0, 0, 50, 50);
+    }
+
+    /// <summary>
+    /// Drawn as a circle.
+    /// </summary>
+    protected override GraphicsPath GetShapePath(RectangleF bounds)
+    {
+        return ShapeLibrary.GetEllipsePath(bounds);
+    }
+}
