@@ -99,10 +99,10 @@ namespace ElleRen.Core.DiagramItems
         }
 
         [OnlyReferenceCopy]
-        private ModelElement fromItem;
+        private IModelElement fromItem;
 
         [Comparable(IsReference = true)]
-        public virtual ModelElement FromItem
+        public virtual IModelElement FromItem
         {
             get { return fromItem; }
             set
@@ -130,7 +130,7 @@ namespace ElleRen.Core.DiagramItems
                 if (fromItem != null)
                 {
                     // The Contains check keeps the element's Relations free of duplicates.
-                    if (!fromItem.Relations.Contains(this))
+                    if (!fromItem.ContainsRelationship(this))
                     {
                         fromItem.AddRelationship(this);
                     }
@@ -141,10 +141,10 @@ namespace ElleRen.Core.DiagramItems
         }
 
         [OnlyReferenceCopy]
-        private ModelElement toItem;
+        private IModelElement toItem;
 
         [Comparable(IsReference = true)]
-        public virtual ModelElement ToItem
+        public virtual IModelElement ToItem
         {
             get { return toItem; }
             set
@@ -167,7 +167,7 @@ namespace ElleRen.Core.DiagramItems
 
                 if (toItem != null)
                 {
-                    if (!toItem.Relations.Contains(this))
+                    if (!toItem.ContainsRelationship(this))
                     {
                         toItem.AddRelationship(this);
                     }
@@ -206,7 +206,7 @@ namespace ElleRen.Core.DiagramItems
         /// </summary>
         public virtual void Reverse()
         {
-            ModelElement tmpItem = fromItem;
+            IModelElement tmpItem = fromItem;
             fromItem = toItem;
             toItem = tmpItem;
 
@@ -215,56 +215,36 @@ namespace ElleRen.Core.DiagramItems
             toItemId = tmpItemId;
         }
 
-        public virtual bool CanBeStartItem(ModelElement item)
+        public virtual bool CanBeStartItem(IModelElement item)
         {
             return true;
         }
 
-        public virtual bool CanBeEndItem(ModelElement item)
+        public virtual bool CanBeEndItem(IModelElement item)
         {
             return true;
-        }
-
-        IModelElement IAbstractRelation.FromItem
-        {
-            get { return FromItem; }
-            set { FromItem = (ModelElement)value; }
-        }
-
-        IModelElement IAbstractRelation.ToItem
-        {
-            get { return ToItem; }
-            set { ToItem = (ModelElement)value; }
-        }
-
-        bool IAbstractRelation.CanBeStartItem(IModelElement item)
-        {
-            return CanBeStartItem(item as ModelElement);
-        }
-
-        bool IAbstractRelation.CanBeEndItem(IModelElement item)
-        {
-            return CanBeEndItem(item as ModelElement);
         }
 
         /// <summary>
-        /// The end element (ToItem) typed as T, or the default when it is none.
+        /// The end that is a T, the start end first; default when neither is.
         /// </summary>
-        public virtual T GetEndElement<T>()
+        public T GetEndElement<T>()
         {
-            return toItem is T to ? to : default;
+            if (fromItem is T fromEnd) return fromEnd;
+            if (toItem is T toEnd) return toEnd;
+            return default(T);
         }
 
         /// <summary>
-        /// The element that owns the relation: none for a plain relation.
+        /// The start end, which owns the relationship.
         /// </summary>
         public virtual IModelElement GetRelationshipContainer()
         {
-            return null;
+            return fromItem;
         }
 
         /// <summary>
-        /// The role of each end, as the related-elements views name it (localized by them).
+        /// The role names that the related elements views show before the other end.
         /// </summary>
         public virtual string GetFromRoleName()
         {
@@ -287,12 +267,12 @@ namespace ElleRen.Core.DiagramItems
 
             // Adds back only missing entries, so calling this more than once does not duplicate
             // the relation.
-            if (fromItem != null && fromItem.Relations != null && !fromItem.Relations.Contains(this))
+            if (fromItem != null && fromItem.Relations != null && !fromItem.ContainsRelationship(this))
             {
                 fromItem.AddRelationship(this);
             }
 
-            if (toItem != null && toItem.Relations != null && !toItem.Relations.Contains(this))
+            if (toItem != null && toItem.Relations != null && !toItem.ContainsRelationship(this))
             {
                 toItem.AddRelationship(this);
             }
@@ -365,10 +345,10 @@ namespace ElleRen.Core.DiagramItems
         }
 
         /// <summary>
-        /// Reads no details: the ends are written and read with the relation's line
-        /// (ConcreteRelation); a relation kind with data of its own reads it in its override.
+        /// A relation reads no details of its own: its ends are read by its diagram element. The
+        /// relations that write details read them after calling this.
         /// </summary>
-        public override void SetDetailsFromXElement(SimXmlReader reader, System.Xml.Linq.XElement elem)
+        public override void SetDetailsFromXElement(ElleRen.Core.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)
         {
         }
 
