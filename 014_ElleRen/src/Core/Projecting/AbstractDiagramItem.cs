@@ -11,18 +11,18 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.Utils;
 using ElleRen.Types;
-using ElleRen.Core.Types;
 using ElleRen.Core.Searching;
 using GarreTix.Common.TextRendering;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.Diagramming;
-using ElleRen.Core.Types.UserInterfaces;
 using ElleRen.Diagrams;
 using System.Linq;
 using ElleRen.Core.Projecting.Cooperation;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Core.Projecting.Aliases;
 using ElleRen.Core.Projecting.Management;
+using ElleRen.Core.ChangeTracking;
+using ElleRen.Synchro.Synchronization;
 using ValueType = ElleRen.Core.Commands.Mementos.ValueType;
 
 namespace ElleRen.Core.Projecting
@@ -33,7 +33,7 @@ namespace ElleRen.Core.Projecting
     /// and ReplacePlaceholders.
     /// </summary>
     [Serializable]
-    public abstract class AbstractDiagramItem : IProjectItem, IMultiMementoOriginator, IStereotypable, IDocumentable, ITaggedValuable
+    public abstract class AbstractDiagramItem : IIdentifiableProjectItem, IMultiMementoOriginator, IStereotypable, IDocumentable, ITaggedValuable
     {
         #region Fields
 
@@ -1034,6 +1034,136 @@ namespace ElleRen.Core.Projecting
             get { return taggedValues; }
             set { taggedValues = value; }
         }
+
+        #region Tagged values, stereotypes, documentation sections
+
+        ReadOnlyCollection<TaggedValue> ITaggedValuable.TaggedValues
+        {
+            get { return taggedValues.AsReadOnly(); }
+        }
+
+        public void AddTaggedValue(TaggedValue taggedValue)
+        {
+            InsertTaggedValue(taggedValues.Count, taggedValue);
+        }
+
+        public void InsertTaggedValue(int index, TaggedValue taggedValue)
+        {
+            if (taggedValue == null) return;
+            taggedValues.Insert(Math.Min(index, taggedValues.Count), taggedValue);
+            MarkAsChanged();
+        }
+
+        public void AddTaggedValues(IEnumerable<TaggedValue> taggedValues)
+        {
+            foreach (TaggedValue taggedValue in taggedValues) AddTaggedValue(taggedValue);
+        }
+
+        public void SetTaggedValues(IEnumerable<TaggedValue> taggedValues)
+        {
+            this.taggedValues.Clear();
+            AddTaggedValues(taggedValues);
+        }
+
+        public void RemoveTaggedValue(TaggedValue taggedValue)
+        {
+            if (taggedValues.Remove(taggedValue)) MarkAsChanged();
+        }
+
+        public void ClearTaggedValues()
+        {
+            taggedValues.Clear();
+            MarkAsChanged();
+        }
+
+        public string GetTaggedValueText(string tag)
+        {
+            return taggedValues.FirstOrDefault(x => x.Name == tag)?.Text;
+        }
+
+        public bool HasTaggedValue(string tag)
+        {
+            return taggedValues.Any(x => x.Name == tag);
+        }
+
+        ReadOnlyCollection<string> IStereotypable.Stereotypes
+        {
+            get { return stereotypes.AsReadOnly(); }
+        }
+
+        public void AddStereotype(string stereotype)
+        {
+            InsertStreotype(stereotypes.Count, stereotype);
+        }
+
+        public void AddStereotypes(IEnumerable<string> stereotypes)
+        {
+            foreach (string stereotype in stereotypes) AddStereotype(stereotype);
+        }
+
+        public void InsertStreotype(int index, string stereotype)
+        {
+            if (string.IsNullOrEmpty(stereotype) || stereotypes.Contains(stereotype)) return;
+            stereotypes.Insert(Math.Min(index, stereotypes.Count), stereotype);
+            MarkAsChanged();
+        }
+
+        public void RemoveStereotype(string stereotype)
+        {
+            if (stereotypes.Remove(stereotype)) MarkAsChanged();
+        }
+
+        public void ClearStereotypes()
+        {
+            stereotypes.Clear();
+            MarkAsChanged();
+        }
+
+        public NotifyingList<ItemDocumentation> Documentations { get; set; } = new NotifyingList<ItemDocumentation>();
+
+        public virtual IList<string> GetPredefinedDocumentationSections()
+        {
+            return new List<string>();
+        }
+
+        #endregion
+
+        #region Change tracking and references
+
+        public ChangeTrackingState ChangeTrackingState { get; set; }
+
+        public IChangeTrackingPrincipal PreviousState { get; set; }
+
+        public void MarkAsChanged()
+        {
+            if (ChangeTrackingState == ChangeTrackingState.Unchanged) ChangeTrackingState = ChangeTrackingState.Modified;
+            if (project != null) project.IsChanged = true;
+        }
+
+        public bool IsChangeOf(IChangeTrackable item)
+        {
+            return item is AbstractDiagramItem other && other.Uid == Uid;
+        }
+
+        public void InvalidateLayoutOfAllInstances()
+        {
+            foreach (ConcreteDiagramItem item in concreteItems) item.InvalidateLayout();
+        }
+
+        public virtual void RegisterReferences()
+        {
+        }
+
+        public virtual void UnregisterReferences()
+        {
+        }
+
+        public bool IsIdentifyingReference(IIdentifiableProjectItem item)
+        {
+            return false;
+        }
+
+        #endregion
 
         public Person Creator
         {

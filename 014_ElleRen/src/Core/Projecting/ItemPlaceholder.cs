@@ -64,7 +64,7 @@ namespace ElleRen.Core.Projecting
         /// Left empty on purpose: a placeholder stores only the reference fields, not any item
         /// state.
         /// </summary>
-        protected override void SaveDetails(SimXmlWriter xw)
+        public override void SaveDetails(SimXmlWriter xw)
         {
             //empty, no details
         }

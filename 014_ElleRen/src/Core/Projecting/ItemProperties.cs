@@ -2,7 +2,7 @@ namespace ElleRen.Core.Projecting
 {
     using System.ComponentModel;
     using System.Drawing;
-    using Types;
+    using ElleRen.Types;
 
     public class ItemProperties
     {

@@ -85,7 +85,7 @@ namespace ElleRen.Core.Projecting
 		/// <summary>The alias group whose aliases elements show; null shows their names.</summary>
 		public AliasGroup CurrentAliasGroup { get; set; }
 		public List<DataSource> DataSources { get; } = new List<DataSource>();
-		public List<ItemDataBinding> DataBindings { get; } = new List<ItemDataBinding>();
+		public List<DataBinding> DataBindings { get; } = new List<DataBinding>();
 
 		public GarreTix.Common.Commands.CommandStack ExecutedCommands { get { return executedCommands; } }
 

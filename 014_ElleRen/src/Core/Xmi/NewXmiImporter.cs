@@ -1,7 +1,6 @@
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Stereotyping;
 using ElleRen.Core.Labelling;
-using ElleRen.Core.Metadata.Extending;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Behaviors;
 using ElleRen.Core.Projecting.Interaction.Interactions;

@@ -212,7 +212,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
             xw.WriteAttributeString("name-position", SimXmlWriter.PointToString(this.nameRelativePosition));
         }
 
-        public override void LoadLayout(XElement elem)
+        protected override void LoadLayout(XElement elem)
         {
             base.LoadLayout(elem);
             // The name offset is saved and loaded as relative to the element's top-left corner.

@@ -344,6 +344,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
         PointF toward = controlPoints.Count == 2 ? (toElement != null ? toElement.Bounds.GetCenter() : endPoint) : controlPoints[1];
         startPerimeterPosition = fromElement.GetPerimeterPosition(fromElement.Bounds.GetCenter(), toward, true);
       }
+      startPerimeterPosition = AdjustStartPerimeterPosition(startPerimeterPosition);
       StartPoint = fromElement.GetPointOnBorder(startPerimeterPosition);
     }
 
@@ -360,7 +361,19 @@ namespace ElleRen.Core.DiagramItems.Concrete
         PointF toward = controlPoints.Count == 2 ? (fromElement != null ? fromElement.Bounds.GetCenter() : startPoint) : controlPoints[controlPoints.Count - 2];
         endPerimeterPosition = toElement.GetPerimeterPosition(toElement.Bounds.GetCenter(), toward, true);
       }
+      endPerimeterPosition = AdjustEndPerimeterPosition(endPerimeterPosition);
       EndPoint = toElement.GetPointOnBorder(endPerimeterPosition);
+    }
+
+    /// <summary>A relation kind that leaves or enters its elements at fixed sides changes the worked-out start position here.</summary>
+    protected virtual double AdjustStartPerimeterPosition(double value)
+    {
+      return value;
+    }
+
+    protected virtual double AdjustEndPerimeterPosition(double value)
+    {
+      return value;
     }
 
     /// <summary>Lays the drawn path out again from the control points and takes the bounds from it.</summary>

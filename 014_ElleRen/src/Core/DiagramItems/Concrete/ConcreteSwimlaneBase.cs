@@ -224,7 +224,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
             DrawTaggedValues(drawer, param);
         }
 
-        protected override DiagramItemField GetFieldAtNormalized(Point location)
+        protected override DiagramNavigableField GetFieldAtNormalized(Point location)
         {
             if (!IsVertical)
             {
@@ -234,7 +234,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
                 float dy = location.Y - bounds.Y;
                 location = Point.Round(new PointF(bounds.X + dy, bounds.Y + dx));
             }
-            DiagramItemField field = base.GetFieldAtNormalized(location);
+            DiagramNavigableField field = base.GetFieldAtNormalized(location);
             // The found field is mapped back to horizontal form by swapping its offsets and its
             // width and height.
             if (!IsVertical && field != null)
@@ -247,9 +247,9 @@ namespace ElleRen.Core.DiagramItems.Concrete
             return field;
         }
 
-        public override Projecting.DiagramItemField GetField(Projecting.Fields.IItemField field)
+        public override DiagramNavigableField GetField(Projecting.Fields.IElementField field)
         {
-            DiagramItemField f = base.GetField(field);
+            DiagramNavigableField f = base.GetField(field);
             // Same mapping back as in GetFieldAtNormalized, for fields requested directly.
             if (!IsVertical && f != null)
             {
