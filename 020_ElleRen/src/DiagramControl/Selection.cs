@@ -10,7 +10,7 @@ using ElleRen.Core;
 
 namespace ElleRen.Core.Diagramming
 {
-    public class DiagramSelectionController
+    public partial class DiagramSelectionController
     {
         public delegate void SelectionChangedEventHandler(object sender, EventArgs e);
 

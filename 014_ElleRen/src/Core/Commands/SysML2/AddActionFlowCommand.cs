@@ -10,7 +10,6 @@ using ElleRen.Core.DiagramItems.SysML2;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Stereotypes;
 
-using MM=ElleRen.Core.MessageManager;
 
 namespace ElleRen.Core.Commands.SysML2
 {

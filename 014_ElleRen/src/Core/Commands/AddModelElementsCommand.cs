@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.Projecting;
@@ -9,7 +10,7 @@ namespace ElleRen.Core.Commands
     /// <summary>
     /// Describes a command used for the adding Items to the Model explorer.
     /// </summary>
-    public class AddProjectItemsCommand : Command, IProjectItemLifeCycleCommand, IProjectTreeChangeCommand
+    public class AddModelElementsCommand : Command, IProjectItemLifeCycleCommand, IProjectTreeChangeCommand
     {
         //Our project
         private Project project;
@@ -26,11 +27,11 @@ namespace ElleRen.Core.Commands
         /// <summary>
         /// Gets the Items to be added.
         /// </summary>
-        public List<ModelElement> Items
+        public List<IModelElement> Items
         {
             // The list passed to the constructor is held as the base Parameter, so this cast
             // always matches the constructor's argument type.
-            get { return (List<ModelElement>)Parameter; }
+            get { return (List<IModelElement>)Parameter; }
         }
 
         /// <summary>
@@ -39,8 +40,8 @@ namespace ElleRen.Core.Commands
         /// </summary>
         /// <param name="project">Our project.</param>
         /// <param name="items">The Items to add.</param>
-        public AddProjectItemsCommand(Project project, List<ModelElement> items)
-            : base(items)
+        public AddModelElementsCommand(Project project, IEnumerable<IModelElement> items)
+            : base(items.ToList())
         {
             this.project = project;
         }
@@ -51,11 +52,11 @@ namespace ElleRen.Core.Commands
         /// <returns>the executed command.</returns>
         public override Command Execute()
         {
-            foreach (ModelElement item in Items)
+            foreach (IModelElement item in Items)
             {
                 // Each item is added one by one; Undo walks the same list in the same order to
                 // remove them.
-                project.AddItemToRepository(item);
+                project.AddElementToRepository(item);
             }
             return this;
         }
@@ -65,11 +66,11 @@ namespace ElleRen.Core.Commands
         /// </summary>
         public override void Undo()
         {
-            foreach (ModelElement item in Items)
+            foreach (IModelElement item in Items)
             {
                 // Removes exactly the items Execute added, so Undo is only meaningful after
                 // Execute has run.
-                project.RemoveItem(item);
+                project.RemoveElement(item);
             }
         }
 

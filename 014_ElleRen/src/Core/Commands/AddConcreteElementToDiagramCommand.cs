@@ -1,0 +1,81 @@
+using System.Collections.Generic;
+using System.Drawing;
+using ElleRen.Core.Commands.CommandCategories;
+using ElleRen.Core.Diagramming.Tools.Settings;
+using ElleRen.Core.Projecting;
+
+namespace ElleRen.Core.Commands
+{
+    /// <summary>
+    /// Shows a model element on a diagram: the first run creates its diagram element (at the given
+    /// point, when one is given) and puts it on the diagram and in its parent; undo takes it off,
+    /// redo puts the same element back. With the tool settings, the model element gets their
+    /// default project visibility, as an element drawn with a tool does.
+    /// </summary>
+    public class AddConcreteElementToDiagramCommand : Command, IDiagramItemLifeCycleCommand, ICreationCommand, IProjectTreeChangeCommand
+    {
+        private readonly Diagram diagram;
+        private readonly PointF? location;
+        private readonly ICommonToolSettings toolSettings;
+        private IConcreteDiagramElement diagramElement;
+
+        public Diagram Diagram
+        {
+            get { return diagram; }
+        }
+
+        public IModelElement ModelElement
+        {
+            get { return (IModelElement)Parameter; }
+        }
+
+        /// <summary>The diagram element that the command created; null before it has run.</summary>
+        public IConcreteDiagramElement DiagramElement
+        {
+            get { return diagramElement; }
+        }
+
+        public IList<IConcreteDiagramElement> CreatedElements
+        {
+            get { return diagramElement == null ? new List<IConcreteDiagramElement>() : new List<IConcreteDiagramElement> { diagramElement }; }
+        }
+
+        public AddConcreteElementToDiagramCommand(Diagram diagram, IModelElement modelElement)
+            : base(modelElement)
+        {
+            this.diagram = diagram;
+        }
+
+        public AddConcreteElementToDiagramCommand(Diagram diagram, IModelElement modelElement, PointF location, ICommonToolSettings toolSettings)
+            : this(diagram, modelElement)
+        {
+            this.location = location;
+            this.toolSettings = toolSettings;
+        }
+
+        public override Command Execute()
+        {
+            diagramElement = ModelElement.CreateDiagramElement();
+            if (location.HasValue)
+                diagramElement.Location = location.Value;
+            if (toolSettings != null)
+                ModelElement.ProjectVisibility = toolSettings.DefaultElementProjectVisibility;
+            Redo();
+            return this;
+        }
+
+        public override void Undo()
+        {
+            diagram.RemoveItem(diagramElement);
+            diagramElement.RemoveChildrenFromDiagram(diagram);
+            diagramElement.RemoveFromParent();
+        }
+
+        public override void Redo()
+        {
+            diagram.AddItem(diagramElement);
+            diagramElement.AddChildrenToDiagram(diagram);
+            diagramElement.AddToParent();
+        }
+    }
+}
