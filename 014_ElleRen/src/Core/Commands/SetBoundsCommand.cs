@@ -6,7 +6,7 @@ namespace ElleRen.Core.Commands
 	/// <summary>
 	/// Command used to change bounds of an element.
 	/// </summary>
-	public class SetExactBoundsCommand : Command
+	public class SetBoundsCommand : Command
 	{
 		/// <summary>
 		/// Parameter must implement IConcreteDiagramElement, or this cast throws.
@@ -17,11 +17,11 @@ namespace ElleRen.Core.Commands
 		private RectangleF newBounds;
 
 		/// <summary>
-		/// Creates a new instance of <see cref="SetExactBoundsCommand"/> class.
+		/// Creates a new instance of <see cref="SetBoundsCommand"/> class.
 		/// </summary>
 		/// <param name="item">Item whose bounds will be changed.</param>
 		/// <param name="bounds">New bounds.</param>
-		public SetExactBoundsCommand(IConcreteDiagramElement item, RectangleF bounds)
+		public SetBoundsCommand(IConcreteDiagramElement item, RectangleF bounds)
 			: base(item)
 		{
 			this.newBounds = bounds;
