@@ -4,13 +4,13 @@ using GarreTix.Common.Utils;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
 
-namespace ElleRen.Core.Diagrams.Other
+namespace ElleRen.Core.Diagrams.Wireframing
 {
 	/// <summary>
 	/// A class representing a Web Page type diagram.
 	/// </summary>
 	[Serializable]
-	public class WebPageDiagram : Diagram
+	public class WebPageDiagram : WireframingDiagram
 	{
 		/// <summary>
 		/// Gets the name of this type as it is in the XML.

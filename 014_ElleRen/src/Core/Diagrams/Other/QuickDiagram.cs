@@ -1,0 +1,27 @@
+using System;
+using ElleRen.Core.Projecting;
+
+namespace ElleRen.Core.Diagrams.Other;
+
+/// <summary>
+/// The diagram kind saved as "quick-diagram"; the toolbox shows its tools for it.
+/// </summary>
+[Serializable]
+public class QuickDiagram : Diagram
+{
+    public override string TypeName => "quick-diagram";
+
+    private QuickDiagram()
+    {
+    }
+
+    public QuickDiagram(IDiagramOwner owner) : base(owner)
+    {
+        Name = owner.Project.GetDefaultNameForDiagram(this);
+    }
+
+    public QuickDiagram(IDiagramOwner owner, string id) : base(owner, id)
+    {
+        Name = owner.Project.GetDefaultNameForDiagram(this);
+    }
+}
