@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -19,6 +20,35 @@ namespace ElleRen.Core.Comparison
         public int GetItemsCount(ComparedItemType type, ComparisonResultType result)
         {
             return Details.Sum(x => x.GetItemsCount(type, result));
+        }
+
+        /// <summary>
+        /// Compares the items of the same key with <paramref name="compare"/>; an item that one
+        /// side lacks is only on the other.
+        /// </summary>
+        internal static ComparisonResult CompareByKey<T>(Dictionary<string, T> leftItems, Dictionary<string, T> rightItems, ComparedItemType type,
+            Func<T, string> getName, Func<T, T, ComparisonResult> compare)
+        {
+            ComparisonResult result = new ComparisonResult { OverallResult = ComparisonResultType.Identical };
+            foreach (KeyValuePair<string, T> left in leftItems)
+            {
+                if (rightItems.TryGetValue(left.Key, out T right))
+                {
+                    ComparisonResult itemResult = compare(left.Value, right);
+                    result.Details.Add(new ComparedItem(type, itemResult.OverallResult, getName(left.Value), left.Value, itemResult.Details));
+                }
+                else
+                {
+                    result.Details.Add(new ComparedItem(type, ComparisonResultType.OnlyLeft, getName(left.Value), left.Value, null));
+                }
+            }
+            foreach (KeyValuePair<string, T> right in rightItems.Where(x => !leftItems.ContainsKey(x.Key)))
+            {
+                result.Details.Add(new ComparedItem(type, ComparisonResultType.OnlyRight, getName(right.Value), right.Value, null));
+            }
+            if (result.Details.Any(x => x.Result != ComparisonResultType.Identical))
+                result.OverallResult = ComparisonResultType.Different;
+            return result;
         }
     }
 }

@@ -15,6 +15,10 @@ namespace ElleRen.Core.Generation.TemplateEvaluating
     public enum TemplateSettingType
     {
         Text,
-        YesNo
+        YesNo,
+        /// <summary>
+        /// A value that the program itself hands to the template, not one the user gives.
+        /// </summary>
+        HandlerDefined
     }
 }

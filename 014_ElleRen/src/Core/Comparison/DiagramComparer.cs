@@ -1,0 +1,82 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Comparison;
+
+namespace ElleRen.Core.Comparison
+{
+    /// <summary>
+    /// Compares the elements of two diagrams, matched by their model elements' Uid for Exact, by
+    /// custom id for ByCustomId and by name otherwise; two elements differ where a property that
+    /// their model element marks [Comparable] differs.
+    /// </summary>
+    public class DiagramComparer
+    {
+        private readonly Diagram leftDiagram;
+        private readonly Diagram rightDiagram;
+        private readonly ComparisonMethod method;
+
+        public DiagramComparer(Diagram leftDiagram, Diagram rightDiagram, ComparisonMethod method)
+        {
+            this.leftDiagram = leftDiagram;
+            this.rightDiagram = rightDiagram;
+            this.method = method;
+        }
+
+        public ComparisonResult Compare()
+        {
+            return ComparisonResult.CompareByKey(GetElements(leftDiagram), GetElements(rightDiagram), ComparedItemType.Element, x => x.Name,
+                (left, right) =>
+                {
+                    List<ComparedItem> properties = CompareProperties(left, right);
+                    return new ComparisonResult
+                    {
+                        OverallResult = properties.Count == 0 ? ComparisonResultType.Identical : ComparisonResultType.Different,
+                        Details = properties,
+                    };
+                });
+        }
+
+        private Dictionary<string, IModelElement> GetElements(Diagram diagram)
+        {
+            Dictionary<string, IModelElement> elements = new Dictionary<string, IModelElement>();
+            foreach (IModelElement element in diagram.AllElements.Select(x => x.ModelElement).Where(x => x != null))
+            {
+                string key = method == ComparisonMethod.Exact ? element.Uid : method == ComparisonMethod.ByCustomId ? element.CustomID : element.Name;
+                if (key != null && !elements.ContainsKey(key))
+                    elements.Add(key, element);
+            }
+            return elements;
+        }
+
+        /// <summary>
+        /// The [Comparable] properties whose values differ, each with the left value.
+        /// </summary>
+        private static List<ComparedItem> CompareProperties(IModelElement left, IModelElement right)
+        {
+            List<ComparedItem> differences = new List<ComparedItem>();
+            if (left.GetType() != right.GetType())
+            {
+                differences.Add(new ComparedItem(ComparedItemType.Property, ComparisonResultType.Different, "Type", left.GetType().Name, null));
+                return differences;
+            }
+            foreach (PropertyInfo property in left.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                .Where(x => x.GetIndexParameters().Length == 0 && x.IsDefined(typeof(ComparableAttribute), true)))
+            {
+                string leftValue = GetText(property.GetValue(left));
+                string rightValue = GetText(property.GetValue(right));
+                if (leftValue != rightValue)
+                    differences.Add(new ComparedItem(ComparedItemType.Property, ComparisonResultType.Different, property.Name, leftValue, null));
+            }
+            return differences;
+        }
+
+        private static string GetText(object value)
+        {
+            if (value is System.Collections.IEnumerable items && !(value is string))
+                return string.Join("\n", items.Cast<object>().Select(x => x?.ToString()));
+            return value?.ToString();
+        }
+    }
+}
