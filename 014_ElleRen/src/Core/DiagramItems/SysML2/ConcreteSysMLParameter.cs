@@ -98,7 +98,7 @@ public class ConcreteSysMLParameter : ConcreteBorderNamedElement<SysMLParameter>
 
     private void DrawArrow(DiagramDrawer drawer, DrawingParameters param, RectangleF bounds)
     {
-        if (ModelElement.Direction == SysMLFeatureDirection.Undefined)
+        if (ModelElement.FeatureDirection == SysMLFeatureDirection.Unspecified)
             return;
 
         var style = param.GetStyle(Style);
@@ -106,7 +106,7 @@ public class ConcreteSysMLParameter : ConcreteBorderNamedElement<SysMLParameter>
         PointF p1, p2, p3, p4, p5, p6;
         var dir = BorderSide;
         // Output arrows point the other way, so the side is swapped to flip the arrowhead.
-        if (ModelElement.Direction == SysMLFeatureDirection.Output)
+        if (ModelElement.FeatureDirection == SysMLFeatureDirection.Output)
         {
             if (dir == BorderElementPosition.Left)
                 dir = BorderElementPosition.Right;
@@ -159,7 +159,7 @@ public class ConcreteSysMLParameter : ConcreteBorderNamedElement<SysMLParameter>
         drawer.DrawLine(pen, p4, p1);
 
         // Input-output parameters get a head at both ends.
-        if(ModelElement.Direction == SysMLFeatureDirection.InputOutput)
+        if(ModelElement.FeatureDirection == SysMLFeatureDirection.InputOutput)
         {
             drawer.DrawLine(pen, p5, p2);
             drawer.DrawLine(pen, p6, p2);

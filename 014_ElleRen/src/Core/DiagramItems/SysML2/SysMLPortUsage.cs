@@ -34,11 +34,12 @@ public class SysMLPortUsage : SysMLUsage<ConcreteSysMLPort>
     }
 
     /// <summary>
-    /// The SysMLPortDefinition that types the usage: its first typing definition.
+    /// The element that types the port (a port definition, or another element dropped on it): its
+    /// first typing definition.
     /// </summary>
-    public SysMLPortDefinition Definition
+    public IModelElement Definition
     {
-        get => TypingElement as SysMLPortDefinition;
+        get => TypingElement;
         set => TypingElement = value;
     }
 }
