@@ -1,3 +1,4 @@
+using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.SysML2.BuildingBlocks;
@@ -9,7 +10,8 @@ using ElleRen.Core.Projecting;
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
-/// Base class of the SysML v2 nodes (packages, type nodes); the model element holds the details,
+/// Base class of the SysML v2 nodes (packages, type nodes): draws and lays out the name and the
+/// compartments of SysML fields; the model element holds the details,
 /// so the node itself writes none.
 /// </summary>
 public abstract class ConcreteSysMLGeneralNode<T> : ConcreteEntity<T> where T : class, IModelElement
@@ -106,20 +108,58 @@ public abstract class ConcreteSysMLGeneralNode<T> : ConcreteEntity<T> where T : 
     }
 
     /// <summary>
-    /// Draws the name compartment: for a usage or a definition its name with its default alias and,
-    /// for a usage, the definitions that type it; for other elements the displayed name.
+    /// The text of the name compartment: for a usage or a definition its name with its default
+    /// alias and, for a usage, the definitions that type it; for other elements the displayed name.
     /// </summary>
-    protected void DrawSysMLName(DiagramDrawer drawer, DrawingParameters param)
+    protected string GetSysMLNameText()
     {
-        if (!IsNameDisplayed)
-            return;
         var alias = ModelElement?.DefaultAliasName;
-        var text = ModelElement switch
+        return ModelElement switch
         {
             ISysMLUsage usage => usage.GetNameCompartmentDefinition(alias),
             ISysMLDefinition definition => definition.GetNameCompartmentDefinition(alias),
             _ => GetDisplayedName(),
         };
-        drawer.DrawString(text, param.GetStyle(Style).NameStyle, NameBounds);
+    }
+
+    protected void DrawSysMLName(DiagramDrawer drawer, DrawingParameters param)
+    {
+        if (IsNameDisplayed)
+            drawer.DrawString(GetSysMLNameText(), param.GetStyle(Style).NameStyle, NameBounds);
+    }
+
+    /// <summary>
+    /// Draws a usage with rounded corners and a definition or another node with square ones, as the
+    /// SysML v2 notation does; below the stereotypes and the name, a line, then the compartments.
+    /// </summary>
+    protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+    {
+        DrawRectangle(drawer, param, Bounds, ModelElement is ISysMLUsage ? 20 : 0, false);
+        DrawStereotypes(drawer, param, false);
+        DrawSysMLName(drawer, param);
+        if (GetAllDisplayedFields().Count > 0)
+            drawer.DrawLine(param.GetStyle(Style).BorderPen, new PointF(Bounds.Left, afterNameLineY), new PointF(Bounds.Right, afterNameLineY));
+        DrawSysMLFields(drawer, param, true);
+    }
+
+    /// <summary>
+    /// Stacks the stereotypes, the name, the tagged values, a gap for the line and the
+    /// compartments from the top of the inner bounds; the final y is the height needed.
+    /// </summary>
+    protected override LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer)
+    {
+        var style = Style;
+        var inner = style.GetInnerBounds(Bounds);
+        var y = inner.Y;
+        CalculateStereotypesLayout(drawer, inner, ref y);
+        var nameSize = drawer.MeasureNameString(style, GetSysMLNameText(), inner.Width);
+        NameBounds = new RectangleF(inner.Left, y, (int)inner.Width + 1, Math.Min(nameSize.Height, inner.Height));
+        y += NameBounds.Height;
+        CalculateTaggedValues(drawer, inner, ref y);
+        var gap = style.GetBorderWidth() + style.Padding.Vertical;
+        afterNameLineY = y + gap / 2;
+        y += gap;
+        CalculateCompartments(drawer, inner, ref y);
+        return new LayoutCalculationInfo(y);
     }
 }

@@ -22,6 +22,16 @@ public abstract class SysMLActionUsage<T> : SysMLUsage<T>, Interfaces.ISysMLActi
     }
 
     /// <summary>
+    /// The action definition (or other element) that types the action: its first typing
+    /// definition.
+    /// </summary>
+    public IModelElement Definition
+    {
+        get => TypingElement;
+        set => TypingElement = value;
+    }
+
+    /// <summary>
     /// The fields that every action of this kind shows; a plain action shows none.
     /// </summary>
     public override IList<SysMLField> GetFixedSysMLFields()
