@@ -1,13 +1,10 @@
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramRendering;
-
 namespace ElleRen.Core.DiagramItems.SysML;
 
 /// <summary>
 /// Diagram line of a SysML 1 allocation, labelled «allocate».
 /// </summary>
 [Obsolete]
-public class ConcreteSysMLAllocate : ConcreteRelation<SysMLAllocate>
+public class ConcreteSysMLAllocate : SysML2.ConcreteSysMLLine<SysMLAllocate>
 {
     protected ConcreteSysMLAllocate()
     {
@@ -16,6 +13,8 @@ public class ConcreteSysMLAllocate : ConcreteRelation<SysMLAllocate>
     public ConcreteSysMLAllocate(SysMLAllocate item) : base(item)
     {
     }
+
+    protected override bool IsDirected => true;
 
     public override string GetRelationText()
     {

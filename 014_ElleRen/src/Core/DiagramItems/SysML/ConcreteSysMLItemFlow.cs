@@ -7,7 +7,7 @@ namespace ElleRen.Core.DiagramItems.SysML;
 /// Diagram line of a SysML 1 item flow, labelled «flow».
 /// </summary>
 [Obsolete]
-public class ConcreteSysMLItemFlow : ConcreteRelation<SysMLItemFlow>
+public class ConcreteSysMLItemFlow : SysML2.ConcreteSysMLLine<SysMLItemFlow>
 {
     protected ConcreteSysMLItemFlow()
     {
@@ -16,6 +16,8 @@ public class ConcreteSysMLItemFlow : ConcreteRelation<SysMLItemFlow>
     public ConcreteSysMLItemFlow(SysMLItemFlow item) : base(item)
     {
     }
+
+    protected override bool IsDirected => true;
 
     public override string GetRelationText()
     {

@@ -1,12 +1,9 @@
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramRendering;
-
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Diagram line of an allocation of one element to another, labelled «allocate».
 /// </summary>
-public class ConcreteSysMLAllocationRelationship : ConcreteRelation<SysMLAllocationUsage>
+public class ConcreteSysMLAllocationRelationship : ConcreteSysMLLine<SysMLAllocationUsage>
 {
     public ConcreteSysMLAllocationRelationship()
     {
@@ -15,6 +12,8 @@ public class ConcreteSysMLAllocationRelationship : ConcreteRelation<SysMLAllocat
     public ConcreteSysMLAllocationRelationship(SysMLAllocationUsage item) : base(item)
     {
     }
+
+    protected override bool IsDirected => true;
 
     public override string GetRelationText()
     {

@@ -1,12 +1,9 @@
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramRendering;
-
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Diagram line of the link of an annotation (comment, documentation) to the element it is about.
 /// </summary>
-public class ConcreteSysMLAnnotationLink : ConcreteRelation<SysMLAnnotationLink>
+public class ConcreteSysMLAnnotationLink : ConcreteSysMLLine<SysMLAnnotationLink>
 {
     public ConcreteSysMLAnnotationLink()
     {

@@ -1,12 +1,9 @@
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramRendering;
-
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Diagram line of a binding connector: its two ends have equal values, labelled =.
 /// </summary>
-public class ConcreteSysMLBindingConnector : ConcreteRelation<SysMLBindingConnectorAsUsage>
+public class ConcreteSysMLBindingConnector : ConcreteSysMLLine<SysMLBindingConnectorAsUsage>
 {
     public ConcreteSysMLBindingConnector()
     {

@@ -1,12 +1,9 @@
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramRendering;
-
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Diagram line of a causation: the source occurrence causes the target, labelled «causation».
 /// </summary>
-public class ConcreteSysMLCausation : ConcreteRelation<SysMLCausation>
+public class ConcreteSysMLCausation : ConcreteSysMLLine<SysMLCausation>
 {
     public ConcreteSysMLCausation()
     {
@@ -15,6 +12,8 @@ public class ConcreteSysMLCausation : ConcreteRelation<SysMLCausation>
     public ConcreteSysMLCausation(SysMLCausation item) : base(item)
     {
     }
+
+    protected override bool IsDirected => true;
 
     public override string GetRelationText()
     {

@@ -1,12 +1,9 @@
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramRendering;
-
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Diagram line of a connection between two usages.
 /// </summary>
-public class ConcreteSysMLConnection : ConcreteRelation<SysMLConnectionUsage>
+public class ConcreteSysMLConnection : ConcreteSysMLLine<SysMLConnectionUsage>
 {
     public ConcreteSysMLConnection()
     {

@@ -1,12 +1,9 @@
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramRendering;
-
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Diagram line of the binding of a constraint parameter to a value, labelled =.
 /// </summary>
-public class ConcreteSysMLConstraintBindingConnection : ConcreteRelation<SysMLConstraintBindingConnection>
+public class ConcreteSysMLConstraintBindingConnection : ConcreteSysMLLine<SysMLConstraintBindingConnection>
 {
     public ConcreteSysMLConstraintBindingConnection()
     {

@@ -1,12 +1,9 @@
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramRendering;
-
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Diagram line of the typing of a usage by its definition.
 /// </summary>
-public class ConcreteSysMLDefinitionRelationship : ConcreteRelation<SysMLDefinitionRelationship>
+public class ConcreteSysMLDefinitionRelationship : ConcreteSysMLLine<SysMLDefinitionRelationship>
 {
     public ConcreteSysMLDefinitionRelationship()
     {
@@ -15,6 +12,8 @@ public class ConcreteSysMLDefinitionRelationship : ConcreteRelation<SysMLDefinit
     public ConcreteSysMLDefinitionRelationship(SysMLDefinitionRelationship item) : base(item)
     {
     }
+
+    protected override bool IsDirected => true;
 
     public override string GetRelationText()
     {

@@ -1,12 +1,9 @@
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramRendering;
-
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Diagram line of a dependency of a client on a supplier.
 /// </summary>
-public class ConcreteSysMLDependency : ConcreteRelation<SysMLDependency>
+public class ConcreteSysMLDependency : ConcreteSysMLLine<SysMLDependency>
 {
     public ConcreteSysMLDependency()
     {
@@ -15,6 +12,8 @@ public class ConcreteSysMLDependency : ConcreteRelation<SysMLDependency>
     public ConcreteSysMLDependency(SysMLDependency item) : base(item)
     {
     }
+
+    protected override bool IsDirected => true;
 
     public override string GetRelationText()
     {

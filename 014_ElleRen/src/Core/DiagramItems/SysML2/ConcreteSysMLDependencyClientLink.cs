@@ -1,12 +1,9 @@
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramRendering;
-
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Diagram line of the link of an n-ary dependency to one of its clients.
 /// </summary>
-public class ConcreteSysMLDependencyClientLink : ConcreteRelation<SysMLDependencyClientLink>
+public class ConcreteSysMLDependencyClientLink : ConcreteSysMLLine<SysMLDependencyClientLink>
 {
     public ConcreteSysMLDependencyClientLink()
     {

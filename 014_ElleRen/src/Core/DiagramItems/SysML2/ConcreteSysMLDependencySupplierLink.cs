@@ -1,12 +1,9 @@
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramRendering;
-
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Diagram line of the link of an n-ary dependency to one of its suppliers.
 /// </summary>
-public class ConcreteSysMLDependencySupplierLink : ConcreteRelation<SysMLDependencySupplierLink>
+public class ConcreteSysMLDependencySupplierLink : ConcreteSysMLLine<SysMLDependencySupplierLink>
 {
     public ConcreteSysMLDependencySupplierLink()
     {
@@ -15,6 +12,8 @@ public class ConcreteSysMLDependencySupplierLink : ConcreteRelation<SysMLDepende
     public ConcreteSysMLDependencySupplierLink(SysMLDependencySupplierLink item) : base(item)
     {
     }
+
+    protected override bool IsDirected => true;
 
     public override string GetRelationText()
     {

@@ -1,12 +1,9 @@
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramRendering;
-
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Diagram line of the exposure of an element by a view, labelled «expose».
 /// </summary>
-public class ConcreteSysMLExposeRelationship : ConcreteRelation<SysMLExposeRelationship>
+public class ConcreteSysMLExposeRelationship : ConcreteSysMLLine<SysMLExposeRelationship>
 {
     public ConcreteSysMLExposeRelationship()
     {
@@ -15,6 +12,8 @@ public class ConcreteSysMLExposeRelationship : ConcreteRelation<SysMLExposeRelat
     public ConcreteSysMLExposeRelationship(SysMLExposeRelationship item) : base(item)
     {
     }
+
+    protected override bool IsDirected => true;
 
     public override string GetRelationText()
     {

@@ -1,12 +1,9 @@
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramRendering;
-
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Diagram line of a flow connection that carries items from its source to its target.
 /// </summary>
-public class ConcreteSysMLFlowConnection : ConcreteRelation<SysMLFlowConnection>
+public class ConcreteSysMLFlowConnection : ConcreteSysMLLine<SysMLFlowConnection>
 {
     public ConcreteSysMLFlowConnection()
     {
@@ -15,6 +12,8 @@ public class ConcreteSysMLFlowConnection : ConcreteRelation<SysMLFlowConnection>
     public ConcreteSysMLFlowConnection(SysMLFlowConnection item) : base(item)
     {
     }
+
+    protected override bool IsDirected => true;
 
     public override string GetRelationText()
     {

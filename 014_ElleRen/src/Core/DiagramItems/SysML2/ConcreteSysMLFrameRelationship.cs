@@ -1,12 +1,9 @@
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramRendering;
-
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Diagram line of the framing of a concern by a requirement, labelled «frame».
 /// </summary>
-public class ConcreteSysMLFrameRelationship : ConcreteRelation<SysMLFrameRelationship>
+public class ConcreteSysMLFrameRelationship : ConcreteSysMLLine<SysMLFrameRelationship>
 {
     public ConcreteSysMLFrameRelationship()
     {
@@ -15,6 +12,8 @@ public class ConcreteSysMLFrameRelationship : ConcreteRelation<SysMLFrameRelatio
     public ConcreteSysMLFrameRelationship(SysMLFrameRelationship item) : base(item)
     {
     }
+
+    protected override bool IsDirected => true;
 
     public override string GetRelationText()
     {

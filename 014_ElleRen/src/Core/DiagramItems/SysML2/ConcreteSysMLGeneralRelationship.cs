@@ -19,7 +19,7 @@ public abstract class ConcreteSysMLGeneralRelationship<T> : ConcreteRelation<T> 
 }
 
 /// <summary>
-/// Diagram line of a plain general relationship, with no text of its own.
+/// Diagram line of a plain general relationship: the line and the relationship texts.
 /// </summary>
 public class ConcreteSysMLGeneralRelationship : ConcreteSysMLGeneralRelationship<SysMLGeneralRelationship>
 {
@@ -29,5 +29,12 @@ public class ConcreteSysMLGeneralRelationship : ConcreteSysMLGeneralRelationship
 
     public ConcreteSysMLGeneralRelationship(SysMLGeneralRelationship item) : base(item)
     {
+    }
+
+    protected override void DrawElement(DiagramRendering.DiagramDrawer drawer, DiagramRendering.DrawingParameters param)
+    {
+        DrawSelection(drawer, param);
+        DrawRelationLine(drawer, param);
+        DrawRelationshipTexts(drawer, param);
     }
 }

@@ -1,12 +1,9 @@
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramRendering;
-
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Diagram line of an import of an element into a namespace, labelled «import».
 /// </summary>
-public class ConcreteSysMLImport : ConcreteRelation<SysMLImport>
+public class ConcreteSysMLImport : ConcreteSysMLLine<SysMLImport>
 {
     public ConcreteSysMLImport()
     {
@@ -15,6 +12,8 @@ public class ConcreteSysMLImport : ConcreteRelation<SysMLImport>
     public ConcreteSysMLImport(SysMLImport item) : base(item)
     {
     }
+
+    protected override bool IsDirected => true;
 
     public override string GetRelationText()
     {

@@ -1,12 +1,9 @@
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramRendering;
-
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Diagram line of the ownership of a usage by its owner.
 /// </summary>
-public class ConcreteSysMLUsageRelationship : ConcreteRelation<SysMLUsageRelationship>
+public class ConcreteSysMLUsageRelationship : ConcreteSysMLLine<SysMLUsageRelationship>
 {
     public ConcreteSysMLUsageRelationship()
     {

@@ -1,12 +1,9 @@
-using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramRendering;
-
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
 /// Diagram line of the verification of a requirement by a verification case, labelled «verify».
 /// </summary>
-public class ConcreteSysMLVerify : ConcreteRelation<SysMLVerify>
+public class ConcreteSysMLVerify : ConcreteSysMLLine<SysMLVerify>
 {
     public ConcreteSysMLVerify()
     {
@@ -15,6 +12,8 @@ public class ConcreteSysMLVerify : ConcreteRelation<SysMLVerify>
     public ConcreteSysMLVerify(SysMLVerify item) : base(item)
     {
     }
+
+    protected override bool IsDirected => true;
 
     public override string GetRelationText()
     {
