@@ -36,7 +36,7 @@ namespace ElleRen.Core.DiagramItems.DataFlow {
             PointF arrowPoint1 = DrawingUtils.MoveAndRotatePoint(arrowLine, 20, -18);
             PointF arrowPoint2 = DrawingUtils.MoveAndRotatePoint(arrowLine, 20, 18);
             PointF[] poly = new PointF[] { lastPoint, arrowPoint1, arrowPoint2 };
-            drawer.FillPolygon(new SolidBrush(this.Style.BorderColor), poly);
+            drawer.FillPolygon(new SolidBrush(this.Style.Border.BorderColor), poly);
             drawer.DrawPolygon(this.Style.BorderPen, poly);
 
             DrawRelationshipTexts(drawer, param, "");

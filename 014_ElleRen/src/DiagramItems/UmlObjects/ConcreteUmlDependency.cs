@@ -27,7 +27,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         {
             DrawSelection(drawer, param);
 
-            using (Pen linePen = new Pen(Style.BorderColor, Style.BorderWidth))
+            using (Pen linePen = new Pen(Style.Border.BorderColor, Style.Border.BorderWidth))
             {
                 linePen.DashStyle = System.Drawing.Drawing2D.DashStyle.Custom;
                 // Dash lengths of 5 and 4 are in units of the pen width.

@@ -31,7 +31,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects {
 
             // Same dashed line as include: 5 on, 4 off, pen disposed after use. The arrowhead
             // stays solid.
-            using (Pen dashPen = new Pen(this.Style.BorderColor, this.Style.BorderWidth)) {
+            using (Pen dashPen = new Pen(this.Style.Border.BorderColor, this.Style.Border.BorderWidth)) {
                 dashPen.DashStyle = DashStyle.Custom;
                 dashPen.DashPattern = new float[] { 5f, 4f };
                 DrawRelationLine(drawer, param, dashPen);

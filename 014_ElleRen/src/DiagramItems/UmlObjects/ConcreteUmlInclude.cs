@@ -31,7 +31,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects {
 
             // A dash pattern of 5 on, 4 off, for the line only. The pen is disposed right after;
             // the arrowhead uses the solid BorderPen.
-            using (Pen dashPen = new Pen(this.Style.BorderColor, this.Style.BorderWidth)) {
+            using (Pen dashPen = new Pen(this.Style.Border.BorderColor, this.Style.Border.BorderWidth)) {
                 dashPen.DashStyle = DashStyle.Custom;
                 dashPen.DashPattern = new float[] { 5f, 4f };
                 DrawRelationLine(drawer, param, dashPen);

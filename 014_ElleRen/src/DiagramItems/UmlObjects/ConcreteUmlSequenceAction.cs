@@ -420,7 +420,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             }
             PointF rotatedPoint1= DrawingUtils.MoveAndRotatePoint(rotatedLine, 20, -25);
             PointF rotatedPoint2 = DrawingUtils.MoveAndRotatePoint(rotatedLine, 20, 25);
-            using (Pen tmpPen = new Pen(Style.BorderColor, Style.BorderWidth))
+            using (Pen tmpPen = new Pen(Style.Border.BorderColor, Style.Border.BorderWidth))
             {
                 tmpPen.DashStyle = DashStyle.Solid;
                 DrawActionLine(drawer, tmpPen, startPoint, endPoint);
@@ -486,14 +486,14 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             }
             PointF rotatedPoint1 = DrawingUtils.MoveAndRotatePoint(rotatedLine, 20, -25);
             PointF rotatedPoint2 = DrawingUtils.MoveAndRotatePoint(rotatedLine, 20, 25);
-            using (Pen tmpPen = new Pen(Style.BorderColor, Style.BorderWidth))
+            using (Pen tmpPen = new Pen(Style.Border.BorderColor, Style.Border.BorderWidth))
             {
                 tmpPen.DashStyle = DashStyle.Solid;
                 DrawActionLine(drawer, tmpPen, startPoint, endPoint);
             }
             // A Call gets a filled head, while Send and Return get open two-line heads. Return
             // also uses a 5-on 4-off dash.
-            drawer.FillPolygon(new SolidBrush(Style.BorderColor), new PointF[] { endPoint, rotatedPoint1, rotatedPoint2 });
+            drawer.FillPolygon(new SolidBrush(Style.Border.BorderColor), new PointF[] { endPoint, rotatedPoint1, rotatedPoint2 });
        }
 
         void DrawSequenceReturn(DiagramDrawer drawer, PointF startPoint, PointF endPoint)
@@ -509,7 +509,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             }
             PointF rotatedPoint1 = DrawingUtils.MoveAndRotatePoint(rotatedLine, 20, -25);
             PointF rotatedPoint2 = DrawingUtils.MoveAndRotatePoint(rotatedLine, 20, 25);
-            using (Pen tmpPen = new Pen(Style.BorderColor, Style.BorderWidth))
+            using (Pen tmpPen = new Pen(Style.Border.BorderColor, Style.Border.BorderWidth))
             {
                 tmpPen.DashStyle = DashStyle.Custom;
                 tmpPen.DashPattern = new float[] { 5, 4 };

@@ -128,7 +128,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             if( Style.ShadowVisible && Style.ShadowType == ShadowType.Flat )
                 drawer.FillEllipse( Style.ShadowBrush, DrawingUtils.OffsetRectangle( Rectangle.Truncate( Bounds ), 5 ) );
 
-            drawer.FillEllipse( new SolidBrush( Style.BorderColor ), Rectangle.Round( Bounds ) );
+            drawer.FillEllipse( new SolidBrush( Style.Border.BorderColor ), Rectangle.Round( Bounds ) );
         }
 
         public override void SaveDetails(SimXmlWriter xw)

@@ -28,7 +28,7 @@ namespace ElleRen.Core.DiagramItems.UserInterface {
 			drawer.FillEllipse(new SolidBrush(Style.BackgroundColor), _circle);
 			drawer.DrawEllipse(Style.BorderPen, _circle);
 			// The dot is the circle shrunk by 4 on each side, leaving 7 by 7.
-			drawer.FillEllipse(new SolidBrush(Style.BorderColor), DrawingUtils.InflateRectangle(_circle, -4));
+			drawer.FillEllipse(new SolidBrush(Style.Border.BorderColor), DrawingUtils.InflateRectangle(_circle, -4));
 			
 			// Text starts 20 to the right, past the 15-wide circle plus a 5 gap.
 			RectangleF _textBounds=new RectangleF(Bounds.X+20, Bounds.Y, Bounds.Width-20, Bounds.Height);
