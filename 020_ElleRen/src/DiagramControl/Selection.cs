@@ -275,7 +275,7 @@ namespace ElleRen.Core.Diagramming
         {
             OnBeforeSelectionChanged(EventArgs.Empty);
             PerformClear();
-            var availableElements = owner.Diagram.AllItems;
+            var availableElements = owner.Diagram.AllElements;
             foreach (var item in availableElements)
                 if (item.TypeName == typeName)
                     elements.Add(item);
@@ -289,7 +289,7 @@ namespace ElleRen.Core.Diagramming
             // elsewhere see the inverted contents.
             var tempElements = new HashSet<IConcreteDiagramElement>(this.elements);
             this.elements.Clear();
-            var availableElements = owner.Diagram.AllItems;
+            var availableElements = owner.Diagram.AllElements;
             foreach (var item in availableElements)
                 if (!tempElements.Contains(item))
                     elements.Add(item);
@@ -352,7 +352,7 @@ namespace ElleRen.Core.Diagramming
         {
             OnBeforeSelectionChanged(EventArgs.Empty);
             PerformClear();
-            var availableElements = owner.Diagram.AllItems;
+            var availableElements = owner.Diagram.AllElements;
             foreach (var item in availableElements)
                 elements.Add(item);
             OnSelectionChanged(EventArgs.Empty);
@@ -445,7 +445,7 @@ namespace ElleRen.Core.Diagramming
                 list = Elements.OrderBy(x => x.OrderIndex).ToList();
             else
                 list = new List<IConcreteDiagramElement>(Elements);
-            var relations = owner.Diagram.AllItems.Where(x => x is ConcreteRelation).Cast<ConcreteRelation>().ToList();
+            var relations = owner.Diagram.AllElements.Where(x => x is ConcreteRelation).Cast<ConcreteRelation>().ToList();
             foreach (var element in Elements)
             {
                 var nested = element.GetAllNestedItemsRecursive(order);
