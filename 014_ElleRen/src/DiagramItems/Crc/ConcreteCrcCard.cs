@@ -78,14 +78,14 @@ namespace ElleRen.Core.DiagramItems.Crc
 			CrcCard card = ModelElement;
 			// The label is always drawn, while the superclass name beside it is drawn only when
 			// one is set.
-			drawer.DrawString("Superclass:", Style.TextFont, Style.TextBrush, superclassLabelBounds, DiagramDrawer.LeftAlignmentFormat);
+			drawer.DrawString("Superclass:", Style.TextFont, Style.TextStyle.Brush, superclassLabelBounds, DiagramDrawer.LeftAlignmentFormat);
 			if (card.SuperClass != null)
 			{
-				drawer.DrawString(card.SuperClass.Name, Style.TextFont, Style.TextBrush, superClassBounds, DiagramDrawer.LeftAlignmentFormat);
+				drawer.DrawString(card.SuperClass.Name, Style.TextFont, Style.TextStyle.Brush, superClassBounds, DiagramDrawer.LeftAlignmentFormat);
 			}
 			
 			//draw subclasses
-			drawer.DrawString("Subclasses:", Style.TextFont, Style.TextBrush, subclassesLabelBounds, DiagramDrawer.LeftAlignmentFormat);
+			drawer.DrawString("Subclasses:", Style.TextFont, Style.TextStyle.Brush, subclassesLabelBounds, DiagramDrawer.LeftAlignmentFormat);
 			
 			//if the number of subclasses on the CRC Card has chanced
 			//we have to recalculate the layout
@@ -98,7 +98,7 @@ namespace ElleRen.Core.DiagramItems.Crc
 			{
 				CrcCollaborator subclass = card.SubClasses[i];
 				// The trailing comma separates names that are laid out on the same row.
-				drawer.DrawString(subclass.Name + ",", Style.TextFont, Style.TextBrush, subClassesBounds[i], DiagramDrawer.LeftAlignmentFormat);
+				drawer.DrawString(subclass.Name + ",", Style.TextFont, Style.TextStyle.Brush, subClassesBounds[i], DiagramDrawer.LeftAlignmentFormat);
 			}
 			
 			//draw fourth partition
@@ -119,7 +119,7 @@ namespace ElleRen.Core.DiagramItems.Crc
 			{
 				string responsibility = card.Responsibilities[i].Text;
 				
-				drawer.DrawString(responsibility,  Style.TextFont, Style.TextBrush, responsibilitiesBounds[i], DiagramDrawer.LeftAlignmentFormat);
+				drawer.DrawString(responsibility,  Style.TextFont, Style.TextStyle.Brush, responsibilitiesBounds[i], DiagramDrawer.LeftAlignmentFormat);
 			}
 			
 			//if the number of collaborations on the CRC Card has chanced
@@ -132,7 +132,7 @@ namespace ElleRen.Core.DiagramItems.Crc
 			{
 				CrcCollaborator collaborator = card.Collaborators[i];
 				
-				drawer.DrawString(collaborator.Name,  Style.TextFont, Style.TextBrush, collaboratorsBounds[i], DiagramDrawer.LeftAlignmentFormat);
+				drawer.DrawString(collaborator.Name,  Style.TextFont, Style.TextStyle.Brush, collaboratorsBounds[i], DiagramDrawer.LeftAlignmentFormat);
 			}
 				
 		}

@@ -128,7 +128,7 @@ namespace ElleRen.Core.DiagramItems.Erd
 					font = new Font(font, FontStyle.Italic);
 				}
 				
-				drawer.DrawString(attr.ToString(), font, Style.TextBrush, attributesBounds[i], sf);
+				drawer.DrawString(attr.ToString(), font, Style.TextStyle.Brush, attributesBounds[i], sf);
 			}
 		}
 		

@@ -97,13 +97,13 @@ namespace ElleRen.Core.DiagramItems.Special
             // string is drawn.
             AbstractDiagramDescription rootItem = ModelElement;
 
-            drawer.DrawString(projectName, Style.TextFont, Style.TextBrush, fieldLabelBounds[0]);
-            drawer.DrawString(modelName, Style.TextFont, Style.TextBrush, fieldLabelBounds[1]);
-            drawer.DrawString(diagramNameText, Style.TextFont, Style.TextBrush, fieldLabelBounds[2]);
-            drawer.DrawString(diagramAuthorsText, Style.TextFont, Style.TextBrush, fieldLabelBounds[3]);
-            drawer.DrawString(lastChangeDate, Style.TextFont, Style.TextBrush, fieldLabelBounds[4]);
-            drawer.DrawString(diagramVersion, Style.TextFont, Style.TextBrush, fieldLabelBounds[5]);
-            drawer.DrawString(diagramDescriptionText, Style.TextFont, Style.TextBrush, fieldLabelBounds[6]);
+            drawer.DrawString(projectName, Style.TextFont, Style.TextStyle.Brush, fieldLabelBounds[0]);
+            drawer.DrawString(modelName, Style.TextFont, Style.TextStyle.Brush, fieldLabelBounds[1]);
+            drawer.DrawString(diagramNameText, Style.TextFont, Style.TextStyle.Brush, fieldLabelBounds[2]);
+            drawer.DrawString(diagramAuthorsText, Style.TextFont, Style.TextStyle.Brush, fieldLabelBounds[3]);
+            drawer.DrawString(lastChangeDate, Style.TextFont, Style.TextStyle.Brush, fieldLabelBounds[4]);
+            drawer.DrawString(diagramVersion, Style.TextFont, Style.TextStyle.Brush, fieldLabelBounds[5]);
+            drawer.DrawString(diagramDescriptionText, Style.TextFont, Style.TextStyle.Brush, fieldLabelBounds[6]);
 
             drawer.DrawInnerRectangle(Style, fieldBounds[0]);
             // Project, model and name are skipped when there is no parent diagram, but the rows
@@ -112,7 +112,7 @@ namespace ElleRen.Core.DiagramItems.Special
             {
                 drawer.DrawString(
                     this.ParentDiagram.Project.Name,
-                    Style.TextFont, Style.TextBrush, fieldBounds[0]);
+                    Style.TextFont, Style.TextStyle.Brush, fieldBounds[0]);
             }
 
             drawer.DrawInnerRectangle(Style, fieldBounds[1]);
@@ -120,7 +120,7 @@ namespace ElleRen.Core.DiagramItems.Special
             {
                 drawer.DrawString(
                     this.ParentDiagram.Folder.Name,
-                    Style.TextFont, Style.TextBrush, fieldBounds[1]);
+                    Style.TextFont, Style.TextStyle.Brush, fieldBounds[1]);
             }
 
             drawer.DrawInnerRectangle(Style, fieldBounds[2]);
@@ -128,25 +128,25 @@ namespace ElleRen.Core.DiagramItems.Special
             {
                 drawer.DrawString(
                     this.ParentDiagram.Name,
-                    Style.TextFont, Style.TextBrush, fieldBounds[2]);
+                    Style.TextFont, Style.TextStyle.Brush, fieldBounds[2]);
             }
 
             drawer.DrawInnerRectangle(Style, fieldBounds[3]);
             drawer.DrawString(
                 this.ParentDiagram.Meta.AuthorsString,
-                Style.TextFont, Style.TextBrush, fieldBounds[3]);
+                Style.TextFont, Style.TextStyle.Brush, fieldBounds[3]);
 
             drawer.DrawInnerRectangle(Style, fieldBounds[4]);
             drawer.DrawString(this.ParentDiagram.Meta.LastChangeDate.ToString(),
-                Style.TextFont, Style.TextBrush, fieldBounds[4]);
+                Style.TextFont, Style.TextStyle.Brush, fieldBounds[4]);
 
             drawer.DrawInnerRectangle(Style, fieldBounds[5]);
             drawer.DrawString(this.ParentDiagram.Meta.Version,
-                Style.TextFont, Style.TextBrush, fieldBounds[5]);
+                Style.TextFont, Style.TextStyle.Brush, fieldBounds[5]);
 
             drawer.DrawInnerRectangle(Style, fieldBounds[6]);
             drawer.DrawString(this.ParentDiagram.Meta.Description,
-                Style.TextFont, Style.TextBrush, fieldBounds[6]);
+                Style.TextFont, Style.TextStyle.Brush, fieldBounds[6]);
         }
 
         /// <summary>

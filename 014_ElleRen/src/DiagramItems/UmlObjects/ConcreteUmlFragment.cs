@@ -58,7 +58,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             drawer.DrawPathBackground(Style, operatorPath, bounds);
             drawer.DrawPathBorder(Style, operatorPath, bounds);
             var fragment = ModelElement;
-            drawer.DrawString(fragment.InteractionOperator, Style.StrongTextStyle.Font, Style.TextBrush, 
+            drawer.DrawString(fragment.InteractionOperator, Style.StrongTextStyle.Font, Style.TextStyle.Brush, 
                 Rectangle.Round(operatorBounds), new StringFormat()
                 {
                     LineAlignment = StringAlignment.Center,
@@ -67,7 +67,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             // The name is shifted right by the measured width of the operator text so the two do
             // not overlap.
             var sizeOfOperator = drawer.Graphics.MeasureString(fragment.InteractionOperator, Style.StrongTextStyle.Font).Width;
-            drawer.DrawString(fragment.Name, Style.TextFont, Style.TextBrush,
+            drawer.DrawString(fragment.Name, Style.TextFont, Style.TextStyle.Brush,
                 Rectangle.Round(DrawingUtils.OffsetRectangle(operatorBounds, new PointF(sizeOfOperator,0))), new StringFormat()
                 {
                     LineAlignment = StringAlignment.Center,

@@ -458,7 +458,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
                 // messageBounds also drives GetFieldAt, so the editable label area follows the
                 // last drawn position.
                 messageBounds = new RectangleF(line.X1, line.Y1 - 20, 200, 20);
-                drawer.DrawString(MessageText, Style.TextFont, Style.TextBrush, messageBounds,  format);
+                drawer.DrawString(MessageText, Style.TextFont, Style.TextStyle.Brush, messageBounds,  format);
             }
             else
             {
@@ -469,7 +469,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
                 };
                 messageBounds = new RectangleF(Math.Min(line.X1, line.X2), line.Y1 - 20,
                     Math.Abs(line.X2 - line.X1), 20);
-                drawer.DrawString(MessageText, Style.TextFont, Style.TextBrush,messageBounds, format);
+                drawer.DrawString(MessageText, Style.TextFont, Style.TextStyle.Brush,messageBounds, format);
             }
         }
 

@@ -51,7 +51,7 @@ namespace ElleRen.Core.DiagramItems.UserInterface
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = StringAlignment.Center;
 
-            drawer.DrawString(Name, Style.TextFont, Style.TextBrush, Bounds, format);
+            drawer.DrawString(Name, Style.TextFont, Style.TextStyle.Brush, Bounds, format);
         }
 
         /// <summary>

@@ -50,7 +50,7 @@ namespace ElleRen.Core.DiagramItems.UserInterface
             };
 
             // The glyph is drawn centred inside the box with the Webdings font.
-            drawer.DrawString("a", new System.Drawing.Font("Webdings", 11.0f), Style.TextBrush, rectBox, format);
+            drawer.DrawString("a", new System.Drawing.Font("Webdings", 11.0f), Style.TextStyle.Brush, rectBox, format);
 
             // The label starts 20 to the right, leaving the 15 wide box plus a 5 gap.
             RectangleF rectangle = new RectangleF(Bounds.X + 20, Bounds.Y, Bounds.Width - 20, Bounds.Height);
@@ -60,7 +60,7 @@ namespace ElleRen.Core.DiagramItems.UserInterface
                 LineAlignment = StringAlignment.Center,
             };
 
-            drawer.DrawString(this.Name, Style.TextFont, Style.TextBrush, rectangle, nameFromat);
+            drawer.DrawString(this.Name, Style.TextFont, Style.TextStyle.Brush, rectangle, nameFromat);
         }
         #endregion
 

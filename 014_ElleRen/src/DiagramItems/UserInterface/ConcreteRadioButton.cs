@@ -36,7 +36,7 @@ namespace ElleRen.Core.DiagramItems.UserInterface {
 			_sf.Alignment=StringAlignment.Near;
 			_sf.LineAlignment=StringAlignment.Center;
 
-			drawer.DrawString(Name, Style.TextFont, Style.TextBrush, _textBounds, _sf);
+			drawer.DrawString(Name, Style.TextFont, Style.TextStyle.Brush, _textBounds, _sf);
 		}
 
 		/// <summary>

@@ -41,7 +41,7 @@ namespace ElleRen.Core.DiagramItems.UserInterface
             StringFormat format = new StringFormat();
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = StringAlignment.Center;
-            drawer.DrawString(Name, Style.TextFont, Style.TextBrush, head, format);
+            drawer.DrawString(Name, Style.TextFont, Style.TextStyle.Brush, head, format);
         }
 
         /// <summary>
