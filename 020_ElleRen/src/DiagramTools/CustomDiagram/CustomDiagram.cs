@@ -48,7 +48,7 @@ namespace ElleRen.Core.Diagramming.Tools.CustomDiagram
             element.AddStereotypes(definition.Stereotypes);
             // Tagged values are copied so that each new element gets its own set and does not
             // share the definition's list.
-            element.SetTaggedValues(TaggedValue.CopyTaggedValues(definition.TaggedValues));
+            element.SetTaggedValues(definition.TaggedValues.Select(x => x.Clone()));
             element.Style = definition.Style;
             element.StyleClass = definition.StyleClass;
 
@@ -97,7 +97,7 @@ namespace ElleRen.Core.Diagramming.Tools.CustomDiagram
             CustomBox element = new CustomBox(this.Canvas.Project, this.Canvas.Project.GetDefaultName(typeof(CustomBox), null));
             element.Definition = definition;
             element.AddStereotypes(definition.Stereotypes);
-            element.SetTaggedValues(TaggedValue.CopyTaggedValues(definition.TaggedValues));
+            element.SetTaggedValues(definition.TaggedValues.Select(x => x.Clone()));
 			// Style and style class are assigned, not copied, in contrast with the tagged values
 			// above.
 			element.Style = definition.Style;
@@ -157,7 +157,7 @@ namespace ElleRen.Core.Diagramming.Tools.CustomDiagram
             // Stereotypes are added to whatever the wrapped tool already set, and the style then
             // overwrites the original one.
             modelElem.AddStereotypes(definition.Stereotypes);
-            modelElem.SetTaggedValues(TaggedValue.CopyTaggedValues(definition.TaggedValues));
+            modelElem.SetTaggedValues(definition.TaggedValues.Select(x => x.Clone()));
             modelElem.Style = definition.Style;
             modelElem.StyleClass = definition.StyleClass;
 
@@ -218,9 +218,9 @@ namespace ElleRen.Core.Diagramming.Tools.CustomDiagram
             // another canvas's project.
             originalTool.Canvas = this.Canvas;
             ConcreteRelation element = originalTool.CreateRelationship();
-            IAbstractRelation relation = element.ModelElement;
+            IAbstractRelation relation = (IAbstractRelation)element.ModelElement;
             relation.AddStereotypes(definition.Stereotypes);
-            relation.SetTaggedValues(TaggedValue.CopyTaggedValues(definition.TaggedValues));
+            relation.SetTaggedValues(definition.TaggedValues.Select(x => x.Clone()));
             relation.Style = definition.Style;
             relation.StyleClass = definition.StyleClass;
 
@@ -288,7 +288,7 @@ namespace ElleRen.Core.Diagramming.Tools.CustomDiagram
             CustomLabeledBox element = new CustomLabeledBox(this.Canvas.Project, this.Canvas.Project.GetDefaultName(typeof(CustomLabeledBox), null));
             element.Definition = definition;
             element.AddStereotypes(definition.Stereotypes);
-            element.SetTaggedValues(TaggedValue.CopyTaggedValues(definition.TaggedValues));
+            element.SetTaggedValues(definition.TaggedValues.Select(x => x.Clone()));
             element.Style = definition.Style;
             element.StyleClass = definition.StyleClass;
 
@@ -334,7 +334,7 @@ namespace ElleRen.Core.Diagramming.Tools.CustomDiagram
                 Definition = definition
             };
             element.AddStereotypes(definition.Stereotypes);
-            element.SetTaggedValues(TaggedValue.CopyTaggedValues(definition.TaggedValues));
+            element.SetTaggedValues(definition.TaggedValues.Select(x => x.Clone()));
             element.Style = definition.Style;
             element.StyleClass = definition.StyleClass;
             // CreateDiagramElement returns an untyped element and is cast to ConcreteRelation. The
