@@ -35,15 +35,15 @@ namespace ElleRen.Core.Diagramming.Tools.Venn
 				// Style classes A, B and C are handed out in order to the first one no element in
 				// the diagram uses yet. For example, with A and C taken the new circle gets B;
 				// with all three taken it keeps its default.
-				if (!Canvas.Diagram.Elements.Any(x => x.StyleClass == "A"))
+				if (!Canvas.Diagram.AllElements.Any(x => x.StyleClass == "A"))
 				{
 					item.StyleClass = "A";
 				}
-				else if (!Canvas.Diagram.Elements.Any(x => x.StyleClass == "B"))
+				else if (!Canvas.Diagram.AllElements.Any(x => x.StyleClass == "B"))
 				{
 					item.StyleClass = "B";
 				}
-				else if (!Canvas.Diagram.Elements.Any(x => x.StyleClass == "C"))
+				else if (!Canvas.Diagram.AllElements.Any(x => x.StyleClass == "C"))
 				{
 					item.StyleClass = "C";
 				}
