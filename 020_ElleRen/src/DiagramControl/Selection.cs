@@ -243,7 +243,7 @@ namespace ElleRen.Core.Diagramming
                 if (item != null)
                 {
                     // Items that are not on the current diagram are silently skipped.
-                    if (owner.Diagram.Contains(item))
+                    if (owner.Diagram.Contains(item, true))
                         Elements.Add(item);
                 }
             OnSelectionChanged(new EventArgs());
@@ -480,12 +480,12 @@ namespace ElleRen.Core.Diagramming
             PerformClear();
             foreach (IConcreteDiagramElement element in selections)
             {
-                if (owner.Diagram.Contains(element))
+                if (owner.Diagram.Contains(element, true))
                     this.elements.Add(element);
             }
             // The main element is kept only if it is still on the diagram, even when it was not in
             // the selected set.
-            if (!owner.Diagram.Contains(oldElement))
+            if (!owner.Diagram.Contains(oldElement, true))
                 this.element = null;
             else
                 this.element = oldElement;
