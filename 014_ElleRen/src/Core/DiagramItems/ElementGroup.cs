@@ -5,8 +5,6 @@ using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.Diagrams.Layout;
 using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramItems.Specification;
-using ElleRen.Core.DiagramItems.Specification.Enumerations;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.DiagramRendering.Extensions;
 using ElleRen.Core.DiagramRendering.Grips;

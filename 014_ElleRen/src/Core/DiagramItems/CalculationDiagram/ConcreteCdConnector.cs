@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using ElleRen.Core.DiagramItems.Common;
-using ElleRen.Core.DiagramItems.SimpleConcrete;
 using ElleRen.Core.Projecting.Fields;
 using GarreTix.Common.Drawing;
 using System.Drawing.Drawing2D;

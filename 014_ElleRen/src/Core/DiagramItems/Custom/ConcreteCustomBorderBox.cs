@@ -10,7 +10,6 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Settings;
 using ElleRen.Core.Commands.Layout;
 using ElleRen.Core.Commands.Mementos;
-using SimXmlReader = ElleRen.Core.ProjectXml.SimXmlReader;
 using SD = System.Drawing;
 
 namespace ElleRen.Core.DiagramItems.Custom;

@@ -3,7 +3,6 @@ using GarreTix.Common.Drawing;
 using ElleRen.Core.CustomDiagramming;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
-using ElleRen.Core.Document;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
 

@@ -4,7 +4,6 @@ using ElleRen.Core.Commands.ContextCommands;
 using ElleRen.Core.CustomDiagramming;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
-using ElleRen.Core.Document;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
 using ElleRen.ProjectXml;

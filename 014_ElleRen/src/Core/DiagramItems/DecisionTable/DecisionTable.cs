@@ -1,5 +1,3 @@
-using ElleRen.Core.DiagramItems.ActivityDiagram;
-using ElleRen.Core.DiagramItems.EnterpriseArchitecture;
 
 namespace ElleRen.Core.DiagramItems.DecisionTable
 {

@@ -13,8 +13,6 @@ using ElleRen.Core.DiagramItems.Concrete;
 using System.Xml.Linq;
 using ElleRen.Core.Projecting.Settings;
 using System.Linq;
-using ElleRen.Core.DiagramItems.Enterprise;
-using ElleRen.Core.DiagramItems.SequenceDiagram;
 using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.ProjectXml;
 
