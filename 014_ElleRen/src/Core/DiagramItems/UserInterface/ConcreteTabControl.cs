@@ -290,6 +290,14 @@ namespace ElleRen.Core.DiagramItems.UserInterface
       return base.GetGripCommand(canvasProcessor, grip);
     }
 
+    /// <summary>
+    /// A state per tab, named by the tab.
+    /// </summary>
+    public List<string> GetExpandableStateNames()
+    {
+      return ((UITabControl)ModelElement).Tabs.Select(x => x.Name).ToList();
+    }
+
     public int GetExpandableStateCount()
     {
       var diagramTabControl = (UITabControl)ModelElement;

@@ -28,6 +28,11 @@ namespace ElleRen.Core.DiagramItems.UserInterface
         }
 
         /// <summary>
+        /// Whether the GUI simulation lets the element be dragged; kept by its model element.
+        /// </summary>
+        public bool Draggable => (ModelElement as IUIObject)?.Draggable ?? false;
+
+        /// <summary>
         /// How the element's texts are shown; kept by its model element.
         /// </summary>
         public UICaptionType CaptionType
