@@ -16,6 +16,7 @@ using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.MetaModel;
+using DiagramType = ElleRen.Core.MetaModel.DiagramType;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types;
 using ElleRen.Core.Projecting.Settings;
