@@ -33,6 +33,15 @@ namespace ElleRen.Core.MetaModel
         /// <summary>True when an element of this kind can hold other elements on a diagram.</summary>
         public bool CanBeContainer { get; }
 
+        /// <summary>The key of the element kind's icon in the icon lists: the model element class's name.</summary>
+        public string IconKey
+        {
+            get { return Type?.Name; }
+        }
+
+        /// <summary>The diagram types whose allowed elements hold this kind.</summary>
+        public List<DiagramType> AllowedInDiagrams { get; } = new List<DiagramType>();
+
         public override string ToString()
         {
             return Name;

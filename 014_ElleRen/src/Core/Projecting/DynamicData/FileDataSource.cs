@@ -316,6 +316,37 @@ namespace ElleRen.Core.Projecting.DynamicData
             }
         }
 
+        /// <summary>The records of the loader's rows after the header lines, with their key and name columns.</summary>
+        protected List<DataSourceItem> LoadItems(IFileLoader loader, int skip, int take)
+        {
+            var items = new List<DataSourceItem>();
+            foreach (List<string> row in loader.Load(skip + HeaderLines, take))
+            {
+                var item = new DataSourceItem(row.ToArray());
+                if (KeyColumnIndex >= 0 && KeyColumnIndex < row.Count) item.Key = row[KeyColumnIndex];
+                if (NameColumnIndex >= 0 && NameColumnIndex < row.Count) item.Name = row[NameColumnIndex];
+                items.Add(item);
+            }
+            return items;
+        }
+
+        /// <summary>Writes the delimiters as "d" elements of an element of the given name.</summary>
+        protected void WriteDelimiters(XmlTextWriter xw, string name, IEnumerable<string> delimiters)
+        {
+            xw.WriteStartElement(name);
+            foreach (string delimiter in delimiters) WriteDelimiter(xw, delimiter);
+            xw.WriteEndElement();
+        }
+
+        /// <summary>Reads the delimiters written by WriteDelimiters; where the file lists none, the list keeps its defaults.</summary>
+        protected static void ReadDelimiters(XElement elem, string name, NotifyingList<string> delimiters)
+        {
+            List<XElement> items = elem.Elements(name).Elements("d").ToList();
+            if (items.Count == 0) return;
+            delimiters.Clear();
+            foreach (XElement item in items) delimiters.Add(ReadDelimiter(item));
+        }
+
         protected static string ReadDelimiter(XElement element)
         {
             // A delimiter saved as a short code in the "s" attribute is expanded here; otherwise

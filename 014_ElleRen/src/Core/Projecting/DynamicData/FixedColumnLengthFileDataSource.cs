@@ -106,6 +106,8 @@ namespace ElleRen.Core.Projecting.DynamicData
         {
             FixedLengthColumnFileLoader loader = new FixedLengthColumnFileLoader(FileName, Encoding);
             loader.LineDelimiters = LineDelimiters.ToArray();
+            loader.ColumnLengths.AddRange(columns.Select(x => x.Length));
+            loader.AppendRestToLastColumn = AppendRestToLastColumn;
             var data = loader.Load(
                 skip + this.HeaderLines,
                 take);
@@ -132,6 +134,8 @@ namespace ElleRen.Core.Projecting.DynamicData
         {
             FixedLengthColumnFileLoader loader = new FixedLengthColumnFileLoader(FileName, Encoding);
             loader.LineDelimiters = LineDelimiters.ToArray();
+            loader.ColumnLengths.AddRange(columns.Select(x => x.Length));
+            loader.AppendRestToLastColumn = AppendRestToLastColumn;
             return GetFileColumns(loader);
         }
 
