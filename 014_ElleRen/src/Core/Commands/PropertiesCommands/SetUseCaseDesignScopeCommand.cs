@@ -7,14 +7,14 @@ namespace ElleRen.Core.Commands.PropertiesCommands
 	/// Change-tracked command that swaps a use case's design scope. The old value is read at
 	/// execute time.
 	/// </summary>
-	public class SetUseCaseDesignScope : ChangeTrackedCommand
+	public class SetUseCaseDesignScopeCommand : ChangeTrackedCommand
 	{
 		private UmlUseCase useCase;
 		public UmlUseCase UseCase { get { return this.useCase; } }
 		private Projecting.DesignScope oldDesignScope;
 		private Projecting.DesignScope newDesignScope;
 
-		public SetUseCaseDesignScope(UmlUseCase useCase, Projecting.DesignScope designScope)
+		public SetUseCaseDesignScopeCommand(UmlUseCase useCase, Projecting.DesignScope designScope)
 			: base(useCase)
 		{
 			this.useCase = useCase;
