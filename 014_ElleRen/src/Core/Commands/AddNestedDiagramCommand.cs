@@ -32,7 +32,6 @@ namespace ElleRen.Core.Commands
         public override Command Execute()
         {
             parent.AddNestedDiagrams(new[] { NewDiagram });
-            project.IsChanged = true;
             return this;
         }
 

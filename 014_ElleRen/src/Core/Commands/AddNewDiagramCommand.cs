@@ -56,7 +56,6 @@ namespace ElleRen.Core.Commands
 				registeredElements.AddRange(NewDiagram.AllElements.Select(x => x.ModelElement).Where(x => x != null && !known.Contains(x)).Distinct());
 				registeredElements.ForEach(Project.RegisterModelElement);
 			}
-			Project.IsChanged = true;
             return this;
 		}
 

@@ -35,7 +35,6 @@ namespace ElleRen.Core.Commands
             oldOwner = Diagram.Owner;
             Detach();
             targetFolder.AddDiagram(Diagram);
-            project.IsChanged = true;
             return this;
         }
 

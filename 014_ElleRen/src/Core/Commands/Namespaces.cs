@@ -7,3 +7,7 @@ namespace ElleRen.Core.Commands.ConcreteDiagramItemCommands { }
 namespace ElleRen.Core.Commands.DynamicEditorCommands { }
 namespace ElleRen.Core.Commands.SimpleCommands { }
 namespace ElleRen.Core.Projecting.Fields.FieldCommands { }
+namespace ElleRen.Core.Commands.DiagramProcessing { }
+namespace ElleRen.Core.Commands.ElementCommands { }
+namespace ElleRen.Core.Commands.LineProcessing { }
+namespace ElleRen.Core.Commands.UiCommands { }
