@@ -13,6 +13,8 @@ using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Labels;
 using ElleRen.Core.DiagramItems.Stereotyping;
+// the stereotypes of the Core items (the older ElleRen.Core.DiagramItems.IStereotypable holds names only)
+using IStereotypable = ElleRen.Core.DiagramItems.Stereotyping.IStereotypable;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Management;
@@ -576,7 +578,9 @@ namespace ElleRen.Core.DiagramRendering
 			// The rotation is applied first and the move to the bottom-left corner is appended, so
 			// the text turns about the origin and is then placed. In the other order the text
 			// would turn around the screen origin.
-			Graphics.RotateTransform(-90.0f);
+			Matrix rotated = matrix.Clone();
+			rotated.Rotate(-90.0f);
+			Graphics.Transform = rotated;
 			Graphics.TranslateTransform(bounds.Left, bounds.Bottom, MatrixOrder.Append);
 
 			Graphics.DrawString(text, style.Font, style.Brush, rectangle, sf);
@@ -636,8 +640,11 @@ namespace ElleRen.Core.DiagramRendering
 			{
 				Graphics.PixelOffsetMode = PixelOffsetMode.HighQuality;
 			}
-			Graphics.DrawBezier(pen, PointToScreen(pt1), PointToScreen(pt2),
-								PointToScreen(pt3), PointToScreen(pt4));
+			using (GraphicsPath bezier = new GraphicsPath())
+			{
+				bezier.AddBezier(PointToScreen(pt1), PointToScreen(pt2), PointToScreen(pt3), PointToScreen(pt4));
+				Graphics.DrawPath(pen, bezier);
+			}
 			if (applyZoomToPens)
 				pen.Dispose();
 		}
@@ -654,8 +661,11 @@ namespace ElleRen.Core.DiagramRendering
 			{
 				Graphics.PixelOffsetMode = PixelOffsetMode.HighQuality;
 			}
-			Graphics.DrawBezier(pen, PointToScreen(pt1), PointToScreen(pt2),
-								PointToScreen(pt3), PointToScreen(pt4));
+			using (GraphicsPath bezier = new GraphicsPath())
+			{
+				bezier.AddBezier(PointToScreen(pt1), PointToScreen(pt2), PointToScreen(pt3), PointToScreen(pt4));
+				Graphics.DrawPath(pen, bezier);
+			}
 
 			if (applyZoomToPens)
 				pen.Dispose();
@@ -803,7 +813,11 @@ namespace ElleRen.Core.DiagramRendering
 			if (applyZoomToPens)
 				pen = ApplyZoom(pen);
 			Graphics.PixelOffsetMode = (int)pen.Width % 2 == 1 ? PixelOffsetMode.None : PixelOffsetMode.HighQuality;
-			Graphics.DrawBeziers(pen, points.Select(PointToScreen).ToArray());
+			using (GraphicsPath beziers = new GraphicsPath())
+			{
+				beziers.AddBeziers(points.Select(PointToScreen).ToArray());
+				Graphics.DrawPath(pen, beziers);
+			}
 			if (applyZoomToPens)
 				pen.Dispose();
 		}

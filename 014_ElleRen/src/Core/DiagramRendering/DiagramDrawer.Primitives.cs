@@ -501,7 +501,7 @@ namespace ElleRen.Core.DiagramRendering
                     // here. The gloss path itself stays in model space, because FillGradientPath
                     // transforms it.
                     Graphics.SetClip(GetEllipsePath(RectangleToScreen(bounds)));
-                    GraphicsPath glossPath = DrawingUtils.GetGlossPath(bounds);
+                    GraphicsPath glossPath = DrawingUtils.GetGlossFlatPath(bounds);
                     FillGradientPath(Color.FromArgb(140, Color.White), Color.FromArgb(40, Color.White), glossPath.GetBounds(),
                                      LinearGradientMode.Vertical, glossPath);
                     Graphics.ResetClip();
@@ -566,7 +566,7 @@ namespace ElleRen.Core.DiagramRendering
                     matrix.Scale(zoom, zoom);
                     screenPath.Transform(matrix);
                     Graphics.SetClip(screenPath);
-                    GraphicsPath glossPath = DrawingUtils.GetGlossPath(path.GetBounds());
+                    GraphicsPath glossPath = DrawingUtils.GetGlossFlatPath(path.GetBounds());
                     FillGradientPath(Color.FromArgb(140, Color.White), Color.FromArgb(40, Color.White), glossPath.GetBounds(),
                                      LinearGradientMode.Vertical, glossPath);
                     Graphics.ResetClip();
@@ -616,7 +616,7 @@ namespace ElleRen.Core.DiagramRendering
                 }
                 if (style.GlossEffect)
                 {
-                    GraphicsPath path = DrawingUtils.GetGlossPath(bounds);
+                    GraphicsPath path = DrawingUtils.GetGlossFlatPath(bounds);
                     FillGradientPath(Color.FromArgb(140, Color.White), Color.FromArgb(40, Color.White), path.GetBounds(),
                                      LinearGradientMode.Vertical, path);
                 } 
@@ -647,7 +647,7 @@ namespace ElleRen.Core.DiagramRendering
         {
             if (style.ShadowVisible && RenderingQuality != ElleRen.Core.Projecting.Settings.RenderingQuality.Draft)
             {
-                if (style.ShadowType == ShadowType.Plain || RenderingQuality != ElleRen.Core.Projecting.Settings.RenderingQuality.Best)
+                if (style.ShadowType == ShadowType.Flat || RenderingQuality != ElleRen.Core.Projecting.Settings.RenderingQuality.Best)
                     FillEllipse(style.ShadowBrush, DrawingUtils.OffsetRectangle(bounds, style.ShadowOffset));
                 else if (style.ShadowType == ShadowType.Smooth)
                 {
@@ -663,7 +663,7 @@ namespace ElleRen.Core.DiagramRendering
         {
             if (style.ShadowVisible && RenderingQuality != ElleRen.Core.Projecting.Settings.RenderingQuality.Draft)
             {
-                if (style.ShadowType == ShadowType.Plain || RenderingQuality != ElleRen.Core.Projecting.Settings.RenderingQuality.Best)
+                if (style.ShadowType == ShadowType.Flat || RenderingQuality != ElleRen.Core.Projecting.Settings.RenderingQuality.Best)
                     FillPath(style.ShadowBrush, DrawingUtils.OffsetPath(path, style.ShadowOffset));
                 else if (style.ShadowType == ShadowType.Smooth)
                 {
@@ -683,7 +683,7 @@ namespace ElleRen.Core.DiagramRendering
         {
             if (style.ShadowVisible && RenderingQuality != ElleRen.Core.Projecting.Settings.RenderingQuality.Draft)
             {
-                if (style.ShadowType == ShadowType.Plain || RenderingQuality != ElleRen.Core.Projecting.Settings.RenderingQuality.Best)
+                if (style.ShadowType == ShadowType.Flat || RenderingQuality != ElleRen.Core.Projecting.Settings.RenderingQuality.Best)
                     FillRectangle(style.ShadowBrush, DrawingUtils.OffsetRectangle(bounds, style.ShadowOffset));
                 else if (style.ShadowType == ShadowType.Smooth)
                 {
@@ -699,7 +699,7 @@ namespace ElleRen.Core.DiagramRendering
         {
             if (style.ShadowVisible && RenderingQuality != ElleRen.Core.Projecting.Settings.RenderingQuality.Draft)
             {
-                if (style.ShadowType == ShadowType.Plain || RenderingQuality != ElleRen.Core.Projecting.Settings.RenderingQuality.Best)
+                if (style.ShadowType == ShadowType.Flat || RenderingQuality != ElleRen.Core.Projecting.Settings.RenderingQuality.Best)
                     FillPolygon(style.ShadowBrush, DrawingUtils.OffsetPoints(outline, style.ShadowOffset));
                 else if (style.ShadowType == ShadowType.Smooth)
                 {
@@ -760,7 +760,7 @@ namespace ElleRen.Core.DiagramRendering
                     GraphicsPath path = new GraphicsPath();
                     path.AddPolygon(PointsToScreen(outline));
                     Graphics.SetClip(path);
-                    GraphicsPath glossPath = DrawingUtils.GetGlossPath(bounds);
+                    GraphicsPath glossPath = DrawingUtils.GetGlossFlatPath(bounds);
                     FillGradientPath(Color.FromArgb(140, Color.White), Color.FromArgb(40, Color.White), glossPath.GetBounds(),
                                      LinearGradientMode.Vertical, glossPath);
                     Graphics.ResetClip();

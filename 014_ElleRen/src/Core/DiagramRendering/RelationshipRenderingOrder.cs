@@ -24,7 +24,11 @@ namespace ElleRen.Core.DiagramRendering
         /// <summary>
         /// Always on background.
         /// </summary>
-        AlwaysOnBackground
+        AlwaysOnBackground,
+        /// <summary>
+        /// The name the hit tests use for AlwaysOnBackground: relations lie behind the elements.
+        /// </summary>
+        BehindElements = AlwaysOnBackground
     }
     #endregion
 }

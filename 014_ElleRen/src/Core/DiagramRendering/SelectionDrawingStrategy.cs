@@ -19,6 +19,20 @@ namespace ElleRen.Core.DiagramRendering
 
         private static readonly Color SelectionColor = Color.FromArgb(100, Color.DodgerBlue);
 
+        // The pens and brushes a drawer hands out and may replace (DiagramDrawer's properties of
+        // the same names).
+        public Pen SelectionOverPen { get; set; } = new Pen(Color.DodgerBlue) { DashStyle = DashStyle.Dash };
+        public Pen SelectionOverPen2 { get; set; } = new Pen(Color.White) { DashStyle = DashStyle.Dash };
+        public Pen SelectionUnderPen { get; set; } = new Pen(SelectionColor, 9) { LineJoin = LineJoin.Round };
+        public Pen HighlightPen { get; set; } = new Pen(Color.Orange, 3);
+        public Pen InputHighlightPen { get; set; } = new Pen(Color.ForestGreen, 3);
+        public Pen OutputHighlightPen { get; set; } = new Pen(Color.Crimson, 3);
+        public Pen FieldSelectionPen { get; set; } = new Pen(Color.DodgerBlue) { DashStyle = DashStyle.Dot };
+        public Pen PointSelectionPen { get; set; } = new Pen(Color.DodgerBlue);
+        public Brush LabelSelectionBrush { get; set; } = new SolidBrush(SelectionColor);
+        public Pen HoverPen { get; set; } = new Pen(SelectionColor, 5) { LineJoin = LineJoin.Round };
+        public Brush DragBrush { get; set; } = new SolidBrush(Color.FromArgb(60, Color.DodgerBlue));
+
         public virtual void DrawSelection(DiagramDrawer drawer, RectangleF bounds)
         {
             using (Brush brush = new SolidBrush(Color.FromArgb(40, Color.DodgerBlue)))
@@ -61,7 +75,7 @@ namespace ElleRen.Core.DiagramRendering
 
         public virtual void DrawObjectSelectionUnder(DiagramDrawer drawer, IConcreteDiagramElement item)
         {
-            DrawOutline(drawer, item, 9);
+            DrawOutline(drawer, item, SelectionUnderPen);
         }
 
         public virtual void DrawObjectSelectionOver(DiagramDrawer drawer, IConcreteDiagramElement item)
@@ -70,24 +84,21 @@ namespace ElleRen.Core.DiagramRendering
 
         public virtual void DrawObjectHoverUnder(DiagramDrawer drawer, IConcreteDiagramElement item)
         {
-            DrawOutline(drawer, item, 5);
+            DrawOutline(drawer, item, HoverPen);
         }
 
         public virtual void DrawObjectHoverOver(DiagramDrawer drawer, IConcreteDiagramElement item)
         {
         }
 
-        private static void DrawOutline(DiagramDrawer drawer, IConcreteDiagramElement item, float width)
+        private static void DrawOutline(DiagramDrawer drawer, IConcreteDiagramElement item, Pen pen)
         {
             // The element may hand out a path it keeps, so it is not disposed here.
             GraphicsPath path = item.GetOutlinePath();
-            using (Pen pen = new Pen(SelectionColor, width) { LineJoin = LineJoin.Round })
-            {
-                if (path.PointCount > 0)
-                    drawer.DrawPath(pen, path);
-                else
-                    drawer.DrawRectangle(pen, item.Bounds);
-            }
+            if (path.PointCount > 0)
+                drawer.DrawPath(pen, path);
+            else
+                drawer.DrawRectangle(pen, item.Bounds);
         }
     }
 }

@@ -62,10 +62,13 @@ namespace ElleRen.Core.Diagramming.Tools
 
         public virtual bool SuppressContextMenu => false;
 
+        private List<Stereotype> stereotypes;
+
         /// <summary>
-        /// Stereotypes given to every element the tool creates, from its parameters.
+        /// Stereotypes given to every element the tool creates: those of its parameters, and those
+        /// the tool adds itself (a default layer, say).
         /// </summary>
-        public IReadOnlyList<Stereotype> Stereotypes => Parameters?.Stereotypes ?? new List<Stereotype>();
+        public List<Stereotype> Stereotypes => stereotypes ??= new List<Stereotype>(Parameters?.Stereotypes ?? new List<Stereotype>());
 
         public bool HasStereotypes => Stereotypes.Count > 0;
 

@@ -30,6 +30,13 @@ namespace ElleRen.Core.Diagrams.Other
 			get { return true; }
 		}
 
+		/// <summary>
+		/// The line style of the diagram's edges, and whether each move lays the diagram out again.
+		/// </summary>
+		public LineStyle DefaultLineStyle { get; set; }
+
+		public bool AutoLayoutEnabled { get; set; }
+
 		public FishboneDiagram(IDiagramOwner owner)
 			: base(owner)
 		{

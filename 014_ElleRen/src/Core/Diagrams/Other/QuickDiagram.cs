@@ -1,4 +1,5 @@
 using System;
+using ElleRen.Core.MetaModel;
 using ElleRen.Core.Projecting;
 
 namespace ElleRen.Core.Diagrams.Other;
@@ -10,6 +11,14 @@ namespace ElleRen.Core.Diagrams.Other;
 public class QuickDiagram : Diagram
 {
     public override string TypeName => "quick-diagram";
+
+    /// <summary>
+    /// The element types the user last turned a sketched block and connector into; the quick
+    /// tools create those next.
+    /// </summary>
+    public ElementType LastUsedBoxType { get; set; }
+
+    public ElementType LastUsedConnectorType { get; set; }
 
     private QuickDiagram()
     {
