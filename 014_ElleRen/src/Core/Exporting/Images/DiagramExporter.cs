@@ -197,6 +197,18 @@ public abstract class DiagramExporter
 	}
 
 	/// <summary>
+	/// Writes an image as WebP, which System.Drawing cannot encode here: SkiaSharp encodes it.
+	/// </summary>
+	protected static void SaveWebp(Image image, GarreTixPath fileName)
+	{
+		using System.IO.MemoryStream png = new System.IO.MemoryStream();
+		image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+		using SkiaSharp.SKBitmap bitmap = SkiaSharp.SKBitmap.Decode(png.ToArray());
+		using SkiaSharp.SKData data = bitmap.Encode(SkiaSharp.SKEncodedImageFormat.Webp, 90);
+		ApplicationProfile.Default.SaveByteFile(fileName, data.ToArray());
+	}
+
+	/// <summary>
 	/// Draws the background and the drawn elements into <paramref name="graphics"/>, whose
 	/// surface is <paramref name="imageSize"/> large.
 	/// </summary>

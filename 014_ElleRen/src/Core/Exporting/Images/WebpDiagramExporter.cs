@@ -22,7 +22,7 @@ public class WebpDiagramExporter : BitmapDiagramExporter
 		Image bitmap = GetBitmap();
 		try
 		{
-			ApplicationProfile.Default.SaveImage(bitmap, System.Drawing.Imaging.ImageFormat.Webp, fileName);
+			SaveWebp(bitmap, fileName);
 		}
 		catch (IOException exception)
 		{

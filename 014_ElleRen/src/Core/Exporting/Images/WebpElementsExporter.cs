@@ -19,7 +19,7 @@ public class WebpElementsExporter : BitmapElementsExporter
 		{
 			// Save failures, whether IOException or GDI+ ExternalException, are rethrown as
 			// SavingException so callers handle a single IOException type.
-			ApplicationProfile.Default.SaveImage(bitmap, System.Drawing.Imaging.ImageFormat.Webp, fileName);
+			SaveWebp(bitmap, fileName);
 		}
 		catch (IOException exception)
 		{
