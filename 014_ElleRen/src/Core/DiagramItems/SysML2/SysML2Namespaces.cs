@@ -7,3 +7,4 @@ namespace ElleRen.Core.DiagramItems.SysML2.Items { }
 namespace ElleRen.Core.DiagramItems.SysML2.Parsers { }
 namespace ElleRen.Core.DiagramItems.SysML2.Types { }
 namespace ElleRen.Core.DiagramItems.SysML2.Requirements { }
+namespace ElleRen.Core.DiagramItems.SysML2.Verifications { }
