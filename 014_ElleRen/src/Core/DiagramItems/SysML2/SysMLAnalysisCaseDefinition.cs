@@ -5,9 +5,9 @@ using System.Xml.Linq;
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
-/// Model element of a SysML v2 analysis definition, the type of analysis usages.
+/// Model element of a SysML v2 analysis definition, the type of analysis usages, about a subject.
 /// </summary>
-public class SysMLAnalysisCaseDefinition : SysMLDefinition<ConcreteSysMLAnalysisCaseDefinition>
+public class SysMLAnalysisCaseDefinition : SysMLSubjectDefinition<ConcreteSysMLAnalysisCaseDefinition>
 {
     public override string TypeName => "sysml2-analysis-df";
 

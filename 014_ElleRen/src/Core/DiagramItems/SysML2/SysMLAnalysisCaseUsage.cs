@@ -5,9 +5,9 @@ using System.Xml.Linq;
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
-/// Model element of an analysis case usage (SysML v2).
+/// Model element of an analysis case usage (SysML v2), about a subject.
 /// </summary>
-public class SysMLAnalysisCaseUsage : SysMLUsage<ConcreteSysMLAnalysisCase>
+public class SysMLAnalysisCaseUsage : SysMLSubjectUsage<ConcreteSysMLAnalysisCase>
 {
     public override string TypeName => "sysml2-analysis";
 

@@ -5,9 +5,9 @@ using System.Xml.Linq;
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
-/// Model element of a SysML v2 concern definition, the type of concern usages.
+/// Model element of a SysML v2 concern definition, the type of concern usages, about a subject.
 /// </summary>
-public class SysMLConcernDefinition : SysMLDefinition<ConcreteSysMLConcernDefinition>
+public class SysMLConcernDefinition : SysMLSubjectDefinition<ConcreteSysMLConcernDefinition>
 {
     public override string TypeName => "sysml2-concern-df";
 

@@ -5,9 +5,9 @@ using System.Xml.Linq;
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
-/// Model element of a concern usage (SysML v2).
+/// Model element of a concern usage (SysML v2), about a subject.
 /// </summary>
-public class SysMLConcernUsage : SysMLUsage<ConcreteSysMLConcern>
+public class SysMLConcernUsage : SysMLSubjectUsage<ConcreteSysMLConcern>
 {
     public override string TypeName => "sysml2-concern";
 

@@ -5,9 +5,9 @@ using System.Xml.Linq;
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
-/// Model element of a SysML v2 use case definition, the type of use case usages.
+/// Model element of a SysML v2 use case definition, the type of use case usages, about a subject.
 /// </summary>
-public class SysMLUseCaseDefinition : SysMLDefinition<ConcreteSysMLUseCaseDefinition>
+public class SysMLUseCaseDefinition : SysMLSubjectDefinition<ConcreteSysMLUseCaseDefinition>
 {
     public override string TypeName => "sysml2-use-case-df";
 

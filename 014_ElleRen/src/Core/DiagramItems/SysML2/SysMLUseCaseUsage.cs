@@ -5,9 +5,9 @@ using System.Xml.Linq;
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
-/// Model element of a use case usage (SysML v2).
+/// Model element of a use case usage (SysML v2), about a subject.
 /// </summary>
-public class SysMLUseCaseUsage : SysMLUsage<ConcreteSysMLUseCase>
+public class SysMLUseCaseUsage : SysMLSubjectUsage<ConcreteSysMLUseCase>
 {
     public override string TypeName => "sysml2-use-case";
 

@@ -5,9 +5,9 @@ using System.Xml.Linq;
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
-/// Model element of a SysML v2 verification definition, the type of verification usages.
+/// Model element of a SysML v2 verification definition, the type of verification usages, about a subject.
 /// </summary>
-public class SysMLVerificationCaseDefinition : SysMLDefinition<ConcreteSysMLVerificationDefinition>
+public class SysMLVerificationCaseDefinition : SysMLSubjectDefinition<ConcreteSysMLVerificationDefinition>
 {
     public override string TypeName => "sysml2-verification-df";
 

@@ -5,9 +5,9 @@ using System.Xml.Linq;
 namespace ElleRen.Core.DiagramItems.SysML2;
 
 /// <summary>
-/// Model element of a verification case usage (SysML v2).
+/// Model element of a verification case usage (SysML v2), about a subject.
 /// </summary>
-public class SysMLVerificationCaseUsage : SysMLUsage<ConcreteSysMLVerification>
+public class SysMLVerificationCaseUsage : SysMLSubjectUsage<ConcreteSysMLVerification>
 {
     public override string TypeName => "sysml2-verification";
 
