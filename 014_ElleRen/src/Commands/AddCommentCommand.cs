@@ -42,7 +42,7 @@ namespace ElleRen.Core.Commands {
         public override Command Execute() {
             // Created with empty bounds, so the comment's own default size is used in the search
             // below.
-            ConcreteEntity commentItem = (ConcreteEntity)new UmlComment(diagram.Project, "Comment", "", "").GetConcreteItem(RectangleF.Empty);
+            ConcreteEntity commentItem = (ConcreteEntity)new UmlComment(diagram.Project, "Comment", "", "").CreateDiagramElement(RectangleF.Empty);
             
             int offsetParam = 0;
             RectangleF commentRect;

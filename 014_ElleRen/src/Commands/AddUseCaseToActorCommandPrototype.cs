@@ -128,7 +128,7 @@ namespace ElleRen.Core.Commands
         public override Command Execute()
         {
             UmlUseCase umlClass = new UmlUseCase(diagram.Project, diagram.Project.GetDefaultName(typeof(UmlUseCase), ""));
-            ConcreteEntity useCaseItem = (ConcreteEntity)umlClass.GetConcreteItem(System.Drawing.RectangleF.Empty);
+            ConcreteEntity useCaseItem = (ConcreteEntity)umlClass.CreateDiagramElement(System.Drawing.RectangleF.Empty);
             RectangleF newBounds;
             int adjustment = 0;
             // Looks for free space 100 units right of the item, vertically centred, trying offsets
@@ -153,7 +153,7 @@ namespace ElleRen.Core.Commands
             Diagram.AddItem(useCaseItem);
             createdItems.Add(useCaseItem);
 
-            UmlRelationship association = new UmlRelationship(diagram.Project, "");
+            UmlAssociation association = new UmlAssociation(diagram.Project, "");
             association.RelationType = UmlRelationType.Association;
             ConcreteRelation relationshipItem = new ConcreteUmlRelation(association);
             relationshipItem.FromItem = useCaseItem;

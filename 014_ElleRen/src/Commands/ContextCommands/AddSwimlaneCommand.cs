@@ -67,7 +67,7 @@ namespace ElleRen.Core.Commands.ContextCommands
         public override Command Execute()
         {
             UmlSwimlane umlClass = new UmlSwimlane(diagram.Project, diagram.Project.GetDefaultName(typeof(UmlSwimlane), ""));
-            ConcreteEntity classItem = (ConcreteEntity) umlClass.GetConcreteItem(System.Drawing.RectangleF.Empty);
+            ConcreteEntity classItem = (ConcreteEntity) umlClass.CreateDiagramElement(System.Drawing.RectangleF.Empty);
 
             // The selected item must be a ConcreteUmlSwimlane, or the cast throws. Vertical lanes
             // go to the right and horizontal ones below. No free-space check is made, and the

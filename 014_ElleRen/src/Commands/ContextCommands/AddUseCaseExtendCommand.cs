@@ -68,7 +68,7 @@ namespace ElleRen.Core.Commands.ContextCommands
         public override Command Execute()
         {
             UmlUseCase umlClass = new UmlUseCase(diagram.Project, diagram.Project.GetDefaultName(typeof(UmlUseCase), ""));
-            ConcreteEntity classItem = (ConcreteEntity)umlClass.GetConcreteItem(System.Drawing.RectangleF.Empty);
+            ConcreteEntity classItem = (ConcreteEntity)umlClass.CreateDiagramElement(System.Drawing.RectangleF.Empty);
             RectangleF newBounds;
             int adjustment = 0;
             // Same placement search: 100 units right, vertically centred, offsets 0, +10, -10, +20

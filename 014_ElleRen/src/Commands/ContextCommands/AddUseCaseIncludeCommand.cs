@@ -71,7 +71,7 @@ namespace ElleRen.Core.Commands.ContextCommands {
 		public override Command Execute() {
 			// The default name is used as the name of the new use case.
 			string _width=Diagram.Project.GetDefaultName(typeof(UmlUseCase), "");
-			ConcreteEntity _newUseCase=(ConcreteEntity)new UmlUseCase(diagram.Project, _width).GetConcreteItem(Drawing::RectangleF.Empty);
+			ConcreteEntity _newUseCase=(ConcreteEntity)new UmlUseCase(diagram.Project, _width).CreateDiagramElement(Drawing::RectangleF.Empty);
 
 			// Vertical offset tried from the centred position, alternating below and above with a
 			// growing step: 0, +10, -10, +20, -20 and so on, until free space is found.
