@@ -14,7 +14,7 @@ using GarreTix.Common.Drawing;
 namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     [Serializable]
-    public class UmlActivationBar : UmlEntity
+    public class UmlActivationBar : ModelElement<ConcreteUmlActivationBar>, IUmlEntity
     {
         private List<UmlSequenceAction> associatedActions = new List<UmlSequenceAction>();
         /// <summary>
@@ -75,7 +75,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             return new RectangleF(0.0f, 0.0f, 20.0f, 50.0f);
         }
 
-        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
+        public override ConcreteUmlActivationBar CreateTypedDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlActivationBar(this, bounds);
         }

@@ -16,7 +16,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
     /// Has no details of its own to save or load.
     /// </summary>
     [Serializable]
-    public class UmlFinalState: UmlEntity
+    public class UmlFinalState: ModelElement<ConcreteUmlFinalState>, IUmlEntity
     {
         public override string TypeName { get { return "final-state"; } }
 
@@ -34,7 +34,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             return new RectangleF(bounds.X, bounds.Y, 25, 25);
         }
 
-        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
+        public override ConcreteUmlFinalState CreateTypedDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlFinalState(this, bounds);
         }

@@ -16,7 +16,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 	/// Represents a UML Initial State.
 	/// </summary>
 	[Serializable]
-	public class UmlInitialState : UmlEntity
+	public class UmlInitialState : ModelElement<ConcreteUmlInitialState>, IUmlEntity
 	{
 		#region Pole i vlastnosti
 
@@ -59,7 +59,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			return new RectangleF(bounds.X, bounds.Y, 25, 25);
 		}
 		
-		public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
+		public override ConcreteUmlInitialState CreateTypedDiagramElement(RectangleF bounds)
 		{
 			return new ConcreteUmlInitialState(this, bounds);
 		}

@@ -13,7 +13,7 @@ using GarreTix.Common.Drawing;
 namespace ElleRen.Core.DiagramItems.UmlObjects
 {
 	[Serializable]
-	public class UmlPart : UmlEntity
+	public class UmlPart : ModelElement<ConcreteUmlPart>, IUmlEntity
 	{
 		public override string TypeName
 		{
@@ -43,7 +43,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 		/// <summary>
 		/// Creates the drawable item for this part at the given bounds.
 		/// </summary>
-		public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
+		public override ConcreteUmlPart CreateTypedDiagramElement(RectangleF bounds)
 		{
 			return new ConcreteUmlPart(this, bounds);
 		}

@@ -17,7 +17,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
     /// Reprezentuje port.
     /// </summary>
     [Serializable]
-    public class UmlPort : UmlEntity
+    public class UmlPort : ModelElement<ConcreteUmlPort>, IUmlEntity
     {
         #region Properties
         /// <summary>
@@ -79,7 +79,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// <summary>
         /// Each call creates a new drawn item at the given bounds.
         /// </summary>
-        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
+        public override ConcreteUmlPort CreateTypedDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlPort(this, bounds);
         }

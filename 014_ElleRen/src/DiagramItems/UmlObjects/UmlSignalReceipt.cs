@@ -17,7 +17,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
     /// The signal-receipt UML object. 
     /// </summary>
     [Serializable]
-    public class UmlSignalReceipt : UmlEntity
+    public class UmlSignalReceipt : ModelElement<ConcreteUmlSignalReceipt>, IUmlEntity
     {
         #region Custom XML Members
 
@@ -67,7 +67,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// <summary>
         /// Gets the ConcreteUmlSignalReceipt representing this object.
         /// </summary>
-        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
+        public override ConcreteUmlSignalReceipt CreateTypedDiagramElement(RectangleF bounds)
         {
             // Any bounds may be passed; this item applies no size constraint of its own.
             return new ConcreteUmlSignalReceipt(this, bounds);

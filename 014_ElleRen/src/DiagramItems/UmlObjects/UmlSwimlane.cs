@@ -15,7 +15,7 @@ using GarreTix.Common.Drawing;
 namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     [Serializable()]
-    public class UmlSwimlane : UmlEntity
+    public class UmlSwimlane : ModelElement<ConcreteUmlSwimlane>, IUmlEntity
     {
         /// <summary>
         /// Only entities and comments may be nested inside a swimlane.
@@ -55,7 +55,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
             return bounds;
         }
-        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
+        public override ConcreteUmlSwimlane CreateTypedDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlSwimlane(this, bounds);
         }
