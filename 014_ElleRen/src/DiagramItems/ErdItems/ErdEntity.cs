@@ -53,15 +53,6 @@ namespace ElleRen.Core.DiagramItems.Erd {
             indexes.Add(index);
         }
 
-        public void SetIndexes(List<ErdEntityIndex> newIndexes) {
-            MarkAsChanged();
-            indexes = new List<ErdEntityIndex>();
-            foreach (ErdEntityIndex index in newIndexes) {
-                index.Owner = this;
-                indexes.Add(index);
-            }
-        }
-
         /// <summary>
         /// One "attributes" element is always written, even with no attributes, and
         /// SetDetailsFromXElement requires it.
