@@ -1,10 +1,6 @@
 using System;
 using System.Drawing;
-using System.Xml;
-using System.Xml.Linq;
-using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.ProjectXml;
 
 namespace ElleRen.Core.DiagramItems.Uml
 {
@@ -12,7 +8,7 @@ namespace ElleRen.Core.DiagramItems.Uml
     /// A terminate pseudo state: reaching it ends the state machine at once.
     /// </summary>
     [Serializable]
-    public class UmlTerminateNode : UmlRedefinableElement<ConcreteUmlTerminateNode>, IUmlVertex
+    public class UmlTerminateNode : UmlPseudoState<ConcreteUmlTerminateNode>
     {
         protected UmlTerminateNode()
         {
@@ -34,14 +30,6 @@ namespace ElleRen.Core.DiagramItems.Uml
         public override ConcreteUmlTerminateNode CreateTypedDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlTerminateNode(this, bounds);
-        }
-
-        public override void SaveDetail(XmlTextWriter xw)
-        {
-        }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
-        {
         }
     }
 }
