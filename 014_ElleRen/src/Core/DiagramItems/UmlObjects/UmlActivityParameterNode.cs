@@ -109,6 +109,21 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             }
         }
 
+        public VisibilityType Visibility { get; set; }
+
+        Ordering IUmlMultiplicityElement.Ordered
+        {
+            get { return Ordering; }
+            set { Ordering = value; }
+        }
+
+        public BasicMemento ChangeType(UmlType newType)
+        {
+            var memento = new TypedElementMemento(this);
+            Type = newType;
+            return memento;
+        }
+
         [Comparable]
         public string Multiplicity
         {
