@@ -34,6 +34,13 @@ namespace ElleRen.Core.DiagramItems.UmlObjects {
 		/// </summary>
 		public bool IsLifelineBound { get { return lifeline != null; } }
 
+		IUmlLifeline ISequenceActionEnd.Lifeline { get { return lifeline; } }
+
+		/// <summary>
+		/// A destruction sits on its lifeline itself, so that lifeline is the outermost one.
+		/// </summary>
+		public IUmlLifeline GetRootLifeline() { return lifeline; }
+
 		protected UmlDestroy() : base() { }
 
 		public UmlDestroy(Projecting.Project project, string name) : base(project, name) { }

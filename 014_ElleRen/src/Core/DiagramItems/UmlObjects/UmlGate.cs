@@ -70,6 +70,19 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             get { return true; }
         }
 
+        IUmlLifeline ISequenceActionEnd.Lifeline
+        {
+            get { return Lifeline; }
+        }
+
+        /// <summary>
+        /// A gate sits on the frame, not on a lifeline, so it has none.
+        /// </summary>
+        public IUmlLifeline GetRootLifeline()
+        {
+            return null;
+        }
+
         #endregion
     }
 }
