@@ -65,10 +65,9 @@ namespace ElleRen.Core.DiagramItems.Special
         /// a DiagramItem.
         /// </summary>
         public DiagramDescription(string name, string uid)
-            : base(null)
+            : base(new AbstractDiagramDescription(null, name, uid))
         {
             this.Name = name;
-            this.DiagramItem = new AbstractDiagramDescription(null, name, uid);
         }
 
         public override RectangleF GetDefaultBounds()
@@ -98,13 +97,13 @@ namespace ElleRen.Core.DiagramItems.Special
             // string is drawn.
             AbstractDiagramDescription rootItem = ModelElement;
 
-            drawer.DrawString(projectName, Style.TextFont, Style.TextBrush, fieldLabelBounds[0]);
-            drawer.DrawString(modelName, Style.TextFont, Style.TextBrush, fieldLabelBounds[1]);
-            drawer.DrawString(diagramNameText, Style.TextFont, Style.TextBrush, fieldLabelBounds[2]);
-            drawer.DrawString(diagramAuthorsText, Style.TextFont, Style.TextBrush, fieldLabelBounds[3]);
-            drawer.DrawString(lastChangeDate, Style.TextFont, Style.TextBrush, fieldLabelBounds[4]);
-            drawer.DrawString(diagramVersion, Style.TextFont, Style.TextBrush, fieldLabelBounds[5]);
-            drawer.DrawString(diagramDescriptionText, Style.TextFont, Style.TextBrush, fieldLabelBounds[6]);
+            drawer.DrawString(projectName, Style.TextFont, Style.TextStyle.Brush, fieldLabelBounds[0]);
+            drawer.DrawString(modelName, Style.TextFont, Style.TextStyle.Brush, fieldLabelBounds[1]);
+            drawer.DrawString(diagramNameText, Style.TextFont, Style.TextStyle.Brush, fieldLabelBounds[2]);
+            drawer.DrawString(diagramAuthorsText, Style.TextFont, Style.TextStyle.Brush, fieldLabelBounds[3]);
+            drawer.DrawString(lastChangeDate, Style.TextFont, Style.TextStyle.Brush, fieldLabelBounds[4]);
+            drawer.DrawString(diagramVersion, Style.TextFont, Style.TextStyle.Brush, fieldLabelBounds[5]);
+            drawer.DrawString(diagramDescriptionText, Style.TextFont, Style.TextStyle.Brush, fieldLabelBounds[6]);
 
             drawer.DrawInnerRectangle(Style, fieldBounds[0]);
             // Project, model and name are skipped when there is no parent diagram, but the rows
@@ -113,15 +112,15 @@ namespace ElleRen.Core.DiagramItems.Special
             {
                 drawer.DrawString(
                     this.ParentDiagram.Project.Name,
-                    Style.TextFont, Style.TextBrush, fieldBounds[0]);
+                    Style.TextFont, Style.TextStyle.Brush, fieldBounds[0]);
             }
 
             drawer.DrawInnerRectangle(Style, fieldBounds[1]);
             if (this.ParentDiagram != null)
             {
                 drawer.DrawString(
-                    this.ParentDiagram.Model.Name,
-                    Style.TextFont, Style.TextBrush, fieldBounds[1]);
+                    this.ParentDiagram.Folder.Name,
+                    Style.TextFont, Style.TextStyle.Brush, fieldBounds[1]);
             }
 
             drawer.DrawInnerRectangle(Style, fieldBounds[2]);
@@ -129,25 +128,25 @@ namespace ElleRen.Core.DiagramItems.Special
             {
                 drawer.DrawString(
                     this.ParentDiagram.Name,
-                    Style.TextFont, Style.TextBrush, fieldBounds[2]);
+                    Style.TextFont, Style.TextStyle.Brush, fieldBounds[2]);
             }
 
             drawer.DrawInnerRectangle(Style, fieldBounds[3]);
             drawer.DrawString(
                 this.ParentDiagram.Meta.AuthorsString,
-                Style.TextFont, Style.TextBrush, fieldBounds[3]);
+                Style.TextFont, Style.TextStyle.Brush, fieldBounds[3]);
 
             drawer.DrawInnerRectangle(Style, fieldBounds[4]);
             drawer.DrawString(this.ParentDiagram.Meta.LastChangeDate.ToString(),
-                Style.TextFont, Style.TextBrush, fieldBounds[4]);
+                Style.TextFont, Style.TextStyle.Brush, fieldBounds[4]);
 
             drawer.DrawInnerRectangle(Style, fieldBounds[5]);
             drawer.DrawString(this.ParentDiagram.Meta.Version,
-                Style.TextFont, Style.TextBrush, fieldBounds[5]);
+                Style.TextFont, Style.TextStyle.Brush, fieldBounds[5]);
 
             drawer.DrawInnerRectangle(Style, fieldBounds[6]);
             drawer.DrawString(this.ParentDiagram.Meta.Description,
-                Style.TextFont, Style.TextBrush, fieldBounds[6]);
+                Style.TextFont, Style.TextStyle.Brush, fieldBounds[6]);
         }
 
         /// <summary>
@@ -200,7 +199,7 @@ namespace ElleRen.Core.DiagramItems.Special
             curY += (currentFieldBounds.Height + 5);
 
             fieldH = drawer.MeasureOtherString(Style,
-                this.ParentDiagram.Model.Name + " ", bounds.Width).Height;
+                this.ParentDiagram.Folder.Name + " ", bounds.Width).Height;
             currentFieldBounds = new RectangleF(
                 bounds.X + fieldHorizontalMargin, curY, fieldLabelW, fieldH);
             fieldLabelBounds.Add(currentFieldBounds);
@@ -224,7 +223,7 @@ namespace ElleRen.Core.DiagramItems.Special
             curY += (currentFieldBounds.Height + 5);
 
             fieldH = drawer.MeasureOtherString(Style,
-                this.ParentDiagram.Meta.Authors + " ",
+                this.ParentDiagram.Meta.AuthorsString + " ",
                 bounds.Width).Height;
             currentFieldBounds = new RectangleF(
                 bounds.X + fieldHorizontalMargin, curY, fieldLabelW, fieldH);
@@ -293,28 +292,28 @@ namespace ElleRen.Core.DiagramItems.Special
             {
                 if (fieldBounds[0].Contains(location))
                 {
-                    return new DiagramItemField(this,
+                    return new DiagramNavigableField(this, null,
                         "Project",
                         this.ParentDiagram.Project.Name,
                         Rectangle.Round(fieldBounds[0]));
                 }
                 if (fieldBounds[1].Contains(location))
                 {
-                    return new DiagramItemField(this,
+                    return new DiagramNavigableField(this, null,
                         "Model",
-                        this.ParentDiagram.Model.Name,
+                        this.ParentDiagram.Folder.Name,
                         Rectangle.Round(fieldBounds[1]));
                 }
                 if (fieldBounds[2].Contains(location))
                 {
-                    return new DiagramItemField(this,
+                    return new DiagramNavigableField(this, null,
                         "Name",
                         this.ParentDiagram.Name,
                         Rectangle.Round(fieldBounds[2]));
                 }
                 if (fieldBounds[3].Contains(location))
                 {
-                    return new DiagramItemField(this,
+                    return new DiagramNavigableField(this, null,
                         "Authors",
                         this.ParentDiagram.Meta.AuthorsString,
                         Rectangle.Round(fieldBounds[3]));
@@ -322,14 +321,14 @@ namespace ElleRen.Core.DiagramItems.Special
                 // The change date row, index 4, is not offered for editing.
                 if (fieldBounds[5].Contains(location))
                 {
-                    return new DiagramItemField(this,
+                    return new DiagramNavigableField(this, null,
                         "Version",
                         this.ParentDiagram.Meta.Version,
                         Rectangle.Round(fieldBounds[5]));
                 }
                 if (fieldBounds[6].Contains(location))
                 {
-                    return new DiagramItemField(this,
+                    return new DiagramNavigableField(this, null,
                         "Description",
                         this.ParentDiagram.Meta.Description,
                         Rectangle.Round(fieldBounds[6]));
@@ -353,7 +352,7 @@ namespace ElleRen.Core.DiagramItems.Special
                     this.ParentDiagram.Project.Name = newValue;
                     return true;
                 case "Model":
-                    this.ParentDiagram.Model.Name = newValue;
+                    this.ParentDiagram.Folder.Name = newValue;
                     return true;
                 case "Name":
                     this.ParentDiagram.Name = newValue;

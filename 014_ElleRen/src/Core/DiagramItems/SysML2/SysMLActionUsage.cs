@@ -7,7 +7,7 @@ namespace ElleRen.Core.DiagramItems.SysML2;
 /// Base of the SysML v2 action usages (actions, assignment, if-then, loop and perform actions):
 /// each kind adds its own fields, details and textual notation.
 /// </summary>
-public abstract class SysMLActionUsage<T> : SysMLUsage<T> where T : IConcreteDiagramElement
+public abstract class SysMLActionUsage<T> : SysMLUsage<T>, Interfaces.ISysMLActionUsage where T : IConcreteDiagramElement
 {
     protected SysMLActionUsage()
     {
@@ -22,9 +22,19 @@ public abstract class SysMLActionUsage<T> : SysMLUsage<T> where T : IConcreteDia
     }
 
     /// <summary>
+    /// The action definition (or other element) that types the action: its first typing
+    /// definition.
+    /// </summary>
+    public IModelElement Definition
+    {
+        get => TypingElement;
+        set => TypingElement = value;
+    }
+
+    /// <summary>
     /// The fields that every action of this kind shows; a plain action shows none.
     /// </summary>
-    public virtual IList<SysMLField> GetFixedSysMLFields()
+    public override IList<SysMLField> GetFixedSysMLFields()
     {
         return [];
     }
