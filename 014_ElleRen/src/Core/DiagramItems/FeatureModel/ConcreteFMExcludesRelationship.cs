@@ -1,3 +1,4 @@
+using ElleRen.Core.DiagramItems.Concrete;
 using System.Drawing.Drawing2D;
 using GarreTix.Common.Drawing;
 

@@ -1,3 +1,6 @@
+using System.Xml.Linq;
+using ElleRen.Core.DiagramItems.Concrete;
+
 namespace ElleRen.Core.DiagramItems.FeatureModel;
 
 /// <summary>

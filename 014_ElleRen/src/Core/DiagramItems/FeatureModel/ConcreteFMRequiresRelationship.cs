@@ -19,7 +19,6 @@ using ElleRen.Core.Projecting.Serialization;
 using ElleRen.Core.DiagramRendering.Grips;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting.Settings;
-using ElleRen.Core.Projecting.DiagramRendering;
 using ElleRen.Core.DiagramRendering.LabelRendering;
 using ElleRen.Core.Commands;
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using ElleRen.ProjectXml;
 using System.Xml.Linq;
 using ElleRen.Core.Proxies;
-using ElleRen.Core.Version;
 using ElleRen.Core.Projecting.Serialization;
 
 namespace ElleRen.Core.DiagramItems.FeatureModel
