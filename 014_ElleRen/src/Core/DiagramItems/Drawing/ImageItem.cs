@@ -58,7 +58,7 @@ namespace ElleRen.Core.DiagramItems.Drawing
             }
         }
 
-        protected override void SaveDetails(ProjectXml.SimXmlWriter xw)
+        public override void SaveDetails(ProjectXml.SimXmlWriter xw)
         {
         }
 
@@ -66,7 +66,7 @@ namespace ElleRen.Core.DiagramItems.Drawing
         {
         }
 
-        protected override void LoadItemDetails(SimXmlReader reader, System.Xml.Linq.XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, System.Xml.Linq.XElement elem)
         {
         }
 

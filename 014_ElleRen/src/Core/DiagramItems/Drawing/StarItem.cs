@@ -171,7 +171,7 @@ namespace ElleRen.Core.DiagramItems.Drawing
 
 		#region SaveDetails()
 
-		protected override void SaveDetails(SimXmlWriter sxw)
+		public override void SaveDetails(SimXmlWriter sxw)
 		{
 			XmlTextWriter xw = sxw.Writer;
 			xw.WriteStartElement("drawing-star");
@@ -207,7 +207,7 @@ namespace ElleRen.Core.DiagramItems.Drawing
 
 		#region LoadItemDetails(SimXmlReader reader, XElement xElem)
 
-		protected override void LoadItemDetails(SimXmlReader reader, XElement xElem)
+		public override void LoadItemDetails(SimXmlReader reader, XElement xElem)
 		{
 			var sxElem = xElem.Element("drawing-star");
 			if (sxElem != null)

@@ -260,7 +260,7 @@ namespace ElleRen.Core.DiagramItems.Drawing
 		/// Called when [bounds changed].
 		/// </summary>
 		/// <param name="previousBounds">The previous bounds.</param>
-		protected override void OnBoundsChanged(RectangleF previousBounds)
+		public override void OnBoundsChanged(RectangleF previousBounds)
 		{
 			base.OnBoundsChanged(previousBounds);
 
@@ -286,7 +286,7 @@ namespace ElleRen.Core.DiagramItems.Drawing
 		/// Saves the details.
 		/// </summary>
 		/// <param name="sxw">The writer.<see cref="SimXmlWriter"/></param>
-		protected override void SaveDetails(SimXmlWriter sxw)
+		public override void SaveDetails(SimXmlWriter sxw)
 		{
 			XmlTextWriter xw = sxw.Writer;
 			xw.WriteStartElement(TypeName);
@@ -333,7 +333,7 @@ namespace ElleRen.Core.DiagramItems.Drawing
 		/// </summary>
 		/// <param name="reader">The reader.<see cref="SimXmlReader"/></param>
 		/// <param name="xElem">The element.<see cref="XElement"/></param>
-		protected override void LoadItemDetails(SimXmlReader reader, XElement xElem)
+		public override void LoadItemDetails(SimXmlReader reader, XElement xElem)
 		{
 			XElement strokeElem = xElem.Element("drawing-stroke");
 
