@@ -63,6 +63,25 @@ public abstract class DrawingItem<T> : ConcreteEntity<T>, IConcreteDrawingElemen
         return polygons;
     }
 
+    protected override GraphicsPath GetElementOutlinePath()
+    {
+        return GetGraphicsPath();
+    }
+
+    /// <summary>
+    /// Draws the outline with shadow, background and border, then the text.
+    /// </summary>
+    protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+    {
+        var style = param.GetStyle(Style);
+        RectangleF bounds = Bounds;
+        using GraphicsPath path = GetGraphicsPath();
+        drawer.DrawPathShadow(style, path, bounds);
+        drawer.DrawPathBackground(style, path, bounds);
+        drawer.DrawPathBorder(style, path, bounds);
+        DrawText(drawer);
+    }
+
     /// <summary>
     /// Draws the model's text in the bounds, when it has one.
     /// </summary>
