@@ -243,7 +243,7 @@ namespace ElleRen.Core.Diagramming
                 if (item != null)
                 {
                     // Items that are not on the current diagram are silently skipped.
-                    if (owner.Diagram.Contains(item))
+                    if (owner.Diagram.Contains(item, true))
                         Elements.Add(item);
                 }
             OnSelectionChanged(new EventArgs());
@@ -275,7 +275,7 @@ namespace ElleRen.Core.Diagramming
         {
             OnBeforeSelectionChanged(EventArgs.Empty);
             PerformClear();
-            var availableElements = owner.Diagram.AllItems;
+            var availableElements = owner.Diagram.AllElements;
             foreach (var item in availableElements)
                 if (item.TypeName == typeName)
                     elements.Add(item);
@@ -289,7 +289,7 @@ namespace ElleRen.Core.Diagramming
             // elsewhere see the inverted contents.
             var tempElements = new HashSet<IConcreteDiagramElement>(this.elements);
             this.elements.Clear();
-            var availableElements = owner.Diagram.AllItems;
+            var availableElements = owner.Diagram.AllElements;
             foreach (var item in availableElements)
                 if (!tempElements.Contains(item))
                     elements.Add(item);
@@ -352,7 +352,7 @@ namespace ElleRen.Core.Diagramming
         {
             OnBeforeSelectionChanged(EventArgs.Empty);
             PerformClear();
-            var availableElements = owner.Diagram.AllItems;
+            var availableElements = owner.Diagram.AllElements;
             foreach (var item in availableElements)
                 elements.Add(item);
             OnSelectionChanged(EventArgs.Empty);
@@ -445,7 +445,7 @@ namespace ElleRen.Core.Diagramming
                 list = Elements.OrderBy(x => x.OrderIndex).ToList();
             else
                 list = new List<IConcreteDiagramElement>(Elements);
-            var relations = owner.Diagram.AllItems.Where(x => x is ConcreteRelation).Cast<ConcreteRelation>().ToList();
+            var relations = owner.Diagram.AllElements.Where(x => x is ConcreteRelation).Cast<ConcreteRelation>().ToList();
             foreach (var element in Elements)
             {
                 var nested = element.GetAllNestedItemsRecursive(order);
@@ -480,12 +480,12 @@ namespace ElleRen.Core.Diagramming
             PerformClear();
             foreach (IConcreteDiagramElement element in selections)
             {
-                if (owner.Diagram.Contains(element))
+                if (owner.Diagram.Contains(element, true))
                     this.elements.Add(element);
             }
             // The main element is kept only if it is still on the diagram, even when it was not in
             // the selected set.
-            if (!owner.Diagram.Contains(oldElement))
+            if (!owner.Diagram.Contains(oldElement, true))
                 this.element = null;
             else
                 this.element = oldElement;

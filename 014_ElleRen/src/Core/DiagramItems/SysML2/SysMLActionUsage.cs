@@ -22,9 +22,19 @@ public abstract class SysMLActionUsage<T> : SysMLUsage<T>, Interfaces.ISysMLActi
     }
 
     /// <summary>
+    /// The action definition (or other element) that types the action: its first typing
+    /// definition.
+    /// </summary>
+    public IModelElement Definition
+    {
+        get => TypingElement;
+        set => TypingElement = value;
+    }
+
+    /// <summary>
     /// The fields that every action of this kind shows; a plain action shows none.
     /// </summary>
-    public virtual IList<SysMLField> GetFixedSysMLFields()
+    public override IList<SysMLField> GetFixedSysMLFields()
     {
         return [];
     }
