@@ -130,10 +130,11 @@ namespace ElleRen.Core.MetaModel
         /// The definition of a stereotype that is shown as an icon: the graphic of the graphics
         /// library named after the stereotype; null where the library has none.
         /// </summary>
-        public StereotypeDefinition GetStereotype(string typeName, string stereotype)
+        public StereotypeDefinition GetStereotype(string typeName, Stereotype stereotype)
         {
-            if (string.IsNullOrEmpty(stereotype) || Graphic.LoadById(stereotype) == null) return null;
-            return new StereotypeDefinition(stereotype) { ShapeId = stereotype };
+            string name = stereotype?.Name;
+            if (string.IsNullOrEmpty(name) || Graphic.LoadById(name) == null) return null;
+            return new StereotypeDefinition(name) { ShapeId = name };
         }
     }
 }

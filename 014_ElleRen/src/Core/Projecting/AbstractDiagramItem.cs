@@ -10,6 +10,7 @@ using ElleRen.CodeGeneration.Data;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.Utils;
+using GarreTix.Common.Utils;
 using ElleRen.Types;
 using ElleRen.Core.Searching;
 using GarreTix.Common.TextRendering;
@@ -1119,7 +1120,7 @@ namespace ElleRen.Core.Projecting
             MarkAsChanged();
         }
 
-        public NotifyingList<ItemDocumentation> Documentations { get; set; } = new NotifyingList<ItemDocumentation>();
+        public NotifyingList<ItemDocumentation> Documentations { get; set; } = new NotifyingList<ItemDocumentation>(null, nameof(Documentations));
 
         public virtual IList<string> GetPredefinedDocumentationSections()
         {
@@ -1136,7 +1137,7 @@ namespace ElleRen.Core.Projecting
 
         public void MarkAsChanged()
         {
-            if (ChangeTrackingState == ChangeTrackingState.Unchanged) ChangeTrackingState = ChangeTrackingState.Modified;
+            if (ChangeTrackingState == ChangeTrackingState.Unchanged) ChangeTrackingState = ChangeTrackingState.Changed;
             if (project != null) project.IsChanged = true;
         }
 

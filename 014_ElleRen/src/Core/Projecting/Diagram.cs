@@ -214,7 +214,7 @@ namespace ElleRen.Core.Projecting
         /// <summary>Binds what the elements refer to after loading; false when nothing was bound.</summary>
         public virtual bool BindReferences()
         {
-            foreach (IConcreteDiagramElement element in AllElements) element.BindReferences();
+            foreach (IConcreteDiagramElement element in AllElements) element.BindAttachedParts(this);
             return true;
         }
 

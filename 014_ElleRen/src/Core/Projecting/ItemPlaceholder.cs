@@ -79,11 +79,11 @@ namespace ElleRen.Core.Projecting
             string id = this.PlaceholderForItemWithId;
             if (this.UsedIid)
             {
-                return diagram.GetItemByIid(id);    
+                return diagram.GetItemByIid(id) as ConcreteDiagramElement;    
             }
             else
             {
-                return diagram.GetFirstItem(id);
+                return diagram.GetFirstItem(id) as ConcreteDiagramElement;
             }
         }
     }

@@ -2,6 +2,7 @@ using System;
 
 using System.Collections.Generic;
 using System.Drawing;
+using GarreTix.Common.Drawing;
 using ElleRen.Core.Utils;
 using System.Resources;
 

@@ -103,6 +103,7 @@ namespace ElleRen.Core.Projecting
         {
             this.Base = new ModelElementBase(this);
             this.CreationDate = DateTime.Now;
+            this.Documentations = new NotifyingList<ItemDocumentation>(this, nameof(Documentations));
             InitializeLists();
         }
 
@@ -428,17 +429,17 @@ namespace ElleRen.Core.Projecting
 
         public bool IsConnectedWith(IModelElement item)
         {
-            return relations.Any(r => r.FromElement == item || r.ToElement == item);
+            return relations.Any(r => r.FromItem == item || r.ToItem == item);
         }
 
         public List<TE> GetRelatedElements<TE>()
         {
-            return relations.SelectMany(r => new[] { r.FromElement, r.ToElement }).Where(e => e != this).OfType<TE>().Distinct().ToList();
+            return relations.SelectMany(r => new[] { r.FromItem, r.ToItem }).Where(e => e != this).OfType<TE>().Distinct().ToList();
         }
 
         public List<TE> GetRelatedElements<TE, TR>() where TR : IAbstractRelation
         {
-            return relations.OfType<TR>().SelectMany(r => new[] { r.FromElement, r.ToElement }).Where(e => e != this).OfType<TE>().Distinct().ToList();
+            return relations.OfType<TR>().SelectMany(r => new[] { r.FromItem, r.ToItem }).Where(e => e != this).OfType<TE>().Distinct().ToList();
         }
 
         public virtual List<T> GetSuperElements<T>()
@@ -679,7 +680,7 @@ namespace ElleRen.Core.Projecting
 
         public StereotypedType GetItemType(bool withBasicType, bool withStereotype)
         {
-            return new StereotypedType(withBasicType ? GetType() : null, withStereotype ? Stereotypes.FirstOrDefault() : null);
+            return new StereotypedType(withBasicType ? GetType() : null, withStereotype ? Stereotypes.FirstOrDefault()?.Name : null);
         }
 
         #endregion
@@ -777,7 +778,7 @@ namespace ElleRen.Core.Projecting
 
         #region Documentation and style
 
-        public NotifyingList<ItemDocumentation> Documentations { get; set; } = new NotifyingList<ItemDocumentation>();
+        public NotifyingList<ItemDocumentation> Documentations { get; set; }
 
         public virtual IList<string> GetPredefinedDocumentationSections()
         {
@@ -909,7 +910,7 @@ namespace ElleRen.Core.Projecting
         public virtual bool SetField(DiagramNavigableField field, string newValue, out BasicMemento dependantChangeMemento)
         {
             dependantChangeMemento = null;
-            if (field != null && field.IsNameField)
+            if (field != null && field.IsNameField())
             {
                 Name = newValue;
                 return true;
@@ -924,7 +925,17 @@ namespace ElleRen.Core.Projecting
 
         public virtual SearchInfo Search(SearchRequest request, IConcreteDiagramElement parentDiagramElement = null)
         {
-            return request.Check(this, parentDiagramElement);
+            SearchInfo info = new SearchInfo(false);
+            info.Add(request.EvaluateName(parentDiagramElement, Name));
+            info.Add(request.EvaluateCustomID(parentDiagramElement, CustomID));
+            foreach (Stereotypes.Stereotype stereotype in Stereotypes) info.Add(request.EvaluateStereotype(parentDiagramElement, stereotype));
+            foreach (TaggedValue taggedValue in taggedValues)
+            {
+                info.Add(request.EvaluateTaggedValueName(parentDiagramElement, taggedValue));
+                info.Add(request.EvaluateTaggedValueValue(parentDiagramElement, taggedValue));
+            }
+            info.Add(request.EvaluateDocumentableDocumentation(parentDiagramElement, this));
+            return info;
         }
 
         #endregion
@@ -948,7 +959,7 @@ namespace ElleRen.Core.Projecting
         public void MarkAsChanged()
         {
             changeRevision++;
-            if (ChangeTrackingState == ChangeTrackingState.Unchanged) ChangeTrackingState = ChangeTrackingState.Modified;
+            if (ChangeTrackingState == ChangeTrackingState.Unchanged) ChangeTrackingState = ChangeTrackingState.Changed;
             if (project != null) project.IsChanged = true;
         }
 
@@ -963,14 +974,12 @@ namespace ElleRen.Core.Projecting
         public virtual ChangeApplicator GetChangeApplicator() { return null; }
         public virtual ElleRen.Core.Comparison.IProjectItemComparer GetComparerWithPreviousState() { return null; }
 
-        [NonSerialized]
-        private ObjectChangeNotifier changeNotifier;
-        public ObjectChangeNotifier ChangeNotifier { get { return changeNotifier ??= new ObjectChangeNotifier(this); } }
+        public ObjectChangeNotifier ChangeNotifier { get { return Project?.ChangeNotifier; } }
 
         public void OnPropertyChanged(object newValue, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = "")
         {
             MarkAsChanged();
-            changeNotifier?.NotifyChange(propertyName, newValue);
+            ChangeNotifier?.NotifyPropertyChange(this, propertyName, newValue);
         }
 
         public bool IsLocked()
@@ -1029,12 +1038,12 @@ namespace ElleRen.Core.Projecting
 
         public string GetName(LinkableObjectNameFormat format)
         {
-            return format == LinkableObjectNameFormat.FullName ? GetFullName() : Name;
+            return Name;
         }
 
         public LinkableObjectNameFormat[] GetFormats()
         {
-            return new[] { LinkableObjectNameFormat.Name, LinkableObjectNameFormat.FullName };
+            return new[] { LinkableObjectNameFormat.Default };
         }
 
         public Aliases.AliasCollection NameAliases { get; } = new Aliases.AliasCollection();

@@ -67,6 +67,10 @@ namespace ElleRen.Core.Projecting
 		public string Description { get; set; }
 		public DateTime CreationDate { get; set; }
 		public bool IsChanged { get; set; }
+		/// <summary>Tells the change processors (the team server's synchronization) of the changes of the project's items; null while none listens.</summary>
+		public ElleRen.Synchro.Synchronization.ObjectChangeNotifier ChangeNotifier { get; set; }
+		/// <summary>The locks of a shared project's items; null for a project that is not shared.</summary>
+		public ElleRen.Synchro.Synchronization.Locking.ILockManager LockManager { get; set; }
 		public bool IsReadOnly { get; set; }
 		public bool IsReadOnlyFile { get; set; }
 		public bool IsMultiFile { get; set; }
@@ -232,7 +236,7 @@ namespace ElleRen.Core.Projecting
 
 		public GarreTix.Common.TextRendering.ILinkableObject GetLinkableObjectByID(string uid)
 		{
-			return (GarreTix.Common.TextRendering.ILinkableObject)GetModelElementById(uid, false) ?? GetDiagramById(uid);
+			return (GarreTix.Common.TextRendering.ILinkableObject)GetModelElementById(uid, false) ?? (GarreTix.Common.TextRendering.ILinkableObject)GetDiagramById(uid);
 		}
 
 		/// <summary>Runs a command and puts it on the undo stack.</summary>
@@ -528,7 +532,7 @@ namespace ElleRen.Core.Projecting
 		public GarreTixPath GetAbsolutePath(GarreTixPath path)
 		{
 			if (path == null || Path.IsPathRooted(path.Path) || string.IsNullOrEmpty(ProjectDirectory)) return path;
-			return new GarreTixPath(PathKind.Local, Path.GetFullPath(Path.Combine(ProjectDirectory, path.Path)));
+			return new GarreTixPath(PathKind.LocalComputer, Path.GetFullPath(Path.Combine(ProjectDirectory, path.Path)));
 		}
 
 		/// <summary>The path relative to the project file's folder; a path elsewhere as it is.</summary>

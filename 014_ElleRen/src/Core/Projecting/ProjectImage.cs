@@ -16,7 +16,7 @@ namespace ElleRen.Core.Projecting
             this.project = project;
             this.Type = type;
             this.Url = path?.Path;
-            if (path != null && path.Kind != PathKind.Relative)
+            if (path != null && System.IO.Path.IsPathRooted(path.Path))
                 this.FullUrl = path.Path;
         }
 

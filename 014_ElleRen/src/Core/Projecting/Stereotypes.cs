@@ -8,6 +8,7 @@ using System.Xml.Linq;
 using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Core.Utils;
 using ElleRen.Core.Helpers;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.Projecting.Stereotypes
 {

@@ -5,6 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
+using GarreTix.Common.Utils;
 
 using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.Mementos;

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using GarreTix.Common.TextRendering;
 using ElleRen.Core.MetaModel;
 using ElleRen.Core.Projecting.Stereotypes;
+using TextStyle = ElleRen.Core.Projecting.TextStyle;
 
 namespace ElleRen.Core.DiagramItems.Concrete
 {

@@ -36,8 +36,8 @@ namespace ElleRen.Core.DiagramItems.Concrete
             set { 
                    isVertical = value;
                    RefreshLayout();
-                   if (NestedItems.Count > 1)
-                       foreach (ConcreteDiagramElement item in NestedItems)
+                   if (NestedElements.Count > 1)
+                       foreach (ConcreteDiagramElement item in NestedElements)
                            item.ApplyBoundsConstraints();
                 }
         }
@@ -76,7 +76,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
             if (LayoutInvalidated || cachedLayoutHash != GetLayoutHash())
                 CalculateLayout(drawer);
             if (param.IsSelected)
-                drawer.DrawRectangle(drawer.SelectionPen, bounds);
+                drawer.DrawRectangle(drawer.SelectionOverPen, bounds);
             if (param.IsHover)
                 drawer.DrawRectangle(drawer.HoverPen, bounds);
 

@@ -125,9 +125,16 @@ namespace ElleRen.Core.Projecting.DynamicData
             return oldValues;
         }
 
-        private IElementRepository GetRepository()
+        /// <summary>Puts the element into the target folder, or at the project's top (add) or takes it away.</summary>
+        private void PlaceElement(IModelElement element, bool add)
         {
-            return Target as IElementRepository ?? Project;
+            if (Target is IElementRepository repository)
+            {
+                if (add) repository.AddElementToRepository(element);
+                else repository.RemoveElementFromRepository(element);
+            }
+            else if (add) Project.AddElementToRepository(element);
+            else Project.RemoveElement(element);
         }
 
         public void Save(XmlTextWriter xw)
@@ -212,7 +219,7 @@ namespace ElleRen.Core.Projecting.DynamicData
                     }
                     element = binding.CreateElement(records[i].Name ?? "");
                     binding.ApplyMappings(element, records[i]);
-                    binding.GetRepository().AddElementToRepository(element);
+                    binding.PlaceElement(element, true);
                     if (itemBinding != null) binding.itemDataBindings.Remove(itemBinding);
                     itemBinding = new ItemDataBinding(recordIndex, element.Uid) { Owner = binding };
                     binding.itemDataBindings.Add(itemBinding);
@@ -225,7 +232,7 @@ namespace ElleRen.Core.Projecting.DynamicData
             {
                 foreach (var (element, itemBinding) in created)
                 {
-                    binding.GetRepository().RemoveElementFromRepository(element);
+                    binding.PlaceElement(element, false);
                     binding.itemDataBindings.Remove(itemBinding);
                 }
                 foreach (var (element, values) in updated)

@@ -76,6 +76,9 @@ namespace ElleRen.Core.Projecting
         /// <summary>Bounds of the stereotype texts, one per stereotype, set by the layout.</summary>
         protected List<RectangleF> stereotypesBounds = new List<RectangleF>();
 
+        /// <summary>Bounds of the tagged value texts, one per tagged value of the model element, set by the layout.</summary>
+        protected List<RectangleF> taggedValuesBounds = new List<RectangleF>();
+
         #region Construction
 
         protected ConcreteDiagramElement()
@@ -1635,6 +1638,11 @@ namespace ElleRen.Core.Projecting
 
         public virtual void DrawTaggedValues(DiagramDrawer drawer, DrawingParameters param, bool isVertical = false)
         {
+            if (!AreTaggedValuesDisplayed || ModelElement == null)
+                return;
+            var taggedValues = ModelElement.TaggedValues;
+            for (int i = 0; i < taggedValues.Count && i < taggedValuesBounds.Count; i++)
+                drawer.DrawString(taggedValues[i].ToString(), Style.TaggedValueTextStyle, taggedValuesBounds[i]);
         }
 
         public virtual void DrawCompartment(int index, DiagramDrawer drawer, DrawingParameters param, Rectangle bounds)
