@@ -197,7 +197,7 @@ namespace ElleRen.Core.Projecting
 		/// Elements of the project: those at the top, in folders (recursively) and nested in other
 		/// elements, as the flags say, that pass the filter.
 		/// </summary>
-		public IEnumerable<IModelElement> GetElements(bool includeProjectElements, bool includeFolderElements, bool includeNested, Func<IModelElement, bool> filter)
+		public List<IModelElement> GetElements(bool includeProjectElements, bool includeFolderElements, bool includeNested, Func<IModelElement, bool> filter)
 		{
 			IEnumerable<IModelElement> result = Enumerable.Empty<IModelElement>();
 			if (includeProjectElements) result = result.Concat(elements);
@@ -206,13 +206,15 @@ namespace ElleRen.Core.Projecting
 			return result.Distinct().Where(x => filter == null || filter(x)).ToList();
 		}
 
-		public IEnumerable<Folder> GetAllFolders()
+		public List<Folder> GetAllFolders()
 		{
+			var result = new List<Folder>();
 			foreach (Folder folder in folders)
 			{
-				yield return folder;
-				foreach (Folder nested in folder.GetAllNestedFolders()) yield return nested;
+				result.Add(folder);
+				result.AddRange(folder.GetAllNestedFolders());
 			}
+			return result;
 		}
 
 		public List<Diagram> GetAllDiagrams()

@@ -24,6 +24,7 @@ using Requirement = ElleRen.Core.Xmi.Elements.SysML.Requirement;
 using ValueType = ElleRen.Core.Xmi.Elements.SysML.ValueType;
 using Generalization = ElleRen.Core.Xmi.Elements.Generalization;
 using Region = ElleRen.Core.Xmi.Elements.Region;
+using IStereotypable = ElleRen.Core.DiagramItems.Stereotyping.IStereotypable;
 
 namespace ElleRen.Core.Xmi
 {
@@ -430,7 +431,7 @@ namespace ElleRen.Core.Xmi
 			var vertex = new Subvertex(region.File, region);
 			vertex.Id = item.Uid;
 			vertex.Name = item.Name;
-			vertex.Type = type;
+			vertex.XmiType = type;
 			vertex.Kind = kind;
 			if (item is UmlState)
 			{
@@ -640,7 +641,7 @@ namespace ElleRen.Core.Xmi
 			var  group = new ExpansionRegion(activity.File, activity);
 			group.Name = item.Name;
 			group.Id = item.Uid;
-			group.Type = xmiType;
+			group.XmiType = xmiType;
 			// The enum name lowercased gives the interchange value, so enum member names must
 			// match the expected spelling apart from case.
 			group.Mode = item.Mode.ToString().ToLower();
@@ -664,7 +665,7 @@ namespace ElleRen.Core.Xmi
 			var group = new Group(activity.File, activity);
 			group.Name = item.Name;
 			group.Id = item.Uid;
-			group.Type = xmiType;
+			group.XmiType = xmiType;
 			AddNestedItemsToGroup(group, item);
 			activity.OwnedElements.Add(group);
 			return group;
@@ -689,7 +690,7 @@ namespace ElleRen.Core.Xmi
 			Group group = new Group(activity.File, activity);
 			group.Name = item.Name;
 			group.Id = item.Uid;
-			group.Type = xmiType;
+			group.XmiType = xmiType;
 			// Membership is geometric: every diagram item whose bounds sit inside the region's
 			// shape belongs to it.
 			foreach (var concreteItem in item.ConcreteElements.Where(x=>x is ConcreteUmlInterruptibleActivityRegion))
@@ -733,7 +734,7 @@ namespace ElleRen.Core.Xmi
 			var edge = new Edge(activity.File, activity);
 			edge.Name = item.Name;
 			edge.Id = item.Uid;
-			edge.Type = xmiType;
+			edge.XmiType = xmiType;
 			if (item.FromItem != null)
 			{
 				edge.Source = new Reference(activity.File, ((IModelElement)item.FromItem).Uid);
@@ -800,7 +801,7 @@ namespace ElleRen.Core.Xmi
 			var node = new Node(activity.File, activity);
 			node.Name = item.Name;
 			node.Id = item.Uid;
-			node.Type = xmiType;
+			node.XmiType = xmiType;
 			AddInPartition(node, item);
 			AddNodeRelations(node, item);
 
@@ -968,7 +969,7 @@ namespace ElleRen.Core.Xmi
 				var element = new PackagedElement(package.File);
 				element.Id = item.Uid;
 				element.Name = item.Name;
-				element.Type = type;
+				element.XmiType = type;
 				package.NestedElements.Add(element);
 				return element;
 			}

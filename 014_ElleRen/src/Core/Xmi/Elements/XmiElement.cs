@@ -171,6 +171,12 @@ public class XmiElement : IXmiElement
 		return (IsLocalReference ? File?.GetElement(Id) : null) ?? this;
 	}
 
+	/// <summary>A reference to this element by its xmi:id in its file.</summary>
+	public Reference GetReference()
+	{
+		return new Reference(File, Id);
+	}
+
 	/// <summary>
 	/// An attribute value with '#' is an href into another file; any other value is an xmi:id in
 	/// this file.
