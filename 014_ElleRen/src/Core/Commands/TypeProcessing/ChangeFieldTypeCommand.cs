@@ -11,7 +11,7 @@ namespace ElleRen.Core.Commands.TypeProcessing
     public class ChangeFieldTypeCommand : Command
     {
         private readonly ConcreteDiagramElementBase owner;
-        private readonly UmlType newType;
+        private UmlType newType;
         private UmlType oldType;
 
         public ITypedField Field
@@ -26,9 +26,16 @@ namespace ElleRen.Core.Commands.TypeProcessing
             this.newType = type;
         }
 
+        /// <summary>The type the field gets, found when the command runs.</summary>
+        protected virtual UmlType ResolveType()
+        {
+            return newType;
+        }
+
         public override Command Execute()
         {
             oldType = Field.Type;
+            newType = ResolveType();
             Redo();
             return this;
         }
