@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ElleRen.Core.Commands
 {
@@ -13,6 +14,10 @@ namespace ElleRen.Core.Commands
         }
 
         public GroupCommand(List<T> items) : base(new DiagramItemGroup<T>(items))
+        {
+        }
+
+        public GroupCommand(IEnumerable<T> items) : this(items.ToList())
         {
         }
 
