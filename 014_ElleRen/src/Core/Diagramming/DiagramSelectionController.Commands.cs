@@ -67,7 +67,7 @@ namespace ElleRen.Core.Diagramming
         public void UpdateSelection()
         {
             Reselect();
-            fields.RemoveWhere(x => x.Owner == null || !owner.Diagram.Contains(x.Owner));
+            fields.RemoveWhere(x => x.Owner == null || !owner.Diagram.Contains(x.Owner, true));
         }
 
         public void RestoreSelection(IProjectSelection savedSelection)

@@ -18,6 +18,12 @@ public abstract class LayoutMaker
 {
     protected List<IConcreteDiagramElement> elements;
 
+    /// <summary>
+    /// The diagram laid out, for the layouts that route its connectors; null when only elements
+    /// were handed in.
+    /// </summary>
+    protected Diagram diagram;
+
     protected LayoutMaker(LineStyle lineStyle = LineStyle.Default)
     {
         LineStyle = lineStyle;
@@ -44,6 +50,7 @@ public abstract class LayoutMaker
 
     public void ApplyLayout(Diagram diagram)
     {
+        this.diagram = diagram;
         ApplyLayout(diagram.AllElements.ToList());
     }
 
@@ -54,6 +61,7 @@ public abstract class LayoutMaker
     public Command GetLayoutCommand(Diagram diagram, ISelectionController contextSelection, RectangleF targetArea)
     {
         TargetArea = targetArea;
+        this.diagram = diagram;
         List<IConcreteDiagramElement> items = contextSelection != null && !contextSelection.IsEmpty()
             ? contextSelection.Elements.ToList()
             : diagram.AllElements.ToList();

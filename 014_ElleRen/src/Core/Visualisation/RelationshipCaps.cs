@@ -7,6 +7,7 @@ namespace ElleRen.Core.DiagramRendering
     using ElleRen.Core.CustomDiagramming;
     using ElleRen.Core.Projecting;
     using ElleRen.Core.Utils;
+    using GarreTix.Common.Drawing;
     using GarreTix.Common.Geometry;
 
     #region Type Declarations

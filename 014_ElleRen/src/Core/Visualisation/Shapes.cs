@@ -6,6 +6,8 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Utils;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
+using GarreTix.Common.Drawing;
+using GarreTix.Common.Geometry;
 
 namespace ElleRen.Core.DiagramRendering
 {

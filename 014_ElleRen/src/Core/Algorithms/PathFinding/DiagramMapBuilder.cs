@@ -38,6 +38,14 @@ namespace ElleRen.Core.Algorithms.PathFinding
         /// </summary>
         public int MaxGridDimension { get; set; } = 420;
 
+        /// <summary>
+        /// The map of the whole diagram: its elements are the obstacles.
+        /// </summary>
+        public DiagramMapBuilder(Diagram diagram)
+            : this(diagram, new List<IConcreteDiagramElement>(diagram.AllElements))
+        {
+        }
+
         public DiagramMapBuilder(Diagram diagram, List<IConcreteDiagramElement> elements)
         {
             this.diagram = diagram;

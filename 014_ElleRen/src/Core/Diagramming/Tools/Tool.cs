@@ -62,7 +62,7 @@ namespace ElleRen.Core.Diagramming.Tools
 
         public virtual bool SuppressContextMenu => false;
 
-        private List<Stereotype> stereotypes;
+        protected List<Stereotype> stereotypes;
 
         /// <summary>
         /// Stereotypes given to every element the tool creates: those of its parameters, and those
@@ -71,6 +71,11 @@ namespace ElleRen.Core.Diagramming.Tools
         public List<Stereotype> Stereotypes => stereotypes ??= new List<Stereotype>(Parameters?.Stereotypes ?? new List<Stereotype>());
 
         public bool HasStereotypes => Stereotypes.Count > 0;
+
+        /// <summary>
+        /// The first of the stereotypes, for the tools that give one; null for none.
+        /// </summary>
+        public Stereotype Stereotype => Stereotypes.FirstOrDefault();
 
         public virtual Type GetElementType() => null;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.Utils;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.Diagrams.Requirements
 {

@@ -38,7 +38,7 @@ namespace ElleRen.Core.Diagramming.Tools.ArchiMate
             AddStereotypeTo(archAss);
             // An empty rectangle is passed because a link's geometry comes from the elements it
             // joins, not from a bounding box.
-            return archAss.CreateDiagramElement(RectangleF.Empty);
+            return (ConcreteRelation)archAss.CreateDiagramElement(RectangleF.Empty);
         }
 
         /// <summary>

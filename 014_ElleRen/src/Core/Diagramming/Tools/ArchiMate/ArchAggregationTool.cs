@@ -37,7 +37,7 @@ namespace ElleRen.Core.Diagramming.Tools.ArchiMate
             AddStereotypeTo(archAss);
             // RectangleF.Empty is used since the link is placed by its two end elements, not by a
             // rectangle.
-            return archAss.CreateDiagramElement(RectangleF.Empty);
+            return (ConcreteRelation)archAss.CreateDiagramElement(RectangleF.Empty);
         }
 
         /// <summary>

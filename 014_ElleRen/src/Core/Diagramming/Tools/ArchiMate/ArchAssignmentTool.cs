@@ -36,7 +36,7 @@ namespace ElleRen.Core.Diagramming.Tools.ArchiMate
             // next already reflects it.
             AddStereotypeTo(archAss);
             // No bounds are given because the link's shape follows its end elements.
-            return archAss.CreateDiagramElement(RectangleF.Empty);
+            return (ConcreteRelation)archAss.CreateDiagramElement(RectangleF.Empty);
         }
 
         /// <summary>

@@ -37,7 +37,7 @@ namespace ElleRen.Core.Diagramming.Tools.ArchiMate
             AddStereotypeTo(archAss);
             // An empty rectangle is enough because a link is positioned by the elements it
             // connects.
-            return archAss.CreateDiagramElement(RectangleF.Empty);
+            return (ConcreteRelation)archAss.CreateDiagramElement(RectangleF.Empty);
         }
 
         /// <summary>

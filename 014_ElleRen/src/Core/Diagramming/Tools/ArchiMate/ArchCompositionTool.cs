@@ -37,7 +37,7 @@ namespace ElleRen.Core.Diagramming.Tools.ArchiMate
             // the drawn link carries it.
             AddStereotypeTo(archAss);
             // No bounds are passed because the link is laid out between its two ends.
-            return archAss.CreateDiagramElement(RectangleF.Empty);
+            return (ConcreteRelation)archAss.CreateDiagramElement(RectangleF.Empty);
         }
 
         /// <summary>

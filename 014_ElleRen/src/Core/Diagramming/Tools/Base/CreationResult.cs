@@ -17,6 +17,19 @@ namespace ElleRen.Core.Diagramming.Tools.Base
             CreatedElement = createdElement;
         }
 
+        /// <summary>
+        /// A result with elements made along with the main one (a nested flow, say) and model
+        /// elements that are created with them.
+        /// </summary>
+        public CreationResult(T createdElement, IEnumerable<IConcreteDiagramElement> additionalElements, IEnumerable<IModelElement> additionalModelElements)
+            : this(createdElement)
+        {
+            this.additionalElements.AddRange(additionalElements);
+            this.additionalModelElements.AddRange(additionalModelElements);
+        }
+
+        private readonly List<IModelElement> additionalModelElements = new List<IModelElement>();
+
         public T CreatedElement { get; }
 
         IConcreteDiagramElement ICreationResult.CreatedElement => CreatedElement;
@@ -32,7 +45,8 @@ namespace ElleRen.Core.Diagramming.Tools.Base
         /// </summary>
         public IReadOnlyList<IModelElement> CreatedModelElements =>
             new IConcreteDiagramElement[] { CreatedElement }.Concat(additionalElements)
-                .Where(x => x?.ModelElement != null).Select(x => x.ModelElement).ToList();
+                .Where(x => x?.ModelElement != null).Select(x => x.ModelElement)
+                .Concat(additionalModelElements).Distinct().ToList();
 
         public void AddAdditionalElements(IEnumerable<IConcreteDiagramElement> elements)
         {

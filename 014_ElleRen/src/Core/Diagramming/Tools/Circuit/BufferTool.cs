@@ -2,11 +2,12 @@ using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Tools.Base;
 using ElleRen.Core.DiagramItems.Circuit;
 using System.Drawing;
+using Buffer = ElleRen.Core.DiagramItems.Circuit.Buffer;
 namespace ElleRen.Core.Diagramming.Tools.Circuit
 {
     /// <summary>
-    /// Tool that places a buffer. System is not imported, so Buffer here resolves to the circuit
-    /// type and not System.Buffer.
+    /// Tool that places a buffer. The alias below makes Buffer the circuit type, not the
+    /// System.Buffer that the implicit usings bring in.
     /// </summary>
     public class BufferTool : EntityTool<ConcreteBuffer>
     {

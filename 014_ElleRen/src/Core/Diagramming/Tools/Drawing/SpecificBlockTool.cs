@@ -7,6 +7,7 @@ using ElleRen.Core.Diagrams.Other;
 using ElleRen.Core.DiagramItems.Drawing;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Stereotypes;
+using ElleRen.Core.Converting;
 
 namespace ElleRen.Core.Diagramming.Tools.Drawing
 {

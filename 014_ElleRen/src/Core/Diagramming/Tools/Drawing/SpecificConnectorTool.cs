@@ -10,6 +10,7 @@ using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Drawing;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Stereotypes;
+using ElleRen.Core.Converting;
 
 namespace ElleRen.Core.Diagramming.Tools.Drawing
 {

@@ -28,7 +28,7 @@ namespace ElleRen.Core.Diagramming.Tools.Flowchart
             // it.
             AddStereotypeTo(association);
 
-            return association.CreateDiagramElement(RectangleF.Empty);
+            return (ConcreteRelation)association.CreateDiagramElement(RectangleF.Empty);
         }
 
         /// <summary>
