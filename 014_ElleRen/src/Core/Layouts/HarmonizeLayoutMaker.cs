@@ -378,7 +378,7 @@ public class HarmonizeLayoutMaker : LayoutMaker
         var mapBuilder = new DiagramMapBuilder(diagram);
         // The obstacle map covers the diagram bounds grown by 100, so routes can pass outside the
         // outermost boxes.
-        var map = mapBuilder.GetMap(diagram.GetBounds().InflateRectangle(100));
+        var map = mapBuilder.GetMap(DrawingUtils.InflateRectangle(Rectangle.Round(diagram.GetBounds()), 100));
         
         elements.ForEach(item =>
         {

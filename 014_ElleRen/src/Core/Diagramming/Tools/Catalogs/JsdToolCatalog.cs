@@ -1,5 +1,7 @@
 using ElleRen.Core.DiagramItems.Jsd;
 using ElleRen.Core.Diagramming.Tools.Jsd;
+// the JSD action, not the System.Action that the implicit usings bring in
+using Action = ElleRen.Core.DiagramItems.Jsd.Action;
 
 namespace ElleRen.Core.Diagramming.Tools.Catalogs;
 

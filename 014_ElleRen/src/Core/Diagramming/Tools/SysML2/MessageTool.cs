@@ -55,7 +55,7 @@ public class MessageTool : Base.RelationTool
         if( e.Mode != PenMode.Primary )
             return;
 
-        ConcreteRelation ret = Canvas.ActiveElement.Get<ConcreteRelation>();
+        ConcreteRelation ret = (Canvas.ActiveElement as ConcreteDiagramElementBase)?.Get<ConcreteRelation>();
         if( ret == null )
             return;
 
