@@ -39,6 +39,18 @@ namespace ElleRen.Core.Filters
         protected abstract Filter CloneFilter();
 
         /// <summary>
+        /// A copy of the filter, its nested filters copied too.
+        /// </summary>
+        public Filter Clone()
+        {
+            Filter clone = CloneFilter();
+            clone.IsCaseSensitive = IsCaseSensitive;
+            clone.MatchWhole = MatchWhole;
+            clone.UseRegex = UseRegex;
+            return clone;
+        }
+
+        /// <summary>
         /// Reads a "filter" element that Save wrote; null for a kind it does not know.
         /// </summary>
         public static Filter Load(XElement xelem)
@@ -49,6 +61,9 @@ namespace ElleRen.Core.Filters
                 case "name": filter = NameFilter.Load(xelem); break;
                 case "not": filter = NotFilter.Load(xelem); break;
                 case "or": filter = OrFilter.Load(xelem); break;
+                case "and": filter = AndFilter.Load(xelem); break;
+                case "stereotype": filter = StereotypeFilter.Load(xelem); break;
+                case "type": filter = TypeFilter.Load(xelem); break;
                 default: return null;
             }
             filter.IsCaseSensitive = XmlUtils.GetValue(xelem.Attribute("case-sensitive")) == "true";

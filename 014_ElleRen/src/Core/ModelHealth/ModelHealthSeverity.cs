@@ -5,6 +5,7 @@ namespace ElleRen.Core.ModelHealth
     /// </summary>
     public enum ModelHealthSeverity
     {
+        Hint = -1,
         Info,
         Warning,
         Error

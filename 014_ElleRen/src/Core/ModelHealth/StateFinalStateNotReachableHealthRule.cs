@@ -45,11 +45,11 @@ public class StateFinalStateNotReachableHealthRule : DiagramSpecificHealthRuleBa
             // Reachability starts from ConcreteUmlInitialNode, while the incoming and outgoing
             // transition rules exclude ConcreteUmlInitialState, a different type.
             List<IConcreteDiagramElement> initialStates = nodeElements
-                .Where(x => x is ElleRen.Core.DiagramItems.Uml.ConcreteUmlInitialNode)
+                .Where(x => x is ConcreteUmlInitialNode)
                 .ToList();
 
             List<IConcreteDiagramElement> finalStates = nodeElements
-                .Where(x => x is ElleRen.Core.DiagramItems.Uml.ConcreteUmlFinalState)
+                .Where(x => x is ConcreteUmlFinalState)
                 .ToList();
 
             if (initialStates.Count == 0 || finalStates.Count == 0)
@@ -61,8 +61,8 @@ public class StateFinalStateNotReachableHealthRule : DiagramSpecificHealthRuleBa
             // never makes a final state reachable.
             List<DiagramEdge> transitionEdges = GetDirectedEdges(
                 diagramGroup,
-                x => x is ElleRen.Core.DiagramItems.Uml.ConcreteUmlTransition
-                    || x is ElleRen.Core.DiagramItems.Uml.ConcreteUmlProtocolTransition);
+                x => x is ConcreteUmlTransition
+                    || x is ConcreteUmlProtocolTransition);
 
             // All initial states are searched together, so a final state reached from any one of
             // them is not reported.

@@ -11,7 +11,7 @@ namespace ElleRen.Core.Simulation
     /// </summary>
     internal static class ExpressionSampler
     {
-        private static readonly Random Rng = Random.Shared;
+        private static readonly Random Rng = new Random();
 
         /// Either ​“normal(μ, σ)”  or  ​“normal(μ, σ, lower, upper)
         private static readonly Regex NormalRx = new(
@@ -81,7 +81,7 @@ namespace ElleRen.Core.Simulation
         /// yields 0 instead of an error.
         /// </summary>
         private static double Parse(string s) =>
-            double.TryParse(s, System.Globalization.CultureInfo.InvariantCulture, out var v)
+            double.TryParse(s, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out var v)
                 ? v
                 : 0;
     }

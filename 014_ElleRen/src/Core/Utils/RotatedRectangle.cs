@@ -1,4 +1,5 @@
 using System.Drawing;
+using GarreTix.Common.Drawing;
 
 namespace ElleRen.Core.Utils {
 /// <summary>

@@ -94,7 +94,7 @@ public static class SmartDesignerBuilder {
 				if (from is not IConcreteSequenceActionEnd fromEnd || to is not IConcreteSequenceActionEnd toEnd) throw new InvalidOperationException("Sequence messages must connect lifelines or activation bars.");
 				// Message numbers count sequence messages only, from 1, in plan order.
 				action.FromItem = fromEnd; action.ToItem = toEnd; action.MessageNumber = (++activation).ToString(CultureInfo.InvariantCulture); action.ModelElement.MessageText = e.Name ?? "";
-				if (e.MessageKind != null) action.ActionType = Enum.Parse<UmlSequenceActionType>(e.MessageKind, true);
+				if (e.MessageKind != null) action.ActionType = (UmlSequenceActionType)Enum.Parse(typeof(UmlSequenceActionType), e.MessageKind, true);
 				// Each message sits 50 lower than the last, starting at 170 for the first. It is
 				// drawn horizontally between the centres of both ends.
 				float y = grid2.Apply(new PointF(0, 120 + activation * 50)).Y; action.StartPoint = new PointF(from.Bounds.X + from.Bounds.Width / 2, y); action.EndPoint = new PointF(to.Bounds.X + to.Bounds.Width / 2, y);

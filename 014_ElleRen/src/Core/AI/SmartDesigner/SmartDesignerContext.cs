@@ -124,7 +124,7 @@ public sealed class SmartDesignerContext
     public IEnumerable<string>Rank(string prompt,bool matchesOnly=false){
         // Only runs of three or more letters, digits or underscores count as words. A null or
         // short prompt leaves no words, so every score is 0 and the order is by id alone.
-        var words=Regex.Matches(prompt??"",@"[\p{L}\p{N}_]{3,}").Select(x=>x.Value.ToLowerInvariant()).Distinct().ToArray();
+        var words=Regex.Matches(prompt??"",@"[\p{L}\p{N}_]{3,}").Cast<Match>().Select(x=>x.Value.ToLowerInvariant()).Distinct().ToArray();
         // A name hit scores 8 and stops that word from also scoring a Detail hit. Ties fall back
         // to ordinal id order, so the result is deterministic.
         return Items.Values.Select(x=>new{x.Id,score=words.Sum(word=>x.Name?.Contains(word,StringComparison.OrdinalIgnoreCase)==true?8:x.Detail.Contains(word,StringComparison.OrdinalIgnoreCase)?1:0)}).Where(x=>!matchesOnly||x.score>0).OrderByDescending(x=>x.score).ThenBy(x=>x.Id,StringComparer.Ordinal).Select(x=>x.Id);

@@ -126,7 +126,7 @@ public sealed class SmartDesignerEditScope
             // Ids must come from this scope; an unknown id throws KeyNotFoundException.
             Target t = this.Targets[id];
             // The owner must be unlocked and must still resolve by uid to the same instance.
-            if (t.Owner != null && (t.Owner.Base.IsLocked() || !ReferenceEquals(Project.FindModelElementInAllRepositories(t.Owner.Uid), t.Owner))) throw new InvalidOperationException("A proposed target changed, was removed or is locked. Generate the changes again: " + t.Item.Name);
+            if (t.Owner != null && (t.Owner.Base.IsLocked || !ReferenceEquals(Project.FindModelElementInAllRepositories(t.Owner.Uid), t.Owner))) throw new InvalidOperationException("A proposed target changed, was removed or is locked. Generate the changes again: " + t.Item.Name);
             if (t.Item is ElleRen.Core.Projecting.Diagram d && (d.IsLocked() || !Project.GetAllDiagrams().Contains(d))) throw new InvalidOperationException("A proposed target changed, was removed or is locked. Generate the changes again: " + t.Item.Name);
             // A field target must still belong to its owner.
             if (t.Item is ElleRen.Core.DiagramItems.INamedField f && (t.Owner == null || !t.Owner.GetAllNamedFields().Contains(f))) throw new InvalidOperationException("A proposed target changed, was removed or is locked. Generate the changes again: " + t.Item.Name);

@@ -9,7 +9,7 @@ namespace ElleRen.Core.Exporting.Images;
 
 public static class WatermarkUtils
 {
-	public static readonly Image WatermarkImage = Resources.watermark;
+	public static readonly Image WatermarkImage = ElleRen.Core.Properties.Resources.watermark;
 
 	public static RectangleF GetWatermarkBounds(SizeF targetImageSize, SizeF watermarkSize, RectangleF drawingArea, Padding padding)
 	{

@@ -542,9 +542,6 @@ namespace ElleRen.Core.Generation.TemplateEvaluating
                 case Iteration iteration:
                     result = EvaluateListCommand(iteration.Items.Cast<object>().ToList(), command);
                     break;
-                case IUmlProperty property:
-                    result = EvaluatePropertyCommand(property, command);
-                    break;
                 case EnumerationItemField enumerationItem:
                     result = EvaluateEnumerationItemCommand(enumerationItem, command);
                     break;
@@ -571,6 +568,9 @@ namespace ElleRen.Core.Generation.TemplateEvaluating
                     break;
                 case ChosenTypeParameter typeParameter:
                     result = EvaluateTypeParameterCommand(typeParameter, command);
+                    break;
+                case IUmlProperty property:
+                    result = EvaluatePropertyCommand(property, command);
                     break;
                 case IEnumerable items:
                     result = EvaluateListCommand(items.Cast<object>().ToList(), command);
@@ -883,9 +883,9 @@ namespace ElleRen.Core.Generation.TemplateEvaluating
         /// <summary>
         /// The text of a documentation section (the main one where no section is named).
         /// </summary>
-        private static string GetDocumentation(IDocumentable item, string sectionName)
+        private static string GetDocumentation(object item, string sectionName)
         {
-            ItemDocumentation documentation = item?.Documentations?.FirstOrDefault(x => (x.SectionName ?? "") == (sectionName ?? ""));
+            ItemDocumentation documentation = (item as IDocumentable)?.Documentations?.FirstOrDefault(x => (x.SectionName ?? "") == (sectionName ?? ""));
             return documentation == null || documentation.IsEmpty ? "" : documentation.Documentation.NativeText;
         }
 
@@ -909,9 +909,9 @@ namespace ElleRen.Core.Generation.TemplateEvaluating
             return text.Replace("\r\n", "\n").Split('\n').ToList();
         }
 
-        private static object GetPreviousState(IChangeTrackable item)
+        private static object GetPreviousState(object item)
         {
-            return item?.PreviousState;
+            return (item as IChangeTrackable)?.PreviousState;
         }
 
         private Iteration GetTaggedValuesIteration(IEnumerable<TaggedValue> taggedValues, int iterationPosition, CommandWithParameters command)

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 
+using ElleRen.Core.DiagramItems.UmlElements;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types;
