@@ -252,7 +252,7 @@ public sealed class SmartDesignerOpenAiClient : IGenerativeAiClient, IDisposable
         using var response = await http.PostAsync(endpoint, content, cancellationToken).ConfigureAwait(false);
         if (!response.IsSuccessStatusCode)
             throw new HttpRequestException("The AI provider returned HTTP " + (int)response.StatusCode +
-                ". Check the model, API key and endpoint.", null, response.StatusCode);
+                ". Check the model, API key and endpoint.");
         var text = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
         // Parse failures are replaced by a generic message so that the raw provider body is not
         // passed on in the exception.

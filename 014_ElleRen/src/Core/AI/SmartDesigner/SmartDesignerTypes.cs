@@ -137,7 +137,7 @@ public static class SmartDesignerJson
                 // value finite and within ±100000. Width and height must each lie between 10 and
                 // 10000.
                 if (node.Bounds is not null && (node.Bounds.Length != 4 ||
-                    node.Bounds.Any(x => !float.IsFinite(x) || Math.Abs(x) > 100000) ||
+                    node.Bounds.Any(x => float.IsNaN(x) || float.IsInfinity(x) || Math.Abs(x) > 100000) ||
                     node.Bounds[2] < 10 || node.Bounds[3] < 10 ||
                     node.Bounds[2] > 10000 || node.Bounds[3] > 10000))
                     errors.Add($"Invalid bounds [x,y,width,height] for {node.Id}");
@@ -184,9 +184,9 @@ public static class SmartDesignerJson
                 errors.Add("Invalid messageKind.");
             if (edge?.Type is not null && palette.Elements.TryGetValue(edge.Type, out var edgeSpec))
             {
-                if (edge.AssociationKind is not null && !typeof(ElleRen.Core.DiagramItems.Uml.UmlAssociation).IsAssignableFrom(edgeSpec.Type))
+                if (edge.AssociationKind is not null && !typeof(UmlAssociation).IsAssignableFrom(edgeSpec.Type))
                     errors.Add("associationKind applies only to UML associations.");
-                if (edge.MessageKind is not null && !typeof(ElleRen.Core.DiagramItems.Uml.UmlSequenceAction).IsAssignableFrom(edgeSpec.Type))
+                if (edge.MessageKind is not null && !typeof(UmlSequenceAction).IsAssignableFrom(edgeSpec.Type))
                     errors.Add("messageKind applies only to UML sequence messages.");
             }
         }
