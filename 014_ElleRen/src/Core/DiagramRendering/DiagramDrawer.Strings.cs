@@ -25,15 +25,24 @@ namespace ElleRen.Core.DiagramRendering
 
 		public void DrawString(string text, Font font, Brush brush, RectangleF bounds, StringFormat format)
 		{
+			DrawString(text, font, brush, bounds, true, format);
+		}
+
+		/// <summary>
+		/// zoomFont false keeps the font at its own size whatever the zoom (the labels of the
+		/// people working on an element, say); the bounds still follow the zoom.
+		/// </summary>
+		public void DrawString(string text, Font font, Brush brush, RectangleF bounds, bool zoomFont, StringFormat format)
+		{
 			Rectangle screenBounds = RectangleToScreen(bounds);
 			if (string.IsNullOrEmpty(text) || screenBounds.Width <= 0 || screenBounds.Height <= 0)
 				return;
-			using (Font zoomed = new Font(font.FontFamily, font.Size * zoom, font.Style, font.Unit))
+			using (Font drawn = new Font(font.FontFamily, zoomFont ? font.Size * zoom : font.Size, font.Style, font.Unit))
 			{
 				if (format == null)
-					Graphics.DrawString(text, zoomed, brush, screenBounds);
+					Graphics.DrawString(text, drawn, brush, screenBounds);
 				else
-					Graphics.DrawString(text, zoomed, brush, screenBounds, format);
+					Graphics.DrawString(text, drawn, brush, screenBounds, format);
 			}
 		}
 	}

@@ -192,6 +192,15 @@ namespace ElleRen.Core.DiagramRendering
 		}
 
 		/// <summary>
+		/// The hovered field of an element that gives no field object, by its bounds.
+		/// </summary>
+		private void DrawHoverField(RectangleF bounds)
+		{
+			FillRectangle(SelectionBrush, bounds);
+			DrawRectangle(FieldSelectionPen, bounds);
+		}
+
+		/// <summary>
 		/// While editing, an element that draws nothing of its own (an action flow's frame, say)
 		/// shows a dotted outline, when the view asks for one.
 		/// </summary>
