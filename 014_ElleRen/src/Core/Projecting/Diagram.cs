@@ -422,6 +422,69 @@ namespace ElleRen.Core.Projecting
             return hits.LastOrDefault();
         }
 
+        /// <summary>The elements of the visible, unlocked layers, in drawing order.</summary>
+        public List<IConcreteDiagramElement> GetAllSelectableItems()
+        {
+            return layers.Where(l => l.Visible && !l.Locked).SelectMany(l => l.OrderedElements).ToList();
+        }
+
+        /// <summary>The selectable element after the given one, wrapping round; the first when it is none of them.</summary>
+        public IConcreteDiagramElement GetNextItem(IConcreteDiagramElement element)
+        {
+            List<IConcreteDiagramElement> items = GetAllSelectableItems();
+            if (items.Count == 0) return null;
+            return items[(items.IndexOf(element) + 1) % items.Count];
+        }
+
+        /// <summary>The selectable element before the given one, wrapping round; the last when it is none of them.</summary>
+        public IConcreteDiagramElement GetPreviousItem(IConcreteDiagramElement element)
+        {
+            List<IConcreteDiagramElement> items = GetAllSelectableItems();
+            if (items.Count == 0) return null;
+            int index = items.IndexOf(element);
+            return items[index <= 0 ? items.Count - 1 : index - 1];
+        }
+
+        /// <summary>Paints the diagram's background over the drawer's clip area: one colour or a gradient of the two.</summary>
+        public void DrawBackground(DiagramRendering.DiagramDrawer drawer)
+        {
+            if (BackgroundType == BackgroundType.None) return;
+            RectangleF area = drawer.ClipArea;
+            LinearGradientMode? mode = BackgroundType switch
+            {
+                BackgroundType.HorizontalLinearGradient => LinearGradientMode.Horizontal,
+                BackgroundType.VerticalLinearGradient => LinearGradientMode.Vertical,
+                BackgroundType.BackwardDiagonalGradient => LinearGradientMode.BackwardDiagonal,
+                BackgroundType.ForwardDiagonalGradient => LinearGradientMode.ForwardDiagonal,
+                _ => null
+            };
+            if (mode == null || BackgroundColor1 == BackgroundColor2 || area.Width <= 0 || area.Height <= 0)
+            {
+                using (var brush = new SolidBrush(BackgroundColor1)) drawer.FillRectangle(brush, area);
+                return;
+            }
+            RectangleF whole = RectangleF.Union(new RectangleF(PointF.Empty, Size), area);
+            using (var brush = new LinearGradientBrush(whole, BackgroundColor1, BackgroundColor2, mode.Value))
+                drawer.FillRectangle(brush, area);
+        }
+
+        /// <summary>The topmost element under the point, relations ranked as the rendering order draws them.</summary>
+        public IConcreteDiagramElement GetElementAt(Point location, DiagramRendering.RelationshipRenderingOrder order, bool ignoreLabels)
+        {
+            return GetElementAt(location, null, order, ignoreLabels);
+        }
+
+        public IConcreteDiagramElement GetElementAt(Point location, IConcreteDiagramElement except, DiagramRendering.RelationshipRenderingOrder order, bool ignoreLabels)
+        {
+            if (order != DiagramRendering.RelationshipRenderingOrder.AlwaysOnBackground)
+                return GetElementAt(location, except, order == DiagramRendering.RelationshipRenderingOrder.AlwaysOnTop, ignoreLabels);
+            List<IConcreteDiagramElement> hits = layers.Where(l => l.Visible)
+                .SelectMany(l => l.OrderedElements)
+                .Where(e => e != except && e.ContainsPoint(location, ignoreLabels))
+                .ToList();
+            return hits.LastOrDefault(e => !(e is DiagramItems.Concrete.ConcreteRelation)) ?? hits.LastOrDefault();
+        }
+
         /// <summary>True when no element (but the one left out) covers any part of the bounds.</summary>
         public bool IsEmptySpace(RectangleF bounds, IConcreteDiagramElement except = null)
         {

@@ -1178,6 +1178,16 @@ namespace ElleRen.Core.Projecting
 
         public abstract T CreateTypedDiagramElement(RectangleF bounds);
 
+        public T CreateTypedDiagramElement()
+        {
+            return CreateTypedDiagramElement(RectangleF.Empty);
+        }
+
+        public T GetConcreteItem(RectangleF bounds = default)
+        {
+            return CreateTypedDiagramElement(bounds);
+        }
+
         public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
         {
             return CreateTypedDiagramElement(bounds);

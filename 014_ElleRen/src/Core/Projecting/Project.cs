@@ -266,6 +266,11 @@ namespace ElleRen.Core.Projecting
 			return typeName + NextCounter(type.FullName + "|" + stereotype);
 		}
 
+		public string GetDefaultName<TStereotype>(Type type, TStereotype stereotype) where TStereotype : Stereotypes.Stereotype
+		{
+			return GetDefaultName(type, stereotype?.Name);
+		}
+
 		public string GetDefaultName(IModelElement element)
 		{
 			return GetDefaultName(element.GetType());

@@ -20,6 +20,43 @@ namespace ElleRen.Core.DiagramItems.Concrete
     [Serializable]
     public abstract class ConcreteEntity : ConcreteDiagramElement, IConcreteEntity
     {
+        /// <summary>The Y of the line drawn under the name, set by the layout.</summary>
+        protected float afterNameLineY;
+
+        /// <summary>The part of the bounds that the element's shape covers; all of them unless a subclass says less.</summary>
+        protected virtual RectangleF GetVisualArea()
+        {
+            return Bounds;
+        }
+
+        /// <summary>Stacks the shown stereotypes downward from y, each centred in the bounds, and moves y below them.</summary>
+        protected void CalculateStereotypesLayout(DiagramDrawer drawer, RectangleF bounds, ref float y)
+        {
+            stereotypesBounds.Clear();
+            if (!AreStereotypesDisplayed)
+                return;
+            foreach (Stereotype stereotype in Stereotypes)
+            {
+                SizeF size = drawer.MeasureStereotypeString(Style, "«" + stereotype?.Name + "»", bounds.Width);
+                stereotypesBounds.Add(new RectangleF(bounds.Left + (bounds.Width - size.Width) / 2, y, size.Width, size.Height));
+                y += size.Height;
+            }
+        }
+
+        /// <summary>Stacks the shown tagged values downward from y, each centred in the bounds, and moves y below them.</summary>
+        protected void CalculateTaggedValues(DiagramDrawer drawer, RectangleF bounds, ref float y)
+        {
+            taggedValuesBounds.Clear();
+            if (!AreTaggedValuesDisplayed || ModelElement == null)
+                return;
+            foreach (TaggedValue taggedValue in ModelElement.TaggedValues)
+            {
+                SizeF size = drawer.MeasureTaggedValueString(Style, taggedValue.ToString(), bounds.Width);
+                taggedValuesBounds.Add(new RectangleF(bounds.Left + (bounds.Width - size.Width) / 2, y, size.Width, size.Height));
+                y += size.Height;
+            }
+        }
+
         #region Abstract
 
         /// <summary>

@@ -196,13 +196,13 @@ namespace ElleRen.Core.DiagramItems.Concrete
     }
 
     /// <summary>The start's position on the start element's perimeter (0-1 clockwise, top side from 0).</summary>
-    public double StartPerimeterPosition
+    public virtual double StartPerimeterPosition
     {
       get { return startPerimeterPosition; }
       set { startPerimeterPosition = value; }
     }
 
-    public double EndPerimeterPosition
+    public virtual double EndPerimeterPosition
     {
       get { return endPerimeterPosition; }
       set { endPerimeterPosition = value; }
@@ -220,14 +220,24 @@ namespace ElleRen.Core.DiagramItems.Concrete
       if (fromElement != null)
       {
         if (updatePerimeterPositions)
+        {
           startPerimeterPosition = fromElement.GetPerimeterPosition(startPoint, towardStart);
-        startPoint = fromElement.GetPointOnBorder(startPerimeterPosition);
+          StartAbsoluteLocalPosition = startPoint.Y - fromElement.Bounds.Y;
+        }
+        startPoint = fromElement.GetPointOnBorder(StartPerimeterPosition);
+        if (StartPointAbsoluteLock)
+          startPoint = new PointF(startPoint.X, fromElement.Bounds.Y + StartAbsoluteLocalPosition);
       }
       if (toElement != null)
       {
         if (updatePerimeterPositions)
+        {
           endPerimeterPosition = toElement.GetPerimeterPosition(endPoint, towardEnd);
-        endPoint = toElement.GetPointOnBorder(endPerimeterPosition);
+          EndAbsoluteLocalPosition = endPoint.Y - toElement.Bounds.Y;
+        }
+        endPoint = toElement.GetPointOnBorder(EndPerimeterPosition);
+        if (EndPointAbsoluteLock)
+          endPoint = new PointF(endPoint.X, toElement.Bounds.Y + EndAbsoluteLocalPosition);
       }
       controlPoints[0] = startPoint;
       controlPoints[controlPoints.Count - 1] = endPoint;
@@ -291,6 +301,9 @@ namespace ElleRen.Core.DiagramItems.Concrete
 
     public virtual bool AllowChangeControlPoints => true;
 
+    /// <summary>Whether the user may add bend points to the line.</summary>
+    public virtual bool AllowAddNewPoints => true;
+
     /// <summary>Replaces the control points, start and end included.</summary>
     public void SetLinePoints(List<PointF> points)
     {
@@ -318,9 +331,19 @@ namespace ElleRen.Core.DiagramItems.Concrete
     }
 
     /// <summary>A locked start keeps the side of its element that it was put on.</summary>
-    public bool LockedStartPoint { get; set; }
+    public virtual bool LockedStartPoint { get; set; }
 
-    public bool LockedEndPoint { get; set; }
+    public virtual bool LockedEndPoint { get; set; }
+
+    /// <summary>A start locked absolutely keeps its height below the top of its element.</summary>
+    public virtual bool StartPointAbsoluteLock { get; set; }
+
+    public virtual bool EndPointAbsoluteLock { get; set; }
+
+    /// <summary>The start's height below the top of its element, kept while StartPointAbsoluteLock is set.</summary>
+    public float StartAbsoluteLocalPosition { get; set; }
+
+    public float EndAbsoluteLocalPosition { get; set; }
 
     /// <summary>The ends are tied to fields of their elements and keep their places.</summary>
     public bool LockedToFields { get; set; }
@@ -345,7 +368,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
         startPerimeterPosition = fromElement.GetPerimeterPosition(fromElement.Bounds.GetCenter(), toward, true);
       }
       startPerimeterPosition = AdjustStartPerimeterPosition(startPerimeterPosition);
-      StartPoint = fromElement.GetPointOnBorder(startPerimeterPosition);
+      StartPoint = fromElement.GetPointOnBorder(StartPerimeterPosition);
     }
 
     /// <summary>As CalculatePerimeterStartPosition, for the end; a self relation ends at 0.8.</summary>
@@ -362,7 +385,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
         endPerimeterPosition = toElement.GetPerimeterPosition(toElement.Bounds.GetCenter(), toward, true);
       }
       endPerimeterPosition = AdjustEndPerimeterPosition(endPerimeterPosition);
-      EndPoint = toElement.GetPointOnBorder(endPerimeterPosition);
+      EndPoint = toElement.GetPointOnBorder(EndPerimeterPosition);
     }
 
     /// <summary>A relation kind that leaves or enters its elements at fixed sides changes the worked-out start position here.</summary>
@@ -422,12 +445,12 @@ namespace ElleRen.Core.DiagramItems.Concrete
     /// <summary>The start after UpdatePoints: on the start element's border where there is one.</summary>
     protected PointF GetFinalRecalculatedStartPointPosition()
     {
-      return fromElement != null ? (PointF)fromElement.GetPointOnBorder(startPerimeterPosition) : startPoint;
+      return fromElement != null ? (PointF)fromElement.GetPointOnBorder(StartPerimeterPosition) : startPoint;
     }
 
     protected PointF GetFinalRecalculatedEndPointPosition()
     {
-      return toElement != null ? (PointF)toElement.GetPointOnBorder(endPerimeterPosition) : endPoint;
+      return toElement != null ? (PointF)toElement.GetPointOnBorder(EndPerimeterPosition) : endPoint;
     }
 
     /// <summary>The first segment of the control points, from the start.</summary>

@@ -13,6 +13,9 @@ namespace ElleRen.Core.Projecting.SourceCodeAnalysis
     {
         public string Name { get; set; }
 
+        /// <summary>The id that GetLanguageById looks for: the definition's name.</summary>
+        public string Id => Definition?.Name;
+
         public SourceCodeLanguageDefinition Definition { get; set; }
 
         /// <summary>Patterns of the source files, joined by ';' ("*.cpp;*.h").</summary>
