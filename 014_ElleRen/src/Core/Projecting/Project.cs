@@ -33,6 +33,12 @@ namespace ElleRen.Core.Projecting
 		private Dictionary<string, int> savedNameCounters;
 		private FileStream lockStream;
 
+		/// <summary>Custom diagram definitions that this project carries without their being installed.</summary>
+		public List<ElleRen.Core.CustomDiagramming.CustomDiagramDefinition> TemporaryCustomDiagrams { get; } = new List<ElleRen.Core.CustomDiagramming.CustomDiagramDefinition>();
+
+		/// <summary>The element definitions of TemporaryCustomDiagrams, by their global unique id.</summary>
+		public Dictionary<string, ElleRen.Core.CustomDiagramming.ElementDefinition> AllTemporaryElements { get; } = new Dictionary<string, ElleRen.Core.CustomDiagramming.ElementDefinition>();
+
 		public Project(string name)
 		{
 			this.Name = name;

@@ -330,6 +330,22 @@ namespace ElleRen.Core.DiagramItems.Concrete
       UpdatePath();
     }
 
+    /// <summary>Turns the line round: the start becomes the end, with its element, point, perimeter position and locks.</summary>
+    public virtual void Reverse()
+    {
+      (fromElement, toElement) = (toElement, fromElement);
+      controlPoints.Reverse();
+      startPoint = controlPoints[0];
+      endPoint = controlPoints[controlPoints.Count - 1];
+      (startPerimeterPosition, endPerimeterPosition) = (endPerimeterPosition, startPerimeterPosition);
+      (LockedStartPoint, LockedEndPoint) = (LockedEndPoint, LockedStartPoint);
+      (StartPointAbsoluteLock, EndPointAbsoluteLock) = (EndPointAbsoluteLock, StartPointAbsoluteLock);
+      (StartAbsoluteLocalPosition, EndAbsoluteLocalPosition) = (EndAbsoluteLocalPosition, StartAbsoluteLocalPosition);
+      OnFromItemChanged();
+      OnToItemChanged();
+      UpdatePath();
+    }
+
     /// <summary>A locked start keeps the side of its element that it was put on.</summary>
     public virtual bool LockedStartPoint { get; set; }
 
@@ -354,11 +370,12 @@ namespace ElleRen.Core.DiagramItems.Concrete
     /// Works out the start's perimeter position: a locked start keeps its side, seen from the
     /// start toward the next point; otherwise the start faces the next bend, or the end element's
     /// centre (the free end point) when there is no bend. A self relation starts at 0.05.
+    /// With keepPoint, the start keeps the point it was given, as a locked one does.
     /// </summary>
-    public void CalculatePerimeterStartPosition()
+    public void CalculatePerimeterStartPosition(bool keepPoint = false)
     {
       if (fromElement == null) return;
-      if (LockedStartPoint)
+      if (LockedStartPoint || keepPoint)
         startPerimeterPosition = fromElement.GetPerimeterPosition(startPoint, controlPoints[1], false);
       else if (fromElement == toElement)
         startPerimeterPosition = 0.05;
@@ -372,10 +389,10 @@ namespace ElleRen.Core.DiagramItems.Concrete
     }
 
     /// <summary>As CalculatePerimeterStartPosition, for the end; a self relation ends at 0.8.</summary>
-    public void CalculatePerimeterEndPosition()
+    public void CalculatePerimeterEndPosition(bool keepPoint = false)
     {
       if (toElement == null) return;
-      if (LockedEndPoint)
+      if (LockedEndPoint || keepPoint)
         endPerimeterPosition = toElement.GetPerimeterPosition(endPoint, controlPoints[controlPoints.Count - 2], false);
       else if (fromElement == toElement)
         endPerimeterPosition = 0.8;
