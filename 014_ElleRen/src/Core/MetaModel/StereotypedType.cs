@@ -125,7 +125,7 @@ namespace ElleRen.Core.MetaModel
             // AbstractDiagramItem, or item will be null.
             AbstractDiagramItem item = Activator.CreateInstance( this.Type, project, name ) as AbstractDiagramItem;
             if( !String.IsNullOrEmpty( this.stereotype ) )
-                item.Stereotypes.Add( this.Stereotype );
+                item.AddStereotype( this.Stereotype );
 
             return item;
         }
