@@ -295,6 +295,26 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             UpdateLocation();
         }
 
+        public void EnlargeToInclude(PointF point, bool adjustConnectedLifelines = true)
+        {
+            ConcreteSequenceActionEndHelper.EnlargeToInclude(this, point, adjustConnectedLifelines);
+        }
+
+        public void AdjustConnectedLifelines()
+        {
+            ConcreteSequenceActionEndHelper.AdjustConnectedLifelines(this);
+        }
+
+        public ConcreteUmlBaseLifeline GetLifeline()
+        {
+            return ConcreteSequenceActionEndHelper.GetOwningLifeline(this);
+        }
+
+        public void ApplyRestrictions()
+        {
+            ApplyBoundsConstraints();
+        }
+
         public void UpdateBounds()
         {
         }

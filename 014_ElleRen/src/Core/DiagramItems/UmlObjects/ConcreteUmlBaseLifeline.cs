@@ -177,6 +177,31 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			get { return ModelElement as ISequenceActionEnd; }
 		}
 
+		/// <summary>
+		/// A lifeline is the end itself: it grows to take in the point.
+		/// </summary>
+		public void EnlargeToInclude(PointF point, bool adjustConnectedLifelines = true)
+		{
+			ConcreteSequenceActionEndHelper.EnlargeToInclude(this, point, false);
+		}
+
+		/// <summary>
+		/// A lifeline sits on no other lifeline, so there is nothing to adjust.
+		/// </summary>
+		public void AdjustConnectedLifelines()
+		{
+		}
+
+		public ConcreteUmlBaseLifeline GetLifeline()
+		{
+			return this;
+		}
+
+		public void ApplyRestrictions()
+		{
+			UpdateBounds();
+		}
+
 		public void UpdateBounds()
 		{
 			RectangleF oldBounds = bounds;
