@@ -881,6 +881,12 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         }
 
         #region ILinkableObject Members
+
+        public string ObjectUid
+        {
+            get { return Uid; }
+        }
+
         /// <summary>
         /// Власник події потоку.
         /// </summary>
