@@ -1,6 +1,5 @@
 using System;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.View;
 using ElleRen.Core.Typing;
 using System.Xml.Serialization;
 using System.Xml.Schema;

@@ -1,5 +1,4 @@
 using ElleRen.Core.Projecting;
-using ElleRen.Core.View;
 using ElleRen.Core.Typing;
 using System.Xml.Schema;
 using System.Xml.Serialization;
@@ -7,7 +6,6 @@ using System.Windows.Forms;
 using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.Diagrams.DropActions;
 using ElleRen.Synchro.Synchronization;
-using ElleRen.Core.DiagramItems.Utilities;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting.Items;
 using ElleRen.Core.Diagrams;

@@ -3,7 +3,6 @@ using GarreTix.Common.Geometry;
 using GarreTix.Common.Localization;
 using GarreTix.Common.Utils;
 using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramItems.Textual;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Comparison;

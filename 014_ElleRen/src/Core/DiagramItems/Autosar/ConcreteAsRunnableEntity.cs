@@ -7,7 +7,6 @@ using ElleRen.Core.Commands.ContextCommands;
 using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Fields;
-using ElleRen.Core.DiagramItems.Units;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Comparison;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Text.RegularExpressions;
 using System.Text;
-using ElleRen.Core.DiagramItems.AttributeRendering;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.MultiPartElements;
 using ElleRen.Core.Projecting;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using ElleRen.Core.DiagramItems.AttributeRendering;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.MultiPartElements;
 using ElleRen.Core.Projecting;

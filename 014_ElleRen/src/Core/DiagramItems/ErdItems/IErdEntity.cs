@@ -14,8 +14,8 @@ namespace ElleRen.Core.DiagramItems.Erd
 	/// Remove and Clear.
 	/// </summary>
 	public interface IErdEntity : IModelElement, IMultiMementoOriginator, IStereotypableElement, IChangeTrackable, ITypedElement,
-		Stereotyping.IStereotypable, IDocumentable, INamedItem, ITaggedValuableElement, ITaggedValuable, IStylable, ILinkableObject,
-		IIdentifiable, IChangeTrackingPrincipal, IProjectItem, IUmlFeature, IUmlRedefinableElement, IUmlNamedElement
+		Stereotyping.IStereotypable, IDocumentable, INamedItem, ITaggedValuableElement, ITaggedValuable, IStyleable, ILinkableObject,
+		IIdentifiable, IChangeTrackingPrincipal, IIdentifiableProjectItem, IUmlFeature, IUmlRedefinableElement, IUmlNamedElement
 	{
 		System.Collections.ObjectModel.ReadOnlyCollection<ErdEntityAttribute> Attributes { get; }
 		System.Collections.Generic.IList<ErdEntityAttribute> PrimaryKeys { get; }
