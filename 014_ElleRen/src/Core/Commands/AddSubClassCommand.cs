@@ -4,14 +4,14 @@ namespace ElleRen.Core.Commands
 {
     public class AddSubClassCommand : ContextCommands.DiagramCreationCommand, Commands.CommandCategories.IDiagramItemLifeCycleCommand
     {
-        private DiagramItems.Uml.ConcreteUmlClass umlClass;
+        private ConcreteUmlClass umlClass;
 
-        public DiagramItems.Uml.ConcreteUmlClass UmlClass
+        public ConcreteUmlClass UmlClass
         {
             get { return umlClass; }
         }
 
-        public AddSubClassCommand(DiagramItems.Uml.ConcreteUmlClass umlClass, Projecting.Diagram diagram, ContextCommands.IElementEditor diagramControl)
+        public AddSubClassCommand(ConcreteUmlClass umlClass, Projecting.Diagram diagram, ContextCommands.IElementEditor diagramControl)
             : base(diagram, diagramControl)
         {
             this.umlClass = umlClass;

@@ -5,14 +5,14 @@ namespace ElleRen.Core.Commands
 {
     public class AddSuperClassCommand : ContextCommands.DiagramCreationCommand, Commands.CommandCategories.IDiagramItemLifeCycleCommand
     {
-        private DiagramItems.Uml.ConcreteUmlClass umlClass;
+        private ConcreteUmlClass umlClass;
 
-        public DiagramItems.Uml.ConcreteUmlClass UmlClass
+        public ConcreteUmlClass UmlClass
         {
             get { return umlClass; }
         }
 
-        public AddSuperClassCommand(DiagramItems.Uml.ConcreteUmlClass umlClass, Projecting.Diagram diagram, ContextCommands.IElementEditor diagramControl)
+        public AddSuperClassCommand(ConcreteUmlClass umlClass, Projecting.Diagram diagram, ContextCommands.IElementEditor diagramControl)
             : base(diagram, diagramControl)
         {
             this.umlClass = umlClass;
