@@ -8,6 +8,8 @@ using ElleRen.Resources.Properties;
 
 namespace ElleRen.Core.Icons
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     /// <summary>
     /// Holds one icon list for the whole project tree, keyed by name. The list is built on first
     /// use and the same instance is handed out afterwards.

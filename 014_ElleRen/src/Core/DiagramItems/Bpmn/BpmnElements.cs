@@ -1,0 +1,1207 @@
+// Element classes that the element tables (MetaModel/AllTypes) name in this namespace and that no other file declared.
+using System;
+using System.Drawing;
+using System.Xml;
+using System.Xml.Linq;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+
+namespace ElleRen.Core.DiagramItems.Bpmn;
+
+    [Serializable]
+    public class BpmnAssociation : AbstractRelation<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnAssociation>
+    {
+        public const string ElementTypeName = "bpmn-association";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnAssociation() { }
+
+        public BpmnAssociation(Project project, string name) : base(project, name) { }
+
+        public BpmnAssociation(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnAssociation CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnAssociation(this);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnAssociation : ConcreteRelation<global::ElleRen.Core.DiagramItems.Bpmn.BpmnAssociation>
+    {
+        protected ConcreteBpmnAssociation() { }
+
+        public ConcreteBpmnAssociation(global::ElleRen.Core.DiagramItems.Bpmn.BpmnAssociation item) : base(item) { }
+    }
+
+    [Serializable]
+    public class BpmnBoundaryEvent : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnEvent>
+    {
+        public const string ElementTypeName = "bpmn-boundary-event";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnBoundaryEvent() { }
+
+        public BpmnBoundaryEvent(Project project, string name) : base(project, name) { }
+
+        public BpmnBoundaryEvent(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnEvent CreateTypedDiagramElement(RectangleF bounds) => throw new NotSupportedException();
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnEvent : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnEvent>
+    {
+        protected ConcreteBpmnEvent() { }
+
+        public ConcreteBpmnEvent(global::ElleRen.Core.DiagramItems.Bpmn.BpmnEvent item) : base(item) { }
+
+        public ConcreteBpmnEvent(global::ElleRen.Core.DiagramItems.Bpmn.BpmnEvent item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnCallActivity : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCallActivity>
+    {
+        public const string ElementTypeName = "bpmn-call-activity";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnCallActivity() { }
+
+        public BpmnCallActivity(Project project, string name) : base(project, name) { }
+
+        public BpmnCallActivity(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCallActivity CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCallActivity(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnCallActivity : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnCallActivity>
+    {
+        protected ConcreteBpmnCallActivity() { }
+
+        public ConcreteBpmnCallActivity(global::ElleRen.Core.DiagramItems.Bpmn.BpmnCallActivity item) : base(item) { }
+
+        public ConcreteBpmnCallActivity(global::ElleRen.Core.DiagramItems.Bpmn.BpmnCallActivity item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnCallChoreography : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCallChoreography>
+    {
+        public const string ElementTypeName = "bpmn-call-choreography";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnCallChoreography() { }
+
+        public BpmnCallChoreography(Project project, string name) : base(project, name) { }
+
+        public BpmnCallChoreography(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCallChoreography CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCallChoreography(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnCallChoreography : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnCallChoreography>
+    {
+        protected ConcreteBpmnCallChoreography() { }
+
+        public ConcreteBpmnCallChoreography(global::ElleRen.Core.DiagramItems.Bpmn.BpmnCallChoreography item) : base(item) { }
+
+        public ConcreteBpmnCallChoreography(global::ElleRen.Core.DiagramItems.Bpmn.BpmnCallChoreography item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnCallConversation : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCallConversation>
+    {
+        public const string ElementTypeName = "bpmn-call-conversation";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnCallConversation() { }
+
+        public BpmnCallConversation(Project project, string name) : base(project, name) { }
+
+        public BpmnCallConversation(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCallConversation CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCallConversation(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnCallConversation : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnCallConversation>
+    {
+        protected ConcreteBpmnCallConversation() { }
+
+        public ConcreteBpmnCallConversation(global::ElleRen.Core.DiagramItems.Bpmn.BpmnCallConversation item) : base(item) { }
+
+        public ConcreteBpmnCallConversation(global::ElleRen.Core.DiagramItems.Bpmn.BpmnCallConversation item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnCategory : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCategory>
+    {
+        public const string ElementTypeName = "bpmn-category";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnCategory() { }
+
+        public BpmnCategory(Project project, string name) : base(project, name) { }
+
+        public BpmnCategory(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCategory CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCategory(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnCategory : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnCategory>
+    {
+        protected ConcreteBpmnCategory() { }
+
+        public ConcreteBpmnCategory(global::ElleRen.Core.DiagramItems.Bpmn.BpmnCategory item) : base(item) { }
+
+        public ConcreteBpmnCategory(global::ElleRen.Core.DiagramItems.Bpmn.BpmnCategory item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnChoreographySubProcess : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnChoreographySubProcess>
+    {
+        public const string ElementTypeName = "bpmn-choreography-sub-process";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnChoreographySubProcess() { }
+
+        public BpmnChoreographySubProcess(Project project, string name) : base(project, name) { }
+
+        public BpmnChoreographySubProcess(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnChoreographySubProcess CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnChoreographySubProcess(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnChoreographySubProcess : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnChoreographySubProcess>
+    {
+        protected ConcreteBpmnChoreographySubProcess() { }
+
+        public ConcreteBpmnChoreographySubProcess(global::ElleRen.Core.DiagramItems.Bpmn.BpmnChoreographySubProcess item) : base(item) { }
+
+        public ConcreteBpmnChoreographySubProcess(global::ElleRen.Core.DiagramItems.Bpmn.BpmnChoreographySubProcess item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnChoreographyTask : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnChoreographyTask>
+    {
+        public const string ElementTypeName = "bpmn-choreography-task";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnChoreographyTask() { }
+
+        public BpmnChoreographyTask(Project project, string name) : base(project, name) { }
+
+        public BpmnChoreographyTask(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnChoreographyTask CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnChoreographyTask(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnChoreographyTask : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnChoreographyTask>
+    {
+        protected ConcreteBpmnChoreographyTask() { }
+
+        public ConcreteBpmnChoreographyTask(global::ElleRen.Core.DiagramItems.Bpmn.BpmnChoreographyTask item) : base(item) { }
+
+        public ConcreteBpmnChoreographyTask(global::ElleRen.Core.DiagramItems.Bpmn.BpmnChoreographyTask item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnConditionalFlow : AbstractRelation<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnConditionalFlow>
+    {
+        public const string ElementTypeName = "bpmn-conditional-flow";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnConditionalFlow() { }
+
+        public BpmnConditionalFlow(Project project, string name) : base(project, name) { }
+
+        public BpmnConditionalFlow(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnConditionalFlow CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnConditionalFlow(this);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnConditionalFlow : ConcreteRelation<global::ElleRen.Core.DiagramItems.Bpmn.BpmnConditionalFlow>
+    {
+        protected ConcreteBpmnConditionalFlow() { }
+
+        public ConcreteBpmnConditionalFlow(global::ElleRen.Core.DiagramItems.Bpmn.BpmnConditionalFlow item) : base(item) { }
+    }
+
+    [Serializable]
+    public class BpmnConversation : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnConversation>
+    {
+        public const string ElementTypeName = "bpmn-conversation";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnConversation() { }
+
+        public BpmnConversation(Project project, string name) : base(project, name) { }
+
+        public BpmnConversation(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnConversation CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnConversation(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnConversation : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnConversation>
+    {
+        protected ConcreteBpmnConversation() { }
+
+        public ConcreteBpmnConversation(global::ElleRen.Core.DiagramItems.Bpmn.BpmnConversation item) : base(item) { }
+
+        public ConcreteBpmnConversation(global::ElleRen.Core.DiagramItems.Bpmn.BpmnConversation item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnConversationLink : AbstractRelation<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnConversationLink>
+    {
+        public const string ElementTypeName = "bpmn-conversation-link";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnConversationLink() { }
+
+        public BpmnConversationLink(Project project, string name) : base(project, name) { }
+
+        public BpmnConversationLink(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnConversationLink CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnConversationLink(this);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnConversationLink : ConcreteRelation<global::ElleRen.Core.DiagramItems.Bpmn.BpmnConversationLink>
+    {
+        protected ConcreteBpmnConversationLink() { }
+
+        public ConcreteBpmnConversationLink(global::ElleRen.Core.DiagramItems.Bpmn.BpmnConversationLink item) : base(item) { }
+    }
+
+    [Serializable]
+    public class BpmnDataAssociation : AbstractRelation<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataAssociation>
+    {
+        public const string ElementTypeName = "bpmn-data-association";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnDataAssociation() { }
+
+        public BpmnDataAssociation(Project project, string name) : base(project, name) { }
+
+        public BpmnDataAssociation(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataAssociation CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataAssociation(this);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnDataAssociation : ConcreteRelation<global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataAssociation>
+    {
+        protected ConcreteBpmnDataAssociation() { }
+
+        public ConcreteBpmnDataAssociation(global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataAssociation item) : base(item) { }
+    }
+
+    [Serializable]
+    public class BpmnDataInput : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataInput>
+    {
+        public const string ElementTypeName = "bpmn-data-input";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnDataInput() { }
+
+        public BpmnDataInput(Project project, string name) : base(project, name) { }
+
+        public BpmnDataInput(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataInput CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataInput(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnDataInput : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataInput>
+    {
+        protected ConcreteBpmnDataInput() { }
+
+        public ConcreteBpmnDataInput(global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataInput item) : base(item) { }
+
+        public ConcreteBpmnDataInput(global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataInput item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnDataObject : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataObject>
+    {
+        public const string ElementTypeName = "bpmn-data-object";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnDataObject() { }
+
+        public BpmnDataObject(Project project, string name) : base(project, name) { }
+
+        public BpmnDataObject(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataObject CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataObject(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnDataObject : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataObject>
+    {
+        protected ConcreteBpmnDataObject() { }
+
+        public ConcreteBpmnDataObject(global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataObject item) : base(item) { }
+
+        public ConcreteBpmnDataObject(global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataObject item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnDataObjectReference : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataObjectReference>
+    {
+        public const string ElementTypeName = "bpmn-data-object-reference";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnDataObjectReference() { }
+
+        public BpmnDataObjectReference(Project project, string name) : base(project, name) { }
+
+        public BpmnDataObjectReference(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataObjectReference CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataObjectReference(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnDataObjectReference : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataObjectReference>
+    {
+        protected ConcreteBpmnDataObjectReference() { }
+
+        public ConcreteBpmnDataObjectReference(global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataObjectReference item) : base(item) { }
+
+        public ConcreteBpmnDataObjectReference(global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataObjectReference item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnDataOutput : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataOutput>
+    {
+        public const string ElementTypeName = "bpmn-data-output";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnDataOutput() { }
+
+        public BpmnDataOutput(Project project, string name) : base(project, name) { }
+
+        public BpmnDataOutput(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataOutput CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataOutput(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnDataOutput : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataOutput>
+    {
+        protected ConcreteBpmnDataOutput() { }
+
+        public ConcreteBpmnDataOutput(global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataOutput item) : base(item) { }
+
+        public ConcreteBpmnDataOutput(global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataOutput item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnDataState : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataState>
+    {
+        public const string ElementTypeName = "bpmn-data-state";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnDataState() { }
+
+        public BpmnDataState(Project project, string name) : base(project, name) { }
+
+        public BpmnDataState(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataState CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataState(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnDataState : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataState>
+    {
+        protected ConcreteBpmnDataState() { }
+
+        public ConcreteBpmnDataState(global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataState item) : base(item) { }
+
+        public ConcreteBpmnDataState(global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataState item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnDataStore : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataStore>
+    {
+        public const string ElementTypeName = "bpmn-data-store";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnDataStore() { }
+
+        public BpmnDataStore(Project project, string name) : base(project, name) { }
+
+        public BpmnDataStore(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataStore CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataStore(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnDataStore : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataStore>
+    {
+        protected ConcreteBpmnDataStore() { }
+
+        public ConcreteBpmnDataStore(global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataStore item) : base(item) { }
+
+        public ConcreteBpmnDataStore(global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataStore item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnDataStoreReference : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataStoreReference>
+    {
+        public const string ElementTypeName = "bpmn-data-store-reference";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnDataStoreReference() { }
+
+        public BpmnDataStoreReference(Project project, string name) : base(project, name) { }
+
+        public BpmnDataStoreReference(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataStoreReference CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataStoreReference(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnDataStoreReference : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataStoreReference>
+    {
+        protected ConcreteBpmnDataStoreReference() { }
+
+        public ConcreteBpmnDataStoreReference(global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataStoreReference item) : base(item) { }
+
+        public ConcreteBpmnDataStoreReference(global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataStoreReference item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnDefaultFlow : AbstractRelation<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDefaultFlow>
+    {
+        public const string ElementTypeName = "bpmn-default-flow";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnDefaultFlow() { }
+
+        public BpmnDefaultFlow(Project project, string name) : base(project, name) { }
+
+        public BpmnDefaultFlow(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDefaultFlow CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDefaultFlow(this);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnDefaultFlow : ConcreteRelation<global::ElleRen.Core.DiagramItems.Bpmn.BpmnDefaultFlow>
+    {
+        protected ConcreteBpmnDefaultFlow() { }
+
+        public ConcreteBpmnDefaultFlow(global::ElleRen.Core.DiagramItems.Bpmn.BpmnDefaultFlow item) : base(item) { }
+    }
+
+    [Serializable]
+    public class BpmnError : ModelElement
+    {
+        public const string ElementTypeName = "bpmn-error";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnError() { }
+
+        public BpmnError(Project project, string name) : base(project, name) { }
+
+        public BpmnError(Project project, string name, string id) : base(project, name, id) { }
+
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class BpmnEscalation : ModelElement
+    {
+        public const string ElementTypeName = "bpmn-escalation";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnEscalation() { }
+
+        public BpmnEscalation(Project project, string name) : base(project, name) { }
+
+        public BpmnEscalation(Project project, string name, string id) : base(project, name, id) { }
+
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class BpmnEvent : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnEvent>
+    {
+        public const string ElementTypeName = "bpmn-event";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnEvent() { }
+
+        public BpmnEvent(Project project, string name) : base(project, name) { }
+
+        public BpmnEvent(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnEvent CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnEvent(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class BpmnForkedConversationLink : AbstractRelation<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnForkedConversationLink>
+    {
+        public const string ElementTypeName = "bpmn-forked-conversation-link";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnForkedConversationLink() { }
+
+        public BpmnForkedConversationLink(Project project, string name) : base(project, name) { }
+
+        public BpmnForkedConversationLink(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnForkedConversationLink CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnForkedConversationLink(this);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnForkedConversationLink : ConcreteRelation<global::ElleRen.Core.DiagramItems.Bpmn.BpmnForkedConversationLink>
+    {
+        protected ConcreteBpmnForkedConversationLink() { }
+
+        public ConcreteBpmnForkedConversationLink(global::ElleRen.Core.DiagramItems.Bpmn.BpmnForkedConversationLink item) : base(item) { }
+    }
+
+    [Serializable]
+    public class BpmnGateway : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnGateway>
+    {
+        public const string ElementTypeName = "bpmn-gateway";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnGateway() { }
+
+        public BpmnGateway(Project project, string name) : base(project, name) { }
+
+        public BpmnGateway(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnGateway CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnGateway(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnGateway : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnGateway>
+    {
+        protected ConcreteBpmnGateway() { }
+
+        public ConcreteBpmnGateway(global::ElleRen.Core.DiagramItems.Bpmn.BpmnGateway item) : base(item) { }
+
+        public ConcreteBpmnGateway(global::ElleRen.Core.DiagramItems.Bpmn.BpmnGateway item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnGroup : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnGroup>
+    {
+        public const string ElementTypeName = "bpmn-group";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnGroup() { }
+
+        public BpmnGroup(Project project, string name) : base(project, name) { }
+
+        public BpmnGroup(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnGroup CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnGroup(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnGroup : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnGroup>
+    {
+        protected ConcreteBpmnGroup() { }
+
+        public ConcreteBpmnGroup(global::ElleRen.Core.DiagramItems.Bpmn.BpmnGroup item) : base(item) { }
+
+        public ConcreteBpmnGroup(global::ElleRen.Core.DiagramItems.Bpmn.BpmnGroup item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnLane : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnLane>
+    {
+        public const string ElementTypeName = "bpmn-lane";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnLane() { }
+
+        public BpmnLane(Project project, string name) : base(project, name) { }
+
+        public BpmnLane(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnLane CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnLane(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnLane : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnLane>
+    {
+        protected ConcreteBpmnLane() { }
+
+        public ConcreteBpmnLane(global::ElleRen.Core.DiagramItems.Bpmn.BpmnLane item) : base(item) { }
+
+        public ConcreteBpmnLane(global::ElleRen.Core.DiagramItems.Bpmn.BpmnLane item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnMessage : AbstractRelation<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessage>
+    {
+        public const string ElementTypeName = "bpmn-message";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnMessage() { }
+
+        public BpmnMessage(Project project, string name) : base(project, name) { }
+
+        public BpmnMessage(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessage CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessage(this);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnMessage : ConcreteRelation<global::ElleRen.Core.DiagramItems.Bpmn.BpmnMessage>
+    {
+        protected ConcreteBpmnMessage() { }
+
+        public ConcreteBpmnMessage(global::ElleRen.Core.DiagramItems.Bpmn.BpmnMessage item) : base(item) { }
+    }
+
+    [Serializable]
+    public class BpmnMessageConnector : AbstractRelation<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessageConnector>
+    {
+        public const string ElementTypeName = "bpmn-message-connector";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnMessageConnector() { }
+
+        public BpmnMessageConnector(Project project, string name) : base(project, name) { }
+
+        public BpmnMessageConnector(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessageConnector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessageConnector(this);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnMessageConnector : ConcreteRelation<global::ElleRen.Core.DiagramItems.Bpmn.BpmnMessageConnector>
+    {
+        protected ConcreteBpmnMessageConnector() { }
+
+        public ConcreteBpmnMessageConnector(global::ElleRen.Core.DiagramItems.Bpmn.BpmnMessageConnector item) : base(item) { }
+    }
+
+    [Serializable]
+    public class BpmnMessageFlow : AbstractRelation<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessageFlow>
+    {
+        public const string ElementTypeName = "bpmn-message-flow";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnMessageFlow() { }
+
+        public BpmnMessageFlow(Project project, string name) : base(project, name) { }
+
+        public BpmnMessageFlow(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessageFlow CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessageFlow(this);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnMessageFlow : ConcreteRelation<global::ElleRen.Core.DiagramItems.Bpmn.BpmnMessageFlow>
+    {
+        protected ConcreteBpmnMessageFlow() { }
+
+        public ConcreteBpmnMessageFlow(global::ElleRen.Core.DiagramItems.Bpmn.BpmnMessageFlow item) : base(item) { }
+    }
+
+    [Serializable]
+    public class BpmnOperation : ModelElement
+    {
+        public const string ElementTypeName = "bpmn-operation";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnOperation() { }
+
+        public BpmnOperation(Project project, string name) : base(project, name) { }
+
+        public BpmnOperation(Project project, string name, string id) : base(project, name, id) { }
+
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class BpmnParticipant : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnParticipant>
+    {
+        public const string ElementTypeName = "bpmn-participant";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnParticipant() { }
+
+        public BpmnParticipant(Project project, string name) : base(project, name) { }
+
+        public BpmnParticipant(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnParticipant CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnParticipant(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnParticipant : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnParticipant>
+    {
+        protected ConcreteBpmnParticipant() { }
+
+        public ConcreteBpmnParticipant(global::ElleRen.Core.DiagramItems.Bpmn.BpmnParticipant item) : base(item) { }
+
+        public ConcreteBpmnParticipant(global::ElleRen.Core.DiagramItems.Bpmn.BpmnParticipant item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnPool : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnPool>
+    {
+        public const string ElementTypeName = "bpmn-pool";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnPool() { }
+
+        public BpmnPool(Project project, string name) : base(project, name) { }
+
+        public BpmnPool(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnPool CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnPool(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class BpmnProcess : ModelElement
+    {
+        public const string ElementTypeName = "bpmn-process";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnProcess() { }
+
+        public BpmnProcess(Project project, string name) : base(project, name) { }
+
+        public BpmnProcess(Project project, string name, string id) : base(project, name, id) { }
+
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class BpmnResource : ModelElement
+    {
+        public const string ElementTypeName = "bpmn-resource";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnResource() { }
+
+        public BpmnResource(Project project, string name) : base(project, name) { }
+
+        public BpmnResource(Project project, string name, string id) : base(project, name, id) { }
+
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class BpmnSequenceFlow : AbstractRelation<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSequenceFlow>
+    {
+        public const string ElementTypeName = "bpmn-sequence-flow";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnSequenceFlow() { }
+
+        public BpmnSequenceFlow(Project project, string name) : base(project, name) { }
+
+        public BpmnSequenceFlow(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSequenceFlow CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSequenceFlow(this);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnSequenceFlow : ConcreteRelation<global::ElleRen.Core.DiagramItems.Bpmn.BpmnSequenceFlow>
+    {
+        protected ConcreteBpmnSequenceFlow() { }
+
+        public ConcreteBpmnSequenceFlow(global::ElleRen.Core.DiagramItems.Bpmn.BpmnSequenceFlow item) : base(item) { }
+    }
+
+    [Serializable]
+    public class BpmnSignal : ModelElement
+    {
+        public const string ElementTypeName = "bpmn-signal";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnSignal() { }
+
+        public BpmnSignal(Project project, string name) : base(project, name) { }
+
+        public BpmnSignal(Project project, string name, string id) : base(project, name, id) { }
+
+        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class BpmnSubConversation : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubConversation>
+    {
+        public const string ElementTypeName = "bpmn-sub-conversation";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnSubConversation() { }
+
+        public BpmnSubConversation(Project project, string name) : base(project, name) { }
+
+        public BpmnSubConversation(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubConversation CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubConversation(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnSubConversation : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnSubConversation>
+    {
+        protected ConcreteBpmnSubConversation() { }
+
+        public ConcreteBpmnSubConversation(global::ElleRen.Core.DiagramItems.Bpmn.BpmnSubConversation item) : base(item) { }
+
+        public ConcreteBpmnSubConversation(global::ElleRen.Core.DiagramItems.Bpmn.BpmnSubConversation item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnSubProcess : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubProcess>
+    {
+        public const string ElementTypeName = "bpmn-sub-process";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnSubProcess() { }
+
+        public BpmnSubProcess(Project project, string name) : base(project, name) { }
+
+        public BpmnSubProcess(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubProcess CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubProcess(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnSubProcess : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnSubProcess>
+    {
+        protected ConcreteBpmnSubProcess() { }
+
+        public ConcreteBpmnSubProcess(global::ElleRen.Core.DiagramItems.Bpmn.BpmnSubProcess item) : base(item) { }
+
+        public ConcreteBpmnSubProcess(global::ElleRen.Core.DiagramItems.Bpmn.BpmnSubProcess item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnTask : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTask>
+    {
+        public const string ElementTypeName = "bpmn-task";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnTask() { }
+
+        public BpmnTask(Project project, string name) : base(project, name) { }
+
+        public BpmnTask(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTask CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTask(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnTask : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnTask>
+    {
+        protected ConcreteBpmnTask() { }
+
+        public ConcreteBpmnTask(global::ElleRen.Core.DiagramItems.Bpmn.BpmnTask item) : base(item) { }
+
+        public ConcreteBpmnTask(global::ElleRen.Core.DiagramItems.Bpmn.BpmnTask item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnTextAnnotation : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTextAnnotation>
+    {
+        public const string ElementTypeName = "bpmn-text-annotation";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnTextAnnotation() { }
+
+        public BpmnTextAnnotation(Project project, string name) : base(project, name) { }
+
+        public BpmnTextAnnotation(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTextAnnotation CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTextAnnotation(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteBpmnTextAnnotation : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnTextAnnotation>
+    {
+        protected ConcreteBpmnTextAnnotation() { }
+
+        public ConcreteBpmnTextAnnotation(global::ElleRen.Core.DiagramItems.Bpmn.BpmnTextAnnotation item) : base(item) { }
+
+        public ConcreteBpmnTextAnnotation(global::ElleRen.Core.DiagramItems.Bpmn.BpmnTextAnnotation item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class BpmnTransaction : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubProcess>
+    {
+        public const string ElementTypeName = "bpmn-transaction";
+
+        public override string TypeName => ElementTypeName;
+
+        protected BpmnTransaction() { }
+
+        public BpmnTransaction(Project project, string name) : base(project, name) { }
+
+        public BpmnTransaction(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubProcess CreateTypedDiagramElement(RectangleF bounds) => throw new NotSupportedException();
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }

@@ -1,0 +1,159 @@
+// Element classes that the element tables (MetaModel/AllTypes) name in this namespace and that no other file declared.
+using System;
+using System.Drawing;
+using System.Xml;
+using System.Xml.Linq;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+
+namespace ElleRen.Core.DiagramItems.ErdChen;
+
+    [Serializable]
+    public class ErdChenAttribute : ModelElement<global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenAttribute>
+    {
+        public const string ElementTypeName = "erd-chen-attribute";
+
+        public override string TypeName => ElementTypeName;
+
+        protected ErdChenAttribute() { }
+
+        public ErdChenAttribute(Project project, string name) : base(project, name) { }
+
+        public ErdChenAttribute(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenAttribute CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenAttribute(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteErdChenAttribute : ConcreteEntity<global::ElleRen.Core.DiagramItems.ErdChen.ErdChenAttribute>
+    {
+        protected ConcreteErdChenAttribute() { }
+
+        public ConcreteErdChenAttribute(global::ElleRen.Core.DiagramItems.ErdChen.ErdChenAttribute item) : base(item) { }
+
+        public ConcreteErdChenAttribute(global::ElleRen.Core.DiagramItems.ErdChen.ErdChenAttribute item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class ErdChenAttributeConnector : AbstractRelation<global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenAttributeConnector>
+    {
+        public const string ElementTypeName = "erd-chen-attribute-connector";
+
+        public override string TypeName => ElementTypeName;
+
+        protected ErdChenAttributeConnector() { }
+
+        public ErdChenAttributeConnector(Project project, string name) : base(project, name) { }
+
+        public ErdChenAttributeConnector(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenAttributeConnector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenAttributeConnector(this);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteErdChenAttributeConnector : ConcreteRelation<global::ElleRen.Core.DiagramItems.ErdChen.ErdChenAttributeConnector>
+    {
+        protected ConcreteErdChenAttributeConnector() { }
+
+        public ConcreteErdChenAttributeConnector(global::ElleRen.Core.DiagramItems.ErdChen.ErdChenAttributeConnector item) : base(item) { }
+    }
+
+    [Serializable]
+    public class ErdChenEntity : ModelElement<global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenEntity>
+    {
+        public const string ElementTypeName = "erd-chen-entity";
+
+        public override string TypeName => ElementTypeName;
+
+        protected ErdChenEntity() { }
+
+        public ErdChenEntity(Project project, string name) : base(project, name) { }
+
+        public ErdChenEntity(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenEntity CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenEntity(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteErdChenEntity : ConcreteEntity<global::ElleRen.Core.DiagramItems.ErdChen.ErdChenEntity>
+    {
+        protected ConcreteErdChenEntity() { }
+
+        public ConcreteErdChenEntity(global::ElleRen.Core.DiagramItems.ErdChen.ErdChenEntity item) : base(item) { }
+
+        public ConcreteErdChenEntity(global::ElleRen.Core.DiagramItems.ErdChen.ErdChenEntity item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class ErdChenParticipation : AbstractRelation<global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenParticipation>
+    {
+        public const string ElementTypeName = "erd-chen-participation";
+
+        public override string TypeName => ElementTypeName;
+
+        protected ErdChenParticipation() { }
+
+        public ErdChenParticipation(Project project, string name) : base(project, name) { }
+
+        public ErdChenParticipation(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenParticipation CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenParticipation(this);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteErdChenParticipation : ConcreteRelation<global::ElleRen.Core.DiagramItems.ErdChen.ErdChenParticipation>
+    {
+        protected ConcreteErdChenParticipation() { }
+
+        public ConcreteErdChenParticipation(global::ElleRen.Core.DiagramItems.ErdChen.ErdChenParticipation item) : base(item) { }
+    }
+
+    [Serializable]
+    public class ErdChenRelationship : AbstractRelation<global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenRelationship>
+    {
+        public const string ElementTypeName = "erd-chen-relationship";
+
+        public override string TypeName => ElementTypeName;
+
+        protected ErdChenRelationship() { }
+
+        public ErdChenRelationship(Project project, string name) : base(project, name) { }
+
+        public ErdChenRelationship(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenRelationship CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenRelationship(this);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteErdChenRelationship : ConcreteRelation<global::ElleRen.Core.DiagramItems.ErdChen.ErdChenRelationship>
+    {
+        protected ConcreteErdChenRelationship() { }
+
+        public ConcreteErdChenRelationship(global::ElleRen.Core.DiagramItems.ErdChen.ErdChenRelationship item) : base(item) { }
+    }

@@ -1,0 +1,135 @@
+// Element classes that the element tables (MetaModel/AllTypes) name in this namespace and that no other file declared.
+using System;
+using System.Drawing;
+using System.Xml;
+using System.Xml.Linq;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+
+namespace ElleRen.Core.DiagramItems.GanttChart;
+
+    [Serializable]
+    public class GcActivity : ModelElement<global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcActivity>
+    {
+        public const string ElementTypeName = "gc-activity";
+
+        public override string TypeName => ElementTypeName;
+
+        protected GcActivity() { }
+
+        public GcActivity(Project project, string name) : base(project, name) { }
+
+        public GcActivity(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcActivity CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcActivity(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteGcActivity : ConcreteEntity<global::ElleRen.Core.DiagramItems.GanttChart.GcActivity>
+    {
+        protected ConcreteGcActivity() { }
+
+        public ConcreteGcActivity(global::ElleRen.Core.DiagramItems.GanttChart.GcActivity item) : base(item) { }
+
+        public ConcreteGcActivity(global::ElleRen.Core.DiagramItems.GanttChart.GcActivity item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class GcDependency : AbstractRelation<global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcDependency>
+    {
+        public const string ElementTypeName = "gc-dependency";
+
+        public override string TypeName => ElementTypeName;
+
+        protected GcDependency() { }
+
+        public GcDependency(Project project, string name) : base(project, name) { }
+
+        public GcDependency(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcDependency CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcDependency(this);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteGcDependency : ConcreteRelation<global::ElleRen.Core.DiagramItems.GanttChart.GcDependency>
+    {
+        protected ConcreteGcDependency() { }
+
+        public ConcreteGcDependency(global::ElleRen.Core.DiagramItems.GanttChart.GcDependency item) : base(item) { }
+    }
+
+    [Serializable]
+    public class GcTask : ModelElement<global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcTask>
+    {
+        public const string ElementTypeName = "gc-task";
+
+        public override string TypeName => ElementTypeName;
+
+        protected GcTask() { }
+
+        public GcTask(Project project, string name) : base(project, name) { }
+
+        public GcTask(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcTask CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcTask(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteGcTask : ConcreteEntity<global::ElleRen.Core.DiagramItems.GanttChart.GcTask>
+    {
+        protected ConcreteGcTask() { }
+
+        public ConcreteGcTask(global::ElleRen.Core.DiagramItems.GanttChart.GcTask item) : base(item) { }
+
+        public ConcreteGcTask(global::ElleRen.Core.DiagramItems.GanttChart.GcTask item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class GcTaskTable : ModelElement<global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcTaskTable>
+    {
+        public const string ElementTypeName = "gc-task-table";
+
+        public override string TypeName => ElementTypeName;
+
+        protected GcTaskTable() { }
+
+        public GcTaskTable(Project project, string name) : base(project, name) { }
+
+        public GcTaskTable(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcTaskTable CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcTaskTable(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteGcTaskTable : ConcreteEntity<global::ElleRen.Core.DiagramItems.GanttChart.GcTaskTable>
+    {
+        protected ConcreteGcTaskTable() { }
+
+        public ConcreteGcTaskTable(global::ElleRen.Core.DiagramItems.GanttChart.GcTaskTable item) : base(item) { }
+
+        public ConcreteGcTaskTable(global::ElleRen.Core.DiagramItems.GanttChart.GcTaskTable item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }

@@ -1,0 +1,83 @@
+// Element classes that the element tables (MetaModel/AllTypes) name in this namespace and that no other file declared.
+using System;
+using System.Drawing;
+using System.Xml;
+using System.Xml.Linq;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+
+namespace ElleRen.Core.DiagramItems.MindMapping;
+
+    [Serializable]
+    public class MindMapEdge : AbstractRelation<global::ElleRen.Core.DiagramItems.MindMapping.ConcreteMindMapEdge>
+    {
+        public const string ElementTypeName = "mind-map-edge";
+
+        public override string TypeName => ElementTypeName;
+
+        protected MindMapEdge() { }
+
+        public MindMapEdge(Project project, string name) : base(project, name) { }
+
+        public MindMapEdge(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.MindMapping.ConcreteMindMapEdge CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.MindMapping.ConcreteMindMapEdge(this);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteMindMapEdge : ConcreteRelation<global::ElleRen.Core.DiagramItems.MindMapping.MindMapEdge>
+    {
+        protected ConcreteMindMapEdge() { }
+
+        public ConcreteMindMapEdge(global::ElleRen.Core.DiagramItems.MindMapping.MindMapEdge item) : base(item) { }
+    }
+
+    [Serializable]
+    public class MindMapNode : ModelElement<global::ElleRen.Core.DiagramItems.MindMapping.ConcreteMindMapNode>
+    {
+        public const string ElementTypeName = "mind-map-node";
+
+        public override string TypeName => ElementTypeName;
+
+        protected MindMapNode() { }
+
+        public MindMapNode(Project project, string name) : base(project, name) { }
+
+        public MindMapNode(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.MindMapping.ConcreteMindMapNode CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.MindMapping.ConcreteMindMapNode(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcreteMindMapNode : ConcreteEntity<global::ElleRen.Core.DiagramItems.MindMapping.MindMapNode>
+    {
+        protected ConcreteMindMapNode() { }
+
+        public ConcreteMindMapNode(global::ElleRen.Core.DiagramItems.MindMapping.MindMapNode item) : base(item) { }
+
+        public ConcreteMindMapNode(global::ElleRen.Core.DiagramItems.MindMapping.MindMapNode item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    [Serializable]
+    public class ConcreteMindMapStart : ConcreteEntity<global::ElleRen.Core.DiagramItems.MindMapping.MindMapStart>
+    {
+        protected ConcreteMindMapStart() { }
+
+        public ConcreteMindMapStart(global::ElleRen.Core.DiagramItems.MindMapping.MindMapStart item) : base(item) { }
+
+        public ConcreteMindMapStart(global::ElleRen.Core.DiagramItems.MindMapping.MindMapStart item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }

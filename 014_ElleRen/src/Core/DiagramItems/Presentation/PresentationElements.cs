@@ -1,0 +1,43 @@
+// Element classes that the element tables (MetaModel/AllTypes) name in this namespace and that no other file declared.
+using System;
+using System.Drawing;
+using System.Xml;
+using System.Xml.Linq;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+
+namespace ElleRen.Core.DiagramItems.Presentation;
+
+    [Serializable]
+    public class PresentationDiagramView : ModelElement<global::ElleRen.Core.DiagramItems.Presentation.ConcretePresentationDiagramView>
+    {
+        public const string ElementTypeName = "presentation-diagram-view";
+
+        public override string TypeName => ElementTypeName;
+
+        protected PresentationDiagramView() { }
+
+        public PresentationDiagramView(Project project, string name) : base(project, name) { }
+
+        public PresentationDiagramView(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Presentation.ConcretePresentationDiagramView CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Presentation.ConcretePresentationDiagramView(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcretePresentationDiagramView : ConcreteEntity<global::ElleRen.Core.DiagramItems.Presentation.PresentationDiagramView>
+    {
+        protected ConcretePresentationDiagramView() { }
+
+        public ConcretePresentationDiagramView(global::ElleRen.Core.DiagramItems.Presentation.PresentationDiagramView item) : base(item) { }
+
+        public ConcretePresentationDiagramView(global::ElleRen.Core.DiagramItems.Presentation.PresentationDiagramView item, RectangleF bounds) : base(item, bounds) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
