@@ -477,7 +477,7 @@ public static partial class AllTypes
         // UmlInstanceSpecification, UmlParameter, the state machines, UmlTimeObservation,
         // UmlValueSpecification and UmlVariable.
         map.Add(typeof(DiagramItems.Uml.UmlAnyReceiveEvent), [typeof(Projecting.IConcreteDiagramElement)]);
-        map.Add(typeof(DiagramItems.UmlObjects.UmlArtifact), [typeof(DiagramItems.Uml.ConcreteUmlArtifact)]);
+        map.Add(typeof(DiagramItems.UmlObjects.UmlArtifact), [typeof(DiagramItems.UmlObjects.ConcreteUmlArtifact)]);
         map.Add(typeof(DiagramItems.UmlObjects.UmlAssociation), [typeof(DiagramItems.Uml.ConcreteUmlAssociation)]);
         map.Add(typeof(DiagramItems.UmlObjects.UmlAssociationClassLink), [typeof(DiagramItems.UmlObjects.ConcreteUmlAssociationClassLink)]);
         map.Add(typeof(DiagramItems.Uml.UmlBoundary), [typeof(DiagramItems.UmlObjects.ConcreteUmlBoundary)]);
