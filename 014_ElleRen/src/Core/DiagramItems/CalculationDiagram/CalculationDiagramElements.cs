@@ -21,15 +21,3 @@ namespace ElleRen.Core.DiagramItems.CalculationDiagram;
 
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
-
-    [Serializable]
-    public class ConcreteCdValue : ConcreteEntity<global::ElleRen.Core.DiagramItems.CalculationDiagram.CdValue>
-    {
-        protected ConcreteCdValue() { }
-
-        public ConcreteCdValue(global::ElleRen.Core.DiagramItems.CalculationDiagram.CdValue item) : base(item) { }
-
-        public ConcreteCdValue(global::ElleRen.Core.DiagramItems.CalculationDiagram.CdValue item, RectangleF bounds) : base(item, bounds) { }
-
-        public override void SaveDetails(SimXmlWriter sxw) { }
-    }

@@ -459,18 +459,6 @@ namespace ElleRen.Core.DiagramItems.Drawing;
     }
 
     [Serializable]
-    public class ConcreteCylinder : ConcreteEntity<global::ElleRen.Core.DiagramItems.Drawing.Cylinder>
-    {
-        protected ConcreteCylinder() { }
-
-        public ConcreteCylinder(global::ElleRen.Core.DiagramItems.Drawing.Cylinder item) : base(item) { }
-
-        public ConcreteCylinder(global::ElleRen.Core.DiagramItems.Drawing.Cylinder item, RectangleF bounds) : base(item, bounds) { }
-
-        public override void SaveDetails(SimXmlWriter sxw) { }
-    }
-
-    [Serializable]
     public class DoubleArrowedArc : DrawingModelElement<global::ElleRen.Core.DiagramItems.Drawing.ConcreteDoubleArrowedArc>
     {
         public const string ElementTypeName = "drawing-double-arrowed-arc";
@@ -591,18 +579,6 @@ namespace ElleRen.Core.DiagramItems.Drawing;
     }
 
     [Serializable]
-    public class ConcreteDrop : ConcreteEntity<global::ElleRen.Core.DiagramItems.Drawing.Drop>
-    {
-        protected ConcreteDrop() { }
-
-        public ConcreteDrop(global::ElleRen.Core.DiagramItems.Drawing.Drop item) : base(item) { }
-
-        public ConcreteDrop(global::ElleRen.Core.DiagramItems.Drawing.Drop item, RectangleF bounds) : base(item, bounds) { }
-
-        public override void SaveDetails(SimXmlWriter sxw) { }
-    }
-
-    [Serializable]
     public class ConcreteFormattedTextItem : ConcreteEntity<global::ElleRen.Core.DiagramItems.Drawing.FormattedTextItem>
     {
         protected ConcreteFormattedTextItem() { }
@@ -610,18 +586,6 @@ namespace ElleRen.Core.DiagramItems.Drawing;
         public ConcreteFormattedTextItem(global::ElleRen.Core.DiagramItems.Drawing.FormattedTextItem item) : base(item) { }
 
         public ConcreteFormattedTextItem(global::ElleRen.Core.DiagramItems.Drawing.FormattedTextItem item, RectangleF bounds) : base(item, bounds) { }
-
-        public override void SaveDetails(SimXmlWriter sxw) { }
-    }
-
-    [Serializable]
-    public class ConcreteFrame : ConcreteEntity<global::ElleRen.Core.DiagramItems.Drawing.Frame>
-    {
-        protected ConcreteFrame() { }
-
-        public ConcreteFrame(global::ElleRen.Core.DiagramItems.Drawing.Frame item) : base(item) { }
-
-        public ConcreteFrame(global::ElleRen.Core.DiagramItems.Drawing.Frame item, RectangleF bounds) : base(item, bounds) { }
 
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
@@ -935,46 +899,6 @@ namespace ElleRen.Core.DiagramItems.Drawing;
     }
 
     [Serializable]
-    public class ProhibitionSign : DrawingModelElement<global::ElleRen.Core.DiagramItems.Drawing.ConcreteProhibitionSign>
-    {
-        public const string ElementTypeName = "drawing-prohibition-sign";
-
-        public override string TypeName => ElementTypeName;
-
-        protected ProhibitionSign() { }
-
-        public ProhibitionSign(Project project, string name) : base(project, name) { }
-
-        public ProhibitionSign(Project project, string name, string id) : base(project, name, id) { }
-
-        public override global::ElleRen.Core.DiagramItems.Drawing.ConcreteProhibitionSign CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Drawing.ConcreteProhibitionSign(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
-    }
-
-    [Serializable]
-    public class Ribbon : DrawingModelElement<global::ElleRen.Core.DiagramItems.Drawing.ConcreteRibbon>
-    {
-        public const string ElementTypeName = "drawing-ribbon";
-
-        public override string TypeName => ElementTypeName;
-
-        protected Ribbon() { }
-
-        public Ribbon(Project project, string name) : base(project, name) { }
-
-        public Ribbon(Project project, string name, string id) : base(project, name, id) { }
-
-        public override global::ElleRen.Core.DiagramItems.Drawing.ConcreteRibbon CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Drawing.ConcreteRibbon(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
-    }
-
-    [Serializable]
     public class RoundedRectangle : DrawingModelElement<global::ElleRen.Core.DiagramItems.Drawing.ConcreteRoundedRectangle>
     {
         public const string ElementTypeName = "drawing-rounded-rect";
@@ -1147,18 +1071,6 @@ namespace ElleRen.Core.DiagramItems.Drawing;
     }
 
     [Serializable]
-    public class ConcreteSun : ConcreteEntity<global::ElleRen.Core.DiagramItems.Drawing.Sun>
-    {
-        protected ConcreteSun() { }
-
-        public ConcreteSun(global::ElleRen.Core.DiagramItems.Drawing.Sun item) : base(item) { }
-
-        public ConcreteSun(global::ElleRen.Core.DiagramItems.Drawing.Sun item, RectangleF bounds) : base(item, bounds) { }
-
-        public override void SaveDetails(SimXmlWriter sxw) { }
-    }
-
-    [Serializable]
     public class ConcreteTextItem : ConcreteEntity<global::ElleRen.Core.DiagramItems.Drawing.TextItem>
     {
         protected ConcreteTextItem() { }
@@ -1166,18 +1078,6 @@ namespace ElleRen.Core.DiagramItems.Drawing;
         public ConcreteTextItem(global::ElleRen.Core.DiagramItems.Drawing.TextItem item) : base(item) { }
 
         public ConcreteTextItem(global::ElleRen.Core.DiagramItems.Drawing.TextItem item, RectangleF bounds) : base(item, bounds) { }
-
-        public override void SaveDetails(SimXmlWriter sxw) { }
-    }
-
-    [Serializable]
-    public class ConcreteTrapezium : ConcreteEntity<global::ElleRen.Core.DiagramItems.Drawing.Trapezium>
-    {
-        protected ConcreteTrapezium() { }
-
-        public ConcreteTrapezium(global::ElleRen.Core.DiagramItems.Drawing.Trapezium item) : base(item) { }
-
-        public ConcreteTrapezium(global::ElleRen.Core.DiagramItems.Drawing.Trapezium item, RectangleF bounds) : base(item, bounds) { }
 
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
@@ -1200,16 +1100,4 @@ namespace ElleRen.Core.DiagramItems.Drawing;
         protected ConcreteUniversalConnector() { }
 
         public ConcreteUniversalConnector(global::ElleRen.Core.DiagramItems.Drawing.UniversalConnector item) : base(item) { }
-    }
-
-    [Serializable]
-    public class ConcreteWave : ConcreteEntity<global::ElleRen.Core.DiagramItems.Drawing.Wave>
-    {
-        protected ConcreteWave() { }
-
-        public ConcreteWave(global::ElleRen.Core.DiagramItems.Drawing.Wave item) : base(item) { }
-
-        public ConcreteWave(global::ElleRen.Core.DiagramItems.Drawing.Wave item, RectangleF bounds) : base(item, bounds) { }
-
-        public override void SaveDetails(SimXmlWriter sxw) { }
     }

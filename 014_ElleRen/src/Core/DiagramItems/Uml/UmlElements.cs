@@ -1831,18 +1831,6 @@ namespace ElleRen.Core.DiagramItems.Uml;
     }
 
     [Serializable]
-    public class ConcreteUmlLifeline : ConcreteEntity<global::ElleRen.Core.DiagramItems.Uml.UmlLifeline>
-    {
-        protected ConcreteUmlLifeline() { }
-
-        public ConcreteUmlLifeline(global::ElleRen.Core.DiagramItems.Uml.UmlLifeline item) : base(item) { }
-
-        public ConcreteUmlLifeline(global::ElleRen.Core.DiagramItems.Uml.UmlLifeline item, RectangleF bounds) : base(item, bounds) { }
-
-        public override void SaveDetails(SimXmlWriter sxw) { }
-    }
-
-    [Serializable]
     public class UmlLoopNode : ModelElement<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlLoopNode>
     {
         public const string ElementTypeName = "loop-node";
