@@ -23,7 +23,7 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public GeneralContainerUIObject(Project project, string name, string id) : base(project, name, id) { }
 
-        public override global::ElleRen.Core.Projecting.ConcreteDiagramElement CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.Projecting.ConcreteDiagramElement(this, bounds);
+        public override global::ElleRen.Core.Projecting.ConcreteDiagramElement CreateTypedDiagramElement(RectangleF bounds) => null;
 
         public override void SaveDetail(XmlTextWriter xw) { }
 
