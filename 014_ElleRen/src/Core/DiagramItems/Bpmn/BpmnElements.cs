@@ -1017,6 +1017,10 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public override string TypeName => ElementTypeName;
 
+        public string Condition { get; set; }
+
+        public bool IsDefault { get; set; }
+
         protected BpmnSequenceFlow() { }
 
         public BpmnSequenceFlow(Project project, string name) : base(project, name) { }
@@ -1096,6 +1100,8 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public const string ElementTypeName = "bpmn-sub-process";
 
         public override string TypeName => ElementTypeName;
+
+        public bool IsTriggeredByEvent { get; set; }
 
         protected BpmnSubProcess() { }
 

@@ -17,6 +17,8 @@ namespace ElleRen.Core.DiagramItems.ErdChen;
 
         public override string TypeName => ElementTypeName;
 
+        public ErdChenAttributeType AttributeType { get; set; }
+
         protected ErdChenAttribute() { }
 
         public ErdChenAttribute(Project project, string name) : base(project, name) { }
@@ -77,6 +79,8 @@ namespace ElleRen.Core.DiagramItems.ErdChen;
 
         public override string TypeName => ElementTypeName;
 
+        public ErdChenEntityType EntityType { get; set; }
+
         protected ErdChenEntity() { }
 
         public ErdChenEntity(Project project, string name) : base(project, name) { }
@@ -109,6 +113,8 @@ namespace ElleRen.Core.DiagramItems.ErdChen;
 
         public override string TypeName => ElementTypeName;
 
+        public ErdChenParticipationType ParticipationType { get; set; }
+
         protected ErdChenParticipation() { }
 
         public ErdChenParticipation(Project project, string name) : base(project, name) { }
@@ -136,6 +142,8 @@ namespace ElleRen.Core.DiagramItems.ErdChen;
         public const string ElementTypeName = "erd-chen-relationship";
 
         public override string TypeName => ElementTypeName;
+
+        public ErdChenRelationshipType RelationshipType { get; set; }
 
         protected ErdChenRelationship() { }
 

@@ -49,6 +49,8 @@ namespace ElleRen.Core.DiagramItems.Infographic;
 
         public override string TypeName => ElementTypeName;
 
+        public AreaChartType ChartType { get; set; }
+
         protected AreaChart() { }
 
         public AreaChart(Project project, string name) : base(project, name) { }
@@ -272,6 +274,8 @@ namespace ElleRen.Core.DiagramItems.Infographic;
         public const string ElementTypeName = "circular-chart";
 
         public override string TypeName => ElementTypeName;
+
+        public CircularChartType ChartType { get; set; }
 
         protected CircularChart() { }
 

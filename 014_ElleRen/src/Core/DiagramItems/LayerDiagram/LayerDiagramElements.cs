@@ -81,6 +81,8 @@ namespace ElleRen.Core.DiagramItems.LayerDiagram;
 
         public override string TypeName => ElementTypeName;
 
+        public DependencyType DependencyType { get; set; }
+
         protected Dependency() { }
 
         public Dependency(Project project, string name) : base(project, name) { }

@@ -145,6 +145,8 @@ namespace ElleRen.Core.DiagramItems.NassiShneiderman;
 
         public override string TypeName => ElementTypeName;
 
+        public NsdLoopType Type { get; set; }
+
         protected NsdLoop() { }
 
         public NsdLoop(Project project, string name) : base(project, name) { }
