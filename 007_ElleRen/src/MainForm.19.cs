@@ -66,16 +66,16 @@ namespace ElleRen
 					// Each ToolDefinition gets its own new ToolCatalog and is keyed by
 					// element.TypeName. The lambda defers building the tool until a canvas asks
 					// for it.
-					AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.UmlClass), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Box, (globalTool, canvasProcessor) => new BoxTool(canvasProcessor, globalTool, new CustomToolParameters(element))), element.GetShortcutKey());
+					AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.Properties.Resources.UmlClass), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Box, (globalTool, canvasProcessor) => new BoxTool(canvasProcessor, globalTool, new CustomToolParameters(element))), element.GetShortcutKey());
 					break;
 				case BasicElementType.Link:
-					AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.UmlUnspecifiedAssociation), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Relationship, (globalTool, canvasProcessor) => new RelationshipTool(canvasProcessor, globalTool, new CustomToolParameters(element))), element.GetShortcutKey());
+					AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.Properties.Resources.UmlUnspecifiedAssociation), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Relationship, (globalTool, canvasProcessor) => new RelationshipTool(canvasProcessor, globalTool, new CustomToolParameters(element))), element.GetShortcutKey());
 					break;
 				case BasicElementType.ContainerWithCaptionBar:
-					AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.UmlClass), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Box, (globalTool, canvasProcessor) => new LabeledBoxTool(canvasProcessor, globalTool, new CustomToolParameters(element))), element.GetShortcutKey());
+					AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.Properties.Resources.UmlClass), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Box, (globalTool, canvasProcessor) => new LabeledBoxTool(canvasProcessor, globalTool, new CustomToolParameters(element))), element.GetShortcutKey());
 					break;
 				case BasicElementType.ContainerWithTextBorders:
-					AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.UmlClass), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Box, (globalTool, canvasProcessor) => new BorderBoxTool(canvasProcessor, globalTool, new CustomToolParameters(element))), element.GetShortcutKey());
+					AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.Properties.Resources.UmlClass), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Box, (globalTool, canvasProcessor) => new BorderBoxTool(canvasProcessor, globalTool, new CustomToolParameters(element))), element.GetShortcutKey());
 					break;
 				case BasicElementType.DerivedRelationship:
 					// DerivedRelationship elements copy the tool of their base type. When the id
@@ -98,11 +98,11 @@ namespace ElleRen
 								// The lambda captures toolButton and element, so the base tool is
 								// read each time the tool is created, not when the button is
 								// added.
-								AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.UmlUnspecifiedAssociation), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Relationship, (globalTool, canvasProcessor) => new DerivedRelationshipTool(canvasProcessor, globalTool, new CustomToolParameters(element, (ToolDefinition)toolButton.Tool))), element.GetShortcutKey());
+								AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.Properties.Resources.UmlUnspecifiedAssociation), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Relationship, (globalTool, canvasProcessor) => new DerivedRelationshipTool(canvasProcessor, globalTool, new CustomToolParameters(element, (ToolDefinition)toolButton.Tool))), element.GetShortcutKey());
 							}
 							else if (toolButton.Tool is ToolDefinition toolDefinition2 && toolDefinition2.Type == ToolType.Box)
 							{
-								AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.UmlClass), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Box, (globalTool, canvasProcessor) => new DerivedEntityTool(canvasProcessor, globalTool, new CustomToolParameters(element, (ToolDefinition)toolButton.Tool))), element.GetShortcutKey());
+								AddToolButton(customDiagramToolGroup, element.Name, element.ToolboxIcon ?? SvgIcon.FromBytes(Resources.Properties.Resources.UmlClass), new ToolDefinition(new ToolCatalog(), element.TypeName, ToolType.Box, (globalTool, canvasProcessor) => new DerivedEntityTool(canvasProcessor, globalTool, new CustomToolParameters(element, (ToolDefinition)toolButton.Tool))), element.GetShortcutKey());
 							}
 							else
 								customDiagramToolGroup.AddButton(toolButton);
@@ -125,9 +125,9 @@ namespace ElleRen
 			// Button captions are looked up by key under "Main/Toolbox". These keys must stay in
 			// step with the localization resources.
 			var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
-			AddToolButton(grp, localizer.Get("VennContainer"), SvgIcon.FromBytes(Resources.Rectangle), VennToolCatalog.VennContainerTool, Keys.V);
-			AddToolButton(grp, localizer.Get("VennCircle"), SvgIcon.FromBytes(Resources.VennCircle), VennToolCatalog.VennCircleTool, Keys.C);
-			AddToolButton(grp, localizer.Get("VennLabel"), SvgIcon.FromBytes(Resources.VennLabel), VennToolCatalog.VennLabelTool, Keys.L);
+			AddToolButton(grp, localizer.Get("VennContainer"), SvgIcon.FromBytes(Resources.Properties.Resources.Rectangle), VennToolCatalog.VennContainerTool, Keys.V);
+			AddToolButton(grp, localizer.Get("VennCircle"), SvgIcon.FromBytes(Resources.Properties.Resources.VennCircle), VennToolCatalog.VennCircleTool, Keys.C);
+			AddToolButton(grp, localizer.Get("VennLabel"), SvgIcon.FromBytes(Resources.Properties.Resources.VennLabel), VennToolCatalog.VennLabelTool, Keys.L);
 			return grp;
 		}
 
@@ -138,7 +138,7 @@ namespace ElleRen
 			grp.Style = ButtonListStyle.Icons;
 
 			var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
-			AddToolButton(grp, localizer.Get("CRC Card"), SvgIcon.FromBytes(Resources.CrcCard), CrcToolCatalog.CrcCardTool, Keys.C);
+			AddToolButton(grp, localizer.Get("CRC Card"), SvgIcon.FromBytes(Resources.Properties.Resources.CrcCard), CrcToolCatalog.CrcCardTool, Keys.C);
 
 			return grp;
 		}
@@ -150,11 +150,11 @@ namespace ElleRen
 			grp.Style = ButtonListStyle.Icons;
 
 			var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
-			AddToolButton(grp, localizer.Get("External Entity"), SvgIcon.FromBytes(Resources.GenericRectangularElement), DfdToolCatalog.ExternalTool, Keys.E);
-			AddToolButton(grp, localizer.Get("Process"), SvgIcon.FromBytes(Resources.DataFlowProcess), DfdToolCatalog.ProcessTool, Keys.P);
-			AddToolButton(grp, localizer.Get("Data Store"), SvgIcon.FromBytes(Resources.DataStore), DfdToolCatalog.DataStoreTool, Keys.S);
-			AddToolButton(grp, localizer.Get("Data Flow"), SvgIcon.FromBytes(Resources.Flow), DfdToolCatalog.DataFlowTool, Keys.F);
-			AddToolButton(grp, localizer.Get("Gate"), SvgIcon.FromBytes(Resources.DataFlowGate), DfdToolCatalog.GateTool, Keys.G);
+			AddToolButton(grp, localizer.Get("External Entity"), SvgIcon.FromBytes(Resources.Properties.Resources.GenericRectangularElement), DfdToolCatalog.ExternalTool, Keys.E);
+			AddToolButton(grp, localizer.Get("Process"), SvgIcon.FromBytes(Resources.Properties.Resources.DataFlowProcess), DfdToolCatalog.ProcessTool, Keys.P);
+			AddToolButton(grp, localizer.Get("Data Store"), SvgIcon.FromBytes(Resources.Properties.Resources.DataStore), DfdToolCatalog.DataStoreTool, Keys.S);
+			AddToolButton(grp, localizer.Get("Data Flow"), SvgIcon.FromBytes(Resources.Properties.Resources.Flow), DfdToolCatalog.DataFlowTool, Keys.F);
+			AddToolButton(grp, localizer.Get("Gate"), SvgIcon.FromBytes(Resources.Properties.Resources.DataFlowGate), DfdToolCatalog.GateTool, Keys.G);
 			return grp;
 		}
 
@@ -165,14 +165,14 @@ namespace ElleRen
 			grp.Style = ButtonListStyle.Icons;
 
 			var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
-			AddToolButton(grp, localizer.Get("Control Module"), SvgIcon.FromBytes(Resources.GenericRectangularElement), StructureChartToolCatalog.ControlModuleTool, Keys.M);
+			AddToolButton(grp, localizer.Get("Control Module"), SvgIcon.FromBytes(Resources.Properties.Resources.GenericRectangularElement), StructureChartToolCatalog.ControlModuleTool, Keys.M);
 			// Keys.L is also given to the Loop tool below, and Keys.D to both Condition and Data
 			// Couple. Which button wins such a shortcut depends on AddToolButton.
-			AddToolButton(grp, localizer.Get("Library Module"), SvgIcon.FromBytes(Resources.StructureChartLibraryModule), StructureChartToolCatalog.LibraryModuleTool, Keys.L);
-			AddToolButton(grp, localizer.Get("Condition"), SvgIcon.FromBytes(Resources.StructureChartCondition), StructureChartToolCatalog.ConditionTool, Keys.D);
-			AddToolButton(grp, localizer.Get("Loop"), SvgIcon.FromBytes(Resources.StructureChartLoop), StructureChartToolCatalog.LoopTool, Keys.L);
-			AddToolButton(grp, localizer.Get("Control Couple"), SvgIcon.FromBytes(Resources.StructureChartControlCouple), StructureChartToolCatalog.ControlCoupleTool, Keys.C);
-			AddToolButton(grp, localizer.Get("Data Couple"), SvgIcon.FromBytes(Resources.StructureChartDataCouple), StructureChartToolCatalog.DataCoupleTool, Keys.D);
+			AddToolButton(grp, localizer.Get("Library Module"), SvgIcon.FromBytes(Resources.Properties.Resources.StructureChartLibraryModule), StructureChartToolCatalog.LibraryModuleTool, Keys.L);
+			AddToolButton(grp, localizer.Get("Condition"), SvgIcon.FromBytes(Resources.Properties.Resources.StructureChartCondition), StructureChartToolCatalog.ConditionTool, Keys.D);
+			AddToolButton(grp, localizer.Get("Loop"), SvgIcon.FromBytes(Resources.Properties.Resources.StructureChartLoop), StructureChartToolCatalog.LoopTool, Keys.L);
+			AddToolButton(grp, localizer.Get("Control Couple"), SvgIcon.FromBytes(Resources.Properties.Resources.StructureChartControlCouple), StructureChartToolCatalog.ControlCoupleTool, Keys.C);
+			AddToolButton(grp, localizer.Get("Data Couple"), SvgIcon.FromBytes(Resources.Properties.Resources.StructureChartDataCouple), StructureChartToolCatalog.DataCoupleTool, Keys.D);
 
 			return grp;
 		}
@@ -184,20 +184,20 @@ namespace ElleRen
 			grp.Style = ButtonListStyle.Icons;
 
 			var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
-			AddToolButton(grp, localizer.Get("Connector"), SvgIcon.FromBytes(Resources.Flow), BehaviorTreeToolCatalog.ConnectorTool, Keys.C);
-			AddToolButton(grp, localizer.Get("State Realization"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.StateRealizationTool, Keys.R);
-			AddToolButton(grp, localizer.Get("System State Realization"), SvgIcon.FromBytes(Resources.SystemStateRealization), BehaviorTreeToolCatalog.SystemStateRealizationTool, Keys.S);
+			AddToolButton(grp, localizer.Get("Connector"), SvgIcon.FromBytes(Resources.Properties.Resources.Flow), BehaviorTreeToolCatalog.ConnectorTool, Keys.C);
+			AddToolButton(grp, localizer.Get("State Realization"), SvgIcon.FromBytes(Resources.Properties.Resources.StateRealization), BehaviorTreeToolCatalog.StateRealizationTool, Keys.R);
+			AddToolButton(grp, localizer.Get("System State Realization"), SvgIcon.FromBytes(Resources.Properties.Resources.SystemStateRealization), BehaviorTreeToolCatalog.SystemStateRealizationTool, Keys.S);
 			// Many behavior tree tools share the StateRealization icon, so within this group they
 			// differ only by caption and shortcut.
-			AddToolButton(grp, localizer.Get("Selection"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.SelectionTool, Keys.L);
-			AddToolButton(grp, localizer.Get("Event"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.EventTool, Keys.E);
-			AddToolButton(grp, localizer.Get("Guard"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.GuardTool, Keys.G);
-			AddToolButton(grp, localizer.Get("Internal Input Event"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.InternalInputEventTool, Keys.I);
-			AddToolButton(grp, localizer.Get("Internal Output Event"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.InternalOutputEventTool, Keys.O);
-			AddToolButton(grp, localizer.Get("External Input Event"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.ExternalInputEventTool, Keys.X);
-			AddToolButton(grp, localizer.Get("External Output Event"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.ExternalOutputEventTool, Keys.T);
-			AddToolButton(grp, localizer.Get("Empty Node"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.EmptyNodeTool, Keys.Y);
-			AddToolButton(grp, localizer.Get("AtomicComposition"), SvgIcon.FromBytes(Resources.StateRealization), BehaviorTreeToolCatalog.AtomicCompositionTool, Keys.A);
+			AddToolButton(grp, localizer.Get("Selection"), SvgIcon.FromBytes(Resources.Properties.Resources.StateRealization), BehaviorTreeToolCatalog.SelectionTool, Keys.L);
+			AddToolButton(grp, localizer.Get("Event"), SvgIcon.FromBytes(Resources.Properties.Resources.StateRealization), BehaviorTreeToolCatalog.EventTool, Keys.E);
+			AddToolButton(grp, localizer.Get("Guard"), SvgIcon.FromBytes(Resources.Properties.Resources.StateRealization), BehaviorTreeToolCatalog.GuardTool, Keys.G);
+			AddToolButton(grp, localizer.Get("Internal Input Event"), SvgIcon.FromBytes(Resources.Properties.Resources.StateRealization), BehaviorTreeToolCatalog.InternalInputEventTool, Keys.I);
+			AddToolButton(grp, localizer.Get("Internal Output Event"), SvgIcon.FromBytes(Resources.Properties.Resources.StateRealization), BehaviorTreeToolCatalog.InternalOutputEventTool, Keys.O);
+			AddToolButton(grp, localizer.Get("External Input Event"), SvgIcon.FromBytes(Resources.Properties.Resources.StateRealization), BehaviorTreeToolCatalog.ExternalInputEventTool, Keys.X);
+			AddToolButton(grp, localizer.Get("External Output Event"), SvgIcon.FromBytes(Resources.Properties.Resources.StateRealization), BehaviorTreeToolCatalog.ExternalOutputEventTool, Keys.T);
+			AddToolButton(grp, localizer.Get("Empty Node"), SvgIcon.FromBytes(Resources.Properties.Resources.StateRealization), BehaviorTreeToolCatalog.EmptyNodeTool, Keys.Y);
+			AddToolButton(grp, localizer.Get("AtomicComposition"), SvgIcon.FromBytes(Resources.Properties.Resources.StateRealization), BehaviorTreeToolCatalog.AtomicCompositionTool, Keys.A);
 			
 			return grp;
 		}
@@ -209,22 +209,22 @@ namespace ElleRen
 			grp.Style = ButtonListStyle.Icons;
 
 			var localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
-			AddToolButton(grp, localizer.Get("Composition"), SvgIcon.FromBytes(Resources.UmlComposition), ArchiMateToolCatalog.ArchCompositionTool, Keys.C);
-			AddToolButton(grp, localizer.Get("Aggregation"), SvgIcon.FromBytes(Resources.UmlAggregation), ArchiMateToolCatalog.ArchAggregationTool, Keys.A);
-			AddToolButton(grp, localizer.Get("Assignment"), SvgIcon.FromBytes(Resources.ArchiMateAssignment), ArchiMateToolCatalog.ArchAssignmentTool, Keys.I);
-			AddToolButton(grp, localizer.Get("Specialization"), SvgIcon.FromBytes(Resources.UmlGeneralization), ArchiMateToolCatalog.ArchSpecializationTool, Keys.S);
-			AddToolButton(grp, localizer.Get("Realization"), SvgIcon.FromBytes(Resources.UmlRealization), ArchiMateToolCatalog.ArchRealizationTool, Keys.R);
-			AddToolButton(grp, localizer.Get("Used By"), SvgIcon.FromBytes(Resources.GenericDirectedLine), ArchiMateToolCatalog.ArchUsedByTool, Keys.U);
-			AddToolButton(grp, localizer.Get("Access"), SvgIcon.FromBytes(Resources.ArchiMateAccessBidirectional), ArchiMateToolCatalog.ArchAccessTool, Keys.E);
-			AddToolButton(grp, localizer.Get("Association"), SvgIcon.FromBytes(Resources.GenericLine), ArchiMateToolCatalog.ArchAssociationTool, Keys.O);
-			AddToolButton(grp, localizer.Get("Triggering"), SvgIcon.FromBytes(Resources.ArchiMateTriggering), ArchiMateToolCatalog.ArchTriggeringTool, Keys.T);
-			AddToolButton(grp, localizer.Get("Flow"), SvgIcon.FromBytes(Resources.ArchimateFlow), ArchiMateToolCatalog.ArchFlowTool, Keys.F);
+			AddToolButton(grp, localizer.Get("Composition"), SvgIcon.FromBytes(Resources.Properties.Resources.UmlComposition), ArchiMateToolCatalog.ArchCompositionTool, Keys.C);
+			AddToolButton(grp, localizer.Get("Aggregation"), SvgIcon.FromBytes(Resources.Properties.Resources.UmlAggregation), ArchiMateToolCatalog.ArchAggregationTool, Keys.A);
+			AddToolButton(grp, localizer.Get("Assignment"), SvgIcon.FromBytes(Resources.Properties.Resources.ArchiMateAssignment), ArchiMateToolCatalog.ArchAssignmentTool, Keys.I);
+			AddToolButton(grp, localizer.Get("Specialization"), SvgIcon.FromBytes(Resources.Properties.Resources.UmlGeneralization), ArchiMateToolCatalog.ArchSpecializationTool, Keys.S);
+			AddToolButton(grp, localizer.Get("Realization"), SvgIcon.FromBytes(Resources.Properties.Resources.UmlRealization), ArchiMateToolCatalog.ArchRealizationTool, Keys.R);
+			AddToolButton(grp, localizer.Get("Used By"), SvgIcon.FromBytes(Resources.Properties.Resources.GenericDirectedLine), ArchiMateToolCatalog.ArchUsedByTool, Keys.U);
+			AddToolButton(grp, localizer.Get("Access"), SvgIcon.FromBytes(Resources.Properties.Resources.ArchiMateAccessBidirectional), ArchiMateToolCatalog.ArchAccessTool, Keys.E);
+			AddToolButton(grp, localizer.Get("Association"), SvgIcon.FromBytes(Resources.Properties.Resources.GenericLine), ArchiMateToolCatalog.ArchAssociationTool, Keys.O);
+			AddToolButton(grp, localizer.Get("Triggering"), SvgIcon.FromBytes(Resources.Properties.Resources.ArchiMateTriggering), ArchiMateToolCatalog.ArchTriggeringTool, Keys.T);
+			AddToolButton(grp, localizer.Get("Flow"), SvgIcon.FromBytes(Resources.Properties.Resources.ArchimateFlow), ArchiMateToolCatalog.ArchFlowTool, Keys.F);
 			// Influence, Serving and both junctions get Keys.None, so they have no keyboard
 			// shortcut and are reached only by clicking.
-			AddToolButton(grp, localizer.Get("Influence"), SvgIcon.FromBytes(Resources.UmlDependency), ArchiMateToolCatalog.ArchInfluenceTool, Keys.None);
-			AddToolButton(grp, localizer.Get("Serving"), SvgIcon.FromBytes(Resources.GenericDirectedLine), ArchiMateToolCatalog.ArchServingTool, Keys.None);
-			AddToolButton(grp, localizer.Get("Junction (And)"), SvgIcon.FromBytes(Resources.ArchiMateAnd), ArchiMateToolCatalog.ArchJunctionTool, Keys.None);
-			AddToolButton(grp, localizer.Get("Junction (Or)"), SvgIcon.FromBytes(Resources.ArchiMateOr), ArchiMateToolCatalog.ArchOrJunctionTool, Keys.None);
+			AddToolButton(grp, localizer.Get("Influence"), SvgIcon.FromBytes(Resources.Properties.Resources.UmlDependency), ArchiMateToolCatalog.ArchInfluenceTool, Keys.None);
+			AddToolButton(grp, localizer.Get("Serving"), SvgIcon.FromBytes(Resources.Properties.Resources.GenericDirectedLine), ArchiMateToolCatalog.ArchServingTool, Keys.None);
+			AddToolButton(grp, localizer.Get("Junction (And)"), SvgIcon.FromBytes(Resources.Properties.Resources.ArchiMateAnd), ArchiMateToolCatalog.ArchJunctionTool, Keys.None);
+			AddToolButton(grp, localizer.Get("Junction (Or)"), SvgIcon.FromBytes(Resources.Properties.Resources.ArchiMateOr), ArchiMateToolCatalog.ArchOrJunctionTool, Keys.None);
 			return grp;
 		}
 	}

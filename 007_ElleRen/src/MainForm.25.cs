@@ -48,24 +48,24 @@ namespace ElleRen
 
             // Every shortcut letter in this group is distinct: U C W O X S Y L P G D R B N. Check
             // that list before adding or changing a key.
-            AddToolButton(group, specializedLocalizer.Get("Unit of Behavior", true), SvgIcon.FromBytes(Resources.Idef3Uob), Idef3ToolCatalog.UnitOfBehaviorTool, Keys.U);
-            AddToolButton(group, specializedLocalizer.Get("Referent (Continue)", true), SvgIcon.FromBytes(Resources.Idef3ReferentContinue), Idef3ToolCatalog.ContinueReferentTool, Keys.C);
-            AddToolButton(group, specializedLocalizer.Get("Referent (Wait)", true), SvgIcon.FromBytes(Resources.Idef3ReferentWait), Idef3ToolCatalog.WaitReferentTool, Keys.W);
-            AddToolButton(group, specializedLocalizer.Get("Or Junction", true), SvgIcon.FromBytes(Resources.Idef3Or), Idef3ToolCatalog.OrJunctionTool, Keys.O);
-            AddToolButton(group, specializedLocalizer.Get("Xor Junction", true), SvgIcon.FromBytes(Resources.Idef3Xor), Idef3ToolCatalog.XorJunctionTool, Keys.X);
-            AddToolButton(group, specializedLocalizer.Get("And Junction (Synchronous)", true), SvgIcon.FromBytes(Resources.Idef3AndSync), Idef3ToolCatalog.SynchronousAndJunctionTool, Keys.S);
+            AddToolButton(group, specializedLocalizer.Get("Unit of Behavior", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3Uob), Idef3ToolCatalog.UnitOfBehaviorTool, Keys.U);
+            AddToolButton(group, specializedLocalizer.Get("Referent (Continue)", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3ReferentContinue), Idef3ToolCatalog.ContinueReferentTool, Keys.C);
+            AddToolButton(group, specializedLocalizer.Get("Referent (Wait)", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3ReferentWait), Idef3ToolCatalog.WaitReferentTool, Keys.W);
+            AddToolButton(group, specializedLocalizer.Get("Or Junction", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3Or), Idef3ToolCatalog.OrJunctionTool, Keys.O);
+            AddToolButton(group, specializedLocalizer.Get("Xor Junction", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3Xor), Idef3ToolCatalog.XorJunctionTool, Keys.X);
+            AddToolButton(group, specializedLocalizer.Get("And Junction (Synchronous)", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3AndSync), Idef3ToolCatalog.SynchronousAndJunctionTool, Keys.S);
             // Y stands in for this tool because O is taken by the plain Or junction and S by the
             // synchronous And junction.
-            AddToolButton(group, specializedLocalizer.Get("Or Junction (Synchronous)", true), SvgIcon.FromBytes(Resources.Idef3OrSync), Idef3ToolCatalog.SynchronousOrJunctionTool, Keys.Y);
+            AddToolButton(group, specializedLocalizer.Get("Or Junction (Synchronous)", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3OrSync), Idef3ToolCatalog.SynchronousOrJunctionTool, Keys.Y);
             // The icon comes from a shared resource rather than an IDEF3-specific one.
-            AddToolButton(group, specializedLocalizer.Get("Relational Link", true), SvgIcon.FromBytes(Resources.DashedLine), Idef3ToolCatalog.RelationalLinkTool, Keys.L);
-            AddToolButton(group, specializedLocalizer.Get("Precedence Link (Simple)", true), SvgIcon.FromBytes(Resources.Idef3PrecedenceLink), Idef3ToolCatalog.SimplePrecedenceLink, Keys.P);
-            AddToolButton(group, specializedLocalizer.Get("Precedence Link (General Constrained)", true), SvgIcon.FromBytes(Resources.Idef3PrecedenceLinkSquare), Idef3ToolCatalog.GeneralConstrainedPrecedenceLink, Keys.G);
-            AddToolButton(group, specializedLocalizer.Get("Precedence Link (Direction Constrained)", true), SvgIcon.FromBytes(Resources.Idef3PrecedenceLinkRight), Idef3ToolCatalog.DirectionConstrainedPrecedenceLink, Keys.D);
-            AddToolButton(group, specializedLocalizer.Get("Precedence Link (Reverse Constrained)", true), SvgIcon.FromBytes(Resources.Idef3PrecedenceLinkLeft), Idef3ToolCatalog.ReverseConstrainedPrecedenceLink, Keys.R);
-            AddToolButton(group, specializedLocalizer.Get("Precedence Link (Both Constrained)", true), SvgIcon.FromBytes(Resources.Idef3PrecedenceLinkDiamond), Idef3ToolCatalog.BothConstrainedPrecedenceLink, Keys.B);
+            AddToolButton(group, specializedLocalizer.Get("Relational Link", true), SvgIcon.FromBytes(Resources.Properties.Resources.DashedLine), Idef3ToolCatalog.RelationalLinkTool, Keys.L);
+            AddToolButton(group, specializedLocalizer.Get("Precedence Link (Simple)", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3PrecedenceLink), Idef3ToolCatalog.SimplePrecedenceLink, Keys.P);
+            AddToolButton(group, specializedLocalizer.Get("Precedence Link (General Constrained)", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3PrecedenceLinkSquare), Idef3ToolCatalog.GeneralConstrainedPrecedenceLink, Keys.G);
+            AddToolButton(group, specializedLocalizer.Get("Precedence Link (Direction Constrained)", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3PrecedenceLinkRight), Idef3ToolCatalog.DirectionConstrainedPrecedenceLink, Keys.D);
+            AddToolButton(group, specializedLocalizer.Get("Precedence Link (Reverse Constrained)", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3PrecedenceLinkLeft), Idef3ToolCatalog.ReverseConstrainedPrecedenceLink, Keys.R);
+            AddToolButton(group, specializedLocalizer.Get("Precedence Link (Both Constrained)", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3PrecedenceLinkDiamond), Idef3ToolCatalog.BothConstrainedPrecedenceLink, Keys.B);
             // The same note tool object from the catalog is also added to the object-state group.
-            AddToolButton(group, specializedLocalizer.Get("Note", true), SvgIcon.FromBytes(Resources.Idef3Note), Idef3ToolCatalog.NoteTool, Keys.N);
+            AddToolButton(group, specializedLocalizer.Get("Note", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3Note), Idef3ToolCatalog.NoteTool, Keys.N);
 
             return group;
         }
@@ -85,24 +85,24 @@ namespace ElleRen
             };
             var specializedLocalizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
 
-            AddToolButton(group, specializedLocalizer.Get("Object State", true), SvgIcon.FromBytes(Resources.Idef3ObjectState), Idef3ToolCatalog.ObjectStateTool, Keys.S);
-            AddToolButton(group, specializedLocalizer.Get("Individual Object State", true), SvgIcon.FromBytes(Resources.Idef3Individual), Idef3ToolCatalog.IndividualObjectStateTool, Keys.I);
-            AddToolButton(group, specializedLocalizer.Get("And Junction", true), SvgIcon.FromBytes(Resources.Idef3AndObj), Idef3ToolCatalog.AndObjJunctionTool, Keys.A);
-            AddToolButton(group, specializedLocalizer.Get("Or Junction", true), SvgIcon.FromBytes(Resources.Idef3OrObj), Idef3ToolCatalog.OrObjJunctionTool, Keys.O);
-            AddToolButton(group, specializedLocalizer.Get("Xor Junction", true), SvgIcon.FromBytes(Resources.Idef3XorObj), Idef3ToolCatalog.XorObjJunctionTool, Keys.X);
+            AddToolButton(group, specializedLocalizer.Get("Object State", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3ObjectState), Idef3ToolCatalog.ObjectStateTool, Keys.S);
+            AddToolButton(group, specializedLocalizer.Get("Individual Object State", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3Individual), Idef3ToolCatalog.IndividualObjectStateTool, Keys.I);
+            AddToolButton(group, specializedLocalizer.Get("And Junction", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3AndObj), Idef3ToolCatalog.AndObjJunctionTool, Keys.A);
+            AddToolButton(group, specializedLocalizer.Get("Or Junction", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3OrObj), Idef3ToolCatalog.OrObjJunctionTool, Keys.O);
+            AddToolButton(group, specializedLocalizer.Get("Xor Junction", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3XorObj), Idef3ToolCatalog.XorObjJunctionTool, Keys.X);
             // The icon is a generic shared resource, not an IDEF3-specific one.
-            AddToolButton(group, specializedLocalizer.Get("Relation Symbol", true), SvgIcon.FromBytes(Resources.RoundedRectangle), Idef3ToolCatalog.RelationSymbolTool, Keys.N);
-            AddToolButton(group, specializedLocalizer.Get("Transition Link (Strong)", true), SvgIcon.FromBytes(Resources.Idef3StrongTransitionLink), Idef3ToolCatalog.StrongTransitionLink, Keys.T);
+            AddToolButton(group, specializedLocalizer.Get("Relation Symbol", true), SvgIcon.FromBytes(Resources.Properties.Resources.RoundedRectangle), Idef3ToolCatalog.RelationSymbolTool, Keys.N);
+            AddToolButton(group, specializedLocalizer.Get("Transition Link (Strong)", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3StrongTransitionLink), Idef3ToolCatalog.StrongTransitionLink, Keys.T);
             // The icon is the same one the simple precedence link uses in the process group, so
             // only the caption tells the two apart there.
-            AddToolButton(group, specializedLocalizer.Get("Transition Link (Weak)", true), SvgIcon.FromBytes(Resources.Idef3PrecedenceLink), Idef3ToolCatalog.WeakTransitionLink, Keys.W);
-            AddToolButton(group, specializedLocalizer.Get("Connecting Line", true), SvgIcon.FromBytes(Resources.GenericLine), Idef3ToolCatalog.ConnectingLineTool, Keys.C);
-            AddToolButton(group, specializedLocalizer.Get("Second Order Relation", true), SvgIcon.FromBytes(Resources.Idef3Relation), Idef3ToolCatalog.SecondOrderRelationTool, Keys.R);
-            AddToolButton(group, specializedLocalizer.Get("Directed Connecting Line", true), SvgIcon.FromBytes(Resources.GenericDirectedLine), Idef3ToolCatalog.DirectedConnectingLineTool, Keys.D);
+            AddToolButton(group, specializedLocalizer.Get("Transition Link (Weak)", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3PrecedenceLink), Idef3ToolCatalog.WeakTransitionLink, Keys.W);
+            AddToolButton(group, specializedLocalizer.Get("Connecting Line", true), SvgIcon.FromBytes(Resources.Properties.Resources.GenericLine), Idef3ToolCatalog.ConnectingLineTool, Keys.C);
+            AddToolButton(group, specializedLocalizer.Get("Second Order Relation", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3Relation), Idef3ToolCatalog.SecondOrderRelationTool, Keys.R);
+            AddToolButton(group, specializedLocalizer.Get("Directed Connecting Line", true), SvgIcon.FromBytes(Resources.Properties.Resources.GenericDirectedLine), Idef3ToolCatalog.DirectedConnectingLineTool, Keys.D);
             // The icon comes from the UML resource set.
-            AddToolButton(group, specializedLocalizer.Get("Connecting Node", true), SvgIcon.FromBytes(Resources.UmlEntryPoint), Idef3ToolCatalog.ConnectingNodeTool, Keys.L);
+            AddToolButton(group, specializedLocalizer.Get("Connecting Node", true), SvgIcon.FromBytes(Resources.Properties.Resources.UmlEntryPoint), Idef3ToolCatalog.ConnectingNodeTool, Keys.L);
             // This is the note tool shared with the process-flow group.
-            AddToolButton(group, specializedLocalizer.Get("Note", true), SvgIcon.FromBytes(Resources.Idef3Note), Idef3ToolCatalog.NoteTool, Keys.N);
+            AddToolButton(group, specializedLocalizer.Get("Note", true), SvgIcon.FromBytes(Resources.Properties.Resources.Idef3Note), Idef3ToolCatalog.NoteTool, Keys.N);
 
             return group;
         }

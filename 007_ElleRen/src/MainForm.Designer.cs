@@ -1,5 +1,7 @@
 namespace ElleRen;
     partial class MainForm {
+        private System.ComponentModel.IContainer components;
+
         private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
@@ -507,4 +509,46 @@ namespace ElleRen;
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        private System.ComponentModel.Container components;
+        private System.Windows.Forms.ToolTip toolTip;
+        private System.Windows.Forms.ToolStripMenuItem aToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem pixelsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem milimetersToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem centimetersToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem inchesToolStripMenuItem;
+        private System.Windows.Forms.Timer statusMessageTimer;
+        private System.Windows.Forms.Timer demoTimer;
+        private System.Windows.Forms.Timer modelHealthStatusRefreshTimer;
+        private GarreTix.Controls.ImmediateSplitterControl.ImmediateSplitter leftSplitter;
+        private GarreTix.Controls.ImmediateSplitterControl.ImmediateSplitter rightSplitter;
+        private GarreTix.Controls.BetterToolbars.Toolbar.ToolbarContainer topToolStripPanel;
+        private GarreTix.Controls.BetterToolbars.Toolbar.BetterToolbar standardToolStrip;
+        private GarreTix.Controls.BetterToolbars.Toolbar.BetterToolbar layoutToolStrip;
+        private GarreTix.Controls.BetterToolbars.Toolbar.ToolbarContainer bottomToolStripPanel;
+        private System.Windows.Forms.StatusStrip statusStrip;
+        private System.Windows.Forms.ToolStripStatusLabel savingToolStripStatusLabel;
+        private System.Windows.Forms.ToolStripStatusLabel macroRecordingToolStripStatusLabel;
+        private System.Windows.Forms.ToolStripStatusLabel editorInfoToolStripStatusLabel;
+        private System.Windows.Forms.ToolStripSplitButton serverSyncToolStripSplitButton;
+        private System.Windows.Forms.ToolStripMenuItem loginToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem settingsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripStatusLabel supporterToolStripStatusLabel;
+        private System.Windows.Forms.ToolStripStatusLabel placeholderToolStripStatusLabel;
+        private System.Windows.Forms.ToolStripStatusLabel registerToolStripStatusLabel;
+        private System.Windows.Forms.ToolStripStatusLabel actionToolStripStatusLabel;
+        private System.Windows.Forms.ToolStripProgressBar updateToolStripProgressBar;
+        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel;
+        private System.Windows.Forms.ToolStripStatusLabel modelHealthStatusLabel;
+        private System.Windows.Forms.ToolStripStatusLabel diagramReadabilityStatusLabel;
+        private GarreTix.Controls.BetterToolbars.Menu.BetterMenuBar classicMenuStrip;
+        private System.Windows.Forms.Panel focusHelperPanel;
+        private GarreTix.Ribbon.RibbonControl.RibbonBar ribbonBar;
+        private GarreTix.Controls.ExpanderToolbar.ExpanderToolbar mainToolbox;
+        private System.Windows.Forms.Timer synchronizationTimer;
+        private ElleRen.Controls.TabSwitch.TabSwitch windowsTabSwitch;
+        private System.Windows.Forms.Panel contentPanel;
+        private System.Windows.Forms.Panel tabPanel;
+        private System.Windows.Forms.Timer ribbonDelayedRefreshTimer;
+        private GarreTix.Controls.ExpanderToolbar.ExpanderToolbar mainToolbox;
     }

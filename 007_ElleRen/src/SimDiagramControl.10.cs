@@ -242,7 +242,7 @@ public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrol
                 {
                     GarreTix.Controls.BetterToolbars.Model.Item item = elementTypeContextMenu.AddItem(
                         type.Name,
-                        ProjectTreeIcons.ImageList.GetImage(type.Type.Name, GarreTix.Common.Collections.IconSize.Small, DeviceDpi,
+                        ProjectTreeIcons.ImageList.GetImage(type.Type.Name, GarreTix.Common.Collections.IconSize.Small, this.DeviceDpi,
                             null));
                     item.Tag = type;
                 }
@@ -252,20 +252,20 @@ public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrol
                 GarreTix.Controls.BetterToolbars.Model.Item formattedTextItem = elementTypeContextMenu.AddItem(
                     formattedText.Name,
                     ProjectTreeIcons.ImageList.GetImage(formattedText.Type.Name, GarreTix.Common.Collections.IconSize.Small,
-                        DeviceDpi, null));
+                        this.DeviceDpi, null));
                 formattedTextItem.Tag = formattedText;
         
                 ElementType textType = MetaModel.Instance.GetElementType(typeof(TextItem));
                 GarreTix.Controls.BetterToolbars.Model.Item textItem = elementTypeContextMenu.AddItem(
                     textType.Name,
                     ProjectTreeIcons.ImageList.GetImage(textType.Type.Name, GarreTix.Common.Collections.IconSize.Small,
-                        DeviceDpi, null));
+                        this.DeviceDpi, null));
                 textItem.Tag = textType;
                 ElementType commentType = MetaModel.Instance.GetElementType(typeof(UmlComment));
                 GarreTix.Controls.BetterToolbars.Model.Item commentItem = elementTypeContextMenu.AddItem(
                     commentType.Name,
                     ProjectTreeIcons.ImageList.GetImage(commentType.Type.Name, GarreTix.Common.Collections.IconSize.Small,
-                        DeviceDpi, null));
+                        this.DeviceDpi, null));
                 commentItem.Tag = commentType;
 
                 elementTypeContextMenu.ShowMenu(this.canvas);

@@ -63,7 +63,7 @@ namespace ElleRen
         {
             // The ratio of control DPI to Graphics DPI, used to scale fonts when the paint surface
             // reports a different DPI.
-            fontScale = (float)DeviceDpi / e.Graphics.DpiY;
+            fontScale = (float)this.DeviceDpi / e.Graphics.DpiY;
 
             if (Diagram != null)
             {
@@ -174,7 +174,7 @@ namespace ElleRen
 
         private List<IConcreteDiagramElement> DrawDiagramFromOverviewTiles(PaintEventArgs e, DiagramDrawer overlayDrawer)
         {
-            overviewTileCache.EnsureConfiguration(Diagram, Zoom, DeviceDpi);
+            overviewTileCache.EnsureConfiguration(Diagram, Zoom, this.DeviceDpi);
 
             HashSet<IConcreteDiagramElement> dynamicElements = GetOverviewDynamicElements();
             // The selection and its dependents are drawn live on top of the tiles and left out of

@@ -225,7 +225,7 @@ public partial class SimDiagramControl : UserControl
                                         , true
                                         , usedRenderingQuality
                                         , antiAliasing
-                                        , DeviceDpi);
+                                        , this.DeviceDpi);
             drawer.TextContrast = textContrast;
             drawer.TextRenderingHint = textRenderingHint;
             drawer.DefaultSplitOnNaturalBreaks = Properties.Settings.Default.NaturalLineBreaks;

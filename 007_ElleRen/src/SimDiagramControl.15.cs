@@ -41,43 +41,43 @@ namespace ElleRen
         // Static Fields
 
         /// <summary>The icon shown in the top right hand corner of diagram elements with documentation when the mouse is over them.</summary>
-        private static readonly AnyImage documentationIndicatorIcon = SvgIcon.FromBytes(Resources.DocumentationIndicator1);
+        private static readonly AnyImage documentationIndicatorIcon = SvgIcon.FromBytes(Resources.Properties.Resources.DocumentationIndicator1);
 
         /// <summary>The icon shown in the top right hand corner of diagram elements with multiple usage information when the mouse is over them.</summary>
-        private static readonly AnyImage multipleUseIndicatorIcon = SvgIcon.FromBytes(Resources.MultipleUsage);
+        private static readonly AnyImage multipleUseIndicatorIcon = SvgIcon.FromBytes(Resources.Properties.Resources.MultipleUsage);
 
         /// <summary>The icon shown in the top right hand corner of diagram elements with associated diagrams when the mouse is over them.</summary>
-        private static readonly AnyImage assignedDiagramsIndicatorIcon = SvgIcon.FromBytes(Resources.AssociatedDiagrams);
+        private static readonly AnyImage assignedDiagramsIndicatorIcon = SvgIcon.FromBytes(Resources.Properties.Resources.AssociatedDiagrams);
 
         /// <summary>The icon shown in the top right hand corner of diagram elements with comments when the mouse is over them.</summary>
-        private static readonly AnyImage commentsIndicatorIcon = SvgIcon.FromBytes(Resources.CommentsIndicator);
+        private static readonly AnyImage commentsIndicatorIcon = SvgIcon.FromBytes(Resources.Properties.Resources.CommentsIndicator);
 
         /// <summary>The icon shown in the top right hand corner of diagram elements with hyperlink information when the mouse is over them.</summary>
-        private static readonly System.Drawing.Image hyperlinkIndicatorIcon = Resources.Hyperlink;
+        private static readonly System.Drawing.Image hyperlinkIndicatorIcon = Resources.Properties.Resources.Hyperlink;
 
         /// <summary>The icon shown in the top right hand corner of locked diagram elements when the mouse is over them.</summary>
-        private static readonly AnyImage lockIndicatorIcon = SvgIcon.FromBytes(Resources.Lock);
+        private static readonly AnyImage lockIndicatorIcon = SvgIcon.FromBytes(Resources.Properties.Resources.Lock);
 
         /// <summary>The icon shown in the top right hand corner of diagram elements with data information when the mouse is over them.</summary>
-        private static readonly System.Drawing.Image dataIndicatorIcon = Resources.DataIndicator;
+        private static readonly System.Drawing.Image dataIndicatorIcon = Resources.Properties.Resources.DataIndicator;
 
         /// <summary>The icon shown in the top right hand corner of diagram elements for external elements</summary>
-        private static readonly System.Drawing.Image externalElementIndicatorIcon = Resources.NewWindowButton;
+        private static readonly System.Drawing.Image externalElementIndicatorIcon = Resources.Properties.Resources.NewWindowButton;
 
         /// <summary>
         /// The icon used when copying.
         /// </summary>
-        private static readonly AnyImage copyIcon = SvgIcon.FromBytes(Resources.Copy1);
+        private static readonly AnyImage copyIcon = SvgIcon.FromBytes(Resources.Properties.Resources.Copy1);
 
         /// <summary>
         /// The icon used when pasting.
         /// </summary>
-        private static readonly AnyImage pasteIcon = SvgIcon.FromBytes(Resources.Paste1);
+        private static readonly AnyImage pasteIcon = SvgIcon.FromBytes(Resources.Properties.Resources.Paste1);
 
         /// <summary>
         /// The show grid icon.
         /// </summary>
-        private static readonly AnyImage showGridIcon = SvgIcon.FromBytes(Resources.Grid1);
+        private static readonly AnyImage showGridIcon = SvgIcon.FromBytes(Resources.Properties.Resources.Grid1);
 
         /// <summary>
         /// Builds the child controls, sets their layout and wires their events. Docking is resolved

@@ -337,7 +337,7 @@ namespace ElleRen
                 // The grid takes on the control's current DPI before it is handed over, so grid
                 // spacing follows the monitor the control is on.
                 if (value != null)
-                    value.Dpi = DeviceDpi;
+                    value.Dpi = this.DeviceDpi;
 
                 canvasProcessor.GridSettings = value;
             }
@@ -774,7 +774,7 @@ namespace ElleRen
             base.OnLoad(e);
             // The DPI scale is applied first so that the reserved view passed to the processor is
             // computed at the right scale.
-            UpdateScale(DeviceDpi);
+            UpdateScale(this.DeviceDpi);
 
             canvasProcessor?.UpdateDiagramBounds(GetCurrentReservedView());
 
@@ -808,7 +808,7 @@ namespace ElleRen
             {
                 // A drawer is built with the current zoom and draw area only to convert screen
                 // corners into diagram coordinates. Nothing is drawn with it.
-                using (DiagramDrawer cg = new DiagramDrawer(g, Diagram, true, renderingQuality, this.antiAliasing, DeviceDpi))
+                using (DiagramDrawer cg = new DiagramDrawer(g, Diagram, true, renderingQuality, this.antiAliasing, this.DeviceDpi))
                 {
                     cg.TextContrast = textContrast;
                     cg.TextRenderingHint = textRenderingHint;

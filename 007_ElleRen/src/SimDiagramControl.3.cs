@@ -48,7 +48,7 @@ namespace ElleRen
             }
 
             using var graphics = CreateGraphics();
-            using var drawer = new DiagramDrawer(graphics, Diagram, true, renderingQuality, antiAliasing, DeviceDpi);
+            using var drawer = new DiagramDrawer(graphics, Diagram, true, renderingQuality, antiAliasing, this.DeviceDpi);
 
             drawer.TextContrast = textContrast;
             drawer.TextRenderingHint = textRenderingHint;
@@ -125,7 +125,7 @@ namespace ElleRen
         internal void WheelZoom(bool zoomIn, Point location)
         {
             using (var graphics = CreateGraphics())
-            using (var drawer = new DiagramDrawer(graphics, Diagram, true, renderingQuality, antiAliasing, DeviceDpi))
+            using (var drawer = new DiagramDrawer(graphics, Diagram, true, renderingQuality, antiAliasing, this.DeviceDpi))
             {
                 drawer.TextContrast = textContrast;
                 drawer.TextRenderingHint = textRenderingHint;

@@ -282,7 +282,7 @@ namespace ElleRen
         private void AdjustViewTo(PointF pointF)
         {
             using (var graphics = CreateGraphics())
-            using (var drawer = new DiagramDrawer(graphics, Diagram, true, renderingQuality, antiAliasing, DeviceDpi))
+            using (var drawer = new DiagramDrawer(graphics, Diagram, true, renderingQuality, antiAliasing, this.DeviceDpi))
             {
                 drawer.TextContrast = textContrast;
                 drawer.TextRenderingHint = textRenderingHint;
@@ -314,7 +314,7 @@ namespace ElleRen
         private void AdjustViewTo(RectangleF bounds)
         {
             using (var graphics = CreateGraphics())
-            using (var drawer = new DiagramDrawer(graphics, Diagram, true, renderingQuality, antiAliasing, DeviceDpi))
+            using (var drawer = new DiagramDrawer(graphics, Diagram, true, renderingQuality, antiAliasing, this.DeviceDpi))
             {
                 drawer.TextContrast = textContrast;
                 drawer.TextRenderingHint = textRenderingHint;
@@ -360,7 +360,7 @@ namespace ElleRen
         private void CenterViewTo(PointF screenPoint)
         {
             using (var graphics = CreateGraphics())
-            using (var drawer = new DiagramDrawer(graphics, Diagram, true, renderingQuality, antiAliasing, DeviceDpi))
+            using (var drawer = new DiagramDrawer(graphics, Diagram, true, renderingQuality, antiAliasing, this.DeviceDpi))
             {
                 drawer.TextContrast = textContrast;
                 drawer.TextRenderingHint = textRenderingHint;
@@ -471,7 +471,7 @@ namespace ElleRen
             if (item != null)
             {
                 using (var bitmap = new Bitmap(1, 1))
-                using (var drawer = new DiagramDrawer(Graphics.FromImage(bitmap), true, DeviceDpi))
+                using (var drawer = new DiagramDrawer(Graphics.FromImage(bitmap), true, this.DeviceDpi))
                 {
                     item.Draw(drawer, new DrawingParameters(true, false, false));
                     canvasProcessor.HoverField = item.GetField(field);
@@ -486,7 +486,7 @@ namespace ElleRen
             if (item != null)
             {
                 using (var bitmap = new Bitmap(1, 1))
-                using (var drawer = new DiagramDrawer(Graphics.FromImage(bitmap), true, DeviceDpi))
+                using (var drawer = new DiagramDrawer(Graphics.FromImage(bitmap), true, this.DeviceDpi))
                 {
                     item.Draw(drawer, new DrawingParameters(true, false, false));
                     canvasProcessor.HoverField = item.GetField(fieldName, fieldIndex);
@@ -501,7 +501,7 @@ namespace ElleRen
             if (item != null)
             {
                 using (var bitmap = new Bitmap(1, 1))
-                using (var drawer = new DiagramDrawer(Graphics.FromImage(bitmap), true, DeviceDpi))
+                using (var drawer = new DiagramDrawer(Graphics.FromImage(bitmap), true, this.DeviceDpi))
                 {
                     // The layout is refreshed first so the default field's bounds match the
                     // current content.

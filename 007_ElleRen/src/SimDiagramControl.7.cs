@@ -582,7 +582,7 @@ namespace ElleRen
             GridSettings.SnapPointsFor = null;
             if (GridSettings.SnapPoints != null && GridSettings.SnapPoints.Count > 0)
             {
-                using (DiagramDrawer drawer = new DiagramDrawer(true, DeviceDpi))
+                using (DiagramDrawer drawer = new DiagramDrawer(true, this.DeviceDpi))
                 {
                     drawer.Zoom = Zoom;
                     drawer.DrawArea = drawArea;

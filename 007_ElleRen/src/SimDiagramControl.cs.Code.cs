@@ -349,7 +349,7 @@ namespace ElleRen
 		{
 			if( !Selection.IsEmpty() && ( Selection.Element != null ) )
 			{
-				using( Core.DiagramRendering.DiagramDrawer diagramDrawer = new Core.DiagramRendering.DiagramDrawer( true, DeviceDpi ) )
+				using( Core.DiagramRendering.DiagramDrawer diagramDrawer = new Core.DiagramRendering.DiagramDrawer( true, this.DeviceDpi ) )
 				{
 					diagramDrawer.Zoom = this.Zoom;
 					diagramDrawer.DrawArea = drawArea;
@@ -395,7 +395,7 @@ namespace ElleRen
 		{
 			if( !Selection.IsEmpty() )
 			{
-				using( Core.DiagramRendering.DiagramDrawer diagramDrawer = new Core.DiagramRendering.DiagramDrawer( true, DeviceDpi ) )
+				using( Core.DiagramRendering.DiagramDrawer diagramDrawer = new Core.DiagramRendering.DiagramDrawer( true, this.DeviceDpi ) )
 				{
 					diagramDrawer.Zoom = this.Zoom;
 					diagramDrawer.DrawArea = drawArea;
@@ -461,7 +461,7 @@ namespace ElleRen
 
 		internal void InvalidateRealPos( RectangleF rectangle )
 		{
-			using( Core.DiagramRendering.DiagramDrawer diagramDrawer = new Core.DiagramRendering.DiagramDrawer( true, DeviceDpi ) )
+			using( Core.DiagramRendering.DiagramDrawer diagramDrawer = new Core.DiagramRendering.DiagramDrawer( true, this.DeviceDpi ) )
 			{
 				diagramDrawer.Zoom = this.Zoom;
 				diagramDrawer.DrawArea = drawArea;
@@ -472,7 +472,7 @@ namespace ElleRen
 
 		internal void InvalidateRealPos( Rectangle rectangle, int inflation )
 		{
-			using( Core.DiagramRendering.DiagramDrawer diagramDrawer = new Core.DiagramRendering.DiagramDrawer( true, DeviceDpi ) )
+			using( Core.DiagramRendering.DiagramDrawer diagramDrawer = new Core.DiagramRendering.DiagramDrawer( true, this.DeviceDpi ) )
 			{
 				diagramDrawer.Zoom = this.Zoom;
 				diagramDrawer.DrawArea = drawArea;
@@ -489,7 +489,7 @@ namespace ElleRen
 			AssociatedProcessor.ContextDropOverElement = HoverElement;
 			AssociatedProcessor.ContextDropOverField = HoverField;
 			AssociatedProcessor.ContextPoint = realPoint;
-			AssociatedProcessor.ContextGridSettings = new Core.Projecting.Settings.GridSettings( GridSettings, DeviceDpi );
+			AssociatedProcessor.ContextGridSettings = new Core.Projecting.Settings.GridSettings( GridSettings, this.DeviceDpi );
 			// KeyState bit 8 is Ctrl. Ctrl, or elements from another project, always drop a copy
 			// (the first false flag).
 			if( ( ( e.KeyState & 8 ) == 8 ) || ( ( elements.FirstOrDefault() as Core.Projecting.IProjectOwned )?.Project != ( Project ) ) )

@@ -57,7 +57,7 @@ namespace ElleRen
     public class ContextToolbar
     {
         private SimDiagramControl diagramControl;
-        private Image closeIcon = Resources.Close;
+        private Image closeIcon = Resources.Properties.Resources.Close;
 
         private bool visible = true;
         private bool autoSize = true;

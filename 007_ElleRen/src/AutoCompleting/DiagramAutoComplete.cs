@@ -12,6 +12,8 @@ using Attributes = ElleRen.Core.Attributes;
 
 namespace ElleRen.AutoCompleting
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class DiagramAutoComplete : AutoCompleteDataSource
     {
         public ElleRen.Core.Projecting.Project Project { get; set; }

@@ -10,6 +10,8 @@ using ElleRen.Ribbon.UIActions;
 
 namespace ElleRen.AutoCompleting
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class GlobalMacroAutoComplete : AutoCompleteDataSource
     {
         private AnyImage runMacroIcon = SvgIcon.FromBytes(Resources.Macro1);

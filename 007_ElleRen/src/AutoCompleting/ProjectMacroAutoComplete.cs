@@ -10,6 +10,8 @@ using ElleRen.Ribbon.UIActions;
 
 namespace ElleRen.AutoCompleting
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class ProjectMacroAutoComplete : AutoCompleteDataSource
     {
         public ElleRen.Core.Projecting.Project Project { get; set; }

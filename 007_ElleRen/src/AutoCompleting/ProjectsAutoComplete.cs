@@ -8,6 +8,8 @@ using System.Linq;
 
 namespace ElleRen.AutoCompleting
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class ProjectsAutoComplete : AutoCompleteDataSource
     {
         private AnyImage openProjectIcon;

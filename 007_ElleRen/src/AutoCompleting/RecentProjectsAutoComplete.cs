@@ -9,6 +9,8 @@ using ElleRen.Ribbon.UIActions;
 
 namespace ElleRen.AutoCompleting
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class RecentProjectsAutoComplete : AutoCompleteDataSource
     {
         private AnyImage openProjectIcon = SvgIcon.FromBytes(Resources.Open1);

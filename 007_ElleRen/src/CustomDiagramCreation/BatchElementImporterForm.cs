@@ -14,6 +14,8 @@ using System.Windows.Forms;
 
 namespace ElleRen.CustomDiagramCreation
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     /// <summary>
     /// Dialog that lists the image files under a folder as a checkable tree and returns the checked
     /// file paths when OK is clicked.

@@ -6,6 +6,8 @@ using ElleRen.Resources.Properties;
 
 namespace ElleRen.CustomDiagramCreation
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     /// <summary>
     /// Represents a custom diagram definition within the list box.
     /// </summary>

@@ -31,6 +31,8 @@ using GarreTix.Controls.EnhancedList;
 
 namespace ElleRen.CustomDiagramCreation
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     /// <summary>
     /// Represents the user interface component for managing custom diagrams within the elleren.
     /// </summary>

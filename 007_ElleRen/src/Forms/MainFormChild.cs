@@ -435,7 +435,7 @@ public class MainFormChild : UserControl, ILocalizable, ElleRen.Forms.IMainFormC
         // changes.
         if (scaler == null)
             scaler = new Scaler(this);
-        scaler.Scale(DeviceDpi, false);
+        scaler.Scale(this.DeviceDpi, false);
     }
     
     protected override void OnFontChanged(EventArgs e)

@@ -22,6 +22,8 @@ using System.Windows.Forms;
 
 namespace ElleRen.Forms
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class ProjectForm : MainFormChild, ElleRen.Controls.TabSwitch.IThumbnailForm, GarreTix.Localization.ILocalizable, ITutorialTargetContext
     {
         private static Image myIcon = null;

@@ -1000,7 +1000,7 @@ public class TableEditorForm : MainFormChild, ILocalizable, IThumbnailForm, IMod
                 if( diagramDrawerForGraphics != graphics )
                 {
                     diagramDrawerForGraphics = graphics;
-                    diagramDrawer = new DiagramDrawer( graphics, false, DeviceDpi );
+                    diagramDrawer = new DiagramDrawer( graphics, false, this.DeviceDpi );
                 }
 				
                 diagramDrawer.DrawString( e.Text, cell.Style.NameStyle, e.CellBounds, null, 1 );
@@ -1030,7 +1030,7 @@ public class TableEditorForm : MainFormChild, ILocalizable, IThumbnailForm, IMod
                 if( diagramDrawerForGraphics != graphics )
                 {
                     diagramDrawerForGraphics = graphics;
-                    diagramDrawer = new DiagramDrawer( graphics, false, DeviceDpi );
+                    diagramDrawer = new DiagramDrawer( graphics, false, this.DeviceDpi );
                 }
 
                 diagramDrawer.DrawRectangleBackground( cell.Style, e.CellBounds );

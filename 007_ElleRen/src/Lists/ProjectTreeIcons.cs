@@ -4,6 +4,8 @@ using GarreTix.Common.Lists;
 using GarreTix.Controls;
 
 namespace ElleRen.Lists {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     /// <summary>
     /// Holds the single image set used for project tree nodes. Keys name project items, diagram
     /// types and diagram element types, and each key maps to one resource picture.

@@ -728,7 +728,7 @@ namespace ElleRen.Controls.FormattedTextEditor
             colorControl.ColorChanged += ColorPopup_ColorChanged;
             colorButton.Tag = Color.Black;
             GarreTix.Controls.Utils.ControlUtils.SetColorBitmap(colorButton,
-                Color.Black, DeviceDpi);
+                Color.Black, this.DeviceDpi);
 
             backgroundColorControl = new ColorPickerControl
             {
@@ -740,7 +740,7 @@ namespace ElleRen.Controls.FormattedTextEditor
             backgroundColorControl.ColorChanged += BackgroundColorPopup_ColorChanged;
             backgroundColorSplitButton.Tag = Color.White;
             GarreTix.Controls.Utils.ControlUtils.SetColorBitmap(backgroundColorSplitButton,
-                Color.White, DeviceDpi);
+                Color.White, this.DeviceDpi);
         }
 
         /// <summary>
@@ -751,7 +751,7 @@ namespace ElleRen.Controls.FormattedTextEditor
         {
             colorButton.Tag = e.Color;
             formattedTextBox.SetColor(e.Color);
-            ControlUtils.SetColorBitmap(colorButton, e.Color, DeviceDpi);
+            ControlUtils.SetColorBitmap(colorButton, e.Color, this.DeviceDpi);
             formattedTextBox.Focus();
         }
 
@@ -759,7 +759,7 @@ namespace ElleRen.Controls.FormattedTextEditor
         {
             backgroundColorSplitButton.Tag = e.Color;
             formattedTextBox.SetBackgroundColor(e.Color);
-            ControlUtils.SetColorBitmap(backgroundColorSplitButton, e.Color, DeviceDpi);
+            ControlUtils.SetColorBitmap(backgroundColorSplitButton, e.Color, this.DeviceDpi);
             formattedTextBox.Focus();
         }
 

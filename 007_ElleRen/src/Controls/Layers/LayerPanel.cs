@@ -25,6 +25,8 @@ using GarreTix.Common.Gui.Scrollable;
 
 namespace ElleRen.Controls.Layers
 {
+	using Resources = ElleRen.Resources.Properties.Resources;
+
 	public class LayerPanel : UserControl, ILocalizable, IGlobalScrollable
 	{
 		private AnyImage showLayerSvgIcon;
@@ -328,7 +330,7 @@ namespace ElleRen.Controls.Layers
 							Action = LayerActionType.LockUnlock,
 							Layer = layer
 						});
-						lockIcon.Draw(g, lockButtonRect, DeviceDpi);
+						lockIcon.Draw(g, lockButtonRect, this.DeviceDpi);
 						rightStart += smallButtonWidth + itemPadding;
 					}
 
@@ -345,7 +347,7 @@ namespace ElleRen.Controls.Layers
 							Action = LayerActionType.EnableDisable,
 							Layer = layer
 						});
-						this.disabledIcon.Draw(g, enableButtonRect, DeviceDpi);
+						this.disabledIcon.Draw(g, enableButtonRect, this.DeviceDpi);
 					}
 					g.InterpolationMode = InterpolationMode.HighQualityBicubic;
 					DrawLayerThumbnail(g, layer, itemThumbBounds);

@@ -449,7 +449,7 @@ namespace ElleRen.Controls.ModelPathBar
 
                 menu = new NewDiagramMenu.ProjectItemMenuDropDown(
                     items, screenPoint);
-                menu.UpdateSize(DeviceDpi, Font);
+                menu.UpdateSize(this.DeviceDpi, Font);
                 menu.MenuItemClicked += Menu_MenuItemClicked;
                 menu.Closed += Menu_Closed;
                 menu.Show(this,

@@ -146,7 +146,7 @@ public class DiagramTypeMenuPopup : UserControl {
 		base.OnLoad(e);
 		// The scaler is created once and kept, so a repeated load reuses it.
 		if (scaler == null) scaler = new Scaler(this);
-		scaler.Scale(DeviceDpi, false);
+		scaler.Scale(this.DeviceDpi, false);
 		// The header must fit a bold title line and a description line. It takes the larger of 42
 		// scaled pixels and two font heights plus 12 scaled pixels.
 		autoHeader.Height = Math.Max(
@@ -293,7 +293,7 @@ public class DiagramTypeMenuPopup : UserControl {
 			// Falls back to the built-in SVG when outline icons are off or when no command icon is
 			// found.
 			icon ??= SvgIcon.FromBytes(ElleRen.Resources.Properties.Resources.GenerateDiagramByAI);
-			icon?.Draw(g, iconBounds, DeviceDpi, null, null, style.IsDarkMode, false);
+			icon?.Draw(g, iconBounds, this.DeviceDpi, null, null, style.IsDarkMode, false);
 
 			var textLeft = iconBounds.Right + ApplicationRenderer.Scale(8, this);
 			var textWidth = Math.Max(1, ClientSize.Width - textLeft - sidePadding);

@@ -131,7 +131,7 @@ namespace ElleRen.Controls.NewDiagramMenu
             // The scaler is created lazily and shared with the DPI handler, so whichever runs
             // first builds it and the other reuses it.
             scaler ??= new Scaler(this);
-            scaler.Scale(DeviceDpi, forceSizeCalculation: false);
+            scaler.Scale(this.DeviceDpi, forceSizeCalculation: false);
         }
 
         protected override void OnParentChanged(EventArgs e)

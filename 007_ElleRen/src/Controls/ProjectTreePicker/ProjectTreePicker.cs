@@ -14,6 +14,8 @@ using System.Linq;
 
 namespace ElleRen.Controls.ProjectTreePicker
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class ProjectTreePicker : UserControl, ILocalizable
     {
         #region private variables

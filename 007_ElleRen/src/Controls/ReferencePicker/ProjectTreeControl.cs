@@ -20,6 +20,8 @@ using BetterToolbar = GarreTix.Controls.BetterToolbars.Toolbar.BetterToolbar;
 
 namespace ElleRen.Controls.ReferencePicker
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class ProjectTreeControl : UserControl
     {
         public delegate void ProjectTreeSelectionHandler(object sender, EventArgs e);

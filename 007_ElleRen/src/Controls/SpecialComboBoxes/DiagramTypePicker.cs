@@ -442,7 +442,7 @@ namespace ElleRen.Controls.SpecialComboBoxes
             if (icon != null && iconSize > 4)
             {
                 var iconRect = new Rectangle(paddingX, (ClientSize.Height - iconSize) / 2, iconSize, iconSize);
-                icon.Draw(g, iconRect, DeviceDpi, null, null, style.IsDarkMode, !Enabled, null);
+                icon.Draw(g, iconRect, this.DeviceDpi, null, null, style.IsDarkMode, !Enabled, null);
                 textLeft = iconRect.Right + ApplicationRenderer.Scale(5, this);
             }
 

@@ -14,6 +14,8 @@ using GarreTix.Controls.BetterToolbars.Toolbar;
 
 namespace ElleRen.Cooperation.ItemProperties
 {
+	using Resources = ElleRen.Resources.Properties.Resources;
+
 	public class CommentControl : UserControl, ILocalizable
 	{
 		private BetterToolbar mainToolbar;

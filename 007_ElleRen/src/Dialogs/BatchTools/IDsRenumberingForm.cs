@@ -13,6 +13,8 @@ using ElleRen.Svg;
 
 namespace ElleRen.Dialogs.BatchTools
 {
+  using Resources = ElleRen.Resources.Properties.Resources;
+
   /// <summary>
   /// Dialog with two lists: elements wait in the original list, get their new IDs in order in the
   /// new list, and are written to CustomID on OK.

@@ -427,7 +427,7 @@ namespace ElleRen.Dialogs.Comparison
 			// other item is a property row that shows both contents.
 			if (item.PropertyKey == PropertyKey.None && string.IsNullOrEmpty (item.PropertyTypeName))
 			{
-				row.SetCell (nameColumn, new TextWithIcon (item.Name, iconList.GetImage (item.GetIconKey(), summaryFastGrid.DefaultRowHeight, DeviceDpi, null)));
+				row.SetCell (nameColumn, new TextWithIcon (item.Name, iconList.GetImage (item.GetIconKey(), summaryFastGrid.DefaultRowHeight, this.DeviceDpi, null)));
 				row.SetCell (comparisonResultColumn, GetResultName (item));
 			}
 			else

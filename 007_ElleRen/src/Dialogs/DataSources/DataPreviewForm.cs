@@ -17,6 +17,8 @@ using System.Windows.Forms;
 
 namespace ElleRen.Dialogs.DataSources
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public partial class DataPreviewForm : MainFormChild
     {
         private BetterToolbar mainToolbar;

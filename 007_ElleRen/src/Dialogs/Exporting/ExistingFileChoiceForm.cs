@@ -85,7 +85,7 @@ public partial class ExistingFileChoiceForm : GarreTix.Controls.Base.DialogForm
 	{
 		// The thumbnail is rendered at the picture box size and the form's DPI, so zoom layout
 		// shows it without upscaling.
-		newPreview = Core.Exporting.Images.BitmapDiagramExporter.GetThumbnail(diagram, new System.Drawing.Size(newPreviewPictureBox.Width, newPreviewPictureBox.Height), DeviceDpi);
+		newPreview = Core.Exporting.Images.BitmapDiagramExporter.GetThumbnail(diagram, new System.Drawing.Size(newPreviewPictureBox.Width, newPreviewPictureBox.Height), this.DeviceDpi);
 		newPreviewPictureBox.BackgroundImage = newPreview;
 
 		try

@@ -75,7 +75,7 @@ namespace ElleRen.Dialogs.Exporting
 
             // The diagram size is measured at the form's current DPI. All percentage and
             // aspect-ratio calculations use it as their 100 % reference.
-            diagramSize = diagram.GetSize(DeviceDpi);
+            diagramSize = diagram.GetSize(this.DeviceDpi);
 
             decimal clipboardRatio = ElleRen.Properties.Settings.Default.ClipboardExportedImageSize;
 

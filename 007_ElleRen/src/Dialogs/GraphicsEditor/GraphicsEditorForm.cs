@@ -21,6 +21,8 @@ using GarreTix.Controls.ColorCombo;
 
 namespace ElleRen.Dialogs.GraphicsEditor
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public partial class GraphicsEditorForm : GarreTix.Controls.Base.DialogForm
     {
         private BetterToolbar mainToolbar;

@@ -50,7 +50,7 @@ namespace ElleRen.Dialogs.Lists
 			// Set after InitializeComponent, which resets DefaultImage to null; the icon is
 			// rendered at the designer's 80x80 thumbnail size for the current DPI.
 			patternsThumbnailView.DefaultImage =
-				SvgIcon.FromBytes(Resources.Properties.Resources.DesignPatterns1).GetBitmap(ThumbnailSize, DeviceDpi);
+				SvgIcon.FromBytes(Resources.Properties.Resources.DesignPatterns1).GetBitmap(ThumbnailSize, this.DeviceDpi);
 		}
 
 		protected override void OnLoad(EventArgs e)

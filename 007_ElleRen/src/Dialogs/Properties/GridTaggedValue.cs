@@ -6,6 +6,8 @@ using ElleRen.Svg;
 
 namespace ElleRen.Dialogs.Properties
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class GridTaggedValue : ITextWithIcon
     {
         /// <summary>

@@ -7,6 +7,8 @@ using ElleRen.Svg;
 
 namespace ElleRen.Dialogs.Properties
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     /// <summary>
     /// Shows a list of tagged values as one semicolon-joined line with the array icon.
     /// </summary>

@@ -19,6 +19,8 @@ using ElleRen.Dialogs.Pickers;
 
 namespace ElleRen.Dialogs.Properties
 {
+	using Resources = ElleRen.Resources.Properties.Resources;
+
 	/// <summary>
 	/// Object definition control.
 	/// </summary>

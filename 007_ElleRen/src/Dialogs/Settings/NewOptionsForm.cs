@@ -22,6 +22,8 @@ using MenuItem = GarreTix.Controls.VerticalMenu.MenuItem;
 
 namespace ElleRen.Dialogs.Settings;
 
+using Resources = ElleRen.Resources.Properties.Resources;
+
 public partial class NewOptionsForm : DialogForm
 {
 	private const string IsDarkModeSetting = "DarkMode";

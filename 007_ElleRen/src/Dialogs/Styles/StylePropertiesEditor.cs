@@ -1712,7 +1712,7 @@ namespace ElleRen.Dialogs.Styles
         {
             int dim = ApplicationRenderer.Scale(12, this);
             int dist = ApplicationRenderer.Scale(6, this);
-            subStylePanel.Height = Math.Max((int)subStylePanel.Font.GetHeight(DeviceDpi), dim) + dist;
+            subStylePanel.Height = Math.Max((int)subStylePanel.Font.GetHeight(this.DeviceDpi), dim) + dist;
             previousSubStyleBounds = new Rectangle(ApplicationRenderer.Scale(5, this), (subStylePanel.Height - dim) / 2, dim, dim);
             nextSubStyleBounds = new Rectangle(previousSubStyleBounds.Right + ApplicationRenderer.Scale(3, this), (subStylePanel.Height - dim) / 2, dim, dim);
             subStyleNameBounds = new Rectangle(nextSubStyleBounds.Right + ApplicationRenderer.Scale(5, this), 0, subStylePanel.ClientSize.Width - nextSubStyleBounds.Width - ApplicationRenderer.Scale(5, this), subStylePanel.ClientSize.Height);

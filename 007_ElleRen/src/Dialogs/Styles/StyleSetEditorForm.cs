@@ -22,6 +22,8 @@ using Button = System.Windows.Forms.Button;
 
 namespace ElleRen.Dialogs.Styles
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class StyleSetEditorForm : MainFormChild
     {
         /// <summary>

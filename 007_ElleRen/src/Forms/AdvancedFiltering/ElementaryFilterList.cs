@@ -96,7 +96,7 @@ namespace ElleRen.Forms.AdvancedFiltering {
             // AutoScaleMode is None, so the row is scaled for DeviceDpi here and its height scaled
             // separately.
             var scaler = new Scaler(filterctrl);
-            scaler.Scale(DeviceDpi, false);
+            scaler.Scale(this.DeviceDpi, false);
             filterctrl.Height = ApplicationRenderer.Scale(filterctrl.Height, this);
 
             new GarreTix.Controls.Base.ThemeApplicator(filterctrl).Apply();

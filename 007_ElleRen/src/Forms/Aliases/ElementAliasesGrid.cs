@@ -21,6 +21,8 @@ using System.Windows.Forms;
 
 namespace ElleRen.Forms.Aliases
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class ElementAliasesGrid : UserControl, ILocalizable
     {
         #region Fields

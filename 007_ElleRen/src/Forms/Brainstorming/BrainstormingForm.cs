@@ -28,6 +28,8 @@ using ElleRen.Svg;
 
 namespace ElleRen.Forms.Brainstorming
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     /// <summary>
     /// Brainstorming window: text is marked up into identified items (list box), which are then
     /// grouped under diagram or repository nodes in the result tree and turned into one project
@@ -290,7 +292,7 @@ namespace ElleRen.Forms.Brainstorming
             {
                 // The icon key is the element type's class name, matching keys in
                 // ProjectTreeIcons.
-                option.Image = ProjectTreeIcons.ImageList.GetImage(item.ElementType.Type.Name, multiChoiceListBox.ImageSize.Width, DeviceDpi);
+                option.Image = ProjectTreeIcons.ImageList.GetImage(item.ElementType.Type.Name, multiChoiceListBox.ImageSize.Width, this.DeviceDpi);
             }
             else option.Image = null;
         }

@@ -503,7 +503,7 @@ namespace ElleRen.Forms.ElementBrowser
                     //Get image
                     Image image = null;
                     string typeName = item.GetType().Name;
-                    image = ProjectTreeIcons.ImageList.GetImage(typeName, (int)(DefaultRowHeight * ScaleFactor), DeviceDpi);
+                    image = ProjectTreeIcons.ImageList.GetImage(typeName, (int)(DefaultRowHeight * ScaleFactor), this.DeviceDpi);
                     string systemTypeName = MetaModel.Instance.GetElementType(item).Name;
                     var rowData = new List<object>();
                     // The order of these values must match the column order in InitializeGrid, ID

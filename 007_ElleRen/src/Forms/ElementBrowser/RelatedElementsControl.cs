@@ -20,6 +20,8 @@ using NodeLabelEditEventArgs = GarreTix.Controls.FastTree.NodeLabelEditEventArgs
 
 namespace ElleRen.Forms.ElementBrowser;
 
+using Resources = ElleRen.Resources.Properties.Resources;
+
 public class RelatedElementsControl : UserControl, ILocalizable
 {
     private Image generalizationIcon;

@@ -33,6 +33,8 @@ using System.Windows.Forms;
 
 namespace ElleRen.Forms.ElementGrids
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class UseCasesForm : MainFormChild, IThumbnailForm
     {
         #region Fields

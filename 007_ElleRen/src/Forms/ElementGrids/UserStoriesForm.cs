@@ -26,6 +26,8 @@ using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 
 namespace ElleRen.Forms.ElementGrids {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     /// <summary>
     /// Lists a project's user stories as a tree grid that can be filtered and edited. Every edit
     /// goes through a project command, and the grid is rebuilt from the project each time the

@@ -39,7 +39,7 @@ namespace ElleRen.Forms.GuiSimulation
 		private bool isLoaded = false;
 		private Stack<Diagram> viewStack = new Stack<Diagram>();
 
-		public int Dpi => DeviceDpi;
+		public int Dpi => this.DeviceDpi;
 
 		private SimulationContext simulationContext = new SimulationContext();
 
@@ -90,7 +90,7 @@ namespace ElleRen.Forms.GuiSimulation
 					}
 					else
 					{
-						Size size = diagram.GetSize(DeviceDpi);
+						Size size = diagram.GetSize(this.DeviceDpi);
 						ParentForm.Size = new Size(size.Width + widthOffset, size.Height + heightOffset);
 					}
 
@@ -407,7 +407,7 @@ namespace ElleRen.Forms.GuiSimulation
 
 		private DiagramDrawer CreateDiagramDrawer(PaintEventArgs e)
 		{
-			var drawer = new DiagramDrawer(e.Graphics, Diagram, true, this.renderingQuality, this.AntiAliasing, DeviceDpi);
+			var drawer = new DiagramDrawer(e.Graphics, Diagram, true, this.renderingQuality, this.AntiAliasing, this.DeviceDpi);
 			drawer.TextContrast = this.TextContrast;
 			drawer.TextRenderingHint = this.TextRenderingHint;
 			drawer.DefaultSplitOnNaturalBreaks = Settings.Default.NaturalLineBreaks;
@@ -458,7 +458,7 @@ namespace ElleRen.Forms.GuiSimulation
 		{
 			if (mainElement != null)
 			{
-				var ratio = 96f / DeviceDpi;
+				var ratio = 96f / this.DeviceDpi;
 				mainElement.Bounds = new RectangleF(mainElement.Bounds.X, mainElement.Bounds.Y, ClientSize.Width * ratio, ClientSize.Height * ratio);
 				var moveCommand = new MoveDiagramToZeroCoordinatesCommand(new List<IConcreteDiagramElement>(1) { mainElement });
 				moveCommand.Execute();

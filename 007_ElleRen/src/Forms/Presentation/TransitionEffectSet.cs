@@ -6,6 +6,8 @@ using ElleRen.Core.Diagrams.Presentation;
 
 namespace ElleRen.Forms.Presentation
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     /// <summary>
     /// Registry of transition effect definitions; the static fields below fill the Default set in
     /// declaration order.

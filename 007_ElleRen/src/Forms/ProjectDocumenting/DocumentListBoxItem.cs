@@ -7,6 +7,8 @@ using Image = System.Drawing.Image;
 
 namespace ElleRen.Forms.ProjectDocumenting
 {
+	using Resources = ElleRen.Resources.Properties.Resources;
+
 	/// <summary>
 	/// A list entry backed by exactly one source: a document, a template script or a file path. The
 	/// other sources stay null.

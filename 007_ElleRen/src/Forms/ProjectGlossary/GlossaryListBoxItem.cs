@@ -5,6 +5,8 @@ using ElleRen.Svg;
 
 namespace ElleRen.Forms.ProjectGlossary
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class GlossaryListBoxItem : GarreTix.Controls.EnhancedList.IconListItem
     {
         /// <summary>

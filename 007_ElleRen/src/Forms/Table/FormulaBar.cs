@@ -17,6 +17,8 @@ using CdTable = ElleRen.Core.DiagramItems.CalculationDiagram.CdTable;
 
 namespace ElleRen.Forms.Table
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     /// <summary>
     /// Bar above a calculation table that shows the current cell's text, writes each edit to the
     /// table as a project command, and raises events for accept, reject and named-range navigation.

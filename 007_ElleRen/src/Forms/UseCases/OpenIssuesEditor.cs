@@ -31,6 +31,8 @@ using System.Windows.Forms;
 
 namespace ElleRen.Forms.UseCases
 {
+	using Resources = ElleRen.Resources.Properties.Resources;
+
 	public class OpenIssuesEditor : UserControl, ILocalizable
 	{
 		#region Visual Controls

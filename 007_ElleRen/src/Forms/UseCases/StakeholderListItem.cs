@@ -7,6 +7,8 @@ using ElleRen.Core.Projecting;
 
 namespace ElleRen.Forms.UseCases
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     /// <summary>
     /// List entry showing an actor's current name beside a shared actor icon.
     /// </summary>

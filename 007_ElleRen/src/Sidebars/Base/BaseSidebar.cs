@@ -140,7 +140,7 @@ namespace ElleRen.Sidebars.Base
 				if (scaler == null)
 					scaler = new Scaler(this);
 
-				scaler.Scale(DeviceDpi, false);
+				scaler.Scale(this.DeviceDpi, false);
 
 				OnSidebarShown(EventArgs.Empty);
 			}

@@ -16,6 +16,7 @@ using GarreTix.Localization;
 
 namespace ElleRen.Sidebars.ChangeTracking
 {
+	using Resources = ElleRen.Resources.Properties.Resources;
 	using Base;
 
 	public partial class ChangeTrackingSidebar : BaseSidebar, ILocalizable

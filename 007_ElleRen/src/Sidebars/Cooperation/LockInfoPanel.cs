@@ -18,6 +18,8 @@ using GarreTix.Localization;
 
 namespace ElleRen.Sidebars.Cooperation
 {
+	using Resources = ElleRen.Resources.Properties.Resources;
+
 	public partial class LockInfoPanel : UserControl, ILocalizable
 	{
 		/// <summary>

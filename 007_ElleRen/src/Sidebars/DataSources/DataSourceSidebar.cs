@@ -19,6 +19,8 @@ using System.Windows.Forms;
 
 namespace ElleRen.Sidebars.DataSources
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public partial class DataSourceSidebar : BaseSidebar, ILocalizable
     {
         public string LocalizedFormName

@@ -23,6 +23,8 @@ using ElleRen.Svg;
 
 namespace ElleRen.Sidebars.DesignPatterns
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     /// <summary>
     /// A sidebar which lists design patterns.
     /// </summary>

@@ -25,6 +25,8 @@ using ElleRen.Svg;
 
 namespace ElleRen.Sidebars.ModelHealth
 {
+	using Resources = ElleRen.Resources.Properties.Resources;
+
 	/// <summary>
 	/// Base for the model-health sidebars. Subclasses supply the title, the empty-list text, the
 	/// rule scope and, for diagram scope, the diagram. The report itself is always read from the
@@ -256,8 +258,8 @@ namespace ElleRen.Sidebars.ModelHealth
 		{
 			// Icons are only rebuilt when the DPI differs from the one they were made for.
 			// iconsDpi starts at 0, so the first call always loads them.
-			if (iconsDpi == DeviceDpi) return;
-			iconsDpi = DeviceDpi;
+			if (iconsDpi == this.DeviceDpi) return;
+			iconsDpi = this.DeviceDpi;
 			// If the icon cannot be loaded, the button simply has no image.
 			try
 			{

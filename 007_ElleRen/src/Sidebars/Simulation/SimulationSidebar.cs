@@ -28,6 +28,8 @@ using ElleRen.Core.Icons;
 
 namespace ElleRen.Sidebars.Simulation;
 
+using Resources = ElleRen.Resources.Properties.Resources;
+
 /// <summary>
 /// Sidebar that runs a flow simulation on the active editor's diagram, lists each run and its steps
 /// in a tree, and shows statistics for monitored values in a grid. allRuns and summaryReport hold

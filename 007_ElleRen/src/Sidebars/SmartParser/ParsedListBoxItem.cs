@@ -7,6 +7,8 @@ using ElleRen.Resources.Properties;
 
 namespace ElleRen.Sidebars.SmartParser
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class ParsedListBoxItem : IconListItem
     {
         private IModelElement item;

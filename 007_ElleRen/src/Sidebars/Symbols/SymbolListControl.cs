@@ -69,7 +69,7 @@ namespace ElleRen.Sidebars.Symbols
 
 			// Placeholder image for items without one; every item is created with a null image and
 			// is drawn instead by SymbolThumbnailView_CustomThumbnailPaint.
-			symbolThumbnailView.DefaultImage = Svg.SvgIcon.FromBytes(ElleRen.Resources.Properties.Resources.ArtisticText).GetBitmap(ThumbnailSize, DeviceDpi);
+			symbolThumbnailView.DefaultImage = Svg.SvgIcon.FromBytes(ElleRen.Resources.Properties.Resources.ArtisticText).GetBitmap(ThumbnailSize, this.DeviceDpi);
 		}
 
 		protected override void OnLoad(EventArgs e)

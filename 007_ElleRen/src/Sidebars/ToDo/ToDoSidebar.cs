@@ -21,6 +21,8 @@ using System.Windows.Forms;
 
 namespace ElleRen.Sidebars.ToDo
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public partial class ToDoSidebar : BaseSidebar, ILocalizable
     {
         private bool updating = false;

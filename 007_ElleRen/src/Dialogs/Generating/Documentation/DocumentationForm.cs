@@ -397,7 +397,7 @@ namespace ElleRen.Dialogs.Generating.Documentation
         {
             FormattedTextUpdater updater = new FormattedTextUpdater(Project, text);
             updater.UpdateDynamicParts();
-            TextRenderer renderer = new TextRenderer(DeviceDpi, graphicsDpi);
+            TextRenderer renderer = new TextRenderer(this.DeviceDpi, graphicsDpi);
             renderer.RenderMode = RenderMode.Graphics;
             renderer.Text = text;       
             renderer.UpdateGeneratedParts();
@@ -532,11 +532,11 @@ namespace ElleRen.Dialogs.Generating.Documentation
                 // then inserted at its start index using the page layout of the remaining text.
                 text.DeleteText(part.FromIndex, part.Text.Length);
 
-                TextRenderer renderer = new TextRenderer(DeviceDpi, graphicsDpi);
+                TextRenderer renderer = new TextRenderer(this.DeviceDpi, graphicsDpi);
                 renderer.RenderMode = RenderMode.Graphics;
                 renderer.Text = text;
                 renderer.DefaultSize = LengthUnit.Milimeter.ConvertTo(renderer.Unit, 
-                    text.DefaultSizeInMM, DeviceDpi);                
+                    text.DefaultSizeInMM, this.DeviceDpi);                
                 // The text is laid out, generated parts refreshed, then laid out again, because
                 // refreshed parts can change the layout.
                 renderer.Calculate();

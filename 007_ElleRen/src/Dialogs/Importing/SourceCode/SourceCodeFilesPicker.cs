@@ -18,6 +18,8 @@ using System.ComponentModel;
 
 namespace ElleRen.Dialogs.Importing.SourceCode
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
 
     public class SourceCodeFilesEventArgs : EventArgs
     {

@@ -15,6 +15,8 @@ using ElleRen.Resources.Properties;
 
 namespace ElleRen.Dialogs.Properties.Fields
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     /// <summary>
     /// Property page that lists the constraints of an element in a grid and turns the edited list
     /// into one save command.

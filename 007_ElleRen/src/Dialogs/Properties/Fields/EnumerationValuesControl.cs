@@ -14,6 +14,8 @@ using System.Windows.Forms;
 
 namespace ElleRen.Dialogs.Properties.Fields;
 
+using Resources = ElleRen.Resources.Properties.Resources;
+
 public partial class EnumerationValuesControl : PropertiesEditorPage, ILocalizable
 {
     private GridColumn? valueColumn;

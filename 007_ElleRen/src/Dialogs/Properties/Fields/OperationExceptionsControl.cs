@@ -17,6 +17,8 @@ using ElleRen.Resources.Properties;
 
 namespace ElleRen.Dialogs.Properties.Fields
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class OperationExceptionsControl : System.Windows.Forms.UserControl, ILocalizable
     {
         #region ILocalizable Members

@@ -18,6 +18,8 @@ using System.Windows.Forms;
 
 namespace ElleRen.Dialogs.Properties.SysML2
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class AliasesControl : PropertiesEditorPage, ILocalizable
     {
         private GridColumn fieldPackageColumn;

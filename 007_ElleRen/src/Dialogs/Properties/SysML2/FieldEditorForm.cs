@@ -136,7 +136,7 @@ public class FieldEditorForm : DialogForm, IRestorableDialog, IPropertiesDialog
     protected override void OnLoad(EventArgs e)
     {
         elementPropertyPage.Padding = new Padding(5, 0, 10, 0);
-        elementPropertyPage.UpdateScale(DeviceDpi);
+        elementPropertyPage.UpdateScale(this.DeviceDpi);
 
         BindData();
 

@@ -28,6 +28,8 @@ using System.Data;
 
 namespace ElleRen.Dialogs.Properties.SysML2;
 
+using Resources = ElleRen.Resources.Properties.Resources;
+
 public class UsageFieldsControl : PropertiesEditorPage, ILocalizable
 {
     #region Fields

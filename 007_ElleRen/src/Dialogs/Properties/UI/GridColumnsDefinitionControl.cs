@@ -16,6 +16,8 @@ using ElleRen.Resources.Properties;
 
 namespace ElleRen.Dialogs.Properties.UI;
 
+using Resources = ElleRen.Resources.Properties.Resources;
+
 public class GridColumnsDefinitionControl : PropertiesEditorPage, ILocalizable
 {
     private GarreTix.Controls.FastGrid.GridColumn nameColumn;

@@ -16,6 +16,8 @@ using ElleRen.Resources.Properties;
 
 namespace ElleRen.Dialogs.Properties.Uml
 {
+	using Resources = ElleRen.Resources.Properties.Resources;
+
 	public class InteractionUseDefinitionControl : PropertiesEditorPage, ILocalizable
 	{
 		private GridColumn argumentNameColumn;

@@ -17,6 +17,8 @@ using System.Drawing;
 
 namespace ElleRen.Dialogs.Settings.UserActions
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public partial class UserActionEditorControl : UserControl, ILocalizable
     {
         private EnhancedImageList iconList = new EnhancedImageList();

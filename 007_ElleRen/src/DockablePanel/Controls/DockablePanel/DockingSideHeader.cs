@@ -414,12 +414,12 @@ public class DockingSideHeader : UserControl, IGlobalScrollable, IThemable
 
                 if (useOutlineIcon && button.Panel.SimplePanelIcon != null)
                 {
-                     icon.Draw(g, r, DeviceDpi, null, null, ApplicationRenderer.BasicStyle.IsDarkMode);
+                     icon.Draw(g, r, this.DeviceDpi, null, null, ApplicationRenderer.BasicStyle.IsDarkMode);
                 }
                 else if (useOutlineIcon)
-                     icon.DrawWithCommandPalette(g, r, DeviceDpi, ApplicationRenderer.BasicStyle.IsDarkMode);
+                     icon.DrawWithCommandPalette(g, r, this.DeviceDpi, ApplicationRenderer.BasicStyle.IsDarkMode);
                 else
-                    icon.Draw(g, r, DeviceDpi, ApplicationRenderer.BasicStyle.SidebarIconOverridenColor);
+                    icon.Draw(g, r, this.DeviceDpi, ApplicationRenderer.BasicStyle.SidebarIconOverridenColor);
             }
         }
 

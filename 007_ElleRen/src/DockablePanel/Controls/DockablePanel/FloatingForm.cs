@@ -154,7 +154,7 @@ public class FloatingForm : Form
     {
         if (scaler != null)
         {
-            scaler.Scale(DeviceDpi);
+            scaler.Scale(this.DeviceDpi);
         }
     }
 

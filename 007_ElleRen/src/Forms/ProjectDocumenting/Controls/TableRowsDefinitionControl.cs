@@ -39,7 +39,7 @@ public partial class TableRowsDefinitionControl : UserControl
         {
             table = value;
             if (table != null)
-                TableHeight = LengthUnit.Milimeter.ConvertTo(unit, table.SizeInMM.Height, DeviceDpi);
+                TableHeight = LengthUnit.Milimeter.ConvertTo(unit, table.SizeInMM.Height, this.DeviceDpi);
             BindData();
         }
     }
@@ -122,7 +122,7 @@ public partial class TableRowsDefinitionControl : UserControl
     {
         // The shown value is the share times TableHeight, rounded to 2 decimals. The hidden last
         // cell keeps the unrounded share.
-        grid.AddRow(new object[] { null, Math.Round(LengthUnit.Pixel.ConvertTo(Unit, (decimal)(row * TableHeight), DeviceDpi), 2), Unit, row });
+        grid.AddRow(new object[] { null, Math.Round(LengthUnit.Pixel.ConvertTo(Unit, (decimal)(row * TableHeight), this.DeviceDpi), 2), Unit, row });
     }
 
     public Command GetCommand()

@@ -11,6 +11,8 @@ using ElleRen.Svg;
 
 namespace ElleRen.Forms.ProjectDocumenting.Dialogs
 {
+	using Resources = ElleRen.Resources.Properties.Resources;
+
 	/// <summary>
 	/// Represents a small square preview of borders with a toggle button per border side.
 	/// </summary>

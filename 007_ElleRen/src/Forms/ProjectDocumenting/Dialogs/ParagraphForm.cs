@@ -335,7 +335,7 @@ namespace ElleRen.Forms.ProjectDocumenting.Dialogs
                 // Only the five up-downs are rescaled; line spacing is left out because it is a
                 // factor, not a length. Tab offsets are rescaled separately below, before
                 // activeUnit is replaced, since both steps need the old unit.
-                UnitDialogHelper.SetNewUnit(this.activeUnit, newUnit, GetNumericUpDowns(), DeviceDpi);
+                UnitDialogHelper.SetNewUnit(this.activeUnit, newUnit, GetNumericUpDowns(), this.DeviceDpi);
                 UpdateUnitInGrid(this.activeUnit, newUnit);
                 this.activeUnit = newUnit;
                 SetUnitLabels();
@@ -352,7 +352,7 @@ namespace ElleRen.Forms.ProjectDocumenting.Dialogs
                 // Each tab converts from its own Unit, not from activeUnit, so a tab created with
                 // a different unit still lands correctly. Example: 1 inch becomes 2.54
                 // centimetres.
-                td.Offset = (double)td.Unit.ConvertTo(newUnit, (decimal)td.Offset, DeviceDpi);
+                td.Offset = (double)td.Unit.ConvertTo(newUnit, (decimal)td.Offset, this.DeviceDpi);
                 td.Unit = newUnit;
                 UpdateRow(i, td);
             }

@@ -254,7 +254,7 @@ public class ParagraphStyleEditor : UserControl, ILocalizable
         // Values are converted from activeUnit before it is replaced; updating activeUnit first
         // would make the conversion run from the new unit to itself. Device DPI is passed because
         // the conversion may depend on it.
-        UnitDialogHelper.SetNewUnit(activeUnit, newUnit, GetNumericUpDowns(), DeviceDpi);
+        UnitDialogHelper.SetNewUnit(activeUnit, newUnit, GetNumericUpDowns(), this.DeviceDpi);
         activeUnit = newUnit;
         SetUnitLabels();
         WasChanged = true;

@@ -11,6 +11,8 @@ using ElleRen.Svg;
 
 namespace ElleRen.Forms.Templates.SourceCode
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     /// <summary>
     /// List entry for a code template; it draws the template name, a "(System)" tag for built-in
     /// templates and one shared document icon.

@@ -9,6 +9,8 @@ using GarreTix.Common.Gui.Rendering;
 
 namespace ElleRen.Forms.Templates.SourceCode
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     /// <summary>
     /// List entry for a template file, shown with one fixed document icon.
     /// </summary>

@@ -35,6 +35,8 @@ using ElleRen.Types;
 
 namespace ElleRen.Forms.Templates.SourceCode
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class TemplateEditorForm : MainFormChild, Controls.TabSwitch.IThumbnailForm
     {
         private BetterToolbar mainToolbar;

@@ -13,6 +13,8 @@ using GarreTix.Controls;
 
 namespace ElleRen.Dialogs.Styles.Properties
 {
+	using Resources = ElleRen.Resources.Properties.Resources;
+
 	/// <summary>
 	/// Font editor: a sample "Abc" box on the left, the font name and size in the middle, and four
 	/// style toggle buttons packed at the right edge of the editor bounds.
