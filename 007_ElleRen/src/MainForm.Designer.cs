@@ -1,7 +1,5 @@
 namespace ElleRen;
     partial class MainForm {
-        private System.ComponentModel.IContainer components;
-
         private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
@@ -510,7 +508,7 @@ namespace ElleRen;
             this.PerformLayout();
         }
 
-        private System.ComponentModel.Container components;
+        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ToolTip toolTip;
         private System.Windows.Forms.ToolStripMenuItem aToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem pixelsToolStripMenuItem;
@@ -550,5 +548,4 @@ namespace ElleRen;
         private System.Windows.Forms.Panel contentPanel;
         private System.Windows.Forms.Panel tabPanel;
         private System.Windows.Forms.Timer ribbonDelayedRefreshTimer;
-        private GarreTix.Controls.ExpanderToolbar.ExpanderToolbar mainToolbox;
     }

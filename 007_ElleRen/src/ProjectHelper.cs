@@ -470,14 +470,14 @@ namespace ElleRen
             catch (ProjectIsLockedException ex)
             {
                 Localizer.Instance.ShowLocalizedMessageBox(
-                    "ProjectIsLockedByAnotherUser", await simClient.GetUserName(ex.UserId), MessageBoxButtons.OK,
+                    "ProjectIsLockedByAnotherUser", simClient.GetUserName(ex.UserId), MessageBoxButtons.OK,
                                                       MessageBoxIcon.Information);
                 return null;
             }
             catch (InsufficientRightsException ex)
             {
                 Localizer.Instance.ShowLocalizedMessageBox(
-                    "InsufficientRightsToOpenThisProject", await simClient.GetUserName(ex.UserId),
+                    "InsufficientRightsToOpenThisProject", simClient.GetUserName(ex.UserId),
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return null;
             }
@@ -543,7 +543,7 @@ namespace ElleRen
             catch (ProjectIsLockedException ex)
             {
                 Localizer.Instance.ShowLocalizedMessageBox(
-                    "ProjectIsLockedByAnotherUser", await simClient.GetUserName(ex.UserId), MessageBoxButtons.OK,
+                    "ProjectIsLockedByAnotherUser", simClient.GetUserName(ex.UserId), MessageBoxButtons.OK,
                                                       MessageBoxIcon.Information);
                 return null;
             }

@@ -4,6 +4,7 @@ using System.Linq;
 
 using ElleRen.Drawing;
 using ElleRen.Core.DiagramItems;
+using ElleRen.Core.MetaModel;
 
 namespace ElleRen.HandwritingRecognition
 {

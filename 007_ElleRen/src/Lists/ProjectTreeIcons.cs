@@ -4,7 +4,7 @@ using GarreTix.Common.Lists;
 using GarreTix.Controls;
 
 namespace ElleRen.Lists {
-    using Resources = ElleRen.Resources.Properties.Resources;
+    using Resources = ElleRen.Properties.Resources;
 
     /// <summary>
     /// Holds the single image set used for project tree nodes. Keys name project items, diagram

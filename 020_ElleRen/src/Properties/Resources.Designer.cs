@@ -3918,5 +3918,559 @@ namespace ElleRen.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+    
+
+        public static System.Drawing.Bitmap ArchiMateDiagram {
+            get {
+                object obj = ResourceManager.GetObject("ArchiMateDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap BehaviorTreeDiagram {
+            get {
+                object obj = ResourceManager.GetObject("BehaviorTreeDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap BpmnChoreographyDiagram {
+            get {
+                object obj = ResourceManager.GetObject("BpmnChoreographyDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap BpmnCollaborationDiagram {
+            get {
+                object obj = ResourceManager.GetObject("BpmnCollaborationDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap BpmnConversationDiagram {
+            get {
+                object obj = ResourceManager.GetObject("BpmnConversationDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Brace128 {
+            get {
+                object obj = ResourceManager.GetObject("Brace128", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Brainstorming {
+            get {
+                object obj = ResourceManager.GetObject("Brainstorming", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap CellPhone128 {
+            get {
+                object obj = ResourceManager.GetObject("CellPhone128", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Cloud128 {
+            get {
+                object obj = ResourceManager.GetObject("Cloud128", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Cluster128 {
+            get {
+                object obj = ResourceManager.GetObject("Cluster128", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Computer128 {
+            get {
+                object obj = ResourceManager.GetObject("Computer128", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap ComputerNetworkDiagram {
+            get {
+                object obj = ResourceManager.GetObject("ComputerNetworkDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap ConcurrencyDiagram {
+            get {
+                object obj = ResourceManager.GetObject("ConcurrencyDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap CrcCardDiagram {
+            get {
+                object obj = ResourceManager.GetObject("CrcCardDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap DataFlowDiagram {
+            get {
+                object obj = ResourceManager.GetObject("DataFlowDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap DatabaseN128 {
+            get {
+                object obj = ResourceManager.GetObject("DatabaseN128", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap DecisionTable {
+            get {
+                object obj = ResourceManager.GetObject("DecisionTable", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap EntityLifeHistoryDiagram {
+            get {
+                object obj = ResourceManager.GetObject("EntityLifeHistoryDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap EntityRelationshipDiagram {
+            get {
+                object obj = ResourceManager.GetObject("EntityRelationshipDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap EntityStructureDiagram {
+            get {
+                object obj = ResourceManager.GetObject("EntityStructureDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Firewall128 {
+            get {
+                object obj = ResourceManager.GetObject("Firewall128", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Flowchart {
+            get {
+                object obj = ResourceManager.GetObject("Flowchart", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap HierarchicalTaskAnalysisDiagram {
+            get {
+                object obj = ResourceManager.GetObject("HierarchicalTaskAnalysisDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Idef1xEntityRelationshipDiagram {
+            get {
+                object obj = ResourceManager.GetObject("Idef1xEntityRelationshipDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Internet128 {
+            get {
+                object obj = ResourceManager.GetObject("Internet128", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Layer128 {
+            get {
+                object obj = ResourceManager.GetObject("Layer128", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap LayerDiagram {
+            get {
+                object obj = ResourceManager.GetObject("LayerDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Matrix {
+            get {
+                object obj = ResourceManager.GetObject("Matrix", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap MindMap {
+            get {
+                object obj = ResourceManager.GetObject("MindMap", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap NetworkDiagram {
+            get {
+                object obj = ResourceManager.GetObject("NetworkDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Notebook128 {
+            get {
+                object obj = ResourceManager.GetObject("Notebook128", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Printer128 {
+            get {
+                object obj = ResourceManager.GetObject("Printer128", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Roadmap {
+            get {
+                object obj = ResourceManager.GetObject("Roadmap", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Router128 {
+            get {
+                object obj = ResourceManager.GetObject("Router128", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Server128 {
+            get {
+                object obj = ResourceManager.GetObject("Server128", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap SmartPhone128 {
+            get {
+                object obj = ResourceManager.GetObject("SmartPhone128", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap StructureChart {
+            get {
+                object obj = ResourceManager.GetObject("StructureChart", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Switch128 {
+            get {
+                object obj = ResourceManager.GetObject("Switch128", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap SysMLActivityDiagram {
+            get {
+                object obj = ResourceManager.GetObject("SysMLActivityDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap SysMLInternalBlockDiagram {
+            get {
+                object obj = ResourceManager.GetObject("SysMLInternalBlockDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap SysMLPackageDiagram {
+            get {
+                object obj = ResourceManager.GetObject("SysMLPackageDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap SysMLSequenceDiagram {
+            get {
+                object obj = ResourceManager.GetObject("SysMLSequenceDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap SysMLStatemachineDiagram {
+            get {
+                object obj = ResourceManager.GetObject("SysMLStatemachineDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap SysMLUseCaseDiagram {
+            get {
+                object obj = ResourceManager.GetObject("SysMLUseCaseDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap SysMlBlockDefinitionDiagram {
+            get {
+                object obj = ResourceManager.GetObject("SysMlBlockDefinitionDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap SysMlParametricDiagram {
+            get {
+                object obj = ResourceManager.GetObject("SysMlParametricDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap SysMlRequirementDiagram {
+            get {
+                object obj = ResourceManager.GetObject("SysMlRequirementDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Tablet128 {
+            get {
+                object obj = ResourceManager.GetObject("Tablet128", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap Tier128 {
+            get {
+                object obj = ResourceManager.GetObject("Tier128", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UIAlert {
+            get {
+                object obj = ResourceManager.GetObject("UIAlert", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UIBreadcrumbs {
+            get {
+                object obj = ResourceManager.GetObject("UIBreadcrumbs", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UIButtonGroup {
+            get {
+                object obj = ResourceManager.GetObject("UIButtonGroup", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UICalendar {
+            get {
+                object obj = ResourceManager.GetObject("UICalendar", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UIPager {
+            get {
+                object obj = ResourceManager.GetObject("UIPager", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UISearchBox {
+            get {
+                object obj = ResourceManager.GetObject("UISearchBox", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UISlider {
+            get {
+                object obj = ResourceManager.GetObject("UISlider", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UITabs {
+            get {
+                object obj = ResourceManager.GetObject("UITabs", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UITitledPanel {
+            get {
+                object obj = ResourceManager.GetObject("UITitledPanel", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UIVideo {
+            get {
+                object obj = ResourceManager.GetObject("UIVideo", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UmlActivityDiagram {
+            get {
+                object obj = ResourceManager.GetObject("UmlActivityDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UmlClassDiagram {
+            get {
+                object obj = ResourceManager.GetObject("UmlClassDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UmlCommunicationDiagram {
+            get {
+                object obj = ResourceManager.GetObject("UmlCommunicationDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UmlComponentDiagram {
+            get {
+                object obj = ResourceManager.GetObject("UmlComponentDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UmlCompositeStructureDiagram {
+            get {
+                object obj = ResourceManager.GetObject("UmlCompositeStructureDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UmlDeploymentDiagram {
+            get {
+                object obj = ResourceManager.GetObject("UmlDeploymentDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UmlInteractionOverviewDiagram {
+            get {
+                object obj = ResourceManager.GetObject("UmlInteractionOverviewDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UmlObjectDiagram {
+            get {
+                object obj = ResourceManager.GetObject("UmlObjectDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UmlPackageDiagram {
+            get {
+                object obj = ResourceManager.GetObject("UmlPackageDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UmlProfileDiagram {
+            get {
+                object obj = ResourceManager.GetObject("UmlProfileDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UmlSequenceDiagram {
+            get {
+                object obj = ResourceManager.GetObject("UmlSequenceDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UmlStateMachineDiagram {
+            get {
+                object obj = ResourceManager.GetObject("UmlStateMachineDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UmlTimingDiagram {
+            get {
+                object obj = ResourceManager.GetObject("UmlTimingDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UmlUseCaseDiagram {
+            get {
+                object obj = ResourceManager.GetObject("UmlUseCaseDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap User128 {
+            get {
+                object obj = ResourceManager.GetObject("User128", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UserInterfaceDiagram {
+            get {
+                object obj = ResourceManager.GetObject("UserInterfaceDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap UserStoryMap {
+            get {
+                object obj = ResourceManager.GetObject("UserStoryMap", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap VennDiagram {
+            get {
+                object obj = ResourceManager.GetObject("VennDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap WebPageDiagram {
+            get {
+                object obj = ResourceManager.GetObject("WebPageDiagram", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        public static System.Drawing.Bitmap WifiRouter128 {
+            get {
+                object obj = ResourceManager.GetObject("WifiRouter128", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

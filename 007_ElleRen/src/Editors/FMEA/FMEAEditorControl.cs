@@ -1,5 +1,6 @@
 using GarreTix.Common;
 using GarreTix.Common.Commands;
+using CommandStack = GarreTix.Common.Commands.CommandStack;
 using GarreTix.Common.Utils;
 using GarreTix.Controls;
 using GarreTix.Controls.FastGrid;

@@ -352,9 +352,9 @@ namespace ElleRen.FastEditor.ElementParsers
 						case "ref": createdOrFoundUsage.IsReference = true; break;
 						case "variation": createdOrFoundUsage.IsVariation = true; break;
 						case "readonly": createdOrFoundUsage.IsReadOnly = true; break;
-						case "in": createdOrFoundUsage.FeatureDirection = SysMLFeatureDirection.In; break;
-						case "out": createdOrFoundUsage.FeatureDirection = SysMLFeatureDirection.Out; break;
-						case "inout": createdOrFoundUsage.FeatureDirection = SysMLFeatureDirection.InOut; break;
+						case "in": createdOrFoundUsage.FeatureDirection = SysMLFeatureDirection.Input; break;
+						case "out": createdOrFoundUsage.FeatureDirection = SysMLFeatureDirection.Output; break;
+						case "inout": createdOrFoundUsage.FeatureDirection = SysMLFeatureDirection.InputOutput; break;
 					}
 				}
 				// Set type

@@ -1,4 +1,5 @@
 using GarreTix.Common.Commands;
+using CommandStack = GarreTix.Common.Commands.CommandStack;
 using GarreTix.Common.Gui.Utils;
 using GarreTix.Controls;
 using GarreTix.Controls.BetterToolbars.Model;

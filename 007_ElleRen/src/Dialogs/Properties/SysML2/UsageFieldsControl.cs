@@ -422,7 +422,7 @@ public class UsageFieldsControl : PropertiesEditorPage, ILocalizable
     private ISysMLUsage CreateNewInputOutputAttributeInstance(Project project, string name)
     {
         var attribute = new SysMLAttributeUsage(project, name);
-        attribute.FeatureDirection = SysMLFeatureDirection.InOut;
+        attribute.FeatureDirection = SysMLFeatureDirection.InputOutput;
         return attribute;
     }
 
