@@ -61,6 +61,7 @@ using ElleRen.Toolbox;
 using ElleRen.Types;
 using ElleRen.UserFeedback;
 using ElleRen.Diagraming;
+using ElleRen.Forms.Templates.SourceCode;
 using License = ElleRen.Core.Licensing.License;
 
 namespace ElleRen

@@ -23,6 +23,7 @@ using sis = GarreTix.Controls.ScaleImageSize;
 using ElleRen.AppTutorial;
 using SchemaCatalog = ElleRen.Core.Diagramming.Tools.Catalogs.SchemaCatalog;
 using GarreTix.Controls.Base;
+using ElleRen.Core;
 
 namespace ElleRen
 {

@@ -64,6 +64,7 @@ using System.IO.Compression;
 using System.Windows.Forms;
 
 using ThirdPartyRepositoryBrowser;
+using GarreTix.Controls.Base;
 
 using Font = System.Drawing.Font;
 using FontStyle = System.Drawing.FontStyle;

@@ -91,6 +91,7 @@ using ElleRen.Services.Update.AppUpdating;
 using ElleRen.Utilities;
 using ElleRen.Work;
 using EvnoRio.Gui;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen {
     public partial class MainForm : EnhancedRibbonForm, IMainForm, IWin32Window, IApplicationCommandProcessorProvider, ITutorialTargetContext {

@@ -40,6 +40,8 @@ using ElleRen.DiagramControl;
 using ElleRen.Dialogs.ObjectImporting;
 using ElleRen.Patterns.DesignPatterns;
 using ElleRen.Types;
+using ElleRen.Core.Commands.SysML2;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen;
 

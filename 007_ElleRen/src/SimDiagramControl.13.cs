@@ -29,6 +29,7 @@ using ElleRen.DiagramControl.Tools;
 using ElleRen.DiagramControl.ElementInfo;
 using ElleRen.Dialogs.Diagrams;
 using ElleRen.Forms;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen
 {

@@ -70,6 +70,7 @@ using GarreTix.Common.Gui.Rendering;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Projecting;
 using ElleRen.DiagramControl.ContextToolbar;
+using GarreTix.Controls.ExpanderToolbar;
 
 namespace ElleRen
 {

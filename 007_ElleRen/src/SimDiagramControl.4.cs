@@ -71,6 +71,7 @@ using ElleRen.Core.Projecting.States;
 using ElleRen.Core.Diagramming.FlowDiagramming;
 using static ElleRen.Dialogs.Localization.SuggestTranslationForm;
 using System.Xml.Linq;
+using ElleRen.Core.TextRendering;
 
 namespace ElleRen
 {

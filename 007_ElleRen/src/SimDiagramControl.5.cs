@@ -86,6 +86,7 @@ using ElleRen.Core.Diagramming.Canvas.Strokes;
 using ElleRen.Exporting;
 using ElleRen.Commanding;
 using ElleRen.Core.Utils.VariousElements;
+using ElleRen.Core.DiagramItems.UmlObjects;
 namespace ElleRen;
 public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrollable, IZoomable, IClipboardEditor, IContextEditor, IDiagramEditor
 {

@@ -41,6 +41,7 @@ using ElleRen.Drawing;
 using ElleRen.Gui.Utils;
 using ElleRen.Printing;
 using ElleRen.Properties;
+using ElleRen.Core.Commands;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
 

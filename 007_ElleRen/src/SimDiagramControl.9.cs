@@ -50,6 +50,7 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Settings;
 using ElleRen.Tools;
 using ElleRen.Core.Diagramming;
+using GarreTix.Common.Gui.Resizing;
 using Button = GarreTix.Controls.ExpanderToolbar.Button;
 
 namespace ElleRen;

@@ -7,6 +7,7 @@ using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
 using System.Linq;
 using ElleRen.Dialogs.Properties;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Actions
 {

@@ -3,6 +3,7 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.CommandProcessing.Runtime;
 using ElleRen.Core.Commands.Layout;
 using ElleRen.Properties;
+using ElleRen.Core.Commands;
 
 namespace ElleRen.Actions
 {

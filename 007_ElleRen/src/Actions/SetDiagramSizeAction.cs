@@ -7,6 +7,7 @@ using ElleRen.Core.Commands.Layout;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Diagrams;
 using ElleRen.Properties;
+using ElleRen.Core.Commands;
 
 namespace ElleRen.Actions
 {

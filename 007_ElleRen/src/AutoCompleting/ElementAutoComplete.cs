@@ -6,6 +6,7 @@ using ElleRen.RibbonDefinition;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ElementSearcher = ElleRen.Core.Projecting.Searching.ElementSearcher;
 using Attributes = ElleRen.Core.Attributes;
 
 namespace ElleRen.AutoCompleting

@@ -11,6 +11,8 @@ using ElleRen.Dialogs.Properties;
 using ElleRen.Dialogs.Properties.Erd;
 using ElleRen.Dialogs.Properties.Fields;
 using ElleRen.Dialogs.Properties.SysML2;
+using ElleRen.Core.Commands.PropertiesCommands;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.DiagramControl
 {

@@ -11,6 +11,7 @@ using ElleRen.Core.Projecting;
 using ElleRen.Controls;
 using GarreTix.Common.Utils;
 using System.ComponentModel.Design;
+using ElleRen.Controls.TabSwitch;
 
 
 

@@ -19,6 +19,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ElleRen.Core.Dialogs;
 
 namespace ElleRen.Forms
 {

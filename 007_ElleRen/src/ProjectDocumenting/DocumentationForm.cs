@@ -38,6 +38,8 @@ using ElleRen.Actions;
 using SvgIcon = ElleRen.Svg.SvgIcon;
 using Image = System.Drawing.Image;
 using ElleRen.Forms.ProjectDocumenting;
+using ElleRen.Core.Exporting.Documentation;
+using Sim.DocumentLibrary.Odt;
 
 namespace ElleRen.ProjectDocumenting
 {

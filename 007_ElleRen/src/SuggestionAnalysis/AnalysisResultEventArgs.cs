@@ -1,6 +1,7 @@
 using ElleRen.Core.SuggestionAnalysis.Analyzers;
 using System;
 using System.Collections.Generic;
+using ElleRen.Core.AnalyticalTools.SourceCodeAnalysis;
 
 namespace ElleRen.SuggestionAnalysis
 {

@@ -2,6 +2,7 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.SuggestionAnalysis.Analyzers;
 using System.Collections.Generic;
 using System.ComponentModel;
+using ElleRen.Core.AnalyticalTools.SourceCodeAnalysis;
 
 namespace ElleRen.SuggestionAnalysis
 {

@@ -6,6 +6,7 @@ using System.Linq;
 using ElleRen.Core.DiagramItems.Concrete;
 using GarreTix.Common.Drawing;
 using GarreTix.Common.Geometry;
+using ElleRen.Core.Diagramming.Guides;
 
 namespace ElleRen.DiagramControl
 {

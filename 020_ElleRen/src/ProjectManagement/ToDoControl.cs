@@ -7,6 +7,8 @@ using ElleRen.Core.Utils;
 using ElleRen.Localization;
 using ElleRen.Properties;
 using ElleRen.ProjectManagement.Data;
+using GarreTix.Controls.FastGrid;
+using GarreTix.Localization;
 
 namespace ElleRen.ProjectManagement
 {

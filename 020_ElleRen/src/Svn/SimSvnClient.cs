@@ -6,6 +6,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Net;
 using System.Windows.Forms;
+using GarreTix.Controls.Login;
 
 namespace ElleRen.Svn
 {    

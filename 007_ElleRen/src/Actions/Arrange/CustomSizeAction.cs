@@ -3,6 +3,7 @@ using ElleRen.Core.CommandBuilders;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Dialogs.Arrange.Bounds;
 using System.Windows.Forms;
+using ElleRen.Dialogs.Tools;
 
 namespace ElleRen.Actions.Arrange
 {

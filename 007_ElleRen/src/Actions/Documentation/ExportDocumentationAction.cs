@@ -6,6 +6,7 @@ using GarreTix.Localization;
 using System.IO;
 using ElleRen.Core.Documenting.Builder;
 using ElleRen.Core.Documenting.Document;
+using DocumentLibrary;
 
 namespace ElleRen.Actions.Documentation
 {

@@ -3,6 +3,7 @@ using ElleRen.Core.Documenting.Docx;
 using ElleRen.Core.CommandProcessing;
 using GarreTix.Localization;
 using ElleRen.Core.Documenting.Document;
+using DocumentLibrary;
 
 namespace ElleRen.Actions.Documentation
 {

@@ -4,6 +4,8 @@ using ElleRen.Core.CommandProcessing;
 using GarreTix.Localization;
 using ElleRen.Core.Documenting.Html;
 using ElleRen.Core.Documenting.Document;
+using DocumentLibrary;
+using DocumentLibrary.Html;
 
 namespace ElleRen.Actions.Documentation
 {

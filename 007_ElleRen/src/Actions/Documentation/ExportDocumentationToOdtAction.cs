@@ -4,6 +4,8 @@ using ElleRen.Core.CommandProcessing;
 using GarreTix.Localization;
 using ElleRen.Core.Documenting.Odt;
 using ElleRen.Core.Documenting.Document;
+using DocumentLibrary;
+using Sim.DocumentLibrary.Odt;
 
 namespace ElleRen.Actions.Documentation
 {

@@ -5,6 +5,8 @@ using GarreTix.Localization;
 using ElleRen.Core.Documenting.Pdf;
 using ElleRen.Core.Documenting.Document;
 using System.Windows.Forms;
+using DocumentLibrary;
+using DocumentLibrary.Pdf;
 
 namespace ElleRen.Actions.Documentation
 {

@@ -4,6 +4,8 @@ using ElleRen.Core.CommandProcessing;
 using GarreTix.Localization;
 using ElleRen.Core.Documenting.Rtf;
 using ElleRen.Core.Documenting.Document;
+using DocumentLibrary;
+using DocumentLibrary.Rtf;
 
 namespace ElleRen.Actions.Documentation
 {

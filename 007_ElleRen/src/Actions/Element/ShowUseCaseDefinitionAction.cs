@@ -1,6 +1,7 @@
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Forms.ElementGrids;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Actions.Element
 {

@@ -10,6 +10,7 @@ using ElleRen.Core.Diagramming;
 using ElleRen.Core.Layouts;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Layouts;
+using ElleRen.Core.Commands;
 
 namespace ElleRen.Actions.Layout {
 	/// <summary>

@@ -10,6 +10,7 @@ using ElleRen.Core.Generation.ExpressionEvaluation;
 using ElleRen.Core.Generation.TemplateEvaluating;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.ModelElements;
+using ElleRen.Core.Exporting.Documentation;
 
 namespace ElleRen.Actions.Project
 {

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Dialogs.Lists;
+using ElleRen.Dialogs.Properties;
 
 namespace ElleRen.Actions.Tools {
 	/// <summary>

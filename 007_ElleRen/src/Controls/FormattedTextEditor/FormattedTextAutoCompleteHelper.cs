@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Controls.FormattedTextEditor
 {

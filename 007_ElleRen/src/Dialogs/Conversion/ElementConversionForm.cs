@@ -16,6 +16,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using GarreTix.Controls.Base;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Conversion
 {

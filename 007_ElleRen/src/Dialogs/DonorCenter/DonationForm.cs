@@ -11,6 +11,8 @@ using System.Threading;
 
 namespace ElleRen.Dialogs.DonorCenter
 {
+    using Settings = ElleRen.Properties.Settings;
+
     /// <summary>
     /// Dialog that opens the donation page and accepts a donor key; a key that passes local
     /// validation is saved to settings and marks the user as an official supporter.

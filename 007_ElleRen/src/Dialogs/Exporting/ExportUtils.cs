@@ -17,6 +17,8 @@ using ElleRen.Properties;
 
 namespace ElleRen.Dialogs.Exporting
 {
+    using Settings = ElleRen.Properties.Settings;
+
     public static class ExportUtils
     {
         public static void BatchExport(Project project, List<Diagram> openDiagrams, Form ownerForm)

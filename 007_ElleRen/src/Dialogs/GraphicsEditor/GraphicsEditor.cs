@@ -18,9 +18,12 @@ using System.Drawing.Drawing2D;
 using ElleRen.Dialogs.GraphicsEditor.Tools;
 using GarreTix.Common.Commands;
 using ElleRen.Properties;
+using GarreTix.Controls.CodeEditorControl.Commands;
 
 namespace ElleRen.Dialogs.GraphicsEditor
 {
+    using Settings = ElleRen.Properties.Settings;
+
     public partial class GraphicsEditor : UserControl, ILocalizable
     {
         public delegate void EventHandler(object sender, EventArgs e);

@@ -18,6 +18,8 @@ using ElleRen.Core.CustomGraphics.SvgToGraphics;
 using ElleRen.Svg;
 using GarreTix.Common.Commands;
 using GarreTix.Controls.ColorCombo;
+using ElleRen.Core.Commands;
+using GarreTix.Controls.FormattedTextBox.Commands;
 
 namespace ElleRen.Dialogs.GraphicsEditor
 {

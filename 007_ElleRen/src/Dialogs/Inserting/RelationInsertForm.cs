@@ -4,6 +4,8 @@ using ElleRen.Core.MetaModel;
 using ElleRen.Core.Projecting;
 using ElleRen.Resources;
 using ElleRen.Svg;
+using GarreTix.Controls.Base;
+using GarreTix.Controls.ThemedControls;
 
 namespace ElleRen.Dialogs.Inserting;
 

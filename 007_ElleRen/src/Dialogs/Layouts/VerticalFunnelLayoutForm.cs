@@ -2,6 +2,8 @@ using System.ComponentModel;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.DiagramItems;
 using GarreTix.Localization;
+using GarreTix.Controls.Base;
+using GarreTix.Controls.ThemedControls;
 
 namespace ElleRen.Dialogs.Layouts;
 

@@ -20,6 +20,8 @@ using ElleRen.Printing.Tables;
 
 namespace ElleRen.Dialogs.Print
 {
+    using Properties = ElleRen.Properties;
+
     public partial class TablePrintControl : BaseMenuPageContent, ILocalizable
     {
         #region Fields

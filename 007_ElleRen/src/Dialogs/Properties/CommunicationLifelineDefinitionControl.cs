@@ -14,6 +14,8 @@ using ElleRen.Dialogs.Types;
 
 using GarreTix.Common.Commands;
 using GarreTix.Localization;
+using ElleRen.Core.Commands.SwitchCommands;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties
 {

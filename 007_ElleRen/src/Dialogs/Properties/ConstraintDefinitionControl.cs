@@ -12,6 +12,7 @@ using ElleRen.Dialogs.Editors;
 
 using GarreTix.Common.Commands;
 using GarreTix.Localization;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties
 {

@@ -11,6 +11,7 @@ using ElleRen.Core.Commands.PropertiesCommands;
 using GarreTix;
 using GarreTix.Common.Commands;
 using GarreTix.Localization;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties
 {

@@ -19,6 +19,8 @@ using System.Windows.Forms;
 
 namespace ElleRen.Dialogs.Properties
 {
+    using Settings = ElleRen.Properties.Settings;
+
     /// <summary>
     /// Property page for an entity's sample data rows, one grid column per attribute.
     /// </summary>

@@ -11,6 +11,7 @@ using ElleRen.Dialogs.Editors;
 
 using GarreTix.Common.Commands;
 using GarreTix.Localization;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties
 {

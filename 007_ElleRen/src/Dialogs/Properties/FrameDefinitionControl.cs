@@ -6,6 +6,7 @@ using GarreTix.Localization;
 using ElleRen.Core.Projecting;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties
 {

@@ -79,9 +79,13 @@ using ElleRen.Properties;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 using ElleRen.Synchro.Synchronization;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Diagrams.Charts;
 
 namespace ElleRen.Dialogs.Properties
 {
+    using Settings = ElleRen.Properties.Settings;
+
     public class ItemPropertiesForm : DialogForm, IPropertiesDialog
     {
         #region UI elements

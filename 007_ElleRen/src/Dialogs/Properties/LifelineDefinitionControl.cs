@@ -12,6 +12,7 @@ using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Types;
+using ElleRen.Core.Commands.SwitchCommands;
 
 namespace ElleRen.Dialogs.Properties
 {

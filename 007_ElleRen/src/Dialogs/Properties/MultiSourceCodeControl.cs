@@ -15,6 +15,8 @@ using ElleRen.Synchro.Synchronization;
 using ElleRen.Properties;
 
 namespace ElleRen.Dialogs.Properties {
+    using Settings = ElleRen.Properties.Settings;
+
     public partial class MultiSourceCodeControl : PropertiesEditorPage, ILocalizable, ISaveableEditor {
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -16,6 +16,7 @@ using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.ProjectTreeCreation;
 using ElleRen.Dialogs.Pickers;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties
 {

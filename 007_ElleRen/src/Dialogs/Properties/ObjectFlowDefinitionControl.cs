@@ -8,6 +8,7 @@ using ElleRen.Core.Diagrams;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties
 {

@@ -11,6 +11,7 @@ using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.Erd;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;
+using ElleRen.Core.Commands.SwitchCommands;
 
 namespace ElleRen.Dialogs.Properties;
 

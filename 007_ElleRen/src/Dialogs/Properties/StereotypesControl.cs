@@ -16,6 +16,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ElleRen.Core.DiagramItems.Fields;
 using Settings = ElleRen.Properties.Settings;
 using StereotypeManager = ElleRen.Core.Projecting.Stereotypes.StereotypeManager;
 

@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ElleRen.CustomDiagramCreation.PropertyEditors;
 
 namespace ElleRen.Dialogs.Properties
 {

@@ -25,6 +25,8 @@ using Image = System.Drawing.Image;
 
 namespace ElleRen.Dialogs.Properties;
 
+using Settings = ElleRen.Properties.Settings;
+
 public class TaggedValuesControl : UserControl, ILocalizable, ISaveableEditor
 {
    private Image addIcon;

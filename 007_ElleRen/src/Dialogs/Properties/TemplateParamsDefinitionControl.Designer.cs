@@ -17,6 +17,7 @@ using TextUtility = ElleRen.Core.TextUtility;
 using GarreTix.Common.Commands;
 using GarreTix.Controls.FastGrid;
 using GarreTix.Controls.Utils;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 #endregion
 

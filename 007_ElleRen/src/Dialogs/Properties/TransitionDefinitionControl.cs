@@ -19,6 +19,7 @@ namespace ElleRen.Dialogs.Properties
     using ElleRen.Core.DiagramItems.Uml;
     using ElleRen.Core.Events;
     using ElleRen.Core.Projecting;
+    using ElleRen.Core.DiagramItems.UmlObjects;
 
     #endregion
 

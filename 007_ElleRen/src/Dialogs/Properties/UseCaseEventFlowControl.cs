@@ -7,6 +7,7 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
 using ElleRen.Forms.UseCases;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties
 {

@@ -12,6 +12,8 @@ using ElleRen.Forms.Find;
 
 namespace ElleRen.Dialogs.Searching;
 
+using Properties = ElleRen.Properties;
+
 public class FindForm : EnhancedForm, ILocalizable
 {
 	private BetterToolbar? mainToolbar;

@@ -12,6 +12,8 @@ using System.Windows.Forms;
 
 namespace ElleRen.Dialogs.Settings
 {
+    using Properties = ElleRen.Properties;
+
     public partial class NewOptionsForm : DialogForm
     {
         // Registers each setting key with get/set accessors against the Settings object.

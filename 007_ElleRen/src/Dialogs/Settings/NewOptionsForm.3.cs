@@ -12,6 +12,8 @@ using ElleRen.Core;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Dialogs.Settings.Folders;
 using ElleRen.Properties;
+using ElleRen.Core.CustomDiagramming;
+using ElleRen.Core.Xmi.Elements.Uml;
 
 namespace ElleRen.Dialogs.Settings
 {

@@ -1,5 +1,6 @@
 namespace ElleRen.Dialogs.Settings
 {
+    using Properties = ElleRen.Properties;
     using System;
     using System.Linq;
     using System.Windows.Forms;

@@ -10,6 +10,8 @@ using System.Drawing.Printing;
 
 namespace ElleRen.Dialogs.Settings
 {
+    using Properties = ElleRen.Properties;
+
     /// <summary>
     /// Collects the settings and the chosen profile folders and files into a single zip archive
     /// that ProfileImporter can read back.

@@ -14,6 +14,8 @@ using System.Drawing.Printing;
 
 namespace ElleRen.Dialogs.Settings
 {
+    using Properties = ElleRen.Properties;
+
     /// <summary>
     /// Restores settings and profile files from an archive made by ProfileExporter, extracting only
     /// entries named in ProfileFiles or lying under ProfileFolders.

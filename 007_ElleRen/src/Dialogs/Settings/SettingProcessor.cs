@@ -65,6 +65,7 @@ using GarreTix.Controls.ControlGallery;
 using GarreTix.Controls.FastTree;
 using GarreTix.Controls.ToolbarIcons;
 using GarreTix.Localization;
+using ElleRen.Core.CustomDiagramming;
 using ComboBox = GarreTix.Controls.FieldList.ComboBox;
 using Color = System.Drawing.Color;
 

@@ -18,6 +18,7 @@ using ElleRen.Core.Projecting.Styles.Colors;
 using ElleRen.Forms;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
+using ElleRen.Core.MetaModel;
 using Button = System.Windows.Forms.Button;
 
 namespace ElleRen.Dialogs.Styles

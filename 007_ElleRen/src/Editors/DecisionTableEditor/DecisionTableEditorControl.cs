@@ -33,6 +33,7 @@ using ElleRen.UseCases.Components.Editors.Arguments;
 using ElleRen.UseCases.Components.Editors.Arguments.ArgumentControl;
 using ElleRen.Core.Commands.DecisionTables;
 using ElleRen.Core.Commands.Renaming;
+using ElleRen.CustomDiagramCreation.PropertyEditors;
 
 namespace ElleRen.Editors.DecisionTableEditor
 {

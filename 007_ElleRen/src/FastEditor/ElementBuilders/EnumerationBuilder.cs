@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Text;
 using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.FastEditor.ElementBuilders;
 

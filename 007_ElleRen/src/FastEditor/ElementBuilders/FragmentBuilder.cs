@@ -1,4 +1,5 @@
 using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.FastEditor.ElementBuilders;
 

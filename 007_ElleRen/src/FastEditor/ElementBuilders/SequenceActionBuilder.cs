@@ -1,5 +1,6 @@
 using System.Text;
 using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.FastEditor.ElementBuilders;
 

@@ -7,6 +7,7 @@ using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.FastEditor.ElementParsers;
 /// <summary>

@@ -9,6 +9,7 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.Uml;
 using System.Linq;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.FastEditor.ElementParsers
 {

@@ -6,6 +6,7 @@ using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.FastEditor.ElementParsers
 {

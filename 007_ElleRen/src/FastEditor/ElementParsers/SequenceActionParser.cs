@@ -2,6 +2,7 @@ using ElleRen.Core.Commands.FieldProcessing;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
 using System.Collections.Generic;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.FastEditor.ElementParsers
 {

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using ElleRen.Core.MetaModel;
 
 namespace ElleRen.Forms.AdvancedFiltering {
     /// <summary>

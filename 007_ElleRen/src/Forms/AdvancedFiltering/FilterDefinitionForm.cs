@@ -15,6 +15,7 @@ using ElleRen.Core.Projecting;
 using GarreTix.Controls.Base;
 using ElleRen.Core.Projecting.TaggedValues;
 using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Forms.AdvancedFiltering;
 

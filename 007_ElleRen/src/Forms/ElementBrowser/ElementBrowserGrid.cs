@@ -37,6 +37,7 @@ using ElleRen.Svg;
 using ElleRen.Controls.DiagramMenu;
 using ElleRen.Resources.Properties;
 using ElleRen.Controls;
+using ElleRen.Core.Projecting.DynamicData;
 using Label = GarreTix.Controls.ApplicationControls.Label;
 using DiagramEventArgs = ElleRen.Controls.DiagramMenu.DiagramEventArgs;
 

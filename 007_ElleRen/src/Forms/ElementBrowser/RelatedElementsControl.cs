@@ -16,6 +16,7 @@ using ElleRen.Dialogs.Properties;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 using System.ComponentModel;
+using ElleRen.Core.DiagramItems.UmlObjects;
 using NodeLabelEditEventArgs = GarreTix.Controls.FastTree.NodeLabelEditEventArgs;
 
 namespace ElleRen.Forms.ElementBrowser;

@@ -29,6 +29,7 @@ using ElleRen.MdiForms;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 using ElleRen.Printing.Tables;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Forms.ElementGrids
 {

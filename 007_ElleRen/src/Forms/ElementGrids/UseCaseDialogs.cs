@@ -1,5 +1,6 @@
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Forms.UseCases;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Forms.ElementGrids
 {

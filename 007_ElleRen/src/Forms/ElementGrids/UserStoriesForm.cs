@@ -24,6 +24,7 @@ using ElleRen.Dialogs.Properties;
 using ElleRen.Printing.Tables;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Forms.ElementGrids {
     using Resources = ElleRen.Resources.Properties.Resources;

@@ -12,6 +12,7 @@ using ElleRen.Core.Searching;
 using GarreTix.Localization;
 using GarreTix.Controls.Interfaces;
 using GarreTix.Controls.ThemedControls;
+using ElementSearcher = ElleRen.Core.Projecting.Searching.ElementSearcher;
 
 namespace ElleRen.Forms.Find
 {

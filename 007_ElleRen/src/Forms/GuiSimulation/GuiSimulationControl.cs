@@ -24,6 +24,8 @@ using ElleRen.Forms.GuiSimulation;
 using ElleRen.Properties;
 
 using GarreTix.Controls.ThemedControls;
+using ElleRen.Core.Commands;
+using ElleRen.Core.MetaModel;
 using Screen = ElleRen.Core.DiagramItems.ScreenFlow.Screen;
 using Side = ElleRen.Core.DiagramItems.UserInterface.Side;
 

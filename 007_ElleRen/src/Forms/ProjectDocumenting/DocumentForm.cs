@@ -14,6 +14,7 @@ using GarreTix.Common.TextRendering;
 using GarreTix.Controls.FormTabSwitch;
 using ElleRen.ProjectDocumenting;
 using ElleRen.Forms;
+using ElleRen.Core.TextRendering;
 using ComponentResourceManager = System.ComponentModel.ComponentResourceManager;
 using DesignerSerializationVisibility = System.ComponentModel.DesignerSerializationVisibility;
 using DesignerSerializationVisibilityAttribute = System.ComponentModel.DesignerSerializationVisibilityAttribute;

@@ -27,6 +27,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using ElleRen.Core.TextRendering;
 
 namespace ElleRen.Forms.ProjectGlossary
 {

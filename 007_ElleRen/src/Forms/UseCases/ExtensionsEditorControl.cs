@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using GarreTix.Common.Commands;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 #endregion
 

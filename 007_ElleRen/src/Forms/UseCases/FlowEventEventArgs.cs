@@ -1,6 +1,7 @@
 using System;
 
 using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Forms.UseCases
 {

@@ -3,6 +3,7 @@ using ElleRen.Core.DiagramItems.Uml;
 using GarreTix.Common.Commands;
 using System;
 using System.Collections.Generic;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 
 namespace ElleRen.Forms.UseCases

@@ -23,6 +23,7 @@ using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Commands.PropertiesCommands;
 using GarreTix.Common.Commands;
 using GarreTix.Common.TextRendering;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Forms.UseCases
 {

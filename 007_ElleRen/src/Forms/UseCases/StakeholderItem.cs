@@ -1,5 +1,6 @@
 using ElleRen.Controls.MultiValueComboBoxControl;
 using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Forms.UseCases
 {

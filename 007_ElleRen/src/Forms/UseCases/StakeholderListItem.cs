@@ -4,6 +4,7 @@ using ElleRen.Svg;
 using System.Drawing;
 using ElleRen.Resources.Properties;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Forms.UseCases
 {

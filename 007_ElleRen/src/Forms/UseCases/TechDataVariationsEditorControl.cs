@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Forms.UseCases
 {

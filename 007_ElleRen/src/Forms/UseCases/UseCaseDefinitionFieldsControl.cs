@@ -22,6 +22,8 @@ namespace ElleRen.Forms.UseCases
 	using ElleRen.Core.Commands;
 	using System.Linq;
 	using ElleRen.Core;
+	using ElleRen.Core.DiagramItems.UmlObjects;
+	using ElleRen.Core.TextRendering;
 	using Command = GarreTix.Common.Commands.Command;
 	#endregion
 

@@ -8,6 +8,7 @@ using GarreTix.Localization.Extensions;
 using ElleRen.Core;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting.Interfaces;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Forms.UseCases;
 

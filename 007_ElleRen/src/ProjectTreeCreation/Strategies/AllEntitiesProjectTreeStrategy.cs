@@ -4,6 +4,7 @@ using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
 using System.Collections.Generic;
 using System.Linq;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.ProjectTreeCreation.Strategies
 {

@@ -10,6 +10,7 @@ using ElleRen.Core.Projecting.Brainstorming;
 using ElleRen.Core.Projecting.Mapping;
 using ElleRen.Core.Projecting.Versioning;
 using GarreTix.Localization;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.ProjectTreeCreation.Strategies
 {

@@ -13,6 +13,7 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Brainstorming;
 using ElleRen.Core.Projecting.Glossary;
 using ElleRen.Core.Projecting.Mapping;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.ProjectTreeCreation.Strategies
 {

@@ -3,6 +3,7 @@ using GarreTix.Common.Utils;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.DiagramItems.SysML;
 using ElleRen.Core.Diagrams.UmlDiagrams;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.RibbonDefinition.DataProviders
 {

@@ -30,11 +30,15 @@ using ElleRen.GuiActionProviders;
 using ElleRen.Resources.Properties;
 using ElleRen.Sidebars.Base;
 using ElleRen.Svg;
+using ElleRen.Core.Xmi.Elements;
+using GarreTix.Controls.Login;
 
 using Credentials = LibGit2Sharp.Credentials;
 
 namespace ElleRen.Sidebars.Git
 {
+    using Properties = ElleRen.Properties;
+
     public class GitSidebar : BaseSidebar, ILocalizable
     {
         BetterToolbar mainToolbar;

@@ -25,6 +25,7 @@ using ElleRen.Svg;
 
 namespace ElleRen.Sidebars.ModelHealth
 {
+	using Properties = ElleRen.Properties;
 	using Resources = ElleRen.Resources.Properties.Resources;
 
 	/// <summary>

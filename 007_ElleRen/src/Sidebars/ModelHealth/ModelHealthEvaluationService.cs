@@ -10,6 +10,8 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace ElleRen.Sidebars.ModelHealth
 {
+    using Properties = ElleRen.Properties;
+
     /// <summary>
     /// Debounces change requests and runs the project rules and the active-diagram rules on a
     /// thread-pool thread. Results are posted back to the SynchronizationContext that was captured

@@ -38,6 +38,8 @@ using GarreTix.Controls;
 using NodeLabelEditEventArgs = GarreTix.Controls.FastTree.NodeLabelEditEventArgs;
 
 namespace ElleRen.Sidebars.ProjectTree {
+   using Properties = ElleRen.Properties;
+
    public partial class ProjectTreeSidebar : BaseSidebar, ILocalizable {
       #region Initialization
       private void InitializeContextMenu() {

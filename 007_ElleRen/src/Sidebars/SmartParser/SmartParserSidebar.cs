@@ -26,6 +26,8 @@ using ElleRen.Sidebars.Base;
 
 namespace ElleRen.Sidebars.SmartParser
 {
+    using Properties = ElleRen.Properties;
+
     public class SmartParserSidebar : BaseSidebar, ILocalizable
     {
         private CancellationTokenSource cancellationTokenSource;

@@ -24,6 +24,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ElleRen.Properties;
+using ElleRen.Core.MetaModel;
 
 namespace ElleRen.Sidebars.Styles
 {

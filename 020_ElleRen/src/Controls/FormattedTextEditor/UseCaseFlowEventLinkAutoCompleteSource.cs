@@ -6,6 +6,7 @@ using GarreTix.Common.TextRendering;
 using GarreTix.Controls.AdvancedAutoComplete;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Controls.FormattedTextEditor {
 	/// <summary>

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using GarreTix.Common.Utils;
 using ElleRen.Controls.TemplateEditor.Elements;
 using ElleRen.Forms.Templates.SourceCode;
+using ElleRen.Core.Generation.Documentation.TemplateElements;
 
 namespace ElleRen.Controls.TemplateEditor
 {

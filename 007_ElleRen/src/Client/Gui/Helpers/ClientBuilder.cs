@@ -14,6 +14,7 @@ using GarreTix.Common.Utils;
 using GarreTix.Controls.Login;
 using GarreTix.Localization;
 using ElleRen.Core.Client;
+using ElleRen.Core.Client.Exceptions;
 
 #endregion // Imports
 

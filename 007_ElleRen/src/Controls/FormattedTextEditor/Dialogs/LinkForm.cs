@@ -11,6 +11,7 @@ using ElleRen.Core.Icons;
 using ElleRen.ProjectTreeCreation.Strategies;
 using GarreTix.Common.TextRendering;
 using GarreTix.Common.Lists;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Controls.FormattedTextEditor.Dialogs
 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ElleRen.Core.Generation.Documentation.TemplateElements;
 
 namespace ElleRen.Controls.TemplateEditor.Elements
 {

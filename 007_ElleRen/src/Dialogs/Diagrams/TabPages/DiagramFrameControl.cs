@@ -14,6 +14,7 @@ using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Properties.Common;
 using ElleRen.Dialogs.Properties.SysML;
 using ElleRen.Dialogs.Properties.Uml;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Diagrams.TabPages {
 	public class DiagramFrameControl : UserControl, ILocalizable, ISaveableControl {

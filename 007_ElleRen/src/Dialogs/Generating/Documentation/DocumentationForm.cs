@@ -37,10 +37,19 @@ using GarreTix.Common.TextRendering;
 using GarreTix.Common.Geometry;
 using ElleRen.Configuration;
 using ElleRen.Properties;
+using DocumentLibrary;
+using DocumentLibrary.Html;
+using DocumentLibrary.Pdf;
+using DocumentLibrary.Rtf;
+using ElleRen.Core.Exporting.Documentation;
+using ElleRen.Core.TextRendering;
+using Sim.DocumentLibrary.Odt;
 using TextRenderer = GarreTix.Common.TextRendering.TextRenderer;
 
 namespace ElleRen.Dialogs.Generating.Documentation
 {
+    using Settings = ElleRen.Properties.Settings;
+
     /// <summary>
     /// This dialog turns a project into a document. It evaluates a template against the picked part
     /// of the project tree, lays the result out, and saves it with the writer for the chosen

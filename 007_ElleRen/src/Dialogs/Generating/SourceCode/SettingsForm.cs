@@ -26,6 +26,8 @@ using GarreTix.Controls.EnhancedList;
 
 namespace ElleRen.Dialogs.Generating.SourceCode
 {
+    using Properties = ElleRen.Properties;
+
 public class SettingsForm : DialogForm
 {
     private Project project;

@@ -7,6 +7,7 @@ using GarreTix.Common.Drawing;
 using ElleRen.Core.CustomGraphics;
 using ElleRen.Core.CustomGraphics.Commands;
 using ElleRen.Core.DiagramRendering.Grips;
+using ElleRen.Core.Commands;
 
 namespace ElleRen.Dialogs.GraphicsEditor.Tools
 {

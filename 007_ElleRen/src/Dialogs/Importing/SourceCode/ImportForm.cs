@@ -13,6 +13,8 @@ using ElleRen.Properties;
 using SX = ElleRen.Core.Projecting;
 
 namespace ElleRen.Dialogs.Importing.SourceCode {
+    using Settings = ElleRen.Properties.Settings;
+
 
     public partial class ImportForm : GarreTix.Controls.Base.DialogForm {
 		private const string ReverseEngineeredTag = @"ReverseEngineered";

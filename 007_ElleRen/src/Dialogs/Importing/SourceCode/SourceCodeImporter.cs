@@ -26,6 +26,7 @@ using System.IO;
 using ElleRen.Core.SourceCodeParsing.EnhancedParser.ParsingDefinitions.Attributes;
 using System.Threading;
 using ElleRen.Core.SourceCodeParsing;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Importing.SourceCode
 {

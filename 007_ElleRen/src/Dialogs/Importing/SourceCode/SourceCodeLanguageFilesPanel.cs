@@ -12,6 +12,8 @@ using GarreTix.Common.Utils;
 
 namespace ElleRen.Dialogs.Importing.SourceCode
 {
+    using Properties = ElleRen.Properties;
+
     public partial class SourceCodeLanguageFilesPanel : UserControl, ILocalizable
     {
         #region Events

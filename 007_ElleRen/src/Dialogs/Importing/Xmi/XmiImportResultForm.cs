@@ -17,6 +17,7 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types;
 using ElleRen.DiagramControl;
 using ElleRen.ProjectTreeCreation;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Importing.Xmi
     {

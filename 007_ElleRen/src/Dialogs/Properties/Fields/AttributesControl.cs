@@ -18,6 +18,7 @@ using ElleRen.Core.Commands;
 using GarreTix.Common.Commands;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Types;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties.Fields
 {

@@ -2,6 +2,7 @@ using GarreTix.Controls.ThemedControls;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties.Fields
 {

@@ -11,6 +11,7 @@ using ElleRen.Resources.Properties;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties.Fields;
 

@@ -23,6 +23,8 @@ using ElleRen.Types;
 
 namespace ElleRen.Dialogs.Properties.Fields
 {
+	using Properties = ElleRen.Properties;
+
 	/// <summary>
 	/// Summary description for ReceptionEditorForm.
 	/// </summary>

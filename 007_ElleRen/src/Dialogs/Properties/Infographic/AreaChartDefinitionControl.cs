@@ -9,6 +9,7 @@ using GarreTix.Localization;
 using ElleRen.Core.Commands.Infographic;
 using ElleRen.Core.DiagramItems.Infographic;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.Diagrams.Charts;
 
 namespace ElleRen.Dialogs.Properties.Infographic
 {

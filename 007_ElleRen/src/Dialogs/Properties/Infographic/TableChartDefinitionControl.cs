@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using GarreTix.Common.Commands;
 using GarreTix.Localization;
+using ElleRen.Core.Diagrams.Charts;
 
 namespace ElleRen.Dialogs.Properties.Infographic
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using GarreTix.Controls.Base.FormLayout;
 
 namespace ElleRen.Dialogs.Properties.ModelPart
 {

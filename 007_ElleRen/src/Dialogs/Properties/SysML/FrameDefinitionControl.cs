@@ -9,6 +9,7 @@ using ElleRen.Core.Projecting;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties.SysML
 {

@@ -23,6 +23,8 @@ using ElleRen.Resources.Properties;
 using GarreTix.Controls.Utils;
 using GarreTix.Common.Utils;
 using ElleRen.Core.DiagramItems.SysML2;
+using ElleRen.Core.DiagramItems.SysML2.Fields;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties.SysML2
 {

@@ -12,6 +12,7 @@ using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types;
 using ElleRen.Types;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties.Uml
 {

@@ -16,6 +16,7 @@ using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Pickers;
 using ElleRen.ProjectTreeCreation;
 using ElleRen.Resources.Properties;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties.Uml
 {

@@ -12,6 +12,7 @@ using ElleRen.Resources.Properties;
 using GarreTix.Controls.FastGrid;
 using GarreTix.Localization;
 using GarreTix.Controls.Utils;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties.Uml
 {

@@ -13,6 +13,7 @@ using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Pickers;
 using ElleRen.Resources.Properties;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties.Uml
 {

@@ -9,6 +9,7 @@ using ElleRen.Dialogs.Pickers;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties.Uml;
 

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using GarreTix.Common.TextRendering.Objects;
 using GarreTix.Localization;
+using GarreTix.Common.Drawing;
 
 namespace ElleRen.Forms.ProjectDocumenting.Themes;
 

@@ -12,6 +12,7 @@ using GarreTix.Debug;
 using GarreTix.Localization;
 using GarreTix.Common.TextRendering;
 using GarreTix.Common.TextRendering.Objects;
+using GarreTix.Common.Drawing;
 
 namespace ElleRen.Forms.ProjectDocumenting.Themes
 {

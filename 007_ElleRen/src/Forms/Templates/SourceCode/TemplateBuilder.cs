@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
 using ElleRen.Controls.TemplateEditor.Elements;
+using ElleRen.Core.Generation.Documentation.TemplateElements;
 
 namespace ElleRen.Forms.Templates.SourceCode
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using ElleRen.Core.Generation.Templates;
 using ElleRen.Controls.TemplateEditor.Elements;
+using ElleRen.Core.Generation.Documentation.TemplateElements;
 
 namespace ElleRen.Forms.Templates.SourceCode
 {

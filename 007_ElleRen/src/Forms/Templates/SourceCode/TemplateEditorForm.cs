@@ -32,6 +32,7 @@ using ElleRen.Forms.Templates.SourceCode.Editing;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 using ElleRen.Types;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Forms.Templates.SourceCode
 {

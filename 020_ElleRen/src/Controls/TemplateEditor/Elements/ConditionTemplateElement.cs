@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Text;
 using GarreTix.Common.Drawing;
+using ElleRen.Core.Generation.Documentation.TemplateElements;
 
 namespace ElleRen.Controls.TemplateEditor.Elements
 {

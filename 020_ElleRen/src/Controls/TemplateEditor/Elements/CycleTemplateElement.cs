@@ -5,6 +5,7 @@ using System.Drawing.Design;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Text;
+using ElleRen.Core.Generation.Documentation.TemplateElements;
 
 namespace ElleRen.Controls.TemplateEditor.Elements
 {

@@ -4,6 +4,7 @@ using GarreTix.Controls.Base;
 using GarreTix.Common.Utils;
 using ElleRen.Core.Commands.Layout;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.Commands;
 
 namespace ElleRen.Dialogs.Arrange.Bounds {
 	public partial class CustomMoveForm : DialogForm {

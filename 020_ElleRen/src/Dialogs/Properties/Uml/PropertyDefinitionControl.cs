@@ -16,6 +16,7 @@ using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 #endregion
 

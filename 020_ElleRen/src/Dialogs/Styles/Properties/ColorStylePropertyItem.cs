@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using GarreTix.Controls;
 using GarreTix.Controls.Base;
 using GarreTix.Controls.ColorCombo;
+using GarreTix.Controls.MultiValuePicker;
 
 namespace ElleRen.Dialogs.Styles.Properties
 {

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ElleRen.Controls.DashStylePicker;
 using ElleRen.Core.Projecting;
+using GarreTix.Controls.MultiValuePicker;
 
 namespace ElleRen.Dialogs.Styles.Properties
 {

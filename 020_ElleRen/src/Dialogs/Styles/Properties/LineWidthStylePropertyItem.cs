@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using GarreTix.Common.Gui.Rendering;
 using GarreTix.Common.Drawing;
 using GarreTix.Controls;
+using GarreTix.Controls.MultiValuePicker;
 #endregion
 
 namespace ElleRen.Dialogs.Styles.Properties

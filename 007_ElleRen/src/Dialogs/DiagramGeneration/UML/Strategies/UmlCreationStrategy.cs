@@ -8,6 +8,7 @@ using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Dialogs.DiagramGeneration.UML.Parsing;
 using System;
 using System.Linq;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.DiagramGeneration.UML.Strategies
 {
