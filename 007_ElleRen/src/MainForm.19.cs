@@ -4,7 +4,6 @@ namespace ElleRen
 	using GarreTix.Collections;
 	using GarreTix.Controls;
 	using GarreTix.Controls.Base;
-	using GarreTix.Controls.Diagram;
 	using GarreTix.Controls.ExpanderToolbar;
 	using GarreTix.Localization;
 	using ElleRen.Core;
@@ -31,7 +30,6 @@ namespace ElleRen
 	using System.Drawing;
 	using System.Linq.Expressions;
 	using System.Windows.Forms;
-	using ElleRen.Gui.Panels;
 	using ElleRen.Resources.Properties;
 	using Controls.Base.Tabs;
 	using Core.Properties;

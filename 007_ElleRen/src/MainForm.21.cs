@@ -13,11 +13,8 @@ using ElleRen.Core.Domain;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.Tools.Catalogs;
-using ElleRen.Gui.Startup;
 using SC = GarreTix.Controls;
 using ElleRen.Svg;
-using ElleRen.Synchro.SourceCode;
-using ElleRen.Synchro.SourceCode.Generators;
 
 namespace ElleRen
 {

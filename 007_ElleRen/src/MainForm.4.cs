@@ -42,18 +42,12 @@ using ElleRen.Core.Synchronization.Text.Client.Session;
 using ElleRen.Core.Text.Languages.Common.Documents.Styling;
 using ElleRen.Core.Validation;
 using ElleRen.Drawing;
-using ElleRen.Logging;
-using ElleRen.Svg.Generalization;
 using ElleRen.AppTutorial;
 
 using GarreTix;
-using GarreTix.Configuration;
 using GarreTix.Controls;
 using GarreTix.Controls.ExpanderToolbar;
-using GarreTix.Diagnostics;
-using GarreTix.Helpers;
 using GarreTix.Localization;
-using GarreTix.Versioning;
 
 namespace ElleRen {
     /// <summary>

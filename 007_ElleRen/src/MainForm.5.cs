@@ -1,16 +1,8 @@
 using GarreTix.Controls;
 using GarreTix.Controls.Base;
-using GarreTix.Controls.ClipboardRings;
-using GarreTix.Controls.Docking;
-using GarreTix.Controls.Docking.Events;
 using GarreTix.Controls.ExpanderToolbar;
-using GarreTix.Controls.Shapes.Conceptual;
-using GarreTix.Controls.Shapes.UserInterface;
-using GarreTix.Drawing;
 using GarreTix.Localization;
-using GarreTix.Persistence;
 using GarreTix.Serialization;
-using GarreTix.Serialization.Support;
 using ElleRen.AppTutorial;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;

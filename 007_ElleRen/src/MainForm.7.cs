@@ -8,13 +8,9 @@ using SharpSvn;
 
 using GarreTix.Common;
 using GarreTix.Controls.ExpanderToolbar;
-using GarreTix.Extensions;
-using GarreTix.FileSupport;
 using GarreTix.Localization;
-using GarreTix.Settings;
 
 using ElleRen.AppTutorial;
-using ElleRen.CommandLine;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Data.Association;
@@ -48,8 +44,6 @@ using ElleRen.Core.UIPlugins;
 using ElleRen.Core.UIPlugins.ModelFilters;
 using ElleRen.Core.Updates;
 using ElleRen.Core.Validation;
-using ElleRen.Gui.OS.Windows;
-using ElleRen.Help;
 using ElleRen.Resources;
 using ElleRen.Svg;
 using ElleRen.Synchro;

@@ -20,7 +20,6 @@ using GarreTix.Localization;
 using GarreTix.Controls;
 using GarreTix.Controls.StyledPanel;
 using GarreTix.Controls.ThemedControls;
-using GarreTix.Encryption;
 using ElleRen.Core;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.Diagramming.Behavior;
@@ -52,7 +51,6 @@ using ElleRen.DiagramControl;
 using ElleRen.Resources;
 using ElleRen.Synchro;
 using Significant.Svn;
-using GarreTix.Controls.ThemedControls.Behaviors;
 using LibGit2Sharp;
 
 namespace ElleRen

@@ -26,7 +26,6 @@ using ElleRen.Actions;
 using ElleRen.DiagramControl;
 using ElleRen.DiagramControl.SmartKeys;
 using ElleRen.DiagramControl.Tools;
-using ElleRen.DiagramControl.ElementInfo;
 using ElleRen.Dialogs.Diagrams;
 using ElleRen.Forms;
 using ElleRen.Core.DiagramItems.UmlObjects;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using GarreTix.Common.Commands;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
-using ElleRen.Dialogs.Aliases;
 
 namespace ElleRen.Actions
 {

@@ -1,6 +1,5 @@
 using GarreTix.Common.Commands;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Dialogs.Arrange.Rotation;
 
 namespace ElleRen.Actions
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Xmi;
-using ElleRen.Dialogs.Generating.Xmi;
 
 namespace ElleRen.Actions
 {

@@ -9,7 +9,6 @@ using ElleRen.Forms.SourceCodes;
 using System.Linq;
 using GarreTix.Common.Utils;
 using System.IO.Compression;
-using ElleRen.Logging;
 
 namespace ElleRen.Actions
 {

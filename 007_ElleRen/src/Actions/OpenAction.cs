@@ -1,7 +1,6 @@
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Serialization;
-using ElleRen.Serialization;
 
 namespace ElleRen.Actions
 {

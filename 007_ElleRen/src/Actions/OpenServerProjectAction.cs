@@ -1,4 +1,3 @@
-using ElleRen.Actions.Client;
 using ElleRen.Core.CommandProcessing;
 using EvnoRio.Gui.Forms.Repository;
 using ElleRen.Client.Gui.Helpers;

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using GarreTix.Common.Utils;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.ProjectXml;
-using ElleRen.Mailing;
-using ElleRen.MapiMail;
 using ElleRen.Properties;
 using ElleRen.Core;
 

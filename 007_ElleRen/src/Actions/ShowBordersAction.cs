@@ -1,7 +1,6 @@
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Forms;
 using ElleRen.Core;
-using GarreTix.Common.GraphicsUtil;
 using ElleRen;
 using ElleRen.Resources;
 

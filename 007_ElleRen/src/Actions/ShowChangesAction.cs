@@ -2,7 +2,6 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core;
 using ElleRen.Forms;
 using ElleRen.Core.ChangeTracking;
-using ElleRen.Forms.ChangeTracking;
 
 namespace ElleRen.Actions
 {

@@ -4,7 +4,6 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Projecting;
 using ElleRen;
 using GarreTix.Common.Commands;
-using ElleRen.Actions.Internal;
 
 namespace ElleRen.Actions
 {

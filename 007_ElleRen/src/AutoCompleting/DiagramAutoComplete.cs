@@ -4,7 +4,6 @@ using ElleRen.Core.CommandProcessing.Macros;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Searching;
 using ElleRen.Resources.Properties;
-using ElleRen.Ribbon.UIActions;
 using ElleRen.Svg;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using Attributes = ElleRen.Core.Attributes;
 using GarreTix.Controls.AdvancedAutoComplete;
-using ElleRen.Ribbon.UIActions;
 
 namespace ElleRen.AutoCompleting
 {

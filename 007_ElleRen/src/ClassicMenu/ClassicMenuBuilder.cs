@@ -14,13 +14,11 @@ using GarreTix.Controls.BetterToolbars.Menu;
 using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Localization;
 using GarreTix.Ribbon.ClassicMenu;
-using GarreTix.Ribbon.Model;
 
 using ElleRen.Actions;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.DiagramItems;
-using ElleRen.GuiModel;
 using ElleRen.RibbonDefinition;
 using Menu = GarreTix.Ribbon.ClassicMenu.Menu;
 

@@ -3,8 +3,6 @@ using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Ribbon.ClassicMenu;
 using GarreTix.Ribbon.RibbonControl;
 using ElleRen.ClassicMenu;
-using ElleRen.Controls.BarItems;
-using ElleRen.Controls.StatusBar;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core;
 using ElleRen.RibbonDefinition;

@@ -12,8 +12,6 @@ using ElleRen.Core.CustomDiagramming;
 using GarreTix.Controls;
 using GarreTix.Controls.FastGrid;
 using ElleRen.Core.Diagramming;
-using ElleRen.Gui.Other;
-using ElleRen.Gui.Utils;
 using ElleRen.Controls.TabSwitch;
 using ElleRen.CustomDiagramCreation;
 using GarreTix.Controls.ProgressForm;

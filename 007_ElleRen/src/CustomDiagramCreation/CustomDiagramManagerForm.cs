@@ -24,8 +24,6 @@ using ElleRen.Core.Commanding;
 using ElleRen.Actions;
 using System.IO;
 using GarreTix.Controls;
-using ElleRen.Forms.Options;
-using ElleRen.Forms.Options.FormLayout;
 using GarreTix.Localization;
 using GarreTix.Controls.EnhancedList;
 

@@ -8,7 +8,6 @@ using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Properties;
-using ElleRen.Dialogs.Properties.Erd;
 using ElleRen.Dialogs.Properties.Fields;
 using ElleRen.Dialogs.Properties.SysML2;
 using ElleRen.Core.Commands.PropertiesCommands;

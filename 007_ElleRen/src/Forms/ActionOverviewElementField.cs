@@ -4,7 +4,6 @@ using GarreTix.Localization;
 using System.Diagnostics.CodeAnalysis;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Controls.DiagramTableControl;
 
 
 

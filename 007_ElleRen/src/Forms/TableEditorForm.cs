@@ -32,7 +32,6 @@ using System.Drawing.Drawing2D;
 using ElleRen.Core.Commands;
 using GarreTix.Common.Tables;
 using CommandCategories = GarreTix.Common.Commands.CommandCategories;
-using ElleRen.Forms.Table.Functions;
 
 namespace ElleRen.Forms;
 

@@ -15,7 +15,6 @@ using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.BetterToolbars.Toolbar;
 using GarreTix.Controls.CommonDialogs;
 using GarreTix.Controls.EnhancedList;
-using GarreTix.Controls.TabSwitch;
 using GarreTix.Localization;
 using ElleRen.Controls.TabSwitch;
 using ElleRen.Core;

@@ -13,7 +13,6 @@ using GarreTix.Localization;
 using ElleRen.ProjectManagement.Data;
 using GarreTix.Controls.ThemedControls;
 using GarreTix.Controls.BetterToolbars.Model;
-using ElleRen.Controls.Diagramming;
 using ElleRen.Svg;
 using ElleRen.Forms.ProjectManagement;
 using System.IO;

@@ -3,7 +3,6 @@ using GarreTix.Controls;
 using GarreTix.Controls.BetterToolbars.Menu;
 using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.BetterToolbars.Toolbar;
-using GarreTix.Controls.TabSwitch;
 using GarreTix.Localization;
 using ElleRen.Client.Gui.Helpers;
 using ElleRen.Controls.TabSwitch;

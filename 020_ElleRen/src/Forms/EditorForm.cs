@@ -10,7 +10,6 @@ using GarreTix.Common.Commands;
 using GarreTix.Common.Gui.Rendering;
 using GarreTix.Common.Utils;
 using GarreTix.Localization;
-using ElleRen.Controls.MessageBoxPanel;
 using ElleRen.Controls.ModelPathBar;
 using ElleRen.Controls.TabSwitch;
 using ElleRen.Core;

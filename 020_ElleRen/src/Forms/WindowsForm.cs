@@ -11,7 +11,6 @@ using GarreTix.Controls.FastGrid;
 using GarreTix.Localization;
 using ElleRen.Core.Commandos;
 using ElleRen.Core.Projecting;
-using GarreTix.Controls.ListViewEx;
 
 namespace ElleRen.Forms
 {

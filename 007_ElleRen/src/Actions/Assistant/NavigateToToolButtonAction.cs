@@ -3,10 +3,8 @@ using System.Windows.Forms;
 using GarreTix.Controls.ExpanderToolbar;
 using GarreTix.Common.Geometry;
 using GarreTix.Common.Drawing;
-using GarreTix.Common.App;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Configuration;
-using ElleRen.Dialogs.ShowHideToolGroups;
 using System;
 
 namespace ElleRen.Actions.Assistant

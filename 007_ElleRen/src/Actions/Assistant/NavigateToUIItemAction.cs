@@ -9,7 +9,6 @@ using GarreTix.Controls.BetterToolbars.Model;
 using ElleRen.ClassicMenu;
 using System.Linq;
 using System;
-using ElleRen.Dialogs.ShowHideToolGroups;
 using GarreTix.Common.Geometry;
 using GarreTix.Common.Drawing;
 using ElleRen.Configuration;

@@ -4,7 +4,6 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.CommandProcessing.ProjectBrowsing;
 using ElleRen.Core.Projecting;
 using ElleRen.Forms;
-using ElleRen.Forms.Templates.Diagram;
 
 namespace ElleRen.Actions.DiagramTemplates
 {

@@ -1,6 +1,5 @@
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Exceptions;
-using ElleRen.Dialogs.Duplicating;
 using System.Windows.Forms;
 using ElleRen.Core.Projecting;
 

@@ -14,7 +14,6 @@ using ElleRen.Core.Projecting;
 using ElleRen.Diagraming;
 using ElleRen.DiagramControl;
 using ElleRen.Dialogs.Diagrams;
-using ElleRen.Dialogs.ObjectImporting;
 using ElleRen.Dialogs.Pickers;
 
 namespace ElleRen.Actions.Diagrams

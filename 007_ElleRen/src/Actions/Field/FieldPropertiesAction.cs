@@ -1,5 +1,4 @@
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Dialogs.DataModel.Fields;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.DiagramControl;
 

@@ -1,8 +1,6 @@
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core;
 using ElleRen.Dialogs.Common;
-using ElleRen.Multilingual;
-using ElleRen.Dialogs.WelcomeScreen;
 
 namespace ElleRen.Actions.File
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Multilingual;
 using ElleRen.Dialogs.Settings;
 using ElleRen.Core;
 

@@ -5,7 +5,6 @@ using ElleRen.Core.Filters;
 using ElleRen.Core.Generation;
 using ElleRen.Core.Projecting;
 using ElleRen.Forms.AdvancedFiltering;
-using ElleRen.Forms.AdvancedFiltering.Filters;
 
 namespace ElleRen.Actions.Filters
 {

@@ -1,6 +1,5 @@
 using GarreTix.Common.TextRendering;
 using GarreTix.Controls.FormattedTextBox;
-using GarreTix.Controls.FormattedTextBox.Dialogs;
 using ElleRen.Core.CommandProcessing;
 
 namespace ElleRen.Actions.Format;

@@ -13,7 +13,6 @@ using ElleRen.Dialogs.Generating.SourceCode;
 using ElleRen.Forms;
 using ElleRen.Forms.ElementGrids;
 using ElleRen.Forms.FieldBrowser;
-using ElleRen.Forms.Navigator;
 using ElleRen.Properties;
 
 namespace ElleRen.Actions.Forms

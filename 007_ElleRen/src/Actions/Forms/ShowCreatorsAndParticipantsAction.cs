@@ -1,6 +1,5 @@
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Projecting;
-using ElleRen.Dialogs.ProjectManagement;
 using ElleRen.Properties;
 
 namespace ElleRen.Actions.Forms

@@ -1,6 +1,5 @@
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Forms.Macro;
-using ElleRen.Management;
 
 namespace ElleRen.Actions.Macros;
 

@@ -1,20 +1,12 @@
 using System.Windows.Forms;
-using ElleRen.Actions.Food;
-using ElleRen.Automation;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Generation;
 using ElleRen.Core.ModelExchange.Mem;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.ModelElements;
-using ElleRen.Dialogs.ModelImport.Rose;
-using ElleRen.Dialogs.Snapshots;
 using ElleRen.Forms;
 using ElleRen.Forms.ProjectGlossary;
-using ElleRen.Modeling;
-using ElleRen.Modeling.Snapshots;
-using ElleRen.ModelStatistics;
-using ElleRen.Multilingual;
 using ElleRen.ProjectManagement;
 
 namespace ElleRen.Actions.Project

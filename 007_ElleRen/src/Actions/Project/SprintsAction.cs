@@ -1,17 +1,11 @@
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ModelExchange.Mem;
-using ElleRen.Automation;
 using ElleRen.Core;
 using ElleRen.Forms;
-using ElleRen.Modeling;
-using ElleRen.Modeling.Snapshots;
-using ElleRen.ModelStatistics;
-using ElleRen.Multilingual;
 using ElleRen.ProjectManagement.Data;
 using ElleRen.ProjectManagement;
 using ElleRen.Forms.ProjectManagement;
-using ElleRen.Dialogs.Sprints;
 
 namespace ElleRen.Actions.Project
 {

@@ -3,7 +3,6 @@ using ElleRen.Core.Connecting;
 using ElleRen.Core.Projecting;
 using System.Linq;
 using System.Windows.Forms;
-using ElleRen.Dialogs.Importing.Edmx;
 
 namespace ElleRen.Actions.ReverseEngineering
 {

@@ -2,7 +2,6 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Connecting;
 using ElleRen.Core.Projecting;
 using System.Windows.Forms;
-using ElleRen.Dialogs.Importing.ObjectModelImport;
 
 namespace ElleRen.Actions.ReverseEngineering
 {

@@ -1,16 +1,11 @@
 using System.Windows.Forms;
 using GarreTix.Localization;
-using GarreTix.Net;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Connecting;
 using ElleRen.Core.Importing.Database;
 using ElleRen.Core.Projecting;
 using ElleRen.Properties;
-using ElleRen.Dialogs.ObjectModel;
-using ElleRen.Dialogs.Options;
-using ElleRen.Ide;
-using ElleRen.Synchronizing;
 using System.IO;
 using System.Diagnostics;
 

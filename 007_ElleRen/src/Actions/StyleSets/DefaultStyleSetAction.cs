@@ -1,12 +1,10 @@
 using System.Windows.Forms;
-using ElleRen.Commands.Styling;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands.Styling;
 using ElleRen.Core.Legacy.FormatStyle;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
-using ElleRen.Ide;
 
 namespace ElleRen.Actions.StyleSets
 {

@@ -6,7 +6,6 @@ using ElleRen.Core.Legacy.FormatStyle;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Dialogs.Styles;
-using ElleRen.Ide;
 
 namespace ElleRen.Actions.StyleSets
 {

@@ -1,7 +1,6 @@
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Dialogs.Styles;
-using ElleRen.Ide;
 
 namespace ElleRen.Actions.StyleSets
 {

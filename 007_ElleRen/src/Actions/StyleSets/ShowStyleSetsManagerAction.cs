@@ -3,9 +3,7 @@ using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Legacy.FormatStyle;
 using ElleRen.Core.Projecting.Styles;
-using ElleRen.Character;
 using ElleRen.Dialogs.Styles;
-using ElleRen.Ide;
 
 namespace ElleRen.Actions.StyleSets
 {

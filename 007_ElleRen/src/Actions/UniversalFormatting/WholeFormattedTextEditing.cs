@@ -4,7 +4,6 @@ using GarreTix.Common.TextRendering.Objects;
 using GarreTix.Controls.FormattedTextBox;
 using ElleRen.Core.Generation.Documentation;
 using ElleRen.Dialogs;
-using ElleRen.Dialogs.SpecialEditors.ContentItemEditor;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

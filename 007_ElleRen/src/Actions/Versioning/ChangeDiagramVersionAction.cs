@@ -5,7 +5,6 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands.Versioning;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Versioning;
-using ElleRen.Dialogs.Versioning;
 using ElleRen.Forms;
 
 namespace ElleRen.Actions.Versioning

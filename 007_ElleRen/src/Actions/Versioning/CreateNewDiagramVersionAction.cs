@@ -1,7 +1,6 @@
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Duplication;
 using ElleRen.Core.Projecting;
-using ElleRen.Dialogs.Versioning;
 
 namespace ElleRen.Actions.Versioning
 {

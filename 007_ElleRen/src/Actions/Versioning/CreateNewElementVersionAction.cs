@@ -6,7 +6,6 @@ using ElleRen.Core.Cloning;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Versioning;
-using ElleRen.Dialogs.Versioning;
 
 namespace ElleRen.Actions.Versioning
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Dialogs.Versioning;
 using ElleRen.Forms;
 
 namespace ElleRen.Actions.Versioning

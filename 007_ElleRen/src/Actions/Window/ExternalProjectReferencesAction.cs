@@ -1,5 +1,4 @@
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Dialogs.ExternalElements;
 using ElleRen.Forms;
 
 namespace ElleRen.Actions.Window

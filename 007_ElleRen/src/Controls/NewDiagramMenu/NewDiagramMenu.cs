@@ -1,6 +1,5 @@
 using GarreTix.Controls.Base.FormLayout;
 using GarreTix.Controls.WindowsStyles;
-using GarreTix.Windows.Forms;
 using ElleRen.Core.Projecting;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using GarreTix.Common.Commands;
 using GarreTix.Controls.EnhancedList;
 using GarreTix.Controls.Base;
 using GarreTix.Controls.ThemedControls;
-using GarreTix.Common.Gui.Themes.Internal;
 using GarreTix.Common.Gui.Rendering;
 using GarreTix.Localization;
 using ElleRen.Core;

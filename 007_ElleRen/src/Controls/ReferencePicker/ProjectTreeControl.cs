@@ -3,7 +3,6 @@ using GarreTix.Controls;
 using GarreTix.Controls.BetterToolbars.Menu;
 using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.FastTree;
-using GarreTix.Controls.HiddenPartExpanderControl;
 using GarreTix.Localization;
 using ElleRen.Core.Icons;
 using ElleRen.Core.Projecting;

@@ -5,7 +5,6 @@ using GarreTix.Controls.BetterToolbars.Menu;
 using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.BetterToolbars.Toolbar;
 using GarreTix.Controls.FastTree;
-using GarreTix.Controls.HiddenPartExpanderControl;
 using GarreTix.Localization;
 using ElleRen.Core;
 using ElleRen.Core.Icons;

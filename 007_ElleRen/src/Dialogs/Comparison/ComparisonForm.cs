@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ElleRen.Core.Comparison;
 using ElleRen.Core.Projecting;
 using ElleRen.Core;
-using GarreTix.Controls.ImageList;
 using GarreTix.Controls.FastGrid;
 using ElleRen.Core.Projecting.Comparison;
 using ElleRen.Core.ProjectXml;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using GarreTix.Controls.Base;
 using GarreTix.Controls.ThemedControls;
 using GarreTix.Localization;
-using ElleRen.Composition;
 using ElleRen.Core.Commands.Layout;
 using ElleRen.Core.DiagramItems.Layouts;
 using ElleRen.Core.Projecting;

@@ -7,7 +7,6 @@ using ElleRen.Core;
 using System.Drawing;
 using GarreTix.Controls.ThumbnailViewControl;
 using GarreTix.Common.Utils;
-using ElleRen.ProgramCode.Diagrams;
 using ElleRen.Dialogs.GraphicsEditor;
 
 namespace ElleRen.Dialogs.Lists

@@ -1,7 +1,6 @@
 using ElleRen.Core.MetaModel;
 using ElleRen.Core.MetaModel.Enums;
 using GarreTix.Controls.Base;
-using GarreTix.Controls.Container;
 using System.ComponentModel;
 using System;
 using System.Collections.Generic;
@@ -10,7 +9,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
 using ElleRen.Core.Helpers.Extensions;
-using ElleRen.Gui.Dialogs.ModelWizards;
 
 namespace ElleRen.Dialogs.Pickers
 {

@@ -10,16 +10,12 @@ using GarreTix.Controls.Base;
 using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.BetterToolbars.Rendering;
 using GarreTix.Controls.BetterToolbars.Toolbar;
-using GarreTix.Controls.Container;
 using GarreTix.Controls.FastTree;
 using GarreTix.Localization;
 using ElleRen.Resources.Properties;
 using System.Linq;
-using ElleRen.Gui.Dialogs.RepositoryDialog;
 using ElleRen.Core.Client;
 using EvnoRio.Gui.Forms.Repository;
-using ElleRen.Gui.Dialogs.Projecting;
-using GarreTix.Common.Events;
 using ElleRen.Core;
 using ElleRen.Core.Punching;
 

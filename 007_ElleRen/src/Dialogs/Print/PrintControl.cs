@@ -18,7 +18,6 @@ namespace ElleRen.Dialogs.Print
   using ElleRen.Printing;
   using Printing.Diagrams;
   using GarreTix.Ribbon.RibbonControl;
-  using ElleRen.Controls.DiagramPicker;
   using ElleRen.Controls.PrintPreview;
   using ElleRen.Core.Diagramming;
   using ElleRen.Core.Diagrams.Other;

@@ -1,4 +1,3 @@
-using ElleRen.Controls.DiagramTableControl;
 
 namespace ElleRen.Dialogs.Properties
 {

@@ -13,7 +13,6 @@ using ElleRen.Core.DiagramItems.Erd;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types;
-using ElleRen.Dialogs.Properties.Erd;
 using ElleRen.Resources.Properties;
 
 namespace ElleRen.Dialogs.Properties

@@ -7,7 +7,6 @@ using ElleRen.Core.AI;
 using ElleRen.Core.Ai;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.DiagramItems.Erd;
-using ElleRen.Dialogs.Properties.Erd;
 using ElleRen.Properties;
 using System;
 using System.Collections.Generic;

@@ -10,7 +10,6 @@ using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.DiagramItems.Erd;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Projecting;
-using ElleRen.Dialogs.Properties.Erd;
 using ElleRen.Resources.Properties;
 using GarreTix.Controls.FastGrid;
 using GarreTix.Common.Commands;

@@ -1,4 +1,3 @@
-using ElleRen.Controls.Documentation;
 using ElleRen.Core.DiagramItems.Erd;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types;

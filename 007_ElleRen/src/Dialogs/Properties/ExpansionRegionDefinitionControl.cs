@@ -7,7 +7,6 @@ using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Reflection.Metadata.Profiles;
-using ElleRen.Dialogs.Editors;
 
 using GarreTix.Common.Commands;
 using GarreTix.Localization;

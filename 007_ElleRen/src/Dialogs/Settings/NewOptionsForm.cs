@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.IO.Compression;
-using GarreTix.Configuration;
 using GarreTix.Controls;
 using GarreTix.Controls.Base;
 using GarreTix.Controls.BetterToolbars.Menu;
@@ -13,7 +12,6 @@ using GarreTix.Controls.VerticalMenu;
 using GarreTix.Localization;
 using ElleRen.Dialogs.Settings.Folders;
 using ElleRen.Dialogs.Settings.UserActions;
-using ElleRen.ProjectData;
 using ElleRen.Api;
 using EvnoRio.Gui;
 using ElleRen.Resources.Properties;

@@ -10,7 +10,6 @@ using GarreTix.Common.Drawing;
 using GarreTix.Common.Gui.Rendering;
 using GarreTix.Common.Gui.Scrollable;
 using GarreTix.Controls;
-using GarreTix.Controls.AmountSetter;
 using GarreTix.Controls.BetterToolbars.Menu;
 using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.CommonDialogs;

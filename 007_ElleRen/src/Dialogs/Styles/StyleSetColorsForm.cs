@@ -7,7 +7,6 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
 using GarreTix.Controls.FastGrid;
 using GarreTix.Controls.Base;
-using GarreTix.Controls.Themes;
 using GarreTix.Common.Drawing;
 
 namespace ElleRen.Dialogs.Styles

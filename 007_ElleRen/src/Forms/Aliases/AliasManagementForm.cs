@@ -9,7 +9,6 @@ using GarreTix.Controls.BetterToolbars.Model;
 using ElleRen.Core.Projecting.Aliases;
 using System.Collections.Generic;
 using GarreTix.Common.Commands;
-using ElleRen.Dialogs.Aliases;
 using GarreTix.Controls;
 using ElleRen.Controls.TabSwitch;
 using ElleRen.Core.Projecting;

@@ -1,17 +1,11 @@
-using GarreTix.Common.Gui.Forms;
 using GarreTix.Common.Gui.Utils;
 using GarreTix.Controls;
 using GarreTix.Localization;
-using GarreTix.Server.Controls;
-using ElleRen.Controls.MainFormControls;
 using ElleRen.Controls.TabSwitch;
 using ElleRen.Core;
 using ElleRen.Core.Projecting;
-using ElleRen.Forms.Elements;
-using ElleRen.Forms.Views;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
-using ElleRen.Units;
 using ElleRen.Utils;
 using System;
 using System.Drawing;

@@ -25,7 +25,6 @@ using GarreTix.Common.Utils;
 using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Dialogs;
 using ElleRen.Dialogs.Properties;
-using ElleRen.MdiForms;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 using ElleRen.Printing.Tables;

@@ -4,7 +4,6 @@ using ElleRen.Core;
 using ElleRen.Core.Serialization;
 using ElleRen.Core.Filters;
 
-using GarreTix.Controls.ExtendedFileDialogs;
 
 namespace ElleRen.Forms.Filters {
 	public class FileDialogs {

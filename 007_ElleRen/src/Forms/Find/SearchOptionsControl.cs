@@ -10,7 +10,6 @@ using ElleRen.Core.Legibility;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Searching;
 using GarreTix.Localization;
-using GarreTix.Controls.Interfaces;
 using GarreTix.Controls.ThemedControls;
 using ElementSearcher = ElleRen.Core.Projecting.Searching.ElementSearcher;
 

@@ -7,7 +7,6 @@ using GarreTix.Controls;
 using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.BetterToolbars.Toolbar;
 using GarreTix.Localization;
-using ElleRen.Commands.Projecting;
 using ElleRen.Core;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.Diagramming.Tools.Catalogs;

@@ -11,7 +11,6 @@ using ElleRen.Controls.TabSwitch;
 
 using GarreTix.Common.Gui.Resizing;
 using GarreTix.Common.TextRendering;
-using GarreTix.Controls.FormTabSwitch;
 using ElleRen.ProjectDocumenting;
 using ElleRen.Forms;
 using ElleRen.Core.TextRendering;

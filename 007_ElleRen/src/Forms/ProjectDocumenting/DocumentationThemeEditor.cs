@@ -6,7 +6,6 @@ using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.BetterToolbars.Toolbar;
 using GarreTix.Controls.FastTree;
 using GarreTix.Controls.ImmediateSplitContainerControl;
-using GarreTix.Controls.ToolStripItems.ToolStripDropDowns;
 using GarreTix.Localization;
 using ElleRen.Core;
 using ElleRen.Core.Generation;

@@ -1,6 +1,5 @@
 using GarreTix.Common.Utils;
 using GarreTix.Localization;
-using ElleRen.Controls.Common.form;
 using ElleRen.Core;
 using ElleRen.Core.Projecting.Management;
 using ElleRen.Core.Serialization;

@@ -8,7 +8,6 @@ using GarreTix.Controls.BetterToolbars;
 using GarreTix.Controls;
 using GarreTix.Controls.BetterToolbars.Model;
 using System.Drawing;
-using GarreTix.Controls.ListBoxControl;
 using ElleRen.Resources.Properties;
 using ElleRen.Core.CommandProcessing;
 using ActionsLibrary = ElleRen.Actions.DialogCommandCatalog;

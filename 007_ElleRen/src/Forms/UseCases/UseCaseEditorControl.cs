@@ -10,8 +10,6 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Traceability;
 using ElleRen.Core.UseCases;
 using ElleRen.Core.UseCases.ReverseSequencing;
-using ElleRen.Resources.Images;
-using ElleRen.UserInterface.ImageLibrary;
 using ElleRen.Forms;
 using System;
 using System.ComponentModel;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using GarreTix.Common.Commands;
 using GarreTix.Localization;
-using GarreTix.Localization.Extensions;
 using ElleRen.Core;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting.Interfaces;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using GarreTix.Controls.ThemedControls;
 using GarreTix.Localization;
 using GarreTix.Ribbon.RibbonControl;
-using ElleRen.Controls.DocumentPicker;
 using ElleRen.Controls.PrintPreview;
 using ElleRen.Core.Generation.Documentation;
 using ElleRen.Core.Projecting;

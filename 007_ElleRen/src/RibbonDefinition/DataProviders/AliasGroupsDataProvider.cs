@@ -5,8 +5,6 @@ using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Aliases;
-using ElleRen.Intl.Interface;
-using ElleRen.Svg.Images;
 
 namespace ElleRen.RibbonDefinition.DataProviders
 {

@@ -13,13 +13,6 @@ using ElleRen.Core.Projecting.Demonstratives;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Types;
 using ElleRen.Core.Projecting.Versioning;
-using ElleRen.Gui.Ribbon.RibbonElements;
-using ElleRen.Gui.Views;
-using ElleRen.Gui.Views.Editors.Tabbed;
-using ElleRen.Gui.Views.Utilities;
-using ElleRen.Sdk.Common.Projecting;
-using ElleRen.Sdk.Gui.Views;
-using ElleRen.Sdk.Gui.Views.Editors.Tabbed;
 
 
 namespace ElleRen.RibbonDefinition.DataProviders

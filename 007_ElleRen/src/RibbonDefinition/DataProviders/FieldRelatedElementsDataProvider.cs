@@ -12,23 +12,11 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Demonstratives;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Types;
-using ElleRen.Gui.Ribbon.RibbonElements;
-using ElleRen.Gui.Views;
-using ElleRen.Gui.Views.Editors.Tabbed;
-using ElleRen.Gui.Views.Utilities;
 using GarreTix.Localization;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Icons;
 using ElleRen.Core.Projecting.Demonstratives.Actions;
-using ElleRen.Gui.Views.Presenters.MultilineEditor;
-using ElleRen.Gui.Views.Presenters.SchemaPresenters;
-using ElleRen.Gui.Views.Presenters.TreePresenters;
-using ElleRen.Sdk.Common.DiagramItems;
-using ElleRen.Sdk.Common.Projecting;
-using ElleRen.Sdk.Common.Projecting.Types;
-using ElleRen.Sdk.Gui.Views;
-using ElleRen.Sdk.Gui.Views.Editors.Tabbed;
 
 
 namespace ElleRen.RibbonDefinition.DataProviders

@@ -9,9 +9,6 @@ using ElleRen.Core.Filters;
 using ElleRen.Core.Icons;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Model;
-using ElleRen.Gui.Properties;
-using ElleRen.Gui.Ribbon.RibbonElements;
-using ElleRen.Gui.Views;
 
 namespace ElleRen.RibbonDefinition.DataProviders
 {

@@ -1,5 +1,4 @@
 using GarreTix.Common.Drawing;
-using GarreTix.Controls.FileBrowser;
 using GarreTix.Ribbon.RibbonControl;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Projecting;

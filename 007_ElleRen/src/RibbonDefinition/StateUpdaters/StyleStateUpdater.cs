@@ -1,6 +1,5 @@
 using GarreTix.Common.Drawing;
 using GarreTix.Ribbon.RibbonControl;
-using GarreTix.Ribbon.RibbonControl.Menus;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.Projecting;

@@ -12,7 +12,6 @@ using GarreTix.Controls.BetterToolbars.Menu;
 using GarreTix.Controls.StyledPanel;
 using GarreTix.Common.Gui.Rendering;
 using GarreTix.Controls;
-using ElleRen.Controls.Documentation;
 using System.ComponentModel;
 
 namespace ElleRen.Sidebars.Documentation

@@ -10,7 +10,6 @@ namespace ElleRen.Sidebars.FieldPatterns
     using ElleRen.Core.Commands;
     using ElleRen.Core.DiagramItems;
     using ElleRen.Core.Projecting;
-    using ElleRen.Dialogs.FieldPatterns;
     using ElleRen.Patterns.FieldPatterns;
     using ElleRen.Sidebars.Base;
     using ElleRen.Svg;

@@ -14,7 +14,6 @@ using GarreTix.Controls;
 using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.BetterToolbars.Toolbar;
 using GarreTix.Controls.FastGrid;
-using GarreTix.Controls.PropertyEditor;
 using GarreTix.Controls.ThemedControls;
 using GarreTix.Localization;
 
@@ -23,10 +22,8 @@ using ElleRen.Configuration;
 using ElleRen.Core;
 using ElleRen.Core.Events;
 using ElleRen.Dialogs.Comparison;
-using ElleRen.Diagnostics;
 using ElleRen.ErrorHandling;
 using ElleRen.Gui;
-using ElleRen.GuiActionProviders;
 using ElleRen.Resources.Properties;
 using ElleRen.Sidebars.Base;
 using ElleRen.Svg;

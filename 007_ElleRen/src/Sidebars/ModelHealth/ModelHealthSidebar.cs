@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ElleRen.Core.ModelHealth;
 using ElleRen.Core.Controls;
-using ElleRen.Sidebars.StyleProperties;
-using GarreTix.Controls.Smart;
 
 namespace ElleRen.Sidebars.ModelHealth
 {

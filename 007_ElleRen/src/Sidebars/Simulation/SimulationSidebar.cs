@@ -1,7 +1,6 @@
 using GarreTix.Controls;
 using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.BetterToolbars.Toolbar;
-using GarreTix.Controls.Data;
 using GarreTix.Controls.FastGrid;
 using GarreTix.Controls.FastTree;
 using GarreTix.Controls.ImmediateSplitContainerControl;
@@ -14,9 +13,7 @@ using ElleRen.Dialogs.Pickers;
 using ElleRen.Forms;
 using ElleRen.Resources.Properties;
 using ElleRen.Sidebars.Base;
-using ElleRen.Sidebars.Streaming;
 using ElleRen.Svg;
-using ElleRen.Streaming;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -21,7 +21,6 @@ using ElleRen.Core.Projecting.Types;
 using ElleRen.Core.SourceCodeParsing.Definitions;
 using ElleRen.Core.SourceCodeParsing.EnhancedParser;
 using ElleRen.Core.SourceCodeParsing.ObjectStructureGeneration;
-using ElleRen.Helpers;
 using ElleRen.Sidebars.Base;
 
 namespace ElleRen.Sidebars.SmartParser

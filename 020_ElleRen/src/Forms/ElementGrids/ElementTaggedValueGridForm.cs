@@ -11,7 +11,6 @@ using ElleRen.Core.Textual;
 using ElleRen.Core.UndoRedo;
 using ElleRen.Core.Tree;
 using ElleRen.Controls.TabSwitch;
-using ElleRen.Forms.ElementForms;
 using GarreTix.Localization;
 using System.ComponentModel;
 

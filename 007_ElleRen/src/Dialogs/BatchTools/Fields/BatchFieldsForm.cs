@@ -9,17 +9,9 @@ namespace ElleRen.Dialogs.BatchTools.Fields
     using System.Windows.Forms;
 
     using GarreTix;
-    using GarreTix.Commanding;
-    using GarreTix.Configuration;
     using GarreTix.Controls.Base;
     using GarreTix.Controls.FastGrid;
-    using GarreTix.DyslexiaRendering;
-    using GarreTix.ExtendedCollections;
-    using GarreTix.Common.FastGridFiltering;
-    using GarreTix.Interfaces;
     using GarreTix.Localization;
-    using GarreTix.Plugins;
-    using GarreTix.Util;
 
     using ElleRen.Core;
     using ElleRen.Core.CommonInfrastructure;

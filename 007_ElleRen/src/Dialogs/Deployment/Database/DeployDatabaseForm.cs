@@ -7,7 +7,6 @@ using GarreTix.Common.Utils;
 using GarreTix.Controls.Base;
 using GarreTix.Controls.FastTree;
 using GarreTix.Localization;
-using ElleRen.Common.Cloning;
 using ElleRen.Core;
 using ElleRen.Core.ChangeTracking;
 using ElleRen.Core.Comparison;

@@ -12,8 +12,6 @@ using GarreTix.Controls;
 using GarreTix.Common.Utils;
 using GarreTix.Controls.Base;
 using GarreTix.Controls.FastGrid;
-using GarreTix.Controls.MessageBoxes;
-using GarreTix.Controls.ArrowControl;
 using GarreTix.Controls.ProgressForm;
 using GarreTix.Localization;
 using ElleRen.Core;

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using GarreTix.Controls.Base;
 
-using ElleRen.Controls.SelectProjectTreeElement;
 using ElleRen.Core.CustomLists;
 using ElleRen.Core.GuiObjects;
 using ElleRen.Core.Generation.SourceCode;
@@ -14,7 +13,6 @@ using ElleRen.Core.Logging;
 using ElleRen.Core.Projecting;
 using ElleRen.Configuration;
 using ElleRen.Controls.ProjectTreePicker;
-using ElleRen.DiagramComponents;
 using ElleRen.ProjectTreeCreation;
 using System.ComponentModel;
 using ElleRen.Core;

@@ -6,7 +6,6 @@ using Microsoft.Data.SqlClient;
 
 using GarreTix.Controls.Base;
 using ElleRen.Core.CustomLists;
-using ElleRen.Resources.Localization;
 using ElleRen.Core;
 using System.Linq;
 using ElleRen.Core.Importing.Data;

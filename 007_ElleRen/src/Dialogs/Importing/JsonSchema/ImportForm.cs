@@ -1,4 +1,3 @@
-using GarreTix.Compatibility;
 using static GarreTix.Localization.UILocalizer;
 
 using System;
@@ -13,7 +12,6 @@ using GarreTix;
 using GarreTix.Common;
 using GarreTix.Controls;
 using GarreTix.Controls.Base;
-using GarreTix.Logging;
 
 using ElleRen.Dialogs;
 using ElleRen.Core;

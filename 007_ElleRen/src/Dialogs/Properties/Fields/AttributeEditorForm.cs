@@ -8,8 +8,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using GarreTix.Common.Commands;
-using ElleRen.Controls.Documentation;
-using ElleRen.Controls.Types;
 using ElleRen.Core;
 using ElleRen.Core.Annotations;
 using ElleRen.Core.CommandProcessing;
@@ -24,7 +22,6 @@ using ElleRen.Core.Projecting.Uml.Actions;
 using ElleRen.Dialogs;
 using ElleRen.Dialogs.Properties;
 using ElleRen.Dialogs.Properties.ModelPart;
-using ElleRen.Dialogs.Properties.Stereotyping;
 using ElleRen.Types;
 using ChangedEventArgs = ElleRen.Controls.Documentation.ChangedEventArgs;
 

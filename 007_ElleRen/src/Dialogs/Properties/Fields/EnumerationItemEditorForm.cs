@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.DiagramItems.Fields;
-using ElleRen.Controls.Documentation;
 using ElleRen.Core.Projecting.Stereotypes;
 using GarreTix.Controls;
 using GarreTix.Localization;

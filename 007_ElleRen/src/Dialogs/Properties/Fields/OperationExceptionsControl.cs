@@ -7,7 +7,6 @@ using GarreTix.Localization;
 
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types;
-using ElleRen.Dialogs.Creators;
 using ElleRen.Dialogs.Pickers;
 using static ElleRen.Core.Projecting.Change.ProjectChangeManager;
 

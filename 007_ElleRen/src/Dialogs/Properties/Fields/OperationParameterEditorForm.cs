@@ -7,14 +7,11 @@ using System.Windows.Forms;
 using GarreTix.Common.Utils;
 using GarreTix.Controls;
 using GarreTix.Controls.Base;
-using ElleRen.Controls.Documentation;
 using ElleRen.Controls.MultiValueComboBoxControl;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Stereotyping;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Stereotypes;
-using ElleRen.Dialogs.Properties.Common;
-using ElleRen.Logic;
 
 namespace ElleRen.Dialogs.Properties.Fields
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using ElleRen.Controls.Documentation;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.FieldProcessing;
 using ElleRen.Core.Commands.PropertiesCommands.Uml.Class;

@@ -18,7 +18,6 @@ using ElleRen.Core.Projecting.Types;
 using ElleRen.Dialogs.Pickers;
 using ElleRen.Controls.ReferencePicker;
 using ElleRen.Controls.MultiValueComboBoxControl;
-using ElleRen.Dialogs.Properties.Common;
 using ElleRen.ProjectTreeCreation;
 using ElleRen.Resources;
 using GarreTix.Localization;

@@ -3,7 +3,6 @@ using GarreTix.Common.Gui.Rendering;
 using GarreTix.Controls.MultiValueComboBoxControl;
 using GarreTix.Controls.ThemedControls;
 using ElleRen.Controls.ReferencePicker;
-using ElleRen.Dialogs.Properties.Common;
 using System;
 using System.Drawing;
 using System.Globalization;

@@ -4,7 +4,6 @@ using ElleRen.Core.DiagramItems.ModelParts.Custom;
 using ElleRen.Core.DiagramItems.ModelParts.InterfaceBased;
 using ElleRen.Core.Logging;
 using ElleRen.Core.Projecting.Model;
-using ElleRen.Dialogs.Properties.ElementProperties;
 using System;
 using System.Reflection;
 using System.Windows.Forms;

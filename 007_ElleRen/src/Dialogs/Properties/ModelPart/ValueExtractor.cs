@@ -10,7 +10,6 @@ using GarreTix.Controls.MultiValueComboBoxControl;
 using GarreTix.Controls.ThemedControls;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types;
-using ElleRen.Dialogs.Properties.Common;
 
 namespace ElleRen.Dialogs.Properties.ModelPart
 {

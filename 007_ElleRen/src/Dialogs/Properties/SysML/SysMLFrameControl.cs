@@ -1,4 +1,3 @@
-using ElleRen.Dialogs.Properties.Common;
 using FrameType = ElleRen.Core.Diagrams.FrameType;
 using SysMLFrameType = ElleRen.Core.Diagrams.UmlDiagrams.SysMLFrameType;
 using System.Linq;

@@ -3,7 +3,6 @@ using GarreTix.Controls;
 using GarreTix.Controls.FastGrid;
 using GarreTix.Controls.Utils;
 using GarreTix.Localization;
-using ElleRen.Components;
 using ElleRen.Core;
 using ElleRen.Core.Commands.SysML2;
 using ElleRen.Core.DiagramItems.Fields;

@@ -3,7 +3,6 @@ using GarreTix.Controls.BetterToolbars.Menu;
 using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.FastGrid;
 using GarreTix.Controls.Utils;
-using GarreTix.Globalization;
 using GarreTix.Localization;
 using ElleRen.Common;
 using ElleRen.Core;
@@ -22,7 +21,6 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types;
 using ElleRen.Core.Utils;
 using ElleRen.Dialogs.Pickers;
-using ElleRen.Dialogs.Properties.UseCases;
 using ElleRen.Resources.Properties;
 using System.Data;
 

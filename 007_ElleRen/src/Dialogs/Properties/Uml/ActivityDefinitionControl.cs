@@ -12,7 +12,6 @@ using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Parameters;
 using ElleRen.Core.Projecting.Serialization.Diagram;
-using ElleRen.EventsAndDelegates;
 using ElleRen.Resources;
 using GarreTix.Localization;
 

@@ -1,6 +1,5 @@
 using ElleRen.Core.Diagrams;
 using ElleRen.Core.Diagrams.UmlDiagrams;
-using ElleRen.Dialogs.Properties.Common;
 using System.Linq;
 
 namespace ElleRen.Dialogs.Properties.Uml;

@@ -13,8 +13,6 @@ using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Upn;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Serialization.Diagram;
-using ElleRen.Dialogs.OperandEditor;
-using ElleRen.EventsAndDelegates;
 using ElleRen.Resources;
 
 namespace ElleRen.Dialogs.Properties.Upn

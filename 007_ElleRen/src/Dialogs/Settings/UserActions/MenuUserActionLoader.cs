@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GarreTix.Controls.FastTree;
 using ElleRen.RibbonDefinition;
-using ElleRen.FunctionalTypes;
 using ElleRen.Core.Logic;
 using System.Windows.Forms;
 using System;

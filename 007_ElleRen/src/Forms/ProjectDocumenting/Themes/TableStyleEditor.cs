@@ -4,11 +4,8 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using GarreTix;
-using GarreTix.Messages;
 using GarreTix.Controls;
 using GarreTix.Controls.ColorCombo;
-using GarreTix.Graphics;
-using GarreTix.Debug;
 using GarreTix.Localization;
 using GarreTix.Common.TextRendering;
 using GarreTix.Common.TextRendering.Objects;

@@ -5,22 +5,7 @@ using ElleRen.Core;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.DiagramGeneration.UML.Parsing;
-using ElleRen.Dialogs.DiagramGeneration.UML.Parsing.ParseStrategy;
-using ElleRen.Dialogs.DiagramGeneration.UML.Parsing.ParseStrategy.PlantUML;
-using ElleRen.Dialogs.DiagramGeneration.UML.Parsing.ParseStrategy.PlantUML.Activity;
-using ElleRen.Dialogs.DiagramGeneration.UML.Parsing.ParseStrategy.PlantUML.Class;
-using ElleRen.Dialogs.DiagramGeneration.UML.Parsing.ParseStrategy.PlantUML.Component;
-using ElleRen.Dialogs.DiagramGeneration.UML.Parsing.ParseStrategy.PlantUML.Deployment;
-using ElleRen.Dialogs.DiagramGeneration.UML.Parsing.ParseStrategy.PlantUML.EntityRelationship;
-using ElleRen.Dialogs.DiagramGeneration.UML.Parsing.ParseStrategy.PlantUML.State;
-using ElleRen.Dialogs.DiagramGeneration.UML.Parsing.ParseStrategy.PlantUML.UseCase;
 using ElleRen.Projecting;
-using ElleRen.Projecting.UML.Activity;
-using ElleRen.Projecting.UML.Class;
-using ElleRen.Projecting.UML.Component;
-using ElleRen.Projecting.UML.Deployment;
-using ElleRen.Projecting.UML.State;
-using ElleRen.Projecting.UML.UseCase;
 
 namespace ElleRen.Dialogs.DiagramGeneration.UML.Parsing
 {

@@ -4,7 +4,6 @@ using ElleRen.Core.Factories;
 using ElleRen.Core.Layouting;
 using ElleRen.Core.Projecting;
 using ElleRen.DiagramItems;
-using ElleRen.Dialogs.DiagramGeneration.EntityFramework.Parsing;
 using System.Windows.Forms;
 
 namespace ElleRen.Dialogs.DiagramGeneration.UML.Strategies
