@@ -3559,5 +3559,6 @@ namespace ElleRen.Dialogs.Settings
         private System.Windows.Forms.Button defaultButton;
         private System.Windows.Forms.ComboBox defaultElementVisibilityComboBox;
         private System.Windows.Forms.Label defaultElementVisibilityLabel;
+        private System.Windows.Forms.GroupBox SnapLinesGroupBox;
     }
 }
