@@ -49,10 +49,8 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Core.UserFeedback;
 using ElleRen.Dialogs;
-using ElleRen.Dialogs.Activation;
 using ElleRen.Dialogs.DonorCenter;
 using ElleRen.Dialogs.Demo;
-using ElleRen.Dialogs.FeaturePromotions;
 using ElleRen.DiagramControl.Tools;
 using ElleRen.ErrorHandling;
 using ElleRen.Portable;
@@ -61,6 +59,7 @@ using ElleRen.Toolbox;
 using ElleRen.Types;
 using ElleRen.UserFeedback;
 using ElleRen.Diagraming;
+using ElleRen.Forms.Templates.SourceCode;
 using License = ElleRen.Core.Licensing.License;
 
 namespace ElleRen

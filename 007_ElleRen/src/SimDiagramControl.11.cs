@@ -20,7 +20,6 @@ using GarreTix.Localization;
 using GarreTix.Controls;
 using GarreTix.Controls.StyledPanel;
 using GarreTix.Controls.ThemedControls;
-using GarreTix.Encryption;
 using ElleRen.Core;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.Diagramming.Behavior;
@@ -52,7 +51,6 @@ using ElleRen.DiagramControl;
 using ElleRen.Resources;
 using ElleRen.Synchro;
 using Significant.Svn;
-using GarreTix.Controls.ThemedControls.Behaviors;
 using LibGit2Sharp;
 
 namespace ElleRen
@@ -63,7 +61,7 @@ namespace ElleRen
         {
             // The ratio of control DPI to Graphics DPI, used to scale fonts when the paint surface
             // reports a different DPI.
-            fontScale = (float)DeviceDpi / e.Graphics.DpiY;
+            fontScale = (float)this.DeviceDpi / e.Graphics.DpiY;
 
             if (Diagram != null)
             {
@@ -174,7 +172,7 @@ namespace ElleRen
 
         private List<IConcreteDiagramElement> DrawDiagramFromOverviewTiles(PaintEventArgs e, DiagramDrawer overlayDrawer)
         {
-            overviewTileCache.EnsureConfiguration(Diagram, Zoom, DeviceDpi);
+            overviewTileCache.EnsureConfiguration(Diagram, Zoom, this.DeviceDpi);
 
             HashSet<IConcreteDiagramElement> dynamicElements = GetOverviewDynamicElements();
             // The selection and its dependents are drawn live on top of the tiles and left out of

@@ -11,28 +11,15 @@ using System.Windows.Forms;
 
 using GarreTix.Common.Collections;
 using GarreTix.Common.Commands;
-using GarreTix.Common.Commands.UI.Toolbars;
-using GarreTix.Common.Cryptography;
-using GarreTix.Common.Gui.Diagnostics;
 using GarreTix.Common.Gui.Resizing;
 using GarreTix.Common.Gui.Rendering;
 using GarreTix.Common.Gui.Scrollable;
 using GarreTix.Common.Logging;
 using GarreTix.Common.Utils;
-using GarreTix.Common.Utils.Chars;
-using GarreTix.Common.Utils.IO;
-using GarreTix.Common.Utils.Marshalling;
-using GarreTix.Common.Utils.ObjectGraph;
 using GarreTix.Controls;
 using GarreTix.Controls.BetterToolbars.Menu;
 using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.BetterToolbars.Rendering;
-using GarreTix.Controls.BetterToolbars.Rendering.Renderers;
-using GarreTix.Controls.BetterToolbars.Rendering.Renderers.ToolStripRenderers;
-using GarreTix.Controls.DrawingControls;
-using GarreTix.Debugging;
-using GarreTix.Drawing.Geometry.FloatingPoint;
-using GarreTix.Drawing.Imaging;
 using GarreTix.Localization;
 
 using ElleRen.Core.Applications;
@@ -60,16 +47,13 @@ using ElleRen.Core.TrackingChanges;
 using ElleRen.DiagramControl;
 using ElleRen.Dialogs.Settings;
 using ElleRen.Properties;
-using ElleRen.Svg.Rendering;
 using ElleRen.Synchro;
-using ElleRen.Synchro.Interfaces;
-using ElleRen.Synchro.Providers;
-using ElleRen.VirtualDiagrams;
 
 using GarreTix.Common.Gui.Rendering;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Projecting;
 using ElleRen.DiagramControl.ContextToolbar;
+using GarreTix.Controls.ExpanderToolbar;
 
 namespace ElleRen
 {
@@ -337,7 +321,7 @@ namespace ElleRen
                 // The grid takes on the control's current DPI before it is handed over, so grid
                 // spacing follows the monitor the control is on.
                 if (value != null)
-                    value.Dpi = DeviceDpi;
+                    value.Dpi = this.DeviceDpi;
 
                 canvasProcessor.GridSettings = value;
             }
@@ -774,7 +758,7 @@ namespace ElleRen
             base.OnLoad(e);
             // The DPI scale is applied first so that the reserved view passed to the processor is
             // computed at the right scale.
-            UpdateScale(DeviceDpi);
+            UpdateScale(this.DeviceDpi);
 
             canvasProcessor?.UpdateDiagramBounds(GetCurrentReservedView());
 
@@ -808,7 +792,7 @@ namespace ElleRen
             {
                 // A drawer is built with the current zoom and draw area only to convert screen
                 // corners into diagram coordinates. Nothing is drawn with it.
-                using (DiagramDrawer cg = new DiagramDrawer(g, Diagram, true, renderingQuality, this.antiAliasing, DeviceDpi))
+                using (DiagramDrawer cg = new DiagramDrawer(g, Diagram, true, renderingQuality, this.antiAliasing, this.DeviceDpi))
                 {
                     cg.TextContrast = textContrast;
                     cg.TextRenderingHint = textRenderingHint;

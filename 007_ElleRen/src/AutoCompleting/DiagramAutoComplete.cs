@@ -4,7 +4,6 @@ using ElleRen.Core.CommandProcessing.Macros;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Searching;
 using ElleRen.Resources.Properties;
-using ElleRen.Ribbon.UIActions;
 using ElleRen.Svg;
 using System;
 using System.Collections.Generic;
@@ -12,6 +11,8 @@ using Attributes = ElleRen.Core.Attributes;
 
 namespace ElleRen.AutoCompleting
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class DiagramAutoComplete : AutoCompleteDataSource
     {
         public ElleRen.Core.Projecting.Project Project { get; set; }

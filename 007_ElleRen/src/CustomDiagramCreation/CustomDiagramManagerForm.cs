@@ -24,13 +24,13 @@ using ElleRen.Core.Commanding;
 using ElleRen.Actions;
 using System.IO;
 using GarreTix.Controls;
-using ElleRen.Forms.Options;
-using ElleRen.Forms.Options.FormLayout;
 using GarreTix.Localization;
 using GarreTix.Controls.EnhancedList;
 
 namespace ElleRen.CustomDiagramCreation
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     /// <summary>
     /// Represents the user interface component for managing custom diagrams within the elleren.
     /// </summary>

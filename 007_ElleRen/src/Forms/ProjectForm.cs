@@ -19,9 +19,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ElleRen.Core.Dialogs;
 
 namespace ElleRen.Forms
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class ProjectForm : MainFormChild, ElleRen.Controls.TabSwitch.IThumbnailForm, GarreTix.Localization.ILocalizable, ITutorialTargetContext
     {
         private static Image myIcon = null;

@@ -32,7 +32,6 @@ using System.Drawing.Drawing2D;
 using ElleRen.Core.Commands;
 using GarreTix.Common.Tables;
 using CommandCategories = GarreTix.Common.Commands.CommandCategories;
-using ElleRen.Forms.Table.Functions;
 
 namespace ElleRen.Forms;
 
@@ -1000,7 +999,7 @@ public class TableEditorForm : MainFormChild, ILocalizable, IThumbnailForm, IMod
                 if( diagramDrawerForGraphics != graphics )
                 {
                     diagramDrawerForGraphics = graphics;
-                    diagramDrawer = new DiagramDrawer( graphics, false, DeviceDpi );
+                    diagramDrawer = new DiagramDrawer( graphics, false, this.DeviceDpi );
                 }
 				
                 diagramDrawer.DrawString( e.Text, cell.Style.NameStyle, e.CellBounds, null, 1 );
@@ -1030,7 +1029,7 @@ public class TableEditorForm : MainFormChild, ILocalizable, IThumbnailForm, IMod
                 if( diagramDrawerForGraphics != graphics )
                 {
                     diagramDrawerForGraphics = graphics;
-                    diagramDrawer = new DiagramDrawer( graphics, false, DeviceDpi );
+                    diagramDrawer = new DiagramDrawer( graphics, false, this.DeviceDpi );
                 }
 
                 diagramDrawer.DrawRectangleBackground( cell.Style, e.CellBounds );

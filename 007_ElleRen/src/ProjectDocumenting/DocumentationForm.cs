@@ -15,7 +15,6 @@ using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.BetterToolbars.Toolbar;
 using GarreTix.Controls.CommonDialogs;
 using GarreTix.Controls.EnhancedList;
-using GarreTix.Controls.TabSwitch;
 using GarreTix.Localization;
 using ElleRen.Controls.TabSwitch;
 using ElleRen.Core;
@@ -38,6 +37,8 @@ using ElleRen.Actions;
 using SvgIcon = ElleRen.Svg.SvgIcon;
 using Image = System.Drawing.Image;
 using ElleRen.Forms.ProjectDocumenting;
+using ElleRen.Core.Exporting.Documentation;
+using Sim.DocumentLibrary.Odt;
 
 namespace ElleRen.ProjectDocumenting
 {

@@ -3,7 +3,6 @@ using GarreTix.Controls;
 using GarreTix.Controls.BetterToolbars.Menu;
 using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.FastTree;
-using GarreTix.Controls.HiddenPartExpanderControl;
 using GarreTix.Localization;
 using ElleRen.Core.Icons;
 using ElleRen.Core.Projecting;
@@ -20,6 +19,8 @@ using BetterToolbar = GarreTix.Controls.BetterToolbars.Toolbar.BetterToolbar;
 
 namespace ElleRen.Controls.ReferencePicker
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class ProjectTreeControl : UserControl
     {
         public delegate void ProjectTreeSelectionHandler(object sender, EventArgs e);

@@ -7,7 +7,6 @@ using ElleRen.Core.AI;
 using ElleRen.Core.Ai;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.DiagramItems.Erd;
-using ElleRen.Dialogs.Properties.Erd;
 using ElleRen.Properties;
 using System;
 using System.Collections.Generic;
@@ -19,6 +18,8 @@ using System.Windows.Forms;
 
 namespace ElleRen.Dialogs.Properties
 {
+    using Settings = ElleRen.Properties.Settings;
+
     /// <summary>
     /// Property page for an entity's sample data rows, one grid column per attribute.
     /// </summary>

@@ -16,9 +16,12 @@ using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.ProjectTreeCreation;
 using ElleRen.Dialogs.Pickers;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties
 {
+	using Resources = ElleRen.Resources.Properties.Resources;
+
 	/// <summary>
 	/// Object definition control.
 	/// </summary>

@@ -1,4 +1,5 @@
 using GarreTix.Common.Commands;
+using CommandStack = GarreTix.Common.Commands.CommandStack;
 using GarreTix.Common.Gui.Utils;
 using GarreTix.Controls;
 using GarreTix.Controls.BetterToolbars.Model;
@@ -21,6 +22,8 @@ using System.Windows.Forms;
 
 namespace ElleRen.Forms.Aliases
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class ElementAliasesGrid : UserControl, ILocalizable
     {
         #region Fields

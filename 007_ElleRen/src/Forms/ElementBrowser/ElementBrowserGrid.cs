@@ -9,12 +9,9 @@ using GarreTix.Common.Gui.Rendering;
 using GarreTix.Controls;
 using GarreTix.Controls.BetterToolbars.Menu;
 using GarreTix.Controls.BetterToolbars.Model;
-using GarreTix.Controls.ColorStyles;
 using GarreTix.Controls.FastGrid;
 using GarreTix.Localization;
 using ElleRen.Actions;
-using ElleRen.CommandProcessing.Commands;
-using ElleRen.Common.Extensions;
 using ElleRen.Core;
 using ElleRen.Core.ChangeTracking;
 using ElleRen.Core.Commands.Renaming;
@@ -37,6 +34,7 @@ using ElleRen.Svg;
 using ElleRen.Controls.DiagramMenu;
 using ElleRen.Resources.Properties;
 using ElleRen.Controls;
+using ElleRen.Core.Projecting.DynamicData;
 using Label = GarreTix.Controls.ApplicationControls.Label;
 using DiagramEventArgs = ElleRen.Controls.DiagramMenu.DiagramEventArgs;
 
@@ -503,7 +501,7 @@ namespace ElleRen.Forms.ElementBrowser
                     //Get image
                     Image image = null;
                     string typeName = item.GetType().Name;
-                    image = ProjectTreeIcons.ImageList.GetImage(typeName, (int)(DefaultRowHeight * ScaleFactor), DeviceDpi);
+                    image = ProjectTreeIcons.ImageList.GetImage(typeName, (int)(DefaultRowHeight * ScaleFactor), this.DeviceDpi);
                     string systemTypeName = MetaModel.Instance.GetElementType(item).Name;
                     var rowData = new List<object>();
                     // The order of these values must match the column order in InitializeGrid, ID

@@ -16,9 +16,12 @@ using ElleRen.Dialogs.Properties;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 using System.ComponentModel;
+using ElleRen.Core.DiagramItems.UmlObjects;
 using NodeLabelEditEventArgs = GarreTix.Controls.FastTree.NodeLabelEditEventArgs;
 
 namespace ElleRen.Forms.ElementBrowser;
+
+using Resources = ElleRen.Resources.Properties.Resources;
 
 public class RelatedElementsControl : UserControl, ILocalizable
 {

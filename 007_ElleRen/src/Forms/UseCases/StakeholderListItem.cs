@@ -4,9 +4,12 @@ using ElleRen.Svg;
 using System.Drawing;
 using ElleRen.Resources.Properties;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Forms.UseCases
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     /// <summary>
     /// List entry showing an actor's current name beside a shared actor icon.
     /// </summary>

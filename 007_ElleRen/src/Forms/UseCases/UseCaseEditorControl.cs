@@ -10,13 +10,12 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Traceability;
 using ElleRen.Core.UseCases;
 using ElleRen.Core.UseCases.ReverseSequencing;
-using ElleRen.Resources.Images;
-using ElleRen.UserInterface.ImageLibrary;
 using ElleRen.Forms;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Forms.UseCases
 {

@@ -11,13 +11,11 @@ using GarreTix.Controls;
 using GarreTix.Controls.BetterToolbars.Menu;
 using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.EnhancedList;
-using GarreTix.Controls.Renderers;
 using GarreTix.Controls.ThemedControls;
 using GarreTix.Localization;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.ModelHealth;
 using ElleRen.Core.Projecting;
-using ElleRen.MVC.Presenters;
 using ElleRen.Resources.Properties;
 using ElleRen.Sidebars.Base;
 using ElleRen.Svg;
@@ -25,6 +23,9 @@ using ElleRen.Svg;
 
 namespace ElleRen.Sidebars.ModelHealth
 {
+	using Properties = ElleRen.Properties;
+	using Resources = ElleRen.Resources.Properties.Resources;
+
 	/// <summary>
 	/// Base for the model-health sidebars. Subclasses supply the title, the empty-list text, the
 	/// rule scope and, for diagram scope, the diagram. The report itself is always read from the
@@ -256,8 +257,8 @@ namespace ElleRen.Sidebars.ModelHealth
 		{
 			// Icons are only rebuilt when the DPI differs from the one they were made for.
 			// iconsDpi starts at 0, so the first call always loads them.
-			if (iconsDpi == DeviceDpi) return;
-			iconsDpi = DeviceDpi;
+			if (iconsDpi == this.DeviceDpi) return;
+			iconsDpi = this.DeviceDpi;
 			// If the icon cannot be loaded, the button simply has no image.
 			try
 			{

@@ -21,11 +21,12 @@ using ElleRen.Core.Projecting.Types;
 using ElleRen.Core.SourceCodeParsing.Definitions;
 using ElleRen.Core.SourceCodeParsing.EnhancedParser;
 using ElleRen.Core.SourceCodeParsing.ObjectStructureGeneration;
-using ElleRen.Helpers;
 using ElleRen.Sidebars.Base;
 
 namespace ElleRen.Sidebars.SmartParser
 {
+    using Properties = ElleRen.Properties;
+
     public class SmartParserSidebar : BaseSidebar, ILocalizable
     {
         private CancellationTokenSource cancellationTokenSource;

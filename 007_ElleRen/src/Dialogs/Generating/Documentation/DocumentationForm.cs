@@ -12,8 +12,6 @@ using GarreTix.Controls;
 using GarreTix.Common.Utils;
 using GarreTix.Controls.Base;
 using GarreTix.Controls.FastGrid;
-using GarreTix.Controls.MessageBoxes;
-using GarreTix.Controls.ArrowControl;
 using GarreTix.Controls.ProgressForm;
 using GarreTix.Localization;
 using ElleRen.Core;
@@ -37,10 +35,19 @@ using GarreTix.Common.TextRendering;
 using GarreTix.Common.Geometry;
 using ElleRen.Configuration;
 using ElleRen.Properties;
+using DocumentLibrary;
+using DocumentLibrary.Html;
+using DocumentLibrary.Pdf;
+using DocumentLibrary.Rtf;
+using ElleRen.Core.Exporting.Documentation;
+using ElleRen.Core.TextRendering;
+using Sim.DocumentLibrary.Odt;
 using TextRenderer = GarreTix.Common.TextRendering.TextRenderer;
 
 namespace ElleRen.Dialogs.Generating.Documentation
 {
+    using Settings = ElleRen.Properties.Settings;
+
     /// <summary>
     /// This dialog turns a project into a document. It evaluates a template against the picked part
     /// of the project tree, lays the result out, and saves it with the writer for the chosen
@@ -397,7 +404,7 @@ namespace ElleRen.Dialogs.Generating.Documentation
         {
             FormattedTextUpdater updater = new FormattedTextUpdater(Project, text);
             updater.UpdateDynamicParts();
-            TextRenderer renderer = new TextRenderer(DeviceDpi, graphicsDpi);
+            TextRenderer renderer = new TextRenderer(this.DeviceDpi, graphicsDpi);
             renderer.RenderMode = RenderMode.Graphics;
             renderer.Text = text;       
             renderer.UpdateGeneratedParts();
@@ -532,11 +539,11 @@ namespace ElleRen.Dialogs.Generating.Documentation
                 // then inserted at its start index using the page layout of the remaining text.
                 text.DeleteText(part.FromIndex, part.Text.Length);
 
-                TextRenderer renderer = new TextRenderer(DeviceDpi, graphicsDpi);
+                TextRenderer renderer = new TextRenderer(this.DeviceDpi, graphicsDpi);
                 renderer.RenderMode = RenderMode.Graphics;
                 renderer.Text = text;
                 renderer.DefaultSize = LengthUnit.Milimeter.ConvertTo(renderer.Unit, 
-                    text.DefaultSizeInMM, DeviceDpi);                
+                    text.DefaultSizeInMM, this.DeviceDpi);                
                 // The text is laid out, generated parts refreshed, then laid out again, because
                 // refreshed parts can change the layout.
                 renderer.Calculate();

@@ -5,6 +5,7 @@ using GarreTix.Localization;
 using GarreTix.Localization.Special;
 using ElleRen.Core.Projecting.TaggedValues;
 using ElleRen.Dialogs.Pickers;
+using ElleRen.CustomDiagramCreation.PropertyEditors;
 
 namespace ElleRen.Dialogs.Lists.TaggedValues
 {
@@ -222,7 +223,7 @@ namespace ElleRen.Dialogs.Lists.TaggedValues
                 Text = applyTo.ToString(),
 
                 Image = applyTo.Type is not null ?
-                    Core.Icons.ProjectTreeIcons.ImageList.GetImage(applyTo.Type.Type.Name, GarreTix.Common.Collections.IconSize.Icon16, DeviceDpi)
+                    Core.Icons.ProjectTreeIcons.ImageList.GetImage(applyTo.Type.Type.Name, GarreTix.Common.Collections.IconSize.Icon16, this.DeviceDpi)
                     : null,
 
                 Tag = applyTo

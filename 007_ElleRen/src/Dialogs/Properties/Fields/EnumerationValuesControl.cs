@@ -11,8 +11,11 @@ using ElleRen.Resources.Properties;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties.Fields;
+
+using Resources = ElleRen.Resources.Properties.Resources;
 
 public partial class EnumerationValuesControl : PropertiesEditorPage, ILocalizable
 {

@@ -7,7 +7,6 @@ using GarreTix.Localization;
 
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types;
-using ElleRen.Dialogs.Creators;
 using ElleRen.Dialogs.Pickers;
 using static ElleRen.Core.Projecting.Change.ProjectChangeManager;
 
@@ -17,6 +16,8 @@ using ElleRen.Resources.Properties;
 
 namespace ElleRen.Dialogs.Properties.Fields
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class OperationExceptionsControl : System.Windows.Forms.UserControl, ILocalizable
     {
         #region ILocalizable Members

@@ -3,7 +3,6 @@ using GarreTix.Controls;
 using GarreTix.Controls.FastGrid;
 using GarreTix.Controls.Utils;
 using GarreTix.Localization;
-using ElleRen.Components;
 using ElleRen.Core;
 using ElleRen.Core.Commands.SysML2;
 using ElleRen.Core.DiagramItems.Fields;
@@ -18,6 +17,8 @@ using System.Windows.Forms;
 
 namespace ElleRen.Dialogs.Properties.SysML2
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class AliasesControl : PropertiesEditorPage, ILocalizable
     {
         private GridColumn fieldPackageColumn;

@@ -4,14 +4,12 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using GarreTix;
-using GarreTix.Messages;
 using GarreTix.Controls;
 using GarreTix.Controls.ColorCombo;
-using GarreTix.Graphics;
-using GarreTix.Debug;
 using GarreTix.Localization;
 using GarreTix.Common.TextRendering;
 using GarreTix.Common.TextRendering.Objects;
+using GarreTix.Common.Drawing;
 
 namespace ElleRen.Forms.ProjectDocumenting.Themes
 {

@@ -32,9 +32,12 @@ using ElleRen.Forms.Templates.SourceCode.Editing;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 using ElleRen.Types;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Forms.Templates.SourceCode
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class TemplateEditorForm : MainFormChild, Controls.TabSwitch.IThumbnailForm
     {
         private BetterToolbar mainToolbar;
