@@ -10,8 +10,6 @@ using GarreTix.Common.Utils;
 using GarreTix.Localization;
 using GarreTix.Common.Commands;
 using ElleRen.Dialogs;
-using ElleRen.Dialogs.ExternalElements;
-using ElleRen.Dialogs.FileStoring;
 using ElleRen.Core;
 using ElleRen.Core.Client;
 using ElleRen.Core.Client.Exceptions;
@@ -19,7 +17,6 @@ using ElleRen.Core.CustomDiagramming;
 using ElleRen.Core.Dialogs;
 using ElleRen.Core.ProjectXml;
 using ElleRen.Client.Gui.Helpers;
-using ElleRen.Client.Gui.Dialogs;
 using ElleRen.Saving;
 using ElleRen.ProjectXml;
 using ThirdPartyRepositoryBrowser.Core;
@@ -470,14 +467,14 @@ namespace ElleRen
             catch (ProjectIsLockedException ex)
             {
                 Localizer.Instance.ShowLocalizedMessageBox(
-                    "ProjectIsLockedByAnotherUser", await simClient.GetUserName(ex.UserId), MessageBoxButtons.OK,
+                    "ProjectIsLockedByAnotherUser", simClient.GetUserName(ex.UserId), MessageBoxButtons.OK,
                                                       MessageBoxIcon.Information);
                 return null;
             }
             catch (InsufficientRightsException ex)
             {
                 Localizer.Instance.ShowLocalizedMessageBox(
-                    "InsufficientRightsToOpenThisProject", await simClient.GetUserName(ex.UserId),
+                    "InsufficientRightsToOpenThisProject", simClient.GetUserName(ex.UserId),
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return null;
             }
@@ -543,7 +540,7 @@ namespace ElleRen
             catch (ProjectIsLockedException ex)
             {
                 Localizer.Instance.ShowLocalizedMessageBox(
-                    "ProjectIsLockedByAnotherUser", await simClient.GetUserName(ex.UserId), MessageBoxButtons.OK,
+                    "ProjectIsLockedByAnotherUser", simClient.GetUserName(ex.UserId), MessageBoxButtons.OK,
                                                       MessageBoxIcon.Information);
                 return null;
             }

@@ -4,9 +4,6 @@ using Forms = System.Windows.Forms;
 
 using Diagram = ElleRen.Core.Projecting.Diagram;
 using GarreTix;
-using GarreTix.Diagnostics;
-using GarreTix.Configuration;
-using GarreTix.History;
 
 using System;
 using System.Collections.Generic;
@@ -19,11 +16,7 @@ using Forms2 = System.Windows.Forms;
 
 using Diagram2 = ElleRen.Core.Projecting.Diagram;
 
-using GarreTix.Commands;
 using GarreTix.Controls;
-using GarreTix.Controls.Scrollbars;
-using GarreTix.Diagnostics;
-using GarreTix.Drawing;
 
 using ElleRen;
 using ElleRen.Core;
@@ -42,41 +35,19 @@ using ElleRen.Core.DiagramRendering.Grips;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Model;
-using ElleRen.Diagramming;
-using ElleRen.Diagramming.Printing;
 using ElleRen.DiagramControl;
-using ElleRen.Gui.Commands.Diagramming;
-using ElleRen.Gui.CommandProcessing;
-using ElleRen.Gui.Configuration;
-using ElleRen.Gui.Diagramming;
-using ElleRen.Keyboard;
-using ElleRen.Resources.Icons.Tools;
-using GarreTix.Gui.Editors;
 using GarreTix.Common.Gui.Rendering;
 using SharpSvn;
-using GarreTix.Common.Gui.Memento;
-using GarreTix.Common.Gui.Console;
-using ElleRen.Common.Gui.ProcessingTechniques;
 using ElleRen.Core.DiagramItems.Nodes;
 using ElleRen.Core.CommandProcessing.Events;
-using ElleRen.Common.Diagramming.Rendering;
 using ElleRen.Core.DiagramRendering.Routing;
 using ElleRen.Core.DiagramRendering.ShapeRendering;
 using GarreTix.Controls.ThemedControls;
-using GarreTix.Controls.ThemedControls.Properties;
 using ElleRen.Core.DataStructures;
 using GarreTix.Common.Drawing;
-using GarreTix.Common.Drawing.GifAnimation;
 using GarreTix.Common.Gui;
-using GarreTix.Common.Gui.CodeEditing;
-using GarreTix.Common.Gui.Console.Tools;
-using GarreTix.Common.Gui.TreeViews;
-using ElleRen.Diagramming.Printing.Adapters;
-using ElleRen.Gui.Diagramming.Forms;
 using ElleRen.Properties;
 using ElleRen.Core.Diagramming.Settings;
-using ElleRen.Common.Gui.ProcessingTechniques.Resolvers;
-using ElleRen.Common.Gui.Forms;
 using ToolDefinition = ElleRen.Core.Diagramming.Tools.ToolDefinition;
 using GarreTix.Common.Gui.Scrollable;
 using GarreTix.Common.Gui.Resizing;
@@ -85,36 +56,19 @@ using GarreTix.Localization;
 using GarreTix.Common.Diagramming;
 using ElleRen.Core.DiagramItems.Areas;
 using ElleRen.Core.DiagramItems.Interface;
-using ElleRen.Diagramming.Printing.Gui;
-using ElleRen.Diagramming.Printing.GraphicsHandlers;
 using ElleRen.Core.Diagramming.Tools.Core;
 using ElleRen.Core.Diagramming.Tools;
-using ElleRen.Common.Elements.Projecting.Model;
-using ElleRen.Common.Diagramming.Grips;
 using ElleRen.Core.DiagramItems.Nodes.Deployment;
 using ElleRen.Core.Layering;
 using ElleRen.Core.Projecting.Settings;
 using ElleRen.Core.Diagramming.Tools.Drawing;
-using ElleRen.Diagramming.Grips;
 using ElleRen.Core.Diagramming.Tools.Drawing.ArrowTools;
 using ElleRen.Core.DiagramItems;
 using Settings = GarreTix.Configuration.Settings;
-using GarreTix.Drawing.ExtraTypes;
 using ElleRen.Core.Diagramming.Editors.Types;
 using ElleRen.Core.DiagramRendering.Grips.Update;
-using GarreTix.Common.Gui.Integration;
-using GarreTix.Drawing.ImageHandling;
 using System.Runtime.CompilerServices;
 using System.Reflection;
-using GarreTix.Common.Recording;
-using ElleRen.Gui.CommandProcessing.Events;
-using GarreTix.Common.Gui.Multikey;
-using ElleRen.Gui.Commands.Diagram;
-using GarreTix.Common.Gui.CodeEditing.Syntax;
-using GarreTix.Common.Gui.Editing;
-using GarreTix.Common.Gui.Highlighting;
-using GarreTix.Common.Gui.Dialogs;
-using GarreTix.Common.Gui.Editing.Layouts;
 
 namespace ElleRen
 {
@@ -282,7 +236,7 @@ namespace ElleRen
         private void AdjustViewTo(PointF pointF)
         {
             using (var graphics = CreateGraphics())
-            using (var drawer = new DiagramDrawer(graphics, Diagram, true, renderingQuality, antiAliasing, DeviceDpi))
+            using (var drawer = new DiagramDrawer(graphics, Diagram, true, renderingQuality, antiAliasing, this.DeviceDpi))
             {
                 drawer.TextContrast = textContrast;
                 drawer.TextRenderingHint = textRenderingHint;
@@ -314,7 +268,7 @@ namespace ElleRen
         private void AdjustViewTo(RectangleF bounds)
         {
             using (var graphics = CreateGraphics())
-            using (var drawer = new DiagramDrawer(graphics, Diagram, true, renderingQuality, antiAliasing, DeviceDpi))
+            using (var drawer = new DiagramDrawer(graphics, Diagram, true, renderingQuality, antiAliasing, this.DeviceDpi))
             {
                 drawer.TextContrast = textContrast;
                 drawer.TextRenderingHint = textRenderingHint;
@@ -360,7 +314,7 @@ namespace ElleRen
         private void CenterViewTo(PointF screenPoint)
         {
             using (var graphics = CreateGraphics())
-            using (var drawer = new DiagramDrawer(graphics, Diagram, true, renderingQuality, antiAliasing, DeviceDpi))
+            using (var drawer = new DiagramDrawer(graphics, Diagram, true, renderingQuality, antiAliasing, this.DeviceDpi))
             {
                 drawer.TextContrast = textContrast;
                 drawer.TextRenderingHint = textRenderingHint;
@@ -471,7 +425,7 @@ namespace ElleRen
             if (item != null)
             {
                 using (var bitmap = new Bitmap(1, 1))
-                using (var drawer = new DiagramDrawer(Graphics.FromImage(bitmap), true, DeviceDpi))
+                using (var drawer = new DiagramDrawer(Graphics.FromImage(bitmap), true, this.DeviceDpi))
                 {
                     item.Draw(drawer, new DrawingParameters(true, false, false));
                     canvasProcessor.HoverField = item.GetField(field);
@@ -486,7 +440,7 @@ namespace ElleRen
             if (item != null)
             {
                 using (var bitmap = new Bitmap(1, 1))
-                using (var drawer = new DiagramDrawer(Graphics.FromImage(bitmap), true, DeviceDpi))
+                using (var drawer = new DiagramDrawer(Graphics.FromImage(bitmap), true, this.DeviceDpi))
                 {
                     item.Draw(drawer, new DrawingParameters(true, false, false));
                     canvasProcessor.HoverField = item.GetField(fieldName, fieldIndex);
@@ -501,7 +455,7 @@ namespace ElleRen
             if (item != null)
             {
                 using (var bitmap = new Bitmap(1, 1))
-                using (var drawer = new DiagramDrawer(Graphics.FromImage(bitmap), true, DeviceDpi))
+                using (var drawer = new DiagramDrawer(Graphics.FromImage(bitmap), true, this.DeviceDpi))
                 {
                     // The layout is refreshed first so the default field's bounds match the
                     // current content.

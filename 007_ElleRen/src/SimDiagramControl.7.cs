@@ -13,7 +13,6 @@ using System.Xml.XPath;
 using SharpSvn;
 using GarreTix.Common;
 using GarreTix.Common.Commands;
-using GarreTix.Common.Commands.DefaultCommands;
 using GarreTix.Common.Drawing;
 using GarreTix.Common.Geometry;
 using GarreTix.Common.Gui.Resizing;
@@ -56,9 +55,7 @@ using ElleRen.Core.Settings;
 using ElleRen.Core.SpellChecking;
 using ElleRen.Core.Transactions;
 using ElleRen.Properties;
-using ElleRen.UsageLogging;
 using Control = System.Windows.Forms.Control;
-using GarreTix.Commands.Shortcuts;
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Git;
 using ElleRen.Core.Git.Data.Diagram.Merging.StringMerging;
@@ -69,7 +66,6 @@ using LibGit2Sharp;
 using ElleRen.Core.MetaModel.Extensions;
 using ElleRen.DiagramControl;
 using ElleRen.DiagramControl.ContextToolbar;
-using ElleRen.DiagramControl.ElementInfo;
 using Rectangle = System.Drawing.Rectangle;
 using RectangleF = System.Drawing.RectangleF;
 
@@ -582,7 +578,7 @@ namespace ElleRen
             GridSettings.SnapPointsFor = null;
             if (GridSettings.SnapPoints != null && GridSettings.SnapPoints.Count > 0)
             {
-                using (DiagramDrawer drawer = new DiagramDrawer(true, DeviceDpi))
+                using (DiagramDrawer drawer = new DiagramDrawer(true, this.DeviceDpi))
                 {
                     drawer.Zoom = Zoom;
                     drawer.DrawArea = drawArea;

@@ -6,10 +6,11 @@ using System;
 using System.Collections.Generic;
 using Attributes = ElleRen.Core.Attributes;
 using GarreTix.Controls.AdvancedAutoComplete;
-using ElleRen.Ribbon.UIActions;
 
 namespace ElleRen.AutoCompleting
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class GlobalMacroAutoComplete : AutoCompleteDataSource
     {
         private AnyImage runMacroIcon = SvgIcon.FromBytes(Resources.Macro1);

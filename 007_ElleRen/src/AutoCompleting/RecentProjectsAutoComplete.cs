@@ -5,10 +5,11 @@ using System;
 using System.Collections.Generic;
 using Attributes = ElleRen.Core.Attributes;
 using GarreTix.Controls.AdvancedAutoComplete;
-using ElleRen.Ribbon.UIActions;
 
 namespace ElleRen.AutoCompleting
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class RecentProjectsAutoComplete : AutoCompleteDataSource
     {
         private AnyImage openProjectIcon = SvgIcon.FromBytes(Resources.Open1);

@@ -18,9 +18,13 @@ using ElleRen.Core.CustomGraphics.SvgToGraphics;
 using ElleRen.Svg;
 using GarreTix.Common.Commands;
 using GarreTix.Controls.ColorCombo;
+using ElleRen.Core.Commands;
+using GarreTix.Controls.FormattedTextBox.Commands;
 
 namespace ElleRen.Dialogs.GraphicsEditor
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public partial class GraphicsEditorForm : GarreTix.Controls.Base.DialogForm
     {
         private BetterToolbar mainToolbar;

@@ -7,19 +7,18 @@ using System.Globalization;
 using System.Windows.Forms;
 using GarreTix.Controls.ColorCombo;
 using GarreTix.Controls.EnhancedList;
-using GarreTix.Controls.EnhancedList.Render;
 using GarreTix.Controls.ThemedControls;
 using GarreTix.Controls.Utils;
 using GarreTix.Localization;
 using GarreTix.Ribbon.RibbonControl;
-using ElleRen.Common.Algorithms;
-using ElleRen.Controls.Popup;
 using ElleRen.Core.Projecting;
 using ElleRen.Printing;
 using ElleRen.Printing.Tables;
 
 namespace ElleRen.Dialogs.Print
 {
+    using Properties = ElleRen.Properties;
+
     public partial class TablePrintControl : BaseMenuPageContent, ILocalizable
     {
         #region Fields

@@ -8,10 +8,10 @@ using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Reflection.Metadata.Profiles;
-using ElleRen.Dialogs.Editors;
 
 using GarreTix.Common.Commands;
 using GarreTix.Localization;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties
 {

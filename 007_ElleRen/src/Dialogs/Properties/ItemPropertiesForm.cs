@@ -6,9 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using GarreTix.Common;
 using GarreTix.Common.Commands;
-using GarreTix.Common.CoreData;
-using GarreTix.Common.Interfaces;
-using GarreTix.Common.CoreData.Interfaces;
 using GarreTix.Common.Gui.Utils;
 using GarreTix.Controls.Base;
 using GarreTix.Controls.CodeEditorControl;
@@ -17,10 +14,8 @@ using GarreTix.Controls.CustomTabControl;
 using GarreTix.Controls.FastGrid;
 using GarreTix.Controls.FormattedTextBox;
 using GarreTix.Controls.ThemedControls;
-using GarreTix.Graphics.Native;
 using GarreTix.Localization;
 using ElleRen.Actions;
-using ElleRen.Controls.Documentation;
 using ElleRen.Core;
 using ElleRen.Cooperation.ItemProperties;
 using ElleRen.Core.DiagramItems;
@@ -58,30 +53,29 @@ using ElleRen.Core.Persistance.Model.Elements;
 using ElleRen.Core.Persistance.Model.Relations;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.SourceCodes;
-using ElleRen.Dialogs.Modeling;
 using ElleRen.Dialogs.Properties.Bpmn;
 using ElleRen.Dialogs.Properties.ErdChen;
 using ElleRen.Dialogs.Properties.Fields;
-using ElleRen.Dialogs.Properties.Idef0;
 using ElleRen.Dialogs.Properties.Infographic;
-using ElleRen.Dialogs.Properties.Presentation;
 using ElleRen.Dialogs.Properties.Roadmap;
-using ElleRen.Dialogs.Properties.Sequences;
 using ElleRen.Dialogs.Properties.SysML;
 using ElleRen.Dialogs.Properties.UI;
 using ElleRen.Dialogs.Properties.Upn;
 using ElleRen.Dialogs.Properties.UserStories;
 using ElleRen.Dialogs.Properties.Uml;
-using ElleRen.Dialogs.Properties.Fields.Uml;
 using ElleRen.Dialogs.Styles;
 using ElleRen.Forms.ElementBrowser;
 using ElleRen.Properties;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 using ElleRen.Synchro.Synchronization;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Diagrams.Charts;
 
 namespace ElleRen.Dialogs.Properties
 {
+    using Settings = ElleRen.Properties.Settings;
+
     public class ItemPropertiesForm : DialogForm, IPropertiesDialog
     {
         #region UI elements

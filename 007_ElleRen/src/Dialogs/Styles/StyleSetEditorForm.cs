@@ -18,10 +18,13 @@ using ElleRen.Core.Projecting.Styles.Colors;
 using ElleRen.Forms;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
+using ElleRen.Core.MetaModel;
 using Button = System.Windows.Forms.Button;
 
 namespace ElleRen.Dialogs.Styles
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class StyleSetEditorForm : MainFormChild
     {
         /// <summary>

@@ -6,15 +6,8 @@ using System.Linq;
 using System.Windows.Forms;
 
 using GarreTix.Common;
-using GarreTix.Common.Appearance;
-using GarreTix.Common.AOP.Tracing;
 using GarreTix.Common.Commands;
-using GarreTix.Common.ComponentModel;
-using GarreTix.Common.Configuration;
-using GarreTix.Common.Serializing;
 using GarreTix.Common.Utils;
-using GarreTix.Common.Validation;
-using GarreTix.Common.Varia;
 using GarreTix.Controls;
 using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.BetterToolbars.Toolbar;
@@ -29,10 +22,9 @@ using ElleRen.Core.Projecting;
 using ElleRen.Printing.Tables;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
-using ElleRen.UseCases.Components.Editors.Arguments;
-using ElleRen.UseCases.Components.Editors.Arguments.ArgumentControl;
 using ElleRen.Core.Commands.DecisionTables;
 using ElleRen.Core.Commands.Renaming;
+using ElleRen.CustomDiagramCreation.PropertyEditors;
 
 namespace ElleRen.Editors.DecisionTableEditor
 {

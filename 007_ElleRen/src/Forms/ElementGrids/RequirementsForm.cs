@@ -25,10 +25,10 @@ using GarreTix.Common.Utils;
 using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Dialogs;
 using ElleRen.Dialogs.Properties;
-using ElleRen.MdiForms;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 using ElleRen.Printing.Tables;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Forms.ElementGrids
 {

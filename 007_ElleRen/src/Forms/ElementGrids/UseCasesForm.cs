@@ -30,9 +30,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Forms.ElementGrids
 {
+    using Resources = ElleRen.Resources.Properties.Resources;
+
     public class UseCasesForm : MainFormChild, IThumbnailForm
     {
         #region Fields

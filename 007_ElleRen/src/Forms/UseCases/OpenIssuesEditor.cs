@@ -28,9 +28,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Forms.UseCases
 {
+	using Resources = ElleRen.Resources.Properties.Resources;
+
 	public class OpenIssuesEditor : UserControl, ILocalizable
 	{
 		#region Visual Controls

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using ElleRen.Controls.Documentation;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.FieldProcessing;
 using ElleRen.Core.Commands.PropertiesCommands.Uml.Class;
@@ -23,6 +22,8 @@ using ElleRen.Types;
 
 namespace ElleRen.Dialogs.Properties.Fields
 {
+	using Properties = ElleRen.Properties;
+
 	/// <summary>
 	/// Summary description for ReceptionEditorForm.
 	/// </summary>

@@ -3,7 +3,6 @@ using GarreTix.Controls.BetterToolbars.Menu;
 using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.FastGrid;
 using GarreTix.Controls.Utils;
-using GarreTix.Globalization;
 using GarreTix.Localization;
 using ElleRen.Common;
 using ElleRen.Core;
@@ -22,11 +21,12 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types;
 using ElleRen.Core.Utils;
 using ElleRen.Dialogs.Pickers;
-using ElleRen.Dialogs.Properties.UseCases;
 using ElleRen.Resources.Properties;
 using System.Data;
 
 namespace ElleRen.Dialogs.Properties.SysML2;
+
+using Resources = ElleRen.Resources.Properties.Resources;
 
 public class UsageFieldsControl : PropertiesEditorPage, ILocalizable
 {
@@ -420,7 +420,7 @@ public class UsageFieldsControl : PropertiesEditorPage, ILocalizable
     private ISysMLUsage CreateNewInputOutputAttributeInstance(Project project, string name)
     {
         var attribute = new SysMLAttributeUsage(project, name);
-        attribute.FeatureDirection = SysMLFeatureDirection.InOut;
+        attribute.FeatureDirection = SysMLFeatureDirection.InputOutput;
         return attribute;
     }
 

@@ -13,9 +13,12 @@ using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Pickers;
 using ElleRen.Resources.Properties;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Dialogs.Properties.Uml
 {
+	using Resources = ElleRen.Resources.Properties.Resources;
+
 	public class InteractionUseDefinitionControl : PropertiesEditorPage, ILocalizable
 	{
 		private GridColumn argumentNameColumn;
