@@ -12,6 +12,9 @@ namespace ElleRen.Core.Diagrams.Other
     [Serializable]
     public class EntityRelationshipDiagram : Diagram
     {
+        protected EntityRelationshipDiagram()
+        {
+        }
         /// <summary>
         /// Gets the type of the diagram.
         /// </summary>

@@ -10,6 +10,9 @@ namespace ElleRen.Core.Diagrams.Other
     [Serializable]
     public class MindMap : Diagram
     {
+        protected MindMap()
+        {
+        }
         /// <summary>
         /// Gets the type of the diagram.
         /// </summary>

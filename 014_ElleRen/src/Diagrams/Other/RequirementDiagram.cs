@@ -7,6 +7,9 @@ namespace ElleRen.Core.Diagrams.Other
     [Serializable]
     public class RequirementDiagram : Diagram
     {
+        protected RequirementDiagram()
+        {
+        }
         /// <summary>
         /// This key identifies requirements diagrams.
         /// </summary>

@@ -10,6 +10,9 @@ namespace ElleRen.Core.Diagrams.Other
     [Serializable]
     public class UserInterfaceDiagram : Diagram
     {
+        protected UserInterfaceDiagram()
+        {
+        }
         public override string TypeName
         {
             get { return "user-interface"; }

@@ -10,6 +10,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
     [Serializable]
     public class UmlActivityDiagram : UmlDiagram
     {
+        protected UmlActivityDiagram()
+        {
+        }
         /// <summary>
         /// Gets the type of the diagram.
         /// </summary>

@@ -10,6 +10,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
     [Serializable]
     public class UmlClassDiagram : UmlDiagram
     {
+        protected UmlClassDiagram()
+        {
+        }
 
         /// <summary>
         /// Gets the type of the diagram.

@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
     [Serializable]
     public class UmlCommunicationDiagram : UmlDiagram
     {
+        protected UmlCommunicationDiagram()
+        {
+        }
         /// <summary>
         /// This key identifies UML communication diagrams by type.
         /// </summary>

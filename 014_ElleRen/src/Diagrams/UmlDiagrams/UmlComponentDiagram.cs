@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
     [Serializable]
     public class UmlComponentDiagram : UmlDiagram
     {
+        protected UmlComponentDiagram()
+        {
+        }
         /// <summary>
         /// This key identifies UML component diagrams by type.
         /// </summary>

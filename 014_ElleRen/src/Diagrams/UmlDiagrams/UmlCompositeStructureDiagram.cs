@@ -7,6 +7,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
     [Serializable]
     public class UmlCompositeStructureDiagram : UmlDiagram
     {
+        protected UmlCompositeStructureDiagram()
+        {
+        }
         /// <summary>
         /// This key identifies UML composite structure diagrams by type.
         /// </summary>

@@ -7,6 +7,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
     [Serializable]
     public class UmlDeploymentDiagram : UmlDiagram
     {
+        protected UmlDeploymentDiagram()
+        {
+        }
 
         /// <summary>
         /// This key identifies UML deployment diagrams by type.

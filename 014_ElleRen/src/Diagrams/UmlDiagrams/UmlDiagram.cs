@@ -13,6 +13,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
     [Serializable]
     public abstract class UmlDiagram : Core.Projecting.Diagram
     {
+        protected UmlDiagram()
+        {
+        }
         public UmlDiagram(IDiagramOwner owner)
             : base(owner)
         {

@@ -10,6 +10,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
     [Serializable]
     public class UmlInteractionOverviewDiagram : UmlDiagram
     {
+        protected UmlInteractionOverviewDiagram()
+        {
+        }
         /// <summary>
         /// Gets the type of the diagram.
         /// </summary>

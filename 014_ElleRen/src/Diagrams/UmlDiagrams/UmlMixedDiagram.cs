@@ -10,6 +10,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
     [Serializable]
     public class UmlMixedDiagram : UmlDiagram
     {
+        protected UmlMixedDiagram()
+        {
+        }
         /// <summary>
         /// Gets the type.
         /// </summary>

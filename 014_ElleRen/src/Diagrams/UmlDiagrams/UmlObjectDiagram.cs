@@ -10,6 +10,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
     [Serializable]
     public class UmlObjectDiagram : UmlDiagram
     {
+        protected UmlObjectDiagram()
+        {
+        }
         /// <summary>
         /// Gets the type of the diagram.
         /// </summary>

@@ -7,6 +7,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
     [Serializable]
     public class UmlPackageDiagram : UmlDiagram
     {
+        protected UmlPackageDiagram()
+        {
+        }
         /// <summary>
         /// This key identifies UML package diagrams by type.
         /// </summary>

@@ -6,6 +6,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
     [Serializable]
     public class UmlProfileDiagram : UmlDiagram
     {
+        protected UmlProfileDiagram()
+        {
+        }
         /// <summary>
         /// Type key written as the "type" attribute when items are saved.
         /// </summary>

@@ -7,6 +7,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
     [Serializable]
     public class UmlSequenceDiagram : UmlDiagram
     {
+        protected UmlSequenceDiagram()
+        {
+        }
         /// <summary>
         /// This key identifies sequence diagrams by type.
         /// </summary>

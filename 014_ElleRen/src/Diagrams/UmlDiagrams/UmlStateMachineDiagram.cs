@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
     [Serializable]
     public class UmlStateMachineDiagram : UmlDiagram
     {
+        protected UmlStateMachineDiagram()
+        {
+        }
         /// <summary>
         /// The key is "uml-statechart", which differs from the class name.
         /// </summary>

@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
     [Serializable]
     public class UmlTimingDiagram : UmlDiagram
     {
+        protected UmlTimingDiagram()
+        {
+        }
         /// <summary>
         /// This key identifies UML timing diagrams by type.
         /// </summary>

@@ -10,6 +10,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
     [Serializable]
     public class UmlUseCaseDiagram : UmlDiagram
     {
+        protected UmlUseCaseDiagram()
+        {
+        }
         /// <summary>
         /// Gets the type of the diagram.
         /// </summary>

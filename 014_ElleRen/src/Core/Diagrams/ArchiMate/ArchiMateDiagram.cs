@@ -11,6 +11,9 @@ namespace ElleRen.Core.Diagrams.ArchiMate
 	[System.Serializable()]
 	public class ArchiMateDiagram : Diagram
 	{
+		protected ArchiMateDiagram()
+		{
+		}
 
 		/// <summary>
 		/// Type key that identifies ArchiMate diagrams; keep it stable, since it distinguishes this

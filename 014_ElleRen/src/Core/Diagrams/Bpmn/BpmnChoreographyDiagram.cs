@@ -11,6 +11,9 @@ namespace ElleRen.Core.Diagrams.Bpmn;
 [System.Serializable]
 public class BpmnChoreographyDiagram : Diagram
 {
+    protected BpmnChoreographyDiagram()
+    {
+    }
     public override string TypeName => "bpmn-choreography";
 
     public BpmnChoreographyDiagram( IDiagramOwner owner )

@@ -8,6 +8,9 @@ namespace ElleRen.Core.Diagrams.Bpmn
 	/// </summary>
 	public abstract class BpmnDiagram : Diagram
 	{
+		protected BpmnDiagram()
+		{
+		}
 
 		public BpmnDiagram(Folder folder) : base(folder)
 		{

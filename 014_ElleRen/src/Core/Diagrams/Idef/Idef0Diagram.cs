@@ -13,6 +13,9 @@ namespace ElleRen.Core.Diagrams.Idef
   [Serializable]
   public class Idef0Diagram : Diagram
   {
+    protected Idef0Diagram()
+    {
+    }
     /// <summary>
     /// Type key that tells this diagram kind apart; it must stay distinct from the two IDEF3 keys.
     /// </summary>

@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.Idef
   [Serializable]
   public class Idef3ObjectDiagram : Diagram
   {
+    protected Idef3ObjectDiagram()
+    {
+    }
     /// <summary>
     /// Type key for object-state diagrams; changing it makes this kind look like a different
     /// diagram kind.

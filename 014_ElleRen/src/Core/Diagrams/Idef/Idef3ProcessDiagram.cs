@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.Idef
   [Serializable]
   public class Idef3ProcessDiagram : Diagram
   {
+    protected Idef3ProcessDiagram()
+    {
+    }
     /// <summary>
     /// Type key for process-flow diagrams; it must differ from "idef3-object" even though both use
     /// IDEF3 items.

@@ -14,6 +14,9 @@ namespace ElleRen.Core.Diagrams.Infographics
     [Serializable]
     public class BendingProcessDiagram : BaseInfographicDiagram
     {
+        protected BendingProcessDiagram()
+        {
+        }
         public override string TypeName
         {
             get { return "bending-process"; }

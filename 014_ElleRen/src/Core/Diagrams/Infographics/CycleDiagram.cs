@@ -15,6 +15,9 @@ namespace ElleRen.Core.Diagrams.Infographics
     [Serializable]
     public class CycleDiagram : BaseInfographicDiagram
     {
+        protected CycleDiagram()
+        {
+        }
         public override string TypeName
         {
             get { return "basic-cycle"; }

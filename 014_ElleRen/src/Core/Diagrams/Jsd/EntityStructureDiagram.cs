@@ -13,6 +13,9 @@ namespace ElleRen.Core.Diagrams.Jsd
     [Serializable]
     public class EntityStructureDiagram : Diagram
     {
+        protected EntityStructureDiagram()
+        {
+        }
         public override string TypeName
         {
             get { return "jsd-entity-structure"; }

@@ -13,6 +13,9 @@ namespace ElleRen.Core.Diagrams.Jsd
     [Serializable]
     public class NetworkDiagram : Diagram
     {
+        protected NetworkDiagram()
+        {
+        }
         public override string TypeName
         {
             get { return "jsd-network"; }

@@ -14,6 +14,9 @@ namespace ElleRen.Core.Diagrams.Matrices
     [Serializable]
     public class MatrixDiagram : Diagram
     {
+        protected MatrixDiagram()
+        {
+        }
         private Matrix matrix;
 
         public override string TypeName

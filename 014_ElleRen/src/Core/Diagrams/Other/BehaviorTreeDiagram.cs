@@ -25,6 +25,9 @@ namespace ElleRen.Core.Diagrams.Other;
 [Serializable]
 public class BehaviorTreeDiagram : Diagram
 {
+    protected BehaviorTreeDiagram()
+    {
+    }
     public override string TypeName => "behavior-tree";
 
     /// <summary>

@@ -14,6 +14,9 @@ namespace ElleRen.Core.Diagrams.Other;
 [Serializable]
 public class CalculationDiagram : Diagram
 {
+    protected CalculationDiagram()
+    {
+    }
     public override string TypeName => "calculation";
 
     public override bool IsAutoLayoutSupported => true;

@@ -24,6 +24,9 @@ namespace ElleRen.Core.Diagrams.Other;
 [Serializable]
 public class ChenEntityRelationshipDiagram : Diagram
 {
+    protected ChenEntityRelationshipDiagram()
+    {
+    }
     public override string TypeName => "chen-entity-relationship";
 
     /// <summary>

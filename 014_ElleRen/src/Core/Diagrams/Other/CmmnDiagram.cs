@@ -14,6 +14,9 @@ namespace ElleRen.Core.Diagrams.Other
 	[Serializable]
 	public class CmmnDiagram : Diagram
 	{
+		protected CmmnDiagram()
+		{
+		}
 		public override string TypeName
 		{
 			get { return "cmmn"; }

@@ -13,6 +13,9 @@ namespace ElleRen.Core.Diagrams.Other
 	[Serializable]
 	public class ComputerNetworkDiagram : Diagram
 	{
+		protected ComputerNetworkDiagram()
+		{
+		}
 		public override string TypeName
 		{
 			// Type key for this diagram kind; changing it changes how existing diagrams are

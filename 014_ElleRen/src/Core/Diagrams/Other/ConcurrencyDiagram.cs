@@ -13,6 +13,9 @@ namespace ElleRen.Core.Diagrams.Other
 	[Serializable]
 	public class ConcurrencyDiagram : Diagram
 	{
+		protected ConcurrencyDiagram()
+		{
+		}
 		public override string TypeName
 		{
 			get { return "concurrency"; }

@@ -12,6 +12,9 @@ namespace ElleRen.Core.Diagrams.Other
 	[Serializable]
 	public class CrcCardDiagram : Diagram
 	{
+		protected CrcCardDiagram()
+		{
+		}
 		public override string TypeName
 		{
 			get { return "crc-cards"; }

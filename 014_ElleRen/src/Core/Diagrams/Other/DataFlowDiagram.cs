@@ -13,6 +13,9 @@ namespace ElleRen.Core.Diagrams.Other
 	[Serializable]
 	public class DataFlowDiagram : BaseDataFlowDiagram
 	{
+		protected DataFlowDiagram()
+		{
+		}
 		public override string TypeName
 		{
 			get { return "data-flow"; }

@@ -13,6 +13,9 @@ namespace ElleRen.Core.Diagrams.Other
 	[Serializable]
 	public class DataVaultDiagram : EntityRelationshipDiagram
 	{
+		protected DataVaultDiagram()
+		{
+		}
 		public override string TypeName
 		{
 			get { return "data-vault"; }

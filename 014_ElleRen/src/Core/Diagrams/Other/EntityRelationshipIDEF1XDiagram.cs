@@ -14,6 +14,9 @@ namespace ElleRen.Core.Diagrams.Other
 	[Serializable]
 	public class EntityRelationshipIDEF1XDiagram : Diagram
 	{
+		protected EntityRelationshipIDEF1XDiagram()
+		{
+		}
 		public override string TypeName
 		{
 			get { return "entity-relationship-idef1x"; }

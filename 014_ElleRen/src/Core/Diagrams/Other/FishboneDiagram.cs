@@ -15,6 +15,9 @@ namespace ElleRen.Core.Diagrams.Other
 	[Serializable]
 	public class FishboneDiagram : Diagram
 	{
+		protected FishboneDiagram()
+		{
+		}
 		/// <summary>
 		/// Reentrancy flag: layout moves elements, and those moves call PerformAutoLayout again.
 		/// </summary>

@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.Other
 	[Serializable]
 	public class FlowchartDiagram : Diagram
 	{
+		protected FlowchartDiagram()
+		{
+		}
 		public override string TypeName
 		{
 			get { return "flowchart"; }

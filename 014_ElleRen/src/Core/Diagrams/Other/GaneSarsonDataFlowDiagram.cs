@@ -13,6 +13,9 @@ namespace ElleRen.Core.Diagrams.Other
 	[Serializable]
 	public class GaneSarsonDataFlowDiagram : BaseDataFlowDiagram
 	{
+		protected GaneSarsonDataFlowDiagram()
+		{
+		}
 		/// <summary>
 		/// Type key string; changing it would break lookup of diagrams already saved under this
 		/// key.

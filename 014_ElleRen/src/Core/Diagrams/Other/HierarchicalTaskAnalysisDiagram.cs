@@ -11,6 +11,9 @@ namespace ElleRen.Core.Diagrams.Other
 	[Serializable]
 	public class HierarchicalTaskAnalysisDiagram : Diagram
 	{
+		protected HierarchicalTaskAnalysisDiagram()
+		{
+		}
 		/// <summary>
 		/// Type key string; keep it stable for saved diagrams.
 		/// </summary>

@@ -12,6 +12,9 @@ namespace ElleRen.Core.Diagrams.Wireframing
 	[Serializable]
 	public class WebPageDiagram : WireframingDiagram
 	{
+		protected WebPageDiagram()
+		{
+		}
 		/// <summary>
 		/// Gets the name of this type as it is in the XML.
 		/// </summary>

@@ -12,6 +12,9 @@ namespace ElleRen.Core.Diagrams.Ssadm
   [Serializable]
   public class EntityLifeHistoryDiagram : Diagram
   {
+    protected EntityLifeHistoryDiagram()
+    {
+    }
     /// <summary>
     /// Fixed type key for this diagram kind; changing it changes how the type is identified.
     /// </summary>

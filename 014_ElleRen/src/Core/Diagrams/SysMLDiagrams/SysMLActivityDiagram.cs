@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.SysMLDiagrams;
 [Serializable]
 public class SysMLActivityDiagram : SysMLDiagram
 {
+    protected SysMLActivityDiagram()
+    {
+    }
     public override string TypeName => "sysml-activity";
 
     public SysMLActivityDiagram(IDiagramOwner owner) : base(owner)

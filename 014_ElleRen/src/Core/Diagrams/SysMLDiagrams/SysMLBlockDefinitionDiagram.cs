@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.SysMLDiagrams;
 [Serializable]
 public class SysMLBlockDefinitionDiagram : SysMLDiagram
 {
+    protected SysMLBlockDefinitionDiagram()
+    {
+    }
     public override string TypeName => "sysml-block-definition";
 
     public SysMLBlockDefinitionDiagram(IDiagramOwner owner) : base(owner)

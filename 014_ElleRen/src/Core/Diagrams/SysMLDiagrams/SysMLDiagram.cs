@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.SysMLDiagrams
     [Serializable]
   public abstract class SysMLDiagram : Diagram
   {
+    protected SysMLDiagram()
+    {
+    }
     /// <summary>
     /// Naming runs after the base constructor, so the project sees a fully constructed diagram when
     /// choosing the default name.

@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.SysMLDiagrams;
 [Serializable]
 public class SysMLInternalBlockDiagram : SysMLDiagram
 {
+    protected SysMLInternalBlockDiagram()
+    {
+    }
     public override string TypeName => "sysml-internal-block";
 
     public SysMLInternalBlockDiagram(IDiagramOwner owner) : base(owner)

@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.SysMLDiagrams;
 [Serializable]
 public class SysMLPackageDiagram : SysMLDiagram
 {
+    protected SysMLPackageDiagram()
+    {
+    }
     public override string TypeName => "sysml-package";
 
     public SysMLPackageDiagram(IDiagramOwner owner) : base(owner)

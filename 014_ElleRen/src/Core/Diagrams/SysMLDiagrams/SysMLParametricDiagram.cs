@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.SysMLDiagrams;
 [Serializable]
 public class SysMLParametricDiagram : SysMLDiagram
 {
+    protected SysMLParametricDiagram()
+    {
+    }
     public override string TypeName => "sysml-parametric";
 
     public SysMLParametricDiagram(IDiagramOwner owner) : base(owner)

@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.SysMLDiagrams;
 [Serializable]
 public class SysMLRequirementDiagram : SysMLDiagram
 {
+    protected SysMLRequirementDiagram()
+    {
+    }
     public override string TypeName => "sysml-requirement";
 
     public SysMLRequirementDiagram(IDiagramOwner owner) : base(owner)

@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.SysMLDiagrams;
 [Serializable]
 public class SysMLSequenceDiagram : SysMLDiagram
 {
+    protected SysMLSequenceDiagram()
+    {
+    }
     public override string TypeName => "sysml-sequence";
 
     public SysMLSequenceDiagram(IDiagramOwner owner) : base(owner)

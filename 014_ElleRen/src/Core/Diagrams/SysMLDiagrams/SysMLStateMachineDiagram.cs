@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.SysMLDiagrams;
 [Serializable]
 public class SysMLStateMachineDiagram : SysMLDiagram
 {
+    protected SysMLStateMachineDiagram()
+    {
+    }
     public override string TypeName => "sysml-state-machine";
 
     public SysMLStateMachineDiagram(IDiagramOwner owner) : base(owner)

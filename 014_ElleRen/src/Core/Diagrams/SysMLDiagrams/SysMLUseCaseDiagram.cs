@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.SysMLDiagrams;
 [Serializable]
 public class SysMLUseCaseDiagram : SysMLDiagram
 {
+    protected SysMLUseCaseDiagram()
+    {
+    }
     public override string TypeName => "sysml-use-case";
 
     public SysMLUseCaseDiagram(IDiagramOwner owner) : base(owner)

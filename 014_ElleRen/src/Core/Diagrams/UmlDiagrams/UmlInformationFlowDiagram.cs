@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams;
 [Serializable]
 public class UmlInformationFlowDiagram : UmlDiagram
 {
+    protected UmlInformationFlowDiagram()
+    {
+    }
     public override string TypeName => "uml-information-flow";
 
     public UmlInformationFlowDiagram(IDiagramOwner owner) : base(owner)

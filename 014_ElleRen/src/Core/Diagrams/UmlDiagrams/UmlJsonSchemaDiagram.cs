@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams;
 [Serializable]
 public class UmlJsonSchemaDiagram : UmlDiagram
 {
+    protected UmlJsonSchemaDiagram()
+    {
+    }
     public override string TypeName => "uml-json-schema";
 
     public UmlJsonSchemaDiagram(IDiagramOwner owner) : base(owner)

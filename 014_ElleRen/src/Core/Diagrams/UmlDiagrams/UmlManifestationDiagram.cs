@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams;
 [Serializable]
 public class UmlManifestationDiagram : UmlDiagram
 {
+    protected UmlManifestationDiagram()
+    {
+    }
     public override string TypeName => "uml-manifestation";
 
     public UmlManifestationDiagram(IDiagramOwner owner) : base(owner)

@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams;
 [Serializable]
 public class UmlModelDiagram : UmlDiagram
 {
+    protected UmlModelDiagram()
+    {
+    }
     public override string TypeName => "uml-model";
 
     public UmlModelDiagram(IDiagramOwner owner) : base(owner)

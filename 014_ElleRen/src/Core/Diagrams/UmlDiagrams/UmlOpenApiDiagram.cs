@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams;
 [Serializable]
 public class UmlOpenApiDiagram : UmlDiagram
 {
+    protected UmlOpenApiDiagram()
+    {
+    }
     public override string TypeName => "uml-open-api";
 
     public UmlOpenApiDiagram(IDiagramOwner owner) : base(owner)

@@ -9,6 +9,9 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams;
 [Serializable]
 public class UmlWsdlDiagram : UmlDiagram
 {
+    protected UmlWsdlDiagram()
+    {
+    }
     public override string TypeName => "uml-wsdl";
 
     public UmlWsdlDiagram(IDiagramOwner owner) : base(owner)
