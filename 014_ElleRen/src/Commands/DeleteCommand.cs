@@ -1,21 +1,20 @@
 using System;
 using System.Collections.Generic;
-using ElleRen.Exceptions;
 
 using ElleRen.Core.Projecting;
-using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.Commands.CommandCategories;
-using ElleRen.Core.Commands.Mementos;
-using ElleRen.Core.DiagramRendering;
 
 namespace ElleRen.Core.Commands
 {
 	/// <summary>
 	/// Deletes a group of diagram items; Undo puts them back and Redo runs the deletion again.
+	/// With dispose, a deleted item that is IDisposable is disposed; the program's callers pass
+	/// false, so that Undo puts back live items.
 	/// </summary>
-	public class DeleteCommand : GroupCommand<ConcreteDiagramItem>, IDiagramItemLifeCycleCommand
+	public class DeleteCommand : GroupCommand<IConcreteDiagramElement>, IDiagramItemLifeCycleCommand
 	{
 		private Diagram diagram;
+		private readonly bool dispose;
 		
 		public Diagram Diagram
 		{
@@ -23,15 +22,16 @@ namespace ElleRen.Core.Commands
 			set { diagram = value; }
 		}
 		
-		public DeleteCommand(List<ConcreteDiagramItem> items, Diagram diagram)
+		public DeleteCommand(IEnumerable<IConcreteDiagramElement> items, Diagram diagram, bool dispose = false)
 			:base(items)
 		{
 			this.diagram = diagram;
+			this.dispose = dispose;
 		}
 
 		public override Command Execute()
 		{
-			foreach(ConcreteDiagramItem item in Items.Items)
+			foreach(IConcreteDiagramElement item in Items.Items)
 			{
 				//if this item has children, remove them
 				item.RemoveChildrenFromDiagram(diagram);
@@ -39,7 +39,7 @@ namespace ElleRen.Core.Commands
 				diagram.RemoveItem(item);
 				item.RemoveFromParent();
 				
-				if(item is IDisposable)
+				if(dispose && item is IDisposable)
 				{
 					((IDisposable)item).Dispose();
 				}
@@ -50,7 +50,7 @@ namespace ElleRen.Core.Commands
 		public override void Undo()
 		{
 			//add the items back in using the item low level add command
-			foreach(ConcreteDiagramItem item in Items.Items)
+			foreach(IConcreteDiagramElement item in Items.Items)
 			{
 				// Undo runs the removal steps in reverse order: children first, then the parent
 				// link, then the item.

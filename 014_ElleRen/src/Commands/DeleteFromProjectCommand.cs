@@ -2,14 +2,17 @@ using System;
 using System.Collections.Generic;
 
 using ElleRen.Core.Projecting;
-using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.Commands.CommandCategories;
-using ElleRen.Core.Commands.Mementos;
-using ElleRen.Core.DiagramRendering;
 
 namespace ElleRen.Core.Commands {
+    /// <summary>
+    /// Deletes model elements from the project, with every diagram element that shows them; Undo
+    /// puts both back. With dispose, a removed diagram element that is IDisposable is disposed;
+    /// the program's callers pass false, so that Undo puts back live items.
+    /// </summary>
     public class DeleteFromProjectCommand : GroupCommand<IModelElement>, IProjectItemLifeCycleCommand {
         private Project project;
+        private readonly bool dispose;
         public Project Project {
             get { return project; }
             set { project = value; }
@@ -21,9 +24,10 @@ namespace ElleRen.Core.Commands {
             set { deletedConcreteItems = value; }
         }
 
-        public DeleteFromProjectCommand(List<IModelElement> items, Project project)
+        public DeleteFromProjectCommand(IEnumerable<IModelElement> items, Project project, bool dispose = false)
             : base(items) {
             this.project = project;
+            this.dispose = dispose;
         }
 
 
@@ -44,7 +48,7 @@ namespace ElleRen.Core.Commands {
                     pair.Key.RemoveChildrenFromDiagram(pair.Value);
                     pair.Value.RemoveItem(pair.Key);
                     pair.Key.RemoveFromParent();
-                    if (pair.Key is IDisposable) {
+                    if (dispose && pair.Key is IDisposable) {
                         ((IDisposable)pair.Key).Dispose();
                     }
                 }

@@ -17,15 +17,11 @@ namespace ElleRen.Core.Commands {
 		}
 
 		public override Command Execute() {
-			// Snapshot copies the current entries before Clear, because Clear would otherwise
-			// empty the saved list too. Redo calls Execute, so this snapshot is retaken each time.
+			// Snapshot copies the current entries before they are replaced. Redo calls Execute, so
+			// this snapshot is retaken each time.
 			oldTaggedValues = new List<TaggedValue>(DiagramItem.TaggedValues);
 
-			DiagramItem.TaggedValues.Clear();
-			foreach (var newItem in newTaggedValues)
-			{
-                DiagramItem.TaggedValues.Add(newItem);
-            }
+			DiagramItem.SetTaggedValues(newTaggedValues);
 
 			return this;
 		}
@@ -34,11 +30,7 @@ namespace ElleRen.Core.Commands {
 		/// Call only after Execute, since oldTaggedValues is null before then.
 		/// </summary>
 		public override void Undo() {
-			DiagramItem.TaggedValues.Clear();
-			foreach (var oldItem in oldTaggedValues)
-			{
-                DiagramItem.TaggedValues.Add(oldItem);
-            }
+			DiagramItem.SetTaggedValues(oldTaggedValues);
 		}
 
 		public override void Redo() {
