@@ -5,7 +5,6 @@ namespace ElleRen.Core.Projecting.Behaviors { }
 namespace ElleRen.Core.Projecting.Binary { }
 namespace ElleRen.Core.Projecting.Collections { }
 namespace ElleRen.Core.Projecting.DataStructures { }
-namespace ElleRen.Core.Projecting.DesignScope { }
 namespace ElleRen.Core.Projecting.Dynamics { }
 namespace ElleRen.Core.Projecting.ERD { }
 namespace ElleRen.Core.Projecting.EditProtection { }

@@ -5,7 +5,7 @@ using GarreTix.Common.CommonInterfaces;
 using GarreTix.Common.Enumerations;
 using Icons = ElleRen.Resources.Properties.Resources;
 
-namespace ElleRen.Core.DiagramItems.Uml
+namespace ElleRen.Core.Projecting
 {
     /// <summary>
     /// One value of a use case's fixed lists (design scope, goal level, state, priority): found by

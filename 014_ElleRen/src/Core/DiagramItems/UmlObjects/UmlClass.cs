@@ -23,7 +23,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
     /// Represents a UML class.
     /// </summary>
     [System.Serializable]
-    public class UmlClass : ModelElement<ConcreteUmlClass>, IClassifier, ITypedElement, IElementWithAttributes, IChangeTrackable, IElementWithOperations, IBindableFromProject, IUmlEntity
+    public class UmlClass : UmlClass<ConcreteUmlClass>, IClassifier, ITypedElement, IElementWithAttributes, IChangeTrackable, IElementWithOperations, IBindableFromProject, IUmlEntity
     {
         /// <summary>
         /// The attributes of this class.
