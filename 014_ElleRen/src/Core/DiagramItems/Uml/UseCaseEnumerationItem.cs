@@ -3,10 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using GarreTix.Common.CommonInterfaces;
 using GarreTix.Common.Enumerations;
-using Icons = ElleRen.Resources.Properties.Resources;
 
 namespace ElleRen.Core.Projecting
 {
+    using Icons = ElleRen.Resources.Properties.Resources;
+
     /// <summary>
     /// One value of a use case's fixed lists (design scope, goal level, state, priority): found by
     /// its name, listed in its sort order, shown with its icon.
