@@ -35,7 +35,7 @@ namespace ElleRen.Core.Projecting
     /// them. Each diagram kind names itself by TypeName, which the project file stores.
     /// </summary>
     [Serializable]
-    public abstract class Diagram : IIdentifiableProjectItem
+    public abstract class Diagram : IIdentifiableProjectItem, ElleRen.Core.ChangeTracking.IChangeTrackable, ElleRen.Synchro.Synchronization.IChangeNotifiable
     {
         private readonly List<DiagramLayer> layers = new List<DiagramLayer>();
         private DiagramLayer currentLayer;
@@ -99,6 +99,40 @@ namespace ElleRen.Core.Projecting
             get { return layers.SelectMany(l => l.Elements).ToList().AsReadOnly(); }
         }
 
+        /// <summary>The parts that the diagram's elements show where they set none of their own.</summary>
+        public PartSettings PartSettings { get; set; } = new PartSettings();
+
+        public ElleRen.Core.ChangeTracking.ChangeTrackingState ChangeTrackingState { get; set; }
+        public ElleRen.Core.ChangeTracking.IChangeTrackingPrincipal PreviousState { get; set; }
+
+        public void MarkAsChanged()
+        {
+            if (ChangeTrackingState == ElleRen.Core.ChangeTracking.ChangeTrackingState.Unchanged) ChangeTrackingState = ElleRen.Core.ChangeTracking.ChangeTrackingState.Changed;
+            if (Project != null) Project.IsChanged = true;
+        }
+
+        public bool IsChangeOf(ElleRen.Core.ChangeTracking.IChangeTrackable item)
+        {
+            return item is Diagram other && other.Uid == Uid;
+        }
+
+        public ElleRen.Synchro.Synchronization.ObjectChangeNotifier ChangeNotifier => Project?.ChangeNotifier;
+
+        public string ObjectUniqueID
+        {
+            get { return Uid; }
+            set { Uid = value; }
+        }
+
+        /// <summary>Tells the project's change notifier that a property of this diagram took a new value.</summary>
+        public void OnPropertyChanged(object newValue, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = "")
+        {
+            ChangeNotifier?.NotifyPropertyChange(this, propertyName, newValue);
+        }
+
+        /// <summary>Runs once, after a new diagram is added to its folder, before it is shown.</summary>
+        public virtual void InitializationAfterCreation() { }
+
         public event EventHandler NameChanged;
         public event EventHandler ContentChanged;
 
@@ -120,6 +154,16 @@ namespace ElleRen.Core.Projecting
         {
             if (element == null) return null;
             currentLayer.AddElement(element);
+            element.OnParentDiagramChanged(this);
+            OnContentChanged(EventArgs.Empty);
+            return element;
+        }
+
+        /// <summary>Adds the element to the current layer; with keepOrderIndex it keeps the order index it has.</summary>
+        public IConcreteDiagramElement AddElement(IConcreteDiagramElement element, bool keepOrderIndex)
+        {
+            if (element == null) return null;
+            currentLayer.AddElement(element, keepOrderIndex);
             element.OnParentDiagramChanged(this);
             OnContentChanged(EventArgs.Empty);
             return element;

@@ -39,8 +39,15 @@ namespace ElleRen.Core.Projecting
 
         public void AddElement(IConcreteDiagramElement element)
         {
+            AddElement(element, false);
+        }
+
+        /// <summary>Adds the element on top, or where its order index puts it when keepOrderIndex is set.</summary>
+        public void AddElement(IConcreteDiagramElement element, bool keepOrderIndex)
+        {
             if (element == null || elements.Contains(element)) return;
-            element.OrderIndex = elements.Count == 0 ? 0 : elements.Max(e => e.OrderIndex) + 1;
+            if (!keepOrderIndex)
+                element.OrderIndex = elements.Count == 0 ? 0 : elements.Max(e => e.OrderIndex) + 1;
             elements.Add(element);
             version++;
         }

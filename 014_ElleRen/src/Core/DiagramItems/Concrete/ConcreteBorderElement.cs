@@ -29,7 +29,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
         /// </summary>
         public BorderElementPosition BorderSide { get; set; } = BorderElementPosition.Unknown;
 
-        public BorderElementAlignment BorderElementAlignment { get; set; } = BorderElementAlignment.Center;
+        public virtual BorderElementAlignment BorderElementAlignment { get; protected set; } = BorderElementAlignment.Center;
 
         protected override void OnContainerBoundsChanged()
         {

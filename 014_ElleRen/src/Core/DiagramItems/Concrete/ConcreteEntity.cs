@@ -43,6 +43,33 @@ namespace ElleRen.Core.DiagramItems.Concrete
             }
         }
 
+        /// <summary>Centres the stereotypes, the name and the tagged values, stacked, in the element's inner bounds.</summary>
+        protected ElleRen.Core.DiagramItems.Common.LayoutCalculationInfo CalculateStandardCenterLayout(DiagramDrawer drawer)
+        {
+            return CalculateStandardCenterLayout(drawer, GetVisualArea());
+        }
+
+        /// <summary>Centres the stereotypes, the name and the tagged values, stacked, in the given area less the padding.</summary>
+        protected ElleRen.Core.DiagramItems.Common.LayoutCalculationInfo CalculateStandardCenterLayout(DiagramDrawer drawer, RectangleF area)
+        {
+            RectangleF inner = GarreTix.Common.Drawing.DrawingUtils.GetInnerBounds(area, Style.Padding);
+            SizeF nameSize = drawer.MeasureNameString(Style, GetDisplayedName(), inner.Width, true);
+            float y = 0;
+            CalculateStereotypesLayout(drawer, inner, ref y);
+            float stereotypesHeight = y;
+            CalculateTaggedValues(drawer, inner, ref y);
+            float top = inner.Top + Math.Max(0, (inner.Height - y - nameSize.Height) / 2);
+            for (int i = 0; i < stereotypesBounds.Count; i++)
+                stereotypesBounds[i] = GarreTix.Common.Drawing.DrawingUtils.OffsetRectangle(stereotypesBounds[i], 0, top);
+            NameBounds = new RectangleF(inner.Left, top + stereotypesHeight, inner.Width, nameSize.Height);
+            for (int i = 0; i < taggedValuesBounds.Count; i++)
+                taggedValuesBounds[i] = GarreTix.Common.Drawing.DrawingUtils.OffsetRectangle(taggedValuesBounds[i], 0, top + nameSize.Height);
+            afterNameLineY = NameBounds.Bottom;
+            cachedLayoutHash = GetLayoutHash();
+            LayoutInvalidated = false;
+            return new ElleRen.Core.DiagramItems.Common.LayoutCalculationInfo(top + y + nameSize.Height);
+        }
+
         /// <summary>Stacks the shown tagged values downward from y, each centred in the bounds, and moves y below them.</summary>
         protected void CalculateTaggedValues(DiagramDrawer drawer, RectangleF bounds, ref float y)
         {

@@ -304,6 +304,19 @@ namespace ElleRen.Core.DiagramItems.Concrete
     /// <summary>Whether the user may add bend points to the line.</summary>
     public virtual bool AllowAddNewPoints => true;
 
+    /// <summary>
+    /// Lays the relation out as a loop on one side of the item: it leaves the side a third along
+    /// from perimeterPosition, stands length off the border and comes back two thirds along.
+    /// </summary>
+    public void CalculateSelfRelation(IConcreteDiagramElement item, ElleRen.Core.Projecting.Side side, float perimeterPosition, int length)
+    {
+      double start = perimeterPosition + 1 / 12.0;
+      double end = perimeterPosition + 2 / 12.0;
+      StartPerimeterPosition = start;
+      EndPerimeterPosition = end;
+      SetLinePoints(new List<PointF> { item.GetPointOnBorder(start), item.GetPerpendicularPoint(start, length), item.GetPerpendicularPoint(end, length), item.GetPointOnBorder(end) });
+    }
+
     /// <summary>Replaces the control points, start and end included.</summary>
     public void SetLinePoints(List<PointF> points)
     {
@@ -313,6 +326,14 @@ namespace ElleRen.Core.DiagramItems.Concrete
       startPoint = controlPoints[0];
       endPoint = controlPoints[controlPoints.Count - 1];
       UpdatePath();
+    }
+
+    /// <summary>Moves every control point, start and end included, through the matrix.</summary>
+    public void TransformAllPoints(System.Drawing.Drawing2D.Matrix matrix)
+    {
+      PointF[] points = controlPoints.ToArray();
+      matrix.TransformPoints(points);
+      SetLinePoints(points.ToList());
     }
 
     /// <summary>Inserts a bend at index (1 puts it right after the start).</summary>
@@ -363,6 +384,24 @@ namespace ElleRen.Core.DiagramItems.Concrete
 
     /// <summary>The ends are tied to fields of their elements and keep their places.</summary>
     public bool LockedToFields { get; set; }
+
+    /// <summary>The Uid of the source element's field that the relation starts at; null for the element itself.</summary>
+    public string FromFieldID { get; set; }
+
+    /// <summary>The Uid of the target element's field that the relation ends at; null for the element itself.</summary>
+    public string ToFieldID { get; set; }
+
+    public ElleRen.Core.Projecting.Fields.IElementField FromField
+    {
+      get { return FromFieldID == null ? null : FromItem?.ModelElement?.GetFieldById(FromFieldID); }
+      set { FromFieldID = value?.Uid; }
+    }
+
+    public ElleRen.Core.Projecting.Fields.IElementField ToField
+    {
+      get { return ToFieldID == null ? null : ToItem?.ModelElement?.GetFieldById(ToFieldID); }
+      set { ToFieldID = value?.Uid; }
+    }
 
     public AutoPathType AutoPath { get; set; }
 
@@ -643,6 +682,10 @@ namespace ElleRen.Core.DiagramItems.Concrete
         xw.WriteAttributeString("from", fromElement.Iid);
       if (toElement != null)
         xw.WriteAttributeString("to", toElement.Iid);
+      if (FromFieldID != null)
+        xw.WriteAttributeString("from-field", FromFieldID);
+      if (ToFieldID != null)
+        xw.WriteAttributeString("to-field", ToFieldID);
       xw.WriteAttributeString("start-position", startPerimeterPosition.ToString("R", CultureInfo.InvariantCulture));
       xw.WriteAttributeString("end-position", endPerimeterPosition.ToString("R", CultureInfo.InvariantCulture));
       xw.WriteAttributeString("line-style", lineStyle.ToString());
@@ -656,6 +699,8 @@ namespace ElleRen.Core.DiagramItems.Concrete
       base.LoadLayoutData(elem);
       fromItemId = (string)elem.Attribute("from");
       toItemId = (string)elem.Attribute("to");
+      FromFieldID = (string)elem.Attribute("from-field");
+      ToFieldID = (string)elem.Attribute("to-field");
       startPerimeterPosition = double.Parse((string)elem.Attribute("start-position") ?? "0", CultureInfo.InvariantCulture);
       endPerimeterPosition = double.Parse((string)elem.Attribute("end-position") ?? "0", CultureInfo.InvariantCulture);
       if (Enum.TryParse((string)elem.Attribute("line-style"), out LineStyle style))

@@ -1546,6 +1546,12 @@ namespace ElleRen.Core.Projecting
             LayoutInvalidated = false;
         }
 
+        /// <summary>Lays the element out again before it is drawn; a subclass adds what hangs on the new layout.</summary>
+        protected virtual void UpdateLayout(DiagramDrawer drawer)
+        {
+            CalculateLayout(drawer);
+        }
+
         protected virtual LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer)
         {
             NameBounds = Bounds;
@@ -1566,7 +1572,7 @@ namespace ElleRen.Core.Projecting
         public virtual void Draw(DiagramDrawer drawer, DrawingParameters param)
         {
             if ((LayoutInvalidated || cachedLayoutHash != GetLayoutHash()) && !LayoutSuspended)
-                CalculateLayout(drawer);
+                UpdateLayout(drawer);
             DrawElement(drawer, param);
             DrawNestedElements(drawer, param, ActiveContainerPage);
         }
