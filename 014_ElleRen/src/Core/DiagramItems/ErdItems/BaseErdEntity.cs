@@ -39,6 +39,18 @@ namespace ElleRen.Core.DiagramItems.Erd
         /// </summary>
         private List<ErdEntityAttribute> attributes = new List<ErdEntityAttribute>();
 
+        /// <summary>
+        /// The UML feature and redefinition flags that IErdEntity takes over; an entity keeps them
+        /// as plain values.
+        /// </summary>
+        public bool IsStatic { get; set; }
+
+        public bool IsLeaf { get; set; }
+
+        public bool IsRoot { get; set; }
+
+        public ElleRen.Types.VisibilityType Visibility { get; set; }
+
         [Comparable]
         public ReadOnlyCollection<ErdEntityAttribute> Attributes
         {
@@ -207,9 +219,9 @@ namespace ElleRen.Core.DiagramItems.Erd
         /// The search information based on the elements search request.
         /// </returns>
         /// <seealso cref="SearchRequest"/>
-        public override SearchInfo Search(SearchRequest request)
+        public override SearchInfo Search(SearchRequest request, IConcreteDiagramElement parentDiagramElement = null)
         {
-            SearchInfo info = base.Search(request);
+            SearchInfo info = base.Search(request, parentDiagramElement);
 
             if (request.SearchInAttributes)
             {

@@ -361,7 +361,7 @@ namespace ElleRen.Core.DiagramItems.Erd
 		        xw.WriteAttributeString("type-id", Type.Id);
 		    }
 
-			xw.WriteAttributeString("type-size", Utils.StringUtils.TryTrim(TypeSize));
+			xw.WriteAttributeString("type-size", ElleRen.Utils.StringUtils.TryTrim(TypeSize));
 			xw.WriteAttributeString("foreign-key", SimXmlWriter.BooleanToString(IsForeignKey));
 			xw.WriteAttributeString("primary-key", SimXmlWriter.BooleanToString(IsPrimaryKey));
 			xw.WriteAttributeString("nullable", SimXmlWriter.BooleanToString(IsNullable));
@@ -402,7 +402,7 @@ namespace ElleRen.Core.DiagramItems.Erd
 			attribute.Type = project.TypeManager.GetTypeByName(typeString, true);
 
 		    if (attribute.Owner != null)
-		        dependantChangeMemento = ErdAutoRetyper.Retype(attribute, attribute.Type);
+		        dependantChangeMemento = ErdAutoRetyper.Retype(attribute, attribute.Type, null);
 		    else
 		        dependantChangeMemento = null;
 
@@ -473,7 +473,7 @@ namespace ElleRen.Core.DiagramItems.Erd
 			return new MoveErdAttributeDownCommand(this);
 		}
 
-		public Command GetRemoveCommand()
+		public Command GetRemoveCommand(bool allowDeleteFromProject)
 		{
 		    return new RemoveErdAttributeCommand(this);
         }
@@ -517,10 +517,12 @@ namespace ElleRen.Core.DiagramItems.Erd
 	    /// Performs a retyping operation on this attribute - sets the new type and retypes the dependent items.
 	    /// </summary>
 	    /// <returns></returns>
-	    public BasicMemento ChangeType(UmlType newType)
+	    public BasicMemento ChangeType(UmlType newType, string size = null)
 	    {
-	        return ErdAutoRetyper.Retype(this, newType);
+	        return ErdAutoRetyper.Retype(this, newType, size);
 	    }
+
+	    public bool TypeSizeSupported => true;
 
 	    public ISyntacticItem GetNewItem(Project project, string definition)
 	    {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
+using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.MultiPartElements;
 using ElleRen.Core.Projecting;
@@ -196,14 +197,14 @@ namespace ElleRen.Core.DiagramItems.Erd
             return new MoveErdIndexDownCommand(this);
         }
 
-        public Command GetRemoveCommand()
+        public Command GetRemoveCommand(bool allowDeleteFromProject)
         {
             return new RemoveErdIndexCommand(this);
         }
 
-        public string GetFieldText(IConcreteDiagramElement owner)
+        public StructuredString GetFieldText(IConcreteDiagramElement owner)
         {
-            return Name;
+            return new StructuredString().Append(Name);
         }
 
         public int GetFieldIndex()
@@ -230,6 +231,21 @@ namespace ElleRen.Core.DiagramItems.Erd
             ErdEntityIndex copy = new ErdEntityIndex();
             copy.CopyFrom(this, false);
             return copy;
+        }
+
+        public IEditableField GetCopy(bool deepCopy)
+        {
+            return GetCopy();
+        }
+
+        public void ClearOwner()
+        {
+            base.Owner = null;
+        }
+
+        public FieldParsingCheckResult CheckParsing(Project project, IConcreteDiagramElement owner, string definition)
+        {
+            return new FieldParsingCheckResult(this, owner, true);
         }
     }
 }

@@ -35,6 +35,12 @@ namespace ElleRen.Core.DiagramItems.Erd
         private ErdEntityIndexAttributeSortType sortType;
 
         /// <summary>
+        /// Whether the attribute is an included column of the index rather than one of its keys.
+        /// </summary>
+        [Comparable]
+        public bool IsIncluded { get; set; }
+
+        /// <summary>
         /// Used only while loading, where the fields are filled right after construction.
         /// </summary>
         private ErdEntityIndexAttribute()
@@ -46,12 +52,19 @@ namespace ElleRen.Core.DiagramItems.Erd
         {
             this.attribute = attribute.attribute;
             this.sortType = attribute.sortType;
+            this.IsIncluded = attribute.IsIncluded;
         }
 
         public ErdEntityIndexAttribute(ErdEntityAttribute attribute, ErdEntityIndexAttributeSortType sortType)
         {
             this.attribute = attribute;
             this.sortType = sortType;
+        }
+
+        public ErdEntityIndexAttribute(ErdEntityAttribute attribute, ErdEntityIndexAttributeSortType sortType, bool isIncluded)
+            : this(attribute, sortType)
+        {
+            this.IsIncluded = isIncluded;
         }
 
         public void Save(XmlTextWriter xw)
