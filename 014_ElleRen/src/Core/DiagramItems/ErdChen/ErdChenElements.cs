@@ -115,6 +115,8 @@ namespace ElleRen.Core.DiagramItems.ErdChen;
 
         public ErdChenParticipationType ParticipationType { get; set; }
 
+        public string Multiplicity { get; set; }
+
         protected ErdChenParticipation() { }
 
         public ErdChenParticipation(Project project, string name) : base(project, name) { }

@@ -232,18 +232,18 @@ namespace ElleRen.Core.DiagramItems.Erd
                     // type is skipped when it is null.
                     if (request.SearchInRenderedContent)
                     {
-                        info.Add(request.EvaluateAttribute(a, a.ToString()));
+                        info.Add(request.EvaluateAttribute(parentDiagramElement, a, a.ToString()));
                     }
                     else
                     {
-                        info.Add(request.EvaluateAttributeName(a, a.Name));
+                        info.Add(request.EvaluateAttributeName(parentDiagramElement, a, a.Name));
 
                         if (a.Type != null)
                         {
-                            info.Add(request.EvaluateAttributeType(a, a.Type.Name));
+                            info.Add(request.EvaluateAttributeType(parentDiagramElement, a, a.Type.Name));
                         }
 
-                        info.Add(request.EvaluateAttributeOther(a, a.Description, PartType.AttributeDescription));
+                        info.Add(request.EvaluateAttributeOther(parentDiagramElement, a, a.Description, PartType.AttributeDescription));
                     }
                 }
             }

@@ -6,6 +6,7 @@ using System.Xml;
 using ElleRen.Core.Projecting.Comparison;
 using System.Xml.Linq;
 using ElleRen.Core.Utils;
+using ElleRen.Utils;
 
 namespace ElleRen.Core.DiagramItems.Erd
 {

@@ -139,7 +139,7 @@ namespace ElleRen.Core.DiagramItems.Erd
 
             // Written through XmlUtils here but read with SimXmlReader.GetBoolean, so both must
             // agree on the boolean text.
-            xw.WriteAttributeString("is-unique", Utils.XmlUtils.BooleanToString(IsUnique));
+            xw.WriteAttributeString("is-unique", GarreTix.Common.Utils.XmlUtils.BooleanToString(IsUnique));
 
             SimXmlWriter.SaveStyle(xw, this);
             SimXmlWriter.SaveDocumentation(xw, Documentation);
