@@ -15,6 +15,7 @@ using ElleRen.Core.Collections;
 using ElleRen.Core.Comparison;
 using ElleRen.Core.Projecting.Comparison;
 using ElleRen.Core.Projecting.Types;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.Erd
 {
