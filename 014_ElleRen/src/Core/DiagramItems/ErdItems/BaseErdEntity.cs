@@ -15,6 +15,7 @@ using ElleRen.Core.Collections;
 using ElleRen.Core.Comparison;
 using ElleRen.Core.Projecting.Comparison;
 using ElleRen.Core.Projecting.Types;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.Erd
 {
@@ -38,6 +39,18 @@ namespace ElleRen.Core.DiagramItems.Erd
         /// used for indexes.
         /// </summary>
         private List<ErdEntityAttribute> attributes = new List<ErdEntityAttribute>();
+
+        /// <summary>
+        /// The UML feature and redefinition flags that IErdEntity takes over; an entity keeps them
+        /// as plain values.
+        /// </summary>
+        public bool IsStatic { get; set; }
+
+        public bool IsLeaf { get; set; }
+
+        public bool IsRoot { get; set; }
+
+        public ElleRen.Types.VisibilityType Visibility { get; set; }
 
         [Comparable]
         public ReadOnlyCollection<ErdEntityAttribute> Attributes
@@ -207,9 +220,9 @@ namespace ElleRen.Core.DiagramItems.Erd
         /// The search information based on the elements search request.
         /// </returns>
         /// <seealso cref="SearchRequest"/>
-        public override SearchInfo Search(SearchRequest request)
+        public override SearchInfo Search(SearchRequest request, IConcreteDiagramElement parentDiagramElement = null)
         {
-            SearchInfo info = base.Search(request);
+            SearchInfo info = base.Search(request, parentDiagramElement);
 
             if (request.SearchInAttributes)
             {
@@ -220,18 +233,18 @@ namespace ElleRen.Core.DiagramItems.Erd
                     // type is skipped when it is null.
                     if (request.SearchInRenderedContent)
                     {
-                        info.Add(request.EvaluateAttribute(a, a.ToString()));
+                        info.Add(request.EvaluateAttribute(parentDiagramElement, a, a.ToString()));
                     }
                     else
                     {
-                        info.Add(request.EvaluateAttributeName(a, a.Name));
+                        info.Add(request.EvaluateAttributeName(parentDiagramElement, a, a.Name));
 
                         if (a.Type != null)
                         {
-                            info.Add(request.EvaluateAttributeType(a, a.Type.Name));
+                            info.Add(request.EvaluateAttributeType(parentDiagramElement, a, a.Type.Name));
                         }
 
-                        info.Add(request.EvaluateAttributeOther(a, a.Description, PartType.AttributeDescription));
+                        info.Add(request.EvaluateAttributeOther(parentDiagramElement, a, a.Description, PartType.AttributeDescription));
                     }
                 }
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
+using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.MultiPartElements;
 using ElleRen.Core.Projecting;
@@ -138,7 +139,7 @@ namespace ElleRen.Core.DiagramItems.Erd
 
             // Written through XmlUtils here but read with SimXmlReader.GetBoolean, so both must
             // agree on the boolean text.
-            xw.WriteAttributeString("is-unique", Utils.XmlUtils.BooleanToString(IsUnique));
+            xw.WriteAttributeString("is-unique", GarreTix.Common.Utils.XmlUtils.BooleanToString(IsUnique));
 
             SimXmlWriter.SaveStyle(xw, this);
             SimXmlWriter.SaveDocumentation(xw, Documentation);
@@ -196,14 +197,14 @@ namespace ElleRen.Core.DiagramItems.Erd
             return new MoveErdIndexDownCommand(this);
         }
 
-        public Command GetRemoveCommand()
+        public Command GetRemoveCommand(bool allowDeleteFromProject)
         {
             return new RemoveErdIndexCommand(this);
         }
 
-        public string GetFieldText(IConcreteDiagramElement owner)
+        public StructuredString GetFieldText(IConcreteDiagramElement owner)
         {
-            return Name;
+            return new StructuredString().Append(Name);
         }
 
         public int GetFieldIndex()
@@ -230,6 +231,21 @@ namespace ElleRen.Core.DiagramItems.Erd
             ErdEntityIndex copy = new ErdEntityIndex();
             copy.CopyFrom(this, false);
             return copy;
+        }
+
+        public IEditableField GetCopy(bool deepCopy)
+        {
+            return GetCopy();
+        }
+
+        public void ClearOwner()
+        {
+            base.Owner = null;
+        }
+
+        public FieldParsingCheckResult CheckParsing(Project project, IConcreteDiagramElement owner, string definition)
+        {
+            return new FieldParsingCheckResult(this, owner, true);
         }
     }
 }
