@@ -90,8 +90,6 @@ namespace ElleRen.Core.DiagramItems.Autosar;
         public override global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsCommunicationCluster CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsCommunicationCluster(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -150,8 +148,6 @@ namespace ElleRen.Core.DiagramItems.Autosar;
         public override global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsComposition CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsComposition(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -178,8 +174,6 @@ namespace ElleRen.Core.DiagramItems.Autosar;
         public override global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsConnectionToBus CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsConnectionToBus(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -206,8 +200,6 @@ namespace ElleRen.Core.DiagramItems.Autosar;
         public override global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsConnector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsConnector(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -298,8 +290,6 @@ namespace ElleRen.Core.DiagramItems.Autosar;
         public override global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsInterfaceConnector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsInterfaceConnector(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

@@ -26,8 +26,6 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnAssociation CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnAssociation(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -278,8 +276,6 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnConditionalFlow CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnConditionalFlow(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -338,8 +334,6 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnConversationLink CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnConversationLink(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -366,8 +360,6 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataAssociation CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataAssociation(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -618,8 +610,6 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDefaultFlow CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDefaultFlow(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -706,8 +696,6 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnForkedConversationLink CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnForkedConversationLink(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -830,8 +818,6 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessage CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessage(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -858,8 +844,6 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessageConnector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessageConnector(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -886,8 +870,6 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessageFlow CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessageFlow(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -1030,8 +1012,6 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSequenceFlow CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSequenceFlow(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

@@ -154,8 +154,6 @@ namespace ElleRen.Core.DiagramItems.C4;
         public override global::ElleRen.Core.DiagramItems.C4.ConcreteC4Relationship CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.C4.ConcreteC4Relationship(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

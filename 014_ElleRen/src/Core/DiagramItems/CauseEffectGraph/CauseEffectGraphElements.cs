@@ -26,8 +26,6 @@ namespace ElleRen.Core.DiagramItems.CauseEffectGraph;
         public override global::ElleRen.Core.DiagramItems.CauseEffectGraph.ConcreteCegConnector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.CauseEffectGraph.ConcreteCegConnector(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

@@ -26,8 +26,6 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
         public override global::ElleRen.Core.DiagramItems.Cmmn.ConcreteAssociation CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Cmmn.ConcreteAssociation(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -164,8 +162,6 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
         public override global::ElleRen.Core.DiagramItems.Cmmn.ConcreteDiscretionaryAssociation CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Cmmn.ConcreteDiscretionaryAssociation(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -502,8 +498,6 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
         public override global::ElleRen.Core.DiagramItems.Cmmn.ConcreteConnector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Cmmn.ConcreteConnector(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

@@ -26,6 +26,4 @@ namespace ElleRen.Core.DiagramItems.Custom;
         public override global::ElleRen.Core.DiagramItems.Custom.ConcreteCustomRelationship CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Custom.ConcreteCustomRelationship(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }

@@ -60,8 +60,6 @@ namespace ElleRen.Core.DiagramItems.ErdChen;
         public override global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenAttributeConnector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenAttributeConnector(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -126,8 +124,6 @@ namespace ElleRen.Core.DiagramItems.ErdChen;
         public override global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenParticipation CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenParticipation(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -156,8 +152,6 @@ namespace ElleRen.Core.DiagramItems.ErdChen;
         public override global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenRelationship CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenRelationship(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

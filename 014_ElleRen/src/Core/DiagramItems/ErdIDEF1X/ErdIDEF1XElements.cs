@@ -58,8 +58,6 @@ namespace ElleRen.Core.DiagramItems.ErdIDEF1X;
         public override global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xConnector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xConnector(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -118,8 +116,6 @@ namespace ElleRen.Core.DiagramItems.ErdIDEF1X;
         public override global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xRelationship CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xRelationship(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

@@ -122,8 +122,6 @@ namespace ElleRen.Core.DiagramItems.FaultTreeAnalysis;
         public override global::ElleRen.Core.DiagramItems.FaultTreeAnalysis.ConcreteConnector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.FaultTreeAnalysis.ConcreteConnector(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

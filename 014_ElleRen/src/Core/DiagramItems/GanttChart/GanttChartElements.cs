@@ -58,8 +58,6 @@ namespace ElleRen.Core.DiagramItems.GanttChart;
         public override global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcDependency CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcDependency(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

@@ -58,8 +58,6 @@ namespace ElleRen.Core.DiagramItems.Grafcet;
         public override global::ElleRen.Core.DiagramItems.Grafcet.ConcreteGrafcetActionConnector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Grafcet.ConcreteGrafcetActionConnector(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -374,8 +372,6 @@ namespace ElleRen.Core.DiagramItems.Grafcet;
         public override global::ElleRen.Core.DiagramItems.Grafcet.ConcreteGrafcetTransition CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Grafcet.ConcreteGrafcetTransition(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

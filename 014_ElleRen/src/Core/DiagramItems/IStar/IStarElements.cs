@@ -122,8 +122,6 @@ namespace ElleRen.Core.DiagramItems.IStar;
         public override global::ElleRen.Core.DiagramItems.IStar.ConcreteAssociation CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.IStar.ConcreteAssociation(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -150,8 +148,6 @@ namespace ElleRen.Core.DiagramItems.IStar;
         public override global::ElleRen.Core.DiagramItems.IStar.ConcreteContributionLink CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.IStar.ConcreteContributionLink(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -178,8 +174,6 @@ namespace ElleRen.Core.DiagramItems.IStar;
         public override global::ElleRen.Core.DiagramItems.IStar.ConcreteDependency CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.IStar.ConcreteDependency(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -238,8 +232,6 @@ namespace ElleRen.Core.DiagramItems.IStar;
         public override global::ElleRen.Core.DiagramItems.IStar.ConcreteNeededBy CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.IStar.ConcreteNeededBy(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -266,8 +258,6 @@ namespace ElleRen.Core.DiagramItems.IStar;
         public override global::ElleRen.Core.DiagramItems.IStar.ConcreteQualification CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.IStar.ConcreteQualification(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -326,8 +316,6 @@ namespace ElleRen.Core.DiagramItems.IStar;
         public override global::ElleRen.Core.DiagramItems.IStar.ConcreteRefinementAnd CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.IStar.ConcreteRefinementAnd(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -354,8 +342,6 @@ namespace ElleRen.Core.DiagramItems.IStar;
         public override global::ElleRen.Core.DiagramItems.IStar.ConcreteRefinementOr CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.IStar.ConcreteRefinementOr(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

@@ -58,8 +58,6 @@ namespace ElleRen.Core.DiagramItems.Idef0;
         public override global::ElleRen.Core.DiagramItems.Idef0.ConcreteIdef0Connector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Idef0.ConcreteIdef0Connector(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

@@ -92,8 +92,6 @@ namespace ElleRen.Core.DiagramItems.LayerDiagram;
         public override global::ElleRen.Core.DiagramItems.LayerDiagram.ConcreteDependency CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.LayerDiagram.ConcreteDependency(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

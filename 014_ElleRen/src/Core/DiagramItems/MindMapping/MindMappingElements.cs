@@ -26,8 +26,6 @@ namespace ElleRen.Core.DiagramItems.MindMapping;
         public override global::ElleRen.Core.DiagramItems.MindMapping.ConcreteMindMapEdge CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.MindMapping.ConcreteMindMapEdge(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

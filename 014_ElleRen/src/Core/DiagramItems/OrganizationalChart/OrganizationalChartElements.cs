@@ -26,8 +26,6 @@ namespace ElleRen.Core.DiagramItems.OrganizationalChart;
         public override global::ElleRen.Core.DiagramItems.OrganizationalChart.ConcreteOrgConnector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.OrganizationalChart.ConcreteOrgConnector(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

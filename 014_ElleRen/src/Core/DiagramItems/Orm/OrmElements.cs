@@ -26,8 +26,6 @@ namespace ElleRen.Core.DiagramItems.Orm;
         public override global::ElleRen.Core.DiagramItems.Orm.ConcreteOrmConstraintConnector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Orm.ConcreteOrmConstraintConnector(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -118,8 +116,6 @@ namespace ElleRen.Core.DiagramItems.Orm;
         public override global::ElleRen.Core.DiagramItems.Orm.ConcreteOrmEqualityConstraint CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Orm.ConcreteOrmEqualityConstraint(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -434,8 +430,6 @@ namespace ElleRen.Core.DiagramItems.Orm;
         public override global::ElleRen.Core.DiagramItems.Orm.ConcreteOrmRoleConnector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Orm.ConcreteOrmRoleConnector(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -462,8 +456,6 @@ namespace ElleRen.Core.DiagramItems.Orm;
         public override global::ElleRen.Core.DiagramItems.Orm.ConcreteOrmSubsetConstraint CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Orm.ConcreteOrmSubsetConstraint(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -490,8 +482,6 @@ namespace ElleRen.Core.DiagramItems.Orm;
         public override global::ElleRen.Core.DiagramItems.Orm.ConcreteOrmSubtypeConstraint CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Orm.ConcreteOrmSubtypeConstraint(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

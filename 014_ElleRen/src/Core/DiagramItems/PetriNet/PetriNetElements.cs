@@ -26,8 +26,6 @@ namespace ElleRen.Core.DiagramItems.PetriNet;
         public override global::ElleRen.Core.DiagramItems.PetriNet.ConcretePnArc CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.PetriNet.ConcretePnArc(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -86,8 +84,6 @@ namespace ElleRen.Core.DiagramItems.PetriNet;
         public override global::ElleRen.Core.DiagramItems.PetriNet.ConcretePnTransition CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.PetriNet.ConcretePnTransition(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

@@ -58,8 +58,6 @@ namespace ElleRen.Core.DiagramItems.StructureChart;
         public override global::ElleRen.Core.DiagramItems.StructureChart.ConcreteControlCouple CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.StructureChart.ConcreteControlCouple(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -118,8 +116,6 @@ namespace ElleRen.Core.DiagramItems.StructureChart;
         public override global::ElleRen.Core.DiagramItems.StructureChart.ConcreteDataCouple CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.StructureChart.ConcreteDataCouple(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

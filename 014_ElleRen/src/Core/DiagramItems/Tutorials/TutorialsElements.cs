@@ -26,8 +26,6 @@ namespace ElleRen.Core.DiagramItems.Tutorials;
         public override global::ElleRen.Core.DiagramItems.Tutorials.ConcreteConnectedLabel CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Tutorials.ConcreteConnectedLabel(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -182,8 +180,6 @@ namespace ElleRen.Core.DiagramItems.Tutorials;
         public override global::ElleRen.Core.DiagramItems.Tutorials.ConcreteRibbonConnector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Tutorials.ConcreteRibbonConnector(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

@@ -1090,8 +1090,6 @@ namespace ElleRen.Core.DiagramItems.Uml;
         public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlConstraintConnector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlConstraintConnector(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -1566,8 +1564,6 @@ namespace ElleRen.Core.DiagramItems.Uml;
         public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlInformationFlow CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlInformationFlow(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -2102,8 +2098,6 @@ namespace ElleRen.Core.DiagramItems.Uml;
         public override global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlRequiredInterfaceConnector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlRequiredInterfaceConnector(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -2122,8 +2116,6 @@ namespace ElleRen.Core.DiagramItems.Uml;
         public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlRoleBinding CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlRoleBinding(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

@@ -26,8 +26,6 @@ namespace ElleRen.Core.DiagramItems.Upn;
         public override global::ElleRen.Core.DiagramItems.Upn.ConcreteUpnFlow CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Upn.ConcreteUpnFlow(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
