@@ -63,7 +63,7 @@ namespace ElleRen.Core.Projecting.Types
             UmlType type = GetAllTypes(true).FirstOrDefault(x => x.Name == name);
             if (type == null && createIfMissing)
             {
-                type = new UmlType(name) { Id = Guid.NewGuid().ToString() };
+                type = new UmlType(name) { Id = Guid.NewGuid().ToString(), IsTemporary = true };
                 CustomTypes.AddType(type);
             }
             return type;
@@ -77,9 +77,19 @@ namespace ElleRen.Core.Projecting.Types
             if (string.IsNullOrEmpty(name)) return UmlType.Void;
             type = GetAllTypes(true).FirstOrDefault(x => x.Name == name);
             if (type != null) return type;
-            type = new UmlType(name) { Id = string.IsNullOrEmpty(id) ? Guid.NewGuid().ToString() : id };
+            type = new UmlType(name) { Id = string.IsNullOrEmpty(id) ? Guid.NewGuid().ToString() : id, IsTemporary = true };
             CustomTypes.AddType(type);
             return type;
+        }
+
+        /// <summary>
+        /// The type of the used type sets (the first set first) that stands for the common type
+        /// (CommonType.String ...); a custom type of that name when no set has one.
+        /// </summary>
+        public UmlType GetTypeByCommonId(string commonTypeId)
+        {
+            if (string.IsNullOrEmpty(commonTypeId)) return UmlType.Void;
+            return GetAllTypes().FirstOrDefault(x => x.CommonTypeId == commonTypeId) ?? GetTypeByName(commonTypeId, true);
         }
 
         /// <summary>The type whose name is nearest to the name (case aside, then by edit distance).</summary>

@@ -46,6 +46,14 @@ public class TypeSet : IChangeNotifiable
         types.Add(type);
     }
 
+    public void RemoveType(UmlType type)
+    {
+        if (types.Remove(type)) type.ParentTypeSet = null;
+    }
+
+    /// <summary>The parameters (nullable, length, pointer ...) that the set's types can be given.</summary>
+    public List<TypeParameter> TypeParameters { get; } = new List<TypeParameter>();
+
     public ObjectChangeNotifier ChangeNotifier => Owner?.ChangeNotifier;
 
     string ISynchronizable.ObjectUniqueID
@@ -66,9 +74,19 @@ public class TypeSet : IChangeNotifiable
     {
         XElement root = XDocument.Load(path.Path).Root;
         TypeSet typeSet = new TypeSet((string)root.Attribute("name")) { Uid = (string)root.Attribute("uid"), Language = (string)root.Attribute("language"), FileName = path.Path };
+        foreach (XElement parameter in root.Elements("type-parameter"))
+        {
+            typeSet.TypeParameters.Add(new TypeParameter
+            {
+                Uid = (string)parameter.Attribute("id"), Name = (string)parameter.Attribute("name"), Code = (string)parameter.Attribute("code"),
+                Description = (string)parameter.Attribute("description"),
+                Kind = System.Enum.TryParse((string)parameter.Attribute("kind"), out TypeParameterKind kind) ? kind : TypeParameterKind.Flag,
+                Meaning = System.Enum.TryParse((string)parameter.Attribute("meaning"), out TypeParameterMeaning meaning) ? meaning : TypeParameterMeaning.Other
+            });
+        }
         foreach (XElement type in root.Elements("type"))
         {
-            UmlType umlType = new UmlType((string)type.Attribute("name")) { Description = (string)type.Attribute("description") };
+            UmlType umlType = new UmlType((string)type.Attribute("name")) { Description = (string)type.Attribute("description"), CommonTypeId = (string)type.Attribute("common-id") };
             umlType.Id = (string)type.Attribute("id") ?? umlType.Id;
             typeSet.AddType(umlType);
         }
@@ -101,12 +119,24 @@ public class TypeSet : IChangeNotifiable
     /// <summary>Writes one "type" element (id, name, description) for each type into the open element.</summary>
     public void SaveTypes(XmlWriter writer)
     {
+        foreach (TypeParameter parameter in TypeParameters)
+        {
+            writer.WriteStartElement("type-parameter");
+            writer.WriteAttributeString("id", parameter.Uid ?? "");
+            writer.WriteAttributeString("name", parameter.Name ?? "");
+            writer.WriteAttributeString("kind", parameter.Kind.ToString());
+            writer.WriteAttributeString("meaning", parameter.Meaning.ToString());
+            if (parameter.Code != null) writer.WriteAttributeString("code", parameter.Code);
+            if (parameter.Description != null) writer.WriteAttributeString("description", parameter.Description);
+            writer.WriteEndElement();
+        }
         foreach (UmlType type in types)
         {
             writer.WriteStartElement("type");
             writer.WriteAttributeString("id", type.Id ?? "");
             writer.WriteAttributeString("name", type.Name);
             if (type.Description != null) writer.WriteAttributeString("description", type.Description);
+            if (type.CommonTypeId != null) writer.WriteAttributeString("common-id", type.CommonTypeId);
             writer.WriteEndElement();
         }
     }

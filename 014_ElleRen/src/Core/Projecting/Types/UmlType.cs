@@ -58,11 +58,98 @@ public class UmlType
     public List<UmlType> TemplateParameters { get; } = new List<UmlType>();
 
     /// <summary>
-    /// The meanings (pointer, nullable, length ...) of the parameters that the type has switched on.
+    /// The parameters (pointer, nullable, length ...) that the type has switched on.
     /// </summary>
-    public List<TypeParameterMeaning> ParameterMeanings { get; } = new List<TypeParameterMeaning>();
+    public List<ChosenTypeParameter> Parameters { get; } = new List<ChosenTypeParameter>();
 
-    public bool HasParameterWithMeaning(TypeParameterMeaning meaning) => ParameterMeanings.Contains(meaning);
+    public bool HasParameterWithMeaning(TypeParameterMeaning meaning) => Parameters.Any(x => x.Parameter?.Meaning == meaning);
+
+    public bool HasEnabledParameter(TypeParameter parameter) => Parameters.Any(x => x.Parameter == parameter);
+
+    /// <summary>
+    /// The type of the type set that this one adds parameters to ("varchar" for "varchar(50)"), or null.
+    /// </summary>
+    public UmlType BaseType { get; set; }
+
+    private string commonTypeId;
+
+    /// <summary>
+    /// The language-neutral type (CommonType) that the type stands for: the one its type set names,
+    /// else its base type's, else the common type of its own name; null for none.
+    /// </summary>
+    public string CommonTypeId
+    {
+        get { return commonTypeId ?? BaseType?.CommonTypeId ?? CommonType.All.FirstOrDefault(x => string.Equals(x, GetLocalName(), System.StringComparison.OrdinalIgnoreCase)); }
+        set { commonTypeId = value; }
+    }
+
+    public bool IsGeneric => TemplateParameters.Count > 0 || Name.Contains("<");
+
+    /// <summary>The name without its parameters' and template parameters' code: "List" for "List&lt;int&gt;".</summary>
+    public string GetPlainName()
+    {
+        if (BaseType != null) return BaseType.GetPlainName();
+        int end = Name.IndexOfAny(new[] { '<', '(', '[', '?', '*', '&' });
+        return (end < 0 ? Name : Name.Substring(0, end)).Trim();
+    }
+
+    /// <summary>The plain name without its namespace: "String" for "System.String".</summary>
+    public string GetLocalName()
+    {
+        string plain = GetPlainName();
+        int dot = plain.LastIndexOf('.'), colons = plain.LastIndexOf("::");
+        int start = System.Math.Max(dot < 0 ? 0 : dot + 1, colons < 0 ? 0 : colons + 2);
+        return plain.Substring(start);
+    }
+
+    /// <summary>
+    /// The type of the given type set that stands for the same common type; this type itself when
+    /// the set is null, holds it already, or has none of its common type.
+    /// </summary>
+    public UmlType GetTypeByTypeSet(TypeSet typeSet)
+    {
+        if (typeSet == null || ParentTypeSet == typeSet || ReferencedElement != null || CommonTypeId == null) return this;
+        return typeSet.Types.FirstOrDefault(x => x.CommonTypeId == CommonTypeId) ?? this;
+    }
+
+    public string GetTypeNameByTypeSet(TypeSet typeSet) => GetTypeByTypeSet(typeSet).Name;
+
+    /// <summary>The older name of ReferencedElement: the class (or other classifier) the type stands for.</summary>
+    public IModelElement ClassForType
+    {
+        get { return ReferencedElement; }
+        set { ReferencedElement = value; }
+    }
+
+    /// <summary>The uid of the class the type stands for, kept until ClassForType is found.</summary>
+    public string ClassForTypeId
+    {
+        get { return ReferencedModelElementId ?? ReferencedElement?.Uid; }
+        set { ReferencedModelElementId = value; }
+    }
+
+    /// <summary>
+    /// A type that TypeManager made for a name found nowhere: it leaves the custom types again when
+    /// the last element that refers to it lets it go.
+    /// </summary>
+    public bool IsTemporary { get; set; }
+
+    [System.NonSerialized]
+    private HashSet<object> referencingItems;
+
+    /// <summary>Notes that the item (an attribute, a parameter ...) now has this type.</summary>
+    public void NotifyReference(object item)
+    {
+        if (item != null) (referencingItems ??= new HashSet<object>()).Add(item);
+    }
+
+    /// <summary>The item no longer has this type; a temporary type that nothing refers to any more leaves its type set.</summary>
+    public void RemoveIfTemporary(object item)
+    {
+        referencingItems?.Remove(item);
+        if (IsTemporary && (referencingItems == null || referencingItems.Count == 0))
+            ParentTypeSet?.RemoveType(this);
+    }
 
     /// <summary>
     /// True for no type: null, Void or a type with no name.
