@@ -14,7 +14,7 @@ using GarreTix.Common.Drawing;
 namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     [Serializable]
-    public class ConcreteUmlCompositeState : ConcreteEntity<UmlCompositeState>
+    public class ConcreteUmlCompositeState : ConcreteUmlState
     {
         protected ConcreteUmlCompositeState()
             : base()

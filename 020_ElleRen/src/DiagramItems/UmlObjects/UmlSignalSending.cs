@@ -1,15 +1,13 @@
 using System;
-using ElleRen.Projecting;
+using ElleRen.Core.Projecting;
 using System.Drawing;
-using ElleRen.Programing;
 using System.Xml.Linq;
 using System.Xml;
-using ElleRen.DiagramItems.JavaUmlObjs;
-using ElleRen.Projecting.Styles;
-namespace ElleRen.DiagramItems.UmlObjects
+using ElleRen.ProjectXml;
+namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     [Serializable]
-    public class UmlSignalSending : UmlEntity
+    public class UmlSignalSending : ModelElement<ConcreteUmlSignalSending>, IUmlEntity
     {
         /// <summary>
         /// Fixed key shared by every instance of this element kind.
@@ -45,7 +43,7 @@ namespace ElleRen.DiagramItems.UmlObjects
         /// <summary>
         /// Returns a new concrete item for the given bounds on each call.
         /// </summary>
-        public override ConcreteDiagramItem GetConcreteItem(RectangleF bounds)
+        public override ConcreteUmlSignalSending CreateTypedDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlSignalSending(this, bounds);
         }
@@ -62,7 +60,7 @@ namespace ElleRen.DiagramItems.UmlObjects
             
         }
 
-        protected override void SetDetailsFromXElement(XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             
         }

@@ -36,8 +36,8 @@ namespace ElleRen.Core.DiagramItems.Concrete
     private PolyBezierCurve polyBezierCurve;
     private List<PointF> flattenPoints = new List<PointF>();
     private LineStyle lineStyle = LineStyle.Straight;
-    private PointF startPoint;
-    private PointF endPoint;
+    protected PointF startPoint;
+    protected PointF endPoint;
     private double startPerimeterPosition;
     private double endPerimeterPosition;
     private IConcreteDiagramElement fromElement;

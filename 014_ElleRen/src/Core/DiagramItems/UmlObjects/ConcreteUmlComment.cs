@@ -90,7 +90,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             drawer.DrawPolygonBackground(Style, commentCornerPoints, commentCornerBounds);
             drawer.DrawPolygonBorder(Style, commentCornerPoints, commentCornerBounds);
 
-            RectangleF innerCommentBounds = bounds.GetInnerBounds(Style.Padding);
+            RectangleF innerCommentBounds = DrawingUtils.GetInnerBounds(bounds, Style.Padding);
 
             string actualCommentText = ModelElement.CommentText;
             drawer.DrawString(actualCommentText, Style.TextStyle, innerCommentBounds);

@@ -69,8 +69,8 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
             // Text is clipped to the bounds grown by 2 so long names cannot spill outside the
             // shape; the clip is reset afterwards.
-            drawer.Graphics.SetClip(drawer.RectangleToScreen(
-                new RectangleF(Bounds.X, Bounds.Y, Bounds.Width, Bounds.Height)).InflateRectangle(2));
+            drawer.Graphics.SetClip(DrawingUtils.InflateRectangle(drawer.RectangleToScreen(
+                new RectangleF(Bounds.X, Bounds.Y, Bounds.Width, Bounds.Height)), 2));
 
             DrawStereotypes(drawer, param);
             DrawName(drawer, param);

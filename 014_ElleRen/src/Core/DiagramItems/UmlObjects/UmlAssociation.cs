@@ -219,16 +219,16 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             return UmlRelationType.Custom;
         }
 
-        public override SearchInfo Search(SearchRequest request)
+        public override SearchInfo Search(SearchRequest request, IConcreteDiagramElement parentDiagramElement = null)
         {
-            SearchInfo results = base.Search(request);
+            SearchInfo results = base.Search(request, parentDiagramElement);
 
             if (request.SearchInOtherTexts)
             {
                 // Role names are searched only when the request includes other texts, and each
                 // result is tagged with the end it came from.
-                results.Add(request.EvaluateOther(null, StartRole.RoleName, PartType.AssociationStartRoleName));
-                results.Add(request.EvaluateOther(null, EndRole.RoleName, PartType.AssociationEndRoleName));
+                results.Add(request.EvaluateOther(parentDiagramElement, null, StartRole.RoleName, PartType.AssociationStartRoleName));
+                results.Add(request.EvaluateOther(parentDiagramElement, null, EndRole.RoleName, PartType.AssociationEndRoleName));
             }
 
             return results;

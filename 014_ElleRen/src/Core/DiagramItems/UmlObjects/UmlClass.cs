@@ -204,6 +204,26 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             }
         }
 
+        private bool isActive;
+
+        /// <summary>
+        /// Whether the class is active: its instances run a thread of control of their own, and
+        /// its shape draws a double line on its left and right sides.
+        /// </summary>
+        [Comparable]
+        public bool IsActive
+        {
+            get { return isActive; }
+            set
+            {
+                if (isActive != value)
+                {
+                    MarkAsChanged();
+                    isActive = value;
+                }
+            }
+        }
+
         /// <summary>
         /// The concrete diagram elements that this ModelElement is
         /// allowed to contain.
@@ -254,6 +274,8 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             // so the flag is omitted entirely when false.
             if (allowCompositeStructure)
                 xw.WriteElementString("allow-composite-structure", null);
+            if (isActive)
+                xw.WriteElementString("is-active", null);
 
             // Empty collections write no element. The loader treats a missing element as empty, so
             // the state survives a round trip.
@@ -300,6 +322,8 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             // than resetting it to false.
             if (elem.Element("allow-composite-structure") != null)
                 allowCompositeStructure = true;
+            if (elem.Element("is-active") != null)
+                isActive = true;
 
             if (elem.Element("attributes") != null)
             {
@@ -350,10 +374,10 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// <param name="request">The search request.</param>
         /// <returns>A list of ISearchResult values matching the given
         /// search request.</returns>
-        public override SearchInfo Search(SearchRequest request)
+        public override SearchInfo Search(SearchRequest request, IConcreteDiagramElement parentDiagramElement = null)
         {
             // Base search results come first, and field matches are appended after them.
-            SearchInfo info = base.Search(request);
+            SearchInfo info = base.Search(request, parentDiagramElement);
 
             if (request.SearchInAttributes)
             {
@@ -363,15 +387,15 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
                     // name, type and default value are evaluated separately.
                     if (request.SearchInRenderedContent)
                     {
-                        info.Add(request.EvaluateAttribute(attribute, attribute.ToString()));
+                        info.Add(request.EvaluateAttribute(parentDiagramElement, attribute, attribute.ToString()));
                     }
                     else
                     {
-                        info.Add(request.EvaluateAttributeName(attribute, attribute.Name));
+                        info.Add(request.EvaluateAttributeName(parentDiagramElement, attribute, attribute.Name));
                         // Type is dereferenced directly, so each attribute is expected to have a
                         // type here.
-                        info.Add(request.EvaluateAttributeType(attribute, attribute.Type.Name));
-                        info.Add(request.EvaluateAttributeDefaultValue(attribute, attribute.DefaultValue));
+                        info.Add(request.EvaluateAttributeType(parentDiagramElement, attribute, attribute.Type.Name));
+                        info.Add(request.EvaluateAttributeDefaultValue(parentDiagramElement, attribute, attribute.DefaultValue));
                     }
                 }
             }
@@ -382,19 +406,19 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
                 {
                     if (request.SearchInRenderedContent)
                     {
-                        info.Add(request.EvaluateOperation(operation, operation.ToString()));
+                        info.Add(request.EvaluateOperation(parentDiagramElement, operation, operation.ToString()));
                     }
                     else
                     {
-                        info.Add(request.EvaluateOperationName(operation, operation.Name));
-                        info.Add(request.EvaluateOperationReturnType(operation, operation.Type.Name));
+                        info.Add(request.EvaluateOperationName(parentDiagramElement, operation, operation.Name));
+                        info.Add(request.EvaluateOperationReturnType(parentDiagramElement, operation, operation.Type.Name));
 
                         // Each parameter contributes both a name match and a type match.
                         for (int i = 0; i < operation.Parameters.Count; i++)
                         {
                             OperationParameter param = operation.Parameters[i];
-                            info.Add(request.EvaluateOperationParamName(param, param.Name));
-                            info.Add(request.EvaluateOperationParamType(param, param.Type.Name));
+                            info.Add(request.EvaluateOperationParamName(parentDiagramElement, param, param.Name));
+                            info.Add(request.EvaluateOperationParamType(parentDiagramElement, param, param.Type.Name));
                         }
                     }
                 }
@@ -1007,6 +1031,58 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             }
             return attributes;
         }
+
+        /// <summary>
+        /// The attributes that this class's associations give it (GetAllAttributes without the own ones).
+        /// </summary>
+        public List<AttributeField> GetAssociationAttributes()
+        {
+            return GetAllAttributes().Skip(attributes.Count).ToList();
+        }
+
+        /// <summary>
+        /// The own and association attributes of every super class, nearest first; each class is visited once.
+        /// </summary>
+        public List<AttributeField> GetInheritedAttributes()
+        {
+            return GetAllSuperClasses().SelectMany(x => x.GetAllAttributes()).ToList();
+        }
+
+        public List<AttributeField> GetAllAttributesIncludingInherited()
+        {
+            return GetAllAttributes().Concat(GetInheritedAttributes()).ToList();
+        }
+
+        /// <summary>
+        /// The operations of every super class, nearest first.
+        /// </summary>
+        public List<OperationField> GetInheritedOperations()
+        {
+            return GetAllSuperClasses().SelectMany(x => x.operations).ToList();
+        }
+
+        /// <summary>
+        /// The super classes and theirs in turn, breadth first, without this class and without repeats.
+        /// </summary>
+        private List<UmlClass> GetAllSuperClasses()
+        {
+            var all = new List<UmlClass>();
+            for (int i = -1; i < all.Count; i++)
+            {
+                foreach (UmlClass super in (i < 0 ? this : all[i]).GetSuperClasses())
+                {
+                    if (super != this && !all.Contains(super))
+                        all.Add(super);
+                }
+            }
+            return all;
+        }
+
+        IList<AttributeField> IElementWithAttributes.Attributes => Attributes;
+
+        IList<OperationField> IElementWithOperations.Operations => Operations;
+
+        IList<ITypedNamedField> IElementWithAnyAttributes.AnyAttributes => attributes.Cast<ITypedNamedField>().ToList();
 
         /// <summary>
         /// An explicit Attribute on the role wins. Otherwise a role with a non-blank name that is

@@ -63,9 +63,9 @@ namespace ElleRen.Core.DiagramItems.UmlObjects {
 			CommentText = XmlUtils.GetValue(comment);
 		}
 
-		public override SearchInfo Search(SearchRequest request) {
-			var searchInfo = base.Search(request);
-			searchInfo.Add(request.EvaluateComment(CommentText));
+		public override SearchInfo Search(SearchRequest request, IConcreteDiagramElement parentDiagramElement = null) {
+			var searchInfo = base.Search(request, parentDiagramElement);
+			searchInfo.Add(request.EvaluateComment(parentDiagramElement, CommentText));
 			return searchInfo;
 		}
 		

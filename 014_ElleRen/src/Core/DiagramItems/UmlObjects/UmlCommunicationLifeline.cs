@@ -29,7 +29,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects {
 		/// ClassifierName.
 		/// </summary>
 		public override ISyntacticItem GetNewItem(Projecting.Project project, string definition) {
-			var regex = UmlCommunicationLifeline.GetRegex(null);
+			var regex = GetRegex(null);
 			var match = regex.Match(definition);
 			var name = match.Groups["Name"].Value;
 			var type = match.Groups["Type"].Value;

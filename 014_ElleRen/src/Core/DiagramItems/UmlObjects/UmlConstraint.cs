@@ -58,10 +58,10 @@ namespace ElleRen.Core.DiagramItems.UmlObjects {
 			Constraint = XmlUtils.GetValue(constraint);
 		}
 
-		public override SearchInfo Search(SearchRequest request) {
-			var searchInfo = base.Search(request);
-			// Text matches are reported as constraint parts with no field name.
-			searchInfo.Add(request.EvaluateOther(null, Constraint, PartType.Constraint));
+		public override SearchInfo Search(SearchRequest request, IConcreteDiagramElement parentDiagramElement = null) {
+			var searchInfo = base.Search(request, parentDiagramElement);
+			// Text matches are reported as the request reports constraints (a rule part of this element).
+			searchInfo.Add(request.EvaluateConstraint(parentDiagramElement, this, Constraint));
 			return searchInfo;
 		}
 

@@ -100,19 +100,19 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
                 }
         }
 
-        public override SearchInfo Search(SearchRequest request)
+        public override SearchInfo Search(SearchRequest request, IConcreteDiagramElement parentDiagramElement = null)
         {
-            var info = base.Search(request);
+            var info = base.Search(request, parentDiagramElement);
             // Rendered search matches each item's whole display text as one result. Otherwise name
             // and value are matched separately, adding two results per item.
             if (request.SearchInAttributes == true)
                 foreach (EnumerationItemField enumerationItem in EnumerationItems)
                     if (request.SearchInRenderedContent == true)
-                        info.Add(request.EvaluateAttribute(enumerationItem, enumerationItem.ToString()));
+                        info.Add(request.EvaluateAttribute(parentDiagramElement, enumerationItem, enumerationItem.ToString()));
                     else
                     {
-                        info.Add(request.EvaluateAttributeName(enumerationItem, enumerationItem.Name));
-                        info.Add(request.EvaluateAttributeDefaultValue(enumerationItem, enumerationItem.Value));
+                        info.Add(request.EvaluateAttributeName(parentDiagramElement, enumerationItem, enumerationItem.Name));
+                        info.Add(request.EvaluateAttributeDefaultValue(parentDiagramElement, enumerationItem, enumerationItem.Value));
                     }
             return info;
         }

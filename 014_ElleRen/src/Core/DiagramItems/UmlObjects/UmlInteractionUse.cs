@@ -200,18 +200,18 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             if (detailElem != null)
             {
                 // Reads through Utils.XmlUtils, while the other elements use SimXmlReader.
-                referencedInteractionName = Utils.XmlUtils.GetValue(detailElem.Attribute("referenced-interaction"));
-                string referencedInteractionUid = Utils.XmlUtils.GetValue(detailElem.Attribute("referenced-interaction-ref"));
+                referencedInteractionName = XmlUtils.GetValue(detailElem.Attribute("referenced-interaction"));
+                string referencedInteractionUid = XmlUtils.GetValue(detailElem.Attribute("referenced-interaction-ref"));
                 if (referencedInteractionUid != null)
                     referencedInteraction = new Placeholder(referencedInteractionUid);
 
-                returnValue = Utils.XmlUtils.GetValue(detailElem.Attribute("return-value"));
+                returnValue = XmlUtils.GetValue(detailElem.Attribute("return-value"));
 
-                string attributeLifelineRef = Utils.XmlUtils.GetValue(detailElem.Attribute("attribute-lifeline-ref"));
+                string attributeLifelineRef = XmlUtils.GetValue(detailElem.Attribute("attribute-lifeline-ref"));
                 if (attributeLifelineRef != null)
                     attributeLifeline = new Placeholder(attributeLifelineRef);
 
-                string attributeRef = Utils.XmlUtils.GetValue(detailElem.Attribute("attribute-ref"));
+                string attributeRef = XmlUtils.GetValue(detailElem.Attribute("attribute-ref"));
                 if (attributeRef != null)
                     attribute = new Placeholder(attributeRef);
 
@@ -233,7 +233,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
                     {
                         // A lifeline element without a "ref" still adds a Placeholder, whose Uid
                         // is whatever GetValue returns for the missing attribute.
-                        var lifeline = new Placeholder(Utils.XmlUtils.GetValue(lRef.Attribute("ref")));
+                        var lifeline = new Placeholder(XmlUtils.GetValue(lRef.Attribute("ref")));
                         coveredLifelines.Add(lifeline);
                     }
                 }

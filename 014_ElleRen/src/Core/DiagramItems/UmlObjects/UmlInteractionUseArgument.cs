@@ -1,3 +1,4 @@
+using GarreTix.Common.Utils;
 using System;
 using System.Xml;
 using System.Xml.Linq;

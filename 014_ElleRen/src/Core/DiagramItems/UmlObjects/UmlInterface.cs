@@ -43,6 +43,16 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         }
 
         /// <summary>
+        /// The linked class as IInterfaceable gives and takes it (SetInterfaceCommand): a
+        /// classifier that is no UmlClass unlinks the interface.
+        /// </summary>
+        Uml.Interfaces.IUmlClassifier IInterfaceable.Interface
+        {
+            get { return Interface as Uml.Interfaces.IUmlClassifier; }
+            set { Interface = value as UmlClass; }
+        }
+
+        /// <summary>
         /// When a class is linked, its name takes over; the value assigned through the setter is
         /// then still stored but not shown.
         /// </summary>

@@ -1,6 +1,7 @@
 using System;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.DiagramItems.Fields;
+using ElleRen.Core.DiagramItems.Common;
 using System.Text.RegularExpressions;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Commands;
@@ -148,6 +149,15 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			return new RemoveObjectAttributeCommand(this);
 		}
 
+		/// <summary>
+		/// An object's attribute value belongs to its object alone, so removing it never deletes
+		/// anything else from the project.
+		/// </summary>
+		public Command GetRemoveCommand(bool allowDeleteFromProject)
+		{
+			return GetRemoveCommand();
+		}
+
 		public Regex GetRegex(string part = null)
 		{
 			return GetAttributeRegex();
@@ -183,9 +193,20 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			return attribute;
 		}
 
-		public string GetFieldText(IConcreteDiagramElement owner)
+		public StructuredString GetFieldText(IConcreteDiagramElement owner)
 		{
-			return GetAttributeString();
+			return new StructuredString()
+				.Append(attribute == null ? Name : Attribute.Name, FieldPartType.Name)
+				.Append(" = ", FieldPartType.AssignmentSymbol)
+				.Append(Value, FieldPartType.DefaultValue);
+		}
+
+		/// <summary>
+		/// Any text parses: it is a name, optionally followed by "=" and a value.
+		/// </summary>
+		public FieldParsingCheckResult CheckParsing(Project project, IConcreteDiagramElement owner, string definition)
+		{
+			return new FieldParsingCheckResult(this, owner, true);
 		}
 
 		public string GetMainText()
@@ -211,6 +232,16 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			copy.CopyFrom(this, false);
 
 			return copy;
+		}
+
+		public IEditableField GetCopy(bool deepCopy)
+		{
+			return GetCopy();
+		}
+
+		public void ClearOwner()
+		{
+			base.Owner = null;
 		}
 
 		/// <summary>

@@ -83,7 +83,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
 			if (cf == null) return;
 
-			this.Guard = Utils.XmlUtils.GetValue(cf.Attribute("guard"));
+			this.Guard = XmlUtils.GetValue(cf.Attribute("guard"));
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using GarreTix.Common.Geometry;
 using System;
 using System.Xml.Linq;
 
@@ -34,9 +35,9 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             {
                 // Attached to an interface, the socket wraps that interface's circle with an
                 // 8-unit gap on every side.
-                boundsInstead = ((ConcreteUmlInterface)ToItem).GetInterfaceCircleBounds().InflateRectangle(8);
+                boundsInstead = DrawingUtils.InflateRectangle(((ConcreteUmlInterface)ToItem).GetInterfaceCircleBounds(), 8);
 
-                PointF center = boundsInstead.GetCenterOfRectangle();
+                PointF center = DrawingUtils.GetCenterOfRectangle(boundsInstead);
                 Line lastLine2 = new Line(ControlPoints[ControlPoints.Count - 2], center);
 
                 // Shortens the line so it stops on the socket arc: the distance to the center

@@ -1,3 +1,4 @@
+using GarreTix.Common.Geometry;
 using System;
 using System.Drawing;
 using System.Xml.Linq;
@@ -152,12 +153,12 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             {
                 // A throwaway drawer is enough to compute the layout when no drawing pass has run
                 // yet.
-                CalculateLayout(new DiagramDrawer(false));
+                CalculateLayout(new DiagramDrawer(false, 96));
             }
             RectangleF boundsInstead = GetInterfaceCircleBounds();
-            PointF center = boundsInstead.GetCenterOfRectangle();
+            PointF center = DrawingUtils.GetCenterOfRectangle(boundsInstead);
             float angle = GetAngleFromPerimeterPosition(perimeterPosition);
-            return Point.Round(center.GetPointOnCircle(boundsInstead.Width / 2, angle));
+            return Point.Round(DrawingUtils.GetPointOnCircle(center, boundsInstead.Width / 2, angle));
         }
 
         protected override void OnNestedItemAdded(IConcreteDiagramElement item)
@@ -193,7 +194,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
                 {
                     // The socket surrounds the interface with an 8-unit gap, the same gap used
                     // when drawing the relation arc.
-                    Bounds = ConnectedInterface.Bounds.InflateRectangle(8);
+                    Bounds = DrawingUtils.InflateRectangle(ConnectedInterface.Bounds, 8);
                 }
                 return true;
             }

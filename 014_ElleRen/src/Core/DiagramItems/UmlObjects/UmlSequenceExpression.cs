@@ -83,7 +83,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// </summary>
         public static UmlSequenceExpression ParseSequenceActionIn(Project project, UmlSequenceExpression expression, string text)
         {
-            ModelElement receiver = expression.communicationMessage == null ? null :
+            IModelElement receiver = expression.communicationMessage == null ? null :
                 expression.IsReverseDirection ? expression.communicationMessage.FromItem : expression.communicationMessage.ToItem;
             IClassifier classifier = (receiver as UmlCommunicationLifeline)?.ClassifierReference;
             UmlClass cls = classifier == null ? null : project.FindModelElementInAllRepositories(classifier.Uid) as UmlClass;
@@ -115,6 +115,16 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
                 }
             }
             return expression;
+        }
+
+        /// <summary>
+        /// Puts the operation of the class (the one the message's lifeline shows) in place of the
+        /// operation read back by its uid; one the class no longer holds stays as it was read.
+        /// </summary>
+        public void BindOperation(UmlClass umlClass)
+        {
+            if (MessageOperation != null && umlClass != null)
+                MessageOperation = umlClass.Operations.FirstOrDefault(x => x.Uid == MessageOperation.Uid) ?? MessageOperation;
         }
 
         public void Save(XmlTextWriter xw)

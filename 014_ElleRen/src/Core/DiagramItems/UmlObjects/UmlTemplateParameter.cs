@@ -20,7 +20,7 @@ using ElleRen.Core.Utils;
 namespace ElleRen.Core.DiagramItems.UmlObjects
 {
 	[Serializable]
-	public class UmlTemplateParameter : IMovableField, IElementField, IRemovableField, IEditableField, IDocumentable, IChangeTrackable, INamedItem
+	public partial class UmlTemplateParameter : IMovableField, IElementField, IRemovableField, IEditableField, IDocumentable, IChangeTrackable, INamedItem
 	{
 		UmlClass owner;
 		public UmlClass Owner 

@@ -960,17 +960,17 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// Standard is the only type whose display text differs from its name: the text is empty,
         /// so ToString returns an empty string for ordinary steps.
         /// </summary>
-        public static readonly UmlUseCaseFlowEventType Standard = new UmlUseCaseFlowEventType("Standard", "", 0, Properties.Resources.StandardStep);
-        public static readonly UmlUseCaseFlowEventType If = new UmlUseCaseFlowEventType("If", 1, Properties.Resources.IfStep);
-        public static readonly UmlUseCaseFlowEventType Else = new UmlUseCaseFlowEventType("Else", 2, Properties.Resources.ElseStep);
-        public static readonly UmlUseCaseFlowEventType ElseIf = new UmlUseCaseFlowEventType("ElseIf", 3, Properties.Resources.ElseIfStep);
+        public static readonly UmlUseCaseFlowEventType Standard = new UmlUseCaseFlowEventType("Standard", "", 0, global::ElleRen.Resources.Properties.Resources.StandardStep);
+        public static readonly UmlUseCaseFlowEventType If = new UmlUseCaseFlowEventType("If", 1, global::ElleRen.Resources.Properties.Resources.IfStep);
+        public static readonly UmlUseCaseFlowEventType Else = new UmlUseCaseFlowEventType("Else", 2, global::ElleRen.Resources.Properties.Resources.ElseStep);
+        public static readonly UmlUseCaseFlowEventType ElseIf = new UmlUseCaseFlowEventType("ElseIf", 3, global::ElleRen.Resources.Properties.Resources.ElseIfStep);
 
-        public static readonly UmlUseCaseFlowEventType ForEachLoop = new UmlUseCaseFlowEventType("ForEach", 4, Properties.Resources.ForEachLoopStep);
-        public static readonly UmlUseCaseFlowEventType WhileLoop = new UmlUseCaseFlowEventType("While", 5, Properties.Resources.WhileLoopStep);
-        public static readonly UmlUseCaseFlowEventType ExitLoop = new UmlUseCaseFlowEventType("ExitLoop", 6, Properties.Resources.ExitLoopStep);
-        public static readonly UmlUseCaseFlowEventType ResumeLoop = new UmlUseCaseFlowEventType("ResumeLoop", 7, Properties.Resources.ResumeLoopStep);
+        public static readonly UmlUseCaseFlowEventType ForEachLoop = new UmlUseCaseFlowEventType("ForEach", 4, global::ElleRen.Resources.Properties.Resources.ForEachLoopStep);
+        public static readonly UmlUseCaseFlowEventType WhileLoop = new UmlUseCaseFlowEventType("While", 5, global::ElleRen.Resources.Properties.Resources.WhileLoopStep);
+        public static readonly UmlUseCaseFlowEventType ExitLoop = new UmlUseCaseFlowEventType("ExitLoop", 6, global::ElleRen.Resources.Properties.Resources.ExitLoopStep);
+        public static readonly UmlUseCaseFlowEventType ResumeLoop = new UmlUseCaseFlowEventType("ResumeLoop", 7, global::ElleRen.Resources.Properties.Resources.ResumeLoopStep);
 
-        public static readonly UmlUseCaseFlowEventType GoTo = new UmlUseCaseFlowEventType("GoTo", 8, Properties.Resources.GoToStep);
+        public static readonly UmlUseCaseFlowEventType GoTo = new UmlUseCaseFlowEventType("GoTo", 8, global::ElleRen.Resources.Properties.Resources.GoToStep);
 
         private string name;
         public override string ToString()
