@@ -129,7 +129,7 @@ namespace ElleRen.Core.Commands
                 SaveLayout(lifeline);
                 // Every affected lifeline gets the same bottom, for example Y 100 with a bottom of
                 // 600 gives a height of 500.
-                lifeline.Height = maxLifelineBottom - lifeline.Y;
+                lifeline.Bounds = new RectangleF(lifeline.X, lifeline.Y, lifeline.Width, maxLifelineBottom - lifeline.Y);
             }
         }
 
@@ -203,7 +203,7 @@ namespace ElleRen.Core.Commands
                 if (lastAction.Y < sequenceActionBottom && sequenceActionBottom > activationBar.Bottom)
                 {
                     SaveLayout(activationBar);
-                    activationBar.Height = sequenceActionBottom - activationBar.Y;
+                    activationBar.Bounds = new RectangleF(activationBar.X, activationBar.Y, activationBar.Width, sequenceActionBottom - activationBar.Y);
                 }
 
                 //If the new position of the SequenceAction is smaller than the current one, the current one needs

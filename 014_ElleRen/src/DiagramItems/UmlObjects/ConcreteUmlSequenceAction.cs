@@ -21,26 +21,19 @@ using GarreTix.Common.Geometry;
 namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     /// <summary>
-    /// A sequence-diagram message drawn between two activation bars; the kind of arrow and the
-    /// label come from the wrapped UmlSequenceAction.
+    /// A sequence-diagram message: a relation between two message ends (activation bars,
+    /// lifelines, destructions ...); the kind of arrow and the label come from the wrapped
+    /// UmlSequenceAction. The ends keep a list of the messages attached to them.
     /// </summary>
     [Serializable]
-    public class ConcreteUmlSequenceAction : ConcreteDiagramElement<UmlSequenceAction>, IDisposable
+    public class ConcreteUmlSequenceAction : ConcreteRelation, IDisposable
     {
         /// <summary>
-        /// Either bar may be a placeholder after loading, holding only a Uid until BindToEntities
-        /// swaps in the real bar from the diagram.
+        /// The ends that hold this message in their AssociatedActions, so that the message leaves
+        /// the old end's list when an end changes.
         /// </summary>
-        ConcreteUmlActivationBar fromActivationBar;
-        ConcreteUmlActivationBar toActivationBar;
-        PointF startPoint;
-        PointF endPoint;
-        /// <summary>
-        /// Vertical offsets relative to the owning activation bar's top, not absolute diagram
-        /// coordinates; both are clamped to zero or more.
-        /// </summary>
-        int startPosition;
-        int endPosition;
+        IConcreteSequenceActionEnd registeredFromItem;
+        IConcreteSequenceActionEnd registeredToItem;
         RectangleF messageBounds;
 
         public override string TypeName
@@ -49,6 +42,12 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             {
                 return "sequence-action";
             }
+        }
+
+        public new UmlSequenceAction ModelElement
+        {
+            get { return (UmlSequenceAction)base.ModelElement; }
+            set { base.ModelElement = value; }
         }
 
         public string MessageText
@@ -63,6 +62,12 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             }
         }
 
+        public string MessageNumber
+        {
+            get { return ModelElement.MessageNumber; }
+            set { ModelElement.MessageNumber = value; }
+        }
+
         public UmlSequenceActionType ActionType
         {
             get
@@ -75,112 +80,25 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             }
         }
 
-        public ConcreteUmlActivationBar FromActivationBar
+        /// <summary>
+        /// The message end at the start; the relation's start element seen as a message end.
+        /// </summary>
+        public new IConcreteSequenceActionEnd FromItem
         {
-            get
-            {
-                return fromActivationBar;
-            }
-            // Keeps the bar's AssociatedActions in step with this link: the old bar forgets this
-            // action before the new one learns it. Bounds are recomputed only for a real bar,
-            // since a placeholder has no usable geometry.
-            set
-            {
-                if (fromActivationBar != null)
-                {
-                    fromActivationBar.RemoveAssociatedAction(this);
-                }
-                if (value != null)
-                {
-                    value.AddAssociatedAction(this);
-                }
-                fromActivationBar = value;
-                if (value != null && !fromActivationBar.IsPlaceholder)
-                {
-                    UpdateBounds();
-                }
-            }
+            get { return base.FromItem as IConcreteSequenceActionEnd; }
+            set { base.FromItem = value; }
         }
-        public ConcreteUmlActivationBar ToActivationBar
+
+        public new IConcreteSequenceActionEnd ToItem
         {
-            get
-            {
-                return toActivationBar;
-            }
-            // Same bookkeeping as FromActivationBar, for the target bar.
-            set
-            {
-                if (toActivationBar != null)
-                {
-                    toActivationBar.RemoveAssociatedAction(this);
-                }
-                if (value != null)
-                {
-                    value.AddAssociatedAction(this);
-                }
-                toActivationBar = value;
-                if (value != null && !toActivationBar.IsPlaceholder)
-                {
-                    UpdateBounds();
-                }
-            }
+            get { return base.ToItem as IConcreteSequenceActionEnd; }
+            set { base.ToItem = value; }
         }
-        public PointF StartPoint
-        {
-            get
-            {
-                return startPoint;
-            }
-            set
-            {
-                startPoint = value;
-            }
-        }
-        public PointF EndPoint
-        {
-            get
-            {
-                return endPoint;
-            }
-            set
-            {
-                endPoint = value;
-            }
-        }
-        public int StartPosition
-        {
-            get
-            {
-                return startPosition;
-            }
-            // Negative values are clamped to 0, so an offset never sits above the bar's top; for
-            // example, -12 is stored as 0.
-            set
-            {
-                if (value < 0)
-                {
-                    value = 0;
-                }
-                startPosition = value;
-                UpdateBounds();
-            }
-        }
-        public int EndPosition
-        {
-            get
-            {
-                return endPosition;
-            }
-            set
-            {
-                if (value < 0)
-                {
-                    value = 0;
-                }
-                endPosition = value;
-                UpdateBounds();
-            }
-        }
+
+        /// <summary>
+        /// A self-message leaves the right side of its end and loops back to it lower down.
+        /// </summary>
+        public bool IsSelfMessage { get; set; }
 
         protected ConcreteUmlSequenceAction()
             : base()
@@ -192,204 +110,225 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         {
 
         }
+
+        /// <summary>
+        /// A message created in given bounds runs across them at their top.
+        /// </summary>
         public ConcreteUmlSequenceAction(UmlSequenceAction action, RectangleF bounds)
-            : base(action, bounds)
+            : base(action)
         {
+            if (!bounds.IsEmpty)
+            {
+                SetStartAndEndPoint(new PointF(bounds.Left, bounds.Top), new PointF(bounds.Right, bounds.Top + GetEndPointVerticalOffset()));
+            }
         }
 
         /// <summary>
-        /// Detaches this action from both bars so they stop holding a reference to it.
+        /// Detaches this action from both ends so they stop holding a reference to it.
         /// </summary>
         public void Dispose()
         {
-            if (FromActivationBar != null)
+            if (FromItem != null)
             {
-                FromActivationBar.RemoveAssociatedAction(this);
+                FromItem.RemoveAssociatedAction(this);
             }
-            if (ToActivationBar != null)
+            if (ToItem != null)
             {
-                ToActivationBar.RemoveAssociatedAction(this);
+                ToItem.RemoveAssociatedAction(this);
             }
         }
 
         public void SetSettings()
         {
         }
+
         /// <summary>
-        /// Hit-tests within 6 pixels of either end, measured at the bar's horizontal centre and the
-        /// raw position value. Anywhere else the whole message moves, and with a missing bar
-        /// nothing can be grabbed.
+        /// Keeps the ends' AssociatedActions in step with this link: the old end forgets this
+        /// action before the new one learns it. The model's end follows.
         /// </summary>
-        public override ItemGrip GetGripTypeAt(Point location)
+        protected override void OnFromItemChanged()
         {
-            if (fromActivationBar != null && toActivationBar != null)
+            registeredFromItem?.RemoveAssociatedAction(this);
+            registeredFromItem = FromItem;
+            registeredFromItem?.AddAssociatedAction(this);
+            if (ModelElement != null)
             {
-                Point fromActivationPoint = new Point((int)(fromActivationBar.Bounds.X + fromActivationBar.Bounds.Width / 2.0f), startPosition);
-                Point toActivationPoint = new Point((int)(toActivationBar.Bounds.X + toActivationBar.Bounds.Width / 2.0f), endPosition);
-                if (MathUtils.GetPointDistance(location, fromActivationPoint) < 6)
-                {
-                    return new ItemGrip(GripType.StartPointMove);
-                }
-                else if (MathUtils.GetPointDistance(location, toActivationPoint) < 6)
-                {
-                    return new ItemGrip(GripType.EndPointMove);
-                }
-                else
-                {
-                    return ItemGrip.MoveGrip;
-                }
+                ModelElement.FromItem = registeredFromItem?.ActionModelItem;
             }
-            return ItemGrip.NoneGrip;
+            base.OnFromItemChanged();
         }
+
+        protected override void OnToItemChanged()
+        {
+            registeredToItem?.RemoveAssociatedAction(this);
+            registeredToItem = ToItem;
+            registeredToItem?.AddAssociatedAction(this);
+            if (ModelElement != null)
+            {
+                ModelElement.ToItem = registeredToItem?.ActionModelItem;
+            }
+            base.OnToItemChanged();
+        }
+
         /// <summary>
-        /// Stores both positions so a drag can be computed from the values at drag start rather
+        /// How far the end lies below the start; a plain message is horizontal.
+        /// </summary>
+        protected virtual int GetEndPointVerticalOffset()
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// Lays the message out again on its ends: it keeps its height and leaves the side of the
+        /// start end that faces the target end; a self-message leaves and re-enters the right side.
+        /// </summary>
+        public void UpdateActionBounds()
+        {
+            if (FromItem == null || ToItem == null)
+            {
+                UpdatePoints();
+                return;
+            }
+            RectangleF from = FromItem.Bounds;
+            RectangleF to = ToItem.Bounds;
+            float startY = StartPoint.Y;
+            float endY = IsSelfMessage ? EndPoint.Y : startY + GetEndPointVerticalOffset();
+            float startX, endX;
+            if (IsSelfMessage || FromItem == ToItem)
+            {
+                startX = from.Right;
+                endX = to.Right;
+            }
+            else if (from.X <= to.X)
+            {
+                startX = from.Right;
+                endX = to.Left;
+            }
+            else
+            {
+                startX = from.Left;
+                endX = to.Right;
+            }
+            SetEndPointsWithoutEvents(new PointF(startX, startY), new PointF(endX, endY));
+        }
+
+        /// <summary>
+        /// Takes the ends' perimeter and local positions from the current points, so that later
+        /// layouts keep the message where it was placed.
+        /// </summary>
+        public void FixPerimeterPositions()
+        {
+            UpdatePoints(true);
+        }
+
+        /// <summary>
+        /// A self-message's bounds take in the loop to the right of its end.
+        /// </summary>
+        protected override void UpdateBounds()
+        {
+            base.UpdateBounds();
+            if (IsSelfMessage)
+            {
+                float loopX = Math.Max(StartPoint.X, EndPoint.X) + 50;
+                SetBoundsWithoutRecalculation(RectangleF.Union(Bounds, RectangleF.FromLTRB(
+                    Math.Min(StartPoint.X, EndPoint.X), Math.Min(StartPoint.Y, EndPoint.Y), loopX, Math.Max(StartPoint.Y, EndPoint.Y))));
+            }
+        }
+
+        /// <summary>
+        /// Saves both end heights, so a drag can be computed from the values at drag start rather
         /// than accumulating per-move deltas.
         /// </summary>
         public override LocationSizeMemento GetLayoutMemento(ItemGrip grip)
         {
-            return new LocationSizeMemento(startPosition, endPosition);
-        }
-        public override ItemGrip DoGripAction(ItemGrip grip, Point startLocation, Point endLocation, LocationSizeMemento savedLSState, GridSettings gridSettings, ChangeBoundsSettings settings)
-        {
             if (grip.Type == GripType.Move)
             {
-                MovePosition(startLocation, endLocation, savedLSState, gridSettings);
+                return new LocationSizeMemento(StartPoint.Y, EndPoint.Y);
             }
-            return grip;
+            return base.GetLayoutMemento(grip);
         }
 
         /// <summary>
-        /// Both positions shift by the same snapped vertical delta from the saved state. For
-        /// example, saved 40 and 60 with a drag of +15 (unsnapped) give 55 and 75.
+        /// Moving the message shifts both ends by the same snapped vertical delta from the saved
+        /// state; for example, saved 40 and 60 with a drag of +15 give 55 and 75.
         /// </summary>
-        void MovePosition(Point startLocation, Point endLocation, LocationSizeMemento savedLSState, GridSettings gridSettings)
+        protected override ItemGrip DoInternalGripAction(ItemGrip grip, PointF startLocation, PointF endLocation, LocationSizeMemento savedLSState, GridSettings gridSettings, ChangeBoundsSettings settings)
         {
-            StartPoint = gridSettings.Apply(endLocation);
-            StartPosition = gridSettings.Apply(new Point(0, (int)savedLSState.Position + (endLocation.Y - startLocation.Y))).Y;
-            EndPosition = gridSettings.Apply(new Point(0, (int)savedLSState.Position2 + (endLocation.Y - startLocation.Y))).Y;
+            if (grip.Type == GripType.Move && FromItem != null && ToItem != null)
+            {
+                float startY = gridSettings.Apply(new PointF(0, savedLSState.Position + (endLocation.Y - startLocation.Y))).Y;
+                float endY = gridSettings.Apply(new PointF(0, savedLSState.Position2 + (endLocation.Y - startLocation.Y))).Y;
+                SetEndPointsWithoutEvents(new PointF(StartPoint.X, startY), new PointF(EndPoint.X, endY));
+                FixPerimeterPositions();
+                return grip;
+            }
+            ItemGrip result = base.DoInternalGripAction(grip, startLocation, endLocation, savedLSState, gridSettings, settings);
+            if (grip.Type == GripType.StartPointMove && !IsSelfMessage)
+            {
+                EndPoint = new PointF(EndPoint.X, StartPoint.Y + GetEndPointVerticalOffset());
+            }
+            else if (grip.Type == GripType.EndPointMove && !IsSelfMessage)
+            {
+                StartPoint = new PointF(StartPoint.X, EndPoint.Y - GetEndPointVerticalOffset());
+            }
+            return result;
         }
-        public void UpdateBounds()
-        {
-            // With either bar missing or still a placeholder, the bounds are emptied so the item
-            // has no extent until it is bound.
-            if (fromActivationBar == null || toActivationBar == null || fromActivationBar.IsPlaceholder || ToActivationBar.IsPlaceholder)
-            {
-                Bounds = RectangleF.Empty;
-                return;
-            }
-            int fromX = (int)(fromActivationBar.Bounds.X + fromActivationBar.Bounds.Width / 2);
-            int toX = (int)(toActivationBar.Bounds.X + toActivationBar.Bounds.Width / 2);
-            int minX = Math.Min(fromX, toX);
-            int maxX = Math.Max(fromX, toX);
-            Bounds = new RectangleF(minX, startPosition - 5 + fromActivationBar.Bounds.Y,
-                maxX - minX, 10);
-            
-            // The lifelines are asked to relayout their bars, which may move bar bounds, so the
-            // rectangle is rebuilt afterwards from the updated geometry.
-            if (fromActivationBar.Container is ConcreteUmlBaseLifeline)
-            {
-                ((ConcreteUmlBaseLifeline)fromActivationBar.Container).UpdateActivationBars();
-            }
-            if (toActivationBar.Container is ConcreteUmlBaseLifeline)
-            {
-                ((ConcreteUmlBaseLifeline)toActivationBar.Container).UpdateActivationBars();
-            }
-            //if activations bars belong to the same lifeline then extend rectangle to the right
-            if (fromActivationBar.Container != ToActivationBar.Container)
-            {
-                Bounds = new RectangleF(minX, startPosition - 5 + fromActivationBar.Bounds.Y,
-                   maxX - minX + 1, 10);
-            }
-            else
-            {
-                // A self-message loops out to 50 px right of the bars. Its rectangle spans from
-                // the higher bar's top plus the start offset down to the lower bar's top, plus 10
-                // px.
-                float maxXRight = Math.Max(fromActivationBar.Bounds.Right + 50, toActivationBar.Bounds.Right + 50);
-                float minSY = startPosition - 5 + Math.Min(fromActivationBar.Bounds.Y, toActivationBar.Bounds.Y);
-                Bounds = new RectangleF(minX, minSY,
-                   maxXRight - minX, Math.Abs(Math.Max(fromActivationBar.Bounds.Y, toActivationBar.Bounds.Y) - minSY) + 10);
-            }
-        }
+
         /// <summary>
-        /// Call this after loading, once all items exist, to replace placeholder bars by Uid
-        /// lookup. Both bars must be non-null here.
+        /// Binds the ends after loading, then puts the message back on them.
         /// </summary>
-        public void BindToEntities(Diagram diagram)
+        public override bool BindToEntities(Diagram diagram)
         {
-            if (FromActivationBar.IsPlaceholder)
-            {
-                FromActivationBar = (ConcreteUmlActivationBar)diagram.GetElement(FromActivationBar.Uid);
-            }
-            if (ToActivationBar.IsPlaceholder)
-            {
-                ToActivationBar = (ConcreteUmlActivationBar)diagram.GetElement(ToActivationBar.Uid);
-            }
+            bool bound = base.BindToEntities(diagram);
+            UpdateActionBounds();
+            return bound;
         }
 
         public override void RemoveFromParent()
         {
             base.RemoveFromParent();
-            fromActivationBar.RemoveAssociatedAction(this);
-            toActivationBar.RemoveAssociatedAction(this);
+            FromItem?.RemoveAssociatedAction(this);
+            ToItem?.RemoveAssociatedAction(this);
         }
 
         /// <summary>
-        /// Restores the two-way bar links that RemoveFromParent broke, for undo and redo of
+        /// Restores the two-way end links that RemoveFromParent broke, for undo and redo of
         /// deletion.
         /// </summary>
         public override void AddToParent()
         {
             base.AddToParent();
-            fromActivationBar.AddAssociatedAction(this);
-            toActivationBar.AddAssociatedAction(this);
+            FromItem?.AddAssociatedAction(this);
+            ToItem?.AddAssociatedAction(this);
         }
 
-        public override void Draw(DiagramDrawer drawer, DrawingParameters param)
+        public override bool SaveLayoutAttributes(XmlTextWriter xw)
         {
-            if (FromActivationBar == null)
+            bool result = base.SaveLayoutAttributes(xw);
+            if (IsSelfMessage)
+            {
+                xw.WriteAttributeString("self-message", "true");
+            }
+            return result;
+        }
+
+        protected override void LoadLayoutData(XElement elem)
+        {
+            base.LoadLayoutData(elem);
+            IsSelfMessage = (string)elem.Attribute("self-message") == "true";
+        }
+
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            DrawSelection(drawer, param);
+            if (FromItem == null)
             {
                 return;
             }
-            PointF drawFromPoint = PointF.Empty;
-            PointF drawToPoint = PointF.Empty;
-            // With no target bar, the arrow runs from the source bar's right edge to the free
-            // EndPoint.
-            if (ToActivationBar == null)
-            {
-                drawFromPoint = new Point((int)FromActivationBar.Bounds.Right,
-                    StartPosition + (int)FromActivationBar.Bounds.Y);
-                drawToPoint = EndPoint;
-            }
-            else if (fromActivationBar.Container == toActivationBar.Container)
-            {
-                drawFromPoint = new Point((int)FromActivationBar.Bounds.Right,
-                  StartPosition + (int)FromActivationBar.Bounds.Y);
-                drawToPoint = new Point((int)ToActivationBar.Bounds.Right,
-                    (int)ToActivationBar.Bounds.Y);
-            }
-            else
-            {
-                // Between different lifelines the arrow leaves the side facing the target and
-                // stays horizontal at the start height. If both bars share the same X, both points
-                // stay empty.
-                if (FromActivationBar.Bounds.X < ToActivationBar.Bounds.X)
-                {
-                    drawFromPoint = new Point((int)FromActivationBar.Bounds.Right,
-                    StartPosition + (int)FromActivationBar.Bounds.Y);
-                    drawToPoint = new Point((int)ToActivationBar.Bounds.X,
-                       (int)ToActivationBar.Bounds.Y);
-                    drawToPoint.Y = drawFromPoint.Y;
-                }
-                else if (FromActivationBar.Bounds.X > ToActivationBar.Bounds.X)
-                {
-                    drawFromPoint = new Point((int)FromActivationBar.Bounds.X,
-                           StartPosition + (int)FromActivationBar.Bounds.Y);
-                    drawToPoint = new Point((int)ToActivationBar.Bounds.Right,
-                        (int)ToActivationBar.Bounds.Y);
-                    drawToPoint.Y = drawFromPoint.Y;
-                }
-            }
+            // The ends are laid out by UpdateActionBounds: between different lifelines the arrow
+            // leaves the side facing the target; a self-message loops out to the right.
+            PointF drawFromPoint = StartPoint;
+            PointF drawToPoint = EndPoint;
             switch (ActionType)
             {
                 case UmlSequenceActionType.Call:
@@ -410,7 +349,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             Line rotatedLine;
             // A self-message ends heading left into the bar, so the arrowhead is built from a
             // horizontal line pointing right from the end point instead of back toward the start.
-            if (FromActivationBar.Container == ToActivationBar.Container)
+            if (IsSelf)
             {
                 rotatedLine = new Line(endPoint, new PointF(endPoint.X + 30, endPoint.Y));
             }
@@ -430,7 +369,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         }
         void DrawActionLine(DiagramDrawer drawer, Pen pen, PointF startPoint, PointF endPoint)
         {
-            if (fromActivationBar.Container == toActivationBar.Container)
+            if (IsSelf)
             {
                 // The loop uses EndPoint, the stored property, not the endPoint parameter.
                 float pol = Math.Max(startPoint.X + 50, EndPoint.X + 50);
@@ -448,7 +387,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         }
         void DrawSequenceActionMessage(DiagramDrawer drawer, Line line)
         {
-            if (FromActivationBar.Container == ToActivationBar.Container)
+            if (IsSelf)
             {
                 StringFormat format = new StringFormat
                 {
@@ -476,7 +415,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         void DrawSequenceCall(DiagramDrawer drawer, PointF startPoint, PointF endPoint)
         {
             Line rotatedLine;
-            if (FromActivationBar.Container == ToActivationBar.Container)
+            if (IsSelf)
             {
                 rotatedLine = new Line(endPoint, new PointF(endPoint.X + 30, endPoint.Y));
             }
@@ -499,7 +438,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         void DrawSequenceReturn(DiagramDrawer drawer, PointF startPoint, PointF endPoint)
         {
             Line rotatedLine;
-            if (FromActivationBar.Container == ToActivationBar.Container)
+            if (IsSelf)
             {
                 rotatedLine = new Line(endPoint, new PointF(endPoint.X + 30, endPoint.Y));
             }
@@ -520,84 +459,20 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         }
 
         /// <summary>
-        /// Only the bar Uids are written. Loading turns them back into placeholders that
-        /// BindToEntities resolves.
+        /// A message whose ends are one and the same, or that is marked as a self-message, loops.
         /// </summary>
+        bool IsSelf
+        {
+            get { return IsSelfMessage || (FromItem != null && FromItem == ToItem); }
+        }
+
         public override void SaveDetails(SimXmlWriter sxw)
         {
-            XmlTextWriter xw = sxw.Writer;
-            xw.WriteStartElement("sequence-action");
-            if (fromActivationBar != null)
-            {
-                xw.WriteAttributeString("from", fromActivationBar.Uid);
-            }
-            if (toActivationBar != null)
-            {
-                xw.WriteAttributeString("to", toActivationBar.Uid);
-            }
-            xw.WriteEndElement();
-        }
-
-        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
-        {
-            var seqA = elem.Element("sequence-action");
-
-            // A missing attribute yields a placeholder whose Uid is whatever GetValue returns for
-            // it.
-            FromActivationBar = new ConcreteUmlActivationBar(
-                new UmlActivationBar(null, "", XmlUtils.GetValue(seqA.Attribute("from")))) { IsPlaceholder = true };
-            ToActivationBar = new ConcreteUmlActivationBar(
-                new UmlActivationBar(null, "", XmlUtils.GetValue(seqA.Attribute("to")))) { IsPlaceholder = true };
-        }
-        protected override void LoadLayout(System.Xml.Linq.XElement elem)
-        {
-            int position = int.Parse(XmlUtils.GetValue(elem.Attribute("position")), ProjectXml.SimXmlReader.invariantNumberFormat);
-            float x1 = float.Parse(XmlUtils.GetValue(elem.Attribute("x1")), ProjectXml.SimXmlReader.invariantNumberFormat);
-            float y1 = float.Parse(XmlUtils.GetValue(elem.Attribute("y1")), ProjectXml.SimXmlReader.invariantNumberFormat);
-            float x2 = float.Parse(XmlUtils.GetValue(elem.Attribute("x2")), ProjectXml.SimXmlReader.invariantNumberFormat);
-            float y2 = float.Parse(XmlUtils.GetValue(elem.Attribute("y2")), ProjectXml.SimXmlReader.invariantNumberFormat);
-
-            StartPoint = new Point((int)x1, (int)y1);
-            EndPoint = new Point((int)x2, (int)y2);
-            StartPosition = position;
-            // Layouts without "ax" keep the bounds set by the StartPosition setter above.
-            // Otherwise the saved rectangle overrides them.
-            if (XmlUtils.GetValue(elem.Attribute("ax")) != null)
-            {
-                float ax = float.Parse(XmlUtils.GetValue(elem.Attribute("ax")), ProjectXml.SimXmlReader.invariantNumberFormat);
-                float ay = float.Parse(XmlUtils.GetValue(elem.Attribute("ay")), ProjectXml.SimXmlReader.invariantNumberFormat);
-                float awidth = float.Parse(XmlUtils.GetValue(elem.Attribute("awidth")), ProjectXml.SimXmlReader.invariantNumberFormat);
-                float aheight = float.Parse(XmlUtils.GetValue(elem.Attribute("aheight")), ProjectXml.SimXmlReader.invariantNumberFormat);
-                Bounds = new RectangleF(ax, ay, awidth, aheight);
-            }
-            float x = float.Parse(XmlUtils.GetValue(elem.Attribute("x")), ProjectXml.SimXmlReader.invariantNumberFormat);
-            float y = float.Parse(XmlUtils.GetValue(elem.Attribute("y")), ProjectXml.SimXmlReader.invariantNumberFormat);
-            float width = float.Parse(XmlUtils.GetValue(elem.Attribute("width")), ProjectXml.SimXmlReader.invariantNumberFormat);
-            float height = float.Parse(XmlUtils.GetValue(elem.Attribute("height")), ProjectXml.SimXmlReader.invariantNumberFormat);
         }
 
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
 
-        }
-        public override bool SaveLayout(XmlTextWriter xw)
-        {
-            xw.WriteStartElement("layout");
-            xw.WriteAttributeString("position", StartPosition.ToString(SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("x1", StartPoint.X.ToString(SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("y1", StartPoint.Y.ToString(SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("x2", EndPoint.X.ToString(SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("y2", EndPoint.Y.ToString(SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("ax", Bounds.X.ToString(SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("ay", Bounds.Y.ToString(SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("awidth", Bounds.Width.ToString(SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("aheight", Bounds.Height.ToString(SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("x", PreferredBounds.X.ToString(SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("y", PreferredBounds.Y.ToString(SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("width", PreferredBounds.Width.ToString(SimXmlWriter.invariantNumberFormat));
-            xw.WriteAttributeString("height", PreferredBounds.Height.ToString(SimXmlWriter.invariantNumberFormat));
-            xw.WriteEndElement();
-            return true;
         }
 
         /// <summary>

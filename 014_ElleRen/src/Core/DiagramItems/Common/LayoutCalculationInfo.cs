@@ -17,5 +17,8 @@ namespace ElleRen.Core.DiagramItems.Common
 
         /// <summary>The y coordinate below the last laid out part; null when none was given.</summary>
         public float? ContentBottom { get; }
+
+        /// <summary>The y coordinate below the last laid out part, 0 when none was given.</summary>
+        public float LastY => ContentBottom ?? 0;
     }
 }

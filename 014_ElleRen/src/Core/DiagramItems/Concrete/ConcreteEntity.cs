@@ -18,7 +18,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
     /// hit-testing for fields.
     /// </summary>
     [Serializable]
-    public abstract class ConcreteEntity : ConcreteDiagramElement, IConcreteEntity
+    public abstract partial class ConcreteEntity : ConcreteDiagramElement, IConcreteEntity
     {
         /// <summary>The Y of the line drawn under the name, set by the layout.</summary>
         protected float afterNameLineY;

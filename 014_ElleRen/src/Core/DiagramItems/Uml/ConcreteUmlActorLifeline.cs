@@ -29,6 +29,12 @@ namespace ElleRen.Core.DiagramItems.Uml
         /// </summary>
         private RectangleF actorBounds;
 
+        /// <summary>
+        /// The header (figure, name, stereotypes and tagged values) above the dashed line; set
+        /// with actorBounds.
+        /// </summary>
+        private RectangleF objectBounds;
+
         protected ConcreteUmlActorLifeline()
         {
         }

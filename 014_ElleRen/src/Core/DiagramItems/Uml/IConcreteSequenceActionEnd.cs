@@ -80,6 +80,13 @@ namespace ElleRen.Core.DiagramItems.Uml
         /// </summary>
         void ApplyRestrictions();
 
+        /// <summary>
+        /// Lets the end know a message now starts or ends on it, and that one no longer does.
+        /// </summary>
+        void AddAssociatedAction(ConcreteUmlSequenceAction action);
+
+        void RemoveAssociatedAction(ConcreteUmlSequenceAction action);
+
         #endregion
     }
 }

@@ -15,5 +15,10 @@ namespace ElleRen.Core.DiagramItems.Uml
       /// Gets or sets the connectable element this lifeline represents.
       /// </summary>
       IUmlConnectableElement Represents { get; set; }
+
+      /// <summary>
+      /// Gets or sets the classifier the lifeline is an instance of.
+      /// </summary>
+      IClassifier ClassifierReference { get; set; }
    }
 }

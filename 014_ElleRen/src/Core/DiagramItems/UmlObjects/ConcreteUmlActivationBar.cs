@@ -185,7 +185,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
                 lifeline.UpdateActivationBars();
                 foreach (var item in associatedActions)
                 {
-                    item.UpdateBounds();
+                    item.UpdateActionBounds();
                 }
             }
         }
@@ -284,7 +284,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
             foreach (var action in associatedActions)
             {
-                action.UpdateBounds();
+                action.UpdateActionBounds();
             }
         }
 

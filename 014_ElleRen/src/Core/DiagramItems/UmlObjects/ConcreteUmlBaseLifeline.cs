@@ -172,6 +172,36 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			associatedActions.Remove(action);
 		}
 
+		/// <summary>
+		/// This lifeline and every lifeline joined to it by messages, directly or through other
+		/// lifelines; the messages of the items on a lifeline (activation bars ...) count as its own.
+		/// </summary>
+		public List<ConcreteUmlBaseLifeline> GetAllConnectedLifelines()
+		{
+			List<ConcreteUmlBaseLifeline> result = new List<ConcreteUmlBaseLifeline>();
+			Stack<ConcreteUmlBaseLifeline> pending = new Stack<ConcreteUmlBaseLifeline>();
+			pending.Push(this);
+			while (pending.Count > 0)
+			{
+				ConcreteUmlBaseLifeline lifeline = pending.Pop();
+				if (result.Contains(lifeline))
+					continue;
+				result.Add(lifeline);
+				IEnumerable<ConcreteUmlSequenceAction> actions = lifeline.AssociatedActions
+					.Concat(lifeline.LifelineItems.OfType<IConcreteSequenceActionEnd>().SelectMany(x => x.AssociatedActions));
+				foreach (ConcreteUmlSequenceAction action in actions)
+				{
+					foreach (IConcreteSequenceActionEnd end in new[] { action.FromItem, action.ToItem })
+					{
+						ConcreteUmlBaseLifeline other = end as ConcreteUmlBaseLifeline ?? end?.GetLifeline();
+						if (other != null && !result.Contains(other))
+							pending.Push(other);
+					}
+				}
+			}
+			return result;
+		}
+
 		public ISequenceActionEnd ActionModelItem
 		{
 			get { return ModelElement as ISequenceActionEnd; }
@@ -503,7 +533,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			// Every associated action recomputes its bounds once the lifeline has moved.
 			foreach (ConcreteUmlSequenceAction sequenceAction in associatedActions)
 			{
-				sequenceAction.UpdateBounds();
+				sequenceAction.UpdateActionBounds();
 			}
 		}
 

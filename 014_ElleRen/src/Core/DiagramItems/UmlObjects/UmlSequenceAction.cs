@@ -15,7 +15,7 @@ using ElleRen.ProjectXml;
 namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     [Serializable]
-    public class UmlSequenceAction : ModelElement, IDisposable, IBindableFromProject
+    public class UmlSequenceAction : ModelElement<ConcreteUmlSequenceAction>, IDisposable, IBindableFromProject
     {
         private string messageNumber;
         private string builtMessageText;
@@ -186,6 +186,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         #region Constructors
         protected UmlSequenceAction() { }
 
+        public UmlSequenceAction(Project project, string name)
+            : this(project, UmlSequenceActionType.Call, name)
+        {
+        }
+
         public UmlSequenceAction(Project project, UmlSequenceActionType type, string name)
             : base(project, name)
         {
@@ -203,7 +208,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         {
         }
 
-        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
+        public override ConcreteUmlSequenceAction CreateTypedDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlSequenceAction(this, bounds);
         }

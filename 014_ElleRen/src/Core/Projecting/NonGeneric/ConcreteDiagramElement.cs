@@ -1334,6 +1334,13 @@ namespace ElleRen.Core.Projecting
         {
         }
 
+        /// <summary>Tells the nested elements that this container's bounds changed, so that they can follow it.</summary>
+        protected void NotifyNestedElementsAboutBoundsChange()
+        {
+            foreach (ConcreteDiagramElement item in nestedElements.OfType<ConcreteDiagramElement>().ToList())
+                item.OnContainerBoundsChanged();
+        }
+
         public void UpdateNestedItemsLocation()
         {
             foreach (IConcreteDiagramElement item in nestedElements)
