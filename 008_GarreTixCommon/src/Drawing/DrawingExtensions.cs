@@ -20,5 +20,10 @@ namespace GarreTix.Common.Drawing
         {
             return Rectangle.Round(DrawingUtils.DeflateRectangle((RectangleF)bounds, padding));
         }
+
+        public static RectangleF DeflateRectangle(this RectangleF bounds, Padding padding, SizeF minimalSize = default)
+        {
+            return DrawingUtils.DeflateRectangle(bounds, padding, minimalSize);
+        }
     }
 }

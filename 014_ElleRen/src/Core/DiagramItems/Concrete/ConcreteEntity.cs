@@ -84,6 +84,15 @@ namespace ElleRen.Core.DiagramItems.Concrete
             }
         }
 
+        /// <summary>Puts the name, measured in the inner bounds' width, at y and moves y below it; gives the name's height.</summary>
+        protected virtual float CalculateNameBounds(DiagramDrawer drawer, RectangleF innerBounds, ref float y)
+        {
+            SizeF nameSize = drawer.MeasureNameString(Style, GetDisplayedName(), innerBounds.Width, true);
+            NameBounds = new RectangleF(innerBounds.Left, y, innerBounds.Width, nameSize.Height);
+            y += nameSize.Height;
+            return nameSize.Height;
+        }
+
         #region Abstract
 
         /// <summary>

@@ -1,10 +1,8 @@
 using GarreTix.Common;
 using GarreTix.Common.Drawing;
-using ElleRen.Core.DiagramItems.Attachment;
 using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Labels;
-using ElleRen.Core.DiagramItems.Lines;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.GraphicsAdapters;
 using ElleRen.Core.Layouts;

@@ -105,7 +105,7 @@ namespace ElleRen.Core.DiagramItems.Infographic
 
                     drawer.DrawRectangleBorder(style, bounds);
 
-                    if (ModelElement.ValueType != ProgressBarValueType.Hidden)
+                    if (ModelElement.ValueType != ProgressBarValueType.None)
                     {
                         // The label sits on the filled part once it is at least half the width,
                         // and on the empty remainder otherwise, so the text has room. Each
@@ -144,7 +144,7 @@ namespace ElleRen.Core.DiagramItems.Infographic
 
                     drawer.DrawPathBorder(style, rr_path, rrbounds);
 
-                    if (ModelElement.ValueType != ProgressBarValueType.Hidden)
+                    if (ModelElement.ValueType != ProgressBarValueType.None)
                     {
                         if (rb_ratio >= 0.5f)
                             drawer.DrawString(GetText(), inroundbarStyle.NameStyle, rbrect2, null);
@@ -185,7 +185,7 @@ namespace ElleRen.Core.DiagramItems.Infographic
                     drawer.DrawEllipseBackground(insliderStyle, sl_circle);
                     drawer.DrawEllipseBorder(insliderStyle, sl_circle);
 
-                    if (ModelElement.ValueType != ProgressBarValueType.Hidden)
+                    if (ModelElement.ValueType != ProgressBarValueType.None)
                     {
                         if (sl_ratio >= 0.5f)
                             drawer.DrawString(GetText(), insliderStyle.NameStyle, slrect2, null);
@@ -250,7 +250,7 @@ namespace ElleRen.Core.DiagramItems.Infographic
                     drawer.DrawPolygonBackground(style, path, pathbounds);
                     drawer.DrawPolygonBorder(style, path, pathbounds);
 
-                    if (ModelElement.ValueType != ProgressBarValueType.Hidden)
+                    if (ModelElement.ValueType != ProgressBarValueType.None)
                     {
                         drawer.DrawString(GetText(), style.NameStyle, gaugebg, null);
                     }
@@ -274,7 +274,7 @@ namespace ElleRen.Core.DiagramItems.Infographic
                         if (style.Border != null)
                             drawer.DrawPathBorder(pieStyle, pie, gaugebgpie);
 
-                        if (ModelElement.ValueType != ProgressBarValueType.Hidden)
+                        if (ModelElement.ValueType != ProgressBarValueType.None)
                         {
                             drawer.DrawString(GetText(), style.NameStyle, gaugebgpie, null);
                         }
@@ -301,7 +301,7 @@ namespace ElleRen.Core.DiagramItems.Infographic
                         if (style.Border != null)
                             drawer.DrawPathBorder(style, bg, gaugebgpie);
 
-                        if (ModelElement.ValueType != ProgressBarValueType.Hidden)
+                        if (ModelElement.ValueType != ProgressBarValueType.None)
                         {
                             drawer.DrawString(GetText(), style.NameStyle, gaugebgpie, null);
                         }
@@ -328,7 +328,7 @@ namespace ElleRen.Core.DiagramItems.Infographic
                         if (style.Border != null)
                             drawer.DrawPathBorder(pieStyle, pie, gaugebgpie);
 
-                        if (ModelElement.ValueType != ProgressBarValueType.Hidden)
+                        if (ModelElement.ValueType != ProgressBarValueType.None)
                         {
                             drawer.DrawString(GetText(), style.NameStyle, gaugebgpie, null);
                         }
@@ -352,7 +352,7 @@ namespace ElleRen.Core.DiagramItems.Infographic
                         if (style.Border != null)
                             drawer.DrawPathBorder(pieStyle, pie, gaugebgpie);
 
-                        if (ModelElement.ValueType != ProgressBarValueType.Hidden)
+                        if (ModelElement.ValueType != ProgressBarValueType.None)
                         {
                             drawer.DrawString(GetText(), style.NameStyle, gaugebgpie, null);
                         }
@@ -380,7 +380,7 @@ namespace ElleRen.Core.DiagramItems.Infographic
 
                         drawer.DrawEllipseBorder(style, FC_bg);
 
-                        if (ModelElement.ValueType != ProgressBarValueType.Hidden)
+                        if (ModelElement.ValueType != ProgressBarValueType.None)
                         {
                             drawer.DrawString(GetText(), style.NameStyle, FC_filled, null);
                         }
@@ -407,7 +407,7 @@ namespace ElleRen.Core.DiagramItems.Infographic
 
                         drawer.DrawRectangleBorder(style, FR_bg);
 
-                        if (ModelElement.ValueType != ProgressBarValueType.Hidden)
+                        if (ModelElement.ValueType != ProgressBarValueType.None)
                         {
                             drawer.DrawString(GetText(), style.NameStyle, FR_filled, null);
                         }

@@ -16,7 +16,6 @@ using System.Linq;
 using System.Xml.Linq;
 using ElleRen.Core.ProjectXml;
 using GarreTix.Common.Commands.Mementos;
-using ElleRen.Core.DiagramItems.Decorations;
 using ElleRen.Core.ChangeTracking;
 using System.Text;
 using GarreTix.Common.Base.Common;
@@ -152,7 +151,7 @@ namespace ElleRen.Core.DiagramItems.Infographic
 			return base.SetField(field, newValue, out dependantChangeMemento);
 		}
 
-		public override string GetElementTextDefinition()
+		public string GetElementTextDefinition()
 		{
 			StringBuilder result = new StringBuilder();
 			// Only pyramid levels are listed, in OrderIndex order, one name per line; this is the
@@ -164,7 +163,7 @@ namespace ElleRen.Core.DiagramItems.Infographic
 			return result.ToString();
 		}
 
-		public override void SetByTextDefinition(string definition)
+		public void SetByTextDefinition(string definition)
 		{
 			if (definition == null)
 				return;

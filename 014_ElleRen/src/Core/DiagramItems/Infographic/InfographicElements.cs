@@ -249,11 +249,35 @@ namespace ElleRen.Core.DiagramItems.Infographic;
 
         public ChartLegend(Project project, string name, string id) : base(project, name, id) { }
 
+        [NonSerialized]
+        private IDataSummaryElement model;
+        private string modelUid;
+
+        /// <summary>The chart whose data the legend lists.</summary>
+        public IDataSummaryElement Model
+        {
+            get { return model ??= string.IsNullOrEmpty(modelUid) ? null : Project?.GetModelElementById(modelUid, false) as IDataSummaryElement; }
+            set
+            {
+                model = value;
+                modelUid = value?.Uid;
+                InvalidateLayoutOfAllInstances();
+            }
+        }
+
         public override global::ElleRen.Core.DiagramItems.Infographic.ConcreteChartLegend CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Infographic.ConcreteChartLegend(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (!string.IsNullOrEmpty(modelUid))
+                xw.WriteElementString("legend-model", modelUid);
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            modelUid = elem.Element("legend-model")?.Value;
+            model = null;
+        }
     }
 
     [Serializable]
@@ -269,7 +293,7 @@ namespace ElleRen.Core.DiagramItems.Infographic;
     }
 
     [Serializable]
-    public class CircularChart : ModelElement<global::ElleRen.Core.DiagramItems.Infographic.ConcreteCircularChart>
+    public class CircularChart : DataSummaryElement<global::ElleRen.Core.DiagramItems.Infographic.ConcreteCircularChart>
     {
         public const string ElementTypeName = "circular-chart";
 
@@ -285,9 +309,17 @@ namespace ElleRen.Core.DiagramItems.Infographic;
 
         public override global::ElleRen.Core.DiagramItems.Infographic.ConcreteCircularChart CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Infographic.ConcreteCircularChart(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            xw.WriteElementString("chart-type", ChartType.ToString());
+            base.SaveDetail(xw);
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            ChartType = Enum.TryParse(elem.Element("chart-type")?.Value, out CircularChartType chartType) ? chartType : default;
+            base.SetDetailsFromXElement(reader, elem);
+        }
     }
 
     [Serializable]
@@ -384,26 +416,6 @@ namespace ElleRen.Core.DiagramItems.Infographic;
         public ConcreteCycle(global::ElleRen.Core.DiagramItems.Infographic.Cycle item, RectangleF bounds) : base(item, bounds) { }
 
         public override void SaveDetails(SimXmlWriter sxw) { }
-    }
-
-    [Serializable]
-    public class DataSummary : ModelElement
-    {
-        public const string ElementTypeName = "data-summary";
-
-        public override string TypeName => ElementTypeName;
-
-        protected DataSummary() { }
-
-        public DataSummary(Project project, string name) : base(project, name) { }
-
-        public DataSummary(Project project, string name, string id) : base(project, name, id) { }
-
-        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -667,6 +679,10 @@ namespace ElleRen.Core.DiagramItems.Infographic;
     {
         public const string ElementTypeName = "ig-progress-bar";
 
+        private string valueFormat;
+        [NonSerialized]
+        private bool isValueFormatInvalid;
+
         public override string TypeName => ElementTypeName;
 
         protected ProgressBar() { }
@@ -675,11 +691,67 @@ namespace ElleRen.Core.DiagramItems.Infographic;
 
         public ProgressBar(Project project, string name, string id) : base(project, name, id) { }
 
+        public ProgressBarType Type { get; set; }
+
+        public ProgressBarValueType ValueType { get; set; }
+
+        public decimal Value { get; set; } = 50;
+
+        public decimal Maximum { get; set; } = 100;
+
+        /// <summary>Where round kinds start to fill, in degrees.</summary>
+        public float StartAngle { get; set; }
+
+        /// <summary>The shape the custom kinds repeat or fill.</summary>
+        public ElleRen.Core.CustomGraphics.Graphic Shape { get; set; }
+
+        /// <summary>A .NET number format for the value text; null while the one set failed to format.</summary>
+        public string ValueFormat
+        {
+            get { return isValueFormatInvalid ? null : valueFormat; }
+            set
+            {
+                valueFormat = value;
+                isValueFormatInvalid = false;
+            }
+        }
+
+        /// <summary>The value text is written without the format until another one is set.</summary>
+        public void MarkValueFormatAsInvalid()
+        {
+            isValueFormatInvalid = true;
+        }
+
         public override global::ElleRen.Core.DiagramItems.Infographic.ConcreteProgressBar CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Infographic.ConcreteProgressBar(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            xw.WriteStartElement("progress-bar");
+            xw.WriteAttributeString("type", Type.ToString());
+            xw.WriteAttributeString("value-type", ValueType.ToString());
+            xw.WriteAttributeString("value", Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            xw.WriteAttributeString("maximum", Maximum.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            xw.WriteAttributeString("start-angle", StartAngle.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            if (valueFormat != null)
+                xw.WriteAttributeString("value-format", valueFormat);
+            Shape?.Save(xw, false);
+            xw.WriteEndElement();
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            XElement detailElem = elem.Element("progress-bar");
+            if (detailElem == null)
+                return;
+            System.Globalization.CultureInfo invariant = System.Globalization.CultureInfo.InvariantCulture;
+            Type = Enum.TryParse(SimXmlReader.GetValue(detailElem.Attribute("type")), out ProgressBarType type) ? type : default;
+            ValueType = Enum.TryParse(SimXmlReader.GetValue(detailElem.Attribute("value-type")), out ProgressBarValueType valueType) ? valueType : default;
+            Value = decimal.TryParse(SimXmlReader.GetValue(detailElem.Attribute("value")), System.Globalization.NumberStyles.Number, invariant, out decimal value) ? value : 0;
+            Maximum = decimal.TryParse(SimXmlReader.GetValue(detailElem.Attribute("maximum")), System.Globalization.NumberStyles.Number, invariant, out decimal maximum) ? maximum : 0;
+            StartAngle = float.TryParse(SimXmlReader.GetValue(detailElem.Attribute("start-angle")), System.Globalization.NumberStyles.Float, invariant, out float startAngle) ? startAngle : 0;
+            ValueFormat = SimXmlReader.GetValue(detailElem.Attribute("value-format"));
+            Shape = ElleRen.Core.CustomGraphics.Graphic.Load(detailElem.Element("graphic"));
+        }
     }
 
     [Serializable]
@@ -697,17 +769,29 @@ namespace ElleRen.Core.DiagramItems.Infographic;
 
         public override global::ElleRen.Core.DiagramItems.Infographic.ConcretePyramid CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Infographic.ConcretePyramid(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>The point of the pyramid is at the bottom.</summary>
+        public bool IsInverted { get; set; }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            xw.WriteElementString("inverted", IsInverted ? "true" : "false");
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            IsInverted = elem.Element("inverted")?.Value == "true";
+        }
     }
 
     [Serializable]
-    public class SpiderChart : ModelElement<global::ElleRen.Core.DiagramItems.Infographic.ConcreteSpiderChart>
+    public class SpiderChart : DataSummaryElement<global::ElleRen.Core.DiagramItems.Infographic.ConcreteSpiderChart>
     {
         public const string ElementTypeName = "spider-chart";
 
         public override string TypeName => ElementTypeName;
+
+        /// <summary>The mark drawn at each data point.</summary>
+        public AreaChartPointType PointType { get; set; }
 
         protected SpiderChart() { }
 
@@ -717,9 +801,17 @@ namespace ElleRen.Core.DiagramItems.Infographic;
 
         public override global::ElleRen.Core.DiagramItems.Infographic.ConcreteSpiderChart CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Infographic.ConcreteSpiderChart(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            xw.WriteElementString("point-type", PointType.ToString());
+            base.SaveDetail(xw);
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            PointType = Enum.TryParse(elem.Element("point-type")?.Value, out AreaChartPointType pointType) ? pointType : default;
+            base.SetDetailsFromXElement(reader, elem);
+        }
     }
 
     [Serializable]
