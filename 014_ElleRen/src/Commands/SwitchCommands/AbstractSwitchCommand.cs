@@ -6,12 +6,14 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Commands.Switching;
+using ElleRen.Core.DiagramItems.Uml.Interfaces;
 
 namespace ElleRen.Core.Commands.SwitchCommands
 {
 	public class AbstractSwitchCommand: GroupSwitchCommand
 	{
-		public AbstractSwitchCommand(List<ConcreteDiagramItem> items, bool turnOn)
+		public AbstractSwitchCommand(List<IConcreteDiagramElement> items, bool turnOn)
 			: base(items, turnOn)
 		{
 		}
@@ -28,8 +30,8 @@ namespace ElleRen.Core.Commands.SwitchCommands
 			foreach (ConcreteDiagramItem item in Items.Items)
 			{
 				// Dictionary Add throws if the same concrete item appears twice in the list.
-				savedValues.Add(item, item.DiagramItem.IsAbstract);
-				item.DiagramItem.IsAbstract = turnOn;
+				savedValues.Add(item, ((IUmlClassifier)item.ModelElement).IsAbstract);
+				((IUmlClassifier)item.ModelElement).IsAbstract = turnOn;
 			}
 			return this;
 		}
@@ -38,7 +40,7 @@ namespace ElleRen.Core.Commands.SwitchCommands
 		{
 			foreach (ConcreteDiagramItem item in Items.Items)
 			{
-				item.DiagramItem.IsAbstract = savedValues[item];
+				((IUmlClassifier)item.ModelElement).IsAbstract = savedValues[item];
 			}
 		}
 

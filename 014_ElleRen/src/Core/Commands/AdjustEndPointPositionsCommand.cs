@@ -39,7 +39,7 @@ namespace ElleRen.Core.Commands
         {
             var builder = new DiagramMapBuilder(diagram);
             var diagramBounds = diagram.GetBounds();
-            var map = builder.GetMap(diagramBounds);
+            var map = builder.GetMap(Rectangle.Round(diagramBounds));
             return map;
         }
         public override Command Execute()

@@ -1,3 +1,4 @@
+using GarreTix.Common.Geometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -190,7 +191,7 @@ namespace ElleRen.Core.Commands
             if (map == null)
             {
                 // get bounds
-                Rectangle bounds = diagram.GetBounds();
+                Rectangle bounds = Rectangle.Round(diagram.GetBounds());
                 // A map passed in through the constructor is reused across calls. It is only
                 // cleared here, which saves rebuilding it for each relation.
                 map = builder.GetMap(bounds);
@@ -207,13 +208,13 @@ namespace ElleRen.Core.Commands
             // An end point may fall outside the grid, for example in a margin. The bounds check
             // keeps the array from being indexed out of range, and such an end is simply not
             // marked.
-            if (map.StartNode.X >= 0 && map.StartNode.Y >= 0 && map.StartNode.X <= map.Nodes.GetUpperBound(0) && map.StartNode.Y <= map.Nodes.GetUpperBound(1))
-                map.Nodes[map.StartNode.X, map.StartNode.Y].Type = DiagramNodeType.Start;
-            if (map.EndNode.X >= 0 && map.EndNode.Y >= 0 && map.EndNode.X <= map.Nodes.GetUpperBound(0) && map.EndNode.Y <= map.Nodes.GetUpperBound(1))
-                map.Nodes[map.EndNode.X, map.EndNode.Y].Type = DiagramNodeType.End;
+            if (map.ContainsNode(map.StartNode))
+                map.GetDiagramNodeData(map.StartNode.X, map.StartNode.Y).Type = DiagramNodeType.Start;
+            if (map.ContainsNode(map.EndNode))
+                map.GetDiagramNodeData(map.EndNode.X, map.EndNode.Y).Type = DiagramNodeType.End;
 
             // find the path between
-            PathFinder finder = new PathFinder(map.Nodes) { StartNode = map.StartNode, EndNode = map.EndNode };
+            PathFinder finder = new PathFinder(map) { StartNode = map.StartNode, EndNode = map.EndNode };
             List<DiagramNode> nodes = finder.FindPath();
 
             // When no path is found the relation keeps its adjusted end points and the rectangular
@@ -222,8 +223,8 @@ namespace ElleRen.Core.Commands
             {
                 foreach (var n in nodes)
                 {
-                    if (n.X >= 0 && n.Y >= 0 && n.X <= map.Nodes.GetUpperBound(0) && n.Y <= map.Nodes.GetUpperBound(1))
-                        map.Nodes[n.X, n.Y].Type = DiagramNodeType.Line;
+                    if (map.ContainsNode(n))
+                        map.GetDiagramNodeData(n.X, n.Y).Type = DiagramNodeType.Line;
                 }
 
                 // gets all points of map nodes

@@ -1,3 +1,4 @@
+using GarreTix.Common.Geometry;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -29,7 +30,7 @@ namespace ElleRen.Core.Commands
 
 		#region Variables
 
-		private List<Command> subcommands = new List<Command>();
+		private List<GarreTix.Common.Commands.Command> subcommands = new List<GarreTix.Common.Commands.Command>();
 
 		#endregion
 
@@ -55,7 +56,7 @@ namespace ElleRen.Core.Commands
 		internal static DiagramMap BuildMap(Diagram diagram, List<ConcreteRelation> relations)
 		{
 			DiagramMapBuilder mapBuilder = new DiagramMapBuilder(diagram);
-			Rectangle diagramBounds = diagram.GetBounds();
+			Rectangle diagramBounds = Rectangle.Round(diagram.GetBounds());
 			return mapBuilder.GetMap(diagramBounds);
 		}
 
@@ -68,7 +69,7 @@ namespace ElleRen.Core.Commands
 			foreach (ConcreteRelation relation in affectedRelations)
 			{
 				subcommands.Add(new AdjustEndPointPositionsCommand(relation));
-				subcommands.Add(new AdjustRectangularPointsCommand(relation, false));
+				subcommands.Add(new Layout.AdjustRectangularPointsCommand(relation, false));
 			}
 
 			// A single map is shared by every ApplyAutoPathCommand below. It reflects the diagram
@@ -78,7 +79,7 @@ namespace ElleRen.Core.Commands
 			foreach (ConcreteRelation relation in affectedRelations)
 			{
 				subcommands.Add(new ApplyAutoPathCommand(relation, Diagram, map));
-				subcommands.Add(new AdjustRectangularPointsCommand(relation, false));
+				subcommands.Add(new Layout.AdjustRectangularPointsCommand(relation, false));
 			}
 		}
 
@@ -140,7 +141,7 @@ namespace ElleRen.Core.Commands
 
 		public override Command Execute()
 		{
-			foreach (Command subcommand in subcommands)
+			foreach (GarreTix.Common.Commands.Command subcommand in subcommands)
 			{
 				subcommand.Execute();
 			}
@@ -151,7 +152,7 @@ namespace ElleRen.Core.Commands
 		public override void Undo()
 		{
 			// Subcommands are undone in the same order they were executed, not in reverse.
-			foreach (Command subcommand in subcommands)
+			foreach (GarreTix.Common.Commands.Command subcommand in subcommands)
 			{
 				subcommand.Undo();
 			}
@@ -159,7 +160,7 @@ namespace ElleRen.Core.Commands
 
 		public override void Redo()
 		{
-			foreach (Command subcommand in subcommands)
+			foreach (GarreTix.Common.Commands.Command subcommand in subcommands)
 			{
 				subcommand.Redo();
 			}

@@ -1,3 +1,4 @@
+using GarreTix.Common.Geometry;
 using System.Collections.Generic;
 using System.Drawing;
 using ElleRen.Core.DiagramItems;

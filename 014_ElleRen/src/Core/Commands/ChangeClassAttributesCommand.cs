@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.DiagramItems.Fields;
 
 namespace ElleRen.Core.Commands
 {
@@ -14,9 +15,9 @@ namespace ElleRen.Core.Commands
 				return (UmlClass)Parameter;
 			}
 		}
-		List<UmlAttribute> oldAttributes;
-		List<UmlAttribute> newAttributes;
-		public ChangeClassAttributesCommand(UmlClass cls, List<UmlAttribute> newAttributes)
+		List<AttributeField> oldAttributes;
+		List<AttributeField> newAttributes;
+		public ChangeClassAttributesCommand(UmlClass cls, List<AttributeField> newAttributes)
 			: base(cls)
 		{
 			this.newAttributes = newAttributes;
@@ -26,9 +27,9 @@ namespace ElleRen.Core.Commands
 		{
 			// A snapshot is taken on every run. Redo calls Execute again, so the snapshot is
 			// refreshed from the class's current attributes.
-			oldAttributes = new List<UmlAttribute>(UmlClass.Attributes);
+			oldAttributes = new List<AttributeField>(UmlClass.Attributes);
 			UmlClass.ClearAttributes();
-			foreach (UmlAttribute prop in newAttributes)
+			foreach (AttributeField prop in newAttributes)
 			{
 				UmlClass.AddAttribute(prop);
 			}
@@ -38,7 +39,7 @@ namespace ElleRen.Core.Commands
 		public override void Undo()
 		{
 			UmlClass.ClearAttributes();
-			foreach (UmlAttribute prop in oldAttributes)
+			foreach (AttributeField prop in oldAttributes)
 			{
 				UmlClass.AddAttribute(prop);
 			}

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.DiagramItems.Fields;
 
 namespace ElleRen.Core.Commands
 {
@@ -13,11 +14,11 @@ namespace ElleRen.Core.Commands
 			get { return (UmlClass)Parameter; }
 		}
 
-		List<UmlOperation> oldOperations;
+		List<OperationField> oldOperations;
 		
-		List<UmlOperation> newOperations;
+		List<OperationField> newOperations;
 
-		public ChangeClassOperationsCommand(UmlClass cls, List<UmlOperation> newOperations)
+		public ChangeClassOperationsCommand(UmlClass cls, List<OperationField> newOperations)
 			: base(cls)
 		{
 			this.newOperations = newOperations;
@@ -27,9 +28,9 @@ namespace ElleRen.Core.Commands
 		{
 			// A snapshot is taken on every run. Redo calls Execute again, so the snapshot is
 			// refreshed from the class's current operations.
-			oldOperations = new List<UmlOperation>(UmlClass.Operations);
+			oldOperations = new List<OperationField>(UmlClass.Operations);
 			UmlClass.ClearOperations();
-			foreach (UmlOperation prop in newOperations)
+			foreach (OperationField prop in newOperations)
 			{
 				UmlClass.AddOperation(prop);
 			}
@@ -39,7 +40,7 @@ namespace ElleRen.Core.Commands
 		public override void Undo()
 		{
 			UmlClass.ClearOperations();
-			foreach (UmlOperation prop in oldOperations)
+			foreach (OperationField prop in oldOperations)
 			{
 				UmlClass.AddOperation(prop);
 			}

@@ -47,7 +47,7 @@ namespace ElleRen.Core.Commands
 		public override Command Execute()
 		{
 			Project project = this.diagram.Project;
-			newGroup = new ElementGroup(project, "Group", Items.Items);
+			newGroup = new ElementGroup(project, "Group", false, Items.Items);
 
 			Diagram.AddElement(newGroup);
 
@@ -96,11 +96,11 @@ namespace ElleRen.Core.Commands
 			diagram.RemoveItem(newGroup);
 			// The group's model element is also removed from the project, so Redo reuses the same
 			// group object rather than building a new one.
-			diagram.Project.RemoveItem(newGroup.ModelElement);
+			diagram.Project.RemoveElement(newGroup.ModelElement);
 
 			if (newGroup.Container != null)
 			{
-				newGroup.Container.RemoveNestedItem(newGroup);
+				newGroup.Container.RemoveNestedElement(newGroup);
 				newGroup.Container = null;
 			}
 		}

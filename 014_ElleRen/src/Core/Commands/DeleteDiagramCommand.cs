@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Commands.CommandCategories;
@@ -43,9 +44,9 @@ namespace ElleRen.Core.Commands
 
 				project.RemoveDiagram(item);
 
-				// The loop walks a copy, because RemoveAssociatedDiagram may change AssociatedWith
-				// during the iteration.
-				foreach (IModelElement element in new List<IModelElement>(item.AssociatedWith))
+				// The loop walks a copy, because RemoveAssociatedDiagram changes the elements'
+				// associated diagrams during the iteration.
+				foreach (IModelElement element in project.FindModelElements(x => x.AssociatedDiagrams.Contains(item)).ToList())
 				{
 					element.RemoveAssociatedDiagram(item);
 					associations[item].Add(element);

@@ -62,7 +62,7 @@ namespace ElleRen.Core.Commands
 				// if the element isn't a child of an element being moved (as a child will follow)
 				if (item.Container == null || !Items.Items.Contains(item.Container))
 				{
-					LocationSizeMemento memento = item.GetLayoutMemento();
+					LocationSizeMemento memento = item.GetLayoutMemento(ItemGrip.MoveGrip);
 					savedValues.Add(item, memento);
 					// The target is truncated to int, so fractional moves lose precision; for
 					// example, location 10.7 plus moveX 5 gives 15, not 15.7.

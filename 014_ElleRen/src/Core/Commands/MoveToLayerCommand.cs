@@ -34,7 +34,7 @@ namespace ElleRen.Core.Commands
 			foreach (IConcreteDiagramElement item in Items.Items)
 			{
 				oldLayers.Add(item, item.Layer);
-				DiagramLayer.MoveToLayer(item, newLayer);
+				item.Layer.MoveToLayer(item, newLayer);
 			}
 			return this;
 		}
@@ -45,7 +45,7 @@ namespace ElleRen.Core.Commands
 			{
 				// Each element returns to its own previous layer, so elements taken from different
 				// layers are restored correctly.
-				DiagramLayer.MoveToLayer(item, oldLayers[item]);
+				item.Layer.MoveToLayer(item, oldLayers[item]);
 			}
 		}
 
@@ -53,7 +53,7 @@ namespace ElleRen.Core.Commands
 		{
 			foreach (IConcreteDiagramElement item in Items.Items)
 			{
-				DiagramLayer.MoveToLayer(item, newLayer);
+				item.Layer.MoveToLayer(item, newLayer);
 			}
 		}
 	}

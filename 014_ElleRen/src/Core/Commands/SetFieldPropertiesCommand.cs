@@ -32,7 +32,7 @@ namespace ElleRen.Core.Commands
         /// </summary>
         private Dictionary<string, object> oldValues = new Dictionary<string, object>();
         private Dictionary<string, object> newValues;
-        private List<Command> additionalCommands = new List<Command>();
+        private List<GarreTix.Common.Commands.Command> additionalCommands = new List<GarreTix.Common.Commands.Command>();
 
         public SetFieldPropertiesCommand(BaseField element, PropertiesEditorResult editorResult) : base(element)
         {

@@ -364,7 +364,7 @@ namespace ElleRen.Core.Projecting
 
         public string Namespace { get; set; }
         public string DefaultTypeSetName { get; set; }
-        public bool ShowFrame { get; set; }
+        public bool? ShowFrame { get; set; }
         public bool ProjectTreeExpanded { get; set; }
         public BackgroundType BackgroundType { get; set; } = BackgroundType.Solid;
         public Color BackgroundColor1 { get; set; } = Color.White;

@@ -49,6 +49,7 @@ namespace ElleRen.Core.Projecting
             if (!keepOrderIndex)
                 element.OrderIndex = elements.Count == 0 ? 0 : elements.Max(e => e.OrderIndex) + 1;
             elements.Add(element);
+            element.Layer = this;
             version++;
         }
 

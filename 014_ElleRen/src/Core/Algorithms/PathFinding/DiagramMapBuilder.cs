@@ -217,7 +217,7 @@ namespace ElleRen.Core.Algorithms.PathFinding
             return element.Bounds;
         }
 
-        private bool IsUsedArea(PointF point)
+        internal bool IsUsedArea(PointF point)
         {
             return hitTestMap != null && hitTestMap.IsVisible(point);
         }

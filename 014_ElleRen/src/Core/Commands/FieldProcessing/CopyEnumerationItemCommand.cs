@@ -18,7 +18,7 @@ namespace ElleRen.Core.Commands.FieldProcessing
         }
 
         public CopyEnumerationItemCommand(EnumerationItemField copiedEnumerationItem, IElementWithEnumerationItems target, int index)
-            : base(copiedEnumerationItem.OwnerElement)
+            : base(copiedEnumerationItem.OwnerElement?.Model)
         {
             // A clone is inserted, so the source item and its owner are left untouched; redo
             // reinserts this same clone.

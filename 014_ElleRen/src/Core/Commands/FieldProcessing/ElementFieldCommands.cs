@@ -23,7 +23,7 @@ namespace ElleRen.Core.Commands.FieldProcessing
         public AttributeField CopiedAttribute { get { return copiedAttribute; } }
 
         public CopyAttributeCommand( AttributeField copiedAttribute, IElementWithAttributes target, int index )
-            : base( copiedAttribute.OwnerElement )
+            : base( copiedAttribute.OwnerElement?.Model )
         {
             // The copy is made once here, so redo inserts the same instance that undo removed.
             this.copiedAttribute = new AttributeField( copiedAttribute );
@@ -79,7 +79,7 @@ namespace ElleRen.Core.Commands.FieldProcessing
         public OperationField CopiedOperation { get { return copiedOperation; } }
 
         public CopyOperationCommand( OperationField copiedOperation, IElementWithOperations target, int index )
-            : base( copiedOperation.OwnerElement )
+            : base( copiedOperation.OwnerElement?.Model )
         {
             this.copiedOperation = new OperationField( copiedOperation );
             this.target = target;

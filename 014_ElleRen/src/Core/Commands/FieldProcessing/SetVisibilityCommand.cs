@@ -12,6 +12,13 @@ public class SetVisibilityCommand : ChangeTrackedCommand
 
     public IUmlVisible Item => item;
 
+    public SetVisibilityCommand(IUmlVisible item, VisibilityType visibility)
+        : base(item as ElleRen.Core.ChangeTracking.IChangeTrackable)
+    {
+        this.item = item;
+        this.newVisibility = visibility;
+    }
+
     protected override void SpecificExecute()
     {
         // Captured on execute so undo returns the item to its visibility at that moment.

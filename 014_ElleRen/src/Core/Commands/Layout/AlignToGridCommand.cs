@@ -37,7 +37,7 @@ public class AlignToGridCommand : MementoGroupCommand<IConcreteDiagramElement>, 
         {
             foreach (var item in Items.Items)
             {
-                item.Bounds = gridSettings.Apply(item.Bounds, true, default(PointF?), false, false, false);
+                item.Bounds = gridSettings.Apply(item.Bounds);
             }
         }
 

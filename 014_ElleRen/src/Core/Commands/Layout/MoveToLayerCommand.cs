@@ -30,7 +30,7 @@ public class MoveToLayerCommand : GroupCommand<IConcreteDiagramElement>, IDiagra
 			// Dictionary.Add throws on a duplicate key, so a second Execute on the same instance,
 			// or an item listed twice, throws here.
 			oldLayers.Add(item, item.Layer);
-			DiagramLayer.MoveToLayer(item, newLayer);
+			item.Layer.MoveToLayer(item, newLayer);
 		}
 		return this;
 	}
@@ -40,7 +40,7 @@ public class MoveToLayerCommand : GroupCommand<IConcreteDiagramElement>, IDiagra
 		foreach (IConcreteDiagramElement item in Items.Items)
 		{
 			// Each item goes back to the layer it had before Execute, which can differ per item.
-			DiagramLayer.MoveToLayer(item, oldLayers[item]);
+			item.Layer.MoveToLayer(item, oldLayers[item]);
 		}
 	}
 
@@ -51,7 +51,7 @@ public class MoveToLayerCommand : GroupCommand<IConcreteDiagramElement>, IDiagra
 	{
 		foreach (IConcreteDiagramElement item in Items.Items)
 		{
-			DiagramLayer.MoveToLayer(item, newLayer);
+			item.Layer.MoveToLayer(item, newLayer);
 		}
 	}
 }

@@ -12,8 +12,8 @@ namespace ElleRen.Core.Commands.PropertiesCommands
     public class SetSequenceMessageParamsCommand : ChangeTrackedCommand
     {
         private UmlSequenceAction sequenceAction;
-        private IDictionary<string, string> oldParameters;
-        private IDictionary<string, string> newParameters;
+        private Dictionary<string, string> oldParameters;
+        private Dictionary<string, string> newParameters;
 
         #region Properties
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.Commands.Switching;
 using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Core.Commands.SwitchCommands
@@ -8,9 +9,9 @@ namespace ElleRen.Core.Commands.SwitchCommands
     /// Sets attribute visibility markers on UML classes in the group; other item kinds are left
     /// untouched.
     /// </summary>
-    public class AttributeVisibilitySwitchCommand : GroupSwitchCommand
+    public class AttributeVisibilitySwitchCommand : NullableSwitchGroupCommand
     {
-        public AttributeVisibilitySwitchCommand(List<ConcreteDiagramItem> items, bool turnOn)
+        public AttributeVisibilitySwitchCommand(List<IConcreteDiagramElement> items, bool? turnOn)
             : base(items, turnOn)
         { 
         }

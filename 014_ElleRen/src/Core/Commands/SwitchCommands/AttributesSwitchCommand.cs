@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.Commands.Switching;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.UmlObjects;
 
@@ -10,7 +11,7 @@ namespace ElleRen.Core.Commands.SwitchCommands
     /// </summary>
     public class AttributesSwitchCommand : NullableSwitchGroupCommand
     {
-        public AttributesSwitchCommand(List<ConcreteDiagramItem> items, bool? turnOn)
+        public AttributesSwitchCommand(List<IConcreteDiagramElement> items, bool? turnOn)
             : base(items, turnOn) 
         {
         }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.Commands.Switching;
 
 namespace ElleRen.Core.Commands.SwitchCommands
 {
@@ -8,7 +9,7 @@ namespace ElleRen.Core.Commands.SwitchCommands
     /// </summary>
     public class LockUnlockCommand : GroupSwitchCommand
     {
-        public LockUnlockCommand(List<ConcreteDiagramItem> items, bool turnOn) : base(items, turnOn) { }
+        public LockUnlockCommand(List<IConcreteDiagramElement> items, bool turnOn) : base(items, turnOn) { }
 
         public override Command Execute()
         {
@@ -16,9 +17,9 @@ namespace ElleRen.Core.Commands.SwitchCommands
 
             foreach (ConcreteDiagramItem item in Items.Items)
             {
-                // A null item throws here, since item.IsLocked is read before any null check.
-                savedValues.Add(item, item.IsLocked);
-                item.IsLocked = turnOn;
+                // A null item throws here, since item.IsPositionLocked is read before any null check.
+                savedValues.Add(item, item.IsPositionLocked);
+                item.IsPositionLocked = turnOn;
             }
 
             return this;
@@ -31,7 +32,7 @@ namespace ElleRen.Core.Commands.SwitchCommands
                 // Null items were never saved, so looking one up would throw.
                 if (item != null)
                 {
-                    item.IsLocked = savedValues[item];
+                    item.IsPositionLocked = savedValues[item];
                 }
             }
         }

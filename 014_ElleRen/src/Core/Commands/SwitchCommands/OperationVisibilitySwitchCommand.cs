@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.Commands.Switching;
 
 namespace ElleRen.Core.Commands.SwitchCommands
 {
@@ -8,9 +9,9 @@ namespace ElleRen.Core.Commands.SwitchCommands
 	/// Sets whether operation visibility shows on the selected classes; items of other kinds are
 	/// skipped.
 	/// </summary>
-	public class OperationVisibilitySwitchCommand : GroupSwitchCommand
+	public class OperationVisibilitySwitchCommand : NullableSwitchGroupCommand
 	{
-		public OperationVisibilitySwitchCommand(List<ConcreteDiagramItem> items, bool turnOn)
+		public OperationVisibilitySwitchCommand(List<IConcreteDiagramElement> items, bool? turnOn)
 			: base(items, turnOn)
 		{
 		}

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.Commands.Switching;
 
 namespace ElleRen.Core.Commands.SwitchCommands
 {
@@ -10,7 +11,7 @@ namespace ElleRen.Core.Commands.SwitchCommands
 	/// </summary>
 	public class OperationsSwitchCommand : NullableSwitchGroupCommand
 	{
-		public OperationsSwitchCommand(List<ConcreteDiagramItem> items,bool?turnOn) : base(items,turnOn)
+		public OperationsSwitchCommand(List<IConcreteDiagramElement> items,bool?turnOn) : base(items,turnOn)
 		{
 		}
 

@@ -1,14 +1,15 @@
 using System.Collections.Generic;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.Commands.Switching;
 
 namespace ElleRen.Core.Commands.SwitchCommands
 {
 	/// <summary>
 	/// Sets parent name display on every selected item, with no type filter.
 	/// </summary>
-	public class ParentNameSwitchCommand : GroupSwitchCommand
+	public class ParentNameSwitchCommand : NullableSwitchGroupCommand
 	{
-		public ParentNameSwitchCommand(List<ConcreteDiagramItem> items, bool turnOn)
+		public ParentNameSwitchCommand(List<IConcreteDiagramElement> items, bool? turnOn)
 			: base(items, turnOn)
 		{
 		}

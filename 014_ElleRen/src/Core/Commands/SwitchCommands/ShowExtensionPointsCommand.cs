@@ -2,12 +2,13 @@ using System.Collections.Generic;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.Commands.Switching;
 
 namespace ElleRen.Core.Commands.SwitchCommands
 {
-    public class ShowExtensionPointsCommand : GroupSwitchCommand
+    public class ShowExtensionPointsCommand : NullableSwitchGroupCommand
     {
-        public ShowExtensionPointsCommand(List<ConcreteDiagramItem> items, bool turnOn)
+        public ShowExtensionPointsCommand(List<IConcreteDiagramElement> items, bool? turnOn)
             : base(items, turnOn)
         {
         }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.Commands.Switching;
 using ElleRen.Core.DiagramItems.ErdItems;
 
 namespace ElleRen.Core.Commands.SwitchCommands
@@ -10,7 +11,7 @@ namespace ElleRen.Core.Commands.SwitchCommands
     /// </summary>
     public class ShowNullabilityCommand : GroupThreeSwitchCommand
     {
-        public ShowNullabilityCommand(List<ConcreteDiagramItem> items, bool turnOn) : base(items, turnOn) { }
+        public ShowNullabilityCommand(List<IConcreteDiagramElement> items, bool turnOn) : base(items, turnOn) { }
 
         public override Command Execute()
         {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.Commands.Switching;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems;
 
@@ -10,7 +11,7 @@ namespace ElleRen.Core.Commands.SwitchCommands
     /// </summary>
     public class ShowRelationshipTextsCommand : GroupSwitchCommand
     {
-        public ShowRelationshipTextsCommand(List<ConcreteDiagramItem> items, bool turnOn) : base(items, turnOn) { }
+        public ShowRelationshipTextsCommand(List<IConcreteDiagramElement> items, bool turnOn) : base(items, turnOn) { }
 
         public override Command Execute()
         {

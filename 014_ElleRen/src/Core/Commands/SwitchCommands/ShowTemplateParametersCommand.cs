@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.Commands.Switching;
 
 namespace ElleRen.Core.Commands.SwitchCommands
 {
@@ -8,9 +9,9 @@ namespace ElleRen.Core.Commands.SwitchCommands
 	/// Shows or hides template parameters on the selected classes and keeps the old values so Undo
 	/// can restore them.
 	/// </summary>
-	public class ShowTemplateParametersCommand : GroupSwitchCommand
+	public class ShowTemplateParametersCommand : NullableSwitchGroupCommand
 	{
-		public ShowTemplateParametersCommand(List<ConcreteDiagramItem> items, bool turnOn)
+		public ShowTemplateParametersCommand(List<IConcreteDiagramElement> items, bool? turnOn)
 			: base(items, turnOn)
 		{
 		}

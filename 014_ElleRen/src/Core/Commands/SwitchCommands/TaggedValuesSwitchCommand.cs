@@ -1,12 +1,13 @@
 using System.Collections.Generic;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.Commands.Switching;
 using ElleRen.Core.DiagramItems.Concrete;
 
 namespace ElleRen.Core.Commands.SwitchCommands
 {
-    public class TaggedValuesSwitchCommand : GroupSwitchCommand
+    public class TaggedValuesSwitchCommand : NullableSwitchGroupCommand
     {
-        public TaggedValuesSwitchCommand(List<ConcreteDiagramItem> items, bool turnOn)
+        public TaggedValuesSwitchCommand(List<IConcreteDiagramElement> items, bool? turnOn)
             : base(items, turnOn)
         {
         }

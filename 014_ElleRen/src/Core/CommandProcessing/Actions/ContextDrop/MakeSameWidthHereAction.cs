@@ -2,7 +2,8 @@ using System;
 using System.Linq;
 using GarreTix.Common.Commands;
 using ElleRen.Core.CommandProcessing.Actions;
-using ElleRen.Core.Commands.Layout;
+using MakeSameCommand = ElleRen.Core.Commands.MakeSameCommand;
+using MakeSameType = ElleRen.Core.Commands.MakeSameType;
 using ElleRen.Core.Projecting;
 
 namespace ElleRen.Core.CommandProcessing.Actions.ContextDrop

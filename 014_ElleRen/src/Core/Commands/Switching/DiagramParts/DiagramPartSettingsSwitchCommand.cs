@@ -11,7 +11,7 @@ namespace ElleRen.Core.Commands.Switching.DiagramParts
     public abstract class DiagramPartSettingsSwitchCommand
         : ChangeTrackedSwitchCommand<Diagram, PartSettings>
     {
-        public Diagram Diagram => this.TrackedElement;
+        public Diagram Diagram => (Diagram)this.TrackedElement;
 
         /// <summary>
         /// PartSettings is read from the diagram once here, so a null diagram throws at
