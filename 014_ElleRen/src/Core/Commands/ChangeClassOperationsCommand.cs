@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.DiagramItems.Fields;
 
 namespace ElleRen.Core.Commands
 {
