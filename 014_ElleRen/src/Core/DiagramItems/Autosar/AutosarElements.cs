@@ -333,7 +333,7 @@ namespace ElleRen.Core.DiagramItems.Autosar;
     }
 
     [Serializable]
-    public class AsModeSwitchPort : ModelElement<global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsModeSwitchPort>
+    public class AsModeSwitchPort : AsPort<global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsModeSwitchPort>
     {
         public const string ElementTypeName = "as-mode-switch-port";
 
@@ -346,14 +346,10 @@ namespace ElleRen.Core.DiagramItems.Autosar;
         public AsModeSwitchPort(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsModeSwitchPort CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsModeSwitchPort(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
-    public class AsNvDataPort : ModelElement<global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsNvDataPort>
+    public class AsNvDataPort : AsPort<global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsNvDataPort>
     {
         public const string ElementTypeName = "as-nv-data-port";
 
@@ -366,14 +362,10 @@ namespace ElleRen.Core.DiagramItems.Autosar;
         public AsNvDataPort(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsNvDataPort CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsNvDataPort(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
-    public class AsParameterPort : ModelElement<global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsParameterPort>
+    public class AsParameterPort : AsPort<global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsParameterPort>
     {
         public const string ElementTypeName = "as-parameter-port";
 
@@ -386,14 +378,10 @@ namespace ElleRen.Core.DiagramItems.Autosar;
         public AsParameterPort(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsParameterPort CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsParameterPort(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
-    public class AsRunnableEntity : ModelElement<global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsRunnableEntity>
+    public class AsRunnableEntity : AsElementWithDataFields<global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsRunnableEntity>
     {
         public const string ElementTypeName = "as-runnable-entity";
 
@@ -406,14 +394,10 @@ namespace ElleRen.Core.DiagramItems.Autosar;
         public AsRunnableEntity(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsRunnableEntity CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsRunnableEntity(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
-    public class AsSenderReceiverPort : ModelElement<global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsSenderReceiverPort>
+    public class AsSenderReceiverPort : AsPort<global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsSenderReceiverPort>
     {
         public const string ElementTypeName = "as-sender-receiver-port";
 
@@ -426,10 +410,6 @@ namespace ElleRen.Core.DiagramItems.Autosar;
         public AsSenderReceiverPort(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsSenderReceiverPort CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsSenderReceiverPort(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -453,7 +433,7 @@ namespace ElleRen.Core.DiagramItems.Autosar;
     }
 
     [Serializable]
-    public class AsTriggerPort : ModelElement<global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsTriggerPort>
+    public class AsTriggerPort : AsPort<global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsTriggerPort>
     {
         public const string ElementTypeName = "as-trigger-port";
 
@@ -466,8 +446,4 @@ namespace ElleRen.Core.DiagramItems.Autosar;
         public AsTriggerPort(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsTriggerPort CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Autosar.ConcreteAsTriggerPort(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }

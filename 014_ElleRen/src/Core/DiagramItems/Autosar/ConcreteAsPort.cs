@@ -4,7 +4,6 @@ using GarreTix.Common.Geometry;
 using GarreTix.Common.Localization;
 using GarreTix.Common.Utils;
 using ElleRen.Core.Commands.ContextCommands;
-using ElleRen.Core.Commands.Copying;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.Fields;

@@ -211,7 +211,7 @@ namespace ElleRen.Core.DiagramItems.Autosar
 
                 if (entityElem != null)
                 {
-                    showItems = SimXmlReader.GetBoolean(entityElem.Attribute("show-items"), true);
+                    showItems = SimXmlReader.GetNullableBoolean(entityElem.Attribute("show-items")) ?? true;
                 }
 
             }

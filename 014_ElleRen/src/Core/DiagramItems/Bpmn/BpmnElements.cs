@@ -37,9 +37,9 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
     }
 
     [Serializable]
-    public class BpmnBoundaryEvent : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnEvent>
+    public class BpmnBoundaryEvent : BpmnEvent
     {
-        public const string ElementTypeName = "bpmn-boundary-event";
+        public new const string ElementTypeName = "bpmn-boundary-event";
 
         public override string TypeName => ElementTypeName;
 
@@ -49,7 +49,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public BpmnBoundaryEvent(Project project, string name, string id) : base(project, name, id) { }
 
-        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnEvent CreateTypedDiagramElement(RectangleF bounds) => throw new NotSupportedException();
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnEvent CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnEvent(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }
 
@@ -1173,9 +1173,9 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
     }
 
     [Serializable]
-    public class BpmnTransaction : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubProcess>
+    public class BpmnTransaction : BpmnSubProcess
     {
-        public const string ElementTypeName = "bpmn-transaction";
+        public new const string ElementTypeName = "bpmn-transaction";
 
         public override string TypeName => ElementTypeName;
 
@@ -1185,7 +1185,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public BpmnTransaction(Project project, string name, string id) : base(project, name, id) { }
 
-        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubProcess CreateTypedDiagramElement(RectangleF bounds) => throw new NotSupportedException();
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubProcess CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTransaction(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }
 

@@ -98,7 +98,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn
             CalculateStandardCenterLayout(drawer);
         }
 
-        protected override void SaveDetails(SimXmlWriter xw)
+        public override void SaveDetails(SimXmlWriter xw)
         {
         }
 
@@ -106,7 +106,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn
         {
         }
 
-        protected override void LoadItemDetails(SimXmlReader reader, XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
         }
     }

@@ -185,6 +185,18 @@ namespace ElleRen.Core.DiagramItems.Cmmn
         /// <inheritdoc />
         public override void SaveDetail(XmlTextWriter xw)
         {
+            // Written as SetDetailsFromXElement reads it back: the parameters under case/input
+            // and case/output.
+            xw.WriteStartElement("case");
+            xw.WriteStartElement("input");
+            foreach (CaseParameter caseParameter in input)
+                caseParameter.Save(xw);
+            xw.WriteEndElement();
+            xw.WriteStartElement("output");
+            foreach (CaseParameter caseParameter in output)
+                caseParameter.Save(xw);
+            xw.WriteEndElement();
+            xw.WriteEndElement();
         }
 
         /// <inheritdoc />

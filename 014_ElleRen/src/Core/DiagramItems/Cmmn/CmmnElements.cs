@@ -67,9 +67,9 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
     }
 
     [Serializable]
-    public class CaseFileItemDefinition : ModelElement<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteCaseFileItem>
+    public class CaseFileItemDefinition : CaseFileItem
     {
-        public const string ElementTypeName = "cmmn-case-file-item-definition";
+        public new const string ElementTypeName = "cmmn-case-file-item-definition";
 
         public override string TypeName => ElementTypeName;
 
@@ -78,8 +78,6 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
         public CaseFileItemDefinition(Project project, string name) : base(project, name) { }
 
         public CaseFileItemDefinition(Project project, string name, string id) : base(project, name, id) { }
-
-        public override global::ElleRen.Core.DiagramItems.Cmmn.ConcreteCaseFileItem CreateTypedDiagramElement(RectangleF bounds) => throw new NotSupportedException();
 
         public override void SaveDetail(XmlTextWriter xw) { }
 

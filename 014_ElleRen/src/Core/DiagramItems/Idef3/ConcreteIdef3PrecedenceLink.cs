@@ -84,7 +84,7 @@ namespace ElleRen.Core.DiagramItems.Idef3
                     RelationshipCaps.DrawFilledDiamond(drawer, param, style, new Line(left, right), 0.0f, 1f, 45);
                     break;
                 case Idef3ConstrainedPrecedenceKind.GeneralConstrained:
-                    RelationshipCaps.DrawFilledSquare(drawer, param, style, new Line(left, right), 0.0f, 1f);
+                    RelationshipCaps.DrawSquare(drawer, param, style, new Line(left, right), 0.0f, 1f);
                     break;
             }
         }

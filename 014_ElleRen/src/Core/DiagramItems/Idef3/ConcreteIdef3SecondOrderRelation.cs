@@ -1,6 +1,7 @@
 using System;
 using System.Xml.Linq;
 using ElleRen.Core.DiagramRendering;
+using GarreTix.Common.Geometry;
 using ElleRen.ProjectXml;
 
 namespace ElleRen.Core.DiagramItems.Idef3
@@ -48,7 +49,10 @@ namespace ElleRen.Core.DiagramItems.Idef3
             var startLine = GetStartLine();
             // The filled inverted triangle is drawn on the start segment, which marks the
             // initiating end. The line itself is drawn first so that the cap covers its end.
-            RelationshipCaps.DrawFilledInvertedTriangle(drawer, param, style, startLine);
+            // Inverted: the base lies on the start point and the tip the triangle's depth (arms of
+            // 20 at 18 degrees, as RelationshipCaps draws them) along the line.
+            var tip = startLine.GetPointOfLineAbs((float)(20 * style.CapSize * Math.Cos(Math.PI / 10)));
+            RelationshipCaps.DrawFilledTriangle(drawer, param, style, new Line(tip, startLine.StartPoint));
 
             // Draw the name of the relation
             DrawName(drawer, param, null);

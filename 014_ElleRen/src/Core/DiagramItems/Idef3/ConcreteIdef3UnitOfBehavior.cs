@@ -110,13 +110,13 @@ namespace ElleRen.Core.DiagramItems.Idef3
             DrawRectangle(drawer, param, Bounds);
 
             // Name text (centered in top area)
-            drawer.DrawString(ModelElement.Name, style.NameStyle, NameBounds, centerStringFormat, null);
+            drawer.DrawString(ModelElement.Name, style.NameStyle, NameBounds, centerStringFormat);
 
             // Node Ref text (bottom-left)
-            drawer.DrawString(ModelElement.NodeRef, style.TextStyle, nodeRefRect, centerStringFormat, null);
+            drawer.DrawString(ModelElement.NodeRef, style.TextStyle, nodeRefRect, centerStringFormat);
 
             // IDEF Ref text (bottom-right)
-            drawer.DrawString(ModelElement.IdefRef, style.TextStyle, idefRefRect, centerStringFormat, null);
+            drawer.DrawString(ModelElement.IdefRef, style.TextStyle, idefRefRect, centerStringFormat);
 
             // Footer line
             drawer.DrawLine(style, footerLineStart, footerLineEnd);

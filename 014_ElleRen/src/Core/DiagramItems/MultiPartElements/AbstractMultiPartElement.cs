@@ -102,7 +102,7 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
         /// Compartment fields are checked first, so a compartment field shadows a base field with
         /// the same id.
         /// </summary>
-        public override IItemField GetFieldByID(string id)
+        public override IElementField GetFieldById(string id)
         {
             foreach (var comp in Compartments)
             {
@@ -112,12 +112,12 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
                     return field;
                 }
             }
-            return base.GetFieldByID(id);
+            return base.GetFieldById(id);
         }
 
-        public override SearchInfo Search(SearchRequest request)
+        public override SearchInfo Search(SearchRequest request, IConcreteDiagramElement parentDiagramElement = null)
         {
-            SearchInfo info = base.Search(request);
+            SearchInfo info = base.Search(request, parentDiagramElement);
 
             if (request.SearchInOperations)
             {
@@ -131,17 +131,17 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
                         var op = (OperationField)field;
                         if (request.SearchInRenderedContent)
                         {
-                            info.Add(request.EvaluateOperation(op, op.ToString()));
+                            info.Add(request.EvaluateOperation(parentDiagramElement, op, op.ToString()));
                         }
                         else
                         {
-                            info.Add(request.EvaluateOperationName(op, op.Name));
-                            info.Add(request.EvaluateOperationReturnType(op, op.Type.Name));
+                            info.Add(request.EvaluateOperationName(parentDiagramElement, op, op.Name));
+                            info.Add(request.EvaluateOperationReturnType(parentDiagramElement, op, op.Type.Name));
                             for (int i = 0; i < op.Parameters.Count; i++)
                             {
                                 OperationParameter param = op.Parameters[i];
-                                info.Add(request.EvaluateOperationParamName(param, param.Name));
-                                info.Add(request.EvaluateOperationParamType(param, param.Type.Name));
+                                info.Add(request.EvaluateOperationParamName(parentDiagramElement, param, param.Name));
+                                info.Add(request.EvaluateOperationParamType(parentDiagramElement, param, param.Type.Name));
                             }
                         }
                     }
@@ -159,11 +159,11 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
                         {
                             // Both branches evaluate the rendered text, so the rendered-content
                             // flag makes no difference for compartment fields.
-                            info.Add(request.EvaluateOther(field, field.ToString(), PartType.Other));
+                            info.Add(request.EvaluateOther(parentDiagramElement, field, field.ToString(), PartType.Other));
                         }
                         else
                         {
-                            info.Add(request.EvaluateOther(field, field.ToString(), PartType.Other));
+                            info.Add(request.EvaluateOther(parentDiagramElement, field, field.ToString(), PartType.Other));
                         }
                     }
                 }
@@ -188,7 +188,7 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
             }
         }
 
-        public override bool SetField(DiagramItemField field, string newValue, out Core.Commands.Mementos.BasicMemento dependantChangeMemento)
+        public override bool SetField(DiagramNavigableField field, string newValue, out Core.Commands.Mementos.BasicMemento dependantChangeMemento)
         {
             // Only names with this prefix are handled here; any other field name falls through to
             // the base implementation.

@@ -48,23 +48,47 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
             }
         }
 
-		public ElleRen.Core.Projecting.Project Project
-		{
-			get { return Parent.Project; }
-		}
-
-		public ReadOnlyCollection<AttributeField> Attributes
+		public IList<AttributeField> Attributes
 		{
 			get { return attributes.AsReadOnly(); }
 		}
 
-		public void InsertAttribute(int index, AttributeField attribute)
+		public IList<ITypedNamedField> AnyAttributes
+		{
+			get { return attributes.Cast<ITypedNamedField>().ToList(); }
+		}
+
+		public bool InsertAttribute(int index, AttributeField attribute)
 		{
 			MarkAsChanged();
 			attribute.Owner = this;
 			attributes.Insert(index, attribute);
 			Parent.Project.RegisterField(attribute);
+			return true;
 		}
+
+		public void SetAttributes(IEnumerable<AttributeField> newAttributes)
+		{
+			ClearAttributes();
+			foreach (var attribute in newAttributes)
+				AddAttribute(attribute);
+		}
+
+		// A compartment has no generalizations or associations of its own: all its attributes
+		// are its own.
+		public List<AttributeField> GetAllAttributesIncludingInherited() => new List<AttributeField>(attributes);
+
+		public List<AttributeField> GetAllAttributes() => new List<AttributeField>(attributes);
+
+		public List<AttributeField> GetInheritedAttributes() => new List<AttributeField>();
+
+		public List<AttributeField> GetAssociationAttributes() => new List<AttributeField>();
+
+		public List<AttributeField> GetAddedAttributes() => GetAddedFields(attributes);
+
+		public List<AttributeField> GetChangedAttributes() => GetChangedFields(attributes);
+
+		public List<AttributeField> GetRemovedAttributes() => GetRemovedFields(attributes);
 
 		public void ClearAttributes()
 		{

@@ -209,7 +209,7 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
 
 						foreach (ICompartmentField field in compartment.Fields)
 						{
-							Padding padding = field.GetPadding();
+							Padding padding = field.GetPadding(Style.FieldPadding);
 							Padding margin = field.GetMargin();
 							// The text is measured at the width left after padding and margin, so
 							// wrapping matches the deflated text rectangle.
@@ -247,11 +247,11 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
 		/// <summary>
 		/// Hit test order is name, then stereotypes, then compartment rows. The first match wins.
 		/// </summary>
-		protected override DiagramItemField GetFieldAtNormalized(Point location)
+		protected override DiagramNavigableField GetFieldAtNormalized(Point location)
 		{
 			if (NameBounds.Contains(location))
 			{
-				return new DiagramItemField(this, null,
+				return new DiagramNavigableField(this, null,
 					"Name", Name, Rectangle.Round(NameBounds));
 			}
 			else
@@ -260,7 +260,7 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
 				{
 					if (stereotypesBounds[i].Contains(location))
 					{
-						return new DiagramItemField(this, null,
+						return new DiagramNavigableField(this, null,
 							"Stereotype", i, Stereotypes[i], stereotypesBounds[i]);
 					}
 				}
@@ -284,7 +284,7 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
 					    {
 						    if (rects[i].Contains(location))
 						    {
-							    return new DiagramItemField(this, fields[i],
+							    return new DiagramNavigableField(this, fields[i],
 								    editType, i, fields[i].GetEditString(), rects[i])
 							    {
 								    SupportJumpToNext = true
@@ -302,7 +302,7 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
         /// Returns null when the field's compartment is not laid out or the index exceeds the
         /// laid-out rows.
         /// </summary>
-        public override DiagramItemField GetField(IItemField field)
+        public override DiagramNavigableField GetField(IElementField field)
         {
             AbstractMultiPartElement element = ((AbstractMultiPartElement)ModelElement);
             if (field is AttributeField)
@@ -314,7 +314,7 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
 
                 if (fieldTextBounds.Count > index)
                 {
-					return new DiagramItemField(this, field, "CompartmentField" + cIndex, index, ((ICompartmentField)field).GetEditString(), fieldTextBounds[index])
+					return new DiagramNavigableField(this, field, "CompartmentField" + cIndex, index, ((ICompartmentField)field).GetEditString(), fieldTextBounds[index])
 					{
 						SelectedValue = ((AttributeField)field).Name,
 						SupportJumpToNext = true,
@@ -330,7 +330,7 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
 
                 if (fieldTextBounds.Count > index)
                 {
-					return new DiagramItemField(this, field, "CompartmentField" + cIndex, index, ((ICompartmentField)field).GetEditString(), fieldTextBounds[index])
+					return new DiagramNavigableField(this, field, "CompartmentField" + cIndex, index, ((ICompartmentField)field).GetEditString(), fieldTextBounds[index])
 					{
 						SelectedValue = ((OperationField)field).Name,
 						SupportJumpToNext = true,
@@ -346,7 +346,7 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
 
                 if (fieldTextBounds.Count > index)
                 {
-					return new DiagramItemField(this, field, "CompartmentField" + cIndex, index, ((ICompartmentField)field).GetEditString(), fieldTextBounds[index])
+					return new DiagramNavigableField(this, field, "CompartmentField" + cIndex, index, ((ICompartmentField)field).GetEditString(), fieldTextBounds[index])
 					{
 						SelectedValue = ((ConstraintField)field).Constraint,
 						SupportJumpToNext = true,
@@ -381,7 +381,7 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
 			}
 		}
 
-		public override DiagramItemField EditNextField(IContextCommandDiagramControl diagramControl, DiagramItemField editedField, bool reverseOrder)
+		public override DiagramNavigableField EditNextField(IElementEditor diagramControl, DiagramNavigableField editedField, bool reverseOrder, bool nextSection)
 		{
 			if (editedField.FieldObject is ICompartmentField &&
 				editedField.Parent is ConcreteMultiPartElement)
@@ -477,7 +477,7 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
 
                         foreach (ICompartmentField field in compartment.Fields)
                         {
-                            Padding padding = field.GetPadding();
+                            Padding padding = field.GetPadding(Style.FieldPadding);
                             Padding margin = field.GetMargin();
                             SizeF fieldSize = drawer.MeasureOtherString(Style, field.ToString(), reqMaxWidth);
                             partWidth = fieldSize.Width + 10 + padding.Horizontal + margin.Horizontal;
@@ -492,7 +492,7 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
             }
 
             // Active elements get extra width for their thicker border: 6 plus four border widths.
-            if (ModelElement.IsActive)
+            if (ModelElement is UmlClass umlClass && umlClass.IsActive)
                 width += 6 + Style.Border.BorderWidth * 4;
 
 		    // Size is rounded up so the measured text is never clipped.

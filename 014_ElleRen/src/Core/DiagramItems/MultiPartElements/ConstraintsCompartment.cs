@@ -20,11 +20,6 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
             get { return Parent.Uid; }
         }
 
-        public Project Project
-        {
-            get { return Parent.Project; }
-        }
-
         private List<ConstraintField> constraints = new List<ConstraintField>();
 
         public ReadOnlyCollection<ConstraintField> Constraints

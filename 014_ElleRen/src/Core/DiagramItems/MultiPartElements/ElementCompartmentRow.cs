@@ -19,7 +19,7 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
     #region ElementCompartmentRow
 
     [Serializable]
-    public class ElementCompartmentRow : IStereotypable
+    public class ElementCompartmentRow : ElleRen.DiagramItems.IStereotypable
     {
         private string id;
         private string name;

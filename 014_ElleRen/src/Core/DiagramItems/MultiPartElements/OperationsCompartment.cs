@@ -20,14 +20,9 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
             get { return Parent.Uid; }
         }
 
-        public Project Project
-        {
-            get { return Parent.Project; }
-        }
-
         private List<OperationField> operations = new List<OperationField>();
 
-        public ReadOnlyCollection<OperationField> Operations
+        public IList<OperationField> Operations
         {
             get { return operations.AsReadOnly(); }
         }
@@ -73,7 +68,7 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
             }
         }
 
-        public void InsertOperation(int index, OperationField operation)
+        public bool InsertOperation(int index, OperationField operation)
         {
             MarkAsChanged();
 
@@ -81,7 +76,24 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
             operations.Insert(index, operation);
 
 			Parent.Project.RegisterField(operation);
+            return true;
         }
+
+        public void SetOperations(IEnumerable<OperationField> newOperations)
+        {
+            ClearOperations();
+            foreach (var operation in newOperations)
+                AddOperation(operation);
+        }
+
+        public List<OperationField> GetAddedOperations() => GetAddedFields(operations);
+
+        public List<OperationField> GetChangedOperations() => GetChangedFields(operations);
+
+        public List<OperationField> GetRemovedOperations() => GetRemovedFields(operations);
+
+        /// <summary>A compartment has no generalizations: it inherits no operations.</summary>
+        public List<OperationField> GetInheritedOperations() => new List<OperationField>();
 
         public void ClearOperations()
         {

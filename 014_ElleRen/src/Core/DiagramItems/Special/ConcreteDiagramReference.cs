@@ -56,7 +56,7 @@ public class ConcreteDiagramReference : ConcreteEntity<DiagramReference>
 		drawer.DrawRectangleBackground(style, rect);
 		drawer.DrawPathBorder(style, path, rect);
 		drawer.DrawString(name, style.TextStyle, txtRect,
-			new StringFormat { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Near }, null);
+			new StringFormat { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Near });
 		drawer.DrawRectangle(style.Border.BorderPen, Bounds);
 
 		if (item.AssociatedDiagrams.Count != 0)
@@ -68,8 +68,7 @@ public class ConcreteDiagramReference : ConcreteEntity<DiagramReference>
 			{
 				// The preview is inset 5 on the left, right and bottom, and 25 from the top to
 				// clear the header.
-				drawer.DrawAssignedDiagram(diagram, new RectangleF(rect.X + 5, rect.Y + 25, rect.Width - 10, rect.Height - 30),
-					param, ContentAlignment.TopLeft, true, true);
+				drawer.DrawAssignedDiagram(diagram, new RectangleF(rect.X + 5, rect.Y + 25, rect.Width - 10, rect.Height - 30));
 			}
 		}
 	}

@@ -199,7 +199,7 @@ namespace ElleRen.Core.DiagramItems.Archimate.Relationships
                 return;
 
             // A missing "directed" attribute reads as false.
-            isDirected = asel.Attribute("directed").GetBooleanValue(false);
+            isDirected = XmlUtils.GetBooleanValue(asel.Attribute("directed"), false);
         }
     }
 

@@ -25,7 +25,7 @@ namespace ElleRen.Core.DiagramItems.Archimate.Relationships
                 return;
             DrawRelationLine(drawer, param);
             Line line = GetEndLine();
-            RelationshipCaps.DrawAggregationEnd(drawer, param, style, line);
+            RelationshipCaps.DrawAggregationEnd(drawer, param, style, line, 0);
             DrawRelationshipTexts(drawer, param, "", true);
         }
 

@@ -28,7 +28,7 @@ namespace ElleRen.Core.DiagramItems.Archimate.Relationships
             Line startLine = GetStartLine();
             // The final argument 18 is the arrow size passed to DrawArrow.
             RelationshipCaps.DrawArrow(drawer, param, style, endLine, 0, 1, 18);
-            RelationshipCaps.DrawOwnershipDot(drawer, param, style, startLine);
+            RelationshipCaps.DrawOwnershipDot(drawer, param, style, startLine, 0);
             DrawRelationshipTexts(drawer, param, "", true);
         }
 

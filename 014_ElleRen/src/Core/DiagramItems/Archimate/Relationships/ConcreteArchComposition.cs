@@ -28,7 +28,7 @@ namespace ElleRen.Core.DiagramItems.Archimate.Relationships
             DrawSelection(drawer, param);
             DrawRelationLine(drawer, param);
             Line line = GetEndLine();
-            RelationshipCaps.DrawCompositonEnd(drawer, param, style, line);
+            RelationshipCaps.DrawCompositonEnd(drawer, param, style, line, 0);
             DrawRelationshipTexts(drawer, param, "", true);
         }
 

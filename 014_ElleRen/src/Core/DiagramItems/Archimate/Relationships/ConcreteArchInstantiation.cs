@@ -15,8 +15,7 @@ namespace ElleRen.Core.DiagramItems.Archimate.Relationships
         protected ConcreteArchInstantiation() { }
         public ConcreteArchInstantiation(ArchInstantiation item) : base(item) { }
         /// <summary>
-        /// This draws a solid line with the arrow variant called with size 20 and the final flag
-        /// set.
+        /// This draws a solid line with an open arrow whose arms stand 20 degrees off the line.
         /// </summary>
         protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
         {
@@ -24,7 +23,7 @@ namespace ElleRen.Core.DiagramItems.Archimate.Relationships
             DrawSelection(drawer, param);
             DrawRelationLine(drawer, param);
             Line line = GetEndLine();
-            RelationshipCaps.DrawArrow(drawer, param, style, line, 0.0f, 1.0f, 20, true);
+            RelationshipCaps.DrawArrow(drawer, param, style, line, 0.0f, 1.0f, 20);
             DrawRelationshipTexts(drawer, param, "", true);
         }
 

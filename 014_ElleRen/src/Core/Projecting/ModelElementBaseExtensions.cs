@@ -1,0 +1,28 @@
+namespace ElleRen.Core.Projecting
+{
+    /// <summary>
+    /// Reaches the model element that a ModelElementBase stands for, as ConcreteDiagramElementBaseExtensions
+    /// does for diagram elements: elements that keep another element by its base read it and register
+    /// with it through these.
+    /// </summary>
+    public static class ModelElementBaseExtensions
+    {
+        /// <summary>
+        /// Returns null when the base is null or its model is not a T, so callers must check the result.
+        /// </summary>
+        public static T Get<T>(this ModelElementBase baseElement) where T : class, IModelElement
+        {
+            return baseElement?.Model as T;
+        }
+
+        public static void AddReferenceOwner(this ModelElementBase baseElement, IIdentifiableProjectItem referenceOwner)
+        {
+            baseElement?.Model?.AddReferenceOwner(referenceOwner);
+        }
+
+        public static void RemoveReferenceOwner(this ModelElementBase baseElement, IIdentifiableProjectItem referenceOwner)
+        {
+            baseElement?.Model?.RemoveReferenceOwner(referenceOwner);
+        }
+    }
+}
