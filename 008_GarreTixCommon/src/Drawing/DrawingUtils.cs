@@ -855,7 +855,7 @@ public static partial class DrawingUtils
     /// <param name="distanceFromLineStart"></param>
     /// <param name="angle">angle in Degrees</param>
     /// <returns></returns>
-    public static PointF MoveAndRotatePoint(Line line, int distanceFromLineStart,
+    public static PointF MoveAndRotatePoint(this Line line, int distanceFromLineStart,
         double angle)
     {
         // The offset is measured from the line's start point, with the angle relative to the

@@ -204,6 +204,55 @@ namespace ElleRen.Core.DiagramItems.Erd
 		}
 		private bool isAutoIncrement;
 
+		/// <summary>
+		/// The attribute is part of the entity's business key (a Data Vault hub is built from it).
+		/// </summary>
+		[Comparable]
+		public bool IsBusinessKey
+		{
+			get { return isBusinessKey; }
+			set { if (isBusinessKey != value) MarkAsChanged(); isBusinessKey = value; }
+		}
+		private bool isBusinessKey;
+
+		/// <summary>
+		/// The name of the column's default value constraint in the database.
+		/// </summary>
+		[Comparable]
+		public string DefaultValueConstraintName
+		{
+			get { return defaultValueConstraintName; }
+			set { if (defaultValueConstraintName != value) MarkAsChanged(); defaultValueConstraintName = value; }
+		}
+		private string defaultValueConstraintName;
+
+		[Comparable]
+		public string Collation
+		{
+			get { return collation; }
+			set { if (collation != value) MarkAsChanged(); collation = value; }
+		}
+		private string collation;
+
+		/// <summary>
+		/// The first value of an identity (auto-increment) column, as the database writes it.
+		/// </summary>
+		[Comparable]
+		public string IdentitySeed
+		{
+			get { return identitySeed; }
+			set { if (identitySeed != value) MarkAsChanged(); identitySeed = value; }
+		}
+		private string identitySeed;
+
+		[Comparable]
+		public string IdentityIncrement
+		{
+			get { return identityIncrement; }
+			set { if (identityIncrement != value) MarkAsChanged(); identityIncrement = value; }
+		}
+		private string identityIncrement;
+
 		[Comparable]
 		public FormattedText Documentation
 		{
@@ -269,6 +318,11 @@ namespace ElleRen.Core.DiagramItems.Erd
 			defaultValue = other.defaultValue;
 			description = other.description;
 			isAutoIncrement = other.isAutoIncrement;
+			isBusinessKey = other.isBusinessKey;
+			defaultValueConstraintName = other.defaultValueConstraintName;
+			collation = other.collation;
+			identitySeed = other.identitySeed;
+			identityIncrement = other.identityIncrement;
 			isForeignKey = other.isForeignKey;
 			isNullable = other.isNullable;
 			isPrimaryKey = other.isPrimaryKey;
@@ -368,6 +422,11 @@ namespace ElleRen.Core.DiagramItems.Erd
 			xw.WriteAttributeString("description", Description);
 			xw.WriteAttributeString("default-value", DefaultValue);
 			xw.WriteAttributeString("auto-increment", SimXmlWriter.BooleanToString(IsAutoIncrement));
+			if (IsBusinessKey) xw.WriteAttributeString("business-key", SimXmlWriter.BooleanToString(IsBusinessKey));
+			xw.WriteAttributeString("default-value-name", DefaultValueConstraintName);
+			xw.WriteAttributeString("collation", Collation);
+			xw.WriteAttributeString("identity-seed", IdentitySeed);
+			xw.WriteAttributeString("identity-increment", IdentityIncrement);
 
 			SimXmlWriter.SaveStyle(xw, this);
 			SimXmlWriter.SaveDocumentation(xw, Documentation);
@@ -503,6 +562,11 @@ namespace ElleRen.Core.DiagramItems.Erd
 			attr.IsNullable = SimXmlReader.GetBoolean(SimXmlReader.GetValue(xElem.Attribute("nullable")));
 			attr.DefaultValue = SimXmlReader.GetValue(xElem.Attribute("default-value"));
 			attr.IsAutoIncrement = SimXmlReader.GetBoolean(SimXmlReader.GetValue(xElem.Attribute("auto-increment")));
+			attr.IsBusinessKey = SimXmlReader.GetBoolean(SimXmlReader.GetValue(xElem.Attribute("business-key")));
+			attr.DefaultValueConstraintName = SimXmlReader.GetValue(xElem.Attribute("default-value-name"));
+			attr.Collation = SimXmlReader.GetValue(xElem.Attribute("collation"));
+			attr.IdentitySeed = SimXmlReader.GetValue(xElem.Attribute("identity-seed"));
+			attr.IdentityIncrement = SimXmlReader.GetValue(xElem.Attribute("identity-increment"));
 			
 			//load styles of the attr
 			SimXmlReader.LoadStyleTo(attr, xElem.Element("style"), true);

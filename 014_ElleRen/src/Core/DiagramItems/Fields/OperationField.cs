@@ -153,6 +153,23 @@ public class OperationField : UmlField, IEditableField, IMovableField, IRemovabl
         set { if (isQuery != value) { MarkAsChanged(); isQuery = value; } }
     }
 
+    /// <summary>The values that the operation returns are unique (UML isUnique).</summary>
+    public bool IsUnique { get; set; }
+
+    /// <summary>The values that the operation returns are ordered (UML isOrdered).</summary>
+    public bool IsOrdered { get; set; }
+
+    /// <summary>The operation redefines no other (UML isRoot).</summary>
+    public bool IsRoot { get; set; }
+
+    /// <summary>The operation cannot be redefined (UML isLeaf).</summary>
+    public bool IsLeaf { get; set; }
+
+    /// <summary>The name of the behaviour that implements the operation.</summary>
+    public string Method { get; set; }
+
+    public UmlCallConcurrencyKind Concurrency { get; set; }
+
     public List<OperationParameter> Parameters => parameters;
 
     public void AddParameter(OperationParameter parameter)
@@ -269,7 +286,7 @@ public class OperationField : UmlField, IEditableField, IMovableField, IRemovabl
         return typeName.Length == 0 || project == null ? UmlType.Void : project.TypeManager.GetTypeByName(typeName, true);
     }
 
-    public StructuredString GetOperationStructuredString(bool withVisibility, bool withParameters)
+    public StructuredString GetOperationStructuredString(bool withVisibility, bool withParameters, bool withReturnType = true)
     {
         var text = new StructuredString();
         if (withVisibility && visibility != null && !string.IsNullOrEmpty(visibility.Symbol))
@@ -283,7 +300,7 @@ public class OperationField : UmlField, IEditableField, IMovableField, IRemovabl
         if (parameters.Count > 0)
             text.Append(withParameters ? OperationParameter.GetParametersString(parameters) : "...", FieldPartType.Parameters);
         text.Append(")");
-        if (returnType != null && returnType != UmlType.Void)
+        if (withReturnType && returnType != null && returnType != UmlType.Void)
         {
             text.Append(" : ", FieldPartType.TypeSeparator);
             text.Append(returnType.Name, FieldPartType.Type);
@@ -300,6 +317,11 @@ public class OperationField : UmlField, IEditableField, IMovableField, IRemovabl
     public string GetOperationString(bool withVisibility, bool withParameters)
     {
         return GetOperationStructuredString(withVisibility, withParameters).ToString();
+    }
+
+    public string GetOperationString(bool withVisibility, bool withParameters, bool withReturnType)
+    {
+        return GetOperationStructuredString(withVisibility, withParameters, withReturnType).ToString();
     }
 
     public override string ToString()

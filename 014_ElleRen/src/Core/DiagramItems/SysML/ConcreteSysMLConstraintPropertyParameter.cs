@@ -1,5 +1,6 @@
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Projecting;
 
 namespace ElleRen.Core.DiagramItems.SysML;
 

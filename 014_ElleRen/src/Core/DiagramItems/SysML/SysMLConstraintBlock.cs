@@ -33,7 +33,7 @@ public class SysMLConstraintBlock : AbstractMultiPartElement, ISysMLEntity
     public override void InitializeLists()
     {
         base.InitializeLists();
-        Compartments = GetCompartmentTypes().Select(x => new ElementCompartment(this, x)).ToList();
+        Compartments = GetCompartmentTypes().Select(x => SysMLCompartments.Create(this, x)).ToList();
     }
 
     public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)

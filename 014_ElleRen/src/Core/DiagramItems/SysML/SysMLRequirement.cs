@@ -86,11 +86,11 @@ namespace ElleRen.Core.DiagramItems.SysML
         {
             // Assigns the field directly, so loading neither checks the lock nor marks the element
             // as changed.
-            this.text = xElement.Element("text").GetValue();
+            this.text = XmlUtils.GetValue(xElement.Element("text"));
 
             // The identifier is read from a "requirement-id" child element, which SaveDetail does
             // not write here.
-            String reqIdElem = xElement.Element("requirement-id").GetValue();
+            String reqIdElem = XmlUtils.GetValue(xElement.Element("requirement-id"));
             // A missing, empty or whitespace-only identifier leaves the current CustomID
             // unchanged.
             if (!string.IsNullOrWhiteSpace(reqIdElem))

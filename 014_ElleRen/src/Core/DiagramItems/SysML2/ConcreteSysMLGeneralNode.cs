@@ -6,6 +6,7 @@ using ElleRen.Core.DiagramItems.SysML2.Fields;
 using ElleRen.Core.DiagramItems.SysML2.Interfaces;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
+using System.Drawing.Drawing2D;
 
 namespace ElleRen.Core.DiagramItems.SysML2;
 
@@ -120,6 +121,36 @@ public abstract class ConcreteSysMLGeneralNode<T> : ConcreteEntity<T> where T : 
             ISysMLDefinition definition => definition.GetNameCompartmentDefinition(alias),
             _ => GetDisplayedName(),
         };
+    }
+
+    /// <summary>
+    /// The alias that the element is shown with: its name in the project's current alias group,
+    /// else its default alias name; null when it has none.
+    /// </summary>
+    protected string? GetCurrentAlias()
+    {
+        var alias = ModelElement?.NameAliases.GetValue(ModelElement.CurrentAliasGroup);
+        if (string.IsNullOrEmpty(alias) || ModelElement.CurrentAliasGroup == null)
+            alias = ModelElement?.DefaultAliasName;
+        return string.IsNullOrEmpty(alias) ? null : alias;
+    }
+
+    /// <summary>
+    /// Draws the rectangle as DrawRectangle does, with its border dashed in the given pattern (the
+    /// outline of a reference usage).
+    /// </summary>
+    protected void DrawRectangle(DiagramDrawer drawer, DrawingParameters param, RectangleF area, float roundWidth, bool drawShadow, float[] dashPattern)
+    {
+        ItemStyle style = param.GetStyle(Style);
+        using GraphicsPath path = roundWidth > 0 ? DrawingUtils.GetRoundRectPath(area, roundWidth) : new GraphicsPath();
+        if (roundWidth <= 0)
+            path.AddRectangle(area);
+        if (drawShadow)
+            drawer.DrawPathShadow(style, path, area);
+        drawer.DrawPathBackground(style, path, area);
+        using Pen pen = new Pen(style.Border.BorderColor, style.Border.BorderWidth) { DashStyle = DashStyle.Custom };
+        pen.DashPattern = DrawingUtils.FixDashPattern(style.Border.BorderWidth, dashPattern);
+        drawer.DrawPath(pen, path);
     }
 
     protected void DrawSysMLName(DiagramDrawer drawer, DrawingParameters param)

@@ -479,7 +479,7 @@ public class ConcreteSysMLLifeline : ConcreteEntity<SysMLPartUsage>, IConcreteSy
 
     protected override LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer? drawer)
     {
-        if (PresentationStyle == PresentationStyle.Standard)
+        if (PresentationStyle == PresentationStyle.Default)
         {
             if (IsLineDisabled)
             {
@@ -531,7 +531,8 @@ public class ConcreteSysMLLifeline : ConcreteEntity<SysMLPartUsage>, IConcreteSy
         // than given as raw 10/10 values.
         pen.DashPattern = DrawingUtils.FixDashPattern(Style.Border.BorderWidth, [10, 10]);
 
-        drawer.DrawLine(pen, GetMainLine());
+        Line line = GetMainLine();
+        drawer.DrawLine(pen, line.StartPoint, line.EndPoint);
     }
 
 

@@ -4,6 +4,8 @@ using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Comparison;
 using ElleRen.Core.Projecting.Model;
+using System.Drawing.Drawing2D;
+using System.Text;
 using System.Xml.Linq;
 
 namespace ElleRen.Core.DiagramItems.SysML2;
@@ -125,7 +127,7 @@ public abstract class ConcreteSysMLPackage<T> : ConcreteSysMLGeneralNode<T> wher
         DrawName(drawer, param);
         DrawTaggedValues(drawer, param);
         DrawSysMLAliases(drawer, param);
-        DrawSysMLFields(drawer, param);
+        DrawSysMLFields(drawer, param, true);
 
         ClipRectangle(drawer, param, bounds);
         drawer.Graphics.ResetClip();

@@ -1,3 +1,4 @@
+using ElleRen.Core.Utils;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using System.Xml.Linq;
@@ -131,9 +132,9 @@ public class ConcreteSysMLParameter : ConcreteBorderNamedElement<SysMLParameter>
             if (dir == BorderElementPosition.Left)
             {
                 // Swapping puts the tip on the opposite end so the arrow points left.
-                p2.Swap(ref p1);
-                p5.Swap(ref p3);
-                p6.Swap(ref p4);
+                ObjectUtils.Swap(ref p2, ref p1);
+                ObjectUtils.Swap(ref p5, ref p3);
+                ObjectUtils.Swap(ref p6, ref p4);
             }
         }
         else
@@ -146,9 +147,9 @@ public class ConcreteSysMLParameter : ConcreteBorderNamedElement<SysMLParameter>
             p6 = new PointF(bounds.X + (bounds.Width / 4) * 3, bounds.Y + (bounds.Height / 3) * 2);
             if (dir == BorderElementPosition.Top)
             {
-                p2.Swap(ref p1);
-                p5.Swap(ref p3);
-                p6.Swap(ref p4);
+                ObjectUtils.Swap(ref p2, ref p1);
+                ObjectUtils.Swap(ref p5, ref p3);
+                ObjectUtils.Swap(ref p6, ref p4);
             }
         }
 

@@ -24,6 +24,7 @@ public abstract class ConcreteSysMLPart<T>
     protected RectangleF actionsHeaderBounds;
     protected RectangleF statesHeaderBounds;
     protected RectangleF partsHeaderBounds;
+    protected RectangleF? actionFlowHeaderBounds;
 
     #endregion
 

@@ -1,3 +1,4 @@
+using GarreTix.Common.Drawing;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using System.Xml.Linq;

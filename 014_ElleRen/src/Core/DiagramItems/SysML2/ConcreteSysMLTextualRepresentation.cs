@@ -17,6 +17,9 @@ namespace ElleRen.Core.DiagramItems.SysML2;
 
 public class ConcreteSysMLTextualRepresentation : ConcreteSysMLAnnotationNode<SysMLTextualRepresentation>
 {
+    private RectangleF bodyBounds;
+    private float nameSectionY;
+
     protected ConcreteSysMLTextualRepresentation()
     {
     }
@@ -54,7 +57,7 @@ public class ConcreteSysMLTextualRepresentation : ConcreteSysMLAnnotationNode<Sy
         var bounds = Bounds;
         var style = Style;
         float innerY = 0;
-        if (PresentationStyle == PresentationStyle.Normal || PresentationStyle == PresentationStyle.StereotypeIcon)
+        if (PresentationStyle == PresentationStyle.Default || PresentationStyle == PresentationStyle.StereotypeIcon)
         {
             var innerRect = style.GetInnerBounds(bounds);
             innerY = innerRect.Y;

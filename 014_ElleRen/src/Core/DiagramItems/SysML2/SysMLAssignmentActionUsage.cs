@@ -16,7 +16,7 @@ public class SysMLAssignmentActionUsage : SysMLActionUsage<ConcreteSysMLAssignme
 	public override IReadOnlyList<StereotypeField> AdditionalStereotypeFields =>
 		new List<StereotypeField>(base.AdditionalStereotypeFields)
 		{
-			new(this, "assign", "assign"),
+			new(this, "assign", null),
 		}.AsReadOnly();
 
 	public SysMLAssignmentActionUsage() { }

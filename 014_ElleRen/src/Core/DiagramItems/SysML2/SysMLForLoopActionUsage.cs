@@ -91,7 +91,7 @@ public class SysMLForLoopActionUsage : SysMLLoopActionUsage<ConcreteSysMLForLoop
         {
             // The reference is stored by Uid. Loading resolves it later in BindToEntities, once
             // all elements exist.
-            xw.WriteAttributeString("loop-var", loopVariable.Uid);
+            xw.WriteAttributeString("loop-var", loopVariable.Model.Uid);
         }
         xw.WriteEndElement();
 

@@ -1,5 +1,6 @@
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Stereotyping;
+using ElleRen.Core.DiagramItems.SysML2.BuildingBlocks;
 using ElleRen.Core.DiagramItems.SysML2.Fields;
 using ElleRen.Core.DiagramItems.SysML2.Interfaces;
 using ElleRen.Core.DiagramItems.SysML2.Items;
@@ -35,7 +36,7 @@ public class SysMLIfThenAction : SysMLActionUsage<ConcreteSysMLIfThenAction>
             // A new list is built on every access, so the base fields are never changed.
             var fields = new List<StereotypeField>(base.AdditionalStereotypeFields)
             {
-                new(this, "if", "if"),
+                new(this, "if", null),
             };
             return fields.AsReadOnly();
         }

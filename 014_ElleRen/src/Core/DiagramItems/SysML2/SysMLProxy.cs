@@ -21,7 +21,7 @@ namespace ElleRen.Core.DiagramItems.SysML2
         {
             // Falls back to the stored name only while no part is bound, as when the reference has
             // not yet been resolved.
-            get => part?.Name ?? base.Name;
+            get => part?.Model?.Name ?? base.Name;
             set => base.Name = value;
         }
 
@@ -61,7 +61,7 @@ namespace ElleRen.Core.DiagramItems.SysML2
 
         public override string FullName
         {
-            get => part?.FullName ?? base.FullName;
+            get => part?.Model?.FullName ?? base.FullName;
             set => base.FullName = value;
         }
 
@@ -78,7 +78,7 @@ namespace ElleRen.Core.DiagramItems.SysML2
                 xw.WriteStartElement("proxy");
                 if (part is not null)
                 {
-                    xw.WriteAttributeString("part", part.Uid);
+                    xw.WriteAttributeString("part", part.Model.Uid);
                 }
                 xw.WriteEndElement();
             }

@@ -628,7 +628,7 @@ namespace ElleRen.Core.Generation.TemplateEvaluating
 				case "IsConstructor":
 					// An operation is treated as a constructor when its name equals the owning
 					// element's name; without an owning element it is not.
-					value = operation.OwnerElement != null && operation.Name == operation.OwnerElement.Name;
+					value = operation.OwnerElement?.Model != null && operation.Name == operation.OwnerElement.Model.Name;
 					break;
 				case "Parameters":
 					value = new Iteration(command.TryGetParameter(0) ?? "Parameter", operation.Parameters, position);

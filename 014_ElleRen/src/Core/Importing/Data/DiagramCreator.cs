@@ -129,7 +129,7 @@ namespace ElleRen.Core.Importing.Data
 
                         // The relation runs from the table that holds the foreign key to the table
                         // holding the primary key.
-                        ConcreteErdRelation concreteRelation = (ConcreteErdRelation)relation.GetConcreteItem(RectangleF.Empty);
+                        ConcreteErdRelation concreteRelation = (ConcreteErdRelation)relation.CreateDiagramElement(RectangleF.Empty);
                         concreteRelation.FromItem = relatedItem;
                         concreteRelation.ToItem = relationItem;
 
@@ -159,8 +159,8 @@ namespace ElleRen.Core.Importing.Data
         public static ErdEntity CreateErdEntity(Project project, DatabaseTable table)
         {
             ErdEntity entity = new ErdEntity(project, table.Name);
-            entity.AddTaggedValue(new TaggedValue("TableName", TaggedValueType.TextValue, table.Name));
-            entity.AddTaggedValue(new TaggedValue("TableSchema", TaggedValueType.TextValue, table.Schema));
+            entity.AddTaggedValue(new TaggedValue("TableName", TaggedValueType.Text, table.Name));
+            entity.AddTaggedValue(new TaggedValue("TableSchema", TaggedValueType.Text, table.Schema));
             entity.Description = table.Description;
             // table.PrimaryKey is read without a null check, so every table passed in must have
             // one.
@@ -202,8 +202,8 @@ namespace ElleRen.Core.Importing.Data
         public static UmlClass CreateUmlClass(Project project, DatabaseTable table)
         {
             UmlClass umlClass = new UmlClass(project, table.Name);
-            umlClass.AddTaggedValue(new TaggedValue("TableName", TaggedValueType.TextValue, table.Name));
-            umlClass.AddTaggedValue(new TaggedValue("TableSchema", TaggedValueType.TextValue, table.Schema));
+            umlClass.AddTaggedValue(new TaggedValue("TableName", TaggedValueType.Text, table.Name));
+            umlClass.AddTaggedValue(new TaggedValue("TableSchema", TaggedValueType.Text, table.Schema));
 
             foreach (TableColumn tableColumn in table.Columns)
             {
@@ -214,17 +214,17 @@ namespace ElleRen.Core.Importing.Data
                 {
                     // Description is stored only when a size is present, so columns without a size
                     // lose their description in the class form.
-                    attribute.AddTaggedValue(new TaggedValue("TypeSize", TaggedValueType.TextValue, tableColumn.Size.ToString()));
-                    attribute.AddTaggedValue(new TaggedValue("Description", TaggedValueType.TextValue, tableColumn.Description));
+                    attribute.AddTaggedValue(new TaggedValue("TypeSize", TaggedValueType.Text, tableColumn.Size.ToString()));
+                    attribute.AddTaggedValue(new TaggedValue("Description", TaggedValueType.Text, tableColumn.Description));
                 }
                 attribute.Type = project.TypeManager.GetTypeByName(tableColumn.Type, true);
 
                 // Column flags become stereotypes, so GetCompartmentRowString shows them as e.g.
                 // «null,PK».
-                if (tableColumn.IsNullable) attribute.Stereotypes.Add("null");
-                if (tableColumn.IsPrimaryKey) attribute.Stereotypes.Add("PK");
-                if (tableColumn.IsForeignKey) attribute.Stereotypes.Add("FK");
-                if (tableColumn.IsAutoIncrement) attribute.Stereotypes.Add("autoIncrement");
+                if (tableColumn.IsNullable) attribute.AddStereotype("null");
+                if (tableColumn.IsPrimaryKey) attribute.AddStereotype("PK");
+                if (tableColumn.IsForeignKey) attribute.AddStereotype("FK");
+                if (tableColumn.IsAutoIncrement) attribute.AddStereotype("autoIncrement");
                
                 attribute.DefaultValue = tableColumn.DefaultValue;
 

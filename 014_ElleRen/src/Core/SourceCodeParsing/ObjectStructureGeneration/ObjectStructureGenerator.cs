@@ -79,7 +79,7 @@ namespace ElleRen.Core.SourceCodeParsing.ObjectStructureGeneration
 
                     if (unit.ParsedBy.Name == "BeginInterface")
                     {
-                        currentClassContext.ClassElement.Stereotypes.Add("interface");
+                        currentClassContext.ClassElement.AddStereotype("interface");
                     }
 
                     result.Add(currentClassContext.ClassElement);
@@ -348,7 +348,7 @@ namespace ElleRen.Core.SourceCodeParsing.ObjectStructureGeneration
                 {
                     case RelationshipType.Aggregation:
                         var association = new UmlAssociation(project, String.Empty);
-                        association.StartRole.AssociationType = UmlAssociationType.Aggregation;
+                        association.StartRole.AssociationType = UmlAggregationKind.Shared;
 
                         association.FromItem = relationship.FromElement;
                         association.StartRole.RoleName = relationship.StartRole;
@@ -359,7 +359,7 @@ namespace ElleRen.Core.SourceCodeParsing.ObjectStructureGeneration
                         break;
                     case RelationshipType.Composition:
                         var association2 = new UmlAssociation(project, String.Empty);
-                        association2.StartRole.AssociationType = UmlAssociationType.Composition;
+                        association2.StartRole.AssociationType = UmlAggregationKind.Composite;
 
                         association2.FromItem = relationship.FromElement;
                         association2.StartRole.RoleName = relationship.StartRole;
@@ -517,9 +517,9 @@ namespace ElleRen.Core.SourceCodeParsing.ObjectStructureGeneration
         /// Builds the diagram item for an element. For relations, it also connects both ends to
         /// concrete items.
         /// </summary>
-        public static ConcreteDiagramItem CreateConcreteItem(Diagram diagram, ModelElement modelElement, Dictionary<ModelElement, ConcreteDiagramItem> allElements)
+        public static ConcreteDiagramItem CreateConcreteItem(Diagram diagram, ModelElement modelElement, Dictionary<IModelElement, ConcreteDiagramItem> allElements)
         {
-            ConcreteDiagramItem concreteItem = modelElement.GetConcreteItem();
+            ConcreteDiagramItem concreteItem = (ConcreteDiagramItem)modelElement.CreateDiagramElement();
             if (concreteItem is ConcreteRelation)
             {
                 ConcreteRelation concreteRelation = (ConcreteRelation)concreteItem;

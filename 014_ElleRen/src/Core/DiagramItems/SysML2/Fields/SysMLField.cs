@@ -32,7 +32,7 @@ using System.Xml.Linq;
 
 namespace ElleRen.Core.DiagramItems.SysML2.Fields;
 
-public class SysMLField : BaseField, ITaggedValuable, IStereotypableField, IElementField
+public class SysMLField : BaseField, ITaggedValuable, IStereotypableField, IElementField, IEditableField, INamedField
 {
     public const string XmlTagName = "sysml-field";
 
@@ -179,7 +179,7 @@ public class SysMLField : BaseField, ITaggedValuable, IStereotypableField, IElem
     /// Gets or sets the stereotype instances of this instance.
     /// </summary>
     [Comparable(SetMethod = "SetStereotypeInstances")]
-    public virtual IReadOnlyList<StereotypeInstance> StereotypeInstances => (modelElement as IStereotypable)?.StereotypeInstances ?? stereotypeInstances.AsReadOnly();
+    public virtual IReadOnlyList<StereotypeInstance> StereotypeInstances => (modelElement as Stereotyping.IStereotypable)?.StereotypeInstances ?? stereotypeInstances.AsReadOnly();
     #endregion
 
     #region IDocumentable
@@ -325,7 +325,7 @@ public class SysMLField : BaseField, ITaggedValuable, IStereotypableField, IElem
 
         // A missing or unparsable kind becomes Unspecified, matching Save, which leaves the
         // attribute out for that value.
-        SysMLCompartmentKind compartmentKind = elem.Attribute("kind").GetValue().ParseEnum(SysMLCompartmentKind.Unspecified);
+        SysMLCompartmentKind compartmentKind = GarreTix.Common.Utils.Parsers.ParseEnum(elem.Attribute("kind").GetValue(), SysMLCompartmentKind.Unspecified);
         field.kind = compartmentKind;
 
         field.visibility = SysMLVisibilityType.ParseVisibilityByName(elem.Attribute("visibility").GetValue());
@@ -568,6 +568,11 @@ public class SysMLField : BaseField, ITaggedValuable, IStereotypableField, IElem
     public IEditableField GetCopy(bool deepCopy)
     {
         return GetCopy();
+    }
+
+    public void ClearOwner()
+    {
+        base.Owner = null;
     }
 
     #region IStereotypable Operations

@@ -71,7 +71,7 @@ namespace ElleRen.Core.DiagramItems.SysML2.Fields
         /// </summary>
         IReadOnlyList<UmlType> IMultiTypedField.Types
         {
-            get => Definitions.AsReadOnly();
+            get => Definitions;
             set
             {
                 if (Usage != null)
@@ -461,8 +461,8 @@ namespace ElleRen.Core.DiagramItems.SysML2.Fields
                     // A type from a type set other than the repository's default is written with
                     // its full name, so that types with the same short name in different sets can
                     // be told apart.
-                    if (type.ParentTypeSet != null && OwnerElement != null && OwnerElement.Repository != null &&
-                        OwnerElement.Repository.DefaultTypeSetName != type.ParentTypeSet.Name)
+                    if (type.ParentTypeSet != null && OwnerElement?.Model?.Repository != null &&
+                        OwnerElement.Model.Repository.DefaultTypeSetName != type.ParentTypeSet.Name)
                     {
                         text.Append(type.FullName, FieldPartType.Type);
                     }
