@@ -9,6 +9,7 @@ using System.Xml;
 using System.Xml.Linq;
 using GarreTix.Common.Utils;
 using ElleRen.Core.CustomDiagramming;
+using ElleRen.Core.Generation.Documentation;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Core.Projecting.Types;
@@ -107,6 +108,18 @@ namespace ElleRen.Core.ProjectXml
                 }
             }
 
+            XElement management = root.Element("project-management");
+            if (management != null)
+                Project.ManagementData = ElleRen.ProjectManagement.Data.ManagementData.Load(management);
+            XElement glossary = root.Element("glossary");
+            if (glossary != null)
+                Project.Glossary = ElleRen.Core.Projecting.Glossary.Glossary.Load(glossary, Project);
+            // Documents and templates come after the folders, which their "folder" attribute names.
+            foreach (XElement document in root.Element("documents")?.Elements("document") ?? Enumerable.Empty<XElement>())
+                Project.Documents.Add(SimDocument.LoadFromXml(document, Project));
+            foreach (XElement template in root.Element("document-templates")?.Elements("document") ?? Enumerable.Empty<XElement>())
+                Project.Templates.Add(SimDocument.LoadFromXml(template, Project));
+
             // References between elements, and from diagrams to elements, are bound once all exist.
             foreach (Diagram diagram in Project.GetAllDiagrams())
                 diagram.BindReferences();
@@ -156,7 +169,7 @@ namespace ElleRen.Core.ProjectXml
             folder.Project = Project;
             folder.Name = GetValue(elem.Attribute("name"));
             folder.Namespace = GetValue(elem.Attribute("namespace"));
-            folder.Documentation = (string)elem.Element("documentation");
+            folder.Documentations.Set(ItemDocumentation.LoadDocumentations(elem), false);
             foreach (XElement item in elem.Element("elements")?.Elements("item") ?? Enumerable.Empty<XElement>())
             {
                 IModelElement element = LoadModelElement(this, Project, item);

@@ -273,6 +273,67 @@ namespace ElleRen.Core.Client
             return result;
         }
 
+        /// <summary>The objects of the open task project, by their id, as the server sent them.</summary>
+        public ElleRen.Synchro.Serialization.SerializationMap Map { get; } = new ElleRen.Synchro.Serialization.SerializationMap();
+
+        /// <summary>Creates a task project of the name in the folder (made when missing); returns its id.</summary>
+        public async Task<string> CreateNewTaskProject(string path, string name)
+            => (await service.CreateNewTaskProjectAsync(new CreateNewTaskProjectRequest { Name = name ?? "", Path = path ?? "" }, Headers)).ResponseData;
+
+        /// <summary>Opens the task project on the server; the calls that follow name it.</summary>
+        public async Task OpenTaskRepository(string taskRepositoryId)
+        {
+            await service.OpenTaskRepositoryAsync(new OpenTaskRepositoryRequest { TaskRepositoryId = taskRepositoryId ?? "" }, Headers);
+            ProjectId = taskRepositoryId;
+        }
+
+        /// <summary>
+        /// An object of the open project, downloaded chunk by chunk and made again with the server's
+        /// type codes; the objects it names that <see cref="Map"/> holds are taken from there.
+        /// </summary>
+        public async Task<object> GetObject(string objectId)
+        {
+            ObjectChuckData chunk = (await service.GetObjectAsync(new GetObjectRequest { ProjectId = ProjectId ?? "", ObjectId = objectId ?? "" }, Headers)).ResponseData;
+            if (chunk == null)
+                return null;
+            var data = new System.IO.MemoryStream();
+            while (true)
+            {
+                if (chunk.ChunkData != null)
+                    data.Write(chunk.ChunkData.ToByteArray(), 0, chunk.ChunkSize);
+                if (chunk.IsLast)
+                    break;
+                var request = new GetObjectNextChunkRequest { ObjectId = objectId, DownloadingSessionId = chunk.DownloadingSessionId ?? "", ChunkOffset = chunk.ChunkOffset + chunk.ChunkSize };
+                chunk = (await service.GetObjectNextChunkAsync(request, Headers)).ResponseData;
+                if (chunk == null)
+                    break;
+            }
+            var typeCodes = (await service.GetNameMapAsync(new GetNameMapRequest(), Headers)).ResponseData.ToDictionary(x => x.Code, x => x.Name);
+            return new ElleRen.Synchro.Serialization.ObjectDeserializer(Map) { TypeCodes = typeCodes }.Deserialize(data.ToArray(), 0);
+        }
+
+        /// <summary>
+        /// The tasks of the open task project that pass the filters (a null or empty filter passes
+        /// all), skip and take counted after filtering.
+        /// </summary>
+        public async Task<List<ElleRen.Core.Projecting.Management.Task>> LoadTasks(IEnumerable<string> assigneesIds, DateTime? fromDate, DateTime? toDate, string text,
+            IEnumerable<string> sprints, IEnumerable<string> projects, IEnumerable<string> modules, IEnumerable<string> versions,
+            IEnumerable<string> statuses, IEnumerable<string> taskTypes, int skip, int take)
+        {
+            var request = new LoadTasksRequest { ProjectId = ProjectId ?? "", Text = text ?? "", Skip = skip, Take = take };
+            if (fromDate.HasValue) request.FromDate = Timestamp.FromDateTime(fromDate.Value.ToUniversalTime());
+            if (toDate.HasValue) request.ToDate = Timestamp.FromDateTime(toDate.Value.ToUniversalTime());
+            request.AssigneesIds.AddRange(assigneesIds ?? Enumerable.Empty<string>());
+            request.Sprints.AddRange(sprints ?? Enumerable.Empty<string>());
+            request.Projects.AddRange(projects ?? Enumerable.Empty<string>());
+            request.Modules.AddRange(modules ?? Enumerable.Empty<string>());
+            request.Versions.AddRange(versions ?? Enumerable.Empty<string>());
+            request.Statuses.AddRange(statuses ?? Enumerable.Empty<string>());
+            request.TaskTypes.AddRange(taskTypes ?? Enumerable.Empty<string>());
+            var response = await service.LoadTasksAsync(request, Headers);
+            return response.ResponseData.Select(x => new ElleRen.Core.Projecting.Management.Task { ObjectUniqueID = x.Uid, Id = x.Id, Name = x.Name }).ToList();
+        }
+
         public async Task<bool> LockProject(string projectId)
             => (await service.LockProjectAsync(new LockProjectRequest { ProjectId = projectId }, Headers)).ResponseData;
 

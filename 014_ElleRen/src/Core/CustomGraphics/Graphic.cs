@@ -169,6 +169,24 @@ namespace ElleRen.Core.CustomGraphics
                 Draw(new GdiGraphics(g), transform, null);
         }
 
+        /// <summary>A picture of the graphic, scaled (keeping its proportions) to fit width by height.</summary>
+        public Image GetThumbnail(int width, int height)
+        {
+            Bitmap bitmap = new Bitmap(width, height);
+            Rectangle bounds = GetBounds();
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                g.SmoothingMode = SmoothingMode.AntiAlias;
+                if (bounds.Width > 0 && bounds.Height > 0)
+                {
+                    float scale = Math.Min((float)(width - 1) / bounds.Width, (float)(height - 1) / bounds.Height);
+                    using (Matrix transform = new Matrix(scale, 0, 0, scale, -bounds.X * scale, -bounds.Y * scale))
+                        Draw(new GdiGraphics(g), transform, null);
+                }
+            }
+            return bitmap;
+        }
+
         private void Draw(IGraphics g, Matrix transform, ItemStyle style, bool fillOnly = false)
         {
             foreach (GraphicElement element in elements)

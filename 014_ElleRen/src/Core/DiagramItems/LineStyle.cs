@@ -18,4 +18,6 @@ public enum LineStyle
     RoundedRectangular = 5,
     Smooth = 6,
     Circle = 7,
+    /// <summary>A line drawn by hand: the points of the stroke, as the pen drew them.</summary>
+    Freehand = 8,
 }

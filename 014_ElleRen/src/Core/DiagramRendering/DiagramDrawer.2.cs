@@ -301,7 +301,7 @@ namespace ElleRen.Core.DiagramRendering
 				backBrush = System.Drawing.Brushes.Black;
 			}
 
-			using (var font = new Font(ApplicationRenderer.BasicStyle.DefaultUIFontName, 9))
+			using (var font = new Font(GarreTix.Common.Gui.Rendering.ApplicationRenderer.BasicStyle.DefaultUIFontName, 9))
 			{
 				DrawString(creator.Name, font, backBrush, DrawingUtils.OffsetRectangle(bounds, 1), false, null);
 				DrawString(creator.Name, font, forebrush, bounds, false, null);

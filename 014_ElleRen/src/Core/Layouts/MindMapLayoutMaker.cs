@@ -160,12 +160,12 @@ namespace ElleRen.Core.Layouts
             SizeF size = SizeF.Empty;
             if (item is ConcreteMindMapStart startNode)
             {
-                size = startNode.GetAutoSize(DiagramDrawer.MeasureDrawer, recalculate: true).Size;
+                size = startNode.GetAutoSize(DiagramDrawer.MeasureDrawer).Size;
                 startNode.Bounds = new RectangleF(startNode.Bounds.Location, size);
             }
             else if (item is ConcreteMindMapNode node)
             {
-                size = node.GetAutoSize(DiagramDrawer.MeasureDrawer, recalculate: true).Size;
+                size = node.GetAutoSize(DiagramDrawer.MeasureDrawer).Size;
                 node.Bounds = new RectangleF(node.Bounds.Location, size);
             }
 

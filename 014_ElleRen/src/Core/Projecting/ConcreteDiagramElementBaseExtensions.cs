@@ -20,6 +20,12 @@ namespace ElleRen.Core.Projecting
                 return default(T);
         }
 
+        /// <summary>The model element of the state when it is a T; default(T) otherwise.</summary>
+        public static T Get<T>(this ModelElementBase baseElement) where T : class
+        {
+            return baseElement?.Model as T;
+        }
+
         public static bool Is<T>(this ConcreteDiagramElementBase baseElement) where T : IConcreteDiagramElement
         {
             if (baseElement == null)

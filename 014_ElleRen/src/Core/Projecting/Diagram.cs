@@ -12,6 +12,7 @@ using System.Xml;
 using System.Xml.Linq;
 using GarreTix.Common.Commands;
 using ElleRen.Core.Diagramming.Tools;
+using ElleRen.Core.DiagramItems;
 
 namespace ElleRen.Core.Projecting
 {
@@ -585,6 +586,116 @@ namespace ElleRen.Core.Projecting
         public void ClearLayers()
         {
             SetLayers(Enumerable.Empty<DiagramLayer>());
+        }
+
+        /// <summary>The elements whose associated diagrams name this diagram.</summary>
+        public List<IModelElement> AssociatedWith
+        {
+            get
+            {
+                if (Project == null) return new List<IModelElement>();
+                return Project.GetAllModelElementsInProject().OfType<ModelElement>().Where(e => e.AssociatedDiagrams.Contains(this)).Cast<IModelElement>().ToList();
+            }
+        }
+
+        /// <summary>The line style of the relations drawn on the diagram; Default takes the program's setting.</summary>
+        public LineStyle DefaultLineStyle { get; set; } = LineStyle.Default;
+
+        /// <summary>Tells ContentChanged that the diagram's content changed (a slide's animation, say).</summary>
+        public void NotifyContentChange()
+        {
+            OnContentChanged(EventArgs.Empty);
+        }
+
+        /// <summary>The main documentation section of the diagram; none when it has no documentation.</summary>
+        public IReadOnlyList<ItemDocumentation> Documentations
+        {
+            get
+            {
+                if (string.IsNullOrEmpty(Documentation)) return new ItemDocumentation[0];
+                return new[] { new ItemDocumentation(ItemDocumentation.MainSectionName, new GarreTix.Common.TextRendering.FormattedText(Documentation)) { Owner = this } };
+            }
+        }
+
+        /// <summary>The elements of the visible, unlocked layers whose bounds meet the area, in drawing order.</summary>
+        public List<IConcreteDiagramElement> GetAllIntersectingSelectableElements(RectangleF area, bool allowRecalculation = false)
+        {
+            return layers.Where(l => l.Visible && !l.Locked).SelectMany(l => l.GetElementsIntersecting(area, allowRecalculation)).ToList();
+        }
+
+        /// <summary>The selectable elements that the area (a selection rectangle) meets.</summary>
+        public List<IConcreteDiagramElement> GetAllIntersectingSelectableItems(RectangleF area)
+        {
+            return GetAllIntersectingSelectableElements(area).Where(e => e.IntersectsWith(area)).ToList();
+        }
+
+        /// <summary>
+        /// The element nearest to the point, at most maxDistance from its bounds, leaving out the
+        /// given element and relations; with ignoreContainers, containers too (a line drawn inside
+        /// a container goes to the elements in it). Null when none is near enough.
+        /// </summary>
+        public IConcreteDiagramElement GetNearestElementAt(IConcreteDiagramElement except, PointF location, bool ignoreContainers, int maxDistance)
+        {
+            RectangleF area = new RectangleF(location.X - maxDistance, location.Y - maxDistance, 2 * maxDistance, 2 * maxDistance);
+            IConcreteDiagramElement nearest = null;
+            double nearestDistance = double.MaxValue;
+            foreach (IConcreteDiagramElement element in GetAllIntersectingSelectableElements(area))
+            {
+                if (element == except || element is DiagramItems.Concrete.ConcreteRelation || (ignoreContainers && element.IsContainer)) continue;
+                RectangleF bounds = element.Bounds;
+                double dx = Math.Max(Math.Max(bounds.Left - location.X, 0), location.X - bounds.Right);
+                double dy = Math.Max(Math.Max(bounds.Top - location.Y, 0), location.Y - bounds.Bottom);
+                double distance = Math.Sqrt(dx * dx + dy * dy);
+                // Later elements lie on top, so they win a tie.
+                if (distance <= maxDistance && distance <= nearestDistance)
+                {
+                    nearest = element;
+                    nearestDistance = distance;
+                }
+            }
+            return nearest;
+        }
+
+        [NonSerialized]
+        private Diagram previousStateDiagram;
+
+        /// <summary>
+        /// The diagram as it stood when change tracking took its state: a copy of it, made the
+        /// first time it is asked for, that the previous states of its elements name as their owner.
+        /// </summary>
+        public Diagram GetOrCreatePreviousState()
+        {
+            if (previousStateDiagram == null)
+            {
+                previousStateDiagram = (Diagram)MemberwiseClone();
+                previousStateDiagram.previousStateDiagram = previousStateDiagram;
+                previousStateDiagram.ChangeTrackingState = ElleRen.Core.ChangeTracking.ChangeTrackingState.Unchanged;
+            }
+            return previousStateDiagram;
+        }
+
+        /// <summary>A new diagram of the kind whose TypeName is given, in the owner, with the id; null for an unknown kind.</summary>
+        public static Diagram CreateDiagramByTypeName(string typeName, IDiagramOwner owner, string id)
+        {
+            Type diagramType = FindDiagramType(typeName);
+            if (diagramType == null) return null;
+            Diagram diagram = (Diagram)Activator.CreateInstance(diagramType, true);
+            diagram.Owner = owner;
+            diagram.Uid = id ?? diagram.Uid;
+            diagram.OnFirstInitialization();
+            return diagram;
+        }
+
+        /// <summary>An empty diagram that belongs to no folder: the other side when a compared diagram stands on one side only.</summary>
+        public static Diagram GetEmptyUnboundDiagram()
+        {
+            return new UnboundDiagram();
+        }
+
+        /// <summary>A diagram of no kind (its TypeName is null, so no file names it).</summary>
+        private sealed class UnboundDiagram : Diagram
+        {
+            public override string TypeName { get { return null; } }
         }
 
         public override string ToString()

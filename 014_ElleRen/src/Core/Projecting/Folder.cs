@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using ElleRen.Core.ProjectXml;
+using ElleRen.Core.ChangeTracking;
+using ElleRen.Synchro.Synchronization;
+using GarreTix.Common.TextRendering;
 
 namespace ElleRen.Core.Projecting
 {
@@ -25,7 +28,7 @@ namespace ElleRen.Core.Projecting
     /// A folder of the project tree: it holds diagrams, model elements and nested folders, and is
     /// the repository of the elements that stand in it.
     /// </summary>
-    public class Folder : IElementRepository, IDiagramOwner
+    public class Folder : IElementRepository, IDiagramOwner, IDocumentable
     {
         private readonly List<Folder> nestedFolders = new List<Folder>();
         private readonly List<Diagram> diagrams = new List<Diagram>();
@@ -47,7 +50,50 @@ namespace ElleRen.Core.Projecting
         public string Uid { get; set; }
         public string Name { get; set; }
         public string Namespace { get; set; }
-        public string Documentation { get; set; }
+        /// <summary>The documentation sections of the folder.</summary>
+        public NotifyingList<ItemDocumentation> Documentations { get; set; } = new NotifyingList<ItemDocumentation>(null, "documentations");
+
+        /// <summary>The text of the folder's main documentation section; null when it has none.</summary>
+        public FormattedText Documentation
+        {
+            get { return Documentations?.FirstOrDefault(x => x.IsMain)?.Documentation; }
+            set { ItemDocumentation.SetMainDocumentation(this, value); }
+        }
+
+        public IList<string> GetPredefinedDocumentationSections()
+        {
+            return ItemDocumentation.GetDefaultDocumentationSections();
+        }
+
+        public ChangeTrackingState ChangeTrackingState { get; set; }
+        public IChangeTrackingPrincipal PreviousState { get; set; }
+        private Folder previousStateFolder;
+
+        public void MarkAsChanged()
+        {
+            if (ChangeTrackingState == ChangeTrackingState.Unchanged) ChangeTrackingState = ChangeTrackingState.Changed;
+            if (Project != null) Project.IsChanged = true;
+        }
+
+        public bool IsChangeOf(IChangeTrackable item)
+        {
+            return item is Folder other && other.Uid == Uid;
+        }
+
+        /// <summary>
+        /// The folder as it stood when change tracking took its state: a copy of it, made the first
+        /// time it is asked for, that the previous states of its elements name as their owner.
+        /// </summary>
+        public Folder GetOrCreatePreviousState()
+        {
+            if (previousStateFolder == null)
+            {
+                previousStateFolder = (Folder)MemberwiseClone();
+                previousStateFolder.previousStateFolder = previousStateFolder;
+                previousStateFolder.ChangeTrackingState = ChangeTrackingState.Unchanged;
+            }
+            return previousStateFolder;
+        }
         public string DefaultTypeSetName { get; set; }
         public DateTime CreationDate { get; private set; }
         public Project Project { get; set; }
@@ -56,6 +102,8 @@ namespace ElleRen.Core.Projecting
         public string TypeName { get { return "folder"; } }
 
         public IReadOnlyList<Folder> NestedFolders { get { return nestedFolders; } }
+        /// <summary>The nested folders, by their older name (a folder was a "model").</summary>
+        public IReadOnlyList<Folder> NestedModels { get { return nestedFolders; } }
         public IReadOnlyList<Diagram> Diagrams { get { return diagrams; } }
         public ICollection<IModelElement> Elements { get { return elements; } }
         public ICollection<ModelElementBase> ElementBases { get { return elements.Select(x => x.Base).ToList(); } }
@@ -262,7 +310,7 @@ namespace ElleRen.Core.Projecting
             xw.WriteAttributeString("id", Uid);
             xw.WriteAttributeString("name", Name ?? "");
             if (!string.IsNullOrEmpty(Namespace)) xw.WriteAttributeString("namespace", Namespace);
-            if (!string.IsNullOrEmpty(Documentation)) xw.WriteElementString("documentation", Documentation);
+            ItemDocumentation.SaveDocumentations(xw, Documentations);
             if (withContent)
             {
                 // The folder's elements are written in full here: the project's "items" hold only

@@ -237,6 +237,8 @@ namespace ElleRen.Core.Projecting
 		PointF Location {get; set;}
 		RectangleF NameBounds { get; }
 		IReadOnlyList<IConcreteDiagramElement> NestedElements { get; }
+		/// <summary>The nested elements, by their older name.</summary>
+		IReadOnlyList<IConcreteDiagramElement> NestedItems { get; }
 		RectangleF OutlineBounds { get; }
 		Diagram ParentDiagram {get; set;}
 		RectangleF PreferredBounds {get; set;}
@@ -252,6 +254,8 @@ namespace ElleRen.Core.Projecting
 		void RemoveFromParent();
 		void RemoveChildrenFromDiagram(Diagram diagram);
 		void RemoveNestedElement(IConcreteDiagramElement item, bool suppressLayoutChanges = false);
+		/// <summary>RemoveNestedElement by its older name.</summary>
+		void RemoveNestedItem(IConcreteDiagramElement item);
 		void RemoveReferences();
 		void RemoveRelationship(ConcreteRelation concreteRelation);
 		float RotationAngle {get; set;}

@@ -629,4 +629,9 @@ public interface IModelElement : IMultiMementoOriginator, IStereotypableElement,
     /// returns root element if this is nested, otherwise returns this.
     /// </summary>
     IModelElement GetRootOwner();
+    /// <summary>
+    /// Whether this element, a relationship, may end at the item (its IAbstractRelation rule);
+    /// other elements set no rule.
+    /// </summary>
+    bool CanBeEndItem(IModelElement item);
 }

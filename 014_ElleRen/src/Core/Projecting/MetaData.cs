@@ -12,5 +12,7 @@ namespace ElleRen.Core.Projecting
         public DateTime LastChangeDate { get; set; } = DateTime.Now;
         public string AuthorsString { get; set; }
         public string Description { get; set; }
+        /// <summary>The version that the item's description names ("1.0", say).</summary>
+        public string Version { get; set; }
     }
 }

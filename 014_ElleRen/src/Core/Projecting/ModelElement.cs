@@ -69,6 +69,83 @@ namespace ElleRen.Core.Projecting
             this.Model = model;
         }
 
+        // The element's own data stands on its model element; a change applied to the state is
+        // applied there.
+        public string Name
+        {
+            get { return Model?.Name; }
+            set { Model.Name = value; }
+        }
+
+        public string CustomID
+        {
+            get { return Model?.CustomID; }
+            set { Model.CustomID = value; }
+        }
+
+        public string HyperLink
+        {
+            get { return Model?.HyperLink; }
+            set { Model.HyperLink = value; }
+        }
+
+        public string Uid
+        {
+            get { return Model?.Uid; }
+        }
+
+        public string FullName
+        {
+            get { return Model?.FullName; }
+        }
+
+        public Project Project
+        {
+            get { return Model?.Project; }
+        }
+
+        public IElementRepository Repository
+        {
+            get { return Model?.Repository; }
+            set { Model.Repository = value; }
+        }
+
+        public GarreTix.Common.TextRendering.ILinkableObjectOwner ObjectOwner
+        {
+            get { return Model?.ObjectOwner; }
+        }
+
+        public ItemStyle Style
+        {
+            get { return Model?.Style; }
+            set { Model.Style = value; }
+        }
+
+        public void MarkAsChanged()
+        {
+            Model?.MarkAsChanged();
+        }
+
+        public void AddReferenceOwner(IIdentifiableProjectItem referenceOwner)
+        {
+            Model.AddReferenceOwner(referenceOwner);
+        }
+
+        public void RemoveReferenceOwner(IIdentifiableProjectItem referenceOwner)
+        {
+            Model.RemoveReferenceOwner(referenceOwner);
+        }
+
+        public void AddNamedFields(List<INamedField> newFields)
+        {
+            Model.AddNamedFields(newFields);
+        }
+
+        public void RemoveNamedFieldById(string id)
+        {
+            Model.RemoveNamedFieldById(id);
+        }
+
         /// <summary>Names the version of the element that a snapshot stands for.</summary>
         public void SetVersionedEntityId()
         {
@@ -117,6 +194,20 @@ namespace ElleRen.Core.Projecting
             this.UniqueInstanceId = Guid.NewGuid().ToString();
             this.name = name;
             this.Project = project;
+        }
+
+        /// <summary>
+        /// A new element of the type (an element class) with a new id, named and in the project
+        /// when they are given.
+        /// </summary>
+        public static ModelElement CreateModelElementInstance(Type type, Project project = null, string name = null, string id = null)
+        {
+            ModelElement element = (ModelElement)Activator.CreateInstance(type, true);
+            element.Uid = id ?? Guid.NewGuid().ToString();
+            element.UniqueInstanceId = Guid.NewGuid().ToString();
+            element.name = name;
+            if (project != null) element.Project = project;
+            return element;
         }
 
         #region Identity and naming
@@ -973,6 +1064,11 @@ namespace ElleRen.Core.Projecting
         public virtual Command RejectAdding() { return null; }
         public virtual ChangeApplicator GetChangeApplicator() { return null; }
         public virtual ElleRen.Core.Comparison.IProjectItemComparer GetComparerWithPreviousState() { return null; }
+
+        bool IModelElement.CanBeEndItem(IModelElement item)
+        {
+            return !(this is ElleRen.Core.DiagramItems.IAbstractRelation relation) || relation.CanBeEndItem(item);
+        }
 
         public ObjectChangeNotifier ChangeNotifier { get { return Project?.ChangeNotifier; } }
 

@@ -13,6 +13,10 @@ using ElleRen.Core.Projecting.Types;
 using ElleRen.Core.Projecting.Aliases;
 using ElleRen.Core.Projecting.Management;
 using ElleRen.Core.Projecting.Versioning;
+using ElleRen.Core.Generation.Documentation;
+using ElleRen.Core.Generation.DocumentationScripting;
+using ElleRen.ProjectManagement.Data;
+using ProjectGlossary = ElleRen.Core.Projecting.Glossary.Glossary;
 
 namespace ElleRen.Core.Projecting
 {
@@ -20,7 +24,7 @@ namespace ElleRen.Core.Projecting
 	/// A project: its folders (which hold diagrams and elements), the elements that stand at the
 	/// project's top, the command history, and the settings that SimXmlWriter saves with it.
 	/// </summary>
-	public class Project : IDisposable, GarreTix.Common.TextRendering.ILinkableObjectOwner
+	public class Project : IDisposable, GarreTix.Common.TextRendering.ILinkableObjectOwner, IElementRepository
 	{
 		private readonly List<Folder> folders = new List<Folder>();
 		private readonly List<IModelElement> elements = new List<IModelElement>();
@@ -44,6 +48,7 @@ namespace ElleRen.Core.Projecting
 			this.Name = name;
 			this.Uid = Guid.NewGuid().ToString();
 			this.CreationDate = DateTime.Now;
+			this.Glossary = new ProjectGlossary(this);
 			this.executedCommands.Executed += (s, e) => { this.IsChanged = true; this.ChangeVersion++; this.CommandExecuted?.Invoke(this, e); this.CommandAdded?.Invoke(this, EventArgs.Empty); };
 			this.executedCommands.Undone += (s, e) => { this.IsChanged = true; this.ChangeVersion++; this.CommandUndone?.Invoke(this, e); };
 			this.executedCommands.Redone += (s, e) => { this.IsChanged = true; this.ChangeVersion++; this.CommandRedone?.Invoke(this, e); };
@@ -99,6 +104,21 @@ namespace ElleRen.Core.Projecting
 
 		public GarreTix.Common.Commands.CommandStack ExecutedCommands { get { return executedCommands; } }
 
+		/// <summary>The persons, tasks ... of the project (saved with it).</summary>
+		public ManagementData ManagementData { get; set; } = new ManagementData();
+		/// <summary>The documentation templates that the project holds.</summary>
+		public List<IDocumentationTemplate> Templates { get; } = new List<IDocumentationTemplate>();
+		/// <summary>The documents of the project; a document's ParentFolder is null at the project's top.</summary>
+		public List<SimDocument> Documents { get; } = new List<SimDocument>();
+		/// <summary>The project's glossary; every project has one, which SimXmlWriter saves.</summary>
+		public ProjectGlossary Glossary { get; set; }
+
+		/// <summary>The glossaries of the project: its glossary.</summary>
+		public IEnumerable<ProjectGlossary> Glossaries
+		{
+			get { return Glossary == null ? Enumerable.Empty<ProjectGlossary>() : new[] { Glossary }; }
+		}
+
 		public event GarreTix.Common.Commands.CommandStack.ExecutedEventHandler CommandExecuted;
 		public event GarreTix.Common.Commands.CommandStack.ExecutedEventHandler CommandUndone;
 		public event GarreTix.Common.Commands.CommandStack.ExecutedEventHandler CommandRedone;
@@ -131,6 +151,54 @@ namespace ElleRen.Core.Projecting
 
 		public void RemoveElement(IModelElement element)
 		{
+			elements.Remove(element);
+			UnregisterModelElement(element);
+		}
+
+		// The project is the repository of the elements at its top; it holds no tagged values.
+		Project IElementRepository.Project { get { return this; } }
+		public string Namespace { get; set; }
+		ICollection<IModelElement> IElementRepository.Elements { get { return elements; } }
+		ICollection<ModelElementBase> IElementRepository.ElementBases { get { return elements.Select(x => x.Base).ToList(); } }
+
+		public void AddElementBaseToRepository(ModelElementBase item)
+		{
+			if (item != null && item.Model != null) AddElement(item.Model);
+		}
+
+		public void RemoveElementFromRepository(IModelElement item)
+		{
+			RemoveElement(item);
+		}
+
+		public void RemoveElementBaseFromRepository(ModelElementBase item)
+		{
+			if (item != null) RemoveElement(item.Model);
+		}
+
+		public ModelElementBase RemoveElementFromRepository(string uid)
+		{
+			IModelElement item = elements.FirstOrDefault(x => x.Uid == uid);
+			if (item == null) return null;
+			RemoveElement(item);
+			return item.Base;
+		}
+
+		public List<IModelElement> FindModelElementsInRepository(Func<IModelElement, bool> filter)
+		{
+			return elements.Where(filter).ToList();
+		}
+
+		bool IElementRepository.ContainsTag(string tag) { return false; }
+		bool IElementRepository.ContainsTaggedValue(string tag, string value) { return false; }
+		string IElementRepository.GetTaggedValue(string tag) { return null; }
+		List<object> IElementRepository.GetTaggedValues(string tag) { return new List<object>(); }
+
+		/// <summary>Removes the element from the project: from its folder (or the project's top) and from the register.</summary>
+		public void RemoveItem(IModelElement element)
+		{
+			if (element == null) return;
+			if (element.Repository is Folder folder) folder.RemoveElementFromRepository(element);
 			elements.Remove(element);
 			UnregisterModelElement(element);
 		}

@@ -1,4 +1,6 @@
 using System.IO;
+using System.Xml;
+using System.Xml.Linq;
 using ElleRen.Core.Projecting.Management;
 using Task = ElleRen.Core.Projecting.Management.Task;
 using ElleRen.Synchro.Serialization;
@@ -12,6 +14,16 @@ namespace ElleRen.ProjectManagement.Data;
 /// </summary>
 public class ManagementData : ISynchronizable
 {
+    public ManagementData()
+    {
+    }
+
+    /// <summary>Data of the team server's global task project (true) or of one project (false).</summary>
+    public ManagementData(bool isGlobal)
+    {
+        IsGlobal = isGlobal;
+    }
+
     public string ObjectUniqueID { get; set; } = Guid.NewGuid().ToString();
     public string Uid => ObjectUniqueID;
     public string Name { get; set; } = "";
@@ -19,7 +31,12 @@ public class ManagementData : ISynchronizable
     public string Filename { get; set; }
     public ManagementCommonData CommonData { get; set; } = new ManagementCommonData();
     public List<Person> Persons { get; set; } = new List<Person>();
-    public List<Task> Tasks { get; set; } = new List<Task>();
+    public NotifyingList<Task> Tasks { get; set; } = new NotifyingList<Task>(null, "Tasks");
+    [field: NonSynchronized]
+    public bool IsGlobal { get; set; }
+    /// <summary>The team server's client that a global task project was loaded through; null for a project's own data.</summary>
+    [field: NonSynchronized]
+    public ElleRen.Core.Client.GarreTixClient Client { get; set; }
 
     /// <summary>The number for a new task: one above the highest number in use.</summary>
     public int GetTaskID() => Tasks.Count == 0 ? 1 : Tasks.Max(x => x.Id) + 1;
@@ -28,6 +45,20 @@ public class ManagementData : ISynchronizable
     {
         File.WriteAllBytes(filename, new ObjectSerializer().Serialize(this, 0, true));
         Filename = filename;
+    }
+
+    /// <summary>Writes the data into the project file, as the bytes that <see cref="Save(string)"/> writes to a file of its own.</summary>
+    public void Save(XmlWriter writer)
+    {
+        writer.WriteStartElement("project-management");
+        writer.WriteString(Convert.ToBase64String(new ObjectSerializer().Serialize(this, 0, true)));
+        writer.WriteEndElement();
+    }
+
+    /// <summary>Reads the data that <see cref="Save(XmlWriter)"/> wrote.</summary>
+    public static ManagementData Load(XElement element)
+    {
+        return (ManagementData)new ObjectDeserializer().Deserialize(Convert.FromBase64String(element.Value), 0);
     }
 
     public static ManagementData Load(string filename)

@@ -265,7 +265,7 @@ namespace ElleRen.Core.Algorithms.PathFinding
                 if (data.Steps == 0)
                 {
                     // nothing blocking this cursor?
-                    if (data.Type == DiagramNodeType.None)
+                    if (data.Type == DiagramNodeType.FreeSpace)
                     {
                         // Marking the cell with the step keeps every later cursor from entering it
                         // again.

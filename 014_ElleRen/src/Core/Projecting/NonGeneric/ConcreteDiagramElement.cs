@@ -1062,6 +1062,12 @@ namespace ElleRen.Core.Projecting
         }
 
         public IReadOnlyList<IConcreteDiagramElement> NestedElements => nestedElements;
+        public IReadOnlyList<IConcreteDiagramElement> NestedItems => nestedElements;
+
+        public void RemoveNestedItem(IConcreteDiagramElement item)
+        {
+            RemoveNestedElement(item);
+        }
 
         public bool HasNestedElements => nestedElements.Count > 0;
 

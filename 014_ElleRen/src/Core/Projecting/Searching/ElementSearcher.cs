@@ -1,95 +1,90 @@
 using System.Collections.Generic;
+using ElleRen.Core.Searching;
 
 namespace ElleRen.Core.Projecting.Searching {
 
     /// <summary>
-    /// Searches an item collection for an item that matches the specified search request.
+    /// Searches an item collection for the texts that match a search request (ElleRen.Core.Searching's):
+    /// each match is one SearchResult, an item giving as many as its texts hold.
     /// </summary>
     public class ElementSearcher {
 
-        private IList<ConcreteDiagramItem> items;
+        private IList<IConcreteDiagramElement> items;
         /// <summary>
         /// Gets or sets the items that will be searched.
         /// </summary>
-        /// <value>The items.</value>
-        public IList<ConcreteDiagramItem> Items {
+        public IList<IConcreteDiagramElement> Items {
             get { return items; }
             set { items = value; }
         }
 
-        private int searchCursor;
         /// <summary>
-        /// Gets or sets the search cursor.
+        /// The index, among the matches of the request, of the match that SearchNext gives next.
         /// </summary>
-        /// <value>The search cursor.</value>
-        public int SearchCursor {
-            get { return searchCursor; }
-            set { searchCursor = value; }
-        }
+        public int SearchRangeCursor { get; set; }
 
-        private SearchRequest request;
+        /// <summary>The match that SearchNext gave last; null before any, or after the matches ran out.</summary>
+        public ElleRen.Core.Searching.SearchResult LastSearchResult { get; private set; }
+
+        private ElleRen.Core.Searching.SearchRequest request;
         /// <summary>
         /// Gets or sets the search request being processed.
         /// </summary>
-        /// <value>The request.</value>
-        public SearchRequest Request {
+        public ElleRen.Core.Searching.SearchRequest Request {
             get { return request; }
             set { request = value; }
         }
 
-        /// <summary>
-        /// Initializes a new instance of the <see cref="ElementSearcher"/> class.
-        /// </summary>
-        /// <param name="items">The items.</param>
-        public ElementSearcher(IList<ConcreteDiagramItem> items) {
+        public ElementSearcher(IList<IConcreteDiagramElement> items) {
             this.items = items;
         }
 
         /// <summary>
-        /// Starts a new search request.
-        /// The previous search request is discarded (this method restarts the searching).
+        /// Every match of the request in the items, item by item, each text's matches in order.
         /// </summary>
-        /// <param name="request">The search request.</param>
-        /// <returns></returns>
-        public SearchResult Search(SearchRequest request) {
-            // Resets the cursor so that the new request starts from the first item.
-            searchCursor = 0;
-            this.request = request;
+        public List<ElleRen.Core.Searching.SearchResult> SearchAll(ElleRen.Core.Searching.SearchRequest request) {
+            List<ElleRen.Core.Searching.SearchResult> results = new List<ElleRen.Core.Searching.SearchResult>();
+            foreach (IConcreteDiagramElement item in items) {
+                SearchInfo searchInfo = item.Search(request);
+                if (searchInfo == null || !searchInfo.Successful) continue;
+                foreach (FoundPart part in searchInfo.Found) {
+                    foreach (FoundRange range in part.Ranges)
+                        results.Add(new ElleRen.Core.Searching.SearchResult(item, part, range.Start, range.Length));
+                }
+            }
+            return results;
+        }
 
+        /// <summary>
+        /// Starts a new search request: the previous one is discarded and the first match is given.
+        /// </summary>
+        public ElleRen.Core.Searching.SearchResult Search(ElleRen.Core.Searching.SearchRequest request) {
+            SearchRangeCursor = 0;
+            this.request = request;
             return SearchNext();
         }
 
         /// <summary>
-        /// Searches the next item match.
+        /// The next match of the current request; null when there is none more (the next call then
+        /// starts from the first match again).
         /// </summary>
-        /// <returns></returns>
-        public SearchResult SearchNext() {
-            if (searchCursor > items.Count) {
-                searchCursor = 0; // No more items to match - stop search (if this is called again the search process will be restarted)
+        public ElleRen.Core.Searching.SearchResult SearchNext() {
+            List<ElleRen.Core.Searching.SearchResult> results = request == null ? new List<ElleRen.Core.Searching.SearchResult>() : SearchAll(request);
+            if (SearchRangeCursor >= results.Count) {
+                SearchRangeCursor = 0;
+                LastSearchResult = null;
+                return null;
             }
-
-            // Example: 5 items, match at index 2, cursor becomes 3. The next call searches items 3
-            // and 4, then returns null and resets to 0, so a further call wraps to the start.
-            for (int i = searchCursor; i < items.Count; i++) {
-                SearchInfo searchInfo = items[i].Search(request);
-                if (searchInfo.Successful) {
-                    searchCursor = i + 1;
-                    return new SearchResult(items[i]);
-                }
-            }
-
-            searchCursor = 0; // No more items to match - stop search (if this is called again the search process will be restarted)
-            return null;
+            LastSearchResult = results[SearchRangeCursor];
+            SearchRangeCursor++;
+            return LastSearchResult;
         }
 
         /// <summary>
-        /// Searches for the next match using the specified request.
+        /// Searches for the next match using the specified request: a request equal by value to
+        /// the current one continues from the cursor; any other starts from the first match.
         /// </summary>
-        /// <param name="request">The request.</param>
-        /// <returns>A <see cref="SearchResult"/> instance depending on whether a matching item has been found.</returns>
-        public SearchResult SearchNext(SearchRequest request) {
-            // A request equal by value to the current one continues from the cursor. Any other
-            // request restarts from the first item.
+        public ElleRen.Core.Searching.SearchResult SearchNext(ElleRen.Core.Searching.SearchRequest request) {
             if (this.request != null && this.request.Equals(request)) {
                 return SearchNext();
             }
