@@ -518,7 +518,7 @@ namespace GarreTix.Common.Drawing {
         /// Angle 0 points along +Y, down on screen, because sine gives X and cosine gives Y. The
         /// result is rounded to whole pixels.
         /// </summary>
-        public static PointF GetPointOnCircle(PointF centerPoint, float radius, float angleInDegrees) {
+        public static PointF GetPointOnCircle(this PointF centerPoint, float radius, float angleInDegrees) {
             var radAngle = MathUtils.DegreeToRad(angleInDegrees);
             var newPointX = Math.Round(centerPoint.X + radius * Math.Sin(radAngle));
             var newPointY = Math.Round(centerPoint.Y + radius * Math.Cos(radAngle));

@@ -180,7 +180,7 @@ namespace GarreTix.Common.Drawing
             return new RectangleF(left, top, (int)width, (int)height);
         }
 
-        public static List<PointF> GetRectanglePoints(RectangleF rect)
+        public static List<PointF> GetRectanglePoints(this RectangleF rect)
         {
             return new List<PointF> 
             {

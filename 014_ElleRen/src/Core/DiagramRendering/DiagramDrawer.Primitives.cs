@@ -513,7 +513,7 @@ namespace ElleRen.Core.DiagramRendering
         /// <summary>
         /// Bounds are truncated to whole units before the ellipse is added.
         /// </summary>
-        private GraphicsPath GetEllipsePath(RectangleF bounds)
+        public GraphicsPath GetEllipsePath(RectangleF bounds)
         {
             GraphicsPath path = new GraphicsPath();
             path.AddEllipse(Rectangle.Truncate(bounds));

@@ -16,15 +16,26 @@ using GarreTix.Common.Drawing;
 namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     /// <summary>
-    /// Draws a UML node as a box with a 15-unit deep 3D rim: a top face and a right side face
-    /// around a front rectangle.
+    /// The shape of a UML node.
     /// </summary>
     [Serializable]
-    public class ConcreteUmlNode : ConcreteEntity<UmlNode>
+    public class ConcreteUmlNode : ConcreteUmlNode<UmlNode>
     {
         protected ConcreteUmlNode() { }
         public ConcreteUmlNode( UmlNode umlNode ) : base( umlNode ) { }
         public ConcreteUmlNode( UmlNode umlNode, RectangleF bounds ) : base( umlNode, bounds ) { }
+    }
+
+    /// <summary>
+    /// Draws a UML node (or a node kind such as a device) as a box with a 15-unit deep 3D rim: a
+    /// top face and a right side face around a front rectangle.
+    /// </summary>
+    [Serializable]
+    public class ConcreteUmlNode<T> : ConcreteEntity<T> where T : class, IModelElement
+    {
+        protected ConcreteUmlNode() { }
+        public ConcreteUmlNode( T umlNode ) : base( umlNode ) { }
+        public ConcreteUmlNode( T umlNode, RectangleF bounds ) : base( umlNode, bounds ) { }
 
         public override void Draw( DiagramDrawer drawer, DrawingParameters param )
         {

@@ -156,6 +156,13 @@ namespace ElleRen.Core.DiagramItems.Concrete
             DrawName(drawer, param, new RectangleF(left, name.Top, right - left, name.Height));
         }
 
+        /// <summary>The name in its laid out bounds in the given font style (an instance's name underlined, say).</summary>
+        protected void DrawName(DiagramDrawer drawer, DrawingParameters param, FontStyle fontStyle)
+        {
+            if (IsNameDisplayed)
+                DrawElementText(drawer, param, GetDisplayedName(), fontStyle);
+        }
+
         /// <summary>The x coordinates where the outline's sides cross the horizontal line at y.</summary>
         private static List<float> GetCrossings(PointF[] outline, float y)
         {

@@ -474,6 +474,12 @@ namespace ElleRen.Core.DiagramItems.Concrete
     /// <summary>A point hits the relation within 5 units of its drawn path.</summary>
     protected override bool ContainsPointInternal(Point point, bool ignoreLabels)
     {
+      return ContainsPointOnRelationPath(point);
+    }
+
+    /// <summary>Whether the point lies within 5 units of the drawn path, labels left out.</summary>
+    protected bool ContainsPointOnRelationPath(Point point)
+    {
       List<PointF> points = GetFlattenPoints();
       for (int i = 1; i < points.Count; i++)
       {
@@ -656,6 +662,12 @@ namespace ElleRen.Core.DiagramItems.Concrete
     protected virtual void DrawRelationshipTexts(DiagramDrawer drawer, DrawingParameters param, string relationText)
     {
       DrawRelationshipTexts(drawer, param, relationText, true);
+    }
+
+    /// <summary>The name and a text of the relation kind's own (a transition's trigger and effect, say), for kinds whose GetRelationText is empty.</summary>
+    protected void DrawCustomRelationshipTexts(DiagramDrawer drawer, DrawingParameters param, string text)
+    {
+      DrawRelationshipTexts(drawer, param, text, true);
     }
 
     internal virtual void DrawRelationshipTexts(DiagramDrawer drawer, DrawingParameters param, string relationText = "", bool includeName = true)

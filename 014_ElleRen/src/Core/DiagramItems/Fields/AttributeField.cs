@@ -410,7 +410,7 @@ public class AttributeField : UmlField, IAttributeField, IEditableField, IMovabl
     {
         var result = new FieldParsingCheckResult(this, owner, true);
         string typeName = attributeRegex.Match(definition ?? "").Groups["Type"].Value.Trim();
-        if (typeName.Length > 0 && project?.TypeManager.GetTypeByName(typeName) == null)
+        if (typeName.Length > 0 && project?.TypeManager.GetTypeByName(typeName, false) == null)
             result.AddError(new FieldParsingError(FieldParsingErrorType.UnknownType, typeName, "Type"));
         return result;
     }

@@ -282,7 +282,7 @@ public abstract class BaseField : IChangeNotifiable, IChangeTrackable, IProjectI
     public virtual void MarkAsChanged()
     {
         if (ChangeTrackingState == ChangeTrackingState.Unchanged)
-            ChangeTrackingState = ChangeTrackingState.Modified;
+            ChangeTrackingState = ChangeTrackingState.Changed;
         (owner as IChangeTrackable)?.MarkAsChanged();
         if (owner == null && project != null)
             project.IsChanged = true;

@@ -351,11 +351,11 @@ public class OperationField : UmlField, IEditableField, IMovableField, IRemovabl
         for (int i = 0; i < parameterTexts.Length; i++)
         {
             string typeName = parameterRegex.Match(parameterTexts[i]).Groups["Type"].Value.Trim();
-            if (typeName.Length > 0 && project.TypeManager.GetTypeByName(typeName) == null)
+            if (typeName.Length > 0 && project.TypeManager.GetTypeByName(typeName, false) == null)
                 result.AddError(new FieldParsingError(FieldParsingErrorType.UnknownType, typeName, "Param.Type", i));
         }
         string returnTypeName = match.Groups["Type"].Value.Trim();
-        if (returnTypeName.Length > 0 && project.TypeManager.GetTypeByName(returnTypeName) == null)
+        if (returnTypeName.Length > 0 && project.TypeManager.GetTypeByName(returnTypeName, false) == null)
             result.AddError(new FieldParsingError(FieldParsingErrorType.UnknownType, returnTypeName, "Type"));
         return result;
     }

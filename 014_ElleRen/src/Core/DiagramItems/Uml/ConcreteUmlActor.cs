@@ -140,7 +140,7 @@ namespace ElleRen.Core.DiagramItems.Uml
 
             // Full style keeps height at twice the width, for example 50x100, matching the stick
             // figure's proportions; other styles are left free.
-            if (PresentationStyle == PresentationStyle.Full)
+            if (PresentationStyle == PresentationStyle.Default)
             {
                 if (resizeByWidth)
                 {
@@ -169,7 +169,7 @@ namespace ElleRen.Core.DiagramItems.Uml
         {
             var r = base.GetAutoSize(drawer, includeNested, maxWidth, useCurrentSizeAsDefault);
 
-            if (PresentationStyle == PresentationStyle.Full)
+            if (PresentationStyle == PresentationStyle.Default)
             {
                 // Adds room for the figure above the name in Full style.
                 r.Height += 100;
@@ -222,7 +222,7 @@ namespace ElleRen.Core.DiagramItems.Uml
 
         protected override System.Drawing.Drawing2D.GraphicsPath GetElementOutlinePath()
         {
-            if (PresentationStyle == PresentationStyle.Full)
+            if (PresentationStyle == PresentationStyle.Default)
             {
                 RectangleF headBounds;
                 PointF belowHead;

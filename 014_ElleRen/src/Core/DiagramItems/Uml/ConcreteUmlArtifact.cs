@@ -183,7 +183,7 @@ namespace ElleRen.Core.DiagramItems.Uml
 
 			// Margin and StereotypeIcon draw a full box with compartments. Every other style draws
 			// the document icon above the name.
-			if (PresentationStyle == PresentationStyle.Margin || PresentationStyle == PresentationStyle.StereotypeIcon)
+			if (PresentationStyle == PresentationStyle.Default || PresentationStyle == PresentationStyle.StereotypeIcon)
 			{
 				DrawRectangle(drawer, param, bounds, 0, false, null, null, 1);
 
@@ -290,7 +290,7 @@ namespace ElleRen.Core.DiagramItems.Uml
 
 			// Steps run top to bottom. Each one adds its height to lastY, so the order must match
 			// the drawing order.
-			if (PresentationStyle == PresentationStyle.Margin || PresentationStyle == PresentationStyle.StereotypeIcon)
+			if (PresentationStyle == PresentationStyle.Default || PresentationStyle == PresentationStyle.StereotypeIcon)
 			{
 				RectangleF innerBounds = style.GetInnerBounds(bounds);
 

@@ -38,7 +38,7 @@ namespace ElleRen.Core.DiagramItems.Uml
         { }
         protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
         {
-            ItemStyle style = param.GetStyle(ConcreteUmlCommentConnector.Style);
+            ItemStyle style = param.GetStyle(Style);
             // The selection is drawn before the line, so the dotted line paints over it.
             DrawSelection(drawer, param);
 

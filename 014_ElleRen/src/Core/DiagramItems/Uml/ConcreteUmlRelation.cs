@@ -354,7 +354,7 @@ namespace ElleRen.Core.DiagramItems.Uml
                 // Role labels may be as wide as the horizontal span between the end points, but
                 // never narrower than 100. For example, ends at X 40 and 400 allow 360, and ends
                 // 30 apart allow 100.
-                int maxWidth = (int)Math.Max(Math.Abs(startPoint.X - endPoint.X), 100);
+                int maxWidth = (int)Math.Max(Math.Abs(StartPoint.X - EndPoint.X), 100);
                 
 
                 // StartRelation string
@@ -768,7 +768,7 @@ namespace ElleRen.Core.DiagramItems.Uml
                 {SpecialPosition.StartRoleWidth, new PointF(startRoleLabel.Width ?? 0,0)},
                 {SpecialPosition.EndRoleWidth, new PointF(endRoleLabel.Width ?? 0,0)},
                 {SpecialPosition.Name, NameLabel.RelativePosition },
-                {SpecialPosition.NameWidth, new PointF(NameLabel.Width ?? 0,0)},
+                {SpecialPosition.NameSize, new PointF(NameLabel.Width ?? 0,0)},
                 {SpecialPosition.StartMultiplicity, startMultiplicityLabel.RelativePosition},
                 {SpecialPosition.EndMultiplicity, endMultiplicityLabel.RelativePosition},
                 {SpecialPosition.StartRole, startRoleLabel.RelativePosition},

@@ -148,7 +148,7 @@ namespace ElleRen.Core.DiagramItems.Uml
                 borderPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Custom;
                 // The dash pattern goes through FixDashPattern with the border width, so the
                 // 10-on/10-off spacing is scaled for that width.
-                borderPen.DashPattern = DrawingUtils.FixDashPattern(Style.Border.BorderWidth, 10, 10);
+                borderPen.DashPattern = DrawingUtils.FixDashPattern(Style.Border.BorderWidth, new float[] { 10, 10 });
                 drawer.DrawLines(borderPen, points);
             }
         }

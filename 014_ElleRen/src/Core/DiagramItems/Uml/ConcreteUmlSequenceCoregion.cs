@@ -102,12 +102,12 @@ namespace ElleRen.Core.DiagramItems.Uml
         }
 
         /// <summary>
-        /// Passes relocate: true to SetBoundsWithoutRecalculation; this differs from the Bounds
-        /// setter, which never calls it.
+        /// Sets the bounds and the preferred bounds without a new layout; this differs from the
+        /// Bounds setter, which never calls it.
         /// </summary>
         public void SetBounds(RectangleF bounds)
         {
-            SetBoundsWithoutRecalculation(bounds, relocate: true);
+            SetBoundsWithoutRecalculation(bounds, true);
         }
 
         public void Dispose()

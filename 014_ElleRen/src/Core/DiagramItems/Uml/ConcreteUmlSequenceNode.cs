@@ -59,7 +59,7 @@ namespace ElleRen.Core.DiagramItems.Uml
                 borderPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Custom;
                 // FixDashPattern is passed the border width, so the dash lengths follow the border
                 // thickness.
-                borderPen.DashPattern = DrawingUtils.FixDashPattern(itemStyle.Border.BorderWidth, 10, 7);
+                borderPen.DashPattern = DrawingUtils.FixDashPattern(itemStyle.Border.BorderWidth, new float[] { 10, 7 });
                 drawer.DrawPath(borderPen, path);
             }
             // Text goes on top of the border, stereotypes first and then the name and tagged

@@ -69,7 +69,7 @@ namespace ElleRen.Core.DiagramItems.Uml
 
 			// Clip to the shape inflated by 2 so the border pen and shadow edge are not cut off
 			// while the inner text is confined.
-			drawer.Graphics.SetClip(drawer.RectangleToScreen(bounds).InflateRectangle(2));
+			drawer.Graphics.SetClip(DrawingUtils.InflateRectangle(drawer.RectangleToScreen(bounds), 2));
 
 			DrawStereotypes(drawer, param);
 

@@ -44,6 +44,16 @@ namespace ElleRen.Core.DiagramItems.Uml
             get { return classifierName; }
             set { if (classifierName != value) MarkAsChanged(); classifierName = value; }
         }
+        bool isActive;
+        /// <summary>
+        /// Whether the lifeline stands for an active object, one with its own thread of control
+        /// (drawn with double vertical sides).
+        /// </summary>
+        public bool IsActive
+        {
+            get { return isActive; }
+            set { if (isActive != value) MarkAsChanged(); isActive = value; }
+        }
         bool isMultiObject;
         /// <summary>
         /// Whether this is a MultiObject Lifeline.

@@ -11,6 +11,12 @@ namespace ElleRen.Core.DiagramItems.Uml
         RectangleF Bounds { get; set; }
 
         /// <summary>
+        /// The bounds the user gave the item, kept apart from the bounds the lifeline's layout
+        /// gives it; the lifeline orders its items by them.
+        /// </summary>
+        RectangleF PreferredBounds { get; set; }
+
+        /// <summary>
         /// Draws the item inside its bounds with the given drawer and parameters.
         /// </summary>
         void Draw(DiagramDrawer drawer, DrawingParameters param);

@@ -1229,7 +1229,7 @@ namespace ElleRen.Core.DiagramItems.Uml;
     }
 
     [Serializable]
-    public class UmlDevice : ModelElement<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlDevice>
+    public class UmlDevice : UmlNode<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlDevice>
     {
         public const string ElementTypeName = "device";
 
@@ -1242,10 +1242,6 @@ namespace ElleRen.Core.DiagramItems.Uml;
         public UmlDevice(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlDevice CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlDevice(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

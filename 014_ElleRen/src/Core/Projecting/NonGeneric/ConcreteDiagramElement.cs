@@ -1828,7 +1828,31 @@ namespace ElleRen.Core.Projecting
                 result = new ConcreteField(this, field);
                 fields.Add(result);
             }
+            if (result != null)
+                confirmedFields?.Add(result);
             return result;
+        }
+
+        /// <summary>The fields confirmed in the layout pass that ClearFields started; null outside one.</summary>
+        [NonSerialized]
+        private HashSet<ConcreteField> confirmedFields;
+
+        /// <summary>
+        /// Starts a layout pass of the fields: the fields from fromIndex on count as gone until
+        /// ConfirmField confirms them again, and ConfirmFieldLayout then drops the others.
+        /// </summary>
+        protected void ClearFields(int fromIndex = 0)
+        {
+            confirmedFields = new HashSet<ConcreteField>(fields.Take(fromIndex));
+        }
+
+        /// <summary>Ends the layout pass: the fields that were not confirmed in it (their model fields are gone) are dropped.</summary>
+        protected void ConfirmFieldLayout()
+        {
+            if (confirmedFields == null)
+                return;
+            fields.RemoveAll(x => !confirmedFields.Contains(x));
+            confirmedFields = null;
         }
 
         public virtual DiagramNavigableField GetNameField()
