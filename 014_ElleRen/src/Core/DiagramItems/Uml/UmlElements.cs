@@ -843,11 +843,31 @@ namespace ElleRen.Core.DiagramItems.Uml;
 
         public UmlActivity(Project project, string name, string id) : base(project, name, id) { }
 
+        /// <summary>What must hold before the activity starts; shown as «precondition» under its name.</summary>
+        public string Precondition { get; set; }
+
+        /// <summary>What holds once the activity ends; shown as «postcondition».</summary>
+        public string Postcondition { get; set; }
+
+        /// <summary>The activity's parameter nodes: those it owns (placed on its border).</summary>
+        public System.Collections.Generic.IEnumerable<global::ElleRen.Core.DiagramItems.UmlObjects.UmlActivityParameterNode> Parameters =>
+            System.Linq.Enumerable.OfType<global::ElleRen.Core.DiagramItems.UmlObjects.UmlActivityParameterNode>(OwnedItems);
+
         public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlActivity CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlActivity(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (!string.IsNullOrEmpty(Precondition))
+                xw.WriteElementString("precondition", Precondition);
+            if (!string.IsNullOrEmpty(Postcondition))
+                xw.WriteElementString("postcondition", Postcondition);
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            Precondition = (string)elem.Element("precondition");
+            Postcondition = (string)elem.Element("postcondition");
+        }
     }
 
     [Serializable]
@@ -1995,7 +2015,7 @@ namespace ElleRen.Core.DiagramItems.Uml;
     }
 
     [Serializable]
-    public class UmlProperty : ModelElement<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlProperty>
+    public class UmlProperty : global::ElleRen.Core.DiagramItems.UmlObjects.UmlProperty<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlProperty>
     {
         public const string ElementTypeName = "property";
 
@@ -2007,11 +2027,38 @@ namespace ElleRen.Core.DiagramItems.Uml;
 
         public UmlProperty(Project project, string name, string id) : base(project, name, id) { }
 
+        /// <summary>A property with the values of the given one (an attribute's copy) and an identity of its own.</summary>
+        public UmlProperty(UmlProperty property) : base(property?.Project, property?.Name)
+        {
+            if (property == null)
+                return;
+            property.CopyPropertiesTo(this, false);
+            Visibility = property.Visibility;
+            IsStatic = property.IsStatic;
+            Type = property.Type;
+            DefaultValue = property.DefaultValue;
+            Multiplicity = property.Multiplicity;
+            Ordering = property.Ordering;
+            Uniqueness = property.Uniqueness;
+            IsReadOnly = property.IsReadOnly;
+            IsDerived = property.IsDerived;
+            IsDerivedUnion = property.IsDerivedUnion;
+            IsID = property.IsID;
+            AggregationKind = property.AggregationKind;
+            Constraint = property.Constraint;
+        }
+
         public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlProperty CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlProperty(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>A new property parsed from its notation (name : Type [multiplicity] = default).</summary>
+        public override ISyntacticItem GetNewItem(Project project, string definition)
+        {
+            return (ISyntacticItem)ParsePartIn(project, new UmlProperty(project, ""), definition);
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SaveDetail(XmlTextWriter xw) => SaveUmlPropertyDetail(xw);
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) => LoadUmlPropertyFromXElement(reader, elem);
     }
 
     [Serializable]
