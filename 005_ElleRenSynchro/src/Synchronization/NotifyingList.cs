@@ -33,9 +33,38 @@ namespace ElleRen.Synchro.Synchronization
             if (items != null) list.AddRange(items);
         }
 
+        private int updateLevel;
+        private bool changedDuringUpdate;
+
+        /// <summary>
+        /// Raised after each change of the list; between BeginUpdate and EndUpdate, once at
+        /// EndUpdate when anything changed.
+        /// </summary>
+        [field: NonSerialized]
+        public event EventHandler Changed;
+
+        public void BeginUpdate() => updateLevel++;
+
+        public void EndUpdate()
+        {
+            if (updateLevel > 0 && --updateLevel == 0 && changedDuringUpdate)
+            {
+                changedDuringUpdate = false;
+                Changed?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
         private void Notify(ListChangeType listChangeType, int index, object value)
         {
             owner?.ChangeNotifier?.NotifyListChange(owner, name, listChangeType, index, value);
+            if (updateLevel > 0)
+            {
+                changedDuringUpdate = true;
+            }
+            else
+            {
+                Changed?.Invoke(this, EventArgs.Empty);
+            }
         }
 
         public T this[int index]

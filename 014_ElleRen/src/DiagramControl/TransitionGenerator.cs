@@ -18,11 +18,14 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Settings;
 using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Core.Projecting.Styles;
-using CombinedCommand = ElleRen.Core.Commands.CombinedCommand;
 using FlowDirection = ElleRen.Core.Diagramming.Measuring.FlowDirection;
 
 namespace ElleRen.DiagramControl
 {
+	// Core's commands, which the combined command of a transition holds (the project-wide aliases name GarreTix's)
+	using Command = ElleRen.Core.Commands.Command;
+	using CombinedCommand = ElleRen.Core.Commands.CombinedCommand;
+
 	public class TransitionGenerator
 	{
 		private Project project;

@@ -98,7 +98,7 @@ namespace ElleRen.DiagramControl
             // has key 40, so it wins as nearer.
             return GetAllItemsVerticallyBetween(bounds.Y, bounds.Bottom).
                 AsParallel().Where(x => (x.Bounds.Right < elementX) ||
-                    (x.Bounds.Contains(bounds.InflateRectangle(2f)))).
+                    (x.Bounds.Contains(DrawingUtils.InflateRectangle(bounds, 2f)))).
                 OrderByDescending(x =>
                     { 
                         if (x.Bounds.Contains(bounds))
@@ -119,7 +119,7 @@ namespace ElleRen.DiagramControl
             // and the smallest key wins.
             return GetAllItemsVerticallyBetween(bounds.Y, bounds.Bottom).
                 AsParallel().Where(x => (x.Bounds.X > elementRight) ||
-                    (x.Bounds.Contains(bounds.InflateRectangle(2f)))).
+                    (x.Bounds.Contains(DrawingUtils.InflateRectangle(bounds, 2f)))).
                 OrderBy(x =>
                 { 
                     if (x.Bounds.Contains(bounds))
@@ -140,7 +140,7 @@ namespace ElleRen.DiagramControl
             // horizontal span, and an enclosing shape is keyed by its Top.
             return GetAllItemsHorizontallyBetween(bounds.X, bounds.Right).
                 AsParallel().Where(x => (x.Bounds.Bottom < elementY) ||
-                    (x.Bounds.Contains(bounds.InflateRectangle(2f)))).
+                    (x.Bounds.Contains(DrawingUtils.InflateRectangle(bounds, 2f)))).
                 OrderByDescending(x =>
                 {
                     if (x.Bounds.Contains(bounds))
@@ -160,7 +160,7 @@ namespace ElleRen.DiagramControl
             // Enclosing shapes are keyed by their Bottom, and the smallest key wins.
             return GetAllItemsHorizontallyBetween(bounds.X, bounds.Right).
                 AsParallel().Where(x => (x.Bounds.Y > elementBottom) ||
-                    (x.Bounds.Contains(bounds.InflateRectangle(2f)))).
+                    (x.Bounds.Contains(DrawingUtils.InflateRectangle(bounds, 2f)))).
                 OrderBy(x =>
                     { 
                         if (x.Bounds.Contains(bounds))
@@ -291,6 +291,49 @@ namespace ElleRen.DiagramControl
                     ((x.Bounds.X >= x1) && (x.Bounds.X <= x2)) ||
                     ((x.Bounds.X <= x1) && (x.Bounds.Right >= x2))
                     )).ToList();
+        }
+
+        /// <summary>
+        /// The elements first met when looking down from the horizontal line (x1, y1)-(x2, y2), no
+        /// farther than maxDistance: an element that a nearer one covers across the whole look is
+        /// left out. The nearest come first.
+        /// </summary>
+        public List<IConcreteDiagramElement> GetFirstElementsBelowLine(float x1, float y1, float x2, float y2, float maxDistance)
+        {
+            return GetFirstElements(GetAllItemsHorizontallyBetween(x1, x2).Where(x => x.Bounds.Top >= y1 && x.Bounds.Top - y1 <= maxDistance),
+                x => x.Bounds.Top - y1, x => x.Bounds.Left, x => x.Bounds.Right);
+        }
+
+        public List<IConcreteDiagramElement> GetFirstElementsAboveLine(float x1, float y1, float x2, float y2, float maxDistance)
+        {
+            return GetFirstElements(GetAllItemsHorizontallyBetween(x1, x2).Where(x => x.Bounds.Bottom <= y1 && y1 - x.Bounds.Bottom <= maxDistance),
+                x => y1 - x.Bounds.Bottom, x => x.Bounds.Left, x => x.Bounds.Right);
+        }
+
+        public List<IConcreteDiagramElement> GetFirstElementsOnRightOfLine(float x1, float y1, float x2, float y2, float maxDistance)
+        {
+            return GetFirstElements(GetAllItemsVerticallyBetween(y1, y2).Where(x => x.Bounds.Left >= x1 && x.Bounds.Left - x1 <= maxDistance),
+                x => x.Bounds.Left - x1, x => x.Bounds.Top, x => x.Bounds.Bottom);
+        }
+
+        public List<IConcreteDiagramElement> GetFirstElementsOnLeftOfLine(float x1, float y1, float x2, float y2, float maxDistance)
+        {
+            return GetFirstElements(GetAllItemsVerticallyBetween(y1, y2).Where(x => x.Bounds.Right <= x1 && x1 - x.Bounds.Right <= maxDistance),
+                x => x1 - x.Bounds.Right, x => x.Bounds.Top, x => x.Bounds.Bottom);
+        }
+
+        private static List<IConcreteDiagramElement> GetFirstElements(IEnumerable<IConcreteDiagramElement> candidates, Func<IConcreteDiagramElement, float> distance,
+            Func<IConcreteDiagramElement, float> spanStart, Func<IConcreteDiagramElement, float> spanEnd)
+        {
+            var result = new List<IConcreteDiagramElement>();
+            foreach (var candidate in candidates.OrderBy(distance))
+            {
+                if (!result.Any(x => spanStart(x) <= spanStart(candidate) && spanEnd(x) >= spanEnd(candidate)))
+                {
+                    result.Add(candidate);
+                }
+            }
+            return result;
         }
 
         /// <summary>

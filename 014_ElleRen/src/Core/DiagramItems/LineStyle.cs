@@ -18,4 +18,6 @@ public enum LineStyle
     RoundedRectangular = 5,
     Smooth = 6,
     Circle = 7,
+    // a line drawn by hand with the relation tool's freehand stroke, its points kept as drawn
+    Freehand = 8,
 }

@@ -73,7 +73,7 @@ namespace ElleRen.Core.Diagramming.Tools.Base
         /// </summary>
         public override Command GetDefaultCommand(PointF location, IConcreteDiagramElement overItem)
         {
-            List<Command> commands = new List<Command>();
+            var commands = new List<ElleRen.Core.Commands.Command>();
             CreationResult<T> creation = CreateNewEntity();
             AdjustCreation(creation, location, overItem);
             IConcreteDiagramElement element = creation.CreatedElement;

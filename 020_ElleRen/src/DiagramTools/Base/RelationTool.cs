@@ -40,6 +40,12 @@ namespace ElleRen.Core.Diagramming.Tools.Base
 
 		public virtual bool MustBeDefinedEndItem => true;
 
+		/// <summary>
+		/// The line style of the relation a relation tool drew last: the style that relations get
+		/// where a diagram or a transition asks for the last used one.
+		/// </summary>
+		public static LineStyle LastUsedLineStyle { get; set; } = LineStyle.Default;
+
 		public override bool AllowRightButtonPanning => false;
 
 		protected IConcreteDiagramElement FromItem => fromItem;
@@ -90,6 +96,7 @@ namespace ElleRen.Core.Diagramming.Tools.Base
 				ConcreteRelation relation = CreateRelationship();
 				editedRelationship = relation;
 				relation.LineStyle = Canvas.CommonToolSettings.DefaultLineStyle;
+				LastUsedLineStyle = relation.LineStyle;
 
 				IConcreteDiagramElement endElement = Canvas.GetEndElementForConnector(e.Location, relation, false);
 
@@ -222,7 +229,7 @@ namespace ElleRen.Core.Diagramming.Tools.Base
 				if (Canvas.Selection.Count > 1)
 				{
 					List<IConcreteDiagramElement> createdRelations = new List<IConcreteDiagramElement>();
-					List<Command> commands = new List<Command>();
+					var commands = new List<ElleRen.Core.Commands.Command>();
 
 					foreach (IConcreteDiagramElement element in Canvas.Selection.Elements)
 					{
@@ -385,7 +392,7 @@ namespace ElleRen.Core.Diagramming.Tools.Base
 					{
 						// A relation with a model element may refuse some end items. In that case
 						// the end is left open and SetItemNearRelationEnds may still fill it.
-						if (relation.ModelElement == null || relation.ModelElement.CanBeEndItem(endElement.ModelElement))
+						if (!(relation.ModelElement is IAbstractRelation endRelation) || endRelation.CanBeEndItem(endElement.ModelElement))
 						{
 							if (isReversedDirection)
 							{
@@ -518,7 +525,7 @@ namespace ElleRen.Core.Diagramming.Tools.Base
 
 			if (e.OverElement != null && CanBeItemsInRelation(GetModelElement(fromItem), GetModelElement(e.OverElement)))
 			{
-				if (relation.ModelElement == null || relation.ModelElement.CanBeEndItem(e.OverElement.ModelElement))
+				if (!(relation.ModelElement is IAbstractRelation overRelation) || overRelation.CanBeEndItem(e.OverElement.ModelElement))
 				{
 					relation.ToItem = e.OverElement;
 				}

@@ -1,9 +1,9 @@
 using System.Drawing;
-using ElleRen.Canvas;
-using ElleRen.Core;
+using ElleRen.Core.Diagramming.Canvas;
+using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Core.DiagramItems.UserInterface;
 
-namespace ElleRen.DiagramTools.UI
+namespace ElleRen.Core.Diagramming.Tools.UI
 {
 	/// <summary>
 	/// Informs <see cref="AdapterTool">AdapterTool</see> that menu should be inserted.
@@ -14,7 +14,7 @@ namespace ElleRen.DiagramTools.UI
 		/// Initializes a new instance of the <see cref="UIMenuTool"/> class.
 		/// </summary>
 		/// <param name="canvas">The canvas tool is working with.</param>
-		public UIMenuTool(CanvasProcessor canvas) : base(canvas)
+		public UIMenuTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters) : base(canvas, definition, parameters)
 		{
 		}
 
@@ -25,7 +25,7 @@ namespace ElleRen.DiagramTools.UI
 		protected override ConcreteMenu CreateNewUIObject()
 		{
 			return
-				new UIMenu(Canvas.Project, Canvas.Project.GetDefaultName(typeof (UIMenu), "")).CreateTypedDiagramElement(
+				new UIMenu(Canvas.Project, Canvas.Project.GetDefaultName(typeof (UIMenu), (Stereotype)"")).CreateTypedDiagramElement(
 					RectangleF.Empty);
 		}
 

@@ -45,7 +45,7 @@ namespace ElleRen.Core.Diagramming.Tools.UI
 		/// </summary>
 		public override Command GetDefaultCommand(PointF location, IConcreteDiagramElement overItem)
 		{
-			var list = new List<Command>();
+			var list = new List<ElleRen.Core.Commands.Command>();
 
 			var element = CreateNewUIObject();
 			element.Location = location;

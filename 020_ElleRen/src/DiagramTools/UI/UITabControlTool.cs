@@ -1,9 +1,9 @@
 using System.Drawing;
-using ElleRen.Canvas;
-using ElleRen.Core;
+using ElleRen.Core.Diagramming.Canvas;
+using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Core.DiagramItems.UserInterface;
 
-namespace ElleRen.DiagramTools.UI
+namespace ElleRen.Core.Diagramming.Tools.UI
 {
 	/// <summary>
 	/// Informs <see cref="AdapterTool">AdapterTool</see> that tab container should be inserted.
@@ -14,7 +14,7 @@ namespace ElleRen.DiagramTools.UI
 		/// Initializes a new instance of the <see cref="UITabControlTool"/> class.
 		/// </summary>
 		/// <param name="canvas">The canvas tool is working with.</param>
-		public UITabControlTool(CanvasProcessor canvas) : base(canvas)
+		public UITabControlTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters) : base(canvas, definition, parameters)
 		{
 		}
 
@@ -25,7 +25,7 @@ namespace ElleRen.DiagramTools.UI
 		protected override ConcreteTabControl CreateNewUIObject()
 		{
 			return
-				new UITabControl(Canvas.Project, Canvas.Project.GetDefaultName(typeof (UITabControl), "")).CreateTypedDiagramElement(
+				new UITabControl(Canvas.Project, Canvas.Project.GetDefaultName(typeof (UITabControl), (Stereotype)"")).CreateTypedDiagramElement(
 					RectangleF.Empty);
 		}
 

@@ -250,7 +250,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
     }
 
     /// <summary>Puts the ends on the connected elements' borders, facing each other.</summary>
-    protected void InitializePointsOfRelationLine()
+    protected internal void InitializePointsOfRelationLine()
     {
       if (fromElement != null && toElement != null)
       {

@@ -17,6 +17,11 @@ namespace ElleRen.Core.DiagramItems.TimeEstimation;
 
         public override string TypeName => ElementTypeName;
 
+        /// <summary>The time frame and kind the task tool gives a new task (TaskToolParameters).</summary>
+        public TaskTimeFrame TimeFrame { get; set; }
+
+        public TaskKind Kind { get; set; }
+
         protected TedTask() { }
 
         public TedTask(Project project, string name) : base(project, name) { }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using ElleRen.DiagramControl;
 
 namespace ElleRen.Core.Diagramming.Guides;
 

@@ -145,7 +145,7 @@ namespace ElleRen.Core.Diagramming.Tools
         /// Adds to commands the insertion of element into overItem when overItem can hold it; the
         /// element's location becomes relative to the container.
         /// </summary>
-        protected void TryToAddToContainer(List<Command> commands, IConcreteDiagramElement element, IConcreteDiagramElement overItem, PointF location)
+        protected void TryToAddToContainer(List<ElleRen.Core.Commands.Command> commands, IConcreteDiagramElement element, IConcreteDiagramElement overItem, PointF location)
         {
             if (overItem != null && overItem.IsContainer && overItem.CanBeUsedAsContainerFor(element))
             {

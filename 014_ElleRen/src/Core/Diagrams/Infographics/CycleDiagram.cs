@@ -49,7 +49,7 @@ namespace ElleRen.Core.Diagrams.Infographics
 
             var cycleCore = new Cycle(Project, Project.GetDefaultName(typeof(Cycle)));
             cycleCore.DefaultConnectorKind = BlockConnectorKind.Triangle;
-            cycleCore.DefaultShapeType = ShapeType.Ellipse;
+            cycleCore.DefaultShapeType = DiagramItems.Infographic.ShapeType.Ellipse;
             // A square 300 by 300 bounds gives the circular layout an even area to fill.
             var concreteCycle = cycleCore.CreateTypedDiagramElement(new System.Drawing.RectangleF(100, 100, 300, 300));
             elements.Add(concreteCycle);

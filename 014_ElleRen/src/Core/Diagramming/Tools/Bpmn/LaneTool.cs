@@ -1,7 +1,6 @@
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Tools.Base;
 using ElleRen.Core.DiagramItems.Bpmn;
-using ElleRen.Core.DiagramItems.UseCases;
 using ElleRen.Core.Projecting.Stereotypes;
 using System;
 

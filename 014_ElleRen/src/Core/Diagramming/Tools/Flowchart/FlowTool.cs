@@ -1,5 +1,6 @@
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Tools.Base;
+using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Flowchart;
 using ElleRen.Core.DiagramItems.Special;
 using ElleRen.Core.Projecting;

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using ElleRen.Core.Diagramming.Tools.Base;
-using ElleRen.Core.DiagramItems.Core;
 using ElleRen.Core.DiagramItems.HierarchicalTaskAnalysis;
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Projecting.Stereotypes;

@@ -2,7 +2,6 @@ using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Tools.Base;
 using ElleRen.Core.Diagramming.Visitors;
 using ElleRen.Core.DiagramItems;
-using ElleRen.Core.DiagramItems.Base;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.SysML2;
 using ElleRen.Core.Projecting;

@@ -1,6 +1,5 @@
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Tools.Base;
-using ElleRen.Core.DiagramItems.ActivityDiagramItems;
 using ElleRen.Core.DiagramItems.SysML2;
 using System;
 using System.Drawing;

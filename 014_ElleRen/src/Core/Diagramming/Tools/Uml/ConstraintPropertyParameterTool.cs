@@ -11,32 +11,29 @@ namespace ElleRen.Core.Diagramming.Tools.Uml
     /// </summary>
     public class ConstraintPropertyParameterTool : EntityTool<ConcreteSysMLConstraintPropertyParameter>
     {
-        public ConstraintPropertyParameterTool(CanvasProcessor canvas)
-            : base(canvas)
+        /// <summary>
+        /// The stereotype of the parameters, if any, is used for the default name and is added to
+        /// each new element.
+        /// </summary>
+        public ConstraintPropertyParameterTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
+            : base(canvas, definition, parameters)
         {
         }
 
-        public ConstraintPropertyParameterTool(CanvasProcessor canvas, Stereotype stereotype)
-            : base(canvas)
-        {
-            // This stereotype is used for the default name and is added to each new element.
-            this.stereotype = stereotype;
-        }
-
-        public override ConcreteSysMLConstraintPropertyParameter CreateNewEntity()
+        public override CreationResult<ConcreteSysMLConstraintPropertyParameter> CreateNewEntity()
         {
             // The element is created with an empty bounds and sized by SetDefaultSize below. The
             // model object gets a default name from the project for this type and stereotype.
-            ConcreteSysMLConstraintPropertyParameter newNote = new SysMLConstraintPropertyParameter(Canvas.Project, Canvas.Project.GetDefaultName(typeof(SysMLConstraintPropertyParameter), stereotype)).CreateTypedDiagramElement(System.Drawing.RectangleF.Empty);
+            ConcreteSysMLConstraintPropertyParameter newNote = new SysMLConstraintPropertyParameter(Canvas.Project, Canvas.Project.GetDefaultName(typeof(SysMLConstraintPropertyParameter), Stereotype)).CreateTypedDiagramElement(System.Drawing.RectangleF.Empty);
 
-            // The stereotype is applied only if one was given, so the parameterless constructor
-            // gives plain parameters.
+            // The stereotype is applied only if one was given, so a tool without one gives plain
+            // parameters.
             if (Stereotype != null)
                 newNote.AddStereotype(Stereotype);
 
             newNote.SetDefaultSize();
 
-            return newNote;
+            return new CreationResult<ConcreteSysMLConstraintPropertyParameter>(newNote);
         }
 
         /// <summary>

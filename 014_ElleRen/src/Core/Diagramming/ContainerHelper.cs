@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using ElleRen.Core.Projecting;
+
+namespace ElleRen.Core.Diagramming
+{
+    /// <summary>
+    /// Questions about the containers (swimlanes, packages, frames ...) that diagram elements are
+    /// nested in.
+    /// </summary>
+    public static class ContainerHelper
+    {
+        /// <summary>
+        /// The innermost container that holds both elements, directly or further down, or null
+        /// when they share none (a relation between them then belongs to the diagram itself).
+        /// </summary>
+        public static IConcreteDiagramElement GetNearestCommonContainer(IConcreteDiagramElement first, IConcreteDiagramElement second)
+        {
+            if (first == null || second == null)
+            {
+                return null;
+            }
+
+            var containersOfFirst = new HashSet<IConcreteDiagramElement>();
+            for (var container = first.Container; container != null; container = container.Container)
+            {
+                containersOfFirst.Add(container);
+            }
+
+            for (var container = second.Container; container != null; container = container.Container)
+            {
+                if (containersOfFirst.Contains(container))
+                {
+                    return container;
+                }
+            }
+            return null;
+        }
+    }
+}
