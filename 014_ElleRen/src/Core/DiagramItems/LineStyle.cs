@@ -18,6 +18,6 @@ public enum LineStyle
     RoundedRectangular = 5,
     Smooth = 6,
     Circle = 7,
-    // a line drawn by hand with the relation tool's freehand stroke, its points kept as drawn
+    /// <summary>A line drawn by hand: the points of the stroke, as the pen drew them.</summary>
     Freehand = 8,
 }

@@ -18,7 +18,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
     /// hit-testing for fields.
     /// </summary>
     [Serializable]
-    public abstract class ConcreteEntity : ConcreteDiagramElement, IConcreteEntity
+    public abstract partial class ConcreteEntity : ConcreteDiagramElement, IConcreteEntity
     {
         /// <summary>The Y of the line drawn under the name, set by the layout.</summary>
         protected float afterNameLineY;
@@ -82,6 +82,15 @@ namespace ElleRen.Core.DiagramItems.Concrete
                 taggedValuesBounds.Add(new RectangleF(bounds.Left + (bounds.Width - size.Width) / 2, y, size.Width, size.Height));
                 y += size.Height;
             }
+        }
+
+        /// <summary>Puts the name, measured in the inner bounds' width, at y and moves y below it; gives the name's height.</summary>
+        protected virtual float CalculateNameBounds(DiagramDrawer drawer, RectangleF innerBounds, ref float y)
+        {
+            SizeF nameSize = drawer.MeasureNameString(Style, GetDisplayedName(), innerBounds.Width, true);
+            NameBounds = new RectangleF(innerBounds.Left, y, innerBounds.Width, nameSize.Height);
+            y += nameSize.Height;
+            return nameSize.Height;
         }
 
         #region Abstract
