@@ -442,7 +442,7 @@ namespace GarreTix.Common.Drawing {
         /// Example: bounds (10,10,20,20), size (20,0) and offset (5,0) give scaleX 40/20 = 2, so X
         /// 20 becomes (20-10)*2+5+10 = 35.
         /// </summary>
-        public static PointF[] OffsetAndInflatePoints(PointF[] points, PointF offset, SizeF size, RectangleF bounds) {
+        public static PointF[] OffsetAndInflatePoints(this PointF[] points, PointF offset, SizeF size, RectangleF bounds) {
             float xs = bounds.Width + size.Width;
             float ys = bounds.Height + size.Height;
 
@@ -586,7 +586,7 @@ namespace GarreTix.Common.Drawing {
             return (float)(centerPoint.Y + halfHeight * Math.Sin(angle));
         }
 
-        public static PointF GetPointOnEllipseByAngle(PointF centerPoint, float halfWidth, float halfHeight, float angleInDegrees) {
+        public static PointF GetPointOnEllipseByAngle(this PointF centerPoint, float halfWidth, float halfHeight, float angleInDegrees) {
             var radAngle = MathUtils.DegreeToRad(angleInDegrees);
             var newPointX = Math.Round(centerPoint.X + halfWidth * Math.Sin(radAngle));
             var newPointY = Math.Round(centerPoint.Y + halfHeight * Math.Cos(radAngle));

@@ -622,7 +622,7 @@ namespace GarreTix.Common.Drawing
         /// The box spans all points of all polygons. With no points at all, it returns
         /// RectangleF.Empty.
         /// </summary>
-        public static RectangleF GetBoundsOfPolygons(IList<PointF[]> polygons)
+        public static RectangleF GetBoundsOfPolygons(this IList<PointF[]> polygons)
         {
             PointF[] points = polygons.SelectMany(x => x).ToArray();
             

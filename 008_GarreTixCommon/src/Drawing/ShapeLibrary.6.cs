@@ -190,7 +190,7 @@ namespace GarreTix.Common.Drawing
         /// <param name="bounds"></param>
         /// <param name="thickness"></param>
         /// <returns></returns>
-        public static GraphicsPath GetProhibitionSignPath(RectangleF bounds, float thickness)
+        public static GraphicsPath GetProhibitionSignPath(this RectangleF bounds, float thickness)
         {
             GraphicsPath shape = new GraphicsPath();
 

@@ -116,7 +116,7 @@ namespace GarreTix.Common.Utils
             return Math.Sqrt(Math.Pow(p1.X - p2.X, 2) + Math.Pow(p1.Y - p2.Y, 2));
         }
 
-        public static double GetPointDistance(PointF p1, PointF p2)
+        public static double GetPointDistance(this PointF p1, PointF p2)
         {
             return Math.Sqrt(Math.Pow(p1.X - p2.X, 2) + Math.Pow(p1.Y - p2.Y, 2));
         }

@@ -61,7 +61,7 @@ namespace GarreTix.Common.Utils
 
             return defaultValue;
         }
-        public static float ParseFloatInvariant(string str, float defaultValue)
+        public static float ParseFloatInvariant(this string str, float defaultValue = 0)
         {
             float value = defaultValue;
             if (float.TryParse(str, NumberStyles.Any, NumberFormatInfo.InvariantInfo, out value))

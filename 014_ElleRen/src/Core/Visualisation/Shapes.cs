@@ -354,6 +354,16 @@ namespace ElleRen.Core.DiagramRendering
             drawer.DrawLine(style, lineStartPoint, new PointF(border.X, border.Bottom));
         }
 
+        /// <summary>A hexagon with its points to the left and right, filling the bounds.</summary>
+        public static void DrawHorizontalHexagon(DiagramDrawer drawer,
+            DrawingParameters param, ItemStyle style, RectangleF bounds)
+        {
+            PointF[] points = ShapeLibrary.GetHorizontalHexagonShapePoints(bounds);
+            drawer.DrawPolygonShadow(style, points, bounds);
+            drawer.DrawPolygonBackground(style, points, bounds);
+            drawer.DrawPolygonBorder(style, points, bounds);
+        }
+
         public static void DrawChevron(DiagramDrawer drawer,
     DrawingParameters param, ItemStyle style, RectangleF bounds, bool onlyBorders)
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing.Drawing2D;
+using System.Xml.Linq;
 
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
@@ -25,6 +26,26 @@ namespace ElleRen.Core.DiagramItems.Drawing {
 
         public DrawingItem(Project project, string uid, string name) : base(new AbstractShapeItem(project, name, uid)) {
             Name = name;
+        }
+
+        /// <summary>
+        /// The text written in the shape; saved by SaveDrawingItemCommon.
+        /// </summary>
+        public string Text { get; set; }
+
+        /// <summary>
+        /// Writes what all drawing shapes have (the text) into the element being written.
+        /// </summary>
+        protected void SaveDrawingItemCommon(SimXmlWriter sxw) {
+            if (!string.IsNullOrEmpty(Text))
+                sxw.Writer.WriteElementString("text", Text);
+        }
+
+        /// <summary>
+        /// Reads what SaveDrawingItemCommon wrote into the given element (none for a null one).
+        /// </summary>
+        protected void LoadDrawingCommonDetails(XElement elem) {
+            Text = elem?.Element("text")?.Value;
         }
 
         /// <summary>

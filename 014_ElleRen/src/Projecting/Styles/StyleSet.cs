@@ -312,6 +312,30 @@ namespace ElleRen.Core.Projecting.Styles
         }
 
         /// <summary>
+        /// The style of a field (a table cell, say): its style class's when the set has one, else
+        /// the default style.
+        /// </summary>
+        public ItemStyle GetStyleForField(IStyleable field)
+        {
+            if (!string.IsNullOrEmpty(field?.StyleClass) && styles.TryGetValue(new StyleIdentifier(field.StyleClass), out ItemStyle style))
+                return style;
+            return defaultStyle;
+        }
+
+        /// <summary>
+        /// A field's style made from its element's: the element's text style for the name and the
+        /// text, marked as default, and the element's field padding.
+        /// </summary>
+        public ItemStyle GetDefaultStyleForField(ItemStyle elementStyle)
+        {
+            ItemStyle result = new ItemStyle(ItemStyle.EmptyStyle);
+            result.NameStyle = new TextStyle(elementStyle.TextStyle) { UseDefaultStyle = true };
+            result.TextStyle = new TextStyle(elementStyle.TextStyle) { UseDefaultStyle = true };
+            result.Padding = elementStyle.FieldPadding;
+            return result;
+        }
+
+        /// <summary>
         /// One shared instance is returned by Default, so changes made through it are seen by every
         /// caller.
         /// </summary>

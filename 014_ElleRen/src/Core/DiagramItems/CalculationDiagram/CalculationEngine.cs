@@ -375,7 +375,7 @@ namespace ElleRen.Core.DiagramItems.CalculationDiagram
         /// Gets a read-only list of supported functions, so that it can
         /// be displayed for users.
         /// </summary>
-        public static IReadOnlyDictionary<string, IFunctionDefinition> Functions => functions.AsReadOnly();
+        public static IReadOnlyDictionary<string, IFunctionDefinition> Functions => new System.Collections.ObjectModel.ReadOnlyDictionary<string, IFunctionDefinition>(functions);
 
         static CalculationEngine()
         {

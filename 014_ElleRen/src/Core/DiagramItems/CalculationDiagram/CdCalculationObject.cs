@@ -49,6 +49,22 @@ namespace ElleRen.Core.DiagramItems.CalculationDiagram
 
         #endregion Constructors
 
+        /// <summary>
+        /// The relations of type TR that end at this element and start at an element of type TE,
+        /// each with that element (Item1) and the relation (Item2), in the order they were added.
+        /// </summary>
+        public List<Tuple<TE, TR>> GetRelationsToThis<TE, TR>() where TR : IAbstractRelation
+        {
+            return Relations.OfType<TR>().Where(r => r.ToItem == this && r.FromItem is TE)
+                .Select(r => Tuple.Create((TE)r.FromItem, r)).ToList();
+        }
+
+        /// <summary>The elements of type TE that relations of type TR lead to from this element.</summary>
+        public List<TE> GetRelatedElementsFromThis<TE, TR>() where TR : IAbstractRelation
+        {
+            return Relations.OfType<TR>().Where(r => r.FromItem == this).Select(r => r.ToItem).OfType<TE>().Distinct().ToList();
+        }
+
         /// <inheritdoc/>
         public virtual Task ProcessAsync()
         {

@@ -240,8 +240,8 @@ namespace ElleRen.Core.DiagramItems.CalculationDiagram
         }
         public IChangeTrackingPrincipal PreviousState
         {
-            get => this.Owner.Base.PreviousState;
-            set => this.Owner.Base.PreviousState= value;
+            get => this.Owner.PreviousState;
+            set => this.Owner.PreviousState = value;
         }
         private string versionedEntityId;
 
@@ -292,17 +292,17 @@ namespace ElleRen.Core.DiagramItems.CalculationDiagram
 
         public ObjectChangeNotifier ChangeNotifier
         {
-            get => owner?.Project?.ChangeNotifier;
+            get => Owner?.Project?.ChangeNotifier;
         }
 
         public bool IsLocked()
         {
-            return owner?.Project?.LockManager?.IsObjectLocked(ObjectUniqueID) ?? false;
+            return Owner?.Project?.LockManager?.IsObjectLocked(ObjectUniqueID) ?? false;
         }
 
         public void MarkAsChanged()
         {
-            owner?.MarkAsChanged();
+            Owner?.MarkAsChanged();
         }
 
         /// <summary>
@@ -436,11 +436,11 @@ namespace ElleRen.Core.DiagramItems.CalculationDiagram
             ItemStyle s = new ItemStyle(ItemStyle.EmptyStyle);
             if (owner != null)
             {
-                s.NameStyle = new TextStyle(owner.Style.TextStyle);
+                s.NameStyle = new TextStyle(Owner.Style.TextStyle);
                 s.NameStyle.UseDefaultStyle = true;
-                s.TextStyle = new TextStyle(owner.Style.TextStyle);
+                s.TextStyle = new TextStyle(Owner.Style.TextStyle);
                 s.TextStyle.UseDefaultStyle = true;
-                s.Padding = owner.Style.FieldPadding;
+                s.Padding = Owner.Style.FieldPadding;
             }
             return s;
         }

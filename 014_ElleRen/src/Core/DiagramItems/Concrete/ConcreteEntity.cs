@@ -144,6 +144,18 @@ namespace ElleRen.Core.DiagramItems.Concrete
             drawer.DrawString(text, TextStyle.WithDifferentFontStyle(Style.TextStyle, fontStyle), NameBounds);
         }
 
+        /// <summary>Writes a text other than the name (a definition, a prompt ...) in the text style, in the given bounds.</summary>
+        protected void DrawOtherText(DiagramDrawer drawer, DrawingParameters param, string text, RectangleF bounds)
+        {
+            drawer.DrawString(text, param.GetStyle(Style).TextStyle, bounds);
+        }
+
+        /// <summary>Writes a text other than the name in the name's style, in the given bounds.</summary>
+        protected void DrawOtherTextInNameStyle(DiagramDrawer drawer, DrawingParameters param, string text, RectangleF bounds, StringFormat format)
+        {
+            drawer.DrawString(text, param.GetStyle(Style).NameStyle, bounds, format);
+        }
+
         public override void DrawStereotypes(DiagramDrawer drawer, DrawingParameters param)
         {
             base.DrawStereotypes(drawer, param);

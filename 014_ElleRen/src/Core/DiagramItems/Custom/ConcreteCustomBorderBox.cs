@@ -200,7 +200,7 @@ public class ConcreteCustomBorderBox : ConcreteBorderNamedElement<CustomBorderBo
 	protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
 	{
 		//Using ConcreteCustomEntityDrawer to avoid code duplication
-		ConcreteCustomEntityDrawer.DrawElementShape<ModelElement>(this, drawer, param, shapeAngle);
+		ConcreteCustomEntityDrawer.DrawElementShape(this, drawer, param, shapeAngle);
 
 		DrawName(drawer, param);
 	}

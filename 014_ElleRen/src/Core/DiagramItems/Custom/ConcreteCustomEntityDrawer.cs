@@ -15,8 +15,7 @@ namespace ElleRen.Core.DiagramItems.Custom
 	/// </summary>
 	public static class ConcreteCustomEntityDrawer
 	{
-		public static void DrawElementShape<T>(ConcreteEntity<T> item, DiagramDrawer drawer, DrawingParameters param, float angle = 0) 
-			where T : class, IModelElement
+		public static void DrawElementShape(ConcreteDiagramElement item, DiagramDrawer drawer, DrawingParameters param, float angle = 0)
 		{
 			// A null definition makes this draw nothing at all, not even a fallback rectangle.
 			ElementDefinition? def 
@@ -92,7 +91,7 @@ namespace ElleRen.Core.DiagramItems.Custom
                 }
                 else if (def.ShapeImage != null)
                 {
-                    drawer.DrawImage(def.ShapeImage.GetBitmap(bounds.Size, drawer.Dpi), bounds);
+                    drawer.DrawImage(def.ShapeImage.GetBitmap(Size.Ceiling(bounds.Size), drawer.Dpi), bounds);
                 }
                 else
                 {
@@ -107,7 +106,7 @@ namespace ElleRen.Core.DiagramItems.Custom
                 item.DrawTaggedValues(drawer, param);
 
                 //draw icons
-                DrawIcons<T>(drawer, item, def, param);
+                DrawIcons(drawer, item, def, param);
 
                 if (oldMatrix != null)
                 {
@@ -118,8 +117,7 @@ namespace ElleRen.Core.DiagramItems.Custom
 		}
 
 
-		private static void DrawIcons<T>(DiagramDrawer drawer, ConcreteEntity<T> item, ElementDefinition definition, DrawingParameters param) 
-			where T : class, IModelElement
+		private static void DrawIcons(DiagramDrawer drawer, ConcreteDiagramElement item, ElementDefinition definition, DrawingParameters param)
 		{
 			foreach (var icon in definition.Icons)
 			{

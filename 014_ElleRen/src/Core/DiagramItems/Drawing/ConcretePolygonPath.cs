@@ -5,7 +5,6 @@ using GarreTix.Common.Drawing;
 using GarreTix.Common.PropertyStore;
 using GarreTix.Common.Utils;
 using ElleRen.Core.Commands;
-using ElleRen.Core.Commands.Editing;
 using ElleRen.Core.Commands.Layout;
 using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.Diagramming;
@@ -16,8 +15,6 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Comparison;
 using ElleRen.Core.Projecting.Settings;
 using ElleRen.Core.ProjectXml;
-using ElleRen.Core.Resources;
-using ElleRen.Core.UserControl;
 using ElleRen.ProjectXml;
 using Graphics = System.Drawing.Graphics;
 using GraphicsPath = System.Drawing.Drawing2D.GraphicsPath;
@@ -259,7 +256,7 @@ public class ConcretePolygonPath : DrawingItem<PolygonPath>
             // Bounds are taken from the edited polygons without recalculating them from the model,
             // and the cached outline is reset so it is rebuilt.
             SetBoundsWithoutRecalculation(polygons.GetBoundsOfPolygons(), true);
-            outlineBounds = null;
+            InvalidateOutlineBounds();
         }
 
         return result;
@@ -290,7 +287,7 @@ public class ConcretePolygonPath : DrawingItem<PolygonPath>
             polygons[polygonIndex][pointIndex] = locationMemento.Points[0];
             UpdateModelPolygonPoint(pointIndex, polygonIndex);
             SetBoundsWithoutRecalculation(polygons.GetBoundsOfPolygons(), true);
-            outlineBounds = null;
+            InvalidateOutlineBounds();
         }
         else
         {

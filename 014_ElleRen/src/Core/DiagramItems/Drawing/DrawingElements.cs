@@ -1,12 +1,15 @@
 // Element classes that the element tables (MetaModel/AllTypes) name in this namespace and that no other file declared.
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
+using GarreTix.Common.Drawing;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.Drawing;
 
@@ -893,9 +896,54 @@ namespace ElleRen.Core.DiagramItems.Drawing;
 
         public override global::ElleRen.Core.DiagramItems.Drawing.ConcretePolygonPath CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Drawing.ConcretePolygonPath(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        private RectangleF? originalBounds;
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>The polygons in the coordinates they were drawn in; diagram elements map them onto their bounds.</summary>
+        public PolygonList OriginalPolygons { get; } = new PolygonList();
+
+        /// <summary>The bounds the original polygons were drawn in; those of their points until set.</summary>
+        public RectangleF OriginalBounds
+        {
+            get { return originalBounds ?? OriginalPolygons.GetBoundsOfPolygons(); }
+            set { originalBounds = value; }
+        }
+
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            base.SaveDetail(xw);
+            xw.WriteStartElement(ElementTypeName);
+            foreach (PointF[] polygon in OriginalPolygons)
+            {
+                xw.WriteStartElement("polygon");
+                foreach (PointF point in polygon)
+                {
+                    xw.WriteStartElement("point");
+                    xw.WriteAttributeString("x", point.X.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    xw.WriteAttributeString("y", point.Y.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    xw.WriteEndElement();
+                }
+                xw.WriteEndElement();
+            }
+            xw.WriteEndElement();
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            XElement polygonsElem = elem?.Element(ElementTypeName);
+            if (polygonsElem == null)
+                return;
+            OriginalPolygons.BeginUpdate();
+            OriginalPolygons.Clear();
+            foreach (XElement polygonElem in polygonsElem.Elements("polygon"))
+            {
+                OriginalPolygons.Add(polygonElem.Elements("point").Select(x => new PointF(
+                    SimXmlReader.GetValue(x.Attribute("x")).ParseFloatInvariant(),
+                    SimXmlReader.GetValue(x.Attribute("y")).ParseFloatInvariant())).ToArray());
+            }
+            OriginalPolygons.EndUpdate();
+            originalBounds = null;
+        }
     }
 
     [Serializable]
@@ -962,8 +1010,42 @@ namespace ElleRen.Core.DiagramItems.Drawing;
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
 
+    /// <summary>A plain shape (rectangle, ellipse, triangle, arrow, polygon, chevron ...) chosen by its shape type.</summary>
     [Serializable]
-    public class ConcreteSimpleShape : ConcreteEntity<global::ElleRen.Core.DiagramItems.Drawing.SimpleShape>
+    public class SimpleShape : DrawingModelElement<global::ElleRen.Core.DiagramItems.Drawing.ConcreteSimpleShape>
+    {
+        public const string ElementTypeName = "drawing-shape";
+
+        public override string TypeName => ElementTypeName;
+
+        public ShapeType ShapeType { get; set; }
+
+        protected SimpleShape() { }
+
+        public SimpleShape(Project project, string name) : base(project, name) { }
+
+        public SimpleShape(Project project, string name, string id) : base(project, name, id) { }
+
+        public override global::ElleRen.Core.DiagramItems.Drawing.ConcreteSimpleShape CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Drawing.ConcreteSimpleShape(this, bounds);
+
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            base.SaveDetail(xw);
+            xw.WriteStartElement(ElementTypeName);
+            xw.WriteAttributeString("type", ShapeType.ToString());
+            xw.WriteEndElement();
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            ShapeType = Enum.TryParse(SimXmlReader.GetValue(elem?.Element(ElementTypeName)?.Attribute("type")), out ShapeType shapeType) ? shapeType : ShapeType.Rectangle;
+        }
+    }
+
+    /// <summary>Draws its shape's outline in the bounds; the outline's points are fractions of the bounds.</summary>
+    [Serializable]
+    public class ConcreteSimpleShape : DrawingItem<global::ElleRen.Core.DiagramItems.Drawing.SimpleShape>
     {
         protected ConcreteSimpleShape() { }
 
@@ -971,7 +1053,75 @@ namespace ElleRen.Core.DiagramItems.Drawing;
 
         public ConcreteSimpleShape(global::ElleRen.Core.DiagramItems.Drawing.SimpleShape item, RectangleF bounds) : base(item, bounds) { }
 
-        public override void SaveDetails(SimXmlWriter sxw) { }
+        public override System.Drawing.Drawing2D.GraphicsPath GetGraphicsPath()
+        {
+            RectangleF b = Bounds;
+            switch (ModelElement.ShapeType)
+            {
+                case ShapeType.Rectangle:
+                    return ShapeLibrary.GetRectanglePath(b);
+                case ShapeType.Ellipse:
+                    return ShapeLibrary.GetEllipsePath(b);
+                case ShapeType.Diamond:
+                    return ShapeLibrary.GetDiamondShape(b);
+                case ShapeType.Pentagon:
+                    return GetPolygonPath(b, GetRegularPolygon(5));
+                case ShapeType.Hexagon:
+                    return GetPolygonPath(b, GetRegularPolygon(6));
+                case ShapeType.Octagon:
+                    return GetPolygonPath(b, GetRegularPolygon(8));
+                default:
+                    return GetPolygonPath(b, GetRelativePoints(ModelElement.ShapeType));
+            }
+        }
+
+        /// <summary>
+        /// The outline as fractions of the bounds. An arrow's shaft is the middle half of its
+        /// width and its head the last quarter of its length, pointing the way the type names.
+        /// </summary>
+        private static float[] GetRelativePoints(ShapeType shapeType)
+        {
+            switch (shapeType)
+            {
+                case ShapeType.Triangle: return [0.5f, 0, 1, 1, 0, 1];
+                case ShapeType.RightTriangle: return [0, 0, 1, 1, 0, 1];
+                case ShapeType.ArrowRight: return [0, 0.25f, 0.75f, 0.25f, 0.75f, 0, 1, 0.5f, 0.75f, 1, 0.75f, 0.75f, 0, 0.75f];
+                case ShapeType.ArrowLeft: return [1, 0.25f, 0.25f, 0.25f, 0.25f, 0, 0, 0.5f, 0.25f, 1, 0.25f, 0.75f, 1, 0.75f];
+                case ShapeType.ArrowDown: return [0.25f, 0, 0.25f, 0.75f, 0, 0.75f, 0.5f, 1, 1, 0.75f, 0.75f, 0.75f, 0.75f, 0];
+                case ShapeType.ArrowUp: return [0.25f, 1, 0.25f, 0.25f, 0, 0.25f, 0.5f, 0, 1, 0.25f, 0.75f, 0.25f, 0.75f, 1];
+                case ShapeType.ChevronRight: return [0, 0, 0.75f, 0, 1, 0.5f, 0.75f, 1, 0, 1, 0.25f, 0.5f];
+                case ShapeType.ChevronLeft: return [1, 0, 0.25f, 0, 0, 0.5f, 0.25f, 1, 1, 1, 0.75f, 0.5f];
+                case ShapeType.ChevronDown: return [0, 0, 0.5f, 0.25f, 1, 0, 1, 0.75f, 0.5f, 1, 0, 0.75f];
+                case ShapeType.ChevronUp: return [0, 1, 0.5f, 0.75f, 1, 1, 1, 0.25f, 0.5f, 0, 0, 0.25f];
+                case ShapeType.Parallelogram: return [0.25f, 0, 1, 0, 0.75f, 1, 0, 1];
+                case ShapeType.Plus: return [1 / 3f, 0, 2 / 3f, 0, 2 / 3f, 1 / 3f, 1, 1 / 3f, 1, 2 / 3f, 2 / 3f, 2 / 3f, 2 / 3f, 1, 1 / 3f, 1, 1 / 3f, 2 / 3f, 0, 2 / 3f, 0, 1 / 3f, 1 / 3f, 1 / 3f];
+                case ShapeType.Multiply: return [0.2f, 0, 0.5f, 0.3f, 0.8f, 0, 1, 0.2f, 0.7f, 0.5f, 1, 0.8f, 0.8f, 1, 0.5f, 0.7f, 0.2f, 1, 0, 0.8f, 0.3f, 0.5f, 0, 0.2f];
+                default: return [0, 0, 1, 0, 1, 1, 0, 1];
+            }
+        }
+
+        /// <summary>A regular polygon with a corner at the top, as fractions of the bounds.</summary>
+        private static float[] GetRegularPolygon(int corners)
+        {
+            float[] result = new float[corners * 2];
+            for (int i = 0; i < corners; i++)
+            {
+                double angle = -Math.PI / 2 + i * 2 * Math.PI / corners;
+                result[i * 2] = (float)(0.5 + Math.Cos(angle) / 2);
+                result[i * 2 + 1] = (float)(0.5 + Math.Sin(angle) / 2);
+            }
+            return result;
+        }
+
+        private static System.Drawing.Drawing2D.GraphicsPath GetPolygonPath(RectangleF bounds, float[] relativePoints)
+        {
+            PointF[] points = new PointF[relativePoints.Length / 2];
+            for (int i = 0; i < points.Length; i++)
+                points[i] = new PointF(bounds.X + relativePoints[i * 2] * bounds.Width, bounds.Y + relativePoints[i * 2 + 1] * bounds.Height);
+            var path = new System.Drawing.Drawing2D.GraphicsPath();
+            path.AddPolygon(points);
+            return path;
+        }
     }
 
     [Serializable]

@@ -247,16 +247,16 @@ public override void SetDetailsFromXElement(SimXmlReader reader, XElement xElem)
   {
 	  // Widths are set on the fields directly, so loading neither notifies, invalidates layout nor
 	  // respects the lock.
-	  strokeStartWidth = Parsers.ParseIntInvariant(XmlUtils.GetValue(elemDrawingStroke.Attribute("start-width")), 1);
-	  strokeEndWidth = Parsers.ParseIntInvariant(XmlUtils.GetValue(elemDrawingStroke.Attribute("end-width")), 1);
+	  strokeStartWidth = GarreTix.Common.Utils.Parsers.ParseIntInvariant(XmlUtils.GetValue(elemDrawingStroke.Attribute("start-width")), 1);
+	  strokeEndWidth = GarreTix.Common.Utils.Parsers.ParseIntInvariant(XmlUtils.GetValue(elemDrawingStroke.Attribute("end-width")), 1);
 	  // Assumes a "points" child exists whenever "drawing-stroke" is present.
 	  var pointElements = elemDrawingStroke.Element("points").Elements("point");
 	  var points = new List<PointF>();
 		foreach (var elemPoint in pointElements)
 	  {
 		  // A missing or unparsable coordinate becomes 0.
-		  var x = Parsers.ParseFloatInvariant(XmlUtils.GetValue(elemPoint.Attribute("x")), 0);
-		  var y = Parsers.ParseFloatInvariant(XmlUtils.GetValue(elemPoint.Attribute("y")), 0);
+		  var x = GarreTix.Common.Utils.Parsers.ParseFloatInvariant(XmlUtils.GetValue(elemPoint.Attribute("x")), 0);
+		  var y = GarreTix.Common.Utils.Parsers.ParseFloatInvariant(XmlUtils.GetValue(elemPoint.Attribute("y")), 0);
 		  var p = new PointF(x, y);
 		  points.Add(p);
 	  }

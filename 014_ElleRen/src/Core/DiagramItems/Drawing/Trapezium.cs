@@ -12,7 +12,6 @@ using ElleRen.Core.Validation;
 using ElleRen.ProjectXml;
 using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Stereotyping;
-using ElleRen.Core.DiagramItems.Versioning;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Utilities;
 using ElleRen.Core.Projecting.Versioning;

@@ -13,7 +13,6 @@ using ElleRen.ProjectXml;
 using System.Xml.Linq;
 using ElleRen.Core.Construction;
 using ElleRen.Core.Utilities;
-using ElleRen.Core.DiagramItems.Composition;
 using ElleRen.Core.Customization;
 using ElleRen.Core.DiagramItems.Stereotyping;
 using ElleRen.Core.Utilities.Diagramming;

@@ -48,7 +48,7 @@ namespace ElleRen.Core.DiagramItems.UserInterface
                     OnPropertyChanged(value, nameof(ShowDropDown));
                     // The outline includes the list only while it is shown, so the cached value
                     // must be cleared whenever visibility flips.
-                    outlineBounds = null;
+                    InvalidateOutlineBounds();
                 }
             }
         }

@@ -113,9 +113,9 @@ namespace ElleRen.Core.DiagramItems.CalculationDiagram.AiProcessors
             {
                 // zachytiť chyby požiadaviek (400, 403, 500...) 
                 Console.WriteLine($"Error calling Google Gemini API: {httpEx.Message}");
-                // Uses InternalServerError when the exception has no status code, as with failures
-                // before any response arrives.
-                throw new GeminiApiException("API request failed: " + httpEx.Message, httpEx.StatusCode.GetValueOrDefault(HttpStatusCode.InternalServerError), string.Empty, httpEx);
+                // On .NET Framework the exception carries no status code, so InternalServerError is
+                // reported.
+                throw new GeminiApiException("API request failed: " + httpEx.Message, HttpStatusCode.InternalServerError, string.Empty, httpEx);
             }
             catch (System.Exception ex)
             {

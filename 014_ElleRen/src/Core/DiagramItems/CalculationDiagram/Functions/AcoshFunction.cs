@@ -35,6 +35,6 @@ public class AcoshFunction : IFunctionDefinition
             return new FunctionError("#NUM!");
         }
 
-        return Math.Acosh(val);
+        return Math.Log(val + Math.Sqrt(val * val - 1));
     }
 }

@@ -16,6 +16,6 @@ public class AsinhFunction : IFunctionDefinition
         }
 
         // Defined for every real input, so there is no #NUM! path.
-        return Math.Asinh(number);
+        return Math.Log(number + Math.Sqrt(number * number + 1));
     }
 }

@@ -14,6 +14,6 @@ public class AtanhFunction : IFunctionDefinition
         // The endpoints are excluded because ATANH(±1) is infinite, so ±1 gives #NUM! along with
         // anything beyond.
         if (number <= -1 || number >= 1) return new FunctionError("#NUM!");
-        return Math.Atanh(number);
+        return 0.5 * Math.Log((1 + number) / (1 - number));
     }
 }

@@ -14,7 +14,7 @@ public class LargeFunction : IFunctionDefinition
 
         if (args[0] is object[] argsArray)
         {
-            var error = MathStatsHelpers.GetDoubleList(argsArray, out list, ignoreNonNumbers: true);
+            var error = MathStatsHelpers.GetDoubleList(argsArray, out list);
             if (error != null) return error;
         }
         else if (args[0] is double single)

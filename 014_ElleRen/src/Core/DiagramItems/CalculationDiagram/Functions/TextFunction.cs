@@ -37,7 +37,7 @@ namespace ElleRen.Core.DiagramItems.CalculationDiagram.Functions
 		try { dt = DateTime.FromOADate(doubleVal); }
 		catch (ArgumentException) { return new FunctionError("#VALUE!"); }
 		// Convert Excel AM/PM to .NET tt
-		string netFormat = format.Replace("AM/PM", "tt", StringComparison.OrdinalIgnoreCase);
+		string netFormat = System.Text.RegularExpressions.Regex.Replace(format, "AM/PM", "tt", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 		return dt.ToString(netFormat, CultureInfo.InvariantCulture);
     }
 
