@@ -1062,6 +1062,12 @@ namespace ElleRen.Core.Projecting
         }
 
         public IReadOnlyList<IConcreteDiagramElement> NestedElements => nestedElements;
+        public IReadOnlyList<IConcreteDiagramElement> NestedItems => nestedElements;
+
+        public void RemoveNestedItem(IConcreteDiagramElement item)
+        {
+            RemoveNestedElement(item);
+        }
 
         public bool HasNestedElements => nestedElements.Count > 0;
 
@@ -1332,6 +1338,13 @@ namespace ElleRen.Core.Projecting
 
         protected virtual void OnContainerBoundsChanged()
         {
+        }
+
+        /// <summary>Tells the nested elements that this container's bounds changed, so that they can follow it.</summary>
+        protected void NotifyNestedElementsAboutBoundsChange()
+        {
+            foreach (ConcreteDiagramElement item in nestedElements.OfType<ConcreteDiagramElement>().ToList())
+                item.OnContainerBoundsChanged();
         }
 
         public void UpdateNestedItemsLocation()
