@@ -58,7 +58,12 @@ namespace ElleRen.Core.CommandProcessing
                 ExecutionCompleted();
         }
 
-        protected abstract void PerformAction();
+        /// <summary>
+        /// The action's work; subclasses supply it and may call this base first.
+        /// </summary>
+        protected virtual void PerformAction()
+        {
+        }
 
         /// <summary>
         /// The callback of the command that the action built: the action has completed.

@@ -9,6 +9,7 @@ using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Fields;
+using ElleRen.Core.Projecting.Settings;
 
 namespace ElleRen.Core.CommandProcessing
 {
@@ -128,10 +129,16 @@ namespace ElleRen.Core.CommandProcessing
         public IConcreteDiagramElement ContextDropOverElement { get; set; }
 
         /// <summary>The field that the dragged elements were dropped on.</summary>
-        public ConcreteField ContextDropOverField { get; set; }
+        public DiagramNavigableField ContextDropOverField { get; set; }
 
         /// <summary>The diagram point where the context menu was opened or the drop happened.</summary>
         public Point? ContextPoint { get; set; }
+
+        /// <summary>
+        /// The grid that a drop at ContextPoint snaps to when it is not the canvas's own; null means
+        /// the canvas's grid.
+        /// </summary>
+        public GridSettings ContextGridSettings { get; set; }
 
         /// <summary>Set while a macro is recorded; it gets each recordable definition that runs.</summary>
         public MacroRecorder MacroRecorder { get; set; }
@@ -273,6 +280,14 @@ namespace ElleRen.Core.CommandProcessing
                 MainApplicationForm?.RefreshProjectTree();
             }
             return folder;
+        }
+
+        /// <summary>
+        /// Repaints the active diagram window, after a change of its selection, say.
+        /// </summary>
+        public void RefreshDiagram()
+        {
+            MainApplicationForm?.InvalidateActiveWindow(false);
         }
 
         private T FindEditor<T>() where T : class, IContextEditor

@@ -38,7 +38,7 @@ namespace ElleRen.Core.Commands
 		{
 			// The name counts existing layers, so three layers give "Layer 4".
 			createdLayer = new DiagramLayer(Diagram, "Layer " + (Diagram.Layers.Count + 1));
-			Diagram.AddLayer(createdLayer);
+			Diagram.InsertLayer(Diagram.Layers.Count, createdLayer);
 		}
 		
 		protected override void SpecificUndo()
@@ -48,7 +48,7 @@ namespace ElleRen.Core.Commands
 		
 		protected override void SpecificRedo()
 		{
-			Diagram.AddLayer(createdLayer);
+			Diagram.InsertLayer(Diagram.Layers.Count, createdLayer);
 		}
 
 	}

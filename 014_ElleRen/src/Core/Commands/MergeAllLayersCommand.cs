@@ -44,7 +44,7 @@ namespace ElleRen.Core.Commands
 			// Clearing happens after copying the elements, because the loop above reads
 			// Diagram.Layers.
 			Diagram.ClearLayers();
-			Diagram.AddLayer(newLayer);
+			Diagram.SetLayers(new[] { newLayer });
 		}
 
 		protected override void SpecificUndo()

@@ -75,7 +75,7 @@ namespace ElleRen.Core.Converting
 			foreach (var item in converted.Values.GroupBy(x => x.ParentDiagram))
 			{
 				var diagram = item.Key;
-				commands.Add(new AddDiagramItemsCommand(diagram, item.ToList(), false, true));
+				commands.Add(new AddDiagramElementsCommand(diagram, item.ToList(), false, null, true));
 
 			}
 			

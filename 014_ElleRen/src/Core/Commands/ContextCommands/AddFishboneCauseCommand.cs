@@ -15,18 +15,18 @@ public class AddFishboneCauseCommand(ConcreteEdge entity, Diagram diagram, IElem
 
     protected override IConcreteDiagramElement SpecificExecute()
     {
-        var cause = (ConcreteCause)new Cause(Diagram.Project).CreateDiagramElement(RectangleF.Empty);
+        var cause = (ConcreteCause)new Cause(Diagram.Project, "").CreateDiagramElement(RectangleF.Empty);
         var name = Diagram.Project.GetDefaultName(cause.ModelElement);
         cause.Name = name;
         AddCreatedElement(cause);
         // The new edge points from the cause to the chosen edge itself, not to a node, so the
         // cause hangs off that branch.
-        var edgeModelElement = new Edge(Diagram.Project) { FromItem = cause.ModelElement, ToItem = Edge.ModelElement };
+        var edgeModelElement = new Edge(Diagram.Project, "") { FromItem = cause.ModelElement, ToItem = Edge.ModelElement };
         var edge = new ConcreteEdge(edgeModelElement) { FromItem = cause, ToItem = Edge };
         edge.UpdatePoints(true);
 
         // Layout runs after the edge is linked so the new cause is placed along its branch.
-        Diagram.PerformAutoLayout();
+        Diagram.PerformAutoLayout(cause);
 
         AddCreatedElement(edge);
         return cause;

@@ -37,19 +37,19 @@ public class AddFishboneOptionCommand : DiagramCreationCommand, IDiagramItemLife
 
     protected override IConcreteDiagramElement SpecificExecute()
     {
-        var option = (ConcreteOption)new Option(Diagram.Project).CreateDiagramElement(RectangleF.Empty);
+        var option = (ConcreteOption)new Option(Diagram.Project, "").CreateDiagramElement(RectangleF.Empty);
         var name = Diagram.Project.GetDefaultName(option.ModelElement);
         option.Name = name;
         AddCreatedElement(option);
         // The option's edge targets the chosen edge, so the option attaches to that branch rather
         // than to a node.
-        var edgeModelElement = new Edge(Diagram.Project) { FromItem = option.ModelElement, ToItem = Edge.ModelElement };
+        var edgeModelElement = new Edge(Diagram.Project, "") { FromItem = option.ModelElement, ToItem = Edge.ModelElement };
         var edge = new ConcreteEdge(edgeModelElement) { FromItem = option, ToItem = Edge };
         edge.UpdatePoints(true);
 
         // Layout runs before the edge is recorded, and after both ends are linked, so the option
         // is positioned on its branch.
-        Diagram.PerformAutoLayout();
+        Diagram.PerformAutoLayout(option);
 
         AddCreatedElement(edge);
         return option;

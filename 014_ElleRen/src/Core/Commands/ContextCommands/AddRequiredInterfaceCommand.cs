@@ -84,8 +84,8 @@ namespace ElleRen.Core.Commands.ContextCommands
             }
             else
             {
-                FreeBorderPositionForRelationshipResolver borderPositionResolver =
-                    new FreeBorderPositionForRelationshipResolver();
+                FreeBorderPositionResolver borderPositionResolver =
+                    new FreeBorderPositionResolver();
                 // Falls back to 0.125, the same value as the Top case, when the resolver finds no
                 // free position on any side.
                 position =

@@ -52,7 +52,7 @@ namespace ElleRen.Core.Commands.ContextCommands
             oldContainerBounds = Lane.Bounds;
             // Only nested swimlanes count as siblings; other nested items do not change how much
             // space the new lane gets.
-            var originalChildCount = Lane.NestedItems.Where(x => x is ConcreteSwimlaneBase).Count();
+            var originalChildCount = Lane.NestedElements.Where(x => x is ConcreteSwimlaneBase).Count();
 
             // If no others
             var siblings = Math.Max(originalChildCount, 1);
@@ -87,7 +87,7 @@ namespace ElleRen.Core.Commands.ContextCommands
                 }
             }
 
-            Lane.AddNestedItem(newLane);
+            Lane.AddNestedElement(newLane);
 
             AddCreatedElement(newLane);
 

@@ -22,7 +22,7 @@ namespace ElleRen.Core.Layouts.AutoPositioning
         /// Sides are tried in the given order and the first free position wins; returns null when
         /// every side is full or no side is given.
         /// </summary>
-        public double? GetFreePosition(ConcreteDiagramElement item, params Side[] sides)
+        public double? GetFreePosition(IConcreteDiagramElement item, params Side[] sides)
         {
             double? position = null;
             // Width 120 gives 0.25 / 4 = 0.0625, so roughly one connector per 30 units of width; a
@@ -57,22 +57,22 @@ namespace ElleRen.Core.Layouts.AutoPositioning
         /// Each side owns a quarter of the perimeter range: top 0-0.25, right 0.25-0.5, bottom
         /// 0.5-0.75, left 0.75-1.
         /// </summary>
-        private double? GetFreePositionOnBottom(ConcreteDiagramElement item, double stepX, List<double> usedPositions)
+        private double? GetFreePositionOnBottom(IConcreteDiagramElement item, double stepX, List<double> usedPositions)
         {
             return GetFreePositionBetween(item, stepX, usedPositions, 0.5, 0.75);
         }
 
-        private double? GetFreePositionOnTop(ConcreteDiagramElement item, double stepX, List<double> usedPositions)
+        private double? GetFreePositionOnTop(IConcreteDiagramElement item, double stepX, List<double> usedPositions)
         {
             return GetFreePositionBetween(item, stepX, usedPositions, 0, 0.25);
         }
 
-        private double? GetFreePositionOnRight(ConcreteDiagramElement item, double stepY, List<double> usedPositions)
+        private double? GetFreePositionOnRight(IConcreteDiagramElement item, double stepY, List<double> usedPositions)
         {
             return GetFreePositionBetween(item, stepY, usedPositions, 0.25, 0.5);
         }
 
-        private double? GetFreePositionOnLeft(ConcreteDiagramElement item, double stepY, List<double> usedPositions)
+        private double? GetFreePositionOnLeft(IConcreteDiagramElement item, double stepY, List<double> usedPositions)
         {
             return GetFreePositionBetween(item, stepY, usedPositions, 0.75, 1);
         }
@@ -81,7 +81,7 @@ namespace ElleRen.Core.Layouts.AutoPositioning
         /// Starts at the middle of the range and alternates outward, right then left, one step at a
         /// time.
         /// </summary>
-        private double? GetFreePositionBetween(ConcreteDiagramElement item, double step, List<double> usedPositions, double from, double to)
+        private double? GetFreePositionBetween(IConcreteDiagramElement item, double step, List<double> usedPositions, double from, double to)
         {
             bool right = false;
             double right_pos = from + (to - from) / 2;
@@ -123,7 +123,10 @@ namespace ElleRen.Core.Layouts.AutoPositioning
         }
 
 
-        private List<double> GetUsedPositions(ConcreteDiagramElement item)
+        /// <summary>
+        /// The perimeter positions already taken on the item's border: here the ends of its connectors.
+        /// </summary>
+        protected virtual List<double> GetUsedPositions(IConcreteDiagramElement item)
         {
             List<double> usedPositions = new List<double>();
 

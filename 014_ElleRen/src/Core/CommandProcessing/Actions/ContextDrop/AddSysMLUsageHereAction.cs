@@ -43,7 +43,7 @@ namespace ElleRen.Core.CommandProcessing.Actions.ContextDrop
                 var addConcreteCommand = new AddConcreteElementToDiagramCommand(
                     processor.ContextDiagram,
                     usage,
-                    processor.ContextPoint,
+                    processor.ContextPoint.GetValueOrDefault(),
                     processor.Canvas.CommonToolSettings);
                 commands.Add(addConcreteCommand);
                 

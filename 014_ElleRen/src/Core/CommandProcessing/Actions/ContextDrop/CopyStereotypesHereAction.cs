@@ -35,7 +35,7 @@ namespace ElleRen.Core.CommandProcessing.Actions.ContextDrop
         {
             // Throws an invalid-cast error if any dragged element is not stereotypable; duplicates
             // across elements are removed.
-            return elements.SelectMany(x => ((IStereotypable)x).Stereotypes).Distinct().ToList();
+            return elements.SelectMany(x => ((DiagramItems.Stereotyping.IStereotypable)x).Stereotypes).Distinct().ToList();
         }
 
     }
