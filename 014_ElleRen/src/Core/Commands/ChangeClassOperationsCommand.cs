@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.DiagramItems.Fields;
 
