@@ -96,7 +96,7 @@ namespace ElleRen.Core.Commands
 			diagram.RemoveItem(newGroup);
 			// The group's model element is also removed from the project, so Redo reuses the same
 			// group object rather than building a new one.
-			diagram.Project.RemoveElement(newGroup.ModelElement);
+			diagram.Project.RemoveItem(newGroup.ModelElement);
 
 			if (newGroup.Container != null)
 			{

@@ -36,7 +36,7 @@ namespace ElleRen.Core.Projecting
     /// them. Each diagram kind names itself by TypeName, which the project file stores.
     /// </summary>
     [Serializable]
-    public abstract class Diagram : IIdentifiableProjectItem, ElleRen.Core.ChangeTracking.IChangeTrackable, ElleRen.Synchro.Synchronization.IChangeNotifiable
+    public abstract partial class Diagram : IIdentifiableProjectItem, ElleRen.Core.ChangeTracking.IChangeTrackable, ElleRen.Synchro.Synchronization.IChangeNotifiable
     {
         private readonly List<DiagramLayer> layers = new List<DiagramLayer>();
         private DiagramLayer currentLayer;

@@ -66,6 +66,14 @@ namespace ElleRen.Core.Projecting
             target.AddElement(element);
         }
 
+        /// <summary>Gives each element the order index that the dictionary holds for it.</summary>
+        public void SetElementOrder(IDictionary<IConcreteDiagramElement, int> order)
+        {
+            foreach (KeyValuePair<IConcreteDiagramElement, int> pair in order)
+                pair.Key.OrderIndex = pair.Value;
+            version++;
+        }
+
         /// <summary>Gives the elements the order of the list: the first gets index 0.</summary>
         public void SetElementOrder(IList<IConcreteDiagramElement> orderedElements)
         {

@@ -51,7 +51,7 @@ namespace ElleRen.Core.Commands.SysML2
 			createdDoc.Owner = modelElement as IModelElement;
 			if (stereotype != null)
 				createdDoc.AddStereotype(stereotype);
-			OwnerRepository.AddElementToRepository((IModelElement)modelElement, modelElement.Project, createdDoc);
+			(((IModelElement)modelElement).Repository ?? modelElement.Project).AddElementToRepository(createdDoc);
 
 			createdField = new SysMLDocumentationField(createdDoc);
 			createdField.Kind = compartmentKind;
@@ -65,7 +65,7 @@ namespace ElleRen.Core.Commands.SysML2
 			// The field is removed before the element is unregistered, the reverse of the execute
 			// order.
 			modelElement.RemoveSysMLField(createdField);
-			OwnerRepository.RemoveElementBaseFromRepository((IModelElement)modelElement, modelElement.Project, createdDoc.Base);
+			(((IModelElement)modelElement).Repository ?? modelElement.Project).RemoveElementBaseFromRepository(createdDoc.Base);
 		}
 
 		protected override void SpecificRedo()
@@ -73,7 +73,7 @@ namespace ElleRen.Core.Commands.SysML2
 			// Re-adds the same field and element base that execute created, so references held to
 			// them stay valid.
 			modelElement.AddSysMLField(createdField);
-			OwnerRepository.AddElementBaseToRepository((IModelElement)modelElement, modelElement.Project, createdDoc.Base);
+			(((IModelElement)modelElement).Repository ?? modelElement.Project).AddElementBaseToRepository(createdDoc.Base);
 		}
 
 		protected SysMLDocumentation CreateModelElement(Project project, string name)

@@ -47,7 +47,7 @@ namespace ElleRen.Core.Commands.SysML2
             createdUsage.Owner = modelElement;
             if (stereotype != null)
                 createdUsage.AddStereotype(stereotype);
-            OwnerRepository.AddElementToRepository((IModelElement)modelElement, modelElement.Project, createdUsage);
+            (((IModelElement)modelElement).Repository ?? modelElement.Project).AddElementToRepository(createdUsage);
 
             // The field wraps the usage created just above; it is created after registration.
             createdField = new SysMLEnumerationItemField(createdUsage);

@@ -47,7 +47,7 @@ namespace ElleRen.Core.Commands.SysML2
 			((IModelElement)createdUsage).Owner = modelElement as IModelElement;
 			if (stereotype != null)
 				((IStereotypableElement)createdUsage).AddStereotype(stereotype);
-			OwnerRepository.AddElementToRepository((IModelElement)modelElement, modelElement.Project, createdUsage);
+			(((IModelElement)modelElement).Repository ?? modelElement.Project).AddElementToRepository(createdUsage);
 
 			createdField = new SysMLMetadataItemField(createdUsage);
 			modelElement.AddSysMLField(createdField);
@@ -60,14 +60,14 @@ namespace ElleRen.Core.Commands.SysML2
 			// The field is removed first, then the usage base is unregistered from the same store
 			// used on execute.
 			modelElement.RemoveSysMLField(createdField);
-			OwnerRepository.RemoveElementBaseFromRepository((IModelElement)modelElement, modelElement.Project, ((IModelElement)createdUsage).Base);
+			(((IModelElement)modelElement).Repository ?? modelElement.Project).RemoveElementBaseFromRepository(((IModelElement)createdUsage).Base);
 		}
 
 		protected override void SpecificRedo()
 		{
 			// Restores the same field and usage base instances that execute created.
 			modelElement.AddSysMLField(createdField);
-			OwnerRepository.AddElementBaseToRepository((IModelElement)modelElement, modelElement.Project, ((IModelElement)createdUsage).Base);
+			(((IModelElement)modelElement).Repository ?? modelElement.Project).AddElementBaseToRepository(((IModelElement)createdUsage).Base);
 		}
 
 		protected ISysMLUsage CreateUsageElement(Project project, string name)

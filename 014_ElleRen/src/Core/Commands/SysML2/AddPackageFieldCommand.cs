@@ -45,7 +45,7 @@ namespace ElleRen.Core.Commands.SysML2
 			createdPackage.Owner = modelElement as IModelElement;
 			if (stereotype != null)
 				createdPackage.AddStereotype(stereotype);
-			OwnerRepository.AddElementToRepository((IModelElement)modelElement, modelElement.Project, createdPackage);
+			(((IModelElement)modelElement).Repository ?? modelElement.Project).AddElementToRepository(createdPackage);
 
 			createdField = new SysMLPackageField(createdPackage);
 			modelElement.AddSysMLField(createdField);
@@ -57,14 +57,14 @@ namespace ElleRen.Core.Commands.SysML2
 		{
 			// The field is removed before the package base is unregistered.
 			modelElement.RemoveSysMLField(createdField);
-			OwnerRepository.RemoveElementBaseFromRepository((IModelElement)modelElement, modelElement.Project, createdPackage.Base);
+			(((IModelElement)modelElement).Repository ?? modelElement.Project).RemoveElementBaseFromRepository(createdPackage.Base);
 		}
 
 		protected override void SpecificRedo()
 		{
 			// Re-adds the same field and package base, keeping the identity of the package.
 			modelElement.AddSysMLField(createdField);
-			OwnerRepository.AddElementBaseToRepository((IModelElement)modelElement, modelElement.Project, createdPackage.Base);
+			(((IModelElement)modelElement).Repository ?? modelElement.Project).AddElementBaseToRepository(createdPackage.Base);
 		}
 	}
 }

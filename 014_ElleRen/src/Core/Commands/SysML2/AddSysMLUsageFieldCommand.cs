@@ -82,7 +82,7 @@ public abstract class AddSysMLUsageFieldCommand : ChangeTrackedCommand
             this.createdUsage.AddStereotype(this.stereotype);
         }
 
-        OwnerRepository.AddElementToRepository((IModelElement)this.modelElement, this.modelElement.Project, this.createdUsage);
+        (((IModelElement)this.modelElement).Repository ?? this.modelElement.Project).AddElementToRepository(this.createdUsage);
 
         // The field wraps the new usage and keeps that same instance, so undo and redo restore
         // this usage and field rather than creating new ones.
@@ -99,7 +99,7 @@ public abstract class AddSysMLUsageFieldCommand : ChangeTrackedCommand
         // Undo removes the field before the element base leaves the repository, reversing the
         // order of execute.
         this.modelElement.RemoveSysMLField(this.createdField);
-        OwnerRepository.RemoveElementBaseFromRepository((IModelElement)this.modelElement, this.modelElement.Project, this.createdUsage.Base);
+        (((IModelElement)this.modelElement).Repository ?? this.modelElement.Project).RemoveElementBaseFromRepository(this.createdUsage.Base);
     }
 
     protected override void SpecificRedo()
@@ -107,6 +107,6 @@ public abstract class AddSysMLUsageFieldCommand : ChangeTrackedCommand
         // Redo re-adds the same field and usage base instead of running the factory again, so
         // references held to the created usage remain valid.
         this.modelElement.AddSysMLField(this.createdField);
-        OwnerRepository.AddElementBaseToRepository((IModelElement)this.modelElement, this.modelElement.Project, this.createdUsage.Base);
+        (((IModelElement)this.modelElement).Repository ?? this.modelElement.Project).AddElementBaseToRepository(this.createdUsage.Base);
     }
 }
