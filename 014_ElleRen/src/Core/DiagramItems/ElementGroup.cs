@@ -224,7 +224,7 @@ public class ElementGroup : ConcreteDiagramElement, IBindableFromDiagram, IBinda
         {
             if (entity.ContainerLayout == null)
             {
-                entity.UpdateRelativeLocationsOfNestedItems();
+                entity.Specification.UpdateRelativeLocationsOfNestedItems();
             }
             else
             {
@@ -244,11 +244,11 @@ public class ElementGroup : ConcreteDiagramElement, IBindableFromDiagram, IBinda
 
         foreach (var entity in groupedElements)
         {
-            if (entity.IsContainer)
+            if (entity.Specification.IsContainer)
             {
                 if (entity.ContainerLayout == null)
                 {
-                    entity.UpdateNestedItemsLocation();
+                    entity.Specification.UpdateNestedItemsLocation();
                 }
                 else
                 {
@@ -259,7 +259,7 @@ public class ElementGroup : ConcreteDiagramElement, IBindableFromDiagram, IBinda
 
         foreach (var entity in groupedElements)
         {
-            entity.InvalidateLayout();
+            entity.Specification.InvalidateLayout();
         }
 
         // All members are resumed before any PerformLayout call, so no member lays out while a
@@ -308,7 +308,7 @@ public class ElementGroup : ConcreteDiagramElement, IBindableFromDiagram, IBinda
 
         foreach (var entity in groupedElements.Where(x => !x.Is<ConcreteRelation>()))
         {
-            entity.UpdateRelativeLocationsOfNestedItems();
+            entity.Specification.UpdateRelativeLocationsOfNestedItems();
         }
 
         foreach (var relationship in groupedElements.Where(x => x.Is<ConcreteRelation>()))
@@ -659,7 +659,7 @@ public class ElementGroup : ConcreteDiagramElement, IBindableFromDiagram, IBinda
     {
         foreach (var elem in groupedElements)
         {
-            var navField = elem.GetField(field);
+            var navField = elem.Specification.GetField(field);
             if (navField != null)
             {
                 return navField;
@@ -673,7 +673,7 @@ public class ElementGroup : ConcreteDiagramElement, IBindableFromDiagram, IBinda
     {
         foreach (var elem in groupedElements)
         {
-            var navField = elem.GetFieldAt(location);
+            var navField = elem.Specification.GetFieldAt(location);
             if (navField != null)
             {
                 return navField;
@@ -800,7 +800,7 @@ public class ElementGroup : ConcreteDiagramElement, IBindableFromDiagram, IBinda
         }
         else
         {
-            matrix.RotateAt(element.RotationAngle, element.Bounds.GetCenterOfRectangle().OffsetPoint(element.RelativeRotationCenter));
+            matrix.RotateAt(element.RotationAngle, DrawingUtils.OffsetPoint(element.Bounds.GetCenterOfRectangle(), element.RelativeRotationCenter));
         }
 
         return matrix;

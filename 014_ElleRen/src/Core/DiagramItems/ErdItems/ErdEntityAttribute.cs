@@ -24,7 +24,7 @@ namespace ElleRen.Core.DiagramItems.Erd
 	/// Represents an attribute of an ERD entity.
 	/// </summary>
 	[Serializable]
-	public class ErdEntityAttribute : BaseField, IMovableField, IElementField, IRemovableField, INamedField, ITypedField, IDocumentable
+	public partial class ErdEntityAttribute : BaseField, IMovableField, IElementField, IRemovableField, INamedField, ITypedField, IDocumentable, ISyntacticItem, IEditableField
 	{
 		#region Properties
 

@@ -53,11 +53,11 @@ namespace ElleRen.Core.DiagramItems.EventTreeAnalysis
         /// </summary>
         protected override double AdjustStartPerimeterPosition(double value)
         {
-            if (StartPoint.X < endPoint.X)
+            if (StartPoint.X < EndPoint.X)
             {
                 return 0.375;
             }
-            else if (StartPoint.X > endPoint.X)
+            else if (StartPoint.X > EndPoint.X)
             {
                 return 0.875;
             }
@@ -84,11 +84,11 @@ namespace ElleRen.Core.DiagramItems.EventTreeAnalysis
         /// </summary>
         protected override double AdjustEndPerimeterPosition(double value)
         {
-            if (StartPoint.X < endPoint.X)
+            if (StartPoint.X < EndPoint.X)
             {
                 return 0.875;
             }
-            else if (StartPoint.X > endPoint.X)
+            else if (StartPoint.X > EndPoint.X)
             {
                 return 0.375;
             }

@@ -134,10 +134,10 @@ namespace ElleRen.Core.DiagramItems.FeatureModel
             switch (ModelElement.RelationshipType)
             {
                 case FMRelationshipType.Optional:
-                    RelationshipCaps.DrawRelationship(drawer, param, style, GetEndLine(), CapType.Circle, 1.0f, 0, 0.0f);
+                    DrawCircleCap(drawer, style, false);
                     break;
                 case FMRelationshipType.Mandatory:
-                    RelationshipCaps.DrawRelationship(drawer, param, style, GetEndLine(), CapType.FilledCircle, 1.0f, 0, 0.0f);
+                    DrawCircleCap(drawer, style, true);
                     break;
                 case FMRelationshipType.Alternative:
                 case FMRelationshipType.Or:
@@ -162,6 +162,18 @@ namespace ElleRen.Core.DiagramItems.FeatureModel
         }
 
         /// <summary>
+        /// The circle at the child end: filled for a mandatory feature, hollow (white inside) for an
+        /// optional one; its radius is that of RelationshipCaps' dot, 5 at cap size 1.
+        /// </summary>
+        private void DrawCircleCap(DiagramDrawer drawer, ItemStyle style, bool filled)
+        {
+            float radius = 5 * style.CapSize;
+            PointF center = GetEndLine().GetPointOfLineAbs(radius);
+            drawer.FillCircle(filled ? style.Border.GetBrush() : Brushes.White, center, radius);
+            drawer.DrawCircle(style.Border.BorderPen, center, radius);
+        }
+
+        /// <summary>
         /// Only the sibling that sorts rightmost draws the arc, so the group gets one arc instead
         /// of one per link.
         /// </summary>
@@ -179,7 +191,7 @@ namespace ElleRen.Core.DiagramItems.FeatureModel
             // the sweep becomes zero or a full circle and nothing is drawn.
             var orderedStuff = FromItem.Relationships
                 .Where(x => x.FromItem is ConcreteFMFeature && x.ToItem is ConcreteFMFeature && x is ConcreteFMRelationship a && a.ModelElement.RelationshipType == relationshipType)
-                .ToDictionary(x => x, y => y.GetStartLine().GetPointOfLineAbs(10));
+                .ToDictionary(x => x, y => ((ConcreteFMRelationship)y).GetStartLine().GetPointOfLineAbs(10));
             var leftRel = orderedStuff.OrderBy(x => x.Value.X).ThenBy(x => x.Value.Y).FirstOrDefault().Key;
             var rightRel = orderedStuff.OrderBy(x => x.Value.X).ThenBy(x => x.Value.Y).LastOrDefault().Key;
             var isFirst = this == rightRel;
@@ -222,9 +234,9 @@ namespace ElleRen.Core.DiagramItems.FeatureModel
         /// The label is at least 50 by 20, and its width gets 10 units of padding. It is centred on
         /// its stored Position.
         /// </summary>
-        protected override LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer, string relationText, bool renderName)
+        protected override LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer)
         {
-            var lci = base.CalculateLayoutInternal(drawer, relationText, renderName);
+            var lci = base.CalculateLayoutInternal(drawer);
             int minMultSize = 50;
             int minHeight = 20;
             if (AreLabelsDisplayed)

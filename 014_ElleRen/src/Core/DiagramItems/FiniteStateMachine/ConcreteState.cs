@@ -76,12 +76,12 @@ namespace ElleRen.Core.DiagramItems.FiniteStateMachine
                 var outBounds = Bounds;
                 // The name takes the top half and the entry action the bottom half; for the
                 // default 90 by 90 state each half is 45 high.
-                var nameBounds = outBounds.WithHeight(outBounds.Height / 2);
-                var entryBounds = outBounds.WithHeight(outBounds.Height / 2).WithOffset(0, outBounds.Height / 2);
+                var nameBounds = new RectangleF(outBounds.X, outBounds.Y, outBounds.Width, outBounds.Height / 2);
+                var entryBounds = DrawingUtils.OffsetRectangle(nameBounds, 0, outBounds.Height / 2);
 
                 // Cached for drawing and hit testing; the padding keeps the text off the rounded
                 // border.
-                actionBounds = entryBounds.Deflate(Style.Padding);
+                actionBounds = DrawingUtils.DeflateRectangle(entryBounds, Style.Padding);
 
                 return CalculateStandardCenterLayout(drawer, nameBounds);
             }
@@ -142,7 +142,7 @@ namespace ElleRen.Core.DiagramItems.FiniteStateMachine
             var circleCtr = DrawingUtils.GetCenterOfRectangle(bounds);
 
             var angle = GetAngleFromPerimeterPosition(perimeterPosition);
-            return Point.Round(circleCtr.GetPointOnCircle(bounds.Width / 2, angle));
+            return Point.Round(DrawingUtils.GetPointOnCircle(circleCtr, bounds.Width / 2, angle));
         }
     }
 }

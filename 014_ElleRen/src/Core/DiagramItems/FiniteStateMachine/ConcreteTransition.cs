@@ -38,8 +38,8 @@ namespace ElleRen.Core.DiagramItems.FiniteStateMachine
             var l = GetEndLine();
             // Arrowhead corners sit 20 times CapSize back along the end line and 18 to either
             // side; with CapSize 1 that is 20 back.
-            var p1 = l.MoveAndRotatePoint((int)(20f * style.CapSize), -18);
-            var p2 = l.MoveAndRotatePoint((int)(20f * style.CapSize), 18);
+            var p1 = DrawingUtils.MoveAndRotatePoint(l, (int)(20f * style.CapSize), -18);
+            var p2 = DrawingUtils.MoveAndRotatePoint(l, (int)(20f * style.CapSize), 18);
             var pts = new[] { EndPoint, p1, p2 };
             // Filled and outlined in the border colour, which gives a solid arrowhead.
             drawer.FillPolygon(new SolidBrush(style.Border.BorderColor), pts);

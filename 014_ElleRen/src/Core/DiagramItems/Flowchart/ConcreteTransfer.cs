@@ -87,7 +87,7 @@ namespace ElleRen.Core.DiagramItems.Flowchart
 		/// </summary>
 		protected override GraphicsPath GetElementOutlinePath()
 		{
-			return ShapeLibrary.GetRightArrowPoints(Bounds).ToArray().PolygonToPath();
+			return DrawingUtils.PolygonToPath(ShapeLibrary.GetRightArrowPoints(Bounds));
 		}
 	}
 }

@@ -87,7 +87,7 @@ namespace ElleRen.Core.DiagramItems.Flowchart
 		/// </summary>
 		protected override GraphicsPath GetElementOutlinePath()
 		{
-			return ShapeLibrary.GetTrapeziumShapePoints(Bounds, 0.25f, true).ToArray().PolygonToPath();
+			return DrawingUtils.PolygonToPath(ShapeLibrary.GetTrapeziumShapePoints(Bounds, 0.25f, true));
 		}
 	}
 }

@@ -101,8 +101,8 @@ namespace ElleRen.Core.DiagramItems.Roadmap
 				       	{
 				       		name = xElement.Attribute("name").GetValue(),
 				       		description = xElement.Attribute("description").GetValue(),
-				       		timelinePosition = xElement.Attribute("position").GetValue().ParseNullableDecimalInvariant(),
-				       		date = xElement.Attribute("date").GetValue().ParseNullableDateTimeInvariant()
+				       		timelinePosition = Parsers.ParseNullableDecimalInvariant(xElement.Attribute("position").GetValue()),
+				       		date = Parsers.ParseNullableDateTimeInvariant(xElement.Attribute("date").GetValue())
 				       	};
 			}
 
