@@ -353,6 +353,16 @@ namespace ElleRen.Core.Projecting
             return type;
         }
 
+        /// <summary>
+        /// A new diagram of the class whose TypeName is the given one, in the owner, with the id;
+        /// null for a type name that no diagram class has.
+        /// </summary>
+        public static Diagram CreateDiagramByTypeName(string typeName, IDiagramOwner owner, string id)
+        {
+            Type diagramType = FindDiagramType(typeName);
+            return diagramType == null ? null : (Diagram)Activator.CreateInstance(diagramType, owner, id);
+        }
+
         private readonly List<TaggedValue> taggedValues = new List<TaggedValue>();
 
         /// <summary>A locked diagram takes no changes from the canvas.</summary>

@@ -380,6 +380,25 @@ namespace ElleRen.Core.Projecting
             foreach (IConcreteDiagramElement element in concreteElements) element.InvalidateLayout();
         }
 
+        /// <summary>
+        /// A new element of the model element class, made by its constructor that takes the
+        /// project, the name and the id (a new id when none is given); a class without that
+        /// constructor is made empty and given them after.
+        /// </summary>
+        public static IModelElement CreateModelElementInstance(Type type, Project project = null, string name = null, string id = null)
+        {
+            id = id ?? Guid.NewGuid().ToString();
+            var constructor = type.GetConstructor(new[] { typeof(Project), typeof(string), typeof(string) });
+            if (constructor != null)
+                return (IModelElement)constructor.Invoke(new object[] { project, name ?? "", id });
+            var element = (ModelElement)Activator.CreateInstance(type, true);
+            element.Uid = id;
+            element.UniqueInstanceId = Guid.NewGuid().ToString();
+            element.name = name ?? "";
+            element.Project = project;
+            return element;
+        }
+
         public IConcreteDiagramElement CreateDiagramElement()
         {
             return CreateDiagramElement(RectangleF.Empty);

@@ -467,6 +467,21 @@ namespace ElleRen.Core.DiagramRendering
         }
 
         /// <summary>
+        /// Draws a dash across the line at the offset, as long as a cross stroke (20 units times
+        /// the cap sizes), half of it either side of the line.
+        /// </summary>
+        /// <returns>Returns the offset, since the dash takes no length of the line.</returns>
+        public static float DrawPerpendicularDash(DiagramDrawer drawer, DrawingParameters param, ItemStyle style, Line line, float offset = 0, float capSize = 1)
+        {
+            float halfLength = 10 * style.CapSize * capSize;
+            PointF point = line.GetPointOfLineAbs(offset);
+            PointF top = DrawingUtils.MoveWithRotationFromPoint(line, point, 90.0, halfLength);
+            PointF bottom = DrawingUtils.MoveWithRotationFromPoint(line, point, -90.0, halfLength);
+            drawer.DrawLine(style.Border.BorderPen, top, bottom);
+            return offset;
+        }
+
+        /// <summary>
         /// Draws a filled dot on the end.
         /// </summary>
         /// <param name="drawer">The drawer.</param>

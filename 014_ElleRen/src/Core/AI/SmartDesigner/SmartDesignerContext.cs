@@ -151,7 +151,7 @@ public sealed class SmartDesignerContext
     /// becomes an empty string.
     /// </summary>
     internal static string Limit(string? text,int length)=>text is not null && text.Length>length?text[..length]+"…":text??"";
-    public static string FieldId(IModelElement owner,INamedField field)=>$"f:{owner.Uid}:{field.Uid}";
+    public static string FieldId(IModelElement owner,INamedField field)=>$"f:{owner.Uid}:{((IElementField)field).Uid}";
     private static string FieldDefinition(INamedField field,IConcreteDiagramElement? presentation){
         try{return(field as IEditableField)?.GetFieldText(presentation)?.ToString()??field.Name;}
         catch(Exception ex)when(ex is InvalidOperationException or NullReferenceException){

@@ -143,7 +143,7 @@ public sealed class SmartDesignerEditScope
     }
     private static string State(ElleRen.Core.Projecting.IIdentifiableProjectItem item, ElleRen.Core.Projecting.IModelElement? owner)
         => SmartDesignerJson.Serialize(new { item.Name, Type = (item as ElleRen.Core.DiagramItems.ITypedField)?.Type?.Name,
-            Fields = owner?.GetAllNamedFields().Select(x => new { x.Uid, x.Name, Type = (x as ElleRen.Core.DiagramItems.ITypedField)?.Type?.Name }) });
+            Fields = owner?.GetAllNamedFields().Select(x => new { ((ElleRen.Core.Projecting.Fields.IElementField)x).Uid, x.Name, Type = (x as ElleRen.Core.DiagramItems.ITypedField)?.Type?.Name }) });
     private static string DiagramState(ElleRen.Core.Projecting.Diagram diagram)
         => SmartDesignerJson.Serialize(diagram.AllElements.Select(x => new { x.Uid, Element = x.ModelElement?.Uid,
             x.Bounds }));

@@ -118,7 +118,7 @@ public class ConcreteSysMLPart : ConcreteSysMLPart<SysMLPartUsage>
 
         if(actionFlowHeaderBounds != null)
         {
-            drawer.DrawString(CompartmentDefinition.PerformActionsCompartment.Name, style.PartHeaderTextStyle, actionFlowHeaderBounds.Value, DiagramDrawer.CenterAlignmentFormat, null);
+            drawer.DrawString(CompartmentDefinition.PerformActionsCompartment.Name, style.PartHeaderTextStyle, actionFlowHeaderBounds.Value, DiagramDrawer.CenterAlignmentFormat);
         }
         drawer.Graphics.ResetClip();
     }

@@ -8,7 +8,7 @@ namespace ElleRen.Core.DiagramItems.SysML2;
 /// Model element of a SysML v2 perform action usage: drawn as an action, or as the perform
 /// relationship from the performer (its start) to the action it performs (its end).
 /// </summary>
-public class SysMLPerformActionUsage : SysMLPerformActionUsage<ConcreteSysMLPerformActionUsage>, IAbstractRelation
+public class SysMLPerformActionUsage : SysMLPerformActionUsage<ConcreteSysMLPerformActionUsage>, IAbstractRelation, IAbstractBox
 {
     private IModelElement fromItem;
     private IModelElement toItem;

@@ -57,7 +57,7 @@ namespace ElleRen.Core.Helpers.AutoRetyping
             }
             // Owners of the changed fields are collected once each and their layouts invalidated,
             // since the shown type text may change width.
-            var relationshipAttributesToResize = oldValues.OfType<BaseField>().Select(x => x.OwnerElement).Where(x => x != null).Distinct().ToList();
+            var relationshipAttributesToResize = oldValues.OfType<BaseField>().Select(x => x.OwnerElement?.Model).Where(x => x != null).Distinct().ToList();
             relationshipAttributesToResize.ForEach(x => x.InvalidateLayoutOfAllInstances());
 
 

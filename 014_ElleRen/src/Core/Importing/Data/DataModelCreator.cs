@@ -250,7 +250,7 @@ namespace ElleRen.Core.Importing.Data
 				}
 
 				// Column types are resolved by name through the project's type manager.
-				attribute.Type = project.TypeManager.GetTypeByName(column.Type, true, null, false, null, null);
+				attribute.Type = project.TypeManager.GetTypeByName(column.Type, true);
 				attribute.IsNullable = column.IsNullable;
 				attribute.IsPrimaryKey = column.IsPrimaryKey;
 				attribute.IsForeignKey = column.IsForeignKey;
@@ -316,7 +316,7 @@ namespace ElleRen.Core.Importing.Data
 					attribute.AddTaggedValue(new TaggedValue(SystemTags.Description, column.Description));
 				}
 
-				attribute.Type = project.TypeManager.GetTypeByName(column.Type, true, null, false, null, null);
+				attribute.Type = project.TypeManager.GetTypeByName(column.Type, true);
 
 				if (column.IsNullable == true)
 				{

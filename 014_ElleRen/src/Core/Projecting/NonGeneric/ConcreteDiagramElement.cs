@@ -1614,6 +1614,23 @@ namespace ElleRen.Core.Projecting
             }
         }
 
+        /// <summary>
+        /// Clips what is drawn next to the area (with round corners when roundWidth is above 0);
+        /// drawer.Graphics.ResetClip ends it.
+        /// </summary>
+        protected void ClipRectangle(DiagramDrawer drawer, DrawingParameters param, RectangleF area, float roundWidth = 0)
+        {
+            Rectangle screen = drawer.RectangleToScreen(area);
+            if (roundWidth <= 0)
+            {
+                drawer.Graphics.SetClip(screen);
+                return;
+            }
+            float scale = area.Width > 0 ? screen.Width / area.Width : 1;
+            using (GraphicsPath path = DrawingUtils.GetRoundRectPath(screen, roundWidth * scale))
+                drawer.Graphics.SetClip(path);
+        }
+
         public virtual void DrawName(DiagramDrawer drawer, DrawingParameters param, RectangleF? bounds = null)
         {
             if (IsNameDisplayed)

@@ -53,6 +53,30 @@ namespace ElleRen.Core.Projecting.Types
             return GetAllTypes(true).FirstOrDefault(x => x.Id == id);
         }
 
+        /// <summary>The type of the name, or null when no type has it (no type is made).</summary>
+        public UmlType GetTypeByName(string name)
+        {
+            return GetTypeByName(name, false);
+        }
+
+        /// <summary>
+        /// The type that stands for the model element (a class, an enumeration ...); with
+        /// createIfMissing, a new custom type of the element when there is none yet.
+        /// </summary>
+        public UmlType GetTypeForElement(IModelElement element, bool createIfMissing = true)
+        {
+            if (element == null) return null;
+            UmlType type = GetAllTypes(true).FirstOrDefault(x => x.ReferencedElement == element || (x.ReferencedElement == null && x.ReferencedModelElementId == element.Uid));
+            if (type == null && createIfMissing)
+            {
+                type = new UmlType(element);
+                CustomTypes.AddType(type);
+            }
+            else if (type != null && type.ReferencedElement == null)
+                type.ReferencedElement = element;
+            return type;
+        }
+
         /// <summary>
         /// The type of the name (the first type set first, custom types last); with
         /// createIfMissing, a name found nowhere becomes a new custom type. An empty name is Void.

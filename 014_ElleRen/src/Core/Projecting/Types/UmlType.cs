@@ -38,6 +38,18 @@ public class UmlType
     public string Description { get; set; }
 
     /// <summary>
+    /// The size that an attribute of the type gets when none is given (255 for a varchar, say).
+    /// </summary>
+    public string DefaultSize { get; set; }
+
+    /// <summary>
+    /// The name qualified by its type set ("SQL Server.varchar"), or the full name of the
+    /// element the type stands for; the name alone for a type of no set.
+    /// </summary>
+    public string FullName =>
+        ReferencedElement?.FullName ?? (ParentTypeSet != null ? ParentTypeSet.Name + "." + Name : Name);
+
+    /// <summary>
     /// The model element that the type stands for, or null for a type of a type set.
     /// </summary>
     public IModelElement ReferencedElement { get; set; }
