@@ -13,7 +13,7 @@ using GarreTix.Common.Drawing;
 namespace ElleRen.Core.DiagramItems.UmlObjects
 {
 	[Serializable]
-	public class UmlPart : ModelElement<ConcreteUmlPart>, IUmlEntity
+	public class UmlPart : UmlProperty<ConcreteUmlPart>, IUmlEntity
 	{
 		public override string TypeName
 		{
@@ -48,13 +48,20 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			return new ConcreteUmlPart(this, bounds);
 		}
 		
+		public override ISyntacticItem GetNewItem(Project project, string definition)
+		{
+			return (ISyntacticItem)ParsePartIn(project, new UmlPart(project, ""), definition);
+		}
+
 		#region IO Methods
 		public override void SaveDetail(XmlTextWriter xw)
 		{
+			SaveUmlPropertyDetail(xw);
 		}
 		
 		public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
 		{
+			LoadUmlPropertyFromXElement(reader, elem);
 		}
 		#endregion
 	}

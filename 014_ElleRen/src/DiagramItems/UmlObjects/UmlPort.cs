@@ -17,7 +17,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
     /// Reprezentuje port.
     /// </summary>
     [Serializable]
-    public class UmlPort : ModelElement<ConcreteUmlPort>, IUmlEntity
+    public class UmlPort : UmlProperty<ConcreteUmlPort>, IUmlEntity
     {
         #region Properties
         /// <summary>
@@ -84,15 +84,22 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             return new ConcreteUmlPort(this, bounds);
         }
 
+        public override ISyntacticItem GetNewItem(Project project, string definition)
+        {
+            return (ISyntacticItem)ParsePartIn(project, new UmlPort(project, ""), definition);
+        }
+
         #region Saving
         public override void SaveDetail(XmlTextWriter xw)
         {
+            SaveUmlPropertyDetail(xw);
         }
         #endregion
 
         #region Loading
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
+            LoadUmlPropertyFromXElement(reader, elem);
         }
         #endregion
     }

@@ -19,7 +19,7 @@ namespace ElleRen.Core.DiagramItems.Fields;
 /// the same notation; an item without a value shows its name alone.
 /// </summary>
 [Serializable]
-public class EnumerationItemField : UmlField, IEditableField, IMovableField, IRemovableField, INamedField, ICompartmentField
+public class EnumerationItemField : UmlField, Projecting.IIdentifiableProjectItem, IEditableField, IMovableField, IRemovableField, INamedField, ICompartmentField
 {
     public const string XmlTagName = "enumeration-item";
 

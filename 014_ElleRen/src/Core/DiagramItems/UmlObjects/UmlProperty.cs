@@ -15,6 +15,9 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Comparison;
 using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Core.Projecting.Types;
+using ElleRen.Core.Projecting.SourceCodes;
+using ElleRen.Core.DiagramItems.Common;
+using ElleRen.Synchro.Synchronization;
 
 namespace ElleRen.Core.DiagramItems.UmlObjects
 {
@@ -39,6 +42,9 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 		private string constraint;
 		private IUmlProperty redefines;
 		private IUmlProperty subsets;
+		private Types.VisibilityType visibility = Types.VisibilityTypes.Undefined;
+		private bool isStatic;
+		private NotifyingDictionary<string, SourceCodeSet> sourceCodeSets;
 
 		#region Properties
 
@@ -230,6 +236,89 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 					MarkAsChanged();
 				subsets = value;
 			}
+		}
+
+		[Comparable]
+		public Types.VisibilityType Visibility
+		{
+			get { return visibility; }
+			set
+			{
+				if (visibility == value)
+					return;
+				MarkAsChanged();
+				visibility = value;
+			}
+		}
+
+		[Comparable]
+		public bool IsStatic
+		{
+			get { return isStatic; }
+			set
+			{
+				if (isStatic == value)
+					return;
+				MarkAsChanged();
+				isStatic = value;
+			}
+		}
+
+		public bool IsLeaf { get; set; }
+
+		public bool IsRoot { get; set; }
+
+		public bool IsComposite
+		{
+			get { return AggregationKind == UmlAggregationKind.Composite; }
+			set { AggregationKind = value ? UmlAggregationKind.Composite : UmlAggregationKind.None; }
+		}
+
+		public bool IsAbstract { get; set; }
+
+		public bool IsVirtual { get; set; }
+
+		Ordering IUmlMultiplicityElement.Ordered
+		{
+			get { return Ordering; }
+			set { Ordering = value; }
+		}
+
+		IUmlClass IUmlProperty.Class
+		{
+			get { return Owner as IUmlClass; }
+		}
+
+		IIdentifiableProjectItem IUmlProperty.DefaultValueReference
+		{
+			get { return DefaultValueReference; }
+			set { DefaultValueReference = value as Fields.EnumerationItemField; }
+		}
+
+		/// <summary>
+		/// The code of the property's accessors, per language: sections Get and Set.
+		/// </summary>
+		public NotifyingDictionary<string, SourceCodeSet> SourceCodeSets =>
+			sourceCodeSets ??= new NotifyingDictionary<string, SourceCodeSet>(this, nameof(SourceCodeSets));
+
+		public IList<SourceCodeSection> GetSourceCodeSections()
+		{
+			return new List<SourceCodeSection> { new SourceCodeSection("get", "Get"), new SourceCodeSection("set", "Set") };
+		}
+
+		public string GetSourceCode(string language, string section)
+		{
+			return language != null && SourceCodeSets.TryGetValue(language, out SourceCodeSet set) ? set.GetSourceCode(section) : null;
+		}
+
+		public void SetSourceCode(string language, string section, string newSourceCode)
+		{
+			if (language == null)
+				return;
+			if (!SourceCodeSets.ContainsKey(language))
+				SourceCodeSets.Add(language, new SourceCodeSet(this, language));
+			SourceCodeSets[language].SetSourceCode(section, newSourceCode);
+			MarkAsChanged();
 		}
 		#endregion Properties
 
@@ -535,9 +624,9 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 		/// </summary>
 		private static IUmlProperty GetSuperPartByName(IUmlProperty property, string name)
 		{
-			if (property.Class != null)
+			if ((property as ModelElement)?.Owner is UmlClass owner)
 				return
-					property.Class.GetSuperElements<UmlClass>().SelectMany(x => x.OwnedItems).First(
+					owner.GetSuperElements<UmlClass>().SelectMany(x => x.OwnedItems).First(
 						x => x is IUmlProperty && x.Name == name) as IUmlProperty;
 			return null;
 		}
@@ -677,6 +766,47 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
 			return propStr.ToString();
 
+		}
+
+		StructuredString IUmlProperty.GetPropertyString()
+		{
+			return new StructuredString().Append(GetPropertyString());
+		}
+
+		public void SetRedefinesRef(string id)
+		{
+			Redefines = string.IsNullOrEmpty(id) ? null : new Placeholder(id);
+		}
+
+		public void SetSubsetsRef(string id)
+		{
+			Subsets = string.IsNullOrEmpty(id) ? null : new Placeholder(id);
+		}
+
+		/// <summary>The lower bound of the multiplicity ("0..5" gives 0, "3" gives 3); null when none is set or it is not a number.</summary>
+		public int? GetMinMultiplicity()
+		{
+			if (string.IsNullOrWhiteSpace(Multiplicity))
+				return null;
+			string lower = Multiplicity.Split(new[] { ".." }, StringSplitOptions.None)[0].Trim();
+			if (lower == "*")
+				return 0;
+			return int.TryParse(lower, out int value) ? value : (int?)null;
+		}
+
+		/// <summary>The upper bound of the multiplicity ("0..5" gives 5, "*" gives int.MaxValue); null when none is set.</summary>
+		public int? GetMaxMultiplicity()
+		{
+			if (string.IsNullOrWhiteSpace(Multiplicity))
+				return null;
+			return Fields.OperationParameter.GetMaxMultiplicity(Multiplicity);
+		}
+
+		public BasicMemento ChangeType(UmlType newType)
+		{
+			var memento = new TypedElementMemento(this);
+			Type = newType;
+			return memento;
 		}
 		#endregion Field methods
 		

@@ -1,9 +1,11 @@
 using ElleRen.Core.ChangeTracking;
 using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.DiagramItems.Common;
+using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Stereotyping;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.SourceCodes;
+using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Core.Projecting.Versioning;
 using ElleRen.Synchro.Synchronization;
@@ -14,8 +16,18 @@ namespace ElleRen.Core.DiagramItems.Uml.Interfaces;
 /// <summary>
 /// Represents a UML property.
 /// </summary>
-public interface IUmlProperty : IUmlConnectableElement, IUmlStructuralFeature, IUmlMultiplicityElement, IUmlDeploymentTarget, ISyntacticItem, ISourceCodeOwner
+public interface IUmlProperty : IUmlConnectableElement, IUmlStructuralFeature, IUmlMultiplicityElement, IUmlDeploymentTarget, ISyntacticItem, ISourceCodeOwner,
+    IUmlTypedElement, IUmlFeature
 {
+    /// <summary>
+    /// Gets or sets the ordering of the property's values (the notation's parser sets it).
+    /// </summary>
+    Ordering Ordering { get; set; }
+
+    void ClearStereotypes();
+
+    StereotypeInstance AddStereotype(Stereotype stereotype);
+
     /// <summary>
     /// Gets or sets the aggregation kind of the property.
     /// </summary>
