@@ -84,6 +84,34 @@ namespace ElleRen.Core.DiagramItems.Concrete
             }
         }
 
+        /// <summary>The bounds of the element's fixed fields, in the order of ModelElement.GetFixedFields().</summary>
+        private readonly System.Collections.Generic.List<RectangleF> fixedFieldsBounds = new System.Collections.Generic.List<RectangleF>();
+
+        /// <summary>Stacks the element's fixed fields ("caption = value") downward from y, left-aligned in the bounds less the padding, and moves y below them.</summary>
+        protected void CalculateFixedFieldsLayout(DiagramDrawer drawer, RectangleF bounds, ref float y)
+        {
+            fixedFieldsBounds.Clear();
+            if (!AreFieldsDisplayed || ModelElement == null)
+                return;
+            RectangleF inner = GarreTix.Common.Drawing.DrawingUtils.GetInnerBounds(bounds, Style.Padding);
+            foreach (Fields.FixedField field in ModelElement.GetFixedFields())
+            {
+                SizeF size = drawer.MeasureString(Style.TextStyle, field.ToString(), inner.Width);
+                fixedFieldsBounds.Add(new RectangleF(inner.Left, y, inner.Width, size.Height));
+                y += size.Height;
+            }
+        }
+
+        /// <summary>Draws the fixed fields where CalculateFixedFieldsLayout put them.</summary>
+        protected void DrawFixedFields(DiagramDrawer drawer, DrawingParameters param)
+        {
+            if (!AreFieldsDisplayed || ModelElement == null)
+                return;
+            var fields = ModelElement.GetFixedFields();
+            for (int i = 0; i < fields.Count && i < fixedFieldsBounds.Count; i++)
+                drawer.DrawString(fields[i].ToString(), Style.TextStyle, fixedFieldsBounds[i]);
+        }
+
         /// <summary>Puts the name, measured in the inner bounds' width, at y and moves y below it; gives the name's height.</summary>
         protected virtual float CalculateNameBounds(DiagramDrawer drawer, RectangleF innerBounds, ref float y)
         {

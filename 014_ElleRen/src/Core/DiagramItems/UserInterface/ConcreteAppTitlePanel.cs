@@ -63,7 +63,7 @@ namespace ElleRen.Core.DiagramItems.UserInterface
             drawer.DrawPathBorder(style, mainPath, drawRect);
 
             // Draw the menu stack if a menu button was set to a visible location
-            if (uiElement.MenuButton != UIMenuButtonStyle.Hidden)
+            if (uiElement.MenuButton != UIMenuButtonStyle.None)
             {
                 // Height left after vertical padding; all menu stack sizes scale from it. Example:
                 // height 40 with padding 10 gives 30, so lines are 22.5 wide, 4.5 thick and 9

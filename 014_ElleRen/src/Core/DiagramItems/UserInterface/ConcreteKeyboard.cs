@@ -43,7 +43,7 @@ namespace ElleRen.Core.DiagramItems.UserInterface
 			int vertPadding = style.Padding.Vertical;
 			int horzPadding = style.Padding.Horizontal;
 
-			if (kbd.KeyboardType == KeyboardType.Qwerty)
+			if (kbd.KeyboardType == KeyboardType.AlphaNumeric)
 			{
 				// The letter layout is a 10-column by 5-row grid; with the default 300x150 bounds
 				// each unit key cell is 30 by 30 before padding.

@@ -53,6 +53,14 @@ namespace ElleRen.Core.DiagramItems.UserInterface
             DrawUIElement(drawer, param);
         }
 
+        /// <summary>Greys the control out (a half-transparent grey over the bounds, corners rounded by rounding), as a disabled control is shown.</summary>
+        protected void DrawDisabledRectangle(DiagramDrawer drawer, DrawingParameters param, RectangleF bounds, int rounding)
+        {
+            using (var brush = new SolidBrush(Color.FromArgb(128, Color.Gray)))
+            using (var path = GarreTix.Common.Drawing.DrawingUtils.GetRoundRectPath(bounds, rounding))
+                drawer.FillPath(brush, path);
+        }
+
         public override void SaveDetails(SimXmlWriter xw)
         {
         }
