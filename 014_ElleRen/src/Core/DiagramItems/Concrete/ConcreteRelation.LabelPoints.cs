@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using GarreTix.Common.Geometry;
 
@@ -18,6 +19,18 @@ namespace ElleRen.Core.DiagramItems.Concrete
 
     /// <summary>The point of the end labels' connectors.</summary>
     public PointF EndLabelPoint { get; private set; }
+
+    /// <summary>The point that the name and the relation texts are centred on: the middle of the path's middle segment.</summary>
+    public PointF NamePosition
+    {
+      get
+      {
+        List<PointF> points = GetFlattenPoints();
+        if (points.Count < 2) return PointF.Empty;
+        int middle = (points.Count - 1) / 2;
+        return new Line(points[middle], points[middle + 1]).GetMiddle();
+      }
+    }
 
     /// <summary>
     /// Places the end label points on the first and the last piece of the path, at most half

@@ -2,6 +2,7 @@ using System;
 using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.SysML;
 using ElleRen.Core.Projecting.Stereotypes;
+using FlowDirection = ElleRen.Core.DiagramItems.SysML.FlowDirection;
 
 namespace ElleRen.Core.DiagramItems.Stereotypes
 {

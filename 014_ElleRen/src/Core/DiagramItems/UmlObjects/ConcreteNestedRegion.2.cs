@@ -55,7 +55,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects {
 		public ConcreteNestedRegion(ModelElement item, RectangleF bounds) : base(item, bounds) {
 		}
 
-		protected override void OnContainerChanged(ConcreteDiagramElement oldContainer) {
+		public override void OnContainerChanged(IConcreteDiagramElement oldContainer) {
 			base.OnContainerChanged(oldContainer);
 			this.ApplyBoundsConstraints();
 		}

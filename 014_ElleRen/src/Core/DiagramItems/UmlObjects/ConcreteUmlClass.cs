@@ -60,6 +60,10 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			set { showAttributeVisibility = value; }
 		}
 
+		/// <summary>The element's own setting, else the diagram's (shown when there is no diagram).</summary>
+		public bool IsAttributeVisibilitySignDisplayed =>
+			showAttributeVisibility ?? (ParentDiagram == null || ParentDiagram.PartSettings.ShowAttributeVisibility);
+
 		public bool? ShowOperationVisibility
 		{
 			get { return showOperationVisibility; }
@@ -798,7 +802,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 		/// template parameter runs a command that adds a new one and returns null. Going back from
 		/// the first item returns that same first item. Any other field type returns null.
 		/// </summary>
-		public override DiagramNavigableField EditNextField(IContextCommandDiagramControl diagramControl, DiagramNavigableField editedField, bool reverseOrder)
+		public override DiagramNavigableField EditNextField(IElementEditor diagramControl, DiagramNavigableField editedField, bool reverseOrder, bool nextSection)
 		{
 			if (editedField.FieldObject is AttributeField && editedField.Parent is ConcreteUmlClass)
 			{

@@ -138,7 +138,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// </summary>
         public override void ApplyBoundsConstraints()
         {
-            if (BorderPosition == BorderElementPosition.Top || BorderPosition == BorderElementPosition.Bottom)
+            if (BorderSide == BorderElementPosition.Top || BorderSide == BorderElementPosition.Bottom)
             {
                 // A 20-wide pin moved onto a top or bottom edge swaps its length into the width;
                 // example: 20x60 becomes 60x20.

@@ -311,8 +311,8 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
                     Style.NameStyle.Font, true);
         }
 
-        public override DiagramNavigableField EditNextField(IContextCommandDiagramControl diagramControl,
-                                                            DiagramNavigableField editedField, bool reverseOrder)
+        public override DiagramNavigableField EditNextField(IElementEditor diagramControl,
+                                                            DiagramNavigableField editedField, bool reverseOrder, bool nextSection)
         {
             // Tab navigation only applies to action fields; any other field ends the editing chain
             // with null.

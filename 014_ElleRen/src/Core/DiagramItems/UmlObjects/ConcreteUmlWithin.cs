@@ -120,7 +120,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
         #region Save/load
 
-        protected override void SaveDetails(SimXmlWriter sxw)
+        public override void SaveDetails(SimXmlWriter sxw)
         {
             var xml = sxw.Writer;
             xml.WriteStartElement("swimlane");
@@ -129,7 +129,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             xml.WriteEndElement();
         }
 
-        protected override void LoadItemDetails(SimXmlReader reader, XElement elem)
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
             // Loading expects the "swimlane" child element written by SaveDetails; without it the
             // attribute reads fail on null.
@@ -139,7 +139,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             IsClosed = SimXmlReader.GetBoolean(swim.Attribute("is-closed"));
         }
 
-        protected override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
         }
 

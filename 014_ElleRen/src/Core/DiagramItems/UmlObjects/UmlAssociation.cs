@@ -88,6 +88,10 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             }
         }
 
+        /// <summary>The association's own visibility (its roles carry theirs).</summary>
+        [Comparable]
+        public VisibilityType Visibility { get; set; } = VisibilityTypes.Undefined;
+
         [Comparable]
         public UmlAssociationRole StartRole
         {
