@@ -28,6 +28,25 @@ namespace ElleRen.Core.DiagramItems.UmlObjects {
 			: base(umlInterface, bounds) {
 		}
 
+		private readonly System.Collections.Generic.List<ConcreteUmlRequiredInterfaceEnd> connectedRequiredInterfaces = new System.Collections.Generic.List<ConcreteUmlRequiredInterfaceEnd>();
+
+		/// <summary>
+		/// The required interface ends (sockets) plugged onto this interface; while it has any, the
+		/// interface stays where it is when a provided-interface connector moves.
+		/// </summary>
+		public System.Collections.Generic.List<ConcreteUmlRequiredInterfaceEnd> ConnectedRequiredInterfaces {
+			get { return connectedRequiredInterfaces; }
+		}
+
+		public void ConnectRequiredInterface(ConcreteUmlRequiredInterfaceEnd requiredInterface) {
+			if (!connectedRequiredInterfaces.Contains(requiredInterface))
+				connectedRequiredInterfaces.Add(requiredInterface);
+		}
+
+		public void DisconnectRequiredInterface(ConcreteUmlRequiredInterfaceEnd requiredInterface) {
+			connectedRequiredInterfaces.Remove(requiredInterface);
+		}
+
 		public override void Draw(DiagramDrawer drawer, DrawingParameters param) {
 			// The layout must be current before the circle is computed, because the circle depends
 			// on the name and stereotype bounds.

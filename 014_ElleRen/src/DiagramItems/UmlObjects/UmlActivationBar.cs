@@ -14,7 +14,7 @@ using GarreTix.Common.Drawing;
 namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     [Serializable]
-    public class UmlActivationBar : ModelElement<ConcreteUmlActivationBar>, IUmlEntity
+    public class UmlActivationBar : ModelElement<ConcreteUmlActivationBar>, IUmlEntity, ISequenceActionEnd
     {
         private List<UmlSequenceAction> associatedActions = new List<UmlSequenceAction>();
         /// <summary>
@@ -29,6 +29,24 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         public override string TypeName
         {
             get { return "activation-bar"; }
+        }
+
+        /// <summary>The lifeline that the bar stands on (its diagram element's container sets it).</summary>
+        public UmlLifeline Lifeline { get; set; }
+
+        IUmlLifeline ISequenceActionEnd.Lifeline
+        {
+            get { return Lifeline; }
+        }
+
+        public bool IsLifelineBound
+        {
+            get { return Lifeline != null; }
+        }
+
+        public IUmlLifeline GetRootLifeline()
+        {
+            return Lifeline;
         }
 
         /// <summary>

@@ -67,6 +67,20 @@ namespace ElleRen.Core.DiagramItems.Concrete
         }
 
         /// <summary>
+        /// The height that the stereotypes, the name and the tagged values need when stacked in
+        /// the area's width, the padding included (the height of the standard layouts' content).
+        /// </summary>
+        protected float GetHeightOfStandardLayout(DiagramDrawer drawer, RectangleF area)
+        {
+            RectangleF inner = GarreTix.Common.Drawing.DrawingUtils.GetInnerBounds(area, Style.Padding);
+            float width = 0;
+            float height = CalculateStereotypesAutoHeight(drawer, inner.Width, ref width) + CalculateTaggedValueAutoHeight(drawer, inner.Width, ref width);
+            if (IsNameDisplayed)
+                height += drawer.MeasureNameString(Style, GetDisplayedName(), inner.Width, true).Height;
+            return height + Style.Padding.Vertical;
+        }
+
+        /// <summary>
         /// As CalculateStereotypesLayout; a negative direction stacks them upward from y, the last
         /// one lowest, and moves y above them.
         /// </summary>

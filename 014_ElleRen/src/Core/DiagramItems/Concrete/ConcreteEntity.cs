@@ -112,6 +112,20 @@ namespace ElleRen.Core.DiagramItems.Concrete
                 drawer.DrawString(fields[i].ToString(), Style.TextStyle, fixedFieldsBounds[i]);
         }
 
+        /// <summary>The name, after the element's custom ID when that is shown.</summary>
+        public override string GetDisplayedName()
+        {
+            string name = base.GetDisplayedName();
+            string customId = ModelElement?.CustomID;
+            return IsCustomIdDisplayed && !string.IsNullOrEmpty(customId) ? customId + GetCustomIDSeparator() + name : name;
+        }
+
+        /// <summary>What stands between the custom ID and the name (a state puts the ID on a line of its own).</summary>
+        protected virtual string GetCustomIDSeparator()
+        {
+            return " ";
+        }
+
         /// <summary>Puts the name, measured in the inner bounds' width, at y and moves y below it; gives the name's height.</summary>
         protected virtual float CalculateNameBounds(DiagramDrawer drawer, RectangleF innerBounds, ref float y)
         {

@@ -372,6 +372,11 @@ namespace ElleRen.Core.DiagramItems.Concrete
 
     public virtual bool LockedEndPoint { get; set; }
 
+    /// <summary>Whether the start may take another side of its element as the elements move (relations whose ends stay put say no).</summary>
+    public virtual bool StartPointAutoSide { get; set; } = true;
+
+    public virtual bool EndPointAutoSide { get; set; } = true;
+
     /// <summary>A start locked absolutely keeps its height below the top of its element.</summary>
     public virtual bool StartPointAbsoluteLock { get; set; }
 

@@ -8,21 +8,23 @@ namespace ElleRen.Core.DiagramItems.Uml
     /// behavior element of the model that it references.
     /// </summary>
     [Serializable]
-    public class UmlStateAction
+    public class UmlStateAction : Fields.UmlField
     {
         public UmlStateAction(string name, string behavior)
         {
+            Uid = NewUid("sa");
             Name = name;
             Behavior = behavior;
         }
 
         public UmlStateAction(string name, IUmlBehavior behaviorReference)
         {
+            Uid = NewUid("sa");
             Name = name;
             BehaviorReference = behaviorReference;
         }
 
-        public string Name { get; set; }
+        public override string TypeName => "state-action";
 
         public string Behavior { get; set; }
 

@@ -332,7 +332,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             return items;
         }
 
-        protected override void ChangeBoundsOnUserAction(RectangleF newBounds)
+        public override void ChangeBoundsOnUserAction(RectangleF newBounds, bool isFinalPosition)
         {
             // A user resize can never make the bar shorter than 10.
             if (newBounds.Height < 10)
