@@ -218,7 +218,7 @@ public class ConcreteContextMenu : ConcreteUIObject
             float width = 0;
             foreach (var item in buttons)
             {
-                var stringSize = drawer.MeasureOtherString(style, item.Name, maxWidth, false);
+                var stringSize = drawer.MeasureOtherString(style, item, maxWidth, false);
                 // The vertical width is the widest item or name, plus the border width.
                 width = Math.Max((float)Math.Ceiling(stringSize.Width) + style.Border.BorderWidth, width);
             }
@@ -247,7 +247,7 @@ public class ConcreteContextMenu : ConcreteUIObject
             float width = 0;
             foreach (var item in buttons)
             {
-                var stringSize = drawer.MeasureOtherString(style, item.Name, maxWidth, false);
+                var stringSize = drawer.MeasureOtherString(style, item, maxWidth, false);
                 // Horizontal widths add up across all items, with each item taking its own border
                 // width and field padding.
                 width += (float)Math.Ceiling(stringSize.Width) + style.Border.BorderWidth + style.FieldPadding.Horizontal;
