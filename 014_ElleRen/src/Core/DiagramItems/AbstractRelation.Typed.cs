@@ -19,6 +19,12 @@ namespace ElleRen.Core.DiagramItems
 
         public abstract T CreateTypedDiagramElement(RectangleF bounds);
 
+        /// <summary>The relation's diagram element; its path comes from the ends it is connected to.</summary>
+        public T CreateTypedDiagramElement()
+        {
+            return CreateTypedDiagramElement(RectangleF.Empty);
+        }
+
         public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds)
         {
             return CreateTypedDiagramElement(bounds);

@@ -721,9 +721,33 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnGateway CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnGateway(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public GatewayType GatewayType { get; set; } = GatewayType.Exclusive;
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public GatewayDirection Direction { get; set; }
+
+        /// <summary>Whether an event-based gateway starts a new process instance.</summary>
+        public bool Instantiate { get; set; }
+
+        /// <summary>The condition of a complex gateway.</summary>
+        public string ActivationCondition { get; set; }
+
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            xw.WriteAttributeString("gateway-type", GatewayType.GetValueString());
+            xw.WriteAttributeString("direction", Direction.ToString());
+            if (Instantiate)
+                xw.WriteAttributeString("instantiate", SimXmlWriter.BooleanToString(Instantiate));
+            if (!string.IsNullOrEmpty(ActivationCondition))
+                xw.WriteAttributeString("activation-condition", ActivationCondition);
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            GatewayType = GatewayType.FromString(SimXmlReader.GetValue(elem.Attribute("gateway-type")));
+            Direction = Enum.TryParse(SimXmlReader.GetValue(elem.Attribute("direction")), out GatewayDirection direction) ? direction : GatewayDirection.Unspecified;
+            Instantiate = SimXmlReader.GetBoolean(elem.Attribute("instantiate"));
+            ActivationCondition = SimXmlReader.GetValue(elem.Attribute("activation-condition"));
+        }
     }
 
     [Serializable]

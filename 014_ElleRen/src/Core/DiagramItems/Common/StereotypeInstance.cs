@@ -33,6 +33,14 @@ namespace ElleRen.Core.DiagramItems.Common
             get { return Stereotype?.Name; }
         }
 
+        /// <summary>
+        /// Resolves the elements that the instance's values refer to, once all the elements of an
+        /// import stand in the project; the plain instance refers to none.
+        /// </summary>
+        public virtual void BindReferences()
+        {
+        }
+
         public override string ToString()
         {
             return Name;

@@ -206,7 +206,7 @@ namespace ElleRen.Core.DiagramItems.Drawing;
     }
 
     [Serializable]
-    public class BlockConnector : DrawingModelElement<global::ElleRen.Core.DiagramItems.Drawing.ConcreteBlockConnector>
+    public class BlockConnector : AbstractRelation<global::ElleRen.Core.DiagramItems.Drawing.ConcreteBlockConnector>
     {
         public const string ElementTypeName = "block-connector";
 
@@ -218,23 +218,28 @@ namespace ElleRen.Core.DiagramItems.Drawing;
 
         public BlockConnector(Project project, string name, string id) : base(project, name, id) { }
 
-        public override global::ElleRen.Core.DiagramItems.Drawing.ConcreteBlockConnector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Drawing.ConcreteBlockConnector(this, bounds);
+        /// <summary>The shape of the line between two blocks of an infographic (arrow, chevron ...).</summary>
+        public BlockConnectorKind ConnectorKind { get; set; }
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override global::ElleRen.Core.DiagramItems.Drawing.ConcreteBlockConnector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Drawing.ConcreteBlockConnector(this);
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            xw.WriteAttributeString("connector-kind", ConnectorKind.ToString());
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            ConnectorKind = Enum.TryParse(SimXmlReader.GetValue(elem.Attribute("connector-kind")), out BlockConnectorKind kind) ? kind : BlockConnectorKind.Default;
+        }
     }
 
     [Serializable]
-    public class ConcreteBlockConnector : ConcreteEntity<global::ElleRen.Core.DiagramItems.Drawing.BlockConnector>
+    public class ConcreteBlockConnector : ConcreteRelation<global::ElleRen.Core.DiagramItems.Drawing.BlockConnector>
     {
         protected ConcreteBlockConnector() { }
 
         public ConcreteBlockConnector(global::ElleRen.Core.DiagramItems.Drawing.BlockConnector item) : base(item) { }
-
-        public ConcreteBlockConnector(global::ElleRen.Core.DiagramItems.Drawing.BlockConnector item, RectangleF bounds) : base(item, bounds) { }
-
-        public override void SaveDetails(SimXmlWriter sxw) { }
     }
 
     [Serializable]

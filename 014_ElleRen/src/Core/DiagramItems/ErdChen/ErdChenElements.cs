@@ -117,6 +117,8 @@ namespace ElleRen.Core.DiagramItems.ErdChen;
 
         protected ErdChenParticipation() { }
 
+        public ErdChenParticipation(Project project) : base(project, "") { }
+
         public ErdChenParticipation(Project project, string name) : base(project, name) { }
 
         public ErdChenParticipation(Project project, string name, string id) : base(project, name, id) { }

@@ -103,6 +103,9 @@ public class AttributeField : UmlField, IAttributeField, IEditableField, IMovabl
         }
     }
 
+    /// <summary>The element (class, interface ...) that holds the attribute.</summary>
+    public IIdentifiableProjectItem AttributeOwner => Owner;
+
     public UmlType Type
     {
         get { return property?.Type ?? UmlType.Void; }

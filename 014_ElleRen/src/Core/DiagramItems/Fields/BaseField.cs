@@ -86,6 +86,13 @@ public abstract class BaseField : IChangeNotifiable, IChangeTrackable, IProjectI
         set { owner = value; }
     }
 
+    /// <summary>Detaches the field from its owner element; it keeps its project.</summary>
+    public void ClearOwner()
+    {
+        project = owner?.Project ?? project;
+        owner = null;
+    }
+
     /// <summary>The project of the owner; a field without an owner keeps its own.</summary>
     public virtual Project Project
     {

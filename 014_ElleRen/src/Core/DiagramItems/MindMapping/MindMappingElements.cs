@@ -61,6 +61,9 @@ namespace ElleRen.Core.DiagramItems.MindMapping;
     {
         protected ConcreteMindMapNode() { }
 
+        /// <summary>Whether the node's subtree is folded away (the layout leaves its children out).</summary>
+        public bool IsCollapsed { get; set; }
+
         public ConcreteMindMapNode(global::ElleRen.Core.DiagramItems.MindMapping.MindMapNode item) : base(item) { }
 
         public ConcreteMindMapNode(global::ElleRen.Core.DiagramItems.MindMapping.MindMapNode item, RectangleF bounds) : base(item, bounds) { }
@@ -72,6 +75,9 @@ namespace ElleRen.Core.DiagramItems.MindMapping;
     public class ConcreteMindMapStart : ConcreteEntity<global::ElleRen.Core.DiagramItems.MindMapping.MindMapStart>
     {
         protected ConcreteMindMapStart() { }
+
+        /// <summary>Whether the node's subtree is folded away (the layout leaves its children out).</summary>
+        public bool IsCollapsed { get; set; }
 
         public ConcreteMindMapStart(global::ElleRen.Core.DiagramItems.MindMapping.MindMapStart item) : base(item) { }
 

@@ -11,6 +11,9 @@ namespace ElleRen.Core.DiagramItems.Uml
     [System.Serializable()]
     public class UmlDependency : UmlDependency<ConcreteUmlDependency>
     {
+        /// <summary>The element's UML visibility (XMI import and export read and write it).</summary>
+        public ElleRen.Types.VisibilityType Visibility { get; set; } = ElleRen.Types.VisibilityTypes.Undefined;
+
         //************
         /// <summary>
         /// Constructor - required by serialization

@@ -1545,6 +1545,14 @@ namespace ElleRen.Core.DiagramItems.Uml;
 
         public UmlHistory(Project project, string name, string id) : base(project, name, id) { }
 
+        public UmlHistory(Project project, UmlHistoryType historyType, string name, string id) : base(project, name, id)
+        {
+            HistoryType = historyType;
+        }
+
+        /// <summary>Shallow or deep history.</summary>
+        public UmlHistoryType HistoryType { get; set; }
+
         public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlHistory CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlHistory(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }

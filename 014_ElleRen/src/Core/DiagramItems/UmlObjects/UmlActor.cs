@@ -16,6 +16,9 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
     [Serializable]
     public class UmlActor : ModelElement<ConcreteUmlActor>
     {
+        /// <summary>The element's UML visibility (XMI import and export read and write it).</summary>
+        public ElleRen.Types.VisibilityType Visibility { get; set; } = ElleRen.Types.VisibilityTypes.Undefined;
+
         /// <summary>
         /// Only these sequence-diagram items may be nested in an actor, such as activation bars,
         /// destroy marks and constraints.

@@ -25,6 +25,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
     [System.Serializable]
     public class UmlClass : UmlClass<ConcreteUmlClass>, IClassifier, ITypedElement, IElementWithAttributes, IChangeTrackable, IElementWithOperations, IBindableFromProject, IUmlEntity
     {
+        /// <summary>The element's UML visibility (XMI import and export read and write it).</summary>
+        public ElleRen.Types.VisibilityType Visibility { get; set; } = ElleRen.Types.VisibilityTypes.Undefined;
+
+        public bool IsAbstract { get; set; }
+
         /// <summary>
         /// The attributes of this class.
         /// </summary>

@@ -26,6 +26,9 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
     [Serializable]
     public class UmlEnumeration : ModelElement<ConcreteUmlEnumeration>, IClassifier, IElementWithEnumerationItems, IUmlEntity
     {
+        /// <summary>The element's UML visibility (XMI import and export read and write it).</summary>
+        public ElleRen.Types.VisibilityType Visibility { get; set; } = ElleRen.Types.VisibilityTypes.Undefined;
+
         #region Properties
 
         public override string TypeName

@@ -17,6 +17,9 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
     [Serializable]
     public class UmlInclude : AbstractRelation<ConcreteUmlInclude>
     {
+        /// <summary>The element's UML visibility (XMI import and export read and write it).</summary>
+        public ElleRen.Types.VisibilityType Visibility { get; set; } = ElleRen.Types.VisibilityTypes.Undefined;
+
         public override string TypeName
         {
             get { return "include"; }

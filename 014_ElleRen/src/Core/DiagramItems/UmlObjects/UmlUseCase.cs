@@ -25,6 +25,9 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
     [Serializable]
     public class UmlUseCase : ModelElement<ConcreteUmlUseCase>, IBindableFromProject, ILinkableObjectOwner, IUmlEntity
     {
+        /// <summary>The element's UML visibility (XMI import and export read and write it).</summary>
+        public ElleRen.Types.VisibilityType Visibility { get; set; } = ElleRen.Types.VisibilityTypes.Undefined;
+
         #region Fields
         private string description;
         private FormattedText formattedDescription;

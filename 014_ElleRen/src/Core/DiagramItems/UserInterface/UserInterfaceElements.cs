@@ -743,6 +743,8 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
     {
         protected ConcreteScrollBar() { }
 
+        public bool IsHorizontal { get; set; }
+
         public ConcreteScrollBar(global::ElleRen.Core.DiagramItems.UserInterface.UIScrollBar item) : base(item) { }
 
         public ConcreteScrollBar(global::ElleRen.Core.DiagramItems.UserInterface.UIScrollBar item, RectangleF bounds) : base(item, bounds) { }
