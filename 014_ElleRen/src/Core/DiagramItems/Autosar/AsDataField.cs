@@ -56,7 +56,7 @@ public class AsDataField : UmlField, IEditableField
         }
     }
 
-    protected override void CopyFrom(BaseField other, bool copyId)
+    public override void CopyFrom(BaseField other, bool copyId)
     {
         base.CopyFrom(other, copyId);
         if (other is AsDataField field) dataFieldType = field.dataFieldType;

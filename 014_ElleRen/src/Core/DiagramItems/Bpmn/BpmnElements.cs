@@ -49,11 +49,34 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public BpmnBoundaryEvent(Project project, string name, string id) : base(project, name, id) { }
 
-        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnEvent CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnEvent(this, bounds);
+        /// <summary>Whether the event interrupts (cancels) the activity it is attached to.</summary>
+        public bool CancelActivity { get; set; } = true;
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnEvent CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnBoundaryEvent(this, bounds);
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            base.SaveDetail(xw);
+            if (!CancelActivity)
+                xw.WriteAttributeString("cancel-activity", SimXmlWriter.BooleanToString(CancelActivity));
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            CancelActivity = elem.Attribute("cancel-activity") == null || SimXmlReader.GetBoolean(elem.Attribute("cancel-activity"));
+        }
+    }
+
+    /// <summary>A boundary event as drawn: an event shape attached to the border of an activity.</summary>
+    [Serializable]
+    public class ConcreteBpmnBoundaryEvent : ConcreteBpmnEvent
+    {
+        protected ConcreteBpmnBoundaryEvent() { }
+
+        public ConcreteBpmnBoundaryEvent(global::ElleRen.Core.DiagramItems.Bpmn.BpmnBoundaryEvent item) : base(item) { }
+
+        public ConcreteBpmnBoundaryEvent(global::ElleRen.Core.DiagramItems.Bpmn.BpmnBoundaryEvent item, RectangleF bounds) : base(item, bounds) { }
     }
 
     [Serializable]
@@ -673,11 +696,38 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public BpmnEvent(Project project, string name, string id) : base(project, name, id) { }
 
+        /// <summary>Start, intermediate or end event.</summary>
+        public EventTimingType TimingType { get; set; } = EventTimingType.Start;
+
+        /// <summary>Whether a start event of an event sub-process interrupts its parent.</summary>
+        public bool IsInterrupting { get; set; } = true;
+
+        /// <summary>Whether an intermediate event throws (sends) rather than catches.</summary>
+        public bool IsThrow { get; set; }
+
+        /// <summary>Whether all of several triggers must occur (rather than any one).</summary>
+        public bool ParallelMultiple { get; set; }
+
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnEvent CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnEvent(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            xw.WriteAttributeString("timing", TimingType.GetValueString());
+            if (!IsInterrupting)
+                xw.WriteAttributeString("interrupting", SimXmlWriter.BooleanToString(IsInterrupting));
+            if (IsThrow)
+                xw.WriteAttributeString("throw", SimXmlWriter.BooleanToString(IsThrow));
+            if (ParallelMultiple)
+                xw.WriteAttributeString("parallel-multiple", SimXmlWriter.BooleanToString(ParallelMultiple));
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            TimingType = EventTimingType.FromString(SimXmlReader.GetValue(elem.Attribute("timing")));
+            IsInterrupting = elem.Attribute("interrupting") == null || SimXmlReader.GetBoolean(elem.Attribute("interrupting"));
+            IsThrow = SimXmlReader.GetBoolean(elem.Attribute("throw"));
+            ParallelMultiple = SimXmlReader.GetBoolean(elem.Attribute("parallel-multiple"));
+        }
     }
 
     [Serializable]
@@ -818,6 +868,9 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
     public class ConcreteBpmnLane : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnLane>
     {
         protected ConcreteBpmnLane() { }
+
+        /// <summary>Whether the lane runs top to bottom (its pool's orientation) rather than left to right.</summary>
+        public bool IsVertical { get; set; }
 
         public ConcreteBpmnLane(global::ElleRen.Core.DiagramItems.Bpmn.BpmnLane item) : base(item) { }
 

@@ -41,4 +41,10 @@ public interface IBpmnActivity : IModelElement, IMultiMementoOriginator, IStereo
     /// Replaces every resource role at once.
     /// </summary>
     void SetResources(IEnumerable<BpmnResourceRole> resources);
+
+    ReadOnlyCollection<ActivityMarker> ActivityMarkers { get; }
+
+    void AddActivityMarker(ActivityMarker activityMarker);
+
+    void RemoveActivityMarker(ActivityMarker activityMarker);
 }

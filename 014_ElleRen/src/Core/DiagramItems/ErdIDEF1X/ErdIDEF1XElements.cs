@@ -23,6 +23,9 @@ namespace ElleRen.Core.DiagramItems.ErdIDEF1X;
 
         public Idef1xCategoryDiscriminator(Project project, string name, string id) : base(project, name, id) { }
 
+        /// <summary>Whether the categories cover every instance of the generic entity.</summary>
+        public bool IsComplete { get; set; }
+
         public override global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xCategoryDiscriminator CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xCategoryDiscriminator(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }
@@ -81,6 +84,9 @@ namespace ElleRen.Core.DiagramItems.ErdIDEF1X;
 
         public Idef1xEntity(Project project, string name, string id) : base(project, name, id) { }
 
+        /// <summary>Whether the entity depends on another for its identity (drawn with rounded corners).</summary>
+        public bool IsDependant { get; set; }
+
         public override global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xEntity CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xEntity(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }
@@ -112,6 +118,9 @@ namespace ElleRen.Core.DiagramItems.ErdIDEF1X;
         public Idef1xRelationship(Project project, string name) : base(project, name) { }
 
         public Idef1xRelationship(Project project, string name, string id) : base(project, name, id) { }
+
+        /// <summary>Whether the parent's key is part of the child's key (drawn solid, else dashed).</summary>
+        public bool IsIdentifying { get; set; }
 
         public override global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xRelationship CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xRelationship(this);
 

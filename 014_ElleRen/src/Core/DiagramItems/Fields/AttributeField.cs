@@ -436,7 +436,7 @@ public class AttributeField : UmlField, IAttributeField, IEditableField, IMovabl
         base.Owner = null;
     }
 
-    protected override void CopyFrom(BaseField other, bool copyId)
+    public override void CopyFrom(BaseField other, bool copyId)
     {
         base.CopyFrom(other, copyId);
         if (other is AttributeField attribute)

@@ -241,7 +241,7 @@ public abstract class BaseField : IChangeNotifiable, IChangeTrackable, IProjectI
     /// Copies the common values of another field; with copyId the copy takes the other's
     /// identity too, otherwise it keeps its own.
     /// </summary>
-    protected virtual void CopyFrom(BaseField other, bool copyId)
+    public virtual void CopyFrom(BaseField other, bool copyId)
     {
         if (other == null) return;
         InitializeLists();

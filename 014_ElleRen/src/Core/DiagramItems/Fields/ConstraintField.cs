@@ -114,7 +114,7 @@ public class ConstraintField : UmlField, IEditableField, ICompartmentField
         Owner = null;
     }
 
-    protected override void CopyFrom(BaseField other, bool copyId)
+    public override void CopyFrom(BaseField other, bool copyId)
     {
         base.CopyFrom(other, copyId);
         if (other is ConstraintField field) constraint = field.constraint;

@@ -66,7 +66,7 @@ public class EnumerationItemField : UmlField, Projecting.IIdentifiableProjectIte
         }
     }
 
-    protected override void CopyFrom(BaseField other, bool copyId)
+    public override void CopyFrom(BaseField other, bool copyId)
     {
         base.CopyFrom(other, copyId);
         if (other is EnumerationItemField item) value = item.value;

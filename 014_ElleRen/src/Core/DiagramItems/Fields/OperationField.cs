@@ -400,7 +400,7 @@ public class OperationField : UmlField, IEditableField, IMovableField, IRemovabl
         base.Owner = null;
     }
 
-    protected override void CopyFrom(BaseField other, bool copyId)
+    public override void CopyFrom(BaseField other, bool copyId)
     {
         base.CopyFrom(other, copyId);
         if (other is OperationField operation)

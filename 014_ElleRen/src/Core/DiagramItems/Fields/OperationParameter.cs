@@ -158,7 +158,7 @@ public class OperationParameter : UmlField, ITypedField
         return memento;
     }
 
-    protected override void CopyFrom(BaseField other, bool copyId)
+    public override void CopyFrom(BaseField other, bool copyId)
     {
         base.CopyFrom(other, copyId);
         if (other is OperationParameter parameter)

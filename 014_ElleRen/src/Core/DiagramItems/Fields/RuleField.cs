@@ -101,7 +101,7 @@ public class RuleField : UmlField, IEditableField, INamedField
         base.Owner = null;
     }
 
-    protected override void CopyFrom(BaseField other, bool copyId)
+    public override void CopyFrom(BaseField other, bool copyId)
     {
         base.CopyFrom(other, copyId);
         if (other is RuleField rule)

@@ -27,7 +27,7 @@ public abstract class UmlField : BaseField, IStereotypableField, Projecting.IPro
 	public virtual IReadOnlyList<Common.StereotypeInstance> StereotypeInstances =>
 		stereotypeInstances!.AsReadOnly();
 
-	protected override void CopyFrom(BaseField other, bool copyId) {
+	public override void CopyFrom(BaseField other, bool copyId) {
 		base.CopyFrom(other, copyId);
 		if (other is UmlField fo) {
 			// Copies the other field's instances into this list; false is passed through to Set

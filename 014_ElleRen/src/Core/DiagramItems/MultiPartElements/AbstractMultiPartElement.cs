@@ -30,6 +30,29 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
 		}
         private List<ElementCompartment> compartments = new List<ElementCompartment>();
 
+        private readonly Dictionary<string, List<ElementCompartmentRow>> compartmentRows = new Dictionary<string, List<ElementCompartmentRow>>();
+
+        /// <summary>The rows of each named partition of the element's compartments.</summary>
+        public IDictionary<string, List<ElementCompartmentRow>> CompartmentRows
+        {
+            get { return compartmentRows; }
+        }
+
+        public void ClearPartition(string partitionName)
+        {
+            if (compartmentRows.TryGetValue(partitionName, out List<ElementCompartmentRow> rows))
+                rows.Clear();
+            MarkAsChanged();
+        }
+
+        public void AddPartitionRow(string partitionName, ElementCompartmentRow row)
+        {
+            if (!compartmentRows.TryGetValue(partitionName, out List<ElementCompartmentRow> rows))
+                compartmentRows[partitionName] = rows = new List<ElementCompartmentRow>();
+            rows.Add(row);
+            MarkAsChanged();
+        }
+
         protected AbstractMultiPartElement()
             : base()
         {

@@ -61,6 +61,17 @@ namespace ElleRen.Core.DiagramItems.Uml
             return action == null ? null : action.BehaviorReference?.ToString() ?? action.Behavior;
         }
 
+        /// <summary>Replaces the action of the same name (entry, exit, do ...), or adds it when the state has none.</summary>
+        public void SetAction(UmlStateAction action)
+        {
+            int index = actions.FindIndex(x => x.Name == action.Name);
+            MarkAsChanged();
+            if (index < 0)
+                actions.Add(action);
+            else
+                actions[index] = action;
+        }
+
         public void AddAction(UmlStateAction action)
         {
             MarkAsChanged();

@@ -189,7 +189,12 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             headerBounds = new RectangleF(Bounds.Left, Bounds.Top, Math.Min(Math.Max(150, headerWidth), bodyBounds.Width - 20), headerHeight);
 
             CalculateHeaderLayout(drawer, headerBounds);
+            if (ShowNameInBody)
+                NameBounds = new RectangleF(bodyBounds.Left + Style.Padding.Left, bodyBounds.Top + Style.Padding.Top, bodyBounds.Width - Style.Padding.Horizontal, NameBounds.Height);
         }
+
+        /// <summary>Whether the name stands at the top of the body rather than in the header tab.</summary>
+        public bool ShowNameInBody { get; set; }
 
         /// <summary>
         /// Cakculates the layout of the header (name, icon).

@@ -79,6 +79,13 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             get { return operands; }
             set { operands = value; }
         }
+
+        /// <summary>Replaces the operands (guards and their areas) by the given ones.</summary>
+        public void SetOperands(IEnumerable<UmlInteractionOperand> newOperands)
+        {
+            MarkAsChanged();
+            operands = new List<UmlInteractionOperand>(newOperands);
+        }
         #endregion
 
         #region Constructors

@@ -278,6 +278,79 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         {
             get { return flowEvents.AsReadOnly(); }
         }
+
+        private readonly List<UmlUseCaseFlowEvent> alternativeFlowEvents = new List<UmlUseCaseFlowEvent>();
+        private readonly List<UmlUseCaseFlowEvent> variationFlowEvents = new List<UmlUseCaseFlowEvent>();
+        private readonly List<Requirements.RequirementElement> specialRequirements = new List<Requirements.RequirementElement>();
+        private readonly List<UmlUseCaseOpenIssue> openIssues = new List<UmlUseCaseOpenIssue>();
+
+        /// <summary>The condition that holds after the use case has run.</summary>
+        public string PostCondition { get; set; }
+
+        /// <summary>The flows that replace steps of the main flow (extensions).</summary>
+        public ReadOnlyCollection<UmlUseCaseFlowEvent> AlternativeFlowEvents => alternativeFlowEvents.AsReadOnly();
+
+        /// <summary>The variations of the technology and data of the steps.</summary>
+        public ReadOnlyCollection<UmlUseCaseFlowEvent> VariationFlowEvents => variationFlowEvents.AsReadOnly();
+
+        public ReadOnlyCollection<Requirements.RequirementElement> SpecialRequirements => specialRequirements.AsReadOnly();
+
+        public ReadOnlyCollection<UmlUseCaseOpenIssue> OpenIssues => openIssues.AsReadOnly();
+
+        public void AddAlternativeFlowEvent(UmlUseCaseFlowEvent flowEvent)
+        {
+            MarkAsChanged();
+            alternativeFlowEvents.Add(flowEvent);
+        }
+
+        public void RemoveAlternativeFlowEvent(UmlUseCaseFlowEvent flowEvent)
+        {
+            if (alternativeFlowEvents.Remove(flowEvent))
+                MarkAsChanged();
+        }
+
+        public void AddVariationFlowEvent(UmlUseCaseFlowEvent flowEvent)
+        {
+            MarkAsChanged();
+            variationFlowEvents.Add(flowEvent);
+        }
+
+        public void RemoveVariationFlowEvent(UmlUseCaseFlowEvent flowEvent)
+        {
+            if (variationFlowEvents.Remove(flowEvent))
+                MarkAsChanged();
+        }
+
+        public void AddSpecialRequirement(Requirements.RequirementElement requirement)
+        {
+            MarkAsChanged();
+            specialRequirements.Add(requirement);
+        }
+
+        public void RemoveSpecialRequirement(Requirements.RequirementElement requirement)
+        {
+            if (specialRequirements.Remove(requirement))
+                MarkAsChanged();
+        }
+
+        public void AddOpenIssue(UmlUseCaseOpenIssue openIssue)
+        {
+            MarkAsChanged();
+            openIssues.Add(openIssue);
+        }
+
+        public void RemoveOpenIssue(UmlUseCaseOpenIssue openIssue)
+        {
+            if (openIssues.Remove(openIssue))
+                MarkAsChanged();
+        }
+
+        /// <summary>The ID for a new open issue: "I" and the next number after those of the issues the use case has ("I1", "I2" ...).</summary>
+        public string GetOpenIssueNumber()
+        {
+            int last = openIssues.Select(x => int.TryParse(x.CustomID?.TrimStart('I'), out int n) ? n : 0).DefaultIfEmpty(0).Max();
+            return "I" + (last + 1);
+        }
         #endregion
 
         #region Constructors

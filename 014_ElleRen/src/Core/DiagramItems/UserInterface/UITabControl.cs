@@ -31,6 +31,9 @@ public class UITabControl : ContainerUIObject<ConcreteTabControl>
 
     public List<UITab> Tabs { get; set; } = new List<UITab>();
 
+    /// <summary>The tab that the control's diagram element shows, else the first.</summary>
+    public UITab ActiveTab => ConcreteElements.OfType<ConcreteTabControl>().FirstOrDefault()?.ActiveTab ?? Tabs.FirstOrDefault();
+
     public override ConcreteTabControl CreateTypedDiagramElement(RectangleF bounds)
     {
         return new ConcreteTabControl(this, bounds);

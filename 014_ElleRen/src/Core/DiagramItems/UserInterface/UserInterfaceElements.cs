@@ -175,6 +175,8 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         protected UICheckBox() { }
 
+        public UICheckState CheckState { get; set; }
+
         public UICheckBox(Project project, string name) : base(project, name) { }
 
         public UICheckBox(Project project, string name, string id) : base(project, name, id) { }
@@ -226,6 +228,9 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public override string TypeName => ElementTypeName;
 
         protected UIFieldList() { }
+
+        /// <summary>The classifier whose attributes the field list shows.</summary>
+        public global::ElleRen.Core.DiagramItems.Fields.IElementWithAttributes Model { get; set; }
 
         public UIFieldList(Project project, string name) : base(project, name) { }
 
@@ -483,6 +488,8 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         protected UIOnOffButton() { }
 
+        public bool IsOn { get; set; }
+
         public UIOnOffButton(Project project, string name) : base(project, name) { }
 
         public UIOnOffButton(Project project, string name, string id) : base(project, name, id) { }
@@ -579,6 +586,8 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         protected UIParagraph() { }
 
+        public ParagraphType ParagraphType { get; set; }
+
         public UIParagraph(Project project, string name) : base(project, name) { }
 
         public UIParagraph(Project project, string name, string id) : base(project, name, id) { }
@@ -611,6 +620,12 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         protected UIProgressBar() { }
 
+        public ProgressBarType ProgressBarType { get; set; }
+
+        public int ProgressValue { get; set; }
+
+        public bool ShowPercentage { get; set; }
+
         public UIProgressBar(Project project, string name) : base(project, name) { }
 
         public UIProgressBar(Project project, string name, string id) : base(project, name, id) { }
@@ -642,6 +657,8 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public override string TypeName => ElementTypeName;
 
         protected UIRadioButton() { }
+
+        public bool IsChecked { get; set; }
 
         public UIRadioButton(Project project, string name) : base(project, name) { }
 
@@ -1112,6 +1129,14 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public override string TypeName => ElementTypeName;
 
         protected UIWindow() { }
+
+        public bool ShowCloseButton { get; set; } = true;
+
+        public bool ShowMaximizeButton { get; set; } = true;
+
+        public bool ShowMinimizeButton { get; set; } = true;
+
+        public bool ShowSizeGrip { get; set; }
 
         public UIWindow(Project project, string name) : base(project, name) { }
 

@@ -126,7 +126,7 @@ namespace ElleRen.Core.DiagramItems.SysML2.Fields
 		/// </summary>
 		/// <param name="other">The field.</param>
 		/// <param name="copyId">if set to <c>true</c> the ids will be copied.</param>
-		protected override void CopyFrom(BaseField other, bool copyId)
+		public override void CopyFrom(BaseField other, bool copyId)
 		{
 			base.CopyFrom(other, copyId);
 		}

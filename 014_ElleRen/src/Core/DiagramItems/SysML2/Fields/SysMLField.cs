@@ -266,7 +266,7 @@ public class SysMLField : BaseField, ITaggedValuable, IStereotypableField, IElem
     /// </summary>
     /// <param name="other">Field with values to copy</param>
     /// <param name="copyId">True if ID information should be copied.</param>
-    protected override void CopyFrom(BaseField other, bool copyId)
+    public override void CopyFrom(BaseField other, bool copyId)
     {
         base.CopyFrom(other, copyId);
 

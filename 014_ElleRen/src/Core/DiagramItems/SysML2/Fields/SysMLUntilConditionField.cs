@@ -53,7 +53,7 @@ namespace ElleRen.Core.DiagramItems.SysML2.Fields
         /// <summary>
         /// This override only calls the base and adds no state of its own to copy.
         /// </summary>
-        protected override void CopyFrom(BaseField other, bool copyId)
+        public override void CopyFrom(BaseField other, bool copyId)
         {
             base.CopyFrom(other, copyId);
         }

@@ -271,7 +271,7 @@ namespace ElleRen.Core.DiagramItems.SysML2.Fields
         }
 
         /// <inheritdoc />
-        protected override void CopyFrom(BaseField other, bool copyId)
+        public override void CopyFrom(BaseField other, bool copyId)
         {
             base.CopyFrom(other, copyId);
             SysMLUsageField field = other as SysMLUsageField;

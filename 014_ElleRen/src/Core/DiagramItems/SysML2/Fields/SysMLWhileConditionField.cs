@@ -42,7 +42,7 @@ namespace ElleRen.Core.DiagramItems.SysML2.Fields {
 		public SysMLWhileConditionField() {
 		}
 
-		protected override void CopyFrom(BaseField other, bool copyId) {
+		public override void CopyFrom(BaseField other, bool copyId) {
 			base.CopyFrom(other, copyId);
 		}
 
