@@ -387,23 +387,11 @@ namespace ElleRen.Core.DiagramItems.Infographic;
     }
 
     [Serializable]
-    public class Cycle : ModelElement<global::ElleRen.Core.DiagramItems.Infographic.ConcreteCycle>, IInfographicContainer
+    public class Cycle : InfographicContainer<global::ElleRen.Core.DiagramItems.Infographic.ConcreteCycle>
     {
         public const string ElementTypeName = "ig-cycle";
 
         public override string TypeName => ElementTypeName;
-
-        public global::ElleRen.Core.DiagramItems.Drawing.BlockConnectorKind DefaultConnectorKind { get; set; }
-
-        public global::ElleRen.Core.DiagramItems.Infographic.ShapeType DefaultShapeType { get; set; }
-
-        public global::ElleRen.Core.DiagramItems.Infographic.ShapeType StartShapeType { get; set; }
-
-        public global::ElleRen.Core.DiagramItems.Infographic.ShapeType EndShapeType { get; set; }
-
-        public global::ElleRen.Core.DiagramItems.Infographic.ShapeType OddShapeType { get; set; }
-
-        public global::ElleRen.Core.DiagramItems.Infographic.ShapeType EvenShapeType { get; set; }
 
         protected Cycle() { }
 
@@ -655,23 +643,11 @@ namespace ElleRen.Core.DiagramItems.Infographic;
     }
 
     [Serializable]
-    public class Process : ModelElement<global::ElleRen.Core.DiagramItems.Infographic.ConcreteProcess>, IInfographicContainer
+    public class Process : InfographicContainer<global::ElleRen.Core.DiagramItems.Infographic.ConcreteProcess>
     {
         public const string ElementTypeName = "ig-process";
 
         public override string TypeName => ElementTypeName;
-
-        public global::ElleRen.Core.DiagramItems.Drawing.BlockConnectorKind DefaultConnectorKind { get; set; }
-
-        public global::ElleRen.Core.DiagramItems.Infographic.ShapeType DefaultShapeType { get; set; }
-
-        public global::ElleRen.Core.DiagramItems.Infographic.ShapeType StartShapeType { get; set; }
-
-        public global::ElleRen.Core.DiagramItems.Infographic.ShapeType EndShapeType { get; set; }
-
-        public global::ElleRen.Core.DiagramItems.Infographic.ShapeType OddShapeType { get; set; }
-
-        public global::ElleRen.Core.DiagramItems.Infographic.ShapeType EvenShapeType { get; set; }
 
         protected Process() { }
 

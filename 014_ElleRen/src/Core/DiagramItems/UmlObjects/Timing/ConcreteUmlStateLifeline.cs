@@ -44,14 +44,21 @@ namespace ElleRen.Core.DiagramItems.Uml.Timing
             return totalTime <= 0 ? area.Left : area.Left + area.Width * time / totalTime;
         }
 
-        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        /// <summary>Draws the box and the name column; gives the column.</summary>
+        protected RectangleF DrawFrame(DiagramDrawer drawer, ItemStyle style)
         {
-            ItemStyle style = param.GetStyle(Style);
             RectangleF nameColumn = GetNameColumn();
             drawer.DrawRectangleBackground(style, Bounds);
             drawer.DrawRectangleBorder(style, Bounds);
             drawer.DrawLine(style, new PointF(nameColumn.Right, Bounds.Top), new PointF(nameColumn.Right, Bounds.Bottom));
             drawer.DrawString(Name, style.NameStyle, nameColumn);
+            return nameColumn;
+        }
+
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            ItemStyle style = param.GetStyle(Style);
+            RectangleF nameColumn = DrawFrame(drawer, style);
 
             var states = Lifeline.States;
             if (states.Count == 0)

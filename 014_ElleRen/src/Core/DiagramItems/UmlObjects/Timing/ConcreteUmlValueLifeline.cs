@@ -22,11 +22,7 @@ namespace ElleRen.Core.DiagramItems.Uml.Timing
         protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
         {
             ItemStyle style = param.GetStyle(Style);
-            RectangleF nameColumn = GetNameColumn();
-            drawer.DrawRectangleBackground(style, Bounds);
-            drawer.DrawRectangleBorder(style, Bounds);
-            drawer.DrawLine(style, new PointF(nameColumn.Right, Bounds.Top), new PointF(nameColumn.Right, Bounds.Bottom));
-            drawer.DrawString(Name, style.NameStyle, nameColumn);
+            RectangleF nameColumn = DrawFrame(drawer, style);
 
             RectangleF area = RectangleF.FromLTRB(nameColumn.Right + 5, Bounds.Top + Bounds.Height / 4, Bounds.Right - 5, Bounds.Bottom - Bounds.Height / 4);
             var events = GetTimedEvents();
