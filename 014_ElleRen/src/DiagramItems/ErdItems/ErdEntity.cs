@@ -23,6 +23,16 @@ namespace ElleRen.Core.DiagramItems.Erd {
             get { return indexes; }
         }
 
+        /// <summary>Sample rows of the entity's data (the rows of its table), null while it has none.</summary>
+        public ErdEntityData Data { get; set; }
+
+        private readonly List<ErdEntityXorGroup> xorGroups = new List<ErdEntityXorGroup>();
+
+        /// <summary>The entity's exclusive-OR groups of relationships.</summary>
+        public List<ErdEntityXorGroup> XorGroups {
+            get { return xorGroups; }
+        }
+
         /// <summary>
         /// The ERD relationships that this entity is an end of.
         /// </summary>

@@ -1268,3 +1268,12 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
+
+    /// <summary>A value of a BPMN category, which a group shows.</summary>
+    [Serializable]
+    public class BpmnCategoryValue : global::ElleRen.Core.DiagramItems.Fields.BaseField
+    {
+        public const string ElementTypeName = "bpmn-category-value";
+
+        public override string TypeName => ElementTypeName;
+    }

@@ -615,3 +615,39 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
 
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
+
+    /// <summary>A rule that decides whether a discretionary item of a CMMN plan applies.</summary>
+    [Serializable]
+    public class ApplicabilityRule : global::ElleRen.Core.DiagramItems.Fields.BaseField
+    {
+        public const string ElementTypeName = "cmmn-applicability-rule";
+
+        public override string TypeName => ElementTypeName;
+    }
+
+    /// <summary>An input or output parameter of a CMMN task.</summary>
+    [Serializable]
+    public class Parameter : global::ElleRen.Core.DiagramItems.Fields.BaseField
+    {
+        public const string ElementTypeName = "cmmn-parameter";
+
+        public override string TypeName => ElementTypeName;
+    }
+
+    /// <summary>The mapping of a CMMN task parameter onto a case file item.</summary>
+    [Serializable]
+    public class ParameterMapping : global::ElleRen.Core.DiagramItems.Fields.BaseField
+    {
+        public const string ElementTypeName = "cmmn-parameter-mapping";
+
+        public override string TypeName => ElementTypeName;
+    }
+
+    /// <summary>A property of a CMMN case file item.</summary>
+    [Serializable]
+    public class Property : global::ElleRen.Core.DiagramItems.Fields.BaseField
+    {
+        public const string ElementTypeName = "cmmn-property";
+
+        public override string TypeName => ElementTypeName;
+    }

@@ -265,3 +265,12 @@ namespace ElleRen.Core.DiagramItems.Dmn;
 
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
+
+    /// <summary>An input of a DMN decision.</summary>
+    [Serializable]
+    public class DmnInputDataField : global::ElleRen.Core.DiagramItems.Fields.BaseField
+    {
+        public const string ElementTypeName = "dmn-input-data-field";
+
+        public override string TypeName => ElementTypeName;
+    }

@@ -131,3 +131,12 @@ namespace ElleRen.Core.DiagramItems.Idef0;
 
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
+
+    /// <summary>A key performance indicator of an IDEF0 function.</summary>
+    [Serializable]
+    public class KeyPerformanceIndicatorField : global::ElleRen.Core.DiagramItems.Fields.BaseField
+    {
+        public const string ElementTypeName = "idef0-kpi";
+
+        public override string TypeName => ElementTypeName;
+    }

@@ -555,3 +555,12 @@ namespace ElleRen.Core.DiagramItems.Orm;
 
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
+
+    /// <summary>One role (part) of an ORM predicate, shown as a box of the fact type.</summary>
+    [Serializable]
+    public class OrmPredicatePart : global::ElleRen.Core.DiagramItems.Fields.BaseField
+    {
+        public const string ElementTypeName = "orm-predicate-part";
+
+        public override string TypeName => ElementTypeName;
+    }
