@@ -4,6 +4,7 @@ using ElleRen.Core.Projecting;
 using System.Diagnostics.CodeAnalysis;
 using System.Xml;
 using System.Xml.Linq;
+using DiagramType = ElleRen.Core.Projecting.DiagramType;
 
 namespace ElleRen.Diagraming
 {

@@ -3,6 +3,7 @@ using ElleRen.Core;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Elements.Uml;
 using ElleRen.Core.Projecting;
+using DiagramType = ElleRen.Core.Projecting.DiagramType;
 
 namespace ElleRen.Diagraming
 {

@@ -5,6 +5,7 @@ using ElleRen.Core.Projecting;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using DiagramType = ElleRen.Core.Projecting.DiagramType;
 
 namespace ElleRen.ProjectTreeCreation.Strategies
 {

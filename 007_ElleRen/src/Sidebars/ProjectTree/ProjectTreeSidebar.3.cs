@@ -40,6 +40,7 @@ using ElleRen.Properties;
 using ElleRen.Sidebars;
 using ElleRen.Sidebars.Base;
 using ElleRen.Utils;
+using DiagramType = ElleRen.Core.Projecting.DiagramType;
 
 #endregion Using Directives
 

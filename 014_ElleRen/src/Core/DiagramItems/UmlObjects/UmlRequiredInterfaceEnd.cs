@@ -31,6 +31,9 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             get { return "uml-required-interface-end"; }
         }
 
+        /// <summary>The interface that the component requires through this end.</summary>
+        public UmlInterfaceClassifier Interface { get; set; }
+
         public override ConcreteUmlRequiredInterfaceEnd CreateTypedDiagramElement(RectangleF bounds)
         {
             return new ConcreteUmlRequiredInterfaceEnd(this, bounds);
