@@ -378,12 +378,12 @@ namespace ElleRen
 		{
 			switch(value.ToLower().Trim())
 			{
-				case "local": return CommonDataMode.LocalOnly;
-				case "server": return CommonDataMode.ServerOnly;
-				case "localserver": return CommonDataMode.LocalAndServer;
-				case "serverlocal": return CommonDataMode.ServerAndLocal;
+				case "local": return CommonDataMode.OnlyLocal;
+				case "server": return CommonDataMode.OnlyServer;
+				case "localserver": return CommonDataMode.BothPreferLocal;
+				case "serverlocal": return CommonDataMode.BothPreferServer;
 			}
-			return CommonDataMode.None;
+			return CommonDataMode.Default;
 		}
 
 		/// <summary>
@@ -394,7 +394,7 @@ namespace ElleRen
 		public static async Task TryConnectToServer(Form form)
 		{
 			ApplicationProfile.Default.CommonDataMode = Settings.Default.ClientMode;
-			if(ApplicationProfile.Default.CommonDataMode != CommonDataMode.LocalOnly)
+			if(ApplicationProfile.Default.CommonDataMode != CommonDataMode.OnlyLocal)
 			{
 				try
 				{
@@ -431,7 +431,7 @@ namespace ElleRen
 				}
 				catch(Exception)
 				{
-                    ApplicationProfile.Default.CommonDataMode = CommonDataMode.LocalOnly;
+                    ApplicationProfile.Default.CommonDataMode = CommonDataMode.OnlyLocal;
 				}
 			}
 		}
@@ -699,7 +699,7 @@ namespace ElleRen
 			}
 			else
 			{
-				if(Settings.Default.Edition == ApplicationEdition.None)
+				if(Settings.Default.Edition == ApplicationEdition.NotChosen)
 				{
 					using(EditionChoiceForm form = new EditionChoiceForm())
 					{
@@ -751,7 +751,7 @@ namespace ElleRen
 			if(ApplicationInfo.Edition == ApplicationEdition.Unknown)
 				return;
 
-			if((Settings.Default.IsCommercialUse || ApplicationInfo.Edition == ApplicationEdition.None || ApplicationInfo.Edition == ApplicationEdition.Professional || ApplicationInfo.Edition == ApplicationEdition.Ultimate || ApplicationInfo.Edition == ApplicationEdition.Enterprise) &&
+			if((Settings.Default.IsCommercialUse || ApplicationInfo.Edition == ApplicationEdition.NotChosen || ApplicationInfo.Edition == ApplicationEdition.Professional || ApplicationInfo.Edition == ApplicationEdition.Ultimate || ApplicationInfo.Edition == ApplicationEdition.Enterprise) &&
 				 !ApplicationInfo.IsActivated && !ApplicationInfo.IsOfficialSupporter)
 			{
 				using(EvaluationForm form = new EvaluationForm())
@@ -1758,7 +1758,7 @@ namespace ElleRen
 				HttpWebRequest webrequest = (HttpWebRequest)WebRequest.Create("https://www.vendor.example/App/version.txt");
 				webrequest.Accept = "*/*";
 				webrequest.Proxy = ApplicationSettings.Instance.GetProxy();
-				if(Settings.Default.ProxyType == Core.CommonEnums.ProxyType.Default)
+				if(Settings.Default.ProxyType == Core.CommonEnums.ProxyType.DefaultProxy)
 					webrequest.UseDefaultCredentials = true;
 
 				WebResponse webresponse = webrequest.GetResponse();
@@ -1822,7 +1822,7 @@ namespace ElleRen
 			if(FeaturePromotionForm.AskForShowing())
 				return;
 
-			if((Settings.Default.IsCommercialUse || (ApplicationInfo.Edition == ApplicationEdition.None ||
+			if((Settings.Default.IsCommercialUse || (ApplicationInfo.Edition == ApplicationEdition.NotChosen ||
 							 ApplicationInfo.Edition == ApplicationEdition.Professional || ApplicationInfo.Edition == ApplicationEdition.Enterprise)) && (!ApplicationInfo.IsActivated && !ApplicationInfo.IsOfficialSupporter))
 			{
 				ShowSurvey();
@@ -1902,7 +1902,7 @@ namespace ElleRen
 				WebClient webClient = new WebClient();
 				webClient.Encoding = Encoding.UTF8;
 				webClient.Proxy = GetProxy();
-				if(Settings.Default.ProxyType == Core.CommonEnums.ProxyType.Default)
+				if(Settings.Default.ProxyType == Core.CommonEnums.ProxyType.DefaultProxy)
 					webClient.UseDefaultCredentials = true;
 
 				ServiceMessage srvMessage = new ServiceMessage();
@@ -1944,7 +1944,7 @@ namespace ElleRen
 					WebClient webClient = new WebClient();
 					webClient.Encoding = Encoding.UTF8;
 					webClient.Proxy = GetProxy();
-					if(Settings.Default.ProxyType == Core.CommonEnums.ProxyType.Default)
+					if(Settings.Default.ProxyType == Core.CommonEnums.ProxyType.DefaultProxy)
 						webClient.UseDefaultCredentials = true;
 
 					LicenseFile lf = License.GetLicenseFile(Settings.Default.LicenseFilePath);
@@ -1982,7 +1982,7 @@ namespace ElleRen
 				WebClient webClient = new WebClient();
 				webClient.Encoding = Encoding.UTF8;
 				webClient.Proxy = GetProxy();
-				if(Settings.Default.ProxyType == Core.CommonEnums.ProxyType.Default)
+				if(Settings.Default.ProxyType == Core.CommonEnums.ProxyType.DefaultProxy)
 					webClient.UseDefaultCredentials = true;
 
 				LicenseFile lf = License.GetLicenseFile(Settings.Default.LicenseFilePath);
@@ -2123,14 +2123,14 @@ namespace ElleRen
 		internal static void ChangeEdition()
 		{
 			Settings.Default.IsUseSet = false;
-			Settings.Default.Edition = ApplicationEdition.None;
+			Settings.Default.Edition = ApplicationEdition.NotChosen;
 			ChooseEdition();
 		}
 
 		internal static void ResetEdition()
 		{
 			Settings.Default.IsUseSet = false;
-			Settings.Default.Edition = ApplicationEdition.None;
+			Settings.Default.Edition = ApplicationEdition.NotChosen;
 			TrySaveSetting();
 		}
 
@@ -2182,11 +2182,11 @@ namespace ElleRen
 		{
 			switch(Settings.Default.ProxyType)
 			{
-				case Core.CommonEnums.ProxyType.None:
+				case Core.CommonEnums.ProxyType.NoProxy:
 					return null;
-				case Core.CommonEnums.ProxyType.Default:
+				case Core.CommonEnums.ProxyType.DefaultProxy:
 					return WebRequest.GetSystemWebProxy();
-				case Core.CommonEnums.ProxyType.Custom:
+				case Core.CommonEnums.ProxyType.CustomProxy:
 					return new System.Net.WebProxy(Settings.Default.ProxyHost, Settings.Default.ProxyPort);
 			}
 			return null;

@@ -76,14 +76,14 @@ public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationComma
 
 		// The five event and entity kinds all share the generic rectangle icon, so users can tell
 		// these buttons apart only by their label and shortcut.
-		AddToolButton(result, localizer.Get("Entity", true), SvgIcon.FromBytes(Properties.Resources.GenericRectangularElement), SsadmToolCatalog.ElhEntityTool, Keys.E);
-		AddToolButton(result, localizer.Get("Event", true), SvgIcon.FromBytes(Properties.Resources.GenericRectangularElement), SsadmToolCatalog.SequenceEventTool, Keys.V);
-		AddToolButton(result, localizer.Get("Event (Selection)", true), SvgIcon.FromBytes(Properties.Resources.GenericRectangularElement), SsadmToolCatalog.SelectionEventTool, Keys.S);
-		AddToolButton(result, localizer.Get("Event (Iteration)", true), SvgIcon.FromBytes(Properties.Resources.GenericRectangularElement), SsadmToolCatalog.IterationEventTool, Keys.I);
-		AddToolButton(result, localizer.Get("Null Selection", true), SvgIcon.FromBytes(Properties.Resources.GenericRectangularElement), SsadmToolCatalog.NullSelectionEventTool, Keys.N);
+		AddToolButton(result, localizer.Get("Entity", true), SvgIcon.FromBytes(Resources.Properties.Resources.GenericRectangularElement), SsadmToolCatalog.ElhEntityTool, Keys.E);
+		AddToolButton(result, localizer.Get("Event", true), SvgIcon.FromBytes(Resources.Properties.Resources.GenericRectangularElement), SsadmToolCatalog.SequenceEventTool, Keys.V);
+		AddToolButton(result, localizer.Get("Event (Selection)", true), SvgIcon.FromBytes(Resources.Properties.Resources.GenericRectangularElement), SsadmToolCatalog.SelectionEventTool, Keys.S);
+		AddToolButton(result, localizer.Get("Event (Iteration)", true), SvgIcon.FromBytes(Resources.Properties.Resources.GenericRectangularElement), SsadmToolCatalog.IterationEventTool, Keys.I);
+		AddToolButton(result, localizer.Get("Null Selection", true), SvgIcon.FromBytes(Resources.Properties.Resources.GenericRectangularElement), SsadmToolCatalog.NullSelectionEventTool, Keys.N);
 		// Connector is the only line-shaped tool in this group, which is why it gets the generic
 		// line icon instead of the rectangle.
-		AddToolButton(result, localizer.Get("Connector", true), SvgIcon.FromBytes(Properties.Resources.GenericLine), SsadmToolCatalog.ConnectorTool, Keys.C);
+		AddToolButton(result, localizer.Get("Connector", true), SvgIcon.FromBytes(Resources.Properties.Resources.GenericLine), SsadmToolCatalog.ConnectorTool, Keys.C);
 
 		return result;
 	}
@@ -101,10 +101,10 @@ public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationComma
 		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "PieChart");
 		result.Style = ButtonListStyle.Small;
 
-		AddToolButton(result, localizer.Get("Pie Chart", true), SvgIcon.FromBytes(Properties.Resources.PieChart), ChartToolCatalog.PieChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Pie Chart", true), SvgIcon.FromBytes(Resources.Properties.Resources.PieChart), ChartToolCatalog.PieChartTool, Keys.C);
 		// The legend tool comes from the infographic catalog, not the chart catalog, and every
 		// chart group reuses the same legend tool instance.
-		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Resources.Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
 
 		return result;
 	}
@@ -120,8 +120,8 @@ public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationComma
 		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "DonutChart");
 		result.Style = ButtonListStyle.Small;
 
-		AddToolButton(result, localizer.Get("Donut Chart", true), SvgIcon.FromBytes(Properties.Resources.DonutChart), ChartToolCatalog.DonutChartTool, Keys.C);
-		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+		AddToolButton(result, localizer.Get("Donut Chart", true), SvgIcon.FromBytes(Resources.Properties.Resources.DonutChart), ChartToolCatalog.DonutChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Resources.Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
 
 		return result;
 	}
@@ -138,8 +138,8 @@ public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationComma
 		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "SemicircleChart");
 		result.Style = ButtonListStyle.Small;
 
-		AddToolButton(result, localizer.Get("Semicircle Chart", true), SvgIcon.FromBytes(Properties.Resources.HalfCircleChart), ChartToolCatalog.SemicircleChartTool, Keys.C);
-		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+		AddToolButton(result, localizer.Get("Semicircle Chart", true), SvgIcon.FromBytes(Resources.Properties.Resources.HalfCircleChart), ChartToolCatalog.SemicircleChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Resources.Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
 
 		return result;
 	}
@@ -155,8 +155,8 @@ public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationComma
 		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "ArrowedCycleChart");
 		result.Style = ButtonListStyle.Small;
 
-		AddToolButton(result, localizer.Get("Arrowed Cycle Chart", true), SvgIcon.FromBytes(Properties.Resources.ArrowedCircleChart), ChartToolCatalog.ArrowedCycleChartTool, Keys.C);
-		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+		AddToolButton(result, localizer.Get("Arrowed Cycle Chart", true), SvgIcon.FromBytes(Resources.Properties.Resources.ArrowedCircleChart), ChartToolCatalog.ArrowedCycleChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Resources.Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
 
 		return result;
 	}
@@ -169,8 +169,8 @@ public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationComma
 		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "SingleBarChart");
 		result.Style = ButtonListStyle.Small;
 
-		AddToolButton(result, localizer.Get("Single Bar Chart", true), SvgIcon.FromBytes(Properties.Resources.SingleBarChart), ChartToolCatalog.SingleBarChartTool, Keys.C);
-		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+		AddToolButton(result, localizer.Get("Single Bar Chart", true), SvgIcon.FromBytes(Resources.Properties.Resources.SingleBarChart), ChartToolCatalog.SingleBarChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Resources.Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
 
 		return result;
 	}
@@ -183,8 +183,8 @@ public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationComma
 		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "ArcBarChart");
 		result.Style = ButtonListStyle.Small;
 
-		AddToolButton(result, localizer.Get("Arc Bar Chart", true), SvgIcon.FromBytes(Properties.Resources.ArcBarChart), ChartToolCatalog.ArcBarChartTool, Keys.C);
-		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+		AddToolButton(result, localizer.Get("Arc Bar Chart", true), SvgIcon.FromBytes(Resources.Properties.Resources.ArcBarChart), ChartToolCatalog.ArcBarChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Resources.Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
 
 		return result;
 	}
@@ -201,8 +201,8 @@ public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationComma
 		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "BarChart");
 		result.Style = ButtonListStyle.Small;
 
-		AddToolButton(result, localizer.Get("Bar Chart", true), SvgIcon.FromBytes(Properties.Resources.BarChart), ChartToolCatalog.AreaBarChartTool, Keys.C);
-		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+		AddToolButton(result, localizer.Get("Bar Chart", true), SvgIcon.FromBytes(Resources.Properties.Resources.BarChart), ChartToolCatalog.AreaBarChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Resources.Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
 
 		return result;
 	}
@@ -219,8 +219,8 @@ public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationComma
 		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "AreaChart");
 		result.Style = ButtonListStyle.Small;
 
-		AddToolButton(result, localizer.Get("Area Chart", true), SvgIcon.FromBytes(Properties.Resources.AreaChart), ChartToolCatalog.AreaBarChartTool, Keys.C);
-		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+		AddToolButton(result, localizer.Get("Area Chart", true), SvgIcon.FromBytes(Resources.Properties.Resources.AreaChart), ChartToolCatalog.AreaBarChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Resources.Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
 
 		return result;
 	}
@@ -233,8 +233,8 @@ public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationComma
 		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "LineChart");
 		result.Style = ButtonListStyle.Small;
 
-		AddToolButton(result, localizer.Get("Line Chart", true), SvgIcon.FromBytes(Properties.Resources.LineChart), ChartToolCatalog.LineChartTool, Keys.C);
-		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+		AddToolButton(result, localizer.Get("Line Chart", true), SvgIcon.FromBytes(Resources.Properties.Resources.LineChart), ChartToolCatalog.LineChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Resources.Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
 
 		return result;
 	}
@@ -247,8 +247,8 @@ public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationComma
 		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "PointChart");
 		result.Style = ButtonListStyle.Small;
 
-		AddToolButton(result, localizer.Get("Point Chart", true), SvgIcon.FromBytes(Properties.Resources.PointChart), ChartToolCatalog.PointChartTool, Keys.C);
-		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+		AddToolButton(result, localizer.Get("Point Chart", true), SvgIcon.FromBytes(Resources.Properties.Resources.PointChart), ChartToolCatalog.PointChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Resources.Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
 
 		return result;
 	}
@@ -261,8 +261,8 @@ public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationComma
 		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "FunnelChart");
 		result.Style = ButtonListStyle.Small;
 
-		AddToolButton(result, localizer.Get("Funnel Chart", true), SvgIcon.FromBytes(Properties.Resources.FunnelChart), ChartToolCatalog.FunnelChartTool, Keys.C);
-		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+		AddToolButton(result, localizer.Get("Funnel Chart", true), SvgIcon.FromBytes(Resources.Properties.Resources.FunnelChart), ChartToolCatalog.FunnelChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Resources.Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
 
 		return result;
 	}
@@ -275,8 +275,8 @@ public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationComma
 		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "SpiderChart");
 		result.Style = ButtonListStyle.Small;
 
-		AddToolButton(result, localizer.Get("Spider Chart", true), SvgIcon.FromBytes(Properties.Resources.SpiderChart), ChartToolCatalog.SpiderChartTool, Keys.C);
-		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+		AddToolButton(result, localizer.Get("Spider Chart", true), SvgIcon.FromBytes(Resources.Properties.Resources.SpiderChart), ChartToolCatalog.SpiderChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Resources.Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
 
 		return result;
 	}
@@ -292,8 +292,8 @@ public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationComma
 		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "ArcChart");
 		result.Style = ButtonListStyle.Small;
 
-		AddToolButton(result, localizer.Get("Arc Chart", true), SvgIcon.FromBytes(Properties.Resources.HalfArcChart), ChartToolCatalog.ArcChartTool, Keys.C);
-		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+		AddToolButton(result, localizer.Get("Arc Chart", true), SvgIcon.FromBytes(Resources.Properties.Resources.HalfArcChart), ChartToolCatalog.ArcChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Resources.Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
 
 		return result;
 	}
@@ -306,8 +306,8 @@ public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationComma
 		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "TableChart");
 		result.Style = ButtonListStyle.Small;
 
-		AddToolButton(result, localizer.Get("Table Chart", true), SvgIcon.FromBytes(Properties.Resources.TableChart), ChartToolCatalog.TableChartTool, Keys.C);
-		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+		AddToolButton(result, localizer.Get("Table Chart", true), SvgIcon.FromBytes(Resources.Properties.Resources.TableChart), ChartToolCatalog.TableChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Resources.Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
 
 		return result;
 	}
@@ -325,8 +325,8 @@ public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationComma
 		result.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "TreeMapChart");
 		result.Style = ButtonListStyle.Small;
 
-		AddToolButton(result, localizer.Get("Table Map Chart", true), SvgIcon.FromBytes(Properties.Resources.TreeMapChart), ChartToolCatalog.TreeMapChartTool, Keys.C);
-		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
+		AddToolButton(result, localizer.Get("Table Map Chart", true), SvgIcon.FromBytes(Resources.Properties.Resources.TreeMapChart), ChartToolCatalog.TreeMapChartTool, Keys.C);
+		AddToolButton(result, localizer.Get("Chart Legend", true), SvgIcon.FromBytes(Resources.Properties.Resources.ChartLegend), InfographicToolCatalog.ChartLegendTool, Keys.L);
 
 		return result;
 	}
@@ -345,15 +345,15 @@ public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationComma
 
 		// Letters are unique within this group (F, M, P, O, A, R, X). Optional uses P because O is
 		// taken by the Or relationship, and Excludes uses X because E is not used here.
-		AddToolButton(result, localizer.Get("Feature", true), SvgIcon.FromBytes(Properties.Resources.FlowchartProcess), FeatureModelToolCatalog.FeatureTool, Keys.F);
-		AddToolButton(result, localizer.Get("Mandatory Relationship", true), SvgIcon.FromBytes(Properties.Resources.MandatoryRelationship), FeatureModelToolCatalog.MandatoryRelationshipTool, Keys.M);
-		AddToolButton(result, localizer.Get("Optional Relationship", true), SvgIcon.FromBytes(Properties.Resources.OptionalRelationship), FeatureModelToolCatalog.OptionalRelationshipTool, Keys.P);
-		AddToolButton(result, localizer.Get("Or Relationship", true), SvgIcon.FromBytes(Properties.Resources.OrRelationship), FeatureModelToolCatalog.OrRelationshipTool, Keys.O);
+		AddToolButton(result, localizer.Get("Feature", true), SvgIcon.FromBytes(Resources.Properties.Resources.FlowchartProcess), FeatureModelToolCatalog.FeatureTool, Keys.F);
+		AddToolButton(result, localizer.Get("Mandatory Relationship", true), SvgIcon.FromBytes(Resources.Properties.Resources.MandatoryRelationship), FeatureModelToolCatalog.MandatoryRelationshipTool, Keys.M);
+		AddToolButton(result, localizer.Get("Optional Relationship", true), SvgIcon.FromBytes(Resources.Properties.Resources.OptionalRelationship), FeatureModelToolCatalog.OptionalRelationshipTool, Keys.P);
+		AddToolButton(result, localizer.Get("Or Relationship", true), SvgIcon.FromBytes(Resources.Properties.Resources.OrRelationship), FeatureModelToolCatalog.OrRelationshipTool, Keys.O);
 		// The four parent-child relationship kinds come first, followed by the two cross-tree
 		// constraints, Requires and Excludes. Buttons appear in the order they are added.
-		AddToolButton(result, localizer.Get("Alternative Relationship", true), SvgIcon.FromBytes(Properties.Resources.AlternativeRelationship), FeatureModelToolCatalog.AlternativeRelationshipTool, Keys.A);
-		AddToolButton(result, localizer.Get("Requires", true), SvgIcon.FromBytes(Properties.Resources.RequiresRelationship), FeatureModelToolCatalog.RequiresRelationshipTool, Keys.R);
-		AddToolButton(result, localizer.Get("Excludes", true), SvgIcon.FromBytes(Properties.Resources.ExcludesRelationship), FeatureModelToolCatalog.ExcludesRelationshipTool, Keys.X);
+		AddToolButton(result, localizer.Get("Alternative Relationship", true), SvgIcon.FromBytes(Resources.Properties.Resources.AlternativeRelationship), FeatureModelToolCatalog.AlternativeRelationshipTool, Keys.A);
+		AddToolButton(result, localizer.Get("Requires", true), SvgIcon.FromBytes(Resources.Properties.Resources.RequiresRelationship), FeatureModelToolCatalog.RequiresRelationshipTool, Keys.R);
+		AddToolButton(result, localizer.Get("Excludes", true), SvgIcon.FromBytes(Resources.Properties.Resources.ExcludesRelationship), FeatureModelToolCatalog.ExcludesRelationshipTool, Keys.X);
 
 		return result;
 	}
@@ -372,12 +372,12 @@ public partial class MainForm : EnhancedRibbonForm, IMainForm, IApplicationComma
 
 		// The timeline itself uses the List icon, and the two event tools share the UML entry
 		// point icon.
-		AddToolButton(result, localizer.Get("Timeline", true), SvgIcon.FromBytes(Properties.Resources.List), InfographicToolCatalog.TimelineTool, Keys.T);
+		AddToolButton(result, localizer.Get("Timeline", true), SvgIcon.FromBytes(Resources.Properties.Resources.List), InfographicToolCatalog.TimelineTool, Keys.T);
 		// E and M give major and minor events different letters even though their icons are the
 		// same. E here only applies within this group, so it does not clash with E for Entity in
 		// the entity life history group.
-		AddToolButton(result, localizer.Get("Major Event", true), SvgIcon.FromBytes(Properties.Resources.UmlEntryPoint), InfographicToolCatalog.TimelineMajorEventTool, Keys.E);
-		AddToolButton(result, localizer.Get("Minor Event", true), SvgIcon.FromBytes(Properties.Resources.UmlEntryPoint), InfographicToolCatalog.TimelineMinorEventTool, Keys.M);
+		AddToolButton(result, localizer.Get("Major Event", true), SvgIcon.FromBytes(Resources.Properties.Resources.UmlEntryPoint), InfographicToolCatalog.TimelineMajorEventTool, Keys.E);
+		AddToolButton(result, localizer.Get("Minor Event", true), SvgIcon.FromBytes(Resources.Properties.Resources.UmlEntryPoint), InfographicToolCatalog.TimelineMinorEventTool, Keys.M);
 
 		return result;
 	}

@@ -130,31 +130,7 @@ namespace ElleRen {
         #endregion
         #region Components
 
-        private IContainer components;
-        private ToolStrip standardToolStrip;
-        private StatusStrip statusStrip;
-        private ToolTip toolTip;
-        private GarreTix.Controls.ExpanderToolbar.ExpanderToolbar mainToolbox;
-        private Splitter leftSplitter;
-        private ElleRen.Controls.TabSwitch.TabSwitch windowsTabSwitch;
-        private ToolStripStatusLabel placeholderToolStripStatusLabel;
-        private ToolStrip layoutToolStrip;
-        private ToolStripPanel topToolStripPanel;
-        private ToolStripPanel bottomToolStripPanel;
-        private ToolStripMenuItem aToolStripMenuItem;
-        private ToolStripStatusLabel registerToolStripStatusLabel;
-        private ToolStripStatusLabel toolStripStatusLabel;
-        private ToolStripStatusLabel supporterToolStripStatusLabel;
-        private ToolStripProgressBar updateToolStripProgressBar;
-        private ToolStripStatusLabel editorInfoToolStripStatusLabel;
         private ContextMenuStrip unitContextMenuStrip;
-        private ToolStripMenuItem pixelsToolStripMenuItem;
-        private ToolStripMenuItem milimetersToolStripMenuItem;
-        private ToolStripMenuItem centimetersToolStripMenuItem;
-        private ToolStripMenuItem inchesToolStripMenuItem;
-        private ToolStripStatusLabel savingToolStripStatusLabel;
-        private Timer statusMessageTimer;
-        private Timer demoTimer;
         private ContextMenuStrip toolboxContextMenuStrip;
         private ToolStripMenuItem defaultSizeToolStripMenuItem;
         private ToolStripMenuItem predefinedSizeToolStripMenuItem;
@@ -167,22 +143,17 @@ namespace ElleRen {
         private ToolStripSeparator toolStripMenuItem60;
         private ToolStripMenuItem selectionSettingToolStripMenuItem;
         private ToolStripMenuItem partialContainmentSelectionToolStripMenuItem;
-        private Panel focusHelperPanel;
         private ToolStripSeparator toolStripMenuItem72;
         private ToolStripMenuItem addMultipleToolStripMenuItem;
-        private Splitter rightSplitter;
         private ToolStripMenuItem fullContainmentSelectionToolStripMenuItem;
         private ToolStripSeparator toolStripMenuItem80;
         private ToolStripMenuItem ignoreLabelsToolStripMenuItem;
         private ToolStripMenuItem selectFieldsToolStripMenuItem;
-        private RibbonBar ribbonBar;
-        private MenuStrip classicMenuStrip;
         private ContextMenuStrip guiStyleContextMenuStrip;
         private ToolStripMenuItem ribbonToolStripMenuItem;
         private ToolStripMenuItem classicMenuToolStripMenuItem;
         private ToolStripSeparator toolStripMenuItem1;
         private ToolStripMenuItem optionsToolStripMenuItem;
-        private ToolStripStatusLabel macroRecordingToolStripStatusLabel;
         private ContextMenuStrip macroContextMenuStrip;
         private ToolStripMenuItem editMacroToolStripMenuItem;
         private ToolStripSeparator toolStripMenuItem2;

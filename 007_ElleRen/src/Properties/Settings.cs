@@ -353,6 +353,14 @@ namespace ElleRen.Properties
 		}
 
 		[UserScopedSetting]
+		[DefaultSettingValue("96")]
+		public int CustomDpi
+		{
+			get => (int)this[nameof(CustomDpi)];
+			set => this[nameof(CustomDpi)] = value;
+		}
+
+		[UserScopedSetting]
 		[DefaultSettingValue("")]
 		public string DefaultAttributeVisibility
 		{
@@ -1193,6 +1201,54 @@ namespace ElleRen.Properties
 		}
 
 		[UserScopedSetting]
+		[DefaultSettingValue("CustomOrder")]
+		public ElleRen.ProjectTreeCreation.ProjectTreeOrderType ProjectTreeOrderType
+		{
+			get => (ElleRen.ProjectTreeCreation.ProjectTreeOrderType)this[nameof(ProjectTreeOrderType)];
+			set => this[nameof(ProjectTreeOrderType)] = value;
+		}
+
+		[UserScopedSetting]
+		[DefaultSettingValue("True")]
+		public bool ProjectTreeShowComments
+		{
+			get => (bool)this[nameof(ProjectTreeShowComments)];
+			set => this[nameof(ProjectTreeShowComments)] = value;
+		}
+
+		[UserScopedSetting]
+		[DefaultSettingValue("True")]
+		public bool ProjectTreeShowEntities
+		{
+			get => (bool)this[nameof(ProjectTreeShowEntities)];
+			set => this[nameof(ProjectTreeShowEntities)] = value;
+		}
+
+		[UserScopedSetting]
+		[DefaultSettingValue("True")]
+		public bool ProjectTreeShowFields
+		{
+			get => (bool)this[nameof(ProjectTreeShowFields)];
+			set => this[nameof(ProjectTreeShowFields)] = value;
+		}
+
+		[UserScopedSetting]
+		[DefaultSettingValue("True")]
+		public bool ProjectTreeShowGroups
+		{
+			get => (bool)this[nameof(ProjectTreeShowGroups)];
+			set => this[nameof(ProjectTreeShowGroups)] = value;
+		}
+
+		[UserScopedSetting]
+		[DefaultSettingValue("True")]
+		public bool ProjectTreeShowRelations
+		{
+			get => (bool)this[nameof(ProjectTreeShowRelations)];
+			set => this[nameof(ProjectTreeShowRelations)] = value;
+		}
+
+		[UserScopedSetting]
 		[DefaultSettingValue("Left")]
 		public GarreTix.Controls.CustomTabControl.TabsPosition PropertiesTabsPosition
 		{
@@ -1841,6 +1897,14 @@ namespace ElleRen.Properties
 		}
 
 		[UserScopedSetting]
+		[DefaultSettingValue("True")]
+		public bool SystemDpi
+		{
+			get => (bool)this[nameof(SystemDpi)];
+			set => this[nameof(SystemDpi)] = value;
+		}
+
+		[UserScopedSetting]
 		[DefaultSettingValue("LastOpenOrder")]
 		public ElleRen.Dialogs.Settings.TabCyclingType TabCyclingType
 		{
@@ -1854,6 +1918,14 @@ namespace ElleRen.Properties
 		{
 			get => (ElleRen.Controls.TabSwitch.TabLayoutStyle)this[nameof(TabLayoutStyle)];
 			set => this[nameof(TabLayoutStyle)] = value;
+		}
+
+		[UserScopedSetting]
+		[DefaultSettingValue("200")]
+		public int TabMaximumWidth
+		{
+			get => (int)this[nameof(TabMaximumWidth)];
+			set => this[nameof(TabMaximumWidth)] = value;
 		}
 
 		[UserScopedSetting]

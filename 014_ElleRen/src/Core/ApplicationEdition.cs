@@ -16,6 +16,9 @@ namespace ElleRen.Core
         Professional = 2,
         Ultimate = 3,
         Custom = 100,
+        Enterprise = 5,
+        Unlimited = 6,
+        Unknown = 7,
 
         /// <summary>
         /// The editions whose floating licences the team server hands out, and the server's own.

@@ -92,6 +92,13 @@ namespace ElleRen.Properties {
             }
         }
         
+        public static System.Drawing.Bitmap Add16 {
+            get {
+                object obj = ResourceManager.GetObject("Add16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
         public static System.Drawing.Bitmap AddAttribute16 {
             get {
                 object obj = ResourceManager.GetObject("AddAttribute16", resourceCulture);
@@ -1326,6 +1333,13 @@ namespace ElleRen.Properties {
         public static System.Drawing.Bitmap Edit {
             get {
                 object obj = ResourceManager.GetObject("Edit", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap Edit16 {
+            get {
+                object obj = ResourceManager.GetObject("Edit16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -2786,6 +2800,13 @@ namespace ElleRen.Properties {
         public static System.Drawing.Bitmap Relationship {
             get {
                 object obj = ResourceManager.GetObject("Relationship", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap Remove16 {
+            get {
+                object obj = ResourceManager.GetObject("Remove16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
