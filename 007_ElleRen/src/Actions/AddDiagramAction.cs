@@ -2,6 +2,7 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Projecting;
 using ElleRen.Diagraming;
+using DiagramType = ElleRen.Core.Projecting.DiagramType;
 
 namespace ElleRen.Actions
 {

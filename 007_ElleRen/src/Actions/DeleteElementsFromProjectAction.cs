@@ -1,9 +1,6 @@
 using System.Linq;
 using GarreTix.Common.Commands;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Commands.Other;
-using ElleRen.Core.Commands.Plugins;
-using ElleRen.Core.Commands.ProtectableBehaviour;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Questions;
 
@@ -26,7 +23,7 @@ namespace ElleRen.Actions
                 IModelElement firstElement = names.FirstOrDefault();
                 // The first element's owning project wins; the context project is the fallback
                 // when it has none or the selection holds no model elements.
-                Project project = (firstElement as IProjectOwned)?.Project;
+                Core.Projecting.Project project = (firstElement as IProjectOwned)?.Project;
                 if(project == null)
                 {
                     project = Context.Project;

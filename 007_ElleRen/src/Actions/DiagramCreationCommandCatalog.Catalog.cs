@@ -20,6 +20,7 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.DiagramTemplates;
 using ElleRen.Actions.Presentation;
 using static ElleRen.Core.CommandProcessing.CommandCatalog;
+using DiagramType = ElleRen.Core.Projecting.DiagramType;
 
 namespace ElleRen.Actions;
 
@@ -59,7 +60,7 @@ public static class DiagramCreationCommandCatalog
     public static readonly CommandDefinition AddDiagramByTemplate = new(Default, nameof(AddDiagramByTemplate),
         arguments: new[]
         {
-            new ArgumentDefinition("DiagramTemplate", typeof(DiagramTemplateLink)), new ArgumentDefinition("Name", typeof(string), optional: true)
+            new ArgumentDefinition("DiagramTemplate", typeof(DiagramTemplateLink)), new ArgumentDefinition("Name", typeof(string), isOptional: true)
         }, actionFactory: x => new AddDiagramByTemplateAction(x, x.Argument<DiagramTemplateLink>(0), x.Argument<string>(1)), applicationFeature: ApplicationFeature.Experimental);
 
     /// <summary>

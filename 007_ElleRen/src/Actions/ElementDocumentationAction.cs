@@ -1,6 +1,4 @@
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.CommandProcessing.Runtime;
-using ElleRen.Core.Commands.Editing;
 using ElleRen.Dialogs.Properties;
 using System.Windows.Forms;
 

@@ -1,7 +1,4 @@
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.CommandProcessing.Runtime;
-using ElleRen.Core.CommandProcessing.Runtime.Triggers;
-using ElleRen.Core.Commands.Associations;
 using ElleRen.Dialogs.Properties;
 using System.Windows.Forms;
 

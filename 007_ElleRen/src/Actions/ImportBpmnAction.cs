@@ -1,5 +1,4 @@
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.CommandProcessing.Runtime;
 using ElleRen.Core.Xmi.Bpmn;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Importing.Bpmn;

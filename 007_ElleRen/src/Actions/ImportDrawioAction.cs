@@ -1,7 +1,6 @@
 using GarreTix.Common.Commands;
 using ElleRen.Core.Commands;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.CommandProcessing.Runtime;
 using ElleRen.Core.Importing.Drawio;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Exporting;

@@ -1,5 +1,4 @@
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.CommandProcessing.Runtime;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Xmi;
 using ElleRen.Dialogs.Importing.Xmi;

@@ -1,7 +1,5 @@
 using ElleRen.Actions;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.CommandProcessing.Runtime;
-using ElleRen.Core.CommandProcessing.Runtime.Triggers;
 using ElleRen.Core.Projecting;
 using ElleRen.Forms.SourceCodes;
 using System.Windows.Forms;

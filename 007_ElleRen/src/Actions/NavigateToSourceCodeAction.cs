@@ -2,8 +2,6 @@ using SDC = GarreTix.Common.Commands;
 using GarreTix.Common;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.CommandProcessing.Runtime;
-using ElleRen.Core.CommandProcessing.Runtime.Triggers;
 using ElleRen.Core.Projecting;
 using ElleRen.Forms.SourceCodes;
 using System.Linq;

@@ -5,6 +5,7 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.Diagrams.Other;
 using ElleRen.Core.Projecting;
 using ElleRen.Diagraming;
+using DiagramType = ElleRen.Core.Projecting.DiagramType;
 
 namespace ElleRen.Actions
 {
@@ -28,7 +29,7 @@ namespace ElleRen.Actions
       if (mainForm != null)
       {
         // Reuses the open project; otherwise a new one is created.
-        Project project = mainForm.Project ?? ProjectHelper.NewProject(mainForm);
+        Core.Projecting.Project project = mainForm.Project ?? ProjectHelper.NewProject(mainForm);
         // Ensures a folder exists so the first folder below is not null.
         ProjectHelper.AddDefaultFolder(project);
 

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.CommandProcessing.Runtime;
 
 namespace ElleRen.Actions
 {

@@ -1,5 +1,4 @@
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.CommandProcessing.Runtime;
 using ElleRen.Core.Utils;
 using ElleRen.Dialogs.Clipboard;
 using System.Linq;

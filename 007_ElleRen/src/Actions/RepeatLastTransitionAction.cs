@@ -1,6 +1,5 @@
 using GarreTix.Common.Commands;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.CommandProcessing.Runtime;
 using ElleRen.DiagramControl;
 
 namespace ElleRen.Actions

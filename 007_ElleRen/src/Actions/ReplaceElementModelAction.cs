@@ -2,7 +2,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.CommandProcessing.Runtime;
 using ElleRen.Dialogs.Pickers;
 using ElleRen.ProjectTreeCreation;
 using ElleRen.Core.Commands.PropertiesCommands;

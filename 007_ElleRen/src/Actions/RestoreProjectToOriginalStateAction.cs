@@ -36,7 +36,7 @@ namespace ElleRen.Actions
                     {
                         // The backup is loaded only after the user confirms with Yes, so declining
                         // leaves the current project untouched.
-                        Project backupProject = ProjectHelper.LoadProject(backupPath, false, true, true, true, true);
+                        Core.Projecting.Project backupProject = ProjectHelper.LoadProject(backupPath, false, true, true, true, true);
 
                         // The loaded backup takes over the current file name, so the next save
                         // overwrites the project file and not the backup.

@@ -30,7 +30,7 @@ namespace ElleRen.Actions
         /// </summary>
         protected override async void PerformAction()
         {
-            Project project = Context.Project;
+            Core.Projecting.Project project = Context.Project;
             if (project == null)
                 return;
 

@@ -1,6 +1,5 @@
 using GarreTix.Common.Commands;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.CommandProcessing.Runtime;
 using ElleRen.Core.Commands.Layout;
 using ElleRen.Properties;
 using ElleRen.Core.Commands;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using GarreTix.Common.Commands;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.CommandProcessing.Runtime;
 using ElleRen.Core.Commands.Layout;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Diagrams;

@@ -180,7 +180,7 @@ namespace ElleRen.Actions
 				UseDefaultShortcutKeys = true;
 				shortcutKeysLoaded = false;
 
-				if(!File.Exists(fileName)) return;
+				if(!System.IO.File.Exists(fileName)) return;
 				XDocument doc = XDocument.Load(fileName);
 
 				if(doc == null) return;
@@ -259,8 +259,8 @@ namespace ElleRen.Actions
 			}
 
 			// File.Delete does not throw when the file is absent, so first saves work.
-			File.Delete(fileName);
-			File.Move(filenameSavingTemp, fileName);
+			System.IO.File.Delete(fileName);
+			System.IO.File.Move(filenameSavingTemp, fileName);
 		}
 
 		/// <summary>

@@ -6,7 +6,6 @@ using ElleRen.ClassicMenu;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core;
 using ElleRen.RibbonDefinition;
-using ElleRen.Core.Actions;
 
 namespace ElleRen.ClassicMenu
 {

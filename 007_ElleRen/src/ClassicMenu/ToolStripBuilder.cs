@@ -12,6 +12,7 @@ using GarreTix.Localization;
 using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.BetterToolbars.Toolbar;
 using Menu = GarreTix.Ribbon.ClassicMenu.Menu;
+using MenuItem = GarreTix.Ribbon.ClassicMenu.MenuItem;
 
 namespace ElleRen.ClassicMenu
 {

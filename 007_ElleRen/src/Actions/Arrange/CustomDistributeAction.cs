@@ -1,5 +1,4 @@
 using GarreTix.Common.Commands;
-using ElleRen.Core.CommandBuilders;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Dialogs.Arrange.Distribution;
 using System.Windows.Forms;

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 
 namespace ElleRen.Actions.CustomDiagrams
 {
+    using File = System.IO.File;
     public class ImportCustomDiagramAction : ApplicationAction
     {
         public ImportCustomDiagramAction(CommandContext context)

@@ -1,5 +1,4 @@
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.DataSources.Sources;
 using ElleRen.Dialogs.DataSources;
 using System.Windows.Forms;
 

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.CommandProcessing.ProjectBrowsing;
 using ElleRen.Core.Projecting;
 using ElleRen.Forms;
 

@@ -18,6 +18,7 @@ using ElleRen.Dialogs.Pickers;
 
 namespace ElleRen.Actions.Diagrams
 {
+    using Project = ElleRen.Core.Projecting.Project;
 	/// <summary>
 	/// An action for adding an existing diagram.
 	/// </summary>

@@ -1,8 +1,6 @@
 using ElleRen.Core.Documenting;
-using ElleRen.Core.Documenting.Docx;
 using ElleRen.Core.CommandProcessing;
 using GarreTix.Localization;
-using ElleRen.Core.Documenting.Odt;
 using ElleRen.Core.Documenting.Document;
 using DocumentLibrary;
 using Sim.DocumentLibrary.Odt;

@@ -1,8 +1,6 @@
 using ElleRen.Core.Documenting;
-using ElleRen.Core.Documenting.Docx;
 using ElleRen.Core.CommandProcessing;
 using GarreTix.Localization;
-using ElleRen.Core.Documenting.Html;
 using ElleRen.Core.Documenting.Document;
 using DocumentLibrary;
 using DocumentLibrary.Html;

@@ -11,9 +11,6 @@ using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Types;
 using ElleRen.Core.Projecting.TaggedValues;
 using GarreTix.Common.Commands;
-using ElleRen.Core.Commands.ModelElementChanging;
-using ElleRen.Core.DiagramItems.Fields.Canvas;
-using ElleRen.Core.Commands.DiagramChanging;
 using ElleRen.Core.Diagramming;
 using System;
 

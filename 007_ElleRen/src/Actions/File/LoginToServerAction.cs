@@ -5,9 +5,7 @@ using GarreTix.Controls.Login;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Generation;
-using ElleRen.Core.ModelExchange.Mem;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.ModelElements;
 using ElleRen.Forms;
 using ElleRen.ProjectManagement;
 

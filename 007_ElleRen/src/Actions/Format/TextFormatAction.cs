@@ -1,6 +1,7 @@
 using GarreTix.Common.TextRendering;
 using GarreTix.Controls.FormattedTextBox;
 using ElleRen.Core.CommandProcessing;
+using IFormattedTextEditor = ElleRen.Core.CommandProcessing.IFormattedTextEditor;
 
 namespace ElleRen.Actions.Format;
 

@@ -1,6 +1,5 @@
 using ElleRen.Core.Commands;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.CommandProcessing.ProjectBrowsing;
 using ElleRen.Core.Projecting;
 using ElleRen.Properties;
 using System.Windows.Forms;

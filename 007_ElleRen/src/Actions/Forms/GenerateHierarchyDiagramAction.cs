@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 using ElleRen.Core.Commands;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Generation.Diagramming;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projectors.MultiDiagram;
 using ElleRen.Dialogs.DiagramGeneration;
 
 namespace ElleRen.Actions.Forms

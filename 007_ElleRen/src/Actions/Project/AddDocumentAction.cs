@@ -6,6 +6,8 @@ using ElleRen.Core.Commands.ProjectTreeChanging;
 using ElleRen.Core.Generation.Documentation;
 using ElleRen.Core.Projecting;
 using ElleRen.Properties;
+using TextStyle = GarreTix.Common.TextRendering.TextStyle;
+using LengthUnit = GarreTix.Common.Geometry.LengthUnit;
 
 namespace ElleRen.Actions.Project;
 

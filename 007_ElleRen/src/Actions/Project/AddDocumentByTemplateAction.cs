@@ -9,8 +9,8 @@ using ElleRen.Core.Generation.DocumentationScripting;
 using ElleRen.Core.Generation.ExpressionEvaluation;
 using ElleRen.Core.Generation.TemplateEvaluating;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.ModelElements;
 using ElleRen.Core.Exporting.Documentation;
+using ProgressEventArgs = ElleRen.Core.Generation.TemplateEvaluating.ProgressEventArgs;
 
 namespace ElleRen.Actions.Project
 {

@@ -3,7 +3,6 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
 using GarreTix.Common.Commands;
 using ElleRen.Dialogs.Common;
-using ElleRen.Core.Resources;
 using ElleRen.Dialogs.ResourceEditor;
 using ElleRen.Core.Projecting;
 

@@ -1,6 +1,5 @@
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.ModelExchange.Mem;
 using ElleRen.Core;
 using ElleRen.Forms;
 using ElleRen.ProjectManagement;

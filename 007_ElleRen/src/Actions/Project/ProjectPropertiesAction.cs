@@ -1,9 +1,7 @@
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Generation;
-using ElleRen.Core.ModelExchange.Mem;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.ModelElements;
 using ElleRen.Forms;
 using ElleRen.Forms.AdvancedFiltering;
 using ElleRen.Forms.ProjectManagement;

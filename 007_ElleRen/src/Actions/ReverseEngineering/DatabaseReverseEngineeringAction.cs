@@ -1,7 +1,6 @@
 using GarreTix.Localization;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Connecting;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Importing.Databases;
 using System.Linq;

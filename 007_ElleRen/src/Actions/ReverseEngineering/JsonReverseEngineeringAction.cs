@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Connecting;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Importing.Json;
 

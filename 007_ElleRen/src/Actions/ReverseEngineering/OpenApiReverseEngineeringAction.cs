@@ -1,5 +1,4 @@
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Connecting;
 using ElleRen.Core.Projecting;
 using System.Linq;
 using System.Windows.Forms;

@@ -14,6 +14,7 @@ using ElleRen.Core.SourceCodeParsing.ObjectStructureGeneration;
 using ElleRen.Dialogs.Importing.SourceCode;
 
 namespace ElleRen.Actions.ReverseEngineering;
+using Project = ElleRen.Core.Projecting.Project;
 
 /// <summary>
 /// Base for refreshing reverse-engineered elements from source files; only files changed since the

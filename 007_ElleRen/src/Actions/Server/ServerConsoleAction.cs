@@ -1,8 +1,8 @@
+using System.Linq;
 using System.Windows.Forms;
 using GarreTix.Localization;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Connecting;
 using ElleRen.Core.Importing.Database;
 using ElleRen.Core.Projecting;
 using ElleRen.Properties;
@@ -26,15 +26,18 @@ namespace ElleRen.Actions.Server
             // Expects the console executable to sit beside the application's own executable.
             string exePath = Path.Combine(ApplicationPaths.GetExeDirectoryPath(), "EvnoRio.Gui.exe");
             var startInfo = new ProcessStartInfo(exePath);
-            startInfo.ArgumentList.Add($"srvadr={Settings.Default.ServerAddress}");
-            startInfo.ArgumentList.Add($"srvdns={Settings.Default.ServerDnsIdentityName}");
-            startInfo.ArgumentList.Add($"srvspn={Settings.Default.ServerSpnIdentityName}");
-            startInfo.ArgumentList.Add($"srvupn={Settings.Default.ServerUpnIdentityName}");
+            // net48's ProcessStartInfo has no ArgumentList: the arguments are quoted into Arguments.
+            var argumentList = new System.Collections.Generic.List<string>();
+            argumentList.Add($"srvadr={Settings.Default.ServerAddress}");
+            argumentList.Add($"srvdns={Settings.Default.ServerDnsIdentityName}");
+            argumentList.Add($"srvspn={Settings.Default.ServerSpnIdentityName}");
+            argumentList.Add($"srvupn={Settings.Default.ServerUpnIdentityName}");
             // Numbers are formatted with the invariant culture so the console reads the same value
             // whatever the user's locale, for example 1.5 and not 1,5.
-            startInfo.ArgumentList.Add($"srvcto={Settings.Default.ServerConnectionTimeout.ToString(System.Globalization.CultureInfo.InvariantCulture)}");
-            startInfo.ArgumentList.Add($"srvdcs={Settings.Default.ServerDataChunkSize.ToString(System.Globalization.CultureInfo.InvariantCulture)}");
+            argumentList.Add($"srvcto={Settings.Default.ServerConnectionTimeout.ToString(System.Globalization.CultureInfo.InvariantCulture)}");
+            argumentList.Add($"srvdcs={Settings.Default.ServerDataChunkSize.ToString(System.Globalization.CultureInfo.InvariantCulture)}");
 
+            startInfo.Arguments = string.Join(" ", argumentList.Select(a => "\"" + a + "\""));
             Process.Start(startInfo);
         }
     }

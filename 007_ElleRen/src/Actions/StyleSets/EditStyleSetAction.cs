@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Commands.Styling;
-using ElleRen.Core.Legacy.FormatStyle;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Dialogs.Styles;

@@ -7,6 +7,7 @@ using ElleRen.Core.Commands.ContextCommands;
 using ElleRen.Core.Commands.FieldProcessing.Formatting;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
+using IFormattedTextEditor = GarreTix.Controls.FormattedTextBox.IFormattedTextEditor;
 
 namespace ElleRen.Actions.UniversalFormatting
 {

@@ -5,18 +5,14 @@ using System.Linq;
 using GarreTix.Common.Gui.DynamicItems;
 using GarreTix.Ribbon;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.CommandProcessing.ModelCommands;
 using ElleRen.Core.Exporting.Images;
-using ElleRen.Core.Inferring;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.Demonstratives;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Types;
 using GarreTix.Localization;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Icons;
-using ElleRen.Core.Projecting.Demonstratives.Actions;
 
 
 namespace ElleRen.RibbonDefinition.DataProviders

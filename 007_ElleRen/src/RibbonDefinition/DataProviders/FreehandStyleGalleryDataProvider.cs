@@ -3,7 +3,6 @@ using System.Linq;
 using GarreTix.Ribbon.RibbonControl;
 using ElleRen.Core.DiagramItems.Drawing;
 using ElleRen.Core.Images;
-using ElleRen.Core.Mvc.Ribbons;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using GarreTix.Common.Drawing;

@@ -6,6 +6,7 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using GarreTix.Common.TextRendering;
 using GarreTix.Common.TextRendering.Objects;
+using TextRenderer = GarreTix.Common.TextRendering.TextRenderer;
 
 namespace ElleRen.RibbonDefinition.DataProviders
 {

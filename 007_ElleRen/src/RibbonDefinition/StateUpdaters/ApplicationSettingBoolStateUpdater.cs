@@ -1,7 +1,6 @@
 using GarreTix.Ribbon.RibbonControl;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Commands.PredefinedActions;
 using ElleRen.Core.Projecting;
 using ElleRen.Properties;
 using ElleRen.RibbonDefinition.StateChangingEvents;

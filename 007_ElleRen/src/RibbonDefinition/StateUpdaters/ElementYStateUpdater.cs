@@ -2,13 +2,10 @@ using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.ElementTypes;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Types;
-using ElleRen.Core.State;
 using ElleRen.RibbonDefinition.StateChangingEvents;
 using System.Collections.Generic;
-using static ElleRen.UiDefinition.UIActionClasses;
 using GarreTix.Ribbon.RibbonControl;
 
 namespace ElleRen.RibbonDefinition.StateUpdaters

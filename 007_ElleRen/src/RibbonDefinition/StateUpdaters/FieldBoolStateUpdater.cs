@@ -1,10 +1,8 @@
 using GarreTix.Ribbon.RibbonControl;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Projecting.ElementTypes;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.RibbonDefinition.StateChangingEvents;
 using System;
-using static ElleRen.UiDefinition.UIActionClasses;
 
 namespace ElleRen.RibbonDefinition.StateUpdaters
 {

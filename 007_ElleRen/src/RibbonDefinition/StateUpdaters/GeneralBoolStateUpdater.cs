@@ -2,7 +2,6 @@ using GarreTix.Ribbon.RibbonControl;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.RibbonDefinition.StateChangingEvents;
 using System;
-using static ElleRen.UiDefinition.UIActionClasses;
 
 namespace ElleRen.RibbonDefinition.StateUpdaters
 {

@@ -4,7 +4,6 @@ using ElleRen.Core.DiagramItems.Labels;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.RibbonDefinition.StateChangingEvents;
 using System;
-using static ElleRen.UiDefinition.UIActionClasses;
 
 namespace ElleRen.RibbonDefinition.StateUpdaters
 {

@@ -1,13 +1,9 @@
 using GarreTix.Ribbon.RibbonControl;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Diagnostics;
-using ElleRen.Core.ModelState;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Versioning;
 using ElleRen.RibbonDefinition.StateChangingEvents;
 using System;
-using static ElleRen.UiDefinition.UIActionClasses;
 
 namespace ElleRen.RibbonDefinition.StateUpdaters
 {

@@ -3,7 +3,6 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Projecting;
 using ElleRen.RibbonDefinition.StateChangingEvents;
 using System;
-using static ElleRen.UiDefinition.UIActionClasses;
 
 namespace ElleRen.RibbonDefinition.StateUpdaters
 {

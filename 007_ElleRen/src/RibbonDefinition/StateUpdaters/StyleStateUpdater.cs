@@ -4,7 +4,6 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
-using ElleRen.Core.Utility;
 using ElleRen.RibbonDefinition.StateChangingEvents;
 using System;
 

@@ -4,6 +4,7 @@ using GarreTix.Ribbon.RibbonControl;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.RibbonDefinition.StateChangingEvents;
 using System;
+using IFormattedTextEditor = ElleRen.Core.CommandProcessing.IFormattedTextEditor;
 
 namespace ElleRen.RibbonDefinition.StateUpdaters
 {

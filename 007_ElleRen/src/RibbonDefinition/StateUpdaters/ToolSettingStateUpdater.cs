@@ -4,6 +4,7 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.Tools.Settings;
 using System;
+using Button = GarreTix.Controls.ExpanderToolbar.Button;
 
 namespace ElleRen.RibbonDefinition.StateUpdaters
 {
