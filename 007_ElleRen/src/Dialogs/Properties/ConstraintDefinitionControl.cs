@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Reflection.Metadata.Profiles;
 
 using GarreTix.Common.Commands;
 using GarreTix.Localization;

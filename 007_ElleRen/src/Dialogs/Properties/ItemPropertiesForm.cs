@@ -19,38 +19,24 @@ using ElleRen.Actions;
 using ElleRen.Core;
 using ElleRen.Cooperation.ItemProperties;
 using ElleRen.Core.DiagramItems;
-using ElleRen.Core.DiagramItems.BaseItems;
 using ElleRen.Core.DiagramItems.BehaviorTrees;
 using ElleRen.Core.DiagramItems.Bpmn;
-using ElleRen.Core.DiagramItems.Collections;
-using ElleRen.Core.DiagramItems.Collections.Uml;
-using ElleRen.Core.DiagramItems.Comments;
 using ElleRen.Core.DiagramItems.Crc;
 using ElleRen.Core.DiagramItems.Erd;
 using ElleRen.Core.DiagramItems.ErdChen;
 using ElleRen.Core.DiagramItems.Fields;
-using ElleRen.Core.DiagramItems.Fields.Uml;
 using ElleRen.Core.DiagramItems.Idef0;
 using ElleRen.Core.DiagramItems.Infographic;
-using ElleRen.Core.DiagramItems.Lines;
-using ElleRen.Core.DiagramItems.Lines.Erd;
-using ElleRen.Core.DiagramItems.Lines.Uml;
 using ElleRen.Core.DiagramItems.MultiPartElements;
 using ElleRen.Core.DiagramItems.Presentation;
 using ElleRen.Core.DiagramItems.Roadmap;
-using ElleRen.Core.DiagramItems.Shapes;
-using ElleRen.Core.DiagramItems.Shapes.Uml;
 using ElleRen.Core.DiagramItems.SysML;
 using ElleRen.Core.DiagramItems.UserInterface;
 using ElleRen.Core.DiagramItems.UserStories;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;
-using ElleRen.Core.DiagramItems.Uml.Sequences;
 using ElleRen.Core.DiagramItems.Uml.Timing;
 using ElleRen.Core.DiagramItems.Upn;
-using ElleRen.Core.Persistance.Model;
-using ElleRen.Core.Persistance.Model.Elements;
-using ElleRen.Core.Persistance.Model.Relations;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.SourceCodes;
 using ElleRen.Dialogs.Properties.Bpmn;
@@ -75,6 +61,8 @@ using ElleRen.Core.Diagrams.Charts;
 namespace ElleRen.Dialogs.Properties
 {
     using Settings = ElleRen.Properties.Settings;
+using AreaChart = ElleRen.Core.DiagramItems.Infographic.AreaChart;
+using TableChart = ElleRen.Core.DiagramItems.Infographic.TableChart;
 
     public class ItemPropertiesForm : DialogForm, IPropertiesDialog
     {

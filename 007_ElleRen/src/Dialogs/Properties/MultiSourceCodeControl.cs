@@ -7,7 +7,6 @@ using GarreTix.Common.Commands;
 using GarreTix.Controls;
 using GarreTix.Localization;
 using ElleRen.Core.Commands.PropertiesCommands;
-using ElleRen.Core.Generation.SourceCode;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.SourceCodes;
 using ElleRen.SyntaxHighlighting;

@@ -12,7 +12,6 @@ using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Diagrams;
-using TextUtility = ElleRen.Core.TextUtility;
 
 using GarreTix.Common.Commands;
 using GarreTix.Controls.FastGrid;

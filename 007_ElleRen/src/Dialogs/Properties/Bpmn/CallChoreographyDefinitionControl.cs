@@ -36,7 +36,7 @@ namespace ElleRen.Dialogs.Properties.Bpmn {
 			ApplyLocalization();
 			// The user can pick only BpmnChoreographyDiagram items. A reference already held by
 			// the element is still shown on load, whatever its type.
-			this.elementReferenceBox.Filter = delegate(IProjectItem x) { return x is BpmnChoreographyDiagram; };
+			this.elementReferenceBox.Filter = delegate(IIdentifiableProjectItem x) { return x is BpmnChoreographyDiagram; };
 		}
 
 		#region ILocalizable Members

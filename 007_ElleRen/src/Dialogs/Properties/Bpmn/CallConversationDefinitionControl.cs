@@ -36,7 +36,7 @@ namespace ElleRen.Dialogs.Properties.Bpmn {
 			ApplyLocalization();
 			// The picker accepts both collaboration and conversation diagrams, so the saved
 			// reference may be either kind.
-			this.elementReferenceBox.Filter = delegate(IProjectItem x) { return x is BpmnCollaborationDiagram || x is BpmnConversationDiagram; };
+			this.elementReferenceBox.Filter = delegate(IIdentifiableProjectItem x) { return x is BpmnCollaborationDiagram || x is BpmnConversationDiagram; };
 		}
 
 		#region ILocalizable Members

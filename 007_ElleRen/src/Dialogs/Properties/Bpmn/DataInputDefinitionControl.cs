@@ -36,7 +36,7 @@ namespace ElleRen.Dialogs.Properties.Bpmn {
 			// NewElementType and Filter both name BpmnDataState. Keeping them the same type means
 			// whatever the picker offers passes the as cast in GetSaveCommand.
 			this.stateReferenceBox.NewElementType = typeof(BpmnDataState);
-			this.stateReferenceBox.Filter = delegate(IProjectItem x) { return x is BpmnDataState; };
+			this.stateReferenceBox.Filter = delegate(IIdentifiableProjectItem x) { return x is BpmnDataState; };
 		}
 
 		#region ILocalizable Members

@@ -94,7 +94,7 @@ namespace ElleRen.Dialogs.Properties.Bpmn
             // an IProjectItem, or reading Project below throws NullReferenceException.
             BpmnDataObject t = (BpmnDataObject)item;
 
-            this.stateReferenceBox.Project = (item as IProjectItem).Project;
+            this.stateReferenceBox.Project = (item as IIdentifiableProjectItem).Project;
             this.stateReferenceBox.SelectedReference = t.State;
 
             // WinForms raises CheckedChanged only when the value actually differs, so loading can

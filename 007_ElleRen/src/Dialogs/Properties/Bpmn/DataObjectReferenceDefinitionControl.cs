@@ -97,8 +97,8 @@ namespace ElleRen.Dialogs.Properties.Bpmn
             BpmnDataObjectReference t = (BpmnDataObjectReference)item;
 
             // Both boxes get the project before their selections are set.
-            this.elementReferenceBox.Project = (item as IProjectItem).Project;
-            this.stateReferenceBox.Project = (item as IProjectItem).Project;
+            this.elementReferenceBox.Project = (item as IIdentifiableProjectItem).Project;
+            this.stateReferenceBox.Project = (item as IIdentifiableProjectItem).Project;
 
             this.elementReferenceBox.SelectedReference = t.Reference;
             this.stateReferenceBox.SelectedReference = t.State;

@@ -93,7 +93,7 @@ namespace ElleRen.Dialogs.Properties.Bpmn
             // an IProjectItem, or reading Project throws NullReferenceException.
             BpmnDataOutput t = (BpmnDataOutput)item;
 
-            this.stateReferenceBox.Project = (item as IProjectItem).Project;
+            this.stateReferenceBox.Project = (item as IIdentifiableProjectItem).Project;
             this.stateReferenceBox.SelectedReference = t.State;
 
             // CheckedChanged fires here only if the stored value differs from the box.

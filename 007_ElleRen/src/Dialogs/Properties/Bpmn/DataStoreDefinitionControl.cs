@@ -94,7 +94,7 @@ namespace ElleRen.Dialogs.Properties.Bpmn
             // an IProjectItem, or reading Project throws NullReferenceException.
             BpmnDataStore t = (BpmnDataStore)item;
 
-            this.stateReferenceBox.Project = (item as IProjectItem).Project;
+            this.stateReferenceBox.Project = (item as IIdentifiableProjectItem).Project;
             this.stateReferenceBox.SelectedReference = t.State;
 
             // Unlimited is loaded before capacity. Setting Value below does not clear it, because

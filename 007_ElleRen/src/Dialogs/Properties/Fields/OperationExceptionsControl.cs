@@ -8,7 +8,6 @@ using GarreTix.Localization;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types;
 using ElleRen.Dialogs.Pickers;
-using static ElleRen.Core.Projecting.Change.ProjectChangeManager;
 
 using GarreTix.Controls.Utils;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;

@@ -307,7 +307,7 @@ namespace ElleRen.Dialogs.Properties.Fields
             this.panel = new System.Windows.Forms.Panel();
             this.chooseStereotypesButton = new System.Windows.Forms.Button();
             this.nameTextBox = new GarreTix.Controls.ThemedControls.ThemedTextBox();
-            this.stereotypeComboBox = new ElleRen.Dialogs.Properties.Fields.StereotypeComboBox();
+            this.stereotypeComboBox = new ElleRen.Dialogs.Properties.StereotypeComboBox();
             this.typePicker = new ElleRen.Dialogs.Properties.Common.TypePicker();
             this.stereotypesLabel = new System.Windows.Forms.Label();
             this.defaultValuePicker = new ElleRen.Controls.ReferencePicker.ElementReferenceBox();

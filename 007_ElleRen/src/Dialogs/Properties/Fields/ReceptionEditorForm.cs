@@ -9,7 +9,6 @@ using ElleRen.Core.Commands.PropertiesCommands.Uml.Class;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Uml;
-using ElleRen.Core.DiagramItems.Uml.UseCase;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Pickers;
 using ElleRen.Dialogs.Properties.ModelPart;
@@ -356,7 +355,7 @@ namespace ElleRen.Dialogs.Properties.Fields
 			this.customIDLabel = new System.Windows.Forms.Label();
 			this.chooseStereotypesButton = new System.Windows.Forms.Button();
 			this.customIDTextBox = new GarreTix.Controls.ThemedControls.ThemedTextBox();
-			this.stereotypeComboBox = new ElleRen.Dialogs.Properties.Fields.StereotypeComboBox();
+			this.stereotypeComboBox = new ElleRen.Dialogs.Properties.StereotypeComboBox();
 			this.browseButton = new System.Windows.Forms.Button();
 			this.stereotypesLabel = new System.Windows.Forms.Label();
 			this.hyperlinkUrlLabel = new System.Windows.Forms.Label();

@@ -10,7 +10,6 @@ using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.XmlSerialization;
 using ElleRen.Projecting;
 using ElleRen.Types;
 using GarreTix.Controls.Utils;

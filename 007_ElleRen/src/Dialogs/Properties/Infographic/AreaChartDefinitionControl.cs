@@ -10,6 +10,7 @@ using ElleRen.Core.Commands.Infographic;
 using ElleRen.Core.DiagramItems.Infographic;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Diagrams.Charts;
+using AreaChart = ElleRen.Core.DiagramItems.Infographic.AreaChart;
 
 namespace ElleRen.Dialogs.Properties.Infographic
 {

@@ -6,7 +6,6 @@ using GarreTix.Common.Commands;
 using GarreTix.Common.Utils;
 using GarreTix.Controls;
 using GarreTix.Controls.FastGrid;
-using ElleRen.Core.Calculations;
 using ElleRen.Core.Commands.Data;
 using ElleRen.Core.DiagramItems.Infographic;
 using ElleRen.Core.Projecting;

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using GarreTix.Common.Commands;
 using GarreTix.Localization;
 using ElleRen.Core.Diagrams.Charts;
+using TableChart = ElleRen.Core.DiagramItems.Infographic.TableChart;
 
 namespace ElleRen.Dialogs.Properties.Infographic
 {

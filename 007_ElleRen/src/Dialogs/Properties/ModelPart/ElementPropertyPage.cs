@@ -39,6 +39,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using ApplicationRenderer = GarreTix.Common.Gui.Rendering.ApplicationRenderer;
 
 namespace ElleRen.Dialogs.Properties.ModelPart
 {
@@ -1195,7 +1196,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
       {
         return EditorType.CheckBox;
       }
-      else if (propertyType.IsAssignableTo(typeof(System.Collections.IList)))
+      else if (typeof(System.Collections.IList).IsAssignableFrom(propertyType))
       {
         return EditorType.MultiChoice;
       }

@@ -1,7 +1,5 @@
 using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.Fields;
-using ElleRen.Core.DiagramItems.ModelParts.Custom;
-using ElleRen.Core.DiagramItems.ModelParts.InterfaceBased;
 using ElleRen.Core.Logging;
 using ElleRen.Core.Projecting.Model;
 using System;

@@ -6,14 +6,8 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.LocalizationCommands;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.DiagramItems;
-using ElleRen.Core.DiagramItems.Base;
-using ElleRen.Core.DiagramItems.Helpers;
-using ElleRen.Core.DiagramItems.Package;
 using ElleRen.Core.DiagramItems.UserInterface;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.Diagrams.Query;
-using ElleRen.Core.Projecting.Diagrams.Sequence;
-using ElleRen.Core.Projecting.Diagrams.Structures;
 
 namespace ElleRen.Dialogs.Properties.UI
 {
@@ -58,7 +52,7 @@ namespace ElleRen.Dialogs.Properties.UI
         {
             ExpansionTable table = item as ExpansionTable;
             // An expanded element that is null or not an IProjectItem leaves the picker empty.
-            elementReferenceBox.SelectedReference = table.ExpandedElement as IProjectItem;
+            elementReferenceBox.SelectedReference = table.ExpandedElement as IIdentifiableProjectItem;
             return true;
         }
 

@@ -10,15 +10,9 @@ using ElleRen.Core.Commands.LocalizationCommands;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.Commands.PropertiesCommands.UI;
 using ElleRen.Core.DiagramItems;
-using ElleRen.Core.DiagramItems.Base;
 using ElleRen.Core.DiagramItems.Fields;
-using ElleRen.Core.DiagramItems.Helpers;
-using ElleRen.Core.DiagramItems.Package;
 using ElleRen.Core.DiagramItems.UserInterface;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.Diagrams.Query;
-using ElleRen.Core.Projecting.Diagrams.Sequence;
-using ElleRen.Core.Projecting.Diagrams.Structures;
 using ElleRen.Dialogs.Types;
 
 namespace ElleRen.Dialogs.Properties.UI

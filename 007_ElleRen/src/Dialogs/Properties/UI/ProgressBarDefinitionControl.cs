@@ -8,14 +8,8 @@ using ElleRen.Core.Commands.LocalizationCommands;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.Commands.UI;
 using ElleRen.Core.DiagramItems;
-using ElleRen.Core.DiagramItems.Base;
-using ElleRen.Core.DiagramItems.Helpers;
-using ElleRen.Core.DiagramItems.Package;
 using ElleRen.Core.DiagramItems.UserInterface;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.Diagrams.Query;
-using ElleRen.Core.Projecting.Diagrams.Sequence;
-using ElleRen.Core.Projecting.Diagrams.Structures;
 
 namespace ElleRen.Dialogs.Properties.UI
 {

@@ -7,8 +7,6 @@ using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.DiagramItems.Behavior;
-using ElleRen.Core.Projecting.Notation;
 
 namespace ElleRen.Dialogs.Properties.Uml
 {
