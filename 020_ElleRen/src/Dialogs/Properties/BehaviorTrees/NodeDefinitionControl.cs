@@ -12,7 +12,6 @@ using ElleRen.Core.Commands.PropertiesCommands.Fields;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.SysML;
 using ElleRen.Core.Extensions;
-using ElleRen.Core.ItemTypes;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Pickers;
 using ElleRen.ProjectTreeCreation;
