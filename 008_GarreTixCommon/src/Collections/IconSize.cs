@@ -13,6 +13,10 @@ namespace GarreTix.Common.Collections
         Normal,
 
         /// <summary>Large would be larger than normal: 24x24</summary>
-        Large
+        Large,
+        Size16 = Small,
+        Icons16 = Small,
+        Icon16 = Small,
+        Large24 = Large
     }
 }

@@ -9,6 +9,8 @@ namespace GarreTix.Common.Geometry
         Top,
         Right,
         Bottom,
-        None
+        None,
+        Up = Top,
+        Down = Bottom
     }
 }

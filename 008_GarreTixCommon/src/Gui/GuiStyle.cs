@@ -8,5 +8,7 @@ public enum GuiStyle
     Ribbon,
     ClassicMenu,
     CompactedSmartRibbon,
-    LargeSmartRibbon
+    LargeSmartRibbon,
+    Menu = ClassicMenu,
+    MdiWindows = ClassicMenu
 }

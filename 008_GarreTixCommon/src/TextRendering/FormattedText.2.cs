@@ -124,7 +124,8 @@ public enum RenderingType
 public enum RenderMode
 {
     Draft,
-    PrintLayout
+    PrintLayout,
+    Graphics = PrintLayout
 }
 
 public delegate void SelectedObjectChangedEventHandler(object sender, InlineObjectEventArgs e);

@@ -19,6 +19,8 @@ namespace GarreTix.Common.TextRendering
         NumberedList,
         NewNumberedList,
         Title,
-        Subtitle
+        Subtitle,
+        UnorderedList = BulletedList,
+        OrderedList = NumberedList
     }
 }

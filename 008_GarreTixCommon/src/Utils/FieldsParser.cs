@@ -6,7 +6,8 @@ public enum AutoIndenterEvaluationType
     StartsWith,
     EndsWith,
     Contains,
-    Regex
+    Regex,
+    Initial = Equals
 }
 
 /// <summary>

@@ -13,5 +13,7 @@ public enum ButtonType
     /// <summary>
     /// Drawn by the better toolbars' renderer, as a toolbar button.
     /// </summary>
-    BetterToolbar
+    BetterToolbar,
+    PushButton = Classic,
+    Primary = Flat
 }

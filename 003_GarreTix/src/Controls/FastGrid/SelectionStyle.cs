@@ -7,5 +7,6 @@ public enum SelectionStyle
 {
     SingleRow,
     MultipleRows,
-    CellRange
+    CellRange,
+    Box = CellRange
 }

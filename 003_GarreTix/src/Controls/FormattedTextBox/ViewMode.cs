@@ -10,5 +10,7 @@ namespace GarreTix.Controls.FormattedTextBox
 	{
 		Draft,
 		PrintLayout,
+		WYSIWYG = PrintLayout,
+		ViewWithMarginLines = PrintLayout
 	}
 }

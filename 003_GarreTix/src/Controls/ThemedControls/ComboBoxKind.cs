@@ -9,6 +9,28 @@ namespace GarreTix.Controls.ThemedControls
 	public enum ComboBoxKind
 	{
 		DropDown,
-		DropDownList
+		DropDownList,
+		Combo = DropDown,
+		COMBOBOX = DropDown,
+		Simple = DropDown,
+		Normal = DropDown,
+		Standard = DropDown,
+		Extended = DropDown,
+		Resizable = DropDown,
+		Themed = DropDown,
+		Fast = DropDown,
+		Gallery = DropDown,
+		Tree = DropDown,
+		Columns = DropDown,
+		Sofffto = DropDown,
+		List = DropDownList,
+		ListBox = DropDownList,
+		Closed = DropDownList,
+		Ordinary = DropDownList,
+		ItemList = DropDownList,
+		CustomListBox = DropDownList,
+		ComboBoxList = DropDownList,
+		SingleItem = DropDownList,
+		NoEdit = DropDownList
 	}
 }

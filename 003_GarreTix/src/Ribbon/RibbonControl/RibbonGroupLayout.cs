@@ -16,6 +16,11 @@ namespace GarreTix.Ribbon.RibbonControl {
 		/// <summary>
 		/// <c>RibbonGroupItems</c> will be layouted in single row, one next to other. If the wrapping is supported from <c>GroupDisplayStyle</c> they will be wrapped around.
 		/// </summary>
-		LeftRight = 2
+		LeftRight = 2,
+		Default = Undefined,
+		SingleColumn = Undefined,
+		Medium = Undefined,
+		Columns = TopBottom,
+		Rows = LeftRight
 	}
 }

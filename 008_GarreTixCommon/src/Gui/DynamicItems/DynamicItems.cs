@@ -5,7 +5,15 @@ namespace GarreTix.Common.Gui.DynamicItems;
 public enum DataItemType
 {
     Standard,
-    Thumbnail
+    Thumbnail,
+    Button = Standard,
+    MenuItem = Standard,
+    Command = Standard,
+    Common = Standard,
+    ItemButton = Standard,
+    Item = Thumbnail,
+    Header = Thumbnail,
+    CheckBox = Standard
 }
 
 /// <summary>

@@ -12,6 +12,13 @@ namespace GarreTix.Controls.BetterToolbars.Menu
         BelowLeft,
         BelowRight,
         AboveLeft,
-        AboveRight
+        AboveRight,
+        Down = Below,
+        Bottom = Below,
+        LeftToRight = BelowRight,
+        DownAlignBottom = BelowRight,
+        TopRight = AboveRight,
+        LeftUp = AboveLeft,
+        LeftCenter = Left
     }
 }

@@ -12,5 +12,6 @@ public enum ComboBoxStyle
     /// <summary>
     /// The display text of each list item is the same as its value, but the user cannot type in a different value.
     /// </summary>
-    DropDownList
+    DropDownList,
+    List = DropDownList
 }

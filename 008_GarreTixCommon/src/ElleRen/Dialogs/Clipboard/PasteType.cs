@@ -6,5 +6,9 @@ namespace ElleRen.Dialogs.Clipboard;
 public enum PasteType
 {
     PasteInstance,
-    PasteCopy
+    PasteCopy,
+    AsInstanceOfExistingElement = PasteInstance,
+    AsInstanceOfOriginal = PasteInstance,
+    AsIndependentCopy = PasteCopy,
+    Copy = PasteCopy
 }
