@@ -357,6 +357,7 @@ namespace ElleRen.Forms
         /// This editor is top-level and has no parent context.
         /// </summary>
         public GarreTix.Common.Commands.IContextEditor ParentEditor => null;
+        ElleRen.Core.CommandProcessing.IContextEditor ElleRen.Core.CommandProcessing.IContextEditor.ParentEditor => null;
 
         GarreTix.Common.Commands.IApplicationCommandProcessor GarreTix.Common.Commands.IContextEditor.AssociatedProcessor
         {

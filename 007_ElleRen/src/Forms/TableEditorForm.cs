@@ -32,6 +32,7 @@ using System.Drawing.Drawing2D;
 using ElleRen.Core.Commands;
 using GarreTix.Common.Tables;
 using CommandCategories = GarreTix.Common.Commands.CommandCategories;
+using IContextEditor = GarreTix.Common.Commands.IContextEditor;
 
 namespace ElleRen.Forms;
 
@@ -157,6 +158,7 @@ public class TableEditorForm : MainFormChild, ILocalizable, IThumbnailForm, IMod
     { 
         get => null; // Standalone editor window, no parent context 
     }
+    ElleRen.Core.CommandProcessing.IContextEditor ElleRen.Core.CommandProcessing.IContextEditor.ParentEditor => null;
 
     #endregion
 

@@ -26,6 +26,8 @@ using ElleRen.Core.Searching;
 using ElleRen.DiagramControl;
 using ElleRen.Editors.MatrixEditor;
 using ElleRen.Editors.RequirementsEditor;
+using DiagramEventArgs = ElleRen.Core.Projecting.DiagramEventArgs;
+using ApplicationRenderer = ElleRen.Core.ApplicationRenderer;
 
 #endregion
 

@@ -25,6 +25,8 @@ using ElleRen.Dialogs.Diagrams;
 using ElleRen.Dialogs.Pickers;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
+using DiagramType = ElleRen.Core.Projecting.DiagramType;
+using Orientation = System.Windows.Forms.Orientation;
 
 namespace ElleRen.Forms.Brainstorming
 {

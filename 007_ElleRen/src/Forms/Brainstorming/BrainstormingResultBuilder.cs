@@ -16,6 +16,7 @@ using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Diagraming;
 using ElleRen.DiagramControl;
 using ElleRen.Properties;
+using DiagramType = ElleRen.Core.Projecting.DiagramType;
 
 namespace ElleRen.Forms.Brainstorming;
 

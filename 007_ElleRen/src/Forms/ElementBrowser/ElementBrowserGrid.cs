@@ -37,6 +37,7 @@ using ElleRen.Controls;
 using ElleRen.Core.Projecting.DynamicData;
 using Label = GarreTix.Controls.ApplicationControls.Label;
 using DiagramEventArgs = ElleRen.Controls.DiagramMenu.DiagramEventArgs;
+using ApplicationRenderer = GarreTix.Common.Gui.Rendering.ApplicationRenderer;
 
 namespace ElleRen.Forms.ElementBrowser
 {

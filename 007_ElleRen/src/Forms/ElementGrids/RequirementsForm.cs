@@ -29,6 +29,7 @@ using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 using ElleRen.Printing.Tables;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using DiagramEventArgs = ElleRen.Controls.DiagramMenu.DiagramEventArgs;
 
 namespace ElleRen.Forms.ElementGrids
 {

@@ -28,6 +28,7 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.MetaModel;
 using Screen = ElleRen.Core.DiagramItems.ScreenFlow.Screen;
 using Side = ElleRen.Core.DiagramItems.UserInterface.Side;
+using OrderType = ElleRen.Core.Commands.OrderType;
 
 namespace ElleRen.Forms.GuiSimulation
 {

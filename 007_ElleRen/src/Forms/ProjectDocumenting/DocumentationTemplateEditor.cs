@@ -21,6 +21,7 @@ using ElleRen.Svg;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using ApplicationRenderer = GarreTix.Common.Gui.Rendering.ApplicationRenderer;
 
 namespace ElleRen.Forms.ProjectDocumenting
 {

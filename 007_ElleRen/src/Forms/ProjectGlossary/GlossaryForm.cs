@@ -28,6 +28,9 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ElleRen.Core.TextRendering;
+using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;
+using Orientation = System.Windows.Forms.Orientation;
+using TextStyle = GarreTix.Common.TextRendering.TextStyle;
 
 namespace ElleRen.Forms.ProjectGlossary
 {

@@ -29,6 +29,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;
 
 namespace ElleRen.Forms.UseCases
 {

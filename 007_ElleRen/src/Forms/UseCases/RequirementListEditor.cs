@@ -24,6 +24,7 @@ using ElleRen.Core.Commands.PropertiesCommands;
 using GarreTix.Common.Commands;
 using GarreTix.Common.TextRendering;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;
 
 namespace ElleRen.Forms.UseCases
 {

@@ -25,6 +25,8 @@ namespace ElleRen.Forms.UseCases
 	using ElleRen.Core.DiagramItems.UmlObjects;
 	using ElleRen.Core.TextRendering;
 	using Command = GarreTix.Common.Commands.Command;
+	using CombinedCommand = GarreTix.Common.Commands.CombinedCommand;
+	using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;
 	#endregion
 
 	public class UseCaseDefinitionFieldsControl : UserControl, ILocalizable

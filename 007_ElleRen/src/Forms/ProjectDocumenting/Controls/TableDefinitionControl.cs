@@ -11,6 +11,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using GarreTix.Common.Drawing;
+using UnitNumericUpDownControl = GarreTix.Controls.UnitNumericUpDownControl;
 
 namespace ElleRen.Forms.ProjectDocumenting.Controls
 {

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ElleRen.Forms.ProjectDocumenting.Controls;
-using Localizer = ElleRen.Resources.Localization.Localizer;
 
 
 namespace ElleRen.Forms.ProjectDocumenting.Dialogs

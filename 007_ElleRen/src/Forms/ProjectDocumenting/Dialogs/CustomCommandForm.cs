@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Localizer = ElleRen.Resources.Localization.Localizer;
 
 namespace ElleRen.Forms.ProjectDocumenting.Dialogs
 {

@@ -8,6 +8,7 @@ using GarreTix.Common.TextRendering;
 using GarreTix.Common.Utils;
 using GarreTix.Controls.Base;
 using GarreTix.Controls.ThemedControls;
+using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;
 
 namespace ElleRen.Forms.ProjectDocumenting.Dialogs
 {

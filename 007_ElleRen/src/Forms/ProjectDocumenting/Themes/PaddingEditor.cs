@@ -94,10 +94,10 @@ public class PaddingEditor : UserControl, ILocalizable
 
 	private void UpdateByForm(ref ObjectPadding editedPadding)
 	{
-		editedPadding.Left = (double)leftNumericUpDown.Value;
-		editedPadding.Right = (double)rightNumericUpDown.Value;
-		editedPadding.Top = (double)topNumericUpDown.Value;
-		editedPadding.Bottom = (double)bottomNumericUpDown.Value;
+		editedPadding.Left = (float)leftNumericUpDown.Value;
+		editedPadding.Right = (float)rightNumericUpDown.Value;
+		editedPadding.Top = (float)topNumericUpDown.Value;
+		editedPadding.Bottom = (float)bottomNumericUpDown.Value;
 	}
 
 	private void AllNumericUpDown_ValueChanged(object sender, EventArgs e)

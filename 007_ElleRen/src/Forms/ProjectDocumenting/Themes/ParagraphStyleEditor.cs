@@ -108,7 +108,7 @@ public class ParagraphStyleEditor : UserControl, ILocalizable
     {
 
         // Every enum member becomes one entry, in declaration order; no value is filtered out.
-        ParagraphType[] paragraphTypes = Enum.GetValues<ParagraphType>();
+        ParagraphType[] paragraphTypes = (ParagraphType[])Enum.GetValues(typeof(ParagraphType));
         paragraphTypeComboBox.BeginUpdate();
         paragraphTypeComboBox.Clear();
 

@@ -33,6 +33,7 @@ using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 using ElleRen.Types;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using Orientation = System.Windows.Forms.Orientation;
 
 namespace ElleRen.Forms.Templates.SourceCode
 {
