@@ -387,7 +387,7 @@ namespace ElleRen.Core.DiagramItems.Infographic;
     }
 
     [Serializable]
-    public class Cycle : ModelElement<global::ElleRen.Core.DiagramItems.Infographic.ConcreteCycle>
+    public class Cycle : InfographicContainer<global::ElleRen.Core.DiagramItems.Infographic.ConcreteCycle>
     {
         public const string ElementTypeName = "ig-cycle";
 
@@ -643,7 +643,7 @@ namespace ElleRen.Core.DiagramItems.Infographic;
     }
 
     [Serializable]
-    public class Process : ModelElement<global::ElleRen.Core.DiagramItems.Infographic.ConcreteProcess>
+    public class Process : InfographicContainer<global::ElleRen.Core.DiagramItems.Infographic.ConcreteProcess>
     {
         public const string ElementTypeName = "ig-process";
 
