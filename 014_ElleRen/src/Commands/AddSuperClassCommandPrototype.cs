@@ -70,9 +70,9 @@ namespace ElleRen.Core.Commands
         /// <returns></returns>
         public Command GetNewInstance()
         {
-            // The parameter given in the constructor is cast back to a concrete diagram item for
-            // the real command.
-            return new AddSuperClassCommand((ConcreteDiagramItem)Parameter, diagram, DiagramControl);
+            // The parameter given in the constructor is cast back to the concrete class for the
+            // real command.
+            return new AddSuperClassCommand((ConcreteUmlClass)Parameter, diagram, DiagramControl);
             
         }
 

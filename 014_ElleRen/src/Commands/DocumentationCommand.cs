@@ -62,7 +62,7 @@ namespace ElleRen.Core.Commands
             foreach (var item in Items.Items)
             {
                 // Every selected item gets the same text, replacing whatever it had.
-                item.Documentation = documentation;
+                ItemDocumentation.SetMainDocumentation(item, new GarreTix.Common.TextRendering.FormattedText(documentation));
             }
 
             return this;

@@ -2,14 +2,21 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Threading.Tasks;
 using GarreTix.Common.TextRendering;
+using ElleRen.Core.Client;
 using ElleRen.Core.CommandProcessing.Macros;
 using ElleRen.Core.Commands.CommandCategories;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Diagramming.Canvas;
+using ElleRen.Core.Diagramming.Tools;
+using ElleRen.Core.Diagramming.Tools.Catalogs;
+using ElleRen.Core.Generation.Documentation;
+using ElleRen.Core.MetaModel;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Settings;
+using ElleRen.ProjectManagement.Data;
 
 namespace ElleRen.Core.CommandProcessing
 {
@@ -24,13 +31,24 @@ namespace ElleRen.Core.CommandProcessing
         }
     }
 
+    /// <summary>An item that the processor was asked to open.</summary>
+    public class NavigatedItemEventArgs : EventArgs
+    {
+        public object Item { get; }
+
+        public NavigatedItemEventArgs(object item)
+        {
+            Item = item;
+        }
+    }
+
     /// <summary>
     /// Runs the program's commands for one project: a command definition becomes a command or an
     /// action on a CommandContext, and commands go onto the project's undo stack, or to the local
     /// editor of an INonProjectCommand. It knows the context they act on: the editor that has the
     /// focus (a diagram, a model view, a formatted text), its selection, and a drop in progress.
     /// </summary>
-    public class ApplicationCommandProcessor
+    public class ApplicationCommandProcessor : GarreTix.Common.Commands.IApplicationCommandProcessor
     {
         public delegate void ContextChangeEventHandler(object sender, ContextChangeEventArgs e);
 
@@ -45,6 +63,24 @@ namespace ElleRen.Core.CommandProcessing
         }
 
         public event ContextChangeEventHandler ContextChanged;
+
+        /// <summary>Raised by Navigate for a diagram, a folder or a document: the main window opens it.</summary>
+        public event DiagramEventHandler DiagramNavigated;
+        public event FolderEventHandler FolderNavigated;
+        public event DocumentEventHandler DocumentNavigated;
+
+        /// <summary>Raised by NavigateAny for any other project item (a glossary ...), for the main window to open.</summary>
+        public event EventHandler<NavigatedItemEventArgs> ItemNavigated;
+
+        /// <summary>Raised by RefreshDiagram.</summary>
+        public event EventHandler DiagramRefreshed;
+
+        /// <summary>Raised when a macro recorder is set, and when it is taken away.</summary>
+        public event EventHandler StartMacroRecording;
+        public event EventHandler StopMacroRecording;
+
+        /// <summary>Raised instead of running a definition whose feature the edition lacks.</summary>
+        public event EventHandler NotSupportedFeatureRejected;
 
         public IMainForm MainApplicationForm { get; }
 
@@ -141,7 +177,45 @@ namespace ElleRen.Core.CommandProcessing
         public GridSettings ContextGridSettings { get; set; }
 
         /// <summary>Set while a macro is recorded; it gets each recordable definition that runs.</summary>
-        public MacroRecorder MacroRecorder { get; set; }
+        public MacroRecorder MacroRecorder
+        {
+            get { return macroRecorder; }
+            set
+            {
+                MacroRecorder old = macroRecorder;
+                macroRecorder = value;
+                if (value != null && old == null) StartMacroRecording?.Invoke(this, EventArgs.Empty);
+                else if (value == null && old != null) StopMacroRecording?.Invoke(this, EventArgs.Empty);
+            }
+        }
+        private MacroRecorder macroRecorder;
+
+        /// <summary>An object that the next definition acts on (the toolbox button that runs it, an element of a grid ...).</summary>
+        public object ContextObject { get; set; }
+
+        /// <summary>The selected field of the element in context (the first, when several are selected).</summary>
+        public ConcreteField ContextConcreteField
+        {
+            get { return ContextSelection?.ConcreteFields.FirstOrDefault(); }
+        }
+
+        public IElementField ContextField
+        {
+            get { return ContextConcreteField?.Field; }
+        }
+
+        /// <summary>The element and the transition that the last transition was created from, for repeating it.</summary>
+        public IConcreteDiagramElement LastCreationContextElement { get; set; }
+        public AllowedTransition LastCreationContextTransition { get; set; }
+
+        /// <summary>The tool that the last insert of an element used, for repeating it.</summary>
+        public ToolDefinition LastUsedToolForInsert { get; set; }
+
+        /// <summary>Whether the active tool stays after its use, instead of giving way to the default tool.</summary>
+        public bool ActiveToolLocked { get; private set; }
+
+        /// <summary>The team server's client of this session; null until a login.</summary>
+        public GarreTixClient Client { get; set; }
 
         public void EnterContextEditor(IContextEditor editor)
         {
@@ -160,9 +234,35 @@ namespace ElleRen.Core.CommandProcessing
             OnContextChanged(editor is IFormattedTextEditor ? ContextChangeKind.FormattedTextEditingEnds : ContextChangeKind.DiagramChanged);
         }
 
+        /// <summary>An editor of the GarreTix controls enters; one that is no editor of this processor leaves no editor in context.</summary>
+        void GarreTix.Common.Commands.IApplicationCommandProcessor.EnterContextEditor(GarreTix.Common.Commands.IContextEditor editor)
+        {
+            if (editor is IContextEditor coreEditor)
+            {
+                EnterContextEditor(coreEditor);
+                return;
+            }
+            if (editor == null) return;
+            editor.AssociatedProcessor = this;
+            contextEditor = null;
+            contextSelection = null;
+            OnContextChanged(ContextChangeKind.DiagramChanged);
+        }
+
+        void GarreTix.Common.Commands.IApplicationCommandProcessor.LeaveContextEditor(GarreTix.Common.Commands.IContextEditor editor)
+        {
+            if (editor is IContextEditor coreEditor)
+                LeaveContextEditor(coreEditor);
+        }
+
         public void NotifySelectionChange()
         {
             OnContextChanged(ContextChangeKind.SelectionChanged);
+        }
+
+        public void NotifySelectedObjectChange(object sender, object selectedObject)
+        {
+            OnContextChanged(ContextChangeKind.SelectedTextObject);
         }
 
         protected virtual void OnContextChanged(ContextChangeKind kind)
@@ -193,36 +293,49 @@ namespace ElleRen.Core.CommandProcessing
         /// </summary>
         public void Execute(CommandDefinition definition, params CommandArgument[] arguments)
         {
-            if (definition == null) return;
+            Execute(BuildCommand(definition, arguments));
+        }
+
+        /// <summary>
+        /// The command of a definition, not yet executed: its command creator's command, or the
+        /// command that its action builds; an action that builds none is performed and gives null.
+        /// A definition whose feature the edition lacks runs nothing.
+        /// </summary>
+        internal GarreTix.Common.Commands.Command BuildCommand(CommandDefinition definition, CommandArgument[] arguments)
+        {
+            if (definition == null) return null;
+            if (definition.Feature != ApplicationFeature.None && !ApplicationInfo.IsAvailableFeature(definition.Feature))
+            {
+                NotSupportedFeatureRejected?.Invoke(this, EventArgs.Empty);
+                return null;
+            }
             CommandContext context = new CommandContext(this, arguments);
             MainApplicationForm?.NotifyActionExecution(definition);
             if (definition.CommandCreator != null)
             {
-                Execute(definition.CommandCreator(context));
                 MacroRecorder?.Record(definition, arguments);
-                return;
+                return definition.CommandCreator(context);
             }
             ApplicationAction action = definition.ActionCreator?.Invoke(context);
-            if (action == null) return;
+            if (action == null) return null;
             action.Perform();
-            if (action is CommandBuilderAction builder)
-                Execute(builder.Command);
             if (action.IsRecordable)
                 MacroRecorder?.Record(definition, arguments);
+            return (action as CommandBuilderAction)?.Command;
         }
 
         /// <summary>Runs the macro's steps; the recorder, if any, does not record them.</summary>
         public void RunMacro(MacroProgram macro)
         {
-            MacroRecorder recorder = MacroRecorder;
-            MacroRecorder = null;
+            MacroRecorder recorder = macroRecorder;
+            macroRecorder = null;
             try
             {
                 macro.Run(this);
             }
             finally
             {
-                MacroRecorder = recorder;
+                macroRecorder = recorder;
             }
         }
 
@@ -288,9 +401,140 @@ namespace ElleRen.Core.CommandProcessing
         public void RefreshDiagram()
         {
             MainApplicationForm?.InvalidateActiveWindow(false);
+            DiagramRefreshed?.Invoke(this, EventArgs.Empty);
         }
 
-        private T FindEditor<T>() where T : class, IContextEditor
+        public void RefreshProjectTree()
+        {
+            MainApplicationForm?.RefreshProjectTree();
+        }
+
+        public List<Diagram> GetOpenDiagrams()
+        {
+            return MainApplicationForm?.GetOpenDiagrams() ?? new List<Diagram>();
+        }
+
+        public void Navigate(Diagram diagram)
+        {
+            if (diagram != null) DiagramNavigated?.Invoke(this, new DiagramEventArgs(diagram));
+        }
+
+        public void Navigate(Folder folder)
+        {
+            if (folder != null) FolderNavigated?.Invoke(this, new FolderEventArgs(folder));
+        }
+
+        public void Navigate(SimDocument document)
+        {
+            if (document != null) DocumentNavigated?.Invoke(this, new DocumentEventArgs(document));
+        }
+
+        public void Navigate(Projecting.Glossary.Glossary glossary)
+        {
+            NavigateAny(glossary);
+        }
+
+        /// <summary>
+        /// Opens the item in the main window: a diagram, a folder or a document by their events, a
+        /// diagram element in its diagram, a model element in the first diagram that shows it.
+        /// </summary>
+        public void NavigateAny(object item)
+        {
+            switch (item)
+            {
+                case null:
+                    return;
+                case Diagram diagram:
+                    Navigate(diagram);
+                    return;
+                case Folder folder:
+                    Navigate(folder);
+                    return;
+                case SimDocument document:
+                    Navigate(document);
+                    return;
+                case IConcreteDiagramElement element:
+                    MainApplicationForm?.NavigateToElement(element, true);
+                    return;
+                case IModelElement modelElement when modelElement.ConcreteElements.Any():
+                    MainApplicationForm?.NavigateToElement(modelElement.ConcreteElements.First(), true);
+                    return;
+                default:
+                    ItemNavigated?.Invoke(this, new NavigatedItemEventArgs(item));
+                    return;
+            }
+        }
+
+        /// <summary>Pastes the clipboard into the editor in context.</summary>
+        public bool Paste()
+        {
+            return FindEditor<IClipboardEditor>()?.Paste() ?? false;
+        }
+
+        /// <summary>
+        /// Makes the tool the active tool of the canvas in context; a locked tool stays active after
+        /// its use.
+        /// </summary>
+        public void SetActiveTool(ToolDefinition tool, bool locked = false, ToolParameters parameters = null)
+        {
+            CanvasProcessor canvas = Canvas;
+            if (canvas == null || tool == null) return;
+            canvas.ActiveTool = tool.CreateTool(canvas, parameters);
+            ActiveToolLocked = locked;
+            OnContextChanged(ContextChangeKind.ToolChanged);
+        }
+
+        public void SelectSelectionTool()
+        {
+            SetActiveTool(CommonToolCatalog.SelectionTool);
+        }
+
+        /// <summary>The default tool of a canvas is the selection tool.</summary>
+        public void SelectDefaultTool()
+        {
+            SelectSelectionTool();
+        }
+
+        /// <summary>
+        /// Starts a unit of work: the definitions run through it become one undo step at its
+        /// commit; with executeImmediately each of them runs, and is undone, on its own.
+        /// </summary>
+        public UnitOfWork StartUnitOfWork(bool executeImmediately)
+        {
+            return new UnitOfWork(this, executeImmediately);
+        }
+
+        /// <summary>The name of the team server's task project that holds the global tasks.</summary>
+        public const string GlobalTasksProjectName = "Tasks";
+
+        /// <summary>
+        /// The global tasks, persons, teams, sprints and products, from the task project of the team
+        /// server (made there at the first use); null when no client could log in.
+        /// </summary>
+        public async Task<ManagementData> LoadGlobalTasksAsync(IClientBuilder clientBuilder)
+        {
+            GarreTixClient client = Client ?? await clientBuilder.BuildClient().ConfigureAwait(false);
+            if (client == null) return null;
+            Client = client;
+            string id = client.ListProjects("", GlobalTasksProjectName).FirstOrDefault()?.Id
+                ?? await client.CreateNewTaskProject("", GlobalTasksProjectName).ConfigureAwait(false);
+            await client.OpenTaskRepository(id).ConfigureAwait(false);
+            ManagementData data = await client.GetObject(id).ConfigureAwait(false) as ManagementData;
+            if (data != null)
+            {
+                data.IsGlobal = true;
+                data.Client = client;
+            }
+            return data;
+        }
+
+        /// <summary>LoadGlobalTasksAsync waited for; its exceptions come wrapped in an AggregateException.</summary>
+        public ManagementData LoadGlobalTasks(IClientBuilder clientBuilder)
+        {
+            return Task.Run(() => LoadGlobalTasksAsync(clientBuilder)).Result;
+        }
+
+        internal T FindEditor<T>() where T : class, IContextEditor
         {
             for (IContextEditor editor = contextEditor; editor != null; editor = editor.ParentEditor)
                 if (editor is T found) return found;

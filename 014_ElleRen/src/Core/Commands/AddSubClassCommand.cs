@@ -11,7 +11,7 @@ namespace ElleRen.Core.Commands
             get { return umlClass; }
         }
 
-        public AddSubClassCommand(ConcreteUmlClass umlClass, Projecting.Diagram diagram, ContextCommands.IElementEditor diagramControl)
+        public AddSubClassCommand(ConcreteUmlClass umlClass, Projecting.Diagram diagram, ContextCommands.IContextCommandDiagramControl diagramControl)
             : base(diagram, diagramControl)
         {
             this.umlClass = umlClass;
@@ -21,7 +21,7 @@ namespace ElleRen.Core.Commands
         {
             // The new class is created with empty bounds. Its width and height are read below when
             // placing it.
-            var concreteClass = new DiagramItems.Uml.UmlClass(Diagram.Project).CreateTypedDiagramElement(RectangleF.Empty);
+            var concreteClass = new DiagramItems.UmlObjects.UmlClass(Diagram.Project, "").CreateTypedDiagramElement(RectangleF.Empty);
             concreteClass.ModelElement.ProjectVisibility = UmlClass.ModelElement.ProjectVisibility;
             concreteClass.Name = Diagram.Project.GetDefaultName(concreteClass.ModelElement);
             concreteClass.ModelElement.AllowCompositeStructure = UmlClass.ModelElement.AllowCompositeStructure;
@@ -50,7 +50,7 @@ namespace ElleRen.Core.Commands
 
             // The generalization goes from the new class to the existing one, which makes the new
             // class the subclass.
-            var relation = new DiagramItems.Uml.ConcreteUmlGeneralization(new DiagramItems.Uml.UmlGeneralization(Diagram.Project){ProjectVisibility = UmlClass.ModelElement.ProjectVisibility});
+            var relation = new DiagramItems.UmlObjects.ConcreteUmlGeneralization(new DiagramItems.UmlObjects.UmlGeneralization(Diagram.Project, ""){ProjectVisibility = UmlClass.ModelElement.ProjectVisibility});
             relation.FromItem = concreteClass;
             relation.ToItem = UmlClass;
             relation.UpdatePoints();

@@ -53,10 +53,10 @@ namespace ElleRen.Core.Commands
 
         public Command GetNewInstance()
         {
-            // Parameter is cast to ConcreteEntity here, so the item passed to the constructor must
+            // Parameter is cast to ConcreteUmlClass here, so the item passed to the constructor must
             // be one; any other ConcreteDiagramItem fails with InvalidCastException only when the
             // command runs.
-            return new AddSubClassCommand( (ConcreteEntity)Parameter, diagram, DiagramControl );
+            return new AddSubClassCommand( (ConcreteUmlClass)Parameter, diagram, DiagramControl );
         }
 
         #endregion

@@ -12,7 +12,7 @@ namespace ElleRen.Core.Commands
             get { return umlClass; }
         }
 
-        public AddSuperClassCommand(ConcreteUmlClass umlClass, Projecting.Diagram diagram, ContextCommands.IElementEditor diagramControl)
+        public AddSuperClassCommand(ConcreteUmlClass umlClass, Projecting.Diagram diagram, ContextCommands.IContextCommandDiagramControl diagramControl)
             : base(diagram, diagramControl)
         {
             this.umlClass = umlClass;
@@ -20,7 +20,7 @@ namespace ElleRen.Core.Commands
 
         protected override Projecting.IConcreteDiagramElement SpecificExecute()
         {
-            var concreteClass = new DiagramItems.Uml.UmlClass(Diagram.Project).CreateTypedDiagramElement(RectangleF.Empty);
+            var concreteClass = new DiagramItems.UmlObjects.UmlClass(Diagram.Project, "").CreateTypedDiagramElement(RectangleF.Empty);
             concreteClass.ModelElement.ProjectVisibility = UmlClass.ModelElement.ProjectVisibility;
             concreteClass.ModelElement.AllowCompositeStructure = UmlClass.ModelElement.AllowCompositeStructure;
 
@@ -59,7 +59,7 @@ namespace ElleRen.Core.Commands
             concreteClass.Bounds = bounds;
             this.AddCreatedElement(concreteClass);
 
-            var relation = new DiagramItems.Uml.ConcreteUmlGeneralization(new DiagramItems.Uml.UmlGeneralization(Diagram.Project){ProjectVisibility = UmlClass.ModelElement.ProjectVisibility});
+            var relation = new DiagramItems.UmlObjects.ConcreteUmlGeneralization(new DiagramItems.UmlObjects.UmlGeneralization(Diagram.Project, ""){ProjectVisibility = UmlClass.ModelElement.ProjectVisibility});
             // The direction is reversed compared with the subclass command, so the existing class
             // becomes the subclass of the new one.
             relation.FromItem = umlClass;

@@ -45,7 +45,7 @@ namespace ElleRen.Core.Commands.PropertiesCommands
             {
                 // The tracking state is saved before marking, so undo can return each element to
                 // its earlier state.
-                changeTrackingMemento = ChangeTrackingStateMemento.SaveState(Folder.Elements);
+                changeTrackingMemento = ChangeTrackingStateMemento.SaveState(Folder.Elements.Select(x => x.Base));
                 foreach (ModelElement element in Folder.Elements)
                 {
                     element.MarkAsChanged();
