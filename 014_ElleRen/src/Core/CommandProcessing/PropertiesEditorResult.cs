@@ -14,6 +14,9 @@ namespace ElleRen.Core.CommandProcessing
 
         public List<Command> Commands { get; } = new List<Command>();
 
+        /// <summary>Whether the editor gave any value or command to apply.</summary>
+        public bool IsAnyChange => Values.Count > 0 || Commands.Count > 0;
+
         public PropertiesEditorResult()
         {
         }

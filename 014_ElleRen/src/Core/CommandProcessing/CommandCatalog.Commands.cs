@@ -1,0 +1,241 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.Diagramming.Tools;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Aliases;
+
+#nullable disable
+namespace ElleRen.Core.CommandProcessing;
+
+/// <summary>
+/// The commands that the diagram, the layer panel, the properties and styles sidebars and the
+/// toolbox run by definition: each one acts on the processor's context (its diagram, the selected
+/// elements or layers) and its arguments.
+/// </summary>
+public partial class CommandCatalog
+{
+    #region Layers
+
+    public static readonly CommandDefinition SetActiveLayer
+        = new(Default, "SetActiveLayer", x => LayerCommand(x, 0, layer => new SetActiveLayerCommand(x.Diagram, layer)),
+              arguments: [new ArgumentDefinition("Layer", typeof(DiagramLayer))]);
+
+    public static readonly CommandDefinition DeleteActiveLayer
+        = new(Default, "DeleteActiveLayer", x => ActiveLayerCommand(x, layer => new DeleteLayerCommand(x.Diagram, layer)));
+
+    public static readonly CommandDefinition DeleteSelectedLayers
+        = new(Default, "DeleteSelectedLayers", x => SelectedLayersCommand(x, "DeleteLayers", layer => new DeleteLayerCommand(x.Diagram, layer)),
+              arguments: [new ArgumentDefinition("Layers", typeof(DiagramLayer[]))]);
+
+    public static readonly CommandDefinition DisableActiveLayer
+        = new(Default, "DisableActiveLayer", x => ActiveLayerCommand(x, layer => new DisableLayerCommand(x.Diagram, layer)));
+
+    public static readonly CommandDefinition DisableSelectedLayers
+        = new(Default, "DisableSelectedLayers", x => SelectedLayersCommand(x, "DisableLayers", layer => new DisableLayerCommand(x.Diagram, layer)),
+              arguments: [new ArgumentDefinition("Layers", typeof(DiagramLayer[]))]);
+
+    public static readonly CommandDefinition EnableActiveLayer
+        = new(Default, "EnableActiveLayer", x => ActiveLayerCommand(x, layer => new EnableLayerCommand(x.Diagram, layer)));
+
+    public static readonly CommandDefinition EnableSelectedLayers
+        = new(Default, "EnableSelectedLayers", x => SelectedLayersCommand(x, "EnableLayers", layer => new EnableLayerCommand(x.Diagram, layer)),
+              arguments: [new ArgumentDefinition("Layers", typeof(DiagramLayer[]))]);
+
+    public static readonly CommandDefinition HideActiveLayer
+        = new(Default, "HideActiveLayer", x => ActiveLayerCommand(x, layer => new HideLayerCommand(x.Diagram, layer)));
+
+    public static readonly CommandDefinition HideSelectedLayers
+        = new(Default, "HideSelectedLayers", x => SelectedLayersCommand(x, "HideLayers", layer => new HideLayerCommand(x.Diagram, layer)),
+              arguments: [new ArgumentDefinition("Layers", typeof(DiagramLayer[]))]);
+
+    public static readonly CommandDefinition ShowActiveLayer
+        = new(Default, "ShowActiveLayer", x => ActiveLayerCommand(x, layer => new ShowLayerCommand(x.Diagram, layer)));
+
+    public static readonly CommandDefinition ShowSelectedLayers
+        = new(Default, "ShowSelectedLayers", x => SelectedLayersCommand(x, "ShowLayers", layer => new ShowLayerCommand(x.Diagram, layer)),
+              arguments: [new ArgumentDefinition("Layers", typeof(DiagramLayer[]))]);
+
+    /// <summary>Locking switches the lock of the layers that are not locked yet; unlocking that of the locked ones.</summary>
+    public static readonly CommandDefinition LockActiveLayer
+        = new(Default, "LockActiveLayer", x => ActiveLayerCommand(x, layer => layer.Locked ? null : new SwitchLayerLockCommand(x.Diagram, layer)));
+
+    public static readonly CommandDefinition LockSelectedLayers
+        = new(Default, "LockSelectedLayers", x => SelectedLayersCommand(x, "LockLayers", layer => layer.Locked ? null : new SwitchLayerLockCommand(x.Diagram, layer)),
+              arguments: [new ArgumentDefinition("Layers", typeof(DiagramLayer[]))]);
+
+    public static readonly CommandDefinition UnlockActiveLayer
+        = new(Default, "UnlockActiveLayer", x => ActiveLayerCommand(x, layer => layer.Locked ? new SwitchLayerLockCommand(x.Diagram, layer) : null));
+
+    public static readonly CommandDefinition UnlockSelectedLayers
+        = new(Default, "UnlockSelectedLayers", x => SelectedLayersCommand(x, "UnlockLayers", layer => layer.Locked ? new SwitchLayerLockCommand(x.Diagram, layer) : null),
+              arguments: [new ArgumentDefinition("Layers", typeof(DiagramLayer[]))]);
+
+    public static readonly CommandDefinition MoveUpActiveLayer
+        = new(Default, "MoveUpActiveLayer", x => ActiveLayerCommand(x, layer => new Commands.MoveLayerUpCommand(x.Diagram, layer)));
+
+    public static readonly CommandDefinition MoveDownActiveLayer
+        = new(Default, "MoveDownActiveLayer", x => ActiveLayerCommand(x, layer => new MoveLayerDownCommand(x.Diagram, layer)));
+
+    /// <summary>
+    /// The elements of the selected layers move into the first of them and the others are
+    /// deleted; when every layer is selected, all of them merge into one.
+    /// </summary>
+    public static readonly CommandDefinition MergeSelectedLayers
+        = new(Default, "MergeSelectedLayers", x =>
+        {
+            DiagramLayer[] layers = x.Argument<DiagramLayer[]>(0);
+            if (x.Diagram == null || layers == null || layers.Length < 2) return null;
+            if (layers.Length == x.Diagram.Layers.Count) return new MergeAllLayersCommand(x.Diagram);
+            var commands = new List<Command>();
+            foreach (DiagramLayer layer in layers.Skip(1))
+            {
+                commands.Add(new Commands.MoveToLayerCommand(layer.Elements.ToList(), x.Diagram, layers[0]));
+                commands.Add(new DeleteLayerCommand(x.Diagram, layer));
+            }
+            return new CombinedCommand("MergeSelectedLayers", commands);
+        },
+              arguments: [new ArgumentDefinition("Layers", typeof(DiagramLayer[]))]);
+
+    public static readonly CommandDefinition RenameLayer
+        = new(Default, "RenameLayer", x => LayerCommand(x, 0, layer => new RenameLayerCommand(layer, x.Argument<string>(1))),
+              arguments: [new ArgumentDefinition("Layer", typeof(DiagramLayer)), new ArgumentDefinition("Name", typeof(string))]);
+
+    private static Command LayerCommand(CommandContext context, int index, Func<DiagramLayer, Command> create)
+    {
+        DiagramLayer layer = context.Argument<DiagramLayer>(index);
+        return context.Diagram == null || layer == null ? null : create(layer);
+    }
+
+    private static Command ActiveLayerCommand(CommandContext context, Func<DiagramLayer, Command> create)
+    {
+        DiagramLayer layer = context.Diagram?.CurrentLayer;
+        return layer == null ? null : create(layer);
+    }
+
+    private static Command SelectedLayersCommand(CommandContext context, string name, Func<DiagramLayer, Command> create)
+    {
+        DiagramLayer[] layers = context.Argument<DiagramLayer[]>(0);
+        if (context.Diagram == null || layers == null) return null;
+        List<Command> commands = layers.Select(create).Where(c => c != null).ToList();
+        return commands.Count == 0 ? null : new CombinedCommand(name, commands);
+    }
+
+    #endregion
+
+    #region Elements
+
+    public static readonly CommandDefinition SmartDelete
+        = new(Default, "SmartDelete", x => SelectedElementsCommand(x, elements => new SmartDeleteCommand(elements, x.Diagram)));
+
+    /// <summary>Deletes the selected elements and the connectors that end on them.</summary>
+    public static readonly CommandDefinition SmartDeleteWithRelations
+        = new(Default, "SmartDeleteWithRelations", x => SelectedElementsCommand(x, elements => new SmartDeleteCommand(
+            elements.Concat(x.Diagram.AllElements.OfType<ConcreteRelation>().Where(r => elements.Contains(r.FromItem) || elements.Contains(r.ToItem))).ToList(), x.Diagram)));
+
+    public static readonly CommandDefinition Move
+        = new(Default, "Move", x => SelectedElementsCommand(x, elements => new MoveCommand(elements, x.Argument<float>(0), x.Argument<float>(1))),
+              arguments: [new ArgumentDefinition("X", typeof(float)), new ArgumentDefinition("Y", typeof(float))]);
+
+    public static readonly CommandDefinition SetX
+        = new(Default, "SetX", x => BoundsCommand(x, "SetX", b => new RectangleF(x.Argument<float>(0), b.Y, b.Width, b.Height)),
+              arguments: [new ArgumentDefinition("X", typeof(float))]);
+
+    public static readonly CommandDefinition SetY
+        = new(Default, "SetY", x => BoundsCommand(x, "SetY", b => new RectangleF(b.X, x.Argument<float>(0), b.Width, b.Height)),
+              arguments: [new ArgumentDefinition("Y", typeof(float))]);
+
+    public static readonly CommandDefinition SetWidth
+        = new(Default, "SetWidth", x => BoundsCommand(x, "SetWidth", b => new RectangleF(b.X, b.Y, x.Argument<float>(0), b.Height)),
+              arguments: [new ArgumentDefinition("Width", typeof(float))]);
+
+    public static readonly CommandDefinition SetHeight
+        = new(Default, "SetHeight", x => BoundsCommand(x, "SetHeight", b => new RectangleF(b.X, b.Y, b.Width, x.Argument<float>(0))),
+              arguments: [new ArgumentDefinition("Height", typeof(float))]);
+
+    /// <summary>Grows the selected elements by the amount in width and height around their centres; a negative amount shrinks them.</summary>
+    public static readonly CommandDefinition IncreaseSize
+        = new(Default, "IncreaseSize", x => SelectedElementsCommand(x, elements => new ResizeCommand(elements, x.Argument<int>(0), x.Argument<int>(0))),
+              arguments: [new ArgumentDefinition("Amount", typeof(int))]);
+
+    public static readonly CommandDefinition DecreaseSize
+        = new(Default, "DecreaseSize", x => SelectedElementsCommand(x, elements => new ResizeCommand(elements, x.Argument<int>(0), x.Argument<int>(0))),
+              arguments: [new ArgumentDefinition("Amount", typeof(int))]);
+
+    public static readonly CommandDefinition SetName
+        = new(Default, "SetName", x => x.Element == null ? null : new Commands.Renaming.ConcreteRenameCommand(x.Element, x.Argument<string>(0)),
+              arguments: [new ArgumentDefinition("Name", typeof(string))]);
+
+    public static readonly CommandDefinition SetID
+        = new(Default, "SetID", x => x.ModelElement == null ? null : new SetCustomIDCommand(x.ModelElement, x.Argument<string>(0)),
+              arguments: [new ArgumentDefinition("ID", typeof(string))]);
+
+    private static Command SelectedElementsCommand(CommandContext context, Func<List<IConcreteDiagramElement>, Command> create)
+    {
+        List<IConcreteDiagramElement> elements = context.GetSelectedElements();
+        return context.Diagram == null || elements.Count == 0 ? null : create(elements);
+    }
+
+    private static Command BoundsCommand(CommandContext context, string name, Func<RectangleF, RectangleF> bounds)
+    {
+        return SelectedElementsCommand(context, elements => new CombinedCommand(name, elements.Select(e => (Command)new SetBoundsCommand(e, bounds(e.Bounds))).ToList()));
+    }
+
+    #endregion
+
+    #region Selection, tools and aliases
+
+    public static readonly CommandDefinition ClearFieldSelection
+        = new(Default, "ClearFieldSelection", actionCreator: x => new ContextAction(x, c => c.Processor.ContextSelection?.ClearFields()));
+
+    public static readonly CommandDefinition SelectNextElement
+        = new(Default, "SelectNextElement", actionCreator: x => new ContextAction(x, c => c.Processor.ContextSelection?.SelectNextElement()));
+
+    public static readonly CommandDefinition SelectPreviousElement
+        = new(Default, "SelectPreviousElement", actionCreator: x => new ContextAction(x, c => c.Processor.ContextSelection?.SelectPreviousElement()));
+
+    /// <summary>The selection's own history: the selection before the last change, and back.</summary>
+    public static readonly CommandDefinition PreviousSelection
+        = new(Default, "PreviousSelection", actionCreator: x => new ContextAction(x, c => c.Processor.ContextSelection?.Undo()));
+
+    public static readonly CommandDefinition NextSelection
+        = new(Default, "NextSelection", actionCreator: x => new ContextAction(x, c => c.Processor.ContextSelection?.Redo()));
+
+    /// <summary>Selects the container of the selected element.</summary>
+    public static readonly CommandDefinition SelectParentContainer
+        = new(Default, "SelectParentContainer", actionCreator: x => new ContextAction(x, c =>
+        {
+            if (c.Element?.Container is IConcreteDiagramElement parent)
+                c.Processor.ContextSelection.SelectElement(parent);
+        }));
+
+    /// <summary>Arguments: the tool, whether it stays active after its use, and its parameters.</summary>
+    public static readonly CommandDefinition SetTool
+        = new(Default, "SetTool", actionCreator: x => new ContextAction(x, c => c.Processor.SetActiveTool(c.Argument<ToolDefinition>(0), c.Argument<bool>(1), c.Argument<ToolParameters>(2))),
+              arguments: [new ArgumentDefinition("Tool", typeof(ToolDefinition)), new ArgumentDefinition("Locked", typeof(bool), true), new ArgumentDefinition("Parameters", typeof(ToolParameters), true)]);
+
+    public static readonly CommandDefinition ChangeActiveAliasGroup
+        = new(Default, "ChangeActiveAliasGroup", x => x.Project == null ? null : new SetCurrentAliasGroupCommand(x.Project, x.Argument<AliasGroup>(0)),
+              arguments: [new ArgumentDefinition("AliasGroup", typeof(AliasGroup), true)]);
+
+    /// <summary>An action that does its work on the context at once, leaving nothing to undo.</summary>
+    private sealed class ContextAction : ApplicationAction
+    {
+        private readonly Action<CommandContext> perform;
+
+        public ContextAction(CommandContext context, Action<CommandContext> perform) : base(context)
+        {
+            this.perform = perform;
+        }
+
+        protected override void PerformAction()
+        {
+            perform(Context);
+        }
+    }
+
+    #endregion
+}
