@@ -24,7 +24,7 @@ namespace ElleRen.Core.MetaModel
             // unchanged.
             types.Add(typeof(ElleRen.Core.Diagrams.Wireframing.MobileAppDiagram), "mobile-app");
             types.Add(typeof(ElleRen.Core.Diagrams.Wireframing.ScreenFlowDiagram), "screen-flow");
-            types.Add(typeof(ElleRen.Core.Diagrams.Wireframing.UserInterfaceDiagram), "user-interface");
+            types.Add(typeof(ElleRen.Core.Diagrams.Other.UserInterfaceDiagram), "user-interface");
             types.Add(typeof(ElleRen.Core.Diagrams.Wireframing.WebPageDiagram), "web-page");
             types.Add(typeof(ElleRen.Core.Diagrams.UmlDiagrams.UmlActivityDiagram), "uml-activity");
             types.Add(typeof(ElleRen.Core.Diagrams.UmlDiagrams.UmlClassDiagram), "uml-class");

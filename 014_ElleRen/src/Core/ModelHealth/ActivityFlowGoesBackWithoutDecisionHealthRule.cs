@@ -4,6 +4,8 @@ using System.Drawing;
 using System.Linq;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
+using ConcreteUmlObjectFlow = ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlObjectFlow;
+using ConcreteUmlControlFlow = ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlControlFlow;
 
 namespace ElleRen.Core.ModelHealth
 {

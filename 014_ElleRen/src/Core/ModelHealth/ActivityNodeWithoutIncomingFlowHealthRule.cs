@@ -4,6 +4,10 @@ using System.Linq;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Projecting;
+using ConcreteUmlInitialNode = ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlInitialNode;
+using ConcreteUmlObjectFlow = ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlObjectFlow;
+using ConcreteUmlControlFlow = ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlControlFlow;
+using ConcreteUmlMerge = ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlMerge;
 
 namespace ElleRen.Core.ModelHealth
 {

@@ -5,6 +5,10 @@ using ElleRen.Core.Projecting;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ConcreteUmlInitialNode = ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlInitialNode;
+using ConcreteUmlObjectFlow = ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlObjectFlow;
+using ConcreteUmlControlFlow = ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlControlFlow;
+using ConcreteUmlMerge = ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlMerge;
 
 namespace ElleRen.Core.ModelHealth
 {

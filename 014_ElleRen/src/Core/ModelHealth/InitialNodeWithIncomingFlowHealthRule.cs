@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
+using ConcreteUmlInitialNode = ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlInitialNode;
+using ConcreteUmlObjectFlow = ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlObjectFlow;
+using ConcreteUmlControlFlow = ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlControlFlow;
 
 namespace ElleRen.Core.ModelHealth
 {

@@ -684,18 +684,6 @@ namespace ElleRen.Core.Projecting
             return previousStateDiagram;
         }
 
-        /// <summary>A new diagram of the kind whose TypeName is given, in the owner, with the id; null for an unknown kind.</summary>
-        public static Diagram CreateDiagramByTypeName(string typeName, IDiagramOwner owner, string id)
-        {
-            Type diagramType = FindDiagramType(typeName);
-            if (diagramType == null) return null;
-            Diagram diagram = (Diagram)Activator.CreateInstance(diagramType, true);
-            diagram.Owner = owner;
-            diagram.Uid = id ?? diagram.Uid;
-            diagram.OnFirstInitialization();
-            return diagram;
-        }
-
         /// <summary>An empty diagram that belongs to no folder: the other side when a compared diagram stands on one side only.</summary>
         public static Diagram GetEmptyUnboundDiagram()
         {

@@ -196,20 +196,6 @@ namespace ElleRen.Core.Projecting
             this.Project = project;
         }
 
-        /// <summary>
-        /// A new element of the type (an element class) with a new id, named and in the project
-        /// when they are given.
-        /// </summary>
-        public static ModelElement CreateModelElementInstance(Type type, Project project = null, string name = null, string id = null)
-        {
-            ModelElement element = (ModelElement)Activator.CreateInstance(type, true);
-            element.Uid = id ?? Guid.NewGuid().ToString();
-            element.UniqueInstanceId = Guid.NewGuid().ToString();
-            element.name = name;
-            if (project != null) element.Project = project;
-            return element;
-        }
-
         #region Identity and naming
 
         public string Uid { get; protected set; }
@@ -476,12 +462,12 @@ namespace ElleRen.Core.Projecting
         /// project, the name and the id (a new id when none is given); a class without that
         /// constructor is made empty and given them after.
         /// </summary>
-        public static IModelElement CreateModelElementInstance(Type type, Project project = null, string name = null, string id = null)
+        public static ModelElement CreateModelElementInstance(Type type, Project project = null, string name = null, string id = null)
         {
             id = id ?? Guid.NewGuid().ToString();
             var constructor = type.GetConstructor(new[] { typeof(Project), typeof(string), typeof(string) });
             if (constructor != null)
-                return (IModelElement)constructor.Invoke(new object[] { project, name ?? "", id });
+                return (ModelElement)constructor.Invoke(new object[] { project, name ?? "", id });
             var element = (ModelElement)Activator.CreateInstance(type, true);
             element.Uid = id;
             element.UniqueInstanceId = Guid.NewGuid().ToString();

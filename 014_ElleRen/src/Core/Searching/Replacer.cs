@@ -79,7 +79,7 @@ namespace ElleRen.Core.Searching
                     // The displayed attribute string is split into tagged parts. The first part
                     // the hit touches decides whether the name or the default value gets edited,
                     // and the hit index becomes relative to that part.
-                    foreach (var attributePart in attributeField.GetAttributeString(true, true).Parts)
+                    foreach (var attributePart in attributeField.GetAttributeStructuredString(true).Parts)
                     {
                         // The overlap test uses >= against the part's start, so a hit ending
                         // exactly where a part begins still counts as touching it. Parts are tried

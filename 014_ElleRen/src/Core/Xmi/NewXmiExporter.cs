@@ -415,7 +415,7 @@ namespace ElleRen.Core.Xmi
 			{
 				var history = (UmlHistory) item;
 			    // Any history type other than shallow is written as deep history.
-			    if(history.HistoryType == HistoryType.Shallow)
+			    if(history.HistoryType == UmlHistoryType.Shallow)
 					AddSubvertex(region, (UmlHistory)item, XmiType.UmlPseudostate, SubvertexKind.ShallowHistory);
 			    else
 					AddSubvertex(region, (UmlHistory)item, XmiType.UmlPseudostate, SubvertexKind.DeepHistory);

@@ -95,7 +95,7 @@ public sealed class SmartDesignerContext
             result[current]=new(){Id=current,OwnerId=ownerId,Name=$"{Limit(model.Name,200)} fields",Type="element-fields",Detail=SmartDesignerJson.Serialize(new{
                 id=current,
                 owner=ownerId,
-                fields=fieldItems[start..Math.Min(fieldItems.Length,start+fieldsPerChunk)],
+                fields=fieldItems.Skip(start).Take(fieldsPerChunk).ToArray(),
                 nextDetailId=next
             })!,RelatedIds=[ownerId]};chunkIds.Add(current);
         }

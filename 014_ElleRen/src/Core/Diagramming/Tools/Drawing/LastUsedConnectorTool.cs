@@ -4,6 +4,7 @@ using ElleRen.Core.Diagramming.Tools.Base;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Drawing;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.Commands.Model;
 using System;
 using System.Drawing;
 

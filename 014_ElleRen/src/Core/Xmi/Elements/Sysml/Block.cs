@@ -81,6 +81,6 @@ public class Block : XmiStereotype, IBlock
 	public override DiagramItems.Common.StereotypeInstance CreateStereotypeInstance(NewXmiImporter importer)
 	{
 		// IsEncapsulated is copied so the diagram item keeps the flag.
-		return new SysML.BlockStereotype { IsEncapsulated=IsEncapsulated };
+		return new SysML::BlockStereotype { IsEncapsulated=IsEncapsulated };
 	}
 }

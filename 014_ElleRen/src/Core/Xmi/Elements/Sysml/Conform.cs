@@ -65,7 +65,7 @@ namespace ElleRen.Core.Xmi.Elements.Sysml
         protected override void LoadContent(XElement xelem)
         {
             base.LoadContent(xelem);
-            this.Base_Generalization = Generalization.Load(File, this, xelem, "base_Generalization");
+            this.Base_Generalization = Uml.Generalization.Load(File, this, xelem, "base_Generalization");
         }
 
         /// <summary>

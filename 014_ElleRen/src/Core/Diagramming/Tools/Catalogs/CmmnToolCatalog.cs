@@ -1,0 +1,48 @@
+using ElleRen.Core.Diagramming.Tools.Base;
+
+namespace ElleRen.Core.Diagramming.Tools.Catalogs;
+
+/// <summary>
+/// Tools of the CMMN case diagram, with keys prefixed "Cmmn.".
+/// </summary>
+public class CmmnToolCatalog : ToolCatalog
+{
+    public static readonly ToolDefinition AssociationTool = new(Default, "Cmmn.Association", ToolType.Relationship,
+        x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteAssociation, global::ElleRen.Core.DiagramItems.Cmmn.Association>(x, AssociationTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.Association(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteAssociation), 1000);
+
+    public static readonly ToolDefinition CaseFileItemTool = new(Default, "Cmmn.CaseFileItem", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteCaseFileItem, global::ElleRen.Core.DiagramItems.Cmmn.CaseFileItem>(x, CaseFileItemTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.CaseFileItem(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteCaseFileItem), 990);
+
+    public static readonly ToolDefinition ConnectorTool = new(Default, "Cmmn.Connector", ToolType.Relationship,
+        x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteDiscretionaryAssociation, global::ElleRen.Core.DiagramItems.Cmmn.DiscretionaryAssociation>(x, ConnectorTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.DiscretionaryAssociation(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteDiscretionaryAssociation), 980);
+
+    public static readonly ToolDefinition DiscretionaryMilestoneTool = new(Default, "Cmmn.DiscretionaryMilestone", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteMilestone, global::ElleRen.Core.DiagramItems.Cmmn.Milestone>(x, DiscretionaryMilestoneTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.Milestone(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteMilestone), 970);
+
+    public static readonly ToolDefinition DiscretionaryStageTool = new(Default, "Cmmn.DiscretionaryStage", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteStage, global::ElleRen.Core.DiagramItems.Cmmn.Stage>(x, DiscretionaryStageTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.Stage(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteStage), 960);
+
+    public static readonly ToolDefinition EntryCriterionTool = new(Default, "Cmmn.EntryCriterion", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteEntryCriterion, global::ElleRen.Core.DiagramItems.Cmmn.EntryCriterion>(x, EntryCriterionTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.EntryCriterion(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteEntryCriterion), 950);
+
+    public static readonly ToolDefinition EventListenerTool = new(Default, "Cmmn.EventListener", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteEventListener, global::ElleRen.Core.DiagramItems.Cmmn.EventListener>(x, EventListenerTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.EventListener(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteEventListener), 940);
+
+    public static readonly ToolDefinition ExitCriterionTool = new(Default, "Cmmn.ExitCriterion", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteExitCriterion, global::ElleRen.Core.DiagramItems.Cmmn.ExitCriterion>(x, ExitCriterionTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.ExitCriterion(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteExitCriterion), 930);
+
+    public static readonly ToolDefinition MilestoneTool = new(Default, "Cmmn.Milestone", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteMilestone, global::ElleRen.Core.DiagramItems.Cmmn.Milestone>(x, MilestoneTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.Milestone(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteMilestone), 920);
+
+    public static readonly ToolDefinition PlanningTableTool = new(Default, "Cmmn.PlanningTable", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcretePlanningTable, global::ElleRen.Core.DiagramItems.Cmmn.PlanningTable>(x, PlanningTableTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.PlanningTable(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcretePlanningTable), 910);
+
+    public static readonly ToolDefinition StageTool = new(Default, "Cmmn.Stage", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteStage, global::ElleRen.Core.DiagramItems.Cmmn.Stage>(x, StageTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.Stage(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteStage), 900);
+
+    public static readonly ToolDefinition TaskTool = new(Default, "Cmmn.Task", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTask, global::ElleRen.Core.DiagramItems.Cmmn.Task>(x, TaskTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.Task(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTask), 890);
+
+    public static readonly ToolDefinition TextAnnotationTool = new(Default, "Cmmn.TextAnnotation", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTextAnnotation, global::ElleRen.Core.DiagramItems.Cmmn.TextAnnotation>(x, TextAnnotationTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.TextAnnotation(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTextAnnotation), 880);
+}
