@@ -82,7 +82,7 @@ namespace ElleRen.Core.Diagramming
                 // the field back to null so that the group is rebuilt on the next access.
                 if (group == null)
                 {
-                    group = new ElementGroup(owner.Project, "", Elements.ToList());
+                    group = new ElementGroup(owner.Project, "", true, Elements.ToList());
                 }
                 return group;
             }
@@ -379,7 +379,7 @@ namespace ElleRen.Core.Diagramming
             {
                 // Reassigning the items to themselves makes the group recompute from them, for
                 // example after the items have moved.
-                group.Items = group.Items;
+                group.GroupedElements = group.GroupedElements;
             }
         }
         #endregion //Methods related to mouse actions

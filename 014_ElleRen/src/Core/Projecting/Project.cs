@@ -280,6 +280,17 @@ namespace ElleRen.Core.Projecting
 			return result.Distinct().Where(x => filter == null || filter(x)).ToList();
 		}
 
+		/// <summary>
+		/// Binds the entities together after loading or importing: each element resolves what it
+		/// knows only by id (a relationship's ends ...), then the folders bind what their diagrams
+		/// refer to.
+		/// </summary>
+		public void BindEntities()
+		{
+			foreach (IModelElement element in GetAllModelElementsInProject()) element.ReplacePlaceholders();
+			foreach (Folder folder in folders) folder.BindReferences();
+		}
+
 		public List<Folder> GetAllFolders()
 		{
 			var result = new List<Folder>();

@@ -151,7 +151,7 @@ namespace ElleRen.Core.Xmi
         private List<Folder> ProcessFileModels(XmiFile file)
         {
             List<Folder> newFolders = new List<Folder>();
-            foreach (Model model in file.Models)
+            foreach (Elements.Uml.Model model in file.Models)
             {
                 Folder newFolder = ProcessModel(model);
                 newFolders.Add(newFolder);
@@ -245,7 +245,7 @@ namespace ElleRen.Core.Xmi
                 ElleRen.Core.Projecting.IModelElement extendable = StereotypeProject.FindModelElements(x => x.Name == elementType).FirstOrDefault();
                 if (extendable != null)
                 {
-                    foreach (DiagramItems.Uml.UmlExtension extension in extendable.Relations.OfType<DiagramItems.Uml.UmlExtension>())
+                    foreach (DiagramItems.UmlObjects.UmlExtension extension in extendable.Relations.OfType<DiagramItems.UmlObjects.UmlExtension>())
                     {
                         // Only extensions whose end role carries an attribute name can be read
                         // from the unknown element, since that name gives the referenced id.
@@ -269,7 +269,7 @@ namespace ElleRen.Core.Xmi
             DiagramItems.Stereotyping.IStereotypable stereotypable = project.GetModelElementById(reference, false) as DiagramItems.Stereotyping.IStereotypable;
             if (stereotypable == null)
             {
-                stereotypable = project.FindField(reference) as DiagramItems.Stereotyping.IStereotypable;
+                stereotypable = project.GetFieldById(reference) as DiagramItems.Stereotyping.IStereotypable;
             }
             if (stereotypable != null)
             {

@@ -37,7 +37,7 @@ namespace ElleRen.Core.Diagramming.Tools.ErdChen
         public override CreationResult<ConcreteErdChenAttribute> CreateNewEntity()
         {
             // Built with an empty rectangle, then sized by SetDefaultSize before being returned.
-            ConcreteErdChenAttribute attribute = new ErdChenAttribute(Canvas.Project, Canvas.Project.GetDefaultName(typeof(ErdChenAttribute), null), type).CreateTypedDiagramElement(System.Drawing.RectangleF.Empty);
+            ConcreteErdChenAttribute attribute = new ErdChenAttribute(Canvas.Project, Canvas.Project.GetDefaultName(typeof(ErdChenAttribute), null)) { AttributeType = type }.CreateTypedDiagramElement(System.Drawing.RectangleF.Empty);
             attribute.SetDefaultSize();
             return new CreationResult<ConcreteErdChenAttribute>(attribute);
         }

@@ -45,7 +45,7 @@ namespace ElleRen.Core.Diagramming.Tools.ErdChen
         /// </summary>
         public override ConcreteRelation CreateRelationship()
         {
-            var erdChenParticipation = new ErdChenParticipation(Canvas.Project);
+            var erdChenParticipation = new ErdChenParticipation(Canvas.Project, "");
             ConcreteRelation relation = new ConcreteErdChenParticipation(erdChenParticipation);
             erdChenParticipation.ParticipationType = Type;
             erdChenParticipation.Multiplicity = multiplicity;

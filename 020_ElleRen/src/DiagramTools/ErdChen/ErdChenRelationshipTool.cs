@@ -29,7 +29,7 @@ namespace ElleRen.Core.Diagramming.Tools.ErdChen
         /// </summary>
         public override CreationResult<ConcreteErdChenRelationship> CreateNewEntity()
         {
-            ConcreteErdChenRelationship entity = new ErdChenRelationship(Canvas.Project, Canvas.Project.GetDefaultName(typeof(ErdChenRelationship)), type).CreateTypedDiagramElement(System.Drawing.RectangleF.Empty);
+            ConcreteErdChenRelationship entity = new ErdChenRelationship(Canvas.Project, Canvas.Project.GetDefaultName(typeof(ErdChenRelationship))) { RelationshipType = type }.CreateTypedDiagramElement(System.Drawing.RectangleF.Empty);
             entity.SetDefaultSize();
             return new CreationResult<ConcreteErdChenRelationship>(entity);
         }

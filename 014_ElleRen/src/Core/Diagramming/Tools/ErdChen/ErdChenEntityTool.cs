@@ -33,7 +33,7 @@ namespace ElleRen.Core.Diagramming.Tools.ErdChen
             // The model entity takes the project's default name for ErdChenEntity and the kind
             // chosen in the tool settings.
             var createThis = new ErdChenEntity(Canvas.Project,
-                                                Canvas.Project.GetDefaultName(typeof(ErdChenEntity)), Type).CreateTypedDiagramElement(RectangleF.Empty);
+                                                Canvas.Project.GetDefaultName(typeof(ErdChenEntity))) { EntityType = Type }.CreateTypedDiagramElement(RectangleF.Empty);
             // The element starts from an empty rectangle, so it needs its default dimensions
             // before being returned.
             createThis.SetDefaultSize();
