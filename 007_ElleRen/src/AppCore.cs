@@ -42,7 +42,6 @@ using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.Tools.Settings;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramRendering;
-using ElleRen.Core.Generation.DocumentThemes;
 using ElleRen.Core.Licensing;
 using ElleRen.Core.MetaModel;
 using ElleRen.Core.Projecting;
@@ -61,6 +60,7 @@ using ElleRen.UserFeedback;
 using ElleRen.Diagraming;
 using ElleRen.Forms.Templates.SourceCode;
 using License = ElleRen.Core.Licensing.License;
+using ApplicationRenderer = GarreTix.Common.Gui.Rendering.ApplicationRenderer;
 
 namespace ElleRen
 {

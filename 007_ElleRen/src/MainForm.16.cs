@@ -11,15 +11,7 @@ using ElleRen.Synchro;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.Tools.Catalogs;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Diagramming.Elements.Nodes.Uml.Actions;
-using ElleRen.Core.Diagramming.Elements.Nodes.Uml.StructuredActivities;
 using ElleRen.Core.Commands;
-using ElleRen.Core.Modeling.Elements;
-using ElleRen.Core.Modeling.Elements.CommonBehaviors;
-using ElleRen.Core.Modeling.Elements.InteractionElements;
-using ElleRen.Core.Modeling.Elements.ActivityElements;
-using ElleRen.Core.Modeling.Elements.CommunicationElements;
-using ElleRen.Core.Modeling.Elements.ProfileElements;
 using ElleRen.Actions;
 
 using GarreTix.Localization;

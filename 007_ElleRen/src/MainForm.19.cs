@@ -7,20 +7,15 @@ namespace ElleRen
 	using GarreTix.Controls.ExpanderToolbar;
 	using GarreTix.Localization;
 	using ElleRen.Core;
-	using ElleRen.Core.Application;
 	using ElleRen.Core.CommandProcessing;
 	using ElleRen.Core.CustomDiagramming;
 	using ElleRen.Core.Diagramming;
 	using ElleRen.Core.Diagramming.Canvas;
-	using ElleRen.Core.Diagramming.Elements.UseCase;
 	using ElleRen.Core.Diagramming.Tools;
 	using ElleRen.Core.Diagramming.Tools.Catalogs;
 	using ElleRen.Core.Diagramming.Tools.CustomDiagram;
-	using ElleRen.Core.Documents;
 	using ElleRen.Core.History;
 	using ElleRen.Core.MetaModel;
-	using ElleRen.Core.Modeling;
-	using ElleRen.Core.Modeling.Diagrams;
 	using ElleRen.Core.Projecting;
 	using ElleRen.Core.Validation;
 	using ElleRen.Gui;
@@ -31,12 +26,9 @@ namespace ElleRen
 	using System.Linq.Expressions;
 	using System.Windows.Forms;
 	using ElleRen.Resources.Properties;
-	using Controls.Base.Tabs;
 	using Core.Properties;
 	using Svg;
 	using Synchro;
-	using Synchro.Builders;
-	using WebView2Wrapper;
 	using Button = GarreTix.Controls.ExpanderToolbar.Button;
 
 	/// <summary>

@@ -9,7 +9,6 @@ using ElleRen.AppTutorial;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Configuration;
-using ElleRen.Core.Domain;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.Tools.Catalogs;

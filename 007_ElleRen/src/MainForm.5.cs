@@ -7,8 +7,6 @@ using ElleRen.AppTutorial;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Diagramming.Database;
-using ElleRen.Core.Forms;
-using ElleRen.Core.Packaging;
 using ElleRen.Svg;
 using ElleRen.Synchro;
 using EvnoRio.Gui;

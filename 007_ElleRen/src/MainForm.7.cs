@@ -1,10 +1,8 @@
-using DW.DocGear.LanguageExtensions;
 
 using Google.Protobuf.WellKnownTypes;
 
 using Microsoft.Win32;
 
-using SharpSvn;
 
 using GarreTix.Common;
 using GarreTix.Controls.ExpanderToolbar;
@@ -13,8 +11,6 @@ using GarreTix.Localization;
 using ElleRen.AppTutorial;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Data.Association;
-using ElleRen.Core.Desktop;
 using ElleRen.Core.Diagramming.Drawing;
 using ElleRen.Core.Diagramming.Tools.Catalogs;
 using ElleRen.Core.Diagramming.Serialization;
@@ -23,26 +19,10 @@ using ElleRen.Core.Diagramming.Symbols.Behaviors;
 using ElleRen.Core.Diagramming.Symbols.TextSupport;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.ViewPlugins.BlueprintPrinting;
-using ElleRen.Core.DocumentGeneration;
 using ElleRen.Core.Drawing;
 using ElleRen.Core.IO;
-using ElleRen.Core.IO.DocumentSchema;
-using ElleRen.Core.Json;
-using ElleRen.Core.Keyboarding;
-using ElleRen.Core.OutputManagement;
-using ElleRen.Core.PythonIntegration;
-using ElleRen.Core.Repository;
-using ElleRen.Core.Repository.RepositoryVcsDialog;
 using ElleRen.Core.Serialization;
-using ElleRen.Core.Settings;
 using ElleRen.Core.Synchronization;
-using ElleRen.Core.Synchronization.RepositoryUpload;
-using ElleRen.Core.Templating;
-using ElleRen.Core.Templating.Storage;
-using ElleRen.Core.Transformation;
-using ElleRen.Core.UIPlugins;
-using ElleRen.Core.UIPlugins.ModelFilters;
-using ElleRen.Core.Updates;
 using ElleRen.Core.Validation;
 using ElleRen.Resources;
 using ElleRen.Svg;

@@ -40,6 +40,8 @@ using ElleRen.Patterns.DesignPatterns;
 using ElleRen.Types;
 using ElleRen.Core.Commands.SysML2;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using IContextEditor = GarreTix.Common.Commands.IContextEditor;
+using IClipboardEditor = GarreTix.Common.Commands.IClipboardEditor;
 
 namespace ElleRen;
 

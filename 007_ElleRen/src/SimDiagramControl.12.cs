@@ -26,6 +26,8 @@ using ElleRen.Core.Projecting.Settings ;
 using ElleRen.DiagramControl ;
 using Point = System.Drawing.Point ;
 using Size = System.Drawing.Size ;
+using IContextEditor = GarreTix.Common.Commands.IContextEditor;
+using IClipboardEditor = GarreTix.Common.Commands.IClipboardEditor;
 
 namespace ElleRen
 {

@@ -29,6 +29,7 @@ using ElleRen.DiagramControl.Tools;
 using ElleRen.Dialogs.Diagrams;
 using ElleRen.Forms;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using LengthUnit = GarreTix.Common.Geometry.LengthUnit;
 
 namespace ElleRen
 {

@@ -22,6 +22,8 @@ using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Projecting.Settings;
 using ElleRen.DiagramControl.ContextToolbar;
 using ElleRen.Svg;
+using IContextEditor = GarreTix.Common.Commands.IContextEditor;
+using IClipboardEditor = GarreTix.Common.Commands.IClipboardEditor;
 
 namespace ElleRen
 {

@@ -13,20 +13,16 @@ using GarreTix.Localization;
 using ElleRen.Core.Serialization;
 using ElleRen.Commands;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Diagnostics;
 using GarreTix.Common.Commands;
-using ElleRen.Core.TextHandling;
-using ElleRen.Core.Synchro;
 using GarreTix.Common.Gui.Resizing;
 using ElleRen.Core.Glossaries;
-using ElleRen.Core.CommandProcessing.Commands;
 using GarreTix.Common.Gui.Scrollable;
 using ElleRen.Resources.Properties;
 using ElleRen.Core.Properties;
-using ElleRen.Core.TypeInformation;
-using ElleRen.Core.VersionControl;
 using ElleRen.Controls.FormattedTextEditor;
 using ElleRen.Svg;
+using IContextEditor = GarreTix.Common.Commands.IContextEditor;
+using IClipboardEditor = GarreTix.Common.Commands.IClipboardEditor;
 
 namespace ElleRen
 {

@@ -38,12 +38,8 @@ using ElleRen.Dialogs.Settings;
 using ElleRen.DiagramControl.ContextToolbar;
 using ElleRen.Core.Layouts;
 using ElleRen.Core.Layouts.Sizing;
-using ElleRen.Core.Logic;
-using ElleRen.Core.Logic.Constraints;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Settings;
-using ElleRen.Core.Threading;
-using ElleRen.Core.TrackingChanges;
 using ElleRen.DiagramControl;
 using ElleRen.Dialogs.Settings;
 using ElleRen.Properties;
@@ -54,6 +50,10 @@ using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Projecting;
 using ElleRen.DiagramControl.ContextToolbar;
 using GarreTix.Controls.ExpanderToolbar;
+using IContextEditor = GarreTix.Common.Commands.IContextEditor;
+using IClipboardEditor = GarreTix.Common.Commands.IClipboardEditor;
+using DiagramEventArgs = ElleRen.Core.Projecting.DiagramEventArgs;
+using CustomPaintEventArgs = ElleRen.DiagramControl.ContextToolbar.CustomPaintEventArgs;
 
 namespace ElleRen
 {

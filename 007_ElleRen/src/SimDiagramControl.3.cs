@@ -13,7 +13,6 @@ using ElleRen.Core.Diagramming.Tools.Settings;
 using ElleRen.Core.Diagrams.Presentation;
 using ElleRen.Core.DiagramRendering.Grips;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.DiagramTemplates;
 using ElleRen.Svg;
 using GarreTix.Controls.StyledPanel;
 using ElleRen.DiagramControl;
@@ -28,6 +27,8 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using ElleRen.Core.DiagramItems.Erd;
 using ElleRen.Core.DiagramItems.Uml;
+using IContextEditor = GarreTix.Common.Commands.IContextEditor;
+using IClipboardEditor = GarreTix.Common.Commands.IClipboardEditor;
 
 namespace ElleRen
 {

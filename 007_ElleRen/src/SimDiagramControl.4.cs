@@ -9,7 +9,6 @@ using GarreTix.Common;
 using ElleRen.Core.IO;
 using ElleRen.Resources;
 using GarreTix.Controls.Utils;
-using ElleRen.Core.Projecting.Restrictions;
 using ElleRen.Core.Projecting.Meta;
 using ElleRen.Core.Diagramming.Common;
 using GarreTix.Common.Geometry;
@@ -33,7 +32,6 @@ using ElleRen.Core.DiagramItems;
 using GarreTix.Common.TextRendering;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.DiagramRendering.DiagramProcessors.View.Rendering.Menus;
-using ElleRen.Core.Projecting.Annotations;
 using ElleRen.Core.Projecting.Links;
 using ElleRen.Core.Projecting.Shapes;
 using ElleRen.Core.Projecting.UseCases;
@@ -43,7 +41,6 @@ using GarreTix.Common.Gui.Rendering;
 using GarreTix.Common.Commands;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Actions;
-using ElleRen.Core.Notation;
 using ElleRen.Dialogs.Diagrams;
 using ElleRen.Core.DiagramRendering.DiagramProcessors;
 using ElleRen.Dialogs.Properties;
@@ -54,14 +51,14 @@ using ElleRen.Core.Diagramming.Tools.Components.Connectors;
 using ElleRen.Core.Diagramming.Tools.Components.Simple;
 using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.Diagramming.Tools.Classes.EntityRelationships;
-using ElleRen.Core.Synchro;
 using ElleRen.Synchro;
-using ElleRen.Core.Projecting.Classes;
-using ElleRen.Core.Projecting.States;
 using ElleRen.Core.Diagramming.FlowDiagramming;
 using static ElleRen.Dialogs.Localization.SuggestTranslationForm;
 using System.Xml.Linq;
 using ElleRen.Core.TextRendering;
+using IContextEditor = GarreTix.Common.Commands.IContextEditor;
+using IClipboardEditor = GarreTix.Common.Commands.IClipboardEditor;
+using ApplicationRenderer = GarreTix.Common.Gui.Rendering.ApplicationRenderer;
 
 namespace ElleRen
 {
@@ -842,7 +839,7 @@ namespace ElleRen
         {
             // The fit mode is applied first, because SetScrollbars depends on the new zoom.
             if (autoFitToWidth && autoFitToHeight)
-                ZoomView(ZoomType.FitToSize);
+                ZoomView(ZoomType.FitToWindow);
             else if (autoFitToWidth)
                 ZoomView(ZoomType.FitToWidth);
             else if (autoFitToHeight)

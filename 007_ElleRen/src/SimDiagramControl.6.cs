@@ -21,14 +21,11 @@ using GarreTix.Controls;
 using ElleRen;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.CommandProcessing.Commands;
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Tools.Common;
 using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramItems.EntityModels;
 using ElleRen.Core.DiagramItems.Flowchart;
 using ElleRen.Core.DiagramItems.Fields;
-using ElleRen.Core.DiagramItems.Panels;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.DiagramRendering.Grips;
@@ -37,29 +34,19 @@ using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Model;
 using ElleRen.DiagramControl;
 using GarreTix.Common.Gui.Rendering;
-using SharpSvn;
-using ElleRen.Core.DiagramItems.Nodes;
-using ElleRen.Core.CommandProcessing.Events;
 using ElleRen.Core.DiagramRendering.Routing;
 using ElleRen.Core.DiagramRendering.ShapeRendering;
 using GarreTix.Controls.ThemedControls;
-using ElleRen.Core.DataStructures;
 using GarreTix.Common.Drawing;
 using GarreTix.Common.Gui;
 using ElleRen.Properties;
-using ElleRen.Core.Diagramming.Settings;
 using ToolDefinition = ElleRen.Core.Diagramming.Tools.ToolDefinition;
 using GarreTix.Common.Gui.Scrollable;
 using GarreTix.Common.Gui.Resizing;
 using GarreTix.Common.Commands;
 using GarreTix.Localization;
 using GarreTix.Common.Diagramming;
-using ElleRen.Core.DiagramItems.Areas;
-using ElleRen.Core.DiagramItems.Interface;
-using ElleRen.Core.Diagramming.Tools.Core;
 using ElleRen.Core.Diagramming.Tools;
-using ElleRen.Core.DiagramItems.Nodes.Deployment;
-using ElleRen.Core.Layering;
 using ElleRen.Core.Projecting.Settings;
 using ElleRen.Core.Diagramming.Tools.Drawing;
 using ElleRen.Core.Diagramming.Tools.Drawing.ArrowTools;
@@ -69,6 +56,10 @@ using ElleRen.Core.Diagramming.Editors.Types;
 using ElleRen.Core.DiagramRendering.Grips.Update;
 using System.Runtime.CompilerServices;
 using System.Reflection;
+using IContextEditor = GarreTix.Common.Commands.IContextEditor;
+using IClipboardEditor = GarreTix.Common.Commands.IClipboardEditor;
+using ApplicationRenderer = GarreTix.Common.Gui.Rendering.ApplicationRenderer;
+using DiagramEventArgs = ElleRen.Core.Projecting.DiagramEventArgs;
 
 namespace ElleRen
 {
@@ -340,6 +331,49 @@ namespace ElleRen
         public PointF GetViewLocation()
         {
             return new PointF(horizontalScroll.Value, verticalScroll.Value);
+        }
+
+        /// <summary>
+        /// Zooms so that the given diagram area just fits the canvas, then scrolls its top-left
+        /// corner to the view's corner. An empty area, or a canvas not laid out yet, changes nothing.
+        /// </summary>
+        public void ZoomView(Rectangle bounds)
+        {
+            if (bounds.Width <= 0 || bounds.Height <= 0 || canvas.Width <= 0 || canvas.Height <= 0) return;
+
+            Zoom = Math.Min(canvas.Width / (float)bounds.Width, canvas.Height / (float)bounds.Height) / scaleFactor;
+            NavigateViewTo(bounds.Location);
+        }
+
+        /// <summary>
+        /// Fits the whole diagram to the canvas (both sides, or only its width or height), or steps
+        /// the zoom as the keyboard does (in by 0.2, out by 0.1, back to 1).
+        /// </summary>
+        public void ZoomView(ZoomType zoomType)
+        {
+            var bounds = Rectangle.Round(Diagram.GetBounds());
+
+            switch (zoomType)
+            {
+                case ZoomType.ZoomIn: Zoom += 0.2f; break;
+                case ZoomType.ZoomOut: Zoom -= 0.1f; break;
+                case ZoomType.Normal: Zoom = 1; break;
+                case ZoomType.FitToWidth:
+                case ZoomType.AutoFitToWidth:
+                    if (bounds.Width > 0 && canvas.Width > 0) Zoom = canvas.Width / (float)bounds.Width / scaleFactor;
+                    NavigateViewTo(bounds.Location);
+                    break;
+                case ZoomType.FitToHeight:
+                case ZoomType.AutoFitToHeight:
+                    if (bounds.Height > 0 && canvas.Height > 0) Zoom = canvas.Height / (float)bounds.Height / scaleFactor;
+                    NavigateViewTo(bounds.Location);
+                    break;
+                default:
+                    ZoomView(bounds);
+                    break;
+            }
+
+            InvalidateCanvas();
         }
 
         /// <summary>

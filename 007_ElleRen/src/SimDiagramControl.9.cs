@@ -11,14 +11,11 @@ using ElleRen.Core.Diagramming.Tools.Uml;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Layouts;
-using ElleRen.Core.DiagramItems.Projecting;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.DiagramRendering.Grips;
 using ElleRen.Core.History;
-using ElleRen.Core.ItemRendering;
 using ElleRen.Core.Layouts;
 using ElleRen.Core.Projecting.Fields;
-using ElleRen.Core.Reports;
 using ElleRen.Core.SmartHelpers;
 using ElleRen.DiagramControl;
 using ElleRen.DiagramControl.ContextToolbar;
@@ -37,16 +34,17 @@ using GarreTix.Controls.StyledPanel;
 using GarreTix.Localization;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands.Layout;
-using ElleRen.Core.Commands.Projecting;
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.DiagramItems;
-using ElleRen.Core.Identifying;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Settings;
 using ElleRen.Tools;
 using ElleRen.Core.Diagramming;
 using GarreTix.Common.Gui.Resizing;
 using Button = GarreTix.Controls.ExpanderToolbar.Button;
+using IContextEditor = GarreTix.Common.Commands.IContextEditor;
+using IClipboardEditor = GarreTix.Common.Commands.IClipboardEditor;
+using DiagramEventArgs = ElleRen.Core.Projecting.DiagramEventArgs;
 
 namespace ElleRen;
 
@@ -93,18 +91,18 @@ public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrol
             e.Effect = DragDropEffects.All;
         }
 
-        if (Common.Utils.DragAndDrop.ContainsDragDropData<Button>(e))
+        if (GarreTix.Common.Utils.DragAndDrop.ContainsDragDropData<Button>(e))
         {
-            var button = Common.Utils.DragAndDrop.GetDragDropData<Button>(e);
+            var button = GarreTix.Common.Utils.DragAndDrop.GetDragDropData<Button>(e);
             DragToolboxItemOverCanvas(e, button, realLocation);
 
             e.Effect = DragDropEffects.All;
         }
-        else if (Common.Utils.DragAndDrop.ContainsDragDropData<ProjectItemWrapper>(e))
+        else if (GarreTix.Common.Utils.DragAndDrop.ContainsDragDropData<ProjectItemWrapper>(e))
         {
             e.Effect = DragDropEffects.All;
 
-            var wrapper = Common.Utils.DragAndDrop.GetDragDropData<ProjectItemWrapper>(e);
+            var wrapper = GarreTix.Common.Utils.DragAndDrop.GetDragDropData<ProjectItemWrapper>(e);
 
             // Repaint the previous preview before clearing it. Resetting first would lose the
             // rectangles that need repainting.
@@ -134,15 +132,15 @@ public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrol
             AddDragBounds(new RectangleF(rect.X, rect.Y, rect.Width, rect.Height), false);
             InvalidateDragBounds();
         }
-        else if (Common.Utils.DragAndDrop.ContainsDragDropData<List<ProjectItemWrapper>>(e))
+        else if (GarreTix.Common.Utils.DragAndDrop.ContainsDragDropData<List<ProjectItemWrapper>>(e))
         {
             e.Effect = DragDropEffects.All;
         }
-        else if (Common.Utils.DragAndDrop.ContainsDragDropData<DesignPattern>(e))
+        else if (GarreTix.Common.Utils.DragAndDrop.ContainsDragDropData<DesignPattern>(e))
         {
             e.Effect = DragDropEffects.All;
         }
-        else if (Common.Utils.DragAndDrop.ContainsDragDropData<IEnumerable<IConcreteDiagramElement>>(e))
+        else if (GarreTix.Common.Utils.DragAndDrop.ContainsDragDropData<IEnumerable<IConcreteDiagramElement>>(e))
         {
             e.Effect = DragDropEffects.All;
 
@@ -157,20 +155,20 @@ public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrol
                 dragDropType = ElementDropType.Cut;
             }
 
-            var elements = Common.Utils.DragAndDrop.GetDragDropData<IEnumerable<IConcreteDiagramElement>>(e);
+            var elements = GarreTix.Common.Utils.DragAndDrop.GetDragDropData<IEnumerable<IConcreteDiagramElement>>(e);
 
             DragOverWithElements(elements, realLocation);
         }
-        else if (Common.Utils.DragAndDrop.ContainsDragDropData<Graphic>(e))
+        else if (GarreTix.Common.Utils.DragAndDrop.ContainsDragDropData<Graphic>(e))
         {
             e.Effect = DragDropEffects.All;
 
-            var shape = Common.Utils.DragAndDrop.GetDragDropData<Graphic>(e);
+            var shape = GarreTix.Common.Utils.DragAndDrop.GetDragDropData<Graphic>(e);
 
             DragOverWithGraphic(shape, realLocation);
         }
-        else if (Common.Utils.DragAndDrop.ContainsDragDropData<DiagramNavigableField>(e) ||
-            Common.Utils.DragAndDrop.ContainsDragDropData<List<ConcreteField>>(e))
+        else if (GarreTix.Common.Utils.DragAndDrop.ContainsDragDropData<DiagramNavigableField>(e) ||
+            GarreTix.Common.Utils.DragAndDrop.ContainsDragDropData<List<ConcreteField>>(e))
         {
             // Fields are copied with Ctrl held and moved otherwise. Unlike the other payloads,
             // this one never reports DragDropEffects.All.
@@ -187,7 +185,7 @@ public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrol
 
                 if (HoverField != null)
                 {
-                    var navigableField = Common.Utils.DragAndDrop.GetDragDropData<DiagramNavigableField>(e);
+                    var navigableField = GarreTix.Common.Utils.DragAndDrop.GetDragDropData<DiagramNavigableField>(e);
                     if (HoverElement.ModelElement.CanBeFieldAdded(navigableField?.ConcreteField?.Field as IEditableField))
                     {
                         // The drop marker goes on the top border when the cursor is above the
@@ -205,7 +203,7 @@ public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrol
                 }
             }
         }
-        else if (Common.Utils.DragAndDrop.ContainsDragDropData<FormattedText>(e))
+        else if (GarreTix.Common.Utils.DragAndDrop.ContainsDragDropData<FormattedText>(e))
         {
             e.Effect = DragDropEffects.All;
         }

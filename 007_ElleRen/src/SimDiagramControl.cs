@@ -355,6 +355,27 @@ namespace ElleRen
 			}
 		}
 
+		/// <summary>
+		/// The processor whose context this control is; it sets itself here when the control enters
+		/// its context (ApplicationCommandProcessor.EnterContextEditor). Null until then.
+		/// </summary>
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public ApplicationCommandProcessor AssociatedProcessor { get; set; }
+
+		GarreTix.Common.Commands.IApplicationCommandProcessor GarreTix.Common.Commands.IContextEditor.AssociatedProcessor
+		{
+			get => AssociatedProcessor as GarreTix.Common.Commands.IApplicationCommandProcessor;
+			set => AssociatedProcessor = value as ApplicationCommandProcessor;
+		}
+
+		/// <summary>
+		/// A diagram control is a top-level editor: leaving it leaves no editor in context.
+		/// </summary>
+		[Browsable(false)]
+		public IContextEditor ParentEditor => null;
+
+		GarreTix.Common.Commands.IContextEditor GarreTix.Common.Commands.IContextEditor.ParentEditor => null;
+
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public Dictionary<int, HashSet<DistanceInfo>> EvaluatedDistances
 		{

@@ -11,12 +11,9 @@ using System.Drawing.Drawing2D;
 using GarreTix.Common.Drawing;
 using GarreTix.Common.Gui.Rendering;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Modeling;
 using ElleRen.Core.MetaModel;
-using ElleRen.Core.CodeGeneration;
 using ElleRen.Core.Xml;
 using System.Windows.Forms;
-using EditorMain.CommandProcessing;
 using ElleRen.Properties;
 using GarreTix.Controls.Base;
 

@@ -39,10 +39,6 @@ using ElleRen.Sidebars.Documentation;
 using ElleRen.Sidebars.FastEditor;
 using ElleRen.Sidebars.FieldPatterns;
 using ElleRen.Sidebars.Generation;
-using ElleRen.Sidebars.Graphics;
-using ElleRen.Sidebars.Layers;
-using ElleRen.Sidebars.Navigation;
-using ElleRen.Sidebars.Preview;
 using ElleRen.Sidebars.ProjectTree;
 using ElleRen.Sidebars.Properties;
 using ElleRen.Sidebars.SmartParser;
@@ -51,6 +47,10 @@ using ElleRen.Sidebars.Styles;
 using ElleRen.Sidebars.ToDo;
 using ElleRen.SuggestionAnalysis;
 using DockablePanel.Controls.DockablePanel;
+using ApplicationRenderer = ElleRen.Core.ApplicationRenderer;
+using LengthUnit = ElleRen.Core.Projecting.LengthUnit;
+using IContextEditor = ElleRen.Core.CommandProcessing.IContextEditor;
+using Timer = System.Windows.Forms.Timer;
 
 namespace ElleRen {
     /// <summary>
@@ -162,7 +162,6 @@ namespace ElleRen {
         private ToolStripSeparator afterItemContextPartSearator;
         private ContextMenuStrip quickAccessBarContextMenuStrip;
         private ToolStripMenuItem removeFromQuickAccessToolStripMenuItem;
-        private GarreTix.Controls.ExpanderToolbar.ExpanderGroup customDiagramToolGroup;
 
         #endregion
         #region Properties
@@ -350,7 +349,6 @@ namespace ElleRen {
 
         private string applicationNameTitle = ApplicationInfo.AppMainWindowTitle;
 
-        private Dictionary<Type, GarreTix.Controls.ExpanderToolbar.Button> allBasicElementToolButtons = new Dictionary<Type, GarreTix.Controls.ExpanderToolbar.Button>();
 
         /// <summary>
         /// Initializes a new instance of the <see cref="MainForm"/> class.

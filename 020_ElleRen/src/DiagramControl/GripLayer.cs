@@ -12,15 +12,12 @@ using ElleRen.Core.Diagramming;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Utils;
 using ElleRen.Core.DiagramItems;
-using ElleRen.Core.DiagramItems.Graphs;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.DiagramItems.Concrete;
-using ElleRen.Core.DiagramItems.Interfaces;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Tools.Common;
 using ElleRen.Core.DiagramItems.Drawing;
-using ElleRen.Core.Languages;
 using ElleRen.Core.DiagramRendering.Grips;
 
 namespace ElleRen.DiagramControl

@@ -8,7 +8,6 @@ using ElleRen.Core;
 using ElleRen.Core.DiagramRendering;
 using GarreTix.Common.Drawing;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.ProjectAnalysis;
 
 namespace ElleRen.DiagramControl
 {
