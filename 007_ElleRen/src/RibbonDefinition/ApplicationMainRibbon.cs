@@ -5,6 +5,7 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Properties;
 
 namespace ElleRen.RibbonDefinition;
+using Resources = ElleRen.Properties.Resources;
 
 /// <summary>
 /// Builds the ribbon layout from the built-in definition plus the user's saved customization file.
