@@ -81,11 +81,11 @@ namespace ElleRen.Actions
 
                         //Save the project in a temporary file, then copy this file to 
                         //Sharepoint, so we get no mess with the project
-                        await modelerMainForm.SaveAsAsync(new GarreTixPath(PathKind.Absolute, tempFile), false);
+                        await modelerMainForm.SaveAsAsync(new GarreTixPath(PathKind.LocalComputer, tempFile), false);
                         // The file name is changed to the SharePoint URL after saving to the temp
                         // file. This way the project points at SharePoint and not at the temp
                         // copy.
-                        modelerMainForm.Project.Filename = new GarreTixPath(PathKind.Url, dialog.SelectedFile.ToString());
+                        modelerMainForm.Project.Filename = new GarreTixPath(PathKind.Sharepoint, dialog.SelectedFile.ToString());
 
                         // The temp file is opened read-only and uploaded through the browser
                         // dialog, and the stream is closed when the upload returns.

@@ -49,7 +49,7 @@ public class ApplicationMainRibbon
     private static string GetDefaultRibbonDefinition() 
     {
         // The viewer edition starts from a reduced built-in layout.
-        if(ApplicationInfo.Edition == ApplicationEdition.View)
+        if(ApplicationInfo.Edition == ApplicationEdition.Viewer)
         {
             return Resources.ViewerRibbon;
         }

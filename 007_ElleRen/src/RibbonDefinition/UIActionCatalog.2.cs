@@ -28,6 +28,13 @@ public partial class UIActionCatalog
             if (_default == null)
             {
                 _default = new UIActionCatalog();
+                // The command catalogs register their commands in their static initializers; they
+                // run here, so that each action finds its command by name.
+                foreach (var type in new[] { typeof(UIActionCatalog).Assembly, typeof(CommandCatalog).Assembly }.SelectMany(x => x.GetTypes())
+                    .Where(x => x.IsSubclassOf(typeof(CommandCatalog)) || x == typeof(DiagramCreationCommandCatalog)))
+                {
+                    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(type.TypeHandle);
+                }
             }
             return _default;
         }

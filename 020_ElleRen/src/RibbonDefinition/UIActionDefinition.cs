@@ -91,12 +91,14 @@ namespace ElleRen.RibbonDefinition {
 
         /// <summary>
         /// Constructor for a UI action definition known by its name: it is added to the default
-        /// catalog, and its command is the command of the same name.
+        /// catalog, its command is the command of the same name, and its ribbon item a button.
         /// </summary>
         /// <param name="catalogName">The name of the catalog that declares it</param>
         /// <param name="name">The name of the UIAction for identifying it later</param>
         public UIActionDefinition(string catalogName, string name) {
             Name = name;
+            // With no factory of its own, the action shows as a plain button named after it.
+            RibbonItem = group => new RibbonButton(name);
             UIActionCatalog.Default.Add(this);
         }
 

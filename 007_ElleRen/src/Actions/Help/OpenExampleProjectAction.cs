@@ -18,7 +18,7 @@ namespace ElleRen.Actions.Help
 		{
 			// The example project is a fixed file in the examples folder.
 			string fileName = Path.Combine(ApplicationPaths.Instance.ExamplesPath, "ApplicationStore.simp");
-			await ProjectHelper.OpenProjectAsync(Context.Processor.MainApplicationForm as MainForm, new GarreTixPath(PathKind.Absolute, fileName));
+			await ProjectHelper.OpenProjectAsync(Context.Processor.MainApplicationForm as MainForm, new GarreTixPath(PathKind.LocalComputer, fileName));
 		}
 	}
 }

@@ -43,7 +43,7 @@ namespace ElleRen.Actions.Insert
 					Image img = Image.FromFile(fileName);
 					width = img.Width;
 					height = img.Height;
-					image = new ProjectImage(Context.Project, new GarreTixPath(PathKind.Absolute, fileName), ProjectImageType.Embedded);
+					image = new ProjectImage(Context.Project, new GarreTixPath(PathKind.LocalComputer, fileName), ProjectImageType.Embedded);
 					img.Dispose();
 				}
 			}

@@ -122,9 +122,9 @@ namespace ElleRen.RibbonDefinition.MenuPages
 
             if (Settings.Default.IncludePopularSystemFoldersToRecentFolders)
             {
-                recentFolders.Add(new GarreTixPath(PathKind.FileSystem, 
+                recentFolders.Add(new GarreTixPath(PathKind.LocalComputer, 
                     Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments)));
-                recentFolders.Add(new GarreTixPath(PathKind.FileSystem,
+                recentFolders.Add(new GarreTixPath(PathKind.LocalComputer,
                     Environment.GetFolderPath(Environment.SpecialFolder.Desktop)));
             }
 
@@ -164,9 +164,9 @@ namespace ElleRen.RibbonDefinition.MenuPages
                 var appProcessor = ((MainForm)this.ParentForm)?.ApplicationProcessor;
                 if (appProcessor != null)
                 {
-                    if (folder.Kind == PathKind.FileSystem)
+                    if (folder.Kind == PathKind.LocalComputer)
                         appProcessor.Execute(DialogCommandCatalog.Open, new CommandArgument(folder.FullName));
-                    else if (folder.Kind == PathKind.Repository)
+                    else if (folder.Kind == PathKind.ServerRepository)
                         appProcessor.Execute(DialogCommandCatalog.OpenServerProject, new CommandArgument(folder.FullName));
                 }
             }
