@@ -65,7 +65,7 @@ namespace ElleRen.Dialogs.Properties
 
         private void SetButtonImages()
         {
-            bool useRibbonIcons = Settings.Default.UseOutlineRibbonIcons;
+            bool useRibbonIcons = ElleRen.Properties.Settings.Default.UseOutlineRibbonIcons;
 
             if (useRibbonIcons)
             {

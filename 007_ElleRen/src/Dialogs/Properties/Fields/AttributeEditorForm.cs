@@ -61,7 +61,7 @@ public partial class AttributeEditorForm : DialogForm, IRestorableDialog, IPrope
         this.attribute = attribute;
         // The saved tab position setting picks top tabs only for the Top value; any other value
         // puts the tabs on the left.
-        if (ElleRen.Properties.Settings.Default.PropertiesTabsPosition == CustomTabControl.TabsPosition.Top)
+        if (ElleRen.Properties.Settings.Default.PropertiesTabsPosition == GarreTix.Controls.CustomTabControl.TabsPosition.Top)
             this.mainTabControl.Alignment = TabAlignment.Top;
         else
             this.mainTabControl.Alignment = TabAlignment.Left;

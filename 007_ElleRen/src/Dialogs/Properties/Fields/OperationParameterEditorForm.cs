@@ -42,7 +42,7 @@ namespace ElleRen.Dialogs.Properties.Fields
         private System.Windows.Forms.Label multiplicityLabel;
         private GarreTix.Controls.ThemedControls.ThemedComboBox multiplicityComboBox;
         private ElleRen.Controls.ReferencePicker.ElementReferenceBox defaultValuePicker;
-        private ElleRen.Dialogs.Properties.Common.TypePicker typePicker;
+        private ElleRen.Dialogs.Properties.TypePicker typePicker;
         private System.Windows.Forms.Button chooseStereotypesButton;
         private StereotypeComboBox stereotypeComboBox;
         private System.Windows.Forms.Label stereotypesLabel;
@@ -88,7 +88,7 @@ namespace ElleRen.Dialogs.Properties.Fields
             InitializeComponent();
             this.project = project;
             this.parameter = parameter;
-            if (ElleRen.Properties.Settings.Default.PropertiesTabsPosition == CustomTabControl.TabsPosition.Top)
+            if (ElleRen.Properties.Settings.Default.PropertiesTabsPosition == GarreTix.Controls.CustomTabControl.TabsPosition.Top)
             {
                 mainTabControl.Alignment = TabAlignment.Top;
             }
@@ -308,7 +308,7 @@ namespace ElleRen.Dialogs.Properties.Fields
             this.chooseStereotypesButton = new System.Windows.Forms.Button();
             this.nameTextBox = new GarreTix.Controls.ThemedControls.ThemedTextBox();
             this.stereotypeComboBox = new ElleRen.Dialogs.Properties.StereotypeComboBox();
-            this.typePicker = new ElleRen.Dialogs.Properties.Common.TypePicker();
+            this.typePicker = new ElleRen.Dialogs.Properties.TypePicker();
             this.stereotypesLabel = new System.Windows.Forms.Label();
             this.defaultValuePicker = new ElleRen.Controls.ReferencePicker.ElementReferenceBox();
             this.multiplicityLabel = new System.Windows.Forms.Label();

@@ -690,7 +690,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
       Type baseType = property.PropertyType;
       Type itemType = ObjectUtils.GetEnumerableItemType(property.PropertyType);
       ModelPartAttribute modelPart = editableObject.ModelPart;
-      WrapLayout wrapLayout = new WrapLayout(fixedWidth: false, xOffset: 0, allowMergeWithNeighbours: false);
+      WrapLayout wrapLayout = new WrapLayout(false, 0, false);
 
       string name = modelPart.Name ?? property.Name;
       wrapLayout.AddComponent(AddLabel(name + "Label", name), false);
@@ -743,7 +743,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
         object value = property.GetValue(target);
         if (value is IEnumerable<object> values)
         {
-          multiValueComboBoxPicker.AddSelectedItems(values.Select(x => new ValueItem(x)));
+          multiValueComboBoxPicker.AddSelectedItems(values.Select(x => new ValueItem(x?.ToString(), x)));
         }
       }
 
@@ -842,7 +842,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
     {
       Type baseType = property.PropertyType;
       ModelPartAttribute modelPart = editableObject.ModelPart;
-      WrapLayout wrapLayout = new WrapLayout(fixedWidth: false, xOffset: 0, allowMergeWithNeighbours: false);
+      WrapLayout wrapLayout = new WrapLayout(false, 0, false);
 
       string name = modelPart.Name ?? property.Name;
       wrapLayout.AddComponent(AddLabel(name + "Label", name), false);
@@ -1210,7 +1210,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
       Type type = property.PropertyType;
       ModelPartAttribute modelPart = editableObject.ModelPart;
 
-      WrapLayout result = new WrapLayout(fixedWidth: false, xOffset: 0, allowMergeWithNeighbours: false);
+      WrapLayout result = new WrapLayout(false, 0, false);
 
       string name = modelPart.Name ?? property.Name;
       result.AddComponent(AddLabel(name + "Label", name), false);
@@ -1281,7 +1281,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
       Type type = referenceProperty.PropertyType;
       ModelPartAttribute modelPart = editableObject.ModelPart;
 
-      WrapLayout result = new WrapLayout(fixedWidth: false, xOffset: 0, allowMergeWithNeighbours: false);
+      WrapLayout result = new WrapLayout(false, 0, false);
 
       string name = modelPart.Name ?? referenceProperty.Name;
       result.AddComponent(AddLabel(name + "Label", name), false);
@@ -1386,7 +1386,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
       Type type = property.PropertyType;
       ModelPartAttribute modelPart = editableObject.ModelPart;
 
-      WrapLayout result = new WrapLayout(fixedWidth: false, xOffset: 0, allowMergeWithNeighbours: false);
+      WrapLayout result = new WrapLayout(false, 0, false);
 
       string name = modelPart.Name ?? property.Name;
       result.AddComponent(AddLabel(name + "Label", name), false);
@@ -1472,7 +1472,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
       Type type = property.PropertyType;
       ModelPartAttribute modelPart = editableObject.ModelPart;
 
-      WrapLayout result = new WrapLayout(fixedWidth: false, xOffset: 0, allowMergeWithNeighbours: false);
+      WrapLayout result = new WrapLayout(false, 0, false);
 
       string name = modelPart.Name ?? property.Name;
       result.AddComponent(AddLabel(name + "Label", name), false);
@@ -1516,7 +1516,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
       Type type = property.PropertyType;
       ModelPartAttribute modelPart = editableObject.ModelPart;
 
-      WrapLayout result = new WrapLayout(fixedWidth: false, xOffset: 0, allowMergeWithNeighbours: false);
+      WrapLayout result = new WrapLayout(false, 0, false);
 
       string name = modelPart.Name ?? property.Name;
       result.AddComponent(AddLabel(name + "Label", name), false);
@@ -1561,7 +1561,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
       Type type = property.PropertyType;
       ModelPartAttribute modelPart = editableObject.ModelPart;
 
-      WrapLayout result = new WrapLayout(fixedWidth: false, xOffset: 0, allowMergeWithNeighbours: false);
+      WrapLayout result = new WrapLayout(false, 0, false);
 
       string name = modelPart.Name ?? property.Name;
       result.AddComponent(AddLabel(name + "Label", name), false);
@@ -1650,7 +1650,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
       Type type = property.PropertyType;
       ModelPartAttribute modelPart = editableObject.ModelPart;
 
-      WrapLayout result = new WrapLayout(fixedWidth: false, xOffset: 0, allowMergeWithNeighbours: false);
+      WrapLayout result = new WrapLayout(false, 0, false);
 
       string name = modelPart.Name ?? property.Name;
       result.AddComponent(AddLabel(name + "Label", name), false);
@@ -1706,7 +1706,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
       Type type = property.PropertyType;
       ModelPartAttribute modelPart = editableObject.ModelPart;
 
-      WrapLayout result = new WrapLayout(fixedWidth: false, xOffset: 0, allowMergeWithNeighbours: false);
+      WrapLayout result = new WrapLayout(false, 0, false);
 
       string name = modelPart.Name ?? property.Name;
       result.AddComponent(AddLabel(name + "Label", name), false);
@@ -1745,7 +1745,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
       Type type = property.PropertyType;
       ModelPartAttribute modelPart = editableObject.ModelPart;
 
-      WrapLayout result = new WrapLayout(fixedWidth: false, xOffset: 0, allowMergeWithNeighbours: false);
+      WrapLayout result = new WrapLayout(false, 0, false);
 
       string name = modelPart.Name ?? property.Name;
       result.AddComponent(AddLabel(name + "Label", name), false);
@@ -1795,7 +1795,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
       Type type = property.PropertyType;
       ModelPartAttribute modelPart = editableObject.ModelPart;
 
-      WrapLayout result = new WrapLayout(fixedWidth: false, xOffset: 0, allowMergeWithNeighbours: false);
+      WrapLayout result = new WrapLayout(false, 0, false);
 
       string name = modelPart.Name ?? property.Name;
       result.AddComponent(AddLabel(name + "Label", name), false);
@@ -1832,7 +1832,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
       Type type = property.PropertyType;
       ModelPartAttribute modelPart = editableObject.ModelPart;
 
-      WrapLayout result = new WrapLayout(fixedWidth: false, xOffset: 0, allowMergeWithNeighbours: false);
+      WrapLayout result = new WrapLayout(false, 0, false);
 
       string name = modelPart.Name ?? property.Name;
       result.AddComponent(AddLabel(name + "Label", name), false);
@@ -2024,7 +2024,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
       Type type = property.PropertyType;
       ModelPartAttribute modelPart = editableObject.ModelPart;
 
-      WrapLayout result = new WrapLayout(fixedWidth: false, xOffset: 0, allowMergeWithNeighbours: true);
+      WrapLayout result = new WrapLayout(false, 0, true);
 
       string name = modelPart.Name ?? property.Name;
 

@@ -151,7 +151,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
         {
             ElementReferenceBox reference => reference.ReferenceName,
             TypePicker type => type.InspectorComboBox.Text,
-            MultiValueComboBoxPicker picker => string.Join(", ", picker.SelectedItems.Select(item => item.ShortName)),
+            MultiValueComboBoxPicker picker => string.Join(", ", picker.SelectedItems.Select(item => item.Label)),
             DateTimePicker { ShowCheckBox: true, Checked: false } => "",
             DateTimePicker date => date.Value.ToString("d", CultureInfo.CurrentCulture),
             ThemedNumericUpDown numeric => numeric.Text,
@@ -185,7 +185,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
                 browseButton?.PerformClick();
             else if (dropdownBounds.Contains(location))
             {
-                comboBox?.ShowDropDown(true);
+                comboBox?.ShowDropDown();
                 multiValuePicker?.OpenDropDown();
             }
         }
