@@ -26,10 +26,10 @@ namespace GarreTix.Common.Tables
         {
         }
 
-        public int StartRow { get; }
-        public int EndRow { get; }
-        public int StartColumn { get; }
-        public int EndColumn { get; }
+        public int StartRow { get; set; }
+        public int EndRow { get; set; }
+        public int StartColumn { get; set; }
+        public int EndColumn { get; set; }
 
         public bool Contains(int row, int column) => row >= StartRow && row <= EndRow && column >= StartColumn && column <= EndColumn;
 

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
+using GarreTix.Common.Drawing;
 using System.Windows.Forms;
 
 namespace GarreTix.Controls.ColorCombo;
@@ -12,6 +15,12 @@ public class ColorComboBox : Control
     private Color selectedColor = Color.Black;
 
     public event EventHandler SelectedColorChanged;
+    public event ColorChangedHandler ColorChanged;
+    /// <summary>Raised once, when the control is first created.</summary>
+    public event EventHandler Load;
+
+    /// <summary>Colours offered as the colour dialog's custom colours.</summary>
+    public List<Palette> Palettes { get; } = new List<Palette>();
 
     public ColorComboBox()
     {
@@ -28,7 +37,14 @@ public class ColorComboBox : Control
             selectedColor = value;
             Invalidate();
             SelectedColorChanged?.Invoke(this, EventArgs.Empty);
+            ColorChanged?.Invoke(this, new ColorChangeEventArgs(value));
         }
+    }
+
+    protected override void OnCreateControl()
+    {
+        base.OnCreateControl();
+        Load?.Invoke(this, EventArgs.Empty);
     }
 
     protected override void OnPaint(PaintEventArgs e)
@@ -47,6 +63,8 @@ public class ColorComboBox : Control
     {
         base.OnClick(e);
         using var dialog = new ColorDialog { Color = selectedColor, FullOpen = true };
+        if (Palettes.Count > 0)
+            dialog.CustomColors = Palettes.SelectMany(p => p.Colors).Take(16).Select(c => ColorTranslator.ToWin32(c.Color)).ToArray();
         if (dialog.ShowDialog(this) == DialogResult.OK)
             SelectedColor = dialog.Color;
     }

@@ -40,7 +40,17 @@ namespace GarreTix.Controls.CustomTabControl
             set { tabsPosition = value; UpdatePadding(); UpdateLayout(); }
         }
 
-        public BetterTabPage ActiveTab => activeTab;
+        public BetterTabPage ActiveTab { get => activeTab; set => SwitchToTab(value); }
+
+        public StringAlignment TabCaptionAlignment { get; set; } = StringAlignment.Center;
+        public bool ShowIcons { get; set; }
+        public bool UseAccentColorForActiveTabs { get; set; }
+        public bool DrawTabBorders { get; set; }
+        public bool DrawInactiveTabBackground { get; set; }
+        public bool DrawBodyOutline { get; set; }
+        public bool DrawTabUnderline { get; set; }
+        /// <summary>The font of the active tab's caption; the control's font when null.</summary>
+        public Font ActiveTabFont { get; set; }
 
         public int SelectedIndex
         {
@@ -84,11 +94,15 @@ namespace GarreTix.Controls.CustomTabControl
 
         public BetterTabPage GetTabPage(TabPage originalTabPage) => TabPages.FirstOrDefault(p => p.OriginalTabPage == originalTabPage);
 
+        public void AddTabPage(BetterTabPage page) => AddTab(page);
+
+        public void InsertTabPage(int index, BetterTabPage page) => AddTab(page, index);
+
         /// <summary>Adds a page; its controls wait in a stash until the page is shown.</summary>
-        public void AddTab(BetterTabPage page)
+        public void AddTab(BetterTabPage page, int index = -1)
         {
             page.Owner = this;
-            TabPages.Add(page);
+            TabPages.Insert(index < 0 || index > TabPages.Count ? TabPages.Count : index, page);
             stashes[page] = new ControlStash(page.Controls, new Rectangle(Point.Empty, Body.ClientSize));
             Controls.Add(stashes[page]);
             if (activeTab == null)
@@ -125,11 +139,13 @@ namespace GarreTix.Controls.CustomTabControl
             int offset = 0;
             foreach (var page in TabPages.Where(p => p.Visible))
             {
-                var size = TextRenderer.MeasureText(g, page.Text ?? "", Font);
+                var size = TextRenderer.MeasureText(g, page.Text ?? "", page == activeTab && ActiveTabFont != null ? ActiveTabFont : Font);
+                int iconSize = ShowIcons && page.Icon != null ? TabHeaderSize - 12 : 0;
                 page.TabBounds = tabsPosition == TabsPosition.Top
-                    ? new Rectangle(offset, 0, size.Width + 16, TabHeaderSize)
+                    ? new Rectangle(offset, 0, size.Width + 16 + (iconSize > 0 ? iconSize + 4 : 0), TabHeaderSize)
                     : new Rectangle(0, offset, Math.Max(TabHeaderSize, Padding.Left), TabHeaderSize);
-                page.CaptionBounds = page.TabBounds;
+                page.IconBounds = iconSize > 0 ? new Rectangle(page.TabBounds.X + 6, page.TabBounds.Y + 6, iconSize, iconSize) : Rectangle.Empty;
+                page.CaptionBounds = iconSize > 0 ? Rectangle.FromLTRB(page.IconBounds.Right + 2, page.TabBounds.Top, page.TabBounds.Right, page.TabBounds.Bottom) : page.TabBounds;
                 offset += tabsPosition == TabsPosition.Top ? page.TabBounds.Width : page.TabBounds.Height;
             }
             Invalidate();
@@ -142,13 +158,37 @@ namespace GarreTix.Controls.CustomTabControl
         {
             base.OnPaint(e);
             var style = ApplicationRenderer.BasicStyle;
+            var accent = UseAccentColorForActiveTabs ? ApplicationRenderer.GetAccentColor() : SystemColors.Highlight;
+            var alignment = TabCaptionAlignment switch
+            {
+                StringAlignment.Near => TextFormatFlags.Left,
+                StringAlignment.Far => TextFormatFlags.Right,
+                _ => TextFormatFlags.HorizontalCenter,
+            };
             foreach (var page in TabPages.Where(p => p.Visible))
             {
-                if (page == activeTab)
-                    e.Graphics.FillRectangle(SystemBrushes.Window, page.TabBounds);
-                TextRenderer.DrawText(e.Graphics, page.Text, Font, page.CaptionBounds,
-                    page.Enabled ? style.WindowForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+                bool active = page == activeTab;
+                if (active)
+                {
+                    using var activeBrush = new SolidBrush(UseAccentColorForActiveTabs ? accent : SystemColors.Window);
+                    e.Graphics.FillRectangle(activeBrush, page.TabBounds);
+                }
+                else if (DrawInactiveTabBackground)
+                    e.Graphics.FillRectangle(SystemBrushes.Control, page.TabBounds);
+                if (DrawTabBorders)
+                    e.Graphics.DrawRectangle(SystemPens.ControlDark, page.TabBounds.X, page.TabBounds.Y, page.TabBounds.Width - 1, page.TabBounds.Height - 1);
+                if (DrawTabUnderline && active)
+                {
+                    using var underline = new Pen(accent, 2);
+                    e.Graphics.DrawLine(underline, page.TabBounds.Left, page.TabBounds.Bottom - 1, page.TabBounds.Right, page.TabBounds.Bottom - 1);
+                }
+                if (ShowIcons && page.Icon != null && !page.IconBounds.IsEmpty)
+                    page.Icon.Draw(e.Graphics, page.IconBounds, (int)e.Graphics.DpiX);
+                TextRenderer.DrawText(e.Graphics, page.Text, active && ActiveTabFont != null ? ActiveTabFont : Font, page.CaptionBounds,
+                    page.Enabled ? style.WindowForeColor : SystemColors.GrayText, alignment | TextFormatFlags.VerticalCenter);
             }
+            if (DrawBodyOutline)
+                e.Graphics.DrawRectangle(SystemPens.ControlDark, Body.Bounds.X, Body.Bounds.Y, Body.Bounds.Width - 1, Body.Bounds.Height - 1);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)

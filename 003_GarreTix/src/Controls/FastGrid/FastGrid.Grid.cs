@@ -118,6 +118,17 @@ public partial class FastGrid
     public bool ShowRowLines { get; set; } = true;
     public bool ShowColumnLines { get; set; } = true;
     public Color FixedBackColor { get; set; } = SystemColors.Control;
+    public Color FixedBackColor1 { get => FixedBackColor; set => FixedBackColor = value; }
+    /// <summary>When set, fixed cells are shaded from FixedBackColor down to this colour.</summary>
+    public Color FixedBackColor2 { get; set; } = Color.Empty;
+    public StringAlignment FixedCellTextAlignment { get; set; } = StringAlignment.Near;
+    /// <summary>When set, DrawCellBackground and DrawCellText paint the non-fixed cells.</summary>
+    public bool CustomCellRendering { get; set; }
+    /// <summary>Ranges outlined in their colours, e.g. the ranges a formula names.</summary>
+    public Dictionary<CellRange, Color> HighlightedRanges { get; } = new Dictionary<CellRange, Color>();
+    public List<GarreTix.Common.Drawing.Palette> Palettes => colorComboBox.Palettes;
+    public event EventHandler<CellPaintEventArgs> DrawCellBackground;
+    public event EventHandler<CellTextPaintEventArgs> DrawCellText;
     public Color FixedForeColor { get; set; } = SystemColors.ControlText;
     public Color GridLineColor { get; set; } = SystemColors.ControlLight;
     public Color SelectionColor { get; set; } = Color.FromArgb(60, Color.DodgerBlue);
@@ -161,10 +172,10 @@ public partial class FastGrid
 
     public int EditedRowIndex => editedRowIndex;
     public int EditedColumnIndex => editedColumnIndex;
-    public int SelectionStartRow => selectionStartRow;
-    public int SelectionStartColumn => selectionStartColumn;
-    public int SelectionEndRow => selectionEndRow;
-    public int SelectionEndColumn => selectionEndColumn;
+    public int SelectionStartRow { get => selectionStartRow; set => selectionStartRow = value; }
+    public int SelectionStartColumn { get => selectionStartColumn; set => selectionStartColumn = value; }
+    public int SelectionEndRow { get => selectionEndRow; set => selectionEndRow = value; }
+    public int SelectionEndColumn { get => selectionEndColumn; set => selectionEndColumn = value; }
 
     /// <summary>The selected cells, from the anchor to the current end, in either direction.</summary>
     public CellRange SelectedRange => selectionStartRow < 0 || selectionStartColumn < 0 ? null
@@ -198,6 +209,9 @@ public partial class FastGrid
         OrderedByColumn = columnIndex;
         OrderedAscending = ascending;
         Invalidate();
+        var column = data.GetColumn(columnIndex);
+        if (column != null)
+            OnColumnOrdered(new ColumnEventArgs(column));
     }
 
     public void CollapseRow(GridRow row) => SetCollapsed(row, true);
@@ -328,8 +342,16 @@ public partial class FastGrid
                 if (!bounds.IntersectsWith(view))
                     continue;
                 bool isFixed = isFixedRow || column.Index < data.FixedColumns;
-                if (isFixed)
+                var cell = data.TryGetCell(column.Index, rowIndex);
+                if (isFixed && !FixedBackColor2.IsEmpty && bounds.Height > 0)
+                {
+                    using var gradient = new System.Drawing.Drawing2D.LinearGradientBrush(bounds, FixedBackColor, FixedBackColor2, 90f);
+                    g.FillRectangle(gradient, bounds);
+                }
+                else if (isFixed)
                     g.FillRectangle(fixedBrush, bounds);
+                else if (CustomCellRendering && cell != null && DrawCellBackground != null)
+                    DrawCellBackground(this, new CellPaintEventArgs(g, cell, rowIndex, column.Index, bounds));
                 else if (row.IsSelected || (range != null && range.Contains(rowIndex, column.Index)))
                     g.FillRectangle(selectionBrush, bounds);
                 else if (!EvenRowColor.IsEmpty && rowIndex % 2 == 0)
@@ -337,16 +359,17 @@ public partial class FastGrid
                     using var evenBrush = new SolidBrush(EvenRowColor);
                     g.FillRectangle(evenBrush, bounds);
                 }
-                var cell = data.TryGetCell(column.Index, rowIndex);
                 if ((cell == null || cell.IsEmpty()) && rowIndex == 0 && isFixedRow)
                     cell = new GridCell(column.Header);
                 if (cell?.Value is Image image)
                     g.DrawImage(image, bounds.X + 2, bounds.Y + (bounds.Height - image.Height) / 2);
                 else if (cell != null)
                 {
-                    format.Alignment = column.Alignment;
+                    format.Alignment = isFixed && FixedCellTextAlignment != StringAlignment.Near ? FixedCellTextAlignment : column.Alignment;
                     var textBounds = Rectangle.Inflate(bounds, -3, 0);
-                    if (isFixed)
+                    if (!isFixed && CustomCellRendering && DrawCellText != null)
+                        DrawCellText(this, new CellTextPaintEventArgs(g, cell, rowIndex, column.Index, textBounds, cell.GetValueString(), GetFont(column, row), textBrush, format));
+                    else if (isFixed)
                     {
                         using var fixedText = new SolidBrush(FixedForeColor);
                         g.DrawString(cell.GetValueString(), GetFont(column, row), fixedText, textBounds, format);
@@ -359,6 +382,12 @@ public partial class FastGrid
                 if (ShowRowLines)
                     g.DrawLine(linePen, bounds.Left, bounds.Bottom - 1, bounds.Right - 1, bounds.Bottom - 1);
             }
+        }
+        foreach (var highlighted in HighlightedRanges.Where(h => h.Key != null))
+        {
+            using var highlightPen = new Pen(highlighted.Value, 2);
+            g.DrawRectangle(highlightPen, Rectangle.Union(GetCellDisplayBounds(highlighted.Key.StartColumn, highlighted.Key.StartRow),
+                GetCellDisplayBounds(highlighted.Key.EndColumn, highlighted.Key.EndRow)));
         }
         if (currentRowIndex >= 0 && currentColumnIndex >= 0 && Focused)
             g.DrawRectangle(cellSelectionPen, GetCellDisplayBounds(currentColumnIndex, currentRowIndex));

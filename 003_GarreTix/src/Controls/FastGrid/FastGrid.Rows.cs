@@ -109,6 +109,17 @@ public partial class FastGrid
 
     public GridRow AddRow(params object[] values) => AddRow(values, null);
 
+    /// <summary>Adds a row for each non-empty line of the text, its values split by separator.</summary>
+    public void AppendCsvRows(string text, string separator)
+    {
+        if (string.IsNullOrEmpty(text))
+            return;
+        var added = text.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries)
+            .Select(line => AddRow(line.Split(new[] { separator }, StringSplitOptions.None).Select(v => (object)v.Trim()).ToArray()))
+            .ToList();
+        ParsedRowsAdded?.Invoke(this, new RowsAddedEventArgs(added));
+    }
+
     /// <summary>Adds a row with the values in column order and the tag.</summary>
     public GridRow AddRow(object[] values, object tag = null)
     {
@@ -282,7 +293,16 @@ public partial class FastGrid
         column.BasicWidth = (int)Math.Ceiling(widest / Math.Max(0.01f, data.Zoom)) + 8;
         if (column.MaximumWidth > 0)
             column.BasicWidth = Math.Min(column.BasicWidth, column.MaximumWidth);
-        ColumnResized?.Invoke(this, new ColumnEventArgs(column));
+        OnColumnResized(new ColumnEventArgs(column));
+    }
+
+    protected virtual void OnColumnResized(ColumnEventArgs e) => ColumnResized?.Invoke(this, e);
+
+    protected virtual void OnColumnMoved(ColumnMovedEventArgs e) => ColumnMoved?.Invoke(this, e);
+
+    /// <summary>Called after the rows are ordered by a column.</summary>
+    protected virtual void OnColumnOrdered(ColumnEventArgs e)
+    {
     }
 
     /// <summary>Sizes every visible column but the first skipFirst and the last skipLast ones.</summary>

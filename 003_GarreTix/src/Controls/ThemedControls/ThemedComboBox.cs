@@ -235,7 +235,11 @@ namespace GarreTix.Controls.ThemedControls
         }
 
         [Browsable(false)]
-        public EnhancedListItem SelectedListItem => selectedIndex >= 0 ? ListItems[selectedIndex] : null;
+        public EnhancedListItem SelectedListItem
+        {
+            get => selectedIndex >= 0 ? ListItems[selectedIndex] : null;
+            set => SelectedIndex = value == null ? -1 : ListItems.ToList().IndexOf(value);
+        }
 
         /// <summary>Selects the ObjectComboItem wrapping the value, or the item at defaultIndex when none does.</summary>
         public bool SetSelectedObjectItemValue(object value, int defaultIndex = -1)

@@ -21,6 +21,7 @@ using System.Linq;
 using System.Text;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Exporting.Images;
+using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;
 
 namespace ElleRen.Dialogs.Comparison
 {

@@ -17,6 +17,7 @@ using System.Linq;
 using System.Windows.Forms;
 using GarreTix.Controls.Base;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using DiagramType = ElleRen.Core.MetaModel.DiagramType;
 
 namespace ElleRen.Dialogs.Conversion
 {

@@ -14,21 +14,13 @@ using ElleRen.Actions;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
-using ElleRen.Core.Commands.Auxiliary;
 using ElleRen.Core.Commands.DataSources;
-using ElleRen.Core.Commands.General;
 using ElleRen.Core.MetaModel;
 using ElleRen.Core.Printing;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.DynamicData;
-using ElleRen.Core.Projecting.Models;
-using ElleRen.Core.Projecting.Tutorials;
-using ElleRen.Core.RepositoryManagement;
 using ElleRen.Core.Synchronization;
-using ElleRen.Core.SystemExtensions;
-using ElleRen.Core.Transformations;
 using ElleRen.Core.Validation;
-using ElleRen.Core.Validation.ReferenceValidation;
 using ElleRen.Dialogs.DataSources;
 using ElleRen.Dialogs.Pickers;
 using ElleRen.Gui;
@@ -42,6 +34,7 @@ using ElleRen.Utils;
 using System;
 using System.Collections.Generic;
 using ElleRen.Controls.SpecialComboBoxes;
+using ObjectComboItem = GarreTix.Common.Utils.ObjectComboItem;
 
 public partial class DataBindingForm : ElleRen.Forms.MainFormChild
 {

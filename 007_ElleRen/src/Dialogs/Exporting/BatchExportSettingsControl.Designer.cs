@@ -12,6 +12,7 @@ using ElleRen.Core.Exporting;
 using ElleRen.Core.Exporting.BatchExporter;
 using ElleRen.Core.Exporting.Images;
 using ElleRen.Core.Projecting;
+using FolderType = ElleRen.Configuration.FolderType;
 
 namespace ElleRen.Dialogs.Exporting
 {

@@ -18,6 +18,7 @@ using ElleRen.Properties;
 namespace ElleRen.Dialogs.Exporting
 {
     using Settings = ElleRen.Properties.Settings;
+    using FolderType = ElleRen.Configuration.FolderType;
 
     public static class ExportUtils
     {

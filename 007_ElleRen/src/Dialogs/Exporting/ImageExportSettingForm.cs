@@ -13,6 +13,8 @@ using ElleRen.Core.Exporting;
 using ElleRen.Core.Exporting.Images;
 using ElleRen.Core.Projecting;
 using ElleRen.Properties;
+using FolderType = ElleRen.Configuration.FolderType;
+using Folder = ElleRen.Configuration.Folder;
 
 namespace ElleRen.Dialogs.Exporting
 {

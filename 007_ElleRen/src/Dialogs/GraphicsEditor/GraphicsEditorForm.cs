@@ -14,7 +14,6 @@ using ElleRen.Core.CustomGraphics;
 using ElleRen.Core.CustomGraphics.Commands;
 using ElleRen.Dialogs.CommonFileSaveDialog;
 using RenneTo.Svg;
-using ElleRen.Core.CustomGraphics.SvgToGraphics;
 using ElleRen.Svg;
 using GarreTix.Common.Commands;
 using GarreTix.Controls.ColorCombo;

@@ -5,7 +5,6 @@ namespace ElleRen.Dialogs.Pickers
     using System.Linq;
     using System.Windows.Forms;
     using Core.DiagramItems.Presentation;
-    using Diagram;
     using DiagramControl.Tools;
     using GarreTix.Controls;
     using GarreTix.Controls.Base;
@@ -19,6 +18,7 @@ namespace ElleRen.Dialogs.Pickers
     using ElleRen.Core.Projecting;
     using ElleRen.Svg;
     using ElleRen.Resources.Properties;
+    using Resources = ElleRen.Resources.Properties.Resources;
     public partial class DiagramPositionPickerForm : DialogForm
     {
         public DiagramPositionPickerForm(Project project, DiagramViewDefinition viewDefinition = null)

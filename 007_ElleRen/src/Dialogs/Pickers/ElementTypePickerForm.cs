@@ -1,5 +1,4 @@
 using ElleRen.Core.MetaModel;
-using ElleRen.Core.MetaModel.Enums;
 using GarreTix.Controls.Base;
 using System.ComponentModel;
 using System;
@@ -8,7 +7,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
-using ElleRen.Core.Helpers.Extensions;
 
 namespace ElleRen.Dialogs.Pickers
 {

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using ElleRen.Core.Helpers.Extensions;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.Contents;
 using ElleRen.Svg;
 using GarreTix.Controls.Base;
 using GarreTix.Controls.BetterToolbars.Model;
@@ -17,7 +15,6 @@ using System.Linq;
 using ElleRen.Core.Client;
 using EvnoRio.Gui.Forms.Repository;
 using ElleRen.Core;
-using ElleRen.Core.Punching;
 
 namespace ElleRen.Dialogs.Pickers
 {

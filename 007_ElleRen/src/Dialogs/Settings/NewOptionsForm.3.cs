@@ -14,6 +14,7 @@ using ElleRen.Dialogs.Settings.Folders;
 using ElleRen.Properties;
 using ElleRen.Core.CustomDiagramming;
 using ElleRen.Core.Xmi.Elements.Uml;
+using MenuItem = GarreTix.Controls.VerticalMenu.MenuItem;
 
 namespace ElleRen.Dialogs.Settings
 {

@@ -14,6 +14,7 @@ using ElleRen.Core.MetaModel;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Core.Projecting.Styles;
+using DiagramType = ElleRen.Core.MetaModel.DiagramType;
 
 namespace ElleRen.Dialogs.Styles
 {

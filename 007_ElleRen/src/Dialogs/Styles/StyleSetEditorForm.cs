@@ -14,7 +14,6 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
-using ElleRen.Core.Projecting.Styles.Colors;
 using ElleRen.Forms;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;

@@ -1,6 +1,5 @@
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Crc;
-using ElleRen.Core.DiagramItems.Uml.Classifiers;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.Core.Extensions;
 using ElleRen.Core.Icons;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ElleRen.Core;
-using ElleRen.Core.Base;
 using ElleRen.Core.Projecting;
 using ElleRen.Patterns.DesignPatterns;
 

@@ -1,3 +1,4 @@
+using ElleRen.Svg;
 using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Localization;
 
@@ -9,10 +10,22 @@ namespace GarreTix.Controls.BetterToolbars.Menu
     /// </summary>
     public class BetterContextMenu : IMenuControl
     {
-        private readonly Item menu = new Item("ContextMenu");
+        private Item menu = new Item("ContextMenu");
         private MenuForm? form;
 
         public event EventHandler? Opening;
+
+        /// <summary>Raised after an item's own handler has run.</summary>
+        public event ItemEventHandler? MenuItemClicked;
+
+        /// <summary>Raised as a sub menu starts opening.</summary>
+        public event ItemEventHandler? SubMenuOpening;
+
+        /// <summary>Raised when the menu window closes.</summary>
+        public event EventHandler? Closed;
+
+        /// <summary>When set, item states are left to the sub menus as they open instead of being updated all at once.</summary>
+        public bool LazyStatusEvaluating { get; set; }
 
         public SpecializedLocalizer Localizer { get; set; }
 
@@ -22,7 +35,7 @@ namespace GarreTix.Controls.BetterToolbars.Menu
 
         public LayoutProcessor LayoutProcessor { get; } = new LayoutProcessor();
 
-        public Item Menu => menu;
+        public Item Menu { get => menu; set => menu = value ?? new Item("ContextMenu"); }
 
         public bool Visible => form != null && !form.IsDisposed && form.Visible;
 
@@ -32,17 +45,53 @@ namespace GarreTix.Controls.BetterToolbars.Menu
 
         public Item AddItem(Item item) => menu.AddItem(item);
 
+        public Item AddItem(string name, AnyImage icon, ItemEventHandler eventHandler) => menu.AddItem(name, icon, eventHandler);
+
+        public void AddItems(IEnumerable<Item> items) => menu.AddItems(items);
+
+        public SeparatorItem AddSeparator() => menu.AddSeparator();
+
+        public void RemoveItem(Item item) => menu.RemoveItem(item);
+
+        public void ClearItems() => menu.ClearItems();
+
+        public void Close() => form?.Close();
+
         /// <summary>Opens the menu at the mouse over the control.</summary>
         public void ShowMenu(Control control)
         {
             Opening?.Invoke(this, EventArgs.Empty);
             Localize(menu);
-            form = MenuForm.Show(this, control, LayoutProcessor, menu, new Rectangle(Cursor.Position, Size.Empty), MenuDirection.Right, Renderer);
+            ShowMenu(control, new Rectangle(Cursor.Position, Size.Empty), MenuDirection.Right, false);
         }
 
-        public void ItemClicked(Item item) => item.PerformClick(this);
+        /// <summary>Opens the menu at a point of the control (client coordinates when isClientLocation, else screen).</summary>
+        public void ShowMenu(Control control, Point location, bool isClientLocation, MenuDirection direction, bool isMouseDown = false)
+        {
+            var screenLocation = isClientLocation ? control.PointToScreen(location) : location;
+            ShowMenu(control, new Rectangle(screenLocation, Size.Empty), direction, isMouseDown);
+        }
 
-        public void StartGroupOpening(Item subMenu) => subMenu.StartOpening(this);
+        /// <summary>Opens the menu beside the screen bounds, in the direction given.</summary>
+        public void ShowMenu(Control control, Rectangle screenBounds, MenuDirection direction, bool isMouseDown)
+        {
+            Opening?.Invoke(this, EventArgs.Empty);
+            Localize(menu);
+            form = MenuForm.Show(this, control, LayoutProcessor, menu, screenBounds, direction, Renderer, isMouseDown);
+            form.FormClosed += (_, _) => Closed?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void ItemClicked(Item item)
+        {
+            item.PerformClick(this);
+            MenuItemClicked?.Invoke(this, new ItemEventArgs(this, item));
+        }
+
+        public void StartGroupOpening(Item subMenu)
+        {
+            subMenu.StartOpening(this);
+            SubMenuOpening?.Invoke(this, new ItemEventArgs(this, subMenu));
+        }
 
         public void GroupOpened(Item subMenu) => subMenu.FinishOpening(this);
 

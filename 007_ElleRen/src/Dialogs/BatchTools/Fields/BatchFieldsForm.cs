@@ -14,13 +14,9 @@ namespace ElleRen.Dialogs.BatchTools.Fields
     using GarreTix.Localization;
 
     using ElleRen.Core;
-    using ElleRen.Core.CommonInfrastructure;
-    using ElleRen.Core.CommonInfrastructure.ConnectedElementsGroup;
-    using ElleRen.Core.Commands.DiagramCommands.BatchFieldsCommands;
     using ElleRen.Core.Commands.ElementCommands;
     using ElleRen.Core.DiagramItems.Uml;
     using ElleRen.Core.Projecting;
-    using ElleRen.Core.Util.ModelComponents;
     using ElleRen.Dialogs;
 
     #endregion

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.MetaModel;
-using ElleRen.Core.ElementDefinitions;
-using ElleRen.Core.ElementDefinitions.Relationships;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Dialogs.DiagramGeneration.UML.Strategies;

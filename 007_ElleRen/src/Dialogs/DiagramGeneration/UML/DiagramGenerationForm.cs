@@ -9,8 +9,6 @@ using ElleRen.Core.Commands.Layout;
 using ElleRen.Core.Layouts;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.MetaModel;
-using ElleRen.Core.ElementDefinitions;
-using ElleRen.Core.ElementDefinitions.Relationships;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.AI.DiagramCreationStrategies;
 using ElleRen.Dialogs.DiagramGeneration.AI.Builder;
@@ -18,6 +16,7 @@ using ElleRen.Dialogs.DiagramGeneration.AI.Parser;
 using ElleRen.Core.AI;
 using ElleRen.Core;
 using ElleRen.Core.Ai;
+using DiagramType = ElleRen.Core.MetaModel.DiagramType;
 
 namespace ElleRen.Dialogs.DiagramGeneration.UML
 {

@@ -17,19 +17,11 @@ using GarreTix.Localization;
 using ElleRen.Core;
 using ElleRen.Core.Documenting;
 using ElleRen.Core.Documenting.Document;
-using ElleRen.Core.Documenting.Builder;
-using ElleRen.Core.Generation.Drawing.Rendering;
 using ElleRen.Core.Generation.DocumentationScripting;
 using ElleRen.Core.Generation.Documentation;
 using ElleRen.Core.Generation.TemplateEvaluating;
 using ElleRen.Core.Generation.TemplateEvaluating.Parsing;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Generation.ExpressionEvaluation;
-using ElleRen.Core.Generation.DocumentThemes;
-using ElleRen.Core.Documenting.Odt;
-using ElleRen.Core.Documenting.Rtf;
-using ElleRen.Core.Documenting.Docx;
-using ElleRen.Core.Documenting.Html;
 using ElleRen.Core.Documenting.Pdf;
 using GarreTix.Common.TextRendering;
 using GarreTix.Common.Geometry;
@@ -47,6 +39,8 @@ using TextRenderer = GarreTix.Common.TextRendering.TextRenderer;
 namespace ElleRen.Dialogs.Generating.Documentation
 {
     using Settings = ElleRen.Properties.Settings;
+    using LengthUnit = GarreTix.Common.Geometry.LengthUnit;
+    using FolderType = ElleRen.Configuration.FolderType;
 
     /// <summary>
     /// This dialog turns a project into a document. It evaluates a template against the picked part

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using GarreTix.Controls.Base;
 
 using ElleRen.Core.CustomLists;
-using ElleRen.Core.GuiObjects;
 using ElleRen.Core.Generation.SourceCode;
 using ElleRen.Core.Generation.Templates;
 using ElleRen.Core.Generation.TemplateEvaluating;
@@ -16,7 +15,6 @@ using ElleRen.Controls.ProjectTreePicker;
 using ElleRen.ProjectTreeCreation;
 using System.ComponentModel;
 using ElleRen.Core;
-using ElleRen.Core.Generation.Backgrounds;
 using GarreTix.Controls.Utils;
 using GarreTix.Controls.ImmediateSplitContainerControl;
 using GarreTix.Controls.ThemedControls;
@@ -25,6 +23,7 @@ using GarreTix.Controls.EnhancedList;
 namespace ElleRen.Dialogs.Generating.SourceCode
 {
     using Properties = ElleRen.Properties;
+    using FolderType = ElleRen.Configuration.FolderType;
 
 public class SettingsForm : DialogForm
 {

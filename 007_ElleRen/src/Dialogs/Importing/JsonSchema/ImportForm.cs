@@ -16,11 +16,8 @@ using GarreTix.Controls.Base;
 using ElleRen.Dialogs;
 using ElleRen.Core;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.Diagramming;
-using ElleRen.Core.CodeBinding;
 using ElleRen.Core.Importing.JsonSchemas;
 using ElleRen.Dialogs.Importing.Common;
-using ElleRen.Core.Help;
 
 using GarreTix.Localization;
 using ProjectLocalization = ElleRen.Resources.Localization;

@@ -1,12 +1,11 @@
 using System.Collections.Generic;
 using GarreTix.Controls.FastTree;
 using ElleRen.RibbonDefinition;
-using ElleRen.Core.Logic;
 using System.Windows.Forms;
 using System;
-using ElleRen.Core.DomainModel.Uml;
 using GarreTix.Ribbon.ClassicMenu;
 using Menu = GarreTix.Ribbon.ClassicMenu.Menu;
+using MenuItem = GarreTix.Ribbon.ClassicMenu.MenuItem;
 
 namespace ElleRen.Dialogs.Settings.UserActions
 {

@@ -11,6 +11,7 @@ using ElleRen.Dialogs.DiagramGeneration.UML.Parsing;
 using ElleRen.Dialogs.DiagramGeneration.UML.Strategies;
 
 using GarreTix.Common.Utils;
+using DiagramType = ElleRen.Core.MetaModel.DiagramType;
 
 namespace ElleRen.Dialogs.DiagramGeneration.UML
 {

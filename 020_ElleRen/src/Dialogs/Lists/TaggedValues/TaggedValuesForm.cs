@@ -10,6 +10,7 @@ using ElleRen.Core.MetaModel;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Core.Projecting.TaggedValues;
+using DiagramType = ElleRen.Core.MetaModel.DiagramType;
 
 namespace ElleRen.Dialogs.Lists.TaggedValues
 {

@@ -1,7 +1,6 @@
 using ElleRen.Core;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.Factories;
-using ElleRen.Core.Layouting;
 using ElleRen.Core.Projecting;
 using ElleRen.DiagramItems;
 using System.Windows.Forms;

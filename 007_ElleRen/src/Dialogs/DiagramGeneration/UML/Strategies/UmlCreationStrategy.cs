@@ -1,4 +1,3 @@
-using ElleRen.Core.Datastructures;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Uml;
