@@ -16,6 +16,9 @@ namespace GarreTix.Common.Drawing
             return DrawingUtils.GetRoundRectPath(rect, roundWidth);
         }
 
+        /// <summary>The rectangle grown by size on every side; a negative size shrinks it.</summary>
+        public static RectangleF InflateRectangle(this RectangleF rect, float size) => RectangleF.Inflate(rect, size, size);
+
         public static Rectangle DeflateRectangle(this Rectangle bounds, Padding padding)
         {
             return Rectangle.Round(DrawingUtils.DeflateRectangle((RectangleF)bounds, padding));

@@ -342,7 +342,8 @@ namespace GarreTix.Controls.CodeEditorControl
                     this.commands = new Common.Commands.CommandStack();
                     OnTextChanged(EventArgs.Empty);
 
-                    verticalScrollBar.Value = 0;
+                    if (!PreserveOffset)
+                        verticalScrollBar.Value = 0;
                     selectionFromCol = 0;
                     selectionToCol = 0;
                     selectionFromLine = 0;
@@ -356,6 +357,75 @@ namespace GarreTix.Controls.CodeEditorControl
 
         private int textColumns = 0;
         private Common.Commands.CommandStack commands = new Common.Commands.CommandStack();
+
+        /// <summary>When set, the text can be read, selected and copied but not changed.</summary>
+        public bool IsReadOnly { get; set; }
+
+        /// <summary>When set, assigning a new text keeps the scroll position.</summary>
+        public bool PreserveOffset { get; set; }
+
+        /// <summary>Shown greyed while the editor holds no text.</summary>
+        public string EmptyContentPlaceholderText { get; set; }
+
+        public bool SearchMatchCase { get; set; }
+
+        public bool SearchMatchWholeWord { get; set; }
+
+        /// <summary>Raised before the editor handles a command key; a handler that sets Handled takes the key.</summary>
+        public event KeyEventHandler PreProcessCmdKey;
+
+        /// <summary>Keys that only move, select or copy, allowed while the editor is read-only.</summary>
+        private static bool IsReadOnlyKey(Keys keyData)
+        {
+            var key = keyData & Keys.KeyCode;
+            return key is Keys.Left or Keys.Right or Keys.Up or Keys.Down or Keys.Home or Keys.End or Keys.PageUp or Keys.PageDown
+                || (keyData & Keys.Control) == Keys.Control && key is Keys.C or Keys.A or Keys.Insert;
+        }
+
+        /// <summary>Up to count characters before the cursor.</summary>
+        public string GetPreceedingText(int count)
+        {
+            var cursor = new TextPosition(selectionToCol, selectionToLine);
+            return SubString(ApplyStep(cursor, -count), cursor);
+        }
+
+        /// <summary>The cursor's bounds in client coordinates.</summary>
+        public Rectangle GetCursorBounds() => cursorBounds;
+
+        /// <summary>Selects length characters from position, counting each line break as newLineLength characters.</summary>
+        public void SetSelection(int position, int length, int newLineLength)
+        {
+            SetSelectionFrom(OffsetToPosition(position, newLineLength));
+            SetSelectionTo(OffsetToPosition(position + length, newLineLength));
+            Invalidate();
+        }
+
+        private TextPosition OffsetToPosition(int offset, int newLineLength)
+        {
+            int line = 0;
+            while (line < lines.Count - 1 && offset > lines[line].Length)
+            {
+                offset -= lines[line].Length + newLineLength;
+                line++;
+            }
+            return AdjustPosition(new TextPosition(Math.Max(0, offset), line));
+        }
+
+        /// <summary>The lines the selection touches, or the cursor's line.</summary>
+        public List<string> GetSelectedLines()
+        {
+            int from = Math.Max(0, Math.Min(selectionFromLine, selectionToLine)), to = Math.Min(lines.Count - 1, Math.Max(selectionFromLine, selectionToLine));
+            return lines.Skip(from).Take(to - from + 1).ToList();
+        }
+
+        /// <summary>Widens the selection to the whole lines it touches.</summary>
+        public void SelectWholeLines()
+        {
+            int from = Math.Min(selectionFromLine, selectionToLine), to = Math.Max(selectionFromLine, selectionToLine);
+            SetSelectionFrom(new TextPosition(0, from));
+            SetSelectionTo(new TextPosition(lines[to].Length, to));
+            Invalidate();
+        }
 
         public bool WasChanged
         {
@@ -773,6 +843,9 @@ namespace GarreTix.Controls.CodeEditorControl
 
                 DrawCursor(g);
             }
+            if (!string.IsNullOrEmpty(EmptyContentPlaceholderText) && lines.All(l => l.Length == 0))
+                TextRenderer.DrawText(e.Graphics, EmptyContentPlaceholderText, Font,
+                    new Point((displayLineNumbers ? lineNumberColumnSize * (int)CharWidth : 0) + 4, 2), SystemColors.GrayText);
         }
 
         private void FormatText()
@@ -999,6 +1072,15 @@ namespace GarreTix.Controls.CodeEditorControl
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
+            if (PreProcessCmdKey != null)
+            {
+                var args = new KeyEventArgs(keyData);
+                PreProcessCmdKey(this, args);
+                if (args.Handled)
+                    return true;
+            }
+            if (IsReadOnly && !IsReadOnlyKey(keyData))
+                return true;
             // The keys below are matched as exact key combinations, so any extra modifier falls
             // through to the base handler.
             bool IsShiftPressed = (keyData & Keys.Shift) == Keys.Shift;
@@ -1363,7 +1445,7 @@ namespace GarreTix.Controls.CodeEditorControl
             return new TextPosition(0, newposition.Line);
         }
 
-        private void AdjustView()
+        public void AdjustView()
         {
             UpdateFirstAndLastLine();
             UpdateFirstAndLastColumn();
@@ -1374,7 +1456,7 @@ namespace GarreTix.Controls.CodeEditorControl
             horizontalScrollBar.Value = Math.Min(firstCol, horizontalScrollBar.Maximum);
         }
 
-        private void SelectAll()
+        public void SelectAll()
         {
             selectionFromCol = 0;
             selectionFromLine = 0;
@@ -1385,6 +1467,8 @@ namespace GarreTix.Controls.CodeEditorControl
 
         public void Cut()
         {
+            if (IsReadOnly)
+                return;
             Copy();
             Delete(false);
             Invalidate();
@@ -1392,6 +1476,8 @@ namespace GarreTix.Controls.CodeEditorControl
 
         public void Paste()
         {
+            if (IsReadOnly)
+                return;
             // Tabs are expanded to a fixed number of spaces, not aligned to tab stops the way the
             // Tab key is.
             string text = ReplaceTabsWithSpaces(Clipboard.GetText());
@@ -1502,6 +1588,8 @@ namespace GarreTix.Controls.CodeEditorControl
 
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
+            if (IsReadOnly)
+                return;
             base.OnKeyPress(e);
 
             // Control characters are left to ProcessCmdKey.
@@ -1717,7 +1805,7 @@ namespace GarreTix.Controls.CodeEditorControl
             return newpos;
         }
 
-        private TextPosition AdjustPosition(TextPosition position)
+        public TextPosition AdjustPosition(TextPosition position)
         {
             TextPosition newpos = new TextPosition(position.Column, position.Line);
             if (newpos.Line < 0)

@@ -1,3 +1,4 @@
+using GarreTix.Localization;
 using System.Collections.Generic;
 using System.ComponentModel;
 using GarreTix.Common.Gui.Rendering;
@@ -64,7 +65,10 @@ public class EnhancedListBox : UserControl, IEnhancedListBox
     public Padding ItemPadding { get; set; } = new Padding(2);
     public Font GroupFont { get; set; } = new Font(SystemFonts.DefaultFont, FontStyle.Bold);
     public Font ScaledGroupFont => zoom == 1f ? GroupFont : new Font(GroupFont.FontFamily, GroupFont.Size * zoom, GroupFont.Style);
-    public int ItemHeight => (int)(BasicItemHeight * zoom);
+    public int ItemHeight { get => (int)(BasicItemHeight * zoom); set => BasicItemHeight = (int)(value / zoom); }
+    /// <summary>When set, each item added is localized with it.</summary>
+    public SpecializedLocalizer Localizer { get; set; }
+    public EnhancedListItem HoverListItem => hoverItem;
     public int IconPadding => (int)(BasicIconPadding * zoom);
     public bool IsActive => ContainsFocus;
     #endregion
@@ -94,6 +98,8 @@ public class EnhancedListBox : UserControl, IEnhancedListBox
     public void InsertItem(int index, EnhancedListItem item)
     {
         item.Owner = this;
+        if (Localizer != null)
+            item.Localize(Localizer);
         items.Insert(Math.Max(0, Math.Min(index, items.Count)), item);
         UpdateContent();
     }
@@ -190,7 +196,11 @@ public class EnhancedListBox : UserControl, IEnhancedListBox
     }
 
     [Browsable(false)]
-    public object SelectedItem => SelectedListItem;
+    public object SelectedItem
+    {
+        get => SelectedListItem;
+        set => SelectedListItem = value as EnhancedListItem ?? items.FirstOrDefault(i => value != null && Equals(i.Tag, value));
+    }
 
     [Browsable(false)]
     public IReadOnlyList<EnhancedListItem> SelectedItems => selectedItems;
@@ -223,6 +233,15 @@ public class EnhancedListBox : UserControl, IEnhancedListBox
     public void MoveUpSelected() => MoveSelected(-1);
 
     public void MoveDownSelected() => MoveSelected(1);
+
+    /// <summary>Puts the checked items before the others, each group keeping its order.</summary>
+    public void MoveCheckedItemsUp()
+    {
+        var ordered = items.Where(i => i.IsChecked).Concat(items.Where(i => !i.IsChecked)).ToList();
+        items.Clear();
+        items.AddRange(ordered);
+        UpdateContent();
+    }
 
     private void MoveSelected(int step)
     {

@@ -21,5 +21,14 @@ namespace GarreTix.Controls.FastGrid
             this.rowIndex = rowIndex;
             this.columnIndex = columnIndex;
         }
+
+        public CellEditedEventArgs(object newValue, object oldValue, int rowIndex, int columnIndex)
+            : this(newValue, rowIndex, columnIndex)
+        {
+            OldValue = oldValue;
+        }
+
+        /// <summary>The value the cell held before the edit, when the raiser knows it.</summary>
+        public object OldValue { get; set; }
     }
 }

@@ -582,8 +582,9 @@ public partial class FastGrid
             for (int c = range.StartColumn; c <= range.EndColumn; c++)
                 if (data.IsCellEditable(c, r) && data.TryGetCell(c, r) is { } cell && !cell.IsEmpty())
                 {
+                    var oldValue = cell.Value;
                     data.SetCell(c, r, null);
-                    OnCellEdited(new CellEditedEventArgs(null, r, c));
+                    OnCellEdited(new CellEditedEventArgs(null, oldValue, r, c));
                 }
         Invalidate();
     }
@@ -827,7 +828,7 @@ public partial class FastGrid
         data.SetCell(editedColumnIndex, editedRowIndex, value);
         data.UpdateLayout();
         Invalidate();
-        OnCellEdited(new CellEditedEventArgs(value, editedRowIndex, editedColumnIndex));
+        OnCellEdited(new CellEditedEventArgs(value, old, editedRowIndex, editedColumnIndex));
     }
 
     private void TextBox_KeyDown(object sender, KeyEventArgs e)

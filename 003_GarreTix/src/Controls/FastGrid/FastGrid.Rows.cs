@@ -293,6 +293,7 @@ public partial class FastGrid
         column.BasicWidth = (int)Math.Ceiling(widest / Math.Max(0.01f, data.Zoom)) + 8;
         if (column.MaximumWidth > 0)
             column.BasicWidth = Math.Min(column.BasicWidth, column.MaximumWidth);
+        column.BasicWidth = Math.Max(column.BasicWidth, column.MinimumWidth);
         OnColumnResized(new ColumnEventArgs(column));
     }
 

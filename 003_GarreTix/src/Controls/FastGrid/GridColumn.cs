@@ -28,8 +28,9 @@ public class GridColumn
     public int Index { get; set; } = -1;
     public int X { get; set; }
     public int BasicWidth { get; set; } = 100;
-    public int Width => (int)(BasicWidth * (Grid?.Zoom ?? 1f));
+    public int Width { get => (int)(BasicWidth * (Grid?.Zoom ?? 1f)); set => BasicWidth = (int)(value / (Grid?.Zoom ?? 1f)); }
     public int MaximumWidth { get; set; }
+    public int MinimumWidth { get; set; }
     public int DropDownWidth { get; set; }
     public bool Visible { get; set; } = true;
     public bool IsEditable { get; set; }

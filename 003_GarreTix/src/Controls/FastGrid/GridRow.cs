@@ -43,6 +43,10 @@ public class GridRow
     public List<object> Items { get; set; }
     public TreeData TreeData { get; set; }
     public IReadOnlyDictionary<string, GridCell> Cells => cells;
+    /// <summary>The cell values in column order.</summary>
+    public object[] Values => Grid == null ? new object[0] : Grid.Columns.Select(c => GetCell(c)?.Value).ToArray();
+    /// <summary>The type of the values the row holds.</summary>
+    public Type Type { get; set; }
 
     /// <summary>A row shows while it is visible and, in a tree, while its parents are expanded.</summary>
     public bool IsVisible() => Visible && (TreeData == null || TreeData.Visible);

@@ -46,5 +46,7 @@ public enum ValueEditorType
     ClassPicker = BrowserButton,
     WithCustomEditor = Custom,
     Automatic = Dynamic,
-    None = Default
+    None = Default,
+    CustomList = DropDownList,
+    DropdownArrow = ComboBox
 }

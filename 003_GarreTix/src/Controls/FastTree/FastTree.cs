@@ -169,6 +169,9 @@ public class FastTree : UserControl
         AfterSelect?.Invoke(this, new NodeEventArgs(SelectedNode));
     }
 
+    /// <summary>Selects every shown node (only the first one unless multiple selection is allowed).</summary>
+    public void SelectAll() => SelectNodes(node => true);
+
     public void ClearSelection()
     {
         selectedNodes.Clear();
@@ -451,6 +454,8 @@ public class FastTree : UserControl
         var key = selectedNodes.Contains(node) && node.SelectedImageKey != null ? node.SelectedImageKey : node.ImageKey;
         if (key != null && ImageList != null && ImageList.ContainsImage(key))
             return ImageList.GetImage(key, new Size(16, 16), 96);
+        if (node.AlternativeImageKey != null && ImageList != null && ImageList.ContainsImage(node.AlternativeImageKey))
+            return ImageList.GetImage(node.AlternativeImageKey, new Size(16, 16), 96);
         return DefaultNodeIcon;
     }
     #endregion
@@ -467,7 +472,7 @@ public class FastTree : UserControl
             var row = GetRowBounds(i);
             if (selectedNodes.Contains(node))
                 g.FillRectangle(SystemBrushes.Highlight, row);
-            if (node.Nodes.Count > 0)
+            if (node.CanExpand)
             {
                 var expander = GetExpanderBounds(node, row);
                 g.DrawRectangle(SystemPens.ControlDark, expander);
@@ -510,7 +515,7 @@ public class FastTree : UserControl
         if (node == null)
             return;
         var row = GetRowBounds(rows.IndexOf(node));
-        if (node.Nodes.Count > 0 && GetExpanderBounds(node, row).Contains(e.Location))
+        if (node.CanExpand && GetExpanderBounds(node, row).Contains(e.Location))
         {
             node.IsExpanded = !node.IsExpanded;
             return;
@@ -588,7 +593,7 @@ public class FastTree : UserControl
             return;
         var args = new NodeClickEventArgs(node, e.Button);
         NodeDoubleClick?.Invoke(this, args);
-        if (!args.Cancel && node.Nodes.Count > 0)
+        if (!args.Cancel && node.CanExpand)
             node.IsExpanded = !node.IsExpanded;
     }
 

@@ -33,6 +33,13 @@ public class FastTreeNode
     public object Tag { get; set; }
     public string ImageKey { get; set; }
     public string SelectedImageKey { get; set; }
+    /// <summary>The image shown when the image list holds none for ImageKey.</summary>
+    public string AlternativeImageKey { get; set; }
+    /// <summary>With a DynamicSubNodesLoader, the node shows an expander and loads its sub-nodes when first expanded.</summary>
+    public bool HasDynamicSubNodes { get; set; }
+    public Func<FastTreeNode, List<FastTreeNode>> DynamicSubNodesLoader { get; set; }
+
+    internal bool CanExpand => nodes.Count > 0 || HasDynamicSubNodes && DynamicSubNodesLoader != null;
     public Image Image { get; set; }
     public bool Visible { get; set; } = true;
     public FastTreeNode Parent { get; private set; }
@@ -58,6 +65,12 @@ public class FastTreeNode
                 return;
             if (Tree != null && !Tree.NotifyBeforeExpandChanged(this))
                 return;
+            if (value && nodes.Count == 0 && HasDynamicSubNodes && DynamicSubNodesLoader != null)
+            {
+                foreach (var node in DynamicSubNodesLoader(this) ?? new List<FastTreeNode>())
+                    AddNode(node);
+                HasDynamicSubNodes = false;
+            }
             isExpanded = value;
             Tree?.NotifyStructureChanged();
         }
@@ -114,6 +127,21 @@ public class FastTreeNode
     public void Expand() => IsExpanded = true;
 
     public void Collapse() => IsExpanded = false;
+
+    /// <summary>Checks or unchecks every node below this one.</summary>
+    public void SetNestedCheckBoxes(bool isChecked)
+    {
+        foreach (var node in GetAllSubNodes())
+            node.isChecked = isChecked;
+        Tree?.Invalidate();
+    }
+
+    /// <summary>The parents from the nearest up to the top-level node.</summary>
+    public IEnumerable<FastTreeNode> GetAllAncestors()
+    {
+        for (var parent = Parent; parent != null && !parent.IsRoot; parent = parent.Parent)
+            yield return parent;
+    }
 
     /// <summary>All nodes below this one, depth first.</summary>
     public IEnumerable<FastTreeNode> GetAllSubNodes()

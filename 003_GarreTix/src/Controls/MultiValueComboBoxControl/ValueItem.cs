@@ -9,6 +9,14 @@ public class ValueItem
     public string? Label { get; set; }
     public object? Value { get; set; }
 
+    /// <summary>The shown name, the same as Label.</summary>
+    public string? ShortName { get => Label; set => Label = value; }
+
+    private string? fullName;
+
+    /// <summary>The longer name, Label when none was given.</summary>
+    public string? FullName { get => fullName ?? Label; set => fullName = value; }
+
     public ValueItem()
     {
     }

@@ -13,6 +13,7 @@ using System.Windows.Forms;
 namespace ElleRen.Dialogs.Settings
 {
     using Properties = ElleRen.Properties;
+    using FastTree = GarreTix.Controls.FastTree;
 
     public partial class NewOptionsForm : DialogForm
     {

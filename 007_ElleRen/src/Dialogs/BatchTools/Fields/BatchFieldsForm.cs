@@ -207,7 +207,7 @@ namespace ElleRen.Dialogs.BatchTools.Fields
             // addFromElementToolStripButton
             // 
             addFromElementToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            addFromElementToolStripButton.Image = global::ElleRen.Resources.Properties.Resources.add;
+            addFromElementToolStripButton.Image = global::ElleRen.Properties.Resources.add;
             addFromElementToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             addFromElementToolStripButton.Name = "addFromElementToolStripButton";
             addFromElementToolStripButton.Size = new System.Drawing.Size(23, 22);
@@ -286,7 +286,7 @@ namespace ElleRen.Dialogs.BatchTools.Fields
             // 
             // copyToolStripButton
             // 
-            copyToolStripButton.Image = global::ElleRen.Resources.Properties.Resources.Right;
+            copyToolStripButton.Image = global::ElleRen.Properties.Resources.Right;
             copyToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             copyToolStripButton.Name = "copyToolStripButton";
             copyToolStripButton.Size = new System.Drawing.Size(99, 22);
@@ -294,7 +294,7 @@ namespace ElleRen.Dialogs.BatchTools.Fields
             // 
             // moveFieldsToolStripButton
             // 
-            moveFieldsToolStripButton.Image = global::ElleRen.Resources.Properties.Resources.Right;
+            moveFieldsToolStripButton.Image = global::ElleRen.Properties.Resources.Right;
             moveFieldsToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             moveFieldsToolStripButton.Name = "moveFieldsToolStripButton";
             moveFieldsToolStripButton.Size = new System.Drawing.Size(101, 22);
@@ -303,7 +303,7 @@ namespace ElleRen.Dialogs.BatchTools.Fields
             // deleteFieldsToolStripButton
             // 
             deleteFieldsToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            deleteFieldsToolStripButton.Image = global::ElleRen.Resources.Properties.Resources.Delete;
+            deleteFieldsToolStripButton.Image = global::ElleRen.Properties.Resources.Delete;
             deleteFieldsToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             deleteFieldsToolStripButton.Name = "deleteFieldsToolStripButton";
             deleteFieldsToolStripButton.Size = new System.Drawing.Size(23, 22);
@@ -357,7 +357,7 @@ namespace ElleRen.Dialogs.BatchTools.Fields
             // addToElementToolStripButton
             // 
             addToElementToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            addToElementToolStripButton.Image = global::ElleRen.Resources.Properties.Resources.add;
+            addToElementToolStripButton.Image = global::ElleRen.Properties.Resources.add;
             addToElementToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             addToElementToolStripButton.Name = "addToElementToolStripButton";
             addToElementToolStripButton.Size = new System.Drawing.Size(23, 22);

@@ -24,7 +24,7 @@ namespace ElleRen.Dialogs.Styles.Properties
 		private static Image boldImage = Resources.Bold;
 		private static Image italicImage = Resources.Italic;
 		private static Image underlineImage = Resources.Underline;
-		private static Image strikeoutImage = Resources.Strikethrough;
+		private static Image strikeoutImage = global::ElleRen.Properties.Resources.Strikethrough;
 
 		private StylePropertyButton boldButton;
 		private StylePropertyButton italicButton;
