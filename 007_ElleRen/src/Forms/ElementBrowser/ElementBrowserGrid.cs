@@ -236,7 +236,7 @@ namespace ElleRen.Forms.ElementBrowser
         {
             elementContextMenu = new BetterContextMenu();
             elementContextMenu.Renderer = ApplicationDefaults.DefaultBetterToolbarRenderer;
-            elementContextMenu.Localizer = Localizer.Instance.GetFormLocalizer(this);
+            elementContextMenu.Localizer = GarreTix.Localization.Localizer.Instance.GetFormLocalizer(this);
 
             openDiagramToolStripMenuItem = elementContextMenu.AddItem("OpenDiagram");
             openDiagramToolStripMenuItem.GroupOpening += OpenDiagramToolStripMenuItem_DropDownOpening;
@@ -342,7 +342,7 @@ namespace ElleRen.Forms.ElementBrowser
             // custom report columns.
             if (!Data.HasColumn("ID"))
             {
-                SpecializedLocalizer localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Form");
+                SpecializedLocalizer localizer = GarreTix.Localization.Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Form");
                 referencedElementText = localizer.Get("Referenced");
                 unreferencedElementText = localizer.Get("Unreferenced");
                 separatelyPlacedElementText = localizer.Get("SeparatelyPlaced");
@@ -742,14 +742,14 @@ namespace ElleRen.Forms.ElementBrowser
                 {
                     if (modelElements.Count > 1)
                     {
-                        confirmed = Localizer.Instance.ShowLocalizedMessageBox("ElementBrowserDeleteElements",
+                        confirmed = GarreTix.Localization.Localizer.Instance.ShowLocalizedMessageBox("ElementBrowserDeleteElements",
                             modelElements.Count.ToString(),
                             MessageBoxButtons.YesNo,
                             MessageBoxIcon.Question) == DialogResult.Yes;
                     }
                     else if (modelElements.Count == 1)
                     {
-                        confirmed = Localizer.Instance.ShowLocalizedMessageBox("ElementBrowserDeleteElement",
+                        confirmed = GarreTix.Localization.Localizer.Instance.ShowLocalizedMessageBox("ElementBrowserDeleteElement",
                             modelElements.FirstOrDefault()?.Name,
                             MessageBoxButtons.YesNo,
                             MessageBoxIcon.Question) == DialogResult.Yes;
@@ -794,7 +794,7 @@ namespace ElleRen.Forms.ElementBrowser
 
         public SpecializedLocalizer ApplyLocalization()
         {
-            SpecializedLocalizer localizer = Localizer.Instance.GetFormLocalizer(this);
+            SpecializedLocalizer localizer = GarreTix.Localization.Localizer.Instance.GetFormLocalizer(this);
             return localizer;
         }
 

@@ -179,7 +179,7 @@ public class FieldBrowserGrid : FastGrid, ILocalizable
     {
         elementContextMenu = new BetterContextMenu();
         elementContextMenu.Renderer = ApplicationDefaults.DefaultBetterToolbarRenderer;
-        elementContextMenu.Localizer = Localizer.Instance.GetFormLocalizer(this);
+        elementContextMenu.Localizer = GarreTix.Localization.Localizer.Instance.GetFormLocalizer(this);
 
         openDiagramToolStripMenuItem = elementContextMenu.AddItem("OpenDiagram");
         openDiagramToolStripMenuItem.DropDownControl = diagramMenu;
@@ -218,7 +218,7 @@ public class FieldBrowserGrid : FastGrid, ILocalizable
         // report columns from the first build, and only clear the non-fixed rows.
         if (!Data.HasColumn("ID"))
         {
-            SpecializedLocalizer localizer = Localizer.Instance.GetSpecializedLocalizer(this.LocalizedFormName);
+            SpecializedLocalizer localizer = GarreTix.Localization.Localizer.Instance.GetSpecializedLocalizer(this.LocalizedFormName);
 
             GridStyle grayStyle = new GridStyle();
             grayStyle.ForeColor = Color.FromArgb(80, 80, 80);
@@ -578,8 +578,8 @@ public class FieldBrowserGrid : FastGrid, ILocalizable
             // path; the context menu item deletes without asking. More than one field shows the
             // count prompt, and exactly one field shows a prompt with that field's text.
             if (!askBeforeDelete ||
-                (((fields.Count <= 1) || Localizer.Instance.ShowLocalizedMessageBox("FieldBrowserDeleteFields", fields.Count.ToString(), MessageBoxButtons.YesNo, MessageBoxIcon.Information) == System.Windows.Forms.DialogResult.Yes) &&
-                ((fields.Count != 1) || Localizer.Instance.ShowLocalizedMessageBox("FieldBrowserDeleteField", fields.FirstOrDefault()?.GetMainText(), MessageBoxButtons.YesNo, MessageBoxIcon.Information) == System.Windows.Forms.DialogResult.Yes)))
+                (((fields.Count <= 1) || GarreTix.Localization.Localizer.Instance.ShowLocalizedMessageBox("FieldBrowserDeleteFields", fields.Count.ToString(), MessageBoxButtons.YesNo, MessageBoxIcon.Information) == System.Windows.Forms.DialogResult.Yes) &&
+                ((fields.Count != 1) || GarreTix.Localization.Localizer.Instance.ShowLocalizedMessageBox("FieldBrowserDeleteField", fields.FirstOrDefault()?.GetMainText(), MessageBoxButtons.YesNo, MessageBoxIcon.Information) == System.Windows.Forms.DialogResult.Yes)))
             {
                 List<GarreTix.Common.Commands.Command> commands = new List<GarreTix.Common.Commands.Command>();
 
@@ -614,7 +614,7 @@ public class FieldBrowserGrid : FastGrid, ILocalizable
 
     public SpecializedLocalizer ApplyLocalization()
     {
-        SpecializedLocalizer localizer = Localizer.Instance.GetFormLocalizer(this);
+        SpecializedLocalizer localizer = GarreTix.Localization.Localizer.Instance.GetFormLocalizer(this);
 
         return localizer;
     }

@@ -83,6 +83,9 @@ namespace ElleRen.Svg
 
         public Image GetNormalIcon(float zoom) => GetZoomedIcon(NormalSize, zoom);
 
+        /// <summary>The icon at the size of a ribbon's large images (32 pixels at 96 dpi), as forms show for their window.</summary>
+        public Image GetLargeIcon(Control control) => GetZoomedIcon(32, control.DeviceDpi / 96f);
+
         private Image GetZoomedIcon(int size, float zoom)
         {
             int pixels = (int)Math.Round(size * zoom);
