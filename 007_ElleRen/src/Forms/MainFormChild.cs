@@ -434,7 +434,7 @@ public class MainFormChild : UserControl, ILocalizable, ElleRen.Forms.IMainFormC
         // The Scaler is created lazily the first time scaling is needed, then reused for later DPI
         // changes.
         if (scaler == null)
-            scaler = new Scaler(this);
+            scaler = new Scaler((IMainFormChild)this);
         scaler.Scale(this.DeviceDpi, false);
     }
     
