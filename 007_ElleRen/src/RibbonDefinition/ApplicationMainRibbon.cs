@@ -5,6 +5,7 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Properties;
 
 namespace ElleRen.RibbonDefinition;
+using Resources = ElleRen.Properties.Resources;
 
 /// <summary>
 /// Builds the ribbon layout from the built-in definition plus the user's saved customization file.
@@ -48,7 +49,7 @@ public class ApplicationMainRibbon
     private static string GetDefaultRibbonDefinition() 
     {
         // The viewer edition starts from a reduced built-in layout.
-        if(ApplicationInfo.Edition == ApplicationEdition.View)
+        if(ApplicationInfo.Edition == ApplicationEdition.Viewer)
         {
             return Resources.ViewerRibbon;
         }
