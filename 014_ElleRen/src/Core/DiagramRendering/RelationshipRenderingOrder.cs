@@ -28,7 +28,20 @@ namespace ElleRen.Core.DiagramRendering
         /// <summary>
         /// The name the hit tests use for AlwaysOnBackground: relations lie behind the elements.
         /// </summary>
-        BehindElements = AlwaysOnBackground
+        BehindElements = AlwaysOnBackground,
+
+        /// <summary>Each relation as its model element says.</summary>
+        ByModelElement,
+
+        /// <summary>The names the diagram control's setting uses for AlwaysOnTop and AlwaysOnBackground.</summary>
+        Above = AlwaysOnTop,
+        Below = AlwaysOnBackground,
+
+        /// <summary>Relations go under the deepest of the elements they connect.</summary>
+        Deepest,
+
+        /// <summary>Relations go over the higher of the elements they connect in the nesting.</summary>
+        HierarchicalTop
     }
     #endregion
 }

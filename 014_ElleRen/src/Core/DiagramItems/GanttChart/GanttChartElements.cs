@@ -23,6 +23,18 @@ namespace ElleRen.Core.DiagramItems.GanttChart;
 
         public GcActivity(Project project, string name, string id) : base(project, name, id) { }
 
+        /// <summary>The person who carries the activity out.</summary>
+        public global::ElleRen.Core.Projecting.Management.Person Assignee { get; set; }
+
+        /// <summary>The first time unit (day) of the activity on the chart.</summary>
+        public int FromIndex { get; set; }
+
+        /// <summary>How many time units the activity lasts.</summary>
+        public int Length { get; set; }
+
+        /// <summary>How many time units the activity keeps its assignee from other activities.</summary>
+        public int BlockingLength { get; set; }
+
         public override global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcActivity CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcActivity(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }
@@ -81,6 +93,9 @@ namespace ElleRen.Core.DiagramItems.GanttChart;
 
         public GcTask(Project project, string name, string id) : base(project, name, id) { }
 
+        /// <summary>The project task that the row shows.</summary>
+        public global::ElleRen.Core.Projecting.Management.Task Task { get; set; }
+
         public override global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcTask CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcTask(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }
@@ -113,6 +128,9 @@ namespace ElleRen.Core.DiagramItems.GanttChart;
 
         public GcTaskTable(Project project, string name, string id) : base(project, name, id) { }
 
+        /// <summary>The last time unit that the chart shows.</summary>
+        public int ToIndex { get; set; }
+
         public override global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcTaskTable CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcTaskTable(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }
@@ -124,6 +142,9 @@ namespace ElleRen.Core.DiagramItems.GanttChart;
     public class ConcreteGcTaskTable : ConcreteEntity<global::ElleRen.Core.DiagramItems.GanttChart.GcTaskTable>
     {
         protected ConcreteGcTaskTable() { }
+
+        /// <summary>The width of the column with the tasks' names, left of the time units.</summary>
+        public int TaskPartWidth { get; set; }
 
         public ConcreteGcTaskTable(global::ElleRen.Core.DiagramItems.GanttChart.GcTaskTable item) : base(item) { }
 

@@ -23,6 +23,9 @@ namespace ElleRen.Core.DiagramItems.Requirements;
 
         public RequirementElement(Project project, string name, string id) : base(project, name, id) { }
 
+        /// <summary>The requirement's formatted text.</summary>
+        public global::GarreTix.Common.TextRendering.FormattedText Description { get; set; }
+
         public override global::ElleRen.Core.DiagramItems.Requirements.ConcreteRequirementElement CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Requirements.ConcreteRequirementElement(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }

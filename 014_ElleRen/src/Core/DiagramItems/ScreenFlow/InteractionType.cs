@@ -11,6 +11,8 @@ namespace ElleRen.Core.DiagramItems.ScreenFlow
         Keyboard,
         Touch,
         Stylus,
-        KeyboardAndMouse
+        KeyboardAndMouse,
+        /// <summary>An interaction with a referenced element of the screen (a button pressed, say).</summary>
+        Interaction
     }
 }

@@ -30,6 +30,12 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
         public bool IsAbstract { get; set; }
 
+        /// <summary>The first applied stereotype instance of the given kind (a requirement's, say), or null.</summary>
+        public T GetStereotypeInstance<T>() where T : global::ElleRen.Core.DiagramItems.Common.StereotypeInstance
+        {
+            return StereotypeInstances.OfType<T>().FirstOrDefault();
+        }
+
         /// <summary>
         /// The attributes of this class.
         /// </summary>

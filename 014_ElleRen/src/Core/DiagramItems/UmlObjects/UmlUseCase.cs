@@ -291,7 +291,13 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         public ReadOnlyCollection<UmlUseCaseFlowEvent> AlternativeFlowEvents => alternativeFlowEvents.AsReadOnly();
 
         /// <summary>The variations of the technology and data of the steps.</summary>
-        public ReadOnlyCollection<UmlUseCaseFlowEvent> VariationFlowEvents => variationFlowEvents.AsReadOnly();
+        public ReadOnlyCollection<UmlUseCaseFlowEvent> TechAndDataVariations => variationFlowEvents.AsReadOnly();
+
+        /// <summary>The name of the system (scope) that the use case describes.</summary>
+        public string DesignScopeName { get; set; }
+
+        /// <summary>The actors with an interest in the use case besides its primary actor.</summary>
+        public List<UmlActor> Stakeholders { get; set; } = new List<UmlActor>();
 
         public ReadOnlyCollection<Requirements.RequirementElement> SpecialRequirements => specialRequirements.AsReadOnly();
 

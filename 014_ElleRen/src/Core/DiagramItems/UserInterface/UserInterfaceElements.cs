@@ -376,6 +376,9 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
     {
         protected ConcreteMenu() { }
 
+        /// <summary>The menu items whose sub-menus are open while the GUI is simulated.</summary>
+        public System.Collections.Generic.List<string> OpenMenuItems { get; } = new System.Collections.Generic.List<string>();
+
         public ConcreteMenu(global::ElleRen.Core.DiagramItems.UserInterface.UIMenu item) : base(item) { }
 
         public ConcreteMenu(global::ElleRen.Core.DiagramItems.UserInterface.UIMenu item, RectangleF bounds) : base(item, bounds) { }
