@@ -1186,7 +1186,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
     }
 
     [Serializable]
-    public class BpmnTask : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTask>
+    public class BpmnTask : BpmnActivity<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTask>
     {
         public const string ElementTypeName = "bpmn-task";
 
@@ -1200,9 +1200,61 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTask CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTask(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>How many tokens must arrive before the task starts.</summary>
+        public int StartQuantity { get; set; } = 1;
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>How many tokens the task sends on when it completes.</summary>
+        public int CompletionQuantity { get; set; } = 1;
+
+        public bool IsForCompensation { get; set; }
+
+        /// <summary>Whether a receive task starts a new process instance.</summary>
+        public bool Instantiate { get; set; }
+
+        /// <summary>The technology of a service, send, receive or business rule task (a web service, say).</summary>
+        public string Implementation { get; set; }
+
+        /// <summary>A script task's script, in the language that ScriptFormat names.</summary>
+        public string Script { get; set; }
+
+        public string ScriptFormat { get; set; }
+
+        public BpmnLoopCharacteristics LoopCharacteristics { get; set; }
+
+        /// <summary>The message that a send or receive task sends or waits for.</summary>
+        public BpmnMessage Message { get; set; }
+
+        /// <summary>The operation that a service, send or receive task calls.</summary>
+        public BpmnOperation Operation { get; set; }
+
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            xw.WriteAttributeString("start-quantity", StartQuantity.ToString());
+            xw.WriteAttributeString("completion-quantity", CompletionQuantity.ToString());
+            if (IsForCompensation)
+                xw.WriteAttributeString("for-compensation", SimXmlWriter.BooleanToString(IsForCompensation));
+            if (Instantiate)
+                xw.WriteAttributeString("instantiate", SimXmlWriter.BooleanToString(Instantiate));
+            if (!string.IsNullOrEmpty(Implementation))
+                xw.WriteAttributeString("implementation", Implementation);
+            if (!string.IsNullOrEmpty(ScriptFormat))
+                xw.WriteAttributeString("script-format", ScriptFormat);
+            if (!string.IsNullOrEmpty(Script))
+                xw.WriteAttributeString("script", Script);
+            base.SaveDetail(xw);
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            StartQuantity = int.TryParse(SimXmlReader.GetValue(elem.Attribute("start-quantity")), out int start) ? start : 1;
+            CompletionQuantity = int.TryParse(SimXmlReader.GetValue(elem.Attribute("completion-quantity")), out int completion) ? completion : 1;
+            IsForCompensation = SimXmlReader.GetBoolean(elem.Attribute("for-compensation"));
+            Instantiate = SimXmlReader.GetBoolean(elem.Attribute("instantiate"));
+            Implementation = SimXmlReader.GetValue(elem.Attribute("implementation"));
+            ScriptFormat = SimXmlReader.GetValue(elem.Attribute("script-format"));
+            Script = SimXmlReader.GetValue(elem.Attribute("script"));
+        }
     }
 
     [Serializable]
