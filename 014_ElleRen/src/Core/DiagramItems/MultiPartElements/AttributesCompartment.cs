@@ -13,7 +13,7 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
 	/// parent element, so marking it changed marks the element.
 	/// </summary>
 	[Serializable]
-	public class AttributesCompartment : ElementCompartment, IElementWithAttributes, IChangeTrackable
+	public class AttributesCompartment : ElementCompartment, IAttributesCompartment, IChangeTrackable
 	{
 		private List<AttributeField> attributes = new List<AttributeField>();
 

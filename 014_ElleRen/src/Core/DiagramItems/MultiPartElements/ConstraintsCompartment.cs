@@ -13,7 +13,7 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
     /// forward to the parent element.
     /// </summary>
     [Serializable]
-    public class ConstraintsCompartment : ElementCompartment, IElementWithConstraints, IChangeTrackable
+    public class ConstraintsCompartment : ElementCompartment, IConstraintsCompartment, IChangeTrackable
     {
         public string Uid
         {

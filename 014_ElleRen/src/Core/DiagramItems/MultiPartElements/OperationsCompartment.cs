@@ -13,7 +13,7 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
     /// forward to the parent element.
     /// </summary>
     [Serializable]
-    public class OperationsCompartment : ElementCompartment, IElementWithOperations, IChangeTrackable
+    public class OperationsCompartment : ElementCompartment, IOperationsCompartment, IChangeTrackable
     {
         public string Uid
         {

@@ -1,0 +1,10 @@
+using ElleRen.Core.DiagramItems.Fields;
+
+namespace ElleRen.Core.DiagramItems.MultiPartElements
+{
+    /// <summary>A compartment of a multi-part element that holds its operations; the properties dialog gives it a page of its own.</summary>
+    public interface IOperationsCompartment : IElementWithOperations
+    {
+        ElementCompartmentType Type { get; }
+    }
+}
