@@ -173,6 +173,21 @@ public partial class CommandCatalog
         = new(Default, "SetID", x => x.ModelElement == null ? null : new SetCustomIDCommand(x.ModelElement, x.Argument<string>(0)),
               arguments: [new ArgumentDefinition("ID", typeof(string))]);
 
+    /// <summary>The values of a properties editor, set on each selected model element.</summary>
+    public static readonly CommandDefinition SetProperties
+        = new(Default, "SetProperties", x => GetCombinedCommandForModelElements(x, element => new SetPropertiesCommand(element, x.Argument<PropertiesEditorResult>(0))),
+              arguments: [new ArgumentDefinition("Properties", typeof(PropertiesEditorResult))]);
+
+    /// <summary>The diagram-element values of a properties editor, set on each selected diagram element.</summary>
+    public static readonly CommandDefinition SetDiagramElementProperties
+        = new(Default, "SetDiagramElementProperties", x => GetCombinedCommandForElements(x, element => new SetDiagramElementPropertiesCommand(element, x.Argument<PropertiesEditorResult>(0))),
+              arguments: [new ArgumentDefinition("Properties", typeof(PropertiesEditorResult))]);
+
+    public static readonly CommandDefinition SetStereotypeProperties
+        = new(Default, "SetStereotypeProperties", x => x.Argument<DiagramItems.Common.StereotypeInstance>(0) == null ? null
+                  : new SetStereotypePropertiesCommand(x.Argument<DiagramItems.Common.StereotypeInstance>(0), x.Argument<PropertiesEditorResult>(1)),
+              arguments: [new ArgumentDefinition("StereotypeInstance", typeof(DiagramItems.Common.StereotypeInstance)), new ArgumentDefinition("Properties", typeof(PropertiesEditorResult))]);
+
     private static Command SelectedElementsCommand(CommandContext context, Func<List<IConcreteDiagramElement>, Command> create)
     {
         List<IConcreteDiagramElement> elements = context.GetSelectedElements();

@@ -36,7 +36,13 @@ namespace ElleRen.Core.CommandProcessing
         public ApplicationCommandProcessor Processor { get; }
         public CommandArgument[] Arguments { get; }
 
-        public Project Project { get { return Processor?.ContextProject; } }
+        /// <summary>The processor's project; an action that opens a project of its own (an import without an open project) sets it.</summary>
+        public Project Project
+        {
+            get { return project ?? Processor?.ContextProject; }
+            set { project = value; }
+        }
+        private Project project;
         public Diagram Diagram { get { return Processor?.ContextDiagram; } }
         public Folder ContextFolder { get { return Processor?.ContextFolder; } }
         public IFormattedTextEditor TextEditor { get { return Processor?.ContextTextEditor; } }

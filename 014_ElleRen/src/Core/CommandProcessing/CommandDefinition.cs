@@ -23,6 +23,14 @@ namespace ElleRen.Core.CommandProcessing
 
         public bool Visible { get; set; } = true;
 
+        /// <summary>What the command needs in its context before the ribbon and the menu enable it.</summary>
+        public bool ProjectRequired { get; set; }
+        public bool DiagramRequired { get; set; }
+        public bool FormattedTextBoxRequired { get; set; }
+        public bool FolderRequired { get; set; }
+        public bool FieldSelectionRequired { get; set; }
+        public bool ElementSelectionRequired { get; set; }
+
         /// <summary>
         /// The positional flags and values between the creators and after the arguments are left at
         /// their defaults by every definition and read by nothing.

@@ -21,10 +21,11 @@ namespace ElleRen.Core.Commands
     {
         public BaseField Field
         {
-            get { return field; }
+            get { return editedObject as BaseField; }
         }
 
-        private BaseField field;
+        /// <summary>The object whose properties are set: the field, or what a subclass hands in.</summary>
+        private readonly object editedObject;
 
         /// <summary>
         /// Keys match those in newValues, including dotted paths such as "A.B.C", plus any backup
@@ -34,9 +35,14 @@ namespace ElleRen.Core.Commands
         private Dictionary<string, object> newValues;
         private List<GarreTix.Common.Commands.Command> additionalCommands = new List<GarreTix.Common.Commands.Command>();
 
-        public SetFieldPropertiesCommand(BaseField element, PropertiesEditorResult editorResult) : base(element)
+        public SetFieldPropertiesCommand(BaseField element, PropertiesEditorResult editorResult) : this(element, element, editorResult)
         {
-            field = element;
+        }
+
+        /// <summary>Sets the properties of any object; trackedElement is marked as changed.</summary>
+        protected SetFieldPropertiesCommand(object editedObject, ElleRen.Core.ChangeTracking.IChangeTrackable trackedElement, PropertiesEditorResult editorResult) : base(trackedElement)
+        {
+            this.editedObject = editedObject;
             // Copied so the caller can reuse or alter the editor result without changing this
             // command.
             newValues = new Dictionary<string, object>(editorResult.Values);
@@ -59,14 +65,14 @@ namespace ElleRen.Core.Commands
             // Cleared because redo calls this again and Dictionary.Add would throw on a key
             // already recorded.
             oldValues.Clear();
-            Type fieldType = Field.GetType();
+            Type fieldType = editedObject.GetType();
             foreach (var entry in newValues)
             {
                 string propertyName = entry.Key;
                 string oldPropertyName = propertyName;
 
                 object value = entry.Value;
-                object target = Field;
+                object target = editedObject;
                 // If the property is a subproperty, find the true property and owner object
                 if (propertyName.Contains("."))
                 {
@@ -183,12 +189,12 @@ namespace ElleRen.Core.Commands
                 command.Undo();
             }
 
-            Type fieldType = Field.GetType();
+            Type fieldType = editedObject.GetType();
             foreach (var entry in oldValues)
             {
                 string propertyName = entry.Key;
                 object oldValue = entry.Value;
-                object target = Field;
+                object target = editedObject;
                 // If the property is a subproperty, find the true property and owner object
                 if (propertyName.Contains('.'))
                 {

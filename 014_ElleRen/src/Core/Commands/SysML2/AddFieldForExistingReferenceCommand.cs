@@ -32,7 +32,7 @@ namespace ElleRen.Core.Commands.SysML2
 		/// The base receives the diagram element itself here, whereas the other commands pass its
 		/// model element.
 		/// </summary>
-		public AddFieldForExistingReferenceCommand(IConcreteDiagramElement entity, IElementWithSysMLFields modelElement, ISysMLUsage existingReference, IElementEditor editor, string name = null, Stereotype stereotype = null, SysMLCompartmentKind compartmentKind = SysMLCompartmentKind.General)
+		public AddFieldForExistingReferenceCommand(IConcreteDiagramElement entity, IElementWithSysMLFields modelElement, ISysMLUsage existingReference, IElementEditor editor, string name = null, Stereotype stereotype = null, SysMLCompartmentKind kind = SysMLCompartmentKind.General)
 		  : base(entity)
 		{
 			this.entity = entity;
@@ -40,7 +40,7 @@ namespace ElleRen.Core.Commands.SysML2
 			this.modelElement = modelElement;
 			this.stereotype = stereotype;
 			this.name = name;
-			this.compartmentKind = compartmentKind;
+			this.compartmentKind = kind;
 			this.existingReference = existingReference;
 		}
 

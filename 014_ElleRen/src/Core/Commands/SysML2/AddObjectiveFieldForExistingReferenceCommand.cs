@@ -13,7 +13,7 @@ namespace ElleRen.Core.Commands.SysML2
 	/// </summary>
 	public class AddObjectiveFieldForExistingReferenceCommand : AddFieldForExistingReferenceCommand
 	{
-		public AddObjectiveFieldForExistingReferenceCommand(IConcreteDiagramElement entity, IElementWithSysMLFields modelElement, ISysMLUsage existingReference, IElementEditor editor, string name = null, Stereotype stereotype = null, SysMLCompartmentKind compartmentKind = SysMLCompartmentKind.General) : base(entity, modelElement, existingReference, editor, name, stereotype, compartmentKind)
+		public AddObjectiveFieldForExistingReferenceCommand(IConcreteDiagramElement entity, IElementWithSysMLFields modelElement, ISysMLUsage existingReference, IElementEditor editor, string name = null, Stereotype stereotype = null, SysMLCompartmentKind kind = SysMLCompartmentKind.General) : base(entity, modelElement, existingReference, editor, name, stereotype, kind)
 		{
 		}
 

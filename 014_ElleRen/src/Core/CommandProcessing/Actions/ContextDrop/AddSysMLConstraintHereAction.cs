@@ -44,7 +44,7 @@ namespace ElleRen.Core.CommandProcessing.Actions.ContextDrop
             {
                 // Analysis cases and use cases get an objective field, while requirements get a
                 // plain field, even though all three use the same kind.
-                var analysisCase = dropOver as ConcreteSysMLAnalysisCase ?? dropOver as ConcreteSysMLAnalysisCaseDefinition;
+                var analysisCase = (Projecting.IConcreteDiagramElement)(dropOver as ConcreteSysMLAnalysisCase) ?? dropOver as ConcreteSysMLAnalysisCaseDefinition;
                 if (analysisCase?.ModelElement is IElementWithSysMLFields elementWithFields)
                 {
                     var command = new AddObjectiveFieldForExistingReferenceCommand(dropOver, elementWithFields, constraint, processor.Canvas, kind: fieldKind);
@@ -56,7 +56,7 @@ namespace ElleRen.Core.CommandProcessing.Actions.ContextDrop
             // Handle Requirement
             if (constraint != null)
             {
-                var requirement = dropOver as ConcreteSysMLRequirement ?? dropOver as ConcreteSysMLRequirementDefinition;
+                var requirement = (Projecting.IConcreteDiagramElement)(dropOver as ConcreteSysMLRequirement) ?? dropOver as ConcreteSysMLRequirementDefinition;
                 if (requirement?.ModelElement is IElementWithSysMLFields elementWithFields)
                 {
                     var command = new AddFieldForExistingReferenceCommand(dropOver, elementWithFields, constraint, processor.Canvas, kind: fieldKind);
@@ -68,7 +68,7 @@ namespace ElleRen.Core.CommandProcessing.Actions.ContextDrop
             // Handle UseCase
             if (constraint != null)
             {
-                var useCase = dropOver as ConcreteSysMLUseCase ?? dropOver as ConcreteSysMLUseCaseDefinition;
+                var useCase = (Projecting.IConcreteDiagramElement)(dropOver as ConcreteSysMLUseCase) ?? dropOver as ConcreteSysMLUseCaseDefinition;
                 if (useCase?.ModelElement is IElementWithSysMLFields elementWithFields)
                 {
                     var command = new AddObjectiveFieldForExistingReferenceCommand(dropOver, elementWithFields, constraint, processor.Canvas, kind: fieldKind);

@@ -39,7 +39,7 @@ namespace ElleRen.Core.CommandProcessing.Actions.ContextDrop
             // Handle Verification
             if (requirement != null)
             {
-                var verification = dropOver as ConcreteSysMLVerification ?? dropOver as ConcreteSysMLVerificationDefinition;
+                var verification = (Projecting.IConcreteDiagramElement)(dropOver as ConcreteSysMLVerification) ?? dropOver as ConcreteSysMLVerificationDefinition;
                 if (verification?.ModelElement is IElementWithSysMLFields elementWithFields)
                 {
                     var command = new AddObjectiveFieldForExistingReferenceCommand(dropOver, elementWithFields, requirement, processor.Canvas, kind: fieldKind);
