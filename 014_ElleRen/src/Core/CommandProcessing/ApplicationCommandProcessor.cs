@@ -404,6 +404,24 @@ namespace ElleRen.Core.CommandProcessing
             DiagramRefreshed?.Invoke(this, EventArgs.Empty);
         }
 
+        /// <summary>
+        /// A value of the program's user settings (ElleRen.Properties.Settings in the main window's
+        /// assembly) by its name; null when there is no such setting.
+        /// </summary>
+        public object GetSettingValue(string name)
+        {
+            object settings = MainApplicationForm?.GetType().Assembly.GetType("ElleRen.Properties.Settings")
+                ?.GetProperty("Default", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static)?.GetValue(null);
+            try
+            {
+                return settings?.GetType().GetProperty("Item", new[] { typeof(string) })?.GetValue(settings, new object[] { name });
+            }
+            catch (System.Reflection.TargetInvocationException)
+            {
+                return null;
+            }
+        }
+
         public void RefreshProjectTree()
         {
             MainApplicationForm?.RefreshProjectTree();
