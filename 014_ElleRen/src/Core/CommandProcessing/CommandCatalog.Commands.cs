@@ -7,6 +7,7 @@ using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Aliases;
+using ElleRen.Core.Projecting.Styles;
 
 #nullable disable
 namespace ElleRen.Core.CommandProcessing;
@@ -197,6 +198,61 @@ public partial class CommandCatalog
     private static Command BoundsCommand(CommandContext context, string name, Func<RectangleF, RectangleF> bounds)
     {
         return SelectedElementsCommand(context, elements => new CombinedCommand(name, elements.Select(e => (Command)new SetBoundsCommand(e, bounds(e.Bounds))).ToList()));
+    }
+
+    #endregion
+
+    #region Styles
+
+    /// <summary>Gives the selected elements the style class of that name (none for null), dropping their own styles.</summary>
+    public static readonly CommandDefinition ApplyStyleClass
+        = new(Default, "ApplyStyleClass", x => x.GetSelectedElements().Count == 0 ? null
+                  : new ApplyStyleClassCommand(x.Processor.GetSelectedModelElements(), x.Argument<string>(0)),
+              arguments: [new ArgumentDefinition("StyleClass", typeof(string), true)]);
+
+    public static readonly CommandDefinition ApplyStyleClassToFields
+        = new(Default, "ApplyStyleClassToFields", x => StylesCommand("ApplyStyleClassToFields", x.GetSelectedFields(false).OfType<IStyleable>(), x.Argument<string>(0)),
+              arguments: [new ArgumentDefinition("StyleClass", typeof(string), true)]);
+
+    /// <summary>Takes the style classes and own styles from the selected elements, or from all of the diagram's when none is selected.</summary>
+    public static readonly CommandDefinition RemoveAllElementStyles
+        = new(Default, "RemoveAllElementStyles", x => StylesCommand("RemoveAllElementStyles", x.GetSelectedOrAllModelElementsFromDiagram(), null));
+
+    public static readonly CommandDefinition RemoveAllFieldStyles
+        = new(Default, "RemoveAllFieldStyles", x => StylesCommand("RemoveAllFieldStyles",
+            x.GetSelectedOrAllModelElementsFromDiagram().SelectMany(e => e.GetFields(null).OfType<IStyleableField>()), null));
+
+    public static readonly CommandDefinition SetStyleSet
+        = new(Default, "SetStyleSet", x => x.Project == null ? null : new SetStyleSetCommand(x.Project, x.Argument<StyleSet>(0)),
+              arguments: [new ArgumentDefinition("StyleSet", typeof(StyleSet))]);
+
+    public static readonly CommandDefinition ChangeDefaultStyle
+        = new(Default, "ChangeDefaultStyle", x => StyleSetCommand(x, set => set.DefaultStyle = x.Argument<ItemStyle>(0)),
+              arguments: [new ArgumentDefinition("Style", typeof(ItemStyle))]);
+
+    /// <summary>Puts the style in the project's style set under the style class of that name.</summary>
+    public static readonly CommandDefinition ChangeStyle
+        = new(Default, "ChangeStyle", x => StyleSetCommand(x, set => set.AddStyle(new StyleIdentifier(x.Argument<string>(0)), x.Argument<ItemStyle>(1))),
+              arguments: [new ArgumentDefinition("StyleClass", typeof(string)), new ArgumentDefinition("Style", typeof(ItemStyle))]);
+
+    public static readonly CommandDefinition ChangeStyleForIdentifier
+        = new(Default, "ChangeStyleForIdentifier", x => StyleSetCommand(x, set => set.AddStyle(x.Argument<StyleIdentifier>(0), x.Argument<ItemStyle>(1))),
+              arguments: [new ArgumentDefinition("Identifier", typeof(StyleIdentifier)), new ArgumentDefinition("Style", typeof(ItemStyle))]);
+
+    private static Command StylesCommand(string name, IEnumerable<IStyleable> items, string styleClass)
+    {
+        List<Command> commands = items.Select(item => (Command)new SetStyleCommand(item, styleClass, null)).ToList();
+        return commands.Count == 0 ? null : new CombinedCommand(name, commands);
+    }
+
+    /// <summary>A copy of the project's style set, changed by the edit, becomes the project's set.</summary>
+    private static Command StyleSetCommand(CommandContext context, Action<StyleSet> edit)
+    {
+        if (context.Project == null) return null;
+        StyleSet copy = new StyleSet(context.Project.StyleSet ?? StyleSet.CreateDefaultStyleSet());
+        edit(copy);
+        if (copy.DefaultStyle != null) copy.DefaultStyle.Owner = copy;
+        return new SetStyleSetCommand(context.Project, copy);
     }
 
     #endregion
