@@ -13,6 +13,7 @@ namespace ElleRen.Core.MetaModel
         RightThenLeft,
         LeftThenRight,
         DownThenUp,
-        UpThenDown
+        UpThenDown,
+        Unspecified = Default
     }
 }
