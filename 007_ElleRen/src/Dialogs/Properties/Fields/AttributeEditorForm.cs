@@ -9,16 +9,12 @@ using System.Linq;
 using System.Windows.Forms;
 using GarreTix.Common.Commands;
 using ElleRen.Core;
-using ElleRen.Core.Annotations;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.Renaming;
-using ElleRen.Core.ConfigData;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Stereotypes;
-using ElleRen.Core.Projecting.Uml;
-using ElleRen.Core.Projecting.Uml.Actions;
 using ElleRen.Dialogs;
 using ElleRen.Dialogs.Properties;
 using ElleRen.Dialogs.Properties.ModelPart;
@@ -65,7 +61,7 @@ public partial class AttributeEditorForm : DialogForm, IRestorableDialog, IPrope
         this.attribute = attribute;
         // The saved tab position setting picks top tabs only for the Top value; any other value
         // puts the tabs on the left.
-        if (ElleRen.Properties.Settings.Default.PropertiesTabsPosition == CustomTabControl.TabsPosition.Top)
+        if (ElleRen.Properties.Settings.Default.PropertiesTabsPosition == GarreTix.Controls.CustomTabControl.TabsPosition.Top)
             this.mainTabControl.Alignment = TabAlignment.Top;
         else
             this.mainTabControl.Alignment = TabAlignment.Left;
