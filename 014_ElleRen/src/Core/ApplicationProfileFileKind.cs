@@ -22,6 +22,7 @@ namespace ElleRen.Core
         TypeSets = 13,
         Surveys = 14,
         SourceCodeTemplateSettings = 15,
-        SimulationVariableSets = 16
+        SimulationVariableSets = 16,
+        Report = Reports
     }
 }

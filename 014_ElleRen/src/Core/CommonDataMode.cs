@@ -18,5 +18,8 @@ namespace ElleRen.Core
         /// </summary>
         Persistent = 5,
         Server = 6,
+
+        /// <summary>The user's own data on this computer.</summary>
+        User = OnlyLocal,
     }
 }

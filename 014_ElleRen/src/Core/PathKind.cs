@@ -11,5 +11,13 @@ namespace ElleRen.Core
         Embedded = 0x03,
         Http = 0x04,
         Https = 0x05,
+        // the names the program gives a file of this computer (a path relative to the project folder is one too) and one on the team server
+        Local = LocalComputer,
+        LocalPath = LocalComputer,
+        File = LocalComputer,
+        FileName = LocalComputer,
+        FileSystem = LocalComputer,
+        Relative = LocalComputer,
+        Global = ServerRepository
     }
 }

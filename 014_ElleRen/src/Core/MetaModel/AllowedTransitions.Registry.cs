@@ -28,6 +28,12 @@ public partial class AllowedTransitions
         return transition;
     }
 
+    /// <summary>The transition of the id (registered, or made for a diagram's default relationship); null when none has it.</summary>
+    public AllowedTransition GetAllowedTransition(string id)
+    {
+        return id != null && indexedTransitions.TryGetValue(id, out AllowedTransition transition) ? transition : null;
+    }
+
     /// <summary>
     /// The registered transitions from the one type (with the stereotype, when the transition asks
     /// for one) to the other, highest priority first.
@@ -101,8 +107,9 @@ public partial class AllowedTransitions
         if (relationship == null) return null;
         string name = relationship.Name;
         var transition = new AllowedTransition(name, localizer.Get(name), from, to, relationship, 0).SetPreferredDirection(direction);
-        if (indexedTransitions.TryGetValue(transition.Id + direction, out AllowedTransition known)) return known;
-        indexedTransitions[transition.Id + direction] = transition;
+        if (direction != TransitionDirection.Default) transition.Id += direction;
+        if (indexedTransitions.TryGetValue(transition.Id, out AllowedTransition known)) return known;
+        indexedTransitions[transition.Id] = transition;
         return transition;
     }
 }

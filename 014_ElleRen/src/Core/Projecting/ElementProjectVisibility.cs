@@ -7,6 +7,8 @@ namespace ElleRen.Core.Projecting
     {
         Project,
         Model,
-        Diagram
+        Diagram,
+        /// <summary>The visibility that generated relationships take: the default one, Project.</summary>
+        Normal = Project
     }
 }

@@ -14,5 +14,7 @@ public enum ModelElementRole
     Signal,
     Type,
     Selection,
-    Transformation
+    Transformation,
+    /// <summary>An item owned by the element with no role of its own (the role None).</summary>
+    Owned = None
 }

@@ -10,5 +10,6 @@ public enum SearchPlace
     CurrentProject = 0,
     CurrentFolder,
     OpenDiagrams,
-    CurrentDiagram
+    CurrentDiagram,
+    AllOpenDiagrams = OpenDiagrams
 }

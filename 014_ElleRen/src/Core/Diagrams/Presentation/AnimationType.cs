@@ -41,7 +41,17 @@ namespace ElleRen.Core.Diagrams.Presentation
         MoveFromRightBottomCorner,
         Clock,
         Circle,
-        Square
+        Square,
+        // moves of an element to a place of the slide, which the presentation plays
+        MoveToCenter,
+        MoveToCenterLeft,
+        MoveToCenterRight,
+        MoveToCenterBottom,
+        MoveToCenterBottomRight,
+        MoveToTopLeft,
+        MoveToTopRight,
+        MoveToTopBottom,
+        MoveToBottomBottom
     }
     #endregion
 }

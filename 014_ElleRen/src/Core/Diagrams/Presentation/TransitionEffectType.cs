@@ -33,7 +33,8 @@ namespace ElleRen.Core.Diagrams.Presentation
         SplitHorizontally,
         Clock,
         Circle,
-        Square
+        Square,
+        ZoomIn = Zoom
     }
     #endregion
 }

@@ -9,6 +9,13 @@ namespace ElleRen.Core.Projecting.Brainstorming
         Stereotype,
         Documentation,
         GlossaryTerm,
-        Chain
+        Chain,
+        /// <summary>Text in parentheses that groups the items in it.</summary>
+        ParenthesisGroup,
+        // the names the brainstorming form uses for the kinds above
+        Entity = Element,
+        DocText = Documentation,
+        Glossary = GlossaryTerm,
+        ChainLink = Chain
     }
 }

@@ -19,5 +19,15 @@ namespace ElleRen.Core.Projecting.Mapping;
         /// <summary>
         /// Use CustomModification when none of the built-in transformations apply.
         /// </summary>
-        CustomModification
+        CustomModification,
+        // the names the mapping definition form uses
+        Other = OtherName,
+        Same = SameName,
+        PascalCase = ChangeToPascalCase,
+        CamelCase = ChangeToCamelCase,
+        Underscored = ChangeToUnderscored,
+        Spaced = ChangeToSpaced,
+        LowerCase = ChangeToLowerCase,
+        UpperCase = ChangeToUpperCase,
+        Custom = CustomModification
     }

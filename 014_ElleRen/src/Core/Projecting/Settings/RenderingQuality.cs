@@ -7,6 +7,10 @@ namespace ElleRen.Core.Projecting.Settings
     {
         Draft = 0,
         Normal =1,
-        Best = 2
+        Best = 2,
+        // the names the rendering quality settings use
+        HighSpeed = Draft,
+        Better = Normal,
+        High = Best
     }
 }

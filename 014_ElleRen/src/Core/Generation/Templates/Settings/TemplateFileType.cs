@@ -9,5 +9,7 @@ namespace ElleRen.Core.Generation.Templates.Settings
         Element,
         Model,
         Project,
+        /// <summary>A file of the template that is generated for nothing of its own.</summary>
+        None
     }
 }
