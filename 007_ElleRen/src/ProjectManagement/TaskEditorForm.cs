@@ -20,6 +20,7 @@ using ElleRen.Core;
 using ElleRen.Core.Client;
 using System.Globalization;
 using Task = ElleRen.Core.Projecting.Management.Task;
+using TaskStatus = ElleRen.Core.Projecting.Management.TaskStatus;
 
 namespace ElleRen.ProjectManagement {
     public class TaskEditorForm : MainFormChild {

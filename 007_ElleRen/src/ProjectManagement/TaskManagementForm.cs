@@ -18,6 +18,7 @@ using ElleRen.ProjectManagement.Data;
 using ElleRen.Svg;
 using AppResources = ElleRen.Resources.Properties.Resources;
 using Task = ElleRen.Core.Projecting.Management.Task;
+using TaskStatus = ElleRen.Core.Projecting.Management.TaskStatus;
 
 namespace ElleRen.ProjectManagement;
 

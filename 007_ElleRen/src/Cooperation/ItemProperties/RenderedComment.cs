@@ -6,6 +6,7 @@ using GarreTix.Common.Drawing;
 using GarreTix.Common.Gui.Rendering;
 using GarreTix.Common.TextRendering;
 using ElleRen.Core.Projecting.Cooperation;
+using TextRenderer = GarreTix.Common.TextRendering.TextRenderer;
 
 namespace ElleRen.Cooperation.ItemProperties
 {

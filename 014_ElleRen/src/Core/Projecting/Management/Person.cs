@@ -10,4 +10,16 @@ public class Person : ISynchronizable
     public string Name { get; set; } = "";
     /// <summary>The person's colour: the label over the elements they made and their swatch in lists.</summary>
     public Color Color { get; set; } = Color.SteelBlue;
+    public string FirstName { get; set; } = "";
+    public string LastName { get; set; } = "";
+    public string Email { get; set; } = "";
+    public string PhoneNumber { get; set; } = "";
+    public string Role { get; set; } = "";
+    /// <summary>The person's own working hours; null for the task project's.</summary>
+    public WorkingSchedule WorkingSchedule { get; set; }
+
+    public override string ToString()
+    {
+        return string.IsNullOrEmpty(Name) ? (FirstName + " " + LastName).Trim() : Name;
+    }
 }

@@ -8,4 +8,10 @@ public class ProductProject : ISynchronizable
     public string ObjectUniqueID { get; set; } = Guid.NewGuid().ToString();
     public string Uid => ObjectUniqueID;
     public string Name { get; set; } = "";
+    public List<ProductVersion> Versions { get; set; } = new List<ProductVersion>();
+
+    public override string ToString()
+    {
+        return Name;
+    }
 }

@@ -1,4 +1,5 @@
 using GarreTix.Controls.ExpanderToolbar;
+using Button = GarreTix.Controls.ExpanderToolbar.Button;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.Tools.Settings;
 
