@@ -22,6 +22,7 @@ using ElleRen.Actions;
 using ElleRen.ClassicMenu;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.Client;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Core.Searching;
@@ -51,6 +52,7 @@ using ApplicationRenderer = ElleRen.Core.ApplicationRenderer;
 using LengthUnit = ElleRen.Core.Projecting.LengthUnit;
 using IContextEditor = ElleRen.Core.CommandProcessing.IContextEditor;
 using Timer = System.Windows.Forms.Timer;
+using IDiagramForm = ElleRen.Core.Diagramming.IDiagramForm;
 
 namespace ElleRen {
     /// <summary>
@@ -184,14 +186,7 @@ namespace ElleRen {
                     // Every handler attached below must be detached here as well, or the old
                     // processor keeps this form alive and keeps raising events into it after a
                     // project switch.
-                    applicationProcessor.DiagramRefreshed -= applicationProcessor_DiagramRefreshed;
-                    applicationProcessor.DiagramNavigated -= applicationProcessor_DiagramNavigated;
-                    applicationProcessor.FolderNavigated -= applicationProcessor_FolderNavigated;
-                    applicationProcessor.DocumentNavigated -= applicationProcessor_DocumentNavigated;
                     applicationProcessor.ContextChanged -= applicationProcessor_ContextChanged;
-                    applicationProcessor.StartMacroRecording -= applicationProcessor_StartMacroRecording;
-                    applicationProcessor.StopMacroRecording -= applicationProcessor_StopMacroRecording;
-                    applicationProcessor.NotSupportedFeatureRejected -= applicationProcessor_NotSupportedFeatureRejected;
                 }
 
                 // Null is accepted: both the detach and attach blocks are skipped, and the
@@ -205,34 +200,44 @@ namespace ElleRen {
 
                 //add the new one
                 if (null != applicationProcessor) {
-                    applicationProcessor.DiagramRefreshed += applicationProcessor_DiagramRefreshed;
-                    applicationProcessor.DiagramNavigated += applicationProcessor_DiagramNavigated;
-                    applicationProcessor.FolderNavigated += applicationProcessor_FolderNavigated;
-                    applicationProcessor.DocumentNavigated += applicationProcessor_DocumentNavigated;
                     applicationProcessor.ContextChanged += applicationProcessor_ContextChanged;
-                    applicationProcessor.StartMacroRecording += applicationProcessor_StartMacroRecording;
-                    applicationProcessor.StopMacroRecording += applicationProcessor_StopMacroRecording;
-                    applicationProcessor.NotSupportedFeatureRejected += applicationProcessor_NotSupportedFeatureRejected;
                 }
             }
         }
 
+
+        /// <summary>
+        /// The ribbon's items update their state on each change of the commands' context: the
+        /// selection, the selected text, the diagram, or the context as a whole.
+        /// </summary>
+        private void applicationProcessor_ContextChanged(object sender, ContextChangeEventArgs e) {
+            if (ribbonBar == null)
+                return;
+
+            switch (e.ChangeKind) {
+                case ContextChangeKind.SelectionChanged:
+                case ContextChangeKind.FieldChanged:
+                    ribbonBar.UpdateStates(ElleRen.RibbonDefinition.StateChangingEvents.SelectionChangeEvent.Instance);
+                    break;
+                case ContextChangeKind.TextSelection:
+                case ContextChangeKind.SelectedTextObject:
+                    ribbonBar.UpdateStates(ElleRen.RibbonDefinition.StateChangingEvents.TextSelectionChangeEvent.Instance);
+                    break;
+                case ContextChangeKind.DiagramChanged:
+                    ribbonBar.UpdateStates(ElleRen.RibbonDefinition.StateChangingEvents.DiagramChangeEvent.Instance);
+                    break;
+                default:
+                    ribbonBar.UpdateStates(ElleRen.RibbonDefinition.StateChangingEvents.ContextChangeEvent.Instance);
+                    break;
+            }
+        }
         #endregion
         /// <summary>
-        /// Gets or sets the current project.
+        /// Gets the current project (SetProject sets it).
         /// </summary>
         /// <value>The current project.</value>
         public Project Project {
-            get { return applicationProcessor.ContextProject; }
-            private set {
-                DetachProjectEvents();
-                // Building a new processor on every project change makes the old one unreachable
-                // from here; the setter on ApplicationProcessor unhooks its events, so handlers
-                // never fire for a project that is no longer current.
-                ApplicationProcessor = new ApplicationCommandProcessor(this, value);
-                //update auto complete talbles
-                UpdateAutoCompleteSources();
-            }
+            get { return applicationProcessor?.ContextProject; }
         }
 
 
@@ -249,12 +254,12 @@ namespace ElleRen {
         #endregion
 
 
-        #region public Form LastActivatedForm
-        private Form lastActivatedForm;
+        #region public IWin32Window LastActivatedForm
+        private IWin32Window lastActivatedForm;
         /// <summary>
         /// Gets the last activated form.
         /// </summary>
-        public Form LastActivatedForm {
+        public IWin32Window LastActivatedForm {
             get {
                 return this.lastActivatedForm;
             }
@@ -264,7 +269,7 @@ namespace ElleRen {
                 // editor is left as it was.
                 IDiagramForm diagramForm = this.lastActivatedForm as IDiagramForm;
                 if (null != diagramForm) {
-                    this.applicationProcessor.EnterContextEditor(diagramForm.DiagramControl);
+                    this.applicationProcessor.EnterContextEditor(diagramForm.DiagramEditor);
                 }
 
                 UseCaseEditorForm editor = this.lastActivatedForm as UseCaseEditorForm;
@@ -319,15 +324,352 @@ namespace ElleRen {
 
 
         #endregion
+        #region Project and client
+
+        private GarreTixClient simClient;
+        private ApplicationCommandProcessor defaultApplicationProcessor;
+
+        /// <summary>
+        /// The team server's client of the project that is open; null for a local project.
+        /// </summary>
+        public GarreTixClient SimClient => simClient;
+
+        private void InitializeClient(GarreTixClient client) {
+            this.simClient = client;
+        }
+
+        /// <summary>
+        /// The processor that runs the commands of the form's project (none before a project is
+        /// set); the form's processor falls back to it.
+        /// </summary>
+        private void InitializeDefaultApplicationProcessor(Project project, GarreTixClient client) {
+            this.defaultApplicationProcessor = new ApplicationCommandProcessor(this, project);
+        }
+
+        /// <summary>
+        /// Makes the project the form's own, with its server client if it has one. A loaded project
+        /// (restoreWindows) gets its backuper and title updates here and reopens the windows that
+        /// were open when it was saved, or its overview; a new project gets them from
+        /// InitializeProject.
+        /// </summary>
+        public void SetProject(Project project, GarreTixClient client = null, bool restoreWindows = true) {
+            this.ClearProject();
+            this.InitializeClient(client);
+            this.InitializeDefaultApplicationProcessor(project, client);
+            this.ApplicationProcessor ??= this.defaultApplicationProcessor;
+
+            if (project != null && restoreWindows) {
+                this.Backuper?.Dispose();
+                this.Backuper = new AutoBackuper(project);
+                project.NameChanged += project_NameChanged;
+            }
+
+            UpdateLayoutByProject();
+
+            if (project != null && restoreWindows) {
+                RestoreLastOpenWindows();
+                if (this.children.Count == 0)
+                    ShowProjectOverview();
+            }
+        }
+
+        /// <summary>
+        /// The events of the project that close the windows of what it deletes.
+        /// </summary>
+        private void AttachProjectEvents() {
+            DetachProjectEvents();
+            Project.DiagramDeleted += Project_DiagramDeleted;
+            Project.ModelElementDeleted += Project_ModelElementDeleted;
+            Project.ResourceItemDeleted += Project_ResourceItemDeleted;
+        }
+
+        private void DetachProjectEvents() {
+            var project = applicationProcessor?.ContextProject;
+            if (project == null)
+                return;
+
+            project.DiagramDeleted -= Project_DiagramDeleted;
+            project.ModelElementDeleted -= Project_ModelElementDeleted;
+            project.ResourceItemDeleted -= Project_ResourceItemDeleted;
+        }
+
+        public void RefreshProjectTree() {
+            projectTreeSidebar?.RefreshProjectTree();
+        }
+
+        /// <summary>
+        /// Redraws the diagram of the active window.
+        /// </summary>
+        public void RefreshDiagram() {
+            (activeMdiChild as IDiagramControlForm)?.RefreshDiagram();
+        }
+
+        /// <summary>
+        /// Repaints the active diagram window; with reselect, its selection is taken again so that
+        /// the grips and sidebars follow the changed items.
+        /// </summary>
+        public void InvalidateActiveWindow(bool reselect) {
+            if (activeMdiChild is EditorForm editorForm) {
+                if (reselect)
+                    editorForm.ReselectItem();
+                editorForm.InvalidateDiagram();
+            }
+            else if (activeMdiChild is Control control) {
+                control.Invalidate(true);
+            }
+        }
+
+        #endregion
+        #region Windows
+        // The windows of the main form are MainFormChild controls shown in the tab panel, one
+        // tab each in windowsTabSwitch; a diagram that is not opened yet stands as a placeholder.
+
+        private readonly List<IMainFormChild> children = new List<IMainFormChild>();
+        private IMainFormChild activeMdiChild;
+
+        /// <summary>
+        /// The windows of the main form in tab order.
+        /// </summary>
+        public List<IMainFormChild> Children => children;
+
+        /// <summary>
+        /// The window that is shown in the tab panel; null when there is none.
+        /// </summary>
+        public new IMainFormChild ActiveMdiChild => activeMdiChild;
+
+        /// <summary>
+        /// True while ShowMdiChild switches windows, so a window that activates itself then does
+        /// not ask for the switch again.
+        /// </summary>
+        public bool SwitchingMdiChild { get; private set; }
+
+        /// <summary>
+        /// A copy of the windows, so a caller can close them while it walks the list.
+        /// </summary>
+        public IMainFormChild[] GetMdiChildren() => children.ToArray();
+
+        /// <summary>
+        /// Puts the window into its tab container (the tab panel unless it has another), on top of
+        /// the others, and makes it the active one; a placeholder opens its real window first.
+        /// </summary>
+        public void ShowMdiChild(IMainFormChild child, bool activate) {
+            if (child == null || child.IsDisposed)
+                return;
+
+            if (child is DiagramMainFormChildPlaceholder)
+                child = child.GetOrCreateForm();
+
+            if (!children.Contains(child))
+                children.Add(child);
+
+            if (child.OwningTabContainer == null)
+                child.OwningTabContainer = tabPanel;
+
+            SwitchingMdiChild = true;
+            try {
+                if (child is Control control) {
+                    if (control.Parent != child.OwningTabContainer) {
+                        control.Dock = DockStyle.Fill;
+                        control.Parent = child.OwningTabContainer;
+                    }
+                    control.Visible = true;
+                    control.BringToFront();
+                }
+
+                bool changed = activeMdiChild != child;
+                activeMdiChild = child;
+                if (activate)
+                    child.Activate();
+                if (changed)
+                    MainForm_MdiChildActivate(this, EventArgs.Empty);
+            }
+            finally {
+                SwitchingMdiChild = false;
+            }
+
+            UpdateWindowsTabSwitch();
+        }
+
+        public void ActivateMdiChildWithoutBlink(IMainFormChild child) {
+            SuspendLayout();
+            try {
+                ShowMdiChild(child, true);
+            }
+            finally {
+                ResumeLayout(true);
+            }
+        }
+
+        /// <summary>
+        /// Takes a closed window out of the list; when it was the active one, the last window left
+        /// becomes active.
+        /// </summary>
+        public void RemoveMdiChild(IMainFormChild child) {
+            int index = children.IndexOf(child);
+            if (index < 0)
+                return;
+
+            children.RemoveAt(index);
+
+            if (activeMdiChild == child) {
+                activeMdiChild = null;
+                if (lastActivatedForm == child)
+                    lastActivatedForm = null;
+
+                if (children.Count > 0)
+                    ShowMdiChild(children[Math.Min(index, children.Count - 1)], true);
+                else
+                    MainForm_MdiChildActivate(this, EventArgs.Empty);
+            }
+
+            UpdateWindowsTabSwitch();
+        }
+
+        /// <summary>
+        /// A window tells that it got the focus: it becomes the context of the commands.
+        /// </summary>
+        public void NotifyFormActivation(IMainFormChild child) {
+            if (child == null || child.IsDisposed)
+                return;
+
+            activeMdiChild = child;
+            LastActivatedForm = child;
+        }
+
+        /// <summary>
+        /// Runs when the active window changes: the last activated window follows it, and with no
+        /// window left the commands lose their editor.
+        /// </summary>
+        internal void MainForm_MdiChildActivate(object sender, EventArgs e) {
+            if (activeMdiChild != null) {
+                if (lastActivatedForm != activeMdiChild)
+                    LastActivatedForm = activeMdiChild;
+            }
+            else {
+                lastActivatedForm = null;
+                applicationProcessor?.EnterContextEditor(null);
+            }
+
+            UpdateWindowsTabSwitch();
+        }
+
+        /// <summary>
+        /// One tab for each window, in the order of Children, the active one selected.
+        /// </summary>
+        public void UpdateWindowsTabSwitch() {
+            if (windowsTabSwitch == null)
+                return;
+
+            windowsTabSwitch.Tabs.Clear();
+            foreach (var child in children) {
+                var tab = new ElleRen.Controls.TabSwitch.TabButton(child.Text, child);
+                windowsTabSwitch.Tabs.Add(tab);
+            }
+
+            windowsTabSwitch.ActiveTabIndex = activeMdiChild == null ? -1 : children.IndexOf(activeMdiChild);
+            windowsTabSwitch.Invalidate();
+        }
+
+        /// <summary>
+        /// The placeholder's tab now stands for the real window, in the same place.
+        /// </summary>
+        public void ReplaceWindowTab(IMainFormChild oldChild, IMainFormChild newChild) {
+            if (windowsTabSwitch != null) {
+                foreach (var tab in windowsTabSwitch.Tabs) {
+                    if (tab.Tag == oldChild) {
+                        tab.Tag = newChild;
+                        tab.Text = newChild.Text;
+                    }
+                }
+            }
+
+            if (activeMdiChild == oldChild)
+                activeMdiChild = newChild;
+        }
+
+        private void WindowsTabSwitch_TabButtonClick(object sender, ElleRen.Controls.TabSwitch.TabButtonEventArgs e) {
+            if (e.Button?.Tag is IMainFormChild child)
+                ActivateMdiChildWithoutBlink(child);
+        }
+
+        private void WindowsTabSwitch_TabClosing(object sender, ElleRen.Controls.TabSwitch.TabButtonEventArgs e) {
+            if (e.Button?.Tag is IMainFormChild child)
+                child.Close();
+        }
+
+        /// <summary>
+        /// Opens the diagram's window, or a new one beside those it has.
+        /// </summary>
+        public MainFormChild OpenNewWindowForDiagram(Diagram diagram) {
+            var form = new EditorForm(this, diagram);
+            form.MdiParent = this;
+            form.Show();
+            return form;
+        }
+
+        private MainFormChild OpenFolderOverviewForm(Folder folder) {
+            var form = new FolderOverviewForm(this, folder);
+            form.MdiParent = this;
+            return form;
+        }
+
+        /// <summary>
+        /// Shows the window of the diagram or folder with the given id: the one that is open, or a
+        /// new one. With setFocusOnlyIfNotActive, a window that is already active is left as it is.
+        /// Null when the project holds no such diagram or folder.
+        /// </summary>
+        public MainFormChild NavigateToFolderOrDiagram(string uid, bool setFocusOnlyIfNotActive = false) {
+            var diagram = Project?.GetDiagramById(uid);
+            if (diagram != null) {
+                foreach (var child in GetMdiChildren()) {
+                    if ((child as EditorForm)?.Diagram == diagram || (child as DiagramMainFormChildPlaceholder)?.Diagram == diagram) {
+                        var window = child.GetOrCreateForm();
+                        if (!setFocusOnlyIfNotActive || activeMdiChild != window)
+                            ActivateMdiChildWithoutBlink(window);
+                        return window as MainFormChild;
+                    }
+                }
+                return OpenNewWindowForDiagram(diagram);
+            }
+
+            var folder = Project?.GetFolderById(uid);
+            if (folder != null) {
+                foreach (var child in GetMdiChildren()) {
+                    if (child is FolderOverviewForm folderForm && folderForm.Folder == folder) {
+                        if (!setFocusOnlyIfNotActive || activeMdiChild != folderForm)
+                            ActivateMdiChildWithoutBlink(folderForm);
+                        return folderForm;
+                    }
+                }
+                var form = OpenFolderOverviewForm(folder);
+                form.Show();
+                return form;
+            }
+
+            return null;
+        }
+
+        #endregion
         #region Constructors
         /// <summary>
         /// Initializes a new instance of the <see cref="MainForm"/> class.
         /// </summary>
-        public MainForm()
-            : this(null) {
-            // Drag-and-drop is attached only by the parameterless constructor, after the full
-            // chain has built the form.
+        public MainForm() {
+            // The form starts with no project; SetProject or CreateNewProject gives it one.
+            InitializeClient(null);
+            InitializeDefaultApplicationProcessor(null, null);
+            this.ApplicationProcessor = this.defaultApplicationProcessor;
+
+            Initialize();
+
+            // Drag-and-drop is attached after the form is built.
             MainDragAndDrop.ApplyMainDrop(this);
+
+            // Only copies that are neither activated nor on a trial licence start the timer that
+            // closes the application.
+            if (!ApplicationInfo.IsActivated && !ApplicationInfo.HasTrialLicense) {
+                this.demoTimer.Start();
+            }
         }
 
         private Dictionary<IStateChangingEvent, List<ToolStripItem>> activeToolStripStateUpdatables = new Dictionary<IStateChangingEvent, List<ToolStripItem>>();
@@ -349,54 +691,6 @@ namespace ElleRen {
 
         private string applicationNameTitle = ApplicationInfo.AppMainWindowTitle;
 
-
-        /// <summary>
-        /// Initializes a new instance of the <see cref="MainForm"/> class.
-        /// </summary>
-        public MainForm(Project Project) {
-            // A processor with no project exists before the Project setter runs, so the setter and
-            // any getter of Project never meet a null applicationProcessor.
-            this.applicationProcessor = new ApplicationCommandProcessor(this, null);
-
-            Program.RegisterMainForm(this);
-
-            //set current context project
-            this.Project = Project;
-            if (null != Project) {
-                this.Project.SetCurrentPerson(
-                    Properties.Settings.Default.UserFirstName,
-                    Properties.Settings.Default.UserLastName,
-                    Properties.Settings.Default.UserEmail);
-            }
-
-            // The window, menus and sidebars are built only after the project is in place, so they
-            // read the current project while initializing.
-            Initialize();
-
-            // Must follow Initialize so the title reflects the project set above rather than the
-            // designer default.
-            UpdateTitleBar();
-
-            if (null != Project) {
-
-                // The overview is maximized only when one is returned; a null form is skipped.
-                Form form = ShowProjectOverview();
-                if (null != form) {
-                    form.WindowState = FormWindowState.Maximized;
-                }
-
-                UpdateStylePanel();
-
-                // Backups run only for a real project; with no project Backuper stays null.
-                this.Backuper = new AutoBackuper(Project);
-            }
-
-            // Only copies that are neither activated nor on a trial licence start the timer that
-            // closes the application.
-            if (!ApplicationInfo.IsActivated && !ApplicationInfo.HasTrialLicense) {
-                this.demoTimer.Start();
-            }
-        }
 
         /// <summary>
         /// With no project only the application name is shown. Otherwise the form is "Name *
