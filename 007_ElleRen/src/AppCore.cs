@@ -308,7 +308,7 @@ namespace ElleRen
 		/// </summary>
 		public static void OpenFolderInSystemFileManager(GarreTixPath path)
 		{
-			if(path != null && path.Kind == PathKind.File)
+			if(path != null && path.Kind == PathKind.LocalComputer)
 			{
 				try
 				{

@@ -45,7 +45,7 @@ namespace ElleRen
                 {
                     Properties.Settings.Default.OpenFilePath = Path.GetDirectoryName(openFileDialog.FileName);
 
-                    await OpenProjectAsync(mainForm, new GarreTixPath(PathKind.Local, openFileDialog.FileName), null);
+                    await OpenProjectAsync(mainForm, new GarreTixPath(PathKind.LocalComputer, openFileDialog.FileName), null);
                 }
             }
         }
@@ -84,7 +84,7 @@ namespace ElleRen
                 var exportId = Guid.NewGuid().ToString("N");
                 var exportFile = Path.Combine(backupPath, exportId + ".simp");
 
-                var exportFilePath = new GarreTixPath(PathKind.Local, exportFile);
+                var exportFilePath = new GarreTixPath(PathKind.LocalComputer, exportFile);
 
                 var infoFile = Path.Combine(backupPath, exportId + ".info");
                 using (var infoWriter = new XmlTextWriter(infoFile, System.Text.Encoding.UTF8))
@@ -307,13 +307,13 @@ namespace ElleRen
             if (filename == null) return null;
 
             Project project = null;
-            if (filename.Kind == PathKind.Local)
+            if (filename.Kind == PathKind.LocalComputer)
             {
                 // mainForm is passed by ref so that, when a new window is opened, the external
                 // references form is parented to that window and not to the old one.
                 project = OpenLocalProject(ref mainForm, filename.FullName);
             }
-            else if (filename.Kind == PathKind.Server)
+            else if (filename.Kind == PathKind.ServerRepository)
             {
                 var client = ApplicationProfile.Default.ServerCommonDataRepository?.Client;
                 if (client != null)
@@ -484,12 +484,12 @@ namespace ElleRen
         {
             if (filename == null) return null;
 
-            if (filename.Kind == PathKind.Local)
+            if (filename.Kind == PathKind.LocalComputer)
             {
                 Project project = LoadProject(filename.FullName, null, showReadOnlyWarning);
                 return project;
             }
-            else if (filename.Kind == PathKind.Server)
+            else if (filename.Kind == PathKind.ServerRepository)
             {
                 // If there is no repository or no client, the awaited task is null and awaiting it
                 // throws rather than returning null.
@@ -520,7 +520,7 @@ namespace ElleRen
                     string fileName = Path.Combine(ApplicationPaths.Instance.TempPath, Guid.NewGuid().ToString("N", System.Globalization.CultureInfo.InvariantCulture) + ".simp");
                     fileName = IOUtils.GetFreeFileName(fileName);
 
-                    await File.WriteAllBytesAsync(fileName, projectData);
+                    await Task.Run(() => File.WriteAllBytes(fileName, projectData));
 
                     var loadedProject = LoadProject(fileName, projectPath.FullName);
                     loadedProject.Uid = projectDef.Id;
@@ -641,12 +641,12 @@ namespace ElleRen
                     //Ask user if we should restore the projcet version
                     if (Localizer.Instance.ShowLocalizedMessageBox("RestoreProjectBackup", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                     {
-                        reader = new SimXmlReader(new GarreTixPath(PathKind.Local, backupFile));
+                        reader = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, backupFile));
                         reader.PasswordRequested += Reader_PasswordRequested;
                         project = reader.Load();
                         // The restored project is pointed back at the original file, so a later
                         // save overwrites the project rather than the backup in the temp folder.
-                        project.Filename = new GarreTixPath(PathKind.Local, localFileName);
+                        project.Filename = new GarreTixPath(PathKind.LocalComputer, localFileName);
                     }
                     else
                     {
@@ -668,7 +668,7 @@ namespace ElleRen
                 // then the project file itself is loaded.
                 if (reader == null)
                 {
-                    reader = new SimXmlReader(new GarreTixPath(PathKind.Local, localFileName));
+                    reader = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, localFileName));
                     reader.PasswordRequested += Reader_PasswordRequested;
                     project = reader.Load();
                 }
@@ -713,7 +713,7 @@ namespace ElleRen
                     if (addToHistory)
                         Task.Run(
                             () => RecentProjectManager.Default.AddToHistory(project.Name,
-                                new GarreTixPath(PathKind.Local, localFileName)));
+                                new GarreTixPath(PathKind.LocalComputer, localFileName)));
                 }
             }
             catch (InvalidFileFormatException)

@@ -159,7 +159,7 @@ public class UpdateDownloader
         string basePath = string.IsNullOrEmpty(DownloadTargetPath)
             ? Directory.GetCurrentDirectory()
             : Path.GetFullPath(DownloadTargetPath);
-        if (!Path.EndsInDirectorySeparator(basePath))
+        if (!(basePath.EndsWith(Path.DirectorySeparatorChar.ToString()) || basePath.EndsWith(Path.AltDirectorySeparatorChar.ToString())))
             basePath += Path.DirectorySeparatorChar;
         string fullPath = Path.GetFullPath(combined);
         if (!fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
@@ -175,7 +175,7 @@ public class UpdateDownloader
             using (var client = new HttpClient())
             {
                 var bytes = await client.GetByteArrayAsync(url);
-                await File.WriteAllBytesAsync(tempZipPath, bytes);
+                await Task.Run(() => File.WriteAllBytes(tempZipPath, bytes));
             }
 
             using (var archive = ZipFile.OpenRead(tempZipPath))

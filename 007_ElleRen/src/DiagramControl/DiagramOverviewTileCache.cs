@@ -51,7 +51,7 @@ namespace ElleRen.DiagramControl
         {
             // Zoom is compared by its bit pattern, not as a float, so a change in even the last
             // bit counts as a new configuration and clears the cache.
-            int zoomBits = BitConverter.SingleToInt32Bits(zoom);
+            int zoomBits = BitConverter.ToInt32(BitConverter.GetBytes(zoom), 0);
             // The diagram is matched by reference, so an equal but different instance still drops
             // every tile.
             if (ReferenceEquals(configuredDiagram, diagram) && configuredZoomBits == zoomBits && configuredDpi == dpi)
