@@ -753,7 +753,7 @@ namespace ElleRen.ClassicMenu
                 return true;
             else if (condition == "ContainsGroups" && context.Elements.Any(x => x is ElementGroup))
                 return true;
-            else if (condition == "OverMultipleElements" && applicationProcessor.ContextDiagram is not null && applicationProcessor.ContextDiagram.GetAllIntersectingSelectableElements(DrawingUtils.GetSquareBounds(applicationProcessor.ContextPoint, 10), true).Count > 1)
+            else if (condition == "OverMultipleElements" && applicationProcessor.ContextDiagram is not null && applicationProcessor.ContextDiagram.GetAllIntersectingSelectableElements(DrawingUtils.GetSquareBounds(applicationProcessor.ContextPoint.Value, 10), true).Count > 1)
                 return true;
 
             return false;
@@ -790,11 +790,11 @@ namespace ElleRen.ClassicMenu
                 {
                     var elementType = appContextProvider.ApplicationProcessor.ContextSelection.Element.GetType();
 
-                    names.AddRange(elementType.GetAllDefiningTypes());
+                    names.AddRange(GarreTix.Common.Utils.ObjectUtils.GetAllDefiningTypes(elementType));
 
                     var modelElementType = appContextProvider.ApplicationProcessor.ContextSelection.Element.ModelElement.GetType();
 
-                    names.AddRange(modelElementType.GetAllDefiningTypes());
+                    names.AddRange(GarreTix.Common.Utils.ObjectUtils.GetAllDefiningTypes(modelElementType));
                 }
             }
             else if (contextType == "ContextFieldType")
@@ -804,7 +804,7 @@ namespace ElleRen.ClassicMenu
                 {
                     var fieldType = appContextProvider.ApplicationProcessor.ContextField.GetType();
 
-                    names.AddRange(fieldType.GetAllDefiningTypes());
+                    names.AddRange(GarreTix.Common.Utils.ObjectUtils.GetAllDefiningTypes(fieldType));
                 }
             }
 

@@ -16,7 +16,7 @@ namespace ElleRen.Actions.Generate
 		protected override void PerformAction()
 		{
 			var form = (MainForm)Context.Processor.MainApplicationForm;
-			var newForm = new Forms.ProjectDocumenting.DocumentationTemplatesForm(form, Context.Project);
+			var newForm = new ElleRen.Forms.ProjectDocumenting.DocumentationTemplatesForm(form, Context.Project);
 			newForm.MdiParent = form;
 			newForm.Show();
 		}

@@ -13,7 +13,7 @@ namespace ElleRen.Actions.Generate
 		{
 			// Opens a new source code template window each time as an MDI child.
 			var form = (MainForm)Context.Processor.MainApplicationForm;
-			var newForm = new Forms.Templates.SourceCode.TemplateManagementForm(form);
+			var newForm = new ElleRen.Forms.Templates.SourceCode.TemplateManagementForm(form);
 			newForm.MdiParent = form;
 			newForm.Show();
 		}

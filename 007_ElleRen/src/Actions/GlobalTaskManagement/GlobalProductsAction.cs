@@ -18,14 +18,14 @@ namespace ElleRen.Actions.GlobalTaskManagement
 		protected override void PerformAction()
 		{
 			var form = (MainForm)Context.Processor.MainApplicationForm;
-			if (!form.FindAndActivateMdiChild(x => (x is Forms.ProjectManagement.ProductManagementForm) && ((Forms.ProjectManagement.ProductManagementForm)x).Data.IsGlobal))
+			if (!form.FindAndActivateMdiChild(x => (x is ElleRen.Forms.ProjectManagement.ProductManagementForm) && ((ElleRen.Forms.ProjectManagement.ProductManagementForm)x).Data.IsGlobal))
 			{
 				try
 				{
 					var data = Context.Processor.LoadGlobalTasks(new ClientBuilder(form));
 					// Null data means loading was cancelled or gave nothing; no window opens.
 					if (data == null) return;
-					var newForm = new Forms.ProjectManagement.ProductManagementForm(form, data);
+					var newForm = new ElleRen.Forms.ProjectManagement.ProductManagementForm(form, data);
 					newForm.MdiParent = form;
 					newForm.Show();
 				}

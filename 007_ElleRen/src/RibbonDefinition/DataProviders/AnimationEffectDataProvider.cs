@@ -78,7 +78,7 @@ public class AnimationEffectDataProvider : IDynamicGalleryItemsProvider
             SpecializedLocalizer animationEffectLocalizer = Localizer.Instance.GetSpecializedLocalizer("Presentation", "AnimationEffects");
             // Effects with blank names are dropped, since the name is also the localization key.
             // Items are tagged with the animation type rather than the definition.
-            List<IRibbonGalleryItem> items = AnimationEffectSet.Definitions.Where((AnimationEffectDefinition effect) => !string.IsNullOrWhiteSpace(effect.Name)).Select((AnimationEffectDefinition effect) => new RibbonGalleryItem(animationEffectLocalizer.Get(effect.Name, true), GetEffectImage(effect, ApplicationRenderer.Scale(new Size(80, 40), group?.RibbonBar))) { Tag = effect.AnimationType }).ToList();
+            List<IRibbonGalleryItem> items = AnimationEffectSet.Definitions.Where((AnimationEffectDefinition effect) => !string.IsNullOrWhiteSpace(effect.Name)).Select((AnimationEffectDefinition effect) => new RibbonGalleryItem(animationEffectLocalizer.Get(effect.Name, true), GetEffectImage(effect, ApplicationRenderer.Scale(new Size(80, 40), group?.RibbonBar))) { Tag = effect.AnimationType }).ToList<IRibbonGalleryItem>();
             RibbonGalleryGroup item = new RibbonGalleryGroup();
             item.Items = items;
             cache.Add(item);

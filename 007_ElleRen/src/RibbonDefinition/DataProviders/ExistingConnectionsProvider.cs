@@ -31,7 +31,7 @@ namespace ElleRen.RibbonDefinition.DataProviders
 		/// <summary>
 		/// Hit-tests a 20-pixel square around the context point.
 		/// </summary>
-		private IList<IConcreteDiagramElement> Elements => ContextPoint == null ? null : Processor.ContextDiagram.GetAllIntersectingSelectableElements((RectangleF)ContextPoint.Value.GetSquareBounds(20), true);
+		private IList<IConcreteDiagramElement> Elements => ContextPoint == null ? null : Processor.ContextDiagram.GetAllIntersectingSelectableElements((RectangleF)DrawingUtils.GetSquareBounds(ContextPoint.Value, 20), true);
 
 		/// <summary>
 		/// Time-based, so the menu is rebuilt on every request.

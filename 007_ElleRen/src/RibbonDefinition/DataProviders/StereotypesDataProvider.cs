@@ -100,11 +100,11 @@ namespace ElleRen.RibbonDefinition.DataProviders
                 {
                     // Prefers the context field and falls back to the selection's first field; a
                     // field that is not stereotypable yields null.
-                    var field = Processor.ContextField ?? Processor.ContextSelection.Fields.FirstOrDefault();
-                    if (field == null)
+                    var @field = Processor.ContextField ?? Processor.ContextSelection.Fields.FirstOrDefault();
+                    if (@field == null)
                         return null;
 
-                    return field as IStereotypable;
+                    return @field as IStereotypable;
                 }
 
                 return Processor.ContextSelection.Element;

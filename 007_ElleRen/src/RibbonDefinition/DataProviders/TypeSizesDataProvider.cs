@@ -110,7 +110,7 @@ namespace ElleRen.RibbonDefinition.DataProviders
 				
 				// Union already drops duplicates, so a used size such as "10" appears once. The
 				// comparer orders by number value, so "35" comes before "140".
-				sizes = sizes.Union(topFrequent).Distinct().Order(new GarreTix.Common.Utils.TypedAlphaNumericComparer()).ToArray();
+				sizes = sizes.Union(topFrequent).Distinct().OrderBy(x => x, new GarreTix.Common.Utils.TypedAlphaNumericComparer()).ToArray();
 				foreach (string type in sizes)
 				{
 					GarreTix.Common.Gui.DynamicItems.IDataItem item = new GarreTix.Common.Gui.DynamicItems.DataItem(GarreTix.Common.Gui.DynamicItems.DataItemType.ItemButton, type, typeIcon, null, IsChecked(type), type);

@@ -33,7 +33,7 @@ namespace ElleRen.RibbonDefinition.MenuPages
         /// <summary>
         /// Loaded once per page and shared by every folder list item.
         /// </summary>
-        AnyImage folderImage = SvgIcon.FromBytes(Resources.Properties.Resources.Folder1);
+        AnyImage folderImage = SvgIcon.FromBytes(ElleRen.Resources.Properties.Resources.Folder1);
 
         private System.ComponentModel.IContainer components = null;
 

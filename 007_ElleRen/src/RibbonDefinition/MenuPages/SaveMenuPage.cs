@@ -41,7 +41,7 @@ namespace ElleRen.RibbonDefinition.MenuPages
 			saveMenu.Add("SaveToLocalFolder", "SaveToLocalFolder", null, null, DialogCommandCatalog.SaveAs);
 
 			// SimpServer
-			if (ApplicationProfile.Default.CommonDataMode != CommonDataMode.SimpServer || Settings.Default.ClientMode != CommonDataMode.SimpServer)
+			if (ApplicationProfile.Default.CommonDataMode != CommonDataMode.Server || Settings.Default.ClientMode != CommonDataMode.Server)
 			{
 				saveMenu.Add("SaveToServerRepository", "SaveToServerRepository", null, null,	DialogCommandCatalog.SaveToServerRepository);
 			}
