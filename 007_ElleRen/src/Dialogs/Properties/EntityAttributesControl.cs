@@ -372,11 +372,11 @@ namespace ElleRen.Dialogs.Properties
 
                 ErdEntityIndex index =
                     new ErdEntityIndex();
-                index.IndexAttributes.AddRange(selectedAttributes.Select(x => new ErdEntityIndexAttribute(x)).ToArray());
+                index.IndexAttributes.AddRange(selectedAttributes.Select(x => new ErdEntityIndexAttribute(x, ErdEntityIndexAttributeSortType.Ascending)).ToArray());
                 index.Owner = myEntity;
 
                 using (
-                    ErdIndexForm dlg = new ErdIndexForm(myEntity, index))
+                    Erd.ErdIndexForm dlg = new Erd.ErdIndexForm(myEntity, index))
                 {
                     dlg.Owner = ParentForm;
                     if (dlg.ShowDialog() == DialogResult.OK)

@@ -29,11 +29,11 @@ namespace ElleRen.Dialogs.Properties.Uml
         private void InitializeComponent()
         {
             this.uniquenessLabel = new System.Windows.Forms.Label();
-            this.uniquenessComboBox = new System.Windows.Forms.ComboBox();
+            this.uniquenessComboBox = new GarreTix.Controls.ThemedControls.ThemedComboBox();
             this.orderingLabel = new System.Windows.Forms.Label();
-            this.orderingComboBox = new System.Windows.Forms.ComboBox();
+            this.orderingComboBox = new GarreTix.Controls.ThemedControls.ThemedComboBox();
             this.multiplicityLabel = new System.Windows.Forms.Label();
-            this.multiplicityComboBox = new System.Windows.Forms.ComboBox();
+            this.multiplicityComboBox = new GarreTix.Controls.ThemedControls.ThemedComboBox();
             this.defaultValueTextBox = new System.Windows.Forms.TextBox();
             this.defaultValueLabel = new System.Windows.Forms.Label();
             this.visibilityLabel = new System.Windows.Forms.Label();
@@ -41,7 +41,7 @@ namespace ElleRen.Dialogs.Properties.Uml
             this.typeLabel = new System.Windows.Forms.Label();
             this.typeComboBox = new System.Windows.Forms.ComboBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.directionComboBox = new System.Windows.Forms.ComboBox();
+            this.directionComboBox = new GarreTix.Controls.ThemedControls.ThemedComboBox();
             this.SuspendLayout();
             // 
             // uniquenessLabel
@@ -57,8 +57,7 @@ namespace ElleRen.Dialogs.Properties.Uml
             // 
             this.uniquenessComboBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.uniquenessComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.uniquenessComboBox.FormattingEnabled = true;
+            this.uniquenessComboBox.DropDownKind = GarreTix.Controls.ThemedControls.ComboBoxKind.DropDownList;
             this.uniquenessComboBox.Location = new System.Drawing.Point(104, 164);
             this.uniquenessComboBox.Name = "uniquenessComboBox";
             this.uniquenessComboBox.Size = new System.Drawing.Size(371, 21);
@@ -77,8 +76,7 @@ namespace ElleRen.Dialogs.Properties.Uml
             // 
             this.orderingComboBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.orderingComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.orderingComboBox.FormattingEnabled = true;
+            this.orderingComboBox.DropDownKind = GarreTix.Controls.ThemedControls.ComboBoxKind.DropDownList;
             this.orderingComboBox.Location = new System.Drawing.Point(104, 137);
             this.orderingComboBox.Name = "orderingComboBox";
             this.orderingComboBox.Size = new System.Drawing.Size(371, 21);
@@ -97,7 +95,7 @@ namespace ElleRen.Dialogs.Properties.Uml
             // 
             this.multiplicityComboBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.multiplicityComboBox.FormattingEnabled = true;
+            this.multiplicityComboBox.DropDownKind = GarreTix.Controls.ThemedControls.ComboBoxKind.DropDown;
             this.multiplicityComboBox.Location = new System.Drawing.Point(104, 110);
             this.multiplicityComboBox.Name = "multiplicityComboBox";
             this.multiplicityComboBox.Size = new System.Drawing.Size(371, 21);
@@ -173,8 +171,7 @@ namespace ElleRen.Dialogs.Properties.Uml
             // 
             this.directionComboBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.directionComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.directionComboBox.FormattingEnabled = true;
+            this.directionComboBox.DropDownKind = GarreTix.Controls.ThemedControls.ComboBoxKind.DropDownList;
             this.directionComboBox.Location = new System.Drawing.Point(104, 57);
             this.directionComboBox.Name = "directionComboBox";
             this.directionComboBox.Size = new System.Drawing.Size(371, 21);
@@ -208,11 +205,11 @@ namespace ElleRen.Dialogs.Properties.Uml
         #endregion
 
         private System.Windows.Forms.Label uniquenessLabel;
-        private System.Windows.Forms.ComboBox uniquenessComboBox;
+        private GarreTix.Controls.ThemedControls.ThemedComboBox uniquenessComboBox;
         private System.Windows.Forms.Label orderingLabel;
-        private System.Windows.Forms.ComboBox orderingComboBox;
+        private GarreTix.Controls.ThemedControls.ThemedComboBox orderingComboBox;
         private System.Windows.Forms.Label multiplicityLabel;
-        private System.Windows.Forms.ComboBox multiplicityComboBox;
+        private GarreTix.Controls.ThemedControls.ThemedComboBox multiplicityComboBox;
         private System.Windows.Forms.TextBox defaultValueTextBox;
         private System.Windows.Forms.Label defaultValueLabel;
         private System.Windows.Forms.Label visibilityLabel;
@@ -220,6 +217,6 @@ namespace ElleRen.Dialogs.Properties.Uml
         private System.Windows.Forms.Label typeLabel;
         private System.Windows.Forms.ComboBox typeComboBox;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.ComboBox directionComboBox;
+        private GarreTix.Controls.ThemedControls.ThemedComboBox directionComboBox;
     }
 }

@@ -29,11 +29,11 @@ namespace ElleRen.Dialogs.Properties.Uml
 		private void InitializeComponent()
 		{
 			this.uniquenessLabel = new System.Windows.Forms.Label();
-			this.uniquenessComboBox = new System.Windows.Forms.ComboBox();
+			this.uniquenessComboBox = new GarreTix.Controls.ThemedControls.ThemedComboBox();
 			this.orderingLabel = new System.Windows.Forms.Label();
-			this.orderingComboBox = new System.Windows.Forms.ComboBox();
+			this.orderingComboBox = new GarreTix.Controls.ThemedControls.ThemedComboBox();
 			this.multiplicityLabel = new System.Windows.Forms.Label();
-			this.multiplicityComboBox = new System.Windows.Forms.ComboBox();
+			this.multiplicityComboBox = new GarreTix.Controls.ThemedControls.ThemedComboBox();
 			this.defaultValueLabel = new System.Windows.Forms.Label();
 			this.typeLabel = new System.Windows.Forms.Label();
 			this.derivedUnionCheckBox = new System.Windows.Forms.CheckBox();
@@ -41,7 +41,7 @@ namespace ElleRen.Dialogs.Properties.Uml
 			this.idCheckBox = new System.Windows.Forms.CheckBox();
 			this.derivedCheckBox = new System.Windows.Forms.CheckBox();
 			this.aggregationKindLabel = new System.Windows.Forms.Label();
-			this.aggregationKindComboBox = new System.Windows.Forms.ComboBox();
+			this.aggregationKindComboBox = new GarreTix.Controls.ThemedControls.ThemedComboBox();
 			this.constraintTextBox = new System.Windows.Forms.TextBox();
 			this.constraintLabel = new System.Windows.Forms.Label();
 			this.subsetsLabel = new System.Windows.Forms.Label();
@@ -49,7 +49,7 @@ namespace ElleRen.Dialogs.Properties.Uml
 			this.redefinesLabel = new System.Windows.Forms.Label();
 			this.redefinesComboBox = new System.Windows.Forms.ComboBox();
 			this.defaultValueComboBox = new System.Windows.Forms.ComboBox();
-			this.typePicker = new ElleRen.Dialogs.Properties.Common.TypePicker();
+			this.typePicker = new ElleRen.Dialogs.Properties.TypePicker();
 			this.SuspendLayout();
 			// 
 			// uniquenessLabel
@@ -65,8 +65,7 @@ namespace ElleRen.Dialogs.Properties.Uml
 			// 
 			this.uniquenessComboBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
 				| System.Windows.Forms.AnchorStyles.Right)));
-			this.uniquenessComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.uniquenessComboBox.FormattingEnabled = true;
+			this.uniquenessComboBox.DropDownKind = GarreTix.Controls.ThemedControls.ComboBoxKind.DropDownList;
 			this.uniquenessComboBox.Location = new System.Drawing.Point(108, 138);
 			this.uniquenessComboBox.Name = "uniquenessComboBox";
 			this.uniquenessComboBox.Size = new System.Drawing.Size(353, 21);
@@ -86,8 +85,7 @@ namespace ElleRen.Dialogs.Properties.Uml
 			// 
 			this.orderingComboBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
 				| System.Windows.Forms.AnchorStyles.Right)));
-			this.orderingComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.orderingComboBox.FormattingEnabled = true;
+			this.orderingComboBox.DropDownKind = GarreTix.Controls.ThemedControls.ComboBoxKind.DropDownList;
 			this.orderingComboBox.Location = new System.Drawing.Point(108, 111);
 			this.orderingComboBox.Name = "orderingComboBox";
 			this.orderingComboBox.Size = new System.Drawing.Size(353, 21);
@@ -107,7 +105,7 @@ namespace ElleRen.Dialogs.Properties.Uml
 			// 
 			this.multiplicityComboBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
 				| System.Windows.Forms.AnchorStyles.Right)));
-			this.multiplicityComboBox.FormattingEnabled = true;
+			this.multiplicityComboBox.DropDownKind = GarreTix.Controls.ThemedControls.ComboBoxKind.DropDown;
 			this.multiplicityComboBox.Location = new System.Drawing.Point(108, 84);
 			this.multiplicityComboBox.Name = "multiplicityComboBox";
 			this.multiplicityComboBox.Size = new System.Drawing.Size(353, 21);
@@ -190,8 +188,7 @@ namespace ElleRen.Dialogs.Properties.Uml
 			// 
 			this.aggregationKindComboBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
 				| System.Windows.Forms.AnchorStyles.Right)));
-			this.aggregationKindComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.aggregationKindComboBox.FormattingEnabled = true;
+			this.aggregationKindComboBox.DropDownKind = GarreTix.Controls.ThemedControls.ComboBoxKind.DropDownList;
 			this.aggregationKindComboBox.Location = new System.Drawing.Point(108, 57);
 			this.aggregationKindComboBox.Name = "aggregationKindComboBox";
 			this.aggregationKindComboBox.Size = new System.Drawing.Size(353, 21);
@@ -314,11 +311,11 @@ namespace ElleRen.Dialogs.Properties.Uml
 		#endregion
 
 		private System.Windows.Forms.Label uniquenessLabel;
-		private System.Windows.Forms.ComboBox uniquenessComboBox;
+		private GarreTix.Controls.ThemedControls.ThemedComboBox uniquenessComboBox;
 		private System.Windows.Forms.Label orderingLabel;
-		private System.Windows.Forms.ComboBox orderingComboBox;
+		private GarreTix.Controls.ThemedControls.ThemedComboBox orderingComboBox;
 		private System.Windows.Forms.Label multiplicityLabel;
-		private System.Windows.Forms.ComboBox multiplicityComboBox;
+		private GarreTix.Controls.ThemedControls.ThemedComboBox multiplicityComboBox;
 		private System.Windows.Forms.Label defaultValueLabel;
 		private System.Windows.Forms.Label typeLabel;
 		private System.Windows.Forms.CheckBox derivedUnionCheckBox;
@@ -326,7 +323,7 @@ namespace ElleRen.Dialogs.Properties.Uml
 		private System.Windows.Forms.CheckBox idCheckBox;
 		private System.Windows.Forms.CheckBox derivedCheckBox;
 		private System.Windows.Forms.Label aggregationKindLabel;
-		private System.Windows.Forms.ComboBox aggregationKindComboBox;
+		private GarreTix.Controls.ThemedControls.ThemedComboBox aggregationKindComboBox;
 		private System.Windows.Forms.TextBox constraintTextBox;
 		private System.Windows.Forms.Label constraintLabel;
 		private System.Windows.Forms.Label subsetsLabel;
@@ -334,6 +331,6 @@ namespace ElleRen.Dialogs.Properties.Uml
 		private System.Windows.Forms.Label redefinesLabel;
 		private System.Windows.Forms.ComboBox redefinesComboBox;
 		private System.Windows.Forms.ComboBox defaultValueComboBox;
-		private ElleRen.Dialogs.Properties.Common.TypePicker typePicker;
+		private ElleRen.Dialogs.Properties.TypePicker typePicker;
 	}
 }
