@@ -272,7 +272,7 @@ namespace ElleRen.Dialogs.Properties
         {
             // The argument is true when Reverse is checked, so the reverse direction lists the
             // operations of the other classifier.
-            IUmlClass uclass = obj.GetClassifier(!normalDirectionRadioButton.Checked);
+            UmlClass uclass = obj.GetClassifier(!normalDirectionRadioButton.Checked);
 
             if (uclass != null)
             {
