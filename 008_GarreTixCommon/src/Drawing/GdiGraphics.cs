@@ -16,6 +16,8 @@ namespace GarreTix.Common.Drawing
 
         public System.Drawing.Graphics Graphics { get; }
 
+        public System.Drawing.Graphics G => Graphics;
+
         public int DeviceDpi => (int)Math.Round(Graphics.DpiY);
 
         public SmoothingMode SmoothingMode

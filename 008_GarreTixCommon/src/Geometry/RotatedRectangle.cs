@@ -41,6 +41,10 @@ namespace GarreTix.Common.Geometry
 		public PointF TopMiddle => topMiddle;
 		public PointF BottomMiddle => bottomMiddle;
 		public PointF Middle => middle;
+		public PointF MiddleLeft => leftMiddle;
+		public PointF MiddleRight => rightMiddle;
+		public PointF MiddleTop => topMiddle;
+		public PointF MiddleBottom => bottomMiddle;
 
 		/// <summary>
 		/// Creates a rotated rectangle

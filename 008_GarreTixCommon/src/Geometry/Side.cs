@@ -9,8 +9,6 @@ namespace GarreTix.Common.Geometry
         Top,
         Right,
         Bottom,
-        None,
-        Up = Top,
-        Down = Bottom
+        None
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 
 namespace GarreTix.Common.Utils
@@ -21,5 +22,23 @@ namespace GarreTix.Common.Utils
 
         /// <summary>The last day of the week that starts on the given date.</summary>
         public static DateTime LastDateOfWeek(DateTime firstDateOfWeek, CultureInfo culture) => firstDateOfWeek.Date.AddDays(6);
+
+        /// <summary>
+        /// Work minutes as Parsers.ParseWorkTimeSpanToMinutes reads them back, a day being 8 hours
+        /// and a week 5 days; for example 2430 gives "1w 30m" and 0 gives "0m".
+        /// </summary>
+        public static string WorkMinutesToString(int minutes)
+        {
+            var parts = new List<string>();
+            foreach (var (unit, size) in new[] { ("w", 5 * 8 * 60), ("d", 8 * 60), ("h", 60), ("m", 1) })
+            {
+                if (minutes >= size)
+                {
+                    parts.Add(minutes / size + unit);
+                    minutes %= size;
+                }
+            }
+            return parts.Count == 0 ? "0m" : string.Join(" ", parts);
+        }
     }
 }

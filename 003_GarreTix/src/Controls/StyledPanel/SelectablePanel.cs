@@ -14,6 +14,18 @@ namespace GarreTix.Controls.StyledPanel
 
         public bool ProcessAllKeys { get; set; }
 
+        /// <summary>While set, the panel is not repainted.</summary>
+        public bool SuppressUpdate { get; set; }
+
+        /// <summary>The child control that holds the focus, or null.</summary>
+        public Control ActiveControl => Controls.Cast<Control>().FirstOrDefault(c => c.ContainsFocus);
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (!SuppressUpdate)
+                base.OnPaint(e);
+        }
+
         protected override bool IsInputKey(Keys keyData) => ProcessAllKeys || base.IsInputKey(keyData);
 
         protected override void OnMouseDown(MouseEventArgs e)

@@ -69,7 +69,8 @@ namespace GarreTix.Controls.ThemedControls
         public Color BorderColor { get => borderColor; set { borderColor = value; Invalidate(); } }
         public Padding ItemPadding { get; set; } = new Padding(2);
         public int ItemOffset { get; set; } = 3;
-        public int ItemHeight { get; set; } = 20;
+        /// <summary>The height of a list item; null keeps the default of 20.</summary>
+        public int? ItemHeight { get; set; } = 20;
         public int ButtonSize { get; set; } = 20;
         public int MaxDropDownItems { get; set; } = 12;
         public int DropDownHeight { get; set; }
@@ -284,10 +285,10 @@ namespace GarreTix.Controls.ThemedControls
             if (dropDown != null && !dropDown.IsDisposed && dropDown.Visible)
                 return;
             DropDown?.Invoke(this, EventArgs.Empty);
-            var list = new EnhancedListBox { BasicItemHeight = ItemHeight, ItemPadding = ItemPadding, Font = ListFont ?? Font };
+            var list = new EnhancedListBox { BasicItemHeight = ItemHeight ?? 20, ItemPadding = ItemPadding, Font = ListFont ?? Font };
             list.AddRange(ListItems);
             int rows = Math.Max(1, Math.Min(MaxDropDownItems, items.Count));
-            list.Size = new Size(Math.Max(Width, DropDownWidth), DropDownHeight > 0 ? DropDownHeight : rows * ItemHeight + 2);
+            list.Size = new Size(Math.Max(Width, DropDownWidth), DropDownHeight > 0 ? DropDownHeight : rows * (ItemHeight ?? 20) + 2);
             list.SelectedIndex = selectedIndex;
             list.MouseUp += (s, e) =>
             {

@@ -7,12 +7,12 @@ namespace GarreTix.Controls.Utils
 {
     public static class ControlUtils
     {
-        public static void SetButtonImage(Button button, byte[] svgIcon, Control context)
+        public static void SetButtonImage(this Button button, byte[] svgIcon, Control context)
         {
             SetButtonImage(button, svgIcon, context.GetScaleFactor());
         }
 
-        public static void SetButtonImage(Button button, AnyImage? icon, Control context)
+        public static void SetButtonImage(this Button button, AnyImage? icon, Control context)
         {
             SetButtonImage(button, icon, context.GetScaleFactor());
         }

@@ -13,6 +13,7 @@ using ElleRen.Core.Exporting.BatchExporter;
 using ElleRen.Core.Exporting.Images;
 using ElleRen.Core.Projecting;
 using FolderType = ElleRen.Configuration.FolderType;
+using BatchExporter = ElleRen.Core.Exporting.BatchExporter;
 
 namespace ElleRen.Dialogs.Exporting
 {

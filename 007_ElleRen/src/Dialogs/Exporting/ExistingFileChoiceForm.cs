@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using ElleRen.Core;
+using BatchExporter = ElleRen.Core.Exporting.BatchExporter;
 
 namespace ElleRen.Dialogs.Exporting;
 

@@ -15,6 +15,7 @@ using ElleRen.Core.Projecting;
 using ElleRen.Properties;
 using FolderType = ElleRen.Configuration.FolderType;
 using Folder = ElleRen.Configuration.Folder;
+using BatchExporter = ElleRen.Core.Exporting.BatchExporter;
 
 namespace ElleRen.Dialogs.Exporting
 {

@@ -14,6 +14,7 @@ namespace ElleRen.Dialogs.Settings
 {
     using Properties = ElleRen.Properties;
     using FastTree = GarreTix.Controls.FastTree;
+    using BatchExporter = ElleRen.Core.Exporting.BatchExporter;
 
     public partial class NewOptionsForm : DialogForm
     {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using BatchExporter = ElleRen.Core.Exporting.BatchExporter;
 
 namespace ElleRen.Dialogs.Settings;
 

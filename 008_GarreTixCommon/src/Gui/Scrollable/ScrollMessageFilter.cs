@@ -27,6 +27,9 @@ namespace GarreTix.Common.Gui.Scrollable
             }
         }
 
+        /// <summary>The control that the wheel scrolls now, or null.</summary>
+        public Control ActiveControl => current;
+
         public void EnterControl(Control control)
         {
             current = control;

@@ -6,9 +6,5 @@ namespace ElleRen.Dialogs.Clipboard;
 public enum PasteType
 {
     PasteInstance,
-    PasteCopy,
-    AsInstanceOfExistingElement = PasteInstance,
-    AsInstanceOfOriginal = PasteInstance,
-    AsIndependentCopy = PasteCopy,
-    Copy = PasteCopy
+    PasteCopy
 }
