@@ -167,7 +167,7 @@ namespace GarreTix.Common.Utils
             return defaultValue;
         }
 
-        public static int ParseIntInvariant(string str, int defaultValue)
+        public static int ParseIntInvariant(string str, int defaultValue = 0)
         {
             int value = defaultValue;
             if (Int32.TryParse(str, NumberStyles.Any, NumberFormatInfo.InvariantInfo, out value))

@@ -12,6 +12,16 @@ public class ExpanderGroup(string name)
     public bool Expanded { get; set; } = true;
     public object Tag { get; set; }
     public List<Button> Buttons { get; } = new();
+    /// <summary>The group's own icon size; 0 leaves the toolbar's.</summary>
+    public int IconSize { get; set; }
+    public bool ShowName { get; set; } = true;
+
+    public void ClearButtons()
+    {
+        foreach (var button in Buttons)
+            button.Group = null;
+        Buttons.Clear();
+    }
     public Rectangle Bounds { get; set; }
     public Rectangle TitleBounds { get; set; }
     public GroupDrawingInformation DrawingInformation { get; } = new();

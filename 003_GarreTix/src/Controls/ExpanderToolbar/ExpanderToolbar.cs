@@ -61,6 +61,11 @@ public class ExpanderToolbar : UserControl
     public Color HoverItemForeColor { get; set; } = Color.Black;
     public Color TitleBarColor { get; set; } = Color.Gainsboro;
     public Color HoverTitleBarColor { get; set; } = Color.White;
+    /// <summary>The title bar is shaded from TitleBarColor1 down to TitleBarColor2.</summary>
+    public Color TitleBarColor1 { get => TitleBarColor; set => TitleBarColor = value; }
+    public Color TitleBarColor2 { get; set; } = Color.Empty;
+    public Color HoverTitleBarColor1 { get => HoverTitleBarColor; set => HoverTitleBarColor = value; }
+    public Color HoverTitleBarColor2 { get; set; } = Color.Empty;
     public Color TitleBarBorderColor { get; set; } = Color.LightGray;
     public Color HoverTitleBarBorderColor { get; set; } = Color.DodgerBlue;
     public Color? IconBorderColor { get; set; }
@@ -169,6 +174,20 @@ public class ExpanderToolbar : UserControl
         return button;
     }
 
+    /// <summary>The first checked button, or null.</summary>
+    public Button GetFirstSelectedButton() => groups.SelectMany(g => g.Buttons).FirstOrDefault(b => b.Checked);
+
+    /// <summary>Checks the button named DefaultButtonName alone, unlocking the others.</summary>
+    public void SelectDefaultButton()
+    {
+        foreach (var button in groups.SelectMany(g => g.Buttons))
+        {
+            button.Checked = DefaultButtonName != null && button.Name == DefaultButtonName;
+            button.Locked = false;
+        }
+        Invalidate();
+    }
+
     /// <summary>Checks (or unchecks) every button of that name.</summary>
     public void CheckAllButtonsWithName(string name, bool isChecked)
     {
@@ -216,7 +235,7 @@ public class ExpanderToolbar : UserControl
             if (group.Expanded)
             {
                 var style = group.Style;
-                int icon = Scale(style == ButtonListStyle.LargeIcon ? LargeIconSize : SmallIconSize);
+                int icon = Scale(group.IconSize > 0 ? group.IconSize : style == ButtonListStyle.LargeIcon ? LargeIconSize : SmallIconSize);
                 int cell = icon + Scale(ButtonOffset);
                 int columns = style == ButtonListStyle.IconTextRow ? 1 : Math.Max(1, width / cell);
                 int column = 0;
@@ -224,7 +243,7 @@ public class ExpanderToolbar : UserControl
                 {
                     button.Bounds = style == ButtonListStyle.IconTextRow
                         ? new Rectangle(GroupPadding.Left, y, width, cell)
-                        : new Rectangle(GroupPadding.Left + column * cell, y, cell, style == ButtonListStyle.LargeIcon && ShowName ? cell + ButtonFont.Height : cell);
+                        : new Rectangle(GroupPadding.Left + column * cell, y, cell, style == ButtonListStyle.LargeIcon && ShowName && group.ShowName ? cell + ButtonFont.Height : cell);
                     if (++column >= columns)
                     {
                         column = 0;
@@ -267,7 +286,10 @@ public class ExpanderToolbar : UserControl
         foreach (var group in groups.Where(x => x.Visible))
         {
             var title = Offset(group.TitleBounds);
-            using (var titleBrush = new SolidBrush(group.DrawingInformation.IsHover ? HoverTitleBarColor : TitleBarColor))
+            var secondColor = group.DrawingInformation.IsHover ? HoverTitleBarColor2 : TitleBarColor2;
+            using (Brush titleBrush = secondColor.IsEmpty || group.TitleBounds.Height <= 0
+                ? new SolidBrush(group.DrawingInformation.IsHover ? HoverTitleBarColor : TitleBarColor)
+                : new System.Drawing.Drawing2D.LinearGradientBrush(Offset(group.TitleBounds), group.DrawingInformation.IsHover ? HoverTitleBarColor : TitleBarColor, secondColor, 90f))
                 g.FillRectangle(titleBrush, title);
             using (var border = new Pen(TitleBarBorderColor))
                 g.DrawRectangle(border, title);
@@ -287,14 +309,14 @@ public class ExpanderToolbar : UserControl
         if (button.Checked || button == hoverButton)
             using (var brush = new SolidBrush(button.Checked ? Color.FromArgb(80, ActiveGroupBorderColor) : HoverGroupBackgroundColor))
                 g.FillRectangle(brush, bounds);
-        int icon = Scale(group.Style == ButtonListStyle.LargeIcon ? LargeIconSize : SmallIconSize);
+        int icon = Scale(group.IconSize > 0 ? group.IconSize : group.Style == ButtonListStyle.LargeIcon ? LargeIconSize : SmallIconSize);
         var iconBounds = new Rectangle(bounds.X + (group.Style == ButtonListStyle.IconTextRow ? Scale(ButtonOffset) / 2 : (bounds.Width - icon) / 2),
             bounds.Y + Scale(ButtonOffset) / 2, icon, icon);
         button.Icon?.Draw(g, iconBounds, (int)(96 * ScaleFactor));
         if (group.Style == ButtonListStyle.IconTextRow)
             TextRenderer.DrawText(g, button.Caption, ButtonFont, Rectangle.FromLTRB(iconBounds.Right + Scale(ButtonOffset), bounds.Top, bounds.Right, bounds.Bottom),
                 button == hoverButton ? HoverItemForeColor : ItemForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
-        else if (group.Style == ButtonListStyle.LargeIcon && ShowName)
+        else if (group.Style == ButtonListStyle.LargeIcon && ShowName && group.ShowName)
             TextRenderer.DrawText(g, button.Caption, ButtonFont, Rectangle.FromLTRB(bounds.Left, iconBounds.Bottom, bounds.Right, bounds.Bottom),
                 ItemForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.EndEllipsis);
         if (button.Locked && LockImage != null)

@@ -16,6 +16,15 @@ namespace GarreTix.Controls.ProgressForm
             Controls.Add(progressBar);
         }
 
+        /// <summary>Shows a progress window with the text as its title over the owner; dispose it to close it.</summary>
+        public static ProgressForm ShowProgress(IWin32Window owner, string text)
+        {
+            var form = new ProgressForm { Text = text, StartPosition = owner == null ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent };
+            form.Show(owner);
+            form.Update();
+            return form;
+        }
+
         /// <summary>Shows the progress, from 0 to 1.</summary>
         public void SetProgress(float progress)
         {

@@ -72,6 +72,7 @@ namespace GarreTix.Ribbon.ClassicMenu
             menu.Reference = reference;
             menu.Context = context;
             menu.Command = command;
+            menu.Icon = XmlUtils.GetValue(xMenu.Attribute("icon"));
 
             // Every child element is added in document order. An element name LoadItem does not
             // know adds a null entry.

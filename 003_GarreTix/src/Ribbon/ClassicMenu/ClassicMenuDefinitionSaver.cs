@@ -68,6 +68,10 @@ namespace GarreTix.Ribbon.ClassicMenu
             {
                 writer.WriteAttributeString("command", menu.Command);
             }
+            if (!string.IsNullOrWhiteSpace(menu.Icon))
+            {
+                writer.WriteAttributeString("icon", menu.Icon);
+            }
             // Children are written in list order, and the loader reads them back in document
             // order. Items of any other type, and null entries, produce no output.
             foreach (var item in menu.Items)

@@ -28,6 +28,8 @@ namespace GarreTix.Ribbon.ClassicMenu
         public string Reference { get; set; }
         public string Context { get; set; }
         public string Command { get; set; }
+        /// <summary>The resource name of the menu's icon, or null.</summary>
+        public string Icon { get; set; }
         public Menu() { }
         public Menu(string name)
             : base(name) { }

@@ -296,6 +296,9 @@ public class RibbonBar : UserControl
     #endregion
 
     #region Drop-downs
+    /// <summary>The panel of the drop-down shown last; its items' bounds are relative to it.</summary>
+    public Control DropDown { get; private set; }
+
     public Control GetDropDownParent() => (Control)ParentForm ?? this;
 
     public void ShowDropDown(IDropDownPanel panel, Point screenLocation, ToolStripDropDownDirection direction, bool focus)
@@ -303,6 +306,7 @@ public class RibbonBar : UserControl
         if (panel is not Control control)
             return;
         var dropDown = new EnhancedDropDownControl(control, focus);
+        DropDown = control;
         panel.Owner = dropDown;
         panel.DoLayout();
         dropDown.DefaultDropDownDirection = direction;

@@ -14,9 +14,12 @@ namespace ElleRen.Dialogs.Settings
     using ElleRen.Dialogs.Clipboard;
     using ElleRen.DiagramControl;
     using ElleRen.Types;
+    using static ElleRen.Utils.ComboBoxExtension;
 
     public partial class OptionsForm : DialogForm
     {
+        private readonly Core.Exporting.BatchExporter.BatchExportSettings autoExportImageSettings = new Core.Exporting.BatchExporter.BatchExportSettings();
+
         #region Methods
         /// <summary>
         /// Loads the current settings into the UI.
@@ -54,8 +57,8 @@ namespace ElleRen.Dialogs.Settings
             // Each option of an enum gets its own radio button set from an equality test. A stored
             // value that matches none of them leaves every button in the group unchecked. The same
             // holds for every radio group below.
-            this.preferFullNamesOnTabsRadioButton.Checked = settings.TabLayoutStyle == Controls.TabSwitch.TabLayoutStyle.PreferFullNames;
-            this.preferMoreTabsRadioButton.Checked = settings.TabLayoutStyle == Controls.TabSwitch.TabLayoutStyle.PreferMoreTabsOnScreen;
+            this.preferFullNamesOnTabsRadioButton.Checked = settings.TabLayoutStyle == global::ElleRen.Controls.TabSwitch.TabLayoutStyle.PreferFullNames;
+            this.preferMoreTabsRadioButton.Checked = settings.TabLayoutStyle == global::ElleRen.Controls.TabSwitch.TabLayoutStyle.PreferMoreTabsOnScreen;
             this.cycleInTabOrderRadioButton.Checked = settings.TabCyclingType == TabCyclingType.TabOrder;
             this.cycleByLastOpenOrderRadioButton.Checked = settings.TabCyclingType == TabCyclingType.LastOpenOrder;
 

@@ -30,6 +30,7 @@ public abstract class StylePropertyItem
     public Rectangle EditorBounds { get; set; }
     public Rectangle TextEditorBounds { get; set; }
     public Rectangle VisualEditorBounds { get; set; }
+    public Rectangle PreviewBounds { get; set; }
 
     /// <summary>
     /// The range and step of the amount setter shown for value items.
