@@ -26,7 +26,7 @@ public static class DragAndDrop
         return draggedFrom.DoDragDrop(obj, effects);
     }
 
-    public static T? GetDragDropData<T>(DragEventArgs e) where T : class
+    public static T? GetDragDropData<T>(this DragEventArgs e) where T : class
     {
         if (Framework.IsRunningOnMono())
             return DraggedObject as T;
@@ -35,7 +35,7 @@ public static class DragAndDrop
         return (T?)e.Data!.GetData(typeof(T));
     }
 
-    public static bool ContainsDragDropData<T>(DragEventArgs e) where T : class
+    public static bool ContainsDragDropData<T>(this DragEventArgs e) where T : class
     {
         if (Framework.IsRunningOnMono())
         {

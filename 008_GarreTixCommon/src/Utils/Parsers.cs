@@ -108,7 +108,7 @@ namespace GarreTix.Common.Utils
             return defaultValue;
         }
 
-        public static DateTime ParseDateTimeInvariant(string str, DateTime defaultValue)
+        public static DateTime ParseDateTimeInvariant(this string str, DateTime defaultValue)
         {
             DateTime dateVal = defaultValue;
             // Tries the invariant format first, then the user's culture.
@@ -147,7 +147,7 @@ namespace GarreTix.Common.Utils
 
             return null;
         }
-        public static DateTime? ParseDateTimeInvariant(string str)
+        public static DateTime? ParseDateTimeInvariant(this string str)
         {
             DateTime dateVal;
             if (DateTime.TryParse(str, DateTimeFormatInfo.InvariantInfo, DateTimeStyles.None, out dateVal))

@@ -47,7 +47,7 @@ public static class XmlUtils
         return value ? BoolTrue : BoolFalse;
     }
 
-    public static bool GetBooleanValue(XAttribute? xAttribute, bool defaultValue = false)
+    public static bool GetBooleanValue(this XAttribute? xAttribute, bool defaultValue = false)
     {
         string? value = GetValue(xAttribute);
 

@@ -124,6 +124,8 @@ public partial class FastGrid
     public StringAlignment FixedCellTextAlignment { get; set; } = StringAlignment.Near;
     /// <summary>When set, DrawCellBackground and DrawCellText paint the non-fixed cells.</summary>
     public bool CustomCellRendering { get; set; }
+    /// <summary>When false, empty cells are drawn below the last row down to the bottom of the view.</summary>
+    public bool DefinedCellsOnly { get; set; } = true;
     /// <summary>Ranges outlined in their colours, e.g. the ranges a formula names.</summary>
     public Dictionary<CellRange, Color> HighlightedRanges { get; } = new Dictionary<CellRange, Color>();
     public List<GarreTix.Common.Drawing.Palette> Palettes => colorComboBox.Palettes;
@@ -382,6 +384,21 @@ public partial class FastGrid
                 if (ShowRowLines)
                     g.DrawLine(linePen, bounds.Left, bounds.Bottom - 1, bounds.Right - 1, bounds.Bottom - 1);
             }
+        }
+        if (!DefinedCellsOnly && ShowRowLines && data.Rows.Count > 0)
+        {
+            var last = data.Rows[data.Rows.Count - 1];
+            var lastBounds = GetCellDisplayBounds(data.Columns.FirstOrDefault(c => c.Visible)?.Index ?? 0, last.Index);
+            int right = data.Columns.Where(c => c.Visible).Select(c => GetCellDisplayBounds(c.Index, last.Index).Right).DefaultIfEmpty(lastBounds.Right).Max();
+            int rowHeight = Math.Max(4, (int)(DefaultRowHeight * data.Zoom));
+            for (int y = lastBounds.Bottom + rowHeight; y < view.Bottom; y += rowHeight)
+                g.DrawLine(linePen, view.Left, y - 1, right - 1, y - 1);
+            if (ShowColumnLines)
+                foreach (var column in data.Columns.Where(c => c.Visible))
+                {
+                    int x = GetCellDisplayBounds(column.Index, last.Index).Right - 1;
+                    g.DrawLine(linePen, x, lastBounds.Bottom, x, view.Bottom);
+                }
         }
         foreach (var highlighted in HighlightedRanges.Where(h => h.Key != null))
         {
