@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using ElleRen.Core.MetaModel;
+using MetaModel = ElleRen.Core.MetaModel;
 
 namespace ElleRen.Forms.AdvancedFiltering {
     /// <summary>
@@ -108,7 +109,7 @@ namespace ElleRen.Forms.AdvancedFiltering {
                 }
                 var namefilter = realfilter as NameFilter;
                 if (namefilter != null) {
-                    SetFilter(FilterType.Name, Operator.Equal, null, namefilter.Name);
+                    SetFilter(FilterType.Name, Operator.Equals, null, namefilter.Name);
                     caseSensitiveCheckBox.Checked = namefilter.IsCaseSensitive;
                     matchWholeCheckBox.Checked = namefilter.MatchWhole;
                     regexCheckBox.Checked = namefilter.UseRegex;
@@ -116,7 +117,7 @@ namespace ElleRen.Forms.AdvancedFiltering {
                 else {
                     var stereotypefilter = realfilter as StereotypeFilter;
                     if (stereotypefilter != null) {
-                        SetFilter(FilterType.Stereotype, Operator.Equal, null, stereotypefilter.Stereotype);
+                        SetFilter(FilterType.Stereotype, Operator.Equals, null, stereotypefilter.Stereotype);
                     }
                     else {
                         var taggedfilter = realfilter as TaggedValueFilter;
@@ -124,12 +125,12 @@ namespace ElleRen.Forms.AdvancedFiltering {
                             // Tag and value filters both land on TaggedValueTag and show only the
                             // tag, so a filter built from TaggedValueValue comes back with a null
                             // value text.
-                            SetFilter(FilterType.TaggedValueTag, Operator.Equal, null, taggedfilter.Tag);
+                            SetFilter(FilterType.TaggedValueTag, Operator.Equals, null, taggedfilter.Tag);
                         }
                         else {
                             var collabfilter = realfilter as CollaborationFilter;
                             if (collabfilter != null) {
-                                SetFilter(FilterType.Collaboration, Operator.Equal, null, collabfilter.Collaboration);
+                                SetFilter(FilterType.Collaboration, Operator.Equals, null, collabfilter.Collaboration);
                             }
                             else {
                                 var typefilter = realfilter as TypeFilter;
@@ -137,7 +138,7 @@ namespace ElleRen.Forms.AdvancedFiltering {
                                     // TypeFilter holds the id the getter stored, so it is resolved
                                     // to the element type object the value list holds.
                                     var type = MetaModel.MetaModel.Instance.GetElementTypeById(typefilter.TypeName);
-                                    SetFilter(FilterType.Type, Operator.Equal, null, type);
+                                    SetFilter(FilterType.Type, Operator.Equals, null, type);
                                 }
                                 else {
                                     var systypefilter = realfilter as SystemTypeFilter;
@@ -145,7 +146,7 @@ namespace ElleRen.Forms.AdvancedFiltering {
                                         // A SystemTypeFilter loads as a Type row; reading the row
                                         // back yields a TypeFilter, not a SystemTypeFilter.
                                         var type = MetaModel.MetaModel.Instance.GetElementTypesByNames(systypefilter.TypeName).FirstOrDefault();
-                                        SetFilter(FilterType.Type, Operator.Equal, null, type);
+                                        SetFilter(FilterType.Type, Operator.Equals, null, type);
                                     }
                                     else {
                                         var propfilter = realfilter as PropertyFilter;
@@ -216,12 +217,12 @@ namespace ElleRen.Forms.AdvancedFiltering {
                 return;
 
             operatorComboBox.BeginUpdate();
-            operatorComboBox.AddItem(new LocalizedComboItem(localizer, "=", Operator.Equal, false));
-            operatorComboBox.AddItem(new LocalizedComboItem(localizer, "≠", Operator.NotEqual, false));
+            operatorComboBox.AddItem(new LocalizedComboItem(localizer, "=", Operator.Equals, false));
+            operatorComboBox.AddItem(new LocalizedComboItem(localizer, "≠", Operator.Differs, false));
             operatorComboBox.AddItem(new LocalizedComboItem(localizer, "<", Operator.LessThan, false));
-            operatorComboBox.AddItem(new LocalizedComboItem(localizer, ">", Operator.GreaterThan, false));
-            operatorComboBox.AddItem(new LocalizedComboItem(localizer, ">=", Operator.GreaterThanOrEqual, false));
-            operatorComboBox.AddItem(new LocalizedComboItem(localizer, "<=", Operator.LessThanOrEqual, false));
+            operatorComboBox.AddItem(new LocalizedComboItem(localizer, ">", Operator.MoreThan, false));
+            operatorComboBox.AddItem(new LocalizedComboItem(localizer, ">=", Operator.NoLessThan, false));
+            operatorComboBox.AddItem(new LocalizedComboItem(localizer, "<=", Operator.NoMoreThan, false));
             operatorComboBox.AddItem(new LocalizedComboItem(localizer, "Contains", Operator.Contains, false));
             operatorComboBox.AddItem(new LocalizedComboItem(localizer, "StartsWith", Operator.StartsWith, false));
             operatorComboBox.AddItem(new LocalizedComboItem(localizer, "EndsWith", Operator.EndsWith, false));

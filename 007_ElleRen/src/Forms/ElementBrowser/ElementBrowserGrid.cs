@@ -464,15 +464,15 @@ namespace ElleRen.Forms.ElementBrowser
             Image image;
             switch (item.ProjectVisibility)
             {
-                case ElementProjectVisibility.OnlyInProject:
+                case ElementProjectVisibility.Project:
                     image = projectIcon;
                     break;
 
-                case ElementProjectVisibility.OnlyInModel:
+                case ElementProjectVisibility.Model:
                     image = modelIcon;
                     break;
 
-                case ElementProjectVisibility.OnlyOnDiagram:
+                case ElementProjectVisibility.Diagram:
                     image = diagramIcon;
                     break;
 

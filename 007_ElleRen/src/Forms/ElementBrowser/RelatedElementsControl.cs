@@ -453,8 +453,8 @@ public class RelatedElementsControl : UserControl, ILocalizable
             .Where(
                 x =>
                     x.ToItem == modelElement &&
-                    x.StartRole.AssociationType == UmlAggregationKind.Aggregation ||
-                    (x.FromItem == modelElement && x.EndRole.AssociationType == UmlAggregationKind.Aggregation))
+                    x.StartRole.AssociationType == UmlAggregationKind.Shared ||
+                    (x.FromItem == modelElement && x.EndRole.AssociationType == UmlAggregationKind.Shared))
             .ToList();
         if (aggregationTo.Any())
         {
@@ -473,8 +473,8 @@ public class RelatedElementsControl : UserControl, ILocalizable
             .Where(
                 x =>
                     x.FromItem == modelElement &&
-                    x.StartRole.AssociationType == UmlAggregationKind.Aggregation ||
-                    (x.ToItem == modelElement && x.EndRole.AssociationType == UmlAggregationKind.Aggregation))
+                    x.StartRole.AssociationType == UmlAggregationKind.Shared ||
+                    (x.ToItem == modelElement && x.EndRole.AssociationType == UmlAggregationKind.Shared))
             .ToList();
         if (aggregationFrom.Any())
         {

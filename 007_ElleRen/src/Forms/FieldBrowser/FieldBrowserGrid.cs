@@ -340,11 +340,11 @@ public class FieldBrowserGrid : FastGrid, ILocalizable
         // A field with no owner element matches the default case and gets no icon.
         switch (item.OwnerElement?.ProjectVisibility)
         {
-            case ElementProjectVisibility.ProjectVisibile:
+            case ElementProjectVisibility.Project:
                 return projectIcon;
-            case ElementProjectVisibility.ModelVisible:
+            case ElementProjectVisibility.Model:
                 return modelIcon;
-            case ElementProjectVisibility.DiagramVisible:
+            case ElementProjectVisibility.Diagram:
                 return diagramIcon;
             default:
                 return null;

@@ -185,8 +185,8 @@ namespace ElleRen.Forms.Find
             SpecializedLocalizer localizer = Localizer.Instance.GetControlLocalizer(this);
 
             useComboBox.Clear();
-            useComboBox.AddItem(new GarreTix.Common.Utils.ObjectComboItem(localizer.Get("RegularExpressions", true), SearchType.RegularExpressions));
-            useComboBox.AddItem(new GarreTix.Common.Utils.ObjectComboItem(localizer.Get("Wildcards", true), SearchType.Wildcards));
+            useComboBox.AddItem(new GarreTix.Common.Utils.ObjectComboItem(localizer.Get("RegularExpressions", true), SearchType.RegularExpression));
+            useComboBox.AddItem(new GarreTix.Common.Utils.ObjectComboItem(localizer.Get("Wildcards", true), SearchType.WildCards));
 
             lookInComboBox.Clear();
             lookInComboBox.AddItem(new GarreTix.Common.Utils.ObjectComboItem(localizer.Get("CurrentDiagram", true), SearchPlace.CurrentDiagram));
@@ -351,17 +351,17 @@ namespace ElleRen.Forms.Find
         private SearchType GetSearchType()
         {
             if (!useCheckBox.Checked)
-                return SearchType.PlainText;
+                return SearchType.Default;
 
             // These indexes follow the order in which BindData adds the items, regular expressions
             // first and wildcards second. If the order there changes, it must change here too.
             // When nothing is selected, the search falls back to plain text.
             if (useComboBox.SelectedIndex == 0)
-                return SearchType.RegularExpressions;
+                return SearchType.RegularExpression;
             else if (useComboBox.SelectedIndex == 1)
-                return SearchType.Wildcards;
+                return SearchType.WildCards;
 
-            return SearchType.PlainText;
+            return SearchType.Default;
         }
 
         public SpecializedLocalizer ApplyLocalization()
@@ -393,8 +393,8 @@ namespace ElleRen.Forms.Find
                 matchWholeWordCheckBox.Checked = searchRequest.MatchWholeWord;
                 // Plain text is expressed by clearing the check box, because the combo box lists
                 // only the other two search types.
-                useCheckBox.Checked = searchRequest.SearchType != SearchType.PlainText;
-                if (searchRequest.SearchType != SearchType.PlainText)
+                useCheckBox.Checked = searchRequest.SearchType != SearchType.Default;
+                if (searchRequest.SearchType != SearchType.Default)
                     useComboBox.SetSelectedObjectItemValue(searchRequest.SearchType, -1);
                 attributeCheckBox.Checked = searchRequest.SearchInAttributes;
                 commentCheckBox.Checked = searchRequest.SearchInComments;

@@ -133,7 +133,7 @@ namespace ElleRen.Forms.Presentation
             Rectangle bounds = diagramView.GetDiagramViewBounds();
             // A view with no stored bounds falls back to fitting the whole diagram.
             if (bounds.IsEmpty)
-                simDiagramControl.ZoomView(ZoomType.Fit);
+                simDiagramControl.ZoomView(ZoomType.FitToWindow);
             else
                 simDiagramControl.ZoomView(bounds);
             simDiagramControl.SelectElements(diagramView.HighlightedElements);

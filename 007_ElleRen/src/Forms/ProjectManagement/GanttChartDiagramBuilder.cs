@@ -167,7 +167,7 @@ public class GanttChartDiagramBuilder
 					var concrete_dependency = dependency.CreateTypedDiagramElement();
 					concrete_dependency.FromItem = bars[predecessor];
 					concrete_dependency.ToItem = bars[t];
-					concrete_dependency.LineStyle = LineStyle.Orthogonal;
+					concrete_dependency.LineStyle = LineStyle.Rectangular;
 					concrete_dependency.SetLinePoints(polyline.Points);
 					concrete_dependency.LockedStartPoint = true;
 					concrete_dependency.LockedEndPoint = true;

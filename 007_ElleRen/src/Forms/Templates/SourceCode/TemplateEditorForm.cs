@@ -165,16 +165,16 @@ namespace ElleRen.Forms.Templates.SourceCode
 
         private void BindTemplateTypes()
         {
-            templateTypeComboBox.AddItem(new ObjectComboItem("Diagram", TemplateFileType.DiagramFile));
-            templateTypeComboBox.AddItem(new ObjectComboItem("Element", TemplateFileType.ElementFile));            
+            templateTypeComboBox.AddItem(new ObjectComboItem("Diagram", TemplateFileType.Diagram));
+            templateTypeComboBox.AddItem(new ObjectComboItem("Element", TemplateFileType.Element));            
         }
 
         private void BindNameAdjustmentTypes()
         {
-            nameAdjustmentsComboBox.AddItem(new ObjectComboItem("None", NameAdjustmentType.DoNotAdjust));
+            nameAdjustmentsComboBox.AddItem(new ObjectComboItem("None", NameAdjustmentType.None));
             nameAdjustmentsComboBox.AddItem(new ObjectComboItem("Camel Case", NameAdjustmentType.CamelCase));
-            nameAdjustmentsComboBox.AddItem(new ObjectComboItem("Remove Spaces", NameAdjustmentType.SpacesRemoved));
-            nameAdjustmentsComboBox.AddItem(new ObjectComboItem("Add Underscores", NameAdjustmentType.SpacesConvertedToUnderscores));
+            nameAdjustmentsComboBox.AddItem(new ObjectComboItem("Remove Spaces", NameAdjustmentType.RemoveSpaces));
+            nameAdjustmentsComboBox.AddItem(new ObjectComboItem("Add Underscores", NameAdjustmentType.AddUnderscores));
         }
 
         private void InitializeIcons()
