@@ -243,13 +243,13 @@ namespace ElleRen.Forms.Brainstorming
             string title = item.FormattedText?.Text ?? item.Name;
             switch (item.Kind)
             {
-                case IdentifiedItemKind.ChainLink:
+                case IdentifiedItemKind.Chain:
                     result = new MultiChoiceOption("", "", null, SvgIcon.FromBytes(Resources.Right1).GetIcon(multiChoiceListBox.ImageSize.Width, this), item);
                     break;
                 case IdentifiedItemKind.Documentation:
                     result = new MultiChoiceOption(title, title, null, SvgIcon.FromBytes(Resources.Documentation1).GetIcon(multiChoiceListBox.ImageSize.Width, this), item);
                     break;
-                case IdentifiedItemKind.Entity:
+                case IdentifiedItemKind.Element:
                     result = new MultiChoiceOption(title, title, null, null, item);
                     SetType(result, item.ElementType);
                     break;
@@ -275,7 +275,7 @@ namespace ElleRen.Forms.Brainstorming
         private void AddElement(string text)
         {
             IdentifiedItem result = new IdentifiedItem(session!);
-            result.Kind = IdentifiedItemKind.Entity;
+            result.Kind = IdentifiedItemKind.Element;
             result.Name = text;
             session!.Items.Add(result);
             MultiChoiceOption item = new MultiChoiceOption(text, text, null, null, result);
@@ -763,7 +763,7 @@ namespace ElleRen.Forms.Brainstorming
         private void AddChain()
         {
             IdentifiedItem result = new IdentifiedItem(session!);
-            result.Kind = IdentifiedItemKind.ChainLink;
+            result.Kind = IdentifiedItemKind.Chain;
             session!.Items.Add(result);
             MultiChoiceOption item = new MultiChoiceOption("", "", null, SvgIcon.FromBytes(Resources.Right1).GetSmallIcon(this), result);
             multiChoiceListBox.Add(item);

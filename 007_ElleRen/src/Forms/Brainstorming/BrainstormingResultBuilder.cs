@@ -250,7 +250,7 @@ public class BrainstormingResultBuilder
             {
                 parentElement.AddStereotype((Stereotype)newItem);
             }
-            else if (newItem is IdentifiedItem && ((IdentifiedItem)newItem).Kind == IdentifiedItemKind.DocText)
+            else if (newItem is IdentifiedItem && ((IdentifiedItem)newItem).Kind == IdentifiedItemKind.Documentation)
             {
                 ItemDocumentation.SetMainDocumentation(parentElement, ((IdentifiedItem)newItem).FormattedText);
             }
@@ -343,7 +343,7 @@ public class BrainstormingResultBuilder
             var ret = (Stereotype)item.Name;
             return ret;
         }
-        else if (item.Kind == IdentifiedItemKind.Glossary)
+        else if (item.Kind == IdentifiedItemKind.GlossaryTerm)
         {
             // New glossary terms get the item name and an empty description.
             var ret = new GlossaryItem(project.Glossary, item.Name, null, "");
