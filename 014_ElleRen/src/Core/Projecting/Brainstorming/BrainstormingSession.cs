@@ -44,25 +44,20 @@ namespace ElleRen.Core.Projecting.Brainstorming
         public ChangeTrackingState ChangeTrackingState { get; set; }
         public IChangeTrackingPrincipal PreviousState { get; set; }
 
+        /// <summary>Marks the session changed for the project's change tracking when it tracks changes.</summary>
         public void MarkAsChanged()
         {
-            if (ChangeTrackingState == ChangeTrackingState.Unchanged && Project != null && Project.TrackedChanges)
+            if (Project?.TrackedChanges == true && ChangeTrackingState == ChangeTrackingState.Unchanged)
                 ChangeTrackingState = ChangeTrackingState.Changed;
         }
 
-        public bool IsChangeOf(IChangeTrackable item)
-        {
-            return item is BrainstormingSession other && other.Uid == Uid && other != this;
-        }
+        public bool IsChangeOf(IChangeTrackable item) => item != this && (item as BrainstormingSession)?.Uid == Uid;
 
+        // A session shows on no diagram and references no other project item.
         public void InvalidateLayoutOfAllInstances() { }
         public void RegisterReferences() { }
         public void UnregisterReferences() { }
-
-        public bool IsIdentifyingReference(IIdentifiableProjectItem item)
-        {
-            return false;
-        }
+        public bool IsIdentifyingReference(IIdentifiableProjectItem item) => false;
 
         public override string ToString()
         {
