@@ -859,6 +859,24 @@ namespace ElleRen.Core.DiagramItems.Infographic;
 
         public TableChart(Project project, string name, string id) : base(project, name, id) { }
 
+        /// <summary>The shape of each cell (rectangle, ellipse ...).</summary>
+        public ShapeType CellShapeType { get; set; } = ShapeType.Rectangle;
+
+        /// <summary>The corner where the counting of the filled cells starts.</summary>
+        public StartCorner StartCorner { get; set; }
+
+        /// <summary>The number of columns of cells.</summary>
+        public int HorizontalResolution { get; set; } = 10;
+
+        /// <summary>The number of rows of cells.</summary>
+        public int VerticalResolution { get; set; } = 10;
+
+        /// <summary>The horizontal gap between cells.</summary>
+        public int OffsetX { get; set; }
+
+        /// <summary>The vertical gap between cells.</summary>
+        public int OffsetY { get; set; }
+
         public override global::ElleRen.Core.DiagramItems.Infographic.ConcreteTableChart CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Infographic.ConcreteTableChart(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }

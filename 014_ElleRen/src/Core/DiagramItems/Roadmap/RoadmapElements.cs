@@ -23,6 +23,35 @@ namespace ElleRen.Core.DiagramItems.Roadmap;
 
         public Roadmap(Project project, string name, string id) : base(project, name, id) { }
 
+        /// <summary>The period as dates (FromDate..ToDate) or, for a roadmap in stages, as stage indexes (FromIndex..ToIndex); the other pair is null.</summary>
+        public DateTime? FromDate { get; set; }
+
+        public DateTime? ToDate { get; set; }
+
+        public int? FromIndex { get; set; }
+
+        public int? ToIndex { get; set; }
+
+        /// <summary>The unit of the timeline's main, second and third row (the second and third are 0 when not shown).</summary>
+        public TimelineUnit TimelineUnit { get; set; }
+
+        public TimelineUnit SecondaryTimelineUnit { get; set; }
+
+        public TimelineUnit TertiaryTimelineUnit { get; set; }
+
+        /// <summary>The date formats of the three timeline rows.</summary>
+        public string Format { get; set; }
+
+        public string SecondaryFormat { get; set; }
+
+        public string TertiaryFormat { get; set; }
+
+        public TimelinePosition TimelinePosition { get; set; }
+
+        public bool MarkNow { get; set; }
+
+        public bool MarkWeekends { get; set; }
+
         public override global::ElleRen.Core.DiagramItems.Roadmap.ConcreteRoadmap CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Roadmap.ConcreteRoadmap(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }
@@ -86,6 +115,17 @@ namespace ElleRen.Core.DiagramItems.Roadmap;
         public RoadmapMilestone(Project project, string name) : base(project, name) { }
 
         public RoadmapMilestone(Project project, string name, string id) : base(project, name, id) { }
+
+        /// <summary>The period as dates (FromDate..ToDate) or, for a roadmap in stages, as stage indexes (FromIndex..ToIndex); the other pair is null.</summary>
+        public DateTime? FromDate { get; set; }
+
+        public DateTime? ToDate { get; set; }
+
+        public int? FromIndex { get; set; }
+
+        public int? ToIndex { get; set; }
+
+        public string Description { get; set; }
 
         public override global::ElleRen.Core.DiagramItems.Roadmap.ConcreteRoadmapMilestone CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Roadmap.ConcreteRoadmapMilestone(this, bounds);
 
