@@ -659,6 +659,9 @@ namespace ElleRen.Core.DiagramItems.Uml;
 
         public UmlSendSignalAction(Project project, string name, string id) : base(project, name, id) { }
 
+        /// <summary>The signal that the action sends.</summary>
+        public UmlSignal Signal { get; set; }
+
         public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlSendSignalAction CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlSendSignalAction(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }
