@@ -57,6 +57,30 @@ namespace ElleRen.Core.DiagramItems.Infographic;
 
         public AreaChart(Project project, string name, string id) : base(project, name, id) { }
 
+        /// <summary>Where the chart's labels stand.</summary>
+        public ChartAlignment Alignment { get; set; }
+
+        /// <summary>The axes and the grid lines drawn, and the gaps between the grid lines.</summary>
+        public bool XAxis { get; set; } = true;
+
+        public bool YAxis { get; set; } = true;
+
+        public bool VerticalLines { get; set; }
+
+        public bool HorizontalLines { get; set; }
+
+        public int VerticalLinesOffset { get; set; }
+
+        public int HorizontalLinesOffset { get; set; }
+
+        /// <summary>Whether the series stand on each other rather than side by side.</summary>
+        public bool IsStacked { get; set; }
+
+        public AreaChartPointType PointType { get; set; }
+
+        /// <summary>The width of a bar, as a share of its slot.</summary>
+        public float BarSize { get; set; } = 0.8f;
+
         public override global::ElleRen.Core.DiagramItems.Infographic.ConcreteAreaChart CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Infographic.ConcreteAreaChart(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }
