@@ -9,6 +9,7 @@ using GarreTix.Common.Utils;
 using ElleRen.Controls.TemplateEditor.Elements;
 using ElleRen.Forms.Templates.SourceCode;
 using ElleRen.Core.Generation.Documentation.TemplateElements;
+using TemplateElement = ElleRen.Controls.TemplateEditor.Elements.TemplateElement;
 
 namespace ElleRen.Controls.TemplateEditor
 {
