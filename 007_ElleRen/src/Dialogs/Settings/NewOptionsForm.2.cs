@@ -13,6 +13,8 @@ using System.Windows.Forms;
 namespace ElleRen.Dialogs.Settings
 {
     using Properties = ElleRen.Properties;
+    using FastTree = GarreTix.Controls.FastTree;
+    using BatchExporter = ElleRen.Core.Exporting.BatchExporter;
 
     public partial class NewOptionsForm : DialogForm
     {

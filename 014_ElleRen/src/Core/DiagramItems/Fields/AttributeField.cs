@@ -103,6 +103,9 @@ public class AttributeField : UmlField, IAttributeField, IEditableField, IMovabl
         }
     }
 
+    /// <summary>The element (class, interface ...) that holds the attribute.</summary>
+    public IIdentifiableProjectItem AttributeOwner => Owner;
+
     public UmlType Type
     {
         get { return property?.Type ?? UmlType.Void; }
@@ -433,7 +436,7 @@ public class AttributeField : UmlField, IAttributeField, IEditableField, IMovabl
         base.Owner = null;
     }
 
-    protected override void CopyFrom(BaseField other, bool copyId)
+    public override void CopyFrom(BaseField other, bool copyId)
     {
         base.CopyFrom(other, copyId);
         if (other is AttributeField attribute)

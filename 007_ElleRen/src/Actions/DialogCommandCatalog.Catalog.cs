@@ -1,0 +1,300 @@
+using System.Drawing;
+using ElleRen.Actions.StyleSets;
+using ElleRen.Core;
+using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.CommandProcessing.Actions.Tools;
+using ElleRen.Core.MetaModel;
+
+namespace ElleRen.Actions;
+
+/// <summary>
+/// The commands of the program's dialogs, files, help and data sources. Each field is one command
+/// definition, registered in the default command catalog under its field name, which is also the
+/// name of the ribbon and menu action that runs it.
+/// </summary>
+public partial class DialogCommandCatalog
+{
+    public static readonly CommandDefinition NewProject = new(Default, nameof(NewProject), actionFactory: x => new NewProjectAction(x));
+    public static readonly CommandDefinition Open = new(Default, nameof(Open), actionFactory: x => new OpenAction(x));
+    public static readonly CommandDefinition OpenProject = new(Default, nameof(OpenProject), arguments: new[] { new ArgumentDefinition("FileName", typeof(GarreTixPath)) },
+        actionFactory: x => new File.OpenProjectAction(x, x.Argument<GarreTixPath>(0)));
+    public static readonly CommandDefinition OpenServerProject = new(Default, nameof(OpenServerProject), actionFactory: x => new OpenServerProjectAction(x));
+    public static readonly CommandDefinition OpenExampleProject = new(Default, nameof(OpenExampleProject), actionFactory: x => new Help.OpenExampleProjectAction(x));
+    public static readonly CommandDefinition RestoreProjectToOriginalState = new(Default, nameof(RestoreProjectToOriginalState), actionFactory: x => new RestoreProjectToOriginalStateAction(x));
+    public static readonly CommandDefinition Save = new(Default, nameof(Save), actionFactory: x => new SaveAction(x));
+    public static readonly CommandDefinition SaveAs = new(Default, nameof(SaveAs), actionFactory: x => new SaveAsAction(x));
+    public static readonly CommandDefinition SaveProject = new(Default, nameof(SaveProject), actionFactory: x => new SaveProjectAction(x));
+    public static readonly CommandDefinition SaveToServerRepository = new(Default, nameof(SaveToServerRepository), actionFactory: x => new SaveToServerRepositoryAction(x));
+    public static readonly CommandDefinition CloseProject = new(Default, nameof(CloseProject), actionFactory: x => new CloseProjectAction(x));
+    public static readonly CommandDefinition Exit = new(Default, nameof(Exit), actionFactory: x => new ExitAction(x));
+    public static readonly CommandDefinition SendByEmail = new(Default, nameof(SendByEmail), actionFactory: x => new SendByEmailAction(x));
+    public static readonly CommandDefinition CommitProjectToSvn = new(Default, nameof(CommitProjectToSvn), actionFactory: x => new CommitProjectToSvnAction(x));
+    public static readonly CommandDefinition UpdateProjectFromSvn = new(Default, nameof(UpdateProjectFromSvn), actionFactory: x => new UpdateProjectFromSvnAction(x));
+    public static readonly CommandDefinition Options = new(Default, nameof(Options), actionFactory: x => new File.OptionsAction(x));
+    public static readonly CommandDefinition ProjectProperties = new(Default, nameof(ProjectProperties), actionFactory: x => new Project.ProjectPropertiesAction(x));
+    public static readonly CommandDefinition OpenDiagram = new(Default, nameof(OpenDiagram), arguments: new[] { new ArgumentDefinition("DiagramId", typeof(string)) },
+        actionFactory: x => new OpenDiagramAction(x, x.Argument<string>(0)));
+    public static readonly CommandDefinition AddNestedDiagram = new(Default, nameof(AddNestedDiagram), actionFactory: x => new Diagrams.AddNestedDiagramAction(x));
+
+    /// <summary>
+    /// A document of a folder (AddDocument) or of the project (AddProjectDocument), with an
+    /// optional name.
+    /// </summary>
+    public static readonly CommandDefinition AddDocument = new(Default, nameof(AddDocument), arguments: new[] { new ArgumentDefinition("Name", typeof(string), isOptional: true) },
+        actionFactory: x => new Project.AddDocumentAction(x, false, x.Argument<string>(0)));
+    public static readonly CommandDefinition AddProjectDocument = new(Default, nameof(AddProjectDocument), arguments: new[] { new ArgumentDefinition("Name", typeof(string), isOptional: true) },
+        actionFactory: x => new Project.AddDocumentAction(x, true, x.Argument<string>(0)));
+
+    /// <summary>
+    /// Index 0 is the template (a file name, a document or a template link) and index 1 tells
+    /// whether the document belongs to the project.
+    /// </summary>
+    public static readonly CommandDefinition AddDocumentByTemplate = new(Default, nameof(AddDocumentByTemplate),
+        arguments: new[] { new ArgumentDefinition("Template", typeof(object)), new ArgumentDefinition("IsProjectDocument", typeof(bool)) },
+        actionFactory: x => new Project.AddDocumentByTemplateAction(x, x.Argument<bool>(1), x.Argument<object>(0)));
+    public static readonly CommandDefinition AddResourceItem = new(Default, nameof(AddResourceItem), actionFactory: x => new Project.AddResourceItemAction(x));
+    public static readonly CommandDefinition AliasEditor = new(Default, nameof(AliasEditor), actionFactory: x => new AliasEditorAction(x));
+    public static readonly CommandDefinition ImportCustomDiagram = new(Default, nameof(ImportCustomDiagram), actionFactory: x => new CustomDiagrams.ImportCustomDiagramAction(x));
+    public static readonly CommandDefinition ReplaceElementModel = new(Default, nameof(ReplaceElementModel), actionFactory: x => new ReplaceElementModelAction(x));
+    public static readonly CommandDefinition UpdateReverseEngineeredElement = new(Default, nameof(UpdateReverseEngineeredElement), arguments: new[] { new ArgumentDefinition("FileName", typeof(string)) },
+        actionFactory: x => new ReverseEngineering.UpdateReverseEngineeredElementAction(x, x.Argument<string>(0)));
+    public static readonly CommandDefinition DeleteSelectedElementsFromProject = new(Default, nameof(DeleteSelectedElementsFromProject), actionFactory: x => new DeleteElementsFromProjectAction(x));
+    public static readonly CommandDefinition AddCustomStereotype = new(Default, nameof(AddCustomStereotype), actionFactory: x => new Element.AddCustomStereotypeAction(x));
+    public static readonly CommandDefinition AddCustomStereotypeToField = new(Default, nameof(AddCustomStereotypeToField), actionFactory: x => new Field.AddCustomStereotypeAction(x));
+    public static readonly CommandDefinition ApplyDesignPattern = new(Default, nameof(ApplyDesignPattern),
+        arguments: new[] { new ArgumentDefinition("DesignPattern", typeof(string)), new ArgumentDefinition("Location", typeof(PointF), isOptional: true) },
+        actionFactory: x => new Insert.ApplyDesignPatternAction(x, x.Argument<string>(0), x.Argument<PointF?>(1)));
+
+    /// <summary>
+    /// The connection with a new element that the diagram offers by default for the selected one.
+    /// </summary>
+    public static readonly CommandDefinition AutoCreateTransition = new(Default, nameof(AutoCreateTransition), arguments: new[] { new ArgumentDefinition("Transition", typeof(AllowedTransition)) },
+        actionFactory: x => new CreateTransitionAction(x, x.Argument<AllowedTransition>(0)));
+    public static readonly CommandDefinition RepeatLastTransitionAction = new(Default, nameof(RepeatLastTransitionAction), actionFactory: x => new Actions.RepeatLastTransitionAction(x));
+    public static readonly CommandDefinition InsertDefaultElementAction = new(Default, nameof(InsertDefaultElementAction), actionFactory: x => new Core.CommandProcessing.Actions.Tools.InsertDefaultElementAction(x));
+    public static readonly CommandDefinition RepeatLastInsertAction = new(Default, nameof(RepeatLastInsertAction), actionFactory: x => new RepeatLastInsertElementAction(x));
+
+    /// <summary>
+    /// Dynamic text of an element or diagram, given by its id, inserted into the text being
+    /// edited.
+    /// </summary>
+    public static readonly CommandDefinition InsertDynamicElementName = new(Default, nameof(InsertDynamicElementName), arguments: new[] { new ArgumentDefinition("ElementId", typeof(string)) },
+        actionFactory: x => new Format.InsertElementTemplateCommandAction(x, "Name", x.Argument<string>(0)));
+    public static readonly CommandDefinition InsertDynamicElementID = new(Default, nameof(InsertDynamicElementID), arguments: new[] { new ArgumentDefinition("ElementId", typeof(string)) },
+        actionFactory: x => new Format.InsertElementTemplateCommandAction(x, "Id", x.Argument<string>(0)));
+    public static readonly CommandDefinition InsertDynamicElementDocumentation = new(Default, nameof(InsertDynamicElementDocumentation), arguments: new[] { new ArgumentDefinition("ElementId", typeof(string)) },
+        actionFactory: x => new Format.InsertElementTemplateCommandAction(x, "Documentation", x.Argument<string>(0)));
+    public static readonly CommandDefinition InsertDynamicElementImage = new(Default, nameof(InsertDynamicElementImage), arguments: new[] { new ArgumentDefinition("ElementId", typeof(string)) },
+        actionFactory: x => new Format.InsertElementTemplateCommandAction(x, "Image", x.Argument<string>(0)));
+    public static readonly CommandDefinition InsertDynamicDiagramName = new(Default, nameof(InsertDynamicDiagramName), arguments: new[] { new ArgumentDefinition("DiagramId", typeof(string)) },
+        actionFactory: x => new Format.InsertDiagramTemplateCommandAction(x, "Name", x.Argument<string>(0)));
+    public static readonly CommandDefinition InsertDynamicDiagramDocumentation = new(Default, nameof(InsertDynamicDiagramDocumentation), arguments: new[] { new ArgumentDefinition("DiagramId", typeof(string)) },
+        actionFactory: x => new Format.InsertDiagramTemplateCommandAction(x, "Documentation", x.Argument<string>(0)));
+    public static readonly CommandDefinition InsertDynamicDiagramImage = new(Default, nameof(InsertDynamicDiagramImage), arguments: new[] { new ArgumentDefinition("DiagramId", typeof(string)) },
+        actionFactory: x => new Format.InsertDiagramTemplateCommandAction(x, "Image", x.Argument<string>(0)));
+
+    public static readonly CommandDefinition ExportProjectToImage = new(Default, nameof(ExportProjectToImage), actionFactory: x => new ExportProjectToImageAction(x));
+    public static readonly CommandDefinition ExportProjectToXmi = new(Default, nameof(ExportProjectToXmi), actionFactory: x => new ExportProjectToXmiAction(x));
+    public static readonly CommandDefinition ExportCurrentDiagramToXmi = new(Default, nameof(ExportCurrentDiagramToXmi), actionFactory: x => new ExportCurrentDiagramToXmiAction(x));
+    public static readonly CommandDefinition ExportProjectToBpmnXml = new(Default, nameof(ExportProjectToBpmnXml), actionFactory: x => new ExportProjectToBpmnXmlAction(x));
+    public static readonly CommandDefinition ExportToDrawio = new(Default, nameof(ExportToDrawio), actionFactory: x => new ExportProjectToDrawioAction(x));
+    public static readonly CommandDefinition ExportDocumentationToDocx = new(Default, nameof(ExportDocumentationToDocx), actionFactory: x => new Documentation.ExportDocumentationToDocxAction(x));
+    public static readonly CommandDefinition ExportDocumentationToHtml = new(Default, nameof(ExportDocumentationToHtml), actionFactory: x => new Documentation.ExportDocumentationToHtmlAction(x));
+    public static readonly CommandDefinition ExportDocumentationToOdt = new(Default, nameof(ExportDocumentationToOdt), actionFactory: x => new Documentation.ExportDocumentationToOdtAction(x));
+    public static readonly CommandDefinition ExportDocumentationToPdf = new(Default, nameof(ExportDocumentationToPdf), actionFactory: x => new Documentation.ExportDocumentationToPdfAction(x));
+    public static readonly CommandDefinition ExportDocumentationToRtf = new(Default, nameof(ExportDocumentationToRtf), actionFactory: x => new Documentation.ExportDocumentationToRtfAction(x));
+    public static readonly CommandDefinition ExportDocumentationToTxt = new(Default, nameof(ExportDocumentationToTxt), actionFactory: x => new Documentation.ExportDocumentationToTxtAction(x));
+
+    public static readonly CommandDefinition LoadStyleSet = new(Default, nameof(LoadStyleSet), actionFactory: x => new LoadStyleSetAction(x));
+    public static readonly CommandDefinition SaveStyleSet = new(Default, nameof(SaveStyleSet), actionFactory: x => new SaveStyleSetAction(x));
+    public static readonly CommandDefinition SaveStyleSetAs = new(Default, nameof(SaveStyleSetAs), actionFactory: x => new SaveStyleSetAction(x, SaveStyleSetAction.SaveMethod.SaveAs));
+    public static readonly CommandDefinition ExportStyleSet = new(Default, nameof(ExportStyleSet), actionFactory: x => new SaveStyleSetAction(x, SaveStyleSetAction.SaveMethod.Export));
+    public static readonly CommandDefinition StyleSetsManager = new(Default, nameof(StyleSetsManager), actionFactory: x => new ShowStyleSetsManagerAction(x));
+
+    public static readonly CommandDefinition AddDataSource = new(Default, nameof(AddDataSource), actionFactory: x => new DataSources.AddDataSourceAction(x));
+    public static readonly CommandDefinition EditDataSource = new(Default, nameof(EditDataSource), actionFactory: x => new DataSources.EditDataSourceAction(x));
+    public static readonly CommandDefinition RemoveDataSource = new(Default, nameof(RemoveDataSource), actionFactory: x => new DataSources.RemoveDataSourceAction(x));
+    public static readonly CommandDefinition AddDataBinding = new(Default, nameof(AddDataBinding), actionFactory: x => new DataSources.AddDataBindingAction(x));
+    public static readonly CommandDefinition EditDataBinding = new(Default, nameof(EditDataBinding), actionFactory: x => new DataSources.EditDataBindingAction(x));
+    public static readonly CommandDefinition RemoveDataBinding = new(Default, nameof(RemoveDataBinding), actionFactory: x => new DataSources.RemoveDataBindingAction(x));
+    public static readonly CommandDefinition ProcessDataBinding = new(Default, nameof(ProcessDataBinding), actionFactory: x => new DataSources.ProcessDataBindingAction(x));
+    public static readonly CommandDefinition ProcessAllDataBindings = new(Default, nameof(ProcessAllDataBindings), actionFactory: x => new DataSources.ProcessAllDataBindingsAction(x));
+
+    /// <summary>
+    /// Index 0 is the macro program or the link to it.
+    /// </summary>
+    public static readonly CommandDefinition RunMacro = new(Default, nameof(RunMacro), arguments: new[] { new ArgumentDefinition("Macro", typeof(object)) },
+        actionFactory: x => new Macros.RunMacroAction(x, x.Argument<object>(0)));
+
+    /// <summary>
+    /// Index 0 is the report or the link to it.
+    /// </summary>
+    public static readonly CommandDefinition ShowReport = new(Default, nameof(ShowReport), arguments: new[] { new ArgumentDefinition("Report", typeof(object)) },
+        actionFactory: x => new Forms.ShowReportAction(x, x.Argument<object>(0)));
+
+    public static readonly CommandDefinition OnlineHelp = new(Default, nameof(OnlineHelp), actionFactory: x => new Help.OnlineHelpAction(x));
+    public static readonly CommandDefinition Website = new(Default, nameof(Website), actionFactory: x => new Help.WebsiteAction(x));
+    public static readonly CommandDefinition WhatsNew = new(Default, nameof(WhatsNew), actionFactory: x => new Help.WhatsNewAction(x));
+    public static readonly CommandDefinition CheckForUpdates = new(Default, nameof(CheckForUpdates), actionFactory: x => new Help.CheckForUpdatesAction(x));
+    public static readonly CommandDefinition SendRequest = new(Default, nameof(SendRequest), actionFactory: x => new Help.SendRequestAction(x));
+    public static readonly CommandDefinition LicenseInfo = new(Default, nameof(LicenseInfo), actionFactory: x => new Help.LicenseInfoAction(x));
+    public static readonly CommandDefinition ActivateCommercialLicense = new(Default, nameof(ActivateCommercialLicense), actionFactory: x => new Help.ActivateCommercialLicenseAction(x));
+    public static readonly CommandDefinition ChangeEdition = new(Default, nameof(ChangeEdition), actionFactory: x => new Help.ChangeEditionAction(x));
+
+    // The ribbon's and menus' actions, each under the name of its action in UIActionCatalog.
+    public static readonly CommandDefinition About = new(Default, nameof(About), actionFactory: x => new global::ElleRen.Actions.Help.AboutAction(x));
+    public static readonly CommandDefinition AddConstructor = new(Default, nameof(AddConstructor), actionFactory: x => new global::ElleRen.Actions.Field.AddConstructorAction(x));
+    public static readonly CommandDefinition AddExistingDiagram = new(Default, nameof(AddExistingDiagram), actionFactory: x => new global::ElleRen.Actions.Diagrams.AddExistingDiagramAction(x));
+    public static readonly CommandDefinition AddExistingServerDiagram = new(Default, nameof(AddExistingServerDiagram), actionFactory: x => new global::ElleRen.Actions.Diagrams.AddExistingServerDiagramAction(x));
+    public static readonly CommandDefinition AddExternalElement = new(Default, nameof(AddExternalElement), actionFactory: x => new global::ElleRen.Actions.Diagrams.AddExternalElementAction(x));
+    public static readonly CommandDefinition AddMappingDefinition = new(Default, nameof(AddMappingDefinition), actionFactory: x => new global::ElleRen.Actions.Tools.AddMappingDefinitionAction(x));
+    public static readonly CommandDefinition AddNewDiagram = new(Default, nameof(AddNewDiagram), actionFactory: x => new global::ElleRen.Actions.Diagrams.AddNewDiagramAction(x));
+    public static readonly CommandDefinition AddToDrawingLibrary = new(Default, nameof(AddToDrawingLibrary), actionFactory: x => new global::ElleRen.Actions.Element.AddToDrawingLibraryAction(x));
+    public static readonly CommandDefinition AddToQuickAccessBar = new(Default, nameof(AddToQuickAccessBar), actionFactory: x => new global::ElleRen.Actions.Window.AddToQuickAccessBarAction(x));
+    public static readonly CommandDefinition AliasManager = new(Default, nameof(AliasManager), actionFactory: x => new global::ElleRen.Actions.AliasManagerAction(x));
+    public static readonly CommandDefinition AssociateNewDiagram = new(Default, nameof(AssociateNewDiagram), actionFactory: x => new global::ElleRen.Actions.Diagrams.AssociateNewDiagramAction(x));
+    public static readonly CommandDefinition CancelNumberedList = new(Default, nameof(CancelNumberedList), actionFactory: x => new global::ElleRen.Actions.Format.CancelNumberedListAction(x));
+    public static readonly CommandDefinition ChangeDiagramVersion = new(Default, nameof(ChangeDiagramVersion), actionFactory: x => new global::ElleRen.Actions.Versioning.ChangeDiagramVersionAction(x));
+    public static readonly CommandDefinition ClearRecentProjects = new(Default, nameof(ClearRecentProjects), actionFactory: x => new global::ElleRen.Actions.File.ClearRecentProjectsAction(x));
+    public static readonly CommandDefinition Close = new(Default, nameof(Close), actionFactory: x => new global::ElleRen.Actions.Tools.CloseAction(x));
+    public static readonly CommandDefinition Comparison = new(Default, nameof(Comparison), actionFactory: x => new global::ElleRen.Actions.Tools.ComparisonAction(x));
+    public static readonly CommandDefinition ConvertElement = new(Default, nameof(ConvertElement), actionFactory: x => new global::ElleRen.Actions.Diagrams.ConvertElementAction(x));
+    public static readonly CommandDefinition CopyAsBitmap = new(Default, nameof(CopyAsBitmap), actionFactory: x => new global::ElleRen.Actions.CopyAsBitmapAction(x));
+    public static readonly CommandDefinition CopyAsMetafile = new(Default, nameof(CopyAsMetafile), actionFactory: x => new global::ElleRen.Actions.CopyAsMetafileAction(x));
+    public static readonly CommandDefinition CopyDiagramAsBitmap = new(Default, nameof(CopyDiagramAsBitmap), actionFactory: x => new global::ElleRen.Actions.Diagrams.CopyDiagramAsBitmapAction(x));
+    public static readonly CommandDefinition CopyDiagramAsMetafile = new(Default, nameof(CopyDiagramAsMetafile), actionFactory: x => new global::ElleRen.Actions.Diagrams.CopyDiagramAsMetafileAction(x));
+    public static readonly CommandDefinition CreateDesignPattern = new(Default, nameof(CreateDesignPattern), actionFactory: x => new global::ElleRen.Actions.Tools.CreateDesignPatternAction(x));
+    public static readonly CommandDefinition CreateDiagramTemplate = new(Default, nameof(CreateDiagramTemplate), actionFactory: x => new global::ElleRen.Actions.Tools.CreateDiagramTemplateAction(x));
+    public static readonly CommandDefinition CreateNewDiagramVersion = new(Default, nameof(CreateNewDiagramVersion), actionFactory: x => new global::ElleRen.Actions.Versioning.CreateNewDiagramVersionAction(x));
+    public static readonly CommandDefinition CreateNewElementVersion = new(Default, nameof(CreateNewElementVersion), actionFactory: x => new global::ElleRen.Actions.Versioning.CreateNewElementVersionAction(x));
+    public static readonly CommandDefinition CreateNewFilter = new(Default, nameof(CreateNewFilter), actionFactory: x => new global::ElleRen.Actions.Filters.CreateNewFilterAction(x));
+    public static readonly CommandDefinition CustomDiagramManager = new(Default, nameof(CustomDiagramManager), actionFactory: x => new global::ElleRen.Actions.Tools.CustomDiagramManagerAction(x));
+    public static readonly CommandDefinition CustomMove = new(Default, nameof(CustomMove), actionFactory: x => new global::ElleRen.Actions.Arrange.CustomMoveAction(x));
+    public static readonly CommandDefinition CustomRotation = new(Default, nameof(CustomRotation), actionFactory: x => new global::ElleRen.Actions.CustomRotationAction(x));
+    public static readonly CommandDefinition CustomSize = new(Default, nameof(CustomSize), actionFactory: x => new global::ElleRen.Actions.Arrange.CustomSizeAction(x));
+    public static readonly CommandDefinition DatabaseReverseEngineering = new(Default, nameof(DatabaseReverseEngineering), actionFactory: x => new global::ElleRen.Actions.ReverseEngineering.DatabaseReverseEngineeringAction(x));
+    public static readonly CommandDefinition DecreaseFontSize = new(Default, nameof(DecreaseFontSize), actionFactory: x => new global::ElleRen.Actions.UniversalFormatting.DecreaseFontSizeAction(x));
+    public static readonly CommandDefinition DeleteTableColumn = new(Default, nameof(DeleteTableColumn), actionFactory: x => new global::ElleRen.Actions.Format.DeleteTableColumnAction(x));
+    public static readonly CommandDefinition DeleteTableRow = new(Default, nameof(DeleteTableRow), actionFactory: x => new global::ElleRen.Actions.Format.DeleteTableRowAction(x));
+    public static readonly CommandDefinition DeployDatabase = new(Default, nameof(DeployDatabase), actionFactory: x => new global::ElleRen.Actions.Forms.DeployDatabaseAction(x));
+    public static readonly CommandDefinition DiagramProperties = new(Default, nameof(DiagramProperties), actionFactory: x => new global::ElleRen.Actions.DiagramPropertiesAction(x));
+    public static readonly CommandDefinition DiagramTemplateManager = new(Default, nameof(DiagramTemplateManager), actionFactory: x => new global::ElleRen.Actions.DiagramTemplates.DiagramTemplateManagerAction(x));
+    public static readonly CommandDefinition DocumentationTemplates = new(Default, nameof(DocumentationTemplates), actionFactory: x => new global::ElleRen.Actions.Generate.DocumentationTemplatesAction(x));
+    public static readonly CommandDefinition DuplicateDiagram = new(Default, nameof(DuplicateDiagram), actionFactory: x => new global::ElleRen.Actions.Diagrams.DuplicateDiagramAction(x));
+    public static readonly CommandDefinition EditCurrentMacro = new(Default, nameof(EditCurrentMacro), actionFactory: x => new global::ElleRen.Actions.Macros.EditCurrentMacroAction(x));
+    public static readonly CommandDefinition EdmxReverseEngineering = new(Default, nameof(EdmxReverseEngineering), actionFactory: x => new global::ElleRen.Actions.ReverseEngineering.EdmxReverseEngineeringAction(x));
+    public static readonly CommandDefinition ElementDocumentation = new(Default, nameof(ElementDocumentation), actionFactory: x => new global::ElleRen.Actions.ElementDocumentationAction(x));
+    public static readonly CommandDefinition ElementProperties = new(Default, nameof(ElementProperties), actionFactory: x => new global::ElleRen.Actions.ElementPropertiesAction(x));
+    public static readonly CommandDefinition ElementStyle = new(Default, nameof(ElementStyle), actionFactory: x => new global::ElleRen.Actions.ElementStyleAction(x));
+    public static readonly CommandDefinition ElementTaggedValues = new(Default, nameof(ElementTaggedValues), actionFactory: x => new global::ElleRen.Actions.ElementTaggedValuesAction(x));
+    public static readonly CommandDefinition ExternalProjectReferences = new(Default, nameof(ExternalProjectReferences), actionFactory: x => new global::ElleRen.Actions.Window.ExternalProjectReferencesAction(x));
+    public static readonly CommandDefinition FieldProperties = new(Default, nameof(FieldProperties), actionFactory: x => new global::ElleRen.Actions.Field.FieldPropertiesAction(x));
+    public static readonly CommandDefinition FilterManager = new(Default, nameof(FilterManager), actionFactory: x => new global::ElleRen.Actions.Project.FilterManagerAction(x));
+    public static readonly CommandDefinition FolderProperties = new(Default, nameof(FolderProperties), actionFactory: x => new global::ElleRen.Actions.Project.FolderPropertiesAction(x));
+    public static readonly CommandDefinition Fullscreen = new(Default, nameof(Fullscreen), actionFactory: x => new global::ElleRen.Actions.FullscreenAction(x));
+    public static readonly CommandDefinition GenerateDiagramByAI = new(Default, nameof(GenerateDiagramByAI), actionFactory: x => new global::ElleRen.Actions.Forms.GenerateDiagramByAIAction(x));
+    public static readonly CommandDefinition GenerateDocumentation = new(Default, nameof(GenerateDocumentation), actionFactory: x => new global::ElleRen.Actions.Forms.GenerateDocumentationAction(x));
+    public static readonly CommandDefinition GenerateHierarchyDiagram = new(Default, nameof(GenerateHierarchyDiagram), actionFactory: x => new global::ElleRen.Actions.Forms.GenerateHierarchyDiagramAction(x));
+    public static readonly CommandDefinition GenerateInteractiveDocumentation = new(Default, nameof(GenerateInteractiveDocumentation), actionFactory: x => new global::ElleRen.Actions.Forms.GenerateInteractiveDocumentationAction(x));
+    public static readonly CommandDefinition GenerateSourceCode = new(Default, nameof(GenerateSourceCode), actionFactory: x => new global::ElleRen.Actions.Forms.GenerateSourceCodeAction(x));
+    public static readonly CommandDefinition GenerateUmlDiagram = new(Default, nameof(GenerateUmlDiagram), actionFactory: x => new global::ElleRen.Actions.Forms.GenerateUmlDiagramAction(x));
+    public static readonly CommandDefinition GlobalPersons = new(Default, nameof(GlobalPersons), actionFactory: x => new global::ElleRen.Actions.GlobalTaskManagement.GlobalPersonsAction(x));
+    public static readonly CommandDefinition GlobalProducts = new(Default, nameof(GlobalProducts), actionFactory: x => new global::ElleRen.Actions.GlobalTaskManagement.GlobalProductsAction(x));
+    public static readonly CommandDefinition GlobalSprints = new(Default, nameof(GlobalSprints), actionFactory: x => new global::ElleRen.Actions.GlobalTaskManagement.GlobalSprintsAction(x));
+    public static readonly CommandDefinition GlobalTasks = new(Default, nameof(GlobalTasks), actionFactory: x => new global::ElleRen.Actions.GlobalTaskManagement.GlobalTasksAction(x));
+    public static readonly CommandDefinition GlobalTeams = new(Default, nameof(GlobalTeams), actionFactory: x => new global::ElleRen.Actions.GlobalTaskManagement.GlobalTeamsAction(x));
+    public static readonly CommandDefinition Glossary = new(Default, nameof(Glossary), actionFactory: x => new global::ElleRen.Actions.Project.GlossaryAction(x));
+    public static readonly CommandDefinition HighlightChanges = new(Default, nameof(HighlightChanges), actionFactory: x => new global::ElleRen.Actions.HighlightChangesAction(x));
+    public static readonly CommandDefinition ImportBpmn = new(Default, nameof(ImportBpmn), actionFactory: x => new global::ElleRen.Actions.ImportBpmnAction(x));
+    public static readonly CommandDefinition ImportDrawio = new(Default, nameof(ImportDrawio), actionFactory: x => new global::ElleRen.Actions.ImportDrawioAction(x));
+    public static readonly CommandDefinition ImportXmi = new(Default, nameof(ImportXmi), actionFactory: x => new global::ElleRen.Actions.ImportXmiAction(x));
+    public static readonly CommandDefinition IncreaseFontSize = new(Default, nameof(IncreaseFontSize), actionFactory: x => new global::ElleRen.Actions.UniversalFormatting.IncreaseFontSizeAction(x));
+    public static readonly CommandDefinition InsertDesignPattern = new(Default, nameof(InsertDesignPattern), actionFactory: x => new global::ElleRen.Actions.Insert.InsertDesignPatternAction(x));
+    public static readonly CommandDefinition InsertElement = new(Default, nameof(InsertElement), actionFactory: x => new global::ElleRen.Core.CommandProcessing.Actions.Tools.InsertElementAction(x));
+    public static readonly CommandDefinition InsertLink = new(Default, nameof(InsertLink), actionFactory: x => new global::ElleRen.Actions.Format.InsertLinkAction(x));
+    public static readonly CommandDefinition InsertPicture = new(Default, nameof(InsertPicture), actionFactory: x => new global::ElleRen.Actions.Insert.InsertPictureAction(x));
+    public static readonly CommandDefinition InsertPictureToText = new(Default, nameof(InsertPictureToText), actionFactory: x => new global::ElleRen.Actions.Format.InsertPictureToTextAction(x));
+    public static readonly CommandDefinition InsertTextBox = new(Default, nameof(InsertTextBox), actionFactory: x => new global::ElleRen.Actions.Insert.InsertTextBoxAction(x));
+    public static readonly CommandDefinition JsonReverseEngineering = new(Default, nameof(JsonReverseEngineering), actionFactory: x => new global::ElleRen.Actions.ReverseEngineering.JsonReverseEngineeringAction(x));
+    public static readonly CommandDefinition JsonSchemaReverseEngineering = new(Default, nameof(JsonSchemaReverseEngineering), actionFactory: x => new global::ElleRen.Actions.ReverseEngineering.JsonSchemaReverseEngineeringAction(x));
+    public static readonly CommandDefinition MacroManagement = new(Default, nameof(MacroManagement), actionFactory: x => new global::ElleRen.Actions.Macros.MacroManagementAction(x));
+    public static readonly CommandDefinition ModelVersionManager = new(Default, nameof(ModelVersionManager), actionFactory: x => new global::ElleRen.Actions.Versioning.ModelVersionManagerAction(x));
+    public static readonly CommandDefinition MoveToNextTabGroup = new(Default, nameof(MoveToNextTabGroup), actionFactory: x => new global::ElleRen.Actions.Tools.MoveToNextTabGroupAction(x));
+    public static readonly CommandDefinition MoveToPreviousTabGroup = new(Default, nameof(MoveToPreviousTabGroup), actionFactory: x => new global::ElleRen.Actions.Tools.MoveToPreviousTabGroupAction(x));
+    public static readonly CommandDefinition NavigateToFieldSourceCode = new(Default, nameof(NavigateToFieldSourceCode), actionFactory: x => new global::ElleRen.Actions.NavigateToFieldSourceCodeAction(x));
+    public static readonly CommandDefinition NetFrameworkReverseEngineering = new(Default, nameof(NetFrameworkReverseEngineering), actionFactory: x => new global::ElleRen.Actions.ReverseEngineering.NetFrameworkReverseEngineeringAction(x));
+    public static readonly CommandDefinition NewHorizontalTabGroup = new(Default, nameof(NewHorizontalTabGroup), actionFactory: x => new global::ElleRen.Actions.Tools.NewHorizontalTabGroupAction(x));
+    public static readonly CommandDefinition NewProjectFromCode = new(Default, nameof(NewProjectFromCode), actionFactory: x => new global::ElleRen.Actions.NewProjectFromCodeAction(x));
+    public static readonly CommandDefinition NewProjectFromDatabase = new(Default, nameof(NewProjectFromDatabase), actionFactory: x => new global::ElleRen.Actions.NewProjectFromDatabaseAction(x));
+    public static readonly CommandDefinition NewProjectFromXmi = new(Default, nameof(NewProjectFromXmi), actionFactory: x => new global::ElleRen.Actions.NewProjectFromXmiAction(x));
+    public static readonly CommandDefinition NewQuickDiagram = new(Default, nameof(NewQuickDiagram), actionFactory: x => new global::ElleRen.Actions.NewQuickDiagramAction(x));
+    public static readonly CommandDefinition NewVerticalTabGroup = new(Default, nameof(NewVerticalTabGroup), actionFactory: x => new global::ElleRen.Actions.Tools.NewVerticalTabGroupAction(x));
+    public static readonly CommandDefinition OpenApiReverseEngineering = new(Default, nameof(OpenApiReverseEngineering), actionFactory: x => new global::ElleRen.Actions.ReverseEngineering.OpenApiReverseEngineeringAction(x));
+    public static readonly CommandDefinition PageFormat = new(Default, nameof(PageFormat), actionFactory: x => new global::ElleRen.Actions.Format.PageFormatAction(x));
+    public static readonly CommandDefinition Paste = new(Default, nameof(Paste), actionFactory: x => new global::ElleRen.Actions.PasteAction(x));
+    public static readonly CommandDefinition Persons = new(Default, nameof(Persons), actionFactory: x => new global::ElleRen.Actions.Project.PersonsAction(x));
+    public static readonly CommandDefinition Print = new(Default, nameof(Print), actionFactory: x => new global::ElleRen.Actions.PrintAction(x));
+    public static readonly CommandDefinition PrintDiagram = new(Default, nameof(PrintDiagram), actionFactory: x => new global::ElleRen.Actions.Diagrams.PrintDiagramAction(x));
+    public static readonly CommandDefinition PrintPreview = new(Default, nameof(PrintPreview), actionFactory: x => new global::ElleRen.Actions.PrintPreviewAction(x));
+    public static readonly CommandDefinition Products = new(Default, nameof(Products), actionFactory: x => new global::ElleRen.Actions.Project.ProductsAction(x));
+    public static readonly CommandDefinition ProjectDocumentation = new(Default, nameof(ProjectDocumentation), actionFactory: x => new global::ElleRen.Actions.Project.ProjectDocumentationAction(x));
+    public static readonly CommandDefinition Recalculate = new(Default, nameof(Recalculate), actionFactory: x => new global::ElleRen.Actions.Calculation.RecalculateAction(x));
+    public static readonly CommandDefinition RecalculateAll = new(Default, nameof(RecalculateAll), actionFactory: x => new global::ElleRen.Actions.Calculation.RecalculateAllAction(x));
+    public static readonly CommandDefinition Redo = new(Default, nameof(Redo), actionFactory: x => new global::ElleRen.Actions.RedoAction(x));
+    public static readonly CommandDefinition RemoveFromQuickAccessBar = new(Default, nameof(RemoveFromQuickAccessBar), actionFactory: x => new global::ElleRen.Actions.Window.RemoveFromQuickAccessBarAction(x));
+    public static readonly CommandDefinition RenumberElementIds = new(Default, nameof(RenumberElementIds), actionFactory: x => new global::ElleRen.Actions.Tools.RenumberElementIdsAction(x));
+    public static readonly CommandDefinition ReportManager = new(Default, nameof(ReportManager), actionFactory: x => new global::ElleRen.Actions.Reports.ReportManagerAction(x));
+    public static readonly CommandDefinition ReverseEngineerSequenceMessages = new(Default, nameof(ReverseEngineerSequenceMessages), actionFactory: x => new global::ElleRen.Actions.ReverseEngineering.ReverseEngineerSequenceMessagesAction(x));
+    public static readonly CommandDefinition SetBoldFont = new(Default, nameof(SetBoldFont), actionFactory: x => new global::ElleRen.Actions.UniversalFormatting.SetBoldFontAction(x));
+    public static readonly CommandDefinition ShowAndSnapToGrid = new(Default, nameof(ShowAndSnapToGrid), actionFactory: x => new global::ElleRen.Actions.Forms.ShowAndSnapToGridAction(x));
+    public static readonly CommandDefinition ShowAssociatedDiagrams = new(Default, nameof(ShowAssociatedDiagrams), actionFactory: x => new global::ElleRen.Actions.Forms.ShowAssociatedDiagramsAction(x));
+    public static readonly CommandDefinition ShowBorders = new(Default, nameof(ShowBorders), actionFactory: x => new global::ElleRen.Actions.ShowBordersAction(x));
+    public static readonly CommandDefinition ShowChanges = new(Default, nameof(ShowChanges), actionFactory: x => new global::ElleRen.Actions.ShowChangesAction(x));
+    public static readonly CommandDefinition ShowCommentsIndicator = new(Default, nameof(ShowCommentsIndicator), actionFactory: x => new global::ElleRen.Actions.Forms.ShowCommentsIndicatorAction(x));
+    public static readonly CommandDefinition ShowCreatorsAndParticipants = new(Default, nameof(ShowCreatorsAndParticipants), actionFactory: x => new global::ElleRen.Actions.Forms.ShowCreatorsAndParticipantsAction(x));
+    public static readonly CommandDefinition ShowDocumentationIndicator = new(Default, nameof(ShowDocumentationIndicator), actionFactory: x => new global::ElleRen.Actions.Forms.ShowDocumentationIndicatorAction(x));
+    public static readonly CommandDefinition ShowMultipleUsageOfElement = new(Default, nameof(ShowMultipleUsageOfElement), actionFactory: x => new global::ElleRen.Actions.Forms.ShowMultipleUsageOfElementAction(x));
+    public static readonly CommandDefinition ShowPaper = new(Default, nameof(ShowPaper), actionFactory: x => new global::ElleRen.Actions.ShowPaperAction(x));
+    public static readonly CommandDefinition ShowTableEditor = new(Default, nameof(ShowTableEditor), actionFactory: x => new global::ElleRen.Actions.Element.ShowTableEditorAction(x));
+    public static readonly CommandDefinition ShowUseCaseDefinition = new(Default, nameof(ShowUseCaseDefinition), actionFactory: x => new global::ElleRen.Actions.Element.ShowUseCaseDefinitionAction(x));
+    public static readonly CommandDefinition SkipConnectorsInTabNavigation = new(Default, nameof(SkipConnectorsInTabNavigation), actionFactory: x => new global::ElleRen.Actions.Forms.SkipConnectorsInTabNavigationAction(x));
+    public static readonly CommandDefinition SnapToBorderPoints = new(Default, nameof(SnapToBorderPoints), actionFactory: x => new global::ElleRen.Actions.Forms.SnapToBorderPointsAction(x));
+    public static readonly CommandDefinition SnapToBorders = new(Default, nameof(SnapToBorders), actionFactory: x => new global::ElleRen.Actions.Forms.SnapToBordersAction(x));
+    public static readonly CommandDefinition SnapToCenters = new(Default, nameof(SnapToCenters), actionFactory: x => new global::ElleRen.Actions.Forms.SnapToCentersAction(x));
+    public static readonly CommandDefinition SnapToGrid = new(Default, nameof(SnapToGrid), actionFactory: x => new global::ElleRen.Actions.Forms.SnapToGridAction(x));
+    public static readonly CommandDefinition SnapToPreferredDistance = new(Default, nameof(SnapToPreferredDistance), actionFactory: x => new global::ElleRen.Actions.Forms.SnapToPreferredDistanceAction(x));
+    public static readonly CommandDefinition SnapToPreferredSizes = new(Default, nameof(SnapToPreferredSizes), actionFactory: x => new global::ElleRen.Actions.Forms.SnapToPreferredSizesAction(x));
+    public static readonly CommandDefinition SourceCodeReverseEngineering = new(Default, nameof(SourceCodeReverseEngineering), actionFactory: x => new global::ElleRen.Actions.ReverseEngineering.SourceCodeReverseEngineeringAction(x));
+    public static readonly CommandDefinition SourceCodeTemplates = new(Default, nameof(SourceCodeTemplates), actionFactory: x => new global::ElleRen.Actions.Generate.SourceCodeTemplatesAction(x));
+    public static readonly CommandDefinition Sprints = new(Default, nameof(Sprints), actionFactory: x => new global::ElleRen.Actions.Project.SprintsAction(x));
+    public static readonly CommandDefinition StartPage = new(Default, nameof(StartPage), actionFactory: x => new global::ElleRen.Actions.Window.StartPageAction(x));
+    public static readonly CommandDefinition StartPresentation = new(Default, nameof(StartPresentation), actionFactory: x => new global::ElleRen.Actions.Presentation.StartPresentationAction(x));
+    public static readonly CommandDefinition StartRecordingMacro = new(Default, nameof(StartRecordingMacro), actionFactory: x => new global::ElleRen.Actions.Macros.StartRecordingMacroAction(x));
+    public static readonly CommandDefinition StopGuiSimulation = new(Default, nameof(StopGuiSimulation), actionFactory: x => new global::ElleRen.Actions.GuiSimulation.StopGuiSimulationAction(x));
+    public static readonly CommandDefinition StopRecordingMacro = new(Default, nameof(StopRecordingMacro), actionFactory: x => new global::ElleRen.Actions.Macros.StopRecordingMacroAction(x));
+    public static readonly CommandDefinition SysMLRequirements = new(Default, nameof(SysMLRequirements), actionFactory: x => new global::ElleRen.Actions.Forms.SysMLRequirementsAction(x));
+    public static readonly CommandDefinition TableProperties = new(Default, nameof(TableProperties), actionFactory: x => new global::ElleRen.Actions.Format.TablePropertiesAction(x));
+    public static readonly CommandDefinition Tasks = new(Default, nameof(Tasks), actionFactory: x => new global::ElleRen.Actions.Project.TasksAction(x));
+    public static readonly CommandDefinition Teams = new(Default, nameof(Teams), actionFactory: x => new global::ElleRen.Actions.Project.TeamsAction(x));
+    public static readonly CommandDefinition TextFormat = new(Default, nameof(TextFormat), actionFactory: x => new global::ElleRen.Actions.Format.TextFormatAction(x));
+    public static readonly CommandDefinition ToggleGrid = new(Default, nameof(ToggleGrid), actionFactory: x => new global::ElleRen.Actions.Forms.ToggleGridAction(x));
+    public static readonly CommandDefinition ToggleObjectMarqueeForInvisibleObjects = new(Default, nameof(ToggleObjectMarqueeForInvisibleObjects), actionFactory: x => new global::ElleRen.Actions.Forms.ToggleObjectMarqueeForInvisibleObjectsAction(x));
+    public static readonly CommandDefinition ToggleToolFreehandSelection = new(Default, nameof(ToggleToolFreehandSelection), actionFactory: x => new global::ElleRen.Core.CommandProcessing.Actions.Tools.ToggleToolFreehandSelectionAction(x));
+    public static readonly CommandDefinition ToggleToolIgnoreLabelsInSelection = new(Default, nameof(ToggleToolIgnoreLabelsInSelection), actionFactory: x => new global::ElleRen.Core.CommandProcessing.Actions.Tools.ToggleToolIgnoreLabelsInSelectionAction(x));
+    public static readonly CommandDefinition Undo = new(Default, nameof(Undo), actionFactory: x => new global::ElleRen.Actions.UndoAction(x));
+    public static readonly CommandDefinition UpdateAllReverseEngineeredElements = new(Default, nameof(UpdateAllReverseEngineeredElements), actionFactory: x => new global::ElleRen.Actions.ReverseEngineering.UpdateAllReverseEngineeredElementsAction(x));
+    public static readonly CommandDefinition UseCases = new(Default, nameof(UseCases), actionFactory: x => new global::ElleRen.Actions.Forms.UseCasesAction(x));
+    public static readonly CommandDefinition UserStories = new(Default, nameof(UserStories), actionFactory: x => new global::ElleRen.Actions.Forms.UserStoriesAction(x));
+    public static readonly CommandDefinition WsdlReverseEngineering = new(Default, nameof(WsdlReverseEngineering), actionFactory: x => new global::ElleRen.Actions.ReverseEngineering.WsdlReverseEngineeringAction(x));
+    public static readonly CommandDefinition XsdReverseEngineering = new(Default, nameof(XsdReverseEngineering), actionFactory: x => new global::ElleRen.Actions.ReverseEngineering.XsdReverseEngineeringAction(x));
+    public static readonly CommandDefinition Find = new(Default, nameof(Find), actionFactory: x => new global::ElleRen.Actions.FindAction(x, false));
+    public static readonly CommandDefinition Replace = new(Default, nameof(Replace), actionFactory: x => new global::ElleRen.Actions.FindAction(x, true));
+    public static readonly CommandDefinition AssociateExistingDiagram = new(Default, nameof(AssociateExistingDiagram), actionFactory: x => new global::ElleRen.Actions.Diagrams.AssociateExistingDiagramAction(x));
+    public static readonly CommandDefinition ParagraphFormat = new(Default, nameof(ParagraphFormat), actionFactory: x => new global::ElleRen.Actions.Format.ParagraphFormatAction(x, false));
+    public static readonly CommandDefinition InsertTable = new(Default, nameof(InsertTable), arguments: new[] { new ArgumentDefinition("Size", typeof(Size)) },
+        actionFactory: x => new global::ElleRen.Actions.Format.InsertTableAction(x, x.Argument<Size>(0)));
+    public static readonly CommandDefinition SetBorderColor = new(Default, nameof(SetBorderColor), arguments: new[] { new ArgumentDefinition("Color", typeof(Color)) },
+        actionFactory: x => new global::ElleRen.Actions.UniversalFormatting.SetBorderColorAction(x, x.Argument<Color>(0)));
+    public static readonly CommandDefinition SetBorderWidth = new(Default, nameof(SetBorderWidth), arguments: new[] { new ArgumentDefinition("Width", typeof(float)) },
+        actionFactory: x => new global::ElleRen.Actions.UniversalFormatting.SetBorderWidthAction(x, x.Argument<float>(0)));
+}
