@@ -19,6 +19,12 @@ namespace ElleRen.Core
         /// </summary>
         public string FullName => Path;
 
+        /// <summary>The file or folder name: the last part of the path.</summary>
+        public string Name => Path.TrimEnd('/', '\\').Substring(Path.TrimEnd('/', '\\').LastIndexOfAny(new[] { '/', '\\' }) + 1);
+
+        /// <summary>The path with one kind of separator ("/") and no trailing one, for comparing two paths.</summary>
+        public string NormalizedPath => Path.Replace('\\', '/').TrimEnd('/');
+
         /// <summary>
         /// The server or site that holds a path of the server repository or SharePoint; null for
         /// the other kinds.

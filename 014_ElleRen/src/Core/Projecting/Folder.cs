@@ -144,6 +144,20 @@ namespace ElleRen.Core.Projecting
             diagrams.Add(diagram);
         }
 
+        /// <summary>A new diagram of the kind's class, added to the folder.</summary>
+        public Diagram CreateDiagram(DiagramType diagramType)
+        {
+            var diagram = (Diagram)Activator.CreateInstance(diagramType.MainType, this, GenerateUniqueId());
+            AddDiagram(diagram);
+            return diagram;
+        }
+
+        /// <summary>The drawn elements of the folder's diagrams and of its nested folders' ones.</summary>
+        public List<IConcreteDiagramElement> GetAllElements()
+        {
+            return new[] { this }.Concat(GetAllNestedFolders()).SelectMany(f => f.Diagrams).SelectMany(d => d.AllElements).ToList();
+        }
+
         /// <summary>A diagram owner's name for AddDiagram.</summary>
         public void AddNestedDiagram(Diagram diagram)
         {

@@ -108,6 +108,9 @@ namespace ElleRen.Core.Projecting
 		public ManagementData ManagementData { get; set; } = new ManagementData();
 		/// <summary>The documentation templates that the project holds.</summary>
 		public List<IDocumentationTemplate> Templates { get; } = new List<IDocumentationTemplate>();
+
+		/// <summary>How the project was last printed; null until it is printed.</summary>
+		public ProjectPrintSettings PrintSettings { get; set; }
 		/// <summary>The documents of the project; a document's ParentFolder is null at the project's top.</summary>
 		public List<SimDocument> Documents { get; } = new List<SimDocument>();
 		/// <summary>The project's glossary; every project has one, which SimXmlWriter saves.</summary>
@@ -252,9 +255,9 @@ namespace ElleRen.Core.Projecting
 			return GetModelElementById(id, false);
 		}
 
-		public IEnumerable<IModelElement> FindModelElements(Func<IModelElement, bool> filter)
+		public List<IModelElement> FindModelElements(Func<IModelElement, bool> filter)
 		{
-			return GetAllModelElementsInProject().Where(filter);
+			return GetAllModelElementsInProject().Where(filter).ToList();
 		}
 
 		public IModelElement GetModelElementByName(string name, Type type)
@@ -271,7 +274,7 @@ namespace ElleRen.Core.Projecting
 		/// Elements of the project: those at the top, in folders (recursively) and nested in other
 		/// elements, as the flags say, that pass the filter.
 		/// </summary>
-		public List<IModelElement> GetElements(bool includeProjectElements, bool includeFolderElements, bool includeNested, Func<IModelElement, bool> filter)
+		public List<IModelElement> GetElements(bool includeProjectElements, bool includeFolderElements, bool includeNested, Func<IModelElement, bool> filter = null)
 		{
 			IEnumerable<IModelElement> result = Enumerable.Empty<IModelElement>();
 			if (includeProjectElements) result = result.Concat(elements);

@@ -97,6 +97,37 @@ public class UmlType
 
     public bool IsGeneric => TemplateParameters.Count > 0 || Name.Contains("<");
 
+    /// <summary>Whether the type adds parameters to another of its type set (a derived type).</summary>
+    public bool HasBaseType => BaseType != null;
+
+    /// <summary>Whether the type's name marks it as taking null ("int?", "Nullable&lt;int&gt;").</summary>
+    public bool IsNullable => Name != null && (Name.TrimEnd().EndsWith("?") || Name.StartsWith("Nullable<", System.StringComparison.Ordinal) || (BaseType?.IsNullable ?? false));
+
+    /// <summary>The .NET type that the type's common type stands for; null for a type of none (a class, say).</summary>
+    public System.Type GetRuntimeTypeEquivalent()
+    {
+        switch (CommonTypeId)
+        {
+            case CommonType.String: return typeof(string);
+            case CommonType.Char: return typeof(char);
+            case CommonType.Boolean: return typeof(bool);
+            case CommonType.Byte: return typeof(byte);
+            case CommonType.Short: return typeof(short);
+            case CommonType.Int: return typeof(int);
+            case CommonType.Long: return typeof(long);
+            case CommonType.Float: return typeof(float);
+            case CommonType.Double: return typeof(double);
+            case CommonType.Decimal: return typeof(decimal);
+            case CommonType.Date:
+            case CommonType.DateTime: return typeof(System.DateTime);
+            case CommonType.Time: return typeof(System.TimeSpan);
+            case CommonType.Binary: return typeof(byte[]);
+            case CommonType.Guid: return typeof(System.Guid);
+            case CommonType.Object: return typeof(object);
+            default: return null;
+        }
+    }
+
     /// <summary>The name without its parameters' and template parameters' code: "List" for "List&lt;int&gt;".</summary>
     public string GetPlainName()
     {

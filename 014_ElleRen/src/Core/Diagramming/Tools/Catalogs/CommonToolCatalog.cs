@@ -1,3 +1,4 @@
+using ElleRen.Core.Diagramming.Tools.Base;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagramming.Tools.Common;
 
@@ -20,4 +21,13 @@ public class CommonToolCatalog : ToolCatalog
 
     public static readonly ToolDefinition ConstraintTool = new(Default, "Common.Constraint", ToolType.Box,
         x => new ConstraintTool(x, ConstraintTool, new ToolParameters()), typeof(ConcreteUmlConstraint), 940);
+
+    public static readonly ToolDefinition ExpansionTableTool = new(Default, "Common.ExpansionTable", ToolType.Box,
+        x => new ModelUIObjectTool<global::ElleRen.Core.DiagramItems.UserInterface.ConcreteExpansionTable, global::ElleRen.Core.DiagramItems.UserInterface.ExpansionTable>(x, ExpansionTableTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UserInterface.ExpansionTable(p, n)), typeof(global::ElleRen.Core.DiagramItems.UserInterface.ConcreteExpansionTable), 930);
+
+    public static readonly ToolDefinition DetailExpansionTool = new(Default, "Common.DetailExpansion", ToolType.Relationship,
+        x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.UserInterface.ConcreteDetailExpansion, global::ElleRen.Core.DiagramItems.UserInterface.DetailExpansion>(x, DetailExpansionTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UserInterface.DetailExpansion(p, n)), typeof(global::ElleRen.Core.DiagramItems.UserInterface.ConcreteDetailExpansion), 920);
+
+    public static readonly ToolDefinition DiagramReferenceTool = new(Default, "Common.DiagramReference", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Special.ConcreteDiagramReference, global::ElleRen.Core.DiagramItems.Special.DiagramReference>(x, DiagramReferenceTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Special.DiagramReference(p, n)), typeof(global::ElleRen.Core.DiagramItems.Special.ConcreteDiagramReference), 910);
 }

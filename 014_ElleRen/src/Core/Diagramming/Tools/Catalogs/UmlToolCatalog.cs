@@ -477,4 +477,7 @@ public class UmlToolCatalog : ToolCatalog
 
     public static readonly ToolDefinition ViewTool = new(Default, "Uml.View", ToolType.Box,
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlPackage, global::ElleRen.Core.DiagramItems.Uml.UmlPackage>(x, ViewTool, new ToolParameters(new[] { (global::ElleRen.Core.Projecting.Stereotypes.Stereotype)"view" }), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlPackage(p, n)), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlPackage), 135);
+
+    public static readonly ToolDefinition ActorLifelineTool = new(Default, "Uml.ActorLifeline", ToolType.Box,
+        x => new global::ElleRen.Core.Diagramming.Tools.Uml.ActorLifelineTool(x, ActorLifelineTool, new ToolParameters()), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlActorLifeline), 125);
 }
