@@ -269,6 +269,22 @@ namespace ElleRen.Core.Projecting
         }
 
         /// <summary>
+        /// The alternate style of the name ("Warning", "Error" ...); when there is none, a copy of the
+        /// style under that name added as an alternate (createIfMissing), else the style itself
+        /// (orSelf) or null.
+        /// </summary>
+        public ItemStyle GetAlternateStyle(string name, bool createIfMissing, bool orSelf)
+        {
+            ItemStyle found = alternateStyles.FirstOrDefault(x => string.Equals(x.Name, name, StringComparison.OrdinalIgnoreCase));
+            if (found == null && createIfMissing)
+            {
+                found = new ItemStyle(this) { Name = name };
+                AddAlternateStyle(found);
+            }
+            return found ?? (orSelf ? this : null);
+        }
+
+        /// <summary>
         /// Styles for count data series: the alternate styles in turn, else copies of the style
         /// with their hue turned around the color wheel.
         /// </summary>

@@ -83,6 +83,29 @@ namespace ElleRen.Core.Projecting
             set { Model.CustomID = value; }
         }
 
+        public ElementProjectVisibility ProjectVisibility
+        {
+            get { return Model?.ProjectVisibility ?? default; }
+            set { Model.ProjectVisibility = value; }
+        }
+
+        /// <summary>Whether the element is drawn on a diagram.</summary>
+        public bool IsUsed
+        {
+            get { return Model?.IsUsedOnDiagram ?? false; }
+        }
+
+        /// <summary>The element's first tagged value of the tag; null when it has none.</summary>
+        public TaggedValue GetTaggedValue(string tag)
+        {
+            return Model?.TaggedValues.FirstOrDefault(x => x.Name == tag);
+        }
+
+        public void RemoveTaggedValue(TaggedValue taggedValue)
+        {
+            Model?.RemoveTaggedValue(taggedValue);
+        }
+
         public string HyperLink
         {
             get { return Model?.HyperLink; }

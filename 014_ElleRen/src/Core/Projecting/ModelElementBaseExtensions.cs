@@ -7,14 +7,6 @@ namespace ElleRen.Core.Projecting
     /// </summary>
     public static class ModelElementBaseExtensions
     {
-        /// <summary>
-        /// Returns null when the base is null or its model is not a T, so callers must check the result.
-        /// </summary>
-        public static T Get<T>(this ModelElementBase baseElement) where T : class, IModelElement
-        {
-            return baseElement?.Model as T;
-        }
-
         public static void AddReferenceOwner(this ModelElementBase baseElement, IIdentifiableProjectItem referenceOwner)
         {
             baseElement?.Model?.AddReferenceOwner(referenceOwner);

@@ -25,5 +25,14 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
             : base(owner, id)
         {
         }
+
+        /// <summary>
+        /// The state machine that the diagram is nested in, which owns the states drawn on it; null
+        /// for a diagram that stands in a folder.
+        /// </summary>
+        public IModelElement StateMachineModel
+        {
+            get { return Owner as IModelElement; }
+        }
     }
 }
