@@ -546,6 +546,16 @@ namespace ElleRen.Core.Projecting
             return !AllElements.Any(e => e != except && e.IntersectsWith(bounds));
         }
 
+        /// <summary>
+        /// True when no element covers any part of the bounds grown by the margin; with
+        /// ignoreRelationships, connectors crossing them do not count.
+        /// </summary>
+        public bool IsEmptySpace(RectangleF bounds, int margin, bool ignoreRelationships)
+        {
+            bounds.Inflate(margin, margin);
+            return !AllElements.Any(e => !(ignoreRelationships && e is DiagramItems.Concrete.ConcreteRelation) && e.IntersectsWith(bounds));
+        }
+
         public bool IntersectsAnyElement(RectangleF area)
         {
             return AllElements.Any(e => e.IntersectsWith(area));

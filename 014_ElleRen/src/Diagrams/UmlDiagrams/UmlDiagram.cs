@@ -3,6 +3,8 @@ using System;
 using ElleRen.Core.Projecting;
 using System.Drawing;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Projecting.Types;
+using System.Collections.Generic;
 
 namespace ElleRen.Core.Diagrams.UmlDiagrams
 {
@@ -27,6 +29,30 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
         {
             Name = owner.Project.GetDefaultNameForDiagram(this);
         }
+
+        private readonly List<UmlDiagramParameter> parameters = new List<UmlDiagramParameter>();
+
+        /// <summary>The parameters of the behavior that the diagram shows (an activity's, an interaction's).</summary>
+        public IList<UmlDiagramParameter> Parameters
+        {
+            get { return parameters.AsReadOnly(); }
+        }
+
+        public void AddParameter(UmlDiagramParameter parameter)
+        {
+            parameters.Add(parameter);
+        }
+
+        public void ClearParameters()
+        {
+            parameters.Clear();
+        }
+
+        /// <summary>The type that the behavior shown returns; null for none.</summary>
+        public UmlType ReturnType { get; set; }
+
+        /// <summary>The kind that the diagram's frame names (sd, act, class ...).</summary>
+        public UmlFrameType FrameType { get; set; }
 
         /// <summary>
         /// Places UML entities left to right, 100 units apart, starting at (10,10). Once X passes
