@@ -362,6 +362,15 @@ namespace ElleRen
 		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public ApplicationCommandProcessor AssociatedProcessor { get; set; }
 
+		/// <summary>
+		/// Takes the main form's processor (or none) and tells the listeners of ApplicationProcessorSet.
+		/// </summary>
+		private void SetAssociatedProcessor(ApplicationCommandProcessor processor)
+		{
+			AssociatedProcessor = processor;
+			OnApplicationProcessorSet(EventArgs.Empty);
+		}
+
 		GarreTix.Common.Commands.IApplicationCommandProcessor GarreTix.Common.Commands.IContextEditor.AssociatedProcessor
 		{
 			get => AssociatedProcessor as GarreTix.Common.Commands.IApplicationCommandProcessor;

@@ -411,38 +411,6 @@ namespace ElleRen
             catch { }
         }
 
-        internal void UpdateRegisteredStatus()
-        {
-            SpecializedLocalizer sl = Localizer.Instance.GetSpecializedLocalizer(this.LocalizedFormName, "General");
-
-            // Academic activations are treated like unactivated copies and get the trial or
-            // non-commercial wording; the same text is appended to the window title.
-            if (ApplicationInfo.IsActivated && !ApplicationInfo.IsAcademic)
-            {
-                registerToolStripStatusLabel.Text = sl.Get("RegisteredCopy", true);
-                applicationNameTitle = ApplicationInfo.AppMainWindowTitle;
-            }
-            else if (ApplicationInfo.HasTrialLicense)
-            {
-                registerToolStripStatusLabel.Text = sl.Get("TrialVersion", true);
-                applicationNameTitle = ApplicationInfo.AppMainWindowTitle + " - " + sl.Get("TrialVersion", true);
-            }
-            else
-            {
-                registerToolStripStatusLabel.Text = sl.Get("OnlyForNonCommercialUse", true);
-                applicationNameTitle = ApplicationInfo.AppMainWindowTitle + " - " + sl.Get("OnlyForNonCommercialUse", true);
-            }
-            if (ApplicationInfo.IsOfficialSupporter)
-            {
-                supporterToolStripStatusLabel.Visible = true;
-            }
-            else
-            {
-                supporterToolStripStatusLabel.Visible = false;
-            }
-            UpdateTitleBar();
-        }
-
         void project_CommandExecuted(object sender, GarreTix.Common.Commands.CommandEventArgs e)
         {
             // The title is refreshed only when the project's changed state flips, not on every

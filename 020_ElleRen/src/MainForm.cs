@@ -26,6 +26,7 @@ using ElleRen.Core.Client;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Core.Searching;
+using ElleRen.Core.Projecting.Searching;
 using ElleRen.Dialogs.Print;
 using ElleRen.Dialogs.Searching;
 using ElleRen.Forms;
@@ -52,6 +53,8 @@ using ApplicationRenderer = ElleRen.Core.ApplicationRenderer;
 using LengthUnit = ElleRen.Core.Projecting.LengthUnit;
 using IContextEditor = ElleRen.Core.CommandProcessing.IContextEditor;
 using Timer = System.Windows.Forms.Timer;
+using DiagramEventArgs = ElleRen.Core.Projecting.DiagramEventArgs;
+using FolderEventArgs = ElleRen.Core.Projecting.FolderEventArgs;
 using IDiagramForm = ElleRen.Core.Diagramming.IDiagramForm;
 
 namespace ElleRen {
@@ -186,6 +189,13 @@ namespace ElleRen {
                     // Every handler attached below must be detached here as well, or the old
                     // processor keeps this form alive and keeps raising events into it after a
                     // project switch.
+                    applicationProcessor.DiagramRefreshed -= applicationProcessor_DiagramRefreshed;
+                    applicationProcessor.DiagramNavigated -= applicationProcessor_DiagramNavigated;
+                    applicationProcessor.FolderNavigated -= applicationProcessor_FolderNavigated;
+                    applicationProcessor.DocumentNavigated -= applicationProcessor_DocumentNavigated;
+                    applicationProcessor.StartMacroRecording -= applicationProcessor_StartMacroRecording;
+                    applicationProcessor.StopMacroRecording -= applicationProcessor_StopMacroRecording;
+                    applicationProcessor.NotSupportedFeatureRejected -= applicationProcessor_NotSupportedFeatureRejected;
                     applicationProcessor.ContextChanged -= applicationProcessor_ContextChanged;
                 }
 
@@ -200,12 +210,56 @@ namespace ElleRen {
 
                 //add the new one
                 if (null != applicationProcessor) {
+                    applicationProcessor.DiagramRefreshed += applicationProcessor_DiagramRefreshed;
+                    applicationProcessor.DiagramNavigated += applicationProcessor_DiagramNavigated;
+                    applicationProcessor.FolderNavigated += applicationProcessor_FolderNavigated;
+                    applicationProcessor.DocumentNavigated += applicationProcessor_DocumentNavigated;
+                    applicationProcessor.StartMacroRecording += applicationProcessor_StartMacroRecording;
+                    applicationProcessor.StopMacroRecording += applicationProcessor_StopMacroRecording;
+                    applicationProcessor.NotSupportedFeatureRejected += applicationProcessor_NotSupportedFeatureRejected;
                     applicationProcessor.ContextChanged += applicationProcessor_ContextChanged;
                 }
             }
         }
 
 
+
+        private void applicationProcessor_DiagramNavigated(object sender, DiagramEventArgs e) {
+            if (e.Diagram != null)
+                NavigateToFolderOrDiagram(e.Diagram.Uid);
+        }
+
+        private void applicationProcessor_FolderNavigated(object sender, FolderEventArgs e) {
+            if (e.Folder != null)
+                NavigateToFolderOrDiagram(e.Folder.Uid);
+        }
+
+        private void applicationProcessor_DocumentNavigated(object sender, DocumentEventArgs e) {
+            if (e.Document != null)
+                NavigateToProjectDocument(e.Document);
+        }
+
+        private void applicationProcessor_DiagramRefreshed(object sender, EventArgs e) {
+            RefreshDiagram();
+        }
+
+        /// <summary>
+        /// The status bar shows that a macro is being recorded for as long as it is.
+        /// </summary>
+        private void applicationProcessor_StartMacroRecording(object sender, EventArgs e) {
+            macroRecordingToolStripStatusLabel.Visible = true;
+        }
+
+        private void applicationProcessor_StopMacroRecording(object sender, EventArgs e) {
+            macroRecordingToolStripStatusLabel.Visible = false;
+        }
+
+        /// <summary>
+        /// A command whose feature the edition lacks was not run: the user is told so.
+        /// </summary>
+        private void applicationProcessor_NotSupportedFeatureRejected(object sender, EventArgs e) {
+            Localizer.Instance.ShowLocalizedMessageBox("FeatureNotAvailableInEdition", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
         /// <summary>
         /// The ribbon's items update their state on each change of the commands' context: the
         /// selection, the selected text, the diagram, or the context as a whole.
@@ -275,7 +329,7 @@ namespace ElleRen {
                 UseCaseEditorForm editor = this.lastActivatedForm as UseCaseEditorForm;
                 if (null != editor) {
                     // Activate returns the editor that becomes the processor's context.
-                    IContextEditor tmp = editor.Editor.Activate();
+                    IContextEditor tmp = editor.Editor.Activate() as IContextEditor;
                     this.applicationProcessor.EnterContextEditor(tmp);
                 }
 
@@ -322,6 +376,40 @@ namespace ElleRen {
         }
         #endregion
 
+
+        #endregion
+        #region Registration
+
+        internal void UpdateRegisteredStatus() {
+            GarreTix.Localization.SpecializedLocalizer sl = Localizer.Instance.GetSpecializedLocalizer(this.LocalizedFormName, "General");
+
+            // Academic activations are treated like unactivated copies and get the trial or
+            // non-commercial wording; the same text is appended to the window title.
+            if (ApplicationInfo.IsActivated && !ApplicationInfo.IsAcademic)
+            {
+                registerToolStripStatusLabel.Text = sl.Get("RegisteredCopy", true);
+                applicationNameTitle = ApplicationInfo.AppMainWindowTitle;
+            }
+            else if (ApplicationInfo.HasTrialLicense)
+            {
+                registerToolStripStatusLabel.Text = sl.Get("TrialVersion", true);
+                applicationNameTitle = ApplicationInfo.AppMainWindowTitle + " - " + sl.Get("TrialVersion", true);
+            }
+            else
+            {
+                registerToolStripStatusLabel.Text = sl.Get("OnlyForNonCommercialUse", true);
+                applicationNameTitle = ApplicationInfo.AppMainWindowTitle + " - " + sl.Get("OnlyForNonCommercialUse", true);
+            }
+            if (ApplicationInfo.IsOfficialSupporter)
+            {
+                supporterToolStripStatusLabel.Visible = true;
+            }
+            else
+            {
+                supporterToolStripStatusLabel.Visible = false;
+            }
+            UpdateTitleBar();
+        }
 
         #endregion
         #region Project and client
