@@ -53,6 +53,7 @@ using ApplicationRenderer = ElleRen.Core.ApplicationRenderer;
 using LengthUnit = ElleRen.Core.Projecting.LengthUnit;
 using IContextEditor = ElleRen.Core.CommandProcessing.IContextEditor;
 using Timer = System.Windows.Forms.Timer;
+using Settings = ElleRen.Properties.Settings;
 using DiagramEventArgs = ElleRen.Core.Projecting.DiagramEventArgs;
 using FolderEventArgs = ElleRen.Core.Projecting.FolderEventArgs;
 using IDiagramForm = ElleRen.Core.Diagramming.IDiagramForm;
@@ -506,6 +507,106 @@ namespace ElleRen {
                 control.Invalidate(true);
             }
         }
+
+        #endregion
+        #region Main window (IMainForm)
+
+        public void Undo() {
+            Project?.Undo();
+            InvalidateAllDiagramWindows(true);
+        }
+
+        public void Redo() {
+            Project?.Redo();
+            InvalidateAllDiagramWindows(true);
+        }
+
+        public void Exit() {
+            Close();
+        }
+
+        /// <summary>
+        /// Repaints every diagram window; with reselect, each takes its selection again.
+        /// </summary>
+        public void InvalidateAllDiagramWindows(bool reselect) {
+            foreach (var child in GetMdiChildren()) {
+                if (child is EditorForm editorForm) {
+                    if (reselect)
+                        editorForm.ReselectItem();
+                    editorForm.InvalidateDiagram();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The diagram windows take the changed settings (colours, grid ...).
+        /// </summary>
+        public void UpdateSettingsInOwnedForms() {
+            foreach (var child in GetMdiChildren())
+                (child as IDiagramControlForm)?.NotifySettingsChange();
+        }
+
+        /// <summary>
+        /// The innermost control that has the focus in this window.
+        /// </summary>
+        public Control GetFocusedControl() {
+            Control control = this.ActiveControl;
+            while (control is ContainerControl container && container.ActiveControl != null)
+                control = container.ActiveControl;
+            return control;
+        }
+
+        /// <summary>
+        /// The active window takes the zoom, and the zoom control shows it.
+        /// </summary>
+        public void Zoom(float zoom) {
+            (activeMdiChild as IZoomableForm)?.ApplyZoom(zoom);
+            if (zoomControl != null)
+                zoomControl.Zoom = zoom;
+        }
+
+        public void Zoom(ZoomType zoomType) {
+            if (activeMdiChild is EditorForm editorForm) {
+                editorForm.Zoom(zoomType);
+                ZoomChanged(editorForm.DiagramControl.Zoom);
+            }
+        }
+
+        public void ZoomBy(float zoom) {
+            if (activeMdiChild is EditorForm editorForm) {
+                editorForm.ZoomBy(zoom);
+                ZoomChanged(editorForm.DiagramControl.Zoom);
+            }
+        }
+
+        /// <summary>
+        /// Shows a message of the active window in the status bar (null clears it).
+        /// </summary>
+        public void SetStatus(string text) {
+            toolStripStatusLabel.Text = text ?? "";
+        }
+
+        // Each bar is shown or hidden, and the setting keeps it for the next start.
+
+        public bool ToggleStatusBar() => Settings.Default.ShowStatusBar = statusStrip.Visible = !statusStrip.Visible;
+
+        public bool ToggleStandardBar() => Settings.Default.ShowStandardBar = standardToolStrip.Visible = !standardToolStrip.Visible;
+
+        public bool ToggleLayoutBar() => Settings.Default.ShowLayoutBar = layoutToolStrip.Visible = !layoutToolStrip.Visible;
+
+        public bool ToggleTabBar() => Settings.Default.ShowTabBar = windowsTabSwitch.Visible = !windowsTabSwitch.Visible;
+
+        public bool ToggleToolbox() => Settings.Default.ShowToolbox = mainToolbox.Visible = !mainToolbox.Visible;
+
+        public bool IsStatusBarDisplayed() => statusStrip.Visible;
+
+        public bool IsStandardBarDisplayed() => standardToolStrip.Visible;
+
+        public bool IsLayoutBarDisplayed() => layoutToolStrip.Visible;
+
+        public bool IsTabBarDisplayed() => windowsTabSwitch.Visible;
+
+        public bool IsToolboxDisplayed() => mainToolbox.Visible;
 
         #endregion
         #region Windows
