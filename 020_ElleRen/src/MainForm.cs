@@ -27,6 +27,7 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Core.Searching;
 using ElleRen.Core.Projecting.Searching;
+using ElleRen.Core.Generation.Documentation;
 using ElleRen.Dialogs.Print;
 using ElleRen.Dialogs.Searching;
 using ElleRen.Forms;
@@ -194,6 +195,7 @@ namespace ElleRen {
                     applicationProcessor.DiagramNavigated -= applicationProcessor_DiagramNavigated;
                     applicationProcessor.FolderNavigated -= applicationProcessor_FolderNavigated;
                     applicationProcessor.DocumentNavigated -= applicationProcessor_DocumentNavigated;
+                    applicationProcessor.ItemNavigated -= applicationProcessor_ItemNavigated;
                     applicationProcessor.StartMacroRecording -= applicationProcessor_StartMacroRecording;
                     applicationProcessor.StopMacroRecording -= applicationProcessor_StopMacroRecording;
                     applicationProcessor.NotSupportedFeatureRejected -= applicationProcessor_NotSupportedFeatureRejected;
@@ -215,6 +217,7 @@ namespace ElleRen {
                     applicationProcessor.DiagramNavigated += applicationProcessor_DiagramNavigated;
                     applicationProcessor.FolderNavigated += applicationProcessor_FolderNavigated;
                     applicationProcessor.DocumentNavigated += applicationProcessor_DocumentNavigated;
+                    applicationProcessor.ItemNavigated += applicationProcessor_ItemNavigated;
                     applicationProcessor.StartMacroRecording += applicationProcessor_StartMacroRecording;
                     applicationProcessor.StopMacroRecording += applicationProcessor_StopMacroRecording;
                     applicationProcessor.NotSupportedFeatureRejected += applicationProcessor_NotSupportedFeatureRejected;
@@ -238,6 +241,21 @@ namespace ElleRen {
         private void applicationProcessor_DocumentNavigated(object sender, DocumentEventArgs e) {
             if (e.Document != null)
                 NavigateToProjectDocument(e.Document);
+        }
+
+        /// <summary>
+        /// Any other project item that the processor navigates to: a document opens in its window, an
+        /// item with an id in the window of the diagram or folder of that id.
+        /// </summary>
+        private void applicationProcessor_ItemNavigated(object sender, NavigatedItemEventArgs e) {
+            switch (e.Item) {
+                case SimDocument document:
+                    NavigateToProjectDocument(document);
+                    break;
+                case IIdentifiable identifiable:
+                    NavigateToFolderOrDiagram(identifiable.Uid);
+                    break;
+            }
         }
 
         private void applicationProcessor_DiagramRefreshed(object sender, EventArgs e) {
