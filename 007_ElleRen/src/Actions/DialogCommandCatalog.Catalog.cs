@@ -297,4 +297,37 @@ public partial class DialogCommandCatalog
         actionFactory: x => new global::ElleRen.Actions.UniversalFormatting.SetBorderColorAction(x, x.Argument<Color>(0)));
     public static readonly CommandDefinition SetBorderWidth = new(Default, nameof(SetBorderWidth), arguments: new[] { new ArgumentDefinition("Width", typeof(float)) },
         actionFactory: x => new global::ElleRen.Actions.UniversalFormatting.SetBorderWidthAction(x, x.Argument<float>(0)));
+    public static readonly CommandDefinition SetItalicFont = new(Default, nameof(SetItalicFont), actionFactory: x => new UniversalFormatting.SetItalicFontAction(x));
+    public static readonly CommandDefinition SetStrikeoutFont = new(Default, nameof(SetStrikeoutFont), actionFactory: x => new UniversalFormatting.SetStrikeoutFontAction(x));
+    public static readonly CommandDefinition SetUnderlineFont = new(Default, nameof(SetUnderlineFont), actionFactory: x => new UniversalFormatting.SetUnderlineFontAction(x));
+
+    // Actions whose names in UIActionCatalog leave out the verb of their class.
+    public static readonly CommandDefinition SetDefaultStyleSet = new(Default, nameof(SetDefaultStyleSet), actionFactory: x => new StyleSets.DefaultStyleSetAction(x));
+    public static readonly CommandDefinition Brainstorming = new(Default, nameof(Brainstorming), actionFactory: x => new Tools.ShowBrainstormingAction(x));
+    public static readonly CommandDefinition ContainerLayoutSettings = new(Default, nameof(ContainerLayoutSettings), actionFactory: x => new Layout.ShowContainerLayoutSettingsAction(x));
+    public static readonly CommandDefinition ElementBrowser = new(Default, nameof(ElementBrowser), actionFactory: x => new Forms.ShowElementBrowserAction(x));
+    public static readonly CommandDefinition FieldBrowser = new(Default, nameof(FieldBrowser), actionFactory: x => new Forms.ShowFieldBrowserAction(x));
+    public static readonly CommandDefinition ModelNavigator = new(Default, nameof(ModelNavigator), actionFactory: x => new Forms.ShowModelNavigatorAction(x));
+    public static readonly CommandDefinition RelationshipGrid = new(Default, nameof(RelationshipGrid), actionFactory: x => new Forms.ShowRelationshipGridAction(x));
+    public static readonly CommandDefinition Rulers = new(Default, nameof(Rulers), actionFactory: x => new Forms.ToggleRulersAction(x));
+    public static readonly CommandDefinition LayoutBar = new(Default, nameof(LayoutBar), actionFactory: x => new Window.ShowLayoutBarAction(x));
+    public static readonly CommandDefinition StandardBar = new(Default, nameof(StandardBar), actionFactory: x => new Window.ShowStandardBarAction(x));
+    public static readonly CommandDefinition StatusBar = new(Default, nameof(StatusBar), actionFactory: x => new Window.ShowStatusBarAction(x));
+    public static readonly CommandDefinition TabBar = new(Default, nameof(TabBar), actionFactory: x => new Window.ShowTabBarAction(x));
+    public static readonly CommandDefinition Toolbox = new(Default, nameof(Toolbox), actionFactory: x => new Window.ShowToolboxAction(x));
+    public static readonly CommandDefinition MultiplePages = new(Default, nameof(MultiplePages), actionFactory: x => new ToggleMultiplePagesAction(x));
+    public static readonly CommandDefinition OverviewZoom = new(Default, nameof(OverviewZoom), actionFactory: x => new General.ToggleOverviewZoomAction(x));
+    public static readonly CommandDefinition SetToolAllowSelectionForPan = new(Default, nameof(SetToolAllowSelectionForPan), actionFactory: x => new Core.CommandProcessing.Actions.Tools.ToggleToolAllowSelectionForPanAction(x));
+    public static readonly CommandDefinition DiagramOrientation = new(Default, nameof(DiagramOrientation), arguments: new[] { new ArgumentDefinition("Orientation", typeof(Core.Projecting.PaperOrientation)) },
+        actionFactory: x => new SetDiagramOrientationAction(x, x.Argument<Core.Projecting.PaperOrientation>(0)));
+    public static readonly CommandDefinition RenderingQuality = new(Default, nameof(RenderingQuality), arguments: new[] { new ArgumentDefinition("Quality", typeof(Core.Projecting.Settings.RenderingQuality)) },
+        actionFactory: x => new SetRenderingQualityAction(x, x.Argument<Core.Projecting.Settings.RenderingQuality>(0)));
+    public static readonly CommandDefinition FontName = new(Default, nameof(FontName), arguments: new[] { new ArgumentDefinition("FontName", typeof(string)) },
+        actionFactory: x => new UniversalFormatting.SetFontNameAction(x, x.Argument<string>(0)));
+    public static readonly CommandDefinition FontSize = new(Default, nameof(FontSize), arguments: new[] { new ArgumentDefinition("FontSize", typeof(int)) },
+        actionFactory: x => new UniversalFormatting.SetFontSizeAction(x, x.Argument<int>(0)));
+    public static readonly CommandDefinition NavigateToElementModelVersion = new(Default, nameof(NavigateToElementModelVersion), arguments: new[] { new ArgumentDefinition("Element", typeof(Core.Projecting.IModelElement)) },
+        actionFactory: x => new Diagrams.NavigateToElementModelVersionAction(x, x.Argument<Core.Projecting.IModelElement>(0)));
+    public static readonly CommandDefinition AddNewToDo = new(Default, nameof(AddNewToDo), arguments: new[] { new ArgumentDefinition("Text", typeof(string)) },
+        actionFactory: x => new General.AddNewTodoAction(x, x.Argument<string>(0)));
 }

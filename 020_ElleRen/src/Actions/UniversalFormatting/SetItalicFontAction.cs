@@ -42,7 +42,7 @@ namespace ElleRen.Actions.UniversalFormatting
 				// If a field is selected.
 				if (Context.Processor.ContextSelection.IsAnyFieldSelected)
 				{
-					var fields = Context.Processor.ContextSelection.Fields.Select(x => x.Field).OfType<IStylableField>().ToList();
+					var fields = Context.Processor.ContextSelection.Fields.OfType<IStyleableField>().ToList();
 
 					if (fields.Any())
 					{
@@ -57,7 +57,7 @@ namespace ElleRen.Actions.UniversalFormatting
 				{
 					// The new value comes from the context element, not from each selected
 					// element, so a mixed selection becomes uniform.
-					return new SetItalicTextStyleCommand(Context.GetSelectedElements(), !(Context.Element as IStylable).Style.NameStyle.Font.Italic);
+					return new SetItalicTextStyleCommand(Context.GetSelectedElements(), !(Context.Element as IStyleable).Style.NameStyle.Font.Italic);
 				}
 			}
 			// Or text editing is in progress.
@@ -71,7 +71,7 @@ namespace ElleRen.Actions.UniversalFormatting
 					return null;
 				}
 
-				return new SetItalicCommand(Context.TextEditor);
+				return new SetItalicCommand(Context.TextEditor as GarreTix.Controls.FormattedTextBox.IFormattedTextEditor);
 			}
 
 			return null;

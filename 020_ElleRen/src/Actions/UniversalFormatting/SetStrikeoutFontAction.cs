@@ -43,7 +43,7 @@ namespace ElleRen.Actions.UniversalFormatting
 				// If a field is selected.
 				if (Context.Processor.ContextSelection.IsAnyFieldSelected)
 				{
-					var fields = Context.Processor.ContextSelection.Fields.Select(x => x.Field).OfType<IStylableField>().ToList();
+					var fields = Context.Processor.ContextSelection.Fields.OfType<IStyleableField>().ToList();
 
 					if (fields.Any())
 					{
@@ -57,7 +57,7 @@ namespace ElleRen.Actions.UniversalFormatting
 				// If an element is selected.
 				if (Context.Processor.ContextSelection.IsAnyElementSelected)
 				{
-					return new SetStrikeoutTextStyleCommand(Context.GetSelectedElements(), !(Context.Element as IStylable).Style.NameStyle.Font.Strikeout);
+					return new SetStrikeoutTextStyleCommand(Context.GetSelectedElements(), !(Context.Element as IStyleable).Style.NameStyle.Font.Strikeout);
 				}
 			}
 			// Or text editing is in progress.
@@ -72,7 +72,7 @@ namespace ElleRen.Actions.UniversalFormatting
 					return null;
 				}
 
-				return new SetStrikeoutCommand(Context.TextEditor);
+				return new SetStrikeoutCommand(Context.TextEditor as GarreTix.Controls.FormattedTextBox.IFormattedTextEditor);
 			}
 
 			// Reached when no field or element is selected, or when a field selection holds no

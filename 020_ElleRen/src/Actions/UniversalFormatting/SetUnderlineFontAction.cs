@@ -42,7 +42,7 @@ namespace ElleRen.Actions.UniversalFormatting
 				// If a field is selected.
 				if (Context.Processor.ContextSelection.IsAnyFieldSelected)
 				{
-					var fields = Context.Processor.ContextSelection.Fields.Select(x => x.Field).OfType<IStylableField>().ToList();
+					var fields = Context.Processor.ContextSelection.Fields.OfType<IStyleableField>().ToList();
 
 					if (fields.Any())
 					{
@@ -55,7 +55,7 @@ namespace ElleRen.Actions.UniversalFormatting
 				// If an element is selected.
 				if (Context.Processor.ContextSelection.IsAnyElementSelected)
 				{
-					return new SetUnderlineTextStyleCommand(Context.GetSelectedElements(), !(Context.Element as IStylable).Style.NameStyle.Font.Underline);
+					return new SetUnderlineTextStyleCommand(Context.GetSelectedElements(), !(Context.Element as IStyleable).Style.NameStyle.Font.Underline);
 				}
 			}
 			// Or text editing is in progress.
@@ -70,7 +70,7 @@ namespace ElleRen.Actions.UniversalFormatting
 					return null;
 				}
 
-				return new SetUnderlineCommand(Context.TextEditor);
+				return new SetUnderlineCommand(Context.TextEditor as GarreTix.Controls.FormattedTextBox.IFormattedTextEditor);
 			}
 
 			return null;
