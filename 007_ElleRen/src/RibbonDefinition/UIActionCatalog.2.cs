@@ -30,8 +30,7 @@ public partial class UIActionCatalog
                 _default = new UIActionCatalog();
                 // The command catalogs register their commands in their static initializers; they
                 // run here, so that each action finds its command by name.
-                foreach (var type in new[] { typeof(UIActionCatalog).Assembly, typeof(CommandCatalog).Assembly }.SelectMany(x => x.GetTypes())
-                    .Where(x => x.IsSubclassOf(typeof(CommandCatalog)) || x == typeof(DiagramCreationCommandCatalog)))
+                foreach (var type in new[] { typeof(DialogCommandCatalog), typeof(DiagramCreationCommandCatalog), typeof(ElleRen.Controls.FormattedTextEditor.FormattedTextCommandCatalog) })
                 {
                     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(type.TypeHandle);
                 }

@@ -1,6 +1,5 @@
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core;
-using ElleRen.Dialogs.Common;
 
 namespace ElleRen.Actions.File
 {

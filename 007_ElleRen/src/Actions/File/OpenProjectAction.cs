@@ -1,6 +1,5 @@
 using System;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Dialogs.Common;
 using System.Windows.Forms;
 using ElleRen.Properties;
 using ElleRen.Core;

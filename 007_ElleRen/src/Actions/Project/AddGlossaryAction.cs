@@ -2,7 +2,6 @@ using GarreTix.Common.Commands;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands.ProjectTreeChanging;
-using ElleRen.Dialogs.Common;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Glossary;
 

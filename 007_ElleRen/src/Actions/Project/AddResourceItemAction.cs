@@ -2,7 +2,6 @@ using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
 using GarreTix.Common.Commands;
-using ElleRen.Dialogs.Common;
 using ElleRen.Dialogs.ResourceEditor;
 using ElleRen.Core.Projecting;
 
