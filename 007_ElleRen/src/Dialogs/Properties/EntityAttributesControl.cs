@@ -376,7 +376,7 @@ namespace ElleRen.Dialogs.Properties
                 index.Owner = myEntity;
 
                 using (
-                    Erd.ErdIndexForm dlg = new Erd.ErdIndexForm(myEntity, index))
+                    ErdIndexForm dlg = new ErdIndexForm(myEntity, index))
                 {
                     dlg.Owner = ParentForm;
                     if (dlg.ShowDialog() == DialogResult.OK)

@@ -145,7 +145,7 @@ namespace ElleRen.Dialogs.Properties
 
         private void AddButton_Click(object sender, EventArgs e)
         {
-            using (Erd.ErdIndexForm form = new Erd.ErdIndexForm(this.Entity, new ErdEntityIndex()))
+            using (ErdIndexForm form = new ErdIndexForm(this.Entity, new ErdEntityIndex()))
             {
                 form.Owner = this.ParentForm;
                 form.ShowDialog();
@@ -166,7 +166,7 @@ namespace ElleRen.Dialogs.Properties
 
                 if (ind != null)
                 {
-                    using (Erd.ErdIndexForm form = new Erd.ErdIndexForm(this.Entity, ind))
+                    using (ErdIndexForm form = new ErdIndexForm(this.Entity, ind))
                     {
                         form.Owner = this.ParentForm;
                         form.Index = GetEntityIndexFromRow(indexesGrid.SelectedRows[0]);
