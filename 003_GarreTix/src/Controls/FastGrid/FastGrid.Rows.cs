@@ -86,6 +86,11 @@ public partial class FastGrid
 
     public GridColumn AddColumn(string name, string header, int width) => AddColumn(new GridColumn(data, name, header, width) { IsEditable = false });
 
+    public GridColumn AddColumn(string name, string header, bool isEditable) => AddColumn(new GridColumn(data, name, header, isEditable));
+
+    /// <summary>An editable column whose values are of the type given.</summary>
+    public GridColumn AddColumn(string name, string header, Type type) => AddColumn(new GridColumn(data, name, header) { Type = type });
+
     public GridColumn AddEditableColumn(string name, string header, int width) => AddColumn(new GridColumn(data, name, header, width));
 
     public void InsertColumn(int index, GridColumn column)
