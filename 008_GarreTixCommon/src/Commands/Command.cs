@@ -98,6 +98,9 @@ namespace GarreTix.Common.Commands
             this.CreationDate = command.CreationDate;
         }
 
+        /// <summary>The command itself and every command nested in it, depth first.</summary>
+        public List<Command> GetAllSubCommands() => CombinedCommand.GetAllSubCommands(this);
+
         public virtual CommandModifications GetPossibleModifications()
         {
             // Null means the command offers no alternative modifications.

@@ -109,7 +109,8 @@ public enum NumberingType
     CapitalLetters,
     SmallLetters,
     CapitalRoman,
-    SmallRoman
+    SmallRoman,
+    NumbersAndStyles = Numbers
 }
 
 /// <summary>

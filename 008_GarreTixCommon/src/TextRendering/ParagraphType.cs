@@ -21,6 +21,9 @@ namespace GarreTix.Common.TextRendering
         Title,
         Subtitle,
         UnorderedList = BulletedList,
-        OrderedList = NumberedList
+        OrderedList = NumberedList,
+        Default = Text,
+        ContinueNumberedList = NumberedList,
+        RestartNumberedList = NewNumberedList
     }
 }
