@@ -49,7 +49,7 @@ namespace ElleRen.Forms
                 string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
                 // Extra dropped files are ignored.
                 if (files.Length > 0)
-                    await ElleRen.ProjectHelper.OpenProjectAsync(form, new GarreTixPath(PathKind.LocalPath, files[0]), null);
+                    await ElleRen.ProjectHelper.OpenProjectAsync(form, new GarreTixPath(PathKind.LocalComputer, files[0]), null);
             }
         }
 

@@ -19,7 +19,7 @@ namespace ElleRen.Forms.Filters {
 			// FileNames is empty when the dialog is cancelled, so a cancel returns null instead of
 			// loading a file.
 			if (openFileDialog.FileNames.Length > 0) {
-				return CustomFilter.Load(new GarreTixPath(PathKind.FileSystem, openFileDialog.FileName, null));
+				return CustomFilter.Load(new GarreTixPath(PathKind.LocalComputer, openFileDialog.FileName, null));
 			}
 			return null;
 		}
@@ -39,7 +39,7 @@ namespace ElleRen.Forms.Filters {
 			// The ShowDialog result is not checked; an empty FileNames array is what signals
 			// cancel here.
 			if (saveFileDialog.FileNames.Length > 0) {
-				filter.Save(new GarreTixPath(PathKind.FileSystem, saveFileDialog.FileName, null));
+				filter.Save(new GarreTixPath(PathKind.LocalComputer, saveFileDialog.FileName, null));
 				return true;
 			}
 			return false;

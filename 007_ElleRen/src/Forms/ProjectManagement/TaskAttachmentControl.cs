@@ -140,7 +140,7 @@ namespace ElleRen.Forms.ProjectManagement
             {
                 string fileName = Path.GetFileName(dlg.FileName);
 
-                var attachment = new TaskAttachment(fileName, "", new GarreTixPath(PathKind.File, dlg.FileName));
+                var attachment = new TaskAttachment(fileName, "", new GarreTixPath(PathKind.LocalComputer, dlg.FileName));
 
                 attachmentGrid.AddRow(ConvertToRow(attachmentGrid, attachment), false);
             }

@@ -19,7 +19,7 @@ namespace ElleRen.Forms.Reports
             openFileDialog.ShowDialog();
             if (openFileDialog.FileNames.Length != 0)
             {
-                return Report.Load(new GarreTixPath(PathKind.FileName, openFileDialog.FileName));
+                return Report.Load(new GarreTixPath(PathKind.LocalComputer, openFileDialog.FileName));
             }
             return null;
         }
@@ -37,7 +37,7 @@ namespace ElleRen.Forms.Reports
             saveFileDialog.ShowDialog();
             if (saveFileDialog.FileNames.Length != 0)
             {
-                report.Save(new GarreTixPath(PathKind.FileName, saveFileDialog.FileName));
+                report.Save(new GarreTixPath(PathKind.LocalComputer, saveFileDialog.FileName));
                 return true;
             }
             return false;

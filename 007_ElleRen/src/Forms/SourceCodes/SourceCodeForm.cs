@@ -86,7 +86,7 @@ namespace ElleRen.Forms.SourceCodes
             // the loader never runs.
             if (fileName != null)
             {
-                LoadSourceCode(project.GetAbsolutePath(new GarreTixPath(PathKind.FileName, fileName)).FullName);
+                LoadSourceCode(project.GetAbsolutePath(new GarreTixPath(PathKind.LocalComputer, fileName)).FullName);
             }
         }
 
