@@ -1,10 +1,9 @@
+using ElleRen.Synchro.Synchronization;
+
 namespace ElleRen.Core.Projecting.Management;
 
-/// <summary>
-/// A file attached to a task: its name, a description and where the file stands (on this
-/// computer, in the server repository or in a SharePoint library).
-/// </summary>
-public class TaskAttachment
+/// <summary>A file attached to a task: on this computer, or on the team server once uploaded.</summary>
+public class TaskAttachment : ISynchronizable
 {
     public TaskAttachment()
     {
@@ -17,10 +16,9 @@ public class TaskAttachment
         FileName = fileName;
     }
 
+    public string ObjectUniqueID { get; set; } = Guid.NewGuid().ToString();
     public string Name { get; set; } = "";
-
     public string Description { get; set; } = "";
-
     public GarreTixPath FileName { get; set; }
 
     public override string ToString()

@@ -1,14 +1,15 @@
-using System.Collections.Generic;
+using ElleRen.Synchro.Synchronization;
 
 namespace ElleRen.Core.Projecting.Management;
 
 /// <summary>
-/// The working hours of the project or of a person, by day of the week, with the length of a
-/// working day and the days that differ from the week (holidays, short days). A new schedule
-/// works eight hours from Monday to Friday.
+/// Working hours of a person or of the whole task project: the hours of each day of the week (the
+/// working days take <see cref="WorkingHours"/> by default) and the days that differ from them.
 /// </summary>
-public class WorkingSchedule
+public class WorkingSchedule : ISynchronizable
 {
+    public string ObjectUniqueID { get; set; } = Guid.NewGuid().ToString();
+    /// <summary>Hours of a working day.</summary>
     public decimal WorkingHours { get; set; } = 8;
     public decimal MondayWorkingHours { get; set; } = 8;
     public decimal TuesdayWorkingHours { get; set; } = 8;
@@ -17,9 +18,9 @@ public class WorkingSchedule
     public decimal FridayWorkingHours { get; set; } = 8;
     public decimal SaturdayWorkingHours { get; set; }
     public decimal SundayWorkingHours { get; set; }
+    public List<ExceptionalWorkingDay> ExceptionalDays { get; set; } = new List<ExceptionalWorkingDay>();
 
-    public List<ExceptionalWorkingDay> ExceptionalDays { get; } = new List<ExceptionalWorkingDay>();
-
+    /// <summary>The hours worked on a day of the week.</summary>
     public decimal GetWorkingHoursForDay(DayOfWeek day)
     {
         switch (day)
@@ -33,13 +34,20 @@ public class WorkingSchedule
             default: return SundayWorkingHours;
         }
     }
+
+    /// <summary>The hours worked on the date: its exceptional day's, else its day of the week's.</summary>
+    public decimal GetWorkingHoursForDate(DateTime date)
+    {
+        ExceptionalWorkingDay exception = ExceptionalDays.FirstOrDefault(x => x.DayDate.Date == date.Date);
+        return exception != null ? exception.WorkingHours : GetWorkingHoursForDay(date.DayOfWeek);
+    }
 }
 
-/// <summary>A date whose working hours differ from the schedule's week.</summary>
-public class ExceptionalWorkingDay
+/// <summary>A date whose working hours differ from its day of the week's (a holiday has none).</summary>
+public class ExceptionalWorkingDay : ISynchronizable
 {
+    public string ObjectUniqueID { get; set; } = Guid.NewGuid().ToString();
     public DateTime DayDate { get; set; } = DateTime.Today;
-
     public decimal WorkingHours { get; set; }
 
     public override string ToString()
