@@ -18,6 +18,8 @@ namespace ElleRen.Sidebars.FieldPatterns
     using GarreTix.Localization;
     using ElleRen.Resources.Properties;
     using ElleRen.Forms;
+    using Command = GarreTix.Common.Commands.Command;
+    using CombinedCommand = GarreTix.Common.Commands.CombinedCommand;
 
     public partial class FieldPatternSidebar : BaseSidebar, ILocalizable
     {
