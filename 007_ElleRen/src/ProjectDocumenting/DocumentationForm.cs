@@ -39,6 +39,7 @@ using Image = System.Drawing.Image;
 using ElleRen.Forms.ProjectDocumenting;
 using ElleRen.Core.Exporting.Documentation;
 using Sim.DocumentLibrary.Odt;
+using ApplicationRenderer = GarreTix.Common.Gui.Rendering.ApplicationRenderer;
 
 namespace ElleRen.ProjectDocumenting
 {

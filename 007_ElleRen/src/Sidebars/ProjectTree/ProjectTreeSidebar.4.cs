@@ -279,14 +279,14 @@ namespace ElleRen.Sidebars.ProjectTree {
 				// inserted items go to it.
 				var layeredItems = layer.Elements.ToList();
 				layer.Clear();
-				var setActiveLayer = new Core.Commands.Layout.SetActiveLayerCommand(newDiagram, layer);
+				var setActiveLayer = new Core.Commands.SetActiveLayerCommand(newDiagram, layer);
 				commands.Add(setActiveLayer);
 
 				var addItems = DiagramClipboardUtils.GetInsertItemsCommand(Project, newDiagram, layeredItems, pasteType, originalIds);
 				commands.Add(addItems);
 			}
 			//Restore active layer.
-			var setActiveLayerFinal = new Core.Commands.Layout.SetActiveLayerCommand(newDiagram, currentLayer);
+			var setActiveLayerFinal = new Core.Commands.SetActiveLayerCommand(newDiagram, currentLayer);
 			commands.Add(setActiveLayerFinal);
 			return commands;
 		}

@@ -1,4 +1,9 @@
+using System.Linq;
+using System.Windows.Forms;
+using ElleRen.Core.Commands;
+using ElleRen.Core.Projecting;
 using ElleRen.ProjectTreeCreation;
+using GarreTix.Localization;
 
 namespace ElleRen.Sidebars.ProjectTree
 {
@@ -35,6 +40,36 @@ namespace ElleRen.Sidebars.ProjectTree
             projectTree.RestoreState(state, false);
             projectTree.UpdateContent();
             UpdateButtons();
+        }
+
+        /// <summary>The density kept in the settings (ProjectTreeDensity).</summary>
+        private GarreTix.Controls.FastTree.TreeDensity LoadProjectTreeDensitySetting(ElleRen.Properties.Settings settings)
+        {
+            return (GarreTix.Controls.FastTree.TreeDensity)settings[ProjectTreeDensitySettingName];
+        }
+
+        /// <summary>Deletes every selected project item from the project, asking first when askBeforeDelete is set.</summary>
+        private void DeleteSelectedElements(bool askBeforeDelete)
+        {
+            foreach (IIdentifiableProjectItem item in projectTree.SelectedNodes.Select(x => x.Tag).OfType<IIdentifiableProjectItem>().ToList())
+                DeleteFromProject(item, askBeforeDelete);
+            RefreshProjectTree();
+        }
+
+        /// <summary>
+        /// Removes the selected diagram elements from their diagrams (their model elements stay in
+        /// the project), one undoable command a diagram, asking first when askBeforeDelete is set.
+        /// </summary>
+        private void DeleteSelectedFromProjectTree(bool askBeforeDelete)
+        {
+            var elements = projectTree.SelectedNodes.Select(x => x.Tag).OfType<IConcreteDiagramElement>().Where(x => x.ParentDiagram != null).ToList();
+            if (elements.Count == 0)
+                return;
+            if (askBeforeDelete && Localizer.Instance.ShowLocalizedMessageBox("ProjectTreeDeleteItem", elements[0].Name, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                return;
+            foreach (var group in elements.GroupBy(x => x.ParentDiagram))
+                Project.Execute(new SmartDeleteCommand(group, group.Key));
+            RefreshProjectTree();
         }
 
         /// <summary>

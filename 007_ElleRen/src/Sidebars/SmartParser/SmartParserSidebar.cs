@@ -33,7 +33,7 @@ namespace ElleRen.Sidebars.SmartParser
         private bool parsingCode;
         private string resultsTitle;
 
-        private Core.DiagramItems.Uml.UmlArtifact codeArtifact;
+        private Core.DiagramItems.UmlObjects.UmlArtifact codeArtifact;
         private SourceCodeLanguage activeLanguage;
 
         private ImmediateSplitContainer splitContainer1;
@@ -317,7 +317,7 @@ namespace ElleRen.Sidebars.SmartParser
                 {
                     //Vytvoření artefaktu s kódem:
                     string newName = "Code" + DateTime.Now.ToString("yyyyMMddhhmmss");
-                    codeArtifact = new Core.DiagramItems.Uml.UmlArtifact(tempProjectForParsedElements, newName);
+                    codeArtifact = new Core.DiagramItems.UmlObjects.UmlArtifact(tempProjectForParsedElements, newName);
                     codeArtifact.SourceCodeBody.Add(languageNew.Id, text);
                 }
 

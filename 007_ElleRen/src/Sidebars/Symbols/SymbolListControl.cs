@@ -8,6 +8,7 @@ using System.Drawing.Drawing2D;
 using SysDrawing = System.Drawing;
 using SysWinForms = System.Windows.Forms;
 using SysMedia = System.Windows.Media;
+using ApplicationRenderer = GarreTix.Common.Gui.Rendering.ApplicationRenderer;
 
 namespace ElleRen.Sidebars.Symbols
 {
