@@ -394,7 +394,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
     }
 
     [Serializable]
-    public class BpmnDataInput : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataInput>
+    public class BpmnDataInput : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataInput>, IBpmnCollectionAvailable, IBpmnElementWithDataState
     {
         public const string ElementTypeName = "bpmn-data-input";
 
@@ -405,6 +405,12 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public BpmnDataInput(Project project, string name) : base(project, name) { }
 
         public BpmnDataInput(Project project, string name, string id) : base(project, name, id) { }
+
+        /// <summary>Whether the data is a collection of items.</summary>
+        public bool IsCollection { get; set; }
+
+        /// <summary>The state the data is in (a data state element of the model).</summary>
+        public BpmnDataState State { get; set; }
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataInput CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataInput(this, bounds);
 
@@ -426,7 +432,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
     }
 
     [Serializable]
-    public class BpmnDataObject : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataObject>
+    public class BpmnDataObject : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataObject>, IBpmnCollectionAvailable, IBpmnElementWithDataState
     {
         public const string ElementTypeName = "bpmn-data-object";
 
@@ -437,6 +443,12 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public BpmnDataObject(Project project, string name) : base(project, name) { }
 
         public BpmnDataObject(Project project, string name, string id) : base(project, name, id) { }
+
+        /// <summary>Whether the data is a collection of items.</summary>
+        public bool IsCollection { get; set; }
+
+        /// <summary>The state the data is in (a data state element of the model).</summary>
+        public BpmnDataState State { get; set; }
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataObject CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataObject(this, bounds);
 
@@ -458,7 +470,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
     }
 
     [Serializable]
-    public class BpmnDataObjectReference : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataObjectReference>
+    public class BpmnDataObjectReference : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataObjectReference>, IBpmnElementWithDataState
     {
         public const string ElementTypeName = "bpmn-data-object-reference";
 
@@ -469,6 +481,12 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public BpmnDataObjectReference(Project project, string name) : base(project, name) { }
 
         public BpmnDataObjectReference(Project project, string name, string id) : base(project, name, id) { }
+
+        /// <summary>The state the data is in (a data state element of the model).</summary>
+        public BpmnDataState State { get; set; }
+
+        /// <summary>The data object that the reference stands for.</summary>
+        public BpmnDataObject Reference { get; set; }
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataObjectReference CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataObjectReference(this, bounds);
 
@@ -490,7 +508,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
     }
 
     [Serializable]
-    public class BpmnDataOutput : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataOutput>
+    public class BpmnDataOutput : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataOutput>, IBpmnCollectionAvailable, IBpmnElementWithDataState
     {
         public const string ElementTypeName = "bpmn-data-output";
 
@@ -501,6 +519,12 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public BpmnDataOutput(Project project, string name) : base(project, name) { }
 
         public BpmnDataOutput(Project project, string name, string id) : base(project, name, id) { }
+
+        /// <summary>Whether the data is a collection of items.</summary>
+        public bool IsCollection { get; set; }
+
+        /// <summary>The state the data is in (a data state element of the model).</summary>
+        public BpmnDataState State { get; set; }
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataOutput CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataOutput(this, bounds);
 
@@ -554,7 +578,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
     }
 
     [Serializable]
-    public class BpmnDataStore : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataStore>
+    public class BpmnDataStore : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataStore>, IBpmnElementWithDataState
     {
         public const string ElementTypeName = "bpmn-data-store";
 
@@ -565,6 +589,14 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public BpmnDataStore(Project project, string name) : base(project, name) { }
 
         public BpmnDataStore(Project project, string name, string id) : base(project, name, id) { }
+
+        /// <summary>The state the data is in (a data state element of the model).</summary>
+        public BpmnDataState State { get; set; }
+
+        /// <summary>How many items the store holds, unless IsUnlimited.</summary>
+        public long Capacity { get; set; }
+
+        public bool IsUnlimited { get; set; } = true;
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataStore CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataStore(this, bounds);
 
