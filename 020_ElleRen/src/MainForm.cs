@@ -26,6 +26,8 @@ using ElleRen.Core.Client;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Core.Searching;
+using ElleRen.Core.Projecting.Searching;
+using ElleRen.Core.Generation.Documentation;
 using ElleRen.Dialogs.Print;
 using ElleRen.Dialogs.Searching;
 using ElleRen.Forms;
@@ -52,6 +54,9 @@ using ApplicationRenderer = ElleRen.Core.ApplicationRenderer;
 using LengthUnit = ElleRen.Core.Projecting.LengthUnit;
 using IContextEditor = ElleRen.Core.CommandProcessing.IContextEditor;
 using Timer = System.Windows.Forms.Timer;
+using Settings = ElleRen.Properties.Settings;
+using DiagramEventArgs = ElleRen.Core.Projecting.DiagramEventArgs;
+using FolderEventArgs = ElleRen.Core.Projecting.FolderEventArgs;
 using IDiagramForm = ElleRen.Core.Diagramming.IDiagramForm;
 
 namespace ElleRen {
@@ -186,6 +191,14 @@ namespace ElleRen {
                     // Every handler attached below must be detached here as well, or the old
                     // processor keeps this form alive and keeps raising events into it after a
                     // project switch.
+                    applicationProcessor.DiagramRefreshed -= applicationProcessor_DiagramRefreshed;
+                    applicationProcessor.DiagramNavigated -= applicationProcessor_DiagramNavigated;
+                    applicationProcessor.FolderNavigated -= applicationProcessor_FolderNavigated;
+                    applicationProcessor.DocumentNavigated -= applicationProcessor_DocumentNavigated;
+                    applicationProcessor.ItemNavigated -= applicationProcessor_ItemNavigated;
+                    applicationProcessor.StartMacroRecording -= applicationProcessor_StartMacroRecording;
+                    applicationProcessor.StopMacroRecording -= applicationProcessor_StopMacroRecording;
+                    applicationProcessor.NotSupportedFeatureRejected -= applicationProcessor_NotSupportedFeatureRejected;
                     applicationProcessor.ContextChanged -= applicationProcessor_ContextChanged;
                 }
 
@@ -200,12 +213,72 @@ namespace ElleRen {
 
                 //add the new one
                 if (null != applicationProcessor) {
+                    applicationProcessor.DiagramRefreshed += applicationProcessor_DiagramRefreshed;
+                    applicationProcessor.DiagramNavigated += applicationProcessor_DiagramNavigated;
+                    applicationProcessor.FolderNavigated += applicationProcessor_FolderNavigated;
+                    applicationProcessor.DocumentNavigated += applicationProcessor_DocumentNavigated;
+                    applicationProcessor.ItemNavigated += applicationProcessor_ItemNavigated;
+                    applicationProcessor.StartMacroRecording += applicationProcessor_StartMacroRecording;
+                    applicationProcessor.StopMacroRecording += applicationProcessor_StopMacroRecording;
+                    applicationProcessor.NotSupportedFeatureRejected += applicationProcessor_NotSupportedFeatureRejected;
                     applicationProcessor.ContextChanged += applicationProcessor_ContextChanged;
                 }
             }
         }
 
 
+
+        private void applicationProcessor_DiagramNavigated(object sender, DiagramEventArgs e) {
+            if (e.Diagram != null)
+                NavigateToFolderOrDiagram(e.Diagram.Uid);
+        }
+
+        private void applicationProcessor_FolderNavigated(object sender, FolderEventArgs e) {
+            if (e.Folder != null)
+                NavigateToFolderOrDiagram(e.Folder.Uid);
+        }
+
+        private void applicationProcessor_DocumentNavigated(object sender, DocumentEventArgs e) {
+            if (e.Document != null)
+                NavigateToProjectDocument(e.Document);
+        }
+
+        /// <summary>
+        /// Any other project item that the processor navigates to: a document opens in its window, an
+        /// item with an id in the window of the diagram or folder of that id.
+        /// </summary>
+        private void applicationProcessor_ItemNavigated(object sender, NavigatedItemEventArgs e) {
+            switch (e.Item) {
+                case SimDocument document:
+                    NavigateToProjectDocument(document);
+                    break;
+                case IIdentifiable identifiable:
+                    NavigateToFolderOrDiagram(identifiable.Uid);
+                    break;
+            }
+        }
+
+        private void applicationProcessor_DiagramRefreshed(object sender, EventArgs e) {
+            RefreshDiagram();
+        }
+
+        /// <summary>
+        /// The status bar shows that a macro is being recorded for as long as it is.
+        /// </summary>
+        private void applicationProcessor_StartMacroRecording(object sender, EventArgs e) {
+            macroRecordingToolStripStatusLabel.Visible = true;
+        }
+
+        private void applicationProcessor_StopMacroRecording(object sender, EventArgs e) {
+            macroRecordingToolStripStatusLabel.Visible = false;
+        }
+
+        /// <summary>
+        /// A command whose feature the edition lacks was not run: the user is told so.
+        /// </summary>
+        private void applicationProcessor_NotSupportedFeatureRejected(object sender, EventArgs e) {
+            Localizer.Instance.ShowLocalizedMessageBox("FeatureNotAvailableInEdition", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
         /// <summary>
         /// The ribbon's items update their state on each change of the commands' context: the
         /// selection, the selected text, the diagram, or the context as a whole.
@@ -275,7 +348,7 @@ namespace ElleRen {
                 UseCaseEditorForm editor = this.lastActivatedForm as UseCaseEditorForm;
                 if (null != editor) {
                     // Activate returns the editor that becomes the processor's context.
-                    IContextEditor tmp = editor.Editor.Activate();
+                    IContextEditor tmp = editor.Editor.Activate() as IContextEditor;
                     this.applicationProcessor.EnterContextEditor(tmp);
                 }
 
@@ -322,6 +395,40 @@ namespace ElleRen {
         }
         #endregion
 
+
+        #endregion
+        #region Registration
+
+        internal void UpdateRegisteredStatus() {
+            GarreTix.Localization.SpecializedLocalizer sl = Localizer.Instance.GetSpecializedLocalizer(this.LocalizedFormName, "General");
+
+            // Academic activations are treated like unactivated copies and get the trial or
+            // non-commercial wording; the same text is appended to the window title.
+            if (ApplicationInfo.IsActivated && !ApplicationInfo.IsAcademic)
+            {
+                registerToolStripStatusLabel.Text = sl.Get("RegisteredCopy", true);
+                applicationNameTitle = ApplicationInfo.AppMainWindowTitle;
+            }
+            else if (ApplicationInfo.HasTrialLicense)
+            {
+                registerToolStripStatusLabel.Text = sl.Get("TrialVersion", true);
+                applicationNameTitle = ApplicationInfo.AppMainWindowTitle + " - " + sl.Get("TrialVersion", true);
+            }
+            else
+            {
+                registerToolStripStatusLabel.Text = sl.Get("OnlyForNonCommercialUse", true);
+                applicationNameTitle = ApplicationInfo.AppMainWindowTitle + " - " + sl.Get("OnlyForNonCommercialUse", true);
+            }
+            if (ApplicationInfo.IsOfficialSupporter)
+            {
+                supporterToolStripStatusLabel.Visible = true;
+            }
+            else
+            {
+                supporterToolStripStatusLabel.Visible = false;
+            }
+            UpdateTitleBar();
+        }
 
         #endregion
         #region Project and client
@@ -418,6 +525,106 @@ namespace ElleRen {
                 control.Invalidate(true);
             }
         }
+
+        #endregion
+        #region Main window (IMainForm)
+
+        public void Undo() {
+            Project?.Undo();
+            InvalidateAllDiagramWindows(true);
+        }
+
+        public void Redo() {
+            Project?.Redo();
+            InvalidateAllDiagramWindows(true);
+        }
+
+        public void Exit() {
+            Close();
+        }
+
+        /// <summary>
+        /// Repaints every diagram window; with reselect, each takes its selection again.
+        /// </summary>
+        public void InvalidateAllDiagramWindows(bool reselect) {
+            foreach (var child in GetMdiChildren()) {
+                if (child is EditorForm editorForm) {
+                    if (reselect)
+                        editorForm.ReselectItem();
+                    editorForm.InvalidateDiagram();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The diagram windows take the changed settings (colours, grid ...).
+        /// </summary>
+        public void UpdateSettingsInOwnedForms() {
+            foreach (var child in GetMdiChildren())
+                (child as IDiagramControlForm)?.NotifySettingsChange();
+        }
+
+        /// <summary>
+        /// The innermost control that has the focus in this window.
+        /// </summary>
+        public Control GetFocusedControl() {
+            Control control = this.ActiveControl;
+            while (control is ContainerControl container && container.ActiveControl != null)
+                control = container.ActiveControl;
+            return control;
+        }
+
+        /// <summary>
+        /// The active window takes the zoom, and the zoom control shows it.
+        /// </summary>
+        public void Zoom(float zoom) {
+            (activeMdiChild as IZoomableForm)?.ApplyZoom(zoom);
+            if (zoomControl != null)
+                zoomControl.Zoom = zoom;
+        }
+
+        public void Zoom(ZoomType zoomType) {
+            if (activeMdiChild is EditorForm editorForm) {
+                editorForm.Zoom(zoomType);
+                ZoomChanged(editorForm.DiagramControl.Zoom);
+            }
+        }
+
+        public void ZoomBy(float zoom) {
+            if (activeMdiChild is EditorForm editorForm) {
+                editorForm.ZoomBy(zoom);
+                ZoomChanged(editorForm.DiagramControl.Zoom);
+            }
+        }
+
+        /// <summary>
+        /// Shows a message of the active window in the status bar (null clears it).
+        /// </summary>
+        public void SetStatus(string text) {
+            toolStripStatusLabel.Text = text ?? "";
+        }
+
+        // Each bar is shown or hidden, and the setting keeps it for the next start.
+
+        public bool ToggleStatusBar() => Settings.Default.ShowStatusBar = statusStrip.Visible = !statusStrip.Visible;
+
+        public bool ToggleStandardBar() => Settings.Default.ShowStandardBar = standardToolStrip.Visible = !standardToolStrip.Visible;
+
+        public bool ToggleLayoutBar() => Settings.Default.ShowLayoutBar = layoutToolStrip.Visible = !layoutToolStrip.Visible;
+
+        public bool ToggleTabBar() => Settings.Default.ShowTabBar = windowsTabSwitch.Visible = !windowsTabSwitch.Visible;
+
+        public bool ToggleToolbox() => Settings.Default.ShowToolbox = mainToolbox.Visible = !mainToolbox.Visible;
+
+        public bool IsStatusBarDisplayed() => statusStrip.Visible;
+
+        public bool IsStandardBarDisplayed() => standardToolStrip.Visible;
+
+        public bool IsLayoutBarDisplayed() => layoutToolStrip.Visible;
+
+        public bool IsTabBarDisplayed() => windowsTabSwitch.Visible;
+
+        public bool IsToolboxDisplayed() => mainToolbox.Visible;
 
         #endregion
         #region Windows
