@@ -55,6 +55,9 @@ namespace ElleRen.Core.DiagramItems.Idef0;
 
         public Idef0Connector(Project project, string name, string id) : base(project, name, id) { }
 
+        /// <summary>What the arrow carries into or out of a function (input, control, output, mechanism ...).</summary>
+        public Idef0ConnectorKind ConnectorKind { get; set; }
+
         public override global::ElleRen.Core.DiagramItems.Idef0.ConcreteIdef0Connector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Idef0.ConcreteIdef0Connector(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
