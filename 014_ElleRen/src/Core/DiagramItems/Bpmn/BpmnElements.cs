@@ -136,6 +136,9 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public BpmnCallChoreography(Project project, string name, string id) : base(project, name, id) { }
 
+        /// <summary>The choreography that the call runs.</summary>
+        public IIdentifiableProjectItem CalledChoreography { get; set; }
+
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCallChoreography CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCallChoreography(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }
@@ -167,6 +170,9 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public BpmnCallConversation(Project project, string name) : base(project, name) { }
 
         public BpmnCallConversation(Project project, string name, string id) : base(project, name, id) { }
+
+        /// <summary>The collaboration (conversation) that the call uses.</summary>
+        public IIdentifiableProjectItem CalledCollaboration { get; set; }
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCallConversation CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCallConversation(this, bounds);
 
@@ -1345,6 +1351,11 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public BpmnTransaction(Project project, string name) : base(project, name) { }
 
         public BpmnTransaction(Project project, string name, string id) : base(project, name, id) { }
+
+        /// <summary>How the transaction is undone: by compensation, from an image or from a log (Method), or by the technique that MethodUrl names.</summary>
+        public TransactionMethod Method { get; set; }
+
+        public string MethodUrl { get; set; }
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubProcess CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTransaction(this, bounds);
 
