@@ -49,6 +49,12 @@ namespace ElleRen.Core.DiagramItems.Upn;
 
         public UpnProcess(Project project, string name, string id) : base(project, name, id) { }
 
+        /// <summary>The resource items (documents, files ...) attached to the process.</summary>
+        public System.Collections.Generic.List<ResourceItem> Attachments { get; } = new System.Collections.Generic.List<ResourceItem>();
+
+        /// <summary>The resources (roles, systems ...) that the process uses, as its resource fields.</summary>
+        public System.Collections.Generic.List<UpnResourceField> Resources { get; } = new System.Collections.Generic.List<UpnResourceField>();
+
         public override global::ElleRen.Core.DiagramItems.Upn.ConcreteUpnProcess CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Upn.ConcreteUpnProcess(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }
