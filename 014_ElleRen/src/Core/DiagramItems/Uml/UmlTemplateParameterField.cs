@@ -30,6 +30,19 @@ namespace ElleRen.Core.DiagramItems.Uml
 
         public UmlTemplateParameter TemplateParameter { get; }
 
+        /// <summary>The parameter's kind and default value, kept by its template parameter.</summary>
+        public string Kind
+        {
+            get { return TemplateParameter.Kind; }
+            set { TemplateParameter.Kind = value; }
+        }
+
+        public string DefaultValue
+        {
+            get { return TemplateParameter.DefaultValue; }
+            set { TemplateParameter.DefaultValue = value; }
+        }
+
         public override string Name
         {
             get { return TemplateParameter.Name; }

@@ -67,6 +67,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
             string defaultValue;
             [Comparable]
+		    /// <summary>The element that the parameter stands for in the template, and the element it defaults to.</summary>
+		    public IModelElement ParameteredElement { get; set; }
+
+		    public IModelElement DefaultElement { get; set; }
+
 		    public string DefaultValue
 			{
 				get { return defaultValue; }
