@@ -264,6 +264,11 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         protected UIGrid() { }
 
+        public System.Collections.Generic.List<UIGridColumn> Columns { get; set; } = new System.Collections.Generic.List<UIGridColumn>();
+
+        /// <summary>The classifier whose attributes the grid's columns show.</summary>
+        public global::ElleRen.Core.DiagramItems.Fields.IElementWithAnyAttributes Model { get; set; }
+
         public UIGrid(Project project, string name) : base(project, name) { }
 
         public UIGrid(Project project, string name, string id) : base(project, name, id) { }
