@@ -13,11 +13,11 @@ namespace ElleRen.Core.CommandProcessing
     /// </summary>
     public class CommandArgument
     {
-        public object Value { get; }
+        public object Data { get; }
 
         public CommandArgument(object value)
         {
-            this.Value = value;
+            this.Data = value;
         }
     }
 
@@ -34,7 +34,7 @@ namespace ElleRen.Core.CommandProcessing
         }
 
         public ApplicationCommandProcessor Processor { get; }
-        public CommandArgument[] Arguments { get; }
+        public IList<CommandArgument> Arguments { get; }
 
         /// <summary>The processor's project; an action that opens a project of its own (an import without an open project) sets it.</summary>
         public Project Project
@@ -66,8 +66,8 @@ namespace ElleRen.Core.CommandProcessing
         /// <summary>The argument at the index as a T, or T's default when it is missing or of another type.</summary>
         public T Argument<T>(int index)
         {
-            if (index < 0 || index >= Arguments.Length) return default(T);
-            return Arguments[index]?.Value is T value ? value : default(T);
+            if (index < 0 || index >= Arguments.Count) return default(T);
+            return Arguments[index]?.Data is T value ? value : default(T);
         }
 
         public List<IConcreteDiagramElement> GetSelectedElements()
