@@ -48,7 +48,7 @@ namespace ElleRen.Core.CommandProcessing
     /// editor of an INonProjectCommand. It knows the context they act on: the editor that has the
     /// focus (a diagram, a model view, a formatted text), its selection, and a drop in progress.
     /// </summary>
-    public class ApplicationCommandProcessor : GarreTix.Common.Commands.IApplicationCommandProcessor
+    public class ApplicationCommandProcessor : GarreTix.Common.Commands.IApplicationCommandProcessor, IDisposable
     {
         public delegate void ContextChangeEventHandler(object sender, ContextChangeEventArgs e);
 
@@ -88,6 +88,12 @@ namespace ElleRen.Core.CommandProcessing
 
         /// <summary>The editor that has the focus; entering a nested editor keeps its parent as context.</summary>
         public IContextEditor ContextEditor
+        {
+            get { return contextEditor; }
+        }
+
+        /// <summary>The editor in context (a diagram, a formatted text ...).</summary>
+        public IContextEditor ActiveEditor
         {
             get { return contextEditor; }
         }
@@ -161,6 +167,21 @@ namespace ElleRen.Core.CommandProcessing
         /// <summary>The elements being dragged, set by the diagram for the drop commands.</summary>
         public IList<IConcreteDiagramElement> DraggedElements { get; set; } = new List<IConcreteDiagramElement>();
 
+        /// <summary>What is being dragged; a list of diagram elements becomes DraggedElements.</summary>
+        public object DraggedObject
+        {
+            get { return draggedObject; }
+            set
+            {
+                draggedObject = value;
+                DraggedElements = (value as IEnumerable<IConcreteDiagramElement>)?.ToList() ?? new List<IConcreteDiagramElement>();
+            }
+        }
+        private object draggedObject;
+
+        /// <summary>Set while elements are moved or resized, so that the diagram skips work that can wait (caches of intersections ...).</summary>
+        public bool HighPerformanceMode { get; set; }
+
         /// <summary>The element that the dragged elements were dropped on.</summary>
         public IConcreteDiagramElement ContextDropOverElement { get; set; }
 
@@ -210,6 +231,9 @@ namespace ElleRen.Core.CommandProcessing
 
         /// <summary>The tool that the last insert of an element used, for repeating it.</summary>
         public ToolDefinition LastUsedToolForInsert { get; set; }
+
+        /// <summary>The tool that SetActiveTool made active.</summary>
+        public ToolDefinition ActiveTool { get; private set; }
 
         /// <summary>Whether the active tool stays after its use, instead of giving way to the default tool.</summary>
         public bool ActiveToolLocked { get; private set; }
@@ -498,6 +522,7 @@ namespace ElleRen.Core.CommandProcessing
             CanvasProcessor canvas = Canvas;
             if (canvas == null || tool == null) return;
             canvas.ActiveTool = tool.CreateTool(canvas, parameters);
+            ActiveTool = tool;
             ActiveToolLocked = locked;
             OnContextChanged(ContextChangeKind.ToolChanged);
         }
@@ -550,6 +575,26 @@ namespace ElleRen.Core.CommandProcessing
         public ManagementData LoadGlobalTasks(IClientBuilder clientBuilder)
         {
             return Task.Run(() => LoadGlobalTasksAsync(clientBuilder)).Result;
+        }
+
+        /// <summary>Lets go of the handlers, editors and dragged objects when the project closes.</summary>
+        public void Dispose()
+        {
+            ContextChanged = null;
+            DiagramNavigated = null;
+            FolderNavigated = null;
+            DocumentNavigated = null;
+            ItemNavigated = null;
+            DiagramRefreshed = null;
+            StartMacroRecording = null;
+            StopMacroRecording = null;
+            NotSupportedFeatureRejected = null;
+            contextEditor = null;
+            contextSelection = null;
+            macroRecorder = null;
+            DraggedObject = null;
+            if (ContextProject != null && ContextProject.ApplicationProcessor == this)
+                ContextProject.ApplicationProcessor = null;
         }
 
         internal T FindEditor<T>() where T : class, IContextEditor

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using ElleRen.Core.Commands;
+using ElleRen.Core.Commands.Presentation;
+using ElleRen.Core.Diagrams.Presentation;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Projecting;
@@ -253,6 +255,61 @@ public partial class CommandCatalog
         edit(copy);
         if (copy.DefaultStyle != null) copy.DefaultStyle.Owner = copy;
         return new SetStyleSetCommand(context.Project, copy);
+    }
+
+    #endregion
+
+    #region Animations of a slide
+
+    /// <summary>Arguments: the animation's index in the slide's order and the index it moves to.</summary>
+    public static readonly CommandDefinition MoveAnimation
+        = new(Default, "MoveAnimation", x => AnimationOrderCommand(x, x.Argument<int>(0), x.Argument<int>(1)),
+              arguments: [new ArgumentDefinition("Index", typeof(int)), new ArgumentDefinition("NewIndex", typeof(int))]);
+
+    public static readonly CommandDefinition MoveUpAnimation
+        = new(Default, "MoveUpAnimation", x => AnimationOrderCommand(x, x.Argument<int>(0), x.Argument<int>(0) - 1),
+              arguments: [new ArgumentDefinition("Index", typeof(int))]);
+
+    public static readonly CommandDefinition MoveDownAnimation
+        = new(Default, "MoveDownAnimation", x => AnimationOrderCommand(x, x.Argument<int>(0), x.Argument<int>(0) + 1),
+              arguments: [new ArgumentDefinition("Index", typeof(int))]);
+
+    public static readonly CommandDefinition RemoveAnimation
+        = new(Default, "RemoveAnimation", x => x.Diagram is Slide slide && x.Argument<int>(0) >= 0 && x.Argument<int>(0) < slide.Animations.Count
+                  ? new MoveAnimationCommand(slide, x.Argument<int>(0), -1) : null,
+              arguments: [new ArgumentDefinition("Index", typeof(int))]);
+
+    /// <summary>The Set commands change the animation that the processor's ContextObject holds.</summary>
+    public static readonly CommandDefinition SetAnimationEffectType
+        = new(Default, "SetAnimationEffectType", x => AnimationValueCommand(x, a => a.Type, (a, v) => a.Type = v, x.Argument<AnimationType>(0)),
+              arguments: [new ArgumentDefinition("EffectType", typeof(AnimationType))]);
+
+    public static readonly CommandDefinition SetAnimationDuration
+        = new(Default, "SetAnimationDuration", x => AnimationValueCommand(x, a => a.DurationInMS, (a, v) => a.DurationInMS = v, x.Argument<int>(0)),
+              arguments: [new ArgumentDefinition("Duration", typeof(int))]);
+
+    public static readonly CommandDefinition SetAnimationWaitBefore
+        = new(Default, "SetAnimationWaitBefore", x => AnimationValueCommand(x, a => a.WaitBeforeInMS, (a, v) => a.WaitBeforeInMS = v, x.Argument<int>(0)),
+              arguments: [new ArgumentDefinition("WaitBefore", typeof(int))]);
+
+    public static readonly CommandDefinition SetAnimationWaitAfter
+        = new(Default, "SetAnimationWaitAfter", x => AnimationValueCommand(x, a => a.WaitAfterInMS, (a, v) => a.WaitAfterInMS = v, x.Argument<int>(0)),
+              arguments: [new ArgumentDefinition("WaitAfter", typeof(int))]);
+
+    public static readonly CommandDefinition SetAnimationContinueOnClick
+        = new(Default, "SetAnimationContinueOnClick", x => AnimationValueCommand(x, a => a.ContinueOnClick, (a, v) => a.ContinueOnClick = v, x.Argument<bool>(0)),
+              arguments: [new ArgumentDefinition("ContinueOnClick", typeof(bool))]);
+
+    private static Command AnimationOrderCommand(CommandContext context, int index, int newIndex)
+    {
+        if (!(context.Diagram is Slide slide)) return null;
+        int count = slide.Animations.Count;
+        return index < 0 || index >= count || newIndex < 0 || newIndex >= count || index == newIndex ? null : new MoveAnimationCommand(slide, index, newIndex);
+    }
+
+    private static Command AnimationValueCommand<T>(CommandContext context, Func<Animation, T> get, Action<Animation, T> set, T value)
+    {
+        return context.Processor.ContextObject is Animation animation ? new SetAnimationValueCommand<T>(animation, get, set, value) : null;
     }
 
     #endregion
