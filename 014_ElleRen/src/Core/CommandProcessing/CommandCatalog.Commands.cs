@@ -191,6 +191,13 @@ public partial class CommandCatalog
                   : new SetStereotypePropertiesCommand(x.Argument<DiagramItems.Common.StereotypeInstance>(0), x.Argument<PropertiesEditorResult>(1)),
               arguments: [new ArgumentDefinition("StereotypeInstance", typeof(DiagramItems.Common.StereotypeInstance)), new ArgumentDefinition("Properties", typeof(PropertiesEditorResult))]);
 
+    /// <summary>Inserts the selected element's own default element above or below it, connected to it.</summary>
+    public static readonly CommandDefinition InsertDefaultElementUp
+        = new(Default, "InsertDefaultElementUp", x => x.Element?.GetDefaultInsertUpAction(x.Processor.Canvas?.CommonToolSettings));
+
+    public static readonly CommandDefinition InsertDefaultElementDown
+        = new(Default, "InsertDefaultElementDown", x => x.Element?.GetDefaultInsertDownAction(x.Processor.Canvas?.CommonToolSettings));
+
     private static Command SelectedElementsCommand(CommandContext context, Func<List<IConcreteDiagramElement>, Command> create)
     {
         List<IConcreteDiagramElement> elements = context.GetSelectedElements();
