@@ -21,7 +21,7 @@ namespace ElleRen.Core.Diagramming.Canvas
     /// Requests that need the user (a text, an option, an element type) go to the view through
     /// events.
     /// </summary>
-    public class CanvasProcessor
+    public class CanvasProcessor : ElleRen.Core.Commands.ContextCommands.IElementEditor
     {
         private IConcreteDiagramElement activeElement;
         private Rectangle selectionBounds;
@@ -283,6 +283,29 @@ namespace ElleRen.Core.Diagramming.Canvas
         public void NotifyNewItemCreated(IConcreteDiagramElement element, bool startEditing)
         {
             ElementCreated?.Invoke(this, new ElementEventArgs(element, null, startEditing));
+        }
+
+        /// <summary>Tells the view of a new element whose field (found on the element) is to be edited first.</summary>
+        public void NotifyNewItemCreated(IConcreteDiagramElement element, ElleRen.Core.Projecting.Fields.IElementField field)
+        {
+            NotifyNewItemCreated(element, field == null ? null : element.GetField(field));
+        }
+
+        /// <summary>Tells the view of a new element whose field of the name, at the index, is to be edited first.</summary>
+        public void NotifyNewItemCreated(IConcreteDiagramElement element, string fieldName, int fieldIndex)
+        {
+            NotifyNewItemCreated(element, element.GetField(fieldName, fieldIndex));
+        }
+
+        private void NotifyNewItemCreated(IConcreteDiagramElement element, DiagramNavigableField field)
+        {
+            ElementCreated?.Invoke(this, new ElementEventArgs(element, field?.FieldObject as ElleRen.Core.Projecting.Fields.IItemField, true));
+        }
+
+        /// <summary>Selects the element and starts editing it, as after creating it.</summary>
+        public void SelectAndStartEdit(IConcreteDiagramElement element)
+        {
+            NotifyNewItemCreated(element, true);
         }
 
         public void RequestTextInput(TextInputRequestEventArgs e)
