@@ -88,7 +88,7 @@ namespace ElleRen.Core.CommandProcessing.Actions.Tools
             var tool = chosenTool.Tool(Context.Processor.Canvas);
             
             // Only the three message tool kinds give a message type; any other tool returns null.
-            UmlSequenceActionType type = UmlSequenceActionType.Sent;
+            UmlSequenceActionType type = UmlSequenceActionType.Send;
             if (tool is SequenceActionTool messageTool)
                 type = messageTool.Type;
             else if (tool is SequenceSelfMessageTool selfMessageTool)
