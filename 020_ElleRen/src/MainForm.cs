@@ -28,6 +28,7 @@ using ElleRen.Core.Projecting.Styles;
 using ElleRen.Core.Searching;
 using ElleRen.Core.Projecting.Searching;
 using ElleRen.Core.Generation.Documentation;
+using UmlUseCase = ElleRen.Core.DiagramItems.UmlObjects.UmlUseCase;
 using ElleRen.Dialogs.Print;
 using ElleRen.Dialogs.Searching;
 using ElleRen.Forms;
@@ -130,6 +131,16 @@ namespace ElleRen {
         private GarreTix.Controls.ExpanderToolbar.Button toolbarContextButton;
 
         public const int WM_MDINEXT = 0x000224;
+
+        // The toolbox's groups that 007's pieces build: favourite tools, custom tools, and the
+        // element groups of a custom diagram; the favourites are refreshed one update at a time.
+        private GarreTix.Controls.ExpanderToolbar.ExpanderGroup favoriteToolsGroup;
+        private GarreTix.Controls.ExpanderToolbar.ExpanderGroup customToolsGroup;
+        private readonly List<GarreTix.Controls.ExpanderToolbar.ExpanderGroup> customDiagramGroups = new List<GarreTix.Controls.ExpanderToolbar.ExpanderGroup>();
+        private bool isFavoriteGroupUpdateRunning;
+
+        // The width of the main sidebar before full screen narrowed it.
+        private int savedSidebarWidth;
 
         private FormWindowState previousWindowState;
         private GarreTix.Controls.ProgressForm.ProgressForm progressForm;
@@ -380,12 +391,12 @@ namespace ElleRen {
         #endregion
 
 
-        #region public FindForm FindForm
+        #region public FindForm CurrentFindForm
         private FindForm findForm;
         /// <summary>
         /// Gets or sets Find form.
         /// </summary>
-        public FindForm FindForm {
+        public FindForm CurrentFindForm {
             get {
                 return findForm;
             }
@@ -802,6 +813,62 @@ namespace ElleRen {
         private void WindowsTabSwitch_TabClosing(object sender, ElleRen.Controls.TabSwitch.TabButtonEventArgs e) {
             if (e.Button?.Tag is IMainFormChild child)
                 child.Close();
+        }
+
+        /// <summary>
+        /// The windows that are open, in tab order.
+        /// </summary>
+        public List<IMainFormChild> GetOpenWindows() => new List<IMainFormChild>(children);
+
+        public void CloseAllTabs() {
+            foreach (var child in GetMdiChildren())
+                child.Close();
+        }
+
+        public GarreTix.Ribbon.RibbonControl.RibbonBar GetRibbon() => ribbonBar;
+
+        /// <summary>
+        /// The part of the diagram that the active diagram window shows, in diagram coordinates;
+        /// empty when no diagram window is active.
+        /// </summary>
+        public Rectangle CurrentDisplayedDiagramArea => GetActiveDiagramControl()?.ZoomedDrawArea ?? Rectangle.Empty;
+
+        /// <summary>
+        /// Ends the highlighting of found items in every diagram window.
+        /// </summary>
+        public void CancelHighlighting() {
+            foreach (var child in GetMdiChildren())
+                (child as IDiagramControlForm)?.DiagramControl?.CancelHighlighting();
+        }
+
+        // A deleted diagram, folder, document or use case takes its windows with it.
+
+        private void CloseWindowWithDiagram(Diagram diagram) {
+            foreach (var child in GetMdiChildren()) {
+                if ((child as EditorForm)?.Diagram == diagram || (child as DiagramMainFormChildPlaceholder)?.Diagram == diagram)
+                    child.Close();
+            }
+        }
+
+        private void CloseWindowWithFolder(Folder folder) {
+            foreach (var child in GetMdiChildren()) {
+                if ((child as FolderOverviewForm)?.Folder == folder)
+                    child.Close();
+            }
+        }
+
+        private void CloseWindowWithDocument(SimDocument document) {
+            foreach (var child in GetMdiChildren()) {
+                if ((child as ElleRen.Forms.ProjectDocumenting.DocumentForm)?.CurrentDocument == document)
+                    child.Close();
+            }
+        }
+
+        private void CloseWindowWithUseCase(UmlUseCase useCase) {
+            foreach (var child in GetMdiChildren()) {
+                if ((child as UseCaseEditorForm)?.UseCase == useCase)
+                    child.Close();
+            }
         }
 
         /// <summary>
