@@ -872,6 +872,34 @@ namespace ElleRen {
         }
 
         /// <summary>
+        /// The selected element of the active diagram changed: the ribbon and sidebars that follow
+        /// the selection are told through the processor.
+        /// </summary>
+        public void OnActiveDiagramItemChanged(IConcreteDiagramElement element) {
+            applicationProcessor?.NotifySelectionChange();
+        }
+
+        // Closing or replacing many windows at once lays out the tab panel once, at the end.
+
+        private void BeginWindowContentUpdate() {
+            tabPanel.SuspendLayout();
+        }
+
+        private void EndWindowContentUpdate() {
+            tabPanel.ResumeLayout(true);
+            UpdateWindowsTabSwitch();
+        }
+
+        /// <summary>
+        /// A maximized window covers the working area, or the whole screen when it has no border
+        /// (full screen).
+        /// </summary>
+        private void UpdateMaximizedBounds() {
+            var screen = Screen.FromControl(this);
+            MaximizedBounds = FormBorderStyle == FormBorderStyle.None ? screen.Bounds : screen.WorkingArea;
+        }
+
+        /// <summary>
         /// Opens the diagram's window, or a new one beside those it has.
         /// </summary>
         public MainFormChild OpenNewWindowForDiagram(Diagram diagram) {
