@@ -615,6 +615,21 @@ namespace ElleRen {
             toolStripStatusLabel.Text = text ?? "";
         }
 
+        /// <summary>
+        /// No toolbox button stays checked (a caller then checks the one whose tool it set).
+        /// </summary>
+        public void UncheckAllToolboxButtons() {
+            foreach (var group in mainToolbox.Groups)
+                foreach (var button in group.Buttons)
+                    button.Checked = false;
+            mainToolbox.Invalidate();
+        }
+
+        /// <summary>
+        /// True while the mouse is over an item of the ribbon.
+        /// </summary>
+        public bool IsOverRibbonBarItem() => ribbonBar?.Body?.HoverItem != null;
+
         // Each bar is shown or hidden, and the setting keeps it for the next start.
 
         public bool ToggleStatusBar() => Settings.Default.ShowStatusBar = statusStrip.Visible = !statusStrip.Visible;
