@@ -333,6 +333,53 @@ namespace ElleRen
             return new PointF(horizontalScroll.Value, verticalScroll.Value);
         }
 
+        // The edge that the pointer is near while a tool drags (-1, 0 or 1 on each axis).
+        private Point autoScrollDirection;
+
+        /// <summary>
+        /// Near an edge of the canvas (within autoScrollMargin) while a tool drags, the view scrolls
+        /// toward that edge: a drag and drop scrolls a step on each of its events, which go on while
+        /// the pointer rests; a mouse drag lets the scroll timer step until the pointer leaves the
+        /// edge or the button is let go. Auto scrolling is an option.
+        /// </summary>
+        private void TryAutoScroll(Point location, bool dragDrop)
+        {
+            if (!ElleRen.Properties.Settings.Default.AutoScrolling)
+                return;
+
+            int dx = location.X < autoScrollMargin ? -1 : location.X > canvas.Width - autoScrollMargin ? 1 : 0;
+            int dy = location.Y < autoScrollMargin ? -1 : location.Y > canvas.Height - autoScrollMargin ? 1 : 0;
+            autoScrollDirection = new Point(dx, dy);
+
+            if (autoScrollDirection == Point.Empty)
+                StopAutoScrolling();
+            else if (dragDrop)
+                ScrollTowardEdge();
+            else if (!scrollTimer.Enabled)
+                scrollTimer.Start();
+        }
+
+        private void StopAutoScrolling()
+        {
+            scrollTimer.Stop();
+            autoScrollDirection = Point.Empty;
+        }
+
+        private void ScrollTimer_Tick(object sender, EventArgs e)
+        {
+            if (autoScrollDirection == Point.Empty)
+                scrollTimer.Stop();
+            else
+                ScrollTowardEdge();
+        }
+
+        private void ScrollTowardEdge()
+        {
+            horizontalScroll.Value = Math.Max(Math.Min(horizontalScroll.Value + autoScrollDirection.X * horizontalScroll.SmallChange, horizontalScroll.Maximum), horizontalScroll.Minimum);
+            verticalScroll.Value = Math.Max(Math.Min(verticalScroll.Value + autoScrollDirection.Y * verticalScroll.SmallChange, verticalScroll.Maximum), verticalScroll.Minimum);
+            InvalidateCanvas();
+        }
+
         /// <summary>
         /// Zooms so that the given diagram area just fits the canvas, then scrolls its top-left
         /// corner to the view's corner. An empty area, or a canvas not laid out yet, changes nothing.

@@ -54,6 +54,15 @@ namespace ElleRen
 		}
 
 		/// <summary>
+		/// Scrolls both bars to the given values, smoothly when the options ask for it.
+		/// </summary>
+		private void SmoothScrollTo(ThemedScrollBar horizontal, ThemedScrollBar vertical, int horizontalValue, int verticalValue)
+		{
+			SmoothScrollBy(horizontal, horizontalValue - horizontal.Value);
+			SmoothScrollBy(vertical, verticalValue - vertical.Value);
+		}
+
+		/// <summary>
 		/// Moves the scroll bar by the amount within its range; with smooth scrolling switched on
 		/// in the options it gets there in four steps.
 		/// </summary>
