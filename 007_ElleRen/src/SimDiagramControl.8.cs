@@ -158,6 +158,23 @@ public partial class SimDiagramControl : System.Windows.Forms.UserControl, Garre
     /// nearest the pointer is kept, and on a tie the one whose reference element is closest.
     /// Passing clear replaces the previous set even when the new list is null or empty.
     /// </summary>
+    /// <summary>
+    /// The automatic snap lines and the measured distances are dropped.
+    /// </summary>
+    private void ClearAutoSnapLines()
+    {
+        AutoSnapLines.Clear();
+        EvaluatedDistances?.Clear();
+    }
+
+    /// <summary>
+    /// The snap lines run across the canvas, so the whole canvas is repainted.
+    /// </summary>
+    private void InvalidateAutoSnapLines()
+    {
+        InvalidateCanvas();
+    }
+
     private void AddAutoSnaplines(List<SnapLine> newSnaplines, bool clear = false)
     {
         if (clear)
