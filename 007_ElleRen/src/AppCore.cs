@@ -1755,7 +1755,7 @@ namespace ElleRen
 		{
 			try
 			{
-				HttpWebRequest webrequest = (HttpWebRequest)WebRequest.Create("https://www.vendor.example/App/version.txt");
+				HttpWebRequest webrequest = (HttpWebRequest)WebRequest.Create(Settings.Default.UpdateServerAddress + "version.txt");
 				webrequest.Accept = "*/*";
 				webrequest.Proxy = ApplicationSettings.Instance.GetProxy();
 				if(Settings.Default.ProxyType == Core.CommonEnums.ProxyType.DefaultProxy)

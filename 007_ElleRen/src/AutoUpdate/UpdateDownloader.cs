@@ -19,8 +19,9 @@ public class UpdateDownloader
     private Version currentVersion = new Version(ApplicationInfo.GetCurrentVersion());
     private DateTime licenseValidToDate = new DateTime(2023, 12, 31);
 
-    private const string UpdateBaseUrl = "https://update.example/updates/";
-    private const string UpdateUrl = UpdateBaseUrl + "updates.zip";
+    // The update server is a setting (UpdateServerAddress), by default on this machine.
+    private static string UpdateBaseUrl => Settings.Default.UpdateServerAddress;
+    private static string UpdateUrl => UpdateBaseUrl + "updates.zip";
 
     public Version CurrentVersion
     {

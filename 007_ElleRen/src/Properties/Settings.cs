@@ -1961,6 +1961,14 @@ namespace ElleRen.Properties
 		}
 
 		[UserScopedSetting]
+		[DefaultSettingValue("http://localhost/updates/")]
+		public string UpdateServerAddress
+		{
+			get => (string)this[nameof(UpdateServerAddress)];
+			set => this[nameof(UpdateServerAddress)] = value;
+		}
+
+		[UserScopedSetting]
 		[DefaultSettingValue("None")]
 		public ElleRen.AutoUpdate.UpdateType UpdateType
 		{
