@@ -19,6 +19,7 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition OpenProject = new(Default, nameof(OpenProject), arguments: new[] { new ArgumentDefinition("FileName", typeof(GarreTixPath)) },
         actionFactory: x => new File.OpenProjectAction(x, x.Argument<GarreTixPath>(0)));
     public static readonly CommandDefinition OpenServerProject = new(Default, nameof(OpenServerProject), actionFactory: x => new OpenServerProjectAction(x));
+    public static readonly CommandDefinition DemoVideo = new(Default, nameof(DemoVideo), actionFactory: x => new Help.DemoAction(x));
     public static readonly CommandDefinition OpenExampleProject = new(Default, nameof(OpenExampleProject), actionFactory: x => new Help.OpenExampleProjectAction(x));
     public static readonly CommandDefinition RestoreProjectToOriginalState = new(Default, nameof(RestoreProjectToOriginalState), actionFactory: x => new RestoreProjectToOriginalStateAction(x));
     public static readonly CommandDefinition Save = new(Default, nameof(Save), actionFactory: x => new SaveAction(x));
