@@ -57,6 +57,30 @@ namespace ElleRen.Core.DiagramItems.Infographic;
 
         public AreaChart(Project project, string name, string id) : base(project, name, id) { }
 
+        /// <summary>Where the chart's labels stand.</summary>
+        public ChartAlignment Alignment { get; set; }
+
+        /// <summary>The axes and the grid lines drawn, and the gaps between the grid lines.</summary>
+        public bool XAxis { get; set; } = true;
+
+        public bool YAxis { get; set; } = true;
+
+        public bool VerticalLines { get; set; }
+
+        public bool HorizontalLines { get; set; }
+
+        public int VerticalLinesOffset { get; set; }
+
+        public int HorizontalLinesOffset { get; set; }
+
+        /// <summary>Whether the series stand on each other rather than side by side.</summary>
+        public bool IsStacked { get; set; }
+
+        public AreaChartPointType PointType { get; set; }
+
+        /// <summary>The width of a bar, as a share of its slot.</summary>
+        public float BarSize { get; set; } = 0.8f;
+
         public override global::ElleRen.Core.DiagramItems.Infographic.ConcreteAreaChart CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Infographic.ConcreteAreaChart(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }
@@ -858,6 +882,24 @@ namespace ElleRen.Core.DiagramItems.Infographic;
         public TableChart(Project project, string name) : base(project, name) { }
 
         public TableChart(Project project, string name, string id) : base(project, name, id) { }
+
+        /// <summary>The shape of each cell (rectangle, ellipse ...).</summary>
+        public ShapeType CellShapeType { get; set; } = ShapeType.Rectangle;
+
+        /// <summary>The corner where the counting of the filled cells starts.</summary>
+        public StartCorner StartCorner { get; set; }
+
+        /// <summary>The number of columns of cells.</summary>
+        public int HorizontalResolution { get; set; } = 10;
+
+        /// <summary>The number of rows of cells.</summary>
+        public int VerticalResolution { get; set; } = 10;
+
+        /// <summary>The horizontal gap between cells.</summary>
+        public int OffsetX { get; set; }
+
+        /// <summary>The vertical gap between cells.</summary>
+        public int OffsetY { get; set; }
 
         public override global::ElleRen.Core.DiagramItems.Infographic.ConcreteTableChart CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Infographic.ConcreteTableChart(this, bounds);
 
