@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using GarreTix.Common.Commands;
@@ -10,12 +11,13 @@ namespace ElleRen.Dialogs.Properties.Fields
 {
     /// <summary>
     /// Property page of an element's operations, in order: added, edited with the operation
-    /// editor, removed and moved; saving sets the whole list at once. An edited operation is a
-    /// copy of the element's one until the page is saved.
+    /// editor, removed and moved; saving sets the whole list at once. The page works on copies,
+    /// each mapped to the element's operation it came from, which saving writes back into.
     /// </summary>
     public class OperationsControl : PropertiesEditorPage
     {
         private readonly ListBox operationsListBox = new ListBox { Name = "operationsListBox", Dock = DockStyle.Fill, IntegralHeight = false };
+        private readonly Dictionary<OperationField, OperationField> originals = new Dictionary<OperationField, OperationField>();
 
         public OperationsControl(IPropertiesDialog form, Project project) : base(form, project)
         {
@@ -45,8 +47,14 @@ namespace ElleRen.Dialogs.Properties.Fields
         public bool LoadElementWithOperations(IElementWithOperations element)
         {
             operationsListBox.Items.Clear();
+            originals.Clear();
             if (element == null) return false;
-            operationsListBox.Items.AddRange(element.Operations.Cast<object>().ToArray());
+            foreach (OperationField operation in element.Operations)
+            {
+                OperationField copy = new OperationField(operation);
+                originals[copy] = operation;
+                operationsListBox.Items.Add(copy);
+            }
             return true;
         }
 
@@ -57,7 +65,8 @@ namespace ElleRen.Dialogs.Properties.Fields
 
         public Command GetSaveCommand(IElementWithOperations element)
         {
-            return element == null ? null : new ChangeOperationsCommand(element, operationsListBox.Items.Cast<OperationField>().ToList());
+            return element == null ? null : new ChangeOperationsCommand(element, operationsListBox.Items.Cast<OperationField>()
+                .ToDictionary(x => x, x => originals.TryGetValue(x, out OperationField original) ? original : null));
         }
 
         private void AddButton_Click(object sender, EventArgs e)
@@ -72,8 +81,10 @@ namespace ElleRen.Dialogs.Properties.Fields
         {
             int index = operationsListBox.SelectedIndex;
             if (index < 0) return;
-            using OperationEditorForm form = new OperationEditorForm(Project, new OperationField((OperationField)operationsListBox.Items[index]));
+            OperationField edited = (OperationField)operationsListBox.Items[index];
+            using OperationEditorForm form = new OperationEditorForm(Project, new OperationField(edited));
             if (form.ShowDialog(this) != DialogResult.OK) return;
+            if (originals.TryGetValue(edited, out OperationField original)) originals[form.Operation] = original;
             operationsListBox.Items[index] = form.Operation;
             FieldValueChanged();
         }
