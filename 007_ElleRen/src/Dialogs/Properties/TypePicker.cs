@@ -26,7 +26,7 @@ namespace ElleRen.Dialogs.Properties
         /// A combo box of default values that follows the chosen type; may be null.
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public ThemedComboBox DefaultValueComboBox { get; set; }
+        public ComboBox DefaultValueComboBox { get; set; }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Project Project
