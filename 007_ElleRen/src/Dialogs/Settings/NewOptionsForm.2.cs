@@ -15,6 +15,8 @@ namespace ElleRen.Dialogs.Settings
     using Properties = ElleRen.Properties;
     using FastTree = GarreTix.Controls.FastTree;
     using BatchExporter = ElleRen.Core.Exporting.BatchExporter;
+    using CustomTabControl = GarreTix.Controls.CustomTabControl;
+    using CommonEnums = ElleRen.Core.CommonEnums;
 
     public partial class NewOptionsForm : DialogForm
     {

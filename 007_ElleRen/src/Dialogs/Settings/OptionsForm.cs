@@ -15,6 +15,7 @@ namespace ElleRen.Dialogs.Settings
     using ElleRen.DiagramControl;
     using ElleRen.Types;
     using static ElleRen.Utils.ComboBoxExtension;
+    using AutoSizeType = ElleRen.Core.Layouts.Sizing.AutoSizeType;
 
     public partial class OptionsForm : DialogForm
     {
