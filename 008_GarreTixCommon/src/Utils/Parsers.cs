@@ -51,7 +51,7 @@ namespace GarreTix.Common.Utils
             return defaultValue;
         }
 
-        public static double ParseDoubleInvariant(string str, double defaultValue)
+        public static double ParseDoubleInvariant(string str, double defaultValue = 0)
         {
             double value = defaultValue;
             // NumberStyles.Any also allows thousands separators and currency symbols with the
@@ -176,7 +176,7 @@ namespace GarreTix.Common.Utils
             return defaultValue;
         }
 
-        public static long ParseLongInvariant(string str, long defaultValue)
+        public static long ParseLongInvariant(string str, long defaultValue = 0)
         {
             long value = defaultValue;
             if (long.TryParse(str, NumberStyles.Any, NumberFormatInfo.InvariantInfo, out value))
@@ -185,7 +185,7 @@ namespace GarreTix.Common.Utils
             return defaultValue;
         }
 
-        public static decimal ParseDecimalInvariant(string str, decimal defaultValue)
+        public static decimal ParseDecimalInvariant(string str, decimal defaultValue = 0)
         {
             decimal value = defaultValue;
             if (decimal.TryParse(str, NumberStyles.Any, NumberFormatInfo.InvariantInfo, out value))

@@ -195,19 +195,19 @@ namespace ElleRen.Dialogs.Styles.Properties
 			// and image so those paint on top.
 			if (selectedFont.Bold)
 			{
-				ApplicationRenderer.DrawButtonSelection(g, boldButton.Bounds);
+				ApplicationRenderer.GetRenderer(g).DrawButtonSelection(g, boldButton.Bounds);
 			}
 			if (selectedFont.Italic)
 			{
-				ApplicationRenderer.DrawButtonSelection(g, italicButton.Bounds);
+				ApplicationRenderer.GetRenderer(g).DrawButtonSelection(g, italicButton.Bounds);
 			}
 			if (selectedFont.Underline)
 			{
-				ApplicationRenderer.DrawButtonSelection(g, underlineButton.Bounds);
+				ApplicationRenderer.GetRenderer(g).DrawButtonSelection(g, underlineButton.Bounds);
 			}
 			if (selectedFont.Strikeout)
 			{
-				ApplicationRenderer.DrawButtonSelection(g, strikeoutButton.Bounds);
+				ApplicationRenderer.GetRenderer(g).DrawButtonSelection(g, strikeoutButton.Bounds);
 			}
 
 			foreach (StylePropertyButton button in buttons)

@@ -54,7 +54,7 @@ namespace ElleRen.Dialogs.DiagramGeneration.AI.Parser
 
                             {
                                 TypeName = diagramType,
-                                Name = string.Join(' ', tokens.Skip(1))
+                                Name = string.Join(" ", tokens.Skip(1))
                             }
                                 );
                             break;
@@ -62,7 +62,7 @@ namespace ElleRen.Dialogs.DiagramGeneration.AI.Parser
                             var box = new ParsedBox
                             {
                                 TypeName = tokens[2].Trim(new char[] { '<', '>' }),
-                                Name = string.Join(' ', tokens.Skip(3))
+                                Name = string.Join(" ", tokens.Skip(3))
                             };
                             // Box ids must be unique: a repeated id makes Add throw, so the second
                             // box is dropped entirely, not overwritten.
@@ -74,7 +74,7 @@ namespace ElleRen.Dialogs.DiagramGeneration.AI.Parser
                             // Everything after the type token is the name; the text after the
                             // first colon becomes the field type, and any later colons are
                             // discarded.
-                            var parts = string.Join(' ', tokens.Skip(3)).Split(':');
+                            var parts = string.Join(" ", tokens.Skip(3)).Split(':');
                             var field = new ParsedField
                             {
                                 Id = tokens[1].Trim(new char[] { '{', '}' }),
@@ -107,7 +107,7 @@ namespace ElleRen.Dialogs.DiagramGeneration.AI.Parser
                             ParsedConnector connector  = new()
                             {
                                 TypeName = tokens[1].Trim(new char[] { '<', '>' }),
-                                Name = string.Join(' ', connectorName)
+                                Name = string.Join(" ", connectorName)
                             };
                             connectorsToResolve.Add((fromId, toId, connector.Name,connector));
                             break;
