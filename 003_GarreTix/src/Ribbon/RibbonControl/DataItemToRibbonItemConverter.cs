@@ -11,6 +11,9 @@ public static class DataItemToRibbonItemConverter
 {
     public static RibbonItem Convert(IDataItem dataItem)
     {
+        // A separator between a provider's items stays a separator, replaced on refresh like the rest.
+        if (dataItem is DataItemSeparator)
+            return new RibbonSeparator { IsDataItem = true };
         var button = new RibbonButton(dataItem.Text)
         {
             Label = dataItem.Text,
