@@ -23,6 +23,7 @@ public class Button
 
     public string Name { get; set; }
     public string Caption { get; set; }
+    public string Text { get => Caption; set => Caption = value; }
     public AnyImage Icon { get; set; }
     public object Tool { get; set; }
     public Keys ShortcutKeys { get; set; }

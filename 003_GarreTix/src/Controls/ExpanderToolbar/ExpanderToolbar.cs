@@ -87,6 +87,8 @@ public class ExpanderToolbar : UserControl
     public Color? TextBoxBackgroundColor { get; set; }
     public Color? TextBoxForeColor { get; set; }
     public Font TitleFont { get; set; } = new Font(SystemFonts.DefaultFont, FontStyle.Bold);
+    /// <summary>The colour of a hovered group's title, when set.</summary>
+    public Brush HoverTitleBrush { get; set; }
     public bool ToolLockingEnabled { get; set; } = true;
     public float ScaleFactor { get; set; } = 1F;
 
@@ -293,7 +295,8 @@ public class ExpanderToolbar : UserControl
                 g.FillRectangle(titleBrush, title);
             using (var border = new Pen(TitleBarBorderColor))
                 g.DrawRectangle(border, title);
-            TextRenderer.DrawText(g, group.Title, TitleFont, title, ItemForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            var titleColor = group.DrawingInformation.IsHover && HoverTitleBrush is SolidBrush hoverBrush ? hoverBrush.Color : ItemForeColor;
+            TextRenderer.DrawText(g, group.Title, TitleFont, title, titleColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             if (!group.Expanded)
                 continue;
             if (group.Style == ButtonListStyle.Custom)

@@ -10,6 +10,7 @@ namespace GarreTix.Ribbon.RibbonControl
 		SmallIcon = 3,
 		MenuItem = 4,
 		LargeMenuItem = 5,
-		ThumbnailMenuItem = 6
+		ThumbnailMenuItem = 6,
+		HideTextAndArrow = SmallIcon
 	}
 }
