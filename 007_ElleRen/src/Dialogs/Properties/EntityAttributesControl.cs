@@ -372,7 +372,7 @@ namespace ElleRen.Dialogs.Properties
 
                 ErdEntityIndex index =
                     new ErdEntityIndex();
-                index.IndexAttributes.AddRange(selectedAttributes.Select(x => new ErdEntityIndexAttribute(x)).ToArray());
+                index.IndexAttributes.AddRange(selectedAttributes.Select(x => new ErdEntityIndexAttribute(x, ErdEntityIndexAttributeSortType.Ascending)).ToArray());
                 index.Owner = myEntity;
 
                 using (
