@@ -14,9 +14,9 @@ using GarreTix.Common.Gui.Rendering;
 using GarreTix.Common.Utils;
 using ElleRen.Controls.TabSwitch;
 using ElleRen.Forms.ElementBrowser;
-using ElleRen.Diagramming.Usd.CrcCardDiagram;
 using ElleRen.Controls;
 using ElleRen.Properties;
+using ApplicationRenderer = ElleRen.Core.ApplicationRenderer;
 
 namespace ElleRen.Forms {
 	/// <summary>

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Text;
 using ElleRen.Controls.TemplateEditor.Elements;
 using ElleRen.Core.Generation.Documentation.TemplateElements;
+using TemplateElement = ElleRen.Controls.TemplateEditor.Elements.TemplateElement;
 
 namespace ElleRen.Forms.Templates.SourceCode
 {

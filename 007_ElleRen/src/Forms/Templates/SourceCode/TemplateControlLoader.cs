@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ElleRen.Core.Generation.Templates;
 using ElleRen.Controls.TemplateEditor.Elements;
 using ElleRen.Core.Generation.Documentation.TemplateElements;
+using TemplateElement = ElleRen.Controls.TemplateEditor.Elements.TemplateElement;
 
 namespace ElleRen.Forms.Templates.SourceCode
 {
