@@ -1019,11 +1019,11 @@ namespace ElleRen {
                 Text = applicationNameTitle;
             }
             else if (Project.IsReadOnly) {
-                // GetFileName drops the folder, so "C:\Work\Shop.alm" shows as "(Shop.alm)".
-                Text = Project.Name + (Project.IsChanged ? " * " : "") + " (" + IOPath.GetFileName(Project.Filename) + ") [" + Localizer.Instance.GetLocalized("Global", "Strings", "ReadOnly") + "] - " + applicationNameTitle;
+                // The path's Name drops the folder, so "C:\Work\Shop.alm" shows as "(Shop.alm)".
+                Text = Project.Name + (Project.IsChanged ? " * " : "") + " (" + Project.Filename?.Name + ") [" + Localizer.Instance.GetLocalized("Global", "Strings", "ReadOnly") + "] - " + applicationNameTitle;
             }
             else {
-                Text = Project.Name + (Project.IsChanged ? " * " : "") + " (" + IOPath.GetFileName(Project.Filename) + ")  - " + applicationNameTitle;
+                Text = Project.Name + (Project.IsChanged ? " * " : "") + " (" + Project.Filename?.Name + ")  - " + applicationNameTitle;
             }
         }
 
