@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Windows.Forms;
@@ -912,6 +913,28 @@ namespace ElleRen {
         private void UpdateMaximizedBounds() {
             var screen = Screen.FromControl(this);
             MaximizedBounds = FormBorderStyle == FormBorderStyle.None ? screen.Bounds : screen.WorkingArea;
+        }
+
+        /// <summary>
+        /// A window shown in a floating container activates that container; a tabbed one is shown
+        /// in its tab.
+        /// </summary>
+        private void ActivateFormOrMdiChild(MainFormChild child) {
+            if (child == null)
+                return;
+
+            var container = Application.OpenForms.OfType<MainFormChildContainer>().FirstOrDefault(x => x.Content == child);
+            if (container != null)
+                container.Activate();
+            else
+                ActivateMdiChildWithoutBlink(child);
+        }
+
+        /// <summary>
+        /// The licence information, as the Help tab shows it.
+        /// </summary>
+        private void ShowLicenseInfo() {
+            applicationProcessor?.Execute(ElleRen.Actions.DialogCommandCatalog.LicenseInfo);
         }
 
         /// <summary>
