@@ -231,7 +231,7 @@ public partial class FastGrid
         Invalidate();
     }
 
-    private Font GetFont(GridColumn column, GridRow row) => row != null && row.IsFixed ? headerFont : Font;
+    private Font GetFont(GridColumn column, GridRow row) => row != null && row.IsFixed() ? headerFont : Font;
 
     private void AddRowInternal(bool nonFixedColumnsOnly, string[] values)
     {

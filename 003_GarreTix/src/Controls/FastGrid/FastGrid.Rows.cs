@@ -69,7 +69,7 @@ public partial class FastGrid
     public GridColumn CurrentColumn => currentColumnIndex >= 0 ? data.GetColumn(currentColumnIndex) : null;
 
     /// <summary>The first row below the fixed rows, or null while there is none.</summary>
-    public GridRow FirstRow => data.Rows.FirstOrDefault(r => !r.IsFixed);
+    public GridRow FirstRow => data.Rows.FirstOrDefault(r => !r.IsFixed());
 
     /// <summary>Adds the column after the last one, unless it already names its index.</summary>
     public GridColumn AddColumn(GridColumn column)
@@ -208,7 +208,7 @@ public partial class FastGrid
 
     public void RemoveSelectedRows()
     {
-        foreach (var row in SelectedRows.Where(r => !r.IsFixed))
+        foreach (var row in SelectedRows.Where(r => !r.IsFixed()))
             RemoveRow(row);
         OnSelectionChanged(EventArgs.Empty);
     }
@@ -246,7 +246,7 @@ public partial class FastGrid
     /// </summary>
     private void MoveSelectedRows(int step)
     {
-        var rows = SelectedRows.Where(r => !r.IsFixed).OrderBy(r => step * -r.Index).ToList();
+        var rows = SelectedRows.Where(r => !r.IsFixed()).OrderBy(r => step * -r.Index).ToList();
         foreach (var row in rows)
         {
             int oldIndex = row.Index, newIndex = oldIndex + step;

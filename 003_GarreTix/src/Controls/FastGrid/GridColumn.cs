@@ -8,6 +8,10 @@ namespace GarreTix.Controls.FastGrid;
 /// </summary>
 public class GridColumn
 {
+    public GridColumn(IGridData grid, string name) : this(grid, name, name)
+    {
+    }
+
     public GridColumn(IGridData grid, string name, string header, bool isEditable = true)
     {
         Grid = grid;

@@ -35,7 +35,7 @@ public class GridRow
     public bool IsResizable { get; set; } = true;
     public bool IsSelected { get; set; }
     public bool IsNewRow { get; set; }
-    public bool IsFixed => Grid != null && Index >= 0 && Index < Grid.FixedRows;
+    public bool IsFixed() => Grid != null && Index >= 0 && Index < Grid.FixedRows;
     /// <summary>Set on a row made only to answer a question about a row the grid does not hold.</summary>
     public bool Uninstantiated { get; set; }
     public GridStyle Style { get; set; }
