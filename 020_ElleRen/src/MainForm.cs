@@ -843,6 +843,10 @@ namespace ElleRen {
 
         public GarreTix.Ribbon.RibbonControl.RibbonBar GetRibbon() => ribbonBar;
 
+        public GarreTix.Controls.ExpanderToolbar.ExpanderToolbar GetToolbox() => mainToolbox;
+
+        public GarreTix.Controls.BetterToolbars.Menu.BetterMenuBar GetMainMenu() => classicMenuStrip;
+
         /// <summary>
         /// The part of the diagram that the active diagram window shows, in diagram coordinates;
         /// empty when no diagram window is active.
