@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Windows.Forms;
@@ -26,6 +27,9 @@ using ElleRen.Core.Client;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Core.Searching;
+using ElleRen.Core.Projecting.Searching;
+using ElleRen.Core.Generation.Documentation;
+using UmlUseCase = ElleRen.Core.DiagramItems.UmlObjects.UmlUseCase;
 using ElleRen.Dialogs.Print;
 using ElleRen.Dialogs.Searching;
 using ElleRen.Forms;
@@ -52,6 +56,9 @@ using ApplicationRenderer = ElleRen.Core.ApplicationRenderer;
 using LengthUnit = ElleRen.Core.Projecting.LengthUnit;
 using IContextEditor = ElleRen.Core.CommandProcessing.IContextEditor;
 using Timer = System.Windows.Forms.Timer;
+using Settings = ElleRen.Properties.Settings;
+using DiagramEventArgs = ElleRen.Core.Projecting.DiagramEventArgs;
+using FolderEventArgs = ElleRen.Core.Projecting.FolderEventArgs;
 using IDiagramForm = ElleRen.Core.Diagramming.IDiagramForm;
 
 namespace ElleRen {
@@ -126,6 +133,16 @@ namespace ElleRen {
 
         public const int WM_MDINEXT = 0x000224;
 
+        // The toolbox's groups that 007's pieces build: favourite tools, custom tools, and the
+        // element groups of a custom diagram; the favourites are refreshed one update at a time.
+        private GarreTix.Controls.ExpanderToolbar.ExpanderGroup favoriteToolsGroup;
+        private GarreTix.Controls.ExpanderToolbar.ExpanderGroup customToolsGroup;
+        private readonly List<GarreTix.Controls.ExpanderToolbar.ExpanderGroup> customDiagramGroups = new List<GarreTix.Controls.ExpanderToolbar.ExpanderGroup>();
+        private bool isFavoriteGroupUpdateRunning;
+
+        // The width of the main sidebar before full screen narrowed it.
+        private int savedSidebarWidth;
+
         private FormWindowState previousWindowState;
         private GarreTix.Controls.ProgressForm.ProgressForm progressForm;
 
@@ -186,6 +203,14 @@ namespace ElleRen {
                     // Every handler attached below must be detached here as well, or the old
                     // processor keeps this form alive and keeps raising events into it after a
                     // project switch.
+                    applicationProcessor.DiagramRefreshed -= applicationProcessor_DiagramRefreshed;
+                    applicationProcessor.DiagramNavigated -= applicationProcessor_DiagramNavigated;
+                    applicationProcessor.FolderNavigated -= applicationProcessor_FolderNavigated;
+                    applicationProcessor.DocumentNavigated -= applicationProcessor_DocumentNavigated;
+                    applicationProcessor.ItemNavigated -= applicationProcessor_ItemNavigated;
+                    applicationProcessor.StartMacroRecording -= applicationProcessor_StartMacroRecording;
+                    applicationProcessor.StopMacroRecording -= applicationProcessor_StopMacroRecording;
+                    applicationProcessor.NotSupportedFeatureRejected -= applicationProcessor_NotSupportedFeatureRejected;
                     applicationProcessor.ContextChanged -= applicationProcessor_ContextChanged;
                 }
 
@@ -200,12 +225,72 @@ namespace ElleRen {
 
                 //add the new one
                 if (null != applicationProcessor) {
+                    applicationProcessor.DiagramRefreshed += applicationProcessor_DiagramRefreshed;
+                    applicationProcessor.DiagramNavigated += applicationProcessor_DiagramNavigated;
+                    applicationProcessor.FolderNavigated += applicationProcessor_FolderNavigated;
+                    applicationProcessor.DocumentNavigated += applicationProcessor_DocumentNavigated;
+                    applicationProcessor.ItemNavigated += applicationProcessor_ItemNavigated;
+                    applicationProcessor.StartMacroRecording += applicationProcessor_StartMacroRecording;
+                    applicationProcessor.StopMacroRecording += applicationProcessor_StopMacroRecording;
+                    applicationProcessor.NotSupportedFeatureRejected += applicationProcessor_NotSupportedFeatureRejected;
                     applicationProcessor.ContextChanged += applicationProcessor_ContextChanged;
                 }
             }
         }
 
 
+
+        private void applicationProcessor_DiagramNavigated(object sender, DiagramEventArgs e) {
+            if (e.Diagram != null)
+                NavigateToFolderOrDiagram(e.Diagram.Uid);
+        }
+
+        private void applicationProcessor_FolderNavigated(object sender, FolderEventArgs e) {
+            if (e.Folder != null)
+                NavigateToFolderOrDiagram(e.Folder.Uid);
+        }
+
+        private void applicationProcessor_DocumentNavigated(object sender, DocumentEventArgs e) {
+            if (e.Document != null)
+                NavigateToProjectDocument(e.Document);
+        }
+
+        /// <summary>
+        /// Any other project item that the processor navigates to: a document opens in its window, an
+        /// item with an id in the window of the diagram or folder of that id.
+        /// </summary>
+        private void applicationProcessor_ItemNavigated(object sender, NavigatedItemEventArgs e) {
+            switch (e.Item) {
+                case SimDocument document:
+                    NavigateToProjectDocument(document);
+                    break;
+                case IIdentifiable identifiable:
+                    NavigateToFolderOrDiagram(identifiable.Uid);
+                    break;
+            }
+        }
+
+        private void applicationProcessor_DiagramRefreshed(object sender, EventArgs e) {
+            RefreshDiagram();
+        }
+
+        /// <summary>
+        /// The status bar shows that a macro is being recorded for as long as it is.
+        /// </summary>
+        private void applicationProcessor_StartMacroRecording(object sender, EventArgs e) {
+            macroRecordingToolStripStatusLabel.Visible = true;
+        }
+
+        private void applicationProcessor_StopMacroRecording(object sender, EventArgs e) {
+            macroRecordingToolStripStatusLabel.Visible = false;
+        }
+
+        /// <summary>
+        /// A command whose feature the edition lacks was not run: the user is told so.
+        /// </summary>
+        private void applicationProcessor_NotSupportedFeatureRejected(object sender, EventArgs e) {
+            Localizer.Instance.ShowLocalizedMessageBox("FeatureNotAvailableInEdition", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
         /// <summary>
         /// The ribbon's items update their state on each change of the commands' context: the
         /// selection, the selected text, the diagram, or the context as a whole.
@@ -275,7 +360,7 @@ namespace ElleRen {
                 UseCaseEditorForm editor = this.lastActivatedForm as UseCaseEditorForm;
                 if (null != editor) {
                     // Activate returns the editor that becomes the processor's context.
-                    IContextEditor tmp = editor.Editor.Activate();
+                    IContextEditor tmp = editor.Editor.Activate() as IContextEditor;
                     this.applicationProcessor.EnterContextEditor(tmp);
                 }
 
@@ -307,12 +392,12 @@ namespace ElleRen {
         #endregion
 
 
-        #region public FindForm FindForm
+        #region public FindForm CurrentFindForm
         private FindForm findForm;
         /// <summary>
         /// Gets or sets Find form.
         /// </summary>
-        public FindForm FindForm {
+        public FindForm CurrentFindForm {
             get {
                 return findForm;
             }
@@ -322,6 +407,40 @@ namespace ElleRen {
         }
         #endregion
 
+
+        #endregion
+        #region Registration
+
+        internal void UpdateRegisteredStatus() {
+            GarreTix.Localization.SpecializedLocalizer sl = Localizer.Instance.GetSpecializedLocalizer(this.LocalizedFormName, "General");
+
+            // Academic activations are treated like unactivated copies and get the trial or
+            // non-commercial wording; the same text is appended to the window title.
+            if (ApplicationInfo.IsActivated && !ApplicationInfo.IsAcademic)
+            {
+                registerToolStripStatusLabel.Text = sl.Get("RegisteredCopy", true);
+                applicationNameTitle = ApplicationInfo.AppMainWindowTitle;
+            }
+            else if (ApplicationInfo.HasTrialLicense)
+            {
+                registerToolStripStatusLabel.Text = sl.Get("TrialVersion", true);
+                applicationNameTitle = ApplicationInfo.AppMainWindowTitle + " - " + sl.Get("TrialVersion", true);
+            }
+            else
+            {
+                registerToolStripStatusLabel.Text = sl.Get("OnlyForNonCommercialUse", true);
+                applicationNameTitle = ApplicationInfo.AppMainWindowTitle + " - " + sl.Get("OnlyForNonCommercialUse", true);
+            }
+            if (ApplicationInfo.IsOfficialSupporter)
+            {
+                supporterToolStripStatusLabel.Visible = true;
+            }
+            else
+            {
+                supporterToolStripStatusLabel.Visible = false;
+            }
+            UpdateTitleBar();
+        }
 
         #endregion
         #region Project and client
@@ -418,6 +537,121 @@ namespace ElleRen {
                 control.Invalidate(true);
             }
         }
+
+        #endregion
+        #region Main window (IMainForm)
+
+        public void Undo() {
+            Project?.Undo();
+            InvalidateAllDiagramWindows(true);
+        }
+
+        public void Redo() {
+            Project?.Redo();
+            InvalidateAllDiagramWindows(true);
+        }
+
+        public void Exit() {
+            Close();
+        }
+
+        /// <summary>
+        /// Repaints every diagram window; with reselect, each takes its selection again.
+        /// </summary>
+        public void InvalidateAllDiagramWindows(bool reselect) {
+            foreach (var child in GetMdiChildren()) {
+                if (child is EditorForm editorForm) {
+                    if (reselect)
+                        editorForm.ReselectItem();
+                    editorForm.InvalidateDiagram();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The diagram windows take the changed settings (colours, grid ...).
+        /// </summary>
+        public void UpdateSettingsInOwnedForms() {
+            foreach (var child in GetMdiChildren())
+                (child as IDiagramControlForm)?.NotifySettingsChange();
+        }
+
+        /// <summary>
+        /// The innermost control that has the focus in this window.
+        /// </summary>
+        public Control GetFocusedControl() {
+            Control control = this.ActiveControl;
+            while (control is ContainerControl container && container.ActiveControl != null)
+                control = container.ActiveControl;
+            return control;
+        }
+
+        /// <summary>
+        /// The active window takes the zoom, and the zoom control shows it.
+        /// </summary>
+        public void Zoom(float zoom) {
+            (activeMdiChild as IZoomableForm)?.ApplyZoom(zoom);
+            if (zoomControl != null)
+                zoomControl.Zoom = zoom;
+        }
+
+        public void Zoom(ZoomType zoomType) {
+            if (activeMdiChild is EditorForm editorForm) {
+                editorForm.Zoom(zoomType);
+                ZoomChanged(editorForm.DiagramControl.Zoom);
+            }
+        }
+
+        public void ZoomBy(float zoom) {
+            if (activeMdiChild is EditorForm editorForm) {
+                editorForm.ZoomBy(zoom);
+                ZoomChanged(editorForm.DiagramControl.Zoom);
+            }
+        }
+
+        /// <summary>
+        /// Shows a message of the active window in the status bar (null clears it).
+        /// </summary>
+        public void SetStatus(string text) {
+            toolStripStatusLabel.Text = text ?? "";
+        }
+
+        /// <summary>
+        /// No toolbox button stays checked (a caller then checks the one whose tool it set).
+        /// </summary>
+        public void UncheckAllToolboxButtons() {
+            foreach (var group in mainToolbox.Groups)
+                foreach (var button in group.Buttons)
+                    button.Checked = false;
+            mainToolbox.Invalidate();
+        }
+
+        /// <summary>
+        /// True while the mouse is over an item of the ribbon.
+        /// </summary>
+        public bool IsOverRibbonBarItem() => ribbonBar?.Body?.HoverItem != null;
+
+        // Each bar is shown or hidden, and the setting keeps it for the next start.
+
+        public bool ToggleStatusBar() => Settings.Default.ShowStatusBar = statusStrip.Visible = !statusStrip.Visible;
+
+        public bool ToggleStandardBar() => Settings.Default.ShowStandardBar = standardToolStrip.Visible = !standardToolStrip.Visible;
+
+        public bool ToggleLayoutBar() => Settings.Default.ShowLayoutBar = layoutToolStrip.Visible = !layoutToolStrip.Visible;
+
+        public bool ToggleTabBar() => Settings.Default.ShowTabBar = windowsTabSwitch.Visible = !windowsTabSwitch.Visible;
+
+        public bool ToggleToolbox() => Settings.Default.ShowToolbox = mainToolbox.Visible = !mainToolbox.Visible;
+
+        public bool IsStatusBarDisplayed() => statusStrip.Visible;
+
+        public bool IsStandardBarDisplayed() => standardToolStrip.Visible;
+
+        public bool IsLayoutBarDisplayed() => layoutToolStrip.Visible;
+
+        public bool IsTabBarDisplayed() => windowsTabSwitch.Visible;
+
+        public bool IsToolboxDisplayed() => mainToolbox.Visible;
 
         #endregion
         #region Windows
@@ -598,6 +832,112 @@ namespace ElleRen {
         }
 
         /// <summary>
+        /// The windows that are open, in tab order.
+        /// </summary>
+        public List<IMainFormChild> GetOpenWindows() => new List<IMainFormChild>(children);
+
+        public void CloseAllTabs() {
+            foreach (var child in GetMdiChildren())
+                child.Close();
+        }
+
+        public GarreTix.Ribbon.RibbonControl.RibbonBar GetRibbon() => ribbonBar;
+
+        /// <summary>
+        /// The part of the diagram that the active diagram window shows, in diagram coordinates;
+        /// empty when no diagram window is active.
+        /// </summary>
+        public Rectangle CurrentDisplayedDiagramArea => GetActiveDiagramControl()?.ZoomedDrawArea ?? Rectangle.Empty;
+
+        /// <summary>
+        /// Ends the highlighting of found items in every diagram window.
+        /// </summary>
+        public void CancelHighlighting() {
+            foreach (var child in GetMdiChildren())
+                (child as IDiagramControlForm)?.DiagramControl?.CancelHighlighting();
+        }
+
+        // A deleted diagram, folder, document or use case takes its windows with it.
+
+        private void CloseWindowWithDiagram(Diagram diagram) {
+            foreach (var child in GetMdiChildren()) {
+                if ((child as EditorForm)?.Diagram == diagram || (child as DiagramMainFormChildPlaceholder)?.Diagram == diagram)
+                    child.Close();
+            }
+        }
+
+        private void CloseWindowWithFolder(Folder folder) {
+            foreach (var child in GetMdiChildren()) {
+                if ((child as FolderOverviewForm)?.Folder == folder)
+                    child.Close();
+            }
+        }
+
+        private void CloseWindowWithDocument(SimDocument document) {
+            foreach (var child in GetMdiChildren()) {
+                if ((child as ElleRen.Forms.ProjectDocumenting.DocumentForm)?.CurrentDocument == document)
+                    child.Close();
+            }
+        }
+
+        private void CloseWindowWithUseCase(UmlUseCase useCase) {
+            foreach (var child in GetMdiChildren()) {
+                if ((child as UseCaseEditorForm)?.UseCase == useCase)
+                    child.Close();
+            }
+        }
+
+        /// <summary>
+        /// The selected element of the active diagram changed: the ribbon and sidebars that follow
+        /// the selection are told through the processor.
+        /// </summary>
+        public void OnActiveDiagramItemChanged(IConcreteDiagramElement element) {
+            applicationProcessor?.NotifySelectionChange();
+        }
+
+        // Closing or replacing many windows at once lays out the tab panel once, at the end.
+
+        private void BeginWindowContentUpdate() {
+            tabPanel.SuspendLayout();
+        }
+
+        private void EndWindowContentUpdate() {
+            tabPanel.ResumeLayout(true);
+            UpdateWindowsTabSwitch();
+        }
+
+        /// <summary>
+        /// A maximized window covers the working area, or the whole screen when it has no border
+        /// (full screen).
+        /// </summary>
+        private void UpdateMaximizedBounds() {
+            var screen = Screen.FromControl(this);
+            MaximizedBounds = FormBorderStyle == FormBorderStyle.None ? screen.Bounds : screen.WorkingArea;
+        }
+
+        /// <summary>
+        /// A window shown in a floating container activates that container; a tabbed one is shown
+        /// in its tab.
+        /// </summary>
+        private void ActivateFormOrMdiChild(MainFormChild child) {
+            if (child == null)
+                return;
+
+            var container = Application.OpenForms.OfType<MainFormChildContainer>().FirstOrDefault(x => x.Content == child);
+            if (container != null)
+                container.Activate();
+            else
+                ActivateMdiChildWithoutBlink(child);
+        }
+
+        /// <summary>
+        /// The licence information, as the Help tab shows it.
+        /// </summary>
+        private void ShowLicenseInfo() {
+            applicationProcessor?.Execute(ElleRen.Actions.DialogCommandCatalog.LicenseInfo);
+        }
+
+        /// <summary>
         /// Opens the diagram's window, or a new one beside those it has.
         /// </summary>
         public MainFormChild OpenNewWindowForDiagram(Diagram diagram) {
@@ -702,11 +1042,11 @@ namespace ElleRen {
                 Text = applicationNameTitle;
             }
             else if (Project.IsReadOnly) {
-                // GetFileName drops the folder, so "C:\Work\Shop.alm" shows as "(Shop.alm)".
-                Text = Project.Name + (Project.IsChanged ? " * " : "") + " (" + IOPath.GetFileName(Project.Filename) + ") [" + Localizer.Instance.GetLocalized("Global", "Strings", "ReadOnly") + "] - " + applicationNameTitle;
+                // The path's Name drops the folder, so "C:\Work\Shop.alm" shows as "(Shop.alm)".
+                Text = Project.Name + (Project.IsChanged ? " * " : "") + " (" + Project.Filename?.Name + ") [" + Localizer.Instance.GetLocalized("Global", "Strings", "ReadOnly") + "] - " + applicationNameTitle;
             }
             else {
-                Text = Project.Name + (Project.IsChanged ? " * " : "") + " (" + IOPath.GetFileName(Project.Filename) + ")  - " + applicationNameTitle;
+                Text = Project.Name + (Project.IsChanged ? " * " : "") + " (" + Project.Filename?.Name + ")  - " + applicationNameTitle;
             }
         }
 

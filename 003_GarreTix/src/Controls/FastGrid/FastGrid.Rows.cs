@@ -69,7 +69,7 @@ public partial class FastGrid
     public GridColumn CurrentColumn => currentColumnIndex >= 0 ? data.GetColumn(currentColumnIndex) : null;
 
     /// <summary>The first row below the fixed rows, or null while there is none.</summary>
-    public GridRow FirstRow => data.Rows.FirstOrDefault(r => !r.IsFixed);
+    public GridRow FirstRow => data.Rows.FirstOrDefault(r => !r.IsFixed());
 
     /// <summary>Adds the column after the last one, unless it already names its index.</summary>
     public GridColumn AddColumn(GridColumn column)
@@ -85,6 +85,11 @@ public partial class FastGrid
     public GridColumn AddColumn(string name, string header) => AddColumn(new GridColumn(data, name, header, false));
 
     public GridColumn AddColumn(string name, string header, int width) => AddColumn(new GridColumn(data, name, header, width) { IsEditable = false });
+
+    public GridColumn AddColumn(string name, string header, bool isEditable) => AddColumn(new GridColumn(data, name, header, isEditable));
+
+    /// <summary>An editable column whose values are of the type given.</summary>
+    public GridColumn AddColumn(string name, string header, Type type) => AddColumn(new GridColumn(data, name, header) { Type = type });
 
     public GridColumn AddEditableColumn(string name, string header, int width) => AddColumn(new GridColumn(data, name, header, width));
 
@@ -203,7 +208,7 @@ public partial class FastGrid
 
     public void RemoveSelectedRows()
     {
-        foreach (var row in SelectedRows.Where(r => !r.IsFixed))
+        foreach (var row in SelectedRows.Where(r => !r.IsFixed()))
             RemoveRow(row);
         OnSelectionChanged(EventArgs.Empty);
     }
@@ -241,7 +246,7 @@ public partial class FastGrid
     /// </summary>
     private void MoveSelectedRows(int step)
     {
-        var rows = SelectedRows.Where(r => !r.IsFixed).OrderBy(r => step * -r.Index).ToList();
+        var rows = SelectedRows.Where(r => !r.IsFixed()).OrderBy(r => step * -r.Index).ToList();
         foreach (var row in rows)
         {
             int oldIndex = row.Index, newIndex = oldIndex + step;

@@ -264,6 +264,11 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         protected UIGrid() { }
 
+        public System.Collections.Generic.List<UIGridColumn> Columns { get; set; } = new System.Collections.Generic.List<UIGridColumn>();
+
+        /// <summary>The classifier whose attributes the grid's columns show.</summary>
+        public global::ElleRen.Core.DiagramItems.Fields.IElementWithAnyAttributes Model { get; set; }
+
         public UIGrid(Project project, string name) : base(project, name) { }
 
         public UIGrid(Project project, string name, string id) : base(project, name, id) { }
@@ -375,6 +380,9 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
     public class ConcreteMenu : ConcreteUIObject
     {
         protected ConcreteMenu() { }
+
+        /// <summary>The menu items whose sub-menus are open while the GUI is simulated.</summary>
+        public System.Collections.Generic.List<string> OpenMenuItems { get; } = new System.Collections.Generic.List<string>();
 
         public ConcreteMenu(global::ElleRen.Core.DiagramItems.UserInterface.UIMenu item) : base(item) { }
 

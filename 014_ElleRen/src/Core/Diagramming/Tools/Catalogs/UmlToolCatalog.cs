@@ -71,7 +71,7 @@ public class UmlToolCatalog : ToolCatalog
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlCallBehaviorAction, global::ElleRen.Core.DiagramItems.Uml.UmlCallBehaviorAction>(x, CallBehaviorActionTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlCallBehaviorAction(p, n)), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlCallBehaviorAction), 815);
 
     public static readonly ToolDefinition CallSequenceActionTool = new(Default, "Uml.CallSequenceAction", ToolType.Relationship,
-        x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction, global::ElleRen.Core.DiagramItems.UmlObjects.UmlSequenceAction>(x, CallSequenceActionTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UmlObjects.UmlSequenceAction(p, global::ElleRen.Core.DiagramItems.Uml.UmlSequenceActionType.Call, n)), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction), 810);
+        x => new global::ElleRen.Core.Diagramming.Tools.Uml.SequenceActionTool(x, CallSequenceActionTool, new ToolParameters(), global::ElleRen.Core.DiagramItems.Uml.UmlSequenceActionType.Call), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction), 810);
 
     public static readonly ToolDefinition CentralBufferNodeTool = new(Default, "Uml.CentralBufferNode", ToolType.Box,
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlCentralBufferNode, global::ElleRen.Core.DiagramItems.Uml.UmlCentralBufferNode>(x, CentralBufferNodeTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlCentralBufferNode(p, n)), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlCentralBufferNode), 805);
@@ -125,7 +125,7 @@ public class UmlToolCatalog : ToolCatalog
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlControl, global::ElleRen.Core.DiagramItems.UmlObjects.UmlControl>(x, ControlTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UmlObjects.UmlControl(p, n)), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlControl), 725);
 
     public static readonly ToolDefinition CreateSequenceActionTool = new(Default, "Uml.CreateSequenceAction", ToolType.Relationship,
-        x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction, global::ElleRen.Core.DiagramItems.UmlObjects.UmlSequenceAction>(x, CreateSequenceActionTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UmlObjects.UmlSequenceAction(p, global::ElleRen.Core.DiagramItems.Uml.UmlSequenceActionType.Create, n)), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction), 720);
+        x => new global::ElleRen.Core.Diagramming.Tools.Uml.SequenceActionTool(x, CreateSequenceActionTool, new ToolParameters(), global::ElleRen.Core.DiagramItems.Uml.UmlSequenceActionType.Create), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction), 720);
 
     public static readonly ToolDefinition DataStoreNodeTool = new(Default, "Uml.DataStoreNode", ToolType.Box,
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlDataStoreNode, global::ElleRen.Core.DiagramItems.Uml.UmlDataStoreNode>(x, DataStoreNodeTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlDataStoreNode(p, n)), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlDataStoreNode), 715);
@@ -137,7 +137,7 @@ public class UmlToolCatalog : ToolCatalog
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlDecision, global::ElleRen.Core.DiagramItems.Uml.UmlDecision>(x, DecisionTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlDecision(p, n)), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlDecision), 705);
 
     public static readonly ToolDefinition DeleteSequenceActionTool = new(Default, "Uml.DeleteSequenceAction", ToolType.Relationship,
-        x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction, global::ElleRen.Core.DiagramItems.UmlObjects.UmlSequenceAction>(x, DeleteSequenceActionTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UmlObjects.UmlSequenceAction(p, global::ElleRen.Core.DiagramItems.Uml.UmlSequenceActionType.Delete, n)), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction), 700);
+        x => new global::ElleRen.Core.Diagramming.Tools.Uml.SequenceActionTool(x, DeleteSequenceActionTool, new ToolParameters(), global::ElleRen.Core.DiagramItems.Uml.UmlSequenceActionType.Delete), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction), 700);
 
     public static readonly ToolDefinition DependencyTool = new(Default, "Uml.Dependency", ToolType.Relationship,
         x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlDependency, global::ElleRen.Core.DiagramItems.Uml.UmlDependency>(x, DependencyTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlDependency(p, n)), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlDependency), 695);
@@ -401,7 +401,7 @@ public class UmlToolCatalog : ToolCatalog
         x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlDependency, global::ElleRen.Core.DiagramItems.Uml.UmlDependency>(x, RefineTool, new ToolParameters(new[] { (global::ElleRen.Core.Projecting.Stereotypes.Stereotype)"refine" }), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlDependency(p, n)), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlDependency), 265);
 
     public static readonly ToolDefinition ReplySequenceActionTool = new(Default, "Uml.ReplySequenceAction", ToolType.Relationship,
-        x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction, global::ElleRen.Core.DiagramItems.UmlObjects.UmlSequenceAction>(x, ReplySequenceActionTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UmlObjects.UmlSequenceAction(p, global::ElleRen.Core.DiagramItems.Uml.UmlSequenceActionType.Reply, n)), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction), 260);
+        x => new global::ElleRen.Core.Diagramming.Tools.Uml.SequenceActionTool(x, ReplySequenceActionTool, new ToolParameters(), global::ElleRen.Core.DiagramItems.Uml.UmlSequenceActionType.Reply), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction), 260);
 
     public static readonly ToolDefinition RequiredInterfaceTool = new(Default, "Uml.RequiredInterface", ToolType.Relationship,
         x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlRequiredInterface, global::ElleRen.Core.DiagramItems.UmlObjects.UmlRequiredInterface>(x, RequiredInterfaceTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UmlObjects.UmlRequiredInterface(p, n)), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlRequiredInterface), 255);
@@ -410,7 +410,7 @@ public class UmlToolCatalog : ToolCatalog
         x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlRoleBinding, global::ElleRen.Core.DiagramItems.Uml.UmlRoleBinding>(x, RoleBindingTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlRoleBinding(p, n)), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlRoleBinding), 250);
 
     public static readonly ToolDefinition SendSequenceActionTool = new(Default, "Uml.SendSequenceAction", ToolType.Relationship,
-        x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction, global::ElleRen.Core.DiagramItems.UmlObjects.UmlSequenceAction>(x, SendSequenceActionTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UmlObjects.UmlSequenceAction(p, global::ElleRen.Core.DiagramItems.Uml.UmlSequenceActionType.Send, n)), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction), 245);
+        x => new global::ElleRen.Core.Diagramming.Tools.Uml.SequenceActionTool(x, SendSequenceActionTool, new ToolParameters(), global::ElleRen.Core.DiagramItems.Uml.UmlSequenceActionType.Send), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction), 245);
 
     public static readonly ToolDefinition SequenceConcurrentTool = new(Default, "Uml.SequenceConcurrent", ToolType.Box,
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlSequenceConcurrent, global::ElleRen.Core.DiagramItems.UmlObjects.UmlSequenceConcurrent>(x, SequenceConcurrentTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UmlObjects.UmlSequenceConcurrent(p, n)), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlSequenceConcurrent), 240);
@@ -419,10 +419,10 @@ public class UmlToolCatalog : ToolCatalog
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlSequenceCoregion, global::ElleRen.Core.DiagramItems.Uml.UmlSequenceCoregion>(x, SequenceCoregionTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlSequenceCoregion(p, n)), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlSequenceCoregion), 235);
 
     public static readonly ToolDefinition SequenceRecursiveMessageTool = new(Default, "Uml.SequenceRecursiveMessage", ToolType.Relationship,
-        x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction, global::ElleRen.Core.DiagramItems.UmlObjects.UmlSequenceAction>(x, SequenceRecursiveMessageTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UmlObjects.UmlSequenceAction(p, global::ElleRen.Core.DiagramItems.Uml.UmlSequenceActionType.Call, n)), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction), 230);
+        x => new global::ElleRen.Core.Diagramming.Tools.Uml.SequenceRecursiveMessageTool(x, SequenceRecursiveMessageTool, new ToolParameters(), global::ElleRen.Core.DiagramItems.Uml.UmlSequenceActionType.Call), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction), 230);
 
     public static readonly ToolDefinition SequenceSelfMessageTool = new(Default, "Uml.SequenceSelfMessage", ToolType.Relationship,
-        x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction, global::ElleRen.Core.DiagramItems.UmlObjects.UmlSequenceAction>(x, SequenceSelfMessageTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UmlObjects.UmlSequenceAction(p, global::ElleRen.Core.DiagramItems.Uml.UmlSequenceActionType.Call, n)), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction), 225);
+        x => new global::ElleRen.Core.Diagramming.Tools.Uml.SequenceSelfMessageTool(x, SequenceSelfMessageTool, new ToolParameters(), global::ElleRen.Core.DiagramItems.Uml.UmlSequenceActionType.Call), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction), 225);
 
     public static readonly ToolDefinition SignalClassTool = new(Default, "Uml.SignalClass", ToolType.Box,
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlClass, global::ElleRen.Core.DiagramItems.UmlObjects.UmlClass>(x, SignalClassTool, new ToolParameters(new[] { (global::ElleRen.Core.Projecting.Stereotypes.Stereotype)"signal" }), (p, n) => new global::ElleRen.Core.DiagramItems.UmlObjects.UmlClass(p, n)), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlClass), 220);
@@ -477,4 +477,7 @@ public class UmlToolCatalog : ToolCatalog
 
     public static readonly ToolDefinition ViewTool = new(Default, "Uml.View", ToolType.Box,
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlPackage, global::ElleRen.Core.DiagramItems.Uml.UmlPackage>(x, ViewTool, new ToolParameters(new[] { (global::ElleRen.Core.Projecting.Stereotypes.Stereotype)"view" }), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlPackage(p, n)), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlPackage), 135);
+
+    public static readonly ToolDefinition ActorLifelineTool = new(Default, "Uml.ActorLifeline", ToolType.Box,
+        x => new global::ElleRen.Core.Diagramming.Tools.Uml.ActorLifelineTool(x, ActorLifelineTool, new ToolParameters()), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlActorLifeline), 125);
 }
