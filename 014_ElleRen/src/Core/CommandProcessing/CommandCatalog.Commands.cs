@@ -198,6 +198,22 @@ public partial class CommandCatalog
     public static readonly CommandDefinition InsertDefaultElementDown
         = new(Default, "InsertDefaultElementDown", x => x.Element?.GetDefaultInsertDownAction(x.Processor.Canvas?.CommonToolSettings));
 
+    /// <summary>
+    /// Arguments: the id of the allowed transition, the point it goes to and the element there
+    /// (null for a new one); it starts at the dragged element, else at the selected one.
+    /// </summary>
+    public static readonly CommandDefinition CreateTransition
+        = new(Default, "CreateTransition", x =>
+        {
+            MetaModel.AllowedTransition transition = MetaModel.AllowedTransitions.Instance.GetAllowedTransition(x.Argument<string>(0));
+            IConcreteDiagramElement source = x.Processor.DraggedElements.FirstOrDefault() ?? x.Element;
+            Diagramming.Tools.Settings.ICommonToolSettings settings = x.Processor.Canvas?.CommonToolSettings;
+            if (transition == null || source?.ParentDiagram == null || settings == null) return null;
+            return new ElleRen.DiagramControl.TransitionGenerator(source.ParentDiagram, settings.DefaultElementProjectVisibility, settings.DefaultLineStyle, settings.ConnectorsAutoPath)
+                .GetCreateTransitionCommand(transition, source, x.Argument<IConcreteDiagramElement>(2), x.Argument<Point?>(1));
+        },
+              arguments: [new ArgumentDefinition("Transition", typeof(string)), new ArgumentDefinition("Point", typeof(Point?), true), new ArgumentDefinition("Target", typeof(IConcreteDiagramElement), true)]);
+
     private static Command SelectedElementsCommand(CommandContext context, Func<List<IConcreteDiagramElement>, Command> create)
     {
         List<IConcreteDiagramElement> elements = context.GetSelectedElements();
