@@ -9,7 +9,7 @@ using ElleRen.Core.Geometry;
 using ElleRen.Core.Layouts;
 using ElleRen.Core.Utils;
 
-namespace ElleRen.CommandBuilders
+namespace ElleRen.Core.Diagramming.CommandBuilders
 {
     public static class DiagramCommandBuilder
     {

@@ -26,13 +26,13 @@ namespace ElleRen.DiagramControl
     /// </summary>
     class ElementDropper
     {
-        private SimDiagramControl diagramControl;
-        public SimDiagramControl DiagramControl => diagramControl;
+        private CanvasProcessor diagramControl;
+        public CanvasProcessor DiagramControl => diagramControl;
 
         private Diagram Diagram => diagramControl.Diagram;
         private Project Project => diagramControl.Project;
 
-        public ElementDropper(SimDiagramControl control)
+        public ElementDropper(CanvasProcessor control)
         {
             diagramControl = control;
         }

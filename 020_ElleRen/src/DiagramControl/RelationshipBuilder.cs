@@ -25,8 +25,8 @@ namespace ElleRen.DiagramControl
 	/// </summary>
 	public class RelationshipBuilder
 	{
-        private SimDiagramControl diagramControl;
-        public SimDiagramControl DiagramControl => diagramControl;
+        private CanvasProcessor diagramControl;
+        public CanvasProcessor DiagramControl => diagramControl;
 
         private Diagram Diagram => diagramControl.Diagram;
         private Project Project => diagramControl.Project;
@@ -34,7 +34,7 @@ namespace ElleRen.DiagramControl
 
         #region Constructor
 
-        public RelationshipBuilder(SimDiagramControl control)
+        public RelationshipBuilder(CanvasProcessor control)
         {
             diagramControl = control;
         }

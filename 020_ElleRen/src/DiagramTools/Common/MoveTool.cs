@@ -2,19 +2,21 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Commands;
-using ElleRen.Core.Commands.Factories;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.Geometry;
 using ElleRen.Core.Utils;
-using ElleRen.Core.Utils.Drawing;
 using ElleRen.Core.Infrastructure;
 using ElleRen.Core.Projecting;
+using Line = GarreTix.Common.Geometry.Line;
 
-namespace ElleRen.DiagramTools.Common
+namespace ElleRen.Core.Diagramming.Tools.Common
 {
+	using CombinedCommand = ElleRen.Core.Commands.CombinedCommand;
+	using Command = ElleRen.Core.Commands.Command;
+
 	/// <summary>
 	/// Tool for pointing, multiple selecting and dragging (moving) concrete diagram elements.
 	/// </summary>
@@ -49,8 +51,8 @@ namespace ElleRen.DiagramTools.Common
 		/// Initializes the <see cref="MoveTool"/> class.
 		/// </summary>
 		/// <param name="canvas">Canvas which is the tool processing element</param>
-		public MoveTool(CanvasProcessor canvas)
-			: base(canvas)
+		public MoveTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
+			: base(canvas, definition, parameters)
 		{
 			AllowTemporaryTools = false;
 		}
@@ -126,40 +128,7 @@ namespace ElleRen.DiagramTools.Common
 			}
 
 			Canvas.MoveLine = new Line(startPosition, new PointF(e.Location.X, startPosition.Y));
-
-			List<IConcreteDiagramElement> itemsOnLine = new List<IConcreteDiagramElement>();
-			// Which side moves depends on both drag direction and mode. Adding space (primary, no
-			// Control) moves what lies in the drag direction; otherwise the opposite side moves.
-			if ((e.Location.X > startPosition.X && IsAddSpaceTool(e)) ||
-				(e.Location.X < startPosition.X && !IsAddSpaceTool(e)))
-			{
-				itemsOnLine = GetItemsOnRight(startPosition.X);
-			}
-			else
-			{
-				itemsOnLine = GetItemsOnLeft(startPosition.X);
-			}
-
-			// The offset is measured from the pen-down point, not from the last event. For
-			// example, start X 100 and current X 140 give a move of 40.
-			float moveX = e.Location.X - startPosition.X;
-			List<Command> moveCommands = new List<Command>();
-			// The items are wrapped in one unnamed group so a single MoveCommand shifts them all
-			// by the same offset.
-			moveCommands.Add(new MoveCommand(new List<IConcreteDiagramElement>()
-				{
-					new ElementGroup(Canvas.Project, "", itemsOnLine)
-				}, moveX, 0));
-
-			// Holding Control moves the elements without resizing the containers the line crosses.
-			if (!e.Modifiers.Control)
-			{
-				ProcessHorizontalContainers(moveCommands, itemsOnLine, moveX, IsAddSpaceTool(e));
-			}
-
-			// The preview runs as one combined command so that the next move or PenUp can undo all
-			// of its parts together.
-			moveToolCommand = new CombinedCommand("MoveTool", moveCommands);
+			moveToolCommand = GetHorizontalMoveCommand(Canvas.Diagram, startPosition, e.Location, IsAddSpaceTool(e), !e.Modifiers.Control, null);
 			moveToolCommand.Execute();
 		}
 
@@ -177,34 +146,87 @@ namespace ElleRen.DiagramTools.Common
 			}
 
 			Canvas.MoveLine = new Line(startPosition, new PointF(startPosition.X, e.Location.Y));
+			moveToolCommand = GetVerticalMoveCommand(Canvas.Diagram, startPosition, e.Location, IsAddSpaceTool(e), !e.Modifiers.Control);
+			moveToolCommand.Execute();
+		}
 
+		/// <summary>
+		/// The command that the tool runs for a horizontal drag from startPosition to endPosition:
+		/// the elements on one side of the start line move by the drag's length, and the containers
+		/// that the line crosses are resized when resizeContainers is set. Elements in
+		/// excludedElements stay; with SkipOverlappingElements the crossed containers are left as
+		/// they are.
+		/// </summary>
+		public static CombinedCommand GetHorizontalMoveCommand(Diagram diagram, PointF startPosition, PointF endPosition, bool addSpace = true, bool resizeContainers = true, IEnumerable<IConcreteDiagramElement> excludedElements = null, bool SkipOverlappingElements = false)
+		{
 			List<IConcreteDiagramElement> itemsOnLine = new List<IConcreteDiagramElement>();
-			// Y grows downward here, so "below" means the side with larger Y.
-			if ((e.Location.Y > startPosition.Y && IsAddSpaceTool(e)) ||
-				(e.Location.Y < startPosition.Y && !IsAddSpaceTool(e)))
+			// Which side moves depends on both drag direction and mode. Adding space (primary, no
+			// Control) moves what lies in the drag direction; otherwise the opposite side moves.
+			if ((endPosition.X > startPosition.X && addSpace) ||
+				(endPosition.X < startPosition.X && !addSpace))
 			{
-				itemsOnLine = GetItemsBelow(startPosition.Y);
+				itemsOnLine = GetItemsOnRight(diagram, startPosition.X);
 			}
 			else
 			{
-				itemsOnLine = GetItemsAbove(startPosition.Y);
+				itemsOnLine = GetItemsOnLeft(diagram, startPosition.X);
+			}
+			if (excludedElements != null) itemsOnLine = itemsOnLine.Except(excludedElements).ToList();
+
+			// The offset is measured from the pen-down point, not from the last event. For
+			// example, start X 100 and current X 140 give a move of 40.
+			float moveX = endPosition.X - startPosition.X;
+			List<Command> moveCommands = new List<Command>();
+			// The items are wrapped in one unnamed group so a single MoveCommand shifts them all
+			// by the same offset.
+			moveCommands.Add(new MoveCommand(new List<IConcreteDiagramElement>()
+				{
+					new ElementGroup(diagram.Project, "", true, itemsOnLine)
+				}, moveX, 0));
+
+			// Holding Control moves the elements without resizing the containers the line crosses.
+			if (resizeContainers && !SkipOverlappingElements)
+			{
+				ProcessHorizontalContainers(diagram, startPosition, moveCommands, itemsOnLine, moveX, addSpace);
 			}
 
-			float moveY = e.Location.Y - startPosition.Y;
+			// The preview runs as one combined command so that the next move or PenUp can undo all
+			// of its parts together.
+			return new CombinedCommand("MoveTool", moveCommands);
+		}
+
+		/// <summary>
+		/// The vertical counterpart of GetHorizontalMoveCommand.
+		/// </summary>
+		public static CombinedCommand GetVerticalMoveCommand(Diagram diagram, PointF startPosition, PointF endPosition, bool addSpace = true, bool resizeContainers = true, IEnumerable<IConcreteDiagramElement> excludedElements = null, bool SkipOverlappingElements = false)
+		{
+			List<IConcreteDiagramElement> itemsOnLine = new List<IConcreteDiagramElement>();
+			// Y grows downward here, so "below" means the side with larger Y.
+			if ((endPosition.Y > startPosition.Y && addSpace) ||
+				(endPosition.Y < startPosition.Y && !addSpace))
+			{
+				itemsOnLine = GetItemsBelow(diagram, startPosition.Y);
+			}
+			else
+			{
+				itemsOnLine = GetItemsAbove(diagram, startPosition.Y);
+			}
+			if (excludedElements != null) itemsOnLine = itemsOnLine.Except(excludedElements).ToList();
+
+			float moveY = endPosition.Y - startPosition.Y;
 			List<Command> moveCommands = new List<Command>();
 			moveCommands.Add(new MoveCommand(new List<IConcreteDiagramElement>()
 				{
-					new ElementGroup(Canvas.Project, "", itemsOnLine)
+					new ElementGroup(diagram.Project, "", true, itemsOnLine)
 				}, 0, moveY));
 
 
-			if (!e.Modifiers.Control)
+			if (resizeContainers && !SkipOverlappingElements)
 			{
-				ProcessVerticalContainers(moveCommands, itemsOnLine, moveY, IsAddSpaceTool(e));
+				ProcessVerticalContainers(diagram, startPosition, moveCommands, itemsOnLine, moveY, addSpace);
 			}
 
-			moveToolCommand = new CombinedCommand("MoveTool", moveCommands);
-			moveToolCommand.Execute();
+			return new CombinedCommand("MoveTool", moveCommands);
 		}
 
 		/// <summary>
@@ -215,12 +237,12 @@ namespace ElleRen.DiagramTools.Common
 		/// <param name="items">Items to be moved</param>
 		/// <param name="moveX">Movement in horizontal direction</param>
 		/// <param name="addSpace">True if adding or removing space</param>
-		private void ProcessHorizontalContainers(List<Command> commands, List<IConcreteDiagramElement> items, float moveX, bool addSpace)
+		private static void ProcessHorizontalContainers(Diagram diagram, PointF startPosition, List<Command> commands, List<IConcreteDiagramElement> items, float moveX, bool addSpace)
 		{
 			// Each branch resizes the crossing containers by the size of the move. When a
 			// container needs its nested elements shifted back to stay in place, those elements
 			// move by the opposite offset.
-			List<IConcreteDiagramElement> containersOnVerticalLine = GetContainersOnVerticalLine(startPosition.X);
+			List<IConcreteDiagramElement> containersOnVerticalLine = GetContainersOnVerticalLine(diagram, startPosition.X);
 
 			if (addSpace)
 			{
@@ -259,10 +281,10 @@ namespace ElleRen.DiagramTools.Common
 		/// <param name="items">list of items to be moved</param>
 		/// <param name="moveY">distance of vertical translate</param>
 		/// <param name="addSpace">True if adding or removing space</param>
-		private void ProcessVerticalContainers(List<Command> commands, List<IConcreteDiagramElement> items, float moveY, bool addSpace)
+		private static void ProcessVerticalContainers(Diagram diagram, PointF startPosition, List<Command> commands, List<IConcreteDiagramElement> items, float moveY, bool addSpace)
 		{
 			// The rules match ProcessHorizontalContainers, but apply to height and to Y offsets.
-			List<IConcreteDiagramElement> containersOnHorizontalLine = GetContainersOnHorizontalLine(startPosition.Y);
+			List<IConcreteDiagramElement> containersOnHorizontalLine = GetContainersOnHorizontalLine(diagram, startPosition.Y);
 
 			if (addSpace)
 			{
@@ -292,7 +314,7 @@ namespace ElleRen.DiagramTools.Common
 			}
 		}
 
-		private List<IConcreteDiagramElement> GetContainersNestedElements(List<IConcreteDiagramElement> containers, List<IConcreteDiagramElement> items)
+		private static List<IConcreteDiagramElement> GetContainersNestedElements(List<IConcreteDiagramElement> containers, List<IConcreteDiagramElement> items)
 		{
 			// A nested element shared by several containers appears once per container, and Remove
 			// takes out only its first copy.
@@ -313,11 +335,11 @@ namespace ElleRen.DiagramTools.Common
 		/// </summary>
 		/// <param name="y">The Y coordinate of the line.</param>
 		/// <returns>List of concrete diagram elements</returns>
-		private List<IConcreteDiagramElement> GetContainersOnHorizontalLine(int y)
+		private static List<IConcreteDiagramElement> GetContainersOnHorizontalLine(Diagram diagram, float y)
 		{
-			// The y parameter is not used; the band is 2 units tall at the pen-down Y and spans
+			// The band is 2 units tall at the given Y and spans
 			// the whole diagram outline width.
-			List<IConcreteDiagramElement> items = Canvas.Diagram.GetAllIntersectingSelectableElements(new Rectangle(Canvas.Diagram.OutlineBounds.X, startPosition.Y, Canvas.Diagram.OutlineBounds.Width, 2)).Where(item => item.IsContainer).ToList();
+			List<IConcreteDiagramElement> items = diagram.GetAllIntersectingSelectableElements(new RectangleF(diagram.OutlineBounds.X, y, diagram.OutlineBounds.Width, 2)).Where(item => item.IsContainer).ToList();
 			return items;
 		}
 
@@ -326,11 +348,11 @@ namespace ElleRen.DiagramTools.Common
 		/// </summary>
 		/// <param name="x">The X coordinate of the line.</param>
 		/// <returns>List of concrete diagram elements</returns>
-		private List<IConcreteDiagramElement> GetContainersOnVerticalLine(int x)
+		private static List<IConcreteDiagramElement> GetContainersOnVerticalLine(Diagram diagram, float x)
 		{
-			// The x parameter is not used; the band is 2 units wide at the pen-down X and spans
+			// The band is 2 units wide at the given X and spans
 			// the whole diagram outline height.
-			List<IConcreteDiagramElement> items = Canvas.Diagram.GetAllIntersectingSelectableElements(new Rectangle(startPosition.X, Canvas.Diagram.OutlineBounds.Y, 2, Canvas.Diagram.OutlineBounds.Height)).Where(item => item.IsContainer).ToList();
+			List<IConcreteDiagramElement> items = diagram.GetAllIntersectingSelectableElements(new RectangleF(x, diagram.OutlineBounds.Y, 2, diagram.OutlineBounds.Height)).Where(item => item.IsContainer).ToList();
 			return items;
 		}
 		/// <summary>
@@ -350,39 +372,39 @@ namespace ElleRen.DiagramTools.Common
 		/// Gets the items that are on the left side of the X coordinate
 		/// </summary>
 		/// <returns>List of concrete diagram elements</returns>
-		private List<IConcreteDiagramElement> GetItemsOnLeft(int x)
+		private static List<IConcreteDiagramElement> GetItemsOnLeft(Diagram diagram, float x)
 		{
 			// Only the left edge of Bounds is tested, so an element straddling the line counts as
 			// right of it.
-			return Canvas.Diagram.AllElements.Where<IConcreteDiagramElement>(i => i.Bounds.X < x).ToList<IConcreteDiagramElement>();
+			return diagram.AllElements.Where<IConcreteDiagramElement>(i => i.Bounds.X < x).ToList<IConcreteDiagramElement>();
 		}
 
 		/// <summary>
 		/// Gets the items that are on the right side of the X coordinate
 		/// </summary>
 		/// <returns>List of concrete diagram elements</returns>
-		private List<IConcreteDiagramElement> GetItemsOnRight(int x)
+		private static List<IConcreteDiagramElement> GetItemsOnRight(Diagram diagram, float x)
 		{
-			return Canvas.Diagram.AllElements.Where<IConcreteDiagramElement>(i => i.Bounds.X >= x).ToList<IConcreteDiagramElement>();
+			return diagram.AllElements.Where<IConcreteDiagramElement>(i => i.Bounds.X >= x).ToList<IConcreteDiagramElement>();
 		}
 
 		/// <summary>
 		/// Gets the items that are above the Y coordinate
 		/// </summary>
 		/// <returns>List of concrete diagram elements</returns>
-		private List<IConcreteDiagramElement> GetItemsAbove(int y)
+		private static List<IConcreteDiagramElement> GetItemsAbove(Diagram diagram, float y)
 		{
-			return Canvas.Diagram.AllElements.Where<IConcreteDiagramElement>(i => i.Bounds.Y < y).ToList<IConcreteDiagramElement>();
+			return diagram.AllElements.Where<IConcreteDiagramElement>(i => i.Bounds.Y < y).ToList<IConcreteDiagramElement>();
 		}
 
 		/// <summary>
 		/// Gets the items that are beyond the Y coordinate
 		/// </summary>
 		/// <returns>List of concrete diagram elements</returns>
-		private List<IConcreteDiagramElement> GetItemsBelow(int y)
+		private static List<IConcreteDiagramElement> GetItemsBelow(Diagram diagram, float y)
 		{
 			// Only the top edge is tested, so an element exactly on the line counts as below.
-			return Canvas.Diagram.AllElements.Where<IConcreteDiagramElement>(i => i.Bounds.Y >= y).ToList<IConcreteDiagramElement>();
+			return diagram.AllElements.Where<IConcreteDiagramElement>(i => i.Bounds.Y >= y).ToList<IConcreteDiagramElement>();
 		}
 
 		/// <summary>
