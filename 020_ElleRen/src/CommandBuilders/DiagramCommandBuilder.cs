@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Collections.Generic;
+using System.Drawing;
 
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Concrete;
@@ -131,6 +132,20 @@ namespace ElleRen.Core.Diagramming.CommandBuilders
             }
 
             return new CombinedCommand("SplitDiagram", commands);
+        }
+
+        /// <summary>
+        /// Swaps the places of two elements: each takes the other's center and keeps its own size.
+        /// </summary>
+        public static Command SwapElements(IConcreteDiagramElement first, IConcreteDiagramElement second)
+        {
+            var firstBounds = first.Bounds;
+            var secondBounds = second.Bounds;
+            return new CombinedCommand("SwapElements", new List<Command>
+            {
+                new SetBoundsCommand(first, new RectangleF(secondBounds.X + (secondBounds.Width - firstBounds.Width) / 2, secondBounds.Y + (secondBounds.Height - firstBounds.Height) / 2, firstBounds.Width, firstBounds.Height)),
+                new SetBoundsCommand(second, new RectangleF(firstBounds.X + (firstBounds.Width - secondBounds.Width) / 2, firstBounds.Y + (firstBounds.Height - secondBounds.Height) / 2, secondBounds.Width, secondBounds.Height))
+            });
         }
 
         public static Command SplitRelationshipAndConnectElement(

@@ -10,7 +10,7 @@ using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams;
 using ElleRen.Core.Diagrams.UmlDiagrams;
-using ElleRen.Core.ExceptionHandling;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Layouts;
 using ElleRen.Core.Utils;
 using ElleRen.Core.Projecting;
@@ -40,13 +40,13 @@ namespace ElleRen.DiagramControl
         /// <summary>
         /// Drops a group around a point, keeping relative positions, as one undoable command.
         /// </summary>
-        public void DropConcreteItem(IEnumerable<IConcreteDiagramElement> contextElements, Point contextPoint, GridSettings contextGridSettings, bool sharedModel, bool allowSpecialActions)
+        public void DropConcreteItem(IEnumerable<IConcreteDiagramElement> contextElements, Point? contextPoint, GridSettings contextGridSettings, bool sharedModel, bool allowSpecialActions)
         {
             var selectBounds = DiagramMeasure.GetBounds(contextElements);
             var selectRect = new RectangleF
                                  {
-                                     Location = new PointF(contextPoint.X - selectBounds.Width / 2,
-                                                           contextPoint.Y - selectBounds.Height / 2),
+                                     Location = new PointF(contextPoint.Value.X - selectBounds.Width / 2,
+                                                           contextPoint.Value.Y - selectBounds.Height / 2),
                                      Size = selectBounds.Size
                                  };
 

@@ -13,6 +13,7 @@ using ElleRen.Core.Utils;
 using ElleRen.Core.Diagramming.Tools.Common;
 using ElleRen.Core.Diagrams;
 using ElleRen.Core.Diagramming;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.MetaModel;
 using ElleRen.Core.Projecting.Settings;
 using ElleRen.Dialogs.Clipboard;
@@ -86,17 +87,17 @@ namespace ElleRen.DiagramControl
         /// At most one missing end is added, always at the given location. The "from" end takes
         /// precedence, so a relation whose two ends are both absent gets only its "from" end here.
         /// </summary>
-        public void AddExistingConnection(IAbstractRelation relation, PointF location)
+        public void AddExistingConnection(IAbstractRelation relation, PointF? location)
         {
             var commands = new List<Command>();
 
             if (!Diagram.Contains(relation.FromItem))
             {
-                commands.Add(new AddConcreteElementToDiagramCommand(Diagram, relation.FromItem, location));
+                commands.Add(new AddConcreteElementToDiagramCommand(Diagram, relation.FromItem, location.Value, diagramControl.CommonToolSettings));
             }
             else if (!Diagram.Contains(relation.ToItem))
             {
-                commands.Add(new AddConcreteElementToDiagramCommand(Diagram, relation.ToItem, location));
+                commands.Add(new AddConcreteElementToDiagramCommand(Diagram, relation.ToItem, location.Value, diagramControl.CommonToolSettings));
             }
 
             // The relation is added last, so that any end added before it is already on the
@@ -191,7 +192,7 @@ namespace ElleRen.DiagramControl
         /// every dragged element to that new element with the diagram's default relationship type.
         /// No link is made when the type is Unknown.
         /// </summary>
-        public void ConnectWithNewElement(GridSettings contextGridSettings, IEnumerable<IConcreteDiagramElement> contextDragElements, Point contextPoint)
+        public void ConnectWithNewElement(GridSettings contextGridSettings, IEnumerable<IConcreteDiagramElement> contextDragElements, Point? contextPoint)
         {
             var createdConnections = new List<ConcreteRelation>();
 
@@ -201,7 +202,7 @@ namespace ElleRen.DiagramControl
 
             // sharedModel false forces a deep clone; allowSpecialActions false stops the sequence
             // and object diagram conversions, which would return null here.
-            var createCommand = elementDropper.GetDropConcreteItemCommand(contextDragElements.FirstOrDefault(), contextPoint,contextGridSettings, false, false);
+            var createCommand = elementDropper.GetDropConcreteItemCommand(contextDragElements.FirstOrDefault(), contextPoint.Value,contextGridSettings, false, false);
             var command1 = createCommand.Command;
             commands.Add(command1);
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.Concrete;
@@ -168,6 +169,18 @@ namespace ElleRen.Core.Diagramming.Canvas
             RectangleF added = applyGridSettings ? GridSettings.Apply(bounds) : bounds;
             DragBounds.Add(added);
             return added;
+        }
+
+        /// <summary>
+        /// The bounds that the first dragged element takes when it is dropped at the context point:
+        /// its size centered there, its location snapped to the drop's grid.
+        /// </summary>
+        public RectangleF GetContextDraggedBounds()
+        {
+            var element = Context.DraggedElements.FirstOrDefault();
+            if (element == null || Context.ContextPoint == null) return RectangleF.Empty;
+            var bounds = new RectangleF(Context.ContextPoint.Value.X - element.Bounds.Width / 2, Context.ContextPoint.Value.Y - element.Bounds.Height / 2, element.Bounds.Width, element.Bounds.Height);
+            return (Context.ContextGridSettings ?? GridSettings).ApplyOnlyForLocation(bounds);
         }
 
         public void AddDragLine(Polyline line)
