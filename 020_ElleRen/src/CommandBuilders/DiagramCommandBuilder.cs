@@ -151,6 +151,17 @@ namespace ElleRen.Core.Diagramming.CommandBuilders
         public static Command SplitRelationshipAndConnectElement(
             Command command, Diagram diagram, IConcreteDiagramElement createdItem)
         {
+            return SplitRelationshipAndConnectElement(command, diagram, createdItem, createdItem?.Bounds ?? RectangleF.Empty, false);
+        }
+
+        /// <summary>
+        /// Splits the relationship that the given bounds of the item intersect, as the item will
+        /// stand once command has run; with ignoreItem the item at its present place is not
+        /// counted among the intersecting elements (an element that is moved, not created).
+        /// </summary>
+        public static Command SplitRelationshipAndConnectElement(
+            Command command, Diagram diagram, IConcreteDiagramElement createdItem, RectangleF bounds, bool ignoreItem)
+        {
             if (createdItem == null)
                 return null;
 
@@ -158,7 +169,7 @@ namespace ElleRen.Core.Diagramming.CommandBuilders
                 return null;
 
             // Split a relationship that the newly added item intersects with and do not have a connection to
-            var intersectingItems = diagram.GetAllIntersectingSelectableElements(createdItem.Bounds);
+            var intersectingItems = diagram.GetAllIntersectingSelectableElements(bounds).Where(x => !ignoreItem || x != createdItem).ToList();
             // The null check here always passes, since a null createdItem already returned above;
             // only a single intersecting item is split, so a shape dropped across several items
             // changes nothing.
@@ -169,7 +180,7 @@ namespace ElleRen.Core.Diagramming.CommandBuilders
                 if (item is ConcreteRelation)
                 {
                     var relation = (ConcreteRelation)item;
-                    var splittedRelationshipLines = DrawingUtils.SplitPolyline(relation.GetFlattenPoints(), createdItem.Bounds);
+                    var splittedRelationshipLines = DrawingUtils.SplitPolyline(relation.GetFlattenPoints(), bounds);
 
                     // Only a clean cut into exactly two pieces is handled; if the shape covers an
                     // end of the line or the split yields another count, null is returned and the
@@ -188,10 +199,10 @@ namespace ElleRen.Core.Diagramming.CommandBuilders
 
                         var firstPoints = splittedRelationshipLines[0].Points;
                         var secondPoints = splittedRelationshipLines[1].Points;
-                        if (relation.LineStyle == LineStyle.Curves)
+                        if (relation.LineStyle == LineStyle.Curve)
                         {
                             // Split the control points using the shape bounds
-                            var splittedControlPoints = DrawingUtils.SplitPolyline(relation.ControlPoints, createdItem.Bounds);
+                            var splittedControlPoints = DrawingUtils.SplitPolyline(relation.ControlPoints, bounds);
 
                             // Make sure they start/end with the start/end points not the control points
                             splittedControlPoints[0].Points[splittedControlPoints[0].Points.Count - 1] = firstPoints.Last();
@@ -216,11 +227,11 @@ namespace ElleRen.Core.Diagramming.CommandBuilders
 
                         // Lock the first point to the shape
                         commands.Add(new LockRelationPointCommand(new List<ConcreteRelation> { relation },
-                            RelationPointType.Start, true));
+                            RelationPointType.StartPoint, true));
 
                         // Lock the last point to the new element just added
                         commands.Add(new LockRelationPointCommand(new List<ConcreteRelation> { relation },
-                            RelationPointType.End, true));
+                            RelationPointType.EndPoint, true));
 
                         // Clone the relation
                         var newRelation = (ConcreteRelation)ObjectUtils.CloneObject(relation);
@@ -238,7 +249,7 @@ namespace ElleRen.Core.Diagramming.CommandBuilders
                         newRelation.EndPoint = secondPoints.Last();
                         newRelation.CalculatePerimeterStartPosition(true);
                         newRelation.CalculatePerimeterEndPosition(true);
-                        commands.Add(new CreateCommand(newRelation, diagram, ElementProjectVisibility.DiagramVisible));
+                        commands.Add(new CreateCommand(newRelation, diagram, ElementProjectVisibility.Diagram));
 
                         // We need to do this otherwise the link to model will be replaced by a new element copy
                         commands.Add(new SetToItemCommand(newRelation, toItem));

@@ -174,7 +174,7 @@ namespace ElleRen.DiagramControl
             // classifier instead of adding a shape.
             if (element.ModelElement is not null && element.ModelElement is IClassifier)
             {
-                var oe = Diagram.GetElementAt(realPoint, diagramControl.RelationsAlwaysOnTop); // check for links from concrete items only
+                var oe = Diagram.GetElementAt(realPoint, diagramControl.CommonToolSettings.RelationsAlwaysOnTop); // check for links from concrete items only
 
                 var classifier = (IClassifier)element.ModelElement;
                 if (oe is ConcreteUmlLifeline)
@@ -201,7 +201,7 @@ namespace ElleRen.DiagramControl
                         commands.Add(new AddConcreteElementToDiagramCommand(
                                          Diagram,
                                          relationship.FromItem,
-                                         new PointF(realPoint.X, realPoint.Y-150)));
+                                         new PointF(realPoint.X, realPoint.Y-150), diagramControl.CommonToolSettings));
                     }
                 }
                 if (relationship.ToItem is not null)
@@ -211,7 +211,7 @@ namespace ElleRen.DiagramControl
                         commands.Add(new AddConcreteElementToDiagramCommand(
                                          Diagram,
                                          relationship.ToItem,
-                                         new PointF(realPoint.X, realPoint.Y+150)));
+                                         new PointF(realPoint.X, realPoint.Y+150), diagramControl.CommonToolSettings));
                     }
                 }
             }
@@ -230,10 +230,10 @@ namespace ElleRen.DiagramControl
             // The snapped bounds pick a containing parent. IsContainerInflationNeeded reports
             // whether that parent must grow to fit the new element.
             var newParent = SelectionTool.GetSuitableContainer(Diagram,
-                SelectionTool.GetContainerCandidates(Diagram, newBounds, realPoint, null, diagramControl.CanvasProcessor.CommonToolSettings.AddingToContainerType, true),
+                SelectionTool.GetContainerCandidates(Diagram, newBounds, realPoint, null, diagramControl.CommonToolSettings.AddingToContainerType, true),
                 new List<IConcreteDiagramElement> { element });
 
-            var requiredInflation = SelectionTool.IsContainerInflationNeeded(diagramControl.CanvasProcessor, newParent, newBounds);
+            var requiredInflation = SelectionTool.IsContainerInflationNeeded(diagramControl, newParent, newBounds);
 			commands.Add(new AddConcreteElementToDiagramCommand(Diagram, element.ModelElement, realPoint, newParent, requiredInflation));
 			
 			return new ElementDropResult(new CombinedCommand("AddElement", commands), element);

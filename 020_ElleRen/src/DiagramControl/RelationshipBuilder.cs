@@ -182,7 +182,7 @@ namespace ElleRen.DiagramControl
                 if(newElement != null)
                 {
                     ////start edit of this elements name
-                    DiagramControl.SelectAndEditName(newElement);
+                    DiagramControl.SelectAndStartEdit(newElement);
                 }
             }
         }
