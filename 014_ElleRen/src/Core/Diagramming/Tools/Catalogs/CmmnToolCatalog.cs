@@ -13,6 +13,10 @@ public class CmmnToolCatalog : ToolCatalog
     public static readonly ToolDefinition CaseFileItemTool = new(Default, "Cmmn.CaseFileItem", ToolType.Box,
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteCaseFileItem, global::ElleRen.Core.DiagramItems.Cmmn.CaseFileItem>(x, CaseFileItemTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.CaseFileItem(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteCaseFileItem), 990);
 
+    // The case plan model is the case's outermost stage (Case.CasePlanModel is a Stage).
+    public static readonly ToolDefinition CasePlanModelTool = new(Default, "Cmmn.CasePlanModel", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteStage, global::ElleRen.Core.DiagramItems.Cmmn.Stage>(x, CasePlanModelTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.Stage(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteStage), 985);
+
     public static readonly ToolDefinition ConnectorTool = new(Default, "Cmmn.Connector", ToolType.Relationship,
         x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteDiscretionaryAssociation, global::ElleRen.Core.DiagramItems.Cmmn.DiscretionaryAssociation>(x, ConnectorTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.DiscretionaryAssociation(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteDiscretionaryAssociation), 980);
 
