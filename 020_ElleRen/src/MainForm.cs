@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Windows.Forms;
@@ -842,6 +843,10 @@ namespace ElleRen {
 
         public GarreTix.Ribbon.RibbonControl.RibbonBar GetRibbon() => ribbonBar;
 
+        public GarreTix.Controls.ExpanderToolbar.ExpanderToolbar GetToolbox() => mainToolbox;
+
+        public GarreTix.Controls.BetterToolbars.Menu.BetterMenuBar GetMainMenu() => classicMenuStrip;
+
         /// <summary>
         /// The part of the diagram that the active diagram window shows, in diagram coordinates;
         /// empty when no diagram window is active.
@@ -912,6 +917,28 @@ namespace ElleRen {
         private void UpdateMaximizedBounds() {
             var screen = Screen.FromControl(this);
             MaximizedBounds = FormBorderStyle == FormBorderStyle.None ? screen.Bounds : screen.WorkingArea;
+        }
+
+        /// <summary>
+        /// A window shown in a floating container activates that container; a tabbed one is shown
+        /// in its tab.
+        /// </summary>
+        private void ActivateFormOrMdiChild(MainFormChild child) {
+            if (child == null)
+                return;
+
+            var container = Application.OpenForms.OfType<MainFormChildContainer>().FirstOrDefault(x => x.Content == child);
+            if (container != null)
+                container.Activate();
+            else
+                ActivateMdiChildWithoutBlink(child);
+        }
+
+        /// <summary>
+        /// The licence information, as the Help tab shows it.
+        /// </summary>
+        private void ShowLicenseInfo() {
+            applicationProcessor?.Execute(ElleRen.Actions.DialogCommandCatalog.LicenseInfo);
         }
 
         /// <summary>
@@ -1019,11 +1046,11 @@ namespace ElleRen {
                 Text = applicationNameTitle;
             }
             else if (Project.IsReadOnly) {
-                // GetFileName drops the folder, so "C:\Work\Shop.alm" shows as "(Shop.alm)".
-                Text = Project.Name + (Project.IsChanged ? " * " : "") + " (" + IOPath.GetFileName(Project.Filename) + ") [" + Localizer.Instance.GetLocalized("Global", "Strings", "ReadOnly") + "] - " + applicationNameTitle;
+                // The path's Name drops the folder, so "C:\Work\Shop.alm" shows as "(Shop.alm)".
+                Text = Project.Name + (Project.IsChanged ? " * " : "") + " (" + Project.Filename?.Name + ") [" + Localizer.Instance.GetLocalized("Global", "Strings", "ReadOnly") + "] - " + applicationNameTitle;
             }
             else {
-                Text = Project.Name + (Project.IsChanged ? " * " : "") + " (" + IOPath.GetFileName(Project.Filename) + ")  - " + applicationNameTitle;
+                Text = Project.Name + (Project.IsChanged ? " * " : "") + " (" + Project.Filename?.Name + ")  - " + applicationNameTitle;
             }
         }
 
