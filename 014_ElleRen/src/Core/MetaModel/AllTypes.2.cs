@@ -604,7 +604,7 @@ namespace ElleRen.Core.MetaModel
                 { typeof(UmlInitialState), "initial-state" },
                 { typeof(UmlInputPin), "input-pin" },
                 { typeof(UmlInstanceSpecification), "object" },
-                { typeof(UmlInstanceSpecificationAttribute), "object-attribute" },
+                { typeof(UmlObjectAttribute), "object-attribute" },
                 { typeof(UmlInteraction), "interaction" },
                 { typeof(UmlInteractionOperand), "interaction-operand" },
                 { typeof(UmlInteractionUse), "interaction-use" },

@@ -110,7 +110,7 @@ public class SysMLToolCatalog : ToolCatalog
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.SysML.ConcreteSysMLProxyPort, global::ElleRen.Core.DiagramItems.SysML.SysMLProxyPort>(x, ProxyPortTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.SysML.SysMLProxyPort(p, n)), typeof(global::ElleRen.Core.DiagramItems.SysML.ConcreteSysMLProxyPort), 670);
 
     public static readonly ToolDefinition QuantityKindTool = new(Default, "SysML.QuantityKind", ToolType.Box,
-        x => new global::ElleRen.Core.Diagramming.Tools.SysML.QuantityKindTool(x, QuantityKindTool, new ToolParameters()), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlInstanceSpecification), 660);
+        x => new global::ElleRen.Core.Diagramming.Tools.SysML.QuantityKindTool(x, QuantityKindTool, new ToolParameters()), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlObject), 660);
 
     public static readonly ToolDefinition RealizationTool = new(Default, "SysML.Realization", ToolType.Relationship,
         x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlRealization, global::ElleRen.Core.DiagramItems.Uml.UmlRealization>(x, RealizationTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlRealization(p, n)), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlRealization), 650);
@@ -143,7 +143,7 @@ public class SysMLToolCatalog : ToolCatalog
         x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlDependency, global::ElleRen.Core.DiagramItems.Uml.UmlDependency>(x, TraceTool, new ToolParameters(new[] { (global::ElleRen.Core.Projecting.Stereotypes.Stereotype)"trace" }), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlDependency(p, n)), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlDependency), 560);
 
     public static readonly ToolDefinition UnitTool = new(Default, "SysML.Unit", ToolType.Box,
-        x => new global::ElleRen.Core.Diagramming.Tools.SysML.UnitTool(x, UnitTool, new ToolParameters()), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlInstanceSpecification), 550);
+        x => new global::ElleRen.Core.Diagramming.Tools.SysML.UnitTool(x, UnitTool, new ToolParameters()), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlObject), 550);
 
     public static readonly ToolDefinition ValueTypeTool = new(Default, "SysML.ValueType", ToolType.Box,
         x => new global::ElleRen.Core.Diagramming.Tools.SysML.ValueTypeTool(x, ValueTypeTool, new global::ElleRen.Core.Diagramming.Tools.CompositeStructureToolParameters(false)), typeof(global::ElleRen.Core.DiagramItems.SysML.ConcreteSysMLValueType), 540);
