@@ -23,6 +23,28 @@ namespace ElleRen.Core.Comparison
         }
 
         /// <summary>
+        /// The detail, nested ones included, whose content is <paramref name="item"/>; null when
+        /// the comparison holds none for it.
+        /// </summary>
+        public ComparedItem GetDetailFor(object item)
+        {
+            return FindDetail(Details, item);
+        }
+
+        private static ComparedItem FindDetail(IEnumerable<ComparedItem> details, object item)
+        {
+            foreach (ComparedItem detail in details ?? Enumerable.Empty<ComparedItem>())
+            {
+                if (Equals(detail.Content, item))
+                    return detail;
+                ComparedItem nested = FindDetail(detail.Details, item);
+                if (nested != null)
+                    return nested;
+            }
+            return null;
+        }
+
+        /// <summary>
         /// Compares the items of the same key with <paramref name="compare"/>; an item that one
         /// side lacks is only on the other.
         /// </summary>

@@ -53,7 +53,7 @@ namespace ElleRen.Core.Comparison
         /// <summary>
         /// The [Comparable] properties whose values differ, each with the left value.
         /// </summary>
-        private static List<ComparedItem> CompareProperties(IModelElement left, IModelElement right)
+        internal static List<ComparedItem> CompareProperties(object left, object right)
         {
             List<ComparedItem> differences = new List<ComparedItem>();
             if (left.GetType() != right.GetType())
@@ -72,7 +72,7 @@ namespace ElleRen.Core.Comparison
             return differences;
         }
 
-        private static string GetText(object value)
+        internal static string GetText(object value)
         {
             if (value is System.Collections.IEnumerable items && !(value is string))
                 return string.Join("\n", items.Cast<object>().Select(x => x?.ToString()));

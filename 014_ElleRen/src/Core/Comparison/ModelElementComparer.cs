@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using System.Linq;
+using ElleRen.Core.DiagramItems;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Fields;
+
+namespace ElleRen.Core.Comparison
+{
+    /// <summary>
+    /// Compares two states of one model element: its [Comparable] properties and its named
+    /// fields, matched as DiagramComparer matches elements (Uid for Exact, custom id for
+    /// ByCustomId, name otherwise). The result lists only what differs.
+    /// </summary>
+    public class ModelElementComparer
+    {
+        private readonly IModelElement left;
+        private readonly IModelElement right;
+        private readonly ComparisonMethod method;
+
+        public ModelElementComparer(IModelElement left, IModelElement right, ComparisonMethod method = ComparisonMethod.Exact)
+        {
+            this.left = left;
+            this.right = right;
+            this.method = method;
+        }
+
+        public ComparisonResult Compare()
+        {
+            if (left == null || right == null)
+            {
+                return new ComparisonResult { OverallResult = left == right ? ComparisonResultType.Identical : ComparisonResultType.Different };
+            }
+            List<ComparedItem> details = DiagramComparer.CompareProperties(left, right);
+            ComparisonResult fields = ComparisonResult.CompareByKey(GetFields(left), GetFields(right), ComparedItemType.Property, x => x.Name,
+                (leftField, rightField) =>
+                {
+                    List<ComparedItem> properties = DiagramComparer.CompareProperties(leftField, rightField);
+                    // Fields without [Comparable] properties differ where their notation differs.
+                    if (properties.Count == 0 && leftField.ToString() != rightField.ToString())
+                        properties.Add(new ComparedItem(ComparedItemType.Property, ComparisonResultType.Different, "Text", leftField.ToString(), null));
+                    return new ComparisonResult
+                    {
+                        OverallResult = properties.Count == 0 ? ComparisonResultType.Identical : ComparisonResultType.Different,
+                        Details = properties,
+                    };
+                });
+            details.AddRange(fields.Details.Where(x => x.Result != ComparisonResultType.Identical));
+            return new ComparisonResult
+            {
+                OverallResult = details.Count == 0 ? ComparisonResultType.Identical : ComparisonResultType.Different,
+                Details = details,
+            };
+        }
+
+        private Dictionary<string, INamedField> GetFields(IModelElement element)
+        {
+            Dictionary<string, INamedField> fields = new Dictionary<string, INamedField>();
+            foreach (INamedField field in element.GetAllNamedFields())
+            {
+                string key = method == ComparisonMethod.Exact ? ((IElementField)field).Uid : method == ComparisonMethod.ByCustomId ? field.CustomID : field.Name;
+                if (key != null && !fields.ContainsKey(key))
+                    fields.Add(key, field);
+            }
+            return fields;
+        }
+    }
+}
