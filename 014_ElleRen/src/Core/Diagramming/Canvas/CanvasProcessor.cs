@@ -170,15 +170,6 @@ namespace ElleRen.Core.Diagramming.Canvas
             return added;
         }
 
-        /// <summary>
-        /// The outline of the dragged content where it was dropped: the union of the drag
-        /// outlines; empty when nothing is dragged.
-        /// </summary>
-        public RectangleF GetContextDraggedBounds()
-        {
-            return DragBounds.Count == 0 ? RectangleF.Empty : DragBounds.Aggregate(RectangleF.Union);
-        }
-
         public void AddDragLine(Polyline line)
         {
             DragLines.Add(line);
