@@ -127,7 +127,7 @@ public static class SmartDesignerBuilder {
 			"enum" => EnumerationItemField.ParseEnumerationItem(project, field.Text),
 			"column" => ErdEntityAttribute.ParseAttribute(project, field.Text, false, out var _),
 			"rule" => new RuleField(field.Text) { Project = project },
-			"slot" => UmlInstanceSpecificationAttribute.Parse(project, field.Text),
+			"slot" => UmlObjectAttribute.Parse(project, field.Text),
 			_ => throw new InvalidOperationException("Unsupported field kind: " + field.Kind)
 		}).ToList();
 }

@@ -392,7 +392,7 @@ public sealed class SmartDesignerPalette
         var interfaces = type.Type.GetInterfaces().Select(x => x.Name).ToHashSet();
         if (interfaces.Contains("IErdEntity")) kinds.Add("column");
         else if (typeof(UmlEnumeration).IsAssignableFrom(type.Type)) kinds.Add("enum");
-        else if (typeof(UmlInstanceSpecification).IsAssignableFrom(type.Type)) kinds.Add("slot");
+        else if (typeof(UmlObject).IsAssignableFrom(type.Type)) kinds.Add("slot");
         else
         {
             if (interfaces.Contains("IElementWithAttributes")) kinds.Add("attribute");

@@ -22,15 +22,15 @@ namespace ElleRen.Core.Commands.PropertiesCommands
 
         protected override void SpecificExecute()
         {
-            // The type is stored in the interaction's InteractionOperator property, so it is saved
+            // The type is stored in the interaction's FrameType property, so it is saved
             // and restored through that property.
-            oldType = Interaction.InteractionOperator;
-            Interaction.InteractionOperator = newType;
+            oldType = Interaction.FrameType;
+            Interaction.FrameType = newType;
         }
 
         protected override void SpecificUndo()
         {
-            Interaction.InteractionOperator = oldType;
+            Interaction.FrameType = oldType;
         }
 
         protected override void SpecificRedo()

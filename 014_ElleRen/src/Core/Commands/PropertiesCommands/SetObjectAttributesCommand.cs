@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ElleRen.Core;
-using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Core.Commands.PropertiesCommands
 {
@@ -11,28 +11,28 @@ namespace ElleRen.Core.Commands.PropertiesCommands
     /// </summary>
     public class SetObjectAttributesCommand : ElleRen.Core.Commands.BaseCommands.ChangeTrackedCommand
     {
-        private List<UmlInstanceSpecificationAttribute> oldAttributes;
-        private List<UmlInstanceSpecificationAttribute> newAttributes;
-        private UmlInstanceSpecification @object;
+        private List<UmlObjectAttribute> oldAttributes;
+        private List<UmlObjectAttribute> newAttributes;
+        private UmlObject @object;
 
-        public UmlInstanceSpecification Object
+        public UmlObject Object
         {
             get { return @object; }
         }
 
-        public SetObjectAttributesCommand(UmlInstanceSpecification @object, List<UmlInstanceSpecificationAttribute> attributes)
+        public SetObjectAttributesCommand(UmlObject @object, List<UmlObjectAttribute> attributes)
             : base(@object)
         {
             this.@object = @object;
             // The caller's list is copied so later changes to it do not affect this command.
-            newAttributes = new List<UmlInstanceSpecificationAttribute>(attributes);
+            newAttributes = new List<UmlObjectAttribute>(attributes);
         }
 
         protected override void SpecificExecute()
         {
             // The slot attributes are copied before clearing, so the saved list keeps them after
             // the object is emptied.
-            oldAttributes = new List<UmlInstanceSpecificationAttribute>(Object.Attributes);
+            oldAttributes = new List<UmlObjectAttribute>(Object.Attributes);
             Object.ClearAttributes();
             Object.AddAttributes(newAttributes);
         }

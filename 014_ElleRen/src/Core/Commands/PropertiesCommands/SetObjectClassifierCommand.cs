@@ -1,7 +1,7 @@
 using System;
 using ElleRen.Core;
-using ElleRen.Core.DiagramItems.Uml;
-using ElleRen.Core.DiagramItems.Uml.Interfaces;
+using ElleRen.Core.DiagramItems;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Core.Commands.PropertiesCommands
 {
@@ -13,16 +13,16 @@ namespace ElleRen.Core.Commands.PropertiesCommands
     {
         private string oldClassifierName;
         private string newClassifierName;
-        private IUmlClassifier oldClassifier;
-        private IUmlClassifier newClassifier;
-        private UmlInstanceSpecification @object;
+        private IClassifier oldClassifier;
+        private IClassifier newClassifier;
+        private UmlObject @object;
 
-        public UmlInstanceSpecification Object
+        public UmlObject Object
         {
             get { return @object; }
         }
 
-        public SetObjectClassifierCommand(UmlInstanceSpecification @object, IUmlClassifier classifier, string classifierName)
+        public SetObjectClassifierCommand(UmlObject @object, IClassifier classifier, string classifierName)
             : base(@object)
         {
             this.@object = @object;
