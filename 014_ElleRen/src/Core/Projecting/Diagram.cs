@@ -66,7 +66,7 @@ namespace ElleRen.Core.Projecting
         public DateTime CreationDate { get; private set; }
         public abstract string TypeName { get; }
         public IDiagramOwner Owner { get; set; }
-        public SizeF Size { get; set; }
+        public DiagramSize Size { get; set; } = DiagramSize.Empty;
         public string Documentation { get; set; }
 
         public string Name
@@ -291,7 +291,7 @@ namespace ElleRen.Core.Projecting
             xw.WriteAttributeString("type", TypeName);
             xw.WriteAttributeString("id", Uid);
             xw.WriteAttributeString("name", Name ?? "");
-            xw.WriteAttributeString("size", Size.Width.ToString(CultureInfo.InvariantCulture) + ";" + Size.Height.ToString(CultureInfo.InvariantCulture));
+            xw.WriteAttributeString("size", Size.Width.ToString(CultureInfo.InvariantCulture) + ";" + Size.Height.ToString(CultureInfo.InvariantCulture) + ";" + Size.Unit.Symbol + ";" + Size.Type);
             SaveOtherAttributes(xw);
             if (!string.IsNullOrEmpty(Documentation)) xw.WriteElementString("documentation", Documentation);
             xw.WriteStartElement("layers");
@@ -315,8 +315,11 @@ namespace ElleRen.Core.Projecting
             diagram.Uid = (string)elem.Attribute("id") ?? diagram.Uid;
             diagram.Name = (string)elem.Attribute("name");
             string[] size = ((string)elem.Attribute("size") ?? "").Split(';');
-            if (size.Length == 2)
-                diagram.Size = new SizeF(float.Parse(size[0], CultureInfo.InvariantCulture), float.Parse(size[1], CultureInfo.InvariantCulture));
+            // "width;height" in pixels, or "width;height;unit;type".
+            if (size.Length >= 2)
+                diagram.Size = new DiagramSize(float.Parse(size[0], CultureInfo.InvariantCulture), float.Parse(size[1], CultureInfo.InvariantCulture),
+                    size.Length >= 4 ? LengthUnit.GetBySymbol(size[2], LengthUnit.Pixel) : LengthUnit.Pixel,
+                    size.Length >= 4 && Enum.TryParse(size[3], out DiagramSizeType sizeType) ? sizeType : DiagramSizeType.Fixed);
             diagram.Documentation = (string)elem.Element("documentation");
             diagram.LoadOtherData(elem);
             XElement layersElement = elem.Element("layers");
@@ -518,7 +521,7 @@ namespace ElleRen.Core.Projecting
                 using (var brush = new SolidBrush(BackgroundColor1)) drawer.FillRectangle(brush, area);
                 return;
             }
-            RectangleF whole = RectangleF.Union(new RectangleF(PointF.Empty, Size), area);
+            RectangleF whole = RectangleF.Union(new RectangleF(PointF.Empty, Size.GetPixelSize(96)), area);
             using (var brush = new LinearGradientBrush(whole, BackgroundColor1, BackgroundColor2, mode.Value))
                 drawer.FillRectangle(brush, area);
         }
@@ -565,8 +568,9 @@ namespace ElleRen.Core.Projecting
         public Size GetSize(int dpi = 96)
         {
             RectangleF bounds = GetBounds();
-            float width = Math.Max(Size.Width, bounds.Right);
-            float height = Math.Max(Size.Height, bounds.Bottom);
+            SizeF page = Size.GetPixelSize(96);
+            float width = Math.Max(page.Width, bounds.Right);
+            float height = Math.Max(page.Height, bounds.Bottom);
             return new Size((int)Math.Ceiling(width * dpi / 96f), (int)Math.Ceiling(height * dpi / 96f));
         }
 
@@ -574,7 +578,9 @@ namespace ElleRen.Core.Projecting
         public void UpdateBounds()
         {
             RectangleF bounds = GetBounds();
-            Size = new SizeF(Math.Max(Size.Width, bounds.Right), Math.Max(Size.Height, bounds.Bottom));
+            SizeF page = Size.GetPixelSize(96);
+            if (bounds.Right > page.Width || bounds.Bottom > page.Height)
+                Size = new DiagramSize(Math.Max(page.Width, bounds.Right), Math.Max(page.Height, bounds.Bottom), LengthUnit.Pixel, Size.Type);
         }
 
         public void InvalidateLayout()
