@@ -16,6 +16,8 @@ namespace ElleRen.Core.Commands.ContextCommands
 
         public UmlTimingLifeline Lifeline => lifeline;
 
+        public Diagram Diagram => diagram;
+
         public UmlLifelineState CreatedState => createdState;
 
         public AddTimingLifelineStateCommand(UmlTimingLifeline lifeline, Diagram diagram)
