@@ -603,7 +603,7 @@ namespace ElleRen.Core.MetaModel
                 { typeof(UmlInitialNode), "initial-node" },
                 { typeof(UmlInitialState), "initial-state" },
                 { typeof(UmlInputPin), "input-pin" },
-                { typeof(UmlInstanceSpecification), "object" },
+                { typeof(UmlObject), "object" },
                 { typeof(UmlObjectAttribute), "object-attribute" },
                 { typeof(UmlInteraction), "interaction" },
                 { typeof(UmlInteractionOperand), "interaction-operand" },
