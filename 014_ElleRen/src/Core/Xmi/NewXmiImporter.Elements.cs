@@ -37,7 +37,7 @@ namespace ElleRen.Core.Xmi
             {
                 return;
             }
-            ModelElement element = CreateElement(xmiElement);
+            ModelElement element = CreateElement(xmiElement, container);
             if (element == null)
             {
                 return;
@@ -52,7 +52,8 @@ namespace ElleRen.Core.Xmi
             }
             // Packages filed directly in the default folder (ProcessPackage) are not pending.
             newElements.Add(element);
-            if (container != null && !(element is AbstractRelation))
+            // Relations and the comments of a classifier stay beside their elements, not inside.
+            if (container != null && !(element is AbstractRelation) && (container is DI.UmlPackage || !(element is DO.UmlComment)))
             {
                 containerReferences[element] = container.Uid;
             }
@@ -94,7 +95,7 @@ namespace ElleRen.Core.Xmi
         /// The model element of one XMI element kind, as the older importer and NewXmiExporter map
         /// them; null for kinds that have none.
         /// </summary>
-        private ModelElement CreateElement(IElement xmiElement)
+        private ModelElement CreateElement(IElement xmiElement, ModelElement container)
         {
             string id = GetUid(xmiElement);
             ModelElement simpleElement = CreateSimpleElement(xmiElement, id);
@@ -105,7 +106,7 @@ namespace ElleRen.Core.Xmi
             switch (xmiElement)
             {
                 case IComment comment:
-                    return CreateComment(comment, id);
+                    return CreateComment(comment, id, container);
                 case IExtension extension:
                     return AddRelation(new DO.UmlExtension(project, "", id), extension.OwnedEnd?.Type?.Id,
                         extension.MemberEnd?.FirstOrDefault(x => x.Id != extension.OwnedEnd?.Id)?.GetResolvedElement() is IProperty other ? other.Type?.Id : null);
@@ -216,17 +217,24 @@ namespace ElleRen.Core.Xmi
             return umlClass;
         }
 
-        private ModelElement CreateComment(IComment comment, string id)
+        private ModelElement CreateComment(IComment comment, string id, ModelElement container)
         {
             DO.UmlComment umlComment = AddCreatedElement(new DO.UmlComment(project, "", id, comment.Body));
             int index = 0;
-            foreach (IXmiElement annotated in comment.AnnotatedElement ?? new List<IRedefinableElement>())
+            // A comment that names no annotated element annotates its owner, as the older importer
+            // linked it.
+            List<string> annotatedIds = (comment.AnnotatedElement ?? new List<IRedefinableElement>()).Select(x => x.Id).ToList();
+            if (annotatedIds.Count == 0 && container != null)
+            {
+                annotatedIds.Add(container.Uid);
+            }
+            foreach (string annotatedId in annotatedIds)
             {
                 // The connector id is the comment's id plus "cc", as the older importer made it.
                 DO.UmlCommentConnector connector = AddCreatedElement(new DO.UmlCommentConnector(project, id + "cc" + (index++ == 0 ? "" : index.ToString())));
                 connector.FromItem = umlComment;
                 newElements.Add(connector);
-                AddLateBinding(new LateBinding<AbstractRelation, IModelElement>(connector, annotated.Id, (relation, target) => relation.ToItem = target));
+                AddLateBinding(new LateBinding<AbstractRelation, IModelElement>(connector, annotatedId, (relation, target) => relation.ToItem = target));
             }
             return umlComment;
         }
