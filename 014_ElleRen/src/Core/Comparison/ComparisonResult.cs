@@ -23,6 +23,25 @@ namespace ElleRen.Core.Comparison
         }
 
         /// <summary>
+        /// The compared item (at any depth) that holds <paramref name="item"/>, or null when none does.
+        /// </summary>
+        public ComparedItem GetDetailFor(object item)
+        {
+            return Find(Details);
+
+            ComparedItem Find(IEnumerable<ComparedItem> details)
+            {
+                foreach (ComparedItem detail in details)
+                {
+                    ComparedItem found = Equals(detail.Content, item) ? detail : Find(detail.Details);
+                    if (found != null)
+                        return found;
+                }
+                return null;
+            }
+        }
+
+        /// <summary>
         /// Compares the items of the same key with <paramref name="compare"/>; an item that one
         /// side lacks is only on the other.
         /// </summary>

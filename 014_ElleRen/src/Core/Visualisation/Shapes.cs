@@ -254,6 +254,29 @@ namespace ElleRen.Core.DiagramRendering
             drawer.DrawPolygonBorder(style, points, bounds);
         }
 
+        /// <summary>
+        /// Draws the given points as a closed polygon: shadow and background unless onlyBorders, then the border.
+        /// </summary>
+        public static void DrawSpecificPolygon(DiagramDrawer drawer,
+            DrawingParameters param, ItemStyle style, RectangleF bounds, PointF[] points, bool onlyBorders)
+        {
+            if (!onlyBorders)
+            {
+                drawer.DrawPolygonShadow(style, points, bounds);
+                drawer.DrawPolygonBackground(style, points, bounds);
+            }
+            drawer.DrawPolygonBorder(style, points, bounds);
+        }
+
+        /// <summary>
+        /// Draws the given points as an open line in the style's border.
+        /// </summary>
+        public static void DrawSpecificPolyline(DiagramDrawer drawer,
+            DrawingParameters param, ItemStyle style, RectangleF bounds, PointF[] points)
+        {
+            drawer.DrawLines(style, points);
+        }
+
         public static void DrawParallelogramWithLine(DiagramDrawer drawer,
             DrawingParameters param, ItemStyle style, RectangleF bounds, bool onlyBorders)
         {

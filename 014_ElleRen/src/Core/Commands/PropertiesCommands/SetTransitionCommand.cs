@@ -9,10 +9,10 @@ public class SetTransitionCommand : ChangeTrackedCommand
 {
     private string?                 oldGuard;
     private string?                 oldBehaviorExpression;
-    private List<string>        oldTriggers;
+    private List<UmlTrigger>    oldTriggers;
     private string?                 newGuard;
     private string?                 newBehaviorExpression;
-    private List<string>        newTriggers;
+    private List<UmlTrigger>    newTriggers;
     private UmlTransition? transition;
 
     private UmlTransition Transition
@@ -20,7 +20,7 @@ public class SetTransitionCommand : ChangeTrackedCommand
         get { return transition; }
     }
 
-    public SetTransitionCommand(UmlTransition transition, string? guard, string? behaviorExpression, List<string> triggers)
+    public SetTransitionCommand(UmlTransition transition, string? guard, string? behaviorExpression, List<UmlTrigger> triggers)
         : base(transition)
     {
         this.transition = transition;

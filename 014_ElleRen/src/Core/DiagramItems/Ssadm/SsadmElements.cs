@@ -62,6 +62,19 @@ namespace ElleRen.Core.DiagramItems.Ssadm;
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
 
+    /// <summary>
+    /// The drawn connector from an event parent (IConcreteEventParent) to its sub-events.
+    /// </summary>
+    [Serializable]
+    public class ConcreteConnector : ConcreteEntity<global::ElleRen.Core.DiagramItems.Ssadm.Connector>
+    {
+        protected ConcreteConnector() { }
+
+        public ConcreteConnector(global::ElleRen.Core.DiagramItems.Ssadm.Connector item) : base(item) { }
+
+        public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
     [Serializable]
     public class ConcreteEvent : ConcreteEntity<global::ElleRen.Core.DiagramItems.Ssadm.Event>
     {

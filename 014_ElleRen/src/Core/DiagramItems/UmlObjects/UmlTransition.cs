@@ -14,11 +14,13 @@ using ElleRen.Core.Projecting.Comparison;
 using ElleRen.Core.ChangeTracking;
 using ElleRen.ProjectXml;
 using ElleRen.Core.Utils;
+using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.DiagramItems.Uml.Interfaces;
 
 namespace ElleRen.Core.DiagramItems.UmlObjects
 {
 	[Serializable]
-	public class UmlTransition : AbstractRelation<ConcreteUmlTransition>
+	public class UmlTransition : AbstractRelation<ConcreteUmlTransition>, IUmlElementWithTriggers
 	{
         public override string TypeName
         {
@@ -42,13 +44,43 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             }
         }
 
-        List<string> triggers = new List<string>();
+        List<UmlTrigger> triggers = new List<UmlTrigger>();
+        // Triggers read from the project file (uid, name), looked up when first asked for.
+        List<(string uid, string name)> triggerRefs;
         [Comparable(SetMethod = "SetTriggers")]
-        public ReadOnlyCollection<string> Triggers
+        public ReadOnlyCollection<UmlTrigger> Triggers
         {
             get
             {
+                ResolveTriggers();
                 return triggers.AsReadOnly();
+            }
+        }
+
+        void ResolveTriggers()
+        {
+            if (triggerRefs == null) return;
+            var refs = triggerRefs;
+            triggerRefs = null;
+            // A trigger that is no project element (typed in the label) keeps its name.
+            triggers.AddRange(refs.Select(r => (string.IsNullOrEmpty(r.uid) ? null : Project?.FindModelElementInAllRepositories(r.uid) as UmlTrigger)
+                                               ?? new UmlTrigger(Project, r.name)));
+        }
+
+        string behaviorId;
+        IUmlBehavior behavior;
+        /// <summary>
+        /// The behavior run as the transition's effect; one read from the project file is looked up by its uid when first asked for.
+        /// </summary>
+        public IUmlBehavior Behavior
+        {
+            get => behavior ??= string.IsNullOrEmpty(behaviorId) ? null : Project?.FindModelElementInAllRepositories(behaviorId) as IUmlBehavior;
+            set
+            {
+                if (Behavior != value)
+                    MarkAsChanged();
+                behavior = value;
+                behaviorId = value?.Uid;
             }
         }
 
@@ -98,10 +130,15 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			
 			xw.WriteAttributeString("guard", Guard);
 			xw.WriteAttributeString("behaviourExpression", BehaviorExpression);
+			if (Behavior != null)
+			    xw.WriteAttributeString("behavior-ref", Behavior.Uid);
 			
-			foreach (string trigger in triggers)
+			foreach (UmlTrigger trigger in Triggers)
 			{
-			    xw.WriteElementString("trigger", trigger);
+			    xw.WriteStartElement("trigger");
+			    xw.WriteAttributeString("uid", trigger.Uid);
+			    xw.WriteString(trigger.Name);
+			    xw.WriteEndElement();
 			}
 			
 			xw.WriteEndElement();
@@ -118,11 +155,14 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 		    
 			guard = XmlUtils.GetValue(transitionElem.Attribute("guard"));
 			behaviorExpression = XmlUtils.GetValue(transitionElem.Attribute("behaviourExpression"));
+			behavior = null;
+			behaviorId = (string)transitionElem.Attribute("behavior-ref");
+			ResolveTriggers();
+			triggerRefs = new List<(string uid, string name)>();
 			foreach (var triggerElem in transitionElem.Elements("trigger"))
 			{
-			    var trigger = XmlUtils.GetValue(triggerElem);
 			    // Loaded triggers are appended to the existing list.
-			    triggers.Add(trigger);
+			    triggerRefs.Add(((string)triggerElem.Attribute("uid"), XmlUtils.GetValue(triggerElem)));
 			}
 
 		}
@@ -183,20 +223,24 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
 			// The list is replaced directly without going through SetTriggers. Empty text gives
 			// one empty trigger.
-			triggers = triggersText.Select(x => x.Trim()).ToList();
+			ResolveTriggers();
+			// A name that one of the triggers carries keeps that trigger.
+			triggers = triggersText.Select(x => x.Trim()).Select(x => triggers.FirstOrDefault(t => t.Name == x) ?? new UmlTrigger(Project, x)).ToList();
 
 			if (divPos != -1)
 				BehaviorExpression = value.Substring(divPos + 1);
 	    }
 
-	    public void AddTrigger(string trigger)
+	    public void AddTrigger(UmlTrigger trigger)
 		{
 			MarkAsChanged();
+			ResolveTriggers();
 			triggers.Add(trigger);
 		}
 
-		public void RemoveTrigger(string trigger)
+		public void RemoveTrigger(UmlTrigger trigger)
 		{
+			ResolveTriggers();
 			if (triggers.Contains(trigger))
             {
 				MarkAsChanged();
@@ -206,6 +250,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
 		public void ClearTriggers()
 		{
+			ResolveTriggers();
 			if (triggers.Count > 0)
             {
 				MarkAsChanged();
@@ -213,16 +258,17 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             }
 		}
 
-		public void SetTriggers(IEnumerable<string> triggers)
+		public void SetTriggers(IEnumerable<UmlTrigger> triggers)
 		{
 			ClearTriggers();
 			AddTriggers(triggers);
 		}
 
-		public void AddTriggers(IEnumerable<string> triggers)
+		public void AddTriggers(IEnumerable<UmlTrigger> triggers)
 		{
 			// Marks the transition as changed even when triggers is null or empty.
 			MarkAsChanged();
+			ResolveTriggers();
 			if (triggers != null)
 				this.triggers.AddRange(triggers);
 		}
