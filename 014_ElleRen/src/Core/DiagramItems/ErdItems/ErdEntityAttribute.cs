@@ -17,6 +17,8 @@ using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.Helpers.AutoRetyping;
 using ElleRen.Core.Commands.FieldProcessing;
 using ElleRen.Core.Utils;
+using ElleRen.Core.DiagramItems.Common;
+using ElleRen.Core.Diagrams.Other;
 
 namespace ElleRen.Core.DiagramItems.Erd
 {
@@ -342,59 +344,72 @@ namespace ElleRen.Core.DiagramItems.Erd
 		/// </summary>
 		public string GetAttributeString(bool withNullability, bool withDescription)
 		{
+			return GetAttributeString(withNullability, withDescription, KeyRepresentation.PlusHash).ToString();
+		}
+
+		/// <summary>
+		/// The same text as parts tagged with their FieldPartType; the keys are written as
+		/// <paramref name="keys"/> asks ("+", "#" and "+#"; "PK", "FK" and "PK|FK"; none where icons
+		/// mark them).
+		/// </summary>
+		public StructuredString GetAttributeString(bool withNullability, bool withDescription, KeyRepresentation keys)
+		{
+			bool pkfk = keys == KeyRepresentation.PkFk;
 			string pkprefix = "";
-			if (IsPrimaryKey)
+			if (keys == KeyRepresentation.Icons)
+				pkprefix = "";
+			else if (IsPrimaryKey)
 				if (IsForeignKey)
-					pkprefix = primaryForeignKeySymbol;
+					pkprefix = pkfk ? "PK|FK" : primaryForeignKeySymbol;
 				else
-					pkprefix = primaryKeySymbol;
+					pkprefix = pkfk ? "PK" : primaryKeySymbol;
 			else 
 				if (IsForeignKey)
-					pkprefix = foreignKeySymbol;
+					pkprefix = pkfk ? "FK" : foreignKeySymbol;
 
-			StringBuilder sb = new StringBuilder();
-			sb.Append(pkprefix);
-			sb.Append(" ");
-			sb.Append(Name);
+			StructuredString sb = new StructuredString();
+			sb.Append(pkprefix, FieldPartType.Key);
+			sb.Append(" ", FieldPartType.KeySeparator);
+			sb.Append(Name, FieldPartType.Name);
 			
 			// With nullability on, " : " is written even when there is no type, so the nullability
 			// keyword still follows the separator the parser expects.
 			if ((type != null) | withNullability)
-				sb.Append(" : ");
+				sb.Append(" : ", FieldPartType.TypeSeparator);
 			
 			if (type != null)
-				sb.Append(type.Name);
+				sb.Append(type.Name, FieldPartType.Type);
 
 			if (!string.IsNullOrEmpty(typeSize))
 			{
-				sb.Append(" (");
-				sb.Append(typeSize); 
-				sb.Append(") ");
+				sb.Append(" (", FieldPartType.TypeSizeStart);
+				sb.Append(typeSize, FieldPartType.TypeSize); 
+				sb.Append(") ", FieldPartType.TypeSizeEnd);
 			}
 
 			if (withNullability)
 			{
 				if (isNullable) 
-					sb.Append(" NULL ");
+					sb.Append(" NULL ", FieldPartType.Nullability);
 				else
-					sb.Append(" NOT NULL ");
+					sb.Append(" NOT NULL ", FieldPartType.Nullability);
 			}
 
 			if (!string.IsNullOrEmpty(defaultValue))
 			{
-				sb.Append("= ");
-				sb.Append(defaultValue);
+				sb.Append("= ", FieldPartType.AssignmentSymbol);
+				sb.Append(defaultValue, FieldPartType.DefaultValue);
 			}
 
 			// Only the text after "//" is printed, so a description is cut at nothing but re-read
 			// up to end of line by the parser.
 			if (!string.IsNullOrWhiteSpace(description) & withDescription)
 			{
-				sb.Append(" //");
-				sb.Append(description);
+				sb.Append(" //", FieldPartType.DescriptionSeparator);
+				sb.Append(description, FieldPartType.Description);
 			}
 			
-			return sb.ToString();
+			return sb;
 		}
 
 		public void Save(XmlTextWriter xw)

@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.Xml;
+using System.Xml.Linq;
+using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.AppModelling;
 using ElleRen.Core.Projecting;
 using ElleRen.ProjectXml;
@@ -20,6 +22,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         {
             get { return "extension"; }
         }
+
+        /// <summary>
+        /// The end at the extended metaclass; its attribute names the value that refers to the extended element.
+        /// </summary>
+        public UmlAssociationRole EndRole { get; } = new UmlAssociationRole();
         #endregion
 
         #region Constructors
@@ -44,6 +51,15 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
         public override void SaveDetail(System.Xml.XmlTextWriter xw)
         {
+            xw.WriteStartElement("end-role");
+            EndRole.Save(xw);
+            xw.WriteEndElement();
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            EndRole.Load(Project, elem.Element("end-role"));
         }
         #endregion
     }
