@@ -85,7 +85,7 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
     }
 
     [Serializable]
-    public class CaseTask : ModelElement
+    public class CaseTask : Task
     {
         public const string ElementTypeName = "cmmn-case-task";
 
@@ -96,8 +96,6 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
         public CaseTask(Project project, string name) : base(project, name) { }
 
         public CaseTask(Project project, string name, string id) : base(project, name, id) { }
-
-        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
 
         public override void SaveDetail(XmlTextWriter xw) { }
 
@@ -125,7 +123,7 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
     }
 
     [Serializable]
-    public class DecisionTask : ModelElement
+    public class DecisionTask : Task
     {
         public const string ElementTypeName = "cmmn-decision-task";
 
@@ -136,8 +134,6 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
         public DecisionTask(Project project, string name) : base(project, name) { }
 
         public DecisionTask(Project project, string name, string id) : base(project, name, id) { }
-
-        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
 
         public override void SaveDetail(XmlTextWriter xw) { }
 
@@ -241,7 +237,7 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
     }
 
     [Serializable]
-    public class EventListener : ModelElement
+    public class EventListener : ModelElement<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteEventListener>
     {
         public const string ElementTypeName = "cmmn-event-listener";
 
@@ -253,7 +249,7 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
 
         public EventListener(Project project, string name, string id) : base(project, name, id) { }
 
-        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
+        public override global::ElleRen.Core.DiagramItems.Cmmn.ConcreteEventListener CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Cmmn.ConcreteEventListener(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }
 
@@ -291,7 +287,7 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
     }
 
     [Serializable]
-    public class HumanTask : ModelElement
+    public class HumanTask : Task
     {
         public const string ElementTypeName = "cmmn-human-task";
 
@@ -303,15 +299,13 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
 
         public HumanTask(Project project, string name, string id) : base(project, name, id) { }
 
-        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
-
         public override void SaveDetail(XmlTextWriter xw) { }
 
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
-    public class Milestone : ModelElement
+    public class Milestone : ModelElement<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteMilestone>
     {
         public const string ElementTypeName = "cmmn-milestone";
 
@@ -323,7 +317,7 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
 
         public Milestone(Project project, string name, string id) : base(project, name, id) { }
 
-        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
+        public override global::ElleRen.Core.DiagramItems.Cmmn.ConcreteMilestone CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Cmmn.ConcreteMilestone(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }
 
@@ -441,7 +435,7 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
     }
 
     [Serializable]
-    public class ProcessTask : ModelElement
+    public class ProcessTask : Task
     {
         public const string ElementTypeName = "cmmn-process-task";
 
@@ -452,8 +446,6 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
         public ProcessTask(Project project, string name) : base(project, name) { }
 
         public ProcessTask(Project project, string name, string id) : base(project, name, id) { }
-
-        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
 
         public override void SaveDetail(XmlTextWriter xw) { }
 
@@ -507,7 +499,7 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
     }
 
     [Serializable]
-    public class Stage : ModelElement
+    public class Stage : ModelElement<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteStage>
     {
         public const string ElementTypeName = "cmmn-stage";
 
@@ -519,7 +511,7 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
 
         public Stage(Project project, string name, string id) : base(project, name, id) { }
 
-        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
+        public override global::ElleRen.Core.DiagramItems.Cmmn.ConcreteStage CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Cmmn.ConcreteStage(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }
 
@@ -527,7 +519,7 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
     }
 
     [Serializable]
-    public class Task : ModelElement
+    public class Task : ModelElement<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTask>
     {
         public const string ElementTypeName = "cmmn-task";
 
@@ -539,7 +531,7 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
 
         public Task(Project project, string name, string id) : base(project, name, id) { }
 
-        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
+        public override global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTask CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTask(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }
 
@@ -577,7 +569,7 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
     }
 
     [Serializable]
-    public class TimerEventListener : ModelElement
+    public class TimerEventListener : EventListener
     {
         public const string ElementTypeName = "cmmn-timer-event-listener";
 
@@ -589,15 +581,13 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
 
         public TimerEventListener(Project project, string name, string id) : base(project, name, id) { }
 
-        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
-
         public override void SaveDetail(XmlTextWriter xw) { }
 
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
-    public class UserEventListener : ModelElement
+    public class UserEventListener : EventListener
     {
         public const string ElementTypeName = "cmmn-user-event-listener";
 
@@ -608,8 +598,6 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
         public UserEventListener(Project project, string name) : base(project, name) { }
 
         public UserEventListener(Project project, string name, string id) : base(project, name, id) { }
-
-        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
 
         public override void SaveDetail(XmlTextWriter xw) { }
 

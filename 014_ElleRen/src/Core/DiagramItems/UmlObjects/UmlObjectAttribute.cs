@@ -17,7 +17,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 	/// Represents UML object attribute
 	/// </summary>
 	[Serializable]
-	public class UmlObjectAttribute : BaseField, IEditableField, IElementField, IRemovableField
+	public class UmlObjectAttribute : BaseField, IEditableField, IElementField, IRemovableField, INamedField
 	{
 		/// <summary>
 		/// Uid of the classifier attribute read from XML; resolved into the attribute field by
