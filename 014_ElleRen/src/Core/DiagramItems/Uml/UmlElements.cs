@@ -802,7 +802,7 @@ namespace ElleRen.Core.DiagramItems.Uml;
     }
 
     [Serializable]
-    public class UmlAbstraction : ModelElement<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlAbstraction>
+    public class UmlAbstraction : AbstractRelation<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlAbstraction>
     {
         public const string ElementTypeName = "abstraction";
 
@@ -814,7 +814,7 @@ namespace ElleRen.Core.DiagramItems.Uml;
 
         public UmlAbstraction(Project project, string name, string id) : base(project, name, id) { }
 
-        public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlAbstraction CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlAbstraction(this, bounds);
+        public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlAbstraction CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlAbstraction(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
 
@@ -822,15 +822,11 @@ namespace ElleRen.Core.DiagramItems.Uml;
     }
 
     [Serializable]
-    public class ConcreteUmlAbstraction : ConcreteEntity<global::ElleRen.Core.DiagramItems.Uml.UmlAbstraction>
+    public class ConcreteUmlAbstraction : ConcreteRelation<global::ElleRen.Core.DiagramItems.Uml.UmlAbstraction>
     {
         protected ConcreteUmlAbstraction() { }
 
         public ConcreteUmlAbstraction(global::ElleRen.Core.DiagramItems.Uml.UmlAbstraction item) : base(item) { }
-
-        public ConcreteUmlAbstraction(global::ElleRen.Core.DiagramItems.Uml.UmlAbstraction item, RectangleF bounds) : base(item, bounds) { }
-
-        public override void SaveDetails(SimXmlWriter sxw) { }
     }
 
     [Serializable]
@@ -1010,7 +1006,7 @@ namespace ElleRen.Core.DiagramItems.Uml;
     }
 
     [Serializable]
-    public class UmlCommunicationPath : ModelElement<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlCommunicationPath>
+    public class UmlCommunicationPath : AbstractRelation<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlCommunicationPath>
     {
         public const string ElementTypeName = "communication-path";
 
@@ -1022,7 +1018,7 @@ namespace ElleRen.Core.DiagramItems.Uml;
 
         public UmlCommunicationPath(Project project, string name, string id) : base(project, name, id) { }
 
-        public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlCommunicationPath CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlCommunicationPath(this, bounds);
+        public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlCommunicationPath CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlCommunicationPath(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
 
@@ -1030,15 +1026,11 @@ namespace ElleRen.Core.DiagramItems.Uml;
     }
 
     [Serializable]
-    public class ConcreteUmlCommunicationPath : ConcreteEntity<global::ElleRen.Core.DiagramItems.Uml.UmlCommunicationPath>
+    public class ConcreteUmlCommunicationPath : ConcreteRelation<global::ElleRen.Core.DiagramItems.Uml.UmlCommunicationPath>
     {
         protected ConcreteUmlCommunicationPath() { }
 
         public ConcreteUmlCommunicationPath(global::ElleRen.Core.DiagramItems.Uml.UmlCommunicationPath item) : base(item) { }
-
-        public ConcreteUmlCommunicationPath(global::ElleRen.Core.DiagramItems.Uml.UmlCommunicationPath item, RectangleF bounds) : base(item, bounds) { }
-
-        public override void SaveDetails(SimXmlWriter sxw) { }
     }
 
     [Serializable]
@@ -1188,7 +1180,7 @@ namespace ElleRen.Core.DiagramItems.Uml;
     }
 
     [Serializable]
-    public class UmlDeployment : ModelElement<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlDeployment>
+    public class UmlDeployment : AbstractRelation<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlDeployment>
     {
         public const string ElementTypeName = "deployment";
 
@@ -1200,7 +1192,7 @@ namespace ElleRen.Core.DiagramItems.Uml;
 
         public UmlDeployment(Project project, string name, string id) : base(project, name, id) { }
 
-        public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlDeployment CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlDeployment(this, bounds);
+        public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlDeployment CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlDeployment(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
 
@@ -1208,15 +1200,11 @@ namespace ElleRen.Core.DiagramItems.Uml;
     }
 
     [Serializable]
-    public class ConcreteUmlDeployment : ConcreteEntity<global::ElleRen.Core.DiagramItems.Uml.UmlDeployment>
+    public class ConcreteUmlDeployment : ConcreteRelation<global::ElleRen.Core.DiagramItems.Uml.UmlDeployment>
     {
         protected ConcreteUmlDeployment() { }
 
         public ConcreteUmlDeployment(global::ElleRen.Core.DiagramItems.Uml.UmlDeployment item) : base(item) { }
-
-        public ConcreteUmlDeployment(global::ElleRen.Core.DiagramItems.Uml.UmlDeployment item, RectangleF bounds) : base(item, bounds) { }
-
-        public override void SaveDetails(SimXmlWriter sxw) { }
     }
 
     [Serializable]
@@ -1886,7 +1874,7 @@ namespace ElleRen.Core.DiagramItems.Uml;
     }
 
     [Serializable]
-    public class UmlManifestation : ModelElement<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlManifestation>
+    public class UmlManifestation : AbstractRelation<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlManifestation>
     {
         public const string ElementTypeName = "manifestation";
 
@@ -1898,7 +1886,7 @@ namespace ElleRen.Core.DiagramItems.Uml;
 
         public UmlManifestation(Project project, string name, string id) : base(project, name, id) { }
 
-        public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlManifestation CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlManifestation(this, bounds);
+        public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlManifestation CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlManifestation(this);
 
         public override void SaveDetail(XmlTextWriter xw) { }
 
@@ -1906,15 +1894,11 @@ namespace ElleRen.Core.DiagramItems.Uml;
     }
 
     [Serializable]
-    public class ConcreteUmlManifestation : ConcreteEntity<global::ElleRen.Core.DiagramItems.Uml.UmlManifestation>
+    public class ConcreteUmlManifestation : ConcreteRelation<global::ElleRen.Core.DiagramItems.Uml.UmlManifestation>
     {
         protected ConcreteUmlManifestation() { }
 
         public ConcreteUmlManifestation(global::ElleRen.Core.DiagramItems.Uml.UmlManifestation item) : base(item) { }
-
-        public ConcreteUmlManifestation(global::ElleRen.Core.DiagramItems.Uml.UmlManifestation item, RectangleF bounds) : base(item, bounds) { }
-
-        public override void SaveDetails(SimXmlWriter sxw) { }
     }
 
     [Serializable]

@@ -88,6 +88,25 @@ namespace ElleRen.Core.DiagramRendering.Grips
         ContainerLayout2,
         ContainerLayoutVerticalLine,
         ContainerLayoutHorizontalLine,
+
+        // The graphics editor's grips: size grips at the corners and side centres, anchor grips
+        // beyond the sides, and its own point and selection grips.
+        TopLeft,
+        TopCenter,
+        TopRight,
+        LeftCenter,
+        RightCenter,
+        BottomLeft,
+        BottomCenter,
+        BottomRight,
+        MiddleTop,
+        MiddleLeft,
+        MiddleRight,
+        MiddleBottom,
+        DirectionPoint,
+        TopRightBorder,
+        BottomLeftBorder,
+        Selection,
     }
  #endregion
 }
