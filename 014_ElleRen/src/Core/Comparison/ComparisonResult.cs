@@ -23,22 +23,25 @@ namespace ElleRen.Core.Comparison
         }
 
         /// <summary>
-        /// The compared item (at any depth) that holds <paramref name="item"/>, or null when none does.
+        /// The detail, nested ones included, whose content is <paramref name="item"/>; null when
+        /// the comparison holds none for it.
         /// </summary>
         public ComparedItem GetDetailFor(object item)
         {
-            return Find(Details);
+            return FindDetail(Details, item);
+        }
 
-            ComparedItem Find(IEnumerable<ComparedItem> details)
+        private static ComparedItem FindDetail(IEnumerable<ComparedItem> details, object item)
+        {
+            foreach (ComparedItem detail in details ?? Enumerable.Empty<ComparedItem>())
             {
-                foreach (ComparedItem detail in details)
-                {
-                    ComparedItem found = Equals(detail.Content, item) ? detail : Find(detail.Details);
-                    if (found != null)
-                        return found;
-                }
-                return null;
+                if (Equals(detail.Content, item))
+                    return detail;
+                ComparedItem nested = FindDetail(detail.Details, item);
+                if (nested != null)
+                    return nested;
             }
+            return null;
         }
 
         /// <summary>

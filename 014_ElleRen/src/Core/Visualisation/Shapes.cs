@@ -255,7 +255,7 @@ namespace ElleRen.Core.DiagramRendering
         }
 
         /// <summary>
-        /// Draws the given points as a closed polygon: shadow and background unless onlyBorders, then the border.
+        /// The given points as a closed polygon, with shadow and background unless onlyBorders.
         /// </summary>
         public static void DrawSpecificPolygon(DiagramDrawer drawer,
             DrawingParameters param, ItemStyle style, RectangleF bounds, PointF[] points, bool onlyBorders)
@@ -269,7 +269,7 @@ namespace ElleRen.Core.DiagramRendering
         }
 
         /// <summary>
-        /// Draws the given points as an open line in the style's border.
+        /// The given points as an open line.
         /// </summary>
         public static void DrawSpecificPolyline(DiagramDrawer drawer,
             DrawingParameters param, ItemStyle style, RectangleF bounds, PointF[] points)
