@@ -50,6 +50,19 @@ namespace ElleRen.Core.DiagramItems.Erd
 
 		public bool IsFieldDescriptionDisplayed => ShowFieldDescription ?? false;
 
+		public bool IsNullabilityDisplayed => ShowNullability ?? false;
+
+		/// <summary>
+		/// Whether the entity shows its description and its data rows; unset means no.
+		/// </summary>
+		public bool? ShowDescription { get; set; }
+
+		public bool IsDescriptionDisplayed => ShowDescription ?? false;
+
+		public bool? ShowData { get; set; }
+
+		public bool IsDataDisplayed => ShowData ?? false;
+
 		public IErdEntity BaseErdEntity => ModelElement;
 
 		public override void Draw(DiagramDrawer drawer, DrawingParameters param)
