@@ -174,7 +174,7 @@ namespace ElleRen.DiagramControl
             // classifier instead of adding a shape.
             if (element.ModelElement is not null && element.ModelElement is IClassifier)
             {
-                var oe = Diagram.GetElementAt(realPoint, diagramControl.CommonToolSettings.RelationsAlwaysOnTop); // check for links from concrete items only
+                var oe = Diagram.GetElementAt(realPoint, diagramControl.CommonToolSettings.RelationsAlwaysOnTop, diagramControl.IgnoreLabelsForSelection); // check for links from concrete items only
 
                 var classifier = (IClassifier)element.ModelElement;
                 if (oe is ConcreteUmlLifeline)

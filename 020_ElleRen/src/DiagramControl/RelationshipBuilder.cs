@@ -63,16 +63,16 @@ namespace ElleRen.DiagramControl
             {
                 if (Selection.Element != null && relationship.FromItem == Selection.Element.ModelElement)
                 {
-                    location = generator.FindFreePositionAbove(selectedElementBounds, elementSize).Location;
+                    location = generator.FindFreePositionAbove(null, selectedElementBounds, elementSize).Location;
                 }
                 else
                 {
-                    location = generator.FindFreePositionBellow(selectedElementBounds, elementSize).Location;
+                    location = generator.FindFreePositionBellow(null, selectedElementBounds, elementSize).Location;
                 }
             }
             else
             {
-                location = generator.FindFreePositionAround(selectedElementBounds, elementSize).Location;
+                location = generator.FindFreePositionAround(null, selectedElementBounds, elementSize).Location;
             }
 
             // The free position is a top-left corner, but the add command takes a center. A slot
