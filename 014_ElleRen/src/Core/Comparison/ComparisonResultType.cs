@@ -10,6 +10,17 @@ namespace ElleRen.Core.Comparison
         Identical,
         Different,
         OnlyLeft,
-        OnlyRight
+        OnlyRight,
+
+        // The names the comparison, import and deployment dialogs give to the results above
+        Equal = Identical,
+        Same = Identical,
+        ResolvedEqual = Identical,
+        Unchanged = Identical,
+        Changed = Different,
+        OnlyLeftAvailable = OnlyLeft,
+        OnlyRightAvailable = OnlyRight,
+        New = OnlyLeft,
+        Deleted = OnlyRight
     }
 }

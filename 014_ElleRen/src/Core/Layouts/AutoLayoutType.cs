@@ -16,5 +16,17 @@ namespace ElleRen.Core.Layouts
         HorizontalFunnelLayout,
         VerticalFunnelLayout,
         SpiralLayout,
+        // The names the layout choice dialog gives to the layouts above
+        Preserve = None,
+        ForceDirected = ForceDirectedLayout,
+        Smart = SmartLayout,
+        GridRows = RowLayout,
+        GridColumns = ColumnLayout,
+        Circle = CircleLayout,
+        CircleAround = AroundCenterLayout,
+        Cascade = CascadeLayout,
+        HorizontalFunnel = HorizontalFunnelLayout,
+        VerticalFunnel = VerticalFunnelLayout,
+        Spiral = SpiralLayout,
     }
 }

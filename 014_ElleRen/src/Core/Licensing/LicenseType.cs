@@ -35,6 +35,16 @@ namespace ElleRen.Core.Licensing
         Synchro = 303,
         ArchitectReportingServices = 304,
         ArchitectAnalysisServices = 305,
-        ElrozaServer = 306
+        ElrozaServer = 306,
+        // the subscription licence kinds a licence file names
+        CommunityPerpetual = 307,
+        CommunityPerpetualNetHalo = 308,
+        CompanyAnnual = 309,
+        CompanyPerpetual = 310,
+        Unlimited = 311,
+        StudentCommunityPerpetual = 312,
+        StudentCommunityPerpetualNetHalo = 313,
+        StudentCompanyAnnual = 314,
+        StudentCompanyPerpetual = 315
     }
 }

@@ -13,6 +13,20 @@ namespace ElleRen.Core.Projecting
         ForwardDiagonalGradient,
         Radial,
         Conical,
-        Texture
+        Texture,
+        // The names the diagram control, its drawing utilities and the style editor give to the kinds above
+        Gradient = VerticalLinearGradient,
+        GradientVertical = VerticalLinearGradient,
+        VerticalGradient = VerticalLinearGradient,
+        GradientHorizontal = HorizontalLinearGradient,
+        HorizontalGradient = HorizontalLinearGradient,
+        GradientDiagonalDown = BackwardDiagonalGradient,
+        BackDiagonalGradient = BackwardDiagonalGradient,
+        GradientDiagonalUp = ForwardDiagonalGradient,
+        GradientEllipticCenter = Radial,
+        RadialGradient = Radial,
+        // a gradient that falls off evenly in both directions from the centre
+        Both = Radial,
+        Symetric = Radial
     };
 }

@@ -20,5 +20,28 @@ public enum TaggedValueType
     EnumeratedValue,
     SimulationValue,
     SimulationValueFixed,
-    SimulationReferenceValue
+    SimulationReferenceValue,
+    // Kinds that only the dialogs offer: a web address, a colour, a reference to a type and a check box.
+    Url,
+    Color,
+    TypeReference,
+    CheckBox,
+
+    // The names the dialogs, the simulation sidebar and the fast editor give to the kinds above.
+    String = Text,
+    TEXT = Text,
+    User = Text,
+    Memo = MultilineText,
+    LongText = MultilineText,
+    Notes = FormattedText,
+    ModelReference = Reference,
+    ListOfValues = EnumeratedValue,
+    Enumeration = EnumeratedValue,
+    Float = Decimal,
+    Double = Decimal,
+    DateTime = Date,
+    Link = Url,
+    Variable = SimulationValue,
+    Fixed = SimulationValueFixed,
+    Element = SimulationReferenceValue
 }

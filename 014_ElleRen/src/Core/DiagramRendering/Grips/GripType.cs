@@ -107,6 +107,42 @@ namespace ElleRen.Core.DiagramRendering.Grips
         TopRightBorder,
         BottomLeftBorder,
         Selection,
+
+        // The selection layer's own grips (GripLayer): the side handles, the icons beside the
+        // selection and the field handle, none of which an element returns itself.
+        TopMiddle,
+        BottomMiddle,
+        Left,
+        Right,
+        MoveGrip,
+        LineMoveGrip,
+        FieldSize,
+        ControlPoint,
+        RotationAngle,
+        ResizeToParent,
+        ResizeHeight,
+        ResizeWidth,
+        SetMaxSize,
+        SetMinSize,
+        AutoSize,
+        AutoWidth,
+        AutoHeight,
+        LinkTarget,
+        Resize,
+        SubResource,
+
+        // Names the diagram control and the selection layer give to the grips above.
+        NoGrip = None,
+        BodyGrip = Name,
+        StartPoint = StartPointMove,
+        EndPoint = EndPointMove,
+        RelationshipFirstPoint = StartPointMove,
+        RelationshipLastPoint = EndPointMove,
+        ResizeEndPoint = Point,
+        StartMultiplicityLabelGrip = StartMultiplicity,
+        EndMultiplicityLabelGrip = EndMultiplicity,
+        StartRoleLabelGrip = StartRole,
+        EndRoleLabelGrip = EndRole,
     }
  #endregion
 }

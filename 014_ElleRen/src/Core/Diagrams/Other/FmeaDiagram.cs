@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using ElleRen.Core.DiagramItems.Fmea;
 using ElleRen.Core.Projecting;
 
 namespace ElleRen.Core.Diagrams.Other;
@@ -24,4 +27,7 @@ public class FmeaDiagram : Diagram
     {
         Name = owner.Project.GetDefaultNameForDiagram(this);
     }
+
+    /// <summary>The failure modes whose shapes stand on this diagram, the rows of its analysis table.</summary>
+    public List<FailureMode> FailureModes => AllElements.Select(x => x.ModelElement).OfType<FailureMode>().Distinct().ToList();
 }

@@ -17,5 +17,15 @@ public enum FormatType
 	Webp = 10,
 	Heif = 11,
 	InteractiveHtml = 12,
-	InteractiveHtmlComponent = 13
+	InteractiveHtmlComponent = 13,
+
+	// The names the export dialogs give to the formats above
+	Jpeg = Jpg,
+	WebP = Webp,
+	HtmlPage = InteractiveHtml,
+	HtmlFullPage = InteractiveHtml,
+	HtmlPony = InteractiveHtml,
+	HtmlFragment = InteractiveHtmlComponent,
+	HtmlComponent = InteractiveHtmlComponent,
+	htmlmd = InteractiveHtmlComponent
 }

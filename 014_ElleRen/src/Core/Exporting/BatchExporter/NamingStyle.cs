@@ -14,5 +14,11 @@ public enum NamingStyle
 	CamelCase,
 	PascalCase,
 	Underscored,
-	Hyphened
+	Hyphened,
+
+	// The names the batch export settings give to the styles above
+	Lower = LowerCase,
+	Upper = UpperCase,
+	Camel = CamelCase,
+	Pascal = PascalCase
 }

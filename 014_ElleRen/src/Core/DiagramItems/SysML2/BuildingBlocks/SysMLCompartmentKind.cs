@@ -343,7 +343,26 @@ public enum SysMLCompartmentKind
 
 	// Comment Compartments
 
-	Result // Function Definition
+	Result, // Function Definition
+
+	// The names the field pages give to the kind of a single field of these compartments
+	Feature = General,
+	Item = Items,
+	Port = Ports,
+	Enumeration = Enums,
+	Occurrence = Occurrences,
+	Timeslice = Timeslices,
+	Snapshot = Snapshots,
+	State = States,
+	InputOutputAttribute = DirectedFeatures,
+	InputOutputParameter = Parameters,
+	AnalysisCase = Analyses,
+	PerformAction = PerformActions,
+	MetaDataItem = MetadataItems,
+	Attribute = Attributes,
+	RequirementConstraint = RequireConstraints,
+	Action = Actions,
+	Part = Parts
 
 	#endregion Public Enumerations
 }
