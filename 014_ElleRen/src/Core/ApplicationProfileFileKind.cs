@@ -23,6 +23,9 @@ namespace ElleRen.Core
         Surveys = 14,
         SourceCodeTemplateSettings = 15,
         SimulationVariableSets = 16,
-        Report = Reports
+        Report = Reports,
+        DiagramTemplate = DiagramTemplates,
+        // the graphics editor's shape files
+        ShapeFile = Graphics
     }
 }

@@ -21,5 +21,13 @@ namespace ElleRen.Core
 
         /// <summary>The user's own data on this computer.</summary>
         User = OnlyLocal,
+
+        // The names the options dialogs and the style set manager give to the modes above
+        Local = OnlyLocal,
+        ForceLocal = OnlyLocal,
+        SpecificUserOnly = OnlyLocal,
+        ForceServer = OnlyServer,
+        ClientDataPreferred = BothPreferLocal,
+        ServerDataPreferred = BothPreferServer,
     }
 }

@@ -9,5 +9,11 @@ namespace ElleRen.Core.ChangeTracking
         Changed = 1,
         Added = 2,
         Removed = 3,
+
+        // The names the database import and deployment give to the states above
+        New = Added,
+        Inserted = Added,
+        Deleted = Removed,
+        NotTracked = Unchanged,
     }
 }

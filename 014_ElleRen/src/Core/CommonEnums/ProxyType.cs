@@ -7,6 +7,11 @@ namespace ElleRen.Core.CommonEnums
     {
         NoProxy,
         DefaultProxy,
-        CustomProxy
+        CustomProxy,
+
+        // The names the options dialog gives to the choices above
+        None = NoProxy,
+        Default = DefaultProxy,
+        Custom = CustomProxy
     }
 }

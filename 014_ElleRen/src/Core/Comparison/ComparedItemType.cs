@@ -13,5 +13,9 @@ namespace ElleRen.Core.Comparison
 		Property,
 		DiagramProperties,
 		FolderProperties,
+		// a shape on a diagram
+		ConcreteDiagramElement,
+		// the name the comparison form gives to Element
+		ModelElement = Element,
 	}
 }

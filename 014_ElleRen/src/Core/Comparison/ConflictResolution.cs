@@ -8,6 +8,10 @@ namespace ElleRen.Core.Comparison
         None, //this can happen (when differences are not resolved)
         Mine,
         Theirs,
-        Custom
+        Custom,
+
+        // The names the comparison form gives to the resolutions above
+        NoneResolution = None,
+        CustomResolution = Custom
     }
 }

@@ -6,6 +6,13 @@ namespace ElleRen.Core.Comparison
     public enum MergeStyle
     {
         Mutual = 1,
-        MineAsBaseAndTheirs = 2
+        MineAsBaseAndTheirs = 2,
+        // no merge chosen, and a comparison that only shows the differences
+        None = 0,
+        Compare = 3,
+
+        // The names the comparison dialogs give to the styles above
+        Resolve = Mutual,
+        LeftPriority = MineAsBaseAndTheirs
     }
 }

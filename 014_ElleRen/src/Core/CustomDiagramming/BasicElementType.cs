@@ -9,6 +9,15 @@ namespace ElleRen.Core.CustomDiagramming
         LabeledBox = 1,
         BorderBox = 2,
         Relationship = 3,
-        Derived = 4
+        Derived = 4,
+
+        // The names the custom diagram creator and the toolbox give to the types above
+        Element = Box,
+        Container = Box,
+        ContainerWithCaptionBar = LabeledBox,
+        ContainerWithTextBorders = BorderBox,
+        Connection = Relationship,
+        Link = Relationship,
+        DerivedRelationship = Derived
     }
 }

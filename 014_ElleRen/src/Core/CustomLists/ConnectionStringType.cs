@@ -9,6 +9,14 @@ namespace ElleRen.Core.CustomLists
         MsSql = 1,
         MySql = 2,
         OleDb = 3,
-        Odbc = 4
+        Odbc = 4,
+        // a connection string the user writes whole
+        Custom = 5,
+
+        // The names the database dialogs give to the kinds above
+        ODBC = Odbc,
+        String = Custom,
+        ConnectionString = Custom,
+        CustomConnectionType = Custom
     }
 }

@@ -20,4 +20,13 @@ public enum LineStyle
     Circle = 7,
     /// <summary>A line drawn by hand: the points of the stroke, as the pen drew them.</summary>
     Freehand = 8,
+
+    // The names the layout and generation dialogs give to the styles above
+    Unspecified = Default,
+    Simple = Default,
+    Curved = Curve,
+    Orthogonal = Rectangular,
+    EdgeAvoiding = Rectangular,
+    WithoutCurves = Oblique,
+    StraightWithGaps = Straight,
 }

@@ -13,6 +13,12 @@ namespace ElleRen.Core.DiagramRendering
         HoverBefore,
         HoverAfter,
         HoverGrip,
+        // no field is hovered
+        None = -1,
+
+        // The names the diagram control gives to a field drop above or below the hovered field
+        DropTopBorderArea = HoverBefore,
+        DropBottomBorderArea = HoverAfter,
     }
     #endregion
 }

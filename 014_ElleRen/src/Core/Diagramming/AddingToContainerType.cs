@@ -20,7 +20,14 @@ namespace ElleRen.Core.Diagramming
         /// <summary>
         /// Adding to container is being done only when a container is under cursor when moving an element.
         /// </summary>
-        WhenCursorOverContainer
+        WhenCursorOverContainer,
+
+        // The names the options dialogs give to the choices above
+        AtPartialOverlap = PartiallyOverlapped,
+        PartiallyNoContainers = PartiallyOverlapped,
+        AtFullOverlap = FullyOverlapped,
+        FullyNoContainers = FullyOverlapped,
+        AtCursorOverContainer = WhenCursorOverContainer
     }
     #endregion
 }

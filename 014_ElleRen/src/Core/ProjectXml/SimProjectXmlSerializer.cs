@@ -15,7 +15,14 @@ namespace ElleRen.Core.ProjectXml
     {
         SaveToSeparateUserFile,
         SaveToProject,
-        DoNotSave
+        DoNotSave,
+
+        // The names the options dialog gives to the choices above
+        SeparateUserFile = SaveToSeparateUserFile,
+        IntoProjectFile = SaveToProject,
+        DoNotSaveNorRestore = DoNotSave,
+        // the open windows of the backup's own window layout, written as into the project
+        MDISaveWindow = SaveToProject
     }
 
     /// <summary>
@@ -25,6 +32,12 @@ namespace ElleRen.Core.ProjectXml
     {
         EmbedImage,
         CopyImageToProjectDirectory,
-        RelativeLink
+        RelativeLink,
+
+        // The names the options dialog and the e-mail action give to the choices above
+        Embed = EmbedImage,
+        CopyToProjectDirectory = CopyImageToProjectDirectory,
+        RelativeToProjectDirectory = RelativeLink,
+        Filename = RelativeLink
     };
 }

@@ -11,6 +11,14 @@ namespace ElleRen.Core.Projecting
         Drawing,
         Container,
         LabeledEntity,
-        Field
+        Field,
+
+        // The names the styles sidebar and the style dialogs give to the categories above
+        None = Unknown,
+        Box = Entity,
+        Node = Entity,
+        Connection = Relationship,
+        BoxWithLabeledRim = LabeledEntity,
+        Surface = Container
     }
 }

@@ -9,6 +9,11 @@ namespace ElleRen.Core.Projecting
         Model,
         Diagram,
         /// <summary>The visibility that generated relationships take: the default one, Project.</summary>
-        Normal = Project
+        Normal = Project,
+        // the names the element tools, the drop and the database sidebar use
+        Visible = Project,
+        Repository = Model,
+        Database = Diagram,
+        ThisDiagram = Diagram
     }
 }

@@ -9,6 +9,12 @@ namespace ElleRen.Core.Projecting
         Model = 2,
         Package = 3,
         Database = 4,
-        Presentation = 5
+        Presentation = 5,
+        Document = 6,
+        ResourceItem = 7,
+
+        // The names the project tree and the presentation action give to Presentation
+        Presentations = Presentation,
+        PresentationSlides = Presentation
     }
 }

@@ -45,5 +45,9 @@ public enum PartType
     /// Added after CrcCollaborator; new members go at the end to keep earlier values.
     /// </summary>
     AttributeDescription,
-    Field
+    Field,
+    // the parts the element auto-completion finds: a name with its description, the description, an enumeration member
+    DescribedName,
+    Description,
+    AttributeEnumerationMember
 }

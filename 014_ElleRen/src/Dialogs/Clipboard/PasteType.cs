@@ -9,7 +9,13 @@ namespace ElleRen.Dialogs.Clipboard
     public enum PasteType
     {
         PasteInstance,
-        PasteCopy
+        PasteCopy,
+
+        // The names the options dialogs and the project tree give to the two choices
+        AsInstanceOfExistingElement = PasteInstance,
+        AsInstanceOfOriginal = PasteInstance,
+        AsIndependentCopy = PasteCopy,
+        Copy = PasteCopy
     }
 
 }

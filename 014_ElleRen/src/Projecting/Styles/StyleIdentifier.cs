@@ -24,9 +24,33 @@ namespace ElleRen.Core.Projecting.Styles
             set { className = value; }
         }
 
+        /// <summary>The kind of element whose shapes the style is given to; None for a class or type style.</summary>
+        public ElementCategory Category { get; set; }
+
+        /// <summary>True when the class name is another name of a style that stands under its own name.</summary>
+        public bool IsAlias { get; set; }
+
         public StyleIdentifier(string className)
         {
             this.className = className;
+        }
+
+        public StyleIdentifier(string className, bool isAlias)
+        {
+            this.className = className;
+            this.IsAlias = isAlias;
+        }
+
+        public StyleIdentifier(ElementCategory category)
+        {
+            this.Category = category;
+        }
+
+        /// <summary>A named style (a style class) that is given to elements of the category.</summary>
+        public StyleIdentifier(string className, ElementCategory category)
+        {
+            this.className = className;
+            this.Category = category;
         }
 
         public StyleIdentifier(StereotypedType type)
@@ -55,7 +79,7 @@ namespace ElleRen.Core.Projecting.Styles
             {
                 result += type.GetHashCode();
             }
-            return result;
+            return result + (int)Category;
         }
 
         /// <summary>
@@ -72,7 +96,7 @@ namespace ElleRen.Core.Projecting.Styles
                 return false;
             }
             StyleIdentifier other = (StyleIdentifier)obj;
-            if (other.ClassName != className)
+            if (other.ClassName != className || other.Category != Category)
             {
                 return false;
             }
@@ -100,6 +124,10 @@ namespace ElleRen.Core.Projecting.Styles
             {
                 return this.Type.DefaultName + "Style";
             }
+            else if (className == null && Category != ElementCategory.None)
+            {
+                return Category + "Style";
+            }
             else
             {
                 return className;
@@ -111,6 +139,10 @@ namespace ElleRen.Core.Projecting.Styles
             if (type != null)
             {
                 return "[ " + this.Type.ToString() + " ]";
+            }
+            else if (className == null && Category != ElementCategory.None)
+            {
+                return "[ " + Category + " ]";
             }
             else
             {

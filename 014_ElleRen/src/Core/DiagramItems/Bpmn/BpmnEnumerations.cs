@@ -4,9 +4,9 @@ namespace ElleRen.Core.DiagramItems.Bpmn
     /// Explicit zero makes None the default for fields that are never set. The same pattern runs
     /// through every enum in these files.
     /// </summary>
-    public enum TransactionMethod { None = 0, Compensate, Image, Store }
+    public enum TransactionMethod { None = 0, Compensate, Image, Store, Undefined = None, Compensation = Compensate, ImageBuffer = Image, WriteAheadLog = Store }
     public enum MessageVisibilityKind { Unspecified = 0, Initiating, NonInitiating }
-    public enum ResourceRoleType { ResourceRole = 0, Performer, HumanPerfomer, PotentialOwner}
+    public enum ResourceRoleType { ResourceRole = 0, Performer, HumanPerfomer, PotentialOwner, Owner, Users, HumanPerformer = HumanPerfomer, Potential = PotentialOwner }
     public enum MultiInstanceFlowCondition { None = 0, One, All, Complex }
 
 

@@ -7,6 +7,13 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
     {
         Behavior,
 
-        Protocol
+        Protocol,
+
+        // a state machine nested in a state as its submachine
+        Submachine,
+
+        // The names the XMI import gives to the kinds above
+        StateMachine = Behavior,
+        ProtocolStateMachine = Protocol
     }
 }

@@ -7,6 +7,11 @@ namespace ElleRen.Core.Layouts.Sizing
     {
         None,
         Always,
-        OnlyIfBigger
+        OnlyIfBigger,
+
+        // The names the options dialogs give to the choices above
+        Disabled = None,
+        Never = None,
+        IfBigger = OnlyIfBigger
     }
 }

@@ -11,6 +11,12 @@ namespace ElleRen.Core.Projecting.Settings
         // the names the rendering quality settings use
         HighSpeed = Draft,
         Better = Normal,
-        High = Best
+        High = Best,
+        // the names the diagram control and its drawing use
+        Low = Draft,
+        AntiAliased = Normal,
+        Design = Best,
+        BestAppearance = Best,
+        MaximumQuality = Best
     }
 }
