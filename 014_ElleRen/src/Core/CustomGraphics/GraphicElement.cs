@@ -2,6 +2,7 @@ using System.Drawing.Drawing2D;
 using System.Globalization;
 using System.Xml;
 using System.Xml.Linq;
+using ElleRen.Core.CustomGraphics.Anchors;
 using ElleRen.Core.Projecting;
 using GarreTix.Common.Drawing;
 
@@ -36,6 +37,43 @@ namespace ElleRen.Core.CustomGraphics
         public Color LineColor { get; set; } = Color.Black;
 
         public float LineWidth { get; set; } = 1f;
+
+        /// <summary>The fill colour as the graphics editor shows it.</summary>
+        public NamedColor BackgroundColor
+        {
+            get { return new NamedColor(null, FillColor); }
+            set { if (value != null) FillColor = value.Color; }
+        }
+
+        /// <summary>The outline colour as the graphics editor shows it.</summary>
+        public NamedColor BorderColor
+        {
+            get { return new NamedColor(null, LineColor); }
+            set { if (value != null) LineColor = value.Color; }
+        }
+
+        public float BorderWidth
+        {
+            get { return LineWidth; }
+            set { LineWidth = value; }
+        }
+
+        /// <summary>Drawn in the colours of the style it is drawn with (the element's own colours otherwise).</summary>
+        public bool UseSystemStyle { get; set; }
+
+        /// <summary>With UseSystemStyle, the element keeps its own outline, or its own fill, instead of the style's.</summary>
+        public bool OverrideBorder { get; set; }
+
+        public bool OverrideBackground { get; set; }
+
+        /// <summary>The sides tied to the page or to another element; null for a free side.</summary>
+        public Anchor LeftAnchor { get; set; }
+
+        public Anchor RightAnchor { get; set; }
+
+        public Anchor TopAnchor { get; set; }
+
+        public Anchor BottomAnchor { get; set; }
 
         /// <summary>The name of the element's XML element inside "graphic".</summary>
         protected abstract string XmlName { get; }
@@ -105,6 +143,12 @@ namespace ElleRen.Core.CustomGraphics
             if (!string.IsNullOrEmpty(StyleSelector)) xw.WriteAttributeString("selector", StyleSelector);
             if (AutoWidth) xw.WriteAttributeString("auto-width", "true");
             if (AutoHeight) xw.WriteAttributeString("auto-height", "true");
+            if (UseSystemStyle) xw.WriteAttributeString("system-style", "true");
+            if (OverrideBorder) xw.WriteAttributeString("override-border", "true");
+            if (OverrideBackground) xw.WriteAttributeString("override-background", "true");
+            string pageAnchors = string.Concat(new[] { LeftAnchor, RightAnchor, TopAnchor, BottomAnchor }
+                .Where(x => x != null && x.Type == AnchorType.Main).Select(x => x.Position.ToString()[0]));
+            if (pageAnchors.Length > 0) xw.WriteAttributeString("page-anchors", pageAnchors);
             xw.WriteEndElement();
         }
 
@@ -143,6 +187,14 @@ namespace ElleRen.Core.CustomGraphics
             result.StyleSelector = (string)element.Attribute("selector");
             result.AutoWidth = (bool?)element.Attribute("auto-width") ?? false;
             result.AutoHeight = (bool?)element.Attribute("auto-height") ?? false;
+            result.UseSystemStyle = (bool?)element.Attribute("system-style") ?? false;
+            result.OverrideBorder = (bool?)element.Attribute("override-border") ?? false;
+            result.OverrideBackground = (bool?)element.Attribute("override-background") ?? false;
+            string pageAnchors = (string)element.Attribute("page-anchors") ?? "";
+            if (pageAnchors.Contains('L')) result.LeftAnchor = new Anchor(AnchorPositionType.Left) { Type = AnchorType.Main };
+            if (pageAnchors.Contains('R')) result.RightAnchor = new Anchor(AnchorPositionType.Right) { Type = AnchorType.Main };
+            if (pageAnchors.Contains('T')) result.TopAnchor = new Anchor(AnchorPositionType.Top) { Type = AnchorType.Main };
+            if (pageAnchors.Contains('B')) result.BottomAnchor = new Anchor(AnchorPositionType.Bottom) { Type = AnchorType.Main };
             return result;
         }
 

@@ -24,7 +24,7 @@ namespace ElleRen.Core.Projecting
 	/// A project: its folders (which hold diagrams and elements), the elements that stand at the
 	/// project's top, the command history, and the settings that SimXmlWriter saves with it.
 	/// </summary>
-	public class Project : IDisposable, GarreTix.Common.TextRendering.ILinkableObjectOwner, IElementRepository
+	public partial class Project : IDisposable, GarreTix.Common.TextRendering.ILinkableObjectOwner, IElementRepository
 	{
 		private readonly List<Folder> folders = new List<Folder>();
 		private readonly List<IModelElement> elements = new List<IModelElement>();
@@ -93,7 +93,18 @@ namespace ElleRen.Core.Projecting
 		public string DefaultTypeSetName { get; set; }
 
 		public ApplicationCommandProcessor ApplicationProcessor { get; set; }
-		public Styles.StyleSet StyleSet { get; set; }
+		private Styles.StyleSet styleSet;
+		/// <summary>The styles of the project; setting it tells StyleSetChanged.</summary>
+		public Styles.StyleSet StyleSet
+		{
+			get { return styleSet; }
+			set
+			{
+				styleSet = value;
+				StyleSetChanged?.Invoke(this, EventArgs.Empty);
+			}
+		}
+		public event EventHandler StyleSetChanged;
 		public TypeManager TypeManager { get; set; } = new TypeManager();
 		public List<CustomFilter> Filters { get; } = new List<CustomFilter>();
 		public AliasManager AliasManager { get; } = new AliasManager();
@@ -368,6 +379,11 @@ namespace ElleRen.Core.Projecting
 		{
 			string typeName = diagram.TypeName ?? "Diagram";
 			return typeName + " " + NextCounter("diagram|" + diagram.GetType().FullName);
+		}
+
+		public string GetDefaultNameForDocument()
+		{
+			return "Document " + NextCounter("document");
 		}
 
 		public string GetDefaultNameForFolder()

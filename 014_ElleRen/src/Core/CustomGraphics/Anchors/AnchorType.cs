@@ -7,5 +7,7 @@ namespace ElleRen.Core.CustomGraphics.Anchors
     {
         Page = 0,
         Element = 1,
+        // the name the graphics editor gives to the page, the graphic's main area
+        Main = Page,
     }
 }

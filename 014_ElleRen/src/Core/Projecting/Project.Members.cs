@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ElleRen.Core.CommandProcessing.Macros;
+using ElleRen.Core.Projecting.Fields;
+using GarreTix.Common.Utils;
+
+namespace ElleRen.Core.Projecting
+{
+	/// <summary>
+	/// What the program reads from a project beside its items: its macros, where a shared
+	/// project came from, new ids and the element whose name is nearest to a mistyped one.
+	/// </summary>
+	public partial class Project
+	{
+		private readonly Dictionary<string, int> customIdCounters = new Dictionary<string, int>();
+
+		/// <summary>The macros recorded in the project.</summary>
+		public List<MacroProgram> Macros { get; } = new List<MacroProgram>();
+
+		/// <summary>A project of the team server opened without a connection to it.</summary>
+		public bool IsOffline { get; set; }
+
+		/// <summary>The team server's version of a shared project that this copy was loaded from.</summary>
+		public Guid RepositoryVersion { get; set; }
+
+		/// <summary>The path of a project loaded from a version-control repository; null for a local one.</summary>
+		public string RepositoryPath { get; set; }
+
+		/// <summary>The model elements of the project and its folders, as the element repository holds them.</summary>
+		public ICollection<ModelElementBase> ElementBases => ((IElementRepository)this).ElementBases;
+
+		public string GenerateUniqueIdForModelElement()
+		{
+			return GenerateUniqueId(false);
+		}
+
+		/// <summary>The fields of the elements that GetElements gives for the same arguments.</summary>
+		public List<IIdentifiableProjectItem> GetAllFields(bool includeProjectElements, bool includeFolderElements, bool includeNested)
+		{
+			HashSet<IModelElement> owners = new HashSet<IModelElement>(GetElements(includeProjectElements, includeFolderElements, includeNested));
+			return fields.Values.Where(x => x.OwnerElement?.Model != null && owners.Contains(x.OwnerElement.Model)).OfType<IIdentifiableProjectItem>().ToList();
+		}
+
+		/// <summary>
+		/// The element of the type (any type when null) whose name is nearest to the given one, ignoring
+		/// case; null when the project has none.
+		/// </summary>
+		public IModelElement FindMostSimilarElement(string name, Type type)
+		{
+			if (name == null) return null;
+			return AllModelElements
+				.Where(x => x.Name != null && (type == null || type.IsInstanceOfType(x)))
+				.OrderBy(x => StringComparisonUtils.LevenshteinDistance(x.Name.ToLowerInvariant(), name.ToLowerInvariant()))
+				.FirstOrDefault();
+		}
+
+		/// <summary>
+		/// An id in the format "ITM###": the number fills the marks from the right, e.g. 42 gives
+		/// "ITM042"; a number longer than the marks keeps all its digits.
+		/// </summary>
+		public string GetDefaultCustomID(IModelElement item, int number)
+		{
+			const string format = "ITM###";
+			string digits = number.ToString();
+			int marks = format.Count(x => x == '#');
+			return format.Substring(0, format.IndexOf('#')) + digits.PadLeft(marks, '0');
+		}
+
+		/// <summary>The next id of the element's type: each type counts on from 1.</summary>
+		public string GetDefaultCustomID(IModelElement item)
+		{
+			string key = item?.GetType().FullName ?? "";
+			customIdCounters.TryGetValue(key, out int number);
+			customIdCounters[key] = ++number;
+			return GetDefaultCustomID(item, number);
+		}
+	}
+}
