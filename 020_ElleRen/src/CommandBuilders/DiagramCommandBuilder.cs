@@ -2,6 +2,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Drawing;
 
+using ElleRen.Core.Algorithms.Model;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.Projecting;
@@ -120,8 +121,8 @@ namespace ElleRen.Core.Diagramming.CommandBuilders
                 // New diagrams are numbered from 1 in the order the groups are found, e.g. "Main"
                 // splits into "Main_1" and "Main_2".
                 newDiagram.Name = diagram.Name + "_" + i;
-                commands.Add(new AddDiagramCommand(diagram.Folder, newDiagram));
-                commands.Add(new AddDiagramItemsCommand(newDiagram, sepGraph.Elements.ToList(), true, false));
+                commands.Add(new AddNewDiagramCommand(diagram.Folder, newDiagram, false));
+                commands.Add(new AddDiagramElementsCommand(newDiagram, sepGraph.Elements.ToList(), true));
 
                 // Shift everything up and to the left as much as possible
                 var minX = sepGraph.Elements.Min(x => x.Bounds.X);
@@ -238,7 +239,7 @@ namespace ElleRen.Core.Diagramming.CommandBuilders
 
                         // Need to reset this otherwise the fields will overwrite the points
                         newRelation.LockedToFields = false;
-                        ((ConcreteDiagramElement)newRelation).UpdateAfterDeserialization(new List<IConcreteDiagramElement> { newRelation }, diagram.Project);
+                        ((ConcreteDiagramElement)newRelation).UpdateAfterDeserialization(new List<IConcreteDiagramElement> { newRelation }, diagram.Project, true, null);
 
                         // The clone becomes the second half, from the new shape to the captured
                         // original target.

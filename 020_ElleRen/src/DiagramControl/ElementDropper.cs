@@ -158,7 +158,7 @@ namespace ElleRen.DiagramControl
             // the clipboard paste path at that exact position.
             if (!sharedModel || element.Project != Project)
             {
-                element = (IConcreteDiagramElement)CloneUtils.DeepClone(element);
+                element = (IConcreteDiagramElement)ObjectUtils.CloneObject(element);
 
                 element.Location = gridSettings.Apply(new PointF((float)realPoint.X - element.Bounds.Width / 2, (float)realPoint.Y - element.Bounds.Height / 2));
                 element.Bounds = gridSettings.Apply(element.Bounds);
@@ -166,8 +166,8 @@ namespace ElleRen.DiagramControl
 
                 var itemsToPaste = new List<IConcreteDiagramElement> { element };
 
-                element.UpdateAfterDeserialization(itemsToPaste, Project);
-                return new ElementDropResult(ClipboardUtils.GetInsertItemsCommand(Project, Diagram, itemsToPaste, PasteType.KeepOriginalPosition), element);
+                element.UpdateAfterDeserialization(itemsToPaste, Project, false, null);
+                return new ElementDropResult(DiagramClipboardUtils.GetInsertItemsCommand(Project, Diagram, itemsToPaste, PasteType.KeepOriginalPosition), element);
             }
 
             // Dropping a classifier onto an existing lifeline or object only changes that target's

@@ -58,7 +58,7 @@ namespace ElleRen.DiagramControl
 
             PointF location;
 
-            var generator = new TransitionGenerator(Diagram);
+            var generator = new TransitionGenerator(Diagram, diagramControl.CommonToolSettings.DefaultElementProjectVisibility, diagramControl.CommonToolSettings.DefaultLineStyle, diagramControl.CommonToolSettings.ConnectorsAutoPath);
             if (relationship is UmlGeneralization || relationship is UmlRealization)
             {
                 if (Selection.Element != null && relationship.FromItem == Selection.Element.ModelElement)
@@ -149,7 +149,7 @@ namespace ElleRen.DiagramControl
 
                 // A fresh generator is made per element because CreatedRelationship and
                 // MainNewElement describe only the last call.
-                var generator = new TransitionGenerator(Diagram) { GridSettings = contextGridSettings };
+                var generator = new TransitionGenerator(Diagram, diagramControl.CommonToolSettings.DefaultElementProjectVisibility, diagramControl.CommonToolSettings.DefaultLineStyle, diagramControl.CommonToolSettings.ConnectorsAutoPath) { GridSettings = contextGridSettings };
                 var command = generator.GetCreateTransitionCommand(transition, element, contextDropOverElement, point);
 
                 commands.Add(command);
@@ -221,7 +221,7 @@ namespace ElleRen.DiagramControl
                     var relationType = Diagram.GetDefaultRelationshipType();
                     if (relationType != ElementType.Unknown)
                     {
-                        var generator = new TransitionGenerator(Diagram);
+                        var generator = new TransitionGenerator(Diagram, diagramControl.CommonToolSettings.DefaultElementProjectVisibility, diagramControl.CommonToolSettings.DefaultLineStyle, diagramControl.CommonToolSettings.ConnectorsAutoPath);
 
                         commands.Add(generator.GetCreateRelationshipCommand(relationType, null, element, newElement, null, false));
 

@@ -18,6 +18,10 @@ namespace ElleRen.Core.Commands
         private readonly PointF? location;
         private readonly ICommonToolSettings toolSettings;
         private IConcreteDiagramElement diagramElement;
+        private readonly IConcreteDiagramElement container;
+        private readonly bool inflateContainer;
+        private readonly bool centered;
+        private AddToContainerCommand addToContainer;
 
         public Diagram Diagram
         {
@@ -53,19 +57,35 @@ namespace ElleRen.Core.Commands
             this.toolSettings = toolSettings;
         }
 
+        /// <summary>
+        /// The element is centred on the point and put into the container (when one is given),
+        /// which grows to hold it with inflateContainer.
+        /// </summary>
+        public AddConcreteElementToDiagramCommand(Diagram diagram, IModelElement modelElement, PointF center, IConcreteDiagramElement container, bool inflateContainer)
+            : this(diagram, modelElement)
+        {
+            this.location = center;
+            this.container = container;
+            this.inflateContainer = inflateContainer;
+            this.centered = true;
+        }
+
         public override Command Execute()
         {
             diagramElement = ModelElement.CreateDiagramElement();
             if (location.HasValue)
-                diagramElement.Location = location.Value;
+                diagramElement.Location = centered ? new PointF(location.Value.X - diagramElement.Bounds.Width / 2, location.Value.Y - diagramElement.Bounds.Height / 2) : location.Value;
             if (toolSettings != null)
                 ModelElement.ProjectVisibility = toolSettings.DefaultElementProjectVisibility;
             Redo();
+            if (container != null)
+                addToContainer = (AddToContainerCommand)new AddToContainerCommand(new List<IConcreteDiagramElement> { diagramElement }, container, inflateContainer).Execute();
             return this;
         }
 
         public override void Undo()
         {
+            addToContainer?.Undo();
             diagram.RemoveItem(diagramElement);
             diagramElement.RemoveChildrenFromDiagram(diagram);
             diagramElement.RemoveFromParent();
@@ -76,6 +96,7 @@ namespace ElleRen.Core.Commands
             diagram.AddItem(diagramElement);
             diagramElement.AddChildrenToDiagram(diagram);
             diagramElement.AddToParent();
+            addToContainer?.Redo();
         }
     }
 }

@@ -20,6 +20,9 @@ namespace ElleRen.Core.MetaModel
             CanBeContainer = canBeContainer;
         }
 
+        /// <summary>The kind of no model element: what is asked for where none is known.</summary>
+        public static readonly ElementType Unknown = new ElementType("Unknown", "Unknown", null, null, false);
+
         public string Id { get; }
 
         public string Name { get; }

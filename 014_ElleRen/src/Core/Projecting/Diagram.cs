@@ -434,6 +434,19 @@ namespace ElleRen.Core.Projecting
             return nested && AllElements.Any(e => e.GetAllNestedItemsRecursive(false).Contains(element));
         }
 
+        /// <summary>Whether one of the diagram's elements shows the model element.</summary>
+        public bool Contains(IModelElement modelElement)
+        {
+            return modelElement != null && AllElements.Any(e => e.ModelElement == modelElement);
+        }
+
+        /// <summary>The element type of the relationships that the diagram draws by default; ElementType.Unknown when it has none.</summary>
+        public ElleRen.Core.MetaModel.ElementType GetDefaultRelationshipType()
+        {
+            System.Type type = DefaultRelationshipSystemType;
+            return (type == null ? null : ElleRen.Core.MetaModel.MetaModel.Instance.GetElementType(type)) ?? ElleRen.Core.MetaModel.ElementType.Unknown;
+        }
+
         public IConcreteDiagramElement GetItemByIid(string iid)
         {
             return AllElements.FirstOrDefault(e => e.Iid == iid);

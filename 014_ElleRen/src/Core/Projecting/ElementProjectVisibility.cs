@@ -9,6 +9,8 @@ namespace ElleRen.Core.Projecting
         Model,
         Diagram,
         /// <summary>The visibility that generated relationships take: the default one, Project.</summary>
-        Normal = Project
+        Normal = Project,
+        /// <summary>The visibility of elements that a drop creates: the default one, Project.</summary>
+        Visible = Project
     }
 }

@@ -370,6 +370,38 @@ namespace ElleRen.Core.Projecting
 			return typeName + " " + NextCounter("diagram|" + diagram.GetType().FullName);
 		}
 
+		/// <summary>A default custom id: the element type's next number in the format "ITM###", e.g. "ITM001".</summary>
+		public string GetDefaultCustomID(IModelElement element)
+		{
+			return GetDefaultCustomID(element, NextCounter("custom-id|" + element.GetType().FullName));
+		}
+
+		/// <summary>
+		/// The number in the custom id format: '#' marks are filled from the right with its digits
+		/// and the rest with zeros; digits that do not fit go before the leftmost mark.
+		/// </summary>
+		public string GetDefaultCustomID(IModelElement element, int number)
+		{
+			string format = "ITM###";
+			string num = number.ToString();
+			int lastIndex = format.Length;
+			for (int i = num.Length - 1; i >= 0; i--)
+			{
+				int index = format.LastIndexOf('#');
+				if (index >= 0)
+				{
+					format = format.Remove(index, 1).Insert(index, num[i].ToString());
+					lastIndex = index;
+				}
+				else
+				{
+					format = format.Insert(lastIndex, num.Substring(0, i + 1));
+					break;
+				}
+			}
+			return format.Replace("#", "0");
+		}
+
 		public string GetDefaultNameForFolder()
 		{
 			return "Folder " + NextCounter("folder");

@@ -9,7 +9,9 @@ namespace ElleRen.Dialogs.Clipboard
     public enum PasteType
     {
         PasteInstance,
-        PasteCopy
+        PasteCopy,
+        /// <summary>A new copy that stays where the copied elements were placed.</summary>
+        KeepOriginalPosition
     }
 
 }

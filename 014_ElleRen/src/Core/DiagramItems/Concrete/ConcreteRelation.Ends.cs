@@ -628,7 +628,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
     #region Drawing
 
     /// <summary>The drawn path as straight pieces: the flattened curve for the curved styles.</summary>
-    protected List<PointF> GetFlattenPoints()
+    public List<PointF> GetFlattenPoints()
     {
       lock (pointsLock)
       {

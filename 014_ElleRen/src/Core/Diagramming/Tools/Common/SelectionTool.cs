@@ -112,6 +112,37 @@ namespace ElleRen.Core.Diagramming.Tools.Common
         }
 
         /// <summary>
+        /// The containers that could take an element of the given bounds, by the adding rule:
+        /// those that overlap the bounds partly, those that hold them whole, or those under the
+        /// cursor; the excluded elements and the elements nested in them never count.
+        /// </summary>
+        public static List<IConcreteDiagramElement> GetContainerCandidates(Diagram diagram, RectangleF bounds, Point cursor,
+            IEnumerable<IConcreteDiagramElement> excludedElements, AddingToContainerType addingType, bool includeNested)
+        {
+            var excluded = excludedElements?.ToList() ?? new List<IConcreteDiagramElement>();
+            excluded.AddRange(GetAllNestedElements(excluded));
+            var elements = includeNested ? diagram.AllElements.Concat(GetAllNestedElements(diagram.AllElements)) : diagram.AllElements;
+            return elements.Where(x => x.IsContainer && !excluded.Contains(x) && (addingType == AddingToContainerType.PartiallyOverlapped ? x.Bounds.IntersectsWith(bounds)
+                : addingType == AddingToContainerType.FullyOverlapped ? x.Bounds.Contains(bounds) : x.Bounds.Contains(cursor))).ToList();
+        }
+
+        /// <summary>
+        /// The innermost candidate that can hold all the elements (the last one of the diagram's
+        /// order among the smallest); null when none can.
+        /// </summary>
+        public static IConcreteDiagramElement GetSuitableContainer(Diagram diagram, List<IConcreteDiagramElement> candidates, List<IConcreteDiagramElement> elements)
+        {
+            return candidates.Where(x => elements.All(x.CanBeUsedAsContainerFor))
+                .OrderBy(x => x.Bounds.Width * x.Bounds.Height).ThenByDescending(x => diagram.AllElements.IndexOf(x)).FirstOrDefault();
+        }
+
+        /// <summary>Whether the container must grow to hold the bounds whole.</summary>
+        public static bool IsContainerInflationNeeded(CanvasProcessor canvas, IConcreteDiagramElement container, RectangleF bounds)
+        {
+            return container != null && !container.Bounds.Contains(bounds);
+        }
+
+        /// <summary>
         /// The elements nested in the given ones, at every depth, without the given ones.
         /// </summary>
         public static List<IConcreteDiagramElement> GetAllNestedElements(IEnumerable<IConcreteDiagramElement> elements)
