@@ -12,6 +12,7 @@ using ElleRen.Synchro.Xml;
 using EvnoRio.Exceptions;
 using EvnoRio.Model;
 using EvnoRio.Repository;
+using Folder = EvnoRio.Repository.Folder;
 using EvnoRio.Requests;
 using EvnoRio.Responses;
 using System.ComponentModel;

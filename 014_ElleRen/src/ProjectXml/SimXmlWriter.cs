@@ -87,6 +87,18 @@ namespace ElleRen.Core.ProjectXml
             set { imageSaveType = value; }
         }
 
+        /// <summary>Whether each model element's instance id is written too (the team server's copies keep them).</summary>
+        public bool SaveUniqueInstanceId { get; set; }
+
+        /// <summary>Set while a writer that saves the instance ids writes its project.</summary>
+        [ThreadStatic]
+        public static bool SavingUniqueInstanceIds;
+
+        public void Save(GarreTixPath path)
+        {
+            Save(path.Path);
+        }
+
         public void Save(string fileName)
         {
             try
@@ -119,7 +131,9 @@ namespace ElleRen.Core.ProjectXml
                             currentSupportedFileVersion.ToString(NumberFormatInfo.InvariantInfo));
                         xmlWriter.WriteAttributeString("multi-file", saveToMultipleFiles ? "yes" : "no");
 
-                        this.SaveProject(Project);
+                        SavingUniqueInstanceIds = SaveUniqueInstanceId;
+                        try { this.SaveProject(Project); }
+                        finally { SavingUniqueInstanceIds = false; }
 
                         // The changed flag is cleared before the root element is closed and the
                         // file is written. If writing the file fails afterwards, the project can

@@ -1262,6 +1262,7 @@ namespace ElleRen.Core.Projecting
             xw.WriteAttributeString("name", Name ?? "");
             if (!string.IsNullOrEmpty(CustomID)) xw.WriteAttributeString("custom-id", CustomID);
             if (!string.IsNullOrEmpty(HyperLink)) xw.WriteAttributeString("hyperlink", HyperLink);
+            if (ElleRen.Core.ProjectXml.SimXmlWriter.SavingUniqueInstanceIds) xw.WriteAttributeString("instance-id", UniqueInstanceId);
             if (Owner != null) xw.WriteAttributeString("owner", Owner.Uid);
         }
 
@@ -1278,6 +1279,7 @@ namespace ElleRen.Core.Projecting
             name = (string)elem.Attribute("name");
             CustomID = (string)elem.Attribute("custom-id");
             HyperLink = (string)elem.Attribute("hyperlink");
+            UniqueInstanceId = (string)elem.Attribute("instance-id") ?? UniqueInstanceId;
                         foreach (XElement tv in elem.Elements("tagged-value"))
             {
                 Enum.TryParse((string)tv.Attribute("type"), out TaggedValueType type);
