@@ -73,7 +73,7 @@ namespace ElleRen.Core.Commands
             }
 
             IModelElement element = DiagramItem.ModelElement;
-            addedToProject = element != null && diagram.Project.GetModelElementById(element.Uid, false) == null;
+            addedToProject = element != null && element.Repository == null && !diagram.Project.Elements.Contains(element);
             if (addedToProject)
             {
                 element.ProjectVisibility = projectVisibility.Value;

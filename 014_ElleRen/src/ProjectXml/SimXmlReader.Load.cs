@@ -248,7 +248,9 @@ namespace ElleRen.Core.ProjectXml
                     if (type.IsAbstract || type.ContainsGenericParameters || !typeof(ModelElement).IsAssignableFrom(type)) continue;
                     // TypeName is a constant of each class: it is read from an object whose
                     // constructor has not run.
-                    string name = ((ModelElement)FormatterServices.GetUninitializedObject(type)).TypeName;
+                    string name;
+                    try { name = ((ModelElement)FormatterServices.GetUninitializedObject(type)).TypeName; }
+                    catch (Exception) { continue; } // a class with no type name of its own (a placeholder) is never written
                     if (name != null && !types.ContainsKey(name)) types.Add(name, type);
                 }
                 elementTypes = types;

@@ -47,7 +47,7 @@ namespace ElleRen.Core.Commands
             if (!sharedModelElements)
             {
                 addedModelElements.AddRange(elements.Select(x => x.ModelElement)
-                    .Where(x => x != null && diagram.Project.GetModelElementById(x.Uid, false) == null).Distinct());
+                    .Where(x => x != null && x.Repository == null && !diagram.Project.Elements.Contains(x)).Distinct());
             }
             Redo();
             return this;

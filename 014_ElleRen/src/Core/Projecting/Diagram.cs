@@ -330,6 +330,9 @@ namespace ElleRen.Core.Projecting
                     diagram.layers.Add(DiagramLayer.Load(diagram, layerElement));
                 if (diagram.layers.Count == 0) diagram.layers.Add(new DiagramLayer(diagram, "Default"));
                 diagram.currentLayer = diagram.layers[0];
+                // Relations name their ends by the ids of elements read with them.
+                foreach (var relation in diagram.AllElements.OfType<ElleRen.Core.DiagramItems.Concrete.ConcreteRelation>())
+                    relation.BindToEntities(diagram);
             }
             diagram.LoadOtherDataAfter(elem);
             return diagram;

@@ -591,6 +591,13 @@ namespace ElleRen.Core.DiagramItems.Concrete
 
     public ElementLabel NameLabel { get; set; }
 
+    /// <summary>A relation's name stands at the middle of its line.</summary>
+    public override void InitializeLabels()
+    {
+      base.InitializeLabels();
+      NameLabel = new ElementLabel(this, LabelAnchorType.ToMiddlePoint);
+    }
+
     /// <summary>Null follows the style.</summary>
     public bool? ShowLabels
     {

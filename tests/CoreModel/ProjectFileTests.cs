@@ -1,0 +1,80 @@
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using ElleRen.Core;
+using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Diagrams.UmlDiagrams;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using Xunit;
+
+namespace Tests.CoreModel
+{
+    public class ProjectFileTests
+    {
+        private static (Project, Folder, UmlClassDiagram) NewProject()
+        {
+            var project = new Project("Shop");
+            var folder = new Folder(project) { Name = "Orders" };
+            project.AddFolder(folder);
+            var diagram = new UmlClassDiagram(folder) { Name = "Main" };
+            project.Execute(new AddNewDiagramCommand(folder, diagram, false));
+            return (project, folder, diagram);
+        }
+
+        private static ConcreteUmlClass AddClass(Project project, Diagram diagram, string name, RectangleF bounds)
+        {
+            var shape = new ConcreteUmlClass(new UmlClass(project, name)) { Bounds = bounds };
+            project.Execute(new CreateCommand(shape, diagram, ElementProjectVisibility.Project));
+            return shape;
+        }
+
+        /// <summary>
+        /// A project written by the program's writer and opened by its reader keeps its folder, the
+        /// diagram in it, the classes with their bounds and custom id, and the association between them.
+        /// </summary>
+        [Fact]
+        public void ProjectSavedAndOpenedKeepsFoldersDiagramsElementsAndTheirProperties()
+        {
+            var (project, _, diagram) = NewProject();
+            var order = AddClass(project, diagram, "Order", new RectangleF(10, 20, 120, 80));
+            var line = AddClass(project, diagram, "OrderLine", new RectangleF(300, 20, 120, 80));
+            order.ModelElement.CustomID = "C1";
+            var association = new ConcreteUmlRelation(new UmlAssociation(project, "lines")) { FromItem = order, ToItem = line };
+            project.Execute(new CreateCommand(association, diagram, ElementProjectVisibility.Project));
+
+            string path = Path.Combine(Path.GetTempPath(), "project-" + System.Guid.NewGuid() + ".simp");
+            new SimXmlWriter(project, ImageSaveType.EmbedImage).Save(path);
+            Project read = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path)).Load();
+            File.Delete(path);
+
+            var readFolder = Assert.Single(read.Folders);
+            Assert.Equal("Orders", readFolder.Name);
+            var readDiagram = Assert.IsType<UmlClassDiagram>(Assert.Single(readFolder.Diagrams));
+            Assert.Equal("Main", readDiagram.Name);
+            var classes = readDiagram.AllElements.OfType<ConcreteUmlClass>().ToDictionary(x => x.ModelElement.Name);
+            Assert.Equal(new RectangleF(10, 20, 120, 80), classes["Order"].Bounds);
+            Assert.Equal("C1", classes["Order"].ModelElement.CustomID);
+            var readAssociation = Assert.Single(readDiagram.AllElements.OfType<ConcreteUmlRelation>());
+            Assert.Same(classes["Order"], readAssociation.FromItem);
+            Assert.Same(classes["OrderLine"], readAssociation.ToItem);
+        }
+
+        /// <summary>Core's own commands run on the project's stack: a move is undone and redone.</summary>
+        [Fact]
+        public void MoveCommandIsUndoneAndRedoneThroughTheProject()
+        {
+            var (project, _, diagram) = NewProject();
+            var order = AddClass(project, diagram, "Order", new RectangleF(10, 20, 120, 80));
+
+            project.Execute(new MoveCommand(new System.Collections.Generic.List<IConcreteDiagramElement> { order }, 30, 40));
+            Assert.Equal(new PointF(40, 60), order.Location);
+            project.Undo();
+            Assert.Equal(new PointF(10, 20), order.Location);
+            project.Redo();
+            Assert.Equal(new PointF(40, 60), order.Location);
+        }
+    }
+}
