@@ -1,5 +1,6 @@
 // Element classes that the element tables (MetaModel/AllTypes) name in this namespace and that no other file declared.
 using System;
+using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Xml;
 using System.Xml.Linq;
@@ -56,9 +57,10 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public override void SaveDetail(XmlTextWriter xw)
         {
-            base.SaveDetail(xw);
+            // the attribute before the base's trigger elements
             if (!CancelActivity)
                 xw.WriteAttributeString("cancel-activity", SimXmlWriter.BooleanToString(CancelActivity));
+            base.SaveDetail(xw);
         }
 
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
@@ -746,6 +748,16 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         /// <summary>Whether all of several triggers must occur (rather than any one).</summary>
         public bool ParallelMultiple { get; set; }
 
+        private List<EventDefinitions.EventDefinition> definitions = new List<EventDefinitions.EventDefinition>();
+
+        /// <summary>The event's triggers (message, timer, error ...); changed only through SetDefinitions.</summary>
+        public IReadOnlyList<EventDefinitions.EventDefinition> Definitions => definitions;
+
+        public void SetDefinitions(IEnumerable<EventDefinitions.EventDefinition> value)
+        {
+            definitions = value?.ToList() ?? new List<EventDefinitions.EventDefinition>();
+        }
+
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnEvent CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnEvent(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw)
@@ -757,6 +769,8 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
                 xw.WriteAttributeString("throw", SimXmlWriter.BooleanToString(IsThrow));
             if (ParallelMultiple)
                 xw.WriteAttributeString("parallel-multiple", SimXmlWriter.BooleanToString(ParallelMultiple));
+            foreach (EventDefinitions.EventDefinition definition in definitions)
+                definition.Save(xw);
         }
 
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
@@ -765,6 +779,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
             IsInterrupting = elem.Attribute("interrupting") == null || SimXmlReader.GetBoolean(elem.Attribute("interrupting"));
             IsThrow = SimXmlReader.GetBoolean(elem.Attribute("throw"));
             ParallelMultiple = SimXmlReader.GetBoolean(elem.Attribute("parallel-multiple"));
+            SetDefinitions(elem.Elements("trigger").Select(x => EventDefinitions.EventDefinition.Load(this, x)).Where(x => x != null));
         }
     }
 
@@ -1102,9 +1117,34 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        private List<BpmnResourceParameter> parameters = new List<BpmnResourceParameter>();
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>The resource's parameters; changed only through SetParameters.</summary>
+        public ReadOnlyCollection<BpmnResourceParameter> Parameters => parameters.AsReadOnly();
+
+        public void SetParameters(IEnumerable<BpmnResourceParameter> value)
+        {
+            parameters = value?.ToList() ?? new List<BpmnResourceParameter>();
+        }
+
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            foreach (BpmnResourceParameter parameter in parameters)
+            {
+                xw.WriteStartElement("parameter");
+                xw.WriteAttributeString("name", parameter.Name ?? "");
+                xw.WriteAttributeString("type", parameter.Type ?? "");
+                if (parameter.IsRequired)
+                    xw.WriteAttributeString("required", SimXmlWriter.BooleanToString(true));
+                xw.WriteEndElement();
+            }
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            SetParameters(elem.Elements("parameter").Select(x => new BpmnResourceParameter(this, SimXmlReader.GetValue(x.Attribute("name")),
+                SimXmlReader.GetValue(x.Attribute("type")), SimXmlReader.GetBoolean(x.Attribute("required")))));
+        }
     }
 
     [Serializable]

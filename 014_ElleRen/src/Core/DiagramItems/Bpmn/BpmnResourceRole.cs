@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 
 namespace ElleRen.Core.DiagramItems.Bpmn
 {
@@ -14,6 +15,16 @@ namespace ElleRen.Core.DiagramItems.Bpmn
         public ResourceRoleType Type { get; set; }
 
         public BpmnResource Resource { get; set; }
+
+        private List<BpmnResourceParameterBinding> parameterBindings = new List<BpmnResourceParameterBinding>();
+
+        /// <summary>The expressions given to the resource's parameters; changed only through SetParameterBindings.</summary>
+        public ReadOnlyCollection<BpmnResourceParameterBinding> ParameterBindings => parameterBindings.AsReadOnly();
+
+        public void SetParameterBindings(IEnumerable<BpmnResourceParameterBinding> bindings)
+        {
+            parameterBindings = bindings?.ToList() ?? new List<BpmnResourceParameterBinding>();
+        }
 
         public override string ToString()
         {
