@@ -585,12 +585,12 @@ public static partial class DrawingUtils
 	}
 
 	#region Bridge methods for System.Drawing.Graphics compatibility
-	public static void DrawRoundRectangle(Graphics g, Pen pen, Rectangle bounds, int roundWidth)
+	public static void DrawRoundRectangle(this Graphics g, Pen pen, Rectangle bounds, int roundWidth)
 	{
 		DrawRoundRectangle(new GdiGraphics(g), pen, bounds, roundWidth);
 	}
 
-	public static void FillRoundRectangle(Graphics g, Brush brush, Rectangle bounds, int roundWidth)
+	public static void FillRoundRectangle(this Graphics g, Brush brush, Rectangle bounds, int roundWidth)
 	{
 		FillRoundRectangle(new GdiGraphics(g), brush, bounds, roundWidth);
 	}
@@ -601,7 +601,7 @@ public static partial class DrawingUtils
 	/// side. With odd ints the X/Y shift is truncated, so the growth is uneven. For example, size 5
 	/// shifts by 2 and widens by 5.
 	/// </summary>
-	public static Rectangle InflateRectangle(Rectangle rectangle, int size)
+	public static Rectangle InflateRectangle(this Rectangle rectangle, int size)
 	{
 		return new Rectangle(rectangle.X - size / 2, rectangle.Y - size / 2, rectangle.Width + size, rectangle.Height + size);
 	}

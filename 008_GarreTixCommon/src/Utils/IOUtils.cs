@@ -154,7 +154,7 @@ public static class IOUtils
             && pathUri != null && pathUri.IsLoopback;
     }
 
-    public static void EnsureFolderFor(string filename)
+    public static void EnsureFolderFor(this string filename)
     {
         string? folder = Path.GetDirectoryName(filename);
         // Path.GetDirectoryName returns null for a root or a bare name.

@@ -11,7 +11,7 @@ namespace GarreTix.Common.Utils
     /// </summary>
     public static class Parsers
     {
-        public static int ParseInt(string str, int defaultValue)
+        public static int ParseInt(this string str, int defaultValue)
         {
             if (str != null && Int32.TryParse(str, out int value))
                 return value;

@@ -43,7 +43,7 @@ public static class StringUtils
         return text.Replace("\n", "").Replace("\r", "");
     }
 
-    public static string Truncate(string text, int maximumLength)
+    public static string Truncate(this string text, int maximumLength)
     {
         if (text.Length <= maximumLength)
         {
@@ -588,7 +588,7 @@ public static class StringUtils
         return value.Replace("\n", newLine);
     }
 
-    public static string RemoveStarEndQuotes(string text)
+    public static string RemoveStarEndQuotes(this string text)
     {
         if (string.IsNullOrWhiteSpace(text))
         {
@@ -671,7 +671,7 @@ public static class StringUtils
     /// </summary>
     /// <param name="value">Processed text</param>
     /// <returns>Lines</returns>
-    public static string[] SplitLines(string value)
+    public static string[] SplitLines(this string value)
     {
         if (value == null)
         {
@@ -732,7 +732,7 @@ public static class StringUtils
             select new Tuple<char, int>(x.Key, x.Value)).FirstOrDefault();
     }
 
-    public static int CountWords(string text)
+    public static int CountWords(this string text)
     {
         bool inWords = false;
         int count = 0;
@@ -801,7 +801,7 @@ public static class StringUtils
         return name;
     }
 
-    public static string ToInvariantString(object value)
+    public static string ToInvariantString(this object value)
     {
         // The formattable test comes before the null test; a null value fails the 'as' cast and
         // reaches the null return.
@@ -921,7 +921,7 @@ public static class StringUtils
         return regex.IsMatch(text);
     }
 
-    public static List<List<string>> SplitTable(string text, string separator = null)
+    public static List<List<string>> SplitTable(this string text, string separator = null)
     {
         var result = new List<List<string>>();
         var lines = SplitLines(text);

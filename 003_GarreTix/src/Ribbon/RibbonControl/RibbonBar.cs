@@ -206,6 +206,15 @@ public class RibbonBar : UserControl
         return tab;
     }
 
+    /// <summary>Registers a context tab group; its tabs, added through the group, show while it is visible.</summary>
+    public RibbonContextTabGroup AddContextGroup(RibbonContextTabGroup group)
+    {
+        group.Owner = this;
+        Content.TabGroups.Add(group);
+        group.VisibilityChanged += (s, e) => NotifyLayoutChange();
+        return group;
+    }
+
     /// <summary>The first item of any tab, or of a drop-down button's menu, with this name.</summary>
     public RibbonItem FindItem(string name)
     {

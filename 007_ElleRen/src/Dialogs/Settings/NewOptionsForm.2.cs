@@ -116,14 +116,14 @@ namespace ElleRen.Dialogs.Settings
 
             // The tab layout style radio group writes only for the selected option.
             AddBoolSetting(PreferFullNamesOnTabsSetting,
-                x => x.TabLayoutStyle == Controls.TabSwitch.TabLayoutStyle.PreferFullNames, (x, v) =>
+                x => x.TabLayoutStyle == ElleRen.Controls.TabSwitch.TabLayoutStyle.PreferFullNames, (x, v) =>
                 {
-                    if (v) x.TabLayoutStyle = Controls.TabSwitch.TabLayoutStyle.PreferFullNames;
+                    if (v) x.TabLayoutStyle = ElleRen.Controls.TabSwitch.TabLayoutStyle.PreferFullNames;
                 });
             AddBoolSetting(PreferMoreTabsSetting,
-                x => x.TabLayoutStyle == Controls.TabSwitch.TabLayoutStyle.PreferMoreTabsOnScreen, (x, v) =>
+                x => x.TabLayoutStyle == ElleRen.Controls.TabSwitch.TabLayoutStyle.PreferMoreTabsOnScreen, (x, v) =>
                 {
-                    if (v) x.TabLayoutStyle = Controls.TabSwitch.TabLayoutStyle.PreferMoreTabsOnScreen;
+                    if (v) x.TabLayoutStyle = ElleRen.Controls.TabSwitch.TabLayoutStyle.PreferMoreTabsOnScreen;
                 });
 
             AddSettingProcessor(MinimumWidthSetting, x => x.TabMinimumWidth, (x, v) => x.TabMinimumWidth = v);

@@ -41,6 +41,27 @@ public class BetterMenuBar : BetterToolbar
 
     public void OpenPreviousMenu() => OpenMenuAt(-1);
 
+    /// <summary>
+    /// Shows the user where an item stands: opens the top-level menu of the path (its first item)
+    /// and each submenu along it, so the last item appears in its open menu.
+    /// </summary>
+    public void NavigateToMenuItem(IList<Item> path)
+    {
+        if (path == null || path.Count == 0)
+            return;
+        FloatingForm.CloseAllMenus(null, true);
+        var bounds = path[0].Bounds;
+        var center = new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2);
+        OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, center.X, center.Y, 0));
+        OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, center.X, center.Y, 0));
+        var form = FloatingForm.OpenMenuForms.Count > 0 ? FloatingForm.OpenMenuForms.Peek() as MenuForm : null;
+        for (int i = 1; i < path.Count - 1 && form != null; i++)
+        {
+            if (path[i].IsGroup)
+                form = form.OpenSubMenu(path[i]);
+        }
+    }
+
     private void OpenMenuAt(int step)
     {
         var groups = Menu.Items.Where(i => i.Visible && i.IsGroup).ToList();
