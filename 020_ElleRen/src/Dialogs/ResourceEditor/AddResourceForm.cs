@@ -79,7 +79,7 @@ namespace ElleRen.Dialogs.ResourceEditor
                 return;
             }
 
-            result = new ResourceItem(project);
+            result = new ResourceItem(project, nameTextBox.Text, "");
 
             result.Name = nameTextBox.Text;
             result.Description = descriptionTextBox.Text;
@@ -87,7 +87,7 @@ namespace ElleRen.Dialogs.ResourceEditor
             if (hyperLinkRadioButton.Checked)
             {
                 result.ResourcePath = urlTextBox.Text;
-                result.Type = ResourceType.HyperLink;
+                result.Type = ResourceType.Hyperlink;
             }
             else
             {
