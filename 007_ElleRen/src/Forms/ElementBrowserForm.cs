@@ -463,7 +463,7 @@ namespace ElleRen.Forms
         {
             // Refreshes only when this form is the active MDI child or the content of the active
             // container window. Otherwise the grid stays stale until Activated calls this again.
-            if (MainForm.GetActiveMdiChild() == this || this == (ActiveForm as MainFormChildContainer)?.Content)
+            if (MainForm.GetActiveMdiChild() == this || this == (Form.ActiveForm as MainFormChildContainer)?.Content)
             {
                 // The order matters: the view is saved before rebinding, the name filter is
                 // reapplied because BindData does not apply it, and the view is restored last over
@@ -510,7 +510,7 @@ namespace ElleRen.Forms
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    AddElement(dialog.SelectedType);
+                    AddElement(dialog.SelectedTypes.FirstOrDefault());
                 }
             }
         }

@@ -13,6 +13,7 @@ using GarreTix.Localization;
 using ElleRen.Controls.ModelPathBar;
 using ElleRen.Controls.TabSwitch;
 using ElleRen.Core;
+using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Tools;
@@ -39,7 +40,7 @@ namespace ElleRen.Forms
     /// forwards selection, zoom, draw-area and status changes to the main form. The first canvas
     /// (diagramControl) is the reference view that selection, zoom and view position are read from.
     /// </summary>
-    public class EditorForm : MainFormChild, ILocalizable, IThumbnailForm, IDiagramForm
+    public class EditorForm : MainFormChild, ILocalizable, IThumbnailForm, IDiagramControlForm
     {
         #region Private data fields
 
@@ -590,7 +591,7 @@ namespace ElleRen.Forms
         {
             if (diagramChanged || thumbnail == null)
             {
-                thumbnail = BitmapDiagramExporter.GetThumbnail(diagram, new Size(160, 120), false);
+                thumbnail = BitmapDiagramExporter.GetThumbnail(diagram, new Size(160, 120), this.DeviceDpi);
                 diagramChanged = false;
             }
             return thumbnail;
@@ -718,7 +719,7 @@ namespace ElleRen.Forms
             SizeF elementSize = diagramControl.ActiveTool.GetDefaultSize();
             // Tools that create no concrete element type show no placement hints.
             if (elementType != null)
-                diagramControl.ShowSmartNewLocations(elementType, elementSize);
+                diagramControl.ShowSmartNewLocations(elementType, null, elementSize);
         }
 
         /// <summary>
@@ -958,6 +959,10 @@ namespace ElleRen.Forms
         {
             get { return ActiveDiagramControl.CanvasProcessor; }
         }               
+
+        public IDiagramEditor DiagramEditor => ActiveDiagramControl;
+
+        public void Invoke(Action method) => base.Invoke(method);
 
         private void navigationBar_CollapsedChanged(object sender, EventArgs e)
         {

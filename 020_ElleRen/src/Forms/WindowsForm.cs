@@ -9,7 +9,6 @@ using GarreTix.Common.Utils;
 using GarreTix.Controls.Base;
 using GarreTix.Controls.FastGrid;
 using GarreTix.Localization;
-using ElleRen.Core.Commandos;
 using ElleRen.Core.Projecting;
 
 namespace ElleRen.Forms
@@ -44,10 +43,10 @@ namespace ElleRen.Forms
 			this.mainForm = mainForm;
 			// The grid is built from the MDI children as they are at construction; it is rebuilt
 			// only after Close.
-			InitializeGrid(mainForm.MdiChildren);
+			InitializeGrid(mainForm.GetMdiChildren().OfType<MainFormChild>());
 		}
 
-		private void InitializeGrid(IEnumerable<Form> forms)
+		private void InitializeGrid(IEnumerable<MainFormChild> forms)
 		{
 			SpecializedLocalizer sl = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Form");
 
@@ -79,7 +78,7 @@ namespace ElleRen.Forms
             }
         }
 
-        private string GetFullPath(Form form)
+        private string GetFullPath(MainFormChild form)
         {
             if (form is EditorForm)
             {
@@ -128,9 +127,9 @@ namespace ElleRen.Forms
 		private void activateButton_Click(object sender, EventArgs e)
 		{
 			if (windowsGrid.CurrentRow != null &&
-                windowsGrid.CurrentRow.Tag is Form)
+                windowsGrid.CurrentRow.Tag is MainFormChild)
             {
-                var form = (Form) windowsGrid.CurrentRow.Tag;
+                var form = (MainFormChild) windowsGrid.CurrentRow.Tag;
                 if (form.MdiParent == mainForm)
                 {
                     mainForm.ActivateMdiChildWithoutBlink(form);
@@ -149,13 +148,13 @@ namespace ElleRen.Forms
             foreach (var row in windowsGrid.SelectedRows)
             {
                 if (row != null &&
-                    row.Tag is Form)
+                    row.Tag is MainFormChild)
                 {
-                    ((Form)row.Tag).Close();
+                    ((MainFormChild)row.Tag).Close();
                 }
             }
             // Close has no DialogResult, so the dialog stays open and shows the refreshed list.
-            InitializeGrid(mainForm.MdiChildren);
+            InitializeGrid(mainForm.GetMdiChildren().OfType<MainFormChild>());
         }
 
         private void cancelButton_Click(object sender, EventArgs e)

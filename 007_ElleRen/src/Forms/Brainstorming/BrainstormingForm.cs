@@ -531,7 +531,7 @@ namespace ElleRen.Forms.Brainstorming
             List<MultiChoiceOption> multiChoiceOptions = new List<MultiChoiceOption>();
             foreach (FastTreeNode node in nodes)
             {
-                List<FastTreeNode> subNodes = node.GetAllSubNodes();
+                List<FastTreeNode> subNodes = node.GetAllSubNodes().ToList();
                 subNodes.Add(node);
                 foreach (FastTreeNode subNode in subNodes)
                 {
@@ -567,7 +567,7 @@ namespace ElleRen.Forms.Brainstorming
             List<MultiChoiceOption> multiChoiceOptions = new List<MultiChoiceOption>();
             foreach (FastTreeNode node in nodes)
             {
-                List<FastTreeNode> subNodes = node.GetAllSubNodes();
+                List<FastTreeNode> subNodes = node.GetAllSubNodes().ToList();
                 subNodes.Add(node);
                 foreach (FastTreeNode subNode in subNodes)
                 {

@@ -170,7 +170,7 @@ public class BrainstormingResultBuilder
                     builtRelationship.Transition.Relationship,
                     null,
                     fromConcrete,
-                    toConcrete, null, duringDrag: true));
+                    toConcrete, null, targetElementExists: true));
             }
 
             // Diagram elements are added before the layout, so the layout runs on elements already

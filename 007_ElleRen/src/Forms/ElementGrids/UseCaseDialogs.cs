@@ -24,7 +24,7 @@ namespace ElleRen.Forms.ElementGrids
 			// Editors no longer parented to the main window are found only here.
 			foreach (System.Windows.Forms.Form openForm in System.Windows.Forms.Application.OpenForms)
 			{
-				UseCaseEditorForm editorForm = openForm as UseCaseEditorForm;
+				UseCaseEditorForm editorForm = (openForm as MainFormChildContainer)?.Content as UseCaseEditorForm;
 				if (editorForm != null)
 					if (editorForm.UseCase == useCase)
 					{

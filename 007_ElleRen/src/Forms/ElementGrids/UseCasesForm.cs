@@ -336,7 +336,7 @@ namespace ElleRen.Forms.ElementGrids
 
             // Rows are ordered by descending PrecisePriority, so the highest priority is at the
             // top. This matches the direction in which HigherPriority moves a use case.
-            List<UmlUseCase> useCases = project.GetElements(true).OfType<UmlUseCase>().OrderByDescending(x => x.PrecisePriority).ToList();
+            List<UmlUseCase> useCases = project.GetElements(true, true, true).OfType<UmlUseCase>().OrderByDescending(x => x.PrecisePriority).ToList();
             foreach (UmlUseCase useCase in useCases)
             {
                 // The argument order must match the column order built in InitializeGrid. The
@@ -499,7 +499,7 @@ namespace ElleRen.Forms.ElementGrids
                     }
                     else if (e.ColumnIndex == preConditionColumn.Index)
                     {
-                        SetUseCasePrecisePriorityCommand command = new SetUseCasePrecisePriorityCommand(useCase, Parsers.ParseInt((obj ?? "").ToString()));
+                        SetUseCasePrecisePriorityCommand command = new SetUseCasePrecisePriorityCommand(useCase, Parsers.ParseInt((obj ?? "").ToString(), 0));
                         project.Execute(command);
                     }
                     else if (e.ColumnIndex == triggersColumn.Index)

@@ -218,7 +218,7 @@ public class FieldBrowserGrid : FastGrid, ILocalizable
         // report columns from the first build, and only clear the non-fixed rows.
         if (!Data.HasColumn("ID"))
         {
-            SpecializedLocalizer localizer = GarreTix.Localization.Localizer.Instance.GetSpecializedLocalizer(this.LocalizedFormName);
+            SpecializedLocalizer localizer = GarreTix.Localization.Localizer.Instance.GetSpecializedLocalizer(this.LocalizedFormName, "Form");
 
             GridStyle grayStyle = new GridStyle();
             grayStyle.ForeColor = Color.FromArgb(80, 80, 80);
@@ -323,7 +323,7 @@ public class FieldBrowserGrid : FastGrid, ILocalizable
                 // written to the field directly. A null new value becomes an empty string.
                 if (e.ColumnIndex == nameColumn.Index)
                 {
-                    RenameFieldCommand renameFieldCommand = new RenameFieldCommand(field, (e.NewValue ?? "").ToString());
+                    RenameFieldCommand renameFieldCommand = new RenameFieldCommand((BaseField)field, (e.NewValue ?? "").ToString());
                     this.Project.Execute(renameFieldCommand);
                 }
                 else if (e.ColumnIndex == customIDColumn.Index)

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using GarreTix.Common.Gui.Utils;
 using GarreTix.Common.Utils;
 using GarreTix.Common.Commands;
-using ElleRen.Core.Legibility;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Searching;
 using GarreTix.Localization;

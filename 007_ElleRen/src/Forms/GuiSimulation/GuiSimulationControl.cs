@@ -19,7 +19,6 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Settings;
 using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Core.Projecting.Styles;
-using ElleRen.Core.Resources;
 using ElleRen.Forms.GuiSimulation;
 using ElleRen.Properties;
 
@@ -69,7 +68,7 @@ namespace ElleRen.Forms.GuiSimulation
 
 				if (this.diagram != null)
 				{
-					var cloner = new ProjectCloner();
+					var cloner = new Cloner(new Type[] { typeof(Diagram) });
 					var clonedDiagram = cloner.Clone(diagram);
 					// The clone is given a throwaway Folder in the original project so it still
 					// resolves Project and its style set without being listed under a real folder.
@@ -564,10 +563,10 @@ namespace ElleRen.Forms.GuiSimulation
 			// The gap between menu and cursor grows with the menu style's cap size; the menu is
 			// centred on the cursor along the other axis.
 			var spacing = 15f * contextMenu.Style.CapSize;
-			if(side == Side.Up)
+			if(side == Side.Top)
 			{
 				contextMenu.Location = new PointF(realLocation.X - contextMenu.Width / 2.0f, realLocation.Y - contextMenu.Height - spacing);
-			}else if(side == Side.Down)
+			}else if(side == Side.Bottom)
 			{
 				contextMenu.Location = new PointF(realLocation.X - contextMenu.Width / 2.0f, realLocation.Y + spacing);
 			}
@@ -633,8 +632,8 @@ namespace ElleRen.Forms.GuiSimulation
 				}
 				else
 				{
-					this.hoverStyle = styleSet.GetStyle(new StyleIdentifier("Hover", new StereotypedType(this.simulationContext.HoverElement.GetModelElementType(), this.simulationContext.HoverElement.Stereotypes.FirstOrDefault())));
-					this.pressedStyle = styleSet.GetStyle(new StyleIdentifier("Pressed", new StereotypedType(this.simulationContext.HoverElement.GetModelElementType(), this.simulationContext.HoverElement.Stereotypes.FirstOrDefault())));
+					this.hoverStyle = styleSet.GetStyle(new StyleIdentifier("Hover", new StereotypedType(this.simulationContext.HoverElement.GetModelElementType(), this.simulationContext.HoverElement.Stereotypes.FirstOrDefault()?.Name)));
+					this.pressedStyle = styleSet.GetStyle(new StyleIdentifier("Pressed", new StereotypedType(this.simulationContext.HoverElement.GetModelElementType(), this.simulationContext.HoverElement.Stereotypes.FirstOrDefault()?.Name)));
 				}
 				this.InvalidateElement(this.simulationContext.HoverElement);
 				base.Update();
@@ -697,7 +696,7 @@ namespace ElleRen.Forms.GuiSimulation
 				case MouseButtons.Middle:
 					return GuiSimulationMouseButton.Middle;
 			}
-			return GuiSimulationMouseButton.Unknown;
+			return GuiSimulationMouseButton.Other;
 		}
 
 		private void PerformClickAction(IConcreteDiagramElement pressedElement)
@@ -724,9 +723,9 @@ namespace ElleRen.Forms.GuiSimulation
 				if (targetScreen != null && targetScreen.AssociatedDiagrams.Count > 0)
 				{
 					var diagram = targetScreen.AssociatedDiagrams[0];
-					// Modeless flows replace the current screen and push it onto the back stack;
+					// Full-screen flows replace the current screen and push it onto the back stack;
 					// other modes open a modal SimulationForm that blocks until closed.
-					if (interaction.NavigationMode == Core.DiagramItems.ScreenFlow.NavigationMode.Modeless)
+					if (interaction.NavigationMode == Core.DiagramItems.ScreenFlow.NavigationMode.FullScreen)
 					{
 						this.Diagram = diagram;
 					}

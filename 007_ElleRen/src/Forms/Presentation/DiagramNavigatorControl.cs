@@ -11,10 +11,7 @@ using ElleRen.Core;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.Diagramming.Tools.Catalogs;
 using ElleRen.Core.DiagramItems.Presentation;
-using ElleRen.Core.DiagramObjects;
-using ElleRen.Core.ModelItems;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.Managers;
 using ElleRen.DiagramControl.Tools;
 using ElleRen.Properties;
 

@@ -1140,7 +1140,7 @@ namespace ElleRen.Forms.Presentation
         {
             // The old and the new circle are both invalidated, inflated by 6 px to cover the 4 px
             // outline drawn around the ellipse.
-            this.Invalidate(this.shownPointBounds.InflateRectangle(6));
+            this.Invalidate(Rectangle.Inflate(this.shownPointBounds, 6, 6));
             // Pointer fade example: the radius shrinks linearly from 100 px to 0 over one second,
             // so after 0.25 s it is 75 px. The timer stops once the full second has passed.
             double s = DateTime.Now.Subtract(this.shownPointDateTime).TotalMilliseconds / 1000.0;
@@ -1148,7 +1148,7 @@ namespace ElleRen.Forms.Presentation
             int radius = (int)((1.0 - ratio) * 100.0);
             this.shownPointBounds = Rectangle.Round(DrawingUtils.GetCircleBounds(this.shownPoint, radius));
             if (ratio == 1) this.pointTimer.Stop();
-            this.Invalidate(this.shownPointBounds.InflateRectangle(6));
+            this.Invalidate(Rectangle.Inflate(this.shownPointBounds, 6, 6));
             this.Update();
         }
 

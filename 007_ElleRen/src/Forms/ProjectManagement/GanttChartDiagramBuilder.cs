@@ -80,7 +80,7 @@ public class GanttChartDiagramBuilder
 
 		int taskPartWidth = 150;
 
-		var task_table = new GcTaskTable();
+		var task_table = new GcTaskTable(diagram.Project, "");
 		var concrete_task_table = task_table.CreateTypedDiagramElement();
 		concrete_task_table.TaskPartWidth = taskPartWidth;
 		diagram.AddElement(concrete_task_table);
@@ -119,7 +119,7 @@ public class GanttChartDiagramBuilder
 			// Cast truncates, so 3 days at UnitSize 1.5 gives a length of 4, not 4.5.
 			var length = (int)(days * unitSize);
 
-			var t_task = new GcTask();
+			var t_task = new GcTask(diagram.Project, "");
 			t_task.Owner = task_table;
 			t_task.Name = t.Name;
 			t_task.Task = t;
@@ -131,7 +131,7 @@ public class GanttChartDiagramBuilder
 
 			duration = Math.Max(duration, length);
 
-			var activity = new GcActivity();
+			var activity = new GcActivity(diagram.Project, "");
 			activity.Assignee = t.Assignee;
 			activity.FromIndex = period_offset;
 			activity.Length = days;
@@ -160,7 +160,7 @@ public class GanttChartDiagramBuilder
 					polyline.Add(new PointF(previousBarBounds.Right, previousBarBounds.Y + previousBarBounds.Height / 2));
 					polyline.Add(new PointF(concrete_activity.Bounds.X + deltaX, concrete_activity.Bounds.Y));
 
-					var dependency = new GcDependency();
+					var dependency = new GcDependency(diagram.Project, "");
 					dependency.FromItem = bars[predecessor].ModelElement;
 					dependency.ToItem = bars[t].ModelElement;
 
@@ -194,7 +194,7 @@ public class GanttChartDiagramBuilder
 		}
 
 		if (bars.Count > 0)
-			concrete_task_table.Width = bars.Max(x => x.Value.Bounds.Right);
+			concrete_task_table.Bounds = new RectangleF(concrete_task_table.X, concrete_task_table.Y, bars.Max(x => x.Value.Bounds.Right), concrete_task_table.Height);
 
 		// At least one day, so an empty chart still has a range; FirstOrDefault gives 0 when no
 		// tasks exist.

@@ -3,7 +3,6 @@ using GarreTix.Localization;
 using ElleRen.Core;
 using ElleRen.Core.Projecting.Management;
 using ElleRen.Core.Serialization;
-using EvnoRio.Gui.Controls.Project;
 using EvnoRio.Gui.Forms.Repository;
 using System;
 using System.Collections.Generic;

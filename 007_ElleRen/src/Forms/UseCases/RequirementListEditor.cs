@@ -18,7 +18,6 @@ using GarreTix;
 using GarreTix.Common.Utils;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Commands.Requirements;
-using ElleRen.Core.Dialogs.Pickers;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Commands.PropertiesCommands;
 using GarreTix.Common.Commands;

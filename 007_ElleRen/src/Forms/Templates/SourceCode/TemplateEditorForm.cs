@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Text;
 using System.Xml.Linq;
-using DiagramDesigner;
 using GarreTix.Common.Lists;
 using GarreTix.Common.Utils;
 using GarreTix.Controls;
@@ -198,7 +197,7 @@ namespace ElleRen.Forms.Templates.SourceCode
             textNode.Text = "Template Text";
             textNode.Tag = CreateStatement("Template Text", "text");
             textNode.ImageKey = "Command";
-            commandTree.Nodes.Add(textNode);
+            commandTree.AddNode(textNode);
 
             // Groups of type "%" are left out of the tree. Groups with an empty or whitespace type
             // get the Command1 icon, and all others get Command2.
@@ -214,7 +213,7 @@ namespace ElleRen.Forms.Templates.SourceCode
                     commandGroupTreeNode.Tag = commandGroupTreeNode;
                     commandGroupTreeNode.ImageKey = "Group";
 
-                    commandTree.Nodes.Add(commandGroupTreeNode);
+                    commandTree.AddNode(commandGroupTreeNode);
 
                     foreach (TemplateCommand command in commandGroup.Commands)
                     {
@@ -438,7 +437,7 @@ namespace ElleRen.Forms.Templates.SourceCode
             umlClass.AddOperation(new OperationField("Operation2", project.TypeManager.GetTypeByName("Boolean", true), VisibilityType.Protected));
             umlClass.AddOperation(new OperationField("Operation3", project.TypeManager.GetTypeByName("Double", true), VisibilityType.Package));
             umlClass.AddOperation(new OperationField("Operation4", project.TypeManager.GetTypeByName("String", true), VisibilityType.Public));
-            diagram.AddElement(umlClass);
+            diagram.AddElement(umlClass.CreateDiagramElement());
 
             return project;
         }
