@@ -388,7 +388,7 @@ namespace ElleRen.Forms.ElementGrids
                 // Each row of the split table becomes one requirement; the number of cells selects
                 // the layout: one cell is text, two are ID and text, three or more are ID, name
                 // and text (extra cells are ignored).
-                List<List<string>> cellGrid = dataObjectTextBox.Text.SplitTable();
+                List<List<string>> cellGrid = StringUtils.SplitTable(dataObjectTextBox.Text);
 
 				int importCount	= 0;
 				foreach(var cellList in cellGrid)

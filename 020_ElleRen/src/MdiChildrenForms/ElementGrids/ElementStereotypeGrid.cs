@@ -5,16 +5,16 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using ElleRen.Controls.FastGrid;
+using GarreTix.Controls.FastGrid;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Pickers;
-using ElleRen.Localization;
+using GarreTix.Localization;
 using ElleRen.Core;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.PropertiesCommands;
 
-namespace ElleRen.MdiChildrenForms.ElementGrids
+namespace ElleRen.Forms.ElementGrids
 {
     public class ElementStereotypeGrid : UserControl, ILocalizable
     {
@@ -39,9 +39,9 @@ namespace ElleRen.MdiChildrenForms.ElementGrids
                 // project later do not appear until they are chosen with the element picker.
                 elements = project.GetItems(true, true, true);
                 UpdateContent();
-                project.CommandExecuted += new CommandStack.ExecutedEventHandler(project_CommandExecuted);
-                project.CommandUndone += new CommandStack.ExecutedEventHandler(project_CommandUndone);
-                project.CommandRedone += new CommandStack.ExecutedEventHandler(project_CommandRedone);
+                project.CommandExecuted += project_CommandExecuted;
+                project.CommandUndone += project_CommandUndone;
+                project.CommandRedone += project_CommandRedone;
             }
         }
         Project project;
@@ -54,7 +54,7 @@ namespace ElleRen.MdiChildrenForms.ElementGrids
 
             ApplyLocalization();
 
-            mainToolStrip.Renderer = ApplicationInfo.DefaultToolStripRenderer;
+            mainToolStrip.Renderer = GarreTix.Controls.ApplicationDefaults.DefaultToolStripRenderer;
         }
 
         private void BindStereotypes(List<ModelElement> elements)
@@ -303,7 +303,7 @@ namespace ElleRen.MdiChildrenForms.ElementGrids
         /// </summary>
         private void InitializeComponent()
         {
-            this.grid = new ElleRen.Controls.FastGrid.FastGrid();
+            this.grid = new GarreTix.Controls.FastGrid.FastGrid();
             this.mainToolStrip = new System.Windows.Forms.ToolStrip();
             this.chooseStereotypesToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.chooseElementsToolStripButton = new System.Windows.Forms.ToolStripButton();
@@ -325,8 +325,8 @@ namespace ElleRen.MdiChildrenForms.ElementGrids
             this.grid.CurrentColumnIndex = 1;
             this.grid.CurrentRowIndex = 1;
             this.grid.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.grid.EditStyle = ElleRen.Controls.FastGrid.EditStyle.OnSingleClick;
-            this.grid.FixedCellEditStyle = ElleRen.Controls.FastGrid.EditStyle.Disabled;
+            this.grid.EditStyle = GarreTix.Controls.FastGrid.EditStyle.OnSingleClick;
+            this.grid.FixedCellEditStyle = GarreTix.Controls.FastGrid.EditStyle.Disabled;
             this.grid.FixedColumns = 1;
             this.grid.FixedRows = 1;
             this.grid.Location = new System.Drawing.Point(0, 25);
@@ -336,7 +336,7 @@ namespace ElleRen.MdiChildrenForms.ElementGrids
             this.grid.Size = new System.Drawing.Size(635, 432);
             this.grid.TabIndex = 1;
             this.grid.VerticalTextInColumns = true;
-            this.grid.CellEdited += new ElleRen.Controls.FastGrid.FastGrid.CellEditedEventHandler(this.grid_CellEdited);
+            this.grid.CellEdited += new GarreTix.Controls.FastGrid.FastGrid.CellEditedEventHandler(this.grid_CellEdited);
             // 
             // mainToolStrip
             // 

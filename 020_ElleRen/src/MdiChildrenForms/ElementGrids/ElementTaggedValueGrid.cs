@@ -1,4 +1,4 @@
-namespace ElleRen.MdiChildrenForms.ElementGrids
+namespace ElleRen.Forms.ElementGrids
 {
     using System;
     using System.Collections.Generic;
@@ -7,13 +7,13 @@ namespace ElleRen.MdiChildrenForms.ElementGrids
     using System.Linq;
     using System.Windows.Forms;
 
-    using ElleRen.Controls.FastGrid;
+    using GarreTix.Controls.FastGrid;
     using ElleRen.Core;
     using ElleRen.Core.Commands;
     using ElleRen.Core.Commands.PropertiesCommands;
     using ElleRen.Core.Projecting;
     using ElleRen.Dialogs.Pickers;
-    using ElleRen.Localization;
+    using GarreTix.Localization;
     using ElleRen.Properties;
 
     /// <summary>
@@ -78,7 +78,7 @@ namespace ElleRen.MdiChildrenForms.ElementGrids
         public ElementTaggedValueGrid()
         {
             this.InitializeComponent();
-            this.mainToolStrip.Renderer = ApplicationInfo.DefaultToolStripRenderer;
+            this.mainToolStrip.Renderer = GarreTix.Controls.ApplicationDefaults.DefaultToolStripRenderer;
 
             this.ApplyLocalization();
         }
