@@ -32,10 +32,10 @@ namespace ElleRen.Actions
         {
             // Only a concrete instance specification can take attributes; anything else produces
             // no command.
-            ConcreteUmlInstanceSpecification instanceSpec = Context.Element as ConcreteUmlInstanceSpecification;
+            ConcreteUmlObject instanceSpec = Context.Element as ConcreteUmlObject;
             if (instanceSpec != null)
             {
-                UmlInstanceSpecification modelInstanceSpec = instanceSpec.ModelElement;
+                UmlObject modelInstanceSpec = instanceSpec.ModelElement;
                 // Attributes are offered only when the classifier is a UmlClass; other classifier
                 // kinds produce no command.
                 UmlClass umlClass = modelInstanceSpec.ClassifierReference as UmlClass;
@@ -45,7 +45,7 @@ namespace ElleRen.Actions
                     // An attribute linked to a property is keyed by the property's name, otherwise
                     // by its own name. The form uses these names to leave out attributes that
                     // already exist.
-                    List<string> existingAttributeNames = modelInstanceSpec.Attributes.Select(x => x.Property == null ? x.Name : x.Property.Name).ToList();
+                    List<string> existingAttributeNames = modelInstanceSpec.Attributes.Select(x => x.Attribute == null ? x.Name : x.Attribute.Name).ToList();
 
                     using (ObjectAttributeForm form = new ObjectAttributeForm(umlClass, existingAttributeNames))
                     {
@@ -55,12 +55,12 @@ namespace ElleRen.Actions
                             // The new list starts with the existing attributes and then appends
                             // the selected ones. The command then replaces the whole set in one
                             // undoable step.
-                            List<UmlInstanceSpecificationAttribute> attributes = new List<UmlInstanceSpecificationAttribute>(modelInstanceSpec.Attributes);
+                            List<UmlObjectAttribute> attributes = new List<UmlObjectAttribute>(modelInstanceSpec.Attributes);
                             foreach (var attr in form.SelectedAttributes)
                             {
                                 // New attributes start with an empty value and keep their link to
                                 // the class property.
-                                UmlInstanceSpecificationAttribute newAttr = new UmlInstanceSpecificationAttribute(attr.Name, "") { Property = attr.Property };
+                                UmlObjectAttribute newAttr = new UmlObjectAttribute(attr.Name, "") { Attribute = attr };
                                 attributes.Add(newAttr);
                             }
 

@@ -24,7 +24,7 @@ namespace ElleRen.Actions
                             Context.Processor.Canvas.CommonToolSettings.DefaultElementProjectVisibility,
                             Context.Processor.Canvas.CommonToolSettings.DefaultLineStyle,
                             Context.Processor.Canvas.CommonToolSettings.ConnectorsAutoPath).GetCreateTransitionCommand(
-                            Context.Processor.LastCreationContextTransition, Context.Processor.LastCreationContextElement);
+                            Context.Processor.LastCreationContextTransition, Context.Processor.LastCreationContextElement, null, null);
         }
     }
 }

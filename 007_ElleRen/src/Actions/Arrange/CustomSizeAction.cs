@@ -3,6 +3,7 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Dialogs.Arrange.Bounds;
 using System.Windows.Forms;
 using ElleRen.Dialogs.Tools;
+using CustomSizeForm = ElleRen.Dialogs.Arrange.Bounds.CustomSizeForm;
 
 namespace ElleRen.Actions.Arrange
 {

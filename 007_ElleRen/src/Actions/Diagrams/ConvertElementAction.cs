@@ -1,5 +1,6 @@
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Conversion;
+using ElleRen.Core.Converting;
 using ElleRen.Dialogs.Conversion;
 using System.Windows.Forms;
 using GarreTix.Localization;

@@ -41,7 +41,7 @@ public class InsertElementTemplateCommandAction : InsertDynamicTextAction
 			// constructor.
 			if (string.IsNullOrWhiteSpace(elementId))
 			{
-				using ElementPickerForm elementPickerForm = new ElementPickerForm(base.Context.Project, keepOpened: true)
+				using ElementPickerForm elementPickerForm = new ElementPickerForm(base.Context.Project, true)
 				{
 					Owner = (base.Context.Processor.MainApplicationForm as Form)
 				};

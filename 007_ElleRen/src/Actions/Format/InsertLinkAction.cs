@@ -19,7 +19,7 @@ public class InsertLinkAction : ApplicationAction
 	/// </summary>
 	protected override void PerformAction()
 	{
-		using LinkForm linkForm = new LinkForm(base.Context.Project, enableSelfLink: true, base.Context.Element?.ModelElement?.Base);
+		using LinkForm linkForm = new LinkForm(base.Context.Project, true, base.Context.Element?.ModelElement?.Base);
 		TryEditSelectedLink(linkForm);
 		if (linkForm.ShowDialog(base.Context.TextEditor.ParentForm) == DialogResult.OK && linkForm.SelectedObject != null)
 		{

@@ -15,6 +15,6 @@ public class ShowContainerHeadersAction : ApplicationAction
 		// so headers appear or vanish at once.
 		Properties.Settings.Default.ShowContainerHeaders = !Properties.Settings.Default.ShowContainerHeaders;
 		base.Context.Processor.MainApplicationForm.UpdateSettingsInOwnedForms();
-		base.Context.Processor.MainApplicationForm.InvalidateActiveWindow();
+		base.Context.Processor.MainApplicationForm.InvalidateActiveWindow(false);
 	}
 }

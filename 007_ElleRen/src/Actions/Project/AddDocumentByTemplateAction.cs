@@ -117,7 +117,7 @@ namespace ElleRen.Actions.Project
         {
             double progress = Math.Max(Math.Min(e.Progress, 1.0), 0.0);
             if (progressForm != null)
-                progressForm.SetProgress(progress);
+                progressForm.SetProgress((float)progress);
         }
 
         /// <summary>

@@ -115,7 +115,7 @@ public abstract class UpdateReverseEngineeringAction(CommandContext context)
 
 			if (this.progressForm != null)
 			{
-				this.progressForm.SetProgress((double)e.Progress);
+				this.progressForm.SetProgress((float)e.Progress);
 				// A progress of exactly 1.0 closes the window; a later report would open a new
 				// one.
 				if (e.Progress == 1.0f)

@@ -15,7 +15,7 @@ namespace ElleRen.Actions.Tools {
 		protected override void PerformAction() {
 			MainForm mdi = (MainForm)Context.Processor.MainApplicationForm;
 			// The choice dialog is disposed on leaving the block; only its settings are passed on.
-			using (ComparisonChoiceForm choiceForm = new ComparisonChoiceForm(mdi, false, "", "", null, null)) {
+			using (ComparisonChoiceForm choiceForm = new ComparisonChoiceForm(mdi, false, "", "")) {
 				if (choiceForm.ShowDialog(mdi) == DialogResult.OK) {
 					ComparisonForm comparisonForm = new ComparisonForm(mdi, Context.Project, choiceForm.ResultSettings);
 					// The comparison window is a non-modal MDI child and outlives the choice

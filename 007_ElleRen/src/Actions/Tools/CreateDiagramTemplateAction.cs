@@ -18,7 +18,7 @@ namespace ElleRen.Actions.Tools {
 			Core.Projecting.Diagram diagram = Context.Diagram;
 			if (diagram != null) {
 				// Does nothing when no diagram is active.
-				using (SimpleSaveDialog saveDialog = new SimpleSaveDialog(FileKind.DiagramTemplate)) {
+				using (SimpleSaveDialog saveDialog = new SimpleSaveDialog(FileKind.DiagramTemplates)) {
 					// The save dialog defaults to the name of the diagram with this extension.
 					saveDialog.DefaultFileExtension = "simdgt";
 					saveDialog.FileName = diagram.Name;
