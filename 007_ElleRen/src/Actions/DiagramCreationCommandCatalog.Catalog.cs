@@ -1,3 +1,4 @@
+using System.Linq;
 using GarreTix.Common.Commands;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
@@ -380,4 +381,22 @@ public static class DiagramCreationCommandCatalog
         applicationFeature: ApplicationFeature.DevelopmentFramework);
     public static readonly CommandDefinition AddCalculationDiagram = new(Default, nameof(AddCalculationDiagram), actionFactory: x => new AddDiagramAction(x, new DiagramType(typeof(CalculationDiagram))),
         applicationFeature: ApplicationFeature.SoftwareEstimation);
+
+    /// <summary>
+    /// The add command of a new-diagram action of the ribbon and menus: those actions are named
+    /// after the diagram (UmlClassDiagram, SysMlBlockDefinitionDiagram, Flowchart) and run this
+    /// catalog's Add command of that diagram (AddUmlClassDiagram, AddSysMLBlockDefinitionDiagram,
+    /// AddFlowchartDiagram); null when none matches.
+    /// </summary>
+    public static CommandDefinition GetAddCommand(string diagramActionName)
+    {
+        addCommands ??= typeof(DiagramCreationCommandCatalog).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static)
+            .Select(x => x.GetValue(null)).OfType<CommandDefinition>()
+            .GroupBy(x => x.Name, System.StringComparer.OrdinalIgnoreCase)
+            .ToDictionary(x => x.Key, x => x.First(), System.StringComparer.OrdinalIgnoreCase);
+        return addCommands.TryGetValue("Add" + diagramActionName, out var command)
+            || addCommands.TryGetValue("Add" + diagramActionName + "Diagram", out command) ? command : null;
+    }
+
+    private static System.Collections.Generic.Dictionary<string, CommandDefinition> addCommands;
 }

@@ -331,4 +331,74 @@ public partial class DialogCommandCatalog
         actionFactory: x => new Diagrams.NavigateToElementModelVersionAction(x, x.Argument<Core.Projecting.IModelElement>(0)));
     public static readonly CommandDefinition AddNewToDo = new(Default, nameof(AddNewToDo), arguments: new[] { new ArgumentDefinition("Text", typeof(string)) },
         actionFactory: x => new General.AddNewTodoAction(x, x.Argument<string>(0)));
+
+    // Actions whose names carry the argument of their action class: the zoom, sidebar, grid,
+    // rendering quality, orientation, GUI style, paste and table choices of the ribbon and menus.
+    public static readonly CommandDefinition FitToWindow = FitZoom(nameof(FitToWindow), Core.ZoomType.FitToWindow);
+    public static readonly CommandDefinition FitToWidth = FitZoom(nameof(FitToWidth), Core.ZoomType.FitToWidth);
+    public static readonly CommandDefinition FitToHeight = FitZoom(nameof(FitToHeight), Core.ZoomType.FitToHeight);
+    public static readonly CommandDefinition ZoomIn = FitZoom(nameof(ZoomIn), Core.ZoomType.ZoomIn);
+    public static readonly CommandDefinition ZoomOut = FitZoom(nameof(ZoomOut), Core.ZoomType.ZoomOut);
+    public static readonly CommandDefinition Zoom100 = FitZoom(nameof(Zoom100), Core.ZoomType.Normal);
+
+    public static readonly CommandDefinition StyleSidebar = Sidebar(nameof(StyleSidebar), Sidebars.SidebarType.Style);
+    public static readonly CommandDefinition StylesSidebar = Sidebar(nameof(StylesSidebar), Sidebars.SidebarType.Styles);
+    public static readonly CommandDefinition LayersSidebar = Sidebar(nameof(LayersSidebar), Sidebars.SidebarType.Layers);
+    public static readonly CommandDefinition ToDoSidebar = Sidebar(nameof(ToDoSidebar), Sidebars.SidebarType.ToDo);
+    public static readonly CommandDefinition ChangeTrackingSidebar = Sidebar(nameof(ChangeTrackingSidebar), Sidebars.SidebarType.ChangeTracking);
+    public static readonly CommandDefinition DrawingsSidebar = Sidebar(nameof(DrawingsSidebar), Sidebars.SidebarType.Graphics);
+    public static readonly CommandDefinition ProjectTreeSidebar = Sidebar(nameof(ProjectTreeSidebar), Sidebars.SidebarType.Project);
+    public static readonly CommandDefinition NavigationSidebar = Sidebar(nameof(NavigationSidebar), Sidebars.SidebarType.Navigation);
+    public static readonly CommandDefinition CooperationSidebar = Sidebar(nameof(CooperationSidebar), Sidebars.SidebarType.Cooperation);
+    public static readonly CommandDefinition DatabaseSidebar = Sidebar(nameof(DatabaseSidebar), Sidebars.SidebarType.Database);
+    public static readonly CommandDefinition DesignPatternsSidebar = Sidebar(nameof(DesignPatternsSidebar), Sidebars.SidebarType.DesignPatterns);
+    public static readonly CommandDefinition DocumentationSidebar = Sidebar(nameof(DocumentationSidebar), Sidebars.SidebarType.Documentation);
+    public static readonly CommandDefinition FastEditorSidebar = Sidebar(nameof(FastEditorSidebar), Sidebars.SidebarType.FastEditor);
+    public static readonly CommandDefinition FieldPatternsSidebar = Sidebar(nameof(FieldPatternsSidebar), Sidebars.SidebarType.FieldPatterns);
+    public static readonly CommandDefinition GenerationSidebar = Sidebar(nameof(GenerationSidebar), Sidebars.SidebarType.Generation);
+    public static readonly CommandDefinition DiagramPreview = Sidebar(nameof(DiagramPreview), Sidebars.SidebarType.Preview);
+    public static readonly CommandDefinition PropertiesSidebar = Sidebar(nameof(PropertiesSidebar), Sidebars.SidebarType.Properties);
+    public static readonly CommandDefinition SmartParserSidebar = Sidebar(nameof(SmartParserSidebar), Sidebars.SidebarType.Parser);
+    public static readonly CommandDefinition SmartDesignerSidebar = Sidebar(nameof(SmartDesignerSidebar), Sidebars.SidebarType.SmartDesigner);
+    public static readonly CommandDefinition PresentationAnimationSidebar = Sidebar(nameof(PresentationAnimationSidebar), Sidebars.SidebarType.PresentationAnimation);
+    public static readonly CommandDefinition PersonsSidebar = Sidebar(nameof(PersonsSidebar), Sidebars.SidebarType.Persons);
+    public static readonly CommandDefinition SymbolsSidebar = Sidebar(nameof(SymbolsSidebar), Sidebars.SidebarType.Symbols);
+    public static readonly CommandDefinition GitSidebar = Sidebar(nameof(GitSidebar), Sidebars.SidebarType.Git);
+    public static readonly CommandDefinition DataSourcesSidebar = Sidebar(nameof(DataSourcesSidebar), Sidebars.SidebarType.DataSources);
+    public static readonly CommandDefinition SimulationSidebar = Sidebar(nameof(SimulationSidebar), Sidebars.SidebarType.Simulation);
+    public static readonly CommandDefinition SimulationVariablesSidebar = Sidebar(nameof(SimulationVariablesSidebar), Sidebars.SidebarType.SimulationVariables);
+    public static readonly CommandDefinition ModelHealthSidebar = Sidebar(nameof(ModelHealthSidebar), Sidebars.SidebarType.ModelHealth);
+    public static readonly CommandDefinition DiagramReadabilitySidebar = Sidebar(nameof(DiagramReadabilitySidebar), Sidebars.SidebarType.DiagramReadability);
+
+    public static readonly CommandDefinition SetLineGrid = new(Default, nameof(SetLineGrid), actionFactory: x => new Forms.SetGridTypeAction(x, Core.Projecting.Settings.GridType.Default));
+    public static readonly CommandDefinition SetCrossGrid = new(Default, nameof(SetCrossGrid), actionFactory: x => new Forms.SetGridTypeAction(x, Core.Projecting.Settings.GridType.Crosses));
+    public static readonly CommandDefinition SetDotGrid = new(Default, nameof(SetDotGrid), actionFactory: x => new Forms.SetGridTypeAction(x, Core.Projecting.Settings.GridType.Dots));
+    public static readonly CommandDefinition SetGridSpacing10 = new(Default, nameof(SetGridSpacing10), actionFactory: x => new Forms.SetGridSpacingAction(x, 10));
+    public static readonly CommandDefinition SetGridSpacing15 = new(Default, nameof(SetGridSpacing15), actionFactory: x => new Forms.SetGridSpacingAction(x, 15));
+    public static readonly CommandDefinition SetGridSpacing20 = new(Default, nameof(SetGridSpacing20), actionFactory: x => new Forms.SetGridSpacingAction(x, 20));
+    public static readonly CommandDefinition SetGridSpacing25 = new(Default, nameof(SetGridSpacing25), actionFactory: x => new Forms.SetGridSpacingAction(x, 25));
+
+    public static readonly CommandDefinition DraftRenderingQuality = new(Default, nameof(DraftRenderingQuality), actionFactory: x => new SetRenderingQualityAction(x, Core.Projecting.Settings.RenderingQuality.Draft));
+    public static readonly CommandDefinition NormalRenderingQuality = new(Default, nameof(NormalRenderingQuality), actionFactory: x => new SetRenderingQualityAction(x, Core.Projecting.Settings.RenderingQuality.Normal));
+    public static readonly CommandDefinition BestRenderingQuality = new(Default, nameof(BestRenderingQuality), actionFactory: x => new SetRenderingQualityAction(x, Core.Projecting.Settings.RenderingQuality.Best));
+    public static readonly CommandDefinition SetPortraitOrientation = new(Default, nameof(SetPortraitOrientation), actionFactory: x => new SetDiagramOrientationAction(x, Core.Projecting.PaperOrientation.Portrait));
+    public static readonly CommandDefinition SetLandscapeOrientation = new(Default, nameof(SetLandscapeOrientation), actionFactory: x => new SetDiagramOrientationAction(x, Core.Projecting.PaperOrientation.Landscape));
+    public static readonly CommandDefinition SetRibbonGuiStyle = new(Default, nameof(SetRibbonGuiStyle), actionFactory: x => new Window.SetGuiStyleAction(x, global::GarreTix.Common.Gui.GuiStyle.Ribbon));
+    public static readonly CommandDefinition SetClassicMenuGuiStyle = new(Default, nameof(SetClassicMenuGuiStyle), actionFactory: x => new Window.SetGuiStyleAction(x, global::GarreTix.Common.Gui.GuiStyle.ClassicMenu));
+    public static readonly CommandDefinition PasteAsIndependentCopy = new(Default, nameof(PasteAsIndependentCopy), actionFactory: x => new PasteSpecialAction(x, global::ElleRen.Dialogs.Clipboard.PasteType.PasteCopy));
+    public static readonly CommandDefinition PasteAsNewInstance = new(Default, nameof(PasteAsNewInstance), actionFactory: x => new PasteSpecialAction(x, global::ElleRen.Dialogs.Clipboard.PasteType.PasteInstance));
+    public static readonly CommandDefinition InsertTableColumnLeft = new(Default, nameof(InsertTableColumnLeft), actionFactory: x => new Format.InsertTableColumnAction(x, true));
+    public static readonly CommandDefinition InsertTableColumnRight = new(Default, nameof(InsertTableColumnRight), actionFactory: x => new Format.InsertTableColumnAction(x, false));
+    public static readonly CommandDefinition InsertTableRowAbove = new(Default, nameof(InsertTableRowAbove), actionFactory: x => new Format.InsertTableRowAction(x, true));
+    public static readonly CommandDefinition InsertTableRowBelow = new(Default, nameof(InsertTableRowBelow), actionFactory: x => new Format.InsertTableRowAction(x, false));
+
+    private static CommandDefinition FitZoom(string name, Core.ZoomType zoomType)
+    {
+        return new(Default, name, actionFactory: x => new Zoom.FitZoomAction(x, zoomType));
+    }
+
+    private static CommandDefinition Sidebar(string name, Sidebars.SidebarType sidebar)
+    {
+        return new(Default, name, actionFactory: x => new Sidebars.ShowSidebarAction(x, sidebar));
+    }
 }

@@ -33,8 +33,9 @@ namespace ElleRen.RibbonDefinition {
         /// </summary>
         public CommandDefinition Command {
             // A definition built from its name alone finds its command by that name in the
-            // command catalog, once the catalogs have registered their commands.
-            get { return command ?? CommandCatalog.Default.GetCommand(Name); }
+            // command catalog, once the catalogs have registered their commands; a new-diagram
+            // action, named after its diagram, runs the diagram's add command.
+            get { return command ?? CommandCatalog.Default.GetCommand(Name) ?? ElleRen.Actions.DiagramCreationCommandCatalog.GetAddCommand(Name); }
             private set { command = value; }
         }
         private CommandDefinition command;
