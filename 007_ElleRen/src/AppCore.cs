@@ -59,7 +59,7 @@ using ElleRen.Types;
 using ElleRen.UserFeedback;
 using ElleRen.Diagraming;
 using ElleRen.Forms.Templates.SourceCode;
-using License = ElleRen.Core.Licensing.License;
+using License = ElleRen.Licensing.License;
 using ApplicationRenderer = GarreTix.Common.Gui.Rendering.ApplicationRenderer;
 
 namespace ElleRen

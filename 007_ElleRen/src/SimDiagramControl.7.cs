@@ -33,6 +33,7 @@ using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.DiagramRendering.Grips;
 using ElleRen.Core.Licensing;
+using ElleRen.Licensing;
 using ElleRen.Core.Localization;
 using ElleRen.Core.MetaModel;
 using ElleRen.Core.Projecting;

@@ -15,6 +15,7 @@ namespace ElleRen
         private static readonly object padlock = new object();
         private static ApplicationPaths instance;
         private static String basePath = null;
+        private static String customProfilePath;
 
         // Paths
         private String patternDefinitionsPath;
@@ -221,6 +222,48 @@ namespace ElleRen
             get { return this.serverTempRootPath; }
             set { this.serverTempRootPath = value; }
         }
+        /// <summary>
+        /// A profile folder that the user chose; unset, the default profile folder.
+        /// </summary>
+        public static String CustomProfilePath
+        {
+            get { return customProfilePath ?? Instance.ProfilePath; }
+            set { customProfilePath = value; }
+        }
+
+        /// <summary>
+        /// The folder of the portable settings files; unset, the settings provider's own folder.
+        /// </summary>
+        public static String CustomSettingsPath { get; set; }
+
+        /// <summary>
+        /// The example projects shipped with the program, in the data folder.
+        /// </summary>
+        public String ExamplesPath => Path.Combine(this.dataPath, "Examples");
+
+        public String DiagramTemplatesPath => Path.Combine(this.templatesPath, "Diagrams");
+
+        public String MacroPath => Path.Combine(this.profilePath, "Macros");
+
+        public String ReportsPath => Path.Combine(this.profilePath, "Reports");
+
+        // The user's own environment files (ribbon, menu, toolbars, shortcut keys, toolbox, recent
+        // projects, tool settings, diagram counters), in the profile's Environment folder.
+        public String UserRibbonFileName => Path.Combine(this.environmentPath, "Ribbon.xml");
+
+        public String UserClassicMenuFileName => Path.Combine(this.environmentPath, "ClassicMenu.xml");
+
+        public String UserToolbarsFileName => Path.Combine(this.environmentPath, "Toolbars.xml");
+
+        public String UserShortcutKeysFileName => Path.Combine(this.environmentPath, "ShortcutKeys.xml");
+
+        public String ToolboxFileName => Path.Combine(this.environmentPath, "Toolbox.xml");
+
+        public String RecentProjectsFileName => Path.Combine(this.environmentPath, "RecentProjects.xml");
+
+        public String ToolSettingsFileName => Path.Combine(this.environmentPath, "ToolSettings.xml");
+
+        public String DiagramCountersFileName => Path.Combine(this.environmentPath, "DiagramCounters.xml");
         #endregion Properties
 
         #region Public methods

@@ -5,41 +5,19 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using ElleRen.Controlling;
 using ElleRen.Core;
 
-using ElleRen.Diagram;
 using ElleRen.Dialogs;
-using ElleRen.Widgets;
-using ElleRen.Plugins;
 using ElleRen.Licensing;
 using ElleRen.Properties;
 using System.IO;
-using ElleRen.Supporting.Compatibility.v3_0;
-using ElleRen.Widgets.Find;
-using ElleRen.Supporting;
 using GarreTix.Common.Gui;
 using GarreTix.Common.Gui.Utils;
 using ElleRen.Forms;
-using GarreTix.Controls.Docking;
-using ElleRen.Dialogs.About;
-using ElleRen.Dialogs.Options;
-using ElleRen.Dialogs.CustomConstraint;
-using ElleRen.Dialogs.NewProject;
-using ElleRen.Dialogs.ElementRelationList;
-using ElleRen.Dialogs.Options.CodeGeneration;
 using ElleRen.Dialogs.Print;
-using ElleRen.Dialogs.Print.PrintingModel;
-using ElleRen.Dialogs.SingleProjects;
 using ElleRen.Exporting;
 using ElleRen.Localization;
-using ElleRen.Macros;
-using ElleRen.Helpers;
-using ElleRen.Help;
 using System.ComponentModel;
-using ElleRen.Design;
-using ElleRen.Dialogs.Export;
-using SharpSvn;
 using ElleRen.Controls;
 using System.Xml.Linq;
 using ElleRen.Core.Helpers;
@@ -48,27 +26,13 @@ using ElleRen.Gui;
 using GarreTix.Ribbon.RibbonControl;
 using ElleRen.RibbonDefinition;
 using ElleRen.RibbonDefinition.MenuPages;
-using ElleRen.RibbonDefinition.Items.Commands;
-using ElleRen.Core.Settings;
-using ElleRen.Security;
-using ElleRen.Dialogs.CodeGeneration;
-using ElleRen.Core.Validating.Dummics;
-using ElleRen.Dialogs.Editing;
-using ElleRen.Gui.OutlineWindow;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Dialogs.Widgets;
 using ElleRen.Core.Diagramming.Tools;
-using ElleRen.Editing.Commands;
 using GarreTix.Controls.AdvancedAutoComplete;
 using GarreTix.Controls;
 using ElleRen.AutoCompleting;
 using ElleRen.Actions;
-using ElleRen.Core.FileManaging;
-using ElleRen.Help.DiagramHelpProviders;
 using GarreTix.Controls.ColorCombo;
-using ElleRen.Forms.Base;
-using ElleRen.Dialogs.SourceRating;
-using ElleRen.Dialogs.ManageCloudAccount;
 using ElleRen.AutoUpdate;
 
 namespace ElleRen
@@ -89,38 +53,38 @@ namespace ElleRen
             // without the printing feature.
             if (ApplicationInfo.IsAvailableFeature(ApplicationFeature.OpenSaveCommands))
             {
-                saveMenuItem = fileButton.Menu.Add("Save", "Save", Resources.Save, null, DialogCommandCatalog.Save);
-                saveAsMenuItem = fileButton.Menu.Add("SaveAs", "SaveAs", Resources.Save, null, DialogCommandCatalog.SaveAs);
+                saveMenuItem = fileButton.Menu.Add("Save", "Save", Properties.Resources.Save, null, DialogCommandCatalog.Save);
+                saveAsMenuItem = fileButton.Menu.Add("SaveAs", "SaveAs", Properties.Resources.Save, null, DialogCommandCatalog.SaveAs);
             }
-            fileButton.Menu.Add("OpenProject", "OpenProject", Resources.Open, null, DialogCommandCatalog.Open);
-            closeProjectMenuItem = fileButton.Menu.Add("CloseProject", "CloseProject", Resources.Close, null, DialogCommandCatalog.CloseProject);
+            fileButton.Menu.Add("OpenProject", "OpenProject", Properties.Resources.Open, null, DialogCommandCatalog.Open);
+            closeProjectMenuItem = fileButton.Menu.Add("CloseProject", "CloseProject", Properties.Resources.Close, null, DialogCommandCatalog.CloseProject);
             fileButton.Menu.AddSeparator();
             var recentProjectsMenuItem = fileButton.Menu.Add("RecentProjects", "RecentProjects", null, new RecentProjectsMenuPage(ribbonBar, this));
             if (ApplicationInfo.IsAvailableFeature(ApplicationFeature.NewProject))
             {
-                fileButton.Menu.Add("NewProject", "NewProject", Resources.NewProject, null, DialogCommandCatalog.NewProject);
+                fileButton.Menu.Add("NewProject", "NewProject", Properties.Resources.NewProject, null, DialogCommandCatalog.NewProject);
             }
 
             fileButton.Menu.AddSeparator();
 
             if (ApplicationInfo.IsAvailableFeature(ApplicationFeature.Printing))
             {
-                printMenuItem = fileButton.Menu.Add("Print", "Print", Resources.Print, new PrintControl(ribbonBar, Project));
+                printMenuItem = fileButton.Menu.Add("Print", "Print", Properties.Resources.Print, new PrintControl(ribbonBar, Project));
             }
             sendByEmailMenuItem = fileButton.Menu.Add("SendByEmail", "SendByEmail", null, null, DialogCommandCatalog.SendByEmail);
             if (ApplicationInfo.IsAvailableFeature(ApplicationFeature.OpenSaveCommands))
             {
-                exportMenuItem = fileButton.Menu.Add("Export", "Export", Resources.Export, new ExportMenuPage(ribbonBar));
+                exportMenuItem = fileButton.Menu.Add("Export", "Export", Properties.Resources.Export, new ExportMenuPage(ribbonBar));
                 updateMenuItem = fileButton.Menu.Add("Update", "Update", null, null, DialogCommandCatalog.UpdateProjectFromSvn);
                 commitMenuItem = fileButton.Menu.Add("Commit", "Commit", null, null, DialogCommandCatalog.CommitProjectToSvn);
             }
             fileButton.Menu.AddSeparator();
             if (ApplicationInfo.IsAvailableFeature(ApplicationFeature.OptionsDialog))
             {
-                fileButton.Menu.Add("Options", "Options", Resources.Generation, null, DialogCommandCatalog.Options);
+                fileButton.Menu.Add("Options", "Options", Properties.Resources.Generation, null, DialogCommandCatalog.Options);
             }
-            fileButton.Menu.Add("Help", "Help", Resources.question, new HelpMenuPage(ribbonBar));
-            fileButton.Menu.Add("Exit", "Exit", Resources.Close, null, DialogCommandCatalog.Exit);
+            fileButton.Menu.Add("Help", "Help", Properties.Resources.question, new HelpMenuPage(ribbonBar));
+            fileButton.Menu.Add("Exit", "Exit", Properties.Resources.Close, null, DialogCommandCatalog.Exit);
             ribbonBar.AddTab(new RibbonTab("File", fileButton));
 
             // The File page opens on the recent projects sub-page by default, so it must be added
@@ -402,7 +366,7 @@ namespace ElleRen
                 // return keeps the worker-thread invocation from also setting it.
                 if (InvokeRequired)
                 {
-                    Invoke(new DownloadProgressChangedDelegate(AutoUpdater_DownloadProgressChanged), sender, e);
+                    Invoke(new Action<object, ProgressChangedEventArgs>(AutoUpdater_DownloadProgressChanged), sender, e);
                     return;
                 }
                 updateToolStripProgressBar.Visible = true;
@@ -467,7 +431,7 @@ namespace ElleRen
             {
                 ((ICommandRefreshable)LastActivatedForm).RefreshData(e.Command);
             }
-            NotifyChangeEvent(StateChangingEvents.CommandExecutedChangeEvent.Instance, applicationProcessor);
+            NotifyChangeEvent(RibbonDefinition.StateChangingEvents.CommandExecutedChangeEvent.Instance, applicationProcessor);
         }
         public void project_CommandRedone(object sender, GarreTix.Common.Commands.CommandEventArgs e)
         {
@@ -475,7 +439,7 @@ namespace ElleRen
             {
                 ((ICommandRefreshable)LastActivatedForm).RefreshData(e.Command);
             }
-            NotifyChangeEvent(StateChangingEvents.CommandExecutedChangeEvent.Instance, applicationProcessor);
+            NotifyChangeEvent(RibbonDefinition.StateChangingEvents.CommandExecutedChangeEvent.Instance, applicationProcessor);
         }
 
         /// <summary>

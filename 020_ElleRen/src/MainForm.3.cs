@@ -4,47 +4,25 @@ namespace ElleRen {
     using System;
     using System.Windows.Forms;
     using GarreTix;
-    using GarreTix.Controls.ClassicGui;
-    using GarreTix.Controls.Dialogs;
     using GarreTix.Controls.ExpanderToolbar;
     using GarreTix.Localization;
-    using GarreTix.Properties;
     using GarreTix.Ribbon.RibbonControl;
-    using GarreTix.Windows;
     using ElleRen.AutoUpdate;
     using ElleRen.Core;
     using ElleRen.Core.CommandProcessing;
-    using ElleRen.Core.DiagramModel;
-    using ElleRen.Diagram;
     using ElleRen.Diagrams;
     using ElleRen.Forms;
-    using ElleRen.PropertiesForm;
     using ElleRen.RibbonDefinition;
-    using ElleRen.UpdatingGui;
     using GarreTix.Controls.Base;
-    using FileAssociations;
     using ElleRen.Printing;
     using System.ComponentModel;
-    using ElleRen.DiagramExport;
-    using ElleRen.SyncWithDisk2;
 
     #endregion Using directives.
 
     public partial class MainForm : EnhancedRibbonForm, IMainForm, IWin32Window, IApplicationCommandProcessorProvider {
 
-        #region Private data.
+        // The fields stand in the designer's piece and the main piece.
 
-        private ApplicationCommandProcessor applicationProcessor;
-
-        private System.ComponentModel.IContainer components;
-        private ExpanderToolbar mainToolbox;
-        private RibbonBar ribbonBar;
-        private MenuStrip classicMenuStrip;
-        private ToolStripMenuItem addToQuickAccessToolStripMenuItem;
-        private ToolStripSeparator afterItemContextPartSearator;
-
-        #endregion Private data.
-        
         #region RibbonCloneContextMenu related handlers.
 
         private void addToQuickAccessToolStripMenuItem_Click(object sender, EventArgs e) {
@@ -131,7 +109,7 @@ namespace ElleRen {
             return ribbonBar;
         }
 
-        public MenuStrip GetMainMenu() {
+        public GarreTix.Controls.BetterToolbars.Menu.BetterMenuBar GetMainMenu() {
             return classicMenuStrip;
         }
 

@@ -43,6 +43,7 @@ using ElleRen.Sidebars.DesignPatterns;
 using ElleRen.Sidebars.Documentation;
 using ElleRen.Sidebars.FastEditor;
 using ElleRen.Sidebars.FieldPatterns;
+using ElleRen.Sidebars.Graphic;
 using ElleRen.Sidebars.Generation;
 using ElleRen.Sidebars.ProjectTree;
 using ElleRen.Sidebars.Properties;
@@ -841,11 +842,6 @@ namespace ElleRen {
                 child.Close();
         }
 
-        public GarreTix.Ribbon.RibbonControl.RibbonBar GetRibbon() => ribbonBar;
-
-        public GarreTix.Controls.ExpanderToolbar.ExpanderToolbar GetToolbox() => mainToolbox;
-
-        public GarreTix.Controls.BetterToolbars.Menu.BetterMenuBar GetMainMenu() => classicMenuStrip;
 
         /// <summary>
         /// The part of the diagram that the active diagram window shows, in diagram coordinates;
@@ -1016,7 +1012,7 @@ namespace ElleRen {
             }
         }
 
-        private Dictionary<IStateChangingEvent, List<ToolStripItem>> activeToolStripStateUpdatables = new Dictionary<IStateChangingEvent, List<ToolStripItem>>();
+        private Dictionary<IStateChangingEvent, List<GarreTix.Controls.BetterToolbars.Model.Item>> activeToolStripStateUpdatables = new Dictionary<IStateChangingEvent, List<GarreTix.Controls.BetterToolbars.Model.Item>>();
 
         private Dictionary<string, ToolStripDropDown> dropDownMenus = new Dictionary<string, ToolStripDropDown>();
 
@@ -1164,10 +1160,10 @@ namespace ElleRen {
         /// Items are merged per event: an event already present gets the new items appended rather
         /// than replaced.
         /// </summary>
-        private void AddActiveToolStripStateUpdatables(Dictionary<IStateChangingEvent, List<ToolStripItem>> updatables) {
-            foreach (KeyValuePair<IStateChangingEvent, List<ToolStripItem>> pair in updatables) {
+        private void AddActiveToolStripStateUpdatables(Dictionary<IStateChangingEvent, List<GarreTix.Controls.BetterToolbars.Model.Item>> updatables) {
+            foreach (KeyValuePair<IStateChangingEvent, List<GarreTix.Controls.BetterToolbars.Model.Item>> pair in updatables) {
                 if (!activeToolStripStateUpdatables.ContainsKey(pair.Key)) {
-                    activeToolStripStateUpdatables.Add(pair.Key, new List<ToolStripItem>());
+                    activeToolStripStateUpdatables.Add(pair.Key, new List<GarreTix.Controls.BetterToolbars.Model.Item>());
                 }
                 activeToolStripStateUpdatables[pair.Key].AddRange(pair.Value);
             }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.IO;
 using ElleRen.Properties;
 using ElleRen.Core.Licensing;
+using ElleRen.Licensing;
 using System.Windows.Forms;
 using System.Threading.Tasks;
 using System.Globalization;

@@ -1,4 +1,5 @@
 using ElleRen.Core.Licensing;
+using ElleRen.Licensing;
 using ElleRen.Core;
 using ElleRen.Properties;
 using System;

@@ -954,6 +954,14 @@ namespace ElleRen.Properties
 
 		[UserScopedSetting]
 		[DefaultSettingValue("False")]
+		public bool IsMainWindowMaximized
+		{
+			get => (bool)this[nameof(IsMainWindowMaximized)];
+			set => this[nameof(IsMainWindowMaximized)] = value;
+		}
+
+		[UserScopedSetting]
+		[DefaultSettingValue("False")]
 		public bool IsUseSet
 		{
 			get => (bool)this[nameof(IsUseSet)];
@@ -1001,6 +1009,22 @@ namespace ElleRen.Properties
 		}
 
 		[UserScopedSetting]
+		[DefaultSettingValue("332")]
+		public int LayoutBarX
+		{
+			get => (int)this[nameof(LayoutBarX)];
+			set => this[nameof(LayoutBarX)] = value;
+		}
+
+		[UserScopedSetting]
+		[DefaultSettingValue("0")]
+		public int LayoutBarY
+		{
+			get => (int)this[nameof(LayoutBarY)];
+			set => this[nameof(LayoutBarY)] = value;
+		}
+
+		[UserScopedSetting]
 		[DefaultSettingValue("")]
 		public string LicenseFilePath
 		{
@@ -1014,6 +1038,14 @@ namespace ElleRen.Properties
 		{
 			get => (string)this[nameof(LicenseID)];
 			set => this[nameof(LicenseID)] = value;
+		}
+
+		[UserScopedSetting]
+		[DefaultSettingValue("100, 100, 1024, 768")]
+		public Rectangle MainWindowBounds
+		{
+			get => (Rectangle)this[nameof(MainWindowBounds)];
+			set => this[nameof(MainWindowBounds)] = value;
 		}
 
 		[UserScopedSetting]
@@ -1302,6 +1334,14 @@ namespace ElleRen.Properties
 		{
 			get => (int)this[nameof(RecentFilesInStartPage)];
 			set => this[nameof(RecentFilesInStartPage)] = value;
+		}
+
+		[UserScopedSetting]
+		[DefaultSettingValue("False")]
+		public bool RelationsAlwaysOnTop
+		{
+			get => (bool)this[nameof(RelationsAlwaysOnTop)];
+			set => this[nameof(RelationsAlwaysOnTop)] = value;
 		}
 
 		[UserScopedSetting]
@@ -1881,6 +1921,22 @@ namespace ElleRen.Properties
 		}
 
 		[UserScopedSetting]
+		[DefaultSettingValue("4")]
+		public int StandardBarX
+		{
+			get => (int)this[nameof(StandardBarX)];
+			set => this[nameof(StandardBarX)] = value;
+		}
+
+		[UserScopedSetting]
+		[DefaultSettingValue("0")]
+		public int StandardBarY
+		{
+			get => (int)this[nameof(StandardBarY)];
+			set => this[nameof(StandardBarY)] = value;
+		}
+
+		[UserScopedSetting]
 		[DefaultSettingValue("List")]
 		public ElleRen.Controls.StylesControl.ViewStyle StylesSidebarViewMode
 		{
@@ -1937,6 +1993,14 @@ namespace ElleRen.Properties
 		}
 
 		[UserScopedSetting]
+		[DefaultSettingValue("26")]
+		public int TabStripHeight
+		{
+			get => (int)this[nameof(TabStripHeight)];
+			set => this[nameof(TabStripHeight)] = value;
+		}
+
+		[UserScopedSetting]
 		[DefaultSettingValue("Default")]
 		public ElleRen.Core.DiagramRendering.TextRenderingQuality TextAntiAliasing
 		{
@@ -1950,6 +2014,22 @@ namespace ElleRen.Properties
 		{
 			get => (int)this[nameof(TextContrast)];
 			set => this[nameof(TextContrast)] = value;
+		}
+
+		[UserScopedSetting]
+		[DefaultSettingValue("False")]
+		public bool ToolBoxOnRight
+		{
+			get => (bool)this[nameof(ToolBoxOnRight)];
+			set => this[nameof(ToolBoxOnRight)] = value;
+		}
+
+		[UserScopedSetting]
+		[DefaultSettingValue("True")]
+		public bool ToolboxShowShortcutKeys
+		{
+			get => (bool)this[nameof(ToolboxShowShortcutKeys)];
+			set => this[nameof(ToolboxShowShortcutKeys)] = value;
 		}
 
 		[UserScopedSetting]

@@ -197,6 +197,11 @@ namespace ElleRen.Core
         WPF = 152,
         Wireframing = 153,
         XmiImport = 154,
+        MultipleElementsFromToolbox = 155,
+        NewProject = 156,
+        OpenSaveCommands = 157,
+        OptionsDialog = 158,
+        Printing = 159,
 
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using ElleRen.Core.Licensing;
 using ElleRen.Properties;
 using System.IO;
 
@@ -18,7 +19,13 @@ namespace ElleRen.Licensing {
 		/// </summary>
 		/// <returns></returns>
 		public static LicenseFile GetLicenseFile() {
-			var path = Settings.Default.LicenseFilePath;
+			return GetLicenseFile(Settings.Default.LicenseFilePath);
+		}
+
+		/// <summary>
+		/// Gets the license file at the given path, if it exists.
+		/// </summary>
+		public static LicenseFile GetLicenseFile(string path) {
 			if (!String.IsNullOrEmpty(path) && File.Exists(path)) {
 				return LicenseFile.Load(path);
 			}
@@ -33,7 +40,14 @@ namespace ElleRen.Licensing {
     /// 	<c>true</c> if the date is in within the bounds of the license update expiration date; otherwise, <c>false</c>.
     /// </returns>
     public static bool IsLicenseForUpdatesValid(DateTime dateTime) {
-      var licenseFile = GetLicenseFile();
+      return IsLicenseForUpdatesValid(dateTime, Settings.Default.LicenseFilePath);
+    }
+
+    /// <summary>
+    /// The same check against the license file at the given path.
+    /// </summary>
+    public static bool IsLicenseForUpdatesValid(DateTime dateTime, string path) {
+      var licenseFile = GetLicenseFile(path);
       if (licenseFile != null) {
         return licenseFile.ToDate.Date >= dateTime;
       }

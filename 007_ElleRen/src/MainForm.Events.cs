@@ -1,0 +1,816 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using GarreTix.Common.Gui;
+using GarreTix.Controls.ExpanderToolbar;
+using GarreTix.Ribbon.RibbonControl;
+using ElleRen.Actions;
+using ElleRen.ClassicMenu;
+using ElleRen.Core;
+using ElleRen.Core.Client;
+using ElleRen.Core.Commands;
+using ElleRen.Core.Commands.Renaming;
+using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.Diagramming.Tools;
+using ElleRen.Core.Projecting;
+using ElleRen.RibbonDefinition;
+using ElleRen.RibbonDefinition.StateUpdaters;
+using ElleRen.Sidebars.ChangeTracking;
+using ElleRen.Sidebars.Cooperation;
+using ElleRen.Sidebars.Databases;
+using ElleRen.Sidebars.DesignPatterns;
+using ElleRen.Sidebars.Documentation;
+using ElleRen.Sidebars.FastEditor;
+using ElleRen.Sidebars.FieldPatterns;
+using ElleRen.Sidebars.Generation;
+using ElleRen.Sidebars.Graphic;
+using ElleRen.Sidebars.ProjectTree;
+using ElleRen.Sidebars.Properties;
+using ElleRen.Sidebars.SmartParser;
+using ElleRen.Sidebars.Style;
+using ElleRen.Sidebars.Styles;
+using ElleRen.Sidebars.ToDo;
+using ElleRen.Toolbox;
+using DockablePanel.Controls.DockablePanel;
+using Localizer = GarreTix.Localization.Localizer;
+using LengthUnit = ElleRen.Core.Projecting.LengthUnit;
+using Settings = ElleRen.Properties.Settings;
+
+namespace ElleRen {
+    /// <summary>
+    /// The main window's handlers of its designer's controls (timers, status bar, ribbon, toolbox and
+    /// tab strip), its start and end, saving the project, and the parts of the window it builds in
+    /// code: the context menus, the sidebars and their layout.
+    /// </summary>
+    public partial class MainForm {
+        // Ticks of the status message timer while the saved project is told in the status bar.
+        private const int SaveBlinkTicks = 20;
+
+        // The ribbon text item whose changed text is handed to its command once typing pauses.
+        private RibbonTextItemEventArgs pendingRibbonText;
+
+        // Set once the user agreed to close the window (the project saved or let go).
+        private bool closingConfirmed;
+
+        private readonly object favoriteGroupUpdateLock = new object();
+
+        private static string SidebarLayoutFileName => Path.Combine(ApplicationPaths.Instance.EnvironmentPath, "Sidebars.xml");
+
+        #region Start and end
+
+        private void MainForm_Load(object sender, EventArgs e) {
+            SetLayout(true);
+            InitializeToolbox();
+            LoadSidebarLayout();
+            mainToolbox.ShowShorcutKeys = Settings.Default.ToolboxShowShortcutKeys;
+            windowsTabSwitch.Visible = Settings.Default.ShowTabBar;
+            NotifyChangeEvent(RibbonDefinition.StateChangingEvents.ContextChangeEvent.Instance, applicationProcessor);
+        }
+
+        /// <summary>
+        /// A changed project is saved first when the user wants it (a cancelled question keeps the
+        /// window open); then the window's layout goes to the settings.
+        /// </summary>
+        private async void MainForm_FormClosing(object sender, FormClosingEventArgs e) {
+            if (!closingConfirmed && !closeDemo && Project != null && Project.IsChanged) {
+                e.Cancel = true;
+                if (await SaveBeforeExitQuestionAsync())
+                    return;
+                closingConfirmed = true;
+                Close();
+                return;
+            }
+
+            SaveWindowLayout();
+        }
+
+        /// <summary>
+        /// The window's bounds, the bars' places and the sidebars' layout are kept for the next start.
+        /// </summary>
+        private void SaveWindowLayout() {
+            var settings = Settings.Default;
+            settings.IsMainWindowMaximized = WindowState == FormWindowState.Maximized;
+            settings.MainWindowBounds = WindowState == FormWindowState.Normal ? Bounds : RestoreBounds;
+            if (!IsFullScreen())
+                settings.ToolboxWidth = mainToolbox.Width;
+            settings.TabStripHeight = windowsTabSwitch.Height;
+            settings.StandardBarX = standardToolStrip.Left;
+            settings.StandardBarY = standardToolStrip.Top;
+            settings.LayoutBarX = layoutToolStrip.Left;
+            settings.LayoutBarY = layoutToolStrip.Top;
+            settings.Save();
+
+            try {
+                Directory.CreateDirectory(Path.GetDirectoryName(SidebarLayoutFileName));
+                new DockingConfigurationWriter(manager).Write(SidebarLayoutFileName);
+            }
+            catch (IOException) {
+                // A layout that cannot be written leaves the last one in place.
+            }
+        }
+
+        /// <summary>
+        /// Asks whether the changed project is saved; true when the user cancelled (or the save
+        /// failed), so that nothing is closed.
+        /// </summary>
+        private async Task<bool> SaveBeforeExitQuestionAsync() {
+            if (Project == null || !Project.IsChanged)
+                return false;
+
+            switch (Localizer.Instance.ShowLocalizedMessageBox("SaveChangesQuestion", Project.Name, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question)) {
+                case DialogResult.Yes:
+                    return !await SaveAsync();
+                case DialogResult.No:
+                    return false;
+                default:
+                    return true;
+            }
+        }
+
+        /// <summary>
+        /// The evaluation copy's time is up: the window closes.
+        /// </summary>
+        private void DemoTimer_Tick(object sender, EventArgs e) {
+            demoTimer.Stop();
+            closeDemo = true;
+            Localizer.Instance.ShowLocalizedMessageBox("EvaluationTimeElapsed", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            Close();
+        }
+
+        #endregion
+        #region Saving
+
+        /// <summary>
+        /// Saves the project to its file; a project without one, or a read-only one, asks for a file.
+        /// </summary>
+        public async Task<bool> SaveAsync() {
+            if (Project == null)
+                return false;
+            if (Project.Filename == null || Project.IsReadOnly)
+                return await SaveAsAsync();
+            return await SaveAsAsync(Project.Filename, false);
+        }
+
+        /// <summary>
+        /// Saves the project to a file that the user chooses.
+        /// </summary>
+        public async Task<bool> SaveAsAsync() {
+            if (Project == null)
+                return false;
+
+            using (var dialog = new SaveFileDialog()) {
+                dialog.Filter = Localizer.Instance.GetLocalized("Global", "Strings", "ProjectFileFilter") + "|*.simp";
+                dialog.DefaultExt = "simp";
+                dialog.FileName = Project.Name;
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return false;
+                return await SaveAsAsync(new GarreTixPath(PathKind.LocalComputer, dialog.FileName), false);
+            }
+        }
+
+        /// <summary>
+        /// Writes the project to the path (a file of this computer, or a repository's item through its
+        /// browser); with confirmOverwrite, an existing file is replaced only when the user agrees.
+        /// The path becomes the project's file and the head of the recent projects.
+        /// </summary>
+        public async Task<bool> SaveAsAsync(GarreTixPath fileName, bool confirmOverwrite) {
+            if (Project == null || fileName == null)
+                return false;
+
+            string localFile = fileName.Kind == PathKind.LocalComputer
+                ? fileName.FullName
+                : Path.Combine(ApplicationPaths.Instance.TempPath, Guid.NewGuid().ToString("N") + ".simp");
+
+            if (confirmOverwrite && File.Exists(localFile)
+                && Localizer.Instance.ShowLocalizedMessageBox("OverwriteFileQuestion", localFile, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                return false;
+
+            try {
+                Directory.CreateDirectory(Path.GetDirectoryName(localFile));
+                var writer = new Core.ProjectXml.SimXmlWriter(Project, Settings.Default.ImageSaveType);
+                writer.EmbedCustomDiagrams = Settings.Default.EmbedCustomDiagrams;
+                writer.ProjectDirectory = Path.GetDirectoryName(localFile);
+                writer.OpenWindowsSaveType = Settings.Default.SaveLastOpenWindows;
+                writer.Save(localFile);
+
+                if (fileName.Kind != PathKind.LocalComputer) {
+                    var browser = ApplicationProfile.Default.GetRepositoryBrowser(fileName.Kind);
+                    if (browser == null)
+                        return false;
+                    using (var stream = File.OpenRead(localFile))
+                        browser.Save(browser.GetPath(fileName.FullName), stream);
+                }
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException) {
+                Localizer.Instance.ShowLocalizedMessageBox("ProjectNotSaved", ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+
+            Project.Filename = fileName;
+            Project.IsChanged = false;
+            wasChangedForTitle = false;
+            UpdateTitleBar();
+            await RecentProjectManager.Default.AddToHistory(Project.Name, fileName);
+
+            saveBlinkCounter = 0;
+            savingToolStripStatusLabel.Visible = true;
+            statusMessageTimer.Start();
+            return true;
+        }
+
+        /// <summary>
+        /// The saving label blinks for a moment after a save, then hides.
+        /// </summary>
+        private void StatusMessageTimer_Tick(object sender, EventArgs e) {
+            saveBlinkCounter++;
+            savingToolStripStatusLabel.Visible = saveBlinkCounter < SaveBlinkTicks && saveBlinkCounter % 4 < 2;
+            if (saveBlinkCounter >= SaveBlinkTicks)
+                statusMessageTimer.Stop();
+        }
+
+        #endregion
+        #region Parts built in code
+
+        /// <summary>
+        /// The context menus of the status bar's units, the ribbon (its style and quick access bar),
+        /// the macro label and the toolbox.
+        /// </summary>
+        private void InitializeCustomComponents() {
+            unitContextMenuStrip = new ContextMenuStrip(components);
+            unitContextMenuStrip.Items.AddRange(new ToolStripItem[] { pixelsToolStripMenuItem, milimetersToolStripMenuItem, centimetersToolStripMenuItem, inchesToolStripMenuItem });
+            pixelsToolStripMenuItem.Click += (s, a) => SetInfoUnit(LengthUnit.Pixel);
+            milimetersToolStripMenuItem.Click += (s, a) => SetInfoUnit(LengthUnit.Milimeter);
+            centimetersToolStripMenuItem.Click += (s, a) => SetInfoUnit(LengthUnit.Centimeter);
+            inchesToolStripMenuItem.Click += (s, a) => SetInfoUnit(LengthUnit.Inch);
+
+            addToQuickAccessToolStripMenuItem = new ToolStripMenuItem("##AddToQuickAccessBar", null, addToQuickAccessToolStripMenuItem_Click);
+            afterItemContextPartSearator = new ToolStripSeparator();
+            ribbonToolStripMenuItem = new ToolStripMenuItem("##Ribbon", null, (s, a) => SetGuiStyle(GuiStyle.Ribbon));
+            classicMenuToolStripMenuItem = new ToolStripMenuItem("##ClassicMenu", null, (s, a) => SetGuiStyle(GuiStyle.ClassicMenu));
+            optionsToolStripMenuItem = new ToolStripMenuItem("##Options", null, (s, a) => applicationProcessor.Execute(DialogCommandCatalog.Options));
+            guiStyleContextMenuStrip = new ContextMenuStrip(components);
+            guiStyleContextMenuStrip.Items.AddRange(new ToolStripItem[] { addToQuickAccessToolStripMenuItem, afterItemContextPartSearator, ribbonToolStripMenuItem, classicMenuToolStripMenuItem, new ToolStripSeparator(), optionsToolStripMenuItem });
+            guiStyleContextMenuStrip.Opening += guiStyleContextMenuStrip_Opening;
+
+            removeFromQuickAccessToolStripMenuItem = new ToolStripMenuItem("##RemoveFromQuickAccessBar", null, removeFromQuickAccessToolStripMenuItem_Click);
+            quickAccessBarContextMenuStrip = new ContextMenuStrip(components);
+            quickAccessBarContextMenuStrip.Items.Add(removeFromQuickAccessToolStripMenuItem);
+
+            editMacroToolStripMenuItem = new ToolStripMenuItem("##EditMacro", null, (s, a) => applicationProcessor.Execute(DialogCommandCatalog.EditCurrentMacro));
+            stopRecordingMacroToolStripMenuItem = new ToolStripMenuItem("##StopRecordingMacro", null, (s, a) => applicationProcessor.Execute(DialogCommandCatalog.StopRecordingMacro));
+            macroContextMenuStrip = new ContextMenuStrip(components);
+            macroContextMenuStrip.Items.AddRange(new ToolStripItem[] { editMacroToolStripMenuItem, new ToolStripSeparator(), stopRecordingMacroToolStripMenuItem });
+
+            addMultipleToolStripMenuItem = new ToolStripMenuItem("##AddMultiple", null, (s, a) => applicationProcessor.Execute(CommandCatalog.SetTool, new CommandArgument(toolboxContextMenuStrip.Tag), new CommandArgument(true)));
+            toolboxContextMenuStrip = new ContextMenuStrip(components);
+            toolboxContextMenuStrip.Items.Add(addMultipleToolStripMenuItem);
+
+            // The items' texts ("##Name") are localized with the form's other components.
+            foreach (var menu in new ContextMenuStrip[] { unitContextMenuStrip, guiStyleContextMenuStrip, quickAccessBarContextMenuStrip, macroContextMenuStrip, toolboxContextMenuStrip })
+                foreach (ToolStripItem item in menu.Items)
+                    if (item.Text?.StartsWith("##") == true)
+                        item.Text = Localizer.Instance.GetLocalized(LocalizedFormName, "Menus", item.Text.Substring(2), true);
+        }
+
+        private void SetInfoUnit(LengthUnit unit) {
+            infoInUnits = unit;
+            pixelsToolStripMenuItem.Checked = unit == LengthUnit.Pixel;
+            milimetersToolStripMenuItem.Checked = unit == LengthUnit.Milimeter;
+            centimetersToolStripMenuItem.Checked = unit == LengthUnit.Centimeter;
+            inchesToolStripMenuItem.Checked = unit == LengthUnit.Inch;
+            NotifyChangeEvent(RibbonDefinition.StateChangingEvents.SelectionChangeEvent.Instance, applicationProcessor);
+        }
+
+        /// <summary>
+        /// The sidebars, each a panel of the docking manager under its name.
+        /// </summary>
+        private void InitializeSideBars() {
+            manager?.Dispose();
+            manager = new DockingManager(this, Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Sidebars"));
+
+            projectTreeSidebar = new ProjectTreeSidebar();
+            navigationSidebar = new NavigationSidebar();
+            propertiesSidebar = new PropertiesSidebar();
+            stylesSidebar = new StylesSidebar();
+            generationSidebar = new GenerationSidebar();
+            fastEditorSidebar = new FastEditorSidebar();
+            styleSidebar = new StyleSidebar();
+            documentationSidebar = new DocumentationSidebar();
+            layersSidebar = new LayersSidebar();
+            toDoSidebar = new ToDoSidebar();
+            designPatternsSidebar = new DesignPatternSideBar();
+            fieldPatternsSidebar = new FieldPatternSidebar();
+            smartParserSidebar = new SmartParserSidebar();
+            graphicsSidebar = new GraphicsSidebar();
+            cooperationSidebar = new CooperationSidebar();
+            databaseSidebar = new DatabaseSidebar();
+            changeTrackingSidebar = new ChangeTrackingSidebar();
+            previewSidebar = new PreviewSidebar();
+
+            var panels = new (global::DockablePanel.Controls.DockablePanel.DockablePanel Panel, string Id)[] {
+                (projectTreeSidebar, "ProjectTree"), (navigationSidebar, "Navigation"), (propertiesSidebar, "Properties"),
+                (stylesSidebar, "Styles"), (generationSidebar, "Generation"), (fastEditorSidebar, "FastEditor"),
+                (styleSidebar, "Style"), (documentationSidebar, "Documentation"), (layersSidebar, "Layers"),
+                (toDoSidebar, "ToDo"), (designPatternsSidebar, "DesignPatterns"), (fieldPatternsSidebar, "FieldPatterns"),
+                (smartParserSidebar, "SmartParser"), (graphicsSidebar, "Graphics"), (cooperationSidebar, "Cooperation"),
+                (databaseSidebar, "Databases"), (changeTrackingSidebar, "ChangeTracking"), (previewSidebar, "Preview")
+            };
+            foreach (var (panel, id) in panels)
+                manager.AddPanel(panel, id, id, null, panel.Height);
+
+            manager.EndInitialization();
+        }
+
+        /// <summary>
+        /// The sidebars' places as the user left them; the default places without a saved layout.
+        /// </summary>
+        private void LoadSidebarLayout() {
+            if (!File.Exists(SidebarLayoutFileName))
+                return;
+            try {
+                new DockingConfigurationReader(manager).ReadAndSet(SidebarLayoutFileName);
+            }
+            catch (Exception ex) when (ex is IOException || ex is System.Xml.XmlException) {
+                manager.Reset();
+            }
+        }
+
+        /// <summary>
+        /// The sidebars follow the project that the window shows (none without a project).
+        /// </summary>
+        private void UpdateSidebars() {
+            var project = Project;
+            projectTreeSidebar.Project = project;
+            toDoSidebar.Project = project;
+            changeTrackingSidebar.Project = project;
+            databaseSidebar.Project = project;
+            cooperationSidebar.Project = project;
+        }
+
+        /// <summary>
+        /// The style panels show the styles of the project's style set.
+        /// </summary>
+        internal void UpdateStylePanel() {
+            stylesSidebar.Project = Project;
+            styleSidebar.Project = Project;
+        }
+
+        /// <summary>
+        /// The window takes the chosen style: the ribbon or the classic menu with its toolbars.
+        /// </summary>
+        public void SetGuiStyle(GuiStyle style) {
+            Settings.Default.GuiStyle = style;
+            guiStyle = style;
+            ApplyGuiStyle();
+        }
+
+        private void ApplyGuiStyle() {
+            bool classic = guiStyle == GuiStyle.ClassicMenu;
+            SuspendLayout();
+            ribbonBar.Visible = !classic;
+            classicMenuStrip.Visible = classic;
+            topToolStripPanel.Visible = classic && (Settings.Default.ShowStandardBar || Settings.Default.ShowLayoutBar);
+            bottomToolStripPanel.Visible = classic;
+            ResumeLayout(true);
+        }
+
+        /// <summary>
+        /// Whether the sidebar of that name is shown.
+        /// </summary>
+        public bool IsSideBarDisplayed(string sidebarName) => manager.IsDisplayed(sidebarName);
+
+        public void ShowOrHideSideBarPanel(string sidebarName) {
+            manager.ShowOrHidePanel(sidebarName);
+        }
+
+        private void Default_PropertyChanged(object sender, PropertyChangedEventArgs e) {
+            NotifyChangeEvent(RibbonDefinition.StateChangingEvents.ApplicationSettingsChangeEvent.Instance, applicationProcessor);
+        }
+
+        /// <summary>
+        /// The ribbon, and the toolbars' items that listen to the change, take their state again.
+        /// </summary>
+        internal void NotifyChangeEvent(IStateChangingEvent changeEvent, ApplicationCommandProcessor context) {
+            ribbonBar.UpdateStates(changeEvent);
+            if (!activeToolStripStateUpdatables.TryGetValue(changeEvent, out var items))
+                return;
+            foreach (var item in items) {
+                if (item.Tag is StaticItem { Definition.StateUpdater: { } updater } && updater.GetState(changeEvent, context) is bool isChecked)
+                    item.Checked = isChecked;
+            }
+        }
+
+        #endregion
+        #region Team server
+
+        public void NotifyMessageSent(UserMessage message) {
+            cooperationSidebar.AddMessage(message);
+        }
+
+        public void NotifyUserLoggedIn(UserDefinition user) {
+            cooperationSidebar.RefreshUsers();
+            UpdateLoginStatus();
+        }
+
+        public void NotifyUserLoggedOut(UserDefinition user) {
+            cooperationSidebar.RefreshUsers();
+            UpdateLoginStatus();
+        }
+
+        /// <summary>
+        /// The server ended the session of the project: the user is told why.
+        /// </summary>
+        public void ProjectSessionCancelled(string projectId, string sessionId, string info) {
+            if (Project == null || Project.Uid.ToString() != projectId)
+                return;
+            Localizer.Instance.ShowLocalizedMessageBox("ProjectSessionCancelled", info, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        /// <summary>
+        /// The status bar's server button tells whether the user is logged in to the team server.
+        /// </summary>
+        public void UpdateLoginStatus() {
+            var client = simClient ?? ApplicationProfile.Default.ServerCommonDataRepository?.Client;
+            bool loggedIn = client != null && client.IsLoggedIn;
+            serverSyncToolStripSplitButton.Visible = ApplicationProfile.Default.CommonDataMode != CommonDataMode.OnlyLocal || simClient != null;
+            loginToolStripMenuItem.Enabled = !loggedIn;
+            synchronizationTimer.Enabled = loggedIn && simClient != null;
+        }
+
+        private void ServerSyncToolStripSplitButton_ButtonClick(object sender, EventArgs e) {
+            if (simClient != null)
+                SynchronizeWithServer();
+            else
+                serverSyncToolStripSplitButton.ShowDropDown();
+        }
+
+        private void LoginToolStripMenuItem_Click(object sender, EventArgs e) {
+            applicationProcessor.Execute(DialogCommandCatalog.LoginToServer);
+        }
+
+        private void SettingsToolStripMenuItem_Click(object sender, EventArgs e) {
+            applicationProcessor.Execute(DialogCommandCatalog.Options, new CommandArgument("Server"));
+        }
+
+        /// <summary>
+        /// While a server project is open, its locks on the server are taken each second, so that
+        /// the diagrams show what other users hold.
+        /// </summary>
+        private void SynchronizationTimer_Tick(object sender, EventArgs e) {
+            if (simClient?.Project == null) {
+                synchronizationTimer.Stop();
+                return;
+            }
+            SynchronizeWithServer();
+        }
+
+        private async void SynchronizeWithServer() {
+            if (Project == null)
+                return;
+            await simClient.GetLocks(Project.Uid.ToString(), true);
+            InvalidateAllDiagramWindows(false);
+        }
+
+        #endregion
+        #region Status bar
+
+        private void MacroRecordingToolStripStatusLabel_Click(object sender, EventArgs e) {
+            macroContextMenuStrip.Show(statusStrip, GetStatusItemMenuLocation(macroRecordingToolStripStatusLabel));
+        }
+
+        private void editorInfoToolStripStatusLabel_MouseDown(object sender, MouseEventArgs e) {
+            unitContextMenuStrip.Show(statusStrip, GetStatusItemMenuLocation(editorInfoToolStripStatusLabel));
+        }
+
+        private static Point GetStatusItemMenuLocation(ToolStripItem item) => new Point(item.Bounds.Left, item.Bounds.Top);
+
+        /// <summary>
+        /// The action label offers the purchase or the evaluation licence: it is underlined while
+        /// the mouse is over it.
+        /// </summary>
+        private void ActionToolStripStatusLabel_MouseEnter(object sender, EventArgs e) {
+            actionToolStripStatusLabel.Font = new Font(actionToolStripStatusLabel.Font, FontStyle.Underline);
+            statusStrip.Cursor = Cursors.Hand;
+        }
+
+        private void ActionToolStripStatusLabel_MouseLeave(object sender, EventArgs e) {
+            actionToolStripStatusLabel.Font = new Font(actionToolStripStatusLabel.Font, FontStyle.Regular);
+            statusStrip.Cursor = Cursors.Default;
+        }
+
+        #endregion
+        #region Bars
+
+        /// <summary>
+        /// A right click on the bars' place or the classic menu offers the window's style.
+        /// </summary>
+        private void TopToolStripPanel_MouseUp(object sender, MouseEventArgs e) {
+            ShowGuiStyleMenu(sender as Control, e);
+        }
+
+        private void BottomToolStripPanel_MouseUp(object sender, MouseEventArgs e) {
+            ShowGuiStyleMenu(sender as Control, e);
+        }
+
+        private void ClassicMenuStrip_MouseUp(object sender, MouseEventArgs e) {
+            ShowGuiStyleMenu(sender as Control, e);
+        }
+
+        private void ShowGuiStyleMenu(Control control, MouseEventArgs e) {
+            if (e.Button == MouseButtons.Right && control != null)
+                guiStyleContextMenuStrip.Show(control, e.Location);
+        }
+
+        #endregion
+        #region Ribbon
+
+        /// <summary>
+        /// Runs the command of the ribbon item's action with the item's arguments and the given value.
+        /// </summary>
+        private void ExecuteRibbonItem(object item, object value = null) {
+            var ribbonItem = item as RibbonItem;
+            if (!(ribbonItem?.Tag is RibbonItemDefinition { Action.Command: { } command }))
+                return;
+
+            var arguments = new List<CommandArgument>(ribbonItem.Argument as CommandArgument[] ?? new CommandArgument[0]);
+            if (value != null)
+                arguments.Add(new CommandArgument(value));
+            applicationProcessor.Execute(command, arguments.ToArray());
+            NotifyActionExecution(command);
+        }
+
+        private void RibbonBar_RibbonButtonClicked(object sender, RibbonButtonEventArgs e) {
+            ExecuteRibbonItem(e.Button);
+        }
+
+        private void ribbonBar_RibbonMenuItemClick(object sender, MenuItemEventArgs e) {
+            ExecuteRibbonItem(e.Item);
+        }
+
+        private void ribbonBar_RibbonCheckBoxChecked(object sender, RibbonCheckBoxEventArgs e) {
+            ExecuteRibbonItem(e.CheckBox);
+        }
+
+        private void RibbonBar_RibbonGalleryItemSelected(object sender, RibbonGalleryEventArgs e) {
+            ExecuteRibbonItem(e.Gallery, e.Item?.Tag);
+        }
+
+        private void RibbonBar_RibbonItemChoiceChanged(object sender, RibbonItemChoiceEventArgs e) {
+            ExecuteRibbonItem(e.Item, e.Choice);
+        }
+
+        private void ribbonBar_RibbonItemValueChanged(object sender, RibbonTextItemEventArgs e) {
+            ExecuteRibbonItem(e.TextItem, e.Text);
+        }
+
+        /// <summary>
+        /// A typed text is handed to its command once typing pauses (the delayed refresh timer), or
+        /// at once when it is confirmed.
+        /// </summary>
+        private void RibbonBar_RibbonItemTextChanged(object sender, RibbonTextItemEventArgs e) {
+            pendingRibbonText = e;
+            ribbonDelayedRefreshTimer.Stop();
+            ribbonDelayedRefreshTimer.Start();
+        }
+
+        private void ribbonBar_RibbonItemTextConfirmed(object sender, RibbonTextItemEventArgs e) {
+            ribbonDelayedRefreshTimer.Stop();
+            pendingRibbonText = null;
+            ExecuteRibbonItem(e.TextItem, e.Text);
+        }
+
+        private void RibbonDelayedRefreshTimer_Tick(object sender, EventArgs e) {
+            ribbonDelayedRefreshTimer.Stop();
+            var pending = pendingRibbonText;
+            pendingRibbonText = null;
+            if (pending != null)
+                ExecuteRibbonItem(pending.TextItem, pending.Text);
+        }
+
+        /// <summary>
+        /// A group's dialog button runs the group's dialog action.
+        /// </summary>
+        private void RibbonBar_DialogOpen(object sender, RibbonGroupEventArgs e) {
+            if (e.Group?.Tag is UIActionDefinition { Command: { } command })
+                applicationProcessor.Execute(command);
+        }
+
+        /// <summary>
+        /// The items of the tab that the user opens take their state.
+        /// </summary>
+        private void RibbonBar_UserTabSwitched(object sender, EventArgs e) {
+            NotifyChangeEvent(RibbonDefinition.StateChangingEvents.ContextChangeEvent.Instance, applicationProcessor);
+        }
+
+        private void RibbonBar_ContextMenuRequested(object sender, EventArgs e) {
+            guiStyleContextMenuStrip.Show(Cursor.Position);
+        }
+
+        /// <summary>
+        /// A collapsed or expanded ribbon changes the room of the windows below it.
+        /// </summary>
+        private void RibbonBar_Resize(object sender, EventArgs e) {
+            UpdateMaximizedBounds();
+            contentPanel.PerformLayout();
+        }
+
+        public void AddSelectedButtonToQuickAccessBar() {
+            addToQuickAccessToolStripMenuItem_Click(this, EventArgs.Empty);
+        }
+
+        public void RemoveFromQuickAccessBar() {
+            removeFromQuickAccessToolStripMenuItem_Click(this, EventArgs.Empty);
+        }
+
+        #endregion
+        #region Toolbox
+
+        /// <summary>
+        /// A toolbox button sets its tool for one use; a double click keeps it for many.
+        /// </summary>
+        private void MainToolbox_ButtonClick(object sender, ButtonEventArgs e) {
+            SetToolOfButton(e.Button, false);
+        }
+
+        private void MainToolbox_ButtonDoubleClick(object sender, ButtonEventArgs e) {
+            SetToolOfButton(e.Button, true);
+        }
+
+        private void SetToolOfButton(GarreTix.Controls.ExpanderToolbar.Button button, bool locked) {
+            if (!(button?.Tool is ToolDefinition tool))
+                return;
+            applicationProcessor.Execute(CommandCatalog.SetTool, new CommandArgument(tool), new CommandArgument(locked));
+            UncheckAllToolboxButtons();
+            button.Checked = true;
+            button.Locked = locked;
+        }
+
+        /// <summary>
+        /// A button's menu holds the button's tool (for adding many elements); without a project
+        /// there is no menu.
+        /// </summary>
+        private void MainToolbox_ContextMenuOpening(object sender, GarreTix.Controls.ExpanderToolbar.ContextMenuEventArgs e) {
+            if (Project == null || e.Button == null) {
+                e.Cancel = true;
+                return;
+            }
+            toolboxContextMenuStrip.Tag = e.Button.Tool;
+            toolboxContextMenuStrip.Show(Cursor.Position);
+            e.Cancel = true;
+        }
+
+        /// <summary>
+        /// A group's settings (style, icons, names, expansion) are kept for the next start; a group
+        /// that is added takes its kept settings.
+        /// </summary>
+        private void MainToolbox_GroupSettingsChanged(object sender, GroupEventArgs e) {
+            var setting = ToolboxManager.Default.GetGroupSetting(e.Group.Name, e.Group);
+            setting.Style = e.Group.Style;
+            setting.IconSize = e.Group.IconSize;
+            setting.ShowName = e.Group.ShowName;
+            setting.Expanded = e.Group.Expanded;
+            ToolboxManager.Default.CommitSetting(setting);
+        }
+
+        private void MainToolbox_GroupAdded(object sender, GroupEventArgs e) {
+            var setting = ToolboxManager.Default.GetGroupSetting(e.Group.Name, e.Group);
+            e.Group.Style = setting.Style;
+            e.Group.IconSize = setting.IconSize;
+            e.Group.ShowName = setting.ShowName;
+            e.Group.Expanded = setting.Expanded;
+        }
+
+        private void MainToolbox_ShowShortcutKeysChanged(object sender, EventArgs e) {
+            Settings.Default.ToolboxShowShortcutKeys = mainToolbox.ShowShorcutKeys;
+        }
+
+        private void MainToolbox_DockChanged(object sender, EventArgs e) {
+            Settings.Default.ToolBoxOnRight = mainToolbox.Dock == DockStyle.Right;
+        }
+
+        /// <summary>
+        /// The selected tool joins the custom tools of the diagram type, or leaves them when it is
+        /// one already; the custom tools are kept with the toolbox's settings.
+        /// </summary>
+        private void MainToolbox_CustomToolGroupModificationRequested(object sender, EventArgs e) {
+            var diagramType = mainToolbox.ContextDiagramType as string;
+            var button = mainToolbox.GetFirstSelectedButton();
+            if (diagramType == null || button == null)
+                return;
+            var tools = ToolboxManager.Default.GetGroupOrder(CustomToolsContext(diagramType));
+            if (!tools.Remove(button.Name))
+                tools.Add(button.Name);
+            ToolboxManager.Default.Save();
+            UpdateCustomToolsGroup(diagramType);
+        }
+
+        private static string CustomToolsContext(string diagramType) => "Custom." + diagramType;
+
+        /// <summary>
+        /// A button is combined with another only where the edition allows it.
+        /// </summary>
+        private void MainToolbox_DragButtonOverButton(object sender, DragButtonOverButtonEventArgs e) {
+            e.Cancel = !mainToolbox.AllowButtonCombinations || !(e.Button?.Tool is ToolDefinition) || !(e.TargetButton?.Tool is ToolDefinition);
+        }
+
+        /// <summary>
+        /// The dragged button's tool is used with the target's kept in use, so that both are at hand.
+        /// </summary>
+        private void mainToolbox_UseButtonCombination(object sender, DragButtonOverButtonEventArgs e) {
+            SetToolOfButton(e.Button, true);
+            e.TargetButton.Checked = true;
+        }
+
+        /// <summary>
+        /// The groups take the order that the user gave them for the diagram type.
+        /// </summary>
+        private void RestoreToolboxOrder() {
+            if (!(mainToolbox.ContextDiagramType is string context))
+                return;
+            foreach (var name in ToolboxManager.Default.GetGroupOrder(context)) {
+                var group = mainToolbox.Groups.FirstOrDefault(x => x.Name == name);
+                if (group == null)
+                    continue;
+                mainToolbox.RemoveGroup(group);
+                mainToolbox.AddGroup(group);
+            }
+        }
+
+        /// <summary>
+        /// The custom tools group holds the custom tools of the diagram type; it is hidden without any.
+        /// </summary>
+        private void UpdateCustomToolsGroup(string diagramType) {
+            customToolsGroup ??= mainToolbox.AddGroup(CreateCustomToolGroup());
+            customToolsGroup.ClearButtons();
+            if (diagramType != null) {
+                foreach (var name in ToolboxManager.Default.GetGroupOrder(CustomToolsContext(diagramType))) {
+                    var button = mainToolbox.FindButton(name);
+                    if (button?.Tool is ToolDefinition tool)
+                        AddToolButton(customToolsGroup, button.Text, button.Icon, tool, button.ShortcutKeys);
+                }
+            }
+            customToolsGroup.Visible = customToolsGroup.Buttons.Count > 0;
+        }
+
+        /// <summary>
+        /// The tools most used in the diagram's elements, most used first (at most ten).
+        /// </summary>
+        private List<ToolUsageStatistics> UpdateFavoriteToolGroup(Diagram diagram) {
+            return ToolUsageStatistics.Of(diagram, allBasicElementToolButtons).Take(10).ToList();
+        }
+
+        #endregion
+        #region Tab strip
+
+        private void WindowsTabSwitch_AddButtonClick(object sender, EventArgs e) {
+            applicationProcessor.Execute(DiagramCreationCommandCatalog.AddDiagram);
+        }
+
+        private void WindowsTabSwitch_NewHorizontalTabGroup(object sender, Controls.TabSwitch.TabButtonEventArgs e) {
+            applicationProcessor.Execute(DialogCommandCatalog.NewHorizontalTabGroup);
+        }
+
+        private void WindowsTabSwitch_NewVerticalTabGroup(object sender, Controls.TabSwitch.TabButtonEventArgs e) {
+            applicationProcessor.Execute(DialogCommandCatalog.NewVerticalTabGroup);
+        }
+
+        private void WindowsTabSwitch_MoveToPreviousTabGroup(object sender, Controls.TabSwitch.TabButtonEventArgs e) {
+            applicationProcessor.Execute(DialogCommandCatalog.MoveToPreviousTabGroup);
+        }
+
+        private void WindowsTabSwitch_MoveToNextTabGroup(object sender, Controls.TabSwitch.TabButtonEventArgs e) {
+            applicationProcessor.Execute(DialogCommandCatalog.MoveToNextTabGroup);
+        }
+
+        /// <summary>
+        /// A renamed tab renames its diagram.
+        /// </summary>
+        private void WindowsTabSwitch_TabRenamed(object sender, Controls.TabSwitch.TabButtonEventArgs e) {
+            if (e.Button?.Tag is Forms.EditorForm editor && !string.IsNullOrWhiteSpace(e.Button.Text))
+                Project.Execute(new RenameProjectItemCommand(editor.Diagram, e.Button.Text));
+        }
+
+        /// <summary>
+        /// A deleted tab deletes its diagram.
+        /// </summary>
+        private void WindowsTabSwitch_TabDeleted(object sender, Controls.TabSwitch.TabButtonEventArgs e) {
+            if (e.Button?.Tag is Forms.EditorForm editor)
+                Project.Execute(new DeleteDiagramCommand(new List<Diagram> { editor.Diagram }, Project));
+        }
+
+        /// <summary>
+        /// A diagram dropped from the project tree on the tab strip opens in its window.
+        /// </summary>
+        private void WindowsTabSwitch_DragDrop(object sender, DragEventArgs e) {
+            if (e.Data.GetData(typeof(Diagram)) is Diagram diagram)
+                NavigateToFolderOrDiagram(diagram.Uid);
+        }
+
+        #endregion
+    }
+}
