@@ -7,7 +7,6 @@ using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 using System;
 using System.Collections.Generic;
-using Attributes = ElleRen.Core.Attributes;
 
 namespace ElleRen.AutoCompleting
 {

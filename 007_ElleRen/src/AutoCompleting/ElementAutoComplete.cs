@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ElementSearcher = ElleRen.Core.Projecting.Searching.ElementSearcher;
-using Attributes = ElleRen.Core.Attributes;
 
 namespace ElleRen.AutoCompleting
 {

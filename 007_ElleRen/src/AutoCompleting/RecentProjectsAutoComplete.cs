@@ -3,7 +3,6 @@ using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 using System;
 using System.Collections.Generic;
-using Attributes = ElleRen.Core.Attributes;
 using GarreTix.Controls.AdvancedAutoComplete;
 
 namespace ElleRen.AutoCompleting

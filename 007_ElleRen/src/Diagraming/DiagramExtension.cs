@@ -1,9 +1,9 @@
 using GarreTix.Common.Geometry;
 using ElleRen.Core;
 using ElleRen.Core.Diagrams.UmlDiagrams;
-using ElleRen.Core.Elements.Uml;
 using ElleRen.Core.Projecting;
 using DiagramType = ElleRen.Core.Projecting.DiagramType;
+using LengthUnit = ElleRen.Core.Projecting.LengthUnit;
 
 namespace ElleRen.Diagraming
 {

@@ -7,7 +7,6 @@ using ElleRen.Core.DiagramItems.Infographic;
 using ElleRen.Core.DiagramItems.SysML2.Interfaces;
 using ElleRen.Core.DiagramItems.MindMapping;
 using ElleRen.Core.DiagramItems.Erd;
-using ElleRen.Core.Characteristics.SpecialType;
 using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.FastEditor

@@ -6,13 +6,11 @@ using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.Core.DiagramItems.Crc;
 using ElleRen.Core.DiagramItems.Erd;
-using ElleRen.Core.DiagramItems.Crc.Fields;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.Infographic;
 using ElleRen.Core.DiagramItems.SysML2.Interfaces;
 using ElleRen.Core.DiagramItems.MindMapping;
-using ElleRen.Core.Characteristics.SpecialType;
 using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.FastEditor

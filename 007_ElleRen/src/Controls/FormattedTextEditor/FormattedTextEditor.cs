@@ -31,6 +31,7 @@ using ElleRen.Dialogs.Properties;
 using ElleRen.Properties;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
+using ApplicationRenderer = GarreTix.Common.Gui.Rendering.ApplicationRenderer;
 using Settings=ElleRen.Properties.Settings;
 using TextStyle = GarreTix.Common.TextRendering.TextStyle;
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using ElleRen.Core.Projecting;
+using DiagramType = ElleRen.Core.Projecting.DiagramType;
 using ElleRen.Core.Projecting.DiagramTemplates;
 using ElleRen.Svg;
 

@@ -1,5 +1,6 @@
 using System;
 using ElleRen.Core.Projecting;
+using DiagramType = ElleRen.Core.Projecting.DiagramType;
 
 namespace ElleRen.Controls.NewDiagramMenu;
 

@@ -6,6 +6,7 @@ using GarreTix.Controls.ThemedControls;
 using GarreTix.Common.Gui.Rendering;
 using GarreTix.Localization;
 using ElleRen.Core;
+using ApplicationRenderer = GarreTix.Common.Gui.Rendering.ApplicationRenderer;
 using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.Fields;

@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Projecting;
+using DiagramType = ElleRen.Core.Projecting.DiagramType;
 using ElleRen.Diagraming;
 
 namespace ElleRen.Controls.SmartSearchBox

@@ -13,6 +13,7 @@ using GarreTix.Ribbon.RibbonControl;
 using ElleRen.Controls.NewDiagramMenu;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.MetaModel;
+using DiagramType = ElleRen.Core.MetaModel.DiagramType;
 using ElleRen.Core.Icons;
 using ElleRen.Svg;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Crc;
-using ElleRen.Core.DiagramItems.Crc.Fields;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Commands;

@@ -14,6 +14,7 @@ using ElleRen.Core.DiagramItems;
 using System.Text;
 using GarreTix.Common.Utils;
 using ElleRen.Core.Projecting.Types;
+using IStereotypable = ElleRen.Core.DiagramItems.Stereotyping.IStereotypable;
 
 namespace ElleRen.FastEditor.ElementParsers
 {

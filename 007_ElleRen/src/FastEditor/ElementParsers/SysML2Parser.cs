@@ -1,6 +1,5 @@
 using GarreTix.Common.Commands;
 using ElleRen.Core.ChangeTracking;
-using ElleRen.Core.DiagramItems.Connections;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types; // Added for UmlType
@@ -13,12 +12,10 @@ using System.Text;
 using System.Text.RegularExpressions;
 // Required SysML2 Core Namespaces
 using ElleRen.Core.DiagramItems.SysML2;
-using ElleRen.Core.DiagramItems.SysML2.Commands;
 using ElleRen.Core.DiagramItems.SysML2.Fields;
 using ElleRen.Core.DiagramItems.SysML2.Interfaces;
 using ElleRen.Core.DiagramItems.SysML2.Requirements; // For ISysMLRequirementUsage, SysMLRequirementUsage
 using ElleRen.Core.DiagramItems.SysML2.Verifications; // For ISysMLVerificationCaseDefinition, ISysMLVerificationCaseUsage etc.
-using ElleRen.Core.Projecting.Visibility;
 using ElleRen.Core.Commands.SysML2; // For SetVariationModifierCommand
 
 namespace ElleRen.FastEditor.ElementParsers

@@ -12,7 +12,6 @@ using ElleRen.ProjectXml;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using GarreTix.Common.Utils;
 using GarreTix.Common.Xml;
-using ElleRen.Core.Layout;
 namespace ElleRen.Patterns.DesignPatterns;
 public class DesignPattern
 {

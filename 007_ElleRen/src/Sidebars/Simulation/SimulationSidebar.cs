@@ -6,7 +6,6 @@ using GarreTix.Controls.FastTree;
 using GarreTix.Controls.ImmediateSplitContainerControl;
 using GarreTix.Localization;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.Streaming;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Core.Simulation;
 using ElleRen.Dialogs.Pickers;

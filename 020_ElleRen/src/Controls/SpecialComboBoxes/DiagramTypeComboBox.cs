@@ -5,9 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using GarreTix.Common;
-using ElleRen.Core.ApplicationFramework;
 using ElleRen.Core.MetaModel;
-using ElleRen.Core.XmlSchema;
 using ElleRen.Lists;
 
 namespace ElleRen.Controls.SpecialComboBoxes

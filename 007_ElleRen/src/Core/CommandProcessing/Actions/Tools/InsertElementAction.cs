@@ -15,11 +15,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using GarreTix.Controls.ExpanderToolbar;
-using ElleRen.Core.ChangesQueue.Refactoring;
-using ElleRen.Core.DiagramClipboarding;
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Tools.Settings;
-using ElleRen.Core.CommandSearching;
 using ElleRen.Core.DiagramItems.Uml;
 
 namespace ElleRen.Core.CommandProcessing.Actions.Tools
