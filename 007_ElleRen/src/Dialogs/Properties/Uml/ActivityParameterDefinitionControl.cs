@@ -103,7 +103,7 @@ namespace ElleRen.Dialogs.Properties.Uml
             lst.Add(new SetMultiplicityCommand(el, multiplicityComboBox.Text));
             // Visibility goes back through its name, matching LoadElement, which shows it by
             // Visibility.Name.
-            lst.Add(new VisibilityCommand(el, VisibilityTypes.ParseVisibilityByName(visibilityComboBox.SelectedItem.ToString())));
+            lst.Add(new SetVisibilityCommand(el, VisibilityTypes.ParseVisibilityByName(visibilityComboBox.SelectedItem.ToString())));
             lst.Add(new SetParameterDirectionCommand(el, (ParameterDirectionType)((ObjectComboItem)directionComboBox.SelectedItem).ObjectItem));
             lst.Add(new SetParameterDefaultValueCommand(el, defaultValueTextBox.Text));
             // All seven changes go out as one combined command, so the dialog receives a single
