@@ -330,6 +330,9 @@ namespace ElleRen.Core.Projecting
                     diagram.layers.Add(DiagramLayer.Load(diagram, layerElement));
                 if (diagram.layers.Count == 0) diagram.layers.Add(new DiagramLayer(diagram, "Default"));
                 diagram.currentLayer = diagram.layers[0];
+                // Relations name their ends by the ids of elements read with them.
+                foreach (var relation in diagram.AllElements.OfType<ElleRen.Core.DiagramItems.Concrete.ConcreteRelation>())
+                    relation.BindToEntities(diagram);
             }
             diagram.LoadOtherDataAfter(elem);
             return diagram;
@@ -432,6 +435,19 @@ namespace ElleRen.Core.Projecting
             if (element == null) return false;
             if (ContainsElement(element)) return true;
             return nested && AllElements.Any(e => e.GetAllNestedItemsRecursive(false).Contains(element));
+        }
+
+        /// <summary>Whether one of the diagram's elements shows the model element.</summary>
+        public bool Contains(IModelElement modelElement)
+        {
+            return modelElement != null && AllElements.Any(e => e.ModelElement == modelElement);
+        }
+
+        /// <summary>The element type of the relationships that the diagram draws by default; ElementType.Unknown when it has none.</summary>
+        public ElleRen.Core.MetaModel.ElementType GetDefaultRelationshipType()
+        {
+            System.Type type = DefaultRelationshipSystemType;
+            return (type == null ? null : ElleRen.Core.MetaModel.MetaModel.Instance.GetElementType(type)) ?? ElleRen.Core.MetaModel.ElementType.Unknown;
         }
 
         public IConcreteDiagramElement GetItemByIid(string iid)

@@ -13,8 +13,6 @@ namespace ElleRen.Core.Projecting
 	/// </summary>
 	public partial class Project
 	{
-		private readonly Dictionary<string, int> customIdCounters = new Dictionary<string, int>();
-
 		/// <summary>The macros recorded in the project.</summary>
 		public List<MacroProgram> Macros { get; } = new List<MacroProgram>();
 
@@ -53,27 +51,6 @@ namespace ElleRen.Core.Projecting
 				.Where(x => x.Name != null && (type == null || type.IsInstanceOfType(x)))
 				.OrderBy(x => StringComparisonUtils.LevenshteinDistance(x.Name.ToLowerInvariant(), name.ToLowerInvariant()))
 				.FirstOrDefault();
-		}
-
-		/// <summary>
-		/// An id in the format "ITM###": the number fills the marks from the right, e.g. 42 gives
-		/// "ITM042"; a number longer than the marks keeps all its digits.
-		/// </summary>
-		public string GetDefaultCustomID(IModelElement item, int number)
-		{
-			const string format = "ITM###";
-			string digits = number.ToString();
-			int marks = format.Count(x => x == '#');
-			return format.Substring(0, format.IndexOf('#')) + digits.PadLeft(marks, '0');
-		}
-
-		/// <summary>The next id of the element's type: each type counts on from 1.</summary>
-		public string GetDefaultCustomID(IModelElement item)
-		{
-			string key = item?.GetType().FullName ?? "";
-			customIdCounters.TryGetValue(key, out int number);
-			customIdCounters[key] = ++number;
-			return GetDefaultCustomID(item, number);
 		}
 	}
 }

@@ -10,6 +10,8 @@ namespace ElleRen.Dialogs.Clipboard
     {
         PasteInstance,
         PasteCopy,
+        /// <summary>A new copy that stays where the copied elements were placed.</summary>
+        KeepOriginalPosition,
 
         // The names the options dialogs and the project tree give to the two choices
         AsInstanceOfExistingElement = PasteInstance,
