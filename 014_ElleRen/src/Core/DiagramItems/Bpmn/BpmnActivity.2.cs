@@ -40,6 +40,17 @@ namespace ElleRen.Core.DiagramItems.Bpmn {
 		}
 		private List<ActivityMarker> activityMarkers = new List<ActivityMarker>();
 
+		/// <summary>The resources (performers, owners ...) that the activity uses.</summary>
+		public ReadOnlyCollection<BpmnResourceRole> Resources {
+			get { return this.resources.AsReadOnly(); }
+		}
+		private List<BpmnResourceRole> resources = new List<BpmnResourceRole>();
+
+		public void SetResources(IEnumerable<BpmnResourceRole> resources) {
+			MarkAsChanged();
+			this.resources = resources?.ToList() ?? new List<BpmnResourceRole>();
+		}
+
 		protected BpmnActivity() {}
 
 		public BpmnActivity(Project project, string name) : base(project, name) {}

@@ -242,9 +242,35 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnChoreographySubProcess CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnChoreographySubProcess(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        private readonly ChoreographyParticipants participants = new ChoreographyParticipants();
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>The participants that exchange the messages; the first bands of the shape.</summary>
+        public List<BpmnParticipant> Participants
+        {
+            get { return participants.GetParticipants(Project); }
+            set { participants.SetParticipants(value); }
+        }
+
+        /// <summary>The participant that sends the first message.</summary>
+        public BpmnParticipant Initiating
+        {
+            get { return participants.GetInitiating(Project); }
+            set { participants.SetInitiating(value); }
+        }
+
+        public ChoreographyLoopType LoopType { get; set; }
+
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (LoopType != ChoreographyLoopType.None) xw.WriteAttributeString("loop-type", LoopType.ToString());
+            participants.Save(xw);
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            LoopType = Enum.TryParse(SimXmlReader.GetValue(elem?.Attribute("loop-type")), out ChoreographyLoopType loopType) ? loopType : ChoreographyLoopType.None;
+            participants.Load(elem);
+        }
     }
 
     [Serializable]
@@ -274,9 +300,35 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnChoreographyTask CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnChoreographyTask(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        private readonly ChoreographyParticipants participants = new ChoreographyParticipants();
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>The participants that exchange the messages; the first bands of the shape.</summary>
+        public List<BpmnParticipant> Participants
+        {
+            get { return participants.GetParticipants(Project); }
+            set { participants.SetParticipants(value); }
+        }
+
+        /// <summary>The participant that sends the first message.</summary>
+        public BpmnParticipant Initiating
+        {
+            get { return participants.GetInitiating(Project); }
+            set { participants.SetInitiating(value); }
+        }
+
+        public ChoreographyLoopType LoopType { get; set; }
+
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (LoopType != ChoreographyLoopType.None) xw.WriteAttributeString("loop-type", LoopType.ToString());
+            participants.Save(xw);
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            LoopType = Enum.TryParse(SimXmlReader.GetValue(elem?.Attribute("loop-type")), out ChoreographyLoopType loopType) ? loopType : ChoreographyLoopType.None;
+            participants.Load(elem);
+        }
     }
 
     [Serializable]
@@ -1230,7 +1282,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
     }
 
     [Serializable]
-    public class BpmnSubProcess : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubProcess>
+    public class BpmnSubProcess : BpmnActivity<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubProcess>, IBpmnActivity
     {
         public const string ElementTypeName = "bpmn-sub-process";
 
@@ -1246,9 +1298,59 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubProcess CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubProcess(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>How many tokens must arrive before the sub-process starts.</summary>
+        public int StartQuantity { get; set; } = 1;
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>How many tokens the sub-process sends on when it completes.</summary>
+        public int CompletionQuantity { get; set; } = 1;
+
+        public bool IsForCompensation { get; set; }
+
+        public BpmnLoopCharacteristics LoopCharacteristics { get; set; }
+
+        /// <summary>An ad-hoc sub-process: its activities run in no order the flow gives.</summary>
+        public bool IsAdHocProcess { get; set; }
+
+        /// <summary>Whether the activities of an ad-hoc sub-process run in parallel or one after another.</summary>
+        public AdHocOrdering Ordering { get; set; }
+
+        /// <summary>Whether the running activities of an ad-hoc sub-process are cancelled when its completion condition holds.</summary>
+        public bool CancelRemainingInstances { get; set; } = true;
+
+        /// <summary>The condition that completes an ad-hoc sub-process.</summary>
+        public string CompletionCondition { get; set; }
+
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            xw.WriteAttributeString("start-quantity", StartQuantity.ToString());
+            xw.WriteAttributeString("completion-quantity", CompletionQuantity.ToString());
+            if (IsForCompensation)
+                xw.WriteAttributeString("for-compensation", SimXmlWriter.BooleanToString(IsForCompensation));
+            if (IsTriggeredByEvent)
+                xw.WriteAttributeString("triggered-by-event", SimXmlWriter.BooleanToString(IsTriggeredByEvent));
+            if (IsAdHocProcess)
+            {
+                xw.WriteAttributeString("ad-hoc", SimXmlWriter.BooleanToString(IsAdHocProcess));
+                xw.WriteAttributeString("ordering", Ordering.ToString());
+                xw.WriteAttributeString("cancel-remaining", SimXmlWriter.BooleanToString(CancelRemainingInstances));
+                if (!string.IsNullOrEmpty(CompletionCondition))
+                    xw.WriteAttributeString("completion-condition", CompletionCondition);
+            }
+            base.SaveDetail(xw);
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            StartQuantity = int.TryParse(SimXmlReader.GetValue(elem.Attribute("start-quantity")), out int start) ? start : 1;
+            CompletionQuantity = int.TryParse(SimXmlReader.GetValue(elem.Attribute("completion-quantity")), out int completion) ? completion : 1;
+            IsForCompensation = SimXmlReader.GetBoolean(elem.Attribute("for-compensation"));
+            IsTriggeredByEvent = SimXmlReader.GetBoolean(elem.Attribute("triggered-by-event"));
+            IsAdHocProcess = SimXmlReader.GetBoolean(elem.Attribute("ad-hoc"));
+            Ordering = Enum.TryParse(SimXmlReader.GetValue(elem.Attribute("ordering")), out AdHocOrdering ordering) ? ordering : AdHocOrdering.Parallel;
+            CancelRemainingInstances = elem.Attribute("cancel-remaining") == null || SimXmlReader.GetBoolean(elem.Attribute("cancel-remaining"));
+            CompletionCondition = SimXmlReader.GetValue(elem.Attribute("completion-condition"));
+        }
     }
 
     [Serializable]
@@ -1264,7 +1366,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
     }
 
     [Serializable]
-    public class BpmnTask : BpmnActivity<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTask>
+    public class BpmnTask : BpmnActivity<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTask>, IBpmnActivity
     {
         public const string ElementTypeName = "bpmn-task";
 
