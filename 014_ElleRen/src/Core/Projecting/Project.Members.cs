@@ -13,6 +13,9 @@ namespace ElleRen.Core.Projecting
 	/// </summary>
 	public partial class Project
 	{
+		/// <summary>The reports kept in the project.</summary>
+		public List<Reports.Report> Reports { get; } = new List<Reports.Report>();
+
 		/// <summary>The macros recorded in the project.</summary>
 		public List<MacroProgram> Macros { get; } = new List<MacroProgram>();
 
