@@ -28,6 +28,29 @@ namespace ElleRen.Core.Diagramming.Tools
             set { result = value; }
         }
 
+        /// <summary>The name of the choice, by which a remembered answer is kept; null for an unnamed one.</summary>
+        public string ChoiceName { get; private set; }
+
+        /// <summary>The value the question is about (the name that is used twice, the unknown type ...).</summary>
+        public object Parameter { get; private set; }
+
+        /// <summary>Whether the user may have the answer remembered; named choices may.</summary>
+        public bool AllowRemember { get; set; }
+
+        /// <summary>The option that is preselected.</summary>
+        public ChoiceOption DefaultOption { get; set; }
+
+        /// <summary>The choices asked after this one.</summary>
+        public List<ChoiceEventArgs> NextChoices { get; set; } = new List<ChoiceEventArgs>();
+
+        public ChoiceEventArgs(string choiceName, string question, object parameter, params ChoiceOption[] options)
+            : this(question, options)
+        {
+            ChoiceName = choiceName;
+            Parameter = parameter;
+            AllowRemember = choiceName != null;
+        }
+
         public ChoiceEventArgs(string question, params ChoiceOption[] options)
         {
             Question = question;

@@ -31,12 +31,23 @@ public class ManagementData : ISynchronizable
     public string Filename { get; set; }
     public ManagementCommonData CommonData { get; set; } = new ManagementCommonData();
     public List<Person> Persons { get; set; } = new List<Person>();
+    public NotifyingList<ToDoItem> ToDoItems { get; set; } = new NotifyingList<ToDoItem>(null, "ToDoItems");
     public NotifyingList<Task> Tasks { get; set; } = new NotifyingList<Task>(null, "Tasks");
     [field: NonSynchronized]
     public bool IsGlobal { get; set; }
     /// <summary>The team server's client that a global task project was loaded through; null for a project's own data.</summary>
     [field: NonSynchronized]
     public ElleRen.Core.Client.GarreTixClient Client { get; set; }
+
+    public void AddPerson(Person person)
+    {
+        if (person != null && !Persons.Contains(person)) Persons.Add(person);
+    }
+
+    public void RemovePerson(Person person)
+    {
+        Persons.Remove(person);
+    }
 
     /// <summary>The number for a new task: one above the highest number in use.</summary>
     public int GetTaskID() => Tasks.Count == 0 ? 1 : Tasks.Max(x => x.Id) + 1;
