@@ -909,10 +909,21 @@ namespace ElleRen.Core.Projecting
         public virtual bool HasModifiers { get { return false; } }
         public virtual bool HasStyleSettings { get { return true; } }
 
-        public ItemStyle Style { get; set; }
-        public virtual ItemStyle NativeStyle { get { return Style; } }
+        private ItemStyle style;
+
+        /// <summary>
+        /// With no own style, the project's style set gives it, or the default set when there is no
+        /// project or style set.
+        /// </summary>
+        public ItemStyle Style
+        {
+            get { return style ?? (Project?.StyleSet ?? ElleRen.Core.Projecting.Styles.StyleSet.Default).GetStyleFor(this); }
+            set { style = value; }
+        }
+
+        public virtual ItemStyle NativeStyle { get { return style; } }
         public string StyleClass { get; set; }
-        public bool HasDefaultStyle { get { return Style == null; } }
+        public bool HasDefaultStyle { get { return style == null; } }
 
         public virtual FontStyle AdjustNameFontStyle(FontStyle fontStyle)
         {

@@ -1,0 +1,77 @@
+using System.Drawing;
+using System.Linq;
+using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Diagrams.UmlDiagrams;
+using ElleRen.Core.Exporting.Images;
+using ElleRen.Core.Layouts;
+using ElleRen.Core.Projecting;
+using Xunit;
+
+namespace Tests.CoreModel
+{
+    public class DiagramLayoutAndRenderingTests
+    {
+        private readonly Project project = new Project("Shop");
+        private readonly UmlClassDiagram diagram;
+
+        public DiagramLayoutAndRenderingTests()
+        {
+            var folder = new Folder(project) { Name = "Orders" };
+            project.AddFolder(folder);
+            diagram = new UmlClassDiagram(folder) { Name = "Main" };
+            project.Execute(new AddNewDiagramCommand(folder, diagram, false));
+        }
+
+        private ConcreteUmlClass AddClass(string name, RectangleF bounds)
+        {
+            var shape = new ConcreteUmlClass(new UmlClass(project, name)) { Bounds = bounds };
+            project.Execute(new CreateCommand(shape, diagram, ElementProjectVisibility.Project));
+            return shape;
+        }
+
+        /// <summary>A connector between two classes side by side runs from the first's right border to the second's left one.</summary>
+        [Fact]
+        public void RelationEndsStandOnTheFacingBordersOfItsElements()
+        {
+            var order = AddClass("Order", new RectangleF(0, 0, 100, 60));
+            var line = AddClass("OrderLine", new RectangleF(300, 0, 100, 60));
+            var association = new ConcreteUmlRelation(new UmlAssociation(project, "lines")) { FromItem = order, ToItem = line };
+            project.Execute(new CreateCommand(association, diagram, ElementProjectVisibility.Project));
+            association.CalculatePerimeterStartPosition();
+            association.CalculatePerimeterEndPosition();
+
+            Assert.Equal(100, association.StartPoint.X, 1);
+            Assert.Equal(300, association.EndPoint.X, 1);
+            Assert.InRange(association.StartPoint.Y, 0, 60);
+        }
+
+        /// <summary>The row layout puts the classes side by side without overlaps, and undo puts them back.</summary>
+        [Fact]
+        public void RowLayoutSeparatesTheElementsAndIsUndone()
+        {
+            var classes = new[] { "A", "B", "C" }.Select(x => AddClass(x, new RectangleF(50, 50, 100, 60))).ToList();
+
+            project.Execute(AutoLayoutCommands.GetCommand(AutoLayoutType.RowLayout, diagram, null, new RectangleF(0, 0, 1000, 1000)));
+            Assert.Equal(3, classes.Select(x => x.Bounds.X).Distinct().Count());
+            Assert.False(classes.Any(a => classes.Any(b => a != b && a.Bounds.IntersectsWith(b.Bounds))));
+            project.Undo();
+            Assert.All(classes, x => Assert.Equal(new PointF(50, 50), x.Location));
+        }
+
+        /// <summary>A diagram exported as a bitmap covers its elements and draws them.</summary>
+        [Fact]
+        public void DiagramIsRenderedToABitmap()
+        {
+            AddClass("Order", new RectangleF(20, 20, 120, 80));
+
+            using (var bitmap = (Bitmap)new PngDiagramExporter(diagram).GetBitmap())
+            {
+                Assert.True(bitmap.Width >= 120 && bitmap.Height >= 80);
+                bool drawn = Enumerable.Range(0, bitmap.Width).Any(x => Enumerable.Range(0, bitmap.Height).Any(y => bitmap.GetPixel(x, y).ToArgb() != Color.White.ToArgb()));
+                Assert.True(drawn);
+            }
+        }
+    }
+}
