@@ -62,6 +62,27 @@ namespace Tests.CoreModel
             Assert.Same(classes["OrderLine"], readAssociation.ToItem);
         }
 
+        /// <summary>
+        /// A project exported to XMI by the program's exporter and imported by its importer into
+        /// another project gives back its classes in a folder.
+        /// </summary>
+        [Fact]
+        public void ProjectExportedToXmiIsImportedBack()
+        {
+            var (project, _, diagram) = NewProject();
+            AddClass(project, diagram, "Order", new RectangleF(10, 20, 120, 80));
+            AddClass(project, diagram, "OrderLine", new RectangleF(300, 20, 120, 80));
+
+            string path = Path.Combine(Path.GetTempPath(), "xmi-" + System.Guid.NewGuid() + ".xmi");
+            new ElleRen.Core.Xmi.NewXmiExporter(project).ExportToFile(path);
+            var folders = new ElleRen.Core.Xmi.NewXmiImporter(new Project("Imported")).ImportFile(path);
+            File.Delete(path);
+
+            var names = folders.SelectMany(x => new[] { x }.Concat(x.GetAllNestedFolders())).SelectMany(x => x.Elements).Select(x => x.Name).ToList();
+            Assert.Contains("Order", names);
+            Assert.Contains("OrderLine", names);
+        }
+
         /// <summary>Core's own commands run on the project's stack: a move is undone and redone.</summary>
         [Fact]
         public void MoveCommandIsUndoneAndRedoneThroughTheProject()

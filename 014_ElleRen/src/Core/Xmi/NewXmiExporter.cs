@@ -889,6 +889,7 @@ namespace ElleRen.Core.Xmi
 			xmiModel.PackagedElements.Add(package);
 			package.Id = diagram.Uid;
 			package.Name = diagram.Name;
+			package.XmiType = XmiType.UmlPackage;
 
 			foreach (var item in diagram.AllElements)
 			{
