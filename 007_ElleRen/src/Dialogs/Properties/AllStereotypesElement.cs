@@ -37,7 +37,7 @@ namespace ElleRen.Dialogs.Properties
 			throw new NotSupportedException();
 		}
 
-		public override void SetDetailsFromXElement(ProjectXml.SimXmlReader reader, XElement elem)
+		public override void SetDetailsFromXElement(Core.ProjectXml.SimXmlReader reader, XElement elem)
 		{
 			throw new NotSupportedException();
 		}

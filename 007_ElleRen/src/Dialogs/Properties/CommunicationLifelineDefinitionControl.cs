@@ -114,7 +114,7 @@ namespace ElleRen.Dialogs.Properties
             form.ShowDialog();
             if (form.DialogResult == DialogResult.OK)
             {
-                selectedClassifier = form.SelectedClassifier;
+                selectedClassifier = form.SelectedClassifier as IClassifier;
                 if (selectedClassifier != null)
                 {
                     // The name must be stored before the text is set. Setting Text raises

@@ -10,6 +10,7 @@ using GarreTix.Localization;
 
 using ElleRen.Core;
 using ElleRen.Core.Commands.PropertiesCommands;
+using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Crc;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.Core.Projecting;
@@ -152,7 +153,7 @@ namespace ElleRen.Dialogs.Properties
 			{
 				GridRow r = collaboratorsGrid.Data.Rows[row];
 				string collaboratorName = r.GetCell(collaboratorColumn).GetValueString();
-				IUmlClassifier classifier = Project.GetModelElementByName(collaboratorName, typeof(IUmlClassifier)) as IUmlClassifier;
+				IClassifier classifier = Project.GetModelElementByName(collaboratorName, typeof(IUmlClassifier)) as IClassifier;
 				// If the collaborator is unnamed or we can't find the element in the project, create a fallback crc collaborator
 				if (classifier == null)
 					collaborators.Add(new CrcCollaborator(card, collaboratorName));
@@ -196,7 +197,7 @@ namespace ElleRen.Dialogs.Properties
 				{
 					// The collaborator has no card yet. On save, only the cell's text is kept, and
 					// the collaborator is rebuilt with the edited card as owner.
-					collaboratorsGrid.AddRowAndEdit(null, new CrcCollaborator(null, form.SelectedClassifier));
+					collaboratorsGrid.AddRowAndEdit(null, new CrcCollaborator(null, form.SelectedClassifier as IClassifier));
 					collaboratorsGrid.Focus();
 				}
 			}

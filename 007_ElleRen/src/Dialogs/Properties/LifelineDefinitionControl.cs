@@ -123,7 +123,7 @@ namespace ElleRen.Dialogs.Properties
             if (form.DialogResult == DialogResult.OK)
             {
 
-                selectedClassifier = form.SelectedClassifier;
+                selectedClassifier = form.SelectedClassifier as IClassifier;
                 if (selectedClassifier != null)
                 {
                     // The name is recorded before the text is set, so TextChanged sees a match and

@@ -123,8 +123,9 @@ namespace ElleRen.Dialogs.Properties
 		protected override bool LoadElement(IModelElement item)
 		{
 			UmlClass modelElement = (UmlClass) item;
-			foreach (UmlTemplateParameterField param in modelElement.TemplateParameters)
+			foreach (UmlTemplateParameter parameter in modelElement.TemplateParameters)
 			{
+				var param = new UmlTemplateParameterField(parameter);
 				AddTemplateParamToGrid(param, param);
 			}
 
@@ -181,9 +182,9 @@ namespace ElleRen.Dialogs.Properties
 					} else
 					{
 						var templateDict = GetTemplateParamFromRow(row);
-						var umlTemplateParam = new UmlTemplateParameterField(new UmlTemplateParameter(Project, templateDict["Name"]?.ToString()));
-						umlTemplateParam.Kind = templateDict["Kind"];
-						umlTemplateParam.DefaultValue = templateDict["DefaultValue"];
+						var umlTemplateParam = new UmlTemplateParameterField(new UmlTemplateParameter(templateDict["Name"]?.ToString()));
+						umlTemplateParam.Kind = templateDict["Kind"]?.ToString();
+						umlTemplateParam.DefaultValue = templateDict["DefaultValue"]?.ToString();
 						result.Add(umlTemplateParam, null);
 					}
 				}

@@ -52,7 +52,7 @@ namespace ElleRen.Dialogs.Properties
         protected override bool LoadElement(IModelElement item)
         {
             // Throws if the element is not a use case.
-            Core.DiagramItems.Uml.UmlUseCase useCase = (Core.DiagramItems.Uml.UmlUseCase)item;
+            Core.DiagramItems.UmlObjects.UmlUseCase useCase = (Core.DiagramItems.UmlObjects.UmlUseCase)item;
 
             // Set on every load so that the hosted control only collects commands, which
             // GetSaveCommand then returns, and never executes them by itself.

@@ -142,7 +142,7 @@ namespace ElleRen.Dialogs.Properties
             {
                 // The new row holds a collaborator with no owning card; on save the cell is read
                 // back as a string and rebuilt against the card.
-                subclassesGrid.AddRowAndEdit(new object[] { null, new CrcCollaborator(null, form.SelectedClassifier) });
+                subclassesGrid.AddRowAndEdit(new object[] { null, new CrcCollaborator(null, form.SelectedClassifier as IClassifier) });
                 subclassesGrid.Focus();
             }
         }
@@ -160,7 +160,7 @@ namespace ElleRen.Dialogs.Properties
             {
                 // The choice is shown by name only; on save the name is looked up again in the
                 // project.
-                superclassTextBox.Text = new CrcCollaborator(null, form.SelectedClassifier).Name;
+                superclassTextBox.Text = new CrcCollaborator(null, form.SelectedClassifier as IClassifier).Name;
             }
         }
         

@@ -46,6 +46,12 @@ public partial class AttributeEditorForm : DialogForm, IRestorableDialog, IPrope
         set { this.attribute = value; }
     }
 
+    object IPropertiesDialog.EditedItem
+    {
+        get { return this.attribute; }
+        set { this.attribute = value as AttributeField; }
+    }
+
     #region Constructors
 
     /// <summary>

@@ -327,7 +327,7 @@ namespace ElleRen.Dialogs.Properties.Fields
         {
           //cleanup created attributes
           // remove property from Project.Properties list so that we dont end up with unused dependent objects in the project
-          Project.UnregisterModelElement(attribute.Property.Uid);
+          Project.UnregisterModelElement(attribute.Property);
           Project.UnregisterField(attribute);
 
           // restore old state of counters to ensure renamed objects get the right values

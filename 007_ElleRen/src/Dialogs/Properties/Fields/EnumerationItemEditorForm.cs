@@ -82,6 +82,12 @@ namespace ElleRen.Dialogs.Properties.Fields
             set { this.enumerationItem = value; }
         }
 
+        object IPropertiesDialog.EditedItem
+        {
+            get { return this.enumerationItem; }
+            set { this.enumerationItem = value as ElleRen.Core.DiagramItems.Fields.EnumerationItemField; }
+        }
+
         // Used to avoid setting the initial focus more than once.
         private bool firstControlFocusSet = false;
 

@@ -16,13 +16,18 @@ namespace ElleRen.Dialogs.Properties.Fields
 
         public QualifiersControl()
         {
+            qualifiersTextBox.TextChanged += (sender, e) => WasChanged = true;
             Controls.Add(qualifiersTextBox);
         }
+
+        /// <summary>Whether the qualifiers were edited since SetQualifiers.</summary>
+        public bool WasChanged { get; set; }
 
         public void SetQualifiers(Project project, List<Qualifier> qualifiers)
         {
             this.project = project;
             qualifiersTextBox.Lines = (qualifiers ?? new List<Qualifier>()).Select(x => x.ToString()).ToArray();
+            WasChanged = false;
         }
 
         /// <summary>

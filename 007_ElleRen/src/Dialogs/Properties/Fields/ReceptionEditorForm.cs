@@ -75,6 +75,12 @@ namespace ElleRen.Dialogs.Properties.Fields
 			set { reception = value; }
 		}
 
+		object IPropertiesDialog.EditedItem
+		{
+			get { return reception; }
+			set { reception = value as ReceptionField; }
+		}
+
 		private System.ComponentModel.IContainer components = null;
 
 		#region Constructors and Initialization

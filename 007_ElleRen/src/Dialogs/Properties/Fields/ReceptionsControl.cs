@@ -276,7 +276,7 @@ namespace ElleRen.Dialogs.Properties.Fields
                 }
                 else
                 {
-                    Project.UnregisterModelElement(reception.Reception.Uid);
+                    Project.UnregisterModelElement(reception.Reception);
                     Project.UnregisterField(reception);
                     Project.RestoreCountersState();
                 }

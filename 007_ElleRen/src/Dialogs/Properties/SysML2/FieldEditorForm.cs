@@ -515,7 +515,7 @@ public class FieldEditorForm : DialogForm, IRestorableDialog, IPropertiesDialog
 
                 foreach (Stereotype st in newStereotypes)
                 {
-                    stereotypeComboBox.AddSelectedItem(new(st.Name, st));
+                    stereotypeComboBox.AddSelectedItem(new Controls.MultiValueComboBoxControl.ValueItem(st.Name, st));
                 }
 
                 ProcessStereotypeChange();

@@ -515,7 +515,7 @@ public class UsageFieldsControl : PropertiesEditorPage, ILocalizable
                 else
                 {
                     //Cancel and restore counters
-                    Project.UnregisterModelElement(field.ModelElement.Uid);
+                    Project.UnregisterModelElement(field.ModelElement);
                     Project.UnregisterField(field);
                     Project.RestoreCountersState();
                 }
