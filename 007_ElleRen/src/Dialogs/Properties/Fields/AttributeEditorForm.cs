@@ -79,8 +79,8 @@ public partial class AttributeEditorForm : DialogForm, IRestorableDialog, IPrope
 
         // The source code control gets the attribute before theming and scaling are applied, so it
         // is loaded even if the form is never shown.
-        propertySourceCodeControl.Element = attribute;
-        propertySourceCodeControl.LoadSourceCodeOwner(attribute);
+        propertySourceCodeControl.Element = attribute.Property;
+        propertySourceCodeControl.LoadSourceCodeOwner(attribute.Property);
         this.InitializeScalingAndTheme();
     }
 

@@ -187,7 +187,7 @@ namespace ElleRen.Dialogs.Properties.Fields
             }
             else
             {
-                this.parameter.DefaultValueReference = defaultValuePicker.SelectedReference;
+                this.parameter.DefaultValueReference = defaultValuePicker.SelectedReference as EnumerationItemField;
             }
             // Direction is written only when the selected item is an ObjectComboItem; with no
             // selection the parameter keeps its previous direction.

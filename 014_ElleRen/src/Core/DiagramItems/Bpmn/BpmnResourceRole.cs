@@ -10,6 +10,18 @@ namespace ElleRen.Core.DiagramItems.Bpmn
     [Serializable]
     public class BpmnResourceRole
     {
+        public BpmnResourceRole() { }
+
+        /// <summary>A copy of the role (its name, kind, resource and parameter bindings); a new role when none is given.</summary>
+        public BpmnResourceRole(BpmnResourceRole role)
+        {
+            if (role == null) return;
+            Name = role.Name;
+            Type = role.Type;
+            Resource = role.Resource;
+            parameterBindings = new List<BpmnResourceParameterBinding>(role.parameterBindings);
+        }
+
         public string Name { get; set; }
 
         public ResourceRoleType Type { get; set; }

@@ -126,7 +126,7 @@ namespace ElleRen.Dialogs.Properties.Uml
 			redefinesComboBox.Items.Add(noneAttribute);
 			subsetsComboBox.Items.Add(noneAttribute);
 
-			UmlClass umlClass = property.Class;
+			UmlClass umlClass = property.Class as UmlClass;
 			if (umlClass != null)
 			{
 				IModelElement[] items = umlClass.GetSuperElements<UmlClass>().
