@@ -22,7 +22,7 @@ namespace ElleRen.Dialogs.Properties.UI
             this.elementReferenceBox.Project = project;
             // Only IExpandableElement items can be picked, which keeps the cast in GetSaveCommand
             // from turning a selection into null.
-            this.elementReferenceBox.DiagramElementFilter = x => x is ElleRen.Core.DiagramItems.IExpandableElement;
+            this.elementReferenceBox.Filter = x => x is ElleRen.Core.DiagramItems.IExpandableElement;
         }
 
         #region ILocalizable Members
