@@ -277,6 +277,20 @@ namespace GarreTix.Controls.Base
 
         #region Extensions
 
+        /// <summary>
+        /// Puts the OK and Cancel buttons in a row at the bottom right, as the dialog's accept and
+        /// cancel buttons (for dialogs built in code).
+        /// </summary>
+        protected void AddDialogButtons(Button okButton, Button cancelButton)
+        {
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
+            buttons.Controls.Add(cancelButton);
+            buttons.Controls.Add(okButton);
+            Controls.Add(buttons);
+            AcceptButton = okButton;
+            CancelButton = cancelButton;
+        }
+
         protected void SetMinimumSize(int width, int height)
         {
             SetMinimumSize(new Size(width, height));
