@@ -9,7 +9,15 @@ namespace ElleRen.Dialogs.Clipboard
     public enum PasteType
     {
         PasteInstance,
-        PasteCopy
+        PasteCopy,
+        /// <summary>A new copy that stays where the copied elements were placed.</summary>
+        KeepOriginalPosition,
+
+        // The names the options dialogs and the project tree give to the two choices
+        AsInstanceOfExistingElement = PasteInstance,
+        AsInstanceOfOriginal = PasteInstance,
+        AsIndependentCopy = PasteCopy,
+        Copy = PasteCopy
     }
 
 }
