@@ -648,14 +648,14 @@ namespace GarreTix.Controls.Buttons
         /// Starts the progress bar (the button will draw the progress bar).
         /// The button will start in "marquee" mode (if isMarquee is true) or zero percent progress mode.
         /// </summary>
-        /// <param name="isMarquee">true to start in marquee mode, otherwise a progress percentage is shown</param>
+        /// <param name="marquee">true to start in marquee mode, otherwise a progress percentage is shown</param>
         /// <remarks>
         /// In marquee mode, the progress bar has no milestones - it just moves back-and-forth continuously.
-        /// The usual pattern is to call <see cref="StartProgress(bool)"/> with isMarquee set to true, indicating
+        /// The usual pattern is to call <see cref="StartProgress(bool)"/> with marquee set to true, indicating
         /// that you don't know how long the progress will take to complete. ("Marquee mode")
         /// 
         /// After your operation is complete and you have known milestones, you can call <see cref="StartProgress(bool)"/> again
-        /// with isMarquee set to false to reset the progress bar (start at zero percent progress).
+        /// with marquee set to false to reset the progress bar (start at zero percent progress).
         /// 
         /// After you have this known milestone, you can call <see cref="ReportProgress(double)"/> at regular intervals
         /// to show a percentage complete. (Don't call it too frequently or the UI will be slowed down.)
@@ -680,7 +680,7 @@ namespace GarreTix.Controls.Buttons
         ///     StopProgress();
         /// }
         /// </remarks>
-        public void StartProgress(bool isMarquee = false)
+        public void StartProgress(bool marquee = false)
         {
             // Restarting the clock resets the marquee phase used by OnPaint.
             this.progressStart = DateTime.Now;
@@ -689,7 +689,7 @@ namespace GarreTix.Controls.Buttons
             this.isClickedOver = false;
             Progress = 0;
             InProgress = true;
-            IsMarqueeProgress = isMarquee;
+            IsMarqueeProgress = marquee;
             // The 25 ms timer only invalidates, giving about 40 repaints a second to drive the
             // marquee animation.
             this.progressTimer.Start();

@@ -1510,6 +1510,62 @@ namespace GarreTix.Controls.CodeEditorControl
             return SubString(SelectionStart, SelectionEnd);
         }
 
+        /// <summary>
+        /// The position of the unmatched opening bracket at or before from, scanning backward; with
+        /// skipNested a closing bracket met on the way hides its own opening one. Null when none.
+        /// </summary>
+        public TextPosition? LastIndexOf(char open, char close, TextPosition from, bool skipNested)
+        {
+            int depth = 0;
+            for (int line = Math.Min(from.Line, lines.Count - 1); line >= 0; line--)
+            {
+                string text = lines[line];
+                for (int column = line == from.Line ? Math.Min(from.Column, text.Length - 1) : text.Length - 1; column >= 0; column--)
+                {
+                    if (text[column] == close && skipNested)
+                        depth++;
+                    else if (text[column] == open && depth-- == 0)
+                        return new TextPosition(column, line);
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The position of the unmatched closing bracket at or after from, scanning forward; with
+        /// skipNested an opening bracket met on the way hides its own closing one. Null when none.
+        /// </summary>
+        public TextPosition? IndexOf(char close, char open, TextPosition from, bool skipNested)
+        {
+            int depth = 0;
+            for (int line = Math.Max(from.Line, 0); line < lines.Count; line++)
+            {
+                string text = lines[line];
+                for (int column = line == from.Line ? Math.Max(from.Column, 0) : 0; column < text.Length; column++)
+                {
+                    if (text[column] == open && skipNested)
+                        depth++;
+                    else if (text[column] == close && depth-- == 0)
+                        return new TextPosition(column, line);
+                }
+            }
+            return null;
+        }
+
+        /// <summary>The start of the last occurrence of the text that ends before from, or null.</summary>
+        public TextPosition? LastIndexOf(string text, TextPosition from, bool ignoreCase)
+        {
+            var comparison = ignoreCase ? StringComparison.CurrentCultureIgnoreCase : StringComparison.CurrentCulture;
+            for (int line = Math.Min(from.Line, lines.Count - 1); line >= 0; line--)
+            {
+                string lineText = line == from.Line ? lines[line].Substring(0, Math.Min(Math.Max(from.Column, 0), lines[line].Length)) : lines[line];
+                int index = lineText.LastIndexOf(text, comparison);
+                if (index >= 0)
+                    return new TextPosition(index, line);
+            }
+            return null;
+        }
+
         public string SubString(TextPosition selStart, TextPosition selEnd)
         {
             if (selStart.Line != selEnd.Line)

@@ -93,6 +93,13 @@ public partial class FastGrid
 
     public GridColumn AddEditableColumn(string name, string header, int width) => AddColumn(new GridColumn(data, name, header, width));
 
+    public GridColumn InsertColumn(int index, string name, string header, int width, bool isEditable)
+    {
+        var column = new GridColumn(data, name, header, width) { IsEditable = isEditable };
+        InsertColumn(index, column);
+        return column;
+    }
+
     public void InsertColumn(int index, GridColumn column)
     {
         data.InsertColumn(index, column);

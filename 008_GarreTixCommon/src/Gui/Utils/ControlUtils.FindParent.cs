@@ -7,7 +7,7 @@ namespace GarreTix.Common.Gui.Utils
 		/// <summary>
 		/// The nearest control of type T above the control in the parent chain, or null.
 		/// </summary>
-		public static T FindParent<T>(this Control control) where T : Control
+		public static T FindParent<T>(this Control control) where T : class
 		{
 			for (Control parent = control.Parent; parent != null; parent = parent.Parent)
 			{

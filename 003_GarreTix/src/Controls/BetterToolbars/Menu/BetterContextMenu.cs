@@ -43,6 +43,8 @@ namespace GarreTix.Controls.BetterToolbars.Menu
 
         public Item AddItem(string name, ItemEventHandler eventHandler) => menu.AddItem(name, eventHandler);
 
+        public Item AddItem(string name, AnyImage icon) => menu.AddItem(name, icon);
+
         public Item AddItem(Item item) => menu.AddItem(item);
 
         public Item AddItem(string name, AnyImage icon, ItemEventHandler eventHandler) => menu.AddItem(name, icon, eventHandler);
