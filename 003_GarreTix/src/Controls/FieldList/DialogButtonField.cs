@@ -2,10 +2,11 @@ namespace GarreTix.Controls.FieldList;
 
 /// <summary>
 /// A setting edited in a dialog of its own: a button that opens the dialog made from the value,
-/// and takes the value back when the dialog is confirmed.
+/// and takes the value back when the dialog is confirmed: a form of the program or a common
+/// dialog (color, font).
 /// </summary>
 public class DialogButtonField<TDialog, TValue>(string name, string caption, Func<TValue, TDialog> createDialog, Func<TDialog, TValue> readValue)
-    : Field(name, caption) where TDialog : Form
+    : Field(name, caption) where TDialog : System.ComponentModel.Component
 {
     private TValue value;
 
@@ -54,7 +55,8 @@ public class DialogButtonField<TDialog, TValue>(string name, string caption, Fun
     public override bool PerformDefaultAction()
     {
         using var dialog = createDialog(value);
-        if (dialog.ShowDialog(Owner?.ParentForm) == DialogResult.OK)
+        var result = dialog is CommonDialog common ? common.ShowDialog(Owner?.ParentForm) : ((Form)(object)dialog).ShowDialog(Owner?.ParentForm);
+        if (result == DialogResult.OK)
             Value = readValue(dialog);
         return true;
     }

@@ -15,6 +15,8 @@ using ElleRen.Properties;
 using ElleRen.Core.CustomDiagramming;
 using ElleRen.Core.Xmi.Elements.Uml;
 using MenuItem = GarreTix.Controls.VerticalMenu.MenuItem;
+using Enumeration = GarreTix.Controls.FieldList.Enumeration;
+using EnumerationItem = GarreTix.Controls.FieldList.EnumerationItem;
 
 namespace ElleRen.Dialogs.Settings
 {
