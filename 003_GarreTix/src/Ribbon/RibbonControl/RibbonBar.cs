@@ -94,7 +94,8 @@ public class RibbonBar : UserControl
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public IColorDropDownPanel ColorDropDown { get; set; }
     public Size ColorDropDownUnscaledSize { get; set; } = new Size(200, 220);
-    public object ContextItem { get; set; }
+    /// <summary>The item that the ribbon's context menu was opened on.</summary>
+    public RibbonItem ContextItem { get; set; }
     /// <summary>The context handed to item state updaters.</summary>
     public object DefaultContext { get; set; }
     public bool DrawContextGroupsInTitleBar { get; set; }
@@ -204,6 +205,26 @@ public class RibbonBar : UserControl
             ActiveTab = tab;
         NotifyLayoutChange();
         return tab;
+    }
+
+    /// <summary>Adds an entry (a search box, say) to the header strip beside the tab headers.</summary>
+    public RibbonHeaderItem AddHeaderItem(RibbonHeaderItem item)
+    {
+        item.Owner = Header;
+        Content.TabHeaders.Add(item);
+        NotifyLayoutChange();
+        return item;
+    }
+
+    /// <summary>Removes every tab, context group and header entry, so that the ribbon can be built again.</summary>
+    public void Clear()
+    {
+        Content.Tabs.Clear();
+        Content.TabHeaders.Clear();
+        Content.TabGroups.Clear();
+        shortcutKeys.Clear();
+        activeTab = null;
+        NotifyLayoutChange();
     }
 
     /// <summary>Registers a context tab group; its tabs, added through the group, show while it is visible.</summary>

@@ -6,6 +6,12 @@ namespace GarreTix.Ribbon.RibbonControl;
 /// </summary>
 public class RibbonHeaderControl(string headerText, Control control) : RibbonHeaderItem(headerText)
 {
+    /// <summary>A header entry without a caption that hosts the control at the given width.</summary>
+    public RibbonHeaderControl(Control control, int width) : this("", control)
+    {
+        control.Width = width;
+    }
+
     public Control Control { get; } = control;
 
     public override void DrawHeader(PaintEventArgs e)
