@@ -55,7 +55,7 @@ public partial class DialogCommandCatalog
         actionFactory: x => new Project.AddDocumentByTemplateAction(x, x.Argument<bool>(1), x.Argument<object>(0)));
     public static readonly CommandDefinition AddResourceItem = new(Default, nameof(AddResourceItem), actionFactory: x => new Project.AddResourceItemAction(x));
     public static readonly CommandDefinition AliasEditor = new(Default, nameof(AliasEditor), actionFactory: x => new AliasEditorAction(x));
-    public static readonly CommandDefinition ImportCustomDiagram = new(Default, nameof(ImportCustomDiagram), actionFactory: x => new CustomDiagrams.ImportCustomDiagramAction(x));
+    public static readonly CommandDefinition ImportCustomDiagram = new(Default, nameof(ImportCustomDiagram), actionFactory: x => new global::ElleRen.Actions.CustomDiagrams.ImportCustomDiagramAction(x));
     public static readonly CommandDefinition ReplaceElementModel = new(Default, nameof(ReplaceElementModel), actionFactory: x => new ReplaceElementModelAction(x));
     public static readonly CommandDefinition UpdateReverseEngineeredElement = new(Default, nameof(UpdateReverseEngineeredElement), arguments: new[] { new ArgumentDefinition("FileName", typeof(string)) },
         actionFactory: x => new ReverseEngineering.UpdateReverseEngineeredElementAction(x, x.Argument<string>(0)));
@@ -125,7 +125,7 @@ public partial class DialogCommandCatalog
     /// Index 0 is the macro program or the link to it.
     /// </summary>
     public static readonly CommandDefinition RunMacro = new(Default, nameof(RunMacro), arguments: new[] { new ArgumentDefinition("Macro", typeof(object)) },
-        actionFactory: x => new Macros.RunMacroAction(x, x.Argument<object>(0)));
+        actionFactory: x => new global::ElleRen.Actions.Macros.RunMacroAction(x, x.Argument<object>(0)));
 
     /// <summary>
     /// Index 0 is the report or the link to it.
@@ -303,7 +303,7 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition SetUnderlineFont = new(Default, nameof(SetUnderlineFont), actionFactory: x => new UniversalFormatting.SetUnderlineFontAction(x));
 
     // Actions whose names in UIActionCatalog leave out the verb of their class.
-    public static readonly CommandDefinition SetDefaultStyleSet = new(Default, nameof(SetDefaultStyleSet), actionFactory: x => new StyleSets.DefaultStyleSetAction(x));
+    public static readonly CommandDefinition SetDefaultStyleSet = new(Default, nameof(SetDefaultStyleSet), actionFactory: x => new global::ElleRen.Actions.StyleSets.DefaultStyleSetAction(x));
     public static readonly CommandDefinition Brainstorming = new(Default, nameof(Brainstorming), actionFactory: x => new Tools.ShowBrainstormingAction(x));
     public static readonly CommandDefinition ContainerLayoutSettings = new(Default, nameof(ContainerLayoutSettings), actionFactory: x => new Layout.ShowContainerLayoutSettingsAction(x));
     public static readonly CommandDefinition ElementBrowser = new(Default, nameof(ElementBrowser), actionFactory: x => new Forms.ShowElementBrowserAction(x));
@@ -391,6 +391,22 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition InsertTableColumnRight = new(Default, nameof(InsertTableColumnRight), actionFactory: x => new Format.InsertTableColumnAction(x, false));
     public static readonly CommandDefinition InsertTableRowAbove = new(Default, nameof(InsertTableRowAbove), actionFactory: x => new Format.InsertTableRowAction(x, true));
     public static readonly CommandDefinition InsertTableRowBelow = new(Default, nameof(InsertTableRowBelow), actionFactory: x => new Format.InsertTableRowAction(x, false));
+
+    // The drop-down actions whose items carry what the command runs on: a macro, a report, a
+    // recent project's file, a style set's name, an open window, a custom diagram's id.
+    public static readonly CommandDefinition Macros = new(Default, nameof(Macros), arguments: new[] { new ArgumentDefinition("Macro", typeof(object)) },
+        actionFactory: x => new global::ElleRen.Actions.Macros.RunMacroAction(x, x.Argument<object>(0)));
+    public static readonly CommandDefinition Reports = new(Default, nameof(Reports), arguments: new[] { new ArgumentDefinition("Report", typeof(object)) },
+        actionFactory: x => new Forms.ShowReportAction(x, x.Argument<object>(0)));
+    public static readonly CommandDefinition RecentProjects = new(Default, nameof(RecentProjects), arguments: new[] { new ArgumentDefinition("FileName", typeof(GarreTixPath)) },
+        actionFactory: x => new File.OpenProjectAction(x, x.Argument<GarreTixPath>(0)));
+    public static readonly CommandDefinition StyleSets = new(Default, nameof(StyleSets), arguments: new[] { new ArgumentDefinition("StyleSet", typeof(string)) },
+        actionFactory: x => new SetStyleSetAction(x, x.Argument<string>(0)));
+    public static readonly CommandDefinition OpenWindows = new(Default, nameof(OpenWindows), arguments: new[] { new ArgumentDefinition("Window", typeof(System.Windows.Forms.IWin32Window)) },
+        actionFactory: x => new Window.ActivateWindowAction(x, x.Argument<System.Windows.Forms.IWin32Window>(0)));
+    public static readonly CommandDefinition CustomDiagrams = new(Default, nameof(CustomDiagrams), arguments: new[] { new ArgumentDefinition("CustomDiagramType", typeof(string)) },
+        actionFactory: x => new AddDiagramAction(x, new Core.Projecting.DiagramType(typeof(Core.Diagrams.Custom.CustomDiagram), x.Argument<string>(0))),
+        applicationFeature: ApplicationFeature.ExpectedDevelopment);
 
     private static CommandDefinition FitZoom(string name, Core.ZoomType zoomType)
     {

@@ -43,12 +43,12 @@ namespace ElleRen.RibbonDefinition
         /// </summary>
         public static readonly UIActionDefinition CreateSeparateDiagramElementStyle = new UIActionDefinition(typeof(UIActionCatalog).Name, "CreateSeparateDiagramElementStyle");
         public static readonly UIActionDefinition DeleteSeparateDiagramElementStyle = new UIActionDefinition(typeof(UIActionCatalog).Name, "DeleteSeparateDiagramElementStyle");
-        public static readonly UIActionDefinition StyleGallery = new UIActionDefinition(typeof(UIActionCatalog).Name, "StyleGallery");
+        public static readonly UIActionDefinition StyleGallery = new UIActionDefinition(Default, "StyleGallery", null, g => new GarreTix.Ribbon.RibbonControl.RibbonGallery(4) { DataProvider = new DataProviders.StyleDataProvider(g) });
         public static readonly UIActionDefinition PermanentStyleGallery = new UIActionDefinition(typeof(UIActionCatalog).Name, "PermanentStyleGallery");
         public static readonly UIActionDefinition FieldStyleGallery = new UIActionDefinition(typeof(UIActionCatalog).Name, "FieldStyleGallery");
-        public static readonly UIActionDefinition StyleSetsGallery = new UIActionDefinition(typeof(UIActionCatalog).Name, "StyleSetsGallery");
+        public static readonly UIActionDefinition StyleSetsGallery = new UIActionDefinition(Default, "StyleSetsGallery", null, g => new GarreTix.Ribbon.RibbonControl.RibbonGallery(4) { DataProvider = new DataProviders.StyleSetGalleryDataProvider(g) });
         public static readonly UIActionDefinition StyleSetsManager = new UIActionDefinition(typeof(UIActionCatalog).Name, "StyleSetsManager");
-        public static readonly UIActionDefinition FieldTypesGallery = new UIActionDefinition(typeof(UIActionCatalog).Name, "FieldTypesGallery");
+        public static readonly UIActionDefinition FieldTypesGallery = new UIActionDefinition(Default, "FieldTypesGallery", null, g => new GarreTix.Ribbon.RibbonControl.RibbonGallery(4) { DataProvider = new DataProviders.TypesGalleryDataProvider(g, true) });
         public static readonly UIActionDefinition Fullscreen = new UIActionDefinition(typeof(UIActionCatalog).Name, "Fullscreen");
         public static readonly UIActionDefinition Find = new UIActionDefinition(typeof(UIActionCatalog).Name, "Find");
         public static readonly UIActionDefinition Replace = new UIActionDefinition(typeof(UIActionCatalog).Name, "Replace");
@@ -230,13 +230,13 @@ namespace ElleRen.RibbonDefinition
         /// The layer and filter commands follow.
         /// </summary>
         public static readonly UIActionDefinition AddLayer = new UIActionDefinition(typeof(UIActionCatalog).Name, "AddLayer");
-        public static readonly UIActionDefinition Layers = new UIActionDefinition(typeof(UIActionCatalog).Name, "Layers");
+        public static readonly UIActionDefinition Layers = new UIActionDefinition(Default, "Layers", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("Layers"), itemsProvider: p => new DataProviders.LayersDataProvider(p, DataProviders.LayersDataProvider.SelectionMode.ActiveLayer));
         public static readonly UIActionDefinition HideLayer = new UIActionDefinition(typeof(UIActionCatalog).Name, "HideLayer");
         public static readonly UIActionDefinition DeleteLayer = new UIActionDefinition(typeof(UIActionCatalog).Name, "DeleteLayer");
         public static readonly UIActionDefinition MergeLayers = new UIActionDefinition(typeof(UIActionCatalog).Name, "MergeLayers");
         public static readonly UIActionDefinition ShowAllLayers = new UIActionDefinition(typeof(UIActionCatalog).Name, "ShowAllLayers");
         public static readonly UIActionDefinition CreateNewFilter = new UIActionDefinition(typeof(UIActionCatalog).Name, "CreateNewFilter");
-        public static readonly UIActionDefinition Filters = new UIActionDefinition(typeof(UIActionCatalog).Name, "Filters");
+        public static readonly UIActionDefinition Filters = new UIActionDefinition(Default, "Filters", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("Filters"), itemsProvider: p => new DataProviders.FiltersDataProvider(p));
         public static readonly UIActionDefinition ShowAllElements = new UIActionDefinition(typeof(UIActionCatalog).Name, "ShowAllElements");
         public static readonly UIActionDefinition HideComments = new UIActionDefinition(typeof(UIActionCatalog).Name, "HideComments");
         public static readonly UIActionDefinition HideRelations = new UIActionDefinition(typeof(UIActionCatalog).Name, "HideRelations");
@@ -255,18 +255,18 @@ namespace ElleRen.RibbonDefinition
         /// The ids ending in "At" take a position, as their names show; they are not the plain
         /// select and place commands.
         /// </summary>
-        public static readonly UIActionDefinition SelectElementAt = new UIActionDefinition(typeof(UIActionCatalog).Name, "SelectElementAt");
+        public static readonly UIActionDefinition SelectElementAt = new UIActionDefinition(Default, "SelectElementAt", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("SelectElementAt"), itemsProvider: p => new DataProviders.ElementAtPositionProvider(p));
         public static readonly UIActionDefinition PlaceToContainerAt = new UIActionDefinition(typeof(UIActionCatalog).Name, "PlaceToContainerAt");
         public static readonly UIActionDefinition PlaceToContainerWithNewLayoutAt = new UIActionDefinition(typeof(UIActionCatalog).Name, "PlaceToContainerWithNewLayoutAt");
-        public static readonly UIActionDefinition SelectRelatedElement = new UIActionDefinition(typeof(UIActionCatalog).Name, "SelectRelatedElement");
-        public static readonly UIActionDefinition SelectFieldRelatedElement = new UIActionDefinition(typeof(UIActionCatalog).Name, "SelectFieldRelatedElement");
-        public static readonly UIActionDefinition FieldStereotypes = new UIActionDefinition(typeof(UIActionCatalog).Name, "FieldStereotypes");
+        public static readonly UIActionDefinition SelectRelatedElement = new UIActionDefinition(Default, "SelectRelatedElement", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("SelectRelatedElement"), itemsProvider: p => new DataProviders.RelatedElementsDataProvider(p));
+        public static readonly UIActionDefinition SelectFieldRelatedElement = new UIActionDefinition(Default, "SelectFieldRelatedElement", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("SelectFieldRelatedElement"), itemsProvider: p => new DataProviders.FieldRelatedElementsDataProvider(p));
+        public static readonly UIActionDefinition FieldStereotypes = new UIActionDefinition(Default, "FieldStereotypes", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("FieldStereotypes"), itemsProvider: p => new DataProviders.StereotypesDataProvider(p, true));
         /// <summary>
         /// Element modifiers and visibility follow. The field-level counterparts appear later under
         /// their own "...Field" ids, so the two sets never collide.
         /// </summary>
-        public static readonly UIActionDefinition ElementStereotypes = new UIActionDefinition(typeof(UIActionCatalog).Name, "ElementStereotypes");
-        public static readonly UIActionDefinition ElementModifiers = new UIActionDefinition(typeof(UIActionCatalog).Name, "ElementModifiers");
+        public static readonly UIActionDefinition ElementStereotypes = new UIActionDefinition(Default, "ElementStereotypes", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("ElementStereotypes"), itemsProvider: p => new DataProviders.StereotypesDataProvider(p, false));
+        public static readonly UIActionDefinition ElementModifiers = new UIActionDefinition(Default, "ElementModifiers", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("ElementModifiers"), itemsProvider: p => new DataProviders.ElementModifiersProvider(p));
         public static readonly UIActionDefinition Abstract = new UIActionDefinition(typeof(UIActionCatalog).Name, "Abstract");
         public static readonly UIActionDefinition Static = new UIActionDefinition(typeof(UIActionCatalog).Name, "Static");
         public static readonly UIActionDefinition Leaf = new UIActionDefinition(typeof(UIActionCatalog).Name, "Leaf");
@@ -302,7 +302,7 @@ namespace ElleRen.RibbonDefinition
         public static readonly UIActionDefinition ElementBrowser = new UIActionDefinition(typeof(UIActionCatalog).Name, "ElementBrowser");
         public static readonly UIActionDefinition FieldBrowser = new UIActionDefinition(typeof(UIActionCatalog).Name, "FieldBrowser");
         public static readonly UIActionDefinition ModelNavigator = new UIActionDefinition(typeof(UIActionCatalog).Name, "ModelNavigator");
-        public static readonly UIActionDefinition Reports = new UIActionDefinition(typeof(UIActionCatalog).Name, "Reports");
+        public static readonly UIActionDefinition Reports = new UIActionDefinition(Default, "Reports", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("Reports"), itemsProvider: p => new DataProviders.ReportsDataProvider(p));
         public static readonly UIActionDefinition Brainstorming = new UIActionDefinition(typeof(UIActionCatalog).Name, "Brainstorming");
         public static readonly UIActionDefinition DiagramsGrid = new UIActionDefinition(typeof(UIActionCatalog).Name, "DiagramsGrid");
         public static readonly UIActionDefinition StereotypesGrid = new UIActionDefinition(typeof(UIActionCatalog).Name, "StereotypesGrid");
@@ -387,7 +387,7 @@ namespace ElleRen.RibbonDefinition
         /// toggle.
         /// </summary>
         public static readonly UIActionDefinition MacroManagement = new UIActionDefinition(typeof(UIActionCatalog).Name, "MacroManagement");
-        public static readonly UIActionDefinition Macros = new UIActionDefinition(typeof(UIActionCatalog).Name, "Macros");
+        public static readonly UIActionDefinition Macros = new UIActionDefinition(Default, "Macros", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("Macros"), itemsProvider: p => new DataProviders.MacrosDataProvider(p));
         public static readonly UIActionDefinition EditCurrentMacro = new UIActionDefinition(typeof(UIActionCatalog).Name, "EditCurrentMacro");
         public static readonly UIActionDefinition StartRecordingMacro = new UIActionDefinition(typeof(UIActionCatalog).Name, "StartRecordingMacro");
         public static readonly UIActionDefinition StopRecordingMacro = new UIActionDefinition(typeof(UIActionCatalog).Name, "StopRecordingMacro");
@@ -412,15 +412,15 @@ namespace ElleRen.RibbonDefinition
         /// </summary>
         public static readonly UIActionDefinition AddPresentation = new UIActionDefinition(typeof(UIActionCatalog).Name, "AddPresentation");
         public static readonly UIActionDefinition StartPresentation = new UIActionDefinition(typeof(UIActionCatalog).Name, "StartPresentation");
-        public static readonly UIActionDefinition TransitionEffectGallery = new UIActionDefinition(typeof(UIActionCatalog).Name, "TransitionEffectGallery");
+        public static readonly UIActionDefinition TransitionEffectGallery = new UIActionDefinition(Default, "TransitionEffectGallery", null, g => new GarreTix.Ribbon.RibbonControl.RibbonGallery(4) { DataProvider = new DataProviders.TransitionEffectDataProvider(g) });
         public static readonly UIActionDefinition TransitionEffectSpeed = new UIActionDefinition(typeof(UIActionCatalog).Name, "TransitionEffectSpeed");
         public static readonly UIActionDefinition VeryFastTransitionEffect = new UIActionDefinition(typeof(UIActionCatalog).Name, "VeryFastTransitionEffect");
         public static readonly UIActionDefinition FastTransitionEffect = new UIActionDefinition(typeof(UIActionCatalog).Name, "FastTransitionEffect");
         public static readonly UIActionDefinition NormalTransitionEffect = new UIActionDefinition(typeof(UIActionCatalog).Name, "NormalTransitionEffect");
         public static readonly UIActionDefinition SlowTransitionEffect = new UIActionDefinition(typeof(UIActionCatalog).Name, "SlowTransitionEffect");
         public static readonly UIActionDefinition VerySlowTransitionEffect = new UIActionDefinition(typeof(UIActionCatalog).Name, "VerySlowTransitionEffect");
-        public static readonly UIActionDefinition AnimationEffectGallery = new UIActionDefinition(typeof(UIActionCatalog).Name, "AnimationEffectGallery");
-        public static readonly UIActionDefinition StrokeStyleGallery = new UIActionDefinition(typeof(UIActionCatalog).Name, "StrokeStyleGallery");
+        public static readonly UIActionDefinition AnimationEffectGallery = new UIActionDefinition(Default, "AnimationEffectGallery", null, g => new GarreTix.Ribbon.RibbonControl.RibbonGallery(4) { DataProvider = new DataProviders.AnimationEffectDataProvider(g) });
+        public static readonly UIActionDefinition StrokeStyleGallery = new UIActionDefinition(Default, "StrokeStyleGallery", null, g => new GarreTix.Ribbon.RibbonControl.RibbonGallery(4) { DataProvider = new DataProviders.FreehandStyleGalleryDataProvider(g) });
         /// <summary>
         /// These commands add items to the project tree.
         /// </summary>
@@ -434,7 +434,7 @@ namespace ElleRen.RibbonDefinition
         /// id.
         /// </summary>
         public static readonly UIActionDefinition AddExistingServerDiagram = new UIActionDefinition(typeof(UIActionCatalog).Name, "AddExistingServerDiagram");
-        public static readonly UIActionDefinition DiagramsGallery = new UIActionDefinition(typeof(UIActionCatalog).Name, "DiagramsGallery");
+        public static readonly UIActionDefinition DiagramsGallery = new UIActionDefinition(Default, "DiagramsGallery", null, g => new GarreTix.Ribbon.RibbonControl.RibbonGallery(4) { DataProvider = new DataProviders.DiagramTypeDataProvider(g) });
         public static readonly UIActionDefinition AddExternalElement = new UIActionDefinition(typeof(UIActionCatalog).Name, "AddExternalElement");
         public static readonly UIActionDefinition ExternalProjectReferences = new UIActionDefinition(typeof(UIActionCatalog).Name, "ExternalProjectReferences");
         public static readonly UIActionDefinition AddDocument = new UIActionDefinition(typeof(UIActionCatalog).Name, "AddDocument");
@@ -445,7 +445,7 @@ namespace ElleRen.RibbonDefinition
         /// </summary>
         public static readonly UIActionDefinition CreateNewAlias = new UIActionDefinition(typeof(UIActionCatalog).Name, "CreateNewAlias");
         public static readonly UIActionDefinition CreateNewTranslation = new UIActionDefinition(typeof(UIActionCatalog).Name, "CreateNewTranslation");
-        public static readonly UIActionDefinition Aliases = new UIActionDefinition(typeof(UIActionCatalog).Name, "Aliases");
+        public static readonly UIActionDefinition Aliases = new UIActionDefinition(Default, "Aliases", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("Aliases"), itemsProvider: p => new DataProviders.AliasGroupsDataProvider(p));
         public static readonly UIActionDefinition AliasEditor = new UIActionDefinition(typeof(UIActionCatalog).Name, "AliasEditor");
         public static readonly UIActionDefinition AliasManager = new UIActionDefinition(typeof(UIActionCatalog).Name, "AliasManager");
         public static readonly UIActionDefinition CurrentAlias = new UIActionDefinition(typeof(UIActionCatalog).Name, "CurrentAlias");
@@ -498,10 +498,10 @@ namespace ElleRen.RibbonDefinition
         public static readonly UIActionDefinition LabelPositionTopInside = new UIActionDefinition(typeof(UIActionCatalog).Name, "LabelPositionTopInside");
         public static readonly UIActionDefinition LabelPositionBottomInside = new UIActionDefinition(typeof(UIActionCatalog).Name, "LabelPositionBottomInside");
         public static readonly UIActionDefinition LabelPositionCenterInside = new UIActionDefinition(typeof(UIActionCatalog).Name, "LabelPositionCenterInside");
-        public static readonly UIActionDefinition AddRelatedElements = new UIActionDefinition(typeof(UIActionCatalog).Name, "AddRelatedElements");
+        public static readonly UIActionDefinition AddRelatedElements = new UIActionDefinition(Default, "AddRelatedElements", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("AddRelatedElements"), itemsProvider: p => new DataProviders.MissingRelatedElementsDataProvider(p));
         public static readonly UIActionDefinition MoveToLayer = new UIActionDefinition(typeof(UIActionCatalog).Name, "MoveToLayer");
         public static readonly UIActionDefinition NavigateToElementModelVersion = new UIActionDefinition(typeof(UIActionCatalog).Name, "NavigateToElementModelVersion");
-        public static readonly UIActionDefinition ElementModelVersions = new UIActionDefinition(typeof(UIActionCatalog).Name, "ElementModelVersions");
+        public static readonly UIActionDefinition ElementModelVersions = new UIActionDefinition(Default, "ElementModelVersions", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("ElementModelVersions"), itemsProvider: p => new DataProviders.ElementModelVersionsDataProvider(p));
         public static readonly UIActionDefinition AddNestedDiagram = new UIActionDefinition(typeof(UIActionCatalog).Name, "AddNestedDiagram");
         public static readonly UIActionDefinition AssociateNewDiagram = new UIActionDefinition(typeof(UIActionCatalog).Name, "AssociateNewDiagram");
         public static readonly UIActionDefinition AssociateExistingDiagram = new UIActionDefinition(typeof(UIActionCatalog).Name, "AssociateExistingDiagram");
@@ -578,7 +578,7 @@ namespace ElleRen.RibbonDefinition
         public static readonly UIActionDefinition PackageField = new UIActionDefinition(typeof(UIActionCatalog).Name, "PackageField");
         public static readonly UIActionDefinition PublicField = new UIActionDefinition(typeof(UIActionCatalog).Name, "PublicField");
         public static readonly UIActionDefinition SetFieldType = new UIActionDefinition(typeof(UIActionCatalog).Name, "SetFieldType");
-        public static readonly UIActionDefinition SetFieldTypeFlag = new UIActionDefinition(typeof(UIActionCatalog).Name, "SetFieldTypeFlag");
+        public static readonly UIActionDefinition SetFieldTypeFlag = new UIActionDefinition(Default, "SetFieldTypeFlag", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("SetFieldTypeFlag"), itemsProvider: p => new DataProviders.TypeFlagsDataProvider(p, true));
         public static readonly UIActionDefinition RenameField = new UIActionDefinition(typeof(UIActionCatalog).Name, "RenameField");
         public static readonly UIActionDefinition AbstractField = new UIActionDefinition(typeof(UIActionCatalog).Name, "AbstractField");
         public static readonly UIActionDefinition VirtualField = new UIActionDefinition(typeof(UIActionCatalog).Name, "VirtualField");
@@ -593,7 +593,7 @@ namespace ElleRen.RibbonDefinition
         public static readonly UIActionDefinition UniqueField = new UIActionDefinition(typeof(UIActionCatalog).Name, "UniqueField");
         public static readonly UIActionDefinition AddStereotypeToField = new UIActionDefinition(typeof(UIActionCatalog).Name, "AddStereotypeToField");
         public static readonly UIActionDefinition SetElementType = new UIActionDefinition(typeof(UIActionCatalog).Name, "SetElementType");
-        public static readonly UIActionDefinition SetFieldTypeSize = new UIActionDefinition(typeof(UIActionCatalog).Name, "SetFieldTypeSize");
+        public static readonly UIActionDefinition SetFieldTypeSize = new UIActionDefinition(Default, "SetFieldTypeSize", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("SetFieldTypeSize"), itemsProvider: p => new DataProviders.TypeSizesDataProvider(p));
         public static readonly UIActionDefinition AdjustFieldNames = new UIActionDefinition(typeof(UIActionCatalog).Name, "AdjustFieldNames");
         public static readonly UIActionDefinition AdjustFieldNameAddHyphens = new UIActionDefinition(typeof(UIActionCatalog).Name, "AdjustFieldNameAddHyphens");
         public static readonly UIActionDefinition AdjustFieldNameAddUnderscores = new UIActionDefinition(typeof(UIActionCatalog).Name, "AdjustFieldNameAddUnderscores");
@@ -712,8 +712,8 @@ namespace ElleRen.RibbonDefinition
         public static readonly UIActionDefinition SetGeneralAssociationType = new UIActionDefinition(typeof(UIActionCatalog).Name, "SetGeneralAssociationType");
         public static readonly UIActionDefinition SetAggregationAssociationType = new UIActionDefinition(typeof(UIActionCatalog).Name, "SetAggregationAssociationType");
         public static readonly UIActionDefinition SetCompositionAssociationType = new UIActionDefinition(typeof(UIActionCatalog).Name, "SetCompositionAssociationType");
-        public static readonly UIActionDefinition SetUmlFrameType = new UIActionDefinition(typeof(UIActionCatalog).Name, "SetUmlFrameType");
-        public static readonly UIActionDefinition SetSysMlFrameType = new UIActionDefinition(typeof(UIActionCatalog).Name, "SetSysMlFrameType");
+        public static readonly UIActionDefinition SetUmlFrameType = new UIActionDefinition(Default, "SetUmlFrameType", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("SetUmlFrameType"), itemsProvider: p => new DataProviders.UmlFrameTypesDataProvider(p));
+        public static readonly UIActionDefinition SetSysMlFrameType = new UIActionDefinition(Default, "SetSysMlFrameType", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("SetSysMlFrameType"), itemsProvider: p => new DataProviders.SysMLFrameTypesDataProvider(p));
         public static readonly UIActionDefinition SetVerticalOrientation = new UIActionDefinition(typeof(UIActionCatalog).Name, "SetVerticalOrientation");
         public static readonly UIActionDefinition SetHorizontalOrientation = new UIActionDefinition(typeof(UIActionCatalog).Name, "SetHorizontalOrientation");
         public static readonly UIActionDefinition ToggleSwimlaneClosedBorder = new UIActionDefinition(typeof(UIActionCatalog).Name, "ToggleSwimlaneClosedBorder");
@@ -955,13 +955,13 @@ namespace ElleRen.RibbonDefinition
         public static readonly UIActionDefinition ReportManager = new UIActionDefinition(typeof(UIActionCatalog).Name, "ReportManager");
         public static readonly UIActionDefinition RenumberElementIds = new UIActionDefinition(typeof(UIActionCatalog).Name, "RenumberElementIds");
         public static readonly UIActionDefinition GenerateIndexesForForeignKeys = new UIActionDefinition(typeof(UIActionCatalog).Name, "GenerateIndexesForForeignKeys");
-        public static readonly UIActionDefinition CustomDiagrams = new UIActionDefinition(typeof(UIActionCatalog).Name, "CustomDiagrams");
+        public static readonly UIActionDefinition CustomDiagrams = new UIActionDefinition(Default, "CustomDiagrams", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("CustomDiagrams"), itemsProvider: p => new DataProviders.CustomDiagramsDataProvider(p));
         public static readonly UIActionDefinition CustomDiagramManager = new UIActionDefinition(typeof(UIActionCatalog).Name, "CustomDiagramManager");
         public static readonly UIActionDefinition CreateDesignPattern = new UIActionDefinition(typeof(UIActionCatalog).Name, "CreateDesignPattern");
         public static readonly UIActionDefinition DiagramTemplateManager = new UIActionDefinition(typeof(UIActionCatalog).Name, "DiagramTemplateManager");
         public static readonly UIActionDefinition CreateDiagramTemplate = new UIActionDefinition(typeof(UIActionCatalog).Name, "CreateDiagramTemplate");
-        public static readonly UIActionDefinition DiagramTemplateGallery = new UIActionDefinition(typeof(UIActionCatalog).Name, "DiagramTemplateGallery");
-        public static readonly UIActionDefinition AddDiagramByTemplate = new UIActionDefinition(typeof(UIActionCatalog).Name, "AddDiagramByTemplate");
+        public static readonly UIActionDefinition DiagramTemplateGallery = new UIActionDefinition(Default, "DiagramTemplateGallery", null, g => new GarreTix.Ribbon.RibbonControl.RibbonGallery(4) { DataProvider = new DataProviders.DiagramTemplatesGalleryProvider(g) });
+        public static readonly UIActionDefinition AddDiagramByTemplate = new UIActionDefinition(Default, "AddDiagramByTemplate", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("AddDiagramByTemplate"), itemsProvider: p => new DataProviders.DiagramTemplatesProvider(p));
         public static readonly UIActionDefinition UseCases = new UIActionDefinition(typeof(UIActionCatalog).Name, "UseCases");
         public static readonly UIActionDefinition UserStories = new UIActionDefinition(typeof(UIActionCatalog).Name, "UserStories");
         public static readonly UIActionDefinition SysMLRequirements = new UIActionDefinition(typeof(UIActionCatalog).Name, "SysMLRequirements");
@@ -1123,9 +1123,9 @@ namespace ElleRen.RibbonDefinition
         public static readonly UIActionDefinition DecreaseFontSize = new UIActionDefinition(typeof(UIActionCatalog).Name, "DecreaseFontSize");
         public static readonly UIActionDefinition FontName = new UIActionDefinition(typeof(UIActionCatalog).Name, "FontName");
         public static readonly UIActionDefinition FontSize = new UIActionDefinition(typeof(UIActionCatalog).Name, "FontSize");
-        public static readonly UIActionDefinition DocumentThemes = new UIActionDefinition(typeof(UIActionCatalog).Name, "DocumentThemes");
-        public static readonly UIActionDefinition FormattedTextStyleGallery = new UIActionDefinition(typeof(UIActionCatalog).Name, "FormattedTextStyleGallery");
-        public static readonly UIActionDefinition TableStyleGallery = new UIActionDefinition(typeof(UIActionCatalog).Name, "TableStyleGallery");
+        public static readonly UIActionDefinition DocumentThemes = new UIActionDefinition(Default, "DocumentThemes", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("DocumentThemes"), itemsProvider: p => new DataProviders.ThemeDataProvider(p));
+        public static readonly UIActionDefinition FormattedTextStyleGallery = new UIActionDefinition(Default, "FormattedTextStyleGallery", null, g => new GarreTix.Ribbon.RibbonControl.RibbonGallery(4) { DataProvider = new DataProviders.ParagraphStyleDataProvider(g) });
+        public static readonly UIActionDefinition TableStyleGallery = new UIActionDefinition(Default, "TableStyleGallery", null, g => new GarreTix.Ribbon.RibbonControl.RibbonGallery(4) { DataProvider = new DataProviders.TableStyleDataProvider(g) });
         public static readonly UIActionDefinition TextFormat = new UIActionDefinition(typeof(UIActionCatalog).Name, "TextFormat");
         public static readonly UIActionDefinition ParagraphFormat = new UIActionDefinition(typeof(UIActionCatalog).Name, "ParagraphFormat");
         public static readonly UIActionDefinition PageFormat = new UIActionDefinition(typeof(UIActionCatalog).Name, "PageFormat");
@@ -1327,7 +1327,7 @@ namespace ElleRen.RibbonDefinition
         /// </summary>
         public static readonly UIActionDefinition Undo = new UIActionDefinition(typeof(UIActionCatalog).Name, "Undo");
         public static readonly UIActionDefinition Redo = new UIActionDefinition(typeof(UIActionCatalog).Name, "Redo");
-        public static readonly UIActionDefinition RecentProjects = new UIActionDefinition(typeof(UIActionCatalog).Name, "RecentProjects");
+        public static readonly UIActionDefinition RecentProjects = new UIActionDefinition(Default, "RecentProjects", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("RecentProjects"), itemsProvider: p => new DataProviders.RecentProjectsDataProvider(p));
         public static readonly UIActionDefinition ClearRecentProjects = new UIActionDefinition(typeof(UIActionCatalog).Name, "ClearRecentProjects");
         public static readonly UIActionDefinition SaveDiagramTemplate = new UIActionDefinition(typeof(UIActionCatalog).Name, "SaveDiagramTemplate");
         public static readonly UIActionDefinition AddActiveField = new UIActionDefinition(typeof(UIActionCatalog).Name, "AddActiveField");
@@ -1482,7 +1482,7 @@ namespace ElleRen.RibbonDefinition
         public static readonly UIActionDefinition LoadStyleSet = new UIActionDefinition(typeof(UIActionCatalog).Name, "LoadStyleSet");
         public static readonly UIActionDefinition SaveStyleSet = new UIActionDefinition(typeof(UIActionCatalog).Name, "SaveStyleSet");
         public static readonly UIActionDefinition SetDefaultStyleSet = new UIActionDefinition(typeof(UIActionCatalog).Name, "SetDefaultStyleSet");
-        public static readonly UIActionDefinition StyleSets = new UIActionDefinition(typeof(UIActionCatalog).Name, "StyleSets");
+        public static readonly UIActionDefinition StyleSets = new UIActionDefinition(Default, "StyleSets", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("StyleSets"), itemsProvider: p => new DataProviders.StyleSetDataProvider(p));
         /// <summary>
         /// The help, licence and update commands follow.
         /// </summary>
@@ -1506,7 +1506,7 @@ namespace ElleRen.RibbonDefinition
         /// <summary>
         /// The open window list commands follow.
         /// </summary>
-        public static readonly UIActionDefinition OpenWindows = new UIActionDefinition(typeof(UIActionCatalog).Name, "OpenWindows");
+        public static readonly UIActionDefinition OpenWindows = new UIActionDefinition(Default, "OpenWindows", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("OpenWindows"), itemsProvider: p => new DataProviders.OpenWindowsDataProvider(p));
         public static readonly UIActionDefinition AllOpenWindows = new UIActionDefinition(typeof(UIActionCatalog).Name, "AllOpenWindows");
         /// <summary>
         /// These ids name the element position and size entries.
@@ -1589,8 +1589,8 @@ namespace ElleRen.RibbonDefinition
         public static readonly UIActionDefinition CopyIndependentHere = new UIActionDefinition(typeof(UIActionCatalog).Name, "CopyIndependentHere");
         public static readonly UIActionDefinition CopySharedModelHere = new UIActionDefinition(typeof(UIActionCatalog).Name, "CopySharedModelHere");
         public static readonly UIActionDefinition SetRepresentingElementHere = new UIActionDefinition(typeof(UIActionCatalog).Name, "SetRepresentingElementHere");
-        public static readonly UIActionDefinition AddExistingConnectionHere = new UIActionDefinition(typeof(UIActionCatalog).Name, "AddExistingConnectionHere");
-        public static readonly UIActionDefinition AddNewConnectionHere = new UIActionDefinition(typeof(UIActionCatalog).Name, "AddNewConnectionHere");
+        public static readonly UIActionDefinition AddExistingConnectionHere = new UIActionDefinition(Default, "AddExistingConnectionHere", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("AddExistingConnectionHere"), itemsProvider: p => new DataProviders.ExistingConnectionsProvider(p));
+        public static readonly UIActionDefinition AddNewConnectionHere = new UIActionDefinition(Default, "AddNewConnectionHere", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("AddNewConnectionHere"), itemsProvider: p => new DataProviders.NewConnectionsProvider(p));
         /// <summary>
         /// The SysML "...Here" additions follow. SetSysMLSubjectHere sets a subject, while the
         /// others add.
