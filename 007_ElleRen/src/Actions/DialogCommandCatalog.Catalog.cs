@@ -408,6 +408,68 @@ public partial class DialogCommandCatalog
         actionFactory: x => new AddDiagramAction(x, new Core.Projecting.DiagramType(typeof(Core.Diagrams.Custom.CustomDiagram), x.Argument<string>(0))),
         applicationFeature: ApplicationFeature.ExpectedDevelopment);
 
+    // Actions whose names differ from their action classes' names: the diagram exports, the
+    // managers, the grids, the window list, and the others named after what they open or make.
+    public static readonly CommandDefinition ExportDiagramToImage = new(Default, nameof(ExportDiagramToImage), actionFactory: x => new ExportToImageAction(x));
+    public static readonly CommandDefinition ExportDiagramToPdf = new(Default, nameof(ExportDiagramToPdf), actionFactory: x => new ExportToPdfAction(x));
+    public static readonly CommandDefinition NavigateToSourceCode = new(Default, nameof(NavigateToSourceCode), actionFactory: x => new NavigateToElementSourceCodeAction(x));
+    public static readonly CommandDefinition AddGlossary = new(Default, nameof(AddGlossary), actionFactory: x => new Project.AddGlossaryAction(x, false));
+    public static readonly CommandDefinition BuildDataVaultFromErd = new(Default, nameof(BuildDataVaultFromErd), actionFactory: x => new Core.CommandProcessing.Actions.BuildDataVaultFromErdAction(x));
+    public static readonly CommandDefinition CloseAll = new(Default, nameof(CloseAll), actionFactory: x => new Tools.CloseAllTabsAction(x));
+    public static readonly CommandDefinition CreateNewAlias = new(Default, nameof(CreateNewAlias), actionFactory: x => new CreateNewAliasGroupAction(x));
+    public static readonly CommandDefinition CreateNewTranslation = new(Default, nameof(CreateNewTranslation), actionFactory: x => new CreateNewTranslationGroupAction(x));
+    public static readonly CommandDefinition CreateDiagramWithMapping = new(Default, nameof(CreateDiagramWithMapping), actionFactory: x => new Versioning.CreateNewDiagramWithMappingAction(x));
+    public static readonly CommandDefinition ShowDistributeDialog = new(Default, nameof(ShowDistributeDialog), actionFactory: x => new Arrange.CustomDistributeAction(x));
+    public static readonly CommandDefinition EditCurrentStyleSet = new(Default, nameof(EditCurrentStyleSet), actionFactory: x => new global::ElleRen.Actions.StyleSets.EditStyleSetAction(x));
+    public static readonly CommandDefinition GenerateProjectHierarchy = new(Default, nameof(GenerateProjectHierarchy), actionFactory: x => new Forms.GenerateProjectHierarchyDiagramAction(x));
+    public static readonly CommandDefinition ParagraphBordersAndBackgroundProperties = new(Default, nameof(ParagraphBordersAndBackgroundProperties), actionFactory: x => new Format.ParagraphBordersAndBackgroundAction(x));
+    public static readonly CommandDefinition SelectAllIncomingElementsAction = new(Default, nameof(SelectAllIncomingElementsAction), actionFactory: x => new Core.CommandProcessing.Actions.Selection.SelectAllIncomingElementsAction(x));
+    public static readonly CommandDefinition SelectAllOutgoingElementsAction = new(Default, nameof(SelectAllOutgoingElementsAction), actionFactory: x => new Core.CommandProcessing.Actions.Selection.SelectAllOutgoingElementsAction(x));
+    public static readonly CommandDefinition StartServerConsole = new(Default, nameof(StartServerConsole), actionFactory: x => new Server.ServerConsoleAction(x));
+    public static readonly CommandDefinition SetCustomPresentationStyle = new(Default, nameof(SetCustomPresentationStyle), actionFactory: x => new Element.SetElementCustomPresentationAction(x));
+    public static readonly CommandDefinition DiagramsGrid = new(Default, nameof(DiagramsGrid), actionFactory: x => new Forms.ShowDiagramGridAction(x));
+    public static readonly CommandDefinition StereotypesGrid = new(Default, nameof(StereotypesGrid), actionFactory: x => new Forms.ShowStereotypeGridAction(x));
+    public static readonly CommandDefinition TaggedValuesGrid = new(Default, nameof(TaggedValuesGrid), actionFactory: x => new Forms.ShowTaggedValueGridAction(x));
+    public static readonly CommandDefinition AllOpenWindows = new(Default, nameof(AllOpenWindows), actionFactory: x => new Window.ShowWindowsFormAction(x));
+    public static readonly CommandDefinition RunGuiSimulation = new(Default, nameof(RunGuiSimulation), actionFactory: x => new GuiSimulation.StartGuiSimulationAction(x));
+    public static readonly CommandDefinition DefaultNames = new(Default, nameof(DefaultNames), actionFactory: x => new Tools.DefaultNamesManagerAction(x));
+    public static readonly CommandDefinition Stereotypes = new(Default, nameof(Stereotypes), actionFactory: x => new Tools.StereotypesManagerAction(x));
+    public static readonly CommandDefinition TaggedValues = new(Default, nameof(TaggedValues), actionFactory: x => new Tools.TaggedValuesManagerAction(x));
+    public static readonly CommandDefinition Types = new(Default, nameof(Types), actionFactory: x => new Tools.TypesManagerAction(x));
+    public static readonly CommandDefinition Graphics = new(Default, nameof(Graphics), actionFactory: x => new Tools.GraphicsManagerAction(x));
+    public static readonly CommandDefinition ConnectionStrings = new(Default, nameof(ConnectionStrings), actionFactory: x => new Tools.ConnectionStringsManagerAction(x));
+    public static readonly CommandDefinition ToggleAntiAliasing = new(Default, nameof(ToggleAntiAliasing), actionFactory: x => new ToggleAntiAliasedRenderingAction(x));
+    public static readonly CommandDefinition SnapLines = new(Default, nameof(SnapLines), actionFactory: x => new Forms.ToggleAutoSnaplinesAction(x));
+
+    // The page sizes of the diagram: the screen resolutions and the ISO and North American paper
+    // sizes that the size names stand for; DiagramSize opens the custom size dialog.
+    public static readonly CommandDefinition DiagramSize = new(Default, nameof(DiagramSize), actionFactory: x => new SetDiagramSizeAction(x, null));
+    public static readonly CommandDefinition SetSizeScreenVGA = PageSize(nameof(SetSizeScreenVGA), 640, 480, Core.Projecting.LengthUnit.Pixel);
+    public static readonly CommandDefinition SetSizeScreenSVGA = PageSize(nameof(SetSizeScreenSVGA), 800, 600, Core.Projecting.LengthUnit.Pixel);
+    public static readonly CommandDefinition SetSizeScreenXGA = PageSize(nameof(SetSizeScreenXGA), 1024, 768, Core.Projecting.LengthUnit.Pixel);
+    public static readonly CommandDefinition SetSizeScreenHD = PageSize(nameof(SetSizeScreenHD), 1280, 720, Core.Projecting.LengthUnit.Pixel);
+    public static readonly CommandDefinition SetSizeScreenFullHD = PageSize(nameof(SetSizeScreenFullHD), 1920, 1080, Core.Projecting.LengthUnit.Pixel);
+    public static readonly CommandDefinition SetSizeScreenWUXGA = PageSize(nameof(SetSizeScreenWUXGA), 1920, 1200, Core.Projecting.LengthUnit.Pixel);
+    public static readonly CommandDefinition SetSizeScreenQHD = PageSize(nameof(SetSizeScreenQHD), 2560, 1440, Core.Projecting.LengthUnit.Pixel);
+    public static readonly CommandDefinition SetSizeScreen4KUHD = PageSize(nameof(SetSizeScreen4KUHD), 3840, 2160, Core.Projecting.LengthUnit.Pixel);
+    public static readonly CommandDefinition SetSizeScreen8KUHD = PageSize(nameof(SetSizeScreen8KUHD), 7680, 4320, Core.Projecting.LengthUnit.Pixel);
+    public static readonly CommandDefinition SetSizeA5 = PageSize(nameof(SetSizeA5), 148, 210, Core.Projecting.LengthUnit.Milimeter);
+    public static readonly CommandDefinition SetSizeA4 = PageSize(nameof(SetSizeA4), 210, 297, Core.Projecting.LengthUnit.Milimeter);
+    public static readonly CommandDefinition SetSizeA3 = PageSize(nameof(SetSizeA3), 297, 420, Core.Projecting.LengthUnit.Milimeter);
+    public static readonly CommandDefinition SetSizeA2 = PageSize(nameof(SetSizeA2), 420, 594, Core.Projecting.LengthUnit.Milimeter);
+    public static readonly CommandDefinition SetSizeA1 = PageSize(nameof(SetSizeA1), 594, 841, Core.Projecting.LengthUnit.Milimeter);
+    public static readonly CommandDefinition SetSizeA0 = PageSize(nameof(SetSizeA0), 841, 1189, Core.Projecting.LengthUnit.Milimeter);
+    public static readonly CommandDefinition SetSizeLetter = PageSize(nameof(SetSizeLetter), 8.5f, 11, Core.Projecting.LengthUnit.Inch);
+    public static readonly CommandDefinition SetSizeLegal = PageSize(nameof(SetSizeLegal), 8.5f, 14, Core.Projecting.LengthUnit.Inch);
+    public static readonly CommandDefinition SetSizeJuniorLegal = PageSize(nameof(SetSizeJuniorLegal), 5, 8, Core.Projecting.LengthUnit.Inch);
+    public static readonly CommandDefinition SetSizeLedger = PageSize(nameof(SetSizeLedger), 17, 11, Core.Projecting.LengthUnit.Inch);
+    public static readonly CommandDefinition SetSizeTabloid = PageSize(nameof(SetSizeTabloid), 11, 17, Core.Projecting.LengthUnit.Inch);
+
+    private static CommandDefinition PageSize(string name, float width, float height, Core.Projecting.LengthUnit unit)
+    {
+        return new(Default, name, actionFactory: x => new SetDiagramSizeAction(x, new Core.Projecting.DiagramSize(width, height, unit, Core.Projecting.DiagramSizeType.Fixed)));
+    }
+
     private static CommandDefinition FitZoom(string name, Core.ZoomType zoomType)
     {
         return new(Default, name, actionFactory: x => new Zoom.FitZoomAction(x, zoomType));
