@@ -441,6 +441,11 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition ToggleAntiAliasing = new(Default, nameof(ToggleAntiAliasing), actionFactory: x => new ToggleAntiAliasedRenderingAction(x));
     public static readonly CommandDefinition SnapLines = new(Default, nameof(SnapLines), actionFactory: x => new Forms.ToggleAutoSnaplinesAction(x));
 
+    public static readonly CommandDefinition Copy = new(Default, nameof(Copy), actionFactory: x => new ClipboardEditAction(x, ClipboardEditAction.Operation.Copy));
+    public static readonly CommandDefinition Cut = new(Default, nameof(Cut), actionFactory: x => new ClipboardEditAction(x, ClipboardEditAction.Operation.Cut));
+    public static readonly CommandDefinition Delete = new(Default, nameof(Delete), actionFactory: x => new ClipboardEditAction(x, ClipboardEditAction.Operation.Delete));
+    public static readonly CommandDefinition SelectAll = new(Default, nameof(SelectAll), actionFactory: x => new ClipboardEditAction(x, ClipboardEditAction.Operation.SelectAll));
+
     // The page sizes of the diagram: the screen resolutions and the ISO and North American paper
     // sizes that the size names stand for; DiagramSize opens the custom size dialog.
     public static readonly CommandDefinition DiagramSize = new(Default, nameof(DiagramSize), actionFactory: x => new SetDiagramSizeAction(x, null));
