@@ -10,7 +10,10 @@ namespace ElleRen.Core.Projecting
         Diagram,
         /// <summary>The visibility that generated relationships take: the default one, Project.</summary>
         Normal = Project,
-        /// <summary>The visibility of elements that a drop creates: the default one, Project.</summary>
-        Visible = Project
+        // the names the element tools, the drop and the database sidebar use
+        Visible = Project,
+        Repository = Model,
+        Database = Diagram,
+        ThisDiagram = Diagram
     }
 }

@@ -909,10 +909,21 @@ namespace ElleRen.Core.Projecting
         public virtual bool HasModifiers { get { return false; } }
         public virtual bool HasStyleSettings { get { return true; } }
 
-        public ItemStyle Style { get; set; }
-        public virtual ItemStyle NativeStyle { get { return Style; } }
+        private ItemStyle style;
+
+        /// <summary>
+        /// With no own style, the project's style set gives it, or the default set when there is no
+        /// project or style set.
+        /// </summary>
+        public ItemStyle Style
+        {
+            get { return style ?? (Project?.StyleSet ?? ElleRen.Core.Projecting.Styles.StyleSet.Default).GetStyleFor(this); }
+            set { style = value; }
+        }
+
+        public virtual ItemStyle NativeStyle { get { return style; } }
         public string StyleClass { get; set; }
-        public bool HasDefaultStyle { get { return Style == null; } }
+        public bool HasDefaultStyle { get { return style == null; } }
 
         public virtual FontStyle AdjustNameFontStyle(FontStyle fontStyle)
         {
@@ -1262,6 +1273,7 @@ namespace ElleRen.Core.Projecting
             xw.WriteAttributeString("name", Name ?? "");
             if (!string.IsNullOrEmpty(CustomID)) xw.WriteAttributeString("custom-id", CustomID);
             if (!string.IsNullOrEmpty(HyperLink)) xw.WriteAttributeString("hyperlink", HyperLink);
+            if (ElleRen.Core.ProjectXml.SimXmlWriter.SavingUniqueInstanceIds) xw.WriteAttributeString("instance-id", UniqueInstanceId);
             if (Owner != null) xw.WriteAttributeString("owner", Owner.Uid);
         }
 
@@ -1278,6 +1290,7 @@ namespace ElleRen.Core.Projecting
             name = (string)elem.Attribute("name");
             CustomID = (string)elem.Attribute("custom-id");
             HyperLink = (string)elem.Attribute("hyperlink");
+            UniqueInstanceId = (string)elem.Attribute("instance-id") ?? UniqueInstanceId;
                         foreach (XElement tv in elem.Elements("tagged-value"))
             {
                 Enum.TryParse((string)tv.Attribute("type"), out TaggedValueType type);

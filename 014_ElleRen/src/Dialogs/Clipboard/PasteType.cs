@@ -11,7 +11,13 @@ namespace ElleRen.Dialogs.Clipboard
         PasteInstance,
         PasteCopy,
         /// <summary>A new copy that stays where the copied elements were placed.</summary>
-        KeepOriginalPosition
+        KeepOriginalPosition,
+
+        // The names the options dialogs and the project tree give to the two choices
+        AsInstanceOfExistingElement = PasteInstance,
+        AsInstanceOfOriginal = PasteInstance,
+        AsIndependentCopy = PasteCopy,
+        Copy = PasteCopy
     }
 
 }
