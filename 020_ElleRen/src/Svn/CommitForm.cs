@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using GarreTix.Controls.Base;
-using GarreTix.Controls.Localization;
 namespace ElleRen.Svn {
 	/// <summary>
 	/// Represents the commit form.

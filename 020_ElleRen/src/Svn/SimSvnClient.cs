@@ -272,8 +272,8 @@ namespace ElleRen.Svn
             UpdateProjectFile();                                    
             // The file name is read from the disposed project, so that property must stay readable
             // after Dispose.
-            Project project = ProjectHelper.LoadProject(MainForm.Project.Filename, false, false, false);            
-            MainForm.SetLoadedProject(project);            
+            Project project = ProjectHelper.LoadProject(MainForm.Project.Filename.FullName, false, false, false);            
+            MainForm.SetProject(project);            
         }
 
         /// <summary>
