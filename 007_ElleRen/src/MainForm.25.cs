@@ -11,7 +11,6 @@ using ElleRen.Core.Diagramming.Tools.Catalogs;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 using ElleRen.Synchro;
-using sis = GarreTix.Controls.ScaleImageSize;
 using ElleRen.AppTutorial;
 using SchemaCatalog = ElleRen.Core.Diagramming.Tools.Catalogs.SchemaCatalog;
 using GarreTix.Controls.Base;

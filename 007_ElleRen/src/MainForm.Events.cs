@@ -764,6 +764,91 @@ namespace ElleRen {
             return ToolUsageStatistics.Of(diagram, allBasicElementToolButtons).Take(10).ToList();
         }
 
+        /// <summary>
+        /// Deletes the diagram from the project (undoable) and closes its window.
+        /// </summary>
+        public void DeleteDiagram(Diagram diagram) {
+            Project.Execute(new DeleteDiagramCommand(new List<Diagram> { diagram }, Project));
+            CloseWindowWithDiagram(diagram);
+            RefreshProjectTree();
+        }
+
+        /// <summary>
+        /// Removes the document from the project and closes its window.
+        /// </summary>
+        public void DeleteDocument(Core.Generation.Documentation.SimDocument document) {
+            CloseWindowWithDocument(document);
+            Project.Documents.Remove(document);
+            Project.IsChanged = true;
+            UpdateTitleBar();
+            RefreshProjectTree();
+        }
+
+        /// <summary>
+        /// The toolbox is built again (a custom diagram's tools changed) for the active diagram.
+        /// </summary>
+        public void RefreshToolbox() {
+            mainToolbox.ContextDiagramType = null;
+            mainToolbox.ContextDiagramSubType = null;
+            InitializeToolbox();
+        }
+
+        private Sidebars.ModelHealth.ModelHealthEvaluationService modelHealthEvaluationService;
+
+        /// <summary>
+        /// The evaluation of the project's and the active diagram's health that the health sidebars show.
+        /// </summary>
+        public Sidebars.ModelHealth.ModelHealthEvaluationService ModelHealthEvaluationService =>
+            modelHealthEvaluationService ??= new Sidebars.ModelHealth.ModelHealthEvaluationService(() => Project, () => applicationProcessor?.ContextDiagram);
+
+        /// <summary>
+        /// The status bar shows the cursor's place in the diagram (no button down) in the chosen unit.
+        /// </summary>
+        public void UpdateStatusInfo(Point position, int selectedItemCount) {
+            editorInfoToolStripStatusLabel.Text = infoInUnits.FromPixels(position.X, this.DeviceDpi) + infoInUnits.Symbol + "; "
+                + infoInUnits.FromPixels(position.Y, this.DeviceDpi) + infoInUnits.Symbol;
+        }
+
+        /// <summary>
+        /// The found text of the element is marked in the active diagram window.
+        /// </summary>
+        public void HighlightElement(IConcreteDiagramElement element, Core.Searching.FoundPart part, int start, int length) {
+            CancelHighlighting();
+            (GetActiveDiagramControl() as SimDiagramControl)?.HighlightElementPart(element, part, start, length);
+        }
+
+        /// <summary>
+        /// The ribbon's items follow the selection, and the edited field, of the active diagram.
+        /// </summary>
+        public void OnSelectionChanged(IEnumerable<IConcreteDiagramElement> selection) {
+            NotifyChangeEvent(RibbonDefinition.StateChangingEvents.SelectionChangeEvent.Instance, applicationProcessor);
+        }
+
+        public void OnEditedFieldChanged(Core.Projecting.Fields.IEditableField field) {
+            NotifyChangeEvent(RibbonDefinition.StateChangingEvents.SelectionChangeEvent.Instance, applicationProcessor);
+        }
+
+        /// <summary>
+        /// A key that is a toolbox button's shortcut sets that button's tool; true when one did.
+        /// </summary>
+        public bool ChooseToolByKeys(Keys keys) {
+            var button = mainToolbox.Groups.Where(g => g.Visible).SelectMany(g => g.Buttons).FirstOrDefault(b => b.ShortcutKeys == keys && b.ShortcutKeys != Keys.None);
+            if (button == null)
+                return false;
+            SetToolOfButton(button, false);
+            return true;
+        }
+
+        /// <summary>
+        /// A window out of the main window runs the classic menu's item of the shortcut; true when
+        /// one ran.
+        /// </summary>
+        public bool TryUseMenuItemByShortcutKeys(Keys keys) {
+            return ProcessCmdKey(ref dummyMessage, keys);
+        }
+
+        private Message dummyMessage;
+
         #endregion
         #region Tab strip
 

@@ -345,10 +345,10 @@ namespace ElleRen.Properties
 		}
 
 		[UserScopedSetting]
-		[DefaultSettingValue("True")]
-		public bool ConnectorsAutoPath
+		[DefaultSettingValue("Auto")]
+		public ElleRen.Core.DiagramItems.AutoPathType ConnectorsAutoPath
 		{
-			get => (bool)this[nameof(ConnectorsAutoPath)];
+			get => (ElleRen.Core.DiagramItems.AutoPathType)this[nameof(ConnectorsAutoPath)];
 			set => this[nameof(ConnectorsAutoPath)] = value;
 		}
 
