@@ -71,7 +71,6 @@ namespace ElleRen
                     DrawArea = new Rectangle(horizontalScroll.Value, verticalScroll.Value, Width, Height);
                     using (DiagramDrawer gfx = CreateDiagramDrawer(e))
                     {
-                        DiagramControlRenderer diagramDraw = DiagramControlRenderer.GetRenderer(ApplicationRenderer.GetScaleFactor(this));
                         // The drawer is disposed at the end of this block, but its cache has to
                         // survive into later paints.
                         gfx.DoNotDisposeCache = true;
@@ -81,11 +80,11 @@ namespace ElleRen
                         canvasProcessor.GripLayer.Drawer = gfx;
                         if (showPaper && showDiagramBorders)
                         {
-                            diagramDraw.DrawPaper(gfx, Diagram);
+                            DiagramControlDrawingUtils.DrawPaper(gfx, Diagram);
                         }
                         else if (showDiagramBorders) 
                         {
-                            diagramDraw.DrawDiagramBorder(gfx, Diagram);
+                            DiagramControlDrawingUtils.DrawDiagramBorder(gfx, Diagram);
                         }
                         if (GridSettings.VisibleGrid) DrawGrid(e);
                         List<IConcreteDiagramElement> drawnElements = null;
@@ -135,11 +134,11 @@ namespace ElleRen
                         // Snap guides are only useful when items can move.
                         if (!canvasProcessor.LockedPositions)
                         {
-                            diagramDraw.DrawSnapLines(gfx, GridSettings, Size, AutoSnapLines);
+                            DiagramControlDrawingUtils.DrawSnapLines(gfx, GridSettings, Size, AutoSnapLines);
                             DrawSizeSnap(gfx);
-                            diagramDraw.DrawDistanceSnap(gfx, GridSettings, EvaluatedDistances, Font);
+                            DiagramControlDrawingUtils.DrawDistanceSnap(gfx, GridSettings, EvaluatedDistances, Font);
 
-                            if (GridSettings.SnapToBorderSnapPoints) diagramDraw.DrawSnapPoints(gfx, GridSettings, CanvasProcessor.HoverSnapPoint, ActiveTool is SelectionTool);
+                            if (GridSettings.SnapToBorderSnapPoints) DiagramControlDrawingUtils.DrawSnapPoints(gfx, GridSettings, CanvasProcessor.HoverSnapPoint, ActiveTool is SelectionTool);
                         }
 
                         DrawHotAreas(gfx);
@@ -147,7 +146,7 @@ namespace ElleRen
 
                         DrawSmartKeyInfo(gfx);
 
-                        diagramDraw.DrawMoveLine(gfx, canvasProcessor.MoveLine, canvasProcessor.MoveToolAddSpace, Size);
+                        DiagramControlDrawingUtils.DrawMoveLine(gfx, canvasProcessor.MoveLine, canvasProcessor.MoveToolAddSpace, Size);
                         // Kreslení sázecího obrazce
                         DrawDragBounds(gfx);
                         gfx.DrawSelection(canvasProcessor.SelectionAreaType, canvasProcessor.SelectionBounds, canvasProcessor.SelectionPoints);

@@ -29,6 +29,7 @@ using Size = System.Drawing.Size ;
 using IContextEditor = GarreTix.Common.Commands.IContextEditor;
 using IClipboardEditor = GarreTix.Common.Commands.IClipboardEditor;
 
+using ElleRen.DiagramControl;
 namespace ElleRen
 {
 public partial class SimDiagramControl : UserControl
@@ -399,7 +400,6 @@ public partial class SimDiagramControl : UserControl
                 // Selection.Element is set before its Bounds are read below.
                 if (pressedMouseButtons == MouseButtons.Left & !(Selection.Element is ConcreteRelation) & Selection.Element != null)
                 {
-                    DiagramControlRenderer renderer = DiagramControlRenderer.GetRenderer(scaleFactor);
                     var withBlock = new Pen(Color.DodgerBlue, 1f);
                     withBlock.StartCap = LineCap.Custom;
                     withBlock.EndCap = LineCap.Custom;
@@ -417,11 +417,11 @@ public partial class SimDiagramControl : UserControl
                                     // was applied. The comparison is exact float equality.
                                     if ((concreteElement != Selection.Element || GridSettings.AppliedPreferredWidth) && concreteElement.Bounds.Width == Selection.Element.Bounds.Width)
                                     {
-                                        renderer.DrawHorizontalSize(drawer, sizeLinePen, selectionUnderPen, underLinePen, concreteElement);
+                                        DiagramControlDrawingUtils.DrawHorizontalSize(drawer, sizeLinePen, selectionUnderPen, underLinePen, concreteElement);
                                     }
                                     if ((concreteElement != Selection.Element || GridSettings.AppliedPreferredHeight) && concreteElement.Bounds.Height == Selection.Element.Bounds.Height)
                                     {
-                                        renderer.DrawVerticalSize(drawer, sizeLinePen, selectionUnderPen, underLinePen, concreteElement);
+                                        DiagramControlDrawingUtils.DrawVerticalSize(drawer, sizeLinePen, selectionUnderPen, underLinePen, concreteElement);
                                     }
                                 }
                 }
@@ -440,7 +440,6 @@ public partial class SimDiagramControl : UserControl
 
                 if (endElement != null)
                 {
-                    DiagramControlRenderer renderer = ElleRen.DiagramControl.DiagramControlRenderer.GetRenderer(scaleFactor);
 
                     // Shrinking by 50 on every side keeps the centre unchanged. For example,
                     // 200x120 at (0,0) becomes 100x20 at (50,50), with centre (100,60) either way.
@@ -463,12 +462,12 @@ public partial class SimDiagramControl : UserControl
                                 using (SolidBrush bg = new SolidBrush(Color.FromArgb(128, Color.White)))
                                 {
                                     drawer.FillRectangle(bg, smallestBounds);
-                                    renderer.DrawEndLockPoint(drawer, Point.Round(fieldCenter));
+                                    DiagramControlDrawingUtils.DrawEndLockPoint(drawer, Point.Round(fieldCenter));
                                 }
                             }
                             else if (HoverField != null)
                             {
-                                renderer.DrawEndLockField(drawer, Rectangle.Round(HoverField.Bounds));
+                                DiagramControlDrawingUtils.DrawEndLockField(drawer, Rectangle.Round(HoverField.Bounds));
                             }
                         } }                     else if (RelationTool.CanBeAutoLockedToBorder(endElement))
                     {
@@ -477,19 +476,19 @@ public partial class SimDiagramControl : UserControl
                         // onto the element border.
                         if (!RelationTool.IsInLockToBorderPosition(endElement, mouseLocation) && (!(ShiftPressed || AltPressed)))
                         {
-                            renderer.DrawEndLockPoint(drawer, Point.Round(fieldCenter));
+                            DiagramControlDrawingUtils.DrawEndLockPoint(drawer, Point.Round(fieldCenter));
                         }
                         else
                         {
                             var position = endElement.GetPerimeterPosition(GridSettings.ApplyToEndPoint(mouseLocation));
                             Point borderPoint = Point.Round(endElement.GetPointOnBorder(position));
 
-                            renderer.DrawEndLockPoint(drawer, Point.Round(borderPoint));
+                            DiagramControlDrawingUtils.DrawEndLockPoint(drawer, Point.Round(borderPoint));
                         }
                     }
                     else
                     {
-                        renderer.DrawEndLockPoint(drawer, Point.Round(fieldCenter));
+                        DiagramControlDrawingUtils.DrawEndLockPoint(drawer, Point.Round(fieldCenter));
                     }
                 }
             }
@@ -499,14 +498,13 @@ public partial class SimDiagramControl : UserControl
     /// hidden. Only paper view without borders uses the diagram's own background.
     /// </summary>
     void DrawBackground(Graphics g, Rectangle bounds) {
-            DiagramControlRenderer renderer = DiagramControlRenderer.GetRenderer(scaleFactor);
             if (showDiagramBorders || !showPaper)
             {
-                renderer.DrawDiagramBackground(new GdiGraphics(g), backgroundType, BackgroundColor1, backgroundColor2, bounds);
+                DiagramControlDrawingUtils.DrawDiagramBackground(new GdiGraphics(g), backgroundType, BackgroundColor1, backgroundColor2, bounds);
             }
             else
             {
-                renderer.DrawDiagramBackground(new GdiGraphics(g), Diagram.BackgroundType, Diagram.BackgroundColor1, Diagram.BackgroundColor2, bounds);
+                DiagramControlDrawingUtils.DrawDiagramBackground(new GdiGraphics(g), Diagram.BackgroundType, Diagram.BackgroundColor1, Diagram.BackgroundColor2, bounds);
             }
         }
 }

@@ -16,6 +16,7 @@ namespace ElleRen.ErrorHandling
 		private readonly TextBox detailsTextBox;
 		private readonly Button continueButton;
 		private readonly Button exitButton;
+		private readonly CheckBox silentModeCheckBox;
 
 		public ErrorForm(Exception exception, string information, string title = null, bool onlyContinue = false)
 		{
@@ -35,9 +36,10 @@ namespace ElleRen.ErrorHandling
 			};
 			continueButton = new Button { Location = new Point(352, 285), Size = new Size(75, 23), Text = "##Continue", Anchor = AnchorStyles.Bottom | AnchorStyles.Right, DialogResult = DialogResult.OK };
 			exitButton = new Button { Location = new Point(433, 285), Size = new Size(75, 23), Text = "##ExitApplication", Anchor = AnchorStyles.Bottom | AnchorStyles.Right, DialogResult = DialogResult.Abort, Visible = !onlyContinue };
+			silentModeCheckBox = new CheckBox { Location = new Point(12, 289), AutoSize = true, Text = "##DoNotShowFurtherErrors", Anchor = AnchorStyles.Bottom | AnchorStyles.Left, Visible = !onlyContinue };
 			continueButton.Click += (s, e) => Result = ErrorProcessingType.Continue;
 			exitButton.Click += (s, e) => Result = ErrorProcessingType.ExitApplication;
-			Controls.AddRange(new Control[] { messageLabel, detailsTextBox, continueButton, exitButton });
+			Controls.AddRange(new Control[] { messageLabel, detailsTextBox, silentModeCheckBox, continueButton, exitButton });
 			AcceptButton = continueButton;
 			CancelButton = continueButton;
 		}
@@ -46,6 +48,11 @@ namespace ElleRen.ErrorHandling
 		/// What the user chose; a dialog closed otherwise continues.
 		/// </summary>
 		public ErrorProcessingType Result { get; private set; } = ErrorProcessingType.Continue;
+
+		/// <summary>
+		/// Whether the user wants no more of these dialogs in this run (the errors are only logged).
+		/// </summary>
+		public bool TurnOnSilentMode => silentModeCheckBox.Checked;
 
 		public override string LocalizedFormName => "ErrorForm";
 	}
