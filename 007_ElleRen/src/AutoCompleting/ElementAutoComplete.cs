@@ -38,7 +38,7 @@ namespace ElleRen.AutoCompleting
                             Type = "Element",
                             Command = UIActionCatalog.SelectElement.Command,
                             Data = result.FoundElement.Iid,
-                            Priority = GetPriority(result.StartTextIndex, result.FoundPart),
+                            Priority = (int)GetPriority(result.StartTextIndex, result.FoundPart),
                         });
                     }
                 }

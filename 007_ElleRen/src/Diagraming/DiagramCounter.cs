@@ -129,7 +129,7 @@ namespace ElleRen.Diagraming
             counter.Add(new DiagramType(typeof(Core.Diagrams.UmlDiagrams.UmlSequenceDiagram)), 0);
             counter.Add(new DiagramType(typeof(Core.Diagrams.Other.EntityRelationshipDiagram)), 0);
             counter.Add(new DiagramType(typeof(Core.Diagrams.Other.FlowchartDiagram)), 0);
-            counter.Add(new DiagramType(typeof(Core.Diagrams.Wireframing.UserInterfaceDiagram)), 0);
+            counter.Add(new DiagramType(typeof(Core.Diagrams.Other.UserInterfaceDiagram)), 0);
             counter.Add(new DiagramType(typeof(Core.Diagrams.UmlDiagrams.UmlStateMachineDiagram)), 0);
             counter.Add(new DiagramType(typeof(Core.Diagrams.UmlDiagrams.UmlActivityDiagram)), 0);
             counter.Add(new DiagramType(typeof(Core.Diagrams.UmlDiagrams.UmlCommunicationDiagram)), 0);

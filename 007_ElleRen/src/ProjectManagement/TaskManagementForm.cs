@@ -19,6 +19,7 @@ using ElleRen.Svg;
 using AppResources = ElleRen.Resources.Properties.Resources;
 using Task = ElleRen.Core.Projecting.Management.Task;
 using TaskStatus = ElleRen.Core.Projecting.Management.TaskStatus;
+using GanttChart = ElleRen.Core.Diagrams.Other.GanttChart;
 
 namespace ElleRen.ProjectManagement;
 

@@ -45,7 +45,7 @@ namespace ElleRen.Controls.FormattedTextEditor
 
         static void TextBox_ContentChanged(object sender, GarreTix.Common.TextRendering.TextChangeEventArgs e)
         {
-            IFormattedTextAutoCompleteTarget target = (sender as FormattedTextBox.FormattedTextBox).FindParent<IFormattedTextAutoCompleteTarget>();
+            IFormattedTextAutoCompleteTarget target = (sender as GarreTix.Controls.FormattedTextBox.FormattedTextBox).FindParent<IFormattedTextAutoCompleteTarget>();
             if (target != null)
             {
                 if (target.LinkAutoComplete)
@@ -75,10 +75,10 @@ namespace ElleRen.Controls.FormattedTextEditor
 
         static void target_KeyPress(object sender, KeyPressEventArgs e)
         {
-            FormattedTextBox.FormattedTextBox textBox = sender as FormattedTextBox.FormattedTextBox;
+            GarreTix.Controls.FormattedTextBox.FormattedTextBox textBox = sender as GarreTix.Controls.FormattedTextBox.FormattedTextBox;
             // The key press can come from the editor wrapper rather than the text box itself, so
             // its inner text box is used instead.
-            if (!(sender is FormattedTextBox.FormattedTextBox))
+            if (!(sender is GarreTix.Controls.FormattedTextBox.FormattedTextBox))
             {
                 textBox = (sender as FormattedTextEditor)?.TextBox;
             }
@@ -89,7 +89,7 @@ namespace ElleRen.Controls.FormattedTextEditor
             {
                 if (target.LinkAutoComplete)
                 {
-                    FormattedTextBox.FormattedTextBox formattedTextBox = target.TextBox;
+                    GarreTix.Controls.FormattedTextBox.FormattedTextBox formattedTextBox = target.TextBox;
                     if (e.KeyChar == '@')
                     {
                         int selectionStart = formattedTextBox.SelectionStart;
@@ -104,7 +104,7 @@ namespace ElleRen.Controls.FormattedTextEditor
             }
         }
 
-        static void ProcessAutoComplete(IAutoCompleteTarget target, FormattedTextBox.FormattedTextBox textBox, Project project, int autoCompleteStartIndex, TextChangeEventArgs e)
+        static void ProcessAutoComplete(IAutoCompleteTarget target, GarreTix.Controls.FormattedTextBox.FormattedTextBox textBox, Project project, int autoCompleteStartIndex, TextChangeEventArgs e)
         {
             if (project != null)
             {
@@ -145,7 +145,7 @@ namespace ElleRen.Controls.FormattedTextEditor
         {
             if (linkableObject != null)
             {
-                FormattedTextBox.FormattedTextBox textBox = target.TextBox;
+                GarreTix.Controls.FormattedTextBox.FormattedTextBox textBox = target.TextBox;
                 // Selects from the "@" up to the caret so the "@" and the typed query are replaced
                 // by the link text.
                 int length = textBox.SelectionFrom - target.AutoCompleteStartIndex;

@@ -10,6 +10,7 @@ using ElleRen.Core;
 using ElleRen.Core.Commands.Text;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Projecting;
+using HorizontalAlignment = GarreTix.Common.TextRendering.HorizontalAlignment;
 
 namespace ElleRen.Controls.FormattedTextEditor;
 

@@ -8,7 +8,7 @@ namespace ElleRen.Controls.FormattedTextEditor
 {
 	public static class FormattedTextDialogs
 	{
-		public static void ShowLinkDialog(FormattedTextBox.FormattedTextBox textBox, Project project, IDocumentable activeElement)
+		public static void ShowLinkDialog(GarreTix.Controls.FormattedTextBox.FormattedTextBox textBox, Project project, IDocumentable activeElement)
 		{
 			using (LinkForm linkForm = new LinkForm(project, true, (activeElement as ModelElement)?.Base))
 			{

@@ -427,7 +427,7 @@ namespace ElleRen.Controls.ModelPathBar
                 ProjectRoot root = item as ProjectRoot;
                 if (root != null)
                 {
-                    IList<Folder> folders = root.Project.Folders;
+                    IReadOnlyList<Folder> folders = root.Project.Folders;
                     items = folders.Select(x => (IIdentifiableProjectItem)x).ToList();
                 }
             }

@@ -96,7 +96,7 @@ public class DiagramTypeMenuPopup : UserControl {
 			var scale = ApplicationRenderer.GetScaleFactor(this);
 			// Stored unscaled and turned into pixels with the current scale factor. For example,
 			// 480x460 at a factor of 1.5 gives a MinimumSize of 720x690.
-			MinimumSize = Size.Round(dropDownPanelSize * scale);
+			MinimumSize = Size.Round(new SizeF(dropDownPanelSize.Width * scale, dropDownPanelSize.Height * scale));
 		}
 	}
 

@@ -60,11 +60,11 @@ namespace ElleRen.Controls.NewDiagramMenu
             set
             {
                 dropDownPanelSize = value;
-                var scaleFactor = Common.Gui.Rendering.ApplicationRenderer.GetScaleFactor(this);
+                var scaleFactor = GarreTix.Common.Gui.Rendering.ApplicationRenderer.GetScaleFactor(this);
                 // MinimumSize tracks the logical panel size times the screen scale, e.g. 420x400
                 // at factor 1.5 gives 630x600. The stored value stays unscaled so repeated scaling
                 // never compounds.
-                MinimumSize = Size.Round(dropDownPanelSize * scaleFactor);
+                MinimumSize = Size.Round(new SizeF(dropDownPanelSize.Width * scaleFactor, dropDownPanelSize.Height * scaleFactor));
             }
         }
 
@@ -119,8 +119,8 @@ namespace ElleRen.Controls.NewDiagramMenu
             // field value itself is unchanged.
             DropDownPanelSize = DropDownPanelSize;
 
-            BackColor = Common.Gui.Rendering.ApplicationRenderer.BasicStyle.WindowBackgroundColor;
-            ForeColor = Common.Gui.Rendering.ApplicationRenderer.BasicStyle.WindowForeColor;
+            BackColor = GarreTix.Common.Gui.Rendering.ApplicationRenderer.BasicStyle.WindowBackgroundColor;
+            ForeColor = GarreTix.Common.Gui.Rendering.ApplicationRenderer.BasicStyle.WindowForeColor;
         }
 
         protected override void OnLoad(EventArgs e)
@@ -130,7 +130,7 @@ namespace ElleRen.Controls.NewDiagramMenu
             // The scaler is created lazily and shared with the DPI handler, so whichever runs
             // first builds it and the other reuses it.
             scaler ??= new Scaler(this);
-            scaler.Scale(this.DeviceDpi, forceSizeCalculation: false);
+            scaler.Scale(this.DeviceDpi, false);
         }
 
         protected override void OnParentChanged(EventArgs e)

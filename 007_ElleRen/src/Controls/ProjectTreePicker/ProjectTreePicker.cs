@@ -66,7 +66,7 @@ namespace ElleRen.Controls.ProjectTreePicker
             set { this.treeType = value; this.Initialize(); }
         }
 
-        public List<FastTreeNode> Nodes
+        public IReadOnlyList<FastTreeNode> Nodes
         {
             get { return this.projectTree.Nodes; }
         }
@@ -268,7 +268,7 @@ namespace ElleRen.Controls.ProjectTreePicker
             return GetCheckedConcreteElements(this.projectTree.Nodes).Distinct().ToList();
         }
 
-        private List<IConcreteDiagramElement> GetCheckedConcreteElements(IList<FastTreeNode> nodes)
+        private List<IConcreteDiagramElement> GetCheckedConcreteElements(IReadOnlyList<FastTreeNode> nodes)
         {
             List<IConcreteDiagramElement> elements = new List<IConcreteDiagramElement>();
             foreach (FastTreeNode node in nodes)
@@ -330,7 +330,7 @@ namespace ElleRen.Controls.ProjectTreePicker
             return adjustedProjectTree;
         }
 
-        private void SetAdjustedProjectTreePart(AdjustedProjectTree adjustedProjectTree, IList<FastTreeNode> nodes)
+        private void SetAdjustedProjectTreePart(AdjustedProjectTree adjustedProjectTree, IReadOnlyList<FastTreeNode> nodes)
         {
             IIdentifiableProjectItem itm;
             foreach (FastTreeNode node in nodes)
@@ -373,7 +373,7 @@ namespace ElleRen.Controls.ProjectTreePicker
             return GetCheckedModelElements(this.projectTree.Nodes).Distinct().ToList();
         }
 
-        private List<IModelElement> GetCheckedModelElements(IList<FastTreeNode> nodes)
+        private List<IModelElement> GetCheckedModelElements(IReadOnlyList<FastTreeNode> nodes)
         {
             List<IModelElement> modelElements = new List<IModelElement>();
             foreach (FastTreeNode node in nodes)
@@ -421,7 +421,7 @@ namespace ElleRen.Controls.ProjectTreePicker
             return GetCheckedDiagrams(this.projectTree.Nodes).Distinct().ToList();
         }
 
-        private List<Diagram> GetCheckedDiagrams(IList<FastTreeNode> nodes)
+        private List<Diagram> GetCheckedDiagrams(IReadOnlyList<FastTreeNode> nodes)
         {
             List<Diagram> diagrams = new List<Diagram>();
             foreach (FastTreeNode node in nodes)

@@ -643,7 +643,7 @@ namespace ElleRen.Controls.ReferencePicker
         /// Walks the tree depth first. Children are visited whether or not the parent is checked,
         /// so a checked child under an unchecked parent is still returned.
         /// </summary>
-        private List<IConcreteDiagramElement> GetCheckedConcreteElements(IList<FastTreeNode> nodes)
+        private List<IConcreteDiagramElement> GetCheckedConcreteElements(IReadOnlyList<FastTreeNode> nodes)
         {
             List<IConcreteDiagramElement> result = new List<IConcreteDiagramElement>();
             foreach (FastTreeNode node in nodes)
@@ -683,7 +683,7 @@ namespace ElleRen.Controls.ReferencePicker
         /// example, a checked diagram showing one entity twice plus a checked node for that entity
         /// yields one element after Distinct.
         /// </summary>
-        private List<IModelElement> GetCheckedModelElements(IList<FastTreeNode> nodes)
+        private List<IModelElement> GetCheckedModelElements(IReadOnlyList<FastTreeNode> nodes)
         {
             List<IModelElement> result = new List<IModelElement>();
             foreach (FastTreeNode node in nodes)

@@ -850,7 +850,7 @@ namespace ElleRen.Controls.ReferencePicker
         /// </summary>
         /// <param name="nodes">The nodes.</param>
         /// <returns></returns>
-        private List<IConcreteDiagramElement> GetCheckedConcreteElements(IList<FastTreeNode> nodes)
+        private List<IConcreteDiagramElement> GetCheckedConcreteElements(IReadOnlyList<FastTreeNode> nodes)
         {
             List<IConcreteDiagramElement> elements = new List<IConcreteDiagramElement>();
 
@@ -904,7 +904,7 @@ namespace ElleRen.Controls.ReferencePicker
         /// </summary>
         /// <param name="nodes">The nodes.</param>
         /// <returns></returns>
-        private List<IModelElement> GetCheckedModelElements(IList<FastTreeNode> nodes)
+        private List<IModelElement> GetCheckedModelElements(IReadOnlyList<FastTreeNode> nodes)
         {
             List<IModelElement> elements = new List<IModelElement>();
 

@@ -20,7 +20,7 @@ class ErdEntityBuilder : ElementBuilder
 
         foreach (var attribute in ((ErdEntity)Element).Attributes)
         {
-            sb.AppendLine(attribute.GetAttributeString().ToString());
+            sb.AppendLine(attribute.GetAttributeString(true, true));
         }
 
         return sb.ToString();

@@ -55,8 +55,7 @@ namespace ElleRen.FastEditor.ElementParsers
         private KeyValuePair<ErdEntityAttribute, ErdEntityAttribute> ProcessAttribute(string text, int index, int totalCount)
         {            
             BasicMemento modifier = null;
-            // The modifier memento from the first parse is passed by ref into the reparse of the
-            // mapped copy.
+            // The reparse of the mapped copy gives its own modifier memento in place of the first.
             ErdEntityAttribute parsedAttribute = ErdEntityAttribute.ParseAttribute(Project, text, true, out modifier);
             ErdEntityAttribute mappedAttribute = null;
 
@@ -80,7 +79,7 @@ namespace ElleRen.FastEditor.ElementParsers
                 // The text is parsed onto a copy of the mapped attribute so that its unlisted
                 // settings are kept while the original itself stays unchanged.
                 parsedAttribute = new ErdEntityAttribute(mappedAttribute);
-                ErdEntityAttribute.ParseAttributeIn(Project, parsedAttribute, text, true, ref modifier);
+                ErdEntityAttribute.ParseAttributeIn(Project, parsedAttribute, text, true, out modifier);
             }
 
             return new KeyValuePair<ErdEntityAttribute, ErdEntityAttribute>(parsedAttribute, mappedAttribute);

@@ -1,5 +1,11 @@
 using System.Linq;
 using System.Windows.Forms;
+using GarreTix.Controls.BetterToolbars.Model;
+using ElleRen.Actions;
+using ElleRen.Actions.Presentation;
+using ElleRen.Actions.Project;
+using ElleRen.RibbonDefinition;
+using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Projecting;
 using ElleRen.ProjectTreeCreation;
@@ -99,5 +105,120 @@ namespace ElleRen.Sidebars.ProjectTree
             }
             projectTree.UpdateContent();
         }
+
+        #region Context menu
+
+        private void StartPresentationMenuItem_Click(object sender, ItemEventArgs e)
+        {
+            MainForm.ApplicationProcessor.Execute(DialogCommandCatalog.StartPresentation);
+        }
+
+        /// <summary>A new folder in the selected folder, or at the project's top when no folder is selected.</summary>
+        private void AddFolderMenuItem_Click(object sender, ItemEventArgs e)
+        {
+            if (Project == null)
+                return;
+            var folder = new Folder(Project);
+            if (GetSelectedElement() is Folder parentFolder)
+                Project.Execute(new AddNestedFolderCommand(parentFolder, folder));
+            else
+                Project.Execute(new AddFolderCommand(Project, folder));
+            RefreshProjectTree();
+        }
+
+        private void AddSlideMenuItem_Click(object sender, ItemEventArgs e)
+        {
+            MainForm.ApplicationProcessor.Execute(DiagramCreationCommandCatalog.AddPresentationSlide);
+            RefreshProjectTree();
+        }
+
+        private void EmptySlideMenuItem_Click(object sender, ItemEventArgs e)
+        {
+            AddSlideMenuItem_Click(sender, e);
+        }
+
+        /// <summary>The separator under the empty slide shows only when named slides follow it.</summary>
+        private void AddSlideMenuItem_DropDownOpening(object sender, ItemEventArgs e)
+        {
+            separatorAfterEmptySlideMenuItem.Available = addSlideMenuItem.Items.SkipWhile(x => x != separatorAfterEmptySlideMenuItem).Skip(1).Any();
+        }
+
+        /// <summary>A named entry of the slide menu adds a slide of that name.</summary>
+        private void AddSlideMenuItem_DropDownItemClicked(object sender, ItemEventArgs e)
+        {
+            if (e.Item == null || e.Item == emptySlideMenuItem || e.Item is SeparatorItem)
+                return;
+            new AddSlideAction(new CommandContext(MainForm.ApplicationProcessor), e.Item.Caption).Perform();
+            RefreshProjectTree();
+        }
+
+        private void AddDiagramMenuItem_Click(object sender, ItemEventArgs e)
+        {
+            MainForm.ApplicationProcessor.Execute(DialogCommandCatalog.AddNewDiagram);
+        }
+
+        private void AddDocumentMenuItem_Click(object sender, ItemEventArgs e)
+        {
+            MainForm.ApplicationProcessor.Execute(DialogCommandCatalog.AddDocument);
+        }
+
+        private void AddResourceItemMenuItem_Click(object sender, ItemEventArgs e)
+        {
+            MainForm.ApplicationProcessor.Execute(DialogCommandCatalog.AddResourceItem);
+        }
+
+        private void AddPresentationMenuItem_Click(object sender, ItemEventArgs e)
+        {
+            MainForm.ApplicationProcessor.Execute(UIActionCatalog.AddPresentation.Command);
+        }
+
+        private void AddMappingDefinitionMenuItem_Click(object sender, ItemEventArgs e)
+        {
+            MainForm.ApplicationProcessor.Execute(DialogCommandCatalog.AddMappingDefinition);
+        }
+
+        private void AddGlossaryButton_Click(object sender, ItemEventArgs e)
+        {
+            new AddGlossaryAction(new CommandContext(MainForm.ApplicationProcessor), false).Perform();
+            RefreshProjectTree();
+        }
+
+        private void AddNestedDiagramMenuItem_Click(object sender, ItemEventArgs e)
+        {
+            MainForm.ApplicationProcessor.Execute(DialogCommandCatalog.AddNestedDiagram);
+        }
+
+        private void AssociateNewDiagramMenuItem_Click(object sender, ItemEventArgs e)
+        {
+            MainForm.ApplicationProcessor.Execute(DialogCommandCatalog.AssociateNewDiagram);
+        }
+
+        private void AssociateExistingDiagramMenuItem_Click(object sender, ItemEventArgs e)
+        {
+            MainForm.ApplicationProcessor.Execute(DialogCommandCatalog.AssociateExistingDiagram);
+        }
+
+        /// <summary>Starts editing the selected node's label; the tree's label edit renames the item.</summary>
+        private void RenameMenuItem_Click(object sender, ItemEventArgs e)
+        {
+            if (projectTree.SelectedNode != null)
+                projectTree.BeginEdit(projectTree.SelectedNode);
+        }
+
+        /// <summary>Diagram elements leave their diagrams; other items (folders, diagrams ...) leave the project.</summary>
+        private void DeleteMenuItem_Click(object sender, ItemEventArgs e)
+        {
+            if (projectTree.SelectedNodes.Any(x => x.Tag is IConcreteDiagramElement))
+                DeleteSelectedFromProjectTree(true);
+            else
+                DeleteSelectedElements(true);
+        }
+
+        private void DeleteFromProjectMenuItem_Click(object sender, ItemEventArgs e)
+        {
+            DeleteSelectedElements(true);
+        }
+
+        #endregion
     }
 }

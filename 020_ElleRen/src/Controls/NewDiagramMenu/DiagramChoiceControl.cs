@@ -78,6 +78,18 @@ namespace ElleRen.Controls.NewDiagramMenu
         #endregion
         #region IZoomable Members
 
+        /// <summary>The tiles and icons at their sizes for the screen's dpi (75 x 70 and 32 pixels at 96).</summary>
+        public void UpdateScale(int dpi)
+        {
+            float zoom = dpi / 96f;
+            buttonWidth = (int)(75 * zoom);
+            buttonHeight = (int)(70 * zoom);
+            iconSize = new Size((int)(32 * zoom), (int)(32 * zoom));
+            Calculate();
+            UpdateScrollbars();
+            Invalidate();
+        }
+
         private Size iconSize = new Size(32, 32);
 
         public Size IconSize
@@ -349,14 +361,14 @@ namespace ElleRen.Controls.NewDiagramMenu
                             g.FillRectangle(Brushes.White, group.Bounds);
                             g.FillRectangle(new SolidBrush(Color.LightBlue), group.TitleBounds);
                             g.FillRectangle(new SolidBrush(Color.DodgerBlue), new Rectangle(group.TitleBounds.X, group.TitleBounds.Bottom - 2, group.TitleBounds.Width, 2));
-                            g.DrawString(group.Name, boldFont, Brushes.Black, group.TitleBounds, centeredFormat);
+                            g.DrawString(group.Caption ?? group.Name, boldFont, Brushes.Black, group.TitleBounds, centeredFormat);
                         }
                         else
                         {
                             g.FillRectangle(new LinearGradientBrush(group.Bounds, Color.FromArgb(225, 225, 225), Color.FromArgb(235, 235, 235), LinearGradientMode.Vertical), group.Bounds);
                             g.FillRectangle(new SolidBrush(Color.LightGray), group.TitleBounds);
                             g.FillRectangle(new SolidBrush(Color.DarkGray), new Rectangle(group.TitleBounds.X, group.TitleBounds.Bottom - 2, group.TitleBounds.Width, 2));
-                            g.DrawString(group.Name, boldFont, new SolidBrush(Color.FromArgb(80, 80, 80)), group.TitleBounds, centeredFormat);
+                            g.DrawString(group.Caption ?? group.Name, boldFont, new SolidBrush(Color.FromArgb(80, 80, 80)), group.TitleBounds, centeredFormat);
                         }
 
                         if (group.IsFixed)
@@ -372,13 +384,13 @@ namespace ElleRen.Controls.NewDiagramMenu
                                 {
                                     if (hoverItem == item)
                                     {
-                                        ApplicationRenderer.DrawButtonHover(g, item.Bounds);
+                                        ApplicationRenderer.GetRenderer(this).DrawButtonHover(g, item.Bounds);
                                     }
                                     // Icon centred across the tile: a 75-pixel tile with a
                                     // 32-pixel icon puts it 21 pixels in (43 / 2 in integer
                                     // division). The label gets the rest of the height below it,
                                     // 70 - 32 = 38 pixels.
-                                    g.DrawImage(item.Icon, new Rectangle((item.Bounds.X + (item.Bounds.Width - iconSize.Width) / 2), item.Bounds.Y, iconSize.Width, iconSize.Height));
+                                    item.Icon?.Draw(g, new Rectangle((item.Bounds.X + (item.Bounds.Width - iconSize.Width) / 2), item.Bounds.Y, iconSize.Width, iconSize.Height), this.DeviceDpi);
                                     g.DrawString(item.Name, Font, Brushes.Black, new Rectangle(item.Bounds.X, item.Bounds.Y + iconSize.Height, item.Bounds.Width, item.Bounds.Height - iconSize.Height), limitedFormat);
                                 }
                             }
@@ -518,9 +530,70 @@ namespace ElleRen.Controls.NewDiagramMenu
             return base.ProcessCmdKey(ref msg, keyData);
         }
 
-        private void ConfirmHoverItem()
+        public void ConfirmHoverItem()
         {
-            OnDiagramSelected(new DiagramTypeEventArgs(hoverItem.DiagramType, null));
+            if (hoverItem != null)
+                OnDiagramSelected(new DiagramTypeEventArgs(hoverItem.DiagramType, null));
+        }
+
+        /// <summary>The shown tiles in the order they are laid out.</summary>
+        private List<DiagramMenuItem> GetVisibleItems()
+        {
+            return groups.Where(g => g.Visible).SelectMany(g => g.Items.Where(i => i.Visible)).ToList();
+        }
+
+        public void SelectNextItem()
+        {
+            SelectItemByIndex(1);
+        }
+
+        public void SelectPreviousItem()
+        {
+            SelectItemByIndex(-1);
+        }
+
+        private void SelectItemByIndex(int step)
+        {
+            var items = GetVisibleItems();
+            if (items.Count == 0)
+                return;
+            int index = hoverItem == null ? (step > 0 ? 0 : items.Count - 1) : items.IndexOf(hoverItem) + step;
+            SetHoverItem(items[Math.Max(0, Math.Min(items.Count - 1, index))]);
+        }
+
+        public void SelectItemBelow()
+        {
+            SelectItemInRow(1);
+        }
+
+        public void SelectItemAbove()
+        {
+            SelectItemInRow(-1);
+        }
+
+        /// <summary>The tile in the nearest row below (or above) the hovered one, the closest to it across.</summary>
+        private void SelectItemInRow(int direction)
+        {
+            var items = GetVisibleItems();
+            if (hoverItem == null)
+            {
+                SelectItemByIndex(direction);
+                return;
+            }
+            var current = hoverItem.Bounds;
+            var row = items.Where(i => direction > 0 ? i.Bounds.Top >= current.Bottom : i.Bounds.Bottom <= current.Top)
+                           .GroupBy(i => i.Bounds.Top)
+                           .OrderBy(g => direction > 0 ? g.Key : -g.Key)
+                           .FirstOrDefault();
+            if (row != null)
+                SetHoverItem(row.OrderBy(i => Math.Abs(i.Bounds.X - current.X)).First());
+        }
+
+        private void SetHoverItem(DiagramMenuItem item)
+        {
+            hoverItem = item;
+            hoverGroup = groups.FirstOrDefault(g => g.Items.Contains(item));
+            Invalidate();
         }
 
         private void closeButton_Click(object sender, EventArgs e)

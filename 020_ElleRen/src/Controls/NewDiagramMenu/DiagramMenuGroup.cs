@@ -71,6 +71,13 @@ namespace ElleRen.Controls.NewDiagramMenu
             set;
         }
 
+        /// <summary>The title the menu shows for the group; the name where none is given.</summary>
+        public string Caption
+        {
+            get;
+            set;
+        }
+
         public bool Visible
         {
             get
@@ -94,6 +101,11 @@ namespace ElleRen.Controls.NewDiagramMenu
         public DiagramMenuGroup(string name)
         {
             Name = name;
+        }
+
+        public DiagramMenuGroup(string name, string caption) : this(name)
+        {
+            Caption = caption;
         }
 
         /// <summary>

@@ -1,12 +1,11 @@
 using System.Drawing;
-using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Commands;
-using ElleRen.Core.TextRendering;
-using ElleRen.Core.TextRendering.Objects;
+using GarreTix.Common.Commands;
+using GarreTix.Common.TextRendering;
+using GarreTix.Common.TextRendering.Objects;
 
-namespace ElleRen.Controls.FormattedTextBox.Commands
+namespace GarreTix.Controls.FormattedTextBox.Commands
 {
-    public class SetTableBorderColorCommand : Core.Commands.Command, Core.Commands.CommandCategories.INonProjectCommand
+    public class SetTableBorderColorCommand : Command, ITextEditorCommand, INonProjectCommand
     {
         Color newColor;
         TableStyle oldTableStyle;
@@ -100,11 +99,6 @@ namespace ElleRen.Controls.FormattedTextBox.Commands
         public override void Redo()
         {
             this.table.TableStyle = newTableStyle;
-        }
-
-        public ILocalContextEditor GetContextEditor(ApplicationCommandProcessor applicationContext)
-        {
-            return applicationContext.ContextTextEditor;
         }
     }
 }

@@ -1,12 +1,11 @@
-using ElleRen.Core.Commands;
-using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.Commands;
+using GarreTix.Common.TextRendering;
 using System.Drawing;
-using ElleRen.Core.TextRendering.Objects;
+using GarreTix.Common.TextRendering.Objects;
 
-namespace ElleRen.Controls.FormattedTextBox.Commands
+namespace GarreTix.Controls.FormattedTextBox.Commands
 {
-    public class SetTableBorderWidthCommand : Command, CommandCategories.INonProjectCommand
+    public class SetTableBorderWidthCommand : Command, ITextEditorCommand, INonProjectCommand
     {
         #region Fields
 
@@ -109,11 +108,6 @@ namespace ElleRen.Controls.FormattedTextBox.Commands
 
 
         #region Implementation of ILocalContextSpecific
-
-        public ILocalContextEditor GetContextEditor(ApplicationCommandProcessor applicationContext)
-        {
-            return applicationContext.ContextTextEditor;
-        }
 
         #endregion
     }

@@ -1,11 +1,10 @@
-using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Commands;
-using ElleRen.Core.TextRendering;
-using ElleRen.Core.TextRendering.Objects;
+using GarreTix.Common.Commands;
+using GarreTix.Common.TextRendering;
+using GarreTix.Common.TextRendering.Objects;
 
-namespace ElleRen.Controls.FormattedTextBox.Commands
+namespace GarreTix.Controls.FormattedTextBox.Commands
 {
-    public class SetTableStyleCommand : Core.Commands.Command, Core.Commands.CommandCategories.INonProjectCommand
+    public class SetTableStyleCommand : Command, ITextEditorCommand, INonProjectCommand
     {
         TableStyle newStyle;
         TableStyle oldStyle;
@@ -166,11 +165,6 @@ namespace ElleRen.Controls.FormattedTextBox.Commands
                     tableRow.Cells[col].Style = null;
 				}
 			}
-        }
-
-        public ILocalContextEditor GetContextEditor(ApplicationCommandProcessor applicationContext)
-        {
-            return applicationContext.ContextTextEditor;
         }
     }
 }

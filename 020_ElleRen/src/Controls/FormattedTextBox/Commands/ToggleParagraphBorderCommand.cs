@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 
-namespace ElleRen.Controls.FormattedTextBox.Commands {
+namespace GarreTix.Controls.FormattedTextBox.Commands {
 	/// <summary>
 	/// Undoable on/off switch for one border side of the paragraphs in a text range, decided by the
 	/// first paragraph.
@@ -25,7 +25,7 @@ namespace ElleRen.Controls.FormattedTextBox.Commands {
 			savedBorders.Clear();
 		}
 
-		protected override void ExecuteParagraphCommand( FormattedParagraph paragraph ) {
+		protected override void ExecuteParagraphCommand( FormattedParagraph paragraph, int index ) {
 			// When the style is null, the following line reading Style.Borders throws before
 			// anything changes.
 			if ( paragraph.Definition.Style == null ) {
