@@ -241,7 +241,23 @@ namespace ElleRen.Controls.NewDiagramMenu
         {
             scrollBar.Value = 0;
             scrollBar.Maximum = 0;
-            scrollBar.Visible = false;
+            scrollBar.Visible = !AutoHideScrollbar;
+        }
+
+        /// <summary>Whether the scroll bar hides while all tiles fit; else it stays shown, empty.</summary>
+        public bool AutoHideScrollbar { get; set; } = true;
+
+        /// <summary>The width of a tile; the tiles are laid out again.</summary>
+        public int ButtonWidth
+        {
+            get { return buttonWidth; }
+            set
+            {
+                buttonWidth = value;
+                Calculate();
+                UpdateScrollbars();
+                Invalidate();
+            }
         }
 
         /// <summary>
