@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 #endregion
 
-namespace ElleRen.Controls.AdvancedAutoComplete
+namespace GarreTix.Controls.AdvancedAutoComplete
 {
 
     /// <summary>

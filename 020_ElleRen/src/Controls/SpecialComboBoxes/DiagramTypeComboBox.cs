@@ -5,7 +5,12 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using GarreTix.Common;
+using GarreTix.Common.Gui.Rendering;
+using GarreTix.Controls.EnhancedList;
+using GarreTix.Controls.ThemedControls;
+using ElleRen.Core.Diagrams;
 using ElleRen.Core.MetaModel;
+using ElleRen.Svg;
 using ElleRen.Lists;
 
 namespace ElleRen.Controls.SpecialComboBoxes
@@ -14,7 +19,7 @@ namespace ElleRen.Controls.SpecialComboBoxes
     /// Drop-down list of diagram types, each drawn with its icon. It lists the custom list if one
     /// is given, otherwise every meta-model type sorted by name.
     /// </summary>
-    public class DiagramTypeComboBox : ComboBox
+    public class DiagramTypeComboBox : ThemedComboBox
     {
         private List<DiagramType> customDiagrams = new List<DiagramType>();
         private bool showAllDiagramsItem;
@@ -41,20 +46,20 @@ namespace ElleRen.Controls.SpecialComboBoxes
 
         public DiagramTypeComboBox()
         {
-            DrawMode = DrawMode.OwnerDrawFixed;
             ItemHeight = 25;
             MaxDropDownItems = 10;
             // Sized to fit exactly MaxDropDownItems rows: 10 * 25 + 2 = 252 pixels, the extra 2
             // for the border.
-            DropDownHeight = MaxDropDownItems * ItemHeight + 2;
-            DropDownStyle = ComboBoxStyle.DropDownList;
+            DropDownHeight = MaxDropDownItems * 25 + 2;
+            DropDownKind = ComboBoxKind.DropDownList;
+            ItemCreationFunc = x => new DiagramTypeListItem((DiagramType)x);
 
             BindTypes();
         }
 
         private void BindTypes()
         {
-            Items.Clear();          
+            Clear();
 
             if (showAllDiagramsItem)
             {
@@ -68,11 +73,11 @@ namespace ElleRen.Controls.SpecialComboBoxes
             {
                 List<DiagramType> types = MetaModel.Instance.DiagramTypes.OrderBy(x => x.Value.Name).Select(x => x.Value).ToList();
 
-                Items.AddRange(types.ToArray());
+                Items.AddRange(types);
             }
             else
             {
-                Items.AddRange(customDiagrams.ToArray());
+                Items.AddRange(customDiagrams);
             }
 
             // The first entry is selected whenever nothing is selected after rebuilding.
@@ -83,38 +88,27 @@ namespace ElleRen.Controls.SpecialComboBoxes
 
         }
 
-        protected override void OnDrawItem(DrawItemEventArgs e)
+        /// <summary>
+        /// A diagram type in the list: its icon, a square as tall as the row, then its name 5
+        /// pixels after it.
+        /// </summary>
+        private sealed class DiagramTypeListItem : OneLineListItem
         {
-            base.OnDrawItem(e);
-
-            // Index -1 is skipped, so no item is drawn for it.
-            if (e.Index == -1)
+            public DiagramTypeListItem(DiagramType diagramType) : base(diagramType.ToString(), false, diagramType)
             {
-                return;
             }
 
-            DiagramType diagramType = (DiagramType)Items[e.Index];
+            public override string LocalizationKey => null;
 
-            Graphics g = e.Graphics;
-            g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-
-            StringFormat stringFormat = new StringFormat();
-            stringFormat.Alignment = StringAlignment.Near;
-            stringFormat.LineAlignment = StringAlignment.Center;
-            stringFormat.FormatFlags = StringFormatFlags.NoWrap;
-
-            e.DrawBackground();
-            // The icon is a square as tall as the row, and the text starts 5 pixels after it.
-            Rectangle iconRect = new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Height, e.Bounds.Height);
-            // Falls back to the "Diagram" image key when the id maps to no class name.
-            Image icon = ProjectTreeIcons.ImageList.GetImage(DiagramClassToTypeMapping.GetDiagramClassName(diagramType.Id) ?? "Diagram");
-            if (icon != null)
+            public override void DrawContent(Graphics g, bool isHover, bool isSelected, Rectangle bounds)
             {
-                g.DrawImage(icon, iconRect);
+                var diagramType = (DiagramType)Tag;
+                Rectangle iconRect = new Rectangle(bounds.X, bounds.Y, bounds.Height, bounds.Height);
+                // The generic diagram icon stands for a type without its own (and for "(All)").
+                AnyImage icon = diagramType.Type != null && DiagramTypes.Icons.TryGetValue(diagramType.Type, out var typeIcon) ? typeIcon : DiagramIcons.Diagram;
+                icon?.Draw(g, iconRect, (int)g.DpiX);
+                DrawText(g, isHover, isSelected, new RectangleF(iconRect.Right + 5, bounds.Y, bounds.Width - iconRect.Width - 5, bounds.Height));
             }
-            Rectangle textRect = new Rectangle(iconRect.Right + 5, e.Bounds.Y, e.Bounds.Width - iconRect.Right - 5, e.Bounds.Height);
-            g.DrawString(diagramType.ToString(), e.Font, new SolidBrush(e.ForeColor), textRect, stringFormat);
-            e.DrawFocusRectangle();
         }
 
         public void SelectDiagramType(string diagramTypeId)
