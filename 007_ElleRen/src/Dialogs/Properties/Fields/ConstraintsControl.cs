@@ -128,7 +128,7 @@ namespace ElleRen.Dialogs.Properties.Fields
                     constraints.Add((RuleField)row.GetCell(constraintColumn).Value, (RuleField)row.Tag);
                 }
             }
-            commands.Add(new ChangeConstraintsCommand(element, constraints));
+            commands.Add(new ChangeRulesCommand(element, constraints));
             // Wrapped in a combined command so the whole change is undone as one step.
             return new CombinedCommand("ConstraintsChanged", commands);
         }
