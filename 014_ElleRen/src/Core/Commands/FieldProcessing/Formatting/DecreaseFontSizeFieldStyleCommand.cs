@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System.Drawing;
+using ElleRen.Core.Projecting.Styles;
+
+namespace ElleRen.Core.Commands.FieldProcessing.Formatting
+{
+    /// <summary>
+    /// Makes the fonts of fields one point smaller (down to one point); undo gives back the styles they
+    /// had.
+    /// </summary>
+    public class DecreaseFontSizeFieldStyleCommand : TextStyleCommand
+    {
+        public DecreaseFontSizeFieldStyleCommand(List<IStyleableField> fields)
+            : base(fields, true, true)
+        {
+        }
+
+        protected override Font ChangeFont(Font font)
+        {
+            return new Font(font.FontFamily, font.Size > 1 ? font.Size - 1 : font.Size, font.Style, font.Unit);
+        }
+    }
+}
