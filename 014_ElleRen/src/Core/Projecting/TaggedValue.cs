@@ -32,7 +32,7 @@ namespace ElleRen.Core.Projecting
 
         public TaggedValue Clone()
         {
-            return new TaggedValue(Name, Type, Value);
+            return new TaggedValue(Name, Type, Value) { Definition = Definition, IsHidden = IsHidden, MultipleValues = MultipleValues, TypeDefinition = TypeDefinition };
         }
 
         public override string ToString()
