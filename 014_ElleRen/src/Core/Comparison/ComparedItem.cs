@@ -20,6 +20,27 @@ namespace ElleRen.Core.Comparison
         /// </summary>
         public object Content { get; set; }
 
+        /// <summary>The item of the other side (the right one) where the two sides differ.</summary>
+        public object OtherContent { get; set; }
+
+        /// <summary>For a compared property, the property that differs; None for another item.</summary>
+        public ElleRen.Core.Projecting.Comparison.PropertyKey PropertyKey { get; set; }
+
+        /// <summary>For a compared property, the name of the property that differs, when it has one.</summary>
+        public string PropertyTypeName { get; set; }
+
+        /// <summary>Which side a conflict of the item is resolved to; None while it is not.</summary>
+        public ConflictResolution ConflictResolution { get; set; }
+
+        public bool ConflictSolved => ConflictResolution != ConflictResolution.None;
+
+        /// <summary>The key of the item's icon in the project tree's icons: the name of its content's type.</summary>
+        public string GetIconKey()
+        {
+            object content = Content ?? OtherContent;
+            return content != null ? content.GetType().Name : Type.ToString();
+        }
+
         public ComparedItem Parent { get; set; }
 
         public List<ComparedItem> Details { get; }

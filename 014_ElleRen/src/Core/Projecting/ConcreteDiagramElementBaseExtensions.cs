@@ -26,6 +26,17 @@ namespace ElleRen.Core.Projecting
             return baseElement?.Model as T;
         }
 
+        /// <summary>The element itself when it is a T (a drawn element is its own specification); default(T) otherwise.</summary>
+        public static T Get<T>(this IConcreteDiagramElement element) where T : IConcreteDiagramElement
+        {
+            return element is T typed ? typed : default(T);
+        }
+
+        public static bool Is<T>(this IConcreteDiagramElement element) where T : IConcreteDiagramElement
+        {
+            return element is T;
+        }
+
         public static bool Is<T>(this ConcreteDiagramElementBase baseElement) where T : IConcreteDiagramElement
         {
             if (baseElement == null)

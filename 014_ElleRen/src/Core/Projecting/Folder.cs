@@ -28,7 +28,7 @@ namespace ElleRen.Core.Projecting
     /// A folder of the project tree: it holds diagrams, model elements and nested folders, and is
     /// the repository of the elements that stand in it.
     /// </summary>
-    public class Folder : IElementRepository, IDiagramOwner, IDocumentable
+    public partial class Folder : IElementRepository, IDiagramOwner, IDocumentable
     {
         private readonly List<Folder> nestedFolders = new List<Folder>();
         private readonly List<Diagram> diagrams = new List<Diagram>();
@@ -48,7 +48,17 @@ namespace ElleRen.Core.Projecting
         }
 
         public string Uid { get; set; }
-        public string Name { get; set; }
+        private string name;
+        public string Name
+        {
+            get { return name; }
+            set
+            {
+                if (name == value) return;
+                name = value;
+                Renamed?.Invoke(this, EventArgs.Empty);
+            }
+        }
         public string Namespace { get; set; }
         /// <summary>The documentation sections of the folder.</summary>
         public NotifyingList<ItemDocumentation> Documentations { get; set; } = new NotifyingList<ItemDocumentation>(null, "documentations");
@@ -142,6 +152,7 @@ namespace ElleRen.Core.Projecting
             if (diagram == null || diagrams.Contains(diagram)) return;
             diagram.Owner = this;
             diagrams.Add(diagram);
+            DiagramAdded?.Invoke(this, new DiagramEventArgs(diagram));
         }
 
         /// <summary>A new diagram of the kind's class, added to the folder.</summary>
@@ -166,7 +177,8 @@ namespace ElleRen.Core.Projecting
 
         public void RemoveNestedDiagram(Diagram diagram)
         {
-            diagrams.Remove(diagram);
+            if (diagrams.Remove(diagram))
+                DiagramRemoved?.Invoke(this, new DiagramEventArgs(diagram));
         }
 
         public void RemoveDiagramByID(string uid)
