@@ -330,7 +330,8 @@ namespace ElleRen.Core.Projecting
 
         /// <summary>
         /// The text style that a group of the style editor names ("Name", "Stereotype",
-        /// "TaggedValue", "PartHeader", "StrongText"); any other group edits the text style.
+        /// "TaggedValue", "PartHeader", "StrongText", or "All" for all of them together); any other
+        /// group edits the text style.
         /// </summary>
         public TextStyle GetTextStyle(string groupSelector)
         {
@@ -341,6 +342,7 @@ namespace ElleRen.Core.Projecting
                 case "TaggedValue": return taggedValueTextStyle;
                 case "PartHeader": return partHeaderTextStyle;
                 case "StrongText": return strongTextStyle;
+                case "All": return new TextStyleGroup(GetTextStyles());
                 default: return textStyle;
             }
         }

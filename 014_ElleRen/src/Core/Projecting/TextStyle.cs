@@ -35,10 +35,42 @@ namespace ElleRen.Core.Projecting
             this.Shadow = style.Shadow;
         }
 
-        public Font Font
+        public virtual Font Font
         {
             get { return font; }
             set { font = value; }
+        }
+
+        /// <summary>Turn that style of the font on or off.</summary>
+        public bool FontBold
+        {
+            get { return font != null && font.Bold; }
+            set { SetFontStyle(FontStyle.Bold, value); }
+        }
+
+        public bool FontItalic
+        {
+            get { return font != null && font.Italic; }
+            set { SetFontStyle(FontStyle.Italic, value); }
+        }
+
+        public bool FontStrikeout
+        {
+            get { return font != null && font.Strikeout; }
+            set { SetFontStyle(FontStyle.Strikeout, value); }
+        }
+
+        public bool FontUnderline
+        {
+            get { return font != null && font.Underline; }
+            set { SetFontStyle(FontStyle.Underline, value); }
+        }
+
+        protected virtual void SetFontStyle(FontStyle flag, bool on)
+        {
+            if (font == null) return;
+            FontStyle style = on ? font.Style | flag : font.Style & ~flag;
+            if (style != font.Style) font = new Font(font, style);
         }
 
         public Color Color
@@ -112,6 +144,53 @@ namespace ElleRen.Core.Projecting
         {
             brush?.Dispose();
             brush = null;
+        }
+    }
+
+    /// <summary>
+    /// A text style that stands for several (all the text styles of an item style): a font or a
+    /// font style set on it is set on each of them.
+    /// </summary>
+    public class TextStyleGroup : TextStyle
+    {
+        private readonly List<TextStyle> styles;
+
+        public TextStyleGroup(IEnumerable<TextStyle> styles)
+            : this(styles.Where(x => x != null).ToList())
+        {
+        }
+
+        private TextStyleGroup(List<TextStyle> styles)
+            : base(styles[0])
+        {
+            this.styles = styles;
+        }
+
+        public IReadOnlyList<TextStyle> Styles => styles;
+
+        public override Font Font
+        {
+            get { return base.Font; }
+            set
+            {
+                base.Font = value;
+                foreach (TextStyle style in styles) style.Font = value;
+            }
+        }
+
+        protected override void SetFontStyle(FontStyle flag, bool on)
+        {
+            base.SetFontStyle(flag, on);
+            foreach (TextStyle style in styles)
+            {
+                switch (flag)
+                {
+                    case FontStyle.Bold: style.FontBold = on; break;
+                    case FontStyle.Italic: style.FontItalic = on; break;
+                    case FontStyle.Strikeout: style.FontStrikeout = on; break;
+                    case FontStyle.Underline: style.FontUnderline = on; break;
+                }
+            }
         }
     }
 }

@@ -60,6 +60,26 @@ namespace ElleRen.Core.Projecting.Styles
             return null;
         }
 
+        /// <summary>The number of style sets listed.</summary>
+        public int Count => styleSets.Count;
+
+        /// <summary>Tells that a style set was changed, so lists of them show it again.</summary>
+        public event EventHandler StyleSetChanged;
+
+        /// <summary>The file of the listed style set of the name; null for a name that is not listed.</summary>
+        public GarreTixPath GetFileNameOfStyleSet(string name)
+        {
+            return name != null && styleSetsFileNames.TryGetValue(name, out string fileName) ? new GarreTixPath(PathKind.LocalComputer, fileName) : null;
+        }
+
+        /// <summary>Drops the loaded copy of the set, so it is read from its file the next time.</summary>
+        public void InvalidateCachedStyleSet(string name)
+        {
+            if (name != null && styleSets.ContainsKey(name))
+                styleSets[name] = null;
+            StyleSetChanged?.Invoke(this, EventArgs.Empty);
+        }
+
         public IEnumerable<string> GetStyleSetsNames()
         {
             return styleSets.Keys.ToArray();

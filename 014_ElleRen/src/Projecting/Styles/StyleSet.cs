@@ -55,6 +55,35 @@ namespace ElleRen.Core.Projecting.Styles
         /// <summary>The named colors of the set (its palette).</summary>
         public Dictionary<string, Color> Colors { get; set; } = new Dictionary<string, Color>();
 
+        /// <summary>The file the set was loaded from or last saved to; null for a set not saved yet.</summary>
+        public string FileName { get; set; }
+
+        /// <summary>The named colour of the set, or the default when it has none of the name.</summary>
+        public Color GetColor(string colorName, Color defaultColor)
+        {
+            return colorName != null && Colors.TryGetValue(colorName, out Color color) ? color : defaultColor;
+        }
+
+        /// <summary>The style of the style class (the named style), created when create is set and it has none.</summary>
+        public ItemStyle GetStyleForClass(string className, bool create)
+        {
+            return GetStyle(new StyleIdentifier(className), create);
+        }
+
+        /// <summary>
+        /// Puts the style under the new identifier in place of the old one; false, changing nothing,
+        /// when another style already stands under the new identifier.
+        /// </summary>
+        public bool ReplaceStyle(StyleIdentifier oldIdentifier, ItemStyle style, StyleIdentifier newIdentifier)
+        {
+            if (!Equals(oldIdentifier, newIdentifier) && styles.ContainsKey(newIdentifier))
+                return false;
+            if (oldIdentifier != null) styles.Remove(oldIdentifier);
+            styles[newIdentifier] = style;
+            Version++;
+            return true;
+        }
+
         /// <summary>Raised by each change of the set's styles, so that drawings made with it know when to renew.</summary>
         public int Version { get; private set; }
 
@@ -136,6 +165,7 @@ namespace ElleRen.Core.Projecting.Styles
             if (xRoot.Name == "sim-style-set")
             {
                 res = StyleSet.FromXElement(xRoot);
+                res.FileName = fileName;
             }
             else
             {
@@ -222,6 +252,7 @@ namespace ElleRen.Core.Projecting.Styles
         /// <param name="fileName">Name of the file.</param>
         public void Save(string fileName)
         {
+            FileName = fileName;
             using (XmlWriter xw = new XmlTextWriter(fileName, Encoding.UTF8))
             {
                 xw.WriteStartElement("sim-style-set");
