@@ -611,7 +611,7 @@ using TableChart = ElleRen.Core.DiagramItems.Infographic.TableChart;
                                                              "UmlFrame")) { Icon = tabAttributes });
                 editorsPages.Add(new FrameDefinitionControl(this, project));
             }
-            else if (editedModelElement is UmlInstanceSpecification)
+            else if (editedModelElement is UmlObject)
             {
                 associatedTabPages.Add(new BetterTabPage(Localizer.Instance.GetLocalized(
                                                              LocalizedFormName,

@@ -109,16 +109,16 @@ namespace ElleRen.Dialogs.Properties
 		}
 		protected override bool LoadElement(IModelElement item)
 		{
-			// The cast throws if the element is not an UmlInstanceSpecification.
-			UmlInstanceSpecification obj = (UmlInstanceSpecification) item;
+			// The cast throws if the element is not an object.
+			UmlObject obj = (UmlObject) item;
 			this.valuesGrid.ClearNonFixedRows();
 
-			foreach (UmlInstanceSpecificationAttribute attribute in obj.Attributes)
+			foreach (UmlObjectAttribute attribute in obj.Attributes)
 			{
-				// A bound attribute shows its property's name and prefers the referenced instance
-				// over the plain text value.
-				if (attribute.Property != null)
-					this.valuesGrid.AddRow(new object[] { null, attribute.Property.Name, attribute.Instance ?? attribute.Value, attribute.Property });
+				// A bound attribute shows its classifier attribute's name and keeps the attribute in
+				// the hidden column.
+				if (attribute.Attribute != null)
+					this.valuesGrid.AddRow(new object[] { null, attribute.Attribute.Name, attribute.Value, null, attribute.Attribute });
 				else
 					this.valuesGrid.AddRow(new object[] { null, attribute.Name, attribute.Value });
 			}
@@ -138,39 +138,20 @@ namespace ElleRen.Dialogs.Properties
 		{
 			List<GarreTix.Common.Commands.Command> commands = new List<GarreTix.Common.Commands.Command>();
 
-			UmlInstanceSpecification obj = (UmlInstanceSpecification) item;
-			List<UmlInstanceSpecificationAttribute> attributes = new List<UmlInstanceSpecificationAttribute>();
+			UmlObject obj = (UmlObject) item;
+			List<UmlObjectAttribute> attributes = new List<UmlObjectAttribute>();
 			// Row 0 is the fixed header row (FixedRows = 1), so data starts at index 1.
 			for (int i = 1; i < this.valuesGrid.Data.Rows.Count; i++)
 			{
 				GridRow row = this.valuesGrid.Data.Rows[i];
-				UmlInstanceSpecificationAttribute attribute = new UmlInstanceSpecificationAttribute();
+				UmlObjectAttribute attribute = new UmlObjectAttribute();
 				attribute.Name = (string) row.GetCell(this.nameColumn).Value;
 				Object value = row.GetCell(this.valueColumn).Value;
 				String stringValue = value as string;
-				// A string value is stored as text; an IIdentifiableProjectItem becomes an
-				// instance reference; any other value, including null, sets neither.
-				if (stringValue != null)
-					attribute.Value = stringValue;
-				else
-				{
-					IIdentifiableProjectItem identifiableProjectItem = value as IIdentifiableProjectItem;
-					if (identifiableProjectItem != null)
-					{
-						attribute.Instance = identifiableProjectItem;
-					}
-				}
-				// The hidden column may hold either a UmlProperty or an AttributeField, so both
-				// forms are accepted.
-				UmlProperty umlProperty = row.GetCell(this.propertyColumn).Value as UmlProperty;
-				if (umlProperty != null)
-					attribute.Property = umlProperty;
-				else
-				{
-					AttributeField attributeField = row.GetCell(this.propertyColumn).Value as AttributeField;
-					if (attributeField != null)
-						attribute.Property = attributeField.Property;
-				}
+				// A string value is stored as text; a picked instance is written by its name.
+				attribute.Value = stringValue ?? (value as INamedItem)?.Name;
+				// The hidden column holds the classifier's attribute field that the row stands for.
+				attribute.Attribute = row.GetCell(this.propertyColumn).Value as AttributeField;
 				attributes.Add(attribute);
 			}
 			commands.Add(new SetObjectAttributesCommand(obj, attributes));
@@ -245,7 +226,7 @@ namespace ElleRen.Dialogs.Properties
 
 		private void AddAttribute(AttributeField attribute)
 		{
-			this.valuesGrid.AddRow(new object[] { null, attribute.Name, "", null, attribute.Property });
+			this.valuesGrid.AddRow(new object[] { null, attribute.Name, "", null, attribute });
 		}
 
 		/// <summary>
@@ -354,7 +335,7 @@ namespace ElleRen.Dialogs.Properties
 					form.Owner = ParentForm;
 					// Offers only instances whose classifier is the element the property's type
 					// refers to.
-					form.Filter = new ProjectItemFilter(x => x is UmlInstanceSpecification umlInstanceSpecification && umlInstanceSpecification.ClassifierReference == type.ReferencedElement);
+					form.Filter = new ProjectItemFilter(x => x is UmlObject umlObject && (object)umlObject.ClassifierReference == type.ReferencedElement);
 
 					if (form.ShowDialog() == DialogResult.OK)
 					{

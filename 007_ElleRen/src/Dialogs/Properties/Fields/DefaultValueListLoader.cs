@@ -53,7 +53,7 @@ namespace ElleRen.Dialogs.Properties.Fields
             else if (this.type?.ReferencedElement != null && this.project != null)
             {
                 var items = this.project.FindModelElements(x => 
-                    x is UmlInstanceSpecification instance && 
+                    x is UmlObject instance && 
                     (object)instance.ClassifierReference == (object)this.type.ReferencedElement);
 
                 defaultValueComboBox.BeginUpdate();
