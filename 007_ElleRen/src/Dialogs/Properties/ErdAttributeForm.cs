@@ -10,9 +10,9 @@ using System.Linq;
 using System.Windows.Forms;
 using GarreTix.Controls.Base;
 using ElleRen.Common;
-using ElleRen.Core.Commands.Entity.Attribute;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Diagrams;
+using ElleRen.Controls.Documentation;
 
 namespace ElleRen.Dialogs.Properties
 {

@@ -57,6 +57,7 @@ using ElleRen.Svg;
 using ElleRen.Synchro.Synchronization;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.Charts;
+using ElleRen.Controls.Documentation;
 
 namespace ElleRen.Dialogs.Properties
 {

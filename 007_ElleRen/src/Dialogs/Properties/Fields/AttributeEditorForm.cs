@@ -19,7 +19,6 @@ using ElleRen.Dialogs;
 using ElleRen.Dialogs.Properties;
 using ElleRen.Dialogs.Properties.ModelPart;
 using ElleRen.Types;
-using ChangedEventArgs = ElleRen.Controls.Documentation.ChangedEventArgs;
 
 namespace ElleRen.Dialogs.Properties.Fields;
 

@@ -10,6 +10,7 @@ using ElleRen.Core.Projecting.Stereotypes;
 using GarreTix.Controls;
 using GarreTix.Localization;
 using GarreTix.Controls.Base;
+using ElleRen.Controls.Documentation;
 
 namespace ElleRen.Dialogs.Properties.Fields
 {

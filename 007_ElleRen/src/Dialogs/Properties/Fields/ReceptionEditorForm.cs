@@ -18,6 +18,7 @@ using GarreTix.Controls.Base;
 using GarreTix.Controls.ThemedControls;
 using GarreTix.Common.Commands;
 using ElleRen.Types;
+using ElleRen.Controls.Documentation;
 
 namespace ElleRen.Dialogs.Properties.Fields
 {
