@@ -242,7 +242,7 @@ namespace ElleRen.Dialogs.Properties
             }
             else
             {
-                att.Type = ((IProjectOwned)entity).Project.TypeManager.GetTypeByName((typeObject != null ? typeObject.ToString() : null) ?? "", true, null, false, null, null);
+                att.Type = ((IProjectOwned)entity).Project.TypeManager.GetTypeByName((typeObject != null ? typeObject.ToString() : null) ?? "", true);
             }
             att.TypeSize = (string)row.GetCell(typeSizeColumn).Value;
             att.IsNullable = (bool?)row.GetCell(nullableColumn).Value ?? false;

@@ -451,14 +451,14 @@ namespace ElleRen.Dialogs.Properties.Fields
             if (endPos > startPos)
             {
               var id = s.Substring(startPos + 1, endPos - startPos - 1);
-              attributeProperties.Add("Type", Project.TypeManager.GetTypeById(id, true));
+              attributeProperties.Add("Type", Project.TypeManager.GetTypeById(id));
             }
             else
-              attributeProperties.Add("Type", Project.TypeManager.GetTypeByName((string)typeObj, true, null, false, null, null));
+              attributeProperties.Add("Type", Project.TypeManager.GetTypeByName((string)typeObj, true));
           }
           else
           {
-            attributeProperties.Add("Type", Project.TypeManager.GetTypeByName((string)typeObj, true, null, false, null, null));
+            attributeProperties.Add("Type", Project.TypeManager.GetTypeByName((string)typeObj, true));
           }
         }
         else

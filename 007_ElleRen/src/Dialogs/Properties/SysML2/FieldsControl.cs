@@ -8,7 +8,6 @@ using GarreTix.Localization;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.SysML2;
-using ElleRen.Core.Commands.Uml;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.SysML2.BuildingBlocks;

@@ -5,7 +5,6 @@ using GarreTix.Common.Commands;
 using GarreTix.Common.Utils;
 using GarreTix.Localization;
 using ElleRen.Core.Commands.FieldProcessing;
-using ElleRen.Core.Commands.Mappings;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Uml;
@@ -88,7 +87,7 @@ namespace ElleRen.Dialogs.Properties.Uml
             // project's type manager.
             if (typeComboBox.SelectedItem == null)
             {
-                type = Project.TypeManager.GetTypeByName(typeComboBox.Text, true, null);
+                type = Project.TypeManager.GetTypeByName(typeComboBox.Text, true);
             }
             else
             {

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Windows.Forms;
 using GarreTix.Common.Commands;
 using ElleRen.Core.Commands.PropertiesCommands;
-using ElleRen.Core.Commands.PropertiesCommands.Fields;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.SysML;
 using ElleRen.Core.Extensions;
@@ -216,7 +215,7 @@ namespace ElleRen.Dialogs.Properties.BehaviorTrees
             var elementSelector = new ElementPickerForm(this.Project, false);
 
             // Only requirement elements can be picked as a traceability link.
-            elementSelector.Filter = new ModelElementFilter(
+            elementSelector.Filter = new ProjectItemFilter(
                 x => x is RequirementElement || x is SysMLRequirement);
 
             if(elementSelector.ShowDialog() == DialogResult.OK)
