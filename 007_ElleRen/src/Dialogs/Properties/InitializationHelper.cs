@@ -83,13 +83,13 @@ namespace ElleRen.Dialogs.Properties
         }
 
         /// <summary>
-        /// Unknown comes first, so a parameter with no direction set matches the first entry.
+        /// NotSpecified comes first, so a parameter with no direction set matches the first entry.
         /// </summary>
         internal static void InitializeDirections(ThemedComboBox directionComboBox)
         {
             var localizer = Localizer.Instance.GetSpecializedLocalizer("Global", "Uml");
             directionComboBox.Clear();
-            directionComboBox.AddItem(new ObjectComboItem(localizer.Get("NotSpecifiedDirection"), ParameterDirectionType.Unknown));
+            directionComboBox.AddItem(new ObjectComboItem(localizer.Get("NotSpecifiedDirection"), ParameterDirectionType.NotSpecified));
             directionComboBox.AddItem(new ObjectComboItem(localizer.Get("In"), ParameterDirectionType.In));
             directionComboBox.AddItem(new ObjectComboItem(localizer.Get("Out"), ParameterDirectionType.Out));
             directionComboBox.AddItem(new ObjectComboItem(localizer.Get("InOut"), ParameterDirectionType.InOut));

@@ -122,22 +122,22 @@ namespace ElleRen.Dialogs.Properties.Infographic
         private void BindData()
         {
             // When the stored value matches no button, none ends up checked and
-            // GetSelectedAlignment saves Below.
+            // GetSelectedAlignment saves Bottom.
             leftRadioButton.Checked = chart.Alignment == ChartAlignment.Left;
             rightRadioButton.Checked = chart.Alignment == ChartAlignment.Right;
-            topRadioButton.Checked = chart.Alignment == ChartAlignment.OnTop;
-            bottomRadioButton.Checked = chart.Alignment == ChartAlignment.Below;
+            topRadioButton.Checked = chart.Alignment == ChartAlignment.Top;
+            bottomRadioButton.Checked = chart.Alignment == ChartAlignment.Bottom;
 
             // When the stored type matches no button, none ends up checked and
             // GetSelectedChartType saves Bar.
             areaRadioButton.Checked = chart.ChartType == AreaChartType.Area;
-            areaAndLineRadioButton.Checked = chart.ChartType == AreaChartType.AreaAndLine;
-            areaLineAndPointRadioButton.Checked = chart.ChartType == AreaChartType.AreaLineAndPoint;
+            areaAndLineRadioButton.Checked = chart.ChartType == AreaChartType.AreaLine;
+            areaLineAndPointRadioButton.Checked = chart.ChartType == AreaChartType.AreaLinePoint;
             barRadioButton.Checked = chart.ChartType == AreaChartType.Bar;
             bar3dRadioButton.Checked = chart.ChartType == AreaChartType.Bar3d;
             funnelRadioButton.Checked = chart.ChartType == AreaChartType.Funnel;
             lineRadioButton.Checked = chart.ChartType == AreaChartType.Line;
-            lineAndPointRadioButton.Checked = chart.ChartType == AreaChartType.LineAndPoint;
+            lineAndPointRadioButton.Checked = chart.ChartType == AreaChartType.LinePoint;
             pointRadioButton.Checked = chart.ChartType == AreaChartType.Point;
             spikeRadioButton.Checked = chart.ChartType == AreaChartType.Spike;
 
@@ -171,13 +171,13 @@ namespace ElleRen.Dialogs.Properties.Infographic
         private AreaChartType GetSelectedChartType()
         {
             if (areaRadioButton.Checked) return AreaChartType.Area;
-            if (areaAndLineRadioButton.Checked) return AreaChartType.AreaAndLine;
-            if (areaLineAndPointRadioButton.Checked) return AreaChartType.AreaLineAndPoint;
+            if (areaAndLineRadioButton.Checked) return AreaChartType.AreaLine;
+            if (areaLineAndPointRadioButton.Checked) return AreaChartType.AreaLinePoint;
             if (barRadioButton.Checked) return AreaChartType.Bar;
             if (bar3dRadioButton.Checked) return AreaChartType.Bar3d;
             if (funnelRadioButton.Checked) return AreaChartType.Funnel;
             if (lineRadioButton.Checked) return AreaChartType.Line;
-            if (lineAndPointRadioButton.Checked) return AreaChartType.LineAndPoint;
+            if (lineAndPointRadioButton.Checked) return AreaChartType.LinePoint;
             if (pointRadioButton.Checked) return AreaChartType.Point;
             if (spikeRadioButton.Checked) return AreaChartType.Spike;
 
@@ -192,11 +192,11 @@ namespace ElleRen.Dialogs.Properties.Infographic
         {
             if (leftRadioButton.Checked) return ChartAlignment.Left;
             if (rightRadioButton.Checked) return ChartAlignment.Right;
-            if (topRadioButton.Checked) return ChartAlignment.OnTop;
-            if (bottomRadioButton.Checked) return ChartAlignment.Below;
+            if (topRadioButton.Checked) return ChartAlignment.Top;
+            if (bottomRadioButton.Checked) return ChartAlignment.Bottom;
 
             // This fallback applies only when no alignment button is checked.
-            return ChartAlignment.Below;
+            return ChartAlignment.Bottom;
         }
 
         /// <summary>

@@ -91,7 +91,7 @@ namespace ElleRen.Dialogs.Properties.Infographic
                 roundedRectangleRadioButton.Checked = true;
             else if (chart.CellShapeType == ShapeType.Ellipse)
                 ellipseRadioButton.Checked = true;
-            else if (chart.CellShapeType == ShapeType.Triangle)
+            else if (chart.CellShapeType == ShapeType.UpTriangle)
                 triangleRadioButton.Checked = true;
             else if (chart.CellShapeType == ShapeType.Hexagon)
                 hexagonRadioButton.Checked = true;
@@ -165,7 +165,7 @@ namespace ElleRen.Dialogs.Properties.Infographic
             else if (ellipseRadioButton.Checked)
                 return ShapeType.Ellipse;
             else if (triangleRadioButton.Checked)
-                return ShapeType.Triangle;
+                return ShapeType.UpTriangle;
             else if (hexagonRadioButton.Checked)
                 return ShapeType.Hexagon;
             else
