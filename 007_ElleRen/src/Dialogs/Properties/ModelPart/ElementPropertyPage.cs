@@ -1681,7 +1681,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
       comboBox.Clear();
       foreach (object enumValue in values)
       {
-        string name2 = localizer?.Get(enumValue.ToString(), false) ?? RenamingUtils.AdjustName(enumValue.ToString(), NameAdjustmentType.SplitWordsByUpperCase);
+        string name2 = localizer?.Get(enumValue.ToString(), false) ?? RenamingUtils.AdjustName(enumValue.ToString(), NameAdjustmentType.SpacedWords);
         comboBox.AddItem(new ObjectComboItem(name2, enumValue));
         if (enumValue.Equals(value)) comboBox.SelectedIndex = comboBox.ItemsCount - 1;
       }
@@ -1957,7 +1957,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
     {
       Label label = GetControlFromPool<Label>(x => { });
       label.Name = name;
-      label.Text = AddMnemonic(localizer?.Get(caption, false) ?? RenamingUtils.AdjustName(caption, NameAdjustmentType.SplitWordsByUpperCase) + ":");
+      label.Text = AddMnemonic(localizer?.Get(caption, false) ?? RenamingUtils.AdjustName(caption, NameAdjustmentType.SpacedWords) + ":");
       label.AutoSize = true;
       label.Visible = true;
       labels.Add(label);
@@ -1971,7 +1971,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
     {
       CheckBox label = GetControlFromPool<CheckBox>(x => x.CheckedChanged += CheckBox_CheckedChanged);
       label.Name = name;
-      label.Text = AddMnemonic(localizer?.Get(caption, false) ?? RenamingUtils.AdjustName(caption, NameAdjustmentType.SplitWordsByUpperCase));
+      label.Text = AddMnemonic(localizer?.Get(caption, false) ?? RenamingUtils.AdjustName(caption, NameAdjustmentType.SpacedWords));
       label.Checked = isChecked;
       label.AutoSize = true;
       label.Visible = true;
@@ -2031,7 +2031,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
       CheckBox checkBox = GetControlFromPool<CheckBox>(x => x.CheckedChanged += CheckBox_CheckedChanged);
       checkBox.Name = name;
 
-      string caption = RenamingUtils.AdjustName(name, NameAdjustmentType.SplitWordsByUpperCase);
+      string caption = RenamingUtils.AdjustName(name, NameAdjustmentType.SpacedWords);
       if (caption.StartsWith("Is ")) caption = caption.Substring(3).Trim();
       checkBox.Text = AddMnemonic(localizer?.Get(name, false) ?? caption);
       checkBox.AutoSize = true;
@@ -2072,7 +2072,7 @@ namespace ElleRen.Dialogs.Properties.ModelPart
       CheckBox checkBox = GetControlFromPool<CheckBox>(x => x.CheckedChanged += InstanceCheckBox_CheckedChanged);
       checkBox.Name = name;
 
-      string caption = RenamingUtils.AdjustName(name, NameAdjustmentType.SplitWordsByUpperCase);
+      string caption = RenamingUtils.AdjustName(name, NameAdjustmentType.SpacedWords);
       if (caption.StartsWith("Is ")) caption = caption.Substring(3).Trim();
       checkBox.Tag = property;
       checkBox.Text = AddMnemonic(localizer?.Get(name, false) ?? caption);
