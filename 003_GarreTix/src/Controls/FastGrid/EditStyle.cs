@@ -61,6 +61,7 @@ public enum EditStyle
     Both = OnDoubleClick,
     SingleClick = OnSingleClick,
     Single = OnSingleClick,
+    DblClick = OnDoubleClick,
     Click = OnSingleClick,
     OnClick = OnSingleClick,
     OneClick = OnSingleClick,

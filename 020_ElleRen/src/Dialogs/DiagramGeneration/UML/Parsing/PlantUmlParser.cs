@@ -7,6 +7,8 @@ using System.Text.RegularExpressions;
 
 namespace ElleRen.Dialogs.DiagramGeneration.UML.Parsing
 {
+  using Resources = ElleRen.Properties.Resources;
+
   public class PlantUmlParser
   {
     private List<ParsedBox> parsedBoxes = new List<ParsedBox>();
@@ -594,7 +596,7 @@ namespace ElleRen.Dialogs.DiagramGeneration.UML.Parsing
       newRelationship.From = firstBox;
       newRelationship.To = secondBox;
       newRelationship.ConnectorTypeString = flow;
-      newRelationship.ConnectorKind = ConnectorKind.Default;
+      newRelationship.ConnectorKind = ConnectorLineKind.Default;
       newRelationship.Type = RelationshipType.ControlFlow;
       newRelationship.Text = AdjustText(flowLabel);
       newRelationship.StartKind = RelationshipKind.Default;
@@ -632,7 +634,7 @@ namespace ElleRen.Dialogs.DiagramGeneration.UML.Parsing
           to = activeItem;
         }
         var connector = new ParsedRelationship();
-        connector.ConnectorKind = ConnectorKind.Dotted;
+        connector.ConnectorKind = ConnectorLineKind.Dotted;
         connector.Type = RelationshipType.NoteConnector;
         connector.From = elementNote;
         connector.To = to;
@@ -788,14 +790,14 @@ namespace ElleRen.Dialogs.DiagramGeneration.UML.Parsing
     /// <summary>
     /// '-' is checked first, so a connector that has both '-' and '.' is drawn solid.
     /// </summary>
-    private ConnectorKind GetConnectorKind(string connector)
+    private ConnectorLineKind GetConnectorKind(string connector)
     {
       if (connector.Contains("-"))
-        return ConnectorKind.Default;
+        return ConnectorLineKind.Default;
       if (connector.Contains("."))
-        return ConnectorKind.Dashed;
+        return ConnectorLineKind.Dashed;
 
-      return ConnectorKind.Default;
+      return ConnectorLineKind.Default;
     }
 
     /// <summary>
