@@ -60,7 +60,7 @@ public class RelationInsertForm : DialogForm
 
 	private void SetIcons()
 	{
-		swapButton.Image = SvgIcon.FromBytes(Properties.Resources.Swap).GetNormalIcon(this);
+		swapButton.Image = SvgIcon.FromBytes(ElleRen.Resources.Properties.Resources.Swap).GetNormalIcon(this);
 	}
 
 	private void BindData()

@@ -86,7 +86,7 @@ namespace ElleRen.Dialogs.Settings
             // The resolved path must stay inside the target folder; an entry containing "..\" that
             // resolves outside it is skipped without error.
             string basePath = Path.GetFullPath(string.IsNullOrEmpty(TargetFolder) ? "." : TargetFolder);
-            string basePrefix = Path.EndsInDirectorySeparator(basePath) ? basePath : basePath + Path.DirectorySeparatorChar;
+            string basePrefix = basePath.EndsWith(Path.DirectorySeparatorChar.ToString()) || basePath.EndsWith(Path.AltDirectorySeparatorChar.ToString()) ? basePath : basePath + Path.DirectorySeparatorChar;
             string fullPath = Path.GetFullPath(Path.Combine(basePath, outputPath));
             if (!fullPath.StartsWith(basePrefix, StringComparison.OrdinalIgnoreCase))
             {

@@ -18,7 +18,7 @@ using ElleRen.Core.Importing.Data;
 using ElleRen.Core.Projecting;
 using ElleRen.DiagramControl;
 using ElleRen.Dialogs.Importing.Databases;
-using Microsoft.Data.SqlClient;
+using System.Data.SqlClient;
 
 namespace ElleRen.Dialogs.Deployment.Database;
 

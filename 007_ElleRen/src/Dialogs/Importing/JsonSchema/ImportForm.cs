@@ -1,4 +1,3 @@
-using static GarreTix.Localization.UILocalizer;
 
 using System;
 using System.Collections.Generic;
@@ -20,7 +19,6 @@ using ElleRen.Core.Importing.JsonSchemas;
 using ElleRen.Dialogs.Importing.Common;
 
 using GarreTix.Localization;
-using ProjectLocalization = ElleRen.Resources.Localization;
 
 namespace ElleRen.Dialogs.Importing.JsonSchema;
 

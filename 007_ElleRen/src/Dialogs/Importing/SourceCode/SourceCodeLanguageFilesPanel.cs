@@ -67,9 +67,9 @@ namespace ElleRen.Dialogs.Importing.SourceCode
 
         #region ILocalizable Members
 
-        public Localization.SpecializedLocalizer ApplyLocalization()
+        public GarreTix.Localization.SpecializedLocalizer ApplyLocalization()
         {
-            var localizer = Localization.Localizer.Instance.GetFormLocalizer(this);
+            var localizer = GarreTix.Localization.Localizer.Instance.GetFormLocalizer(this);
             localizer.AutoLocalizeControl(this);
 
             return localizer;
@@ -154,7 +154,7 @@ namespace ElleRen.Dialogs.Importing.SourceCode
             {
                 // A loading failure, including a solution with an unknown format, is shown as a
                 // message, not raised.
-                Localization.Localizer.Instance.ShowLocalizedMessageBox("NotSupportedProjectFormat", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                GarreTix.Localization.Localizer.Instance.ShowLocalizedMessageBox("NotSupportedProjectFormat", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 

@@ -28,7 +28,6 @@ using Control = System.Windows.Forms.Control;
 using Encoding = System.Text.Encoding;
 using Font = System.Drawing.Font;
 using FontFamily = System.Drawing.FontFamily;
-using LanguageList = ElleRen.RibbonDefinition.LanguageList;
 using Menu = GarreTix.Ribbon.ClassicMenu.Menu;
 using Settings = ElleRen.Properties.Settings;
 using MenuItem = GarreTix.Ribbon.ClassicMenu.MenuItem;
