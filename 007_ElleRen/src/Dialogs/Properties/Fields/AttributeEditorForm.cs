@@ -46,6 +46,12 @@ public partial class AttributeEditorForm : DialogForm, IRestorableDialog, IPrope
         set { this.attribute = value; }
     }
 
+    object IPropertiesDialog.EditedItem
+    {
+        get { return this.attribute; }
+        set { this.attribute = value as AttributeField; }
+    }
+
     #region Constructors
 
     /// <summary>
@@ -73,8 +79,8 @@ public partial class AttributeEditorForm : DialogForm, IRestorableDialog, IPrope
 
         // The source code control gets the attribute before theming and scaling are applied, so it
         // is loaded even if the form is never shown.
-        propertySourceCodeControl.Element = attribute;
-        propertySourceCodeControl.LoadSourceCodeOwner(attribute);
+        propertySourceCodeControl.Element = attribute.Property;
+        propertySourceCodeControl.LoadSourceCodeOwner(attribute.Property);
         this.InitializeScalingAndTheme();
     }
 
