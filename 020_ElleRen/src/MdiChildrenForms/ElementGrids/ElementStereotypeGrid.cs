@@ -23,8 +23,8 @@ namespace ElleRen.Forms.ElementGrids
         List<string> stereotypes = new List<string>();
         List<string> removedStereotypes = new List<string>();
 
-        List<ModelElement> elements = new List<ModelElement>();
-        List<ModelElement> removedElements = new List<ModelElement>();
+        List<IModelElement> elements = new List<IModelElement>();
+        List<IModelElement> removedElements = new List<IModelElement>();
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Project Project
@@ -37,7 +37,7 @@ namespace ElleRen.Forms.ElementGrids
                 project = value;
                 // The element list is read from the project only here. Elements added to the
                 // project later do not appear until they are chosen with the element picker.
-                elements = project.GetItems(true, true, true);
+                elements = project.GetElements(true, true, true);
                 UpdateContent();
                 project.CommandExecuted += project_CommandExecuted;
                 project.CommandUndone += project_CommandUndone;
@@ -57,9 +57,9 @@ namespace ElleRen.Forms.ElementGrids
             mainToolStrip.Renderer = GarreTix.Controls.ApplicationDefaults.DefaultToolStripRenderer;
         }
 
-        private void BindStereotypes(List<ModelElement> elements)
+        private void BindStereotypes(List<IModelElement> elements)
         {
-            List<string> allStereotypes = elements.SelectMany(x => x.Stereotypes).Distinct().ToList();
+            List<string> allStereotypes = elements.SelectMany(x => x.Stereotypes).Select(x => x.Name).Distinct().ToList();
 
             // The union keeps stereotypes the user picked even when no listed element carries them
             // yet, so their columns stay in the grid.
@@ -140,11 +140,11 @@ namespace ElleRen.Forms.ElementGrids
                 Command command;
                 if (((bool)e.NewValue) == true)
                 {
-                    command = new AddStereotypeCommand((IStereotypable)currentElement, columnValue);
+                    command = new AddStereotypeCommand((ElleRen.Core.DiagramItems.Stereotyping.IStereotypableElement)currentElement, columnValue);
                 }
                 else
                 {
-                    command = new RemoveStereotypeCommand((IStereotypable)currentElement, columnValue);
+                    command = new RemoveStereotypeCommand((ElleRen.Core.DiagramItems.Stereotyping.IStereotypableElement)currentElement, columnValue);
                 }
 
                 // The grid is not changed here; executing the command raises CommandExecuted, and
@@ -255,7 +255,7 @@ namespace ElleRen.Forms.ElementGrids
             MultipleElementsPickerForm mepf = new MultipleElementsPickerForm(this.project, this.elements);
             if (mepf.ShowDialog() == DialogResult.OK)
             {
-                List<ModelElement> resultElements = mepf.SelectedModelElements;
+                var resultElements = mepf.SelectedModelElements;
 
                 // removedElements is passed in as well, so elements the user dropped stay out of
                 // the list.

@@ -37,7 +37,7 @@ namespace ElleRen.Forms.ElementGrids
                 this.project = value;
                 // Assigning a project resets the element list to all of the project's items. Any
                 // earlier element choice is dropped.
-                this.elements = this.project.GetItems(true, true, true);
+                this.elements = this.project.GetElements(true, true, true);
 
                 this.UpdateContent();
 
@@ -56,8 +56,8 @@ namespace ElleRen.Forms.ElementGrids
         private bool updateOnActivation;
         private List<string> taggedValueNames = new List<string>();
         private List<string> removedTaggedValueNames = new List<string>();
-        private List<ModelElement> elements = new List<ModelElement>();
-        private List<ModelElement> removedElements = new List<ModelElement>();
+        private List<IModelElement> elements = new List<IModelElement>();
+        private List<IModelElement> removedElements = new List<IModelElement>();
 
         private Project project;
 
@@ -87,7 +87,7 @@ namespace ElleRen.Forms.ElementGrids
 
         #region Private Methods
 
-        private void BindTaggedValues(List<ModelElement> elements)
+        private void BindTaggedValues(List<IModelElement> elements)
         {
             // Shown names are the tag names found on the elements plus the names already shown,
             // minus the names the user removed. For example, elements carrying {A, C}, shown {B}
@@ -160,7 +160,7 @@ namespace ElleRen.Forms.ElementGrids
                 var name = (string)column.Tag;
                 var element = (ModelElement)row.Tag;
 
-                var command = new SetTaggedValueCommand(element, name, (string)e.NewValue);
+                var command = new SetTaggedValueCommand(element, name, (string)e.NewValue, TaggedValueType.Text);
                 // Running the command raises CommandExecuted, which rebuilds the whole grid.
                 this.project.Execute(command);
             }
@@ -250,7 +250,7 @@ namespace ElleRen.Forms.ElementGrids
                 var container = form.SelectedModelElements;
 
                 // Update the elements
-                this.elements = ElementGridUtils.UpdateElements<ModelElement>(this.removedElements, this.elements, container);
+                this.elements = ElementGridUtils.UpdateElements(this.removedElements, this.elements, container);
                 this.UpdateContent();
             }
         }
