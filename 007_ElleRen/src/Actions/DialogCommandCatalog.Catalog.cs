@@ -35,6 +35,9 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition ProjectProperties = new(Default, nameof(ProjectProperties), actionFactory: x => new Project.ProjectPropertiesAction(x));
     public static readonly CommandDefinition OpenDiagram = new(Default, nameof(OpenDiagram), arguments: new[] { new ArgumentDefinition("DiagramId", typeof(string)) },
         actionFactory: x => new OpenDiagramAction(x, x.Argument<string>(0)));
+    public static readonly CommandDefinition OpenFolder = new(Default, nameof(OpenFolder), arguments: new[] { new ArgumentDefinition("FolderId", typeof(string)) },
+        actionFactory: x => new OpenFolderAction(x, x.Argument<string>(0)));
+    public static readonly CommandDefinition LoginToServer = new(Default, nameof(LoginToServer), actionFactory: x => new File.LoginToServerAction(x));
     public static readonly CommandDefinition AddNestedDiagram = new(Default, nameof(AddNestedDiagram), actionFactory: x => new Diagrams.AddNestedDiagramAction(x));
 
     /// <summary>

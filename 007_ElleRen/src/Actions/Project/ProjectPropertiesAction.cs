@@ -6,7 +6,6 @@ using ElleRen.Forms;
 using ElleRen.Forms.AdvancedFiltering;
 using ElleRen.Forms.ProjectManagement;
 using ElleRen.ProjectManagement;
-using ScriptTabForm= ElleRen.Forms.ProjectManagement.ScriptTabForm;
 
 namespace ElleRen.Actions.Project
 {
