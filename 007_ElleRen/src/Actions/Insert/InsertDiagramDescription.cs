@@ -28,7 +28,7 @@ namespace ElleRen.Actions.Insert
 			var project = Context.Project;
 			var description = new DiagramDescription(project, project.GenerateUniqueId(true), project.GetDefaultName(typeof(DiagramDescription), Stereotype.EmptyStereotype));
 			description.SetDefaultSize();
-			Rectangle bounds = Context.Diagram.GetBounds();
+			RectangleF bounds = Context.Diagram.GetBounds();
 			// Placed at the diagram's bottom-right corner, outside the existing content, keeping
 			// the default size.
 			description.Bounds = new RectangleF(bounds.Right, bounds.Bottom, description.Width, description.Height);

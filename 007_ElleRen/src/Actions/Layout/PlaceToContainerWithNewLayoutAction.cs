@@ -50,7 +50,7 @@ namespace ElleRen.Actions.Layout {
 					}
 					// The move is used only when no layout command was made. For example, a group
 					// centred at (50,50) dropped at (200,120) is moved by (150,70).
-					PointF location = Context.Processor.ContextPoint;
+					PointF location = Context.Processor.ContextPoint.GetValueOrDefault();
 					RectangleF selectedElementsBounds = ElementGroup.GetGroupBounds(selectedElements);
 					PointF center = DrawingUtils.GetCenter(selectedElementsBounds);
 					if (layoutCommand == null) {

@@ -79,7 +79,7 @@ namespace ElleRen.Actions.Project
 
                 // The template's file and name are recorded on the document so that it can be
                 // traced back to its template.
-                document.GeneratedByTemplateFile = template.Filename;
+                document.GeneratedByTemplateFile = template.Filename?.Path;
                 document.GeneratedByTemplateName = template.Name;
                 document.Text = generatedDocument.Text;
                 progressForm.Close();
