@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using GarreTix.Common.Utils;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.ProjectXml;
+using ElleRen.MapiMail;
 using ElleRen.Properties;
 using ElleRen.Core;
 
