@@ -425,7 +425,7 @@ namespace ElleRen.DiagramControl
 
             // The cursor is set before HoverGrip changes, so handlers of HoverGripChanged already
             // see the new cursor.
-            this.owner.SetHoverCursor(newGrip);
+            this.owner.SetCursorForGrip(newGrip);
             this.HoverGrip = newGrip;
         }
 
