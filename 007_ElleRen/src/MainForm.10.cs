@@ -23,7 +23,6 @@ using ElleRen.Synchro;
 using ThirdPartyRepositoryBrowser;
 using ThirdPartyRepositoryBrowser.Core;
 using ElleRen.Resources.Properties;
-using ConnectorTool = ElleRen.Core.Diagramming.Tools.ConnectorTool;
 using System.Data;
 using ElleRen.Svg;
 

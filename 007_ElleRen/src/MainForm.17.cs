@@ -19,7 +19,6 @@ using ElleRen.Resources;
 using ElleRen.Svg;
 using ElleRen.Synchro;
 using ElleRen.AppTutorial;
-using ForgejoClient = ElleRen.Core.RepositoryProviders.Forgejo.ForgejoClient;
 using WebView2 = Microsoft.Web.WebView2.WinForms.WebView2;
 
 namespace ElleRen

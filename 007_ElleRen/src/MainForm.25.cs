@@ -12,7 +12,6 @@ using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 using ElleRen.Synchro;
 using ElleRen.AppTutorial;
-using SchemaCatalog = ElleRen.Core.Diagramming.Tools.Catalogs.SchemaCatalog;
 using GarreTix.Controls.Base;
 using ElleRen.Core;
 

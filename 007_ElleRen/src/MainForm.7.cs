@@ -30,7 +30,6 @@ using ElleRen.Synchro;
 
 using EvnoRio.Gui;
 
-using Svg;
 
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
@@ -44,8 +43,6 @@ using Font = System.Drawing.Font;
 using FontStyle = System.Drawing.FontStyle;
 using Image = System.Drawing.Image;
 using Path = System.IO.Path;
-using PieSegment = ElleRen.Core.Diagramming.Symbols.PieSegment;
-using RadialContainer = ElleRen.Core.Diagramming.Symbols.RadialContainer;
 
 namespace ElleRen
 {

@@ -221,7 +221,7 @@ namespace ElleRen
         /// </summary>
         public void RefreshRibbon()
         {
-            ClearTitleButtons();
+            RibbonTitle.ClearCommandButtons();
             ribbonBar.Clear();
             InitializeRibbon();
             ribbonBar.ActiveTab = ribbonBar.Content.Tabs.FirstOrDefault<RibbonTab>(x => !x.IsPageTab);

@@ -27,6 +27,7 @@ using ElleRen.Core.Client;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Core.Searching;
+using ElleRen.Core.Utils;
 using ElleRen.Core.Projecting.Searching;
 using ElleRen.Core.Generation.Documentation;
 using UmlUseCase = ElleRen.Core.DiagramItems.UmlObjects.UmlUseCase;
