@@ -537,10 +537,12 @@ namespace ElleRen {
             if (!(ribbonItem?.Tag is RibbonItemDefinition { Action.Command: { } command }))
                 return;
 
-            var arguments = new List<CommandArgument>(ribbonItem.Argument as CommandArgument[] ?? new CommandArgument[0]);
-            if (value != null)
-                arguments.Add(new CommandArgument(value));
-            applicationProcessor.Execute(command, arguments.ToArray());
+            // A value (a drop-down's data, a gallery's item, a typed text) is the command's argument;
+            // otherwise the item's own arguments are.
+            var arguments = value != null
+                ? new[] { new CommandArgument(value) }
+                : ribbonItem.Argument as CommandArgument[] ?? new CommandArgument[0];
+            applicationProcessor.Execute(command, arguments);
             NotifyActionExecution(command);
         }
 
@@ -548,8 +550,22 @@ namespace ElleRen {
             ExecuteRibbonItem(e.Button);
         }
 
+        /// <summary>
+        /// A drop-down's data item runs the command it holds, or else its drop-down's command with
+        /// the data; any other item runs its own command.
+        /// </summary>
         private void ribbonBar_RibbonMenuItemClick(object sender, MenuItemEventArgs e) {
-            ExecuteRibbonItem(e.Item);
+            var item = e.Item;
+            if (item == null || !item.IsDataItem) {
+                ExecuteRibbonItem(item);
+            }
+            else if (item.Tag is CommandDefinition command) {
+                applicationProcessor.Execute(command);
+                NotifyActionExecution(command);
+            }
+            else {
+                ExecuteRibbonItem(item.Owner, item.Tag);
+            }
         }
 
         private void ribbonBar_RibbonCheckBoxChecked(object sender, RibbonCheckBoxEventArgs e) {
@@ -617,6 +633,20 @@ namespace ElleRen {
         private void RibbonBar_Resize(object sender, EventArgs e) {
             UpdateMaximizedBounds();
             contentPanel.PerformLayout();
+        }
+
+        /// <summary>
+        /// The ribbon, the classic menu and the toolbars are built again (the options changed the
+        /// window's style, icons, language or the user's actions) and the chosen style applied.
+        /// </summary>
+        public void RefreshGui() {
+            SuspendLayout();
+            RefreshRibbon();
+            InitializeClassicMenu();
+            InitializeToolstrips();
+            guiStyle = Settings.Default.GuiStyle;
+            ApplyGuiStyle();
+            ResumeLayout(true);
         }
 
         public void AddSelectedButtonToQuickAccessBar() {
