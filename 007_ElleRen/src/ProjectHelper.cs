@@ -111,7 +111,7 @@ namespace ElleRen
                 // The backup must be a single .simp file, because cleanup only deletes the .simp
                 // and .simp.user that share the id.
                 writer.SaveToMultipleFiles = false;
-                writer.ProjectDirectory = GarreTixPath.GetDirectory(exportFilePath);
+                writer.ProjectDirectory = GarreTixPath.GetDirectoryName(exportFilePath);
                 writer.OpenWindowsSaveType = Properties.Settings.Default.SaveLastOpenWindows;
                 writer.Save(exportFilePath);
             }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.DiagramRendering;
-using current = ElleRen.Core.Environment.CurrentEnvironment;
 using System.Collections.ObjectModel;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.DiagramControl;
@@ -188,6 +187,9 @@ namespace ElleRen
         /// </summary>
         public void Draw(PaintEventArgs e)
         {
+            if (!AllowedToDisplay)
+                return;
+
             IGraphics g = new GdiGraphics(e.Graphics);
             InterpolationMode imode = g.InterpolationMode;
             g.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -268,6 +270,100 @@ namespace ElleRen
             {
                 buttons[i].Draw(e, buttons[i] == hoverButton);
             }
+
+            if (ShowAllShortcutKeys)
+                DrawShortcutKeys(e.Graphics);
+        }
+
+        /// <summary>
+        /// Each button of the first two rows shows the number key that uses it (1 to 9, then 0;
+        /// the second row's with Shift).
+        /// </summary>
+        private void DrawShortcutKeys(Graphics g)
+        {
+            using (Font font = new Font(SystemFonts.DefaultFont.FontFamily, 7f, FontStyle.Bold))
+            {
+                for (int row = 0; row < 2; row++)
+                {
+                    List<IContextToolbarButton> rowButtons = GetRow(row);
+                    for (int i = 0; i < rowButtons.Count && i < 10; i++)
+                    {
+                        string key = (row == 1 ? "\u21e7" : "") + ((i + 1) % 10);
+                        Rectangle b = rowButtons[i].Bounds;
+                        g.FillRectangle(Brushes.White, b.Left, b.Top, 10 * key.Length, 10);
+                        g.DrawString(key, font, Brushes.Black, b.Left, b.Top - 1);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Whether the toolbar may show now; it is not drawn while nothing is selected.
+        /// </summary>
+        public bool AllowedToDisplay { get; set; } = true;
+
+        /// <summary>
+        /// While set (a modifier key is held), the buttons show the number keys that use them.
+        /// </summary>
+        public bool ShowAllShortcutKeys { get; set; }
+
+        /// <summary>
+        /// The toolbar with its shadow and close button: the part of the canvas it paints.
+        /// </summary>
+        public Rectangle OutlineBounds => Rectangle.Union(Rectangle.Inflate(this.Bounds, 4, 4), closeBounds);
+
+        /// <summary>
+        /// Uses the button at the index of the first row (the number keys 1 to 9 and 0).
+        /// </summary>
+        public void UseButton(int index)
+        {
+            UseButtonOfRow(0, index);
+        }
+
+        /// <summary>
+        /// Uses the button at the index of the second row (Shift with the number keys).
+        /// </summary>
+        public void UseButtonFromSecondRow(int index)
+        {
+            UseButtonOfRow(1, index);
+        }
+
+        private void UseButtonOfRow(int row, int index)
+        {
+            List<IContextToolbarButton> rowButtons = GetRow(row);
+            if (index < 0 || index >= rowButtons.Count)
+                return;
+
+            IContextToolbarButton button = rowButtons[index];
+            if (button.Click())
+            {
+                button.Execute();
+                diagramControl.InvokeSelectedItemsChange();
+                diagramControl.Invalidate();
+            }
+        }
+
+        /// <summary>
+        /// The buttons of a row: rows end at the buttons that break the line after them.
+        /// </summary>
+        private List<IContextToolbarButton> GetRow(int row)
+        {
+            List<IContextToolbarButton> result = new List<IContextToolbarButton>();
+            int current = 0;
+            foreach (IContextToolbarButton button in buttons)
+            {
+                if (current == row)
+                    result.Add(button);
+                if (button.BreakLineAfter)
+                    current++;
+            }
+            return result;
+        }
+
+        public void Dispose()
+        {
+            textFont?.Dispose();
+            textFont = null;
         }
 
         private void DrawDescription(IGraphics g)

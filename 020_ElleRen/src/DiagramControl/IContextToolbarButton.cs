@@ -12,7 +12,7 @@ namespace ElleRen.DiagramControl
     /// </summary>
     public interface IContextToolbarButton
     {
-        ContextToolbar ParentToolbar { get; set; }
+        ElleRen.ContextToolbar ParentToolbar { get; set; }
         string Text { get; set; }
         Image Icon { get; set; }
         Rectangle Bounds { get; set; }
