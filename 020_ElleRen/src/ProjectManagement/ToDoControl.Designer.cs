@@ -28,7 +28,7 @@ namespace ElleRen.ProjectManagement
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.toDoGrid = new ElleRen.Controls.FastGrid.FastGrid();
+			this.toDoGrid = new GarreTix.Controls.FastGrid.FastGrid();
 			this.mainToolStrip = new System.Windows.Forms.ToolStrip();
 			this.addToDoToolStripButton = new System.Windows.Forms.ToolStripButton();
 			this.editToDoToolStripButton = new System.Windows.Forms.ToolStripButton();
@@ -42,7 +42,7 @@ namespace ElleRen.ProjectManagement
 			this.toDoGrid.CurrentColumnIndex = 0;
 			this.toDoGrid.CurrentRowIndex = 1;
 			this.toDoGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.toDoGrid.EditStyle = ElleRen.Controls.FastGrid.EditStyle.OnDoubleClick;
+			this.toDoGrid.EditStyle = GarreTix.Controls.FastGrid.EditStyle.OnDoubleClick;
 			this.toDoGrid.FixedColumns = 0;
 			this.toDoGrid.FixedRows = 1;
 			this.toDoGrid.Location = new System.Drawing.Point(0, 25);
@@ -51,7 +51,7 @@ namespace ElleRen.ProjectManagement
 			this.toDoGrid.OffsetY = 0;
 			this.toDoGrid.Size = new System.Drawing.Size(361, 356);
 			this.toDoGrid.TabIndex = 4;
-			this.toDoGrid.CellEdited += new ElleRen.Controls.FastGrid.FastGrid.CellEditedEventHandler(this.toDoGrid_CellEdited);
+			this.toDoGrid.CellEdited += new GarreTix.Controls.FastGrid.FastGrid.CellEditedEventHandler(this.toDoGrid_CellEdited);
 			// 
 			// mainToolStrip
 			// 
@@ -109,7 +109,7 @@ namespace ElleRen.ProjectManagement
 
 		#endregion
 
-		private ElleRen.Controls.FastGrid.FastGrid toDoGrid;
+		private GarreTix.Controls.FastGrid.FastGrid toDoGrid;
 		private System.Windows.Forms.ToolStrip mainToolStrip;
 		private System.Windows.Forms.ToolStripButton addToDoToolStripButton;
 		private System.Windows.Forms.ToolStripButton editToDoToolStripButton;

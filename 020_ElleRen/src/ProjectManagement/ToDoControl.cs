@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ElleRen.Controls.FastGrid;
 using ElleRen.Core;
 using ElleRen.Core.Projecting.Management;
 using ElleRen.Core.Utils;

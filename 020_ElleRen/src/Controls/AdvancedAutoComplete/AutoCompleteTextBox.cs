@@ -29,6 +29,24 @@ namespace GarreTix.Controls.AdvancedAutoComplete
 
         #region Properties
 
+        /// <summary>The auto-complete list's size before scaling to the screen's dpi.</summary>
+        public int DropDownWidth { get; set; } = 400;
+
+        public int DropDownHeight { get; set; } = 300;
+
+        public int ScaledDropDownWidth => (int)(DropDownWidth * GarreTix.Common.Gui.Rendering.ApplicationRenderer.GetScaleFactor(this));
+
+        public int ScaledDropDownHeight => (int)(DropDownHeight * GarreTix.Common.Gui.Rendering.ApplicationRenderer.GetScaleFactor(this));
+
+        /// <summary>Whether the list opens with its first item chosen.</summary>
+        public bool AutoSelectFirst { get; set; } = true;
+
+        /// <summary>Forgets the chosen item without running it.</summary>
+        public void ClearSelection()
+        {
+            selectedItem = null;
+        }
+
         public string WaterMarkText
         {
             get { return waterMarkText; }
