@@ -11,6 +11,7 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types;
 using ElleRen.Dialogs.Pickers;
@@ -182,7 +183,7 @@ namespace ElleRen.Controls.ReferencePicker
                     ePicker.Filter = x => x == null ? false : filter(x);
                 }
                 else if (typeFilter?.ReferencedElement != null)
-                    ePicker.Filter = x => x is UmlInstanceSpecification instance && instance.ClassifierReference == typeFilter.ReferencedElement;
+                    ePicker.Filter = x => x is UmlObject instance && (object)instance.ClassifierReference == typeFilter.ReferencedElement;
 
                 if (ePicker.ShowDialog() == DialogResult.OK)
                 {
@@ -386,7 +387,7 @@ namespace ElleRen.Controls.ReferencePicker
             {
                 if (referenceComboBox.Tag == null && !string.IsNullOrWhiteSpace(referenceComboBox.Text))
                 {
-                    if (unknownElementBehavior == UnknownElementBehavior.CreateNewElement)
+                    if (unknownElementBehavior == UnknownElementBehavior.CreateNewElement || unknownElementBehavior == UnknownElementBehavior.CreateGlueAndElement)
                     {
                         if (newElementType != null)
                         {

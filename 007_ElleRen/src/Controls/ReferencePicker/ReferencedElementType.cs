@@ -19,6 +19,10 @@ namespace ElleRen.Controls.ReferencePicker
     public enum UnknownElementBehavior
     {
         CreateNewElement,
-        OnlyTextName
+        OnlyTextName,
+        /// <summary>A name that matches no element stays a name-only reference.</summary>
+        UseGlue,
+        /// <summary>A name that matches no element is kept as a name-only reference and the element is also created.</summary>
+        CreateGlueAndElement
     }
 }

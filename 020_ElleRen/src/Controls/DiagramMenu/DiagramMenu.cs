@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
+using System.Linq;
 
 #endregion
 
@@ -57,6 +58,27 @@ namespace ElleRen.Controls.DiagramMenu
 
         #endregion
 
+        public delegate void DiagramSelectedEventHandler(object sender, DiagramEventArgs e);
+
+        /// <summary>Raised with the diagram clicked, before the menu navigates to it.</summary>
+        public event DiagramSelectedEventHandler DiagramSelected;
+
+        /// <summary>Whether a click opens the diagram in the main form (else only DiagramSelected tells of it).</summary>
+        public bool NavigateToClickedDiagram { get; set; } = true;
+
+        /// <summary>The elements selected in the diagram that the menu opens.</summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public List<Core.Projecting.IModelElement> ElementsToSelect { get; set; }
+
+        /// <summary>Whether the menu offers to list all of the project's diagrams beside the ones given.</summary>
+        public bool ShowMoreButton
+        {
+            get { return moreButton.Visible; }
+            set { moreButton.Visible = value; }
+        }
+
+        private readonly ToolStripButton moreButton = new ToolStripButton("More diagrams...") { Visible = false };
+
         public DiagramMenu()
         {
             InitializeComponent();
@@ -83,6 +105,13 @@ namespace ElleRen.Controls.DiagramMenu
             Items.Add(host);
 
             diagramTable.DiagramSelected += diagramTable_DiagramSelected;
+
+            moreButton.Click += (s, e) =>
+            {
+                if (mainForm?.Project != null)
+                    Diagrams = mainForm.Project.GetAllDiagrams().ToList();
+            };
+            Items.Add(moreButton);
         }
 
         /// <summary>
@@ -90,12 +119,15 @@ namespace ElleRen.Controls.DiagramMenu
         /// </summary>
         void diagramTable_DiagramSelected(object sender, DiagramEventArgs e)
         {
-            if (mainForm != null)
+            DiagramSelected?.Invoke(this, e);
+            if (mainForm != null && NavigateToClickedDiagram)
             {
                 // The drop-down is closed before navigating, so it is no longer open while the
                 // main form switches diagrams.
                 Close(ToolStripDropDownCloseReason.ItemClicked);
                 mainForm.NavigateToFolderOrDiagram(e.Diagram.Uid);
+                if (ElementsToSelect != null)
+                    mainForm.SelectElements(e.Diagram.AllElements.Where(x => ElementsToSelect.Contains(x.ModelElement)).ToList());
             }
         }
         
