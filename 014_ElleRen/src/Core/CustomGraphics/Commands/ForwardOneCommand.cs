@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace ElleRen.Core.CustomGraphics.Commands;
+
+/// <summary>
+/// Moves each selected element of a shape one place up in the drawing order, past the next element that is not selected; undo puts back the former order.
+/// </summary>
+public class ForwardOneCommand(Graphic shape, List<GraphicElement> elements) : OrderElementsCommand(shape, elements) {
+    protected override void Reorder(List<GraphicElement> all, List<GraphicElement> selected) {
+        for (var i = all.Count - 2; i >= 0; i--) {
+            if (selected.Contains(all[i]) && !selected.Contains(all[i + 1]))
+                (all[i], all[i + 1]) = (all[i + 1], all[i]);
+        }
+    }
+}
