@@ -214,6 +214,24 @@ public partial class CommandCatalog
         },
               arguments: [new ArgumentDefinition("Transition", typeof(string)), new ArgumentDefinition("Point", typeof(Point?), true), new ArgumentDefinition("Target", typeof(IConcreteDiagramElement), true)]);
 
+    /// <summary>Places the selected elements in columns, one under another, beginning a new column where one grows too long.</summary>
+    public static readonly CommandDefinition ApplyColumnLayout
+        = new(Default, "ApplyColumnLayout", x => SelectedElementsCommand(x, elements => new Commands.Layout.LayoutCommand(elements, new Layouts.ColumnLayoutMaker())));
+
+    public static readonly CommandDefinition SetStereotypePresentationStyle
+        = new(Default, "SetStereotypePresentationStyle", x => SelectedElementsCommand(x, elements => new ChangePresentationStyleCommand(elements, PresentationStyle.Stereotype)));
+
+    public static readonly CommandDefinition SetStereotypeIconPresentationStyle
+        = new(Default, "SetStereotypeIconPresentationStyle", x => SelectedElementsCommand(x, elements => new ChangePresentationStyleCommand(elements, PresentationStyle.StereotypeIcon)));
+
+    /// <summary>Moves each selected field that can move one place up among its element's fields.</summary>
+    public static readonly CommandDefinition MoveUpFields
+        = new(Default, "MoveUpFields", x => GetCombinedCommandForFields<Projecting.Fields.IMovableField>(x, field => ((Projecting.Fields.IMovableField)field).GetMoveUpCommand()));
+
+    /// <summary>Moves each selected field that can move one place down among its element's fields.</summary>
+    public static readonly CommandDefinition MoveDownFields
+        = new(Default, "MoveDownFields", x => GetCombinedCommandForFields<Projecting.Fields.IMovableField>(x, field => ((Projecting.Fields.IMovableField)field).GetMoveDownCommand()));
+
     private static Command SelectedElementsCommand(CommandContext context, Func<List<IConcreteDiagramElement>, Command> create)
     {
         List<IConcreteDiagramElement> elements = context.GetSelectedElements();
