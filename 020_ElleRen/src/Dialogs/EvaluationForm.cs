@@ -63,7 +63,7 @@ namespace ElleRen.Dialogs
             if (ApplicationInfo.HasTrialLicense)
             {
 
-                int daysLeft = Program.GetEvaluationDaysLeft();
+                int daysLeft = AppCore.GetEvaluationDaysLeft(out _);
                 evaluationBar.DaysLeft = daysLeft;
                 evaluationBar.EvaluationPeriod = 30;
                 daysLeftValueLabel.Text = daysLeft.ToString();
@@ -95,7 +95,7 @@ namespace ElleRen.Dialogs
             }
             else
             {
-                int minutesLeft = Program.GetEvaluationMinutesLeft();
+                int minutesLeft = AppCore.GetEvaluationMinutesLeft(out _);
                 // DaysLeft holds minutes in this branch. For example, 45 minutes left with a
                 // period of 60 draws the bar three quarters full.
                 evaluationBar.DaysLeft = minutesLeft;
@@ -133,7 +133,7 @@ namespace ElleRen.Dialogs
         {
             // Leaving through this button ends the whole application when the day count reads
             // zero. Otherwise it only closes the dialog.
-            if (Program.GetEvaluationDaysLeft() == 0)
+            if (AppCore.GetEvaluationDaysLeft(out _) == 0)
             {
                 System.Windows.Forms.Application.Exit();
             }
@@ -145,7 +145,7 @@ namespace ElleRen.Dialogs
 
         private void buyButton_Click(object sender, EventArgs e)
         {
-            Program.GoToPurchasePage();
+            AppCore.GoToPurchasePage();
             // The message box shows after the browser launch has been requested, so it sits over
             // the form while the page loads.
             ShowPurchaseInstruction();
@@ -260,13 +260,13 @@ namespace ElleRen.Dialogs
         {
             // The dialog closes after the edition change, so it does not stay open showing the
             // state of the previous edition.
-            Program.ChangeEdition();
+            AppCore.ChangeEdition();
             Close();
         }
 
         private void askForTrialButton_Click(object sender, EventArgs e)
         {
-            Program.GoToTrialRequestFormPage();
+            AppCore.GoToTrialRequestFormPage();
         }
 
         private void oneHourLabel_Click(object sender, EventArgs e)
@@ -278,7 +278,7 @@ namespace ElleRen.Dialogs
         {
             // The dialog closes after the free edition is chosen, so the evaluation choices are
             // not offered again in this session.
-            Program.ChooseStandard();
+            AppCore.ChooseStandard();
             Close();
         }
 

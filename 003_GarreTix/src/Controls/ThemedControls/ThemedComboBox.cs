@@ -57,6 +57,8 @@ namespace GarreTix.Controls.ThemedControls
         public string ValueMember { get; set; }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Func<object, EnhancedListItem> ItemCreationFunc { get; set; }
+        /// <summary>The icon shown beside the items that ItemCreationFunc does not make (null: no icon).</summary>
+        public ElleRen.Svg.AnyImage DefaultIcon { get; set; }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public SpecializedLocalizer Localizer { get; set; }
         public bool AutoCompleteFromDropDown { get; set; }
@@ -180,7 +182,25 @@ namespace GarreTix.Controls.ThemedControls
             var text = TextOf(item);
             if (Localizer != null)
                 text = Localizer.Get(text, true);
-            return new EnhancedListItem(text, false, item);
+            return DefaultIcon != null ? new DefaultIconListItem(text, item, DefaultIcon) : new EnhancedListItem(text, false, item);
+        }
+
+        /// <summary>A list item drawn with the combo box's default icon.</summary>
+        private sealed class DefaultIconListItem : IconListItem
+        {
+            private readonly ElleRen.Svg.AnyImage icon;
+
+            public DefaultIconListItem(string text, object tag, ElleRen.Svg.AnyImage icon)
+            {
+                Text = text;
+                Tag = tag;
+                this.icon = icon;
+            }
+
+            protected override System.Drawing.Image GetIcon(float zoom) => icon.GetSmallIcon(zoom);
+
+            // An SVG icon is drawn anew for each size; a picture is shared and stays.
+            protected override bool IsDisposableIcon() => icon.SvgIcon != null;
         }
 
         private string TextOf(object item)

@@ -68,6 +68,12 @@ public class RibbonTitle : Control
         TitleCommandsGroup.AddItem(item, false);
     }
 
+    public void RemoveCommandButton(RibbonItem item)
+    {
+        if (item != null && TitleCommandsGroup.Items.Remove(item))
+            UpdateLayout();
+    }
+
     /// <summary>Sizes the quick-access ribbon to its buttons and redraws the bar.</summary>
     public void UpdateLayout()
     {
