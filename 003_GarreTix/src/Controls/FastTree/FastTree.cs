@@ -28,6 +28,9 @@ public class FastTree : UserControl
     public event NodeLabelEditEventHandler AfterLabelEdit;
     public event NodeDragHandler NodeDrag;
     public event NodesDragHandler NodesDrag;
+    public delegate void NodeDropEventHandler(object sender, NodeDropEventArgs e);
+    /// <summary>Dragged data was dropped on the tree: before, inside or after the node under the pointer.</summary>
+    public event NodeDropEventHandler NodeDrop;
     public event CustomDrawNodeEventHandler CustomDrawNode;
 
     private readonly FastTreeNode root;
@@ -581,8 +584,17 @@ public class FastTree : UserControl
     protected override void OnDragDrop(DragEventArgs e)
     {
         base.OnDragDrop(e);
-        var target = GetNodeAt(PointToClient(new Point(e.X, e.Y)));
+        var location = PointToClient(new Point(e.X, e.Y));
+        var target = GetNodeAt(location);
         NodesDrag?.Invoke(this, new NodesDragEventArgs(selectedNodes.ToList(), target, e, (e.KeyState & 2) != 0));
+        NodeDrop?.Invoke(this, new NodeDropEventArgs(target, e, GetCursorNodePosition(location)));
+    }
+
+    /// <summary>The top quarter of a row means before its node, the bottom quarter after it, the rest inside.</summary>
+    private CursorNodePosition GetCursorNodePosition(Point location)
+    {
+        int offset = (location.Y - ListTop) % ItemHeight;
+        return offset < ItemHeight / 4 ? CursorNodePosition.Before : offset >= ItemHeight * 3 / 4 ? CursorNodePosition.After : CursorNodePosition.Inside;
     }
 
     protected override void OnMouseDoubleClick(MouseEventArgs e)

@@ -37,6 +37,13 @@ public class NodesDragEventArgs(IList<FastTreeNode> nodes, FastTreeNode targetNo
     public bool RightButtonDragging { get; } = rightButtonDragging;
 }
 
+public class NodeDropEventArgs(FastTreeNode targetNode, DragEventArgs dragEventArgs, CursorNodePosition droppedPosition) : EventArgs
+{
+    public FastTreeNode TargetNode { get; } = targetNode;
+    public DragEventArgs DragEventArgs { get; } = dragEventArgs;
+    public CursorNodePosition DroppedPosition { get; } = droppedPosition;
+}
+
 /// <summary>Which nodes were expanded and selected, kept by the nodes' tags (or texts).</summary>
 public class FastTreeSavedState
 {
