@@ -53,6 +53,16 @@ namespace GarreTix.Controls.ThemedControls
 
         #region Settings
         public ComboBoxKind DropDownKind { get => dropDownKind; set { dropDownKind = value; UpdateEditor(); } }
+        /// <summary>The drop-down style as a Windows Forms combo box names it: DropDownList is DropDownKind.DropDownList.</summary>
+        public ComboBoxStyle DropDownStyle
+        {
+            get => dropDownKind == ComboBoxKind.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
+            set => DropDownKind = value == ComboBoxStyle.DropDownList ? ComboBoxKind.DropDownList : ComboBoxKind.DropDown;
+        }
+        /// <summary>Kept as designers of combo boxes set them; the box draws its items itself and raises DrawItem for owner drawing.</summary>
+        public DrawMode DrawMode { get; set; }
+        public bool FormattingEnabled { get; set; }
+        public bool IntegralHeight { get; set; } = true;
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -69,6 +69,15 @@ public abstract class StylePropertyItem
         NotifyTarget?.NotifyChange(this, GetValue());
     }
 
+    /// <summary>
+    /// Writes the value of this property into the style; the group's selector names the text
+    /// style that the property belongs to.
+    /// </summary>
+    public void Apply(ItemStyle style, object value)
+    {
+        new StylePropertyApplicator(Type, Group?.Selector, value).ApplyToStyle(style, NotifyTarget);
+    }
+
     public void SetValueFromString(string value)
     {
         SetValue(ParseValueFromString(value));

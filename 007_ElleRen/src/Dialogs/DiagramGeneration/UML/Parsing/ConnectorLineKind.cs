@@ -8,5 +8,7 @@ namespace ElleRen.Dialogs.DiagramGeneration.UML.Parsing
         Default,
         Dashed,
         Dotted,
+        // a solid line, as the creation strategies name the default
+        Full = Default,
     }
 }

@@ -152,7 +152,10 @@ public enum ParsedType
     FlowchartUserOperation,
     MindMapStart,
     MindMapNode,
-    MindMapEdge
+    MindMapEdge,
+    // the names the Mermaid parser gives to the initial and final states
+    StartState = InitialState,
+    EndState = FinalState
 }
 
 public enum RelationshipType
@@ -176,5 +179,7 @@ public enum RelationshipKind
     Include,
     Extend,
     Containment,
-    Interface
+    Interface,
+    // an arrow end that none of the kinds above describes
+    Other
 }
