@@ -177,9 +177,11 @@ namespace GarreTix.Controls.ThemedControls
         {
             if (updateCount > 0)
                 return;
-            if (listItems.Count == items.Count && listItems.Select(l => l.Tag).SequenceEqual(items))
+            if (listItems.Count == items.Count && listItems.Select((l, i) => ReferenceEquals(l, items[i]) || Equals(l.Tag, items[i])).All(same => same))
                 return;
-            var old = listItems.ToDictionary(l => l.Tag ?? l, l => l);
+            var old = new Dictionary<object, EnhancedListItem>();
+            foreach (var l in listItems)
+                old[l.Tag ?? l] = l;
             listItems.Clear();
             foreach (var item in items)
                 listItems.Add(item != null && old.TryGetValue(item, out var existing) ? existing : CreateListItem(item));
@@ -189,6 +191,9 @@ namespace GarreTix.Controls.ThemedControls
         {
             if (ItemCreationFunc != null)
                 return ItemCreationFunc(item);
+            // A list item added as the item shows as itself; its Tag is its value.
+            if (item is EnhancedListItem listItem)
+                return listItem;
             var text = TextOf(item);
             if (Localizer != null)
                 text = Localizer.Get(text, true);
@@ -226,6 +231,8 @@ namespace GarreTix.Controls.ThemedControls
         {
             if (item != null && ValueMember != null && item.GetType().GetProperty(ValueMember) is { } property)
                 return property.GetValue(item);
+            if (item is EnhancedListItem { Tag: not null } listItem)
+                return listItem.Tag;
             return item;
         }
         #endregion
