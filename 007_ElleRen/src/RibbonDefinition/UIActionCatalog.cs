@@ -230,7 +230,7 @@ namespace ElleRen.RibbonDefinition
         /// The layer and filter commands follow.
         /// </summary>
         public static readonly UIActionDefinition AddLayer = new UIActionDefinition(typeof(UIActionCatalog).Name, "AddLayer");
-        public static readonly UIActionDefinition Layers = new UIActionDefinition(Default, "Layers", null, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("Layers"), itemsProvider: p => new DataProviders.LayersDataProvider(p, DataProviders.LayersDataProvider.SelectionMode.ActiveLayer));
+        public static readonly UIActionDefinition Layers = new UIActionDefinition(Default, "Layers", ElleRen.Core.CommandProcessing.CommandCatalog.SetActiveLayer, g => new GarreTix.Ribbon.RibbonControl.RibbonDropDownButton("Layers"), itemsProvider: p => new DataProviders.LayersDataProvider(p, DataProviders.LayersDataProvider.SelectionMode.ActiveLayer));
         public static readonly UIActionDefinition HideLayer = new UIActionDefinition(typeof(UIActionCatalog).Name, "HideLayer");
         public static readonly UIActionDefinition DeleteLayer = new UIActionDefinition(typeof(UIActionCatalog).Name, "DeleteLayer");
         public static readonly UIActionDefinition MergeLayers = new UIActionDefinition(typeof(UIActionCatalog).Name, "MergeLayers");
