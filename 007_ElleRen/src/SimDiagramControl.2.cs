@@ -54,6 +54,7 @@ using IContextEditor = GarreTix.Common.Commands.IContextEditor;
 using IClipboardEditor = GarreTix.Common.Commands.IClipboardEditor;
 using DiagramEventArgs = ElleRen.Core.Projecting.DiagramEventArgs;
 using CustomPaintEventArgs = ElleRen.DiagramControl.ContextToolbar.CustomPaintEventArgs;
+using CustomPaintEventHandler = ElleRen.DiagramControl.ContextToolbar.CustomPaintEventHandler;
 
 namespace ElleRen
 {

@@ -135,6 +135,16 @@ namespace ElleRen
         }
 
         /// <summary>
+        /// The context toolbar of the selected element is made (none without a selection).
+        /// </summary>
+        private void ShowContextToolBar()
+        {
+            contextToolbar?.Dispose();
+            contextToolbar = Selection.Element == null ? null : contextToolbarBuilder.BuildContextToolbar(Selection.Element);
+            InvalidateCanvas();
+        }
+
+        /// <summary>
         /// Over the text editor the mouse is the text cursor, whatever the grip under it showed.
         /// </summary>
         private void ValueTextBox_MouseMove(object sender, MouseEventArgs e)

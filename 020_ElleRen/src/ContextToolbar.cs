@@ -360,6 +360,15 @@ namespace ElleRen
             return result;
         }
 
+        /// <summary>
+        /// Removes every button (the toolbar is filled again for a changed selection).
+        /// </summary>
+        public void ClearButtons()
+        {
+            buttons.Clear();
+            hoverButton = null;
+        }
+
         public void Dispose()
         {
             textFont?.Dispose();

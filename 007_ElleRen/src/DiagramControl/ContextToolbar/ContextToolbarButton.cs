@@ -12,7 +12,7 @@ namespace ElleRen.DiagramControl.ContextToolbar;
 public class ContextToolbarButton : ContextToolbarButtonBase<object>, IContextToolbarButton
 {
 
-    public ContextToolbarButton(string text, AnyImage icon, CommandDefinition command) : base(text, icon, command)
+    public ContextToolbarButton(string text, AnyImage icon, CommandDefinition command) : base(text, icon?.GetBitmap(), command)
     {
     }
 

@@ -39,3 +39,13 @@ public class CustomButtonPaintEventArgs : CustomPaintEventArgs
 		Button = button;
 	}
 }
+
+/// <summary>
+/// Paints a part of the context toolbar (its background, panel or description) in place of the default drawing.
+/// </summary>
+public delegate void CustomPaintEventHandler(object sender, CustomPaintEventArgs e);
+
+/// <summary>
+/// Paints a button of the context toolbar (or its close button) in place of the default drawing.
+/// </summary>
+public delegate void CustomButtonPaintEventHandler(object sender, CustomButtonPaintEventArgs e);
