@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using ElleRen.DiagramControl;
 
@@ -132,6 +133,18 @@ namespace ElleRen
                 e.Handled = true;
                 ConfirmEditing(false, true);
             }
+        }
+
+        /// <summary>
+        /// The changed elements fit their size to their content as the auto-size setting says (with
+        /// OnlyIfBigger they only grow), in one undoable command.
+        /// </summary>
+        private void AutoSizeElements(List<Core.Projecting.IConcreteDiagramElement> elements)
+        {
+            var type = Core.DiagramItems.DefaultElementSettings.GlobalDefault.AutoSizeType;
+            if (type == Core.Layouts.Sizing.AutoSizeType.None || elements == null || elements.Count == 0 || Project == null)
+                return;
+            Project.Execute(new Core.Commands.AutoSizeCommand(elements, type == Core.Layouts.Sizing.AutoSizeType.OnlyIfBigger));
         }
 
         /// <summary>
