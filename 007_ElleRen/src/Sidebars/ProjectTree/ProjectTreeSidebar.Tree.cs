@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
 using GarreTix.Controls.BetterToolbars.Model;
+using GarreTix.Controls.BetterToolbars.Toolbar;
 using ElleRen.Actions;
 using ElleRen.Actions.Presentation;
 using ElleRen.Actions.Project;
@@ -217,6 +218,131 @@ namespace ElleRen.Sidebars.ProjectTree
         private void DeleteFromProjectMenuItem_Click(object sender, ItemEventArgs e)
         {
             DeleteSelectedElements(true);
+        }
+
+        #endregion
+
+        #region Components and toolbars
+
+        /// <summary>The tree filling the sidebar, its label editing and dragging wired to the sidebar's handlers.</summary>
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            projectTree = new GarreTix.Controls.FastTree.FastTree
+            {
+                Dock = DockStyle.Fill,
+                AllowDrop = true,
+                AllowMultipleNodesSelection = true,
+                Name = "projectTree"
+            };
+            projectTree.BeforeLabelEdit += ProjectTree_BeforeLabelEdit;
+            projectTree.AfterLabelEdit += ProjectTree_AfterLabelEdit;
+            projectTree.AfterSelect += ProjectTree_AfterSelect;
+            projectTree.NodeClick += ProjectTree_NodeClick;
+            projectTree.NodeDrag += ProjectTree_NodeDrag;
+            projectTree.NodesDrag += ProjectTree_NodesDrag;
+            projectTree.NodeDrop += ProjectTree_NodeDrop;
+            Controls.Add(projectTree);
+            Name = "ProjectTreeSidebar";
+        }
+
+        /// <summary>
+        /// The sidebar's toolbar: the items to add, the most used diagram types after them (UpdateButtons),
+        /// and the settings drop-down (view, filter, sort, density) with refresh, expand, collapse and
+        /// the selection of the active diagram or folder.
+        /// </summary>
+        private void InitializeToolbars()
+        {
+            unifiedToolbar = new BetterToolbar { Dock = DockStyle.Top, AutoHeight = true, Renderer = GarreTix.Controls.ApplicationDefaults.DefaultBetterToolbarRenderer };
+            unifiedNewDiagramButton = unifiedToolbar.AddButton("NewDiagram", (s, e) => AddDiagramMenuItem_Click(s, e));
+            unifiedNewFolderButton = unifiedToolbar.AddButton("NewFolder", (s, e) => AddFolderMenuItem_Click(s, e));
+            unifiedAddResourceButton = unifiedToolbar.AddButton("AddResource", (s, e) => AddResourceButton_Click(s, e));
+            unifiedAddDocumentButton = unifiedToolbar.AddButton("AddDocument", (s, e) => AddDocumentMenuItem_Click(s, e));
+            unifiedAddGlossaryButton = unifiedToolbar.AddButton("AddGlossary", (s, e) => AddGlossaryButton_Click(s, e));
+            unifiedMostUsedDiagramsSeparator = unifiedToolbar.AddSeparator();
+
+            unifiedSettingDropDown = unifiedToolbar.AddDropDownButton("Settings", false);
+            unifiedRefreshProjectTreeButton = unifiedSettingDropDown.AddItem("Refresh", (s, e) => RefreshProjectTree());
+            unifiedExpandAllButton = unifiedSettingDropDown.AddItem("ExpandAll", (s, e) => projectTree.Expand(int.MaxValue, false));
+            unifiedCollapseAllButton = unifiedSettingDropDown.AddItem("CollapseAll", (s, e) => projectTree.CollapseAll(true));
+            unifiedSelectDiagramButton = unifiedSettingDropDown.AddItem("SelectActiveDiagram", (s, e) => SelectActiveDiagramButton_Click(s, e));
+            unifiedSelectActiveFolderButton = unifiedSettingDropDown.AddItem("SelectActiveFolder", SelectActiveFolderButton_Click);
+
+            unifiedViewTypeDropDown = unifiedSettingDropDown.AddItem("ViewType");
+            unifiedHierarchicalViewType = AddViewTypeItem(unifiedViewTypeDropDown, new ViewTypeComboItem(ProjectTreeViewType.Hierarchical, "HierarchicalView"));
+            unifiedHierarchicalModelViewType = AddViewTypeItem(unifiedViewTypeDropDown, new ViewTypeComboItem(ProjectTreeViewType.HierarchicalModel, "HierarchicalModelView"));
+            unifiedVersionedHierarchicalViewType = AddViewTypeItem(unifiedViewTypeDropDown, new ViewTypeComboItem(ProjectTreeViewType.VersionedHierarchicalModel, "VersionedHierarchicalModelView"));
+            unifiedAllEntitiesViewType = AddViewTypeItem(unifiedViewTypeDropDown, new ViewTypeComboItem(ProjectTreeViewType.AllEntities, "AllEntitiesView"));
+            unifiedDiagramTypesViewType = AddViewTypeItem(unifiedViewTypeDropDown, new ViewTypeComboItem(ProjectTreeViewType.DiagramTypes, "DiagramTypesView"));
+
+            unifiedFilterButton = unifiedSettingDropDown.AddItem("Filter");
+            unifiedShowEntitiesMenuItem = unifiedFilterButton.AddItem("ShowEntities", (s, e) => { showEntities = !showEntities; FilterChanged(); });
+            unifiedShowRelationsMenuItem = unifiedFilterButton.AddItem("ShowRelations", (s, e) => { showRelations = !showRelations; FilterChanged(); });
+            unifiedShowGroupsMenuItem = unifiedFilterButton.AddItem("ShowGroups", (s, e) => { showGroups = !showGroups; FilterChanged(); });
+            unifiedShowCommentsMenuItem = unifiedFilterButton.AddItem("ShowComments", (s, e) => { showComments = !showComments; FilterChanged(); });
+            unifiedShowFieldsMenuItem = unifiedFilterButton.AddItem("ShowFields", (s, e) => { showFields = !showFields; FilterChanged(); });
+
+            unifiedTreeSortButton = unifiedSettingDropDown.AddItem("Sort");
+            unifiedCustomSortMenuItem = unifiedTreeSortButton.AddItem("CustomSort", (s, e) => SetProjectTreeOrder(ProjectTreeOrderType.CustomOrder));
+            unifiedSortByNameMenuItem = unifiedTreeSortButton.AddItem("SortByName", (s, e) => SetProjectTreeOrder(ProjectTreeOrderType.ByName));
+            unifiedSortByCreationDateMenuItem = unifiedTreeSortButton.AddItem("SortByCreationDate", (s, e) => SetProjectTreeOrder(ProjectTreeOrderType.ByCreationDate));
+            unifiedSortByTypeMenuItem = unifiedTreeSortButton.AddItem("SortByType", (s, e) => SetProjectTreeOrder(ProjectTreeOrderType.ByType));
+
+            unifiedTreeDensityMenuItem = unifiedSettingDropDown.AddItem("TreeDensity");
+            unifiedCompactTreeDensityMenuItem = unifiedTreeDensityMenuItem.AddItem("Compact", (s, e) => SetTreeDensity(GarreTix.Controls.FastTree.TreeDensity.Compact));
+            unifiedNormalTreeDensityMenuItem = unifiedTreeDensityMenuItem.AddItem("Normal", (s, e) => SetTreeDensity(GarreTix.Controls.FastTree.TreeDensity.Normal));
+            unifiedSpaciousTreeDensityMenuItem = unifiedTreeDensityMenuItem.AddItem("Spacious", (s, e) => SetTreeDensity(GarreTix.Controls.FastTree.TreeDensity.Spacious));
+
+            projectToolbar = unifiedToolbar;
+            mostUsedDiagramsSeparator = unifiedMostUsedDiagramsSeparator;
+            Controls.Add(unifiedToolbar);
+        }
+
+        /// <summary>The chosen order is checked in the sort menu, kept in the settings and the tree is built in it.</summary>
+        private void SetProjectTreeOrder(Item sortItem, ProjectTreeOrderType orderType)
+        {
+            foreach (var item in new[] { customSortMenuItem, sortByNameMenuItem, sortByCreationDateMenuItem, sortByTypeMenuItem,
+                                         unifiedCustomSortMenuItem, unifiedSortByNameMenuItem, unifiedSortByCreationDateMenuItem, unifiedSortByTypeMenuItem })
+            {
+                if (item != null)
+                    item.Checked = item == sortItem;
+            }
+            projectTreeOrder = orderType;
+            ElleRen.Properties.Settings.Default.ProjectTreeOrderType = orderType;
+            RefreshProjectTree();
+        }
+
+        /// <summary>The kinds of items shown are kept in the settings and the tree is built again.</summary>
+        private void FilterChanged()
+        {
+            var settings = ElleRen.Properties.Settings.Default;
+            settings.ProjectTreeShowEntities = showEntities;
+            settings.ProjectTreeShowRelations = showRelations;
+            settings.ProjectTreeShowGroups = showGroups;
+            settings.ProjectTreeShowComments = showComments;
+            settings.ProjectTreeShowFields = showFields;
+            UpdateSettingsInToolbar();
+            RefreshProjectTree();
+        }
+
+        private void SetTreeDensity(GarreTix.Controls.FastTree.TreeDensity density)
+        {
+            treeDensity = density;
+            ElleRen.Properties.Settings.Default[ProjectTreeDensitySettingName] = density;
+            ApplyTreeDensity();
+            UpdateSettingsInToolbar();
+        }
+
+        /// <summary>Selects the folder of the diagram shown, opened down to it.</summary>
+        private void SelectActiveFolderButton_Click(object sender, ItemEventArgs e)
+        {
+            var folder = MainForm.ApplicationProcessor.ContextFolder;
+            if (folder == null)
+                return;
+            projectTree.SelectNodes(x => x.Tag == folder);
+            projectTree.SelectedNode = projectTree.SelectedNodes.FirstOrDefault();
+            projectTree.ExpandToSelected();
+            projectTree.ScrollToSelected();
         }
 
         #endregion

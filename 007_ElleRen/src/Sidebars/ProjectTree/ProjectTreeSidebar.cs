@@ -100,7 +100,7 @@ namespace ElleRen.Sidebars.ProjectTree
                     // The event carries the folder after assignment, so handlers can read the new
                     // value from the arguments or from ContextFolder and get the same folder,
                     // including null.
-                    OnContextFolderChanged(new FolderEventArgs(contextFolder));
+                    OnContextFolderChanged(new Core.Projecting.FolderEventArgs(contextFolder));
                 }
             }
         }
@@ -280,7 +280,7 @@ namespace ElleRen.Sidebars.ProjectTree
         /// Raised from the ContextFolder setter only when the folder actually changes; derived
         /// classes can override this to react before or instead of subscribers.
         /// </summary>
-        protected virtual void OnContextFolderChanged(FolderEventArgs e)
+        protected virtual void OnContextFolderChanged(Core.Projecting.FolderEventArgs e)
         {
             // The null check means raising the event with no subscribers does nothing.
             if (ContextFolderChanged != null)
