@@ -23,7 +23,7 @@ namespace ElleRen.Controls.FormattedTextEditor {
 		/// <param name="formattedText">The formatted text.</param>
 		/// <param name="project">The project.</param>
 		/// <param name="activeElement">The active element.</param>
-		public FormattedTextEditorForm(GarreTix.Common.TextRendering.FormattedText formattedText, Project project, ModelElement activeElement) {
+		public FormattedTextEditorForm(GarreTix.Common.TextRendering.FormattedText formattedText, Project project, IDocumentable activeElement) {
 			// InitializeComponent creates the editor and sets its Project and ActiveElement to
 			// null, so the values passed in must be assigned after it.
 			InitializeComponent();
