@@ -424,7 +424,7 @@ namespace ElleRen.Forms.UseCases
                     // an empty string.
                     if (e.NewValue == null || !e.NewValue.Equals(requirement.CustomID))
                     {
-                        SetRequirementIDCommand command = new SetRequirementIDCommand(requirement, (e.NewValue??"").ToString());
+                        SetCustomIDCommand command = new SetCustomIDCommand(requirement, (e.NewValue??"").ToString());
                         ApplyCommand(command);
                     }
                 }

@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using System.Linq;
+using ElleRen.Core.DiagramItems.UmlObjects;
+
+namespace ElleRen.Core.Commands.PropertiesCommands
+{
+    /// <summary>
+    /// Inserts a step at the index among the top-level steps of the extensions (alternative flows) of a
+    /// use case; undo takes it out again.
+    /// </summary>
+    public class InsertUseCaseAlternativeFlowEventCommand : UseCaseFlowCommand
+    {
+        private readonly UmlUseCaseFlowEvent flowEvent;
+        private readonly int index;
+
+        public InsertUseCaseAlternativeFlowEventCommand(UmlUseCase useCase, UmlUseCaseFlowEvent flowEvent, int index)
+            : base(useCase, UseCaseFlow.Alternative)
+        {
+            this.flowEvent = flowEvent;
+            this.index = index;
+        }
+
+        protected override void Change()
+        {
+            Attach(null, index, flowEvent);
+        }
+    }
+}
