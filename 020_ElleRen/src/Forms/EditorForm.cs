@@ -377,7 +377,7 @@ namespace ElleRen.Forms
             if (MainForm != null)
             {
                 MainForm.OnActiveDiagramItemChanged(diagramControl.Selection.Element);
-                MainForm.OnSelectionChanged(diagramControl.Selection.CurrentSelection);
+                MainForm.OnSelectionChanged(diagramControl.Selection.CurrentSelection.Elements);
 
                 if (diagramControl2.Visible)
                 {
@@ -897,7 +897,7 @@ namespace ElleRen.Forms
             if (MainForm != null)
             {
                 MainForm.OnActiveDiagramItemChanged(diagramControl2.Selection.Element);
-                MainForm.OnSelectionChanged(diagramControl2.Selection.CurrentSelection);
+                MainForm.OnSelectionChanged(diagramControl2.Selection.CurrentSelection.Elements);
                 if (diagramControl.Visible)
                 {
                     diagramControl.SynchronizeSelectionWith(diagramControl2);
@@ -910,7 +910,7 @@ namespace ElleRen.Forms
         {
             if (MainForm != null)
             {
-                MainForm.OnEditedFieldChanged(diagramControl.EditedField);
+                MainForm.OnEditedFieldChanged(diagramControl.EditedField?.FieldObject as Core.Projecting.Fields.IEditableField);
             }
         }
 

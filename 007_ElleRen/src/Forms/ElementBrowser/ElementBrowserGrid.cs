@@ -24,6 +24,7 @@ using ElleRen.Core.Icons;
 using ElleRen.Core.MetaModel;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Reports;
+using ColumnDefinition = ElleRen.Core.Projecting.Reports.ColumnDefinition;
 using ElleRen.Core.Properties;
 using ElleRen.DiagramControl;
 using ElleRen.Dialogs.Properties;
@@ -559,7 +560,7 @@ namespace ElleRen.Forms.ElementBrowser
                     column.BasicWidth = width;
 
                 if (info.OrderByAscending.HasValue)
-                    OrderByColumn(column, info.OrderByAscending.Value);
+                    OrderByColumn(column.Index, info.OrderByAscending.Value);
             }
 
             // A name column wider than 300 is cut to half the control width in unscaled units; for

@@ -422,7 +422,7 @@ public class FieldBrowserGrid : FastGrid, ILocalizable
                 col.BasicWidth = width;
 
             if (colDef.OrderByAscending.HasValue)
-                OrderByColumn(col, colDef.OrderByAscending.Value);
+                OrderByColumn(col.Index, colDef.OrderByAscending.Value);
         }
 
         // Caps an over-wide auto-sized name column at half the grid width, converted back to
