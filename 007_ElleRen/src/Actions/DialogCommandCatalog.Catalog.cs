@@ -478,6 +478,29 @@ public partial class DialogCommandCatalog
         return new(Default, name, actionFactory: x => new SetDiagramSizeAction(x, new Core.Projecting.DiagramSize(width, height, unit, Core.Projecting.DiagramSizeType.Fixed)));
     }
 
+    // The arrange commands of the ribbon's and toolbars' layout group, on the selected elements.
+    public static readonly CommandDefinition AlignLeft = Align(nameof(AlignLeft), Core.Commands.Layout.AligmentType.Left);
+    public static readonly CommandDefinition AlignRight = Align(nameof(AlignRight), Core.Commands.Layout.AligmentType.Right);
+    public static readonly CommandDefinition AlignTop = Align(nameof(AlignTop), Core.Commands.Layout.AligmentType.Top);
+    public static readonly CommandDefinition AlignBottom = Align(nameof(AlignBottom), Core.Commands.Layout.AligmentType.Bottom);
+    public static readonly CommandDefinition AlignCenterVertically = Align(nameof(AlignCenterVertically), Core.Commands.Layout.AligmentType.CenterVertically);
+    public static readonly CommandDefinition AlignCenterHorizontally = Align(nameof(AlignCenterHorizontally), Core.Commands.Layout.AligmentType.CenterHorizontally);
+    public static readonly CommandDefinition AlignToGrid = Align(nameof(AlignToGrid), Core.Commands.Layout.AligmentType.ToGrid);
+    public static readonly CommandDefinition BringToFront = Order(nameof(BringToFront), Core.Commands.OrderType.BringToFront);
+    public static readonly CommandDefinition SendToBack = Order(nameof(SendToBack), Core.Commands.OrderType.BringToBack);
+    public static readonly CommandDefinition ForwardOne = Order(nameof(ForwardOne), Core.Commands.OrderType.ForwardOne);
+    public static readonly CommandDefinition BackOne = Order(nameof(BackOne), Core.Commands.OrderType.BackOne);
+
+    private static CommandDefinition Align(string name, Core.Commands.Layout.AligmentType type)
+    {
+        return new(Default, name, x => x.GetSelectedElements() is { Count: > 0 } items ? new Core.Commands.Layout.AlignmentCommand(items, type) : null);
+    }
+
+    private static CommandDefinition Order(string name, Core.Commands.OrderType type)
+    {
+        return new(Default, name, x => x.Diagram != null && x.GetSelectedElements() is { Count: > 0 } items ? new Core.Commands.OrderCommand(x.Diagram, items, type) : null);
+    }
+
     private static CommandDefinition FitZoom(string name, Core.ZoomType zoomType)
     {
         return new(Default, name, actionFactory: x => new Zoom.FitZoomAction(x, zoomType));
