@@ -491,6 +491,13 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition ForwardOne = Order(nameof(ForwardOne), Core.Commands.OrderType.ForwardOne);
     public static readonly CommandDefinition BackOne = Order(nameof(BackOne), Core.Commands.OrderType.BackOne);
 
+    /// <summary>
+    /// A new folder in the context folder, or at the project's top when there is none.
+    /// </summary>
+    public static readonly CommandDefinition AddFolder = new(Default, nameof(AddFolder), x => x.Project == null ? null
+        : x.ContextFolder != null ? new Core.Commands.AddNestedFolderCommand(x.ContextFolder, new Core.Projecting.Folder(x.Project))
+        : new Core.Commands.AddFolderCommand(x.Project, new Core.Projecting.Folder(x.Project)));
+
     private static CommandDefinition Align(string name, Core.Commands.Layout.AligmentType type)
     {
         return new(Default, name, x => x.GetSelectedElements() is { Count: > 0 } items ? new Core.Commands.Layout.AlignmentCommand(items, type) : null);
