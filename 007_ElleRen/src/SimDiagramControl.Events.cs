@@ -148,6 +148,18 @@ namespace ElleRen
         }
 
         /// <summary>
+        /// The control's sizes follow the screen's dpi: the diagram is drawn at its zoom times the
+        /// dpi's scale (1 at 96 dpi).
+        /// </summary>
+        public void UpdateScale(int dpi)
+        {
+            scaleFactor = dpi / 96f;
+            scaleZoom = zoom * scaleFactor;
+            SetScrollbars();
+            InvalidateCanvas();
+        }
+
+        /// <summary>
         /// The context toolbar of the selected element is made (none without a selection).
         /// </summary>
         private void ShowContextToolBar()
