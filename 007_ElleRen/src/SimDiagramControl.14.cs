@@ -9,6 +9,7 @@ using GarreTix.Common.Commands;
 using GarreTix.Common.Commands.CommandCategories;
 using GarreTix.Common.Geometry;
 using GarreTix.Common.Gui.Resizing;
+using ElleRen.Core.Layouts.Sizing;
 using GarreTix.Common.Gui.Scrollable;
 using GarreTix.Controls;
 using GarreTix.Localization;
@@ -62,7 +63,7 @@ namespace ElleRen
 				}
 				// An auto-size command is skipped so that its own execution does not start another
 				// auto-size pass.
-				if (!(e.Command is Core.Commands.Layout.AutoSizeCommand) &&
+				if (!(e.Command is Core.Commands.AutoSizeCommand) &&
 					DefaultElementSettings.GlobalDefault.AutoSizeType != AutoSizeType.None)
 				{
 					AutoSizeElements(list2);

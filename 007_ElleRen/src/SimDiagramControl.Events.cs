@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using ElleRen.DiagramControl;
 
@@ -146,6 +147,85 @@ namespace ElleRen
                 return;
             Project.Execute(new Core.Commands.AutoSizeCommand(elements, type == Core.Layouts.Sizing.AutoSizeType.OnlyIfBigger));
         }
+
+        #region Clipboard editor
+
+        /// <summary>
+        /// The selected elements go to the clipboard (as elements, pictures and text).
+        /// </summary>
+        public bool Copy()
+        {
+            if (Selection.IsEmpty())
+                return false;
+            Utils.ClipboardHelper.Copy(Selection.Elements.ToList(), Handle, ElleRen.Properties.Settings.Default.RelationshipRenderingOrder);
+            return true;
+        }
+
+        /// <summary>
+        /// Copied elements are pasted into the diagram (as new copies or as instances, as the user
+        /// chose last); a picture or a text on the clipboard becomes a new element.
+        /// </summary>
+        public bool Paste()
+        {
+            if (Diagram == null || Diagram.Locked)
+                return false;
+
+            var result = Core.Utils.DiagramClipboardUtils.PasteElementsFromClipboard(Diagram);
+            if (result == null)
+            {
+                PasteOther();
+                return true;
+            }
+            canvasProcessor.PasteItems(Diagram, result, ElleRen.Properties.Settings.Default.PasteDialogChoice);
+            SelectElements(result.PastedElements);
+            return true;
+        }
+
+        public bool Cut()
+        {
+            return Copy() && Delete();
+        }
+
+        /// <summary>
+        /// The selected elements leave the diagram (their model elements stay in the project).
+        /// </summary>
+        public bool Delete()
+        {
+            if (Selection.IsEmpty() || Diagram == null || !allowDelete)
+                return false;
+            Project.Execute(new Core.Commands.DeleteCommand(Selection.Elements.ToList(), Diagram));
+            return true;
+        }
+
+        /// <summary>
+        /// Every element of the diagram is selected.
+        /// </summary>
+        public bool SelectAll()
+        {
+            if (Diagram == null)
+                return false;
+            SelectElements(Diagram.GetAllSelectableItems());
+            return true;
+        }
+
+        /// <summary>
+        /// The diagram control is the editor of its window while it is shown and has the keyboard
+        /// (or its window is the active one).
+        /// </summary>
+        public bool IsActive()
+        {
+            return Visible && (ContainsFocus || (ParentForm != null && ParentForm.ContainsFocus));
+        }
+
+        /// <summary>
+        /// The diagram is the outermost editor of its window; the field editors over it are deeper.
+        /// </summary>
+        public int GetNestingLevel()
+        {
+            return 0;
+        }
+
+        #endregion
 
         /// <summary>
         /// The control's sizes follow the screen's dpi: the diagram is drawn at its zoom times the
