@@ -124,6 +124,14 @@ namespace GarreTix.Controls.FormattedTextBox
 
         public Selection Selection => selection;
 
+        /// <summary>The values of the generated parts (document dates, page numbers ...), by variable name.</summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Dictionary<string, string> Variables
+        {
+            get => renderer.Variables;
+            set => renderer.Variables = value;
+        }
+
         public InlineObject SelectedObject => selection.SelectedObject;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
