@@ -289,7 +289,7 @@ namespace ElleRen.CustomDiagramCreation
                         // The group name is the file's folder relative to the chosen root. For
                         // example, with root C:\img, the file C:\img\net\router.svg gives "net". A
                         // file directly in the root gives an empty directory and stays ungrouped.
-                        string dir = System.IO.Path.GetDirectoryName(System.IO.Path.GetRelativePath(path, file));
+                        string dir = System.IO.Path.GetDirectoryName(file.Substring(path.Length).TrimStart(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar));
                         if (!string.IsNullOrWhiteSpace(dir))
                         {
                             // The local dictionary only holds groups created during this import. A
@@ -416,7 +416,7 @@ namespace ElleRen.CustomDiagramCreation
             typeColumn.EditorType = GarreTix.Controls.FastGrid.ValueEditorType.List;
             // The list editor takes plain objects, so the enum values are boxed. Edits come back
             // in CellEdited as boxed BasicElementType.
-            typeColumn.Items = Enum.GetValues<BasicElementType>().OfType<BasicElementType>().Select(x => (object)x).ToList();
+            typeColumn.Items = Enum.GetValues(typeof(BasicElementType)).OfType<BasicElementType>().Select(x => (object)x).ToList();
             typeColumn.IsEditable = true;
             isContainerColumn = elementsGrid.AddColumn("IsContainer", "IsContainerColumn");
             isContainerColumn.BasicWidth = 75;
@@ -552,7 +552,7 @@ namespace ElleRen.CustomDiagramCreation
                 if (string.IsNullOrEmpty(customDiagram.FileName))
                 {
                     string fileName = SwiIO.GetCorrectFileName(this.customDiagram.Name) + ".simcd";
-                    string filePath = System.IO.Path.Combine(Core.ApplicationPaths.Instance.CustomDiagramsPath, fileName);
+                    string filePath = System.IO.Path.Combine(ApplicationPaths.Instance.CustomDiagramsPath, fileName);
                     if (File.Exists(filePath))
                     {
                         Localizer.Instance.ShowLocalizedMessageBox("CustomDiagramAlreadyExists",

@@ -32,7 +32,7 @@ namespace ElleRen.Diagraming
             diagram.Meta.AuthorsString = ApplicationInfo.UserFullName;
         }
 
-        public static Diagram? CreateDiagram(IDiagramOwner owner, DiagramType diagramType)
+        public static Diagram? CreateDiagram(this IDiagramOwner owner, DiagramType diagramType)
         {
             // A type with no main type cannot be instantiated, so null is returned and nothing is
             // counted.
