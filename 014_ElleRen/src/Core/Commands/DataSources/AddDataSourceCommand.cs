@@ -1,0 +1,40 @@
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.DynamicData;
+
+namespace ElleRen.Core.Commands.DataSources
+{
+    /// <summary>
+    /// Adds a data source to a project; undo takes it out again.
+    /// </summary>
+    public class AddDataSourceCommand : Command
+    {
+        private readonly DataSource item;
+
+        public Project Project
+        {
+            get { return (Project)Parameter; }
+        }
+
+        public AddDataSourceCommand(Project project, DataSource item)
+            : base(project)
+        {
+            this.item = item;
+        }
+
+        public override Command Execute()
+        {
+            Project.DataSources.Add(item);
+            return this;
+        }
+
+        public override void Undo()
+        {
+            Project.DataSources.Remove(item);
+        }
+
+        public override void Redo()
+        {
+            Execute();
+        }
+    }
+}
