@@ -14,6 +14,9 @@ namespace ElleRen.Core.Commands.Renaming
         PascalCase = 6,
         SpacedWords = 7,
         AddUnderscores = 8,
-        AddHyphens = 9
+        AddHyphens = 9,
+        SplitWordsByUpperCase = 10,
+        LowercaseFirst = 11,
+        RemoveSpaces = RemoveWhitespaces
     }
 }
