@@ -11,9 +11,7 @@ using ElleRen.Core.Diagramming.Tools.Catalogs;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 using ElleRen.Synchro;
-using sis = GarreTix.Controls.ScaleImageSize;
 using ElleRen.AppTutorial;
-using SchemaCatalog = ElleRen.Core.Diagramming.Tools.Catalogs.SchemaCatalog;
 using GarreTix.Controls.Base;
 using ElleRen.Core;
 

@@ -35,6 +35,9 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition ProjectProperties = new(Default, nameof(ProjectProperties), actionFactory: x => new Project.ProjectPropertiesAction(x));
     public static readonly CommandDefinition OpenDiagram = new(Default, nameof(OpenDiagram), arguments: new[] { new ArgumentDefinition("DiagramId", typeof(string)) },
         actionFactory: x => new OpenDiagramAction(x, x.Argument<string>(0)));
+    public static readonly CommandDefinition OpenFolder = new(Default, nameof(OpenFolder), arguments: new[] { new ArgumentDefinition("FolderId", typeof(string)) },
+        actionFactory: x => new OpenFolderAction(x, x.Argument<string>(0)));
+    public static readonly CommandDefinition LoginToServer = new(Default, nameof(LoginToServer), actionFactory: x => new File.LoginToServerAction(x));
     public static readonly CommandDefinition AddNestedDiagram = new(Default, nameof(AddNestedDiagram), actionFactory: x => new Diagrams.AddNestedDiagramAction(x));
 
     /// <summary>
@@ -55,7 +58,7 @@ public partial class DialogCommandCatalog
         actionFactory: x => new Project.AddDocumentByTemplateAction(x, x.Argument<bool>(1), x.Argument<object>(0)));
     public static readonly CommandDefinition AddResourceItem = new(Default, nameof(AddResourceItem), actionFactory: x => new Project.AddResourceItemAction(x));
     public static readonly CommandDefinition AliasEditor = new(Default, nameof(AliasEditor), actionFactory: x => new AliasEditorAction(x));
-    public static readonly CommandDefinition ImportCustomDiagram = new(Default, nameof(ImportCustomDiagram), actionFactory: x => new CustomDiagrams.ImportCustomDiagramAction(x));
+    public static readonly CommandDefinition ImportCustomDiagram = new(Default, nameof(ImportCustomDiagram), actionFactory: x => new global::ElleRen.Actions.CustomDiagrams.ImportCustomDiagramAction(x));
     public static readonly CommandDefinition ReplaceElementModel = new(Default, nameof(ReplaceElementModel), actionFactory: x => new ReplaceElementModelAction(x));
     public static readonly CommandDefinition UpdateReverseEngineeredElement = new(Default, nameof(UpdateReverseEngineeredElement), arguments: new[] { new ArgumentDefinition("FileName", typeof(string)) },
         actionFactory: x => new ReverseEngineering.UpdateReverseEngineeredElementAction(x, x.Argument<string>(0)));
@@ -125,7 +128,7 @@ public partial class DialogCommandCatalog
     /// Index 0 is the macro program or the link to it.
     /// </summary>
     public static readonly CommandDefinition RunMacro = new(Default, nameof(RunMacro), arguments: new[] { new ArgumentDefinition("Macro", typeof(object)) },
-        actionFactory: x => new Macros.RunMacroAction(x, x.Argument<object>(0)));
+        actionFactory: x => new global::ElleRen.Actions.Macros.RunMacroAction(x, x.Argument<object>(0)));
 
     /// <summary>
     /// Index 0 is the report or the link to it.
@@ -303,7 +306,7 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition SetUnderlineFont = new(Default, nameof(SetUnderlineFont), actionFactory: x => new UniversalFormatting.SetUnderlineFontAction(x));
 
     // Actions whose names in UIActionCatalog leave out the verb of their class.
-    public static readonly CommandDefinition SetDefaultStyleSet = new(Default, nameof(SetDefaultStyleSet), actionFactory: x => new StyleSets.DefaultStyleSetAction(x));
+    public static readonly CommandDefinition SetDefaultStyleSet = new(Default, nameof(SetDefaultStyleSet), actionFactory: x => new global::ElleRen.Actions.StyleSets.DefaultStyleSetAction(x));
     public static readonly CommandDefinition Brainstorming = new(Default, nameof(Brainstorming), actionFactory: x => new Tools.ShowBrainstormingAction(x));
     public static readonly CommandDefinition ContainerLayoutSettings = new(Default, nameof(ContainerLayoutSettings), actionFactory: x => new Layout.ShowContainerLayoutSettingsAction(x));
     public static readonly CommandDefinition ElementBrowser = new(Default, nameof(ElementBrowser), actionFactory: x => new Forms.ShowElementBrowserAction(x));
@@ -331,4 +334,157 @@ public partial class DialogCommandCatalog
         actionFactory: x => new Diagrams.NavigateToElementModelVersionAction(x, x.Argument<Core.Projecting.IModelElement>(0)));
     public static readonly CommandDefinition AddNewToDo = new(Default, nameof(AddNewToDo), arguments: new[] { new ArgumentDefinition("Text", typeof(string)) },
         actionFactory: x => new General.AddNewTodoAction(x, x.Argument<string>(0)));
+
+    // Actions whose names carry the argument of their action class: the zoom, sidebar, grid,
+    // rendering quality, orientation, GUI style, paste and table choices of the ribbon and menus.
+    public static readonly CommandDefinition FitToWindow = FitZoom(nameof(FitToWindow), Core.ZoomType.FitToWindow);
+    public static readonly CommandDefinition FitToWidth = FitZoom(nameof(FitToWidth), Core.ZoomType.FitToWidth);
+    public static readonly CommandDefinition FitToHeight = FitZoom(nameof(FitToHeight), Core.ZoomType.FitToHeight);
+    public static readonly CommandDefinition ZoomIn = FitZoom(nameof(ZoomIn), Core.ZoomType.ZoomIn);
+    public static readonly CommandDefinition ZoomOut = FitZoom(nameof(ZoomOut), Core.ZoomType.ZoomOut);
+    public static readonly CommandDefinition Zoom100 = FitZoom(nameof(Zoom100), Core.ZoomType.Normal);
+
+    public static readonly CommandDefinition StyleSidebar = Sidebar(nameof(StyleSidebar), Sidebars.SidebarType.Style);
+    public static readonly CommandDefinition StylesSidebar = Sidebar(nameof(StylesSidebar), Sidebars.SidebarType.Styles);
+    public static readonly CommandDefinition LayersSidebar = Sidebar(nameof(LayersSidebar), Sidebars.SidebarType.Layers);
+    public static readonly CommandDefinition ToDoSidebar = Sidebar(nameof(ToDoSidebar), Sidebars.SidebarType.ToDo);
+    public static readonly CommandDefinition ChangeTrackingSidebar = Sidebar(nameof(ChangeTrackingSidebar), Sidebars.SidebarType.ChangeTracking);
+    public static readonly CommandDefinition DrawingsSidebar = Sidebar(nameof(DrawingsSidebar), Sidebars.SidebarType.Graphics);
+    public static readonly CommandDefinition ProjectTreeSidebar = Sidebar(nameof(ProjectTreeSidebar), Sidebars.SidebarType.Project);
+    public static readonly CommandDefinition NavigationSidebar = Sidebar(nameof(NavigationSidebar), Sidebars.SidebarType.Navigation);
+    public static readonly CommandDefinition CooperationSidebar = Sidebar(nameof(CooperationSidebar), Sidebars.SidebarType.Cooperation);
+    public static readonly CommandDefinition DatabaseSidebar = Sidebar(nameof(DatabaseSidebar), Sidebars.SidebarType.Database);
+    public static readonly CommandDefinition DesignPatternsSidebar = Sidebar(nameof(DesignPatternsSidebar), Sidebars.SidebarType.DesignPatterns);
+    public static readonly CommandDefinition DocumentationSidebar = Sidebar(nameof(DocumentationSidebar), Sidebars.SidebarType.Documentation);
+    public static readonly CommandDefinition FastEditorSidebar = Sidebar(nameof(FastEditorSidebar), Sidebars.SidebarType.FastEditor);
+    public static readonly CommandDefinition FieldPatternsSidebar = Sidebar(nameof(FieldPatternsSidebar), Sidebars.SidebarType.FieldPatterns);
+    public static readonly CommandDefinition GenerationSidebar = Sidebar(nameof(GenerationSidebar), Sidebars.SidebarType.Generation);
+    public static readonly CommandDefinition DiagramPreview = Sidebar(nameof(DiagramPreview), Sidebars.SidebarType.Preview);
+    public static readonly CommandDefinition PropertiesSidebar = Sidebar(nameof(PropertiesSidebar), Sidebars.SidebarType.Properties);
+    public static readonly CommandDefinition SmartParserSidebar = Sidebar(nameof(SmartParserSidebar), Sidebars.SidebarType.Parser);
+    public static readonly CommandDefinition SmartDesignerSidebar = Sidebar(nameof(SmartDesignerSidebar), Sidebars.SidebarType.SmartDesigner);
+    public static readonly CommandDefinition PresentationAnimationSidebar = Sidebar(nameof(PresentationAnimationSidebar), Sidebars.SidebarType.PresentationAnimation);
+    public static readonly CommandDefinition PersonsSidebar = Sidebar(nameof(PersonsSidebar), Sidebars.SidebarType.Persons);
+    public static readonly CommandDefinition SymbolsSidebar = Sidebar(nameof(SymbolsSidebar), Sidebars.SidebarType.Symbols);
+    public static readonly CommandDefinition GitSidebar = Sidebar(nameof(GitSidebar), Sidebars.SidebarType.Git);
+    public static readonly CommandDefinition DataSourcesSidebar = Sidebar(nameof(DataSourcesSidebar), Sidebars.SidebarType.DataSources);
+    public static readonly CommandDefinition SimulationSidebar = Sidebar(nameof(SimulationSidebar), Sidebars.SidebarType.Simulation);
+    public static readonly CommandDefinition SimulationVariablesSidebar = Sidebar(nameof(SimulationVariablesSidebar), Sidebars.SidebarType.SimulationVariables);
+    public static readonly CommandDefinition ModelHealthSidebar = Sidebar(nameof(ModelHealthSidebar), Sidebars.SidebarType.ModelHealth);
+    public static readonly CommandDefinition DiagramReadabilitySidebar = Sidebar(nameof(DiagramReadabilitySidebar), Sidebars.SidebarType.DiagramReadability);
+
+    public static readonly CommandDefinition SetLineGrid = new(Default, nameof(SetLineGrid), actionFactory: x => new Forms.SetGridTypeAction(x, Core.Projecting.Settings.GridType.Default));
+    public static readonly CommandDefinition SetCrossGrid = new(Default, nameof(SetCrossGrid), actionFactory: x => new Forms.SetGridTypeAction(x, Core.Projecting.Settings.GridType.Crosses));
+    public static readonly CommandDefinition SetDotGrid = new(Default, nameof(SetDotGrid), actionFactory: x => new Forms.SetGridTypeAction(x, Core.Projecting.Settings.GridType.Dots));
+    public static readonly CommandDefinition SetGridSpacing10 = new(Default, nameof(SetGridSpacing10), actionFactory: x => new Forms.SetGridSpacingAction(x, 10));
+    public static readonly CommandDefinition SetGridSpacing15 = new(Default, nameof(SetGridSpacing15), actionFactory: x => new Forms.SetGridSpacingAction(x, 15));
+    public static readonly CommandDefinition SetGridSpacing20 = new(Default, nameof(SetGridSpacing20), actionFactory: x => new Forms.SetGridSpacingAction(x, 20));
+    public static readonly CommandDefinition SetGridSpacing25 = new(Default, nameof(SetGridSpacing25), actionFactory: x => new Forms.SetGridSpacingAction(x, 25));
+
+    public static readonly CommandDefinition DraftRenderingQuality = new(Default, nameof(DraftRenderingQuality), actionFactory: x => new SetRenderingQualityAction(x, Core.Projecting.Settings.RenderingQuality.Draft));
+    public static readonly CommandDefinition NormalRenderingQuality = new(Default, nameof(NormalRenderingQuality), actionFactory: x => new SetRenderingQualityAction(x, Core.Projecting.Settings.RenderingQuality.Normal));
+    public static readonly CommandDefinition BestRenderingQuality = new(Default, nameof(BestRenderingQuality), actionFactory: x => new SetRenderingQualityAction(x, Core.Projecting.Settings.RenderingQuality.Best));
+    public static readonly CommandDefinition SetPortraitOrientation = new(Default, nameof(SetPortraitOrientation), actionFactory: x => new SetDiagramOrientationAction(x, Core.Projecting.PaperOrientation.Portrait));
+    public static readonly CommandDefinition SetLandscapeOrientation = new(Default, nameof(SetLandscapeOrientation), actionFactory: x => new SetDiagramOrientationAction(x, Core.Projecting.PaperOrientation.Landscape));
+    public static readonly CommandDefinition SetRibbonGuiStyle = new(Default, nameof(SetRibbonGuiStyle), actionFactory: x => new Window.SetGuiStyleAction(x, global::GarreTix.Common.Gui.GuiStyle.Ribbon));
+    public static readonly CommandDefinition SetClassicMenuGuiStyle = new(Default, nameof(SetClassicMenuGuiStyle), actionFactory: x => new Window.SetGuiStyleAction(x, global::GarreTix.Common.Gui.GuiStyle.ClassicMenu));
+    public static readonly CommandDefinition PasteAsIndependentCopy = new(Default, nameof(PasteAsIndependentCopy), actionFactory: x => new PasteSpecialAction(x, global::ElleRen.Dialogs.Clipboard.PasteType.PasteCopy));
+    public static readonly CommandDefinition PasteAsNewInstance = new(Default, nameof(PasteAsNewInstance), actionFactory: x => new PasteSpecialAction(x, global::ElleRen.Dialogs.Clipboard.PasteType.PasteInstance));
+    public static readonly CommandDefinition InsertTableColumnLeft = new(Default, nameof(InsertTableColumnLeft), actionFactory: x => new Format.InsertTableColumnAction(x, true));
+    public static readonly CommandDefinition InsertTableColumnRight = new(Default, nameof(InsertTableColumnRight), actionFactory: x => new Format.InsertTableColumnAction(x, false));
+    public static readonly CommandDefinition InsertTableRowAbove = new(Default, nameof(InsertTableRowAbove), actionFactory: x => new Format.InsertTableRowAction(x, true));
+    public static readonly CommandDefinition InsertTableRowBelow = new(Default, nameof(InsertTableRowBelow), actionFactory: x => new Format.InsertTableRowAction(x, false));
+
+    // The drop-down actions whose items carry what the command runs on: a macro, a report, a
+    // recent project's file, a style set's name, an open window, a custom diagram's id.
+    public static readonly CommandDefinition Macros = new(Default, nameof(Macros), arguments: new[] { new ArgumentDefinition("Macro", typeof(object)) },
+        actionFactory: x => new global::ElleRen.Actions.Macros.RunMacroAction(x, x.Argument<object>(0)));
+    public static readonly CommandDefinition Reports = new(Default, nameof(Reports), arguments: new[] { new ArgumentDefinition("Report", typeof(object)) },
+        actionFactory: x => new Forms.ShowReportAction(x, x.Argument<object>(0)));
+    public static readonly CommandDefinition RecentProjects = new(Default, nameof(RecentProjects), arguments: new[] { new ArgumentDefinition("FileName", typeof(GarreTixPath)) },
+        actionFactory: x => new File.OpenProjectAction(x, x.Argument<GarreTixPath>(0)));
+    public static readonly CommandDefinition StyleSets = new(Default, nameof(StyleSets), arguments: new[] { new ArgumentDefinition("StyleSet", typeof(string)) },
+        actionFactory: x => new SetStyleSetAction(x, x.Argument<string>(0)));
+    public static readonly CommandDefinition OpenWindows = new(Default, nameof(OpenWindows), arguments: new[] { new ArgumentDefinition("Window", typeof(System.Windows.Forms.IWin32Window)) },
+        actionFactory: x => new Window.ActivateWindowAction(x, x.Argument<System.Windows.Forms.IWin32Window>(0)));
+    public static readonly CommandDefinition CustomDiagrams = new(Default, nameof(CustomDiagrams), arguments: new[] { new ArgumentDefinition("CustomDiagramType", typeof(string)) },
+        actionFactory: x => new AddDiagramAction(x, new Core.Projecting.DiagramType(typeof(Core.Diagrams.Custom.CustomDiagram), x.Argument<string>(0))),
+        applicationFeature: ApplicationFeature.ExpectedDevelopment);
+
+    // Actions whose names differ from their action classes' names: the diagram exports, the
+    // managers, the grids, the window list, and the others named after what they open or make.
+    public static readonly CommandDefinition ExportDiagramToImage = new(Default, nameof(ExportDiagramToImage), actionFactory: x => new ExportToImageAction(x));
+    public static readonly CommandDefinition ExportDiagramToPdf = new(Default, nameof(ExportDiagramToPdf), actionFactory: x => new ExportToPdfAction(x));
+    public static readonly CommandDefinition NavigateToSourceCode = new(Default, nameof(NavigateToSourceCode), actionFactory: x => new NavigateToElementSourceCodeAction(x));
+    public static readonly CommandDefinition AddGlossary = new(Default, nameof(AddGlossary), actionFactory: x => new Project.AddGlossaryAction(x, false));
+    public static readonly CommandDefinition BuildDataVaultFromErd = new(Default, nameof(BuildDataVaultFromErd), actionFactory: x => new Core.CommandProcessing.Actions.BuildDataVaultFromErdAction(x));
+    public static readonly CommandDefinition CloseAll = new(Default, nameof(CloseAll), actionFactory: x => new Tools.CloseAllTabsAction(x));
+    public static readonly CommandDefinition CreateNewAlias = new(Default, nameof(CreateNewAlias), actionFactory: x => new CreateNewAliasGroupAction(x));
+    public static readonly CommandDefinition CreateNewTranslation = new(Default, nameof(CreateNewTranslation), actionFactory: x => new CreateNewTranslationGroupAction(x));
+    public static readonly CommandDefinition CreateDiagramWithMapping = new(Default, nameof(CreateDiagramWithMapping), actionFactory: x => new Versioning.CreateNewDiagramWithMappingAction(x));
+    public static readonly CommandDefinition ShowDistributeDialog = new(Default, nameof(ShowDistributeDialog), actionFactory: x => new Arrange.CustomDistributeAction(x));
+    public static readonly CommandDefinition EditCurrentStyleSet = new(Default, nameof(EditCurrentStyleSet), actionFactory: x => new global::ElleRen.Actions.StyleSets.EditStyleSetAction(x));
+    public static readonly CommandDefinition GenerateProjectHierarchy = new(Default, nameof(GenerateProjectHierarchy), actionFactory: x => new Forms.GenerateProjectHierarchyDiagramAction(x));
+    public static readonly CommandDefinition ParagraphBordersAndBackgroundProperties = new(Default, nameof(ParagraphBordersAndBackgroundProperties), actionFactory: x => new Format.ParagraphBordersAndBackgroundAction(x));
+    public static readonly CommandDefinition SelectAllIncomingElementsAction = new(Default, nameof(SelectAllIncomingElementsAction), actionFactory: x => new Core.CommandProcessing.Actions.Selection.SelectAllIncomingElementsAction(x));
+    public static readonly CommandDefinition SelectAllOutgoingElementsAction = new(Default, nameof(SelectAllOutgoingElementsAction), actionFactory: x => new Core.CommandProcessing.Actions.Selection.SelectAllOutgoingElementsAction(x));
+    public static readonly CommandDefinition StartServerConsole = new(Default, nameof(StartServerConsole), actionFactory: x => new Server.ServerConsoleAction(x));
+    public static readonly CommandDefinition SetCustomPresentationStyle = new(Default, nameof(SetCustomPresentationStyle), actionFactory: x => new Element.SetElementCustomPresentationAction(x));
+    public static readonly CommandDefinition DiagramsGrid = new(Default, nameof(DiagramsGrid), actionFactory: x => new Forms.ShowDiagramGridAction(x));
+    public static readonly CommandDefinition StereotypesGrid = new(Default, nameof(StereotypesGrid), actionFactory: x => new Forms.ShowStereotypeGridAction(x));
+    public static readonly CommandDefinition TaggedValuesGrid = new(Default, nameof(TaggedValuesGrid), actionFactory: x => new Forms.ShowTaggedValueGridAction(x));
+    public static readonly CommandDefinition AllOpenWindows = new(Default, nameof(AllOpenWindows), actionFactory: x => new Window.ShowWindowsFormAction(x));
+    public static readonly CommandDefinition RunGuiSimulation = new(Default, nameof(RunGuiSimulation), actionFactory: x => new GuiSimulation.StartGuiSimulationAction(x));
+    public static readonly CommandDefinition DefaultNames = new(Default, nameof(DefaultNames), actionFactory: x => new Tools.DefaultNamesManagerAction(x));
+    public static readonly CommandDefinition Stereotypes = new(Default, nameof(Stereotypes), actionFactory: x => new Tools.StereotypesManagerAction(x));
+    public static readonly CommandDefinition TaggedValues = new(Default, nameof(TaggedValues), actionFactory: x => new Tools.TaggedValuesManagerAction(x));
+    public static readonly CommandDefinition Types = new(Default, nameof(Types), actionFactory: x => new Tools.TypesManagerAction(x));
+    public static readonly CommandDefinition Graphics = new(Default, nameof(Graphics), actionFactory: x => new Tools.GraphicsManagerAction(x));
+    public static readonly CommandDefinition ConnectionStrings = new(Default, nameof(ConnectionStrings), actionFactory: x => new Tools.ConnectionStringsManagerAction(x));
+    public static readonly CommandDefinition ToggleAntiAliasing = new(Default, nameof(ToggleAntiAliasing), actionFactory: x => new ToggleAntiAliasedRenderingAction(x));
+    public static readonly CommandDefinition SnapLines = new(Default, nameof(SnapLines), actionFactory: x => new Forms.ToggleAutoSnaplinesAction(x));
+
+    public static readonly CommandDefinition Copy = new(Default, nameof(Copy), actionFactory: x => new ClipboardEditAction(x, ClipboardEditAction.Operation.Copy));
+    public static readonly CommandDefinition Cut = new(Default, nameof(Cut), actionFactory: x => new ClipboardEditAction(x, ClipboardEditAction.Operation.Cut));
+    public static readonly CommandDefinition Delete = new(Default, nameof(Delete), actionFactory: x => new ClipboardEditAction(x, ClipboardEditAction.Operation.Delete));
+    public static readonly CommandDefinition SelectAll = new(Default, nameof(SelectAll), actionFactory: x => new ClipboardEditAction(x, ClipboardEditAction.Operation.SelectAll));
+
+    // The page sizes of the diagram: the screen resolutions and the ISO and North American paper
+    // sizes that the size names stand for; DiagramSize opens the custom size dialog.
+    public static readonly CommandDefinition DiagramSize = new(Default, nameof(DiagramSize), actionFactory: x => new SetDiagramSizeAction(x, null));
+    public static readonly CommandDefinition SetSizeScreenVGA = PageSize(nameof(SetSizeScreenVGA), 640, 480, Core.Projecting.LengthUnit.Pixel);
+    public static readonly CommandDefinition SetSizeScreenSVGA = PageSize(nameof(SetSizeScreenSVGA), 800, 600, Core.Projecting.LengthUnit.Pixel);
+    public static readonly CommandDefinition SetSizeScreenXGA = PageSize(nameof(SetSizeScreenXGA), 1024, 768, Core.Projecting.LengthUnit.Pixel);
+    public static readonly CommandDefinition SetSizeScreenHD = PageSize(nameof(SetSizeScreenHD), 1280, 720, Core.Projecting.LengthUnit.Pixel);
+    public static readonly CommandDefinition SetSizeScreenFullHD = PageSize(nameof(SetSizeScreenFullHD), 1920, 1080, Core.Projecting.LengthUnit.Pixel);
+    public static readonly CommandDefinition SetSizeScreenWUXGA = PageSize(nameof(SetSizeScreenWUXGA), 1920, 1200, Core.Projecting.LengthUnit.Pixel);
+    public static readonly CommandDefinition SetSizeScreenQHD = PageSize(nameof(SetSizeScreenQHD), 2560, 1440, Core.Projecting.LengthUnit.Pixel);
+    public static readonly CommandDefinition SetSizeScreen4KUHD = PageSize(nameof(SetSizeScreen4KUHD), 3840, 2160, Core.Projecting.LengthUnit.Pixel);
+    public static readonly CommandDefinition SetSizeScreen8KUHD = PageSize(nameof(SetSizeScreen8KUHD), 7680, 4320, Core.Projecting.LengthUnit.Pixel);
+    public static readonly CommandDefinition SetSizeA5 = PageSize(nameof(SetSizeA5), 148, 210, Core.Projecting.LengthUnit.Milimeter);
+    public static readonly CommandDefinition SetSizeA4 = PageSize(nameof(SetSizeA4), 210, 297, Core.Projecting.LengthUnit.Milimeter);
+    public static readonly CommandDefinition SetSizeA3 = PageSize(nameof(SetSizeA3), 297, 420, Core.Projecting.LengthUnit.Milimeter);
+    public static readonly CommandDefinition SetSizeA2 = PageSize(nameof(SetSizeA2), 420, 594, Core.Projecting.LengthUnit.Milimeter);
+    public static readonly CommandDefinition SetSizeA1 = PageSize(nameof(SetSizeA1), 594, 841, Core.Projecting.LengthUnit.Milimeter);
+    public static readonly CommandDefinition SetSizeA0 = PageSize(nameof(SetSizeA0), 841, 1189, Core.Projecting.LengthUnit.Milimeter);
+    public static readonly CommandDefinition SetSizeLetter = PageSize(nameof(SetSizeLetter), 8.5f, 11, Core.Projecting.LengthUnit.Inch);
+    public static readonly CommandDefinition SetSizeLegal = PageSize(nameof(SetSizeLegal), 8.5f, 14, Core.Projecting.LengthUnit.Inch);
+    public static readonly CommandDefinition SetSizeJuniorLegal = PageSize(nameof(SetSizeJuniorLegal), 5, 8, Core.Projecting.LengthUnit.Inch);
+    public static readonly CommandDefinition SetSizeLedger = PageSize(nameof(SetSizeLedger), 17, 11, Core.Projecting.LengthUnit.Inch);
+    public static readonly CommandDefinition SetSizeTabloid = PageSize(nameof(SetSizeTabloid), 11, 17, Core.Projecting.LengthUnit.Inch);
+
+    private static CommandDefinition PageSize(string name, float width, float height, Core.Projecting.LengthUnit unit)
+    {
+        return new(Default, name, actionFactory: x => new SetDiagramSizeAction(x, new Core.Projecting.DiagramSize(width, height, unit, Core.Projecting.DiagramSizeType.Fixed)));
+    }
+
+    private static CommandDefinition FitZoom(string name, Core.ZoomType zoomType)
+    {
+        return new(Default, name, actionFactory: x => new Zoom.FitZoomAction(x, zoomType));
+    }
+
+    private static CommandDefinition Sidebar(string name, Sidebars.SidebarType sidebar)
+    {
+        return new(Default, name, actionFactory: x => new Sidebars.ShowSidebarAction(x, sidebar));
+    }
 }

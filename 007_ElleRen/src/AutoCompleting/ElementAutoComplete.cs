@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ElementSearcher = ElleRen.Core.Projecting.Searching.ElementSearcher;
-using Attributes = ElleRen.Core.Attributes;
 
 namespace ElleRen.AutoCompleting
 {
@@ -39,7 +38,7 @@ namespace ElleRen.AutoCompleting
                             Type = "Element",
                             Command = UIActionCatalog.SelectElement.Command,
                             Data = result.FoundElement.Iid,
-                            Priority = GetPriority(result.StartTextIndex, result.FoundPart),
+                            Priority = (int)GetPriority(result.StartTextIndex, result.FoundPart),
                         });
                     }
                 }

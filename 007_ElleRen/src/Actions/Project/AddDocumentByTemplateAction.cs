@@ -79,7 +79,7 @@ namespace ElleRen.Actions.Project
 
                 // The template's file and name are recorded on the document so that it can be
                 // traced back to its template.
-                document.GeneratedByTemplateFile = template.Filename;
+                document.GeneratedByTemplateFile = template.Filename?.Path;
                 document.GeneratedByTemplateName = template.Name;
                 document.Text = generatedDocument.Text;
                 progressForm.Close();
@@ -117,7 +117,7 @@ namespace ElleRen.Actions.Project
         {
             double progress = Math.Max(Math.Min(e.Progress, 1.0), 0.0);
             if (progressForm != null)
-                progressForm.SetProgress(progress);
+                progressForm.SetProgress((float)progress);
         }
 
         /// <summary>

@@ -7,13 +7,9 @@ using GarreTix.Controls.FastTree;
 using GarreTix.Localization;
 using ElleRen.Controls;
 using ElleRen.Core;
-using ElleRen.Core.Diagram;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.Diagramming.ProcessFlow;
-using ElleRen.Core.Diagramming.UmlClass;
 using ElleRen.Core.Diagramming.UmlUseCase;
-using ElleRen.Core.Manipulation;
-using ElleRen.Core.Presentation;
 using ElleRen.Core.Projecting;
 using ElleRen.ProjectTreeCreation;
 using ElleRen.Resources;
@@ -104,7 +100,7 @@ namespace ElleRen.Sidebars.ProjectTree
                     // The event carries the folder after assignment, so handlers can read the new
                     // value from the arguments or from ContextFolder and get the same folder,
                     // including null.
-                    OnContextFolderChanged(new FolderEventArgs(contextFolder));
+                    OnContextFolderChanged(new Core.Projecting.FolderEventArgs(contextFolder));
                 }
             }
         }
@@ -284,7 +280,7 @@ namespace ElleRen.Sidebars.ProjectTree
         /// Raised from the ContextFolder setter only when the folder actually changes; derived
         /// classes can override this to react before or instead of subscribers.
         /// </summary>
-        protected virtual void OnContextFolderChanged(FolderEventArgs e)
+        protected virtual void OnContextFolderChanged(Core.Projecting.FolderEventArgs e)
         {
             // The null check means raising the event with no subscribers does nothing.
             if (ContextFolderChanged != null)

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 #endregion
 
-namespace ElleRen.Controls.AdvancedAutoComplete
+namespace GarreTix.Controls.AdvancedAutoComplete
 {
 
     /// <summary>
@@ -28,6 +28,24 @@ namespace ElleRen.Controls.AdvancedAutoComplete
         #endregion
 
         #region Properties
+
+        /// <summary>The auto-complete list's size before scaling to the screen's dpi.</summary>
+        public int DropDownWidth { get; set; } = 400;
+
+        public int DropDownHeight { get; set; } = 300;
+
+        public int ScaledDropDownWidth => (int)(DropDownWidth * GarreTix.Common.Gui.Rendering.ApplicationRenderer.GetScaleFactor(this));
+
+        public int ScaledDropDownHeight => (int)(DropDownHeight * GarreTix.Common.Gui.Rendering.ApplicationRenderer.GetScaleFactor(this));
+
+        /// <summary>Whether the list opens with its first item chosen.</summary>
+        public bool AutoSelectFirst { get; set; } = true;
+
+        /// <summary>Forgets the chosen item without running it.</summary>
+        public void ClearSelection()
+        {
+            selectedItem = null;
+        }
 
         public string WaterMarkText
         {

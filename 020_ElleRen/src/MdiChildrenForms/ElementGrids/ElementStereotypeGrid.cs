@@ -5,16 +5,16 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using ElleRen.Controls.FastGrid;
+using GarreTix.Controls.FastGrid;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Pickers;
-using ElleRen.Localization;
+using GarreTix.Localization;
 using ElleRen.Core;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.PropertiesCommands;
 
-namespace ElleRen.MdiChildrenForms.ElementGrids
+namespace ElleRen.Forms.ElementGrids
 {
     public class ElementStereotypeGrid : UserControl, ILocalizable
     {
@@ -23,8 +23,8 @@ namespace ElleRen.MdiChildrenForms.ElementGrids
         List<string> stereotypes = new List<string>();
         List<string> removedStereotypes = new List<string>();
 
-        List<ModelElement> elements = new List<ModelElement>();
-        List<ModelElement> removedElements = new List<ModelElement>();
+        List<IModelElement> elements = new List<IModelElement>();
+        List<IModelElement> removedElements = new List<IModelElement>();
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Project Project
@@ -37,11 +37,11 @@ namespace ElleRen.MdiChildrenForms.ElementGrids
                 project = value;
                 // The element list is read from the project only here. Elements added to the
                 // project later do not appear until they are chosen with the element picker.
-                elements = project.GetItems(true, true, true);
+                elements = project.GetElements(true, true, true);
                 UpdateContent();
-                project.CommandExecuted += new CommandStack.ExecutedEventHandler(project_CommandExecuted);
-                project.CommandUndone += new CommandStack.ExecutedEventHandler(project_CommandUndone);
-                project.CommandRedone += new CommandStack.ExecutedEventHandler(project_CommandRedone);
+                project.CommandExecuted += project_CommandExecuted;
+                project.CommandUndone += project_CommandUndone;
+                project.CommandRedone += project_CommandRedone;
             }
         }
         Project project;
@@ -54,12 +54,12 @@ namespace ElleRen.MdiChildrenForms.ElementGrids
 
             ApplyLocalization();
 
-            mainToolStrip.Renderer = ApplicationInfo.DefaultToolStripRenderer;
+            mainToolStrip.Renderer = GarreTix.Controls.ApplicationDefaults.DefaultToolStripRenderer;
         }
 
-        private void BindStereotypes(List<ModelElement> elements)
+        private void BindStereotypes(List<IModelElement> elements)
         {
-            List<string> allStereotypes = elements.SelectMany(x => x.Stereotypes).Distinct().ToList();
+            List<string> allStereotypes = elements.SelectMany(x => x.Stereotypes).Select(x => x.Name).Distinct().ToList();
 
             // The union keeps stereotypes the user picked even when no listed element carries them
             // yet, so their columns stay in the grid.
@@ -140,11 +140,11 @@ namespace ElleRen.MdiChildrenForms.ElementGrids
                 Command command;
                 if (((bool)e.NewValue) == true)
                 {
-                    command = new AddStereotypeCommand((IStereotypable)currentElement, columnValue);
+                    command = new AddStereotypeCommand((ElleRen.Core.DiagramItems.Stereotyping.IStereotypableElement)currentElement, columnValue);
                 }
                 else
                 {
-                    command = new RemoveStereotypeCommand((IStereotypable)currentElement, columnValue);
+                    command = new RemoveStereotypeCommand((ElleRen.Core.DiagramItems.Stereotyping.IStereotypableElement)currentElement, columnValue);
                 }
 
                 // The grid is not changed here; executing the command raises CommandExecuted, and
@@ -255,7 +255,7 @@ namespace ElleRen.MdiChildrenForms.ElementGrids
             MultipleElementsPickerForm mepf = new MultipleElementsPickerForm(this.project, this.elements);
             if (mepf.ShowDialog() == DialogResult.OK)
             {
-                List<ModelElement> resultElements = mepf.SelectedModelElements;
+                var resultElements = mepf.SelectedModelElements;
 
                 // removedElements is passed in as well, so elements the user dropped stay out of
                 // the list.
@@ -303,7 +303,7 @@ namespace ElleRen.MdiChildrenForms.ElementGrids
         /// </summary>
         private void InitializeComponent()
         {
-            this.grid = new ElleRen.Controls.FastGrid.FastGrid();
+            this.grid = new GarreTix.Controls.FastGrid.FastGrid();
             this.mainToolStrip = new System.Windows.Forms.ToolStrip();
             this.chooseStereotypesToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.chooseElementsToolStripButton = new System.Windows.Forms.ToolStripButton();
@@ -325,8 +325,8 @@ namespace ElleRen.MdiChildrenForms.ElementGrids
             this.grid.CurrentColumnIndex = 1;
             this.grid.CurrentRowIndex = 1;
             this.grid.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.grid.EditStyle = ElleRen.Controls.FastGrid.EditStyle.OnSingleClick;
-            this.grid.FixedCellEditStyle = ElleRen.Controls.FastGrid.EditStyle.Disabled;
+            this.grid.EditStyle = GarreTix.Controls.FastGrid.EditStyle.OnSingleClick;
+            this.grid.FixedCellEditStyle = GarreTix.Controls.FastGrid.EditStyle.Disabled;
             this.grid.FixedColumns = 1;
             this.grid.FixedRows = 1;
             this.grid.Location = new System.Drawing.Point(0, 25);
@@ -336,7 +336,7 @@ namespace ElleRen.MdiChildrenForms.ElementGrids
             this.grid.Size = new System.Drawing.Size(635, 432);
             this.grid.TabIndex = 1;
             this.grid.VerticalTextInColumns = true;
-            this.grid.CellEdited += new ElleRen.Controls.FastGrid.FastGrid.CellEditedEventHandler(this.grid_CellEdited);
+            this.grid.CellEdited += new GarreTix.Controls.FastGrid.FastGrid.CellEditedEventHandler(this.grid_CellEdited);
             // 
             // mainToolStrip
             // 

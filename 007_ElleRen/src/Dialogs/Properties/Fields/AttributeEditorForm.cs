@@ -19,7 +19,6 @@ using ElleRen.Dialogs;
 using ElleRen.Dialogs.Properties;
 using ElleRen.Dialogs.Properties.ModelPart;
 using ElleRen.Types;
-using ChangedEventArgs = ElleRen.Controls.Documentation.ChangedEventArgs;
 
 namespace ElleRen.Dialogs.Properties.Fields;
 
@@ -44,6 +43,12 @@ public partial class AttributeEditorForm : DialogForm, IRestorableDialog, IPrope
     {
         get { return this.attribute; }
         set { this.attribute = value; }
+    }
+
+    object IPropertiesDialog.EditedItem
+    {
+        get { return this.attribute; }
+        set { this.attribute = value as AttributeField; }
     }
 
     #region Constructors
@@ -73,8 +78,8 @@ public partial class AttributeEditorForm : DialogForm, IRestorableDialog, IPrope
 
         // The source code control gets the attribute before theming and scaling are applied, so it
         // is loaded even if the form is never shown.
-        propertySourceCodeControl.Element = attribute;
-        propertySourceCodeControl.LoadSourceCodeOwner(attribute);
+        propertySourceCodeControl.Element = attribute.Property;
+        propertySourceCodeControl.LoadSourceCodeOwner(attribute.Property);
         this.InitializeScalingAndTheme();
     }
 

@@ -327,7 +327,7 @@ namespace ElleRen.Dialogs.Properties.Fields
         {
           //cleanup created attributes
           // remove property from Project.Properties list so that we dont end up with unused dependent objects in the project
-          Project.UnregisterModelElement(attribute.Property.Uid);
+          Project.UnregisterModelElement(attribute.Property);
           Project.UnregisterField(attribute);
 
           // restore old state of counters to ensure renamed objects get the right values
@@ -451,14 +451,14 @@ namespace ElleRen.Dialogs.Properties.Fields
             if (endPos > startPos)
             {
               var id = s.Substring(startPos + 1, endPos - startPos - 1);
-              attributeProperties.Add("Type", Project.TypeManager.GetTypeById(id, true));
+              attributeProperties.Add("Type", Project.TypeManager.GetTypeById(id));
             }
             else
-              attributeProperties.Add("Type", Project.TypeManager.GetTypeByName((string)typeObj, true, null, false, null, null));
+              attributeProperties.Add("Type", Project.TypeManager.GetTypeByName((string)typeObj, true));
           }
           else
           {
-            attributeProperties.Add("Type", Project.TypeManager.GetTypeByName((string)typeObj, true, null, false, null, null));
+            attributeProperties.Add("Type", Project.TypeManager.GetTypeByName((string)typeObj, true));
           }
         }
         else

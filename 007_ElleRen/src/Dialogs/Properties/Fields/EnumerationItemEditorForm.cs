@@ -10,6 +10,7 @@ using ElleRen.Core.Projecting.Stereotypes;
 using GarreTix.Controls;
 using GarreTix.Localization;
 using GarreTix.Controls.Base;
+using ElleRen.Controls.Documentation;
 
 namespace ElleRen.Dialogs.Properties.Fields
 {
@@ -80,6 +81,12 @@ namespace ElleRen.Dialogs.Properties.Fields
         {
             get { return this.enumerationItem; }
             set { this.enumerationItem = value; }
+        }
+
+        object IPropertiesDialog.EditedItem
+        {
+            get { return this.enumerationItem; }
+            set { this.enumerationItem = value as ElleRen.Core.DiagramItems.Fields.EnumerationItemField; }
         }
 
         // Used to avoid setting the initial focus more than once.

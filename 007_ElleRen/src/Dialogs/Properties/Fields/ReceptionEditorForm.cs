@@ -18,6 +18,7 @@ using GarreTix.Controls.Base;
 using GarreTix.Controls.ThemedControls;
 using GarreTix.Common.Commands;
 using ElleRen.Types;
+using ElleRen.Controls.Documentation;
 
 namespace ElleRen.Dialogs.Properties.Fields
 {
@@ -73,6 +74,12 @@ namespace ElleRen.Dialogs.Properties.Fields
 		{
 			get { return reception; }
 			set { reception = value; }
+		}
+
+		object IPropertiesDialog.EditedItem
+		{
+			get { return reception; }
+			set { reception = value as ReceptionField; }
 		}
 
 		private System.ComponentModel.IContainer components = null;

@@ -1,5 +1,6 @@
 // Element classes that the element tables (MetaModel/AllTypes) name in this namespace and that no other file declared.
 using System;
+using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Xml;
 using System.Xml.Linq;
@@ -56,9 +57,10 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public override void SaveDetail(XmlTextWriter xw)
         {
-            base.SaveDetail(xw);
+            // the attribute before the base's trigger elements
             if (!CancelActivity)
                 xw.WriteAttributeString("cancel-activity", SimXmlWriter.BooleanToString(CancelActivity));
+            base.SaveDetail(xw);
         }
 
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
@@ -240,9 +242,35 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnChoreographySubProcess CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnChoreographySubProcess(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        private readonly ChoreographyParticipants participants = new ChoreographyParticipants();
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>The participants that exchange the messages; the first bands of the shape.</summary>
+        public List<BpmnParticipant> Participants
+        {
+            get { return participants.GetParticipants(Project); }
+            set { participants.SetParticipants(value); }
+        }
+
+        /// <summary>The participant that sends the first message.</summary>
+        public BpmnParticipant Initiating
+        {
+            get { return participants.GetInitiating(Project); }
+            set { participants.SetInitiating(value); }
+        }
+
+        public ChoreographyLoopType LoopType { get; set; }
+
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (LoopType != ChoreographyLoopType.None) xw.WriteAttributeString("loop-type", LoopType.ToString());
+            participants.Save(xw);
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            LoopType = Enum.TryParse(SimXmlReader.GetValue(elem?.Attribute("loop-type")), out ChoreographyLoopType loopType) ? loopType : ChoreographyLoopType.None;
+            participants.Load(elem);
+        }
     }
 
     [Serializable]
@@ -272,9 +300,35 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnChoreographyTask CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnChoreographyTask(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        private readonly ChoreographyParticipants participants = new ChoreographyParticipants();
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>The participants that exchange the messages; the first bands of the shape.</summary>
+        public List<BpmnParticipant> Participants
+        {
+            get { return participants.GetParticipants(Project); }
+            set { participants.SetParticipants(value); }
+        }
+
+        /// <summary>The participant that sends the first message.</summary>
+        public BpmnParticipant Initiating
+        {
+            get { return participants.GetInitiating(Project); }
+            set { participants.SetInitiating(value); }
+        }
+
+        public ChoreographyLoopType LoopType { get; set; }
+
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (LoopType != ChoreographyLoopType.None) xw.WriteAttributeString("loop-type", LoopType.ToString());
+            participants.Save(xw);
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            LoopType = Enum.TryParse(SimXmlReader.GetValue(elem?.Attribute("loop-type")), out ChoreographyLoopType loopType) ? loopType : ChoreographyLoopType.None;
+            participants.Load(elem);
+        }
     }
 
     [Serializable]
@@ -746,6 +800,16 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         /// <summary>Whether all of several triggers must occur (rather than any one).</summary>
         public bool ParallelMultiple { get; set; }
 
+        private List<EventDefinitions.EventDefinition> definitions = new List<EventDefinitions.EventDefinition>();
+
+        /// <summary>The event's triggers (message, timer, error ...); changed only through SetDefinitions.</summary>
+        public IReadOnlyList<EventDefinitions.EventDefinition> Definitions => definitions;
+
+        public void SetDefinitions(IEnumerable<EventDefinitions.EventDefinition> value)
+        {
+            definitions = value?.ToList() ?? new List<EventDefinitions.EventDefinition>();
+        }
+
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnEvent CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnEvent(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw)
@@ -757,6 +821,8 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
                 xw.WriteAttributeString("throw", SimXmlWriter.BooleanToString(IsThrow));
             if (ParallelMultiple)
                 xw.WriteAttributeString("parallel-multiple", SimXmlWriter.BooleanToString(ParallelMultiple));
+            foreach (EventDefinitions.EventDefinition definition in definitions)
+                definition.Save(xw);
         }
 
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
@@ -765,6 +831,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
             IsInterrupting = elem.Attribute("interrupting") == null || SimXmlReader.GetBoolean(elem.Attribute("interrupting"));
             IsThrow = SimXmlReader.GetBoolean(elem.Attribute("throw"));
             ParallelMultiple = SimXmlReader.GetBoolean(elem.Attribute("parallel-multiple"));
+            SetDefinitions(elem.Elements("trigger").Select(x => EventDefinitions.EventDefinition.Load(this, x)).Where(x => x != null));
         }
     }
 
@@ -1102,9 +1169,34 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        private List<BpmnResourceParameter> parameters = new List<BpmnResourceParameter>();
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>The resource's parameters; changed only through SetParameters.</summary>
+        public ReadOnlyCollection<BpmnResourceParameter> Parameters => parameters.AsReadOnly();
+
+        public void SetParameters(IEnumerable<BpmnResourceParameter> value)
+        {
+            parameters = value?.ToList() ?? new List<BpmnResourceParameter>();
+        }
+
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            foreach (BpmnResourceParameter parameter in parameters)
+            {
+                xw.WriteStartElement("parameter");
+                xw.WriteAttributeString("name", parameter.Name ?? "");
+                xw.WriteAttributeString("type", parameter.Type ?? "");
+                if (parameter.IsRequired)
+                    xw.WriteAttributeString("required", SimXmlWriter.BooleanToString(true));
+                xw.WriteEndElement();
+            }
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            SetParameters(elem.Elements("parameter").Select(x => new BpmnResourceParameter(this, SimXmlReader.GetValue(x.Attribute("name")),
+                SimXmlReader.GetValue(x.Attribute("type")), SimXmlReader.GetBoolean(x.Attribute("required")))));
+        }
     }
 
     [Serializable]
@@ -1190,7 +1282,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
     }
 
     [Serializable]
-    public class BpmnSubProcess : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubProcess>
+    public class BpmnSubProcess : BpmnActivity<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubProcess>, IBpmnActivity
     {
         public const string ElementTypeName = "bpmn-sub-process";
 
@@ -1206,9 +1298,59 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubProcess CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubProcess(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>How many tokens must arrive before the sub-process starts.</summary>
+        public int StartQuantity { get; set; } = 1;
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>How many tokens the sub-process sends on when it completes.</summary>
+        public int CompletionQuantity { get; set; } = 1;
+
+        public bool IsForCompensation { get; set; }
+
+        public BpmnLoopCharacteristics LoopCharacteristics { get; set; }
+
+        /// <summary>An ad-hoc sub-process: its activities run in no order the flow gives.</summary>
+        public bool IsAdHocProcess { get; set; }
+
+        /// <summary>Whether the activities of an ad-hoc sub-process run in parallel or one after another.</summary>
+        public AdHocOrdering Ordering { get; set; }
+
+        /// <summary>Whether the running activities of an ad-hoc sub-process are cancelled when its completion condition holds.</summary>
+        public bool CancelRemainingInstances { get; set; } = true;
+
+        /// <summary>The condition that completes an ad-hoc sub-process.</summary>
+        public string CompletionCondition { get; set; }
+
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            xw.WriteAttributeString("start-quantity", StartQuantity.ToString());
+            xw.WriteAttributeString("completion-quantity", CompletionQuantity.ToString());
+            if (IsForCompensation)
+                xw.WriteAttributeString("for-compensation", SimXmlWriter.BooleanToString(IsForCompensation));
+            if (IsTriggeredByEvent)
+                xw.WriteAttributeString("triggered-by-event", SimXmlWriter.BooleanToString(IsTriggeredByEvent));
+            if (IsAdHocProcess)
+            {
+                xw.WriteAttributeString("ad-hoc", SimXmlWriter.BooleanToString(IsAdHocProcess));
+                xw.WriteAttributeString("ordering", Ordering.ToString());
+                xw.WriteAttributeString("cancel-remaining", SimXmlWriter.BooleanToString(CancelRemainingInstances));
+                if (!string.IsNullOrEmpty(CompletionCondition))
+                    xw.WriteAttributeString("completion-condition", CompletionCondition);
+            }
+            base.SaveDetail(xw);
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            StartQuantity = int.TryParse(SimXmlReader.GetValue(elem.Attribute("start-quantity")), out int start) ? start : 1;
+            CompletionQuantity = int.TryParse(SimXmlReader.GetValue(elem.Attribute("completion-quantity")), out int completion) ? completion : 1;
+            IsForCompensation = SimXmlReader.GetBoolean(elem.Attribute("for-compensation"));
+            IsTriggeredByEvent = SimXmlReader.GetBoolean(elem.Attribute("triggered-by-event"));
+            IsAdHocProcess = SimXmlReader.GetBoolean(elem.Attribute("ad-hoc"));
+            Ordering = Enum.TryParse(SimXmlReader.GetValue(elem.Attribute("ordering")), out AdHocOrdering ordering) ? ordering : AdHocOrdering.Parallel;
+            CancelRemainingInstances = elem.Attribute("cancel-remaining") == null || SimXmlReader.GetBoolean(elem.Attribute("cancel-remaining"));
+            CompletionCondition = SimXmlReader.GetValue(elem.Attribute("completion-condition"));
+        }
     }
 
     [Serializable]
@@ -1224,7 +1366,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
     }
 
     [Serializable]
-    public class BpmnTask : BpmnActivity<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTask>
+    public class BpmnTask : BpmnActivity<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTask>, IBpmnActivity
     {
         public const string ElementTypeName = "bpmn-task";
 
