@@ -57,6 +57,7 @@ using ElleRen.Svg;
 using ElleRen.Synchro.Synchronization;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.Charts;
+using ElleRen.Controls.Documentation;
 
 namespace ElleRen.Dialogs.Properties
 {
@@ -611,7 +612,7 @@ using TableChart = ElleRen.Core.DiagramItems.Infographic.TableChart;
                                                              "UmlFrame")) { Icon = tabAttributes });
                 editorsPages.Add(new FrameDefinitionControl(this, project));
             }
-            else if (editedModelElement is UmlInstanceSpecification)
+            else if (editedModelElement is UmlObject)
             {
                 associatedTabPages.Add(new BetterTabPage(Localizer.Instance.GetLocalized(
                                                              LocalizedFormName,
