@@ -13,5 +13,10 @@ namespace ElleRen.Core.DiagramItems.Erd
 		/// </summary>
 		IErdEntity BaseErdEntity { get; }
 		bool IsFieldDescriptionDisplayed { get; }
+
+		/// <summary>Whether the entity shows its fields' descriptions, and its data rows; null follows the style.</summary>
+		bool? ShowFieldDescription { get; set; }
+
+		bool? ShowData { get; set; }
 	}
 }
