@@ -212,6 +212,12 @@ namespace ElleRen.Core
             CopyDirectory(LocalPath(source), LocalPath(target), true);
         }
 
+        /// <summary>Copies the folder tree; files already in the target are kept unless overwrite is set.</summary>
+        public void CopyDirectoryRecursively(GarreTixPath source, GarreTixPath target, bool overwrite)
+        {
+            CopyDirectory(LocalPath(source), LocalPath(target), overwrite);
+        }
+
         /// <summary>
         /// The path itself when no file is there; otherwise the first free "name (n).ext".
         /// </summary>
