@@ -271,8 +271,8 @@ public class TaggedValuesControl : UserControl, ILocalizable, ISaveableEditor
       var tvsNew = new List<TaggedValue>();
       foreach (var tv in tvs)
       {
-         // Each value goes through the copy constructor before it is handed to the command.
-         tvsNew.Add(new TaggedValue(tv));
+         // Each value is copied (Clone) before it is handed to the command.
+         tvsNew.Add(tv.Clone());
       }
 
       return new SetTaggedValuesCommand(element, tvsNew);
@@ -334,7 +334,11 @@ public class TaggedValuesControl : UserControl, ILocalizable, ISaveableEditor
       else if (value is GridTaggedValue gtv)
          tv = new TaggedValue(name, type, gtv.Item);
       else
-         tv = new TaggedValue(originalTv) { Name = name, Value = value };
+      {
+         tv = originalTv.Clone();
+         tv.Name = name;
+         tv.Value = value;
+      }
 
       // Preserve descriptor data from the original tagged value
       if (tv != null)
@@ -494,7 +498,7 @@ public class TaggedValuesControl : UserControl, ILocalizable, ISaveableEditor
          // The copy goes directly below the clicked row and opens in edit mode on its value cell.
          if (taggedValuesGrid.Data.Rows[e.RowIndex].Tag is TaggedValue tv)
          {
-            var row = AddTaggedValueToGrid(taggedValuesGrid, new TaggedValue(tv), e.RowIndex + 1);
+            var row = AddTaggedValueToGrid(taggedValuesGrid, tv.Clone(), e.RowIndex + 1);
             row.SetCell(addColumn, new GridButton("", addIcon));
             taggedValuesGrid.CurrentRowIndex = e.RowIndex + 1;
             taggedValuesGrid.CurrentColumnIndex = valueColumn.Index;
