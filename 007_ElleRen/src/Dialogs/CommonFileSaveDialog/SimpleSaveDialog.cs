@@ -10,7 +10,7 @@ namespace ElleRen.Dialogs.CommonFileSaveDialog
     /// <summary>
     /// Asks for the name of a new profile file (a report, a graphic, a diagram template ...): the
     /// file goes into the profile folder of its kind, with DefaultFileExtension. FileName is the
-    /// name typed (without folder and extension), FilePath the full path.
+    /// name typed (without folder and extension), FilePath the file's path.
     /// </summary>
     public class SimpleSaveDialog : DialogForm
     {
@@ -55,7 +55,10 @@ namespace ElleRen.Dialogs.CommonFileSaveDialog
             set => nameTextBox.Text = value;
         }
 
-        public string FilePath
+        /// <summary>The file on this computer that the name stands for.</summary>
+        public GarreTixPath FilePath => new GarreTixPath(PathKind.LocalComputer, FullPath);
+
+        private string FullPath
         {
             get
             {
@@ -82,12 +85,12 @@ namespace ElleRen.Dialogs.CommonFileSaveDialog
                     nameTextBox.Focus();
                     return;
                 }
-                if (File.Exists(FilePath) && MessageBox.Show(this, FilePath, Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
+                if (File.Exists(FullPath) && MessageBox.Show(this, FullPath, Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
                 {
                     e.Cancel = true;
                     return;
                 }
-                Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
+                Directory.CreateDirectory(Path.GetDirectoryName(FullPath));
             }
             base.OnFormClosing(e);
         }

@@ -19,6 +19,12 @@ namespace ElleRen.Dialogs.GraphicsEditor
 			get { return version; }
 		}
 
+		/// <summary>The library's files changed (a graphic was edited or deleted): lists load them again.</summary>
+		public static void NotifyChanged()
+		{
+			version++;
+		}
+
 		/// <summary>
 		/// Adds the select <see cref="Graphic"/> to the library as a new graphic.
 		/// If the graphic doesn't have associated shape file, ask user to save
