@@ -7,7 +7,8 @@ public enum AutoIndenterEvaluationType
     EndsWith,
     Contains,
     Regex,
-    Initial = Equals
+    // the documentation template editor's block patterns are anchored regular expressions
+    Initial = Regex
 }
 
 /// <summary>
