@@ -32,7 +32,9 @@ public enum HorizontalAlignment
     Left,
     Center,
     Right,
-    Justified
+    Justified,
+    // the name the text command catalog gives it
+    Justify = Justified
 }
 
 public interface IFormattedTextOwner
