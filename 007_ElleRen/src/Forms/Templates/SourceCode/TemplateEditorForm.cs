@@ -428,10 +428,10 @@ namespace ElleRen.Forms.Templates.SourceCode
             folder.AddDiagram(diagram);
 
             UmlClass umlClass = new UmlClass(project, "ExampleClass");
-            umlClass.AddAttribute(new AttributeField(new UmlProperty(project, "Attribute1", project.TypeManager.GetTypeByName("Integer", true), VisibilityType.Private)));
-            umlClass.AddAttribute(new AttributeField(new UmlProperty(project, "Attribute2", project.TypeManager.GetTypeByName("Boolean", true), VisibilityType.Protected)));
-            umlClass.AddAttribute(new AttributeField(new UmlProperty(project, "Attribute3", project.TypeManager.GetTypeByName("Double", true), VisibilityType.Package)));
-            umlClass.AddAttribute(new AttributeField(new UmlProperty(project, "Attribute4", project.TypeManager.GetTypeByName("String", true), VisibilityType.Public)));
+            umlClass.AddAttribute(new AttributeField("Attribute1", project.TypeManager.GetTypeByName("Integer", true), VisibilityType.Private));
+            umlClass.AddAttribute(new AttributeField("Attribute2", project.TypeManager.GetTypeByName("Boolean", true), VisibilityType.Protected));
+            umlClass.AddAttribute(new AttributeField("Attribute3", project.TypeManager.GetTypeByName("Double", true), VisibilityType.Package));
+            umlClass.AddAttribute(new AttributeField("Attribute4", project.TypeManager.GetTypeByName("String", true), VisibilityType.Public));
 
             umlClass.AddOperation(new OperationField("Operation1", null, VisibilityType.Private));
             umlClass.AddOperation(new OperationField("Operation2", project.TypeManager.GetTypeByName("Boolean", true), VisibilityType.Protected));
