@@ -5,7 +5,6 @@ using GarreTix.Controls.BetterToolbars.Toolbar;
 using GarreTix.Controls.FastGrid;
 using GarreTix.Localization;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Utils.Command;
 using ElleRen.Dialogs.Pickers;
 using ElleRen.Printing.Tables;
 using ElleRen.Resources.Properties;

@@ -292,7 +292,7 @@ namespace ElleRen.Forms.ProjectManagement
             // With no selection the viewer keeps showing the previous attachment.
             if (attachment != null)
             {
-                mediaViewer.FileName = attachment.FileName;
+                mediaViewer.FileName = attachment.FileName?.FullName;
             }
         }
 
