@@ -42,7 +42,7 @@ namespace ElleRen.Actions.Element
             // searched.
             foreach (Form f in Application.OpenForms)
             {
-                TableEditorForm child = f as TableEditorForm;
+                TableEditorForm child = (f as MainFormChildContainer)?.Content as TableEditorForm;
                 if (child != null)
                 {
                     if (child.Table == table)
