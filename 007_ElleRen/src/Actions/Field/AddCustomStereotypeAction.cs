@@ -6,6 +6,7 @@ using GarreTix.Common.Commands;
 using ElleRen.Dialogs.Properties;
 using System.Windows.Forms;
 using ElleRen.Core.DiagramItems.Fields;
+using ElleRen.Core.Projecting.Fields;
 
 namespace ElleRen.Actions.Field
 {
@@ -26,12 +27,12 @@ namespace ElleRen.Actions.Field
                     // The dialog opened on the context field, but the chosen stereotype is applied
                     // to every selected field; the argument passed to GetSelectedFields is kept as
                     // given.
-                    IEnumerable<ConcreteField> fields = Context.GetSelectedFields(true);
+                    IEnumerable<IElementField> fields = Context.GetSelectedFields(true);
                     List<Command> commands = new List<Command>();
-                    foreach (ConcreteField field in fields)
+                    foreach (IElementField field in fields)
                     {
                         // Only stereotypable fields allow editing stereotypes
-                        IStereotypableField stereotypableField = field.Field as IStereotypableField;
+                        IStereotypableField stereotypableField = field as IStereotypableField;
                         if (stereotypableField != null)
                         {
                             commands.Add(new ToggleFieldStereotypeCommand(stereotypableField, dlg.Result));

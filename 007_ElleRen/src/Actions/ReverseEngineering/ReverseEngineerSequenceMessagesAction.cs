@@ -41,8 +41,7 @@ public class ReverseEngineerSequenceMessagesAction(CommandContext context)
 		// Try find operation in selection
 		if (operation == null)
 		{
-			operation = (this.Context.GetSelectedFields(true)
-				.Where(x => x.Field is OperationField).FirstOrDefault()?.Field as OperationField);
+			operation = this.Context.GetSelectedFields(true).OfType<OperationField>().FirstOrDefault();
 			// With no selected sequence action there is no target diagram, so a new one is queued
 			// as part of the same combined command.
 			if (sequenceDiagram == null)
