@@ -142,6 +142,19 @@ namespace ElleRen {
             Close();
         }
 
+        /// <summary>
+        /// The start page (recent projects, new and open project, examples) in its tab; an open one
+        /// is brought to the front.
+        /// </summary>
+        public void ShowStartPage() {
+            var startForm = children.OfType<Forms.StartForm>().FirstOrDefault();
+            if (startForm != null) {
+                ActivateMdiChildWithoutBlink(startForm);
+                return;
+            }
+            ShowMdiChild(new Forms.StartForm(this), true);
+        }
+
         #endregion
         #region Saving
 
