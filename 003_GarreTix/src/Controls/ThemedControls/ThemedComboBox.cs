@@ -53,10 +53,22 @@ namespace GarreTix.Controls.ThemedControls
 
         #region Settings
         public ComboBoxKind DropDownKind { get => dropDownKind; set { dropDownKind = value; UpdateEditor(); } }
+        /// <summary>The drop-down style as a Windows Forms combo box names it: DropDownList is DropDownKind.DropDownList.</summary>
+        public ComboBoxStyle DropDownStyle
+        {
+            get => dropDownKind == ComboBoxKind.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
+            set => DropDownKind = value == ComboBoxStyle.DropDownList ? ComboBoxKind.DropDownList : ComboBoxKind.DropDown;
+        }
+        /// <summary>Kept as designers of combo boxes set them; the box draws its items itself and raises DrawItem for owner drawing.</summary>
+        public DrawMode DrawMode { get; set; }
+        public bool FormattingEnabled { get; set; }
+        public bool IntegralHeight { get; set; } = true;
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Func<object, EnhancedListItem> ItemCreationFunc { get; set; }
+        /// <summary>The icon shown beside the items that ItemCreationFunc does not make (null: no icon).</summary>
+        public ElleRen.Svg.AnyImage DefaultIcon { get; set; }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public SpecializedLocalizer Localizer { get; set; }
         public bool AutoCompleteFromDropDown { get; set; }
@@ -165,9 +177,11 @@ namespace GarreTix.Controls.ThemedControls
         {
             if (updateCount > 0)
                 return;
-            if (listItems.Count == items.Count && listItems.Select(l => l.Tag).SequenceEqual(items))
+            if (listItems.Count == items.Count && listItems.Select((l, i) => ReferenceEquals(l, items[i]) || Equals(l.Tag, items[i])).All(same => same))
                 return;
-            var old = listItems.ToDictionary(l => l.Tag ?? l, l => l);
+            var old = new Dictionary<object, EnhancedListItem>();
+            foreach (var l in listItems)
+                old[l.Tag ?? l] = l;
             listItems.Clear();
             foreach (var item in items)
                 listItems.Add(item != null && old.TryGetValue(item, out var existing) ? existing : CreateListItem(item));
@@ -177,10 +191,31 @@ namespace GarreTix.Controls.ThemedControls
         {
             if (ItemCreationFunc != null)
                 return ItemCreationFunc(item);
+            // A list item added as the item shows as itself; its Tag is its value.
+            if (item is EnhancedListItem listItem)
+                return listItem;
             var text = TextOf(item);
             if (Localizer != null)
                 text = Localizer.Get(text, true);
-            return new EnhancedListItem(text, false, item);
+            return DefaultIcon != null ? new DefaultIconListItem(text, item, DefaultIcon) : new EnhancedListItem(text, false, item);
+        }
+
+        /// <summary>A list item drawn with the combo box's default icon.</summary>
+        private sealed class DefaultIconListItem : IconListItem
+        {
+            private readonly ElleRen.Svg.AnyImage icon;
+
+            public DefaultIconListItem(string text, object tag, ElleRen.Svg.AnyImage icon)
+            {
+                Text = text;
+                Tag = tag;
+                this.icon = icon;
+            }
+
+            protected override System.Drawing.Image GetIcon(float zoom) => icon.GetSmallIcon(zoom);
+
+            // An SVG icon is drawn anew for each size; a picture is shared and stays.
+            protected override bool IsDisposableIcon() => icon.SvgIcon != null;
         }
 
         private string TextOf(object item)
@@ -196,6 +231,8 @@ namespace GarreTix.Controls.ThemedControls
         {
             if (item != null && ValueMember != null && item.GetType().GetProperty(ValueMember) is { } property)
                 return property.GetValue(item);
+            if (item is EnhancedListItem { Tag: not null } listItem)
+                return listItem.Tag;
             return item;
         }
         #endregion
