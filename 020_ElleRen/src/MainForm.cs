@@ -867,7 +867,7 @@ namespace ElleRen {
             }
         }
 
-        private void CloseWindowWithFolder(Folder folder) {
+        internal void CloseWindowWithFolder(Folder folder) {
             foreach (var child in GetMdiChildren()) {
                 if ((child as FolderOverviewForm)?.Folder == folder)
                     child.Close();

@@ -119,6 +119,15 @@ namespace ElleRen.DiagramControl
         #region Drawing
         public virtual void Draw(DiagramDrawer drawer)
         {
+            Draw(drawer, true);
+        }
+
+        /// <summary>
+        /// Without showIndex the place is drawn without its number (a second place over the same
+        /// spot, such as the inverse of a connection, shows it).
+        /// </summary>
+        public virtual void Draw(DiagramDrawer drawer, bool showIndex)
+        {
             // Drawing the wide pale outline 5 units inside the bounds and then the thin blue
             // outline on the bounds gives a two-tone border.
             drawer.DrawRoundRectangle(pen, DrawingUtils.InflateRectangle(bounds, -5), 5);
@@ -132,7 +141,8 @@ namespace ElleRen.DiagramControl
 
             // The number is centred across the whole bounds rather than in valueRect, so it lines
             // up with the box only because both are centred. A new Font is created on every draw.
-            drawer.DrawString(index.ToString(), new Font(SystemFonts.DefaultFont.FontFamily, 20, FontStyle.Bold), textBrush, Rectangle.Round(Bounds), DiagramDrawer.CenterAlignmentFormat, false);
+            if (showIndex)
+                drawer.DrawString(index.ToString(), new Font(SystemFonts.DefaultFont.FontFamily, 20, FontStyle.Bold), textBrush, Rectangle.Round(Bounds), false, DiagramDrawer.CenterAlignmentFormat);
         }
         #endregion
 
