@@ -11,7 +11,7 @@ namespace ElleRen.ArtificialAssistant
   public class AssistantCommand
   {
     private AssistantCommandType type = AssistantCommandType.Undefined;
-    private List<IPart> part = new List<IPart>();
+    private List<Part> part = new List<Part>();
 
     public AssistantCommandType Type
     {
@@ -19,7 +19,7 @@ namespace ElleRen.ArtificialAssistant
       set { type = value; }
     }
 
-    public List<IPart> Part
+    public List<Part> Part
     {
       get { return part; }
       set { part = value; }
