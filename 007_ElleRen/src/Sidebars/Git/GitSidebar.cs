@@ -19,6 +19,7 @@ using GarreTix.Localization;
 
 using ElleRen.Actions;
 using ElleRen.Configuration;
+using ElleRen.Svn;
 using ElleRen.Core;
 using ElleRen.Core.Events;
 using ElleRen.Dialogs.Comparison;
@@ -31,6 +32,7 @@ using ElleRen.Core.Xmi.Elements;
 using GarreTix.Controls.Login;
 
 using Credentials = LibGit2Sharp.Credentials;
+using Reference = LibGit2Sharp.Reference;
 
 namespace ElleRen.Sidebars.Git
 {
@@ -334,7 +336,7 @@ namespace ElleRen.Sidebars.Git
                 {
                     bool visible = false;
 
-                    if (string.IsNullOrEmpty(text) || Utils.StringUtils.AreWordPartsMatched(entry.Commit.Message, text, true))
+                    if (string.IsNullOrEmpty(text) || GarreTix.Common.Utils.StringUtils.AreWordPartsMatched(entry.Commit.Message, text, true))
                         visible = true;
 
                     // Only the date part of the commit time is compared. The default "to" value is
@@ -448,7 +450,7 @@ namespace ElleRen.Sidebars.Git
                     MainForm.Project.Dispose();
                     MainForm.CloseAllTabs();
 
-                    var mergeResult = Commands.Pull(repository, new Signature(authorName, authorEmail, DateTimeOffset.Now), options);
+                    var mergeResult = LibGit2Sharp.Commands.Pull(repository, new Signature(authorName, authorEmail, DateTimeOffset.Now), options);
 
                     // Only a conflict on the open project file is handled here; conflicts on other
                     // paths in the repository are left in the index untouched. The lookup matches
@@ -663,7 +665,7 @@ namespace ElleRen.Sidebars.Git
                             MainForm.Project.Dispose();
                             MainForm.CloseAllTabs();
 
-                            Commands.Checkout(repository, branch);
+                            LibGit2Sharp.Commands.Checkout(repository, branch);
 
                             var project = ProjectHelper.LoadProject(MainForm.Project.Filename.ToString(), false, false, false, true, true);
                             MainForm.SetProject(project);
