@@ -1,35 +1,140 @@
+using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Exporting.Images;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Utils;
 
 namespace ElleRen.Utils
 {
+    /// <summary>
+    /// Puts diagram elements on the clipboard: as objects (for pasting into a diagram), as a
+    /// picture, as a vector drawing (enhanced metafile) and as text (their names, one a line).
+    /// </summary>
     public static class ClipboardHelper
     {
+        private const uint CF_ENHMETAFILE = 14;
+
         /// <summary>
-        /// An empty selection is ignored, so the clipboard keeps its previous contents; a null list
-        /// throws.
+        /// All four formats. An empty selection is ignored, so the clipboard keeps its previous
+        /// contents.
         /// </summary>
-        public static void Copy(List<IConcreteDiagramElement> selectedItems, nint windowHandle)
+        public static void Copy(List<IConcreteDiagramElement> selectedItems, IntPtr windowHandle, RelationshipRenderingOrder order)
         {
-            if (selectedItems.Count > 0)
-            {
-                // Puts all four formats on the clipboard; relation ordering follows the user
-                // setting.
-                ClipboardUtils.CopyToClipboard(selectedItems, true, true, true, true, windowHandle, Properties.Settings.Default.RelationsAlwaysOnTop);
-            }
+            Copy(selectedItems, true, true, true, true, windowHandle, order);
         }
 
         /// <summary>
-        /// Same as Copy above, but the caller picks which formats to write.
+        /// The formats the caller picks; <paramref name="size"/> scales the picture and the
+        /// drawing (1 is the diagram's own size).
         /// </summary>
-        public static void Copy(List<IConcreteDiagramElement> selectedItems, bool objects, bool bitmap,
-            bool vector, bool text, nint windowHandle)
+        public static void Copy(List<IConcreteDiagramElement> selectedItems, bool objects, bool bitmap, bool vector, bool text,
+            IntPtr windowHandle, RelationshipRenderingOrder order, float size = 1f)
         {
-            if (selectedItems.Count > 0)
+            if (selectedItems == null || selectedItems.Count == 0)
+                return;
+
+            var data = new DataObject();
+            if (bitmap)
             {
-                ClipboardUtils.CopyToClipboard(selectedItems, objects, bitmap, vector, text, windowHandle, Properties.Settings.Default.RelationsAlwaysOnTop);
+                var exporter = new BitmapElementsExporter(selectedItems);
+                Configure(exporter.Settings, order, size, false);
+                data.SetData(DataFormats.Bitmap, exporter.GetBitmap());
+            }
+            if (objects)
+            {
+                data.SetData(DataFormats.Serializable, selectedItems);
+            }
+            if (text)
+            {
+                string names = string.Join(Environment.NewLine, selectedItems.Select(x => x.Name).Where(x => !string.IsNullOrEmpty(x)));
+                if (names.Length > 0)
+                    data.SetData(DataFormats.UnicodeText, names);
+            }
+
+            Metafile metafile = null;
+            if (vector)
+            {
+                var exporter = new EmfElementsExporter(selectedItems);
+                Configure(exporter.Settings, order, size, true);
+                metafile = exporter.GetMetafile();
+            }
+
+            bool onlyVector = metafile != null && !bitmap && !objects && !text;
+            if (!onlyVector)
+            {
+                // Copied (flushed) so that the metafile can be added to the clipboard after it.
+                Clipboard.SetDataObject(data, true);
+            }
+            if (metafile != null && !PutEnhMetafile(windowHandle, metafile, onlyVector))
+            {
+                // Without the Windows clipboard calls (Mono) the drawing goes through the data object.
+                data.SetData(DataFormats.EnhancedMetafile, metafile);
+                Clipboard.SetDataObject(data, true);
             }
         }
+
+        private static void Configure(ExportSettings settings, RelationshipRenderingOrder order, float size, bool transparent)
+        {
+            settings.RelationshipRenderingOrder = order;
+            settings.RelationsAlwaysOnTop = order == RelationshipRenderingOrder.AlwaysOnTop;
+            settings.Zoom = size > 0 ? size : 1f;
+            settings.TransparentBackground = transparent;
+            settings.BackgroundColor1 = Color.White;
+            settings.BackgroundColor2 = Color.White;
+        }
+
+        /// <summary>
+        /// Adds the metafile to the Windows clipboard (emptied first when <paramref name="empty"/>);
+        /// false where the Windows calls are not to be had.
+        /// </summary>
+        private static bool PutEnhMetafile(IntPtr windowHandle, Metafile metafile, bool empty)
+        {
+            try
+            {
+                IntPtr handle = metafile.GetHenhmetafile();
+                if (!OpenClipboard(windowHandle))
+                    return false;
+                try
+                {
+                    if (empty)
+                        EmptyClipboard();
+                    IntPtr copy = CopyEnhMetaFile(handle, IntPtr.Zero);
+                    SetClipboardData(CF_ENHMETAFILE, copy);
+                }
+                finally
+                {
+                    CloseClipboard();
+                    DeleteEnhMetaFile(handle);
+                }
+                return true;
+            }
+            catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException || ex is NotImplementedException)
+            {
+                return false;
+            }
+        }
+
+        [DllImport("user32.dll")]
+        private static extern bool OpenClipboard(IntPtr hWndNewOwner);
+
+        [DllImport("user32.dll")]
+        private static extern bool EmptyClipboard();
+
+        [DllImport("user32.dll")]
+        private static extern IntPtr SetClipboardData(uint uFormat, IntPtr hMem);
+
+        [DllImport("user32.dll")]
+        private static extern bool CloseClipboard();
+
+        [DllImport("gdi32.dll")]
+        private static extern IntPtr CopyEnhMetaFile(IntPtr hemfSrc, IntPtr hNULL);
+
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteEnhMetaFile(IntPtr hemf);
     }
 }

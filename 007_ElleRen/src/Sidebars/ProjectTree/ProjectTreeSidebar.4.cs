@@ -17,6 +17,7 @@ using ElleRen.Dialogs.Diagrams;
 using ElleRen.Dialogs.Folders;
 using ElleRen.Dialogs.Properties;
 using ElleRen.Sidebars.Base;
+using ElleRen.Utils;
 using ElleRen.Main;
 using ElleRen.Properties;
 using System;
