@@ -42,6 +42,7 @@ namespace Tests.CoreModel
             var order = AddClass(project, diagram, "Order", new RectangleF(10, 20, 120, 80));
             var line = AddClass(project, diagram, "OrderLine", new RectangleF(300, 20, 120, 80));
             order.ModelElement.CustomID = "C1";
+            ((ModelElement)order.ModelElement).AddTaggedValue(new TaggedValue("author", TaggedValueType.Text, "Ann"));
             var association = new ConcreteUmlRelation(new UmlAssociation(project, "lines")) { FromItem = order, ToItem = line };
             project.Execute(new CreateCommand(association, diagram, ElementProjectVisibility.Project));
 
@@ -57,6 +58,7 @@ namespace Tests.CoreModel
             var classes = readDiagram.AllElements.OfType<ConcreteUmlClass>().ToDictionary(x => x.ModelElement.Name);
             Assert.Equal(new RectangleF(10, 20, 120, 80), classes["Order"].Bounds);
             Assert.Equal("C1", classes["Order"].ModelElement.CustomID);
+            Assert.Equal("Ann", Assert.Single(((ModelElement)classes["Order"].ModelElement).TaggedValues).Text);
             var readAssociation = Assert.Single(readDiagram.AllElements.OfType<ConcreteUmlRelation>());
             Assert.Same(classes["Order"], readAssociation.FromItem);
             Assert.Same(classes["OrderLine"], readAssociation.ToItem);

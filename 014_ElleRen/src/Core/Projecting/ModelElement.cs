@@ -1254,6 +1254,8 @@ namespace ElleRen.Core.Projecting
             xw.WriteStartElement("item");
             xw.WriteAttributeString("type", TypeName);
             SaveItemAttributes(xw);
+            // the details write attributes of the item too, which must come before any child element
+            if (withDetails) SaveDetail(xw);
             foreach (Stereotypes.Stereotype stereotype in Stereotypes) xw.WriteElementString("stereotype", stereotype?.Name);
             foreach (TaggedValue taggedValue in taggedValues)
             {
@@ -1263,7 +1265,6 @@ namespace ElleRen.Core.Projecting
                 xw.WriteString(taggedValue.Text ?? "");
                 xw.WriteEndElement();
             }
-            if (withDetails) SaveDetail(xw);
             xw.WriteEndElement();
         }
 
