@@ -321,6 +321,25 @@ namespace ElleRen.Core.CommandProcessing
         }
 
         /// <summary>
+        /// Runs a command definition as Execute does; when its command reports what it made (through
+        /// the command's callback), the callback gets the tag and that result.
+        /// </summary>
+        public void Execute(CommandDefinition definition, Action<object, object> callback, object callbackTag, params CommandArgument[] arguments)
+        {
+            GarreTix.Common.Commands.Command command = BuildCommand(definition, arguments);
+            if (command != null && callback != null)
+            {
+                GarreTix.Common.Commands.Command.CommandCallback commandCallback = command.Callback;
+                command.Callback = result =>
+                {
+                    commandCallback?.Invoke(result);
+                    callback(callbackTag, result);
+                };
+            }
+            Execute(command);
+        }
+
+        /// <summary>
         /// The command of a definition, not yet executed: its command creator's command, or the
         /// command that its action builds; an action that builds none is performed and gives null.
         /// A definition whose feature the edition lacks runs nothing.
@@ -511,6 +530,30 @@ namespace ElleRen.Core.CommandProcessing
         public bool Paste()
         {
             return FindEditor<IClipboardEditor>()?.Paste() ?? false;
+        }
+
+        /// <summary>Copies the selection of the editor in context to the clipboard.</summary>
+        public bool Copy()
+        {
+            return FindEditor<IClipboardEditor>()?.Copy() ?? false;
+        }
+
+        /// <summary>Cuts the selection of the editor in context to the clipboard.</summary>
+        public bool Cut()
+        {
+            return FindEditor<IClipboardEditor>()?.Cut() ?? false;
+        }
+
+        /// <summary>Deletes the selection of the editor in context.</summary>
+        public bool Delete()
+        {
+            return FindEditor<IClipboardEditor>()?.Delete() ?? false;
+        }
+
+        /// <summary>Selects all that the editor in context holds.</summary>
+        public bool SelectAll()
+        {
+            return FindEditor<IClipboardEditor>()?.SelectAll() ?? false;
         }
 
         /// <summary>
