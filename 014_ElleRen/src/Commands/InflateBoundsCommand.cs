@@ -13,10 +13,10 @@ namespace ElleRen.Core.Commands
     /// <summary>
     /// Grows every item's bounds by a size and restores them on undo.
     /// </summary>
-    public class InflateBoundsCommand : GroupCommand<ConcreteDiagramItem>, IBoundsCommand
+    public class InflateBoundsCommand : GroupCommand<IConcreteDiagramElement>, IBoundsCommand
     {
         private SizeF inflationSize;
-        protected Dictionary<ConcreteDiagramItem, RectangleF> savedValues = new Dictionary<ConcreteDiagramItem, RectangleF>();
+        protected Dictionary<IConcreteDiagramElement, RectangleF> savedValues = new Dictionary<IConcreteDiagramElement, RectangleF>();
 
         public SizeF InflationSize
         {
@@ -24,12 +24,12 @@ namespace ElleRen.Core.Commands
             private set { inflationSize = value; }
         }
 
-        public InflateBoundsCommand(List<ConcreteDiagramItem> items, float inflationSize) : base(items)
+        public InflateBoundsCommand(IEnumerable<IConcreteDiagramElement> items, float inflationSize) : base(items)
         {
             this.inflationSize = new SizeF(inflationSize, inflationSize);
         }
 
-        public InflateBoundsCommand(List<ConcreteDiagramItem> items, SizeF inflationSize) : base(items)
+        public InflateBoundsCommand(IEnumerable<IConcreteDiagramElement> items, SizeF inflationSize) : base(items)
         {
             this.inflationSize = inflationSize;
         }
