@@ -15,6 +15,12 @@ namespace ElleRen.Core.Commands.DataSources
             get { return (Project)Parameter; }
         }
 
+        /// <summary>The data source that the command adds.</summary>
+        public DataSource NewDataSource
+        {
+            get { return item; }
+        }
+
         public AddDataSourceCommand(Project project, DataSource item)
             : base(project)
         {
