@@ -155,6 +155,9 @@ namespace ElleRen.Controls.TableCreationMenu
         {
         }
 
+        // The popup sizes itself from its grid of fields.
+        Size? IDropDownPanel.DropDownPreferredSize => null;
+
         public void SelectResult(object result)
         {
             var button = Button;
