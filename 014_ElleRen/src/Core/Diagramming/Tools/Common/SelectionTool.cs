@@ -132,8 +132,9 @@ namespace ElleRen.Core.Diagramming.Tools.Common
         /// </summary>
         public static IConcreteDiagramElement GetSuitableContainer(Diagram diagram, List<IConcreteDiagramElement> candidates, List<IConcreteDiagramElement> elements)
         {
+            var order = diagram.AllElements;
             return candidates.Where(x => elements.All(x.CanBeUsedAsContainerFor))
-                .OrderBy(x => x.Bounds.Width * x.Bounds.Height).ThenByDescending(x => diagram.AllElements.IndexOf(x)).FirstOrDefault();
+                .OrderBy(x => x.Bounds.Width * x.Bounds.Height).ThenByDescending(x => order.IndexOf(x)).FirstOrDefault();
         }
 
         /// <summary>Whether the container must grow to hold the bounds whole.</summary>
