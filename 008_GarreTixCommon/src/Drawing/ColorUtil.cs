@@ -20,5 +20,16 @@ namespace GarreTix.Common.Drawing
                     g.FillRectangle(Brushes.LightGray, x, y, square, square);
             g.Restore(state);
         }
+
+        /// <summary>
+        /// Fills the bounds with the colour, over the chessboard when it is not opaque.
+        /// </summary>
+        public static void DrawColor(Graphics g, Color color, Rectangle bounds)
+        {
+            if (color.A < 255)
+                DrawChessboard(g, bounds, (int)g.DpiX);
+            using (var brush = new SolidBrush(color))
+                g.FillRectangle(brush, bounds);
+        }
     }
 }

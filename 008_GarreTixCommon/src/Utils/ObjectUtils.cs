@@ -35,7 +35,7 @@ namespace GarreTix.Common.Utils
             return (T)(dynamic)o;
         }
 
-        public static bool HasInterface(Type type, Type iface)
+        public static bool HasInterface(this Type type, Type iface)
         {
             // Interfaces inherited from base types are also reported by GetInterfaces.
             return type.GetInterfaces().Contains(iface);

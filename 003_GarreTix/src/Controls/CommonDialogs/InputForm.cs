@@ -33,8 +33,16 @@ namespace GarreTix.Controls.CommonDialogs
         /// </summary>
         public static string ShowLocalizedInputBox(IWin32Window owner, string captionKey, string labelKey, string defaultValue = "")
         {
-            string Localize(string key) => owner is ILocalizable localizable
-                ? Localizer.Instance.GetLocalizer(localizable).Get(key, true)
+            return ShowLocalizedInputBox(owner, owner as ILocalizable, captionKey, labelKey, defaultValue);
+        }
+
+        /// <summary>
+        /// As above, the caption and label localized for the given localizable (a control inside the owner window), or globally when it is null.
+        /// </summary>
+        public static string ShowLocalizedInputBox(IWin32Window owner, ILocalizable localized, string captionKey, string labelKey, string defaultValue = "")
+        {
+            string Localize(string key) => localized != null
+                ? Localizer.Instance.GetLocalizer(localized).Get(key, true)
                 : Localizer.Instance.GetGlobalLocalized(key);
             using var form = new InputForm { Text = Localize(captionKey), Label = Localize(labelKey), Value = defaultValue ?? "" };
             return form.ShowDialog(owner) == DialogResult.OK ? form.Value : null;

@@ -11,16 +11,32 @@ namespace GarreTix.Controls.MultiValuePicker;
 public class PopupWindow : ToolStripDropDown
 {
     private ToolStripControlHost host;
-    private ValuePickerControl content;
+    private Control content;
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
     public object SelectedValue
     {
-        get { return content.SelectedValue; }
-        set { content.SelectedValue = value; }
+        get { return content is ValuePickerControl picker ? picker.SelectedValue : ((ColorCombo.ColorPickerControl)content).SelectedColor; }
+        set { if (content is ValuePickerControl picker) picker.SelectedValue = value; else ((ColorCombo.ColorPickerControl)content).SelectedColor = (System.Drawing.Color)value; }
     }
 
-    public PopupWindow(ValuePickerControl content, object selectedValue)
+    public PopupWindow(ValuePickerControl content, object selectedValue) : this((Control)content)
+    {
+        content.SelectedValue = selectedValue;
+    }
+
+    /// <summary>
+    /// A drop-down of the colour picker: ColorChanged tells each colour the user confirms in it.
+    /// </summary>
+    public PopupWindow(ColorCombo.ColorPickerControl content, System.Drawing.Color selectedColor) : this((Control)content)
+    {
+        content.SelectedColor = selectedColor;
+        content.ColorChanged += (sender, e) => ColorChanged?.Invoke(this, e);
+    }
+
+    public event ColorCombo.ColorChangedHandler? ColorChanged;
+
+    private PopupWindow(Control content)
     {
         if (content == null)
         {
@@ -33,7 +49,6 @@ public class PopupWindow : ToolStripDropDown
         ResizeRedraw = true;
 
         host = new ToolStripControlHost(content);
-        content.SelectedValue = selectedValue;
         //ToolStrip can cause bloating of controls so we need to make sure we clean up the garbage
         Padding = Margin = host.Padding = host.Margin = Padding.Empty;
 

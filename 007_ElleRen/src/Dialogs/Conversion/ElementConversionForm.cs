@@ -176,7 +176,7 @@ namespace ElleRen.Dialogs.Conversion
             List<Command> commands = new List<Command>();
             // All selected elements go into one command, so they convert together to the same
             // target type.
-            ConvertElementCommand command = new ConvertElementCommand(elements.GetBases().ToList(), type);
+            ConvertElementCommand command = new ConvertElementCommand(elements.OfType<ModelElementBase>().ToList(), type);
             commands.Add(command);
 
             // Immediate execution runs the commands directly and leaves project.Execute out.

@@ -34,7 +34,7 @@ namespace ElleRen.Dialogs.Exporting
         }
         private bool showExistingFileGroup = true;
 
-        private Dictionary<Diagram, List<BatchExporter.CheckWarning>> warnings;
+        private Dictionary<Diagram, List<CheckWarning>> warnings;
         private TabPage hiddenWarningTabPage;
 
         public BatchExportSettingsControl()
@@ -390,7 +390,7 @@ namespace ElleRen.Dialogs.Exporting
             OnSettingsChanges(EventArgs.Empty);
         }
 
-        public void SetWarnings(Dictionary<Diagram, List<BatchExporter.CheckWarning>> warnings)
+        public void SetWarnings(Dictionary<Diagram, List<CheckWarning>> warnings)
         {
             this.warnings = warnings;
 

@@ -160,17 +160,17 @@ namespace ElleRen.Dialogs.Settings
             #region Data set
 
             // Image-save mode fans out to three radio settings against an enum property.
-            AddBoolSetting(EmbedImagesSetting, x => x.ImageSaveType == ProjectXml.ImageSaveType.Base64, (x, v) =>
+            AddBoolSetting(EmbedImagesSetting, x => x.ImageSaveType == Core.ProjectXml.ImageSaveType.EmbedImage, (x, v) =>
             {
-                if (v) x.ImageSaveType = ProjectXml.ImageSaveType.Base64;
+                if (v) x.ImageSaveType = Core.ProjectXml.ImageSaveType.EmbedImage;
             });
-            AddBoolSetting(CopyImagesToProjectDirectorySetting, x => x.ImageSaveType == ProjectXml.ImageSaveType.CopyAndLink, (x, v) =>
+            AddBoolSetting(CopyImagesToProjectDirectorySetting, x => x.ImageSaveType == Core.ProjectXml.ImageSaveType.CopyImageToProjectDirectory, (x, v) =>
             {
-                if (v) x.ImageSaveType = ProjectXml.ImageSaveType.CopyAndLink;
+                if (v) x.ImageSaveType = Core.ProjectXml.ImageSaveType.CopyImageToProjectDirectory;
             });
-            AddBoolSetting(RelativeLinkToImagesSetting, x => x.ImageSaveType == ProjectXml.ImageSaveType.RelativeLink, (x, v) =>
+            AddBoolSetting(RelativeLinkToImagesSetting, x => x.ImageSaveType == Core.ProjectXml.ImageSaveType.RelativeLink, (x, v) =>
             {
-                if (v) x.ImageSaveType = ProjectXml.ImageSaveType.RelativeLink;
+                if (v) x.ImageSaveType = Core.ProjectXml.ImageSaveType.RelativeLink;
             });
 
             AddSettingProcessor(EmbedCustomDiagramsSetting, x => x.EmbedCustomDiagrams,
@@ -186,19 +186,19 @@ namespace ElleRen.Dialogs.Settings
             // The open-windows saving choice is a three-way radio group on one enum. It uses the
             // same rule: checked writes, unchecked is ignored.
             AddBoolSetting(SaveToSeparateUserFileSetting,
-                x => x.SaveLastOpenWindows == ProjectXml.OpenWindowsSavingType.SaveToUserFile, (x, v) =>
+                x => x.SaveLastOpenWindows == Core.ProjectXml.OpenWindowsSavingType.SaveToSeparateUserFile, (x, v) =>
                 {
-                    if (v) x.SaveLastOpenWindows = ProjectXml.OpenWindowsSavingType.SaveToUserFile;
+                    if (v) x.SaveLastOpenWindows = Core.ProjectXml.OpenWindowsSavingType.SaveToSeparateUserFile;
                 });
             AddBoolSetting(SaveToProjectSetting,
-                x => x.SaveLastOpenWindows == ProjectXml.OpenWindowsSavingType.SaveToProject, (x, v) =>
+                x => x.SaveLastOpenWindows == Core.ProjectXml.OpenWindowsSavingType.SaveToProject, (x, v) =>
                 {
-                    if (v) x.SaveLastOpenWindows = ProjectXml.OpenWindowsSavingType.SaveToProject;
+                    if (v) x.SaveLastOpenWindows = Core.ProjectXml.OpenWindowsSavingType.SaveToProject;
                 });
             AddBoolSetting(DoNotSaveSetting,
-                x => x.SaveLastOpenWindows == ProjectXml.OpenWindowsSavingType.DoNotSave, (x, v) =>
+                x => x.SaveLastOpenWindows == Core.ProjectXml.OpenWindowsSavingType.DoNotSave, (x, v) =>
                 {
-                    if (v) x.SaveLastOpenWindows = ProjectXml.OpenWindowsSavingType.DoNotSave;
+                    if (v) x.SaveLastOpenWindows = Core.ProjectXml.OpenWindowsSavingType.DoNotSave;
                 });
 
             #endregion
@@ -364,18 +364,18 @@ namespace ElleRen.Dialogs.Settings
                     x.TextAntiAliasing = Core.DiagramRendering.TextRenderingQuality.Default;
                 }
             });
-            AddSettingProcessor(TextAntiAliasingNoneSetting, x => x.TextAntiAliasing == Core.DiagramRendering.TextRenderingQuality.SystemDefaultNoAntiAliasing, (x, v) =>
+            AddSettingProcessor(TextAntiAliasingNoneSetting, x => x.TextAntiAliasing == Core.DiagramRendering.TextRenderingQuality.NoAntiAliasing, (x, v) =>
             {
                 if (v)
                 {
-                    x.TextAntiAliasing = Core.DiagramRendering.TextRenderingQuality.SystemDefaultNoAntiAliasing;
+                    x.TextAntiAliasing = Core.DiagramRendering.TextRenderingQuality.NoAntiAliasing;
                 }
             });
-            AddSettingProcessor(TextAntiAliasingEnabledSetting, x => x.TextAntiAliasing == Core.DiagramRendering.TextRenderingQuality.SystemDefaultWithAntiAliasing, (x, v) =>
+            AddSettingProcessor(TextAntiAliasingEnabledSetting, x => x.TextAntiAliasing == Core.DiagramRendering.TextRenderingQuality.AntiAliasing, (x, v) =>
             {
                 if (v)
                 {
-                    x.TextAntiAliasing = Core.DiagramRendering.TextRenderingQuality.SystemDefaultWithAntiAliasing;
+                    x.TextAntiAliasing = Core.DiagramRendering.TextRenderingQuality.AntiAliasing;
                 }
             });
             AddSettingProcessor(TextAntiAliasingClearTypeSetting, x => x.TextAntiAliasing == Core.DiagramRendering.TextRenderingQuality.ClearType, (x, v) =>

@@ -26,6 +26,7 @@ using GarreTix.Localization;
 using ElleRen.Core.CustomDiagramming;
 using ComboBox = GarreTix.Controls.FieldList.ComboBox;
 using Color = System.Drawing.Color;
+using EnumerationItem = GarreTix.Controls.FieldList.EnumerationItem;
 
 namespace ElleRen.Dialogs.Settings
 {

@@ -251,7 +251,7 @@ namespace ElleRen.Dialogs.Styles
                     // When no type is chosen, the stereotype text is also used as the default
                     // name.
                     if (elementType == null) type = new StereotypedType(null, stereotypeComboBox.Text.Trim(), stereotypeComboBox.Text.Trim());
-                    else type = new StereotypedType(elementType, stereotypeComboBox.Text.Trim(), elementType.DefaultName);
+                    else type = new StereotypedType(elementType, stereotypeComboBox.Text.Trim(), elementType.Name);
 
                     if (!string.IsNullOrEmpty(className)) Identifier = new StyleIdentifier(className, type);
                     else Identifier = new StyleIdentifier(type);
@@ -447,7 +447,7 @@ namespace ElleRen.Dialogs.Styles
 
                     if (identifier.Type.Stereotype != null)
                     {
-                        stereotypeComboBox.Text = identifier.Type.Stereotype.Name;
+                        stereotypeComboBox.Text = identifier.Type.Stereotype;
                     }
                     else
                     {

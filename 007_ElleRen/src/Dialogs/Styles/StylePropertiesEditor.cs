@@ -693,8 +693,8 @@ namespace ElleRen.Dialogs.Styles
             shadowVisible = shadowGroup.AddProperty(new CheckStylePropertyItem(StylePropertyType.ShadowVisible, localizer.Get("ShowShadow"), true));
             shadowType = shadowGroup.AddProperty(new EnumStylePropertyItem(StylePropertyType.ShadowType, localizer.Get("ShadowType"),
                 new EnumItem[] {
-                new EnumItem(localizer.Get("FlatShadow"), ShadowType.FlatShadow),
-                new EnumItem(localizer.Get("SmoothShadow"), ShadowType.SmoothShadow) }, 0));
+                new EnumItem(localizer.Get("FlatShadow"), ShadowType.Flat),
+                new EnumItem(localizer.Get("SmoothShadow"), ShadowType.Smooth) }, 0));
             shadowColor = shadowGroup.AddProperty(new ColorStylePropertyItem(StylePropertyType.ShadowColor, localizer.Get("Color"), Color.Black));
             shadowOffsetX = shadowGroup.AddProperty(new DoubleStylePropertyItem(StylePropertyType.ShadowOffsetX, localizer.Get("OffsetX"), 0)
             {
@@ -1638,8 +1638,8 @@ namespace ElleRen.Dialogs.Styles
             baseStyleItem.Click += SubStyleMenuItem_Click;
             foreach (var itemStyle in editedStyle.AlternateStyles)
             {
-                var item = new Item(itemStyle.Value.Name);
-                item.Tag = itemStyle.Value;
+                var item = new Item(itemStyle.Name);
+                item.Tag = itemStyle;
                 item.Click += SubStyleMenuItem_Click;
                 contextMenu.AddItem(item);
             }
@@ -1871,7 +1871,7 @@ namespace ElleRen.Dialogs.Styles
             {
                 var newStyle = new ItemStyle(editedSubStyle);
                 newStyle.Name = newAlternateStyleName;
-                newStyle.AlternateStyles.Clear();
+                newStyle.ClearAlternateStyles();
                 modificationAction(newStyle);
                 editedStyle.AddAlternateStyle(newStyle);
                 EditSubStyle(newStyle);

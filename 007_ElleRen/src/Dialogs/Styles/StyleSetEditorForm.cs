@@ -339,7 +339,7 @@ namespace ElleRen.Dialogs.Styles
                 if (CheckFileName(validFileName))
                 {
                     isNewStyleSet = false;
-                    this.EditedStyleSet.Save(this.StyleSetFileName);
+                    this.EditedStyleSet.Save(this.StyleSetFileName.Path);
                     // Reloads the list of available sets so the newly written file appears in it.
                     AllStyleSets.LoadList();
                     namePanel.Visible = false;
@@ -572,9 +572,9 @@ namespace ElleRen.Dialogs.Styles
                 foreach (KeyValuePair<StyleIdentifier, ItemStyle> pair in this.editedStyleSet.Styles)
                 {
                     CopyStyleFonts(fromStyle, pair.Value);
-                    foreach (KeyValuePair<string, ItemStyle> subStyle in pair.Value.AlternateStyles)
+                    foreach (ItemStyle subStyle in pair.Value.AlternateStyles)
                     {
-                        CopyStyleFonts(fromStyle, subStyle.Value);
+                        CopyStyleFonts(fromStyle, subStyle);
                     }
                 }
                 BindData();

@@ -122,7 +122,7 @@ namespace ElleRen.Dialogs.Styles
 			if (item != null) {
 				// The set is read from its file and not taken from the catalog cache, so the
 				// editor works on its own instance.
-				StyleSet set = StyleSet.Load(item.FileName);
+				StyleSet set = StyleSet.Load(item.FileName.Path);
 				StyleSetEditorForm child = new StyleSetEditorForm(MainForm, set, true, true, false);
 				child.MdiParent = MainForm;
 				child.Show();
@@ -147,7 +147,7 @@ namespace ElleRen.Dialogs.Styles
 			StyleSetListBoxItem item = (StyleSetListBoxItem) styleSetsListBox.SelectedListItem;
 			// Needs both a selection and an open project; otherwise the click does nothing.
 			if (item != null && project != null) {
-				StyleSet set = StyleSet.Load(item.FileName);
+				StyleSet set = StyleSet.Load(item.FileName.Path);
 				// Goes through the command processor and passes a new StyleSet built from the
 				// loaded one, so the project does not hold the instance loaded here.
 				MainForm.ApplicationProcessor.Execute(CommandCatalog.SetStyleSet, new CommandArgument(new StyleSet(set)));
@@ -157,7 +157,7 @@ namespace ElleRen.Dialogs.Styles
 		private void EditButton_Click(object sender, EventArgs e) {
 			StyleSetListBoxItem item = (StyleSetListBoxItem) styleSetsListBox.SelectedListItem;
 			if (item != null) {
-				StyleSet set = StyleSet.Load(item.FileName);
+				StyleSet set = StyleSet.Load(item.FileName.Path);
 				// Unlike Add and Duplicate, the editor opens with the first two flags false, so it
 				// edits the existing set rather than creating a new one.
 				StyleSetEditorForm child = new StyleSetEditorForm(MainForm, set, false, false, false);
@@ -171,7 +171,7 @@ namespace ElleRen.Dialogs.Styles
 			StyleSetListBoxItem item = (StyleSetListBoxItem)styleSetsListBox.SelectedListItem;
 			if (item != null)
 			{
-				StyleSet set = StyleSet.Load(item.FileName);
+				StyleSet set = StyleSet.Load(item.FileName.Path);
 				FileDialogs.SaveLocalFile(set);
 			}
 		}
@@ -193,7 +193,7 @@ namespace ElleRen.Dialogs.Styles
 					index++;
 				}
 				// The set keeps its original Name; only the file name carries the suffix.
-				set.Save(fileName);
+				set.Save(fileName.Path);
                 // Reloads the catalog before rebinding so the list picks up the new file.
                 AllStyleSets.LoadList();
                 BindStyleSets();

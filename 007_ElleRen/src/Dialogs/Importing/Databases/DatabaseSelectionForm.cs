@@ -69,7 +69,7 @@ namespace ElleRen.Dialogs.Importing.Databases
 					SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(connectionString.GetConnectionStringWithPassword());
 					// The server control is seeded from the parsed string, so the password typed
 					// earlier survives reopening the dialog.
-					this.serverSelectionControl.SelectedServer = new DatabaseServer(builder.DataSource, builder.IntegratedSecurity ? AuthenticationType.Windows : AuthenticationType.ServerLogin, builder.UserID, builder.Password);
+					this.serverSelectionControl.SelectedServer = new DatabaseServer(builder.DataSource, builder.IntegratedSecurity ? AuthenticationType.Windows : AuthenticationType.SqlServer, builder.UserID, builder.Password);
 					this.databaseNameComboBox.Text = builder.InitialCatalog;
 					this.trustServerCertificateCheckBox.Checked = builder.TrustServerCertificate;
 				}

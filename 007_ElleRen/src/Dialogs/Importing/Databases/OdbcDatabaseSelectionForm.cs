@@ -153,7 +153,7 @@ namespace ElleRen.Dialogs.Importing.Databases
 
             AuthenticationType authenticationType = GetAuthenticationType();
             // With None, no credential keys are written at all.
-            if (authenticationType == AuthenticationType.ServerAuthenticationAccount)
+            if (authenticationType == AuthenticationType.SqlServer)
             {
                 connectionStringBuilder.Append( "Uid=" );
                 connectionStringBuilder.Append(userNameTextBox.Text);
@@ -164,7 +164,7 @@ namespace ElleRen.Dialogs.Importing.Databases
                 connectionStringBuilder.Append(";");
 
             }
-            else if (authenticationType == AuthenticationType.TrustedConnection)
+            else if (authenticationType == AuthenticationType.Windows)
             {
                 connectionStringBuilder.Append( "Trusted_Connection=Yes;" );
             }
@@ -201,15 +201,15 @@ namespace ElleRen.Dialogs.Importing.Databases
             // mode that writes Uid and Pwd.
             AuthenticationType type = GetAuthenticationType();
 
-            userNameTextBox.Enabled = type == AuthenticationType.ServerAuthenticationAccount;
-            passwordTextBox.Enabled = type == AuthenticationType.ServerAuthenticationAccount;
+            userNameTextBox.Enabled = type == AuthenticationType.SqlServer;
+            passwordTextBox.Enabled = type == AuthenticationType.SqlServer;
         }
 
         private void InitializeAuthenticationTypeCombo()
         {
             this.authenticationComboBox.AddItem( new ObjectComboItem( "None", AuthenticationType.None ));
-            this.authenticationComboBox.AddItem( new ObjectComboItem( "Trusted Connection", AuthenticationType.TrustedConnection ));
-            this.authenticationComboBox.AddItem( new ObjectComboItem( "Server Authentication", AuthenticationType.ServerAuthenticationAccount ));
+            this.authenticationComboBox.AddItem( new ObjectComboItem( "Trusted Connection", AuthenticationType.Windows ));
+            this.authenticationComboBox.AddItem( new ObjectComboItem( "Server Authentication", AuthenticationType.SqlServer ));
             // Setting the index raises SelectedIndexChanged, which sets the enabled state of the
             // credential boxes for the default choice of None.
             this.authenticationComboBox.SelectedIndex = 0;

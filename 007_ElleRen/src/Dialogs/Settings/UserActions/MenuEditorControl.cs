@@ -88,7 +88,7 @@ namespace ElleRen.Dialogs.Settings.UserActions
         {
             base.SaveDefinition();    
             var definition = GetCurrentMenuDefinition();
-            string fileName = ElleRen.Core.ApplicationPaths.Instance.UserClassicMenuFileName;
+            string fileName = ElleRen.ApplicationPaths.Instance.UserClassicMenuFileName;
             ClassicMenuDefinitionSaver saver = new ClassicMenuDefinitionSaver(fileName);
             saver.Save(definition);
         }

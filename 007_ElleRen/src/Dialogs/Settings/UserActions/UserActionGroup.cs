@@ -39,7 +39,7 @@ public class UserActionGroup : UserActionItem
 	{
 	}
 
-	public UserActionGroup(UserActionGroupType type, string name, string caption, object definition)
+	public UserActionGroup(UserActionGroupType type, string name, string caption, object definition = null)
 		: base(name, caption)
 	{
 		this.type = type;

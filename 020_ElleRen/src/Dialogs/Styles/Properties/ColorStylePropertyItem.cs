@@ -4,6 +4,7 @@ using GarreTix.Controls;
 using GarreTix.Controls.Base;
 using GarreTix.Controls.ColorCombo;
 using GarreTix.Controls.MultiValuePicker;
+using GarreTix.Common.Drawing;
 
 namespace ElleRen.Dialogs.Styles.Properties
 {
@@ -69,7 +70,7 @@ namespace ElleRen.Dialogs.Styles.Properties
         /// <summary>
         /// This runs on every change the picker raises, not only when the popup closes.
         /// </summary>
-        void popupWindow_ColorChanged(object sender, ColorChangeArgs e)
+        void popupWindow_ColorChanged(object sender, ColorChangeEventArgs e)
         {
             SetValue(e.Color);
         }

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using ElleRen.Controls.DashStylePicker;
 using ElleRen.Core.Projecting;
 using GarreTix.Controls.MultiValuePicker;
+using PopupWindow = ElleRen.Controls.DashStylePicker.PopupWindow;
 
 namespace ElleRen.Dialogs.Styles.Properties
 {

@@ -214,7 +214,7 @@ namespace ElleRen.Dialogs.Styles.Properties
 			{
 				if (hoverButton == button)
 				{
-					ApplicationRenderer.DrawButtonHover(g, button.Bounds);
+					ApplicationRenderer.GetRenderer(g).DrawButtonHover(g, button.Bounds);
 				}
 				DrawingUtils.DrawRatioImage(g, button.Image, button.Bounds, false);
 			}

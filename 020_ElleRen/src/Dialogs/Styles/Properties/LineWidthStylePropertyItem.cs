@@ -10,6 +10,7 @@ using GarreTix.Common.Gui.Rendering;
 using GarreTix.Common.Drawing;
 using GarreTix.Controls;
 using GarreTix.Controls.MultiValuePicker;
+using PopupWindow = ElleRen.Controls.LineWidthMenu.PopupWindow;
 #endregion
 
 namespace ElleRen.Dialogs.Styles.Properties
