@@ -34,6 +34,14 @@ public partial class PasswordForm : DialogForm
 		SetMaximumSize(5000, 228);
 	}
 
+	/// <summary>
+	/// The form with the current password filled in (both boxes).
+	/// </summary>
+	public PasswordForm(string password) : this()
+	{
+		passwordTextBox.Text = passwordConfirmationTextBox.Text = password ?? "";
+	}
+
 	private void ShowPasswordCheckBox_CheckedChanged(object sender, System.EventArgs e)
 	{
 		passwordConfirmationTextBox.Visible = !showPasswordCheckBox.Checked;

@@ -13,7 +13,6 @@ using ElleRen.Core.Exporting.BatchExporter;
 using ElleRen.Core.Exporting.Images;
 using ElleRen.Core.Projecting;
 using FolderType = ElleRen.Configuration.FolderType;
-using BatchExporter = ElleRen.Core.Exporting.BatchExporter;
 
 namespace ElleRen.Dialogs.Exporting
 {
@@ -88,19 +87,19 @@ namespace ElleRen.Dialogs.Exporting
         {
             List<ObjectComboItem> items = new List<ObjectComboItem>();
 
-            items.Add(new ObjectComboItem("PNG", BatchExporter.FormatType.Png));
-            items.Add(new ObjectComboItem("JPG", BatchExporter.FormatType.Jpeg));
-            items.Add(new ObjectComboItem("SVG", BatchExporter.FormatType.Svg));
-            items.Add(new ObjectComboItem("HTML (Full Page)", BatchExporter.FormatType.HtmlPage));
-            items.Add(new ObjectComboItem("HTML (Component)", BatchExporter.FormatType.HtmlFragment));
-            items.Add(new ObjectComboItem("PDF", BatchExporter.FormatType.Pdf));
-            items.Add(new ObjectComboItem("WEBP", BatchExporter.FormatType.Webp));
-            items.Add(new ObjectComboItem("HEIF", BatchExporter.FormatType.Heif));
-            items.Add(new ObjectComboItem("GIF", BatchExporter.FormatType.Gif));
-            items.Add(new ObjectComboItem("BMP", BatchExporter.FormatType.Bmp));
-            items.Add(new ObjectComboItem("TIFF", BatchExporter.FormatType.Tiff));
-            items.Add(new ObjectComboItem("WMF", BatchExporter.FormatType.Wmf));
-            items.Add(new ObjectComboItem("EMF", BatchExporter.FormatType.Emf));
+            items.Add(new ObjectComboItem("PNG", Core.Exporting.BatchExporter.FormatType.Png));
+            items.Add(new ObjectComboItem("JPG", Core.Exporting.BatchExporter.FormatType.Jpeg));
+            items.Add(new ObjectComboItem("SVG", Core.Exporting.BatchExporter.FormatType.Svg));
+            items.Add(new ObjectComboItem("HTML (Full Page)", Core.Exporting.BatchExporter.FormatType.HtmlPage));
+            items.Add(new ObjectComboItem("HTML (Component)", Core.Exporting.BatchExporter.FormatType.HtmlFragment));
+            items.Add(new ObjectComboItem("PDF", Core.Exporting.BatchExporter.FormatType.Pdf));
+            items.Add(new ObjectComboItem("WEBP", Core.Exporting.BatchExporter.FormatType.Webp));
+            items.Add(new ObjectComboItem("HEIF", Core.Exporting.BatchExporter.FormatType.Heif));
+            items.Add(new ObjectComboItem("GIF", Core.Exporting.BatchExporter.FormatType.Gif));
+            items.Add(new ObjectComboItem("BMP", Core.Exporting.BatchExporter.FormatType.Bmp));
+            items.Add(new ObjectComboItem("TIFF", Core.Exporting.BatchExporter.FormatType.Tiff));
+            items.Add(new ObjectComboItem("WMF", Core.Exporting.BatchExporter.FormatType.Wmf));
+            items.Add(new ObjectComboItem("EMF", Core.Exporting.BatchExporter.FormatType.Emf));
 
             formatComboBox.SetItems(items);
 
@@ -112,13 +111,13 @@ namespace ElleRen.Dialogs.Exporting
             SpecializedLocalizer sl = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Form");
 
             List<ObjectComboItem> items = new List<ObjectComboItem>();
-            items.Add(new ObjectComboItem("Original", BatchExporter.NamingStyle.Original));
-            items.Add(new ObjectComboItem("LowerCase", BatchExporter.NamingStyle.Lower));
-            items.Add(new ObjectComboItem("UpperCase", BatchExporter.NamingStyle.Upper));
-            items.Add(new ObjectComboItem("CamelCase", BatchExporter.NamingStyle.Camel));
-            items.Add(new ObjectComboItem("PascalCase", BatchExporter.NamingStyle.Pascal));
-            items.Add(new ObjectComboItem("Underscored", BatchExporter.NamingStyle.Underscored));
-            items.Add(new ObjectComboItem("Hyphened", BatchExporter.NamingStyle.Hyphened));
+            items.Add(new ObjectComboItem("Original", Core.Exporting.BatchExporter.NamingStyle.Original));
+            items.Add(new ObjectComboItem("LowerCase", Core.Exporting.BatchExporter.NamingStyle.Lower));
+            items.Add(new ObjectComboItem("UpperCase", Core.Exporting.BatchExporter.NamingStyle.Upper));
+            items.Add(new ObjectComboItem("CamelCase", Core.Exporting.BatchExporter.NamingStyle.Camel));
+            items.Add(new ObjectComboItem("PascalCase", Core.Exporting.BatchExporter.NamingStyle.Pascal));
+            items.Add(new ObjectComboItem("Underscored", Core.Exporting.BatchExporter.NamingStyle.Underscored));
+            items.Add(new ObjectComboItem("Hyphened", Core.Exporting.BatchExporter.NamingStyle.Hyphened));
 
             foreach (ObjectComboItem item in items)
                 item.Text = sl.Get(item.Text, true);
@@ -216,14 +215,14 @@ namespace ElleRen.Dialogs.Exporting
                 settings.BatchWidth = Parsers.ParseFloat(relativeWidthTextBox.Text, 1) / 100.0f;
                 settings.BatchHeight = Parsers.ParseFloat(relativeHeightTextBox.Text, 1) / 100.0f;
 
-                settings.SizeType = BatchExporter.SizeType.Relative;
+                settings.SizeType = Core.Exporting.BatchExporter.SizeType.Relative;
             }
             else
             {
                 settings.BatchWidth = Parsers.ParseFloat(widthTextBox.Text, 1);
                 settings.BatchHeight = Parsers.ParseFloat(heightTextBox.Text, 1);
 
-                settings.SizeType = BatchExporter.SizeType.Absolute;
+                settings.SizeType = Core.Exporting.BatchExporter.SizeType.Absolute;
             }
 
             settings.UseCustomNames = customNameRadioButton.Checked;
@@ -294,10 +293,10 @@ namespace ElleRen.Dialogs.Exporting
             exportOnlyActiveLayerCheckBox.Checked = settings.ExportOnlyActiveLayer;
             hopsOnIntersectionsCheckBox.Checked = settings.HopsOnIntersections;
 
-            relativeSizeRadioButton.Checked = settings.SizeType == BatchExporter.SizeType.Relative;
-            absoluteSizeRadioButton.Checked = settings.SizeType == BatchExporter.SizeType.Absolute;
+            relativeSizeRadioButton.Checked = settings.SizeType == Core.Exporting.BatchExporter.SizeType.Relative;
+            absoluteSizeRadioButton.Checked = settings.SizeType == Core.Exporting.BatchExporter.SizeType.Absolute;
 
-            if (settings.SizeType == BatchExporter.SizeType.Relative)
+            if (settings.SizeType == Core.Exporting.BatchExporter.SizeType.Relative)
             {
                 relativeWidthTextBox.Text = (settings.BatchWidth * 100.0f).ToString();
                 relativeHeightTextBox.Text = (settings.BatchHeight * 100.0f).ToString();

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using ElleRen.Core;
-using BatchExporter = ElleRen.Core.Exporting.BatchExporter;
 
 namespace ElleRen.Dialogs.Exporting;
 

@@ -15,7 +15,6 @@ using ElleRen.Core.Projecting;
 using ElleRen.Properties;
 using FolderType = ElleRen.Configuration.FolderType;
 using Folder = ElleRen.Configuration.Folder;
-using BatchExporter = ElleRen.Core.Exporting.BatchExporter;
 
 namespace ElleRen.Dialogs.Exporting
 {
@@ -50,13 +49,13 @@ namespace ElleRen.Dialogs.Exporting
             set { maintainAspectRationCheckBox.Checked = value; }
         }
 
-        public BatchExporter.FormatType SelectedFormat
+        public Core.Exporting.BatchExporter.FormatType SelectedFormat
         {
             get
             {
                 // Assumes an item is selected, which InitializeImageTypeComboBox ensures by
                 // selecting index 0.
-                return (BatchExporter.FormatType)((ObjectComboItem)formatComboBox.SelectedItem).ObjectItem;
+                return (Core.Exporting.BatchExporter.FormatType)((ObjectComboItem)formatComboBox.SelectedItem).ObjectItem;
             }
         }
 
@@ -172,19 +171,19 @@ namespace ElleRen.Dialogs.Exporting
         private void InitializeImageTypeComboBox()
         {
             List<ObjectComboItem> items = new List<ObjectComboItem>();
-            items.Add(new ObjectComboItem("PNG", BatchExporter.FormatType.Png));
-            items.Add(new ObjectComboItem("JPG", BatchExporter.FormatType.Jpeg));
-            items.Add(new ObjectComboItem("SVG", BatchExporter.FormatType.Svg));
-            items.Add(new ObjectComboItem("HTML (Full Page)", BatchExporter.FormatType.HtmlFullPage));
-            items.Add(new ObjectComboItem("HTML (Component)", BatchExporter.FormatType.HtmlComponent));
-            items.Add(new ObjectComboItem("PDF", BatchExporter.FormatType.Pdf));
-            items.Add(new ObjectComboItem("WEBP", BatchExporter.FormatType.WebP));
-            items.Add(new ObjectComboItem("HEIF", BatchExporter.FormatType.Heif));
-            items.Add(new ObjectComboItem("GIF", BatchExporter.FormatType.Gif));
-            items.Add(new ObjectComboItem("BMP", BatchExporter.FormatType.Bmp));
-            items.Add(new ObjectComboItem("TIFF", BatchExporter.FormatType.Tiff));
-            items.Add(new ObjectComboItem("WMF", BatchExporter.FormatType.Wmf));
-            items.Add(new ObjectComboItem("EMF", BatchExporter.FormatType.Emf));
+            items.Add(new ObjectComboItem("PNG", Core.Exporting.BatchExporter.FormatType.Png));
+            items.Add(new ObjectComboItem("JPG", Core.Exporting.BatchExporter.FormatType.Jpeg));
+            items.Add(new ObjectComboItem("SVG", Core.Exporting.BatchExporter.FormatType.Svg));
+            items.Add(new ObjectComboItem("HTML (Full Page)", Core.Exporting.BatchExporter.FormatType.HtmlFullPage));
+            items.Add(new ObjectComboItem("HTML (Component)", Core.Exporting.BatchExporter.FormatType.HtmlComponent));
+            items.Add(new ObjectComboItem("PDF", Core.Exporting.BatchExporter.FormatType.Pdf));
+            items.Add(new ObjectComboItem("WEBP", Core.Exporting.BatchExporter.FormatType.WebP));
+            items.Add(new ObjectComboItem("HEIF", Core.Exporting.BatchExporter.FormatType.Heif));
+            items.Add(new ObjectComboItem("GIF", Core.Exporting.BatchExporter.FormatType.Gif));
+            items.Add(new ObjectComboItem("BMP", Core.Exporting.BatchExporter.FormatType.Bmp));
+            items.Add(new ObjectComboItem("TIFF", Core.Exporting.BatchExporter.FormatType.Tiff));
+            items.Add(new ObjectComboItem("WMF", Core.Exporting.BatchExporter.FormatType.Wmf));
+            items.Add(new ObjectComboItem("EMF", Core.Exporting.BatchExporter.FormatType.Emf));
 
             formatComboBox.SetItems(items.ToArray());
             formatComboBox.SelectedIndex = 0;
@@ -204,10 +203,10 @@ namespace ElleRen.Dialogs.Exporting
 
         private void FormatComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var format = formatComboBox.GetSelectedObjectItemValue<BatchExporter.FormatType>();
+            var format = formatComboBox.GetSelectedObjectItemValue<Core.Exporting.BatchExporter.FormatType>();
             // PDF is the only format treated as paged. It swaps the pixel size group for the page
             // size and DPI group.
-            isPagedFormat = format == BatchExporter.FormatType.Pdf;
+            isPagedFormat = format == Core.Exporting.BatchExporter.FormatType.Pdf;
 
             // Passing false keeps the format box visible after the user selects PDF, so the user
             // can switch back to another format.
@@ -337,11 +336,11 @@ namespace ElleRen.Dialogs.Exporting
         {
             switch (SelectedFormat)
             {
-                case BatchExporter.FormatType.Jpeg:
-                case BatchExporter.FormatType.Png:
-                case BatchExporter.FormatType.Tiff:
-                case BatchExporter.FormatType.Bmp:
-                case BatchExporter.FormatType.Gif:
+                case Core.Exporting.BatchExporter.FormatType.Jpeg:
+                case Core.Exporting.BatchExporter.FormatType.Png:
+                case Core.Exporting.BatchExporter.FormatType.Tiff:
+                case Core.Exporting.BatchExporter.FormatType.Bmp:
+                case Core.Exporting.BatchExporter.FormatType.Gif:
                     return true;
 
                 default:

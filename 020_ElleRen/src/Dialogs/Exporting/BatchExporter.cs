@@ -3,10 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
+using System.Drawing;
+using GarreTix.Common.Utils;
+using ElleRen.Core;
+using ElleRen.Core.Exporting.BatchExporter;
 using ElleRen.Core.Exporting.Images;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Utils;
-using ElleRen.Svg;
+using SizeType = ElleRen.Core.Exporting.BatchExporter.SizeType;
 
 namespace ElleRen.Dialogs.Exporting
 {
@@ -61,8 +64,6 @@ namespace ElleRen.Dialogs.Exporting
             NamePatternParser namePatternParser = new NamePatternParser(settings.CustomNamePattern);
             customNameParsedPattern = namePatternParser.Parse();
 
-            DiagramExporter diagramExporter = GetExporterByFormatType(settings.FormatType);
-
             // Starts from the configured handling and can be replaced during the run by a
             // remembered dialog choice, without touching the settings.
             ExistingFileHandlingType lastExistingFileHandlingType;
@@ -70,14 +71,14 @@ namespace ElleRen.Dialogs.Exporting
             int index = 0;
             foreach (Diagram diagram in diagrams)
             {
-                diagramExporter.Diagram = diagram;
+                DiagramExporter diagramExporter = DiagramExporter.GetExporter(settings.FormatType, diagram);
 
                 string folderPath = GetFolderPath(diagram);
                 // The extension is added after cleaning the name, so only the base name passes
                 // through GetCorrectFileName.
                 string fileName = IOUtils.GetCorrectFileName(GetFileName(diagram, index)) + "." + GetFileExtension();
 
-                string filePath = settings.OutputPath;
+                string filePath = settings.OutputPath.Path;
                 if (folderPath.Length > 0)
                     filePath = Path.Combine(filePath, folderPath);
                 filePath = Path.Combine(filePath, fileName);
@@ -89,20 +90,20 @@ namespace ElleRen.Dialogs.Exporting
 
                 // Size depends on each diagram's bounds, so it is recalculated before every export
                 // rather than once per run.
-                settings.RecalculateSizeForDiagram(diagram);
+                RecalculateSizeForDiagram(diagram);
 
                 diagramExporter.Settings = settings;
 
                 if (File.Exists(filePath))
                 {
-                    if (lastExistingFileHandlingType == ExistingFileHandlingType.Ask)
+                    if (lastExistingFileHandlingType == ExistingFileHandlingType.AskUser)
                     {
-                        ExistingFileChoiceForm form = new ExistingFileChoiceForm(filePath, diagram);
+                        using ExistingFileChoiceForm form = new ExistingFileChoiceForm(new GarreTixPath(PathKind.FileName, filePath), diagram);
                         if (form.ShowDialog() == DialogResult.OK)
                         {
                             // The form can supply both a new name for this export and a new name
                             // for the file already on disk.
-                            filePath = ProcessExistingFile(form.ResultHandlingType, form.NewFileName, filePath, form.ChangedOriginalName);
+                            filePath = ProcessExistingFile(form.ResultHandlingType, form.NewFileName?.Path, filePath, form.ChangedOriginalName?.Path ?? filePath);
                             if (form.RememberChoice)
                                 lastExistingFileHandlingType = form.ResultHandlingType;
                         }
@@ -116,7 +117,7 @@ namespace ElleRen.Dialogs.Exporting
                 // still advances.
                 if (filePath != null)
                 {
-                    diagramExporter.ExportToFile(filePath);
+                    diagramExporter.ExportToFile(new GarreTixPath(PathKind.FileName, filePath));
                 }
 
                 // Index is zero-based, so the last event reports Count - 1 with TotalItems =
@@ -195,6 +196,10 @@ namespace ElleRen.Dialogs.Exporting
                     return "svg";
                 case FormatType.Tiff:
                     return "tif";
+                case FormatType.Webp:
+                    return "webp";
+                case FormatType.Heif:
+                    return "heif";
                 case FormatType.Wmf:
                     return "wmf";
                 default:
@@ -228,19 +233,19 @@ namespace ElleRen.Dialogs.Exporting
             {
                 switch (settings.NameStyle)
                 {
-                    case NameStyle.CamelCase:
+                    case NamingStyle.CamelCase:
                         return StringUtils.ToCamelCase(diagram.Name);
-                    case NameStyle.Hyphened:
+                    case NamingStyle.Hyphened:
                         return StringUtils.ToHyphened(diagram.Name);
-                    case NameStyle.LowerCase:
+                    case NamingStyle.LowerCase:
                         return diagram.Name.ToLower();
-                    case NameStyle.UpperCase:
+                    case NamingStyle.UpperCase:
                         return diagram.Name.ToUpper();
-                    case NameStyle.Original:
+                    case NamingStyle.Original:
                         return diagram.Name;
-                    case NameStyle.PascalCase:
+                    case NamingStyle.PascalCase:
                         return StringUtils.ToPascalCase(diagram.Name);
-                    case NameStyle.Underscored:
+                    case NamingStyle.Underscored:
                         return StringUtils.ToUnderscored(diagram.Name);
                     default:
                         return "";
@@ -271,32 +276,23 @@ namespace ElleRen.Dialogs.Exporting
         }
 
         /// <summary>
-        /// Returns null for an unlisted format; Export then fails on first use of the exporter.
+        /// The image size for the diagram: the given pixels (Absolute) or the diagram's own size
+        /// times the given ratios (Relative); the zoom fits the diagram into it.
         /// </summary>
-        private DiagramExporter GetExporterByFormatType(FormatType formatType)
+        private void RecalculateSizeForDiagram(Diagram diagram)
         {
-            switch (formatType)
+            SizeF size = diagram.GetBounds().Size;
+            if (settings.SizeType == SizeType.Absolute)
             {
-                case FormatType.Bmp:
-                    return new BmpDiagramExporter();
-                case FormatType.Emf:
-                    return new EmfDiagramExporter();
-                case FormatType.Gif:
-                    return new GifDiagramExporter();
-                case FormatType.Jpg:
-                    return new JpgDiagramExporter();
-                case FormatType.Pdf:
-                    return new PdfDiagramExporter();
-                case FormatType.Png:
-                    return new PngDiagramExporter();
-                case FormatType.Svg:
-                    return new SvgDiagramExporter();
-                case FormatType.Tiff:
-                    return new TiffDiagramExporter();
-                case FormatType.Wmf:
-                    return new WmfDiagramExporter();
-                default:
-                    return null;
+                settings.Width = (int)settings.BatchWidth;
+                settings.Height = (int)settings.BatchHeight;
+                settings.Zoom = Math.Min(settings.BatchWidth / size.Width, settings.BatchHeight / size.Height);
+            }
+            else
+            {
+                settings.Width = (int)(size.Width * settings.BatchWidth);
+                settings.Height = (int)(size.Height * settings.BatchHeight);
+                settings.Zoom = Math.Min(settings.BatchWidth, settings.BatchHeight);
             }
         }
 	}

@@ -294,7 +294,7 @@ namespace ElleRen.Dialogs.Importing.SourceCode
                 if (parent != null && package != null)
                 {
                     // The containment runs from the child package to its parent.
-                    var relation = new UmlContainment(project);
+                    var relation = new UmlContainment(project, "");
                     relation.FromItem = package;
                     relation.ToItem = parent;
                     result.Add(relation);

@@ -308,7 +308,7 @@ namespace ElleRen.Dialogs.Styles.Properties
                     baseStyle.CapSize = Convert.ToSingle(GetValue());
                     break;
                 case StylePropertyType.RoundingModifier:
-                    baseStyle.RoundingModifier = Convert.ToSingle(GetValue());
+                    baseStyle.RoundingModifier = (int)Convert.ToSingle(GetValue());
                     break;
                 case StylePropertyType.LabelConnectorVisible:
                     baseStyle.LabelConnectorsVisible = (bool)GetValue();
