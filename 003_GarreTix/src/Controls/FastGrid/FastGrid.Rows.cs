@@ -145,6 +145,18 @@ public partial class FastGrid
         return row;
     }
 
+    /// <summary>Adds a row built beforehand (its values and tag set); with select it becomes the current, selected row.</summary>
+    public GridRow AddRow(GridRow row, bool select)
+    {
+        data.AddRow(row);
+        data.UpdateLayout();
+        UpdateScrollBars();
+        if (select)
+            SetCurrentCell(row.Index, Math.Max(0, data.FixedColumns), false);
+        Invalidate();
+        return row;
+    }
+
     /// <summary>
     /// Adds a row whose values BeforeNewRowAdded handlers supply, unless one cancels; NewRowAdded
     /// follows.

@@ -83,6 +83,8 @@ namespace GarreTix.Controls.ThemedControls
         public int ItemOffset { get; set; } = 3;
         /// <summary>The height of a list item; null keeps the default of 20.</summary>
         public int? ItemHeight { get; set; } = 20;
+        /// <summary>The height of a list item as drawn: ItemHeight scaled by the DPI and zoom of the control.</summary>
+        public int ActualItemHeight => ApplicationRenderer.Scale(ItemHeight ?? 20, this);
         public int ButtonSize { get; set; } = 20;
         public int MaxDropDownItems { get; set; } = 12;
         public int DropDownHeight { get; set; }
@@ -96,6 +98,8 @@ namespace GarreTix.Controls.ThemedControls
         public int SelectionStart { get => textBox.SelectionStart; set => textBox.SelectionStart = value; }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public int SelectionLength { get => textBox.SelectionLength; set => textBox.SelectionLength = value; }
+        /// <summary>Selects the given part of the typed text.</summary>
+        public void Select(int start, int length) => textBox.Select(start, length);
         public string SelectedText { get => textBox.SelectedText; set => textBox.SelectedText = value; }
 
         /// <summary>Setting a list of objects replaces the items with it.</summary>

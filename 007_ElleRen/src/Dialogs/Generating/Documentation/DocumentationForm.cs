@@ -416,7 +416,7 @@ namespace ElleRen.Dialogs.Generating.Documentation
                 // The progress form is updated only on every 20th part to limit redraw cost. With
                 // 100 parts, i = 40 gives 0.3333 + 0.4 * 0.3333 = 0.46662.
                 if (i % calculationsPerOneUpdate == 0)
-                    progressForm.SetProgress(0.3333 + (float)i / (float)parts.Count * 0.3333);
+                    progressForm.SetProgress((float)(0.3333 + (float)i / (float)parts.Count * 0.3333));
             }
 
             // Inline objects were recalculated above and may change size, so generated parts and
@@ -521,7 +521,7 @@ namespace ElleRen.Dialogs.Generating.Documentation
         {
             // Script evaluation is the first third of the shared progress bar. A progress of 1.0
             // here reaches 0.3333, where rendering takes over.
-            this.progressForm.SetProgress(e.Progress * 0.3333);
+            this.progressForm.SetProgress((float)(e.Progress * 0.3333));
         }
 
         private void GenerateTableOfContents(FormattedText text)
@@ -857,7 +857,7 @@ namespace ElleRen.Dialogs.Generating.Documentation
                         string value = valueCell.GetValueString();
                         // Every value is passed as a string, whatever the command expects.
                         TemplateSetting setting = new TemplateSetting(command.Name,
-                            TemplateSettingType.String, value);
+                            TemplateSettingType.Text, value);
                         settings.Add(setting);
                     }
                 }

@@ -55,6 +55,16 @@ public abstract class StylePropertyItem
         Name = name;
     }
 
+    /// <summary>
+    /// True for the properties that the applicator writes into a text style of the item (font,
+    /// colour, alignment, shadow and fitting of the text).
+    /// </summary>
+    public bool IsTextStyleProperty()
+    {
+        return Type == StylePropertyType.Font || Type == StylePropertyType.TextColor || Type == StylePropertyType.Alignment
+            || Type == StylePropertyType.TextShadow || Type == StylePropertyType.FitText;
+    }
+
     public bool CanBeDisplayed(ItemStyle style)
     {
         return CanBeDisplayedEvaluator == null || CanBeDisplayedEvaluator(style);
