@@ -68,8 +68,8 @@ public partial class FastGrid
 
     public GridColumn CurrentColumn => currentColumnIndex >= 0 ? data.GetColumn(currentColumnIndex) : null;
 
-    /// <summary>The first row below the fixed rows, or null while there is none.</summary>
-    public GridRow FirstRow => data.Rows.FirstOrDefault(r => !r.IsFixed());
+    /// <summary>The index of the first row below the fixed rows.</summary>
+    public int FirstRow => data.FixedRows;
 
     /// <summary>Adds the column after the last one, unless it already names its index.</summary>
     public GridColumn AddColumn(GridColumn column)

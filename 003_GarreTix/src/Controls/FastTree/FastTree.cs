@@ -266,6 +266,14 @@ public class FastTree : UserControl
         EndUpdate();
     }
 
+    /// <summary>Expands the node.</summary>
+    public void Expand(FastTreeNode node)
+    {
+        BeginUpdate();
+        node.IsExpanded = true;
+        EndUpdate();
+    }
+
     public void Expand(Func<FastTreeNode, bool> predicate)
     {
         BeginUpdate();

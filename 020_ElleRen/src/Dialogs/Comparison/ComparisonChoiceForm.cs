@@ -163,7 +163,7 @@ namespace ElleRen.Dialogs.Comparison
             }
             else if (customIdRadioButton.Checked)
             {
-                return ComparisonMethod.ByCustomID;
+                return ComparisonMethod.ByCustomId;
             }
 
             // This is reached only if no method button is checked. It gives the same result as the
