@@ -264,7 +264,7 @@ public partial class ContainerLayoutSettingsForm : DialogForm
         treeGroupBox!.Visible = (selectedContainerLayoutType == typeof(TreeLayout));
 
 
-        flowDirectionsGroupBox!.Visible = (selectedContainerLayoutType != null && selectedContainerLayoutType.IsAssignableTo(typeof(IDirectionalFlowLayout)));
+        flowDirectionsGroupBox!.Visible = (selectedContainerLayoutType != null && typeof(IDirectionalFlowLayout).IsAssignableFrom(selectedContainerLayoutType));
 
         GroupBox[] groupBoxes = [typeGroupBox!, paddingGroupBox!, directionGroupBox!, stackLayoutGroupBox!, flowLayoutGroupBox!, tableLayoutGroupBox!, flowDirectionsGroupBox!, pyramidGroupBox!, treeGroupBox!];
 
@@ -349,7 +349,7 @@ public partial class ContainerLayoutSettingsForm : DialogForm
 
         // Unlike the other type checks here, this one has no null guard, so it relies on the combo
         // box always holding a Type; BindData selects one in both of its branches.
-        if (selectedContainerLayoutType!.IsAssignableTo(typeof(IDirectionalFlowLayout)))
+        if (typeof(IDirectionalFlowLayout).IsAssignableFrom(selectedContainerLayoutType!))
         {
             bool isVertical = flowVerticalRadioButton!.Checked;
             bool isRightToLeft = flowRightToLeftRadioButton!.Checked;
@@ -365,7 +365,7 @@ public partial class ContainerLayoutSettingsForm : DialogForm
         // Padding is sent for every layout type, including SimpleLayout.
         commands.Add(new SetContainerLayoutPaddingCommand(containers, GetSetPadding()));
 
-        if (selectedContainerLayoutType != null && selectedContainerLayoutType.IsAssignableTo(typeof(IDirectionalLayout)))
+        if (selectedContainerLayoutType != null && typeof(IDirectionalLayout).IsAssignableFrom(selectedContainerLayoutType))
         {
             commands.Add(new SetContainerLayoutDirectionCommand(containers, GetSelectedDirection()));
         }

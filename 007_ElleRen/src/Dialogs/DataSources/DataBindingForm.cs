@@ -292,7 +292,7 @@ public partial class DataBindingForm : ElleRen.Forms.MainFormChild
 
     private void TargetTypeComboBox_SelectedIndexChanged(object sender, EventArgs e)
     {
-        this.editedDataBinding.TargetType = this.targetTypeComboBox.SelectedElementType;
+        this.editedDataBinding.TargetType = this.targetTypeComboBox.SelectedElementType?.Type;
     }
 
     /// <summary>

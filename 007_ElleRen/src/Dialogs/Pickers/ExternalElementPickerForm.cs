@@ -70,11 +70,11 @@ namespace ElleRen.Dialogs.Pickers
             mainToolbar.Dock = DockStyle.Top;
             mainToolbar.Visible = true;
             this.Controls.Add(mainToolbar);
-            this.addProjectButton = mainToolbar.AddButton("AddProjectReference", global::ElleRen.Resources.Properties.Resources.Add1.FromBytes(), addProjectButton_Click);
-            this.addServerProjectButton = mainToolbar.AddButton("AddServerProjectReference", global::ElleRen.Resources.Properties.Resources.Add1.FromBytes(), addServerProjectButton_Click);
+            this.addProjectButton = mainToolbar.AddButton("AddProjectReference", SvgIcon.FromBytes(global::ElleRen.Resources.Properties.Resources.Add1), addProjectButton_Click);
+            this.addServerProjectButton = mainToolbar.AddButton("AddServerProjectReference", SvgIcon.FromBytes(global::ElleRen.Resources.Properties.Resources.Add1), addServerProjectButton_Click);
             mainToolbar.AddSeparator();
-            this.collapseAllButton = mainToolbar.AddButton("CollapseAll", global::ElleRen.Resources.Properties.Resources.CollapseTree.FromBytes(), collapseAllButton_Click);
-            this.expandAllButton = mainToolbar.AddButton("ExpandAll", global::ElleRen.Resources.Properties.Resources.ExpandTree.FromBytes(), expandAllButton_Click);
+            this.collapseAllButton = mainToolbar.AddButton("CollapseAll", SvgIcon.FromBytes(global::ElleRen.Resources.Properties.Resources.CollapseTree), collapseAllButton_Click);
+            this.expandAllButton = mainToolbar.AddButton("ExpandAll", SvgIcon.FromBytes(global::ElleRen.Resources.Properties.Resources.ExpandTree), expandAllButton_Click);
         }
         #endregion
         #region localization

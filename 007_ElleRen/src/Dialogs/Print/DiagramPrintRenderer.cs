@@ -532,7 +532,7 @@ namespace ElleRen.Dialogs.Print
         out float marginZoomMax)
     {
       Rectangle imageBounds = (currentPageSettings.PagingMode != PrintPagingMode.SinglePage) ?
-          diagram.GetUsedBounds(false, true) : diagram.GetBounds();
+          diagram.GetUsedBounds(false, true) : Rectangle.Ceiling(diagram.GetBounds());
 
       Size size = imageBounds.Size;
       // Zoom fits the used bounds across all tiles on the narrower axis, keeping the aspect ratio.
@@ -558,7 +558,7 @@ namespace ElleRen.Dialogs.Print
       Rectangle marginBounds = new Rectangle(paperBounds.X + defaultPageMargins.Left, paperBounds.Y + defaultPageMargins.Top,
           paperBounds.Width - defaultPageMargins.Left - defaultPageMargins.Right, paperBounds.Height - defaultPageMargins.Top - defaultPageMargins.Bottom);
 
-      Rectangle imageBounds = diagram.GetBounds();
+      Rectangle imageBounds = Rectangle.Ceiling(diagram.GetBounds());
 
       Size size = imageBounds.Size;
       // Uses the tile counts from the page last set through SetPage.

@@ -9,6 +9,7 @@ using GarreTix.Localization;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.SourceCodes;
+using ElleRen.Core.Generation.SourceCode;
 using ElleRen.SyntaxHighlighting;
 using ElleRen.Synchro.Synchronization;
 using ElleRen.Properties;

@@ -219,11 +219,11 @@ public partial class DeployDatabaseForm : DialogForm
                 // element, the other is overwritten with live values and becomes its previous
                 // state.
                 var elementBase = element.Base;
-                var cloner = new Cloner(typeof(Diagram));
+                var cloner = new Cloner(new Type[] { typeof(Diagram) });
                 cloner.EnforcedCloningElements.Add(element);
                 IModelElement targetElement = (IModelElement)cloner.Clone(elementBase).Model;
 
-                var currentElementCloner = new Cloner(typeof(Diagram));
+                var currentElementCloner = new Cloner(new Type[] { typeof(Diagram) });
                 currentElementCloner.EnforcedCloningElements.Add(element);
                 var currentElement = ((IModelElement)currentElementCloner.Clone(elementBase).Model);
                 // The repository is cleared before the clone goes into the deployment project.

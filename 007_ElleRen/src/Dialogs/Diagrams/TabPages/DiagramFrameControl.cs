@@ -11,6 +11,7 @@ using ElleRen.Core.Diagrams.SysMLDiagrams;
 using ElleRen.Core.DiagramItems.SysML;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
+using ElleRen.Dialogs.Properties;
 using ElleRen.Dialogs.Properties.SysML;
 using ElleRen.Dialogs.Properties.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.TaggedValues;
+using ElleRen.Core.CustomDiagramming;
 
 namespace ElleRen.Dialogs.Lists.TaggedValues
 {

@@ -223,7 +223,7 @@ namespace ElleRen.Dialogs.Lists.TaggedValues
                 Text = applyTo.ToString(),
 
                 Image = applyTo.Type is not null ?
-                    Core.Icons.ProjectTreeIcons.ImageList.GetImage(applyTo.Type.Type.Name, GarreTix.Common.Collections.IconSize.Icon16, this.DeviceDpi)
+                    Core.Icons.ProjectTreeIcons.ImageList.GetImage(applyTo.Type.Name, GarreTix.Common.Collections.IconSize.Icon16, this.DeviceDpi)
                     : null,
 
                 Tag = applyTo

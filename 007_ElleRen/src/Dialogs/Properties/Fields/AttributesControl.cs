@@ -339,7 +339,7 @@ namespace ElleRen.Dialogs.Properties.Fields
     AttributeField CreateNewAttribute()
     {
       AttributeField attribute = new AttributeField(
-        new UmlProperty(Project, "", null, DefaultElementSettings.GlobalDefault.DefaultAttributeVisibility ?? LastUsedSettings.LastUsedAttributeVisibility)
+        new UmlProperty(Project, "") { Visibility = DefaultElementSettings.GlobalDefault.DefaultAttributeVisibility ?? LastUsedSettings.LastUsedAttributeVisibility }
       );
       attribute.Owner = ownerElement;
 

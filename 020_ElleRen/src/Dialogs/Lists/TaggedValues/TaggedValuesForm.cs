@@ -114,7 +114,7 @@ namespace ElleRen.Dialogs.Lists.TaggedValues
 			// A new value starts with an empty name and applies only to the selected element type,
 			// so it passes the current filter.
 			DefaultTaggedValue newDefaultTaggedValue = new DefaultTaggedValue(new TaggedValue("", ""));
-			newDefaultTaggedValue.AppliesTo.Add(new StereotypedType(SelectedElementType, new Stereotype[] { }));
+			newDefaultTaggedValue.AppliesTo.Add(new StereotypedType(SelectedElementType));
 			allTaggedValues.Add(newDefaultTaggedValue);
 			UpdateTaggedValues();
 			// UpdateTaggedValues re-sorts by name, so the new row is found by reference through
@@ -176,7 +176,7 @@ namespace ElleRen.Dialogs.Lists.TaggedValues
 		{
 			// Shows a value when any of its AppliesTo entries targets the selected element type,
 			// sorted by name.
-			List<DefaultTaggedValue> taggedValues = allTaggedValues.Where(x => x.AppliesTo.Any(y => y.Type == SelectedElementType)).OrderBy(x => x.TaggedValue.Name).ToList();
+			List<DefaultTaggedValue> taggedValues = allTaggedValues.Where(x => x.AppliesTo.Any(y => y.Type == SelectedElementType?.Type)).OrderBy(x => x.TaggedValue.Name).ToList();
 			BindTaggedValues(taggedValues);
 		}
 

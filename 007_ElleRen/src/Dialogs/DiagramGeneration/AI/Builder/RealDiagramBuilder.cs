@@ -242,7 +242,7 @@ namespace ElleRen.Dialogs.DiagramGeneration.AI.Builder
         {
             // A field with no ":type" part keeps a null type.
             if (type == null) return null;
-            return diagramOwner.Project.TypeManager.GetTypeByName(type,true,null);
+            return diagramOwner.Project.TypeManager.GetTypeByName(type,true);
         }
 
         private Diagram CreateDiagram(ParsedDiagram parsedDiagram)

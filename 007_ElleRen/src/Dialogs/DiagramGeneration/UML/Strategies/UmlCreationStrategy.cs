@@ -274,7 +274,7 @@ namespace ElleRen.Dialogs.DiagramGeneration.UML.Strategies
 			if (!string.IsNullOrWhiteSpace(box.Template))
 			{
 				UmlTemplateParameterField field = UmlTemplateParameterField.ParseTemplateParameter(diagram.Project, box.Template);
-				element.AddTemplateParameter(field);
+				element.AddTemplateParameter(field.TemplateParameter);
 			}
 
 			if (box.Compartments.Count > 0)
@@ -293,7 +293,7 @@ namespace ElleRen.Dialogs.DiagramGeneration.UML.Strategies
 					{
 						// An unknown type name is created in the project's type manager, with the
 						// same string used as both arguments.
-						var fieldElement = new AttributeField(new UmlProperty(element.Project, field.Name, diagram.Project.TypeManager.GetTypeOrCreateNew(field.Type, field.Type), ElleRen.Types.VisibilityType.Parse(field.Visibility)));
+						var fieldElement = new AttributeField(new UmlProperty(element.Project, field.Name) { Type = diagram.Project.TypeManager.GetTypeOrCreateNew(field.Type, field.Type), Visibility = ElleRen.Types.VisibilityType.Parse(field.Visibility) });
 						// Static takes precedence: a field marked both static and abstract only
 						// gets IsStatic.
 						if (field.Modifiers.Contains("static"))
@@ -444,7 +444,7 @@ namespace ElleRen.Dialogs.DiagramGeneration.UML.Strategies
 			string text = (relationship.Text ?? "").Trim();
 			string connectorTypeString = (relationship.ConnectorTypeString ?? "").Trim();
 
-			var action = new UmlSequenceAction(diagram.Project, UmlSequenceActionType.RegularAction, text);
+			var action = new UmlSequenceAction(diagram.Project, UmlSequenceActionType.Call, text);
 			action.MessageText = text;
 			// The "-)" and "--)" forms mark asynchronous messages. Every other accepted arrow,
 			// including "->x", stays synchronous.
@@ -611,7 +611,7 @@ namespace ElleRen.Dialogs.DiagramGeneration.UML.Strategies
 			}
 			else if (relationshipKind == RelationshipKind.Aggregation)
 			{
-				role.AssociationType = UmlAggregationKind.SharedAggregation;
+				role.AssociationType = UmlAggregationKind.Shared;
 			}
 			else if (relationshipKind == RelationshipKind.Composition)
 			{
