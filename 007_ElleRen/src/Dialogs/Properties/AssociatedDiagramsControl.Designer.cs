@@ -1,3 +1,4 @@
+using ElleRen.Controls.DiagramMenu;
 
 namespace ElleRen.Dialogs.Properties
 {

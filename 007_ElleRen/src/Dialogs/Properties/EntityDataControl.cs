@@ -80,6 +80,15 @@ namespace ElleRen.Dialogs.Properties
             dataGrid.AddColumn(rowColumn);
         }
 
+        /// <summary>Starts editing the first cell of the last data row (the entity's data form opens this way).</summary>
+        public void EditLastRow()
+        {
+            if (this.dataGrid.Data.Rows.Count <= this.dataGrid.FixedRows)
+                return;
+            this.dataGrid.SetCurrentCell(this.dataGrid.Data.Rows.Count - 1, this.dataGrid.FixedColumns, false);
+            this.dataGrid.BeginEditing();
+        }
+
         #region PropertiesEditorPage Members
 
         protected override bool LoadElement(Core.Projecting.IConcreteDiagramElement item)
