@@ -20,6 +20,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ElleRen.Core.Dialogs;
+using PasswordForm = ElleRen.Dialogs.Common.PasswordForm;
 using ApplicationRenderer = GarreTix.Common.Gui.Rendering.ApplicationRenderer;
 
 namespace ElleRen.Forms

@@ -94,14 +94,15 @@ namespace ElleRen.Saving
                 writer.EmbedCustomDiagrams = Settings.Default.EmbedCustomDiagrams;
                 // Relative image and diagram paths inside the backup are resolved against the real
                 // project folder, also used below for listing old backups.
-                writer.ProjectDirectory = ElleRen.Core.GarreTixPath.GetDirectory(
+                writer.ProjectDirectory = ElleRen.Core.GarreTixPath.GetDirectoryName(
                     project.Filename);
+                GarreTixPath projectDirectory = ElleRen.Core.GarreTixPath.GetDirectory(project.Filename);
 
                 // Generate the backup file name.
                 string fileName = System.IO.Path.GetFileNameWithoutExtension(project.Filename.Name);
 
                 // Process backup preserving configuration.
-                fileName = this.ProcessPreserving(writer.ProjectDirectory, fileName);
+                fileName = this.ProcessPreserving(projectDirectory, fileName);
 
                 // Check where the backup should be saved to.
                 GarreTixPath outputFileName;
@@ -112,7 +113,7 @@ namespace ElleRen.Saving
                 {
                     // Save the backup in the same folder along with the file.
                     outputFileName = ElleRen.Core.GarreTixPath.Combine(
-                        writer.ProjectDirectory, fileName + ".simp.bak");
+                        projectDirectory, fileName + ".simp.bak");
                 }
                 else if (ElleRen.Core.GarreTixPath.IsPathRooted(
                     ElleRen.Core.GarreTixPath.Parse(Settings.Default.AutoBackupPath)))
@@ -125,7 +126,7 @@ namespace ElleRen.Saving
                 {
                     // Combine it with the directory.
                     outputFileName = ElleRen.Core.GarreTixPath.Combine(
-                        GarreTixPath.Combine(writer.ProjectDirectory, Settings.Default.AutoBackupPath), 
+                        GarreTixPath.Combine(projectDirectory, Settings.Default.AutoBackupPath), 
                             fileName + ".simp.bak");
                 }
 
