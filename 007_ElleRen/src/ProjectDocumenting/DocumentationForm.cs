@@ -21,15 +21,11 @@ using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Documenting;
 using ElleRen.Core.Documenting.Builder;
-using ElleRen.Core.Documenting.Docx;
 using ElleRen.Core.Documenting.Document;
-using ElleRen.Core.Documenting.Odt;
-using ElleRen.Core.Documenting.Pdf;
+using Sim.DocumentLibrary.Odt;
 using ElleRen.Core.Generation.Documentation;
-using ElleRen.Core.Generation.Documenting;
 using ElleRen.Core.Generation.DocumentationScripting;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Resources;
 using ElleRen.Core.Serialization;
 using ElleRen.Localization;
 using ElleRen.Forms;
@@ -672,7 +668,7 @@ namespace ElleRen.ProjectDocumenting
             if (this.currentDocument != null && !string.IsNullOrEmpty(this.currentDocument.GeneratedByTemplateName))
             {
                 // Get the template
-                IDocumentationTemplate resource = this.GetTemplateByName(this.currentDocument.GeneratedByTemplateName, this.currentDocument.GeneratedByTemplateFile);
+                IDocumentationTemplate resource = this.GetTemplateByName(this.currentDocument.GeneratedByTemplateName, GarreTixPath.Parse(this.currentDocument.GeneratedByTemplateFile));
 
                 // Check to see if it was a SimDocument
                 SimDocument template = resource as SimDocument;

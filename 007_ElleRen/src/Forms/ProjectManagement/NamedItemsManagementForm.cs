@@ -84,14 +84,7 @@ namespace ElleRen.Forms.ProjectManagement
 		{
 			grid.ClearNonFixedRows();
 			foreach (T item in GetItems(data))
-				grid.AddRow(ToRow(item), false);
-		}
-
-		private GridRow ToRow(T item)
-		{
-			var row = new GridRow(grid.Data);
-			row.SetValues(GetName(item), item);
-			return row;
+				grid.AddRow(GetName(item), item);
 		}
 
 		private T GetCurrentItem()
@@ -106,7 +99,7 @@ namespace ElleRen.Forms.ProjectManagement
 		{
 			var item = new T();
 			GetItems(data).Add(item);
-			grid.AddRow(ToRow(item), false);
+			grid.AddRow(GetName(item), item);
 		}
 
 		private void DeleteButton_Click(object sender, EventArgs e)
