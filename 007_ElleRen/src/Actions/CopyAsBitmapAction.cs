@@ -3,6 +3,7 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Utils;
 using ElleRen.Properties;
+using ElleRen.Utils;
 
 namespace ElleRen.Actions
 {

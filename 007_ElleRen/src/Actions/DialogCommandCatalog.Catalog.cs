@@ -322,6 +322,58 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition MultiplePages = new(Default, nameof(MultiplePages), actionFactory: x => new ToggleMultiplePagesAction(x));
     public static readonly CommandDefinition OverviewZoom = new(Default, nameof(OverviewZoom), actionFactory: x => new General.ToggleOverviewZoomAction(x));
     public static readonly CommandDefinition SetToolAllowSelectionForPan = new(Default, nameof(SetToolAllowSelectionForPan), actionFactory: x => new Core.CommandProcessing.Actions.Tools.ToggleToolAllowSelectionForPanAction(x));
+
+    // The settings of the tool under the clicked toolbox button (its size, connector direction,
+    // selection and field selection) and the toolbox's multi-element insert tools.
+    public static readonly CommandDefinition SetToolPredefinedSize = ToolSize(nameof(SetToolPredefinedSize), Core.Diagramming.Tools.Settings.DefaultSizeType.Predefined, false);
+    public static readonly CommandDefinition SetToolCustomSize = ToolSize(nameof(SetToolCustomSize), Core.Diagramming.Tools.Settings.DefaultSizeType.Custom, false);
+    public static readonly CommandDefinition SetToolSizeByLastElement = ToolSize(nameof(SetToolSizeByLastElement), Core.Diagramming.Tools.Settings.DefaultSizeType.ByLastElement, false);
+    public static readonly CommandDefinition SetToolSizeBySelectedElement = ToolSize(nameof(SetToolSizeBySelectedElement), Core.Diagramming.Tools.Settings.DefaultSizeType.Custom, true);
+    public static readonly CommandDefinition SetToolDefaultConnectorDirection = new(Default, nameof(SetToolDefaultConnectorDirection),
+        actionFactory: x => new Core.CommandProcessing.Actions.Tools.SetToolDefaultConnectorDirectionAction(x, Core.Diagramming.Tools.Settings.PathDirectionType.DefaultDirection));
+    public static readonly CommandDefinition SetToolReverseConnectorDirection = new(Default, nameof(SetToolReverseConnectorDirection),
+        actionFactory: x => new Core.CommandProcessing.Actions.Tools.SetToolDefaultConnectorDirectionAction(x, Core.Diagramming.Tools.Settings.PathDirectionType.ReversedDirection));
+    public static readonly CommandDefinition SetToolPartialContainmentSelection = new(Default, nameof(SetToolPartialContainmentSelection),
+        actionFactory: x => new Core.CommandProcessing.Actions.Tools.SetToolSelectionAction(x, Core.Diagramming.Tools.Settings.SelectionType.Intersection));
+    public static readonly CommandDefinition SetToolFullContainmentSelection = new(Default, nameof(SetToolFullContainmentSelection),
+        actionFactory: x => new Core.CommandProcessing.Actions.Tools.SetToolSelectionAction(x, Core.Diagramming.Tools.Settings.SelectionType.FullContainment));
+    public static readonly CommandDefinition SetToolAlwaysSelectFields = ToolFieldSelection(nameof(SetToolAlwaysSelectFields), Core.Diagramming.Tools.Settings.FieldSelectionType.Always);
+    public static readonly CommandDefinition SetToolSmartSelectFields = ToolFieldSelection(nameof(SetToolSmartSelectFields), Core.Diagramming.Tools.Settings.FieldSelectionType.Smart);
+    public static readonly CommandDefinition SetToolNeverSelectFields = ToolFieldSelection(nameof(SetToolNeverSelectFields), Core.Diagramming.Tools.Settings.FieldSelectionType.Never);
+    public static readonly CommandDefinition AddMultiElementInsertTool = new(Default, nameof(AddMultiElementInsertTool), actionFactory: x => new Core.CommandProcessing.Actions.Tools.AddMultiElementInsertToolAction(x, false));
+    public static readonly CommandDefinition AddMultiElementDefaultSizeInsertTool = new(Default, nameof(AddMultiElementDefaultSizeInsertTool), actionFactory: x => new Core.CommandProcessing.Actions.Tools.AddMultiElementInsertToolAction(x, true));
+    public static readonly CommandDefinition InsertDiagramDescription = new(Default, nameof(InsertDiagramDescription), actionFactory: x => new Insert.InsertDiagramDescription(x));
+    public static readonly CommandDefinition PinContainerHeaders = new(Default, nameof(PinContainerHeaders), actionFactory: x => new General.ShowContainerHeadersAction(x));
+    public static readonly CommandDefinition PlaceToContainerWithNewLayoutAt = new(Default, nameof(PlaceToContainerWithNewLayoutAt), arguments: new[] { new ArgumentDefinition("Container", typeof(Core.Projecting.IConcreteDiagramElement)) },
+        actionFactory: x => new Layout.PlaceToContainerWithNewLayoutAction(x, x.Argument<Core.Projecting.IConcreteDiagramElement>(0)));
+    /// <summary>
+    /// One yes/no property of the selected model element, by name, as the element modifiers
+    /// drop-down offers it.
+    /// </summary>
+    public static readonly CommandDefinition ElementModifiers = new(Default, nameof(ElementModifiers),
+        x => x.Processor.ContextSelection?.ModelElement is { } element
+            ? new Core.Commands.SetPropertiesCommand(element, new PropertiesEditorResult(new System.Collections.Generic.Dictionary<string, object> { [x.Argument<string>(0)] = x.Argument<bool>(1) }))
+            : null,
+        arguments: new[] { new ArgumentDefinition("Property", typeof(string)), new ArgumentDefinition("Value", typeof(bool)) });
+    public static readonly CommandDefinition TextAlignLeft = TextAlignment(nameof(TextAlignLeft), global::GarreTix.Common.TextRendering.HorizontalAlignment.Left);
+    public static readonly CommandDefinition TextAlignCenter = TextAlignment(nameof(TextAlignCenter), global::GarreTix.Common.TextRendering.HorizontalAlignment.Center);
+    public static readonly CommandDefinition TextAlignRight = TextAlignment(nameof(TextAlignRight), global::GarreTix.Common.TextRendering.HorizontalAlignment.Right);
+    public static readonly CommandDefinition TextAlignJustified = TextAlignment(nameof(TextAlignJustified), global::GarreTix.Common.TextRendering.HorizontalAlignment.Justified);
+
+    private static CommandDefinition ToolSize(string name, Core.Diagramming.Tools.Settings.DefaultSizeType sizeType, bool bySelected)
+    {
+        return new(Default, name, actionFactory: x => new Core.CommandProcessing.Actions.Tools.SetToolDefaultSizeAction(x, sizeType, bySelected));
+    }
+
+    private static CommandDefinition ToolFieldSelection(string name, Core.Diagramming.Tools.Settings.FieldSelectionType selectionType)
+    {
+        return new(Default, name, actionFactory: x => new Core.CommandProcessing.Actions.Tools.SetToolSelectFieldsAction(x, selectionType));
+    }
+
+    private static CommandDefinition TextAlignment(string name, global::GarreTix.Common.TextRendering.HorizontalAlignment alignment)
+    {
+        return new(Default, name, actionFactory: x => new UniversalFormatting.SetTextAlignmentAction(x, alignment));
+    }
     public static readonly CommandDefinition DiagramOrientation = new(Default, nameof(DiagramOrientation), arguments: new[] { new ArgumentDefinition("Orientation", typeof(Core.Projecting.PaperOrientation)) },
         actionFactory: x => new SetDiagramOrientationAction(x, x.Argument<Core.Projecting.PaperOrientation>(0)));
     public static readonly CommandDefinition RenderingQuality = new(Default, nameof(RenderingQuality), arguments: new[] { new ArgumentDefinition("Quality", typeof(Core.Projecting.Settings.RenderingQuality)) },

@@ -26,14 +26,14 @@ namespace ElleRen.Actions.Insert
 			if (Context?.Project == null) return null;
 
 			var project = Context.Project;
-			var description = new DiagramDescription(project, project.GenerateUniqueId(true), project.GetDefaultName(typeof(DiagramDescription), Stereotype.EmptyStereotype));
+			var description = new DiagramDescription(new AbstractDiagramDescription(project, project.GetDefaultName(typeof(DiagramDescription), Stereotype.EmptyStereotype), project.GenerateUniqueId(true)));
 			description.SetDefaultSize();
 			RectangleF bounds = Context.Diagram.GetBounds();
 			// Placed at the diagram's bottom-right corner, outside the existing content, keeping
 			// the default size.
 			description.Bounds = new RectangleF(bounds.Right, bounds.Bottom, description.Width, description.Height);
 
-			var createCommand = new CreateCommand(description, Context.Diagram, ElementProjectVisibility.Project, null, null);
+			var createCommand = new CreateCommand(description, Context.Diagram, ElementProjectVisibility.Project);
 			return createCommand;
 		}
 	}

@@ -61,7 +61,7 @@ namespace ElleRen.Actions.Insert
 				// Centres the picture in the visible canvas area, so the 0,0 origin above only
 				// carries the size.
 				picture.Bounds = DrawingUtils.CenterRectangle(picture.Bounds, Context.Processor.Canvas.DisplayedBounds);
-				var createCommand = new CreateCommand(picture, Context.Diagram, ElementProjectVisibility.Project, null, null);
+				var createCommand = new CreateCommand(picture, Context.Diagram, ElementProjectVisibility.Project);
 				return createCommand;
 			}
 

@@ -26,7 +26,7 @@ namespace ElleRen.Actions.Insert
 			diagramTextBox.SetDefaultSize();
 			// Centring must follow SetDefaultSize, because it uses the current width and height.
 			diagramTextBox.Bounds = DrawingUtils.CenterRectangle(diagramTextBox.Bounds, Context.Processor.Canvas.DisplayedBounds);
-			var createCommand = new CreateCommand(diagramTextBox, Context.Diagram, ElementProjectVisibility.Project, null, null);
+			var createCommand = new CreateCommand(diagramTextBox, Context.Diagram, ElementProjectVisibility.Project);
 			return createCommand;
 		}
 	}

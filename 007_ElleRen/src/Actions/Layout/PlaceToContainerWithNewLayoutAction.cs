@@ -54,7 +54,7 @@ namespace ElleRen.Actions.Layout {
 					RectangleF selectedElementsBounds = ElementGroup.GetGroupBounds(selectedElements);
 					PointF center = DrawingUtils.GetCenter(selectedElementsBounds);
 					if (layoutCommand == null) {
-						MoveCommand moveCommand = new MoveCommand(selectedElements, location.X - center.X, location.Y - center.Y, null);
+						MoveCommand moveCommand = new MoveCommand(selectedElements, location.X - center.X, location.Y - center.Y);
 						commands.Add(moveCommand);
 					}
 					// Added after the layout or move, so the elements are placed before they join

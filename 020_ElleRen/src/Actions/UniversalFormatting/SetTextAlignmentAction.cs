@@ -10,6 +10,7 @@ using ElleRen.Core.Commands.ContextCommands;
 using ElleRen.Core.Commands.FieldProcessing.Formatting;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Projecting.Styles;
+using HorizontalAlignment = GarreTix.Common.TextRendering.HorizontalAlignment;
 
 namespace ElleRen.Actions.UniversalFormatting
 {
@@ -49,7 +50,7 @@ namespace ElleRen.Actions.UniversalFormatting
 				// If a field is selected.
 				if (Context.Processor.ContextSelection.IsAnyFieldSelected)
 				{
-					var fields = Context.Processor.ContextSelection.Fields.Select(x => x.Field).OfType<IStylableField>().ToList();
+					var fields = Context.Processor.ContextSelection.Fields.OfType<IStyleableField>().ToList();
 
 					// If no selected field is stylable, execution falls through to the element
 					// check rather than returning.
