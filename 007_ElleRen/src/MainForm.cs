@@ -88,7 +88,7 @@ namespace ElleRen {
                         }
                     }
                     break;
-                case WindowType.Folder: { 
+                case WindowType.FolderOverview: { 
                         var folder = this.Project.GetFolderById(openWindow.ResourceId);
 
                         if (folder != null) {

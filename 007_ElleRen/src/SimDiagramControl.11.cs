@@ -309,7 +309,7 @@ namespace ElleRen
                 result.Add(selectedElement);
 
                 if (selectedElement.NestedElements != null)
-                    result.UnionWith(SelectionTool.GetAllNestedElements(new HSingleSet<IConcreteDiagramElement>(selectedElement)));
+                    result.UnionWith(SelectionTool.GetAllNestedElements(new[] { selectedElement }));
 
                 if (selectedElement.Relationships != null)
                     result.UnionWith(selectedElement.Relationships);

@@ -474,6 +474,16 @@ namespace ElleRen
             AssociatedProcessor!.Execute(DialogCommandCatalog.DeleteSelectedElementsFromProject);
         }
 
+        private void CopyDiagramMenuItem_Click(object? sender, GarreTix.Controls.BetterToolbars.Model.ItemEventArgs e)
+        {
+            AssociatedProcessor!.Execute(DialogCommandCatalog.CopyDiagramAsBitmap);
+        }
+
+        private void PasteMenuItem_Click(object? sender, GarreTix.Controls.BetterToolbars.Model.ItemEventArgs e)
+        {
+            Paste();
+        }
+
         internal void PasteOther(PointF? position = null)
         {
             if (Clipboard.ContainsImage())

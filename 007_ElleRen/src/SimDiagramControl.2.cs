@@ -590,7 +590,7 @@ namespace ElleRen
             interactiveFrameTimer.Tick += InteractiveFrameTimer_Tick;
 
             InitializeIcons();
-            AssemblyCopyrightAttribute copyright = AssemblyUtils.GetAssemblyAttribute<AssemblyCopyrightAttribute>(Assembly.GetExecutingAssembly());
+            AssemblyCopyrightAttribute copyright = Assembly.GetExecutingAssembly().GetCustomAttribute<AssemblyCopyrightAttribute>();
 
             if (copyright != null)
             {
@@ -752,6 +752,77 @@ namespace ElleRen
         private void CanvasProcessor_Navigated(object sender, CanvasNavigationEventArgs e)
         {
             NavigateViewIfNotVisible(e.Bounds);
+        }
+
+        private void CanvasProcessor_ElementCreated(object sender, ElementEventArgs e)
+        {
+            // A new element is selected; when asked, its given field (else its name) is edited at once.
+            if (!e.StartEditing)
+            {
+                Selection.Element = e.Element;
+                InvalidateCanvas();
+            }
+            else if (e.Field is ElleRen.Core.Projecting.Fields.IElementField field)
+                SelectAndEdit(e.Element, field);
+            else
+                SelectAndEdit(e.Element);
+        }
+
+        private void canvasProcessor_SelectionBoundsChanged(object sender, EventArgs e)
+        {
+            InvalidateCanvas();
+        }
+
+        private void CanvasProcessor_CanvasChanged(object sender, EventArgs e)
+        {
+            InvalidateCanvas();
+        }
+
+        private void CanvasProcessor_DragStart(object sender, ElleRen.Canvas.CanvasDragEventArgs e)
+        {
+            DoDragDrop(e.DraggedObject, ElleRen.Canvas.CanvasDragDropEffectsConverter.GetDragDropEffects(e));
+        }
+
+        private void CanvasProcessor_ElementEditStarted(object sender, ElementEventArgs e)
+        {
+            SelectAndEdit(e.Element);
+        }
+
+        private void CanvasProcessor_TextInputRequested(object sender, TextInputRequestEventArgs e)
+        {
+            // The tool's text is typed in the value box over the area it names; ConfirmEditing hands
+            // the text back to the tool.
+            if (EditedField != null)
+                ConfirmEditing(false);
+            valueEditorTool = e.Tool;
+            valueEditorBounds = e.Bounds;
+            valueTextBox.Text = string.Empty;
+            valueTextBox.Visible = true;
+            valueTextBox.Enabled = true;
+            UpdateEditBoxPosition();
+            Focus();
+            valueTextBox.Focus();
+        }
+
+        private void CanvasProcessor_SelectedElementsChanged(object sender, EventArgs e)
+        {
+            InvalidateCanvas();
+            OnSelectionChanged(e);
+        }
+
+        private void CanvasProcessor_UserInputRequested(object sender, UserInputEventArgs e)
+        {
+            // A relation placed between two elements is confirmed in a dialog that can change or
+            // swap its ends; cancelling answers with nothing, so the tool creates nothing.
+            if (e.Name == "RelationInsert" && e.CustomData is ElleRen.Core.SmartHelpers.RelationPlacementResult placement)
+            {
+                using (var form = new ElleRen.Dialogs.Inserting.RelationInsertForm(Diagram) { FromElement = placement.FromItem, ToElement = placement.ToItem })
+                {
+                    e.CustomData = form.ShowDialog(this) == DialogResult.OK
+                        ? new ElleRen.Core.SmartHelpers.RelationPlacementResult(form.FromElement, form.ToElement, true)
+                        : null;
+                }
+            }
         }
 
         protected override void OnLoad(EventArgs e)

@@ -53,7 +53,6 @@ using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.Diagramming.Tools.Classes.EntityRelationships;
 using ElleRen.Synchro;
 using ElleRen.Core.Diagramming.FlowDiagramming;
-using static ElleRen.Dialogs.Localization.SuggestTranslationForm;
 using System.Xml.Linq;
 using ElleRen.Core.TextRendering;
 using IContextEditor = GarreTix.Common.Commands.IContextEditor;

@@ -55,7 +55,6 @@ using ElleRen.Actions;
 using ElleRen.Core.Commands.TypeProcessing;
 using System.Collections.Concurrent;
 using ElleRen.Core.Diagramming.Canvas.Strokes;
-using ElleRen.Exporting;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using IContextEditor = GarreTix.Common.Commands.IContextEditor;
 using IClipboardEditor = GarreTix.Common.Commands.IClipboardEditor;
@@ -126,6 +125,34 @@ public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrol
     }
 
     #region Editor methods
+
+    /// <summary>
+    /// While the type list is open, Up and Down move in it, Enter or Tab takes the chosen entry
+    /// into the editor and Escape closes the list; other keys go on to the editor.
+    /// </summary>
+    private void ProcessAutoCompleteKeyDown(object sender, KeyEventArgs e)
+    {
+        switch (e.KeyCode)
+        {
+            case Keys.Up:
+                typeAutoCompleteControl.SelectPreviousItem();
+                e.Handled = e.SuppressKeyPress = true;
+                break;
+            case Keys.Down:
+                typeAutoCompleteControl.SelectNextItem();
+                e.Handled = e.SuppressKeyPress = true;
+                break;
+            case Keys.Enter:
+            case Keys.Tab:
+                typeAutoCompleteControl.AutoComplete((Control)sender);
+                e.Handled = e.SuppressKeyPress = true;
+                break;
+            case Keys.Escape:
+                typeAutoCompleteControl.Close();
+                e.Handled = e.SuppressKeyPress = true;
+                break;
+        }
+    }
 
     private void ValueTextBox_KeyDown(object sender, KeyEventArgs e)
     {

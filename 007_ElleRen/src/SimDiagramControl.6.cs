@@ -51,7 +51,6 @@ using ElleRen.Core.Projecting.Settings;
 using ElleRen.Core.Diagramming.Tools.Drawing;
 using ElleRen.Core.Diagramming.Tools.Drawing.ArrowTools;
 using ElleRen.Core.DiagramItems;
-using Settings = GarreTix.Configuration.Settings;
 using ElleRen.Core.Diagramming.Editors.Types;
 using ElleRen.Core.DiagramRendering.Grips.Update;
 using System.Runtime.CompilerServices;
@@ -769,7 +768,7 @@ namespace ElleRen
 
             var canvasProcessor = CanvasProcessor;
             canvasProcessor.HoverSnapPoint = IsOverSnapPoint(e.Location)
-                ? GridSettings.GetHoverSnapPoint(GetRealLocation(e.Location.X, e.Location.Y))
+                ? GridSettings.GetHoverSnapPoint(GetRealLocation(e.Location.X, e.Location.Y))?.Location
                 : null;
 
             // The connector is only started from the selection tool or when no tool is active, and
@@ -818,7 +817,7 @@ namespace ElleRen
 
         private PenModifiers GetPenModifiers(MouseEventArgs e)
         {
-            return new PenModifiers(e.GetPenMode(), ControlPressed,
+            return new PenModifiers(Conversions.GetPenMode(e), ControlPressed,
                 ShiftPressed, AltPressed, e.Delta)
             {
                 Grip = GripLayer.SelectedGrip,

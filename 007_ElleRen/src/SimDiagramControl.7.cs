@@ -14,6 +14,7 @@ using GarreTix.Common;
 using GarreTix.Common.Commands;
 using GarreTix.Common.Drawing;
 using GarreTix.Common.Geometry;
+using PathUtils = GarreTix.Common.Geometry.PathUtils;
 using GarreTix.Common.Gui.Resizing;
 using GarreTix.Common.Gui.Scrollable;
 using GarreTix.Localization;
@@ -304,7 +305,7 @@ namespace ElleRen
                 // When a group is selected and no real grip is being dragged, a 16 px band around
                 // the group's screen bounds shows the arrow cursor and clears the hover grip. The
                 // handler then stops, so nothing under that band reacts.
-                if (Selection?.Group != null && (GripLayer.SelectedGrip == null || GripLayer.SelectedGrip.Type == ItemGripType.NoneGrip))
+                if (Selection?.Group != null && (GripLayer.SelectedGrip == null || GripLayer.SelectedGrip.Type == ElleRen.Core.Visualisation.Grips.GripType.None))
                 {
                     var groupBounds = DiagramRectangleToScreen(Rectangle.Round(Selection.Group.Bounds));
                     var expandedBounds = DrawingUtils.InflateRectangle(groupBounds, 16);
@@ -515,9 +516,9 @@ namespace ElleRen
                 return;
             }
 
-            var now = Environment.TickCount64;
+            var now = DateTime.UtcNow.Ticks / TimeSpan.TicksPerMillisecond;
             // Even when the random gate passes, the check runs at most once every 30 seconds.
-            // TickCount64 is in milliseconds, so 30000 means 30 s.
+            // The time is in milliseconds, so 30000 means 30 s.
             if (now - lastCanvasingCheckTick < 30000)
             {
                 return;
@@ -540,7 +541,7 @@ namespace ElleRen
         private void CheckCursorOverSnapPoint(MouseEventArgs e)
         {
             bool ok = CanvasProcessor.HoverSnapPoint != null;
-            CanvasProcessor.HoverSnapPoint = IsOverSnapPoint(e.Location) ? GridSettings.GetHoverSnapPoint(GetRealLocation(e.Location.X, e.Location.Y)) : null;
+            CanvasProcessor.HoverSnapPoint = IsOverSnapPoint(e.Location) ? GridSettings.GetHoverSnapPoint(GetRealLocation(e.Location.X, e.Location.Y))?.Location : null;
             bool ok2 = CanvasProcessor.HoverSnapPoint != null;
 
             // The cursor is reset while hovering when the snap point hover state changed, or when

@@ -284,7 +284,7 @@ public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrol
             InvalidateDragBounds();
             CanvasProcessor.ShowDraggedBounds(false);
         }
-        else if (tool is SequenceActionTool or CreateSequenceActionTool)
+        else if (tool is SequenceActionTool || tool.Definition == Core.Diagramming.Tools.Catalogs.UmlToolCatalog.FoundMessageTool || tool.Definition == Core.Diagramming.Tools.Catalogs.UmlToolCatalog.LostMessageTool)
         {
             InvalidateDragBounds();
             ResetDragBounds();
@@ -292,8 +292,8 @@ public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrol
             var helper = new SequenceMessagesPlacementHelper(Diagram);
             // Found messages have no source and lost messages have no target, so the helper may
             // return only one end.
-            helper.UndefinedSource = tool is FoundMessageTool;
-            helper.UndefinedTarget = tool is LostMessageTool;
+            helper.UndefinedSource = tool.Definition == Core.Diagramming.Tools.Catalogs.UmlToolCatalog.FoundMessageTool;
+            helper.UndefinedTarget = tool.Definition == Core.Diagramming.Tools.Catalogs.UmlToolCatalog.LostMessageTool;
 
             var result = helper.GetPlacement(realLocation);
 

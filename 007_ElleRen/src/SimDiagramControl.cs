@@ -15,6 +15,7 @@ using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Guides;
+using DistanceInfo = ElleRen.Core.Diagramming.Guides.DistanceInfo;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.DiagramRendering.Grips;
@@ -779,6 +780,18 @@ namespace ElleRen
 				InitializeAfterDiagramSet();
 				InvalidateCanvas();
 			}
+		}
+
+		/// <summary>
+		/// A newly set diagram starts with no editor open, no snap points or guides of the previous
+		/// one, and the grips of its own selection.
+		/// </summary>
+		private void InitializeAfterDiagramSet()
+		{
+			CancelEditing();
+			ClearSnapPoints();
+			ClearAutoSnapLines();
+			UpdateGrips();
 		}
 
 		[Browsable(false)]

@@ -16,6 +16,7 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Settings;
 
 namespace ElleRen.DiagramControl {
+    using DistanceInfo = ElleRen.Core.Diagramming.Guides.DistanceInfo;
 
     /// <summary>
     /// Various drawing utils used in Diagram Control.
@@ -474,7 +475,7 @@ namespace ElleRen.DiagramControl {
                 }
 
                 if (line != null) {
-                    if (snapLine.Type == SnapLineType.Normal) {
+                    if (snapLine.Type == SnapLineType.Border) {
                         drawer.DrawLine(SnapLinePen, line);
                     }
                     else if (snapLine.Type == SnapLineType.Center) {
@@ -554,7 +555,7 @@ namespace ElleRen.DiagramControl {
             // The points are drawn straight onto Graphics in screen coordinates, so their size
             // follows only the form zoom and not the diagram zoom.
             float zoom = ApplicationDefaults.FormZoom;
-            foreach (PointF point in gridSettings.SnapPoints) {
+            foreach (PointF point in gridSettings.SnapPoints.Select(x => x.Location)) {
                 Point screenPoint = drawer.PointToScreen(point);
 
                 // Points whose screen position fails IsCorrectScreenPoint are skipped.
@@ -566,6 +567,21 @@ namespace ElleRen.DiagramControl {
                     drawer.Graphics.DrawEllipse(SnapPointPen2, circle);
                     drawer.Graphics.DrawEllipse(SnapPointPen, circle);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Draws the snap points; the hovered one is filled while the selection tool can start a
+        /// connector from it.
+        /// </summary>
+        public static void DrawSnapPoints(DiagramDrawer drawer, GridSettings gridSettings, PointF? hoverSnapPoint, bool showHover) {
+            DrawSnapPoints(drawer, gridSettings);
+            if (!showHover || hoverSnapPoint == null) return;
+
+            Point screenPoint = drawer.PointToScreen(hoverSnapPoint.Value);
+            if (DrawingUtils.IsCorrectScreenPoint(screenPoint)) {
+                float radius = 4 * ApplicationDefaults.FormZoom;
+                drawer.Graphics.FillEllipse(SnapPointPen.Brush, screenPoint.X - radius, screenPoint.Y - radius, radius * 2, radius * 2);
             }
         }
     }

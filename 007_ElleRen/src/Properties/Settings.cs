@@ -193,10 +193,10 @@ namespace ElleRen.Properties
 		}
 
 		[UserScopedSetting]
-		[DefaultSettingValue("Default")]
-		public ElleRen.Core.Projecting.NameStyle AutoExportNameStyle
+		[DefaultSettingValue("PascalCase")]
+		public ElleRen.Core.Exporting.BatchExporter.NamingStyle AutoExportNameStyle
 		{
-			get => (ElleRen.Core.Projecting.NameStyle)this[nameof(AutoExportNameStyle)];
+			get => (ElleRen.Core.Exporting.BatchExporter.NamingStyle)this[nameof(AutoExportNameStyle)];
 			set => this[nameof(AutoExportNameStyle)] = value;
 		}
 

@@ -4,6 +4,7 @@ using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types;
 using GarreTix.Controls.EnhancedList;
+using GarreTix.Controls.ThemedControls;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -38,7 +39,16 @@ namespace ElleRen.DiagramControl
             }
         }
         string lastCheckText;
-        TextBox lastCheckControl;
+        Control lastCheckControl;
+
+        /// <summary>
+        /// The diagram whose element is being edited.
+        /// </summary>
+        public Diagram TargetDiagram
+        {
+            get;
+            set;
+        }
 
         public ISyntacticItem Target
         {
@@ -89,7 +99,7 @@ namespace ElleRen.DiagramControl
             InitializeComponent();
         }
 
-        public void CheckAutoComplete(TextBox textBox)
+        public void CheckAutoComplete(Control textBox)
         {
             // The list is rebuilt only when the text box or its text changed since the last check.
             // Moving the caret alone does nothing; Close clears this state.
@@ -97,7 +107,7 @@ namespace ElleRen.DiagramControl
                 return;
 
             // The cursor position is taken at the end of the selection.
-            var selectedTextPart = GetTypePart(textBox.Text, textBox.SelectionStart + textBox.SelectionLength);
+            var selectedTextPart = GetTypePart(textBox.Text, GetSelectionStart(textBox) + GetSelectionLength(textBox));
             if (selectedTextPart != null)
             {
                 ShowList(textBox, selectedTextPart.Type);
@@ -109,7 +119,7 @@ namespace ElleRen.DiagramControl
             lastCheckText = textBox.Text;
         }
 
-        private void ShowList(TextBox textBox, FieldSubText fieldSubText)
+        private void ShowList(Control textBox, FieldSubText fieldSubText)
         {
             string definition = textBox.Text;
             if (Target != null && tempProject != null)
@@ -124,7 +134,7 @@ namespace ElleRen.DiagramControl
 
             // This is the cursor at the start of the selection, unlike CheckAutoComplete, which
             // uses the selection end.
-            var selectedText = GetTypePart(definition, textBox.SelectionStart);
+            var selectedText = GetTypePart(definition, GetSelectionStart(textBox));
             if (selectedText != null && selectedText.GroupType != null && selectedText.GroupText != null)
             {
                 CurrentDefinitionElement = CreateNewDefinionElement(selectedText.GroupType, selectedText.GroupText);
@@ -306,11 +316,11 @@ namespace ElleRen.DiagramControl
             return list;
         }
 
-        public void AutoComplete(TextBox textBox)
+        public void AutoComplete(Control textBox)
         {
             if (SelectedString != null)
             {
-                var selectedTextPart = GetTypePart(textBox.Text, textBox.SelectionStart);
+                var selectedTextPart = GetTypePart(textBox.Text, GetSelectionStart(textBox));
                 if (selectedTextPart != null)
                 {
                     string text = textBox.Text;
@@ -323,13 +333,52 @@ namespace ElleRen.DiagramControl
                     }
                     text = text.Insert(selectedTextPart.Start, SelectedString);
                     textBox.Text = text;
-                    textBox.SelectionStart = selectedTextPart.Start + SelectedString.Length;
-                    textBox.SelectionLength = 0;
-                    textBox.ScrollToCaret();
+                    SetCaret(textBox, selectedTextPart.Start + SelectedString.Length);
                 }
             }
             // The popup is hidden even when nothing is selected, but the last-check state is kept.
             Visible = false;
+        }
+
+        // The editor is a text box, a combo box or one of their themed wrappers; each keeps its caret.
+        private static int GetSelectionStart(Control editor) => editor switch
+        {
+            TextBoxBase textBox => textBox.SelectionStart,
+            ComboBox comboBox => comboBox.SelectionStart,
+            ThemedTextBox themedTextBox => themedTextBox.SelectionStart,
+            ThemedComboBox themedComboBox => themedComboBox.SelectionStart,
+            _ => editor.Text.Length
+        };
+
+        private static int GetSelectionLength(Control editor) => editor switch
+        {
+            TextBoxBase textBox => textBox.SelectionLength,
+            ComboBox comboBox => comboBox.SelectionLength,
+            ThemedTextBox themedTextBox => themedTextBox.SelectionLength,
+            ThemedComboBox themedComboBox => themedComboBox.SelectionLength,
+            _ => 0
+        };
+
+        private static void SetCaret(Control editor, int position)
+        {
+            switch (editor)
+            {
+                case TextBoxBase textBox:
+                    textBox.Select(position, 0);
+                    textBox.ScrollToCaret();
+                    break;
+                case ComboBox comboBox:
+                    comboBox.Select(position, 0);
+                    break;
+                case ThemedTextBox themedTextBox:
+                    themedTextBox.SelectionStart = position;
+                    themedTextBox.SelectionLength = 0;
+                    break;
+                case ThemedComboBox themedComboBox:
+                    themedComboBox.SelectionStart = position;
+                    themedComboBox.SelectionLength = 0;
+                    break;
+            }
         }
 
         public UmlType SelectedType
@@ -338,7 +387,7 @@ namespace ElleRen.DiagramControl
             {
                 if (listBox.SelectedItem == null)
                     return null;
-                return listBox.SelectedItem.Tag as UmlType;
+                return (listBox.SelectedItem as EnhancedListItem)?.Tag as UmlType;
             }
         }
 
@@ -348,7 +397,7 @@ namespace ElleRen.DiagramControl
             {
                 if (listBox.SelectedItem == null)
                     return null;
-                return listBox.SelectedItem.Tag as EnumerationItemField;
+                return (listBox.SelectedItem as EnhancedListItem)?.Tag as EnumerationItemField;
             }
         }
 
@@ -373,7 +422,7 @@ namespace ElleRen.DiagramControl
                 {
                     return EnumerationItem.Name;
                 }
-                return listBox.SelectedItem.Tag as string;
+                return (listBox.SelectedItem as EnhancedListItem)?.Tag as string;
             }
         }
 

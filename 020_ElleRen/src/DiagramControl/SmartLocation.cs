@@ -31,6 +31,7 @@ namespace ElleRen.DiagramControl
         Keys shortcutKeys;
         Keys shortcutKeys2;
         RectangleF bounds;
+        RectangleF? targetBounds;
         #endregion
 
         #region Properties
@@ -81,6 +82,21 @@ namespace ElleRen.DiagramControl
             get { return bounds; }
             set { bounds = value; }
         }
+
+        /// <summary>
+        /// Where an element created at this location is placed; the location's own bounds unless set.
+        /// </summary>
+        public RectangleF TargetBounds
+        {
+            get { return targetBounds ?? bounds; }
+            set { targetBounds = value; }
+        }
+
+        /// <summary>
+        /// The element (a container, or a relation with an open end) that an element created here
+        /// is added to; null for a free place.
+        /// </summary>
+        public IConcreteDiagramElement Target { get; set; }
         #endregion
 
         #region Constructors
