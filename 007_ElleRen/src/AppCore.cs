@@ -2222,7 +2222,7 @@ namespace ElleRen
 				currency = "usd";
 			else
 				currency = "eur";
-			string email = StringCryptography.Encrypt(licensemail, "SPECIAL_OFFER_KEY");
+			string email = CryptoUtils.EncryptString("SPECIAL_OFFER_KEY", licensemail);
 			NetCoreUtils.OpenUrlInBrowser("https://www.vendor.example/special-offer?e=" + Uri.EscapeDataString(email) + "&c=" + currency);
 		}
 	}

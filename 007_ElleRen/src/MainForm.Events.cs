@@ -18,6 +18,7 @@ using ElleRen.Core.Commands.Renaming;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Projecting;
+using ElleRen.Forms;
 using ElleRen.RibbonDefinition;
 using ElleRen.RibbonDefinition.StateUpdaters;
 using ElleRen.Sidebars.ChangeTracking;
@@ -894,6 +895,166 @@ namespace ElleRen {
         }
 
         private Message dummyMessage;
+
+        /// <summary>
+        /// The ribbon, the toolbox and every open window take the texts of the language just chosen.
+        /// </summary>
+        public void ApplyLanguageChange() {
+            LocalizeRibbon();
+            InitializeToolbox();
+            foreach (var child in GetMdiChildren().OfType<GarreTix.Localization.ILocalizable>())
+                child.ApplyLocalization();
+            UpdateTitleBar();
+        }
+
+        /// <summary>
+        /// The team server's client is made again when the profile holds none (never connected, or
+        /// the connection was dropped), so the caller can read it right after.
+        /// </summary>
+        public void CheckAndRestoreClient() {
+            if (ApplicationProfile.Default.ServerCommonDataRepository?.Client == null)
+                Task.Run(() => AppCore.TryConnectToServer(null)).GetAwaiter().GetResult();
+        }
+
+        /// <summary>
+        /// The open diagram windows' diagrams, each with its selection.
+        /// </summary>
+        public Dictionary<Diagram, Core.Diagramming.DiagramSelectionController> GetOpenDiagramsWithSelections() {
+            var result = new Dictionary<Diagram, Core.Diagramming.DiagramSelectionController>();
+            foreach (var control in GetMdiChildren().OfType<Forms.IDiagramControlForm>().Select(x => x.DiagramControl))
+                if (control?.Diagram != null && !result.ContainsKey(control.Diagram))
+                    result.Add(control.Diagram, control.Selection);
+            return result;
+        }
+
+        /// <summary>
+        /// The classic menu's Diagrams menu, whose items add each kind of diagram.
+        /// </summary>
+        public GarreTix.Controls.BetterToolbars.Model.Item GetDiagramsMenuStrip() {
+            return classicMenuStrip.Menu.Items.FirstOrDefault(x => (x.Tag as StaticItem)?.Name == "Diagrams");
+        }
+
+        /// <summary>
+        /// A resource item (a file or a web address) opens in the program the system has for it.
+        /// </summary>
+        public void NavigateToResourceItem(string uid) {
+            if (Project?.GetItemById(uid) is ResourceItem item && !string.IsNullOrWhiteSpace(item.ResourcePath))
+                GarreTix.Common.Utils.NetCoreUtils.OpenUrlInBrowser(item.ResourcePath);
+        }
+
+        public MainFormChild NavigateToBrainstormingSession(string uid) {
+            var session = Project?.GetItemById(uid) as Core.Projecting.Brainstorming.BrainstormingSession;
+            return session == null ? null : ShowChildFor<Forms.Brainstorming.BrainstormingForm>(x => x.Session == session, () => new Forms.Brainstorming.BrainstormingForm(this, session));
+        }
+
+        public MainFormChild NavigateToMappingDefinition(string uid) {
+            var mapping = Project?.GetItemById(uid) as Core.Projecting.Mapping.MappingDefinition;
+            return mapping == null ? null : ShowChildFor<Forms.MappingDefinition.MappingDefinitionForm>(x => x.MappingDefinition == mapping, () => new Forms.MappingDefinition.MappingDefinitionForm(this, mapping));
+        }
+
+        public MainFormChild NavigateToGlossary(string uid) {
+            var glossary = Project?.Glossaries.FirstOrDefault(x => x.Uid == uid);
+            return glossary == null ? null : ShowChildFor<Forms.ProjectGlossary.GlossaryForm>(x => x.Glossary == glossary, () => new Forms.ProjectGlossary.GlossaryForm(this, glossary));
+        }
+
+        /// <summary>
+        /// The open window that shows the item is brought forward; else a new one is opened.
+        /// </summary>
+        private MainFormChild ShowChildFor<TForm>(Func<TForm, bool> showsItem, Func<TForm> create) where TForm : MainFormChild {
+            var open = GetMdiChildren().OfType<TForm>().FirstOrDefault(showsItem);
+            if (open != null) {
+                ActivateMdiChildWithoutBlink(open);
+                return open;
+            }
+            var form = create();
+            form.MdiParent = this;
+            form.Show();
+            return form;
+        }
+
+        /// <summary>
+        /// Removes the resource item from its folder; the project's ResourceItemDeleted closes what
+        /// shows it and refreshes the tree.
+        /// </summary>
+        public void DeleteResourceItem(ResourceItem item) {
+            item.ParentFolder?.RemoveResourceItem(item);
+            Project.IsChanged = true;
+            UpdateTitleBar();
+        }
+
+        /// <summary>
+        /// Deletes the session from the project (undoable) and closes its window.
+        /// </summary>
+        public void DeleteBrainstormingSession(Core.Projecting.Brainstorming.BrainstormingSession session) {
+            Project.Execute(new DeleteBrainstormingSessionCommand(session));
+            foreach (var form in GetMdiChildren().OfType<Forms.Brainstorming.BrainstormingForm>().Where(x => x.Session == session).ToList())
+                form.Close();
+            RefreshProjectTree();
+        }
+
+        // No window of the program shows a resource item (it opens outside): a deleted one leaves
+        // no window to close.
+        private void CloseWindowWithResourceItem(ResourceItem item) {
+        }
+
+        #endregion
+        #region Tab groups
+
+        // Beside the main tab panel, each tab group is a panel docked to the bottom or the right of
+        // it, with a splitter; a window belongs to the panel that is its OwningTabContainer.
+        private readonly List<Panel> extraTabGroups = new List<Panel>();
+        private readonly Dictionary<Panel, Splitter> tabGroupSplitters = new Dictionary<Panel, Splitter>();
+
+        /// <summary>
+        /// A new tab group docked at the given side (Bottom: below, Right: beside) takes the window.
+        /// </summary>
+        public void AddNewTabGroup(IMainFormChild child, DockStyle dock) {
+            if (child == null)
+                return;
+            var group = new Panel { Dock = dock, AllowDrop = true };
+            if (dock == DockStyle.Bottom || dock == DockStyle.Top)
+                group.Height = tabPanel.Height / 2;
+            else
+                group.Width = tabPanel.Width / 2;
+            var splitter = new Splitter { Dock = dock };
+            // Docking follows the reverse order of the controls: the group at the edge, the
+            // splitter beside it, the main tab panel filling the rest.
+            tabPanel.Parent.Controls.Add(splitter);
+            tabPanel.Parent.Controls.Add(group);
+            tabPanel.BringToFront();
+            extraTabGroups.Add(group);
+            tabGroupSplitters[group] = splitter;
+            MoveToTabGroup(child, group);
+        }
+
+        public void MoveToNextTabGroup(IMainFormChild child) => MoveByTabGroups(child, 1);
+
+        public void MoveToPreviousTabGroup(IMainFormChild child) => MoveByTabGroups(child, -1);
+
+        private void MoveByTabGroups(IMainFormChild child, int step) {
+            if (child == null || extraTabGroups.Count == 0)
+                return;
+            var groups = new List<Panel> { tabPanel };
+            groups.AddRange(extraTabGroups);
+            int index = Math.Max(0, groups.IndexOf(child.OwningTabContainer));
+            MoveToTabGroup(child, groups[(index + step + groups.Count) % groups.Count]);
+        }
+
+        private void MoveToTabGroup(IMainFormChild child, Panel group) {
+            var oldGroup = child.OwningTabContainer;
+            child.OwningTabContainer = group;
+            if (child is Control control)
+                control.Parent = group;
+            ShowMdiChild(child, true);
+
+            // A tab group left without windows goes away with its splitter.
+            if (oldGroup != null && extraTabGroups.Contains(oldGroup) && !children.Any(x => x.OwningTabContainer == oldGroup)) {
+                extraTabGroups.Remove(oldGroup);
+                tabGroupSplitters[oldGroup].Dispose();
+                tabGroupSplitters.Remove(oldGroup);
+                oldGroup.Dispose();
+            }
+        }
 
         #endregion
         #region Tab strip

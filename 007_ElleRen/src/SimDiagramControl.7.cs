@@ -305,7 +305,7 @@ namespace ElleRen
                 // When a group is selected and no real grip is being dragged, a 16 px band around
                 // the group's screen bounds shows the arrow cursor and clears the hover grip. The
                 // handler then stops, so nothing under that band reacts.
-                if (Selection?.Group != null && (GripLayer.SelectedGrip == null || GripLayer.SelectedGrip.Type == ElleRen.Core.Visualisation.Grips.GripType.None))
+                if (Selection?.Group != null && (GripLayer.SelectedGrip == null || GripLayer.SelectedGrip.Type == ElleRen.Core.DiagramRendering.Grips.GripType.None))
                 {
                     var groupBounds = DiagramRectangleToScreen(Rectangle.Round(Selection.Group.Bounds));
                     var expandedBounds = DrawingUtils.InflateRectangle(groupBounds, 16);

@@ -534,7 +534,7 @@ namespace ElleRen
         {
             buttonSize = (int)(buttonSize * zoom);
             descriptionHeight = (int)(descriptionHeight * zoom);
-            textFont = Resizer.ZoomFont(textFont, zoom, Resizer.GetRelativeDpi(diagramControl));
+            textFont = GarreTix.Common.Utils.ScalingHelper.ZoomFont(textFont, zoom * GarreTix.Common.Utils.ScalingHelper.GetRelativeDpi(diagramControl.DeviceDpi));
             closeSize = (int)(closeSize * zoom);
         }
 
@@ -693,7 +693,7 @@ namespace ElleRen
 
             if (isHover)
             {
-                ApplicationRenderer.DrawButtonHover(e.Graphics, bounds);
+                ApplicationRenderer.GetRenderer(e.Graphics).DrawButtonHover(e.Graphics, bounds);
             }
             Rectangle drawBounds = bounds;
             // The icon is inset 2 px on each side, so a 20 px button shows a 16 px icon.
@@ -714,13 +714,9 @@ namespace ElleRen
 
         public GarreTix.Common.Commands.Command Execute(params CommandArgument[] arguments)
         {
-            var result = parentToolbar.DiagramControl.AssociatedProcessor.Execute(this.command, arguments);
-            // Returns null when the processor returns no result.
-            if (result == null)
-            {
-                return null;
-            }
-            return result.ResultCommand;
+            // The processor runs the command and hands no result back, so null is returned.
+            parentToolbar.DiagramControl.AssociatedProcessor.Execute(this.command, arguments);
+            return null;
         }
     }
 }

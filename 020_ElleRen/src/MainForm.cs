@@ -190,6 +190,12 @@ namespace ElleRen {
         #endregion
         #region Properties
 
+        private ContextMenus contextMenus;
+        /// <summary>
+        /// The diagrams' context menus, built on first use and shared by every diagram window.
+        /// </summary>
+        public ContextMenus ContextMenus => contextMenus ??= new ContextMenus(this);
+
         #region public ApplicationCommandProcessor ApplicationProcessor
         /// <summary>
         /// Gets the main processor of application.

@@ -16,7 +16,6 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Settings;
 
 namespace ElleRen.DiagramControl {
-    using DistanceInfo = ElleRen.Core.Diagramming.Guides.DistanceInfo;
 
     /// <summary>
     /// Various drawing utils used in Diagram Control.
@@ -364,7 +363,7 @@ namespace ElleRen.DiagramControl {
         /// <param name="gridSettings">Grid settings.</param>
         /// <param name="evaluatedDistances">Evaluated distances.</param>
         /// <param name="font">Font that will be used to draw.</param>
-        internal static void DrawDistanceSnap(DiagramDrawer drawer, GridSettings gridSettings, Dictionary<int, HashSet<DistanceInfo>> evaluatedDistances, Font font) {
+        internal static void DrawDistanceSnap(DiagramDrawer drawer, GridSettings gridSettings, Dictionary<int, HashSet<ElleRen.Core.Diagramming.Guides.DistanceInfo>> evaluatedDistances, Font font) {
             // Nothing is drawn unless there are distances to show and snapping to the preferred
             // distance is enabled.
             if (evaluatedDistances != null && evaluatedDistances.Count > 0 && gridSettings.SnapToPreferredDistance) {
@@ -397,8 +396,8 @@ namespace ElleRen.DiagramControl {
                                 strongPen.CustomStartCap =
                                 strongPen.CustomEndCap = new AdjustableArrowCap(4, 4);
 
-                                foreach (HashSet<DistanceInfo> dInfos in evaluatedDistances.Values) {
-                                    foreach (DistanceInfo dInfo in dInfos) {
+                                foreach (HashSet<ElleRen.Core.Diagramming.Guides.DistanceInfo> dInfos in evaluatedDistances.Values) {
+                                    foreach (ElleRen.Core.Diagramming.Guides.DistanceInfo dInfo in dInfos) {
                                         // Distances whose magnitude reaches
                                         // DiagramDrawer.MaximalDimension are skipped.
                                         if (Math.Abs(dInfo.Distance) < DiagramDrawer.MaximalDimension) {

@@ -1,5 +1,6 @@
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Tools;
+using ElleRen.DiagramTools.Common;
 using System;
 using System.Drawing;
 

@@ -1,5 +1,3 @@
-using ElleRen.DiagramControl.Common;
-
 namespace ElleRen.DiagramTools.Common
 {
     /// <summary>
