@@ -68,6 +68,14 @@ namespace ElleRen {
             }
         }
 
+        /// <summary>
+        /// True when the window shows the diagram or folder.
+        /// </summary>
+        private static bool ShowsItem(IMainFormChild child, object item) {
+            return (child as EditorForm)?.Diagram == item || (child as DiagramMainFormChildPlaceholder)?.Diagram == item
+                || (child as FolderOverviewForm)?.Folder == item;
+        }
+
         private IMainFormChild? RestoreLastOpenWindow(OpenWindow openWindow) {
             switch (openWindow.Type) {
                 case WindowType.Diagram: { 
@@ -76,7 +84,7 @@ namespace ElleRen {
                         if (diagram != null) {
                             // A diagram that already has a window is skipped and null is returned,
                             // so a duplicate entry in the saved list never opens a second tab.
-                            if (!this.children.Any(x => x.IsOfType(diagram))) {
+                            if (!this.children.Any(x => ShowsItem(x, diagram))) {
                                 // A placeholder is added instead of a full editor, so the real
                                 // form is created only when GetOrCreateForm is called, as it is
                                 // for the active window.
@@ -92,7 +100,7 @@ namespace ElleRen {
                         var folder = this.Project.GetFolderById(openWindow.ResourceId);
 
                         if (folder != null) {
-                            if (!this.children.Any(x => x.IsOfType(folder))) {
+                            if (!this.children.Any(x => ShowsItem(x, folder))) {
                                 var formChild = this.OpenFolderOverviewForm(folder);
                                 formChild.OwningTabContainer = tabPanel;
                                 return formChild;

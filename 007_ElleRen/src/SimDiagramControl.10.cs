@@ -186,12 +186,14 @@ public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrol
     {
         if (HoverElement is ConcreteListBox listBox)
         {
-            SetListItemsCommand cmd = new SetListItemsCommand(listBox.ModelElement, text.SplitLines().ToList());
+            var cmd = new Core.Commands.UI.SetListBoxItemsCommand((Core.DiagramItems.UserInterface.UIListBox)listBox.ModelElement, text.SplitLines().ToList());
             Project.Execute(cmd);
         }
         else if (HoverElement is ConcreteGrid grid)
         {
-            SetGridCellsCommand cmd = new SetGridCellsCommand(grid.ModelElement, text.SplitTable());
+            // The grid holds columns only: the first row of the dropped table gives them.
+            var columns = (text.SplitTable().FirstOrDefault() ?? new List<string>()).ToDictionary(x => new Core.DiagramItems.UserInterface.UIGridColumn(x), x => (Core.DiagramItems.UserInterface.UIGridColumn)null);
+            var cmd = new Core.Commands.UI.SetGridColumnsCommand((Core.DiagramItems.UserInterface.UIGrid)grid.ModelElement, columns);
             Project.Execute(cmd);
         }
         else if (HoverElement is { } && text.CountWords() > 7)

@@ -319,11 +319,11 @@ public partial class SimDiagramControl : UserControl
 
                         if (!string.IsNullOrEmpty(gripText))
                         {
-                            drawer.DrawString(gripText, dragFont, drawer.DragBrush, bounds, new StringFormat()
+                            drawer.DrawString(gripText, dragFont, drawer.DragBrush, bounds, false, new StringFormat()
                             {
                                 Alignment = StringAlignment.Center,
                                 LineAlignment = StringAlignment.Center
-                            }, false, null, 1f, true);
+                            });
                         }
                     }
                     else if (HoverElement is ConcreteRelation)
@@ -474,7 +474,7 @@ public partial class SimDiagramControl : UserControl
                         // Away from the border lock position, and without Shift or Alt, the centre
                         // point is shown. Otherwise the grid-adjusted mouse point is projected
                         // onto the element border.
-                        if (!RelationTool.IsInLockToBorderPosition(endElement, mouseLocation) && (!(ShiftPressed || AltPressed)))
+                        if (!RelationTool.IsInLockToBorderPosition(endElement, Point.Round(mouseLocation)) && (!(ShiftPressed || AltPressed)))
                         {
                             DiagramControlDrawingUtils.DrawEndLockPoint(drawer, Point.Round(fieldCenter));
                         }

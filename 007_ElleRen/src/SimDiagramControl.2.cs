@@ -575,6 +575,12 @@ namespace ElleRen
         {
             InitializeComponent();
 
+            // The editing state of the view, with its grid and the application's tool settings;
+            // the diagram comes later, and the command processor with the main form.
+            canvasProcessor = new CanvasProcessor(null, null, new GridSettings(this.DeviceDpi), DiagramControl.ApplicationToolSettings.Default);
+            gripLayer = new GripLayer(this);
+            AttachCanvasEvents();
+
             // Both timers are created with the designer's components container so they are
             // disposed with the control. The 160 ms timer waits for interaction to settle, and the
             // 16 ms timer paces frames at roughly sixty per second while interaction lasts.

@@ -396,7 +396,7 @@ namespace ElleRen
             // selected elements.
             if (ShouldUseOverviewTileCache())
             {
-                objects = objects.Where(x => x == HoverElement || Selection.Contains(x));
+                objects = objects.Where(x => x == HoverElement || Selection.Contains(x)).ToList();
             }
 
             foreach (var item in objects)

@@ -612,7 +612,7 @@ public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrol
                 if (nextField != null)
                 {
                     canvasProcessor.HoverField = nextField;
-                    SelectElements(nextField.Parent);
+                    SelectElements(new[] { nextField.Parent });
                 }
             }
 
@@ -634,7 +634,7 @@ public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrol
             if (nextField != null)
             {
                 canvasProcessor.HoverField = nextField;
-                SelectElements(nextField.Parent);
+                SelectElements(new[] { nextField.Parent });
                 StartFieldEditing();
             }
         }

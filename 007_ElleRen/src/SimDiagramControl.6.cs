@@ -478,7 +478,7 @@ namespace ElleRen
 
         internal void SelectElements(IEnumerable<IConcreteDiagramElement> items)
         {
-            Selection.SelectElements(items);
+            Selection.SelectElements(items.ToList());
         }
 
         /// <summary>

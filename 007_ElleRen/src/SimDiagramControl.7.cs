@@ -125,9 +125,9 @@ namespace ElleRen
             IModelElement iDocumentable = infoIcon.ContextItem.ModelElement;
             if (iDocumentable != null)
             {
-                // The icon's target item is used when it is documentable. Otherwise the element's
-                // Base is used.
-                var form = new DocumentationForm((IDocumentable)(infoIcon.TargetItem as IDocumentable ?? iDocumentable?.Base), (MainForm)this.AssociatedProcessor.MainApplicationForm);
+                // The icon's target item is used when it is documentable. Otherwise the element
+                // itself is used.
+                var form = new DocumentationForm(infoIcon.TargetItem as IDocumentable ?? iDocumentable, (MainForm)this.AssociatedProcessor.MainApplicationForm);
                 form.Owner = this.ParentForm;
                 var center = DrawingUtils.GetCenterOfRectangle(infoIcon.Bounds);
                 var screenLocation = PointToScreen(center);

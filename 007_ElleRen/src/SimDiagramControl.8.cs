@@ -85,7 +85,7 @@ public partial class SimDiagramControl : System.Windows.Forms.UserControl, Garre
             if (!isLabelGrip)
             {
                 evaluator.ExcludeFromEvaluation =
-                    new List<IConcreteDiagramElement>(Selection.GetSelectedElementsWithNested());
+                    new List<IConcreteDiagramElement>(Selection.GetSelectedElementsWithNested(false));
             }
             // A single selection snaps the specific part under the grip, either the name label, a
             // connector end label or the whole element; a multiple selection always snaps as one

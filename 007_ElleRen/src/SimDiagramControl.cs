@@ -369,6 +369,7 @@ namespace ElleRen
 		private void SetAssociatedProcessor(ApplicationCommandProcessor processor)
 		{
 			AssociatedProcessor = processor;
+			canvasProcessor.Context = processor;
 			OnApplicationProcessorSet(EventArgs.Empty);
 		}
 
@@ -1067,6 +1068,7 @@ namespace ElleRen
 		}
 
 		private CanvasProcessor canvasProcessor;
+		private GripLayer gripLayer;
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public CanvasProcessor CanvasProcessor
@@ -1083,9 +1085,9 @@ namespace ElleRen
 		{
 			get
 			{
-				// Null until the canvas processor exists; GripRenderer dereferences this without a
-				// check.
-				if (canvasProcessor is null) return null; else return canvasProcessor.GripLayer;
+				// Made with the canvas processor in the constructor; GripRenderer dereferences this
+				// without a check.
+				return gripLayer;
 			}
 		}
 

@@ -318,8 +318,8 @@ namespace ElleRen
         {
             ToolStripRenderer renderer = ApplicationDefaults.DefaultToolStripRenderer;
 
-            standardToolStrip.Renderer = renderer;
-            layoutToolStrip.Renderer = renderer;
+            standardToolStrip.Renderer = ApplicationDefaults.DefaultBetterToolbarRenderer;
+            layoutToolStrip.Renderer = ApplicationDefaults.DefaultBetterToolbarRenderer;
 
             unitContextMenuStrip.Renderer = renderer;
             guiStyleContextMenuStrip.Renderer = renderer;

@@ -1154,13 +1154,13 @@ namespace ElleRen {
                 ClearActiveToolStripStateUpdatables();
                 ToolStripBuilder builder = new ToolStripBuilder(ApplicationToolbars.Load(this));
 
-                standardToolStrip.Items.Clear();
+                standardToolStrip.ToolbarDefinition.ClearItems();
                 builder.BuildTo(this, standardToolStrip, "Standard");
                 // The builder's updatables are read after each BuildTo and merged, so both the
                 // Standard and Layout results are collected.
                 AddActiveToolStripStateUpdatables(builder.ActiveToolStripStateUpdatables);
 
-                layoutToolStrip.Items.Clear();
+                layoutToolStrip.ToolbarDefinition.ClearItems();
                 builder.BuildTo(this, layoutToolStrip, "Layout");
                 AddActiveToolStripStateUpdatables(builder.ActiveToolStripStateUpdatables);
             }
@@ -1184,7 +1184,7 @@ namespace ElleRen {
         }
 
         private void InitializeClassicMenu() {
-            classicMenuStrip.Items.Clear();
+            classicMenuStrip.Menu.ClearItems();
             // The menu strip is re-parented only when needed, so rebuilding the classic menu keeps
             // it on this form.
             if (classicMenuStrip.Parent != this) {
@@ -1196,11 +1196,7 @@ namespace ElleRen {
             builder.ShortcutKeysManager = ShortcutKeysManager.Default;
             builder.BuildTo(this, classicMenuStrip);
 
-            classicMenuStrip.Renderer = ApplicationDefaults.DefaultToolStripRenderer;
-            // The name map is cleared before rebuilding so it only holds drop-downs of the current
-            // menu.
-            dropDownMenus.Clear();
-            SetDropDownMenus(dropDownMenus, classicMenuStrip);
+            classicMenuStrip.Renderer = ApplicationDefaults.DefaultBetterToolbarRenderer;
         }
 
         /// <summary>

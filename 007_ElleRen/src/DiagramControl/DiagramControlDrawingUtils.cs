@@ -417,7 +417,7 @@ namespace ElleRen.DiagramControl {
                                             // A vertical guide gets its label centred just above
                                             // its middle, half a font height plus 2 up. Other
                                             // guides get a label that starts at the middle.
-                                            if (dInfo.Type == DistanceType.Vertical) {
+                                            if (dInfo.Type == ElleRen.Core.Diagramming.Guides.DistanceType.Vertical) {
                                                 drawer.DrawCenteredString(dInfo.Distance.ToString(), font, brush,
                                                                           DrawingUtils.OffsetPoint(infoLine.GetMiddle(), 0, -font.Height / 2 - 2));
                                             }

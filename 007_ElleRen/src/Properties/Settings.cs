@@ -1394,9 +1394,9 @@ namespace ElleRen.Properties
 
 		[UserScopedSetting]
 		[DefaultSettingValue("CurrentProject")]
-		public ElleRen.Core.Projecting.Searching.SearchPlace SearchIn
+		public ElleRen.Core.Searching.SearchPlace SearchIn
 		{
-			get => (ElleRen.Core.Projecting.Searching.SearchPlace)this[nameof(SearchIn)];
+			get => (ElleRen.Core.Searching.SearchPlace)this[nameof(SearchIn)];
 			set => this[nameof(SearchIn)] = value;
 		}
 

@@ -94,6 +94,37 @@ namespace ElleRen.DiagramControl
         }
 
         /// <summary>
+        /// The drawer of the control's last paint.
+        /// </summary>
+        public DiagramDrawer Drawer { get; set; }
+
+        /// <summary>
+        /// Draws the grips in the application's look.
+        /// </summary>
+        public IGripRenderer Renderer { get; set; }
+
+        /// <summary>
+        /// Set while the selected grip may move the selected element's rotation center.
+        /// </summary>
+        public bool AllowChangeRotationCenter { get; set; }
+
+        /// <summary>
+        /// True for a grip of this layer (the selection's own handles), not one of an element.
+        /// </summary>
+        public bool IsTopLevelGrip(ItemGrip grip)
+        {
+            return grip != null && this.definedGrips.Any(x => x.Grip == grip);
+        }
+
+        /// <summary>
+        /// The hover grip at the pointer; the diagram location is worked out again from the screen one.
+        /// </summary>
+        public void SetHoverGrip(Point screenLocation, Point realLocation)
+        {
+            SetHoverGrip(screenLocation);
+        }
+
+        /// <summary>
         /// Recalculates the grips before painting so that drawing and hit testing use the same
         /// rectangles. With nothing selected it returns early and the previous grip list is left as
         /// it was.
