@@ -295,113 +295,62 @@ namespace ElleRen
 		}
 
 		/// <summary>
-		/// Builds the toolbox group for case views: use cases with their actors and stakeholders, requirements and concerns, and analysis and verification cases.
+		/// The toolbox group for case views: use cases with their actors and stakeholders,
+		/// requirements and concerns, and analysis and verification cases.
 		/// </summary>
 		private ExpanderGroup GetSysMLCaseViewDiagramToolGroup()
 		{
-			var specializedLocalizer =
-				Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
-
-			var group = new ExpanderGroup("SysMLCaseView");
-			group.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "SysMLCaseView");
-			group.Style = ButtonListStyle.OneColumnImageWithoutCaption;
-
-			AddToolButton(group, specializedLocalizer.Get("Comment"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.UmlComment), SysML2ToolCatalog.CommentTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Documentation"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.SysMLDocumentation), SysML2ToolCatalog.DocumentationTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Textual Representation"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.SysMLTextRepresentation), SysML2ToolCatalog.TextualRepresentationTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Annotation Link"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.DashedLine), SysML2ToolCatalog.AnnotationLinkTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Use Case"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.SysMLUsageNode), SysML2ToolCatalog.UseCaseTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Use Case Definition"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.SysMLDefinitionNode), SysML2ToolCatalog.UseCaseDefinitionTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Actor"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.UmlActor), SysML2ToolCatalog.ActorTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Stakeholder"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.GenericRectangularElement), SysML2ToolCatalog.StakeholderTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Include"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.UmlInclude), SysML2ToolCatalog.IncludeTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Requirement"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.SysMLUsageNode), SysML2ToolCatalog.RequirementTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Requirement Definition"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.SysMLDefinitionNode), SysML2ToolCatalog.RequirementDefinitionTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Concern"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.SysMLUsageNode), SysML2ToolCatalog.ConcernTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Analysis"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.SysMLUsageNode), SysML2ToolCatalog.AnalysisTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Analysis Definition"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.SysMLDefinitionNode), SysML2ToolCatalog.AnalysisDefinitionTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Verification"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.SysMLUsageNode), SysML2ToolCatalog.VerificationTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Verification Definition"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.SysMLDefinitionNode), SysML2ToolCatalog.VerificationDefinitionTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Verify"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.GenericDirectedLine), SysML2ToolCatalog.VerifyTool);
-
-			return group;
+			return GetSysMLViewToolGroup("SysMLCaseView",
+				("Use Case", Resources.Properties.Resources.SysMLUsageNode, SysML2ToolCatalog.UseCaseTool),
+				("Use Case Definition", Resources.Properties.Resources.SysMLDefinitionNode, SysML2ToolCatalog.UseCaseDefinitionTool),
+				("Actor", Resources.Properties.Resources.UmlActor, SysML2ToolCatalog.ActorTool),
+				("Stakeholder", Resources.Properties.Resources.GenericRectangularElement, SysML2ToolCatalog.StakeholderTool),
+				("Include", Resources.Properties.Resources.UmlInclude, SysML2ToolCatalog.IncludeTool),
+				("Requirement", Resources.Properties.Resources.SysMLUsageNode, SysML2ToolCatalog.RequirementTool),
+				("Requirement Definition", Resources.Properties.Resources.SysMLDefinitionNode, SysML2ToolCatalog.RequirementDefinitionTool),
+				("Concern", Resources.Properties.Resources.SysMLUsageNode, SysML2ToolCatalog.ConcernTool),
+				("Analysis", Resources.Properties.Resources.SysMLUsageNode, SysML2ToolCatalog.AnalysisTool),
+				("Analysis Definition", Resources.Properties.Resources.SysMLDefinitionNode, SysML2ToolCatalog.AnalysisDefinitionTool),
+				("Verification", Resources.Properties.Resources.SysMLUsageNode, SysML2ToolCatalog.VerificationTool),
+				("Verification Definition", Resources.Properties.Resources.SysMLDefinitionNode, SysML2ToolCatalog.VerificationDefinitionTool),
+				("Verify", Resources.Properties.Resources.GenericDirectedLine, SysML2ToolCatalog.VerifyTool));
 		}
 
 		/// <summary>
-		/// Builds the toolbox group for sequence views: lifelines with the messages and event occurrences between them.
+		/// The toolbox group for sequence views: lifelines with the messages and event occurrences
+		/// between them.
 		/// </summary>
 		private ExpanderGroup GetSysMLSequenceViewDiagramToolGroup()
 		{
-			var specializedLocalizer =
-				Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+			return GetSysMLViewToolGroup("SysMLSequenceView",
+				("Lifeline", Resources.Properties.Resources.UmlLifeline, SysML2ToolCatalog.LifelineTool),
+				("Message", Resources.Properties.Resources.UmlMessage, SysML2ToolCatalog.MessageTool),
+				("Event Occurrence", Resources.Properties.Resources.SysMLUsageNode, SysML2ToolCatalog.EventOccurrenceTool),
+				("Occurrence", Resources.Properties.Resources.SysMLUsageNode, SysML2ToolCatalog.OccurrenceTool),
+				("Part", Resources.Properties.Resources.SysMLUsageNode, SysML2ToolCatalog.PartTool),
+				("Succession", Resources.Properties.Resources.GenericDirectedLine, SysML2ToolCatalog.SuccessionTool));
+		}
 
-			var group = new ExpanderGroup("SysMLSequenceView");
-			group.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", "SysMLSequenceView");
+		/// <summary>
+		/// A SysML view's group (its name is also the key of its localized title): the annotation
+		/// tools that every view's group starts with, then each tool with its localized caption and
+		/// icon, in the order given.
+		/// </summary>
+		private ExpanderGroup GetSysMLViewToolGroup(string name, params (string Caption, byte[] Icon, Core.Diagramming.Tools.ToolDefinition Tool)[] tools)
+		{
+			var specializedLocalizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+			var group = new ExpanderGroup(name);
+			group.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", name);
 			group.Style = ButtonListStyle.OneColumnImageWithoutCaption;
-
-			AddToolButton(group, specializedLocalizer.Get("Comment"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.UmlComment), SysML2ToolCatalog.CommentTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Documentation"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.SysMLDocumentation), SysML2ToolCatalog.DocumentationTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Textual Representation"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.SysMLTextRepresentation), SysML2ToolCatalog.TextualRepresentationTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Annotation Link"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.DashedLine), SysML2ToolCatalog.AnnotationLinkTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Lifeline"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.UmlLifeline), SysML2ToolCatalog.LifelineTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Message"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.UmlMessage), SysML2ToolCatalog.MessageTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Event Occurrence"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.SysMLUsageNode), SysML2ToolCatalog.EventOccurrenceTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Occurrence"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.SysMLUsageNode), SysML2ToolCatalog.OccurrenceTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Part"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.SysMLUsageNode), SysML2ToolCatalog.PartTool);
-
-			AddToolButton(group, specializedLocalizer.Get("Succession"),
-				SvgIcon.FromBytes(Resources.Properties.Resources.GenericDirectedLine), SysML2ToolCatalog.SuccessionTool);
-
+			var annotationTools = new (string Caption, byte[] Icon, Core.Diagramming.Tools.ToolDefinition Tool)[]
+			{
+				("Comment", Resources.Properties.Resources.UmlComment, SysML2ToolCatalog.CommentTool),
+				("Documentation", Resources.Properties.Resources.SysMLDocumentation, SysML2ToolCatalog.DocumentationTool),
+				("Textual Representation", Resources.Properties.Resources.SysMLTextRepresentation, SysML2ToolCatalog.TextualRepresentationTool),
+				("Annotation Link", Resources.Properties.Resources.DashedLine, SysML2ToolCatalog.AnnotationLinkTool)
+			};
+			foreach (var (caption, icon, tool) in annotationTools.Concat(tools))
+				AddToolButton(group, specializedLocalizer.Get(caption), SvgIcon.FromBytes(icon), tool);
 			return group;
 		}
 
