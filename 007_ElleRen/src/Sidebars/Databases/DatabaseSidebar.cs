@@ -183,7 +183,7 @@ namespace ElleRen.Sidebars.Databases
                 // Expanding it again starts a new lazy load for database nodes.
                 var isExpanded = databaseTree.SelectedNode.IsExpanded;
                 RefreshTreeNode(databaseTree.SelectedNode);
-                if (isExpanded) databaseTree.Expand(databaseTree.SelectedNode);
+                if (isExpanded) databaseTree.SelectedNode.Expand();
             }
         }
 

@@ -164,7 +164,7 @@ namespace ElleRen.Sidebars.FieldPatterns
                         // Each element gets its own fresh clone of the pattern fields, so no two
                         // elements, and not the library pattern, share field objects.
                         List<INamedField> copiedFields = new ProjectCloner(true, true).Clone(p.Fields);
-                        AddNamedFieldsCommand anfc = new AddNamedFieldsCommand(element.ModelElement, copiedFields);
+                        AddNamedFieldsCommand anfc = new AddNamedFieldsCommand((ModelElement)element.ModelElement, copiedFields);
                         commands.Add(anfc);
                     }
                 }

@@ -483,7 +483,7 @@ namespace ElleRen.Sidebars.Git
                         File.WriteAllText(oursLocalFilename, oursContent);
                         File.WriteAllText(theirsLocalFilename, theirsContent);
 
-                        using (var form = new ComparisonChoiceForm(MainForm, true, oursLocalFilename, theirsLocalFilename, null, null))
+                        using (var form = new ComparisonChoiceForm(MainForm, true, oursLocalFilename, theirsLocalFilename))
                         {
                             form.Owner = ParentForm;
                             if (form.ShowDialog() == DialogResult.OK)

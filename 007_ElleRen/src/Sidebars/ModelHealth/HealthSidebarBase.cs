@@ -677,7 +677,7 @@ namespace ElleRen.Sidebars.ModelHealth
 			IModelElement modelElement = partObject as IModelElement;
 			if (modelElement != null)
 			{
-				object owner = modelElement.Owner ?? modelElement.Repository;
+				object owner = modelElement.Owner ?? (object)modelElement.Repository;
 				owners.AddRange(GetOwners(owner));
 				owners.Add(owner);
 				return owners;

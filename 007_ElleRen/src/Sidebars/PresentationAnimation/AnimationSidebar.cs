@@ -146,7 +146,7 @@ namespace ElleRen.Sidebars.PresentationAnimation
 
         private void ApplicationProcessor_ContextChanged(object sender, ContextChangeEventArgs e)
         {
-            if (e.ChangeKind == ContextChangeKind.Diagram)
+            if (e.ChangeKind == ContextChangeKind.DiagramChanged)
             {
                 // Unhook the previous slide first, so its later changes no longer rebuild this
                 // grid.

@@ -397,14 +397,14 @@ namespace ElleRen.Sidebars.SmartParser
             var localizer = Localizer.Instance.GetControlLocalizer(this);
             localizer.AutoLocalizeControl(this);
 
-            textToParseTextBox.EmptyContentPlaceholderText = localizer.Get(nameof(Strings.EnterYourSourceCodeHere));
+            textToParseTextBox.EmptyContentPlaceholderText = localizer.Get("EnterYourSourceCodeHere");
 
             return localizer;
         }
 
         public string LocalizedFormName
         {
-            get { return nameof(Strings.SideBarParser); }
+            get { return "SideBarParser"; }
         }
 
         private void insertAllButton_Click(object sender, EventArgs e)

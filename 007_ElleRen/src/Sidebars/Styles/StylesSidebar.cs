@@ -347,7 +347,7 @@ namespace ElleRen.Sidebars.Styles
                 // A new ItemStyle is built from the element's style and renamed to
                 // StyleSet.Default. Editing the result does not touch the element's own style
                 // object.
-                var newDefaultStyle = new ItemStyle(selectedElementStyle) { Name = StyleSet.Default };
+                var newDefaultStyle = new ItemStyle(selectedElementStyle) { Name = "Default" };
 
                 //Changing the default style results in a replacement, so we need to update the style set in the ProjectNode
                 MainForm.ApplicationProcessor.Execute(CommandCatalog.ChangeDefaultStyle, new CommandArgument(newDefaultStyle));
@@ -526,7 +526,7 @@ namespace ElleRen.Sidebars.Styles
                 {
                     // The style has no name to reference, so an ApplyStyleCommand applies the
                     // style object itself to every element in the current selection.
-                    ApplyStyleCommand command = new(MainForm.ApplicationProcessor.ContextSelection.Elements.ToList(), stylesPanel.SelectedStyle);
+                    ApplyStyleCommand command = new(MainForm.ApplicationProcessor.ContextSelection.Elements.OfType<ConcreteDiagramElement>().ToList(), stylesPanel.SelectedStyle);
                     ExecuteCommand(command);
                 }
 
@@ -878,7 +878,7 @@ namespace ElleRen.Sidebars.Styles
             {
                 // The identifier is built from the first stereotype only. FirstOrDefault returns
                 // null when the element has no stereotypes.
-                StyleIdentifier id = new StyleIdentifier(new StereotypedType(null, selectedElement.Stereotypes.FirstOrDefault()));
+                StyleIdentifier id = new StyleIdentifier(new StereotypedType(null, selectedElement.Stereotypes.FirstOrDefault()?.Name));
                 SetDefaultStyleBySelectedElement(id);
             }
         }
@@ -906,7 +906,7 @@ namespace ElleRen.Sidebars.Styles
 
             // The copy is renamed to StyleSet.Default, the name EditStyle uses to recognise the
             // default style.
-            Project.StyleSet.DefaultStyle = new ItemStyle(stylesPanel.SelectedStyle) { Name = StyleSet.Default };
+            Project.StyleSet.DefaultStyle = new ItemStyle(stylesPanel.SelectedStyle) { Name = "Default" };
             UpdateStylesPanel();
             MainForm.RefreshDiagram();
         }

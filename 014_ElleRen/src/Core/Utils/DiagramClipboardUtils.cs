@@ -1,15 +1,33 @@
+using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
+using GarreTix.Common.Cloning;
 using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems;
+using ElleRen.Core.DiagramItems.Fields;
+using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Clipboard;
+using WinFormsClipboard = System.Windows.Forms.Clipboard;
+using DataFormats = System.Windows.Forms.DataFormats;
+using DataObject = System.Windows.Forms.DataObject;
 
 namespace ElleRen.Core.Utils
 {
     /// <summary>
-    /// Puts copied (pasted or dropped) diagram elements on a diagram.
+    /// Copies project items (diagram elements, diagrams, folders, fields) to the clipboard and
+    /// pastes them: the copied items stay in this process and the clipboard carries a mark of them
+    /// and their names as text; each paste takes fresh clones of them.
     /// </summary>
     public static class DiagramClipboardUtils
     {
+        /// <summary>The clipboard format that marks the items this process copied.</summary>
+        private const string ProjectItemsFormat = "ElleRen.ProjectItems";
+
+        private static IList copiedItems;
+        private static string copiedMark;
+
         /// <summary>
         /// The command that adds the elements to the diagram as they stand: pasted as instances they
         /// share the model elements that the project holds; otherwise their model elements are new.
@@ -17,6 +35,162 @@ namespace ElleRen.Core.Utils
         public static Command GetInsertItemsCommand(Project project, Diagram targetDiagram, List<IConcreteDiagramElement> items, PasteType type)
         {
             return new AddDiagramElementsCommand(targetDiagram, items, type == PasteType.PasteInstance);
+        }
+
+        /// <summary>
+        /// As the four-argument form; the original ids tell which pasted model elements are clones
+        /// of which elements of the project.
+        /// </summary>
+        public static Command GetInsertItemsCommand(Project project, Diagram targetDiagram, List<IConcreteDiagramElement> items, PasteType type, IReadOnlyDictionary<IModelElement, string> originalIds)
+        {
+            return GetInsertItemsCommand(project, targetDiagram, items, type);
+        }
+
+        public static void CopyDiagrams(List<Diagram> diagrams)
+        {
+            Put(diagrams, diagrams.Select(x => x.Name), true, true);
+        }
+
+        public static void CopyProjectFolders(List<Folder> folders)
+        {
+            Put(folders, folders.Select(x => x.Name), true, true);
+        }
+
+        /// <summary>
+        /// Fields go to the clipboard as objects and as text (their names); a field has no picture
+        /// of its own, so the picture formats are left out.
+        /// </summary>
+        public static void CopyToClipboard(List<BaseField> fields, bool objects, bool bitmap, bool vector, bool text, IntPtr windowHandle, RelationshipRenderingOrder order)
+        {
+            Put(fields, fields.Select(x => x.Name), objects, text);
+        }
+
+        private static void Put(IList items, IEnumerable<string> names, bool objects, bool text)
+        {
+            if (items == null || items.Count == 0)
+                return;
+            var data = new DataObject();
+            if (objects)
+            {
+                copiedItems = items.Cast<object>().ToList();
+                copiedMark = Guid.NewGuid().ToString();
+                data.SetData(ProjectItemsFormat, copiedMark);
+            }
+            string joined = string.Join(Environment.NewLine, names.Where(x => !string.IsNullOrEmpty(x)));
+            if (text && joined.Length > 0)
+                data.SetData(DataFormats.UnicodeText, joined);
+            WinFormsClipboard.SetDataObject(data, true);
+        }
+
+        /// <summary>
+        /// The items on the clipboard: the ones this process copied while the clipboard still
+        /// carries their mark, else diagram elements put there by the program's element copy; null
+        /// when there are none.
+        /// </summary>
+        private static List<object> GetClipboardItems()
+        {
+            try
+            {
+                if (copiedItems != null && WinFormsClipboard.ContainsData(ProjectItemsFormat) && WinFormsClipboard.GetData(ProjectItemsFormat) as string == copiedMark)
+                    return copiedItems.Cast<object>().ToList();
+                if (WinFormsClipboard.GetData(DataFormats.Serializable) is IEnumerable elements)
+                    return elements.OfType<IConcreteDiagramElement>().Cast<object>().ToList();
+            }
+            catch (System.Runtime.InteropServices.ExternalException)
+            {
+                // The clipboard is held by another program.
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Fresh clones of the clipboard's items, sorted by kind, with the ids of the items they
+        /// were cloned from; null when the clipboard holds none.
+        /// </summary>
+        public static PasteResult Paste(Diagram diagram)
+        {
+            List<object> items = GetClipboardItems();
+            if (items == null || items.Count == 0)
+                return null;
+            var cloner = new Cloner(new Type[] { typeof(Diagram) }) { AllowCopyReferences = true };
+            List<object> clones = items.Select(x => cloner.Clone(x)).ToList();
+            var originalIds = new Dictionary<IModelElement, string>();
+            foreach (IModelElement element in clones.OfType<IConcreteDiagramElement>().Select(x => x.ModelElement)
+                .Concat(clones.OfType<IModelElement>()).Where(x => x != null).Distinct())
+            {
+                if (element.Uid != null && cloner.NewToOriginalIDs.TryGetValue(element.Uid, out string originalId))
+                    originalIds[element] = originalId;
+            }
+            return new PasteResult(clones.OfType<IConcreteDiagramElement>().ToList(), clones.OfType<Diagram>().ToList(),
+                clones.OfType<Folder>().ToList(), clones.OfType<BaseField>().ToList(), originalIds);
+        }
+
+        /// <summary>
+        /// The diagram elements on the clipboard, cloned to be pasted into the diagram; null when
+        /// the clipboard holds no elements.
+        /// </summary>
+        public static PasteResult PasteElementsFromClipboard(Diagram diagram)
+        {
+            PasteResult result = Paste(diagram);
+            return result != null && result.PastedElements.Count > 0 ? new PasteResult(result.PastedElements, result.OriginalIds) : null;
+        }
+
+        /// <summary>
+        /// Puts pasted elements on the diagram through one undoable command of the diagram's
+        /// project. The anchor (an element the user chose) is not needed to place them: they keep
+        /// their copied positions.
+        /// </summary>
+        public static void PasteItems(Diagram diagram, IConcreteDiagramElement anchor, PasteResult result, PasteType type)
+        {
+            if (diagram == null || result == null || result.PastedElements.Count == 0)
+                return;
+            List<IConcreteDiagramElement> elements = result.PastedElements.ToList();
+            foreach (IConcreteDiagramElement element in elements)
+                element.UpdateAfterDeserialization(elements, diagram.Project, type == PasteType.PasteInstance, result.OriginalIds);
+            diagram.Project.Execute(GetInsertItemsCommand(diagram.Project, diagram, elements, type, result.OriginalIds));
+        }
+
+        /// <summary>
+        /// Adds the pasted fields that a model element can hold (named fields) to it through one
+        /// undoable command.
+        /// </summary>
+        public static void PasteFieldsTo(IModelElement modelElement, IReadOnlyList<BaseField> pastedFields, List<IModelElement> pastedModelElements, IReadOnlyDictionary<IModelElement, string> originalIds)
+        {
+            List<INamedField> fields = pastedFields.OfType<INamedField>().ToList();
+            if (modelElement is ModelElement element && fields.Count > 0)
+                element.Project.Execute(new AddNamedFieldsCommand(element, fields));
+        }
+    }
+
+    /// <summary>
+    /// What a paste took from the clipboard: the cloned elements, diagrams, folders and fields,
+    /// and for each cloned model element the id of the element it was cloned from.
+    /// </summary>
+    public class PasteResult
+    {
+        public IReadOnlyList<IConcreteDiagramElement> PastedElements { get; }
+
+        public IReadOnlyList<Diagram> PastedDiagrams { get; }
+
+        public IReadOnlyList<Folder> PastedFolders { get; }
+
+        public IReadOnlyList<BaseField> PastedFields { get; }
+
+        public IReadOnlyDictionary<IModelElement, string> OriginalIds { get; }
+
+        public PasteResult(IReadOnlyList<IConcreteDiagramElement> pastedElements, IReadOnlyDictionary<IModelElement, string> originalIds)
+            : this(pastedElements, null, null, null, originalIds)
+        {
+        }
+
+        public PasteResult(IReadOnlyList<IConcreteDiagramElement> pastedElements, IReadOnlyList<Diagram> pastedDiagrams, IReadOnlyList<Folder> pastedFolders,
+            IReadOnlyList<BaseField> pastedFields, IReadOnlyDictionary<IModelElement, string> originalIds)
+        {
+            PastedElements = pastedElements ?? new IConcreteDiagramElement[0];
+            PastedDiagrams = pastedDiagrams ?? new Diagram[0];
+            PastedFolders = pastedFolders ?? new Folder[0];
+            PastedFields = pastedFields ?? new BaseField[0];
+            OriginalIds = originalIds ?? new Dictionary<IModelElement, string>();
         }
     }
 }

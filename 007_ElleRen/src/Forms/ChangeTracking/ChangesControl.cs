@@ -1,0 +1,78 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+using GarreTix.Localization;
+using ElleRen.Core.ChangeTracking;
+using ElleRen.Core.Comparison;
+using ElleRen.Core.Projecting;
+
+namespace ElleRen.Forms.ChangeTracking
+{
+    /// <summary>
+    /// The tracked changes of one element: its change state and what differs from its previous
+    /// state, as the element's comparer with that state finds it.
+    /// </summary>
+    public class ChangesControl : UserControl, ILocalizable
+    {
+        private readonly TreeView changesTree = new TreeView { Name = "changesTree", Dock = DockStyle.Fill, BorderStyle = BorderStyle.None, HideSelection = false };
+        private IModelElement changeElement;
+
+        public ChangesControl()
+        {
+            Controls.Add(changesTree);
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IModelElement ChangeElement
+        {
+            get { return changeElement; }
+            set
+            {
+                changeElement = value;
+                UpdateChanges();
+            }
+        }
+
+        public string LocalizedFormName
+        {
+            get { return nameof(ChangesControl); }
+        }
+
+        public SpecializedLocalizer ApplyLocalization()
+        {
+            if (Localizer.Instance == null)
+                return null;
+            var localizer = Localizer.Instance.GetControlLocalizer(this);
+            localizer.AutoLocalizeControl(this);
+            return localizer;
+        }
+
+        public void UpdateChanges()
+        {
+            changesTree.BeginUpdate();
+            changesTree.Nodes.Clear();
+            if (changeElement != null)
+            {
+                var root = changesTree.Nodes.Add(changeElement.Name + " (" + changeElement.ChangeTrackingState + ")");
+                ComparisonResult result = (changeElement as IChangeTrackingPrincipal)?.PreviousState != null
+                    ? ((IChangeTrackingPrincipal)changeElement).GetComparerWithPreviousState()?.Compare()
+                    : null;
+                if (result != null)
+                    AddDetails(root.Nodes, result.Details);
+                root.ExpandAll();
+            }
+            changesTree.EndUpdate();
+        }
+
+        private static void AddDetails(TreeNodeCollection nodes, System.Collections.Generic.IEnumerable<ComparedItem> details)
+        {
+            foreach (ComparedItem detail in details)
+            {
+                if (detail.Result == ComparisonResultType.Identical)
+                    continue;
+                var node = nodes.Add(detail.Name + " (" + detail.Result + ")");
+                node.Tag = detail;
+                AddDetails(node.Nodes, detail.Details);
+            }
+        }
+    }
+}
