@@ -2,6 +2,7 @@ using GarreTix.Common.Utils;
 
 
 using ElleRen.Core.AI;
+using ElleRen.Core.AI.GoogleAIApi;
 
 namespace ElleRen.Core.Ai
 {
@@ -10,16 +11,16 @@ namespace ElleRen.Core.Ai
 		public static IGenerativeAiClient? CreateClient()
 		{
 			// A stored Google key wins over an OpenAI key when both decrypt to non-blank text.
-			string googleApiKey = CryptoUtils.TryDecryptString(Properties.Settings.Default.GoogleApiKey);
+			string googleApiKey = CryptoUtils.TryDecryptString(global::ElleRen.Properties.Settings.Default.GoogleApiKey);
 			if (!string.IsNullOrWhiteSpace(googleApiKey))
 			{
-				return new GoogleGeminiApiClient(googleApiKey, Properties.Settings.Default.GoogleApiModel);
+				return new GoogleGeminiApiClient(googleApiKey, global::ElleRen.Properties.Settings.Default.GoogleApiModel);
 			}
 			
-			string openAiApiKey = CryptoUtils.TryDecryptString(Properties.Settings.Default.OpenAIApiKey);
+			string openAiApiKey = CryptoUtils.TryDecryptString(global::ElleRen.Properties.Settings.Default.OpenAIApiKey);
 			if (!string.IsNullOrWhiteSpace(openAiApiKey))
 			{
-				return new OpenAIApiClient(openAiApiKey, Properties.Settings.Default.OpenAIApiModel);
+				return new ElleRen.Core.AI.SmartDesigner.SmartDesignerOpenAiClient(openAiApiKey, global::ElleRen.Properties.Settings.Default.OpenAIApiModel);
 			}
 			
 			// With no usable key the result is null, so callers must handle having no client.
