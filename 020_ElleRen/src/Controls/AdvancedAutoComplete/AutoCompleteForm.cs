@@ -149,7 +149,8 @@ namespace GarreTix.Controls.AdvancedAutoComplete
 
 			if (item.Image != null)
 			{
-				g.DrawImage(item.Image, imageBounds);
+				using (var bitmap = item.Image.GetBitmap(imageBounds.Size, (int)g.DpiX))
+					g.DrawImage(bitmap, imageBounds);
 			}
 			var sf = new StringFormat()
 				{

@@ -27,7 +27,7 @@ namespace GarreTix.Controls.AdvancedAutoComplete
 
         public object Data { get; set; }
 
-        public System.Drawing.Image Image { get; set; }
+        public ElleRen.Svg.AnyImage Image { get; set; }
 
         public string Type { get; set; }
 
