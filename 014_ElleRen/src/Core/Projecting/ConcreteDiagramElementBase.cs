@@ -91,6 +91,10 @@ namespace ElleRen.Core.Projecting
 
         public void InitializeLists() => Specification.InitializeLists();
 
+        public bool IsContainer => Specification.IsContainer;
+
+        public bool IsContainerAllowed(IConcreteDiagramElement container) => Specification.IsContainerAllowed(container);
+
         public void PerformLayout() => Specification.PerformLayout();
 
         public void RefreshLayout() => Specification.RefreshLayout();

@@ -56,6 +56,9 @@ namespace ElleRen.Core.Projecting
 		bool IsDynamicGroupAllowed(IConcreteDiagramElement container);
 		bool CanBeSelectedTogetherWithOthers();
       ConcreteDiagramElementBase BaseElement {get; set;}
+		/// <summary>The element itself, as its handle (ConcreteDiagramElementBase) names it.</summary>
+		IConcreteDiagramElement Specification { get; }
+		IReadOnlyList<ElementLabel> Labels { get; }
 		CalculatedLayoutManager CalculatedLayoutManager {get;}
 		void InitializeLabels();
 		bool IsTemporary {get; set;}

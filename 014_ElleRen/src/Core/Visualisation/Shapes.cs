@@ -115,6 +115,44 @@ namespace ElleRen.Core.DiagramRendering
 
 
         /// <summary>
+        /// The rotation grip's icon: a ring three quarters round, open at the top right, with an
+        /// arrow head at its open end.
+        /// </summary>
+        public static GraphicsPath GetRotateIconShape(RectangleF bounds)
+        {
+            float ring = bounds.Width / 4;
+            RectangleF inner = RectangleF.Inflate(bounds, -ring, -ring);
+            GraphicsPath path = new GraphicsPath();
+            path.AddArc(bounds, 0, 270);
+            path.AddLine(bounds.X + bounds.Width / 2, bounds.Y - ring / 2, bounds.X + bounds.Width * 0.75f, bounds.Y + ring / 2);
+            path.AddLine(bounds.X + bounds.Width / 2, bounds.Y + ring * 1.5f, bounds.X + bounds.Width / 2, inner.Y);
+            path.AddArc(inner, 270, -270);
+            path.CloseFigure();
+            return path;
+        }
+
+        /// <summary>
+        /// The move grip's icon: a cross whose four arms end in arrow heads.
+        /// </summary>
+        public static PointF[] GetMoveIconPoints(RectangleF bounds)
+        {
+            float cx = bounds.X + bounds.Width / 2, cy = bounds.Y + bounds.Height / 2;
+            float arm = bounds.Width / 8, head = bounds.Width / 4, neck = bounds.Width / 2 - head;
+            PointF[] quarter = { new PointF(-arm, -arm), new PointF(-arm, -neck), new PointF(-head, -neck), new PointF(0, -bounds.Height / 2), new PointF(head, -neck), new PointF(arm, -neck) };
+            List<PointF> points = new List<PointF>();
+            // The top arm turned by 0, 90, 180 and 270 degrees around the center.
+            for (int turn = 0; turn < 4; turn++)
+                foreach (PointF p in quarter)
+                {
+                    PointF r = p;
+                    for (int i = 0; i < turn; i++)
+                        r = new PointF(-r.Y, r.X);
+                    points.Add(new PointF(cx + r.X, cy + r.Y));
+                }
+            return points.ToArray();
+        }
+
+        /// <summary>
         /// A plus sign made of 13 points, the last repeating the first. The far edges of the arms
         /// are truncated to whole numbers, so for width 100 they sit at X+66 rather than X+66.67.
         /// </summary>

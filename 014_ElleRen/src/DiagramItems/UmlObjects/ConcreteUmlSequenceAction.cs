@@ -100,6 +100,12 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// </summary>
         public bool IsSelfMessage { get; set; }
 
+        /// <summary>
+        /// Only a self-message has a width of its own (how far its loop reaches); the others run
+        /// from one lifeline to another.
+        /// </summary>
+        public bool HasCustomizableWidth() => IsSelfMessage;
+
         protected ConcreteUmlSequenceAction()
             : base()
         {

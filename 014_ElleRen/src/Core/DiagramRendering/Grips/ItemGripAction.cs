@@ -12,6 +12,8 @@ namespace ElleRen.Core.DiagramRendering.Grips
         Primary,
         Secondary,
         DoubleClick,
+        Activate = Primary,
+        DoubleClicked = DoubleClick,
     }
     #endregion
 }

@@ -2,9 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramItems.Fields;
+using ElleRen.Core.Projecting.Fields;
+using ElleRen.DiagramControl;
+using GarreTix.Common.Utils;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.Tools.Settings;
 using ElleRen.Core.DiagramRendering;
@@ -37,6 +42,7 @@ namespace ElleRen.Core.Diagramming.Canvas
             CommonToolSettings = commonToolSettings;
             Selection = new DiagramSelectionController(this);
             Selection.SelectionChanged += (sender, e) => SelectedElementsChanged?.Invoke(this, e);
+            GripLayer = new GripLayer(this);
         }
 
         public event EventHandler<ElementEventArgs> ElementCreated;
@@ -48,6 +54,19 @@ namespace ElleRen.Core.Diagramming.Canvas
         public event EventHandler<UserInputEventArgs> UserInputRequested;
         public event EventHandler<ElementTypeChoiceEventArgs> ElementTypeChoiceRequested;
         public event EventHandler<ChoiceEventArgs> OptionChoiceRequested;
+        /// <summary>Asks the view to start a drag and drop of the dragged object (a field taken out of its element).</summary>
+        public event EventHandler<CanvasDragEventArgs> DragStart;
+        /// <summary>An element's text editing began.</summary>
+        public event EventHandler<ElementEventArgs> ElementEditStarted;
+        /// <summary>Asks the view to show an area of the diagram.</summary>
+        public event EventHandler<CanvasNavigationEventArgs> Navigated;
+        /// <summary>The selection tool began to drag elements, dragged them on, and dropped them.</summary>
+        public event EventHandler<ElementDragEventArgs> ElementDragStarted;
+        public event EventHandler<ElementDragEventArgs> ElementDragged;
+        public event EventHandler<ElementDragEventArgs> ElementDragEnded;
+
+        /// <summary>The grips placed around the selection, which the view draws and hit-tests.</summary>
+        public GripLayer GripLayer { get; }
 
         public Diagram Diagram { get; set; }
 
@@ -84,6 +103,12 @@ namespace ElleRen.Core.Diagramming.Canvas
         }
 
         public IConcreteDiagramElement HoverElement { get; set; }
+
+        /// <summary>The handle of the hovered element; null when nothing is hovered.</summary>
+        public ConcreteDiagramElementBase HoverElementBase => HoverElement?.BaseElement;
+
+        /// <summary>The field being dragged out of its element; null when none is.</summary>
+        public DiagramNavigableField DraggedField { get; set; }
 
         public DiagramNavigableField HoverField { get; set; }
 
@@ -206,6 +231,68 @@ namespace ElleRen.Core.Diagramming.Canvas
             IsDraggedLineAttachedToElements = false;
         }
 
+        public void ClearDraggedField()
+        {
+            DraggedField = null;
+        }
+
+        /// <summary>
+        /// A field dropped on the hovered field: the hovered field takes it if it can (each field
+        /// kind decides what the drop does).
+        /// </summary>
+        public void DropField(DragEventArgs e, Point location)
+        {
+            var field = e.GetDragDropData<DiagramNavigableField>();
+            DropFieldsTo(new[] { field?.FieldObject as IElementField });
+        }
+
+        /// <summary>Fields dropped on the hovered field, each taken as DropField takes one.</summary>
+        public void DropFields(DragEventArgs e, Point location)
+        {
+            var fields = e.GetDragDropData<List<ConcreteField>>();
+            if (fields != null)
+                DropFieldsTo(fields.Select(x => x.Field));
+        }
+
+        private void DropFieldsTo(IEnumerable<IElementField> fields)
+        {
+            if (!(HoverField?.FieldObject is IElementField target))
+                return;
+            foreach (IElementField field in fields)
+            {
+                if (field != null && field != target && target.CanBeFieldDroppedToThisField(field))
+                    target.DropFieldToThisField(field);
+            }
+            Invalidate();
+        }
+
+        /// <summary>Asks the view to show the area (a zero-sized one shows a point).</summary>
+        public void Navigate(Rectangle area)
+        {
+            Navigated?.Invoke(this, new CanvasNavigationEventArgs(area));
+        }
+
+        /// <summary>Fits the edited element (or the selected one) to its content: both sides, its width or its height.</summary>
+        public void AutoSizeActiveElement() => ExecuteOnActiveElement(x => new AutoSizeCommand(x, false));
+
+        public void AutoWidthActiveElement() => ExecuteOnActiveElement(x => new AutoWidthCommand(x, false));
+
+        public void AutoHeightActiveElement() => ExecuteOnActiveElement(x => new AutoHeightCommand(x, false));
+
+        private void ExecuteOnActiveElement(Func<List<IConcreteDiagramElement>, Command> createCommand)
+        {
+            IConcreteDiagramElement element = ActiveElement ?? Selection.Element;
+            if (element == null) return;
+            Project.Execute(createCommand(new List<IConcreteDiagramElement> { element }));
+            Invalidate();
+        }
+
+        internal void OnElementDragStarted(ElementDragEventArgs e) => ElementDragStarted?.Invoke(this, e);
+
+        internal void OnElementDragged(ElementDragEventArgs e) => ElementDragged?.Invoke(this, e);
+
+        internal void OnElementDragEnded(ElementDragEventArgs e) => ElementDragEnded?.Invoke(this, e);
+
         /// <summary>
         /// Asks the view to repaint.
         /// </summary>
@@ -319,6 +406,7 @@ namespace ElleRen.Core.Diagramming.Canvas
         public void SelectAndStartEdit(IConcreteDiagramElement element)
         {
             NotifyNewItemCreated(element, true);
+            ElementEditStarted?.Invoke(this, new ElementEventArgs(element));
         }
 
         public void RequestTextInput(TextInputRequestEventArgs e)

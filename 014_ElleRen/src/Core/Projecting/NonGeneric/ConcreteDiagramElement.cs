@@ -125,6 +125,8 @@ namespace ElleRen.Core.Projecting
 
         public ConcreteDiagramElementBase BaseElement { get; set; }
 
+        public IConcreteDiagramElement Specification => this;
+
         public string Iid { get; protected set; }
 
         public string UniqueInstanceId { get; set; }

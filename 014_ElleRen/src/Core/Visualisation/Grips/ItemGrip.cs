@@ -88,6 +88,18 @@ namespace ElleRen.Core.DiagramRendering.Grips
             get { return ItemGrip.noneGrip; }
         }
 
+        /// <summary>What the grip stands for, where its type alone does not say (a sub-resource field, a linked diagram, a drop area's text).</summary>
+        public object Tag { get; set; }
+
+        /// <summary>The grip is taken before the others under the pointer (a button drawn over the element).</summary>
+        public bool HasHighPriority { get; set; }
+
+        /// <summary>True for the grips that move their whole element.</summary>
+        public static bool IsMovingGrip(GripType type)
+        {
+            return type == GripType.Move || type == GripType.MoveArea || type == GripType.MoveGrip || type == GripType.LineMoveGrip;
+        }
+
         public ItemGrip(GripType type)
         {
             this.type = type;

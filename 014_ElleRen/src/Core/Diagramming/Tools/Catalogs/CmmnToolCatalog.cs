@@ -47,6 +47,27 @@ public class CmmnToolCatalog : ToolCatalog
     public static readonly ToolDefinition TaskTool = new(Default, "Cmmn.Task", ToolType.Box,
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTask, global::ElleRen.Core.DiagramItems.Cmmn.Task>(x, TaskTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.Task(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTask), 890);
 
+    public static readonly ToolDefinition DiscretionaryTaskTool = new(Default, "Cmmn.DiscretionaryTask", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTask, global::ElleRen.Core.DiagramItems.Cmmn.Task>(x, DiscretionaryTaskTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.Task(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTask), 889);
+
+    public static readonly ToolDefinition CaseTaskTool = new(Default, "Cmmn.CaseTask", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTask, global::ElleRen.Core.DiagramItems.Cmmn.CaseTask>(x, CaseTaskTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.CaseTask(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTask), 888);
+
+    public static readonly ToolDefinition DecisionTaskTool = new(Default, "Cmmn.DecisionTask", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTask, global::ElleRen.Core.DiagramItems.Cmmn.DecisionTask>(x, DecisionTaskTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.DecisionTask(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTask), 887);
+
+    public static readonly ToolDefinition HumanTaskTool = new(Default, "Cmmn.HumanTask", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTask, global::ElleRen.Core.DiagramItems.Cmmn.HumanTask>(x, HumanTaskTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.HumanTask(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTask), 886);
+
+    public static readonly ToolDefinition ProcessTaskTool = new(Default, "Cmmn.ProcessTask", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTask, global::ElleRen.Core.DiagramItems.Cmmn.ProcessTask>(x, ProcessTaskTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.ProcessTask(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTask), 885);
+
+    public static readonly ToolDefinition TimerEventListenerTool = new(Default, "Cmmn.TimerEventListener", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteEventListener, global::ElleRen.Core.DiagramItems.Cmmn.TimerEventListener>(x, TimerEventListenerTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.TimerEventListener(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteEventListener), 939);
+
+    public static readonly ToolDefinition UserEventListenerTool = new(Default, "Cmmn.UserEventListener", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteEventListener, global::ElleRen.Core.DiagramItems.Cmmn.UserEventListener>(x, UserEventListenerTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.UserEventListener(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteEventListener), 938);
+
     public static readonly ToolDefinition TextAnnotationTool = new(Default, "Cmmn.TextAnnotation", ToolType.Box,
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTextAnnotation, global::ElleRen.Core.DiagramItems.Cmmn.TextAnnotation>(x, TextAnnotationTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.TextAnnotation(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteTextAnnotation), 880);
 }

@@ -7,6 +7,7 @@ using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Tools.Settings;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.DiagramRendering.Grips;
 using ElleRen.Core.Projecting;
 
 namespace ElleRen.Core.Diagramming.Tools.Common
@@ -53,6 +54,8 @@ namespace ElleRen.Core.Diagramming.Tools.Common
                     Canvas.Selection.SelectElement(over);
                 }
                 moving = Canvas.Selection.Contains(over) && !Canvas.LockedPositions;
+                if (moving)
+                    Canvas.OnElementDragStarted(new ElementDragEventArgs(Canvas.Selection.Elements.ToList(), e.Location));
             }
             else
             {
@@ -68,6 +71,8 @@ namespace ElleRen.Core.Diagramming.Tools.Common
         public override void PenMove(PenEventArgs e)
         {
             base.PenMove(e);
+            if (e.Mode == PenMode.Primary && moving)
+                Canvas.OnElementDragged(new ElementDragEventArgs(Canvas.Selection.Elements.ToList(), e.Location));
             if (e.Mode == PenMode.Primary && selecting)
             {
                 Canvas.SelectionBounds = Rectangle.Round(GetCurrentDrawedBounds());
@@ -92,6 +97,7 @@ namespace ElleRen.Core.Diagramming.Tools.Common
                     var elements = Canvas.Selection.Elements.Where(x => !(x is ConcreteRelation)).ToList();
                     Canvas.Project.Execute(new MoveCommand(elements, dx, dy));
                 }
+                Canvas.OnElementDragEnded(new ElementDragEventArgs(Canvas.Selection.Elements.ToList(), e.Location));
             }
             else if (selecting)
             {
@@ -109,6 +115,18 @@ namespace ElleRen.Core.Diagramming.Tools.Common
             moving = false;
             selecting = false;
             Canvas.Invalidate();
+        }
+
+        /// <summary>
+        /// Whether a press with the pen's grip may move the element: never when its position is
+        /// locked or it does not move; a press in the body of a container is left to the selection
+        /// rectangle when the setting prefers selection inside containers.
+        /// </summary>
+        public static bool IsAllowedMoving(IConcreteDiagramElement element, PenEventArgs e, bool preferSelectionOverMoveInsideContainers)
+        {
+            if (element == null || element.IsPositionLocked || !element.IsAllowedMoving())
+                return false;
+            return !(preferSelectionOverMoveInsideContainers && element.IsContainer && e.Grip?.Type == GripType.MoveArea);
         }
 
         /// <summary>
