@@ -18,6 +18,8 @@ namespace ElleRen.Core
         FileName = LocalComputer,
         FileSystem = LocalComputer,
         Relative = LocalComputer,
-        Global = ServerRepository
+        Global = ServerRepository,
+        FilePath = LocalComputer,
+        Absolute = LocalComputer
     }
 }

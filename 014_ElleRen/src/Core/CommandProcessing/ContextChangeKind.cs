@@ -17,6 +17,7 @@ namespace ElleRen.Core.CommandProcessing
         // other
         ContextFolderChanged, //from outside codebase / user action
 		FieldChanged,
-        ToolChanged
+        ToolChanged,
+        Diagram = DiagramChanged
     }
 }

@@ -7,6 +7,9 @@ namespace ElleRen.Core.Comparison
     {
         Exact = 0,
         ByName = 1, // name (local name for element)
-        ByCustomId = 2 // plus alias and GUID are involved
+        ByCustomId = 2, // plus alias and GUID are involved
+        /// <summary>Fields are matched by name, as in an import whose elements carry no ids.</summary>
+        ExcludingOtherElementProperties = 3,
+        ByCustomID = ByCustomId
     }
 }

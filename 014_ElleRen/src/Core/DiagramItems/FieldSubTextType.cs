@@ -13,6 +13,8 @@ namespace ElleRen.Core.DiagramItems
         Stereotype = 4,
         Multiplicity = 5,
         ParentClassOperation = 6,
-        Collaboration = 7
+        Collaboration = 7,
+        /// <summary>An item nested in the field (a member of its type), completed after a separator.</summary>
+        SubItem = 8
     }
 }

@@ -27,7 +27,9 @@ namespace ElleRen.Core.DiagramRendering
         /// <summary>
         /// Clear Type anti aliasing.
         /// </summary>
-        ClearType
+        ClearType,
+        SystemDefaultNoAntiAliasing = NoAntiAliasing,
+        SystemDefaultWithAntiAliasing = AntiAliasing
     }
     #endregion
 }

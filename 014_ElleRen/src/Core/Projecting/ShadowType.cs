@@ -6,5 +6,7 @@ namespace ElleRen.Core.Projecting;
     public enum ShadowType
     {
         Flat = 0,
-        Smooth
+        Smooth,
+        FlatShadow = Flat,
+        SmoothShadow = Smooth
     }

@@ -9,5 +9,6 @@ public enum WindowType
 {
     Diagram = 0,
     FolderOverview,
-    ProjectProperties
+    ProjectProperties,
+    Folder = FolderOverview
 }

@@ -10,5 +10,6 @@ namespace ElleRen.Core.DiagramItems.Presentation
     {
         AbsoluteBounds,
         FitViewToSelection,
+        FitViewToHighlightedElements = FitViewToSelection
     }
 }

@@ -10,6 +10,7 @@ namespace ElleRen.Core.DiagramItems.Uml
         /// </summary>
         None,
         Shared,
-        Composite
+        Composite,
+        SharedAggregation = Shared
     }
 }

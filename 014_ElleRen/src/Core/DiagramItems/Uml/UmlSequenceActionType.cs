@@ -16,6 +16,7 @@ namespace ElleRen.Core.DiagramItems.Uml
         Send,
         Create,
         Delete,
-        Terminate
+        Terminate,
+        RegularAction = Call
     }
 }

@@ -24,7 +24,9 @@ namespace ElleRen.Core.Diagramming.Tools
         /// <summary>
         /// Sequence tool.
         /// </summary>
-        Sequence
+        Sequence,
+        Element = Box,
+        Relation = Relationship
     }
     #endregion
 }

@@ -19,6 +19,7 @@ namespace ElleRen.Core.Generation.TemplateEvaluating
         /// <summary>
         /// A value that the program itself hands to the template, not one the user gives.
         /// </summary>
-        HandlerDefined
+        HandlerDefined,
+        String = Text
     }
 }

@@ -7,6 +7,9 @@ namespace ElleRen.Core.Importing.Data
     {
         None = -1,
         Windows,
-        SqlServer
+        SqlServer,
+        ServerLogin = SqlServer,
+        ServerAuthenticationAccount = SqlServer,
+        TrustedConnection = Windows
     }
 }

@@ -9,6 +9,8 @@ namespace ElleRen.Core.Projecting.Settings
     {
         Default = 0,
         Crosses,
-        Dots
+        Dots,
+        /// <summary>Horizontal lines only.</summary>
+        Horizontal
     }
 }

@@ -32,6 +32,7 @@ namespace ElleRen.Core.Projecting.Settings
     {
         Border,
         Center,
-        Distance
+        Distance,
+        Normal = Border
     }
 }

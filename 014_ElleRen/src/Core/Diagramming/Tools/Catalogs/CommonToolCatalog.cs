@@ -30,4 +30,12 @@ public class CommonToolCatalog : ToolCatalog
 
     public static readonly ToolDefinition DiagramReferenceTool = new(Default, "Common.DiagramReference", ToolType.Box,
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Special.ConcreteDiagramReference, global::ElleRen.Core.DiagramItems.Special.DiagramReference>(x, DiagramReferenceTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Special.DiagramReference(p, n)), typeof(global::ElleRen.Core.DiagramItems.Special.ConcreteDiagramReference), 910);
+
+    /// <summary>Drags a line across the diagram that moves the elements beyond it, making or taking space.</summary>
+    public static readonly ToolDefinition MoveTool = new(Default, "Common.Move", ToolType.Specific,
+        x => new MoveTool(x, MoveTool, new ToolParameters()), null, 990);
+
+    /// <summary>Places the box that describes the diagram itself.</summary>
+    public static readonly ToolDefinition DiagramDescriptionTool = new(Default, "Common.DiagramDescription", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Special.DiagramDescription, global::ElleRen.Core.DiagramItems.Special.AbstractDiagramDescription>(x, DiagramDescriptionTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Special.AbstractDiagramDescription(p, n, p.GenerateUniqueId(true))), typeof(global::ElleRen.Core.DiagramItems.Special.DiagramDescription), 900);
 }

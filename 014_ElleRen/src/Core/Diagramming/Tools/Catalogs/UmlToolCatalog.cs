@@ -480,4 +480,23 @@ public class UmlToolCatalog : ToolCatalog
 
     public static readonly ToolDefinition ActorLifelineTool = new(Default, "Uml.ActorLifeline", ToolType.Box,
         x => new global::ElleRen.Core.Diagramming.Tools.Uml.ActorLifelineTool(x, ActorLifelineTool, new ToolParameters()), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlActorLifeline), 125);
+
+    public static readonly ToolDefinition InstanceSpecificationTool = new(Default, "Uml.InstanceSpecification", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlObject, global::ElleRen.Core.DiagramItems.UmlObjects.UmlObject>(x, InstanceSpecificationTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UmlObjects.UmlObject(p, n)), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlObject), 124);
+
+    /// <summary>Lifelines of the robustness analysis: a lifeline with the boundary, control or entity stereotype.</summary>
+    public static readonly ToolDefinition BoundaryLifelineTool = new(Default, "Uml.BoundaryLifeline", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlLifeline, global::ElleRen.Core.DiagramItems.Uml.UmlLifeline>(x, BoundaryLifelineTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlLifeline(p, n), "boundary"), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlLifeline), 123);
+
+    public static readonly ToolDefinition ControlLifelineTool = new(Default, "Uml.ControlLifeline", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlLifeline, global::ElleRen.Core.DiagramItems.Uml.UmlLifeline>(x, ControlLifelineTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlLifeline(p, n), "control"), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlLifeline), 122);
+
+    public static readonly ToolDefinition EntityLifelineTool = new(Default, "Uml.EntityLifeline", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlLifeline, global::ElleRen.Core.DiagramItems.Uml.UmlLifeline>(x, EntityLifelineTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlLifeline(p, n), "entity"), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlLifeline), 121);
+
+    public static readonly ToolDefinition ShallowHistoryTool = new(Default, "Uml.ShallowHistory", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlHistory, global::ElleRen.Core.DiagramItems.Uml.UmlHistory>(x, ShallowHistoryTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlHistory(p, n) { HistoryType = global::ElleRen.Core.DiagramItems.Uml.UmlHistoryType.Shallow }), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlHistory), 120);
+
+    public static readonly ToolDefinition DeepHistoryTool = new(Default, "Uml.DeepHistory", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlHistory, global::ElleRen.Core.DiagramItems.Uml.UmlHistory>(x, DeepHistoryTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlHistory(p, n) { HistoryType = global::ElleRen.Core.DiagramItems.Uml.UmlHistoryType.Deep }), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlHistory), 119);
 }

@@ -10,6 +10,8 @@ namespace ElleRen.Core.Generation.Templates.Settings
         Model,
         Project,
         /// <summary>A file of the template that is generated for nothing of its own.</summary>
-        None
+        None,
+        /// <summary>The file that the generated output opens with (the start page of an interactive documentation).</summary>
+        EntryPoint
     }
 }
