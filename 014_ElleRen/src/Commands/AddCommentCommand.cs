@@ -39,10 +39,19 @@ namespace ElleRen.Core.Commands {
             this.DiagramControl = diagramControl;
         }
 
+        /// <summary>The text of the new comment.</summary>
+        private readonly string commentText = "";
+
+        /// <summary>Adds a comment with the given text below the item (a text dropped on it).</summary>
+        public AddCommentCommand(IConcreteDiagramElement item, Diagram diagram, IContextCommandDiagramControl diagramControl, string commentText)
+            : this((ConcreteDiagramItem)item, diagram, diagramControl) {
+            this.commentText = commentText ?? "";
+        }
+
         public override Command Execute() {
             // Created with empty bounds, so the comment's own default size is used in the search
             // below.
-            ConcreteEntity commentItem = (ConcreteEntity)new UmlComment(diagram.Project, "Comment", "", "").CreateDiagramElement(RectangleF.Empty);
+            ConcreteEntity commentItem = (ConcreteEntity)new UmlComment(diagram.Project, "Comment", "", commentText).CreateDiagramElement(RectangleF.Empty);
             
             int offsetParam = 0;
             RectangleF commentRect;

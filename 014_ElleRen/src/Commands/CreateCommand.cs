@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 
 using ElleRen.Core.Projecting;
 using ElleRen.Core.DiagramItems.Concrete;
@@ -40,6 +41,20 @@ namespace ElleRen.Core.Commands
             get { return (IConcreteDiagramElement)Parameter; }
         }
 
+        /// <summary>The item created, as the diagram control names it.</summary>
+        public IConcreteDiagramElement DiagramElement
+        {
+            get { return DiagramItem; }
+        }
+
+        /// <summary>The container that the item joins (none when null).</summary>
+        private IConcreteDiagramElement container;
+
+        /// <summary>The control told of the new item once it is created (none when null).</summary>
+        private ContextCommands.IContextCommandDiagramControl diagramControl;
+
+        private AddToContainerCommand addToContainer;
+
         /// <summary>
         /// Initializes a new instance of CreateCommand.
         /// </summary>
@@ -63,6 +78,18 @@ namespace ElleRen.Core.Commands
             this.projectVisibility = projectVisibility;
         }
 
+        /// <summary>
+        /// Initializes a new instance of CreateCommand that creates the item when executed, puts it
+        /// into the container and tells the control of it (each where given).
+        /// </summary>
+        public CreateCommand(IConcreteDiagramElement item, Diagram diagram, ElementProjectVisibility projectVisibility,
+            IConcreteDiagramElement container, ContextCommands.IContextCommandDiagramControl diagramControl)
+            : this(item, diagram, projectVisibility)
+        {
+            this.container = container;
+            this.diagramControl = diagramControl;
+        }
+
         public override Command Execute()
         {
             // With the two-argument form the item already exists when the command is made, so
@@ -79,11 +106,15 @@ namespace ElleRen.Core.Commands
                 element.ProjectVisibility = projectVisibility.Value;
             }
             Redo();
+            if (container != null)
+                addToContainer = (AddToContainerCommand)new AddToContainerCommand(new List<IConcreteDiagramElement> { DiagramItem }, container).Execute();
+            diagramControl?.NotifyNewItemCreated(DiagramItem);
             return this;
         }
 
         public override void Undo()
         {
+            addToContainer?.Undo();
             // Undo removes the item from the diagram, then its children, then detaches it from its
             // parent. Redo applies the reverse steps in matching order.
             Diagram.RemoveItem(DiagramItem);
@@ -104,6 +135,7 @@ namespace ElleRen.Core.Commands
             Diagram.AddItem(DiagramItem);
             DiagramItem.AddChildrenToDiagram(diagram);
             DiagramItem.AddToParent();
+            addToContainer?.Redo();
         }
     }
 }

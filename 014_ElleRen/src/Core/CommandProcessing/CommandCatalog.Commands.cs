@@ -139,6 +139,32 @@ public partial class CommandCatalog
         = new(Default, "SmartDeleteWithRelations", x => SelectedElementsCommand(x, elements => new SmartDeleteCommand(
             elements.Concat(x.Diagram.AllElements.OfType<ConcreteRelation>().Where(r => elements.Contains(r.FromItem) || elements.Contains(r.ToItem))).ToList(), x.Diagram)));
 
+    /// <summary>
+    /// Deletes the selected elements but keeps what they nest: the nested elements that are not
+    /// selected move to the deleted element's own container first.
+    /// </summary>
+    public static readonly CommandDefinition DeleteWithoutNestedElements
+        = new(Default, "DeleteWithoutNestedElements", x => SelectedElementsCommand(x, elements => new CombinedCommand("DeleteWithoutNestedElements",
+            elements.Select(e => (Command)new AddToContainerCommand(e.NestedElements.Where(n => !elements.Contains(n)).ToList(), e.Container))
+                .Append(new SmartDeleteCommand(elements, x.Diagram)).ToList())));
+
+    /// <summary>
+    /// Arguments: the toolbox's tool, whether Shift and Alt were held, and the point it was dropped
+    /// at. The tool's element is created there, inside the element under the point unless Alt was held.
+    /// </summary>
+    public static readonly CommandDefinition DropElementFromToolbox
+        = new(Default, "DropElementFromToolbox", x =>
+        {
+            Diagramming.Canvas.CanvasProcessor canvas = x.Processor.Canvas;
+            if (!(x.Argument<object>(0) is ToolDefinition definition) || canvas == null || x.Diagram == null) return null;
+            Tool tool = definition.CreateTool(canvas, null);
+            tool.ShiftModifier = x.Argument<bool>(1);
+            Point point = x.Argument<Point>(3);
+            IConcreteDiagramElement overItem = x.Argument<bool>(2) ? null : x.Diagram.GetElementAt(point, true, true);
+            return tool.GetDefaultCommand(point, overItem);
+        },
+              arguments: [new ArgumentDefinition("Tool", typeof(object)), new ArgumentDefinition("Shift", typeof(bool)), new ArgumentDefinition("Alt", typeof(bool)), new ArgumentDefinition("Point", typeof(Point))]);
+
     public static readonly CommandDefinition Move
         = new(Default, "Move", x => SelectedElementsCommand(x, elements => new MoveCommand(elements, x.Argument<float>(0), x.Argument<float>(1))),
               arguments: [new ArgumentDefinition("X", typeof(float)), new ArgumentDefinition("Y", typeof(float))]);

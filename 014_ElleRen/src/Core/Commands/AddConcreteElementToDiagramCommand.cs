@@ -39,6 +39,12 @@ namespace ElleRen.Core.Commands
             get { return diagramElement; }
         }
 
+        /// <summary>The created diagram element, as the diagram control names it.</summary>
+        public IConcreteDiagramElement CreatedElement
+        {
+            get { return diagramElement; }
+        }
+
         public IList<IConcreteDiagramElement> CreatedElements
         {
             get { return diagramElement == null ? new List<IConcreteDiagramElement>() : new List<IConcreteDiagramElement> { diagramElement }; }
@@ -48,6 +54,13 @@ namespace ElleRen.Core.Commands
             : base(modelElement)
         {
             this.diagram = diagram;
+        }
+
+        /// <summary>The element is created where its model places it, shown in the project as the tool settings say.</summary>
+        public AddConcreteElementToDiagramCommand(Diagram diagram, IModelElement modelElement, ICommonToolSettings toolSettings)
+            : this(diagram, modelElement)
+        {
+            this.toolSettings = toolSettings;
         }
 
         public AddConcreteElementToDiagramCommand(Diagram diagram, IModelElement modelElement, PointF location, ICommonToolSettings toolSettings)

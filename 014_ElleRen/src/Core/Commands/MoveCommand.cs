@@ -44,11 +44,20 @@ namespace ElleRen.Core.Commands
 
 		protected Dictionary<IConcreteDiagramElement, LocationSizeMemento> savedValues = new Dictionary<IConcreteDiagramElement, LocationSizeMemento>();
 
+		/// <summary>The grid that the moved elements snap to; none when null.</summary>
+		private readonly GridSettings gridSettings;
+
 		public MoveCommand(IEnumerable<IConcreteDiagramElement> elements, float x, float y)
 			: base(elements)
 		{
 			moveX = x;
 			moveY = y;
+		}
+
+		public MoveCommand(IEnumerable<IConcreteDiagramElement> elements, float x, float y, GridSettings gridSettings)
+			: this(elements, x, y)
+		{
+			this.gridSettings = gridSettings;
 		}
 
 
@@ -67,7 +76,7 @@ namespace ElleRen.Core.Commands
 					// The target is truncated to int, so fractional moves lose precision; for
 					// example, location 10.7 plus moveX 5 gives 15, not 15.7.
 					item.DoGripAction(ItemGrip.MoveGrip, Point.Round(item.Location), new Point((int)(item.Location.X + moveX), (int)(item.Location.Y + moveY)),
-									  memento, new GridSettings(), new ChangeBoundsSettings());
+									  memento, gridSettings ?? new GridSettings(), new ChangeBoundsSettings());
 				}
 			}
 			return this;
