@@ -11,7 +11,7 @@ namespace ElleRen.Core.Generation.Documentation.TemplateElements
     [Serializable]
     public class IncludePartElement : DocumentationElement
     {
-        internal IDocument Reference
+        public IDocument Reference
         {
             get { return reference; }
             set { reference = value; }

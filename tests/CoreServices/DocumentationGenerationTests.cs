@@ -1,0 +1,35 @@
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Generation.Documentation;
+using ElleRen.Core.Generation.Documentation.TemplateElements;
+using ElleRen.Core.Projecting;
+using GarreTix.Common.TextRendering;
+using Xunit;
+
+namespace Tests.CoreServices
+{
+    public class DocumentationGenerationTests
+    {
+        /// <summary>
+        /// A documentation template's elements are replaced by what their commands write for the
+        /// project, the template's own text staying around them.
+        /// </summary>
+        [Fact]
+        public void TemplateElementsAreReplacedByWhatTheyWriteForTheProject()
+        {
+            var project = new Project("Shop");
+            project.AddElement(new UmlClass(project, "Order"));
+            project.AddElement(new UmlClass(project, "OrderLine"));
+            var text = new FormattedText("Project ");
+            text.AppendObject(new TemplateInlineElement(new TemplateElement("Project.Name")));
+            text.AppendText(", classes: ", text.DefaultStyle);
+            text.AppendObject(new TemplateInlineElement(new TemplateElement(
+                "<%==SIM:ForEach: Project.Elements==%><%==SIM:Element.Name==%>;<%==SIM:EndFor==%>")));
+            var template = new SimDocument("Overview", text) { IsTemplate = true };
+
+            SimDocument document = new DocumentationGenerator(template, project).GenerateDocument();
+
+            Assert.Equal("Project Shop, classes: Order;OrderLine;", document.Text.Text);
+            Assert.Equal("Overview", document.GeneratedByTemplateName);
+        }
+    }
+}
