@@ -116,13 +116,6 @@ namespace ElleRen.DiagramControl
             return grip != null && this.definedGrips.Any(x => x.Grip == grip);
         }
 
-        /// <summary>
-        /// The hover grip at the pointer; the diagram location is worked out again from the screen one.
-        /// </summary>
-        public void SetHoverGrip(Point screenLocation, Point realLocation)
-        {
-            SetHoverGrip(screenLocation);
-        }
 
         /// <summary>
         /// Recalculates the grips before painting so that drawing and hit testing use the same
