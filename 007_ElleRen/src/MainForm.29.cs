@@ -294,6 +294,66 @@ namespace ElleRen
 			return group;
 		}
 
+		/// <summary>
+		/// The toolbox group for case views: use cases with their actors and stakeholders,
+		/// requirements and concerns, and analysis and verification cases.
+		/// </summary>
+		private ExpanderGroup GetSysMLCaseViewDiagramToolGroup()
+		{
+			return GetSysMLViewToolGroup("SysMLCaseView",
+				("Use Case", Resources.Properties.Resources.SysMLUsageNode, SysML2ToolCatalog.UseCaseTool),
+				("Use Case Definition", Resources.Properties.Resources.SysMLDefinitionNode, SysML2ToolCatalog.UseCaseDefinitionTool),
+				("Actor", Resources.Properties.Resources.UmlActor, SysML2ToolCatalog.ActorTool),
+				("Stakeholder", Resources.Properties.Resources.GenericRectangularElement, SysML2ToolCatalog.StakeholderTool),
+				("Include", Resources.Properties.Resources.UmlInclude, SysML2ToolCatalog.IncludeTool),
+				("Requirement", Resources.Properties.Resources.SysMLUsageNode, SysML2ToolCatalog.RequirementTool),
+				("Requirement Definition", Resources.Properties.Resources.SysMLDefinitionNode, SysML2ToolCatalog.RequirementDefinitionTool),
+				("Concern", Resources.Properties.Resources.SysMLUsageNode, SysML2ToolCatalog.ConcernTool),
+				("Analysis", Resources.Properties.Resources.SysMLUsageNode, SysML2ToolCatalog.AnalysisTool),
+				("Analysis Definition", Resources.Properties.Resources.SysMLDefinitionNode, SysML2ToolCatalog.AnalysisDefinitionTool),
+				("Verification", Resources.Properties.Resources.SysMLUsageNode, SysML2ToolCatalog.VerificationTool),
+				("Verification Definition", Resources.Properties.Resources.SysMLDefinitionNode, SysML2ToolCatalog.VerificationDefinitionTool),
+				("Verify", Resources.Properties.Resources.GenericDirectedLine, SysML2ToolCatalog.VerifyTool));
+		}
+
+		/// <summary>
+		/// The toolbox group for sequence views: lifelines with the messages and event occurrences
+		/// between them.
+		/// </summary>
+		private ExpanderGroup GetSysMLSequenceViewDiagramToolGroup()
+		{
+			return GetSysMLViewToolGroup("SysMLSequenceView",
+				("Lifeline", Resources.Properties.Resources.UmlLifeline, SysML2ToolCatalog.LifelineTool),
+				("Message", Resources.Properties.Resources.UmlMessage, SysML2ToolCatalog.MessageTool),
+				("Event Occurrence", Resources.Properties.Resources.SysMLUsageNode, SysML2ToolCatalog.EventOccurrenceTool),
+				("Occurrence", Resources.Properties.Resources.SysMLUsageNode, SysML2ToolCatalog.OccurrenceTool),
+				("Part", Resources.Properties.Resources.SysMLUsageNode, SysML2ToolCatalog.PartTool),
+				("Succession", Resources.Properties.Resources.GenericDirectedLine, SysML2ToolCatalog.SuccessionTool));
+		}
+
+		/// <summary>
+		/// A SysML view's group (its name is also the key of its localized title): the annotation
+		/// tools that every view's group starts with, then each tool with its localized caption and
+		/// icon, in the order given.
+		/// </summary>
+		private ExpanderGroup GetSysMLViewToolGroup(string name, params (string Caption, byte[] Icon, Core.Diagramming.Tools.ToolDefinition Tool)[] tools)
+		{
+			var specializedLocalizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Toolbox");
+			var group = new ExpanderGroup(name);
+			group.Title = Localizer.Instance.GetLocalized(LocalizedFormName, "Toolbox", name);
+			group.Style = ButtonListStyle.OneColumnImageWithoutCaption;
+			var annotationTools = new (string Caption, byte[] Icon, Core.Diagramming.Tools.ToolDefinition Tool)[]
+			{
+				("Comment", Resources.Properties.Resources.UmlComment, SysML2ToolCatalog.CommentTool),
+				("Documentation", Resources.Properties.Resources.SysMLDocumentation, SysML2ToolCatalog.DocumentationTool),
+				("Textual Representation", Resources.Properties.Resources.SysMLTextRepresentation, SysML2ToolCatalog.TextualRepresentationTool),
+				("Annotation Link", Resources.Properties.Resources.DashedLine, SysML2ToolCatalog.AnnotationLinkTool)
+			};
+			foreach (var (caption, icon, tool) in annotationTools.Concat(tools))
+				AddToolButton(group, specializedLocalizer.Get(caption), SvgIcon.FromBytes(icon), tool);
+			return group;
+		}
+
 		#endregion
 	}
 }

@@ -77,7 +77,7 @@ namespace ElleRen
                         gfx.Intersections = intersectionsCache;
                         gfx.FormatVirtualAsItalic = FormatVirtualAsItalic;
                         gfx.ShowObjectMarqueeForInvisibleObjects = ShowObjectMarqueeForInvisibleObjects;
-                        canvasProcessor.GripLayer.Drawer = gfx;
+                        GripLayer.Drawer = gfx;
                         if (showPaper && showDiagramBorders)
                         {
                             DiagramControlDrawingUtils.DrawPaper(gfx, Diagram);
@@ -309,7 +309,7 @@ namespace ElleRen
                 result.Add(selectedElement);
 
                 if (selectedElement.NestedElements != null)
-                    result.UnionWith(SelectionTool.GetAllNestedElements(new HSingleSet<IConcreteDiagramElement>(selectedElement)));
+                    result.UnionWith(SelectionTool.GetAllNestedElements(new[] { selectedElement }));
 
                 if (selectedElement.Relationships != null)
                     result.UnionWith(selectedElement.Relationships);
