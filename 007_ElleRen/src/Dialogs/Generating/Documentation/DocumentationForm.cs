@@ -35,6 +35,7 @@ using ElleRen.Core.Exporting.Documentation;
 using ElleRen.Core.TextRendering;
 using Sim.DocumentLibrary.Odt;
 using TextRenderer = GarreTix.Common.TextRendering.TextRenderer;
+using ElleRen.Core.Generation.DocumentThemes;
 
 namespace ElleRen.Dialogs.Generating.Documentation
 {

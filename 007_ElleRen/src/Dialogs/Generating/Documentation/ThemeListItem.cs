@@ -1,4 +1,5 @@
 using GarreTix.Controls.EnhancedList;
+using ElleRen.Core.Generation.DocumentThemes;
 
 namespace ElleRen.Dialogs.Generating.Documentation
 {
