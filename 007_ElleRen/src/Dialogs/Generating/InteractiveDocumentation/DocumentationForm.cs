@@ -8,6 +8,7 @@ using ElleRen.Controls.ProjectTreePicker;
 using ElleRen.Core;
 using ElleRen.Core.Exporting.BatchExporter;
 using ElleRen.Core.Projecting;
+using FolderType = ElleRen.Configuration.FolderType;
 
 namespace ElleRen.Dialogs.Generating.InteractiveDocumentation
 {

@@ -48,7 +48,7 @@ public class InteractiveDocumentationWriter
         // already exist.
         GenerateImages();
 
-        TemplateProcessor processor = new TemplateProcessor(template, Project, AdjustedProjectTree);
+        TemplateProcessor processor = new TemplateProcessor(template, Project, AdjustedProjectTree.GetItems().OfType<IModelElement>().ToList());
         processor.OutputDirectory = OutputPath;
         processor.WriteToString = false;
         processor.TemplateSettings.Add(new TemplateSetting("InteractiveDocumentation_DiagramImageFormat", TemplateSettingType.HandlerDefined,
