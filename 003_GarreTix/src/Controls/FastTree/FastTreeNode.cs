@@ -144,13 +144,19 @@ public class FastTreeNode
     }
 
     /// <summary>All nodes below this one, depth first.</summary>
-    public IEnumerable<FastTreeNode> GetAllSubNodes()
+    public IReadOnlyList<FastTreeNode> GetAllSubNodes()
+    {
+        var result = new List<FastTreeNode>();
+        AddAllSubNodes(result);
+        return result;
+    }
+
+    private void AddAllSubNodes(List<FastTreeNode> result)
     {
         foreach (var node in nodes)
         {
-            yield return node;
-            foreach (var sub in node.GetAllSubNodes())
-                yield return sub;
+            result.Add(node);
+            node.AddAllSubNodes(result);
         }
     }
 

@@ -19,6 +19,7 @@ using GarreTix.Common.Commands;
 using GarreTix.Controls.ColorCombo;
 using ElleRen.Core.Commands;
 using GarreTix.Controls.FormattedTextBox.Commands;
+using SetBackgroundColorCommand = ElleRen.Core.CustomGraphics.Commands.SetBackgroundColorCommand;
 
 namespace ElleRen.Dialogs.GraphicsEditor
 {
