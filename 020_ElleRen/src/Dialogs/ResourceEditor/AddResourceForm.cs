@@ -102,7 +102,7 @@ namespace ElleRen.Dialogs.ResourceEditor
             {
                 if (Directory.Exists(project.ProjectDirectory))
                 {
-                    string absolutePath = project.GetFullPath(result.ResourcePath);
+                    string absolutePath = project.GetAbsolutePath(new ElleRen.Core.GarreTixPath(ElleRen.Core.PathKind.LocalComputer, result.ResourcePath)).Path;
 
                     // If a file with the same name is already in the project folder, nothing is
                     // copied and the path stays as entered.

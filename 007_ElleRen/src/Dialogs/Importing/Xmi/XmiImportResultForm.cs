@@ -202,7 +202,7 @@ namespace ElleRen.Dialogs.Importing.Xmi
                             IUmlClass type = typedElement.Type?.ReferencedElement as IUmlClass;
                             if (type != null)
                                 {
-                                ProcessOwnedElements(result, type, concreteDiagramElement, settings);
+                                ProcessOwnedElements(result, (IModelElement)type, concreteDiagramElement, settings);
                                 }
                             }
                         }
@@ -268,7 +268,7 @@ namespace ElleRen.Dialogs.Importing.Xmi
                                 IUmlClass type = (ownedItem as IUmlTypedElement).Type?.ReferencedElement as IUmlClass;
                                 if (type != null)
                                     {
-                                    ProcessOwnedElements(diagram, type, elem, settings);
+                                    ProcessOwnedElements(diagram, (IModelElement)type, elem, settings);
                                     }
                                 }
                             }
