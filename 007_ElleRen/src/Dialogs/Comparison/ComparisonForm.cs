@@ -643,7 +643,7 @@ namespace ElleRen.Dialogs.Comparison
 						// Named fields are replaced by Uid on the owning model element found in
 						// the target project, rather than by moving the owner.
 						toElement.RemoveNamedFieldById (namedFieldOwnerOperation.Uid);
-						toElement.AddNamedFields (new List<ElleRen.Core.DiagramItems.INamedField> () {namedFieldOwnerOperation});
+						toElement.AddNamedFields (new List<ElleRen.Core.DiagramItems.INamedField> () {(ElleRen.Core.DiagramItems.INamedField)movedContent});
 
 						moveResult = true;
 
@@ -771,7 +771,7 @@ namespace ElleRen.Dialogs.Comparison
 
 		private void saveButton_Click(object sender, EventArgs e)
 		{
-			SimXmlWriter ioWriter = new SimXmlWriter(comparer.LeftProject,ElleRen.Properties.Settings.Default.ImageSaveType, null);
+			SimXmlWriter ioWriter = new SimXmlWriter(comparer.LeftProject,ElleRen.Properties.Settings.Default.ImageSaveType);
 			ioWriter.EmbedCustomDiagrams = ElleRen.Properties.Settings.Default.EmbedCustomDiagrams;
 			// Each project is written back to the file it was loaded from, and its lock is
 			// released after the write.
@@ -779,7 +779,7 @@ namespace ElleRen.Dialogs.Comparison
 
             comparer.LeftProject.UnlockFile();
 
-			SimXmlWriter ioWriter2 = new SimXmlWriter(comparer.RightProject,ElleRen.Properties.Settings.Default.ImageSaveType, null);
+			SimXmlWriter ioWriter2 = new SimXmlWriter(comparer.RightProject,ElleRen.Properties.Settings.Default.ImageSaveType);
 			ioWriter2.EmbedCustomDiagrams = ElleRen.Properties.Settings.Default.EmbedCustomDiagrams;
 			ioWriter2.Save (comparer.RightProject.Filename);
 
@@ -852,7 +852,7 @@ namespace ElleRen.Dialogs.Comparison
 		private void resolveButton_Click(object sender, EventArgs e)
 		{
 			// Only the left project, Mine, is written, and then the dialog closes with OK.
-			SimXmlWriter ioWriter = new SimXmlWriter(comparer.LeftProject, ElleRen.Properties.Settings.Default.ImageSaveType, null);
+			SimXmlWriter ioWriter = new SimXmlWriter(comparer.LeftProject, ElleRen.Properties.Settings.Default.ImageSaveType);
 			ioWriter.Save (comparer.LeftProject.Filename);
             comparer.LeftProject.UnlockFile();
 

@@ -101,7 +101,8 @@ namespace ElleRen.Dialogs.Importing.Databases
 			// The builder copies the type from the server's stored string, which is null here, so
 			// it is forced to the connection string kind.
 			cs.Type = ConnectionStringType.ConnectionString;
-			cs.TrustServerCertificate = this.trustServerCertificateCheckBox.Checked;
+			// The certificate choice is kept in the connection string itself, where it is read back.
+			cs.FullString = new SqlConnectionStringBuilder(cs.FullString) { TrustServerCertificate = this.trustServerCertificateCheckBox.Checked }.ConnectionString;
 			return cs;
 		}
 
