@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ElleRen.Gui;
-using ElleRen.Localization;
+using GarreTix.Controls.Base;
+using GarreTix.Localization;
 
 namespace ElleRen.Dialogs.Common
 {
