@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using GarreTix.Common.Commands;
 using ElleRen.Controls.Documentation;
@@ -31,6 +32,18 @@ namespace ElleRen.DiagramControl
         {
             documentationControl.SetDocumentationsFrom(item, sectionName);
             documentationControl.FocusText();
+        }
+
+        /// <summary>Selects a part of the shown section's text (a text found there, shown in place).</summary>
+        public void SelectText(int start, int length)
+        {
+            var editor = documentationControl.Controls.OfType<TabControl>().FirstOrDefault()?.SelectedTab?.Controls
+                .OfType<ElleRen.Controls.FormattedTextEditor.FormattedTextEditor>().FirstOrDefault();
+            if (editor == null)
+                return;
+            editor.FocusText();
+            editor.SelectionStart = start;
+            editor.SelectionLength = length;
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
