@@ -38,8 +38,16 @@ namespace ElleRen.DiagramControl
         protected override void OnDeactivate(EventArgs e)
         {
             base.OnDeactivate(e);
-            if (!KeepOpen && !IsDisposed)
-                BeginInvoke(new MethodInvoker(Close));
+            if (!IsDisposed)
+                BeginInvoke(new MethodInvoker(CloseUnlessInUse));
+        }
+
+        /// <summary>A dialog that the form opened (owned by it) keeps it open.</summary>
+        private void CloseUnlessInUse()
+        {
+            if (IsDisposed || KeepOpen || ActiveForm == this || (ActiveForm != null && ActiveForm.Owner == this))
+                return;
+            Close();
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
