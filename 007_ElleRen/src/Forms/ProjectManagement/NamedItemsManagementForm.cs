@@ -1,27 +1,15 @@
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-using GarreTix.Controls;
-using GarreTix.Controls.BetterToolbars.Model;
-using GarreTix.Controls.FastGrid;
-using GarreTix.Localization;
 using ElleRen.ProjectManagement.Data;
-using ElleRen.Svg;
 
 namespace ElleRen.Forms.ProjectManagement
 {
-	using Resources = ElleRen.Resources.Properties.Resources;
-
 	/// <summary>
 	/// Window that lists named items of the project-management data (sprints, products ...) in a
 	/// grid whose Name column is edited in place; items are added and deleted from the toolbar.
 	/// </summary>
-	public abstract class NamedItemsManagementForm<T> : MainFormChild where T : class, new()
+	public abstract class NamedItemsManagementForm<T> : ItemGridForm where T : class, new()
 	{
-		private const string ItemColumnName = "Item";
-		private readonly FastGrid grid;
 		private ManagementData data;
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -38,36 +26,7 @@ namespace ElleRen.Forms.ProjectManagement
 		protected NamedItemsManagementForm(MainForm mainForm, ManagementData data)
 			: base(mainForm)
 		{
-			grid = new FastGrid
-			{
-				AllowAddNewRow = false,
-				AllowMultiSelect = false,
-				AllowSort = true,
-				Dock = DockStyle.Fill,
-				FixedRows = 1,
-				DefaultRowHeight = 25,
-				Name = "grid"
-			};
-			grid.CellEdited += Grid_CellEdited;
-			Controls.Add(grid);
-			ClientSize = new Size(642, 517);
-
-			SpecializedLocalizer localizer = Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Form");
-			grid.AddEditableColumn("Name", localizer.Get("Name", true), 250);
-			// Hidden column that holds the item behind each row.
-			grid.AddColumn(new GridColumn(grid.Data, ItemColumnName, ItemColumnName, false));
-
-			var toolbar = new GarreTix.Controls.BetterToolbars.Toolbar.BetterToolbar
-			{
-				Renderer = ApplicationDefaults.DefaultBetterToolbarRenderer,
-				Localizer = Localizer.Instance.GetLocalizer(this),
-				AutoHeight = true,
-				Dock = DockStyle.Top
-			};
-			Controls.Add(toolbar);
-			toolbar.AddButton("Add", SvgIcon.FromBytes(Resources.Add1), new ItemEventHandler(AddButton_Click), true);
-			toolbar.AddButton("Delete", SvgIcon.FromBytes(Resources.Delete1), new ItemEventHandler(DeleteButton_Click), true);
-
+			grid.AddEditableColumn("Name", FormLocalizer.Get("Name", true), 250);
 			Data = data;
 		}
 
@@ -84,40 +43,24 @@ namespace ElleRen.Forms.ProjectManagement
 		{
 			grid.ClearNonFixedRows();
 			foreach (T item in GetItems(data))
-				grid.AddRow(GetName(item), item);
+				grid.AddRow(new object[] { GetName(item) }, item);
 		}
 
-		private T GetCurrentItem()
-		{
-			// Row 0 is the fixed header row.
-			if (grid.CurrentRow != null && grid.CurrentRowIndex > 0)
-				return (T)grid.CurrentRow.GetCell(ItemColumnName).Value;
-			return null;
-		}
-
-		private void AddButton_Click(object sender, EventArgs e)
+		protected override void AddItem()
 		{
 			var item = new T();
 			GetItems(data).Add(item);
-			grid.AddRow(GetName(item), item);
+			grid.AddRow(new object[] { GetName(item) }, item);
 		}
 
-		private void DeleteButton_Click(object sender, EventArgs e)
-		{
-			T item = GetCurrentItem();
-			if (item != null && Localizer.Instance.ShowLocalizedMessageBox("DeleteItem", GetName(item),
-				MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-			{
-				GetItems(data).Remove(item);
-				grid.Data.RemoveRow(grid.CurrentRow);
-			}
-		}
+		protected override void RemoveItem(object item) => GetItems(data).Remove((T)item);
 
-		private void Grid_CellEdited(object sender, CellEditedEventArgs e)
+		protected override string GetName(object item) => GetName((T)item);
+
+		protected override void OnCellEdited(object item, string columnName, string text)
 		{
-			T item = GetCurrentItem();
-			if (item != null)
-				SetName(item, (e.NewValue ?? "").ToString());
+			if (item is T namedItem)
+				SetName(namedItem, text);
 		}
 	}
 }
