@@ -225,7 +225,7 @@ namespace ElleRen.Synchro.Synchronization
             this.dictionary.Clear();
             if (dictionary != null)
             {
-                foreach (var item in dictionary)
+                foreach (var item in oldValues)
                 {
                     this.dictionary.TryAdd(item.Key, item.Value);
                 }

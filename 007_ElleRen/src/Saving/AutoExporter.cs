@@ -119,7 +119,7 @@ namespace ElleRen.Saving
             }
 
             // Build the exporter.
-            Core.Exporting.BatchExporter.BatchExporter exporter = new Core.Exporting.BatchExporter.BatchExporter();
+            Dialogs.Exporting.BatchExporter exporter = new Dialogs.Exporting.BatchExporter();
             // Repeated exports reuse the same file names, so earlier images are overwritten rather
             // than kept beside new ones.
             exporter.Settings.ExistingFileHandlingType = Core.Exporting.BatchExporter.ExistingFileHandlingType.Overwrite;
@@ -139,7 +139,7 @@ namespace ElleRen.Saving
             exporter.Settings.OutputPath = outputPath;
 
             // Gather the diagrams to export.
-            System.Collections.Generic.IList<Diagram> diagramsToExport = project.GetAllDiagrams();
+            System.Collections.Generic.List<Diagram> diagramsToExport = project.GetAllDiagrams();
             // Every diagram in the project is exported, not just open ones; the exporter writes
             // into OutputPath.
             exporter.Export(diagramsToExport);
