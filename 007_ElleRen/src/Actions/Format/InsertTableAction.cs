@@ -1,5 +1,6 @@
 using System.Drawing;
 using GarreTix.Common.TextRendering.Objects;
+using GarreTix.Controls.FormattedTextBox.Dialogs;
 using ElleRen.Core.CommandProcessing;
 
 namespace ElleRen.Actions.Format;

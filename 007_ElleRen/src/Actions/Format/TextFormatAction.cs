@@ -1,5 +1,6 @@
 using GarreTix.Common.TextRendering;
 using GarreTix.Controls.FormattedTextBox;
+using GarreTix.Controls.FormattedTextBox.Dialogs;
 using ElleRen.Core.CommandProcessing;
 using IFormattedTextEditor = ElleRen.Core.CommandProcessing.IFormattedTextEditor;
 
