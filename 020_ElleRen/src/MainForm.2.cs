@@ -15,7 +15,6 @@ using GarreTix.Common.Gui;
 using GarreTix.Common.Gui.Utils;
 using ElleRen.Forms;
 using ElleRen.Dialogs.Print;
-using ElleRen.Exporting;
 using ElleRen.Localization;
 using System.ComponentModel;
 using ElleRen.Controls;
@@ -319,8 +318,8 @@ namespace ElleRen
         {
             ToolStripRenderer renderer = ApplicationDefaults.DefaultToolStripRenderer;
 
-            standardToolStrip.Renderer = renderer;
-            layoutToolStrip.Renderer = renderer;
+            standardToolStrip.Renderer = ApplicationDefaults.DefaultBetterToolbarRenderer;
+            layoutToolStrip.Renderer = ApplicationDefaults.DefaultBetterToolbarRenderer;
 
             unitContextMenuStrip.Renderer = renderer;
             guiStyleContextMenuStrip.Renderer = renderer;

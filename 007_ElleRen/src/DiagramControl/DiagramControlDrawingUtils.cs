@@ -363,7 +363,7 @@ namespace ElleRen.DiagramControl {
         /// <param name="gridSettings">Grid settings.</param>
         /// <param name="evaluatedDistances">Evaluated distances.</param>
         /// <param name="font">Font that will be used to draw.</param>
-        internal static void DrawDistanceSnap(DiagramDrawer drawer, GridSettings gridSettings, Dictionary<int, HashSet<DistanceInfo>> evaluatedDistances, Font font) {
+        internal static void DrawDistanceSnap(DiagramDrawer drawer, GridSettings gridSettings, Dictionary<int, HashSet<ElleRen.Core.Diagramming.Guides.DistanceInfo>> evaluatedDistances, Font font) {
             // Nothing is drawn unless there are distances to show and snapping to the preferred
             // distance is enabled.
             if (evaluatedDistances != null && evaluatedDistances.Count > 0 && gridSettings.SnapToPreferredDistance) {
@@ -396,8 +396,8 @@ namespace ElleRen.DiagramControl {
                                 strongPen.CustomStartCap =
                                 strongPen.CustomEndCap = new AdjustableArrowCap(4, 4);
 
-                                foreach (HashSet<DistanceInfo> dInfos in evaluatedDistances.Values) {
-                                    foreach (DistanceInfo dInfo in dInfos) {
+                                foreach (HashSet<ElleRen.Core.Diagramming.Guides.DistanceInfo> dInfos in evaluatedDistances.Values) {
+                                    foreach (ElleRen.Core.Diagramming.Guides.DistanceInfo dInfo in dInfos) {
                                         // Distances whose magnitude reaches
                                         // DiagramDrawer.MaximalDimension are skipped.
                                         if (Math.Abs(dInfo.Distance) < DiagramDrawer.MaximalDimension) {
@@ -417,7 +417,7 @@ namespace ElleRen.DiagramControl {
                                             // A vertical guide gets its label centred just above
                                             // its middle, half a font height plus 2 up. Other
                                             // guides get a label that starts at the middle.
-                                            if (dInfo.Type == DistanceType.Vertical) {
+                                            if (dInfo.Type == ElleRen.Core.Diagramming.Guides.DistanceType.Vertical) {
                                                 drawer.DrawCenteredString(dInfo.Distance.ToString(), font, brush,
                                                                           DrawingUtils.OffsetPoint(infoLine.GetMiddle(), 0, -font.Height / 2 - 2));
                                             }
@@ -474,7 +474,7 @@ namespace ElleRen.DiagramControl {
                 }
 
                 if (line != null) {
-                    if (snapLine.Type == SnapLineType.Normal) {
+                    if (snapLine.Type == SnapLineType.Border) {
                         drawer.DrawLine(SnapLinePen, line);
                     }
                     else if (snapLine.Type == SnapLineType.Center) {
@@ -554,7 +554,7 @@ namespace ElleRen.DiagramControl {
             // The points are drawn straight onto Graphics in screen coordinates, so their size
             // follows only the form zoom and not the diagram zoom.
             float zoom = ApplicationDefaults.FormZoom;
-            foreach (PointF point in gridSettings.SnapPoints) {
+            foreach (PointF point in gridSettings.SnapPoints.Select(x => x.Location)) {
                 Point screenPoint = drawer.PointToScreen(point);
 
                 // Points whose screen position fails IsCorrectScreenPoint are skipped.
@@ -566,6 +566,21 @@ namespace ElleRen.DiagramControl {
                     drawer.Graphics.DrawEllipse(SnapPointPen2, circle);
                     drawer.Graphics.DrawEllipse(SnapPointPen, circle);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Draws the snap points; the hovered one is filled while the selection tool can start a
+        /// connector from it.
+        /// </summary>
+        public static void DrawSnapPoints(DiagramDrawer drawer, GridSettings gridSettings, PointF? hoverSnapPoint, bool showHover) {
+            DrawSnapPoints(drawer, gridSettings);
+            if (!showHover || hoverSnapPoint == null) return;
+
+            Point screenPoint = drawer.PointToScreen(hoverSnapPoint.Value);
+            if (DrawingUtils.IsCorrectScreenPoint(screenPoint)) {
+                float radius = 4 * ApplicationDefaults.FormZoom;
+                drawer.Graphics.FillEllipse(SnapPointPen.Brush, screenPoint.X - radius, screenPoint.Y - radius, radius * 2, radius * 2);
             }
         }
     }
