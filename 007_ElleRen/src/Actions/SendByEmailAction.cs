@@ -5,6 +5,7 @@ using GarreTix.Common.Utils;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.ProjectXml;
 using ElleRen.MapiMail;
+using ElleRen.Mailing;
 using ElleRen.Properties;
 using ElleRen.Core;
 

@@ -14,6 +14,7 @@ using ElleRen.Forms;
 using ElleRen.Forms.ElementGrids;
 using ElleRen.Forms.FieldBrowser;
 using ElleRen.Properties;
+using DocumentationForm = ElleRen.Dialogs.Generating.InteractiveDocumentation.DocumentationForm;
 
 namespace ElleRen.Actions.Forms
 {
