@@ -355,6 +355,10 @@ public partial class DialogCommandCatalog
             ? new Core.Commands.SetPropertiesCommand(element, new PropertiesEditorResult(new System.Collections.Generic.Dictionary<string, object> { [x.Argument<string>(0)] = x.Argument<bool>(1) }))
             : null,
         arguments: new[] { new ArgumentDefinition("Property", typeof(string)), new ArgumentDefinition("Value", typeof(bool)) });
+    // The heads of the grid, bullet and numbering drop-downs run the default of their items.
+    public static readonly CommandDefinition Grid = new(Default, nameof(Grid), actionFactory: x => new Forms.ToggleGridAction(x));
+    public static readonly CommandDefinition Bullets = new(Default, nameof(Bullets), actionFactory: x => new Format.ToggleBulletsAction(x, global::GarreTix.Common.TextRendering.BulletType.Dot));
+    public static readonly CommandDefinition Numbering = new(Default, nameof(Numbering), actionFactory: x => new Format.ToggleNumberingAction(x, global::GarreTix.Common.TextRendering.NumberingType.NumbersAndStyles));
     public static readonly CommandDefinition TextAlignLeft = TextAlignment(nameof(TextAlignLeft), global::GarreTix.Common.TextRendering.HorizontalAlignment.Left);
     public static readonly CommandDefinition TextAlignCenter = TextAlignment(nameof(TextAlignCenter), global::GarreTix.Common.TextRendering.HorizontalAlignment.Center);
     public static readonly CommandDefinition TextAlignRight = TextAlignment(nameof(TextAlignRight), global::GarreTix.Common.TextRendering.HorizontalAlignment.Right);
