@@ -341,8 +341,8 @@ namespace ElleRen
                             // When the location has a target, creation, containment and any
                             // relation end binding are combined into one command so a single undo
                             // removes the whole placement.
-                            List<Command> comList = new();
-                            comList.Add(command);
+                            List<ElleRen.Core.Commands.Command> comList = new();
+                            comList.Add((ElleRen.Core.Commands.Command)command);
                             var elements = GetCreatedElements(command);
                             comList.Add(new AddToContainerCommand(elements, location.Target, false));
                             if (location.Target is ConcreteRelation crel)

@@ -357,7 +357,7 @@ public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrol
             // Bit 32 of KeyState is Alt. Holding Alt skips snapping to the neighbouring element.
             if ((e.KeyState & 32) != 32)
             {
-                rect = tool.SnapBoundsToOtherElement(HoverElement, rect, ref box);
+                rect = tool.SnapBoundsToOtherElement(HoverElement, rect, out box);
             }
 
             // The bounds returned after grid adjustment are the ones used for the snap lines, so
