@@ -77,7 +77,7 @@ namespace ElleRen
                         gfx.Intersections = intersectionsCache;
                         gfx.FormatVirtualAsItalic = FormatVirtualAsItalic;
                         gfx.ShowObjectMarqueeForInvisibleObjects = ShowObjectMarqueeForInvisibleObjects;
-                        GripLayer.Drawer = gfx;
+                        canvasProcessor.GripLayer.Drawer = gfx;
                         if (showPaper && showDiagramBorders)
                         {
                             DiagramControlDrawingUtils.DrawPaper(gfx, Diagram);

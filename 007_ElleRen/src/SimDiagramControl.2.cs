@@ -578,7 +578,6 @@ namespace ElleRen
             // The editing state of the view, with its grid and the application's tool settings;
             // the diagram comes later, and the command processor with the main form.
             canvasProcessor = new CanvasProcessor(null, null, new GridSettings(this.DeviceDpi), DiagramControl.ApplicationToolSettings.Default);
-            gripLayer = new GripLayer(this);
             AttachCanvasEvents();
 
             // Both timers are created with the designer's components container so they are

@@ -1068,7 +1068,6 @@ namespace ElleRen
 		}
 
 		private CanvasProcessor canvasProcessor;
-		private GripLayer gripLayer;
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public CanvasProcessor CanvasProcessor
@@ -1085,9 +1084,9 @@ namespace ElleRen
 		{
 			get
 			{
-				// Made with the canvas processor in the constructor; GripRenderer dereferences this
-				// without a check.
-				return gripLayer;
+				// The canvas processor's, made with it in the constructor; GripRenderer dereferences
+				// this without a check.
+				return canvasProcessor?.GripLayer;
 			}
 		}
 

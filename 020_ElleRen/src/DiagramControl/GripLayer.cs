@@ -94,34 +94,28 @@ namespace ElleRen.DiagramControl
         }
 
         /// <summary>
-        /// The drawer of the control's last paint.
+        /// The drawer of the view's last paint: its zoom and draw area place the grips on the screen.
         /// </summary>
         public DiagramDrawer Drawer { get; set; }
 
         /// <summary>
-        /// Draws the grips in the application's look.
+        /// Draws the grips when set; without one the layer draws them itself.
         /// </summary>
         public IGripRenderer Renderer { get; set; }
 
         /// <summary>
-        /// Set while the selected grip may move the selected element's rotation center.
+        /// Whether a drag of the rotation grip may move the rotation center (the view allows it
+        /// while a link target grip is pressed).
         /// </summary>
         public bool AllowChangeRotationCenter { get; set; }
 
         /// <summary>
-        /// True for a grip of this layer (the selection's own handles), not one of an element.
+        /// True for a grip that the layer itself places around the selection (size, rotation, move
+        /// and field grips), above the elements' own grips.
         /// </summary>
         public bool IsTopLevelGrip(ItemGrip grip)
         {
-            return grip != null && this.definedGrips.Any(x => x.Grip == grip);
-        }
-
-        /// <summary>
-        /// The hover grip at the pointer; the diagram location is worked out again from the screen one.
-        /// </summary>
-        public void SetHoverGrip(Point screenLocation, Point realLocation)
-        {
-            SetHoverGrip(screenLocation);
+            return grip != null && grip != ItemGrip.NoneGrip && this.definedGrips.Any(x => x.Grip == grip);
         }
 
         /// <summary>
