@@ -783,9 +783,9 @@ namespace ElleRen
             InvalidateCanvas();
         }
 
-        private void CanvasProcessor_DragStart(object sender, ElleRen.Canvas.CanvasDragEventArgs e)
+        private void CanvasProcessor_DragStart(object sender, CanvasDragEventArgs e)
         {
-            DoDragDrop(e.DraggedObject, ElleRen.Canvas.CanvasDragDropEffectsConverter.GetDragDropEffects(e));
+            DoDragDrop(e.DraggedObject, CanvasDragDropEffectsConverter.GetDragDropEffects(e));
         }
 
         private void CanvasProcessor_ElementEditStarted(object sender, ElementEventArgs e)

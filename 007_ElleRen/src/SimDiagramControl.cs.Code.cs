@@ -562,7 +562,7 @@ namespace ElleRen
 			Project.Execute( command );
 			// select the added elements
 			var createdElements = GarreTix.Common.Commands.CombinedCommand.GetAllSubCommands( command ).OfType<Core.Commands.AddConcreteElementToDiagramCommand>().Select( x => x.CreatedElement ).ToArray();
-			canvasProcessor.Selection.SelectElements( createdElements );
+			canvasProcessor.Selection.SelectElements( createdElements.ToList() );
 		}
 
 		private GarreTix.Common.Commands.Command AddItemFromItemWrapper( Core.Projecting.ProjectItemWrapper itemWrapper, Point realPoint, bool execute = true )
