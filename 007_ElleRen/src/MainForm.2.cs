@@ -108,7 +108,7 @@ namespace ElleRen
 				mainToolbox.ShowGroup("PackageDiagram");
 			else if (diagram is Core.Diagrams.UmlDiagrams.UmlObjectDiagram)
 				mainToolbox.ShowGroup("ObjectDiagram");
-			else if (diagram is Core.Diagrams.Wireframing.UserInterfaceDiagram)
+			else if (diagram is Core.Diagrams.Other.UserInterfaceDiagram)
 				mainToolbox.ShowGroup("UserInterfaceDiagram");
 			else if (diagram is Core.Diagrams.Wireframing.WebPageDiagram)
 				mainToolbox.ShowGroup("WebPageDiagram");
