@@ -87,7 +87,7 @@ namespace ElleRen
 
 		private int controlYear;
 		private string addTransitionText;
-		private Dictionary<ConcreteRelation, List<GarreTix.Common.Geometry.Intersection>> intersectionsCache = new Dictionary<ConcreteRelation, List<GarreTix.Common.Geometry.Intersection>>();
+		private Dictionary<ConcreteRelation, List<ElleRen.Core.DiagramRendering.Intersection>> intersectionsCache = new Dictionary<ConcreteRelation, List<ElleRen.Core.DiagramRendering.Intersection>>();
 
 		public bool DrawHopOnRelationshipIntersection
 		{
