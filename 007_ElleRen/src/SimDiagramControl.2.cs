@@ -790,7 +790,10 @@ namespace ElleRen
 
         private void CanvasProcessor_ElementEditStarted(object sender, ElementEventArgs e)
         {
-            SelectAndEdit(e.Element);
+            // The editing itself starts with ElementCreated; the element being edited is scrolled
+            // into view.
+            if (e.Element != null)
+                NavigateViewIfNotVisible(Rectangle.Round(e.Element.Bounds));
         }
 
         private void CanvasProcessor_TextInputRequested(object sender, TextInputRequestEventArgs e)
