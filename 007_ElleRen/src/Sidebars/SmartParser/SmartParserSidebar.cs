@@ -473,7 +473,7 @@ namespace ElleRen.Sidebars.SmartParser
                 commands.Add(new LayoutCommand(itemsCreated, new EnhancedSmartLayoutMaker(), null));
 
 
-                var combinedCommand = new CombinedCreateCommand("AddParsedElements", commands, itemsCreated, itemsCreated.First());
+                var combinedCommand = new CombinedCreateCommand("AddParsedElements", commands.Cast<ElleRen.Core.Commands.Command>().ToList(), itemsCreated, itemsCreated.First());
                 Project.Execute(combinedCommand);
 
                 diagram.UpdateBounds();

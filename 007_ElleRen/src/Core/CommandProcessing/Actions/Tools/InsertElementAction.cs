@@ -49,11 +49,11 @@ namespace ElleRen.Core.CommandProcessing.Actions.Tools
                         // An explicit element list passed as argument 1 takes precedence over the
                         // current selection.
                         List<ConcreteDiagramElementBase> contextElements = Context.Argument<List<ConcreteDiagramElementBase>>(1) ?? Context.GetSelectedElements().GetBases();
-                        if (chosenTool.Type == ToolType.Element)
+                        if (chosenTool.Type == ToolType.Box)
                         {
                             return BuildBoxElementCommand(chosenTool, contextElements);
                         }
-                        else if (chosenTool.Type == ToolType.Relation)
+                        else if (chosenTool.Type == ToolType.Relationship)
                         {
                             return BuildRelationshipCommand(chosenTool, contextElements);
                         }
@@ -151,7 +151,7 @@ namespace ElleRen.Core.CommandProcessing.Actions.Tools
                         fromElements.Add(targetElement);
                     Type elementType = chosenTool.Tool(Context.Processor.Canvas).GetElementType();
                     
-                    List<GarreTix.Common.Commands.Command> cmds = new List<GarreTix.Common.Commands.Command>();
+                    List<ElleRen.Core.Commands.Command> cmds = new List<ElleRen.Core.Commands.Command>();
                     List<IConcreteDiagramElement> concreteElements = new List<IConcreteDiagramElement>();
                     List<IModelElement> modelElementsToAdd = new List<IModelElement>();
                     foreach (var fromElement in fromElements)
@@ -187,7 +187,7 @@ namespace ElleRen.Core.CommandProcessing.Actions.Tools
                     cmds.Add(new AddModelElementsCommand(Context.Project, modelElementsToAdd));
                     foreach (var diagramElement in concreteElements)
                     {
-                        cmds.Add(new ElleRen.Core.Commands.CreateCommand(diagramElement, Context.Diagram, Properties.Settings.Default.DefaultElementProjectVisibility));
+                        cmds.Add(new ElleRen.Core.Commands.CreateCommand(diagramElement, Context.Diagram, global::ElleRen.Properties.Settings.Default.DefaultElementProjectVisibility));
                     }
                     // All relations form one combined command, with the first one given as the
                     // primary element.
@@ -236,7 +236,7 @@ namespace ElleRen.Core.CommandProcessing.Actions.Tools
                 // becomes the container.
                 bool isAnyContainer = contextElements.Any(x => x.IsContainerAllowed(insertedDiagramElement));
 
-                List<GarreTix.Common.Commands.Command> cmds = new List<GarreTix.Common.Commands.Command>();
+                List<ElleRen.Core.Commands.Command> cmds = new List<ElleRen.Core.Commands.Command>();
 
                 // A single selected container receives the new element at a free spot within its
                 // bounds, skipping the container itself.
@@ -301,12 +301,12 @@ namespace ElleRen.Core.CommandProcessing.Actions.Tools
                     // Repository visibility moves the new model elements to the context folder;
                     // Database visibility moves them to the diagram. Both only apply when a
                     // context folder is set.
-                    if(Context.ContextFolder!=null && Properties.Settings.Default.DefaultElementProjectVisibility == ElementProjectVisibility.Repository)
+                    if(Context.ContextFolder!=null && global::ElleRen.Properties.Settings.Default.DefaultElementProjectVisibility == ElementProjectVisibility.Repository)
                         cmds.Add(new MoveElementsToRepositoryCommand(Context.ContextFolder, modelElements));
-                    else if (Context.ContextFolder != null && Properties.Settings.Default.DefaultElementProjectVisibility == ElementProjectVisibility.Database)
+                    else if (Context.ContextFolder != null && global::ElleRen.Properties.Settings.Default.DefaultElementProjectVisibility == ElementProjectVisibility.Database)
                         cmds.Add(new MoveElementsToRepositoryCommand(Context.Diagram, modelElements));
                 }
-                cmds.Add(new CreateCommand(insertedDiagramElement, Context.Diagram, Properties.Settings.Default.DefaultElementProjectVisibility));
+                cmds.Add(new CreateCommand(insertedDiagramElement, Context.Diagram, global::ElleRen.Properties.Settings.Default.DefaultElementProjectVisibility));
                 // The containment step runs after CreateCommand so the new element exists before
                 // it is nested or takes children.
                 if (contextElements.Count == 1 && contextElements[0].IsContainer)
