@@ -3,6 +3,7 @@ using GarreTix.Common.Utils;
 using GarreTix.Controls.ThumbnailViewControl;
 using ElleRen.Core;
 using ElleRen.Core.CustomGraphics;
+using Graphic = ElleRen.Core.CustomGraphics.Graphic;
 using ElleRen.Resources.Properties;
 using System.Drawing.Drawing2D;
 using SysDrawing = System.Drawing;
