@@ -15,6 +15,7 @@ using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Guides;
+using DistanceInfo = ElleRen.Core.Diagramming.Guides.DistanceInfo;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.DiagramRendering.Grips;
@@ -368,6 +369,7 @@ namespace ElleRen
 		private void SetAssociatedProcessor(ApplicationCommandProcessor processor)
 		{
 			AssociatedProcessor = processor;
+			canvasProcessor.Context = processor;
 			OnApplicationProcessorSet(EventArgs.Empty);
 		}
 
@@ -781,6 +783,18 @@ namespace ElleRen
 			}
 		}
 
+		/// <summary>
+		/// A newly set diagram starts with no editor open, no snap points or guides of the previous
+		/// one, and the grips of its own selection.
+		/// </summary>
+		private void InitializeAfterDiagramSet()
+		{
+			CancelEditing();
+			ClearSnapPoints();
+			ClearAutoSnapLines();
+			UpdateGrips();
+		}
+
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public Project Project
@@ -1054,6 +1068,7 @@ namespace ElleRen
 		}
 
 		private CanvasProcessor canvasProcessor;
+		private GripLayer gripLayer;
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public CanvasProcessor CanvasProcessor
@@ -1070,9 +1085,9 @@ namespace ElleRen
 		{
 			get
 			{
-				// Null until the canvas processor exists; GripRenderer dereferences this without a
-				// check.
-				if (canvasProcessor is null) return null; else return canvasProcessor.GripLayer;
+				// Made with the canvas processor in the constructor; GripRenderer dereferences this
+				// without a check.
+				return gripLayer;
 			}
 		}
 

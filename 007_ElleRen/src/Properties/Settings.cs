@@ -193,10 +193,10 @@ namespace ElleRen.Properties
 		}
 
 		[UserScopedSetting]
-		[DefaultSettingValue("Default")]
-		public ElleRen.Core.Projecting.NameStyle AutoExportNameStyle
+		[DefaultSettingValue("PascalCase")]
+		public ElleRen.Core.Exporting.BatchExporter.NamingStyle AutoExportNameStyle
 		{
-			get => (ElleRen.Core.Projecting.NameStyle)this[nameof(AutoExportNameStyle)];
+			get => (ElleRen.Core.Exporting.BatchExporter.NamingStyle)this[nameof(AutoExportNameStyle)];
 			set => this[nameof(AutoExportNameStyle)] = value;
 		}
 
@@ -1394,9 +1394,9 @@ namespace ElleRen.Properties
 
 		[UserScopedSetting]
 		[DefaultSettingValue("CurrentProject")]
-		public ElleRen.Core.Projecting.Searching.SearchPlace SearchIn
+		public ElleRen.Core.Searching.SearchPlace SearchIn
 		{
-			get => (ElleRen.Core.Projecting.Searching.SearchPlace)this[nameof(SearchIn)];
+			get => (ElleRen.Core.Searching.SearchPlace)this[nameof(SearchIn)];
 			set => this[nameof(SearchIn)] = value;
 		}
 
