@@ -529,7 +529,7 @@ namespace ElleRen.Editors.DecisionTableEditor
 		/// </summary>
 		private void DecisionTableGrid_EditorShowing(object sender, CustomEditorEventArgs e)
 		{
-			GridRow row = decisionTableGrid.Data.Rows[e.Row];
+			GridRow row = e.Row;
 			var cell = row.Tag;
 			DecisionTableCondition condition = cell as DecisionTableCondition;
 			if (condition != null)
