@@ -326,7 +326,7 @@ namespace ElleRen.Controls.ProjectTreePicker
             FastTreeNode rootNode = this.projectTree.Nodes.FirstOrDefault();
             // Throws NullReferenceException when the tree has no nodes. Only the first root's
             // sub-nodes are walked, so items under any later root are never added.
-            this.SetAdjustedProjectTreePart(adjustedProjectTree, rootNode.GetAllSubNodes());
+            this.SetAdjustedProjectTreePart(adjustedProjectTree, rootNode.GetAllSubNodes().ToList());
             return adjustedProjectTree;
         }
 
