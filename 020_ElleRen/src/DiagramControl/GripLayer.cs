@@ -24,8 +24,8 @@ namespace ElleRen.DiagramControl
 {
     public class GripLayer
     {
-        private CanvasProcessor owner;
-        public CanvasProcessor Owner
+        private SimDiagramControl owner;
+        public SimDiagramControl Owner
         {
             get { return this.owner; }
         }
@@ -88,34 +88,9 @@ namespace ElleRen.DiagramControl
                 this.HoverGripChanged(this, e);
         }
 
-        public GripLayer(CanvasProcessor owner)
+        public GripLayer(SimDiagramControl owner)
         {
             this.owner = owner;
-        }
-
-        /// <summary>
-        /// The drawer of the view's last paint: its zoom and draw area place the grips on the screen.
-        /// </summary>
-        public DiagramDrawer Drawer { get; set; }
-
-        /// <summary>
-        /// Draws the grips when set; without one the layer draws them itself.
-        /// </summary>
-        public IGripRenderer Renderer { get; set; }
-
-        /// <summary>
-        /// Whether a drag of the rotation grip may move the rotation center (the view allows it
-        /// while a link target grip is pressed).
-        /// </summary>
-        public bool AllowChangeRotationCenter { get; set; }
-
-        /// <summary>
-        /// True for a grip that the layer itself places around the selection (size, rotation, move
-        /// and field grips), above the elements' own grips.
-        /// </summary>
-        public bool IsTopLevelGrip(ItemGrip grip)
-        {
-            return grip != null && grip != ItemGrip.NoneGrip && this.definedGrips.Any(x => x.Grip == grip);
         }
 
         /// <summary>
@@ -137,11 +112,6 @@ namespace ElleRen.DiagramControl
             {
                 foreach (GripDefinition def in this.definedGrips)
                 {
-                    if (this.Renderer != null)
-                    {
-                        DrawWithRenderer(g, def);
-                        continue;
-                    }
                     using (Brush gradientBrush = new LinearGradientBrush(def.Bounds, Color.FromArgb(180, Color.White), Color.FromArgb(100, Color.DodgerBlue), LinearGradientMode.Vertical))
                     {
                         if (def.Grip.Type == GripType.RotationAngle || def.Grip.Type == GripType.ResizeToParent)
@@ -176,19 +146,6 @@ namespace ElleRen.DiagramControl
                     }
                 }
             }
-        }
-
-        private void DrawWithRenderer(Graphics g, GripDefinition def)
-        {
-            bool isHover = def.Grip == this.HoverGrip;
-            if (def.Grip.Type == GripType.RotationAngle || def.Grip.Type == GripType.ResizeToParent)
-                this.Renderer.DrawRotationGrip(g, def.Bounds, isHover);
-            else if (def.Grip.Type == GripType.MoveGrip)
-                this.Renderer.DrawMoveGrip(g, def.Bounds, isHover);
-            else if (def.Grip.Type == GripType.FieldSize)
-                this.Renderer.DrawFieldGrip(g, def.Bounds, isHover);
-            else
-                this.Renderer.DrawGrip(g, def.Bounds, isHover);
         }
 
         /// <summary>
@@ -246,7 +203,7 @@ namespace ElleRen.DiagramControl
                 extBounds = alwaysVisibleGripSize + distanceFromSelection;
                 RectangleF alwaysVisibleGripBounds = DrawingUtils.InflateRectangle(bounds, (float)extBounds);
 
-                PointF rotationCenterInScreen = new PointF(element.AbsoluteRotationCenter.X * drawer.Zoom, element.AbsoluteRotationCenter.Y * drawer.Zoom);
+                PointF rotationCenterInScreen = new PointF(element.RotationCenter.X * drawer.Zoom, element.RotationCenter.Y * drawer.Zoom);
                 // Corner grips come from the 10 pixel rectangle and middle grips from the 8 pixel
                 // one, each rotated with the element, so every grip stays on its own edge of a
                 // rotated shape.
@@ -340,16 +297,16 @@ namespace ElleRen.DiagramControl
 
                     // Add LeftMiddleGrip
                     definedGrips.Add(new GripDefinition(new ItemGrip(GripType.Left),
-                        new Rectangle((int)alwaysVisibleGrips.LeftMiddle.X - alwaysVisibleGripSizeHalf, (int)alwaysVisibleGrips.LeftMiddle.Y - alwaysVisibleGripSizeHalf, alwaysVisibleGripSize, alwaysVisibleGripSize)));
+                        new Rectangle((int)alwaysVisibleGrips.MiddleLeft.X - alwaysVisibleGripSizeHalf, (int)alwaysVisibleGrips.MiddleLeft.Y - alwaysVisibleGripSizeHalf, alwaysVisibleGripSize, alwaysVisibleGripSize)));
 
                     // Add RightMiddleGrip
                     definedGrips.Add(new GripDefinition(new ItemGrip(GripType.Right),
-                        new Rectangle((int)alwaysVisibleGrips.RightMiddle.X - alwaysVisibleGripSizeHalf, (int)alwaysVisibleGrips.RightMiddle.Y - alwaysVisibleGripSizeHalf, alwaysVisibleGripSize, alwaysVisibleGripSize)));
+                        new Rectangle((int)alwaysVisibleGrips.MiddleRight.X - alwaysVisibleGripSizeHalf, (int)alwaysVisibleGrips.MiddleRight.Y - alwaysVisibleGripSizeHalf, alwaysVisibleGripSize, alwaysVisibleGripSize)));
 
                     // === Custom grips ===
-                    if (this.Selection.Element is ConcretePolygonPath) //unique custom grip
+                    if (this.Selection.Element is PolygonPathItem) //unique custom grip
                     {
-                        ConcretePolygonPath polyHole = (ConcretePolygonPath)this.Selection.Element;
+                        PolygonPathItem polyHole = (PolygonPathItem)this.Selection.Element;
                         
                         for (int polyNumber = 0; polyNumber < polyHole.Polygons.Count; polyNumber++)
                         {
@@ -377,7 +334,7 @@ namespace ElleRen.DiagramControl
                 // The rotation center is passed in diagram units here, while the size grips above
                 // use the center scaled by Zoom; at a zoom other than 1 the icons pivot around a
                 // different point than the size grips.
-                RotatedRectangle extSizeGrips = new RotatedRectangle(inflatedExtRect, element.RotationAngle, element.AbsoluteRotationCenter);
+                RotatedRectangle extSizeGrips = new RotatedRectangle(inflatedExtRect, element.RotationAngle, element.RotationCenter);
                 Rectangle sizeIcon = new Rectangle((int)extSizeGrips.LeftTop.X - rotationGripSizeHalf, (int)extSizeGrips.LeftTop.Y - rotationGripSizeHalf, rotationGripSize, rotationGripSize);
                 int additionalOffset = 0;
 
@@ -436,16 +393,14 @@ namespace ElleRen.DiagramControl
         /// </summary>
         public void Update()
         {
-            if (this.Drawer == null || this.Selection.ElementCount == 0)
-                return;
-            DiagramDrawer drawer = new DiagramDrawer(true, this.Drawer.Dpi);
-            drawer.Zoom = this.Drawer.Zoom;
-            drawer.DrawArea = this.Drawer.DrawArea;
+            DiagramDrawer drawer = new DiagramDrawer(true);
+            drawer.Zoom = this.owner.Zoom;
+            drawer.DrawArea = this.owner.DrawArea;
 
             CalculateSizeGrips(drawer);
         }
 
-        public void SetHoverGrip(Point screenLocation, Point elementLocation)
+        public void SetHoverGrip(Point screenLocation)
         {
             var newGrip = this.GetGripTypeAt(screenLocation);
 
@@ -453,6 +408,7 @@ namespace ElleRen.DiagramControl
             // own grip, using diagram coordinates.
             if (newGrip.Type == GripType.NoGrip && this.owner.HoverElement != null)
             {
+                Point elementLocation = this.owner.GetRealLocation(screenLocation.X, screenLocation.Y);
                 newGrip = this.owner.HoverElement.GetGripTypeAt(elementLocation);
                 // A moving grip is dropped to none when SelectionTool does not allow the move, so
                 // the pointer does not suggest a drag that would be blocked.
@@ -460,14 +416,16 @@ namespace ElleRen.DiagramControl
                 {
                     bool moveAllowed = SelectionTool.IsAllowedMoving(this.owner.HoverElement,
                                        new PenEventArgs(new PenModifiers() { Grip = newGrip }, elementLocation),
-                                       this.owner.CommonToolSettings.PreferSelectionOverMoveInsideContainers);
+                                       this.owner.CanvasProcessor.CommonToolSettings.PreferSelectionOverMoveInsideContainers);
 
                     if (!moveAllowed)
                         newGrip = ItemGrip.NoneGrip;
                 }
             }
 
-            // The view sets the cursor for the new grip when HoverGrip changes.
+            // The cursor is set before HoverGrip changes, so handlers of HoverGripChanged already
+            // see the new cursor.
+            this.owner.SetCursorForGrip(newGrip);
             this.HoverGrip = newGrip;
         }
 

@@ -11,6 +11,12 @@ namespace ElleRen.Core.Licensing
 
         public string Email { get; set; }
 
+        /// <summary>The product that the file licenses.</summary>
+        public string LicenseName { get; set; }
+
+        /// <summary>"Trial" for a trial licence, else the licence kind.</summary>
+        public string Type { get; set; }
+
         public DateTime FromDate { get; set; }
 
         public DateTime ToDate { get; set; }
@@ -31,6 +37,15 @@ namespace ElleRen.Core.Licensing
         public static LicenseFile LoadFromString(string text)
         {
             return null;
+        }
+
+        /// <summary>
+        /// Whether the file covers a version published on that date (its updates ran until then)
+        /// and holds the licence id.
+        /// </summary>
+        public bool IsValidFor(DateTime publishDate, string licenseId)
+        {
+            return publishDate.Date <= ToDate.Date && GetLicenseByID(licenseId) != null;
         }
 
         /// <summary>

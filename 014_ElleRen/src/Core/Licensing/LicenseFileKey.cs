@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace ElleRen.Core.Licensing
 {
     /// <summary>
@@ -19,5 +21,8 @@ namespace ElleRen.Core.Licensing
         public bool IsFloating { get; set; }
 
         public bool IsSubscription { get; set; }
+
+        /// <summary>The features that a custom licence key grants.</summary>
+        public List<ApplicationFeature> Features { get; } = new List<ApplicationFeature>();
     }
 }

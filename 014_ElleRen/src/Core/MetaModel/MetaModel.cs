@@ -39,6 +39,12 @@ namespace ElleRen.Core.MetaModel
             }
         }
 
+        /// <summary>Registers the element and diagram types at start, before the tool catalogs name them.</summary>
+        public static void Initialize()
+        {
+            _ = Instance;
+        }
+
         public static MetaModel Instance
         {
             get { return instance ??= new MetaModel(); }

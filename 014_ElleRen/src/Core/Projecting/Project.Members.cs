@@ -16,6 +16,9 @@ namespace ElleRen.Core.Projecting
 		/// <summary>The reports kept in the project.</summary>
 		public List<Reports.Report> Reports { get; } = new List<Reports.Report>();
 
+		/// <summary>The documentation themes that the project's documents may take: those of the user's profile.</summary>
+		public IEnumerable<Generation.DocumentThemes.DocumentTheme> DocumentThemes => ElleRen.Core.DocumentThemes.GlobalThemes;
+
 		/// <summary>The macros recorded in the project.</summary>
 		public List<MacroProgram> Macros { get; } = new List<MacroProgram>();
 

@@ -8,7 +8,6 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Projecting.Fields;
-using ElleRen.DiagramControl;
 using GarreTix.Common.Utils;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.Tools.Settings;
@@ -42,7 +41,6 @@ namespace ElleRen.Core.Diagramming.Canvas
             CommonToolSettings = commonToolSettings;
             Selection = new DiagramSelectionController(this);
             Selection.SelectionChanged += (sender, e) => SelectedElementsChanged?.Invoke(this, e);
-            GripLayer = new GripLayer(this);
         }
 
         public event EventHandler<ElementEventArgs> ElementCreated;
@@ -64,9 +62,6 @@ namespace ElleRen.Core.Diagramming.Canvas
         public event EventHandler<ElementDragEventArgs> ElementDragStarted;
         public event EventHandler<ElementDragEventArgs> ElementDragged;
         public event EventHandler<ElementDragEventArgs> ElementDragEnded;
-
-        /// <summary>The grips placed around the selection, which the view draws and hit-tests.</summary>
-        public GripLayer GripLayer { get; }
 
         public Diagram Diagram { get; set; }
 
