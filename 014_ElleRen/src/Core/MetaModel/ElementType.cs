@@ -42,6 +42,12 @@ namespace ElleRen.Core.MetaModel
             get { return Type?.Name; }
         }
 
+        /// <summary>The name that new elements of this kind start from (numbered after it); null for the class's name.</summary>
+        public string DefaultName { get; set; }
+
+        /// <summary>The custom ID that new elements of this kind start from; null for none.</summary>
+        public string DefaultID { get; set; }
+
         /// <summary>The diagram types whose allowed elements hold this kind.</summary>
         public List<DiagramType> AllowedInDiagrams { get; } = new List<DiagramType>();
 

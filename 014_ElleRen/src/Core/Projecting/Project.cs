@@ -359,9 +359,10 @@ namespace ElleRen.Core.Projecting
 		/// <summary>A default name: the type's name followed by its next number, e.g. "Class1".</summary>
 		public string GetDefaultName(Type type, string stereotype = null)
 		{
+			string defaultName = MetaModel.MetaModel.Instance.GetElementType(type, false, false)?.DefaultName;
 			string typeName = !string.IsNullOrEmpty(stereotype)
 				? stereotype.Substring(0, 1).ToUpper() + stereotype.Substring(1)
-				: type.Name;
+				: !string.IsNullOrEmpty(defaultName) ? defaultName : type.Name;
 			return typeName + NextCounter(type.FullName + "|" + stereotype);
 		}
 

@@ -674,6 +674,12 @@ namespace ElleRen.Core.Diagramming.Tools.Base
 			return CreateRelationship();
 		}
 
+		/// <summary>The relation that the tool creates, not yet attached to any element.</summary>
+		public CreationResult<ConcreteRelation> CreateNewEntity()
+		{
+			return new CreationResult<ConcreteRelation>(CreateRelationship());
+		}
+
 		/// <summary>
 		/// The command creating a relation from startItem to endItem through the given end points;
 		/// lockPoints keeps those points where they are.

@@ -266,6 +266,34 @@ namespace ElleRen.Core.Diagramming.Canvas
             Invalidate();
         }
 
+        /// <summary>
+        /// A place of the size where no element stands (connectors aside, and the ignored elements):
+        /// the preferred location when it is free, else the first free one found row by row from
+        /// it (or from the area's corner), inside the area when one is given; where none is free,
+        /// the starting place.
+        /// </summary>
+        public RectangleF GetFreePosition(SizeF size, RectangleF? within = null, PointF? preferred = null, HashSet<IConcreteDiagramElement> ignored = null)
+        {
+            const float step = 10, margin = 20;
+            List<RectangleF> occupied = Diagram.AllElements
+                .Where(x => !(x is ConcreteRelation) && (ignored == null || !ignored.Contains(x)))
+                .Select(x => x.Bounds).ToList();
+            PointF start = preferred ?? (within.HasValue ? new PointF(within.Value.X + margin, within.Value.Y + margin)
+                : new PointF(DisplayedBounds.X + margin, DisplayedBounds.Y + margin));
+            RectangleF area = within.HasValue ? RectangleF.Inflate(within.Value, -margin, -margin)
+                : new RectangleF(start.X, start.Y, Math.Max(DisplayedBounds.Width, 1000), 100000);
+            for (float y = start.Y; y + size.Height <= area.Bottom; y += step)
+            {
+                for (float x = y == start.Y ? start.X : area.X; x + size.Width <= area.Right; x += step)
+                {
+                    var candidate = new RectangleF(new PointF(x, y), size);
+                    if (!occupied.Any(o => RectangleF.Inflate(o, margin / 2, margin / 2).IntersectsWith(candidate)))
+                        return candidate;
+                }
+            }
+            return new RectangleF(start, size);
+        }
+
         /// <summary>Asks the view to show the area (a zero-sized one shows a point).</summary>
         public void Navigate(Rectangle area)
         {
