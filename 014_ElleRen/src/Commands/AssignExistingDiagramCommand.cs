@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 
 using ElleRen.Core.Projecting;
 using ElleRen.Core.DiagramItems.Concrete;
@@ -17,6 +19,14 @@ namespace ElleRen.Core.Commands
         private Project project;
         private Diagram diagram;
         private Diagram assigningDiagram;
+
+        /// <summary>The diagrams assigned by the list form; null for the one-diagram form.</summary>
+        private List<Diagram> assigningDiagrams;
+
+        /// <summary>Whether the list replaces the item's associated diagrams instead of joining them.</summary>
+        private bool setSingleDiagram;
+
+        private List<Diagram> oldDiagrams;
         #endregion
 
         #region Properties
@@ -50,19 +60,46 @@ namespace ElleRen.Core.Commands
             this.diagram = parentDiagram;
             this.assigningDiagram = assigningDiagram;
         }
+
+        /// <summary>
+        /// Links the diagrams to the item: they join its associated diagrams, or replace them
+        /// when setSingleDiagram is set; undo gives back the diagrams it had.
+        /// </summary>
+        public AssignExistingDiagramCommand(Project project, Diagram parentDiagram, IEnumerable<Diagram> assigningDiagrams,
+            IModelElement item, bool setSingleDiagram)
+            : base(item)
+        {
+            this.project = project;
+            this.diagram = parentDiagram;
+            this.assigningDiagrams = new List<Diagram>(assigningDiagrams);
+            this.setSingleDiagram = setSingleDiagram;
+        }
         #endregion
 
         #region Methods
 
         public override Command Execute()
         {
-            ((IModelElement)Parameter).AddAssociatedDiagram(this.assigningDiagram);
+            IModelElement item = (IModelElement)Parameter;
+            if (assigningDiagrams == null)
+            {
+                item.AddAssociatedDiagram(this.assigningDiagram);
+                return this;
+            }
+            oldDiagrams = new List<Diagram>(item.AssociatedDiagrams);
+            if (setSingleDiagram)
+                item.SetAssociatedDiagrams(assigningDiagrams);
+            else
+                item.AddAssociatedDiagrams(assigningDiagrams.Where(x => !oldDiagrams.Contains(x)));
             return this;
         }
 
         public override void Undo()
         {
-            ((IModelElement)Parameter).RemoveAssociatedDiagram(this.assigningDiagram);
+            if (assigningDiagrams == null)
+                ((IModelElement)Parameter).RemoveAssociatedDiagram(this.assigningDiagram);
+            else
+                ((IModelElement)Parameter).SetAssociatedDiagrams(oldDiagrams);
         }
 
         /// <summary>

@@ -3,7 +3,7 @@ using GarreTix.Controls.FormattedTextBox;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.CommandProcessing.Actions.Format;
 using ElleRen.Dialogs.Diagrams;
-using IFormattedTextEditor = ElleRen.Core.CommandProcessing.IFormattedTextEditor;
+using IFormattedTextEditor = GarreTix.Controls.FormattedTextBox.IFormattedTextEditor;
 
 namespace ElleRen.Actions.Format;
 

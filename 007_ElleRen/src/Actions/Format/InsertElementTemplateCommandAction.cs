@@ -4,7 +4,7 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.CommandProcessing.Actions.Format;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Pickers;
-using IFormattedTextEditor = ElleRen.Core.CommandProcessing.IFormattedTextEditor;
+using IFormattedTextEditor = GarreTix.Controls.FormattedTextBox.IFormattedTextEditor;
 
 namespace ElleRen.Actions.Format;
 

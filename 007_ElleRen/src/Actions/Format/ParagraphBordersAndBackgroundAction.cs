@@ -2,7 +2,7 @@ using GarreTix.Common.TextRendering;
 using GarreTix.Controls.FormattedTextBox;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Forms.ProjectDocumenting.Dialogs;
-using IFormattedTextEditor = ElleRen.Core.CommandProcessing.IFormattedTextEditor;
+using IFormattedTextEditor = GarreTix.Controls.FormattedTextBox.IFormattedTextEditor;
 
 namespace ElleRen.Actions.Format;
 

@@ -1,7 +1,7 @@
 using GarreTix.Common.TextRendering;
 using GarreTix.Controls.FormattedTextBox;
 using ElleRen.Core.CommandProcessing;
-using IFormattedTextEditor = ElleRen.Core.CommandProcessing.IFormattedTextEditor;
+using IFormattedTextEditor = GarreTix.Controls.FormattedTextBox.IFormattedTextEditor;
 
 namespace ElleRen.Actions.Format;
 

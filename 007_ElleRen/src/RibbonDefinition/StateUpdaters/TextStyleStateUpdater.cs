@@ -4,7 +4,7 @@ using GarreTix.Ribbon.RibbonControl;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.RibbonDefinition.StateChangingEvents;
 using System;
-using IFormattedTextEditor = ElleRen.Core.CommandProcessing.IFormattedTextEditor;
+using IFormattedTextEditor = GarreTix.Controls.FormattedTextBox.IFormattedTextEditor;
 
 namespace ElleRen.RibbonDefinition.StateUpdaters
 {

@@ -103,10 +103,22 @@ namespace ElleRen.Core.CommandProcessing
             get { return FindEditor<IDiagramEditor>(); }
         }
 
-        public IFormattedTextEditor ContextTextEditor
+        /// <summary>
+        /// The formatted text editor in context: the program's text box (a GarreTix editor, which
+        /// enters through GarreTix's EnterContextEditor), or one of its parent editors.
+        /// </summary>
+        public GarreTix.Controls.FormattedTextBox.IFormattedTextEditor ContextTextEditor
         {
-            get { return FindEditor<IFormattedTextEditor>(); }
+            get
+            {
+                for (GarreTix.Common.Commands.IContextEditor editor = localEditor; editor != null; editor = editor.ParentEditor)
+                    if (editor is GarreTix.Controls.FormattedTextBox.IFormattedTextEditor found) return found;
+                return null;
+            }
         }
+
+        /// <summary>The GarreTix editor in context (one that is no editor of Core's); null for none.</summary>
+        private GarreTix.Common.Commands.IContextEditor localEditor;
 
         public Diagram ContextDiagram
         {
@@ -246,6 +258,7 @@ namespace ElleRen.Core.CommandProcessing
             if (editor == null || editor == contextEditor) return;
             editor.AssociatedProcessor = this;
             contextEditor = editor;
+            localEditor = null;
             contextSelection = null;
             OnContextChanged(editor is IFormattedTextEditor ? ContextChangeKind.FormattedTextEditingStarts : ContextChangeKind.DiagramChanged);
         }
@@ -269,14 +282,20 @@ namespace ElleRen.Core.CommandProcessing
             if (editor == null) return;
             editor.AssociatedProcessor = this;
             contextEditor = null;
+            localEditor = editor;
             contextSelection = null;
-            OnContextChanged(ContextChangeKind.DiagramChanged);
+            OnContextChanged(editor is GarreTix.Controls.FormattedTextBox.IFormattedTextEditor ? ContextChangeKind.FormattedTextEditingStarts : ContextChangeKind.DiagramChanged);
         }
 
         void GarreTix.Common.Commands.IApplicationCommandProcessor.LeaveContextEditor(GarreTix.Common.Commands.IContextEditor editor)
         {
             if (editor is IContextEditor coreEditor)
                 LeaveContextEditor(coreEditor);
+            else if (editor != null && editor == localEditor)
+            {
+                localEditor = editor.ParentEditor;
+                OnContextChanged(editor is GarreTix.Controls.FormattedTextBox.IFormattedTextEditor ? ContextChangeKind.FormattedTextEditingEnds : ContextChangeKind.DiagramChanged);
+            }
         }
 
         public void NotifySelectionChange()
@@ -304,6 +323,12 @@ namespace ElleRen.Core.CommandProcessing
             if (command is INonProjectCommand nonProjectCommand)
             {
                 nonProjectCommand.GetContextEditor(this)?.ExecuteCommand(command);
+                return;
+            }
+            // the formatted-text commands run on the text editor's own stack
+            if (command is GarreTix.Common.Commands.INonProjectCommand)
+            {
+                ContextTextEditor?.ExecuteCommand(command);
                 return;
             }
             ContextProject.Execute(command);
@@ -396,6 +421,11 @@ namespace ElleRen.Core.CommandProcessing
                 local.Undo();
                 return null;
             }
+            if (localEditor is GarreTix.Common.Commands.ILocalContextEditor textEditor && textEditor.CanUndo)
+            {
+                textEditor.Undo();
+                return null;
+            }
             return ContextProject.Undo();
         }
 
@@ -405,6 +435,11 @@ namespace ElleRen.Core.CommandProcessing
             if (local != null && local.CanUndo)
             {
                 local.Redo();
+                return null;
+            }
+            if (localEditor is GarreTix.Common.Commands.ILocalContextEditor textEditor && textEditor.CanUndo)
+            {
+                textEditor.Redo();
                 return null;
             }
             return ContextProject.Redo();

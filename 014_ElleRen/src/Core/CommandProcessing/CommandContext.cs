@@ -45,7 +45,7 @@ namespace ElleRen.Core.CommandProcessing
         private Project project;
         public Diagram Diagram { get { return Processor?.ContextDiagram; } }
         public Folder ContextFolder { get { return Processor?.ContextFolder; } }
-        public IFormattedTextEditor TextEditor { get { return Processor?.ContextTextEditor; } }
+        public GarreTix.Controls.FormattedTextBox.IFormattedTextEditor TextEditor { get { return Processor?.ContextTextEditor; } }
         public FormattedText FormattedText { get { return TextEditor?.Content; } }
 
         private ISelectionController Selection { get { return Processor?.ContextSelection; } }

@@ -1,11 +1,19 @@
 using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems.Fields;
 
 namespace ElleRen.Core.Commands.PropertiesCommands
 {
     /// <summary>
-    /// A command type with no members.
+    /// Gives an operation of an element the values of its edited copy (the operation editor's
+    /// result), so the operation keeps its identity; undo puts back the values it had.
     /// </summary>
-    class ChangeOperationCommand
+    public class ChangeOperationCommand : ChangeFieldCommand<OperationField>
     {
+        public ChangeOperationCommand(IElementWithOperations owner, OperationField operation, OperationField editedOperation)
+            : base(owner, operation, editedOperation)
+        {
+        }
+
+        protected override OperationField Copy(OperationField field) => new OperationField(field);
     }
 }
