@@ -19,6 +19,8 @@ using GarreTix.Common.Commands;
 using GarreTix.Controls.ColorCombo;
 using ElleRen.Core.Commands;
 using GarreTix.Controls.FormattedTextBox.Commands;
+using SetBackgroundColorCommand = ElleRen.Core.CustomGraphics.Commands.SetBackgroundColorCommand;
+using SetBoundsCommand = ElleRen.Core.CustomGraphics.Commands.SetBoundsCommand;
 
 namespace ElleRen.Dialogs.GraphicsEditor
 {

@@ -31,6 +31,13 @@ namespace ElleRen.Core.CustomGraphics
             get { return true; }
         }
 
+        /// <summary>The GraphicsPath point types of an element's outline; null for a polygon of the points.</summary>
+        public byte[] PointTypes
+        {
+            get { return pointTypes; }
+            set { pointTypes = value; }
+        }
+
         public override void AddPoint(PointF point)
         {
             base.AddPoint(point);

@@ -34,6 +34,14 @@ namespace ElleRen.Core.CustomGraphics
             points.Add(point);
         }
 
+        /// <summary>Replaces the points (the editor's point commands put the former ones back on undo).</summary>
+        public void SetPoints(IEnumerable<PointF> newPoints)
+        {
+            List<PointF> copy = newPoints.ToList();
+            points.Clear();
+            points.AddRange(copy);
+        }
+
         public override RectangleF Bounds
         {
             get
