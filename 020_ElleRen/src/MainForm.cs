@@ -46,6 +46,9 @@ using ElleRen.Sidebars.FastEditor;
 using ElleRen.Sidebars.FieldPatterns;
 using ElleRen.Sidebars.Graphic;
 using ElleRen.Sidebars.Generation;
+using ElleRen.Sidebars.Layers;
+using ElleRen.Sidebars.Navigation;
+using ElleRen.Sidebars.Preview;
 using ElleRen.Sidebars.ProjectTree;
 using ElleRen.Sidebars.Properties;
 using ElleRen.Sidebars.SmartParser;
@@ -186,6 +189,12 @@ namespace ElleRen {
 
         #endregion
         #region Properties
+
+        private ContextMenus contextMenus;
+        /// <summary>
+        /// The diagrams' context menus, built on first use and shared by every diagram window.
+        /// </summary>
+        public ContextMenus ContextMenus => contextMenus ??= new ContextMenus(this);
 
         #region public ApplicationCommandProcessor ApplicationProcessor
         /// <summary>
@@ -1145,13 +1154,13 @@ namespace ElleRen {
                 ClearActiveToolStripStateUpdatables();
                 ToolStripBuilder builder = new ToolStripBuilder(ApplicationToolbars.Load(this));
 
-                standardToolStrip.Items.Clear();
+                standardToolStrip.ToolbarDefinition.ClearItems();
                 builder.BuildTo(this, standardToolStrip, "Standard");
                 // The builder's updatables are read after each BuildTo and merged, so both the
                 // Standard and Layout results are collected.
                 AddActiveToolStripStateUpdatables(builder.ActiveToolStripStateUpdatables);
 
-                layoutToolStrip.Items.Clear();
+                layoutToolStrip.ToolbarDefinition.ClearItems();
                 builder.BuildTo(this, layoutToolStrip, "Layout");
                 AddActiveToolStripStateUpdatables(builder.ActiveToolStripStateUpdatables);
             }
@@ -1175,7 +1184,7 @@ namespace ElleRen {
         }
 
         private void InitializeClassicMenu() {
-            classicMenuStrip.Items.Clear();
+            classicMenuStrip.Menu.ClearItems();
             // The menu strip is re-parented only when needed, so rebuilding the classic menu keeps
             // it on this form.
             if (classicMenuStrip.Parent != this) {
@@ -1187,11 +1196,7 @@ namespace ElleRen {
             builder.ShortcutKeysManager = ShortcutKeysManager.Default;
             builder.BuildTo(this, classicMenuStrip);
 
-            classicMenuStrip.Renderer = ApplicationDefaults.DefaultToolStripRenderer;
-            // The name map is cleared before rebuilding so it only holds drop-downs of the current
-            // menu.
-            dropDownMenus.Clear();
-            SetDropDownMenus(dropDownMenus, classicMenuStrip);
+            classicMenuStrip.Renderer = ApplicationDefaults.DefaultBetterToolbarRenderer;
         }
 
         /// <summary>
