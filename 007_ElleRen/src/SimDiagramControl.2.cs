@@ -578,7 +578,6 @@ namespace ElleRen
             // The editing state of the view, with its grid and the application's tool settings;
             // the diagram comes later, and the command processor with the main form.
             canvasProcessor = new CanvasProcessor(null, null, new GridSettings(this.DeviceDpi), DiagramControl.ApplicationToolSettings.Default);
-            gripLayer = new GripLayer(this);
             AttachCanvasEvents();
 
             // Both timers are created with the designer's components container so they are
@@ -784,14 +783,17 @@ namespace ElleRen
             InvalidateCanvas();
         }
 
-        private void CanvasProcessor_DragStart(object sender, ElleRen.Canvas.CanvasDragEventArgs e)
+        private void CanvasProcessor_DragStart(object sender, CanvasDragEventArgs e)
         {
-            DoDragDrop(e.DraggedObject, ElleRen.Canvas.CanvasDragDropEffectsConverter.GetDragDropEffects(e));
+            DoDragDrop(e.DraggedObject, CanvasDragDropEffectsConverter.GetDragDropEffects(e));
         }
 
         private void CanvasProcessor_ElementEditStarted(object sender, ElementEventArgs e)
         {
-            SelectAndEdit(e.Element);
+            // The editing itself starts with ElementCreated; the element being edited is scrolled
+            // into view.
+            if (e.Element != null)
+                NavigateViewIfNotVisible(Rectangle.Round(e.Element.Bounds));
         }
 
         private void CanvasProcessor_TextInputRequested(object sender, TextInputRequestEventArgs e)

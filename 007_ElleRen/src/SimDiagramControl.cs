@@ -87,7 +87,7 @@ namespace ElleRen
 
 		private int controlYear;
 		private string addTransitionText;
-		private Dictionary<ConcreteRelation, List<GarreTix.Common.Geometry.Intersection>> intersectionsCache = new Dictionary<ConcreteRelation, List<GarreTix.Common.Geometry.Intersection>>();
+		private Dictionary<ConcreteRelation, List<ElleRen.Core.DiagramRendering.Intersection>> intersectionsCache = new Dictionary<ConcreteRelation, List<ElleRen.Core.DiagramRendering.Intersection>>();
 
 		public bool DrawHopOnRelationshipIntersection
 		{
@@ -1068,7 +1068,6 @@ namespace ElleRen
 		}
 
 		private CanvasProcessor canvasProcessor;
-		private GripLayer gripLayer;
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public CanvasProcessor CanvasProcessor
@@ -1085,9 +1084,9 @@ namespace ElleRen
 		{
 			get
 			{
-				// Made with the canvas processor in the constructor; GripRenderer dereferences this
-				// without a check.
-				return gripLayer;
+				// The canvas processor's, made with it in the constructor; GripRenderer dereferences
+				// this without a check.
+				return canvasProcessor?.GripLayer;
 			}
 		}
 
