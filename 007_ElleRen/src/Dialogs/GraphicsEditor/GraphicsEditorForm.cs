@@ -21,6 +21,8 @@ using ElleRen.Core.Commands;
 using GarreTix.Controls.FormattedTextBox.Commands;
 using SetBackgroundColorCommand = ElleRen.Core.CustomGraphics.Commands.SetBackgroundColorCommand;
 using SetBoundsCommand = ElleRen.Core.CustomGraphics.Commands.SetBoundsCommand;
+using GroupCommand = ElleRen.Core.CustomGraphics.Commands.GroupCommand;
+using UngroupCommand = ElleRen.Core.CustomGraphics.Commands.UngroupCommand;
 
 namespace ElleRen.Dialogs.GraphicsEditor
 {

@@ -8,6 +8,7 @@ using ElleRen.Core.CustomGraphics;
 using ElleRen.Core.CustomGraphics.Commands;
 using ElleRen.Core.DiagramRendering.Grips;
 using ElleRen.Core.Commands;
+using MoveCommand = ElleRen.Core.CustomGraphics.Commands.MoveCommand;
 
 namespace ElleRen.Dialogs.GraphicsEditor.Tools
 {
