@@ -14,7 +14,6 @@ using System.Windows.Forms;
 using System.Linq;
 using ElleRen.Core.IO;
 using ElleRen.Core.Layouts;
-using ElleRen.Localization;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 

@@ -12,7 +12,6 @@ using GarreTix.Controls.VerticalMenu;
 using GarreTix.Localization;
 using ElleRen.Dialogs.Settings.Folders;
 using ElleRen.Dialogs.Settings.UserActions;
-using ElleRen.Api;
 using EvnoRio.Gui;
 using ElleRen.Resources.Properties;
 using FieldGroup = GarreTix.Controls.FieldList.FieldGroup;

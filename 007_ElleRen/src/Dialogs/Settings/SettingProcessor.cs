@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using GarreTix.Common.Collections;
 using ElleRen.Controls;
 using GarreTix.Controls.FieldList;
-using GarreTix.Common.Base;
 using LibGit2Sharp;
 using ElleRen.Core.Exporting;
 using ElleRen.Core.Exporting.BatchExporter;

@@ -32,7 +32,6 @@ using DocumentLibrary.Html;
 using DocumentLibrary.Pdf;
 using DocumentLibrary.Rtf;
 using ElleRen.Core.Exporting.Documentation;
-using ElleRen.Core.TextRendering;
 using Sim.DocumentLibrary.Odt;
 using TextRenderer = GarreTix.Common.TextRendering.TextRenderer;
 using ElleRen.Core.Generation.DocumentThemes;

@@ -8,7 +8,6 @@ using ElleRen.Core.CustomLists;
 using ElleRen.Core.Generation.SourceCode;
 using ElleRen.Core.Generation.Templates;
 using ElleRen.Core.Generation.TemplateEvaluating;
-using ElleRen.Core.Logging;
 using ElleRen.Core.Projecting;
 using ElleRen.Configuration;
 using ElleRen.Controls.ProjectTreePicker;

@@ -1,4 +1,3 @@
-using GarreTix.Common.Base;
 using GarreTix.Common.Drawing;
 using GarreTix.Common.Gui.Utils;
 using GarreTix.Common.Utils;
