@@ -1,17 +1,15 @@
 using System.Collections.Generic;
-using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Commands;
-using ElleRen.Core.Commands.CommandCategories;
-using ElleRen.Core.TextRendering;
-using ElleRen.Core.TextRendering.Objects;
+using GarreTix.Common.Commands;
+using GarreTix.Common.TextRendering;
+using GarreTix.Common.TextRendering.Objects;
 using System.Linq;
 
-namespace ElleRen.Controls.FormattedTextBox.Commands {
+namespace GarreTix.Controls.FormattedTextBox.Commands {
 	/// <summary>
 	/// Undoable on/off switch for one border side of a set of cells; the first cell decides the
 	/// direction for all of them.
 	/// </summary>
-	public class ToggleCellBorderCommand : Command, INonProjectCommand {
+	public class ToggleCellBorderCommand : Command, ITextEditorCommand, INonProjectCommand {
 		private List<TableCell> cells = new List<TableCell>();
 
 		private BorderType borderType;
@@ -71,10 +69,6 @@ namespace ElleRen.Controls.FormattedTextBox.Commands {
 
 		public override void Redo() {
 			Execute();
-		}
-
-		public ILocalContextEditor GetContextEditor( ApplicationCommandProcessor applicationContext ) {
-			return applicationContext.ContextTextEditor;
 		}
 	}
 }
