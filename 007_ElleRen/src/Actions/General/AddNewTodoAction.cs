@@ -1,6 +1,7 @@
 using ElleRen.Actions.Sidebars;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Projecting.Management;
+using ElleRen.ProjectManagement.Data;
 
 namespace ElleRen.Actions.General
 {

@@ -1,6 +1,5 @@
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
-using ElleRen.Core.Generation.Styling;
 using ElleRen.Core.Projecting.Styles;
 using ElleRen.Core;
 using ElleRen.Core.Projecting;
