@@ -1,6 +1,5 @@
 using System.Drawing;
 using GarreTix.Common.TextRendering.Objects;
-using GarreTix.Controls.FormattedTextBox.Dialogs;
 using ElleRen.Core.CommandProcessing;
 
 namespace ElleRen.Actions.Format;

@@ -1,6 +1,7 @@
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Duplication;
 using ElleRen.Core.Projecting;
+using ElleRen.Forms;
 
 namespace ElleRen.Actions.Versioning
 {
