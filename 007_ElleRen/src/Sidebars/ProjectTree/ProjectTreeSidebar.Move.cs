@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GarreTix.Common.Cloning;
 using GarreTix.Common.Commands;
 using GarreTix.Controls.FastTree;
 using ElleRen.Core.Projecting;
@@ -33,8 +32,7 @@ namespace ElleRen.Sidebars.ProjectTree {
 			var target = targetItem as IOrderableItem;
 			if (!(draggedItem is IOrderableItem) || target == null)
 				return Enumerable.Empty<Command>();
-			var cloner = new Cloner(new Type[] { typeof(Diagram) }) { AllowCopyReferences = true };
-			var copy = cloner.Clone((IOrderableItem)draggedItem);
+			var copy = ElleRen.Core.Utils.DiagramClipboardUtils.CreateCloner(draggedItem).Clone((IOrderableItem)draggedItem);
 			IOrderableItem newParent = droppedPosition == CursorNodePosition.Inside ? target : target.GetParent();
 			if (newParent == null || !newParent.CanBeSubItem(copy))
 				return Enumerable.Empty<Command>();

@@ -64,6 +64,7 @@ namespace ElleRen.Core.Filters
                 case "and": filter = AndFilter.Load(xelem); break;
                 case "stereotype": filter = StereotypeFilter.Load(xelem); break;
                 case "type": filter = TypeFilter.Load(xelem); break;
+                case "author": filter = AuthorFilter.Load(xelem); break;
                 default: return null;
             }
             filter.IsCaseSensitive = XmlUtils.GetValue(xelem.Attribute("case-sensitive")) == "true";

@@ -112,7 +112,7 @@ namespace ElleRen.Core.Utils
             List<object> items = GetClipboardItems();
             if (items == null || items.Count == 0)
                 return null;
-            var cloner = new Cloner(new Type[] { typeof(Diagram) }) { AllowCopyReferences = true };
+            Cloner cloner = CreateCloner(items[0]);
             List<object> clones = items.Select(x => cloner.Clone(x)).ToList();
             var originalIds = new Dictionary<IModelElement, string>();
             foreach (IModelElement element in clones.OfType<IConcreteDiagramElement>().Select(x => x.ModelElement)
@@ -123,6 +123,22 @@ namespace ElleRen.Core.Utils
             }
             return new PasteResult(clones.OfType<IConcreteDiagramElement>().ToList(), clones.OfType<Diagram>().ToList(),
                 clones.OfType<Folder>().ToList(), clones.OfType<BaseField>().ToList(), originalIds);
+        }
+
+        /// <summary>
+        /// A cloner for items of the kind of <paramref name="item"/>: what holds the items (the
+        /// project, and for elements and fields their folders and diagrams) is referred to, not
+        /// copied; one cloner serves all the items, so references between them lead to the clones.
+        /// </summary>
+        public static Cloner CreateCloner(object item)
+        {
+            var cloner = new Cloner(new Type[] { typeof(Diagram) }) { AllowCopyReferences = true };
+            cloner.DoNotCloneTypes.Add(typeof(Project));
+            if (!(item is Folder))
+                cloner.DoNotCloneTypes.Add(typeof(Folder));
+            if (!(item is Folder) && !(item is Diagram))
+                cloner.DoNotCloneTypes.Add(typeof(Diagram));
+            return cloner;
         }
 
         /// <summary>
