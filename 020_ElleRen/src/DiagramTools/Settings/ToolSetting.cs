@@ -50,6 +50,10 @@ namespace ElleRen.Core.Diagramming.Tools.Settings
             {
                 return SelectionToolSetting.FromXElement(content);
             }
+            if (content.Name == "pan-tool-settings")
+            {
+                return PanToolSetting.FromXElement(content);
+            }
             return null;
         }
     }
