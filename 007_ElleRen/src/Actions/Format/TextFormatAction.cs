@@ -1,7 +1,8 @@
 using GarreTix.Common.TextRendering;
 using GarreTix.Controls.FormattedTextBox;
+using GarreTix.Controls.FormattedTextBox.Dialogs;
 using ElleRen.Core.CommandProcessing;
-using IFormattedTextEditor = ElleRen.Core.CommandProcessing.IFormattedTextEditor;
+using IFormattedTextEditor = GarreTix.Controls.FormattedTextBox.IFormattedTextEditor;
 
 namespace ElleRen.Actions.Format;
 
