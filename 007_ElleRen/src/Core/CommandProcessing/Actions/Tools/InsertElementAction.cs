@@ -129,7 +129,7 @@ namespace ElleRen.Core.CommandProcessing.Actions.Tools
                     // elements are read from separate results.
                     CreationResult<ConcreteRelation> entityCreationResult = entityTool.CreateNewEntity();
                     ConcreteRelation createdElement = entityTool.CreateNewEntity().CreatedElement;
-                    IAbstractRelation modelElement = createdElement.ModelElement;
+                    IAbstractRelation modelElement = createdElement.ModelElement as IAbstractRelation;
                     IReadOnlyList<IModelElement> modelElements = entityTool.CreateNewEntity().CreatedModelElements;
 
                     RectangleF defaultBounds = Context.Processor.Canvas.GetFreePosition(new Size(150, 150));
@@ -158,7 +158,7 @@ namespace ElleRen.Core.CommandProcessing.Actions.Tools
                     {
                         CreationResult<ConcreteRelation> entityCreationResult = entityTool.CreateNewEntity();
                         ConcreteRelation createdElement = entityCreationResult.CreatedElement;
-                        IAbstractRelation modelElement = createdElement.ModelElement;
+                        IAbstractRelation modelElement = createdElement.ModelElement as IAbstractRelation;
                         IReadOnlyList<IModelElement> modelElements = entityCreationResult.CreatedModelElements;
 
                         if (modelElement is IAbstractRelation relationElement && createdElement is ConcreteRelation rel)
