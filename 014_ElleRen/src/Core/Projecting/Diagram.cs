@@ -293,7 +293,20 @@ namespace ElleRen.Core.Projecting
             xw.WriteAttributeString("name", Name ?? "");
             xw.WriteAttributeString("size", Size.Width.ToString(CultureInfo.InvariantCulture) + ";" + Size.Height.ToString(CultureInfo.InvariantCulture) + ";" + Size.Unit.Symbol + ";" + Size.Type);
             SaveOtherAttributes(xw);
+            if (!string.IsNullOrEmpty(CreatedByTemplate)) xw.WriteAttributeString("created-by-template", CreatedByTemplate);
             if (!string.IsNullOrEmpty(Documentation)) xw.WriteElementString("documentation", Documentation);
+            if (ActiveFields.Count > 0)
+            {
+                xw.WriteStartElement("active-fields");
+                foreach (var field in ActiveFields)
+                {
+                    xw.WriteStartElement("active-field");
+                    xw.WriteAttributeString("element", field.ElementIid ?? "");
+                    if (!string.IsNullOrEmpty(field.FieldId)) xw.WriteAttributeString("field", field.FieldId);
+                    xw.WriteEndElement();
+                }
+                xw.WriteEndElement();
+            }
             xw.WriteStartElement("layers");
             foreach (DiagramLayer layer in layers) layer.Save(xw);
             xw.WriteEndElement();
@@ -321,6 +334,9 @@ namespace ElleRen.Core.Projecting
                     size.Length >= 4 ? LengthUnit.GetBySymbol(size[2], LengthUnit.Pixel) : LengthUnit.Pixel,
                     size.Length >= 4 && Enum.TryParse(size[3], out DiagramSizeType sizeType) ? sizeType : DiagramSizeType.Fixed);
             diagram.Documentation = (string)elem.Element("documentation");
+            diagram.CreatedByTemplate = (string)elem.Attribute("created-by-template");
+            foreach (XElement field in elem.Element("active-fields")?.Elements("active-field") ?? Enumerable.Empty<XElement>())
+                diagram.ActiveFields.Add(new DiagramTemplates.ActiveField((string)field.Attribute("element"), (string)field.Attribute("field")));
             diagram.LoadOtherData(elem);
             XElement layersElement = elem.Element("layers");
             if (layersElement != null)
@@ -371,6 +387,15 @@ namespace ElleRen.Core.Projecting
         }
 
         private readonly List<TaggedValue> taggedValues = new List<TaggedValue>();
+
+        /// <summary>The fields that the user fills in, in turn (those of the template the diagram was made from).</summary>
+        public List<DiagramTemplates.ActiveField> ActiveFields { get; } = new List<DiagramTemplates.ActiveField>();
+
+        /// <summary>The template that the diagram is, while it is opened for editing; null for a diagram of a project.</summary>
+        public DiagramTemplates.DiagramTemplate Template { get; set; }
+
+        /// <summary>The id of the template the diagram was made from; null for none.</summary>
+        public string CreatedByTemplate { get; set; }
 
         /// <summary>A locked diagram takes no changes from the canvas.</summary>
         public bool Locked { get; set; }
