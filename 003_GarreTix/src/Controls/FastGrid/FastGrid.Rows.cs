@@ -68,8 +68,8 @@ public partial class FastGrid
 
     public GridColumn CurrentColumn => currentColumnIndex >= 0 ? data.GetColumn(currentColumnIndex) : null;
 
-    /// <summary>The first row below the fixed rows, or null while there is none.</summary>
-    public GridRow FirstRow => data.Rows.FirstOrDefault(r => !r.IsFixed());
+    /// <summary>The index of the first row below the fixed rows.</summary>
+    public int FirstRow => data.FixedRows;
 
     /// <summary>Adds the column after the last one, unless it already names its index.</summary>
     public GridColumn AddColumn(GridColumn column)
@@ -141,6 +141,18 @@ public partial class FastGrid
             data.SetCells(row.Index, values);
         data.UpdateLayout();
         UpdateScrollBars();
+        Invalidate();
+        return row;
+    }
+
+    /// <summary>Adds a row built beforehand (its values and tag set); with select it becomes the current, selected row.</summary>
+    public GridRow AddRow(GridRow row, bool select)
+    {
+        data.AddRow(row);
+        data.UpdateLayout();
+        UpdateScrollBars();
+        if (select)
+            SetCurrentCell(row.Index, Math.Max(0, data.FixedColumns), false);
         Invalidate();
         return row;
     }
