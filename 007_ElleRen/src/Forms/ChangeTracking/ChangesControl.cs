@@ -8,13 +8,13 @@ using ElleRen.Core.Projecting;
 namespace ElleRen.Forms.ChangeTracking
 {
     /// <summary>
-    /// The tracked changes of one element: its change state and what differs from its previous
-    /// state, as the element's comparer with that state finds it.
+    /// The tracked changes of one item (an element, a diagram, a folder): its change state and what
+    /// differs from its previous state, as the item's comparer with that state finds it.
     /// </summary>
     public class ChangesControl : UserControl, ILocalizable
     {
         private readonly TreeView changesTree = new TreeView { Name = "changesTree", Dock = DockStyle.Fill, BorderStyle = BorderStyle.None, HideSelection = false };
-        private IModelElement changeElement;
+        private IChangeTrackingPrincipal changeItem;
 
         public ChangesControl()
         {
@@ -24,10 +24,17 @@ namespace ElleRen.Forms.ChangeTracking
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IModelElement ChangeElement
         {
-            get { return changeElement; }
+            get { return changeItem as IModelElement; }
+            set { ChangeItem = value; }
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IChangeTrackingPrincipal ChangeItem
+        {
+            get { return changeItem; }
             set
             {
-                changeElement = value;
+                changeItem = value;
                 UpdateChanges();
             }
         }
@@ -50,11 +57,11 @@ namespace ElleRen.Forms.ChangeTracking
         {
             changesTree.BeginUpdate();
             changesTree.Nodes.Clear();
-            if (changeElement != null)
+            if (changeItem != null)
             {
-                var root = changesTree.Nodes.Add(changeElement.Name + " (" + changeElement.ChangeTrackingState + ")");
-                ComparisonResult result = (changeElement as IChangeTrackingPrincipal)?.PreviousState != null
-                    ? ((IChangeTrackingPrincipal)changeElement).GetComparerWithPreviousState()?.Compare()
+                var root = changesTree.Nodes.Add((changeItem as INamedItem)?.Name + " (" + changeItem.ChangeTrackingState + ")");
+                ComparisonResult result = changeItem.PreviousState != null
+                    ? changeItem.GetComparerWithPreviousState()?.Compare()
                     : null;
                 if (result != null)
                     AddDetails(root.Nodes, result.Details);
