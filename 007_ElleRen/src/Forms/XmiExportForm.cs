@@ -18,7 +18,7 @@ namespace ElleRen
 		public override string LocalizedFormName => "XmiExportForm";
 
 		public XmiExportForm(Project project)
-			: this(project, new CheckedListBox { IntegralHeight = false, CheckOnClick = true })
+			: this(project, new CheckedListBox { IntegralHeight = false, CheckOnClick = true, FormattingEnabled = true })
 		{
 		}
 

@@ -15,7 +15,7 @@ namespace ElleRen.Forms.Macro
 	{
 		private readonly MacroProgram macro;
 		private readonly TextBox nameTextBox = new TextBox();
-		private readonly ListBox stepList = new ListBox { IntegralHeight = false, HorizontalScrollbar = true };
+		private readonly ListBox stepList = new ListBox { IntegralHeight = false, HorizontalScrollbar = true, FormattingEnabled = true };
 
 		public override string LocalizedFormName => "MacroForm";
 
