@@ -546,6 +546,49 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition SendToBack = Order(nameof(SendToBack), Core.Commands.OrderType.BringToBack);
     public static readonly CommandDefinition ForwardOne = Order(nameof(ForwardOne), Core.Commands.OrderType.ForwardOne);
     public static readonly CommandDefinition BackOne = Order(nameof(BackOne), Core.Commands.OrderType.BackOne);
+    public static readonly CommandDefinition DistributeHorizontalLeft = Distribute(nameof(DistributeHorizontalLeft), Core.Commands.Layout.DistributeType.HorizontalLeft);
+    public static readonly CommandDefinition DistributeHorizontalCenter = Distribute(nameof(DistributeHorizontalCenter), Core.Commands.Layout.DistributeType.HorizontalCenter);
+    public static readonly CommandDefinition DistributeHorizontalRight = Distribute(nameof(DistributeHorizontalRight), Core.Commands.Layout.DistributeType.HorizontalRight);
+    public static readonly CommandDefinition HorizontalSameSpace = Distribute(nameof(HorizontalSameSpace), Core.Commands.Layout.DistributeType.HorizontalSameSpaces);
+    public static readonly CommandDefinition DistributeVerticalTop = Distribute(nameof(DistributeVerticalTop), Core.Commands.Layout.DistributeType.VerticalTop);
+    public static readonly CommandDefinition DistributeVerticalCenter = Distribute(nameof(DistributeVerticalCenter), Core.Commands.Layout.DistributeType.VerticalCenter);
+    public static readonly CommandDefinition DistributeVerticalBottom = Distribute(nameof(DistributeVerticalBottom), Core.Commands.Layout.DistributeType.VerticalBottom);
+    public static readonly CommandDefinition VerticalSameSpace = Distribute(nameof(VerticalSameSpace), Core.Commands.Layout.DistributeType.VerticalSameSpaces);
+    public static readonly CommandDefinition MakeSameWidth = MakeSame(nameof(MakeSameWidth), Core.Commands.MakeSameType.Width);
+    public static readonly CommandDefinition MakeSameHeight = MakeSame(nameof(MakeSameHeight), Core.Commands.MakeSameType.Height);
+    public static readonly CommandDefinition MakeSameBoth = MakeSame(nameof(MakeSameBoth), Core.Commands.MakeSameType.Both);
+    public static readonly CommandDefinition RotateBy45 = Rotate(nameof(RotateBy45), 45, true);
+    public static readonly CommandDefinition RotateBy90 = Rotate(nameof(RotateBy90), 90, true);
+    public static readonly CommandDefinition RotateBy135 = Rotate(nameof(RotateBy135), 135, true);
+    public static readonly CommandDefinition RotateBy180 = Rotate(nameof(RotateBy180), 180, true);
+    public static readonly CommandDefinition RotateBy225 = Rotate(nameof(RotateBy225), 225, true);
+    public static readonly CommandDefinition RotateBy270 = Rotate(nameof(RotateBy270), 270, true);
+    public static readonly CommandDefinition RotateBy315 = Rotate(nameof(RotateBy315), 315, true);
+    public static readonly CommandDefinition ResetRotation = Rotate(nameof(ResetRotation), 0, false);
+    public static readonly CommandDefinition LockElement = new(Default, nameof(LockElement), x => x.GetSelectedElements() is { Count: > 0 } items ? new Core.Commands.SwitchCommands.LockUnlockCommand(items, true) : null);
+    public static readonly CommandDefinition UnlockElement = new(Default, nameof(UnlockElement), x => x.GetSelectedElements() is { Count: > 0 } items ? new Core.Commands.SwitchCommands.LockUnlockCommand(items, false) : null);
+    public static readonly CommandDefinition AutoSize = new(Default, nameof(AutoSize), x => x.GetSelectedElements() is { Count: > 0 } items ? new Core.Commands.AutoSizeCommand(items, false) : null);
+
+    private static CommandDefinition Distribute(string name, Core.Commands.Layout.DistributeType type)
+    {
+        return new(Default, name, x => x.GetSelectedElements() is { Count: > 1 } items ? new Core.Commands.Layout.DistributeCommand(items, type) : null);
+    }
+
+    /// <summary>
+    /// The element in context is the one the others take the size of.
+    /// </summary>
+    private static CommandDefinition MakeSame(string name, Core.Commands.MakeSameType type)
+    {
+        return new(Default, name, x => x.GetSelectedElements() is { Count: > 1 } items ? new Core.Commands.MakeSameCommand(x.Element ?? items[0], items, type) : null);
+    }
+
+    /// <summary>
+    /// By the angle on top of the current rotation, or to the angle when addAngle is false.
+    /// </summary>
+    private static CommandDefinition Rotate(string name, float angle, bool addAngle)
+    {
+        return new(Default, name, x => x.GetSelectedElements() is { Count: > 0 } items ? new Core.Commands.RotateCommand(items, angle, addAngle) : null);
+    }
 
     /// <summary>
     /// A new folder in the context folder, or at the project's top when there is none.
