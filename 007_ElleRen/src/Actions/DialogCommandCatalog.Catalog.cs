@@ -565,30 +565,24 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition RotateBy270 = Rotate(nameof(RotateBy270), 270, true);
     public static readonly CommandDefinition RotateBy315 = Rotate(nameof(RotateBy315), 315, true);
     public static readonly CommandDefinition ResetRotation = Rotate(nameof(ResetRotation), 0, false);
-    public static readonly CommandDefinition LockElement = new(Default, nameof(LockElement), x => x.GetSelectedElements() is { Count: > 0 } items ? new Core.Commands.SwitchCommands.LockUnlockCommand(items, true) : null);
-    public static readonly CommandDefinition UnlockElement = new(Default, nameof(UnlockElement), x => x.GetSelectedElements() is { Count: > 0 } items ? new Core.Commands.SwitchCommands.LockUnlockCommand(items, false) : null);
-    public static readonly CommandDefinition AutoSize = new(Default, nameof(AutoSize), x => x.GetSelectedElements() is { Count: > 0 } items ? new Core.Commands.AutoSizeCommand(items, false) : null);
+    public static readonly CommandDefinition LockElement = OnSelection(nameof(LockElement), 1, (x, items) => new Core.Commands.SwitchCommands.LockUnlockCommand(items, true));
+    public static readonly CommandDefinition UnlockElement = OnSelection(nameof(UnlockElement), 1, (x, items) => new Core.Commands.SwitchCommands.LockUnlockCommand(items, false));
+    public static readonly CommandDefinition AutoSize = OnSelection(nameof(AutoSize), 1, (x, items) => new Core.Commands.AutoSizeCommand(items, false));
 
     private static CommandDefinition Distribute(string name, Core.Commands.Layout.DistributeType type)
-    {
-        return new(Default, name, x => x.GetSelectedElements() is { Count: > 1 } items ? new Core.Commands.Layout.DistributeCommand(items, type) : null);
-    }
+        => OnSelection(name, 2, (x, items) => new Core.Commands.Layout.DistributeCommand(items, type));
 
     /// <summary>
     /// The element in context is the one the others take the size of.
     /// </summary>
     private static CommandDefinition MakeSame(string name, Core.Commands.MakeSameType type)
-    {
-        return new(Default, name, x => x.GetSelectedElements() is { Count: > 1 } items ? new Core.Commands.MakeSameCommand(x.Element ?? items[0], items, type) : null);
-    }
+        => OnSelection(name, 2, (x, items) => new Core.Commands.MakeSameCommand(x.Element ?? items[0], items, type));
 
     /// <summary>
     /// By the angle on top of the current rotation, or to the angle when addAngle is false.
     /// </summary>
     private static CommandDefinition Rotate(string name, float angle, bool addAngle)
-    {
-        return new(Default, name, x => x.GetSelectedElements() is { Count: > 0 } items ? new Core.Commands.RotateCommand(items, angle, addAngle) : null);
-    }
+        => OnSelection(name, 1, (x, items) => new Core.Commands.RotateCommand(items, angle, addAngle));
 
     /// <summary>
     /// A new folder in the context folder, or at the project's top when there is none.
@@ -598,13 +592,18 @@ public partial class DialogCommandCatalog
         : new Core.Commands.AddFolderCommand(x.Project, new Core.Projecting.Folder(x.Project)));
 
     private static CommandDefinition Align(string name, Core.Commands.Layout.AligmentType type)
-    {
-        return new(Default, name, x => x.GetSelectedElements() is { Count: > 0 } items ? new Core.Commands.Layout.AlignmentCommand(items, type) : null);
-    }
+        => OnSelection(name, 1, (x, items) => new Core.Commands.Layout.AlignmentCommand(items, type));
 
     private static CommandDefinition Order(string name, Core.Commands.OrderType type)
+        => OnSelection(name, 1, (x, items) => x.Diagram == null ? null : new Core.Commands.OrderCommand(x.Diagram, items, type));
+
+    /// <summary>
+    /// A command on the selected elements, made only when at least minCount of them are selected.
+    /// </summary>
+    private static CommandDefinition OnSelection(string name, int minCount,
+        System.Func<CommandContext, System.Collections.Generic.List<Core.Projecting.IConcreteDiagramElement>, global::GarreTix.Common.Commands.Command> create)
     {
-        return new(Default, name, x => x.Diagram != null && x.GetSelectedElements() is { Count: > 0 } items ? new Core.Commands.OrderCommand(x.Diagram, items, type) : null);
+        return new(Default, name, x => x.GetSelectedElements() is { } items && items.Count >= minCount ? create(x, items) : null);
     }
 
     private static CommandDefinition FitZoom(string name, Core.ZoomType zoomType)
