@@ -168,6 +168,8 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition CopyDiagramAsBitmap = new(Default, nameof(CopyDiagramAsBitmap), actionFactory: x => new global::ElleRen.Actions.Diagrams.CopyDiagramAsBitmapAction(x));
     public static readonly CommandDefinition CopyDiagramAsMetafile = new(Default, nameof(CopyDiagramAsMetafile), actionFactory: x => new global::ElleRen.Actions.Diagrams.CopyDiagramAsMetafileAction(x));
     public static readonly CommandDefinition CreateDesignPattern = new(Default, nameof(CreateDesignPattern), actionFactory: x => new global::ElleRen.Actions.Tools.CreateDesignPatternAction(x));
+    public static readonly CommandDefinition OpenDiagramTemplate = new(Default, nameof(OpenDiagramTemplate), arguments: new[] { new ArgumentDefinition("TemplateId", typeof(string)) },
+        actionFactory: x => new OpenDiagramTemplateAction(x, x.Argument<string>(0)));
     public static readonly CommandDefinition CreateDiagramTemplate = new(Default, nameof(CreateDiagramTemplate), actionFactory: x => new global::ElleRen.Actions.Tools.CreateDiagramTemplateAction(x));
     public static readonly CommandDefinition CreateNewDiagramVersion = new(Default, nameof(CreateNewDiagramVersion), actionFactory: x => new global::ElleRen.Actions.Versioning.CreateNewDiagramVersionAction(x));
     public static readonly CommandDefinition CreateNewElementVersion = new(Default, nameof(CreateNewElementVersion), actionFactory: x => new global::ElleRen.Actions.Versioning.CreateNewElementVersionAction(x));
