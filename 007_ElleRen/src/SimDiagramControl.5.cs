@@ -30,6 +30,7 @@ using ElleRen.Core.Diagramming.Connecting;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.MetaModel;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.DiagramTemplates;
 using ElleRen.Core.Projecting.Fields;
 using ElleRen.Core.Projecting.Settings;
 using ElleRen.Core.Projecting.Types;
