@@ -13,11 +13,8 @@ using ElleRen.AppTutorial;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Diagramming;
-using ElleRen.Core.Diagramming.Renderers;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.Tools.Catalogs;
-using ElleRen.Core.Elements;
-using ElleRen.Core.Diagramming.Events;
 using ElleRen.Synchro;
 
 using ThirdPartyRepositoryBrowser;

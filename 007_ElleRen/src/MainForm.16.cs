@@ -6,7 +6,6 @@ using System.Drawing;
 
 using ElleRen.Resources.Properties;
 using ElleRen.Core;
-using ElleRen.Core.Configuration;
 using ElleRen.Synchro;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.Tools.Catalogs;
@@ -20,7 +19,6 @@ using GarreTix.Controls.Base;
 using GarreTix.Controls;
 
 using ElleRen.Svg;
-using ElleRen.Core.Support;
 
 using Button = GarreTix.Controls.ExpanderToolbar.Button;
 

@@ -1,7 +1,6 @@
 namespace ElleRen
 {
 	using Dialogs;
-	using GarreTix.Collections;
 	using GarreTix.Controls;
 	using GarreTix.Controls.Base;
 	using GarreTix.Controls.ExpanderToolbar;
@@ -14,10 +13,8 @@ namespace ElleRen
 	using ElleRen.Core.Diagramming.Tools;
 	using ElleRen.Core.Diagramming.Tools.Catalogs;
 	using ElleRen.Core.Diagramming.Tools.CustomDiagram;
-	using ElleRen.Core.History;
 	using ElleRen.Core.MetaModel;
 	using ElleRen.Core.Projecting;
-	using ElleRen.Core.Validation;
 	using ElleRen.Gui;
 	using ThirdPartyRepositoryBrowser.Core;
 	using System;

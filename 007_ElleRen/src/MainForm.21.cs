@@ -8,7 +8,6 @@ using GarreTix.Localization;
 using ElleRen.AppTutorial;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Configuration;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.Tools.Catalogs;

@@ -13,7 +13,6 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.Tools.Catalogs;
-using ElleRen.Core.Diagramming.Views;
 using ElleRen.Licensing;
 using ElleRen.Properties;
 using ElleRen.Resources.Properties;

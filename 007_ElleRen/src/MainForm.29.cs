@@ -13,7 +13,6 @@ using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.Diagramming.Tools.Catalogs;
-using ElleRen.Localization;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 using ThirdPartyRepositoryBrowser;

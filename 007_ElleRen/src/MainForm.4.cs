@@ -8,18 +8,9 @@ using System.Windows.Forms;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Diagramming;
-using ElleRen.Core.Diagramming.DiagramConnectionPointTargeting;
-using ElleRen.Core.Diagramming.DiagramItemSelecting;
-using ElleRen.Core.Diagramming.DiagramItemTargeting;
-using ElleRen.Core.Diagramming.DiagramPositioning;
-using ElleRen.Core.Diagramming.DiagramViews;
-using ElleRen.Core.Diagramming.ElementSelecting;
-using ElleRen.Core.Diagramming.Helpers;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.Tools.Catalogs;
-using ElleRen.Core.Diagramming.Tools.CatalogSelecting;
 using ElleRen.Core.Helpers;
-using ElleRen.Core.Validation;
 using ElleRen.Drawing;
 using ElleRen.AppTutorial;
 

@@ -18,7 +18,6 @@ using ElleRen.Core.Dialogs;
 using ElleRen.Core.ProjectXml;
 using ElleRen.Client.Gui.Helpers;
 using ElleRen.Saving;
-using ElleRen.ProjectXml;
 using ThirdPartyRepositoryBrowser.Core;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Commands;

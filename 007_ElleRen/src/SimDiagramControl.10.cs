@@ -7,7 +7,6 @@ using GarreTix.Common;
 using GarreTix.Common.Commands;
 using GarreTix.Common.Gui.Resizing;
 using GarreTix.Common.Gui.Scrollable;
-using GarreTix.Common.ObjectModel;
 using GarreTix.Common.TextRendering;
 using GarreTix.Common.Utils;
 using GarreTix.Controls.BetterToolbars.Menu;

@@ -11,7 +11,6 @@ using GarreTix.Common.Drawing;
 using GarreTix.Common.Gui.Rendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.MetaModel;
-using ElleRen.Core.Xml;
 using System.Windows.Forms;
 using ElleRen.Properties;
 using GarreTix.Controls.Base;

@@ -15,7 +15,6 @@ using GarreTix.Common.Gui;
 using GarreTix.Common.Gui.Utils;
 using ElleRen.Forms;
 using ElleRen.Dialogs.Print;
-using ElleRen.Localization;
 using System.ComponentModel;
 using ElleRen.Controls;
 using System.Xml.Linq;

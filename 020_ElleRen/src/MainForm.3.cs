@@ -10,7 +10,6 @@ namespace ElleRen {
     using ElleRen.AutoUpdate;
     using ElleRen.Core;
     using ElleRen.Core.CommandProcessing;
-    using ElleRen.Diagrams;
     using ElleRen.Forms;
     using ElleRen.RibbonDefinition;
     using GarreTix.Controls.Base;
