@@ -1,0 +1,77 @@
+using System;
+using ElleRen.Core.ChangeTracking;
+
+namespace ElleRen.Core.Projecting.Mapping
+{
+    /// <summary>
+    /// A mapping between the elements of two diagrams, an item of the project tree: its id, name,
+    /// the diagram mapped from and the diagram mapped to, and its tracked change state.
+    /// </summary>
+    public class MappingDefinition : IIdentifiableProjectItem, IChangeTrackable
+    {
+        private string name;
+        private Diagram fromDiagram;
+        private Diagram toDiagram;
+
+        public MappingDefinition(Project project, string name)
+        {
+            Project = project;
+            Uid = Guid.NewGuid().ToString();
+            CreationDate = DateTime.Now;
+            this.name = name;
+        }
+
+        public string Uid { get; set; }
+        public DateTime CreationDate { get; private set; }
+        public string TypeName { get { return "mapping-definition"; } }
+        public Project Project { get; set; }
+
+        public string Name
+        {
+            get { return name; }
+            set { if (name != value) { name = value; MarkAsChanged(); } }
+        }
+
+        /// <summary>The diagram whose elements are mapped.</summary>
+        public Diagram FromDiagram
+        {
+            get { return fromDiagram; }
+            set { if (fromDiagram != value) { fromDiagram = value; MarkAsChanged(); } }
+        }
+
+        /// <summary>The diagram the elements are mapped to.</summary>
+        public Diagram ToDiagram
+        {
+            get { return toDiagram; }
+            set { if (toDiagram != value) { toDiagram = value; MarkAsChanged(); } }
+        }
+
+        public ChangeTrackingState ChangeTrackingState { get; set; }
+        public IChangeTrackingPrincipal PreviousState { get; set; }
+
+        public void MarkAsChanged()
+        {
+            if (ChangeTrackingState == ChangeTrackingState.Unchanged && Project != null && Project.TrackedChanges)
+                ChangeTrackingState = ChangeTrackingState.Changed;
+        }
+
+        public bool IsChangeOf(IChangeTrackable item)
+        {
+            return item is MappingDefinition other && other.Uid == Uid && other != this;
+        }
+
+        public void InvalidateLayoutOfAllInstances() { }
+        public void RegisterReferences() { }
+        public void UnregisterReferences() { }
+
+        public bool IsIdentifyingReference(IIdentifiableProjectItem item)
+        {
+            return false;
+        }
+
+        public override string ToString()
+        {
+            return name;
+        }
+    }
+}
