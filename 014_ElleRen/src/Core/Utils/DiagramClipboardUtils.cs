@@ -132,12 +132,9 @@ namespace ElleRen.Core.Utils
         /// </summary>
         public static Cloner CreateCloner(object item)
         {
-            var cloner = new Cloner(new Type[] { typeof(Diagram) }) { AllowCopyReferences = true };
-            cloner.DoNotCloneTypes.Add(typeof(Project));
-            if (!(item is Folder))
+            var cloner = new ElleRen.Core.Cloning.ProjectCloner(true, !(item is Folder) && !(item is Diagram));
+            if (item is Diagram)
                 cloner.DoNotCloneTypes.Add(typeof(Folder));
-            if (!(item is Folder) && !(item is Diagram))
-                cloner.DoNotCloneTypes.Add(typeof(Diagram));
             return cloner;
         }
 
