@@ -58,6 +58,12 @@ namespace ElleRen.Core
             return new GarreTixPath(PathKind.LocalComputer, text);
         }
 
+        /// <summary>Whether the path stands on its own: a web address, or a path on this computer that starts at a root.</summary>
+        public static bool IsPathRooted(GarreTixPath path)
+        {
+            return path != null && (path.Kind != PathKind.LocalComputer || System.IO.Path.IsPathRooted(path.Path));
+        }
+
         public static GarreTixPath Combine(GarreTixPath path, string name)
         {
             if (path.Kind == PathKind.LocalComputer)

@@ -36,6 +36,9 @@ namespace ElleRen.Core.CustomGraphics
         /// </summary>
         public GarreTixPath Filename { get; private set; }
 
+        /// <summary>The graphic's name: the one its element gives, else its file's name.</summary>
+        public string Name => (string)source?.Attribute("name") ?? (Filename == null ? null : System.IO.Path.GetFileNameWithoutExtension(Filename.Path));
+
         /// <summary>
         /// Loads the graphic of the given file; null where the file holds none.
         /// </summary>

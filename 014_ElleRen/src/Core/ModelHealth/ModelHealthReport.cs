@@ -11,6 +11,9 @@ namespace ElleRen.Core.ModelHealth
     {
         public List<ModelHealthIssue> Issues { get; }
 
+        /// <summary>A line that sums the report up for the sidebar; null where the check gives none.</summary>
+        public string Summary { get; set; }
+
         public int Score => HealthScorePresentation.Clamp(100 - Issues.Sum(x => x.ScoreImpact));
 
         public ModelHealthReport(IEnumerable<ModelHealthIssue> issues)

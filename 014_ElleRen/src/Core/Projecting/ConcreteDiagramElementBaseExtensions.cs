@@ -90,5 +90,17 @@ namespace ElleRen.Core.Projecting
             }
             return elementSpecs;
         }
+
+        /// <summary>The states (bases) of the model elements; null for null input, as GetBases of diagram elements.</summary>
+        public static List<ModelElementBase> GetBases<T>(this IEnumerable<T> elements) where T : IModelElement
+        {
+            return elements?.Select(x => x?.Base).ToList();
+        }
+
+        /// <summary>The model element of each state; null for null input.</summary>
+        public static List<IModelElement> GetModels(this IEnumerable<ModelElementBase> elements)
+        {
+            return elements?.Select(x => (IModelElement)x?.Model).ToList();
+        }
     }
 }

@@ -53,6 +53,13 @@ namespace ElleRen.Core.Projecting
             version++;
         }
 
+        /// <summary>Takes every element out of the layer (the diagram's other layers keep theirs).</summary>
+        public void Clear()
+        {
+            elements.Clear();
+            version++;
+        }
+
         public bool RemoveElement(IConcreteDiagramElement element)
         {
             if (!elements.Remove(element)) return false;

@@ -117,6 +117,27 @@ namespace ElleRen.Core.Projecting
             get { return Model?.Uid; }
         }
 
+        public string TypeName
+        {
+            get { return Model?.TypeName; }
+        }
+
+        public string GetDescribedName()
+        {
+            return Model?.GetDescribedName();
+        }
+
+        public void InitializeLists()
+        {
+            Model?.InitializeLists();
+        }
+
+        /// <summary>Writes the model element through the project writer's current writer.</summary>
+        public void Save(ElleRen.Core.ProjectXml.SimXmlWriter writer, bool withDetails)
+        {
+            Model.Save(writer.Writer, withDetails);
+        }
+
         public string FullName
         {
             get { return Model?.FullName; }

@@ -125,6 +125,12 @@ namespace ElleRen.Core.DiagramItems.Crc
             subClasses = new List<CrcCollaborator>(newSubClasses);
         }
 
+        public void ClearResponsibilities() => SetResponsibilities(new List<CrcResponsibility>());
+
+        public void ClearCollaborators() => SetCollaborators(new List<CrcCollaborator>());
+
+        public void ClearSubClasses() => SetSubClasses(new List<CrcCollaborator>());
+
         string description;
         /// <summary>
         /// Gets or sets the description.

@@ -34,5 +34,20 @@ namespace ElleRen.Core.Diagrams.UmlDiagrams
         {
             get { return Owner as IModelElement; }
         }
+
+        /// <summary>What the diagram's state machine is: a behaviour, a protocol or a submachine.</summary>
+        public StateMachineKind Kind { get; set; }
+
+        protected override void SaveOtherAttributes(System.Xml.XmlTextWriter xw)
+        {
+            base.SaveOtherAttributes(xw);
+            if (Kind != StateMachineKind.Behavior) xw.WriteAttributeString("kind", Kind.ToString());
+        }
+
+        protected override void LoadOtherData(System.Xml.Linq.XElement elem)
+        {
+            base.LoadOtherData(elem);
+            if (Enum.TryParse((string)elem.Attribute("kind"), out StateMachineKind kind)) Kind = kind;
+        }
     }
 }

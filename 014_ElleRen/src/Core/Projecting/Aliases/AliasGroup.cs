@@ -13,6 +13,8 @@ namespace ElleRen.Core.Projecting.Aliases
 
         public string Name { get; set; }
 
+        public string Description { get; set; }
+
         public override string ToString()
         {
             return Name;

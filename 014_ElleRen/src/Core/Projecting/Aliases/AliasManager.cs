@@ -31,6 +31,7 @@ namespace ElleRen.Core.Projecting.Aliases
             {
                 xw.WriteStartElement("alias-group");
                 xw.WriteAttributeString("name", group.Name);
+                if (!string.IsNullOrEmpty(group.Description)) xw.WriteAttributeString("description", group.Description);
                 xw.WriteEndElement();
             }
             xw.WriteEndElement();
@@ -41,7 +42,7 @@ namespace ElleRen.Core.Projecting.Aliases
             Groups.Clear();
             if (elem == null) return;
             foreach (XElement group in elem.Elements("alias-group"))
-                AddGroup(new AliasGroup((string)group.Attribute("name") ?? ""));
+                AddGroup(new AliasGroup((string)group.Attribute("name") ?? "") { Description = (string)group.Attribute("description") });
         }
     }
 }
