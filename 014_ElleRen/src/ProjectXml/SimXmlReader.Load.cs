@@ -84,6 +84,13 @@ namespace ElleRen.Core.ProjectXml
             Project.Description = (string)meta?.Element("description");
             Project.LoadCounters(root.Element("counters"));
             Project.AliasManager.Load(root.Element("alias-groups"));
+            foreach (XElement window in root.Element("open-windows")?.Elements("open-window") ?? Enumerable.Empty<XElement>())
+                Project.OpenWindows.Add(new OpenWindow
+                {
+                    Type = Enum.TryParse((string)window.Attribute("type"), out WindowType type) ? type : WindowType.Diagram,
+                    ResourceId = (string)window.Attribute("id"),
+                    IsActive = (bool?)window.Attribute("active") ?? false
+                });
 
             foreach (XElement definition in root.Element("custom-diagrams")?.Elements() ?? Enumerable.Empty<XElement>())
                 NewEmbeddedCustomDiagramDefinitions.Add(CustomDiagramDefinition.GetFromXElement(definition));

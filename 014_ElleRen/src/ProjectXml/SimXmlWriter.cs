@@ -200,6 +200,7 @@ namespace ElleRen.Core.ProjectXml
             this.SaveMetaData(project);
             this.SaveCounters(project);
             this.SaveAliasGroups(project);
+            this.SaveOpenWindows(project);
 
             this.SaveCustomDiagrams(project);
             this.SaveProjectManagement(project);
@@ -229,6 +230,22 @@ namespace ElleRen.Core.ProjectXml
         private void SaveAliasGroups(Project project)
         {
             project.AliasManager.Save(this.writer);
+        }
+
+        /// <summary>The project's open windows, when they are saved into the project file.</summary>
+        private void SaveOpenWindows(Project project)
+        {
+            if (OpenWindowsSaveType != OpenWindowsSavingType.SaveToProject || project.OpenWindows.Count == 0) return;
+            this.writer.WriteStartElement("open-windows");
+            foreach (OpenWindow window in project.OpenWindows)
+            {
+                this.writer.WriteStartElement("open-window");
+                this.writer.WriteAttributeString("type", window.Type.ToString());
+                this.writer.WriteAttributeString("id", window.ResourceId ?? "");
+                if (window.IsActive) this.writer.WriteAttributeString("active", "true");
+                this.writer.WriteEndElement();
+            }
+            this.writer.WriteEndElement();
         }
 
         private void SaveCounters(Project project)

@@ -19,6 +19,9 @@ namespace ElleRen.Core.Projecting
 		/// <summary>The documentation themes that the project's documents may take: those of the user's profile.</summary>
 		public IEnumerable<Generation.DocumentThemes.DocumentTheme> DocumentThemes => ElleRen.Core.DocumentThemes.GlobalThemes;
 
+		/// <summary>The windows that were open on the project when it was last saved with them.</summary>
+		public List<OpenWindow> OpenWindows { get; } = new List<OpenWindow>();
+
 		/// <summary>The macros recorded in the project.</summary>
 		public List<MacroProgram> Macros { get; } = new List<MacroProgram>();
 

@@ -49,6 +49,7 @@ namespace ElleRen.Core.Projecting
 			this.Uid = Guid.NewGuid().ToString();
 			this.CreationDate = DateTime.Now;
 			this.Glossary = new ProjectGlossary(this);
+			this.TypeManager.Project = this;
 			this.executedCommands.Executed += (s, e) => { this.IsChanged = true; this.ChangeVersion++; this.CommandExecuted?.Invoke(this, e); this.CommandAdded?.Invoke(this, EventArgs.Empty); };
 			this.executedCommands.Undone += (s, e) => { this.IsChanged = true; this.ChangeVersion++; this.CommandUndone?.Invoke(this, e); };
 			this.executedCommands.Redone += (s, e) => { this.IsChanged = true; this.ChangeVersion++; this.CommandRedone?.Invoke(this, e); };

@@ -134,6 +134,9 @@ namespace ElleRen.Core.DiagramItems.ErdChen;
         protected ConcreteErdChenParticipation() { }
 
         public ConcreteErdChenParticipation(global::ElleRen.Core.DiagramItems.ErdChen.ErdChenParticipation item) : base(item) { }
+
+        /// <summary>The cardinalities that the notation writes at a participation: one, or many (N, M).</summary>
+        public static readonly string[] Multiplicities = { "1", "N", "M" };
     }
 
     [Serializable]

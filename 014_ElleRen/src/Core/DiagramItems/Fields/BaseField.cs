@@ -177,6 +177,12 @@ public abstract class BaseField : IChangeNotifiable, IChangeTrackable, IProjectI
 
     public ReadOnlyCollection<TaggedValue> TaggedValues => taggedValues.AsReadOnly();
 
+    /// <summary>True when a tagged value of the tag has the value (or, not exact, contains it), as for model elements.</summary>
+    public bool ContainsTaggedValue(string tag, string value, bool checkExactValue = true)
+    {
+        return taggedValues.Any(x => x.Name == tag && x.Text != null && (checkExactValue ? x.Text == value : x.Text.Contains(value)));
+    }
+
     public void AddTaggedValue(TaggedValue taggedValue)
     {
         InsertTaggedValue(taggedValues.Count, taggedValue);

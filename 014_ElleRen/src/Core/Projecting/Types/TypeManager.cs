@@ -22,6 +22,17 @@ namespace ElleRen.Core.Projecting.Types
 
         public TypeSet CustomTypes { get; }
 
+        /// <summary>The project whose elements the types may stand for.</summary>
+        public Project Project { get; set; }
+
+        /// <summary>Takes the other manager's type sets, custom types and project.</summary>
+        public void CopyFrom(TypeManager other)
+        {
+            SetUsedTypeSets(other.UsedTypeSets.ToList());
+            CustomTypes.SetFrom(other.CustomTypes);
+            Project = other.Project;
+        }
+
         public void AddUsedTypeSet(TypeSet typeSet)
         {
             if (typeSet != null && !usedTypeSets.Contains(typeSet))

@@ -22,6 +22,71 @@ public class TypeSet : IChangeNotifiable
         Name = name;
     }
 
+    /// <summary>A copy to edit: the set's name, id, language, owner and file, and copies of its types (same ids).</summary>
+    public TypeSet(TypeSet other)
+        : this(other.Name)
+    {
+        CopyHeader(other);
+        foreach (UmlType type in other.Types)
+            AddType(CopyType(type));
+    }
+
+    private void CopyHeader(TypeSet other)
+    {
+        Name = other.Name;
+        Uid = other.Uid;
+        Language = other.Language;
+        Owner = other.Owner;
+        FileName = other.FileName;
+        TypeParameters.Clear();
+        TypeParameters.AddRange(other.TypeParameters);
+    }
+
+    private static UmlType CopyType(UmlType type)
+    {
+        var copy = new UmlType(type.Name);
+        CopyTypeData(type, copy);
+        return copy;
+    }
+
+    private static void CopyTypeData(UmlType from, UmlType to)
+    {
+        to.Name = from.Name;
+        to.Id = from.Id;
+        to.Description = from.Description;
+        to.DefaultSize = from.DefaultSize;
+        to.CommonTypeId = from.CommonTypeId;
+        to.ReferencedElement = from.ReferencedElement;
+        to.ReferencedModelElementId = from.ReferencedModelElementId;
+    }
+
+    /// <summary>Types that stand for a model element take the element's present name.</summary>
+    public void UpdateNames()
+    {
+        foreach (UmlType type in types.Where(x => x.ReferencedElement != null))
+            type.Name = type.ReferencedElement.Name;
+    }
+
+    /// <summary>
+    /// Takes an edited copy back: its name and header; the types of the same id are updated in
+    /// place (so what uses them keeps them), new ones are added and those it lacks are removed.
+    /// </summary>
+    public void SetFrom(TypeSet edited)
+    {
+        if (edited == this) return;
+        CopyHeader(edited);
+        foreach (UmlType type in types.Where(x => !edited.Types.Any(e => e.Id == x.Id)).ToList())
+            RemoveType(type);
+        foreach (UmlType type in edited.Types)
+        {
+            UmlType existing = types.FirstOrDefault(x => x.Id == type.Id);
+            if (existing != null)
+                CopyTypeData(type, existing);
+            else
+                AddType(CopyType(type));
+        }
+    }
+
     public string Name { get; set; }
 
     public string Uid { get; set; }
