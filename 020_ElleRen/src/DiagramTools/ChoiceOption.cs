@@ -1,3 +1,6 @@
+using System;
+using ElleRen.Svg;
+
 namespace ElleRen.Core.Diagramming.Tools
 {
     public class ChoiceOption
@@ -30,6 +33,27 @@ namespace ElleRen.Core.Diagramming.Tools
             get { return isDefault; }
         }
 
+        SvgIcon icon;
+        Command command;
+        Action<ChoiceOption> action;
+
+        public SvgIcon Icon
+        {
+            get { return icon; }
+        }
+
+        /// <summary>The command that choosing the option runs; null for none.</summary>
+        public Command Command
+        {
+            get { return command; }
+        }
+
+        /// <summary>What choosing the option does, given the option; null for nothing.</summary>
+        public Action<ChoiceOption> Action
+        {
+            get { return action; }
+        }
+
 
         /// <summary>
         /// Parameter stays null when this overload is used.
@@ -48,6 +72,24 @@ namespace ElleRen.Core.Diagramming.Tools
             : this(name, value, isDefault)
         {
             this.parameter = parameter;
+        }
+
+        public ChoiceOption(string name, string parameter, object value, bool isDefault, Action<ChoiceOption> action)
+            : this(name, parameter, value, isDefault)
+        {
+            this.action = action;
+        }
+
+        public ChoiceOption(string name, string parameter, object value, bool isDefault, Command command, SvgIcon icon = null)
+            : this(name, parameter, value, isDefault)
+        {
+            this.command = command;
+            this.icon = icon;
+        }
+
+        public ChoiceOption(string name, SvgIcon icon, string parameter, object value, bool isDefault, Command command)
+            : this(name, parameter, value, isDefault, command, icon)
+        {
         }
     }
 }

@@ -15,6 +15,9 @@ namespace ElleRen.Core.Diagramming.Tools
             get { return additionalData; }
         }
 
+        /// <summary>Whether the user asked that the answer be given without asking next time.</summary>
+        public bool RememberChoice { get; set; }
+
 
         /// <summary>
         /// AdditionalData stays null when only the option is given.

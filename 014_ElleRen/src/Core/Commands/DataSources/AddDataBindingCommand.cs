@@ -6,7 +6,7 @@ namespace ElleRen.Core.Commands.DataSources
     /// <summary>
     /// Adds a data binding to a project; undo takes it out again.
     /// </summary>
-    public class AddDataBindingCommand : Command
+    public class AddDataBindingCommand : Command, IDataSourceTreeCommand
     {
         private readonly DataBinding item;
 

@@ -6,7 +6,7 @@ namespace ElleRen.Core.Commands.DataSources
     /// <summary>
     /// Adds a data source to a project; undo takes it out again.
     /// </summary>
-    public class AddDataSourceCommand : Command
+    public class AddDataSourceCommand : Command, IDataSourceTreeCommand
     {
         private readonly DataSource item;
 

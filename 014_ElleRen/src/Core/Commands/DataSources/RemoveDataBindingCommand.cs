@@ -6,7 +6,7 @@ namespace ElleRen.Core.Commands.DataSources
     /// <summary>
     /// Removes a data binding from a project; undo puts it back in its place.
     /// </summary>
-    public class RemoveDataBindingCommand : Command
+    public class RemoveDataBindingCommand : Command, IDataSourceTreeCommand
     {
         private readonly DataBinding item;
         private int index;

@@ -6,7 +6,7 @@ namespace ElleRen.Core.Commands.DataSources
     /// <summary>
     /// Removes a data source from a project; undo puts it back in its place.
     /// </summary>
-    public class RemoveDataSourceCommand : Command
+    public class RemoveDataSourceCommand : Command, IDataSourceTreeCommand
     {
         private readonly DataSource item;
         private int index;

@@ -11,7 +11,7 @@ namespace ElleRen.Core.Commands.DataSources
     /// Sets the file, the encoding, the quoting, the delimiters, the column names and the header lines
     /// of a CSV data source; undo puts back the values read when the command ran.
     /// </summary>
-    public class UpdateCsvDataSourcePropertiesCommand : ChangeTrackedCommand
+    public class UpdateCsvDataSourcePropertiesCommand : ChangeTrackedCommand, IDataSourceTreeCommand
     {
         private readonly CsvFileDataSource item;
         private readonly string newFileName;

@@ -9,7 +9,7 @@ namespace ElleRen.Core.Commands.DataSources
     /// Sets the connection, and the query or the table (the other one null), of a database data source;
     /// undo puts back the values read when the command ran.
     /// </summary>
-    public class UpdateDatabaseDataSourceCommand : ChangeTrackedCommand
+    public class UpdateDatabaseDataSourceCommand : ChangeTrackedCommand, IDataSourceTreeCommand
     {
         private readonly DatabaseDataSource item;
         private readonly ConnectionString newConnectionString;

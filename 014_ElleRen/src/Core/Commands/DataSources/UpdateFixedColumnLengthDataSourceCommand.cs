@@ -11,7 +11,7 @@ namespace ElleRen.Core.Commands.DataSources
     /// Sets the file, the encoding, the line delimiters and the columns of a data source of fixed-width
     /// columns; undo puts back the values read when the command ran.
     /// </summary>
-    public class UpdateFixedColumnLengthDataSourceCommand : ChangeTrackedCommand
+    public class UpdateFixedColumnLengthDataSourceCommand : ChangeTrackedCommand, IDataSourceTreeCommand
     {
         private readonly FixedColumnLengthFileDataSource item;
         private readonly string newFileName;

@@ -9,7 +9,7 @@ namespace ElleRen.Core.Commands.DataSources
     /// Sets the file and the encoding of a JSON data source; undo puts back the values read when the
     /// command ran.
     /// </summary>
-    public class UpdateJsonDataSourcePropertiesCommand : ChangeTrackedCommand
+    public class UpdateJsonDataSourcePropertiesCommand : ChangeTrackedCommand, IDataSourceTreeCommand
     {
         private readonly JsonFileDataSource item;
         private readonly string newFileName;

@@ -12,7 +12,7 @@ namespace ElleRen.Core.Commands.DataSources
     /// reading of a regular expression data source; undo puts back the values read when the command
     /// ran.
     /// </summary>
-    public class UpdateRegexDataSourceCommand : ChangeTrackedCommand
+    public class UpdateRegexDataSourceCommand : ChangeTrackedCommand, IDataSourceTreeCommand
     {
         private readonly RegexFileDataSource item;
         private readonly string newFileName;

@@ -9,7 +9,7 @@ namespace ElleRen.Core.Commands.DataSources
     /// Sets the file, the encoding and the XPath of an XML data source; undo puts back the values read
     /// when the command ran.
     /// </summary>
-    public class UpdateXmlDataSourceCommand : ChangeTrackedCommand
+    public class UpdateXmlDataSourceCommand : ChangeTrackedCommand, IDataSourceTreeCommand
     {
         private readonly XmlFileDataSource item;
         private readonly string newFileName;

@@ -7,7 +7,7 @@ namespace ElleRen.Core.Commands.Glossary
     /// A change of the items of a glossary (adding, removing or sorting them): the list is read
     /// before and after the change, so undo and redo put back the same items in the same order.
     /// </summary>
-    public abstract class GlossaryItemsCommand : Command
+    public abstract class GlossaryItemsCommand : Command, IGlossaryCommand
     {
         private List<GlossaryItem> oldItems;
         private List<GlossaryItem> newItems;

@@ -7,7 +7,7 @@ namespace ElleRen.Core.Commands.Glossary
     /// Sets the term of a glossary item in an alias group (a translation of the term); undo puts
     /// back the value read when the command ran.
     /// </summary>
-    public class SetGlossaryItemAliasCommand : Command
+    public class SetGlossaryItemAliasCommand : Command, IGlossaryCommand
     {
         private readonly GlossaryItem item;
         private readonly AliasGroup group;

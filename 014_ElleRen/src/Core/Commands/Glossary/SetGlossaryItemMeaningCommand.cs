@@ -8,7 +8,7 @@ namespace ElleRen.Core.Commands.Glossary
     /// <summary>
     /// Sets the meaning of a glossary item; undo puts back the value read when the command ran.
     /// </summary>
-    public class SetGlossaryItemMeaningCommand : ChangeTrackedCommand
+    public class SetGlossaryItemMeaningCommand : ChangeTrackedCommand, IGlossaryCommand
     {
         private readonly GlossaryItem item;
         private readonly FormattedText newMeaning;

@@ -6,7 +6,7 @@ namespace ElleRen.Core.Commands.Glossary
     /// <summary>
     /// Sets the other names of a glossary item; undo puts back the names read when the command ran.
     /// </summary>
-    public class SetGlossaryItemOtherNamesCommand : Command
+    public class SetGlossaryItemOtherNamesCommand : Command, IGlossaryCommand
     {
         private readonly GlossaryItem item;
         private readonly List<string> newNames;

@@ -7,7 +7,7 @@ namespace ElleRen.Core.Commands.Glossary
     /// <summary>
     /// Sets the term of a glossary item; undo puts back the value read when the command ran.
     /// </summary>
-    public class SetGlossaryItemTermCommand : ChangeTrackedCommand
+    public class SetGlossaryItemTermCommand : ChangeTrackedCommand, IGlossaryCommand
     {
         private readonly GlossaryItem item;
         private readonly string newTerm;

@@ -7,7 +7,7 @@ namespace ElleRen.Core.Commands.Glossary
     /// <summary>
     /// Sets the type of a glossary item; undo puts back the value read when the command ran.
     /// </summary>
-    public class SetGlossaryItemTypeCommand : ChangeTrackedCommand
+    public class SetGlossaryItemTypeCommand : ChangeTrackedCommand, IGlossaryCommand
     {
         private readonly GlossaryItem item;
         private readonly string newNewType;
