@@ -66,7 +66,13 @@ namespace ElleRen.Core.Commands.FieldProcessing.Formatting
 
         private TextStyle Changed(TextStyle textStyle)
         {
-            if (textStyle?.Font == null)
+            return textStyle == null ? null : ChangeTextStyle(textStyle);
+        }
+
+        /// <summary>The changed copy of a text style; by default the one with the changed font.</summary>
+        protected virtual TextStyle ChangeTextStyle(TextStyle textStyle)
+        {
+            if (textStyle.Font == null)
                 return textStyle;
             return new TextStyle(textStyle) { Font = ChangeFont(textStyle.Font) };
         }
