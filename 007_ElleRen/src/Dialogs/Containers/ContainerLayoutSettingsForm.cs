@@ -8,7 +8,6 @@ using GarreTix.Localization;
 using ElleRen.Core.Commands.Layout;
 using ElleRen.Core.DiagramItems.Layouts;
 using ElleRen.Core.Projecting;
-using ElleRen.Localization;
 using FlowDirection = ElleRen.Core.DiagramItems.Layouts.FlowDirection;
 
 namespace ElleRen.Dialogs.Containers;

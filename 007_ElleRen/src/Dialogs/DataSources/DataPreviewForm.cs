@@ -1,5 +1,4 @@
 using GarreTix.Common.Commands;
-using GarreTix.Common.Extensions;
 using GarreTix.Controls;
 using GarreTix.Controls.BetterToolbars;
 using GarreTix.Controls.BetterToolbars.Model;

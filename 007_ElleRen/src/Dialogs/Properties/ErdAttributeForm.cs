@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using GarreTix.Controls.Base;
-using ElleRen.Common;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Diagrams;
 using ElleRen.Controls.Documentation;

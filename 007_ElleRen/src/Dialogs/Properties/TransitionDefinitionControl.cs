@@ -17,7 +17,6 @@ namespace ElleRen.Dialogs.Properties
     using ElleRen.Core;
     using ElleRen.Core.Commands.PropertiesCommands;
     using ElleRen.Core.DiagramItems.Uml;
-    using ElleRen.Core.Events;
     using ElleRen.Core.Projecting;
     using ElleRen.Core.DiagramItems.UmlObjects;
 

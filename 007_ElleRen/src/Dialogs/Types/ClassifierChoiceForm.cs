@@ -1,7 +1,6 @@
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Crc;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;
-using ElleRen.Core.Extensions;
 using ElleRen.Core.Icons;
 using ElleRen.Core.Projecting;
 using System;

@@ -13,7 +13,6 @@ using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.Generation;
 using ElleRen.Core.MetaModel;
 using ElleRen.Core.DiagramItems;
-using ElleRen.Localization;
 using GarreTix.Localization;
 
 namespace ElleRen.Dialogs.DesignPatterns

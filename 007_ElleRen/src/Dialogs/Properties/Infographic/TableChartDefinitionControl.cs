@@ -1,5 +1,4 @@
 using ElleRen.Core.Commands.Infographic;
-using ElleRen.Core.Common;
 using ElleRen.Core.DiagramItems.Infographic;
 using ElleRen.Core.Projecting;
 using System;

@@ -1,6 +1,5 @@
 using GarreTix.Common.Gui.Rendering;
 using GarreTix.Common.Drawing;
-using ElleRen.Common;
 using ElleRen.Core;
 using ElleRen.Core.Commands.Renaming;
 using ElleRen.Core.CommandProcessing;

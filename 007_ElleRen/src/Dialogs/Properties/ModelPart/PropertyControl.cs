@@ -1,6 +1,5 @@
 using ElleRen.Core.DiagramItems.Common;
 using ElleRen.Core.DiagramItems.Fields;
-using ElleRen.Core.Logging;
 using ElleRen.Core.Projecting.Model;
 using System;
 using System.Reflection;

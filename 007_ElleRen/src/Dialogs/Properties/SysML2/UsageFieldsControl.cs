@@ -4,7 +4,6 @@ using GarreTix.Controls.BetterToolbars.Model;
 using GarreTix.Controls.FastGrid;
 using GarreTix.Controls.Utils;
 using GarreTix.Localization;
-using ElleRen.Common;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;

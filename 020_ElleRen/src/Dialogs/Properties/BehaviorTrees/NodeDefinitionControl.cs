@@ -10,7 +10,6 @@ using GarreTix.Common.Commands;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.SysML;
-using ElleRen.Core.Extensions;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Pickers;
 using ElleRen.ProjectTreeCreation;

@@ -1,6 +1,5 @@
 using ElleRen.Core;
 using ElleRen.Core.DiagramItems;
-using ElleRen.Core.Factories;
 using ElleRen.Core.Projecting;
 using ElleRen.DiagramItems;
 using System.Windows.Forms;
