@@ -1,11 +1,9 @@
-using ElleRen.Core.Commands;
-using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.TextRendering.Objects;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.Commands;
+using GarreTix.Common.TextRendering.Objects;
 
-namespace ElleRen.Controls.FormattedTextBox.Commands
+namespace GarreTix.Controls.FormattedTextBox.Commands
 {
-    public class SetTableRowSizeCommand : Command, CommandCategories.INonProjectCommand
+    public class SetTableRowSizeCommand : Command, ITextEditorCommand, INonProjectCommand
     {
         #region Fields
 
@@ -52,19 +50,10 @@ namespace ElleRen.Controls.FormattedTextBox.Commands
         }
 
         #endregion
-
-        #region Implementation of ILocalContextSpecific
-
-        public ILocalContextEditor GetContextEditor(ApplicationCommandProcessor applicationContext)
-        {
-            return applicationContext.ContextTextEditor;
-        }
-
-        #endregion
     }
 
 
-    public class SetTableColumnSizeCommand : Command, CommandCategories.INonProjectCommand
+    public class SetTableColumnSizeCommand : Command, ITextEditorCommand, INonProjectCommand
     {
         #region Fields
 
@@ -105,16 +94,6 @@ namespace ElleRen.Controls.FormattedTextBox.Commands
         {
             Table.ColumnSizes[columnIndex] = newColumnSize;
             Table.CalculateCellsLayout();
-        }
-
-        #endregion
-
-       
-        #region Implementation of ILocalContextSpecific
-
-        public ILocalContextEditor GetContextEditor(ApplicationCommandProcessor applicationContext)
-        {
-            return applicationContext.ContextTextEditor; 
         }
 
         #endregion

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using ElleRen.Core.TextRendering;
+using GarreTix.Common.TextRendering;
 
-namespace ElleRen.Controls.FormattedTextBox.Commands
+namespace GarreTix.Controls.FormattedTextBox.Commands
 {
     public class SetTabsCommand : ParagraphCommand
     {
@@ -14,7 +14,7 @@ namespace ElleRen.Controls.FormattedTextBox.Commands
             this.newTabs = tabs;
         }
 
-        protected override void ExecuteParagraphCommand(FormattedParagraph paragraph)
+        protected override void ExecuteParagraphCommand(FormattedParagraph paragraph, int index)
         {
             // Dictionary.Add throws if the same paragraph is visited twice in one execution, so
             // each paragraph's original list is saved exactly once.
