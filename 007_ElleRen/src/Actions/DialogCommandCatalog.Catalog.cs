@@ -168,6 +168,8 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition CopyDiagramAsBitmap = new(Default, nameof(CopyDiagramAsBitmap), actionFactory: x => new global::ElleRen.Actions.Diagrams.CopyDiagramAsBitmapAction(x));
     public static readonly CommandDefinition CopyDiagramAsMetafile = new(Default, nameof(CopyDiagramAsMetafile), actionFactory: x => new global::ElleRen.Actions.Diagrams.CopyDiagramAsMetafileAction(x));
     public static readonly CommandDefinition CreateDesignPattern = new(Default, nameof(CreateDesignPattern), actionFactory: x => new global::ElleRen.Actions.Tools.CreateDesignPatternAction(x));
+    public static readonly CommandDefinition OpenDiagramTemplate = new(Default, nameof(OpenDiagramTemplate), arguments: new[] { new ArgumentDefinition("TemplateId", typeof(string)) },
+        actionFactory: x => new OpenDiagramTemplateAction(x, x.Argument<string>(0)));
     public static readonly CommandDefinition CreateDiagramTemplate = new(Default, nameof(CreateDiagramTemplate), actionFactory: x => new global::ElleRen.Actions.Tools.CreateDiagramTemplateAction(x));
     public static readonly CommandDefinition CreateNewDiagramVersion = new(Default, nameof(CreateNewDiagramVersion), actionFactory: x => new global::ElleRen.Actions.Versioning.CreateNewDiagramVersionAction(x));
     public static readonly CommandDefinition CreateNewElementVersion = new(Default, nameof(CreateNewElementVersion), actionFactory: x => new global::ElleRen.Actions.Versioning.CreateNewElementVersionAction(x));
@@ -546,6 +548,43 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition SendToBack = Order(nameof(SendToBack), Core.Commands.OrderType.BringToBack);
     public static readonly CommandDefinition ForwardOne = Order(nameof(ForwardOne), Core.Commands.OrderType.ForwardOne);
     public static readonly CommandDefinition BackOne = Order(nameof(BackOne), Core.Commands.OrderType.BackOne);
+    public static readonly CommandDefinition DistributeHorizontalLeft = Distribute(nameof(DistributeHorizontalLeft), Core.Commands.Layout.DistributeType.HorizontalLeft);
+    public static readonly CommandDefinition DistributeHorizontalCenter = Distribute(nameof(DistributeHorizontalCenter), Core.Commands.Layout.DistributeType.HorizontalCenter);
+    public static readonly CommandDefinition DistributeHorizontalRight = Distribute(nameof(DistributeHorizontalRight), Core.Commands.Layout.DistributeType.HorizontalRight);
+    public static readonly CommandDefinition HorizontalSameSpace = Distribute(nameof(HorizontalSameSpace), Core.Commands.Layout.DistributeType.HorizontalSameSpaces);
+    public static readonly CommandDefinition DistributeVerticalTop = Distribute(nameof(DistributeVerticalTop), Core.Commands.Layout.DistributeType.VerticalTop);
+    public static readonly CommandDefinition DistributeVerticalCenter = Distribute(nameof(DistributeVerticalCenter), Core.Commands.Layout.DistributeType.VerticalCenter);
+    public static readonly CommandDefinition DistributeVerticalBottom = Distribute(nameof(DistributeVerticalBottom), Core.Commands.Layout.DistributeType.VerticalBottom);
+    public static readonly CommandDefinition VerticalSameSpace = Distribute(nameof(VerticalSameSpace), Core.Commands.Layout.DistributeType.VerticalSameSpaces);
+    public static readonly CommandDefinition MakeSameWidth = MakeSame(nameof(MakeSameWidth), Core.Commands.MakeSameType.Width);
+    public static readonly CommandDefinition MakeSameHeight = MakeSame(nameof(MakeSameHeight), Core.Commands.MakeSameType.Height);
+    public static readonly CommandDefinition MakeSameBoth = MakeSame(nameof(MakeSameBoth), Core.Commands.MakeSameType.Both);
+    public static readonly CommandDefinition RotateBy45 = Rotate(nameof(RotateBy45), 45, true);
+    public static readonly CommandDefinition RotateBy90 = Rotate(nameof(RotateBy90), 90, true);
+    public static readonly CommandDefinition RotateBy135 = Rotate(nameof(RotateBy135), 135, true);
+    public static readonly CommandDefinition RotateBy180 = Rotate(nameof(RotateBy180), 180, true);
+    public static readonly CommandDefinition RotateBy225 = Rotate(nameof(RotateBy225), 225, true);
+    public static readonly CommandDefinition RotateBy270 = Rotate(nameof(RotateBy270), 270, true);
+    public static readonly CommandDefinition RotateBy315 = Rotate(nameof(RotateBy315), 315, true);
+    public static readonly CommandDefinition ResetRotation = Rotate(nameof(ResetRotation), 0, false);
+    public static readonly CommandDefinition LockElement = OnSelection(nameof(LockElement), 1, (x, items) => new Core.Commands.SwitchCommands.LockUnlockCommand(items, true));
+    public static readonly CommandDefinition UnlockElement = OnSelection(nameof(UnlockElement), 1, (x, items) => new Core.Commands.SwitchCommands.LockUnlockCommand(items, false));
+    public static readonly CommandDefinition AutoSize = OnSelection(nameof(AutoSize), 1, (x, items) => new Core.Commands.AutoSizeCommand(items, false));
+
+    private static CommandDefinition Distribute(string name, Core.Commands.Layout.DistributeType type)
+        => OnSelection(name, 2, (x, items) => new Core.Commands.Layout.DistributeCommand(items, type));
+
+    /// <summary>
+    /// The element in context is the one the others take the size of.
+    /// </summary>
+    private static CommandDefinition MakeSame(string name, Core.Commands.MakeSameType type)
+        => OnSelection(name, 2, (x, items) => new Core.Commands.MakeSameCommand(x.Element ?? items[0], items, type));
+
+    /// <summary>
+    /// By the angle on top of the current rotation, or to the angle when addAngle is false.
+    /// </summary>
+    private static CommandDefinition Rotate(string name, float angle, bool addAngle)
+        => OnSelection(name, 1, (x, items) => new Core.Commands.RotateCommand(items, angle, addAngle));
 
     /// <summary>
     /// A new folder in the context folder, or at the project's top when there is none.
@@ -555,13 +594,18 @@ public partial class DialogCommandCatalog
         : new Core.Commands.AddFolderCommand(x.Project, new Core.Projecting.Folder(x.Project)));
 
     private static CommandDefinition Align(string name, Core.Commands.Layout.AligmentType type)
-    {
-        return new(Default, name, x => x.GetSelectedElements() is { Count: > 0 } items ? new Core.Commands.Layout.AlignmentCommand(items, type) : null);
-    }
+        => OnSelection(name, 1, (x, items) => new Core.Commands.Layout.AlignmentCommand(items, type));
 
     private static CommandDefinition Order(string name, Core.Commands.OrderType type)
+        => OnSelection(name, 1, (x, items) => x.Diagram == null ? null : new Core.Commands.OrderCommand(x.Diagram, items, type));
+
+    /// <summary>
+    /// A command on the selected elements, made only when at least minCount of them are selected.
+    /// </summary>
+    private static CommandDefinition OnSelection(string name, int minCount,
+        System.Func<CommandContext, System.Collections.Generic.List<Core.Projecting.IConcreteDiagramElement>, global::GarreTix.Common.Commands.Command> create)
     {
-        return new(Default, name, x => x.Diagram != null && x.GetSelectedElements() is { Count: > 0 } items ? new Core.Commands.OrderCommand(x.Diagram, items, type) : null);
+        return new(Default, name, x => x.GetSelectedElements() is { } items && items.Count >= minCount ? create(x, items) : null);
     }
 
     private static CommandDefinition FitZoom(string name, Core.ZoomType zoomType)
