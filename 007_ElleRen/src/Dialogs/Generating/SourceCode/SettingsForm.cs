@@ -76,7 +76,7 @@ public class SettingsForm : DialogForm
         // Diagrams that are currently open are checked in advance, so generating right away covers
         // them.
         projectTreePicker.CheckDiagrams(openDiagrams);
-        projectTreePicker.Expand(ProjectTreeViewType.DiagramsOnTop);
+        projectTreePicker.Expand(2);
     }
 
     protected override void OnLoad(EventArgs e)
