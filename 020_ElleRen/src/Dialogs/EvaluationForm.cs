@@ -6,7 +6,6 @@ using GarreTix.Controls.Base;
 using GarreTix.Localization;
 using ElleRen.Core;
 using System.Diagnostics;
-using ElleRen.Dialogs.Activation;
 
 namespace ElleRen.Dialogs
 {
