@@ -17,6 +17,7 @@ namespace ElleRen.Forms
 	public abstract class ItemGridForm : MainFormChild
 	{
 		protected readonly FastGrid grid;
+		protected readonly GarreTix.Controls.BetterToolbars.Toolbar.BetterToolbar toolbar;
 
 		protected ItemGridForm(MainForm mainForm)
 			: base(mainForm)
@@ -35,7 +36,7 @@ namespace ElleRen.Forms
 			Controls.Add(grid);
 			ClientSize = new Size(642, 517);
 
-			var toolbar = new GarreTix.Controls.BetterToolbars.Toolbar.BetterToolbar
+			toolbar = new GarreTix.Controls.BetterToolbars.Toolbar.BetterToolbar
 			{
 				Renderer = ApplicationDefaults.DefaultBetterToolbarRenderer,
 				Localizer = Localizer.Instance.GetLocalizer(this),
