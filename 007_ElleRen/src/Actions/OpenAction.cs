@@ -1,6 +1,5 @@
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Serialization;
 
 namespace ElleRen.Actions
 {

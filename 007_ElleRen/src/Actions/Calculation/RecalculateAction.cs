@@ -1,7 +1,6 @@
 using ElleRen.Core.Algorithms.Model;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.DiagramItems.CalculationDiagram;
-using ElleRen.Core.Exceptions;
 using ElleRen.Core.Projecting;
 using System;
 using System.Collections.Generic;

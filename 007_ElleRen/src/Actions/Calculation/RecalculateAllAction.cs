@@ -1,7 +1,6 @@
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.DiagramItems.CalculationDiagram;
 using ElleRen.Core.Diagrams.Other;
-using ElleRen.Core.Exceptions;
 using ElleRen.Core.Projecting;
 using System.Linq;
 

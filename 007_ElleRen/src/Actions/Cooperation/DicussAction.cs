@@ -2,7 +2,6 @@ using GarreTix.Common.Commands;
 using GarreTix.Common.TextRendering;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands.PropertiesCommands;
-using ElleRen.Core.Exceptions;
 using ElleRen.Core.Projecting;
 using ElleRen.Cooperation.ItemProperties;
 using System.Windows.Forms;

@@ -1,7 +1,6 @@
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.CustomDiagramming;
-using ElleRen.Core.Exceptions;
 using GarreTix.Localization;
 using GarreTix.Common.Utils;
 using System.IO;

@@ -1,5 +1,4 @@
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Exceptions;
 using ElleRen.Core.Projecting.DynamicData;
 using ElleRen.Dialogs.DataSources;
 using System.Linq;

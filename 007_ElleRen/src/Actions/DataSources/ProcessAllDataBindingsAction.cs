@@ -1,6 +1,5 @@
 using GarreTix.Common.Commands;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Exceptions;
 using System.Collections.Generic;
 
 namespace ElleRen.Actions.DataSources

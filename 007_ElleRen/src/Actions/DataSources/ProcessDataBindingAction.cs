@@ -1,6 +1,5 @@
 using GarreTix.Common.Commands;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Exceptions;
 using ElleRen.Core.Projecting.DynamicData;
 using System.Linq;
 

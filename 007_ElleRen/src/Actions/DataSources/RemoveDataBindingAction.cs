@@ -1,7 +1,6 @@
 using GarreTix.Common.Commands;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands.DataSources;
-using ElleRen.Core.Exceptions;
 using ElleRen.Core.Projecting.DynamicData;
 using System.Linq;
 

@@ -1,5 +1,4 @@
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Exceptions;
 using ElleRen.Dialogs.Diagrams;
 using System.Windows.Forms;
 

@@ -1,5 +1,4 @@
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Exceptions;
 using ElleRen.Core.Exporting.Images;
 using ElleRen.Core.Projecting;
 using ElleRen.Properties;

@@ -1,5 +1,4 @@
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Exceptions;
 using GarreTix.Common.Utils;
 using ElleRen.Core.Exporting.Images;
 using ElleRen.Core.Projecting;

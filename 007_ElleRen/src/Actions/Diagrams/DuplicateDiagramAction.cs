@@ -1,5 +1,4 @@
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Exceptions;
 using System.Windows.Forms;
 using ElleRen.Core.Projecting;
 

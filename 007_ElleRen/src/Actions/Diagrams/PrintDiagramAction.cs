@@ -1,5 +1,4 @@
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Exceptions;
 using ElleRen.Dialogs.ActionDialogs;
 using ElleRen.Dialogs.Print;
 using System.Windows.Forms;
