@@ -541,7 +541,7 @@ internal static class WorkspaceCommandIcons
 		// Dictionary lookups throw on a null key, so a null command has to be caught first. A null
 		// command falls through the switch unchanged to this check and yields null. A name that is
 		// not in the table also yields null.
-		return key == null ? null : icons.GetValueOrDefault(key);
+		return key != null && icons.TryGetValue(key, out AnyImage icon) ? icon : null;
 	}
 
 	private static AnyImage CreateCursor(string color)

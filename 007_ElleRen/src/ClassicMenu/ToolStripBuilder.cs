@@ -3,7 +3,6 @@ using System.Linq;
 using GarreTix.Ribbon.ClassicMenu;
 using GarreTix.Ribbon.RibbonControl;
 using System.Windows.Forms;
-using ElleRen.Localization;
 using ElleRen.RibbonDefinition;
 using ElleRen.RibbonDefinition.StateUpdaters;
 using ElleRen.Core;

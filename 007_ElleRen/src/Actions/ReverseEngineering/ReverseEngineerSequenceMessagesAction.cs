@@ -6,6 +6,7 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;
+using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.SourceCodeAnalysis;

@@ -9,7 +9,6 @@ using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Diagrams;
 using ElleRen.Core.Diagrams.UmlDiagrams;
-using ElleRen.Core.Diagrams.UmlDiagrams.ClassDiagrams;
 
 namespace ElleRen.RibbonDefinition.DataProviders
 {
