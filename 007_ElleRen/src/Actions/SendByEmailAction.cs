@@ -38,7 +38,7 @@ namespace ElleRen.Actions
                 if (Settings.Default.UseSystemEmailClient)
                 {
                     //Write project file
-                    SimXmlWriter writer = new SimXmlWriter(Context.Project, ImageSaveType.Filename, null);
+                    SimXmlWriter writer = new SimXmlWriter(Context.Project, ImageSaveType.Filename);
                     writer.EmbedCustomDiagrams = Settings.Default.EmbedCustomDiagrams;
                     // The project's file settings are left unchanged, because this write is only a
                     // copy for the mail.
