@@ -311,13 +311,13 @@ namespace ElleRen.Core.CommandProcessing.Actions.Tools
                 // it is nested or takes children.
                 if (contextElements.Count == 1 && contextElements[0].IsContainer)
                 {
-                    cmds.Add(new AddToContainerCommand(new ConcreteDiagramElementBase[] { insertedDiagramElement.BaseElement }, contextElements[0],false));
+                    cmds.Add(new AddToContainerCommand(new List<IConcreteDiagramElement> { insertedDiagramElement }, contextElements[0].Specification, false));
                 }
                 else if (isAnyContainer)
                 {
                     // Only context elements that may nest in the new element are moved into it;
                     // the rest stay where they are.
-                    cmds.Add(new AddToContainerCommand(contextElements.Where(x => x.IsContainerAllowed(insertedDiagramElement)).ToList(), insertedDiagramElement.BaseElement,true));
+                    cmds.Add(new AddToContainerCommand(contextElements.Where(x => x.IsContainerAllowed(insertedDiagramElement)).Select(x => x.Specification).ToList(), insertedDiagramElement, true));
                 }
                 return new CombinedCreateCommand("InsertElement", cmds, insertedDiagramElement);
             }
