@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using ElleRen.Core.Drawing;
 using System.Windows.Forms;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.MetaModel;

@@ -5,12 +5,7 @@ using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.Tools.Catalogs;
 using ElleRen.Core.Diagramming.Tools.Common;
 using ElleRen.Core.Diagrams;
-using ElleRen.Core.Diagrams.ComponentDiagrams;
 using ElleRen.Core.Diagrams.UmlDiagrams;
-using ElleRen.Core.Diagrams.UmlDiagrams.ClassDiagrams;
-using ElleRen.Core.Diagrams.UmlDiagrams.CombinedFragmentDiagrams;
-using ElleRen.Core.Diagrams.UmlDiagrams.CompositeStructureDiagrams;
-using ElleRen.Core.Diagrams.UmlDiagrams.UseCaseDiagrams;
 
 namespace ElleRen.Core.Projecting
 {

@@ -16,8 +16,6 @@ using GarreTix.Controls.FastGrid;
 using GarreTix.Localization;
 using ElleRen.Core;
 using ElleRen.Core.DiagramItems.DecisionTable;
-using ElleRen.Core.Documentation;
-using ElleRen.Core.Metamodeling.Model;
 using ElleRen.Core.Projecting;
 using ElleRen.Printing.Tables;
 using ElleRen.Resources.Properties;

@@ -21,7 +21,6 @@ using ElleRen.Actions;
 using ElleRen.Configuration;
 using ElleRen.Svn;
 using ElleRen.Core;
-using ElleRen.Core.Events;
 using ElleRen.Dialogs.Comparison;
 using ElleRen.ErrorHandling;
 using ElleRen.Gui;

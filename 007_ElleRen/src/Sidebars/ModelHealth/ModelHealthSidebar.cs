@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ElleRen.Core.ModelHealth;
-using ElleRen.Core.Controls;
 
 namespace ElleRen.Sidebars.ModelHealth
 {

@@ -18,7 +18,6 @@ using ElleRen.Dialogs.Folders;
 using ElleRen.Dialogs.Properties;
 using ElleRen.Sidebars.Base;
 using ElleRen.Utils;
-using ElleRen.Main;
 using ElleRen.Properties;
 using System;
 using System.Collections.Generic;

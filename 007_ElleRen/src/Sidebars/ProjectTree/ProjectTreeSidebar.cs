@@ -8,8 +8,6 @@ using GarreTix.Localization;
 using ElleRen.Controls;
 using ElleRen.Core;
 using ElleRen.Core.Diagramming;
-using ElleRen.Core.Diagramming.ProcessFlow;
-using ElleRen.Core.Diagramming.UmlUseCase;
 using ElleRen.Core.Projecting;
 using ElleRen.ProjectTreeCreation;
 using ElleRen.Resources;

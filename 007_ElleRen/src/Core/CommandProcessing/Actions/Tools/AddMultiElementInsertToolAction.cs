@@ -6,13 +6,8 @@ using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.Tools.ChainTool;
 using ElleRen.Core.Diagramming.Tools.Common;
 using ElleRen.Core.DiagramItems;
-using ElleRen.Core.Diagrams.ComponentDiagrams;
-using ElleRen.Core.Diagrams.UmlDiagrams.ClassDiagrams;
-using ElleRen.Core.Diagrams.UmlDiagrams.CompositeStructureDiagrams;
-using ElleRen.Core.Exceptions;
 using ElleRen.Core.Projecting.Types;
 using ElleRen.Forms;
-using ElleRen.Core.Diagrams.UmlDiagrams.UseCaseDiagrams;
 
 namespace ElleRen.Core.CommandProcessing.Actions.Tools
 {

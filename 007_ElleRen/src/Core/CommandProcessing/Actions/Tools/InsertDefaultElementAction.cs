@@ -1,12 +1,7 @@
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.Tools.Common;
-using ElleRen.Core.Diagramming.Tools.Exceptions;
-using ElleRen.Core.Diagrams.ComponentDiagrams;
 using ElleRen.Core.Diagrams.UmlDiagrams;
-using ElleRen.Core.Diagrams.UmlDiagrams.ClassDiagrams;
-using ElleRen.Core.Diagrams.UmlDiagrams.CompositeStructureDiagrams;
-using ElleRen.Core.Exceptions;
 using ElleRen.Core.Projecting.Types;
 
 namespace ElleRen.Core.CommandProcessing.Actions.Tools
