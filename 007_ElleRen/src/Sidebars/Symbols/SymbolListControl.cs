@@ -3,7 +3,6 @@ using GarreTix.Common.Utils;
 using GarreTix.Controls.ThumbnailViewControl;
 using ElleRen.Core;
 using ElleRen.Core.CustomGraphics;
-using Graphic = ElleRen.Core.CustomGraphics.Graphic;
 using ElleRen.Resources.Properties;
 using System.Drawing.Drawing2D;
 using SysDrawing = System.Drawing;
@@ -13,6 +12,8 @@ using ApplicationRenderer = GarreTix.Common.Gui.Rendering.ApplicationRenderer;
 
 namespace ElleRen.Sidebars.Symbols
 {
+	using Graphic = ElleRen.Core.CustomGraphics.Graphic;
+
 	/// <summary>
 	/// Sidebar list that shows every glyph of SymbolsFont as a thumbnail; a selected glyph can be
 	/// dragged out, or turned into a vector shape through GetShape.
