@@ -72,6 +72,12 @@ namespace ElleRen.Core.ChangeTracking
 			}
 		}
 
+        /// <summary>The symbol of a resource item, shown as for a model element when its project tracks changes.</summary>
+        public static string ChangeTrackingStateSymbol(Projecting.ResourceItem item)
+        {
+            return item?.Project != null && item.Project.TrackedChanges ? ChangeTrackingStateSymbol(item.ChangeTrackingState) : "";
+        }
+
         public static string ChangeTrackingStateSymbol(IChangeTrackingPrincipal item)
 		{
             // A symbol is shown only when the item's project tracks changes; a null item or

@@ -680,6 +680,12 @@ namespace ElleRen.Core.Projecting
 			return new GarreTixPath(PathKind.LocalComputer, Path.GetFullPath(Path.Combine(ProjectDirectory, path.Path)));
 		}
 
+		/// <summary>The absolute path of a path relative to the project folder, as GetAbsolutePath gives it.</summary>
+		public string GetFullPath(string relativePath)
+		{
+			return relativePath == null ? null : GetAbsolutePath(new GarreTixPath(PathKind.LocalComputer, relativePath)).Path;
+		}
+
 		/// <summary>The path relative to the project file's folder; a path elsewhere as it is.</summary>
 		public string GetRelativePath(string fileName)
 		{

@@ -49,6 +49,15 @@ public class ResourceItem : IIdentifiableProjectItem, ElleRen.Core.ChangeTrackin
     public Folder ParentFolder { get; set; }
     public bool ProjectTreeExpanded { get; set; }
 
+    /// <summary>Position of the item among its siblings in the project tree.</summary>
+    public int ProjectTreeOrderIndex { get; set; }
+
+    /// <summary>A file or a hyperlink.</summary>
+    public ResourceType Type { get; set; }
+
+    /// <summary>The file was copied into the project's folder, and the path names the copy.</summary>
+    public bool IsEmbedded { get; set; }
+
     [ModelPart]
     public string Name
     {
