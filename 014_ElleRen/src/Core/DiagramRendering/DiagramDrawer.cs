@@ -199,6 +199,17 @@ namespace ElleRen.Core.DiagramRendering
 			}
 		}
 
+		/// <summary>
+		/// Sets the zoom of a printed page as given: the printer's graphics brings its own
+		/// resolution, so the screen's dpi does not scale it.
+		/// </summary>
+		public void SetPrintZoom(float printZoom)
+		{
+			unscaledZoom = printZoom;
+			zoom = printZoom;
+			UpdateScaling();
+		}
+
 		public float FontScale
 		{
 			get { return fontScale; }

@@ -25,9 +25,30 @@ namespace ElleRen.Core.DiagramItems.Presentation;
 
         public override global::ElleRen.Core.DiagramItems.Presentation.ConcretePresentationDiagramView CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Presentation.ConcretePresentationDiagramView(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        private Diagram diagram;
+        private string diagramId;
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>The diagram that the view shows (kept by its id, found in the project when first asked for).</summary>
+        public Diagram Diagram
+        {
+            get { return diagram ??= diagramId == null ? null : Project?.GetDiagramById(diagramId); }
+            set
+            {
+                diagram = value;
+                diagramId = value?.Uid;
+            }
+        }
+
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (Diagram != null) xw.WriteAttributeString("diagram", Diagram.Uid);
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            diagram = null;
+            diagramId = (string)elem.Attribute("diagram");
+        }
     }
 
     [Serializable]
