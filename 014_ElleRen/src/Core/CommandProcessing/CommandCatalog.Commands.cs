@@ -308,6 +308,23 @@ public partial class CommandCatalog
         = new(Default, "ChangeStyleForIdentifier", x => StyleSetCommand(x, set => set.AddStyle(x.Argument<StyleIdentifier>(0), x.Argument<ItemStyle>(1))),
               arguments: [new ArgumentDefinition("Identifier", typeof(StyleIdentifier)), new ArgumentDefinition("Style", typeof(ItemStyle))]);
 
+    /// <summary>
+    /// Arguments: a style of the project's style set and its new name; the style stands under the
+    /// new name in place of the old one (nothing is done when another style has that name).
+    /// </summary>
+    public static readonly CommandDefinition RenameStyle
+        = new(Default, "RenameStyle", x =>
+        {
+            ItemStyle style = x.Argument<ItemStyle>(0);
+            string name = x.Argument<string>(1);
+            StyleIdentifier id = x.Project?.StyleSet?.Styles.FirstOrDefault(s => s.Value == style).Key;
+            if (id == null || string.IsNullOrEmpty(name) || id.ClassName == name) return null;
+            StyleIdentifier newId = id.Type != null ? new StyleIdentifier(name, id.Type) : new StyleIdentifier(name, id.IsAlias);
+            if (x.Project.StyleSet.ContainsStyle(newId)) return null;
+            return StyleSetCommand(x, set => set.ReplaceStyle(id, set.GetStyle(id), newId));
+        },
+              arguments: [new ArgumentDefinition("Style", typeof(ItemStyle)), new ArgumentDefinition("Name", typeof(string))]);
+
     private static Command StylesCommand(string name, IEnumerable<IStyleable> items, string styleClass)
     {
         List<Command> commands = items.Select(item => (Command)new SetStyleCommand(item, styleClass, null)).ToList();
