@@ -19,6 +19,7 @@ using ElleRen.Core.Documenting;
 using ElleRen.Core.Documenting.Document;
 using ElleRen.Core.Generation.DocumentationScripting;
 using ElleRen.Core.Generation.Documentation;
+using ElleRen.Core.Generation.ExpressionEvaluation;
 using ElleRen.Core.Generation.TemplateEvaluating;
 using ElleRen.Core.Generation.TemplateEvaluating.Parsing;
 using ElleRen.Core.Projecting;

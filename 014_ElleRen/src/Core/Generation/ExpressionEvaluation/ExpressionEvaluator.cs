@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using GarreTix.Common.TextRendering;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Generation.Documentation;
+using ElleRen.Core.Generation.DocumentThemes;
 using ElleRen.Core.Generation.TemplateEvaluating;
 using ElleRen.Core.Generation.Templates;
 using ElleRen.Core.Projecting;
@@ -13,7 +14,7 @@ namespace ElleRen.Core.Generation.ExpressionEvaluation
     /// template element, or an expression of a column) for a project: a script with template tags
     /// (<c>&lt;%==SIM:...==%&gt;</c>) writes its text and the values of its commands, a script
     /// without them is one command a line. Its variables: Project; Element and Field when set; the
-    /// texts set with SetVariable; SelectedItems, the checked items of the adjusted project tree in
+    /// texts set with SetVariable; DocumentTheme when set; SelectedItems, the checked items of the adjusted project tree in
     /// the tree's order. What it writes becomes the text of the main document.
     /// </summary>
     public class ExpressionEvaluator : TemplateEvaluator
@@ -31,6 +32,9 @@ namespace ElleRen.Core.Generation.ExpressionEvaluation
 
         /// <summary>The part of the project tree documented; null for the whole project.</summary>
         public AdjustedProjectTree AdjustedProjectTree { get; set; }
+
+        /// <summary>The theme of the generated document (DocumentTheme, whose styles the script names); null for none.</summary>
+        public DocumentTheme DocumentTheme { get; set; }
 
         /// <summary>The field that the script is run for (Field); null for none.</summary>
         public BaseField FieldVariable { get; set; }
@@ -55,6 +59,8 @@ namespace ElleRen.Core.Generation.ExpressionEvaluation
                 SetVariable("SelectedItems", AdjustedProjectTree.GetItems());
             if (FieldVariable != null)
                 SetVariable("Field", FieldVariable);
+            if (DocumentTheme != null)
+                SetVariable("DocumentTheme", DocumentTheme);
             object context = (object)elementVariable ?? (object)FieldVariable ?? project;
             string text = Evaluate(GetParts(), context);
             MainDocumentContext = new DocumentContext(new SimDocument(new FormattedText(text)) { Project = project });
