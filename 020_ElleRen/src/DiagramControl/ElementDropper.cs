@@ -239,6 +239,55 @@ namespace ElleRen.DiagramControl
 			return new ElementDropResult(new CombinedCommand("AddElement", commands), element);
 		}
 
+		/// <summary>
+		/// Any dropped object: a diagram element goes through GetDropConcreteItemCommand; anything
+		/// else (a shape, a field ...) is handed to the element under the point that takes it, as one
+		/// undoable command. Null when no element there takes it.
+		/// </summary>
+		public ElementDropResult GetDropAnyObjectToConcreteItemCommand(object obj, Point realPoint, GridSettings gridSettings, bool sharedModel = true, bool allowSpecialActions = true)
+		{
+			if (obj is IConcreteDiagramElement element)
+				return GetDropConcreteItemCommand(element, realPoint, gridSettings, sharedModel, allowSpecialActions);
+
+			var target = Diagram.GetElementAt(realPoint, diagramControl.CommonToolSettings.RelationsAlwaysOnTop, diagramControl.IgnoreLabelsForSelection);
+			if (target == null)
+				return null;
+			var overArea = target.GetGripTypeAt(realPoint);
+			if (!target.CanBeObjectDroppedToThisElement(obj, overArea))
+				return null;
+			return new ElementDropResult(new DropObjectCommand(target, obj, overArea), null);
+		}
+
+		/// <summary>
+		/// Hands the object to the element when executed (the element runs the change it makes);
+		/// undo and redo go through the command the element ran.
+		/// </summary>
+		private class DropObjectCommand : Command
+		{
+			private readonly IConcreteDiagramElement target;
+			private readonly object droppedObject;
+			private readonly ElleRen.Core.DiagramRendering.Grips.ItemGrip overArea;
+			private Command executedCommand;
+
+			public DropObjectCommand(IConcreteDiagramElement target, object droppedObject, ElleRen.Core.DiagramRendering.Grips.ItemGrip overArea)
+				: base(null)
+			{
+				this.target = target;
+				this.droppedObject = droppedObject;
+				this.overArea = overArea;
+			}
+
+			public override Command Execute()
+			{
+				executedCommand = target.DropObjectToThisElement(droppedObject, overArea)?.Command;
+				return this;
+			}
+
+			public override void Undo() => executedCommand?.Undo();
+
+			public override void Redo() => executedCommand?.Redo();
+		}
+
         // handles special cases
         // return true if special handling this case is done
         private bool DoDiagramSpecificActions(IConcreteDiagramElement item, Point realPoint)
