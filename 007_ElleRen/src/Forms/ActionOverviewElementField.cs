@@ -1,4 +1,3 @@
-using GarreTix.Common.Extensions;
 using System.Windows.Forms;
 using GarreTix.Localization;
 using System.Diagnostics.CodeAnalysis;

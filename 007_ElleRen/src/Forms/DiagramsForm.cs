@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using GarreTix.Common.Extensions;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Windows.Forms;

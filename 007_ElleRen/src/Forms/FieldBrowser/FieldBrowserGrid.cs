@@ -5,7 +5,6 @@ using GarreTix.Controls.FastGrid;
 using GarreTix.Localization;
 using GarreTix.Resources;
 using ElleRen;
-using ElleRen.Common;
 using ElleRen.Controls.DiagramMenu;
 using ElleRen.Core;
 using ElleRen.Core.ChangeTracking;

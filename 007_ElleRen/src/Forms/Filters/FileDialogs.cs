@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using ElleRen.Core;
-using ElleRen.Core.Serialization;
 using ElleRen.Core.Filters;
 
 

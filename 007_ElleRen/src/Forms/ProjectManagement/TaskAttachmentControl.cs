@@ -2,7 +2,6 @@ using GarreTix.Common.Utils;
 using GarreTix.Localization;
 using ElleRen.Core;
 using ElleRen.Core.Projecting.Management;
-using ElleRen.Core.Serialization;
 using EvnoRio.Gui.Forms.Repository;
 using System;
 using System.Collections.Generic;

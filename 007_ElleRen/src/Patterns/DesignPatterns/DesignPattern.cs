@@ -11,7 +11,6 @@ using ElleRen.Core.ProjectXml;
 using ElleRen.ProjectXml;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using GarreTix.Common.Utils;
-using GarreTix.Common.Xml;
 namespace ElleRen.Patterns.DesignPatterns;
 public class DesignPattern
 {
