@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using GarreTix.Collections;
 using GarreTix.Common.Utils;
 using GarreTix.Controls.Base;
 using GarreTix.Controls.FastGrid;
