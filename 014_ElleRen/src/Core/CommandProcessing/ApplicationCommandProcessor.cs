@@ -338,11 +338,14 @@ namespace ElleRen.Core.CommandProcessing
 
         /// <summary>
         /// Runs a command definition with the given arguments: its command is executed, or its
-        /// action performed, and the command that an action builds is executed.
+        /// action performed, and the command that an action builds is executed. The result holds
+        /// the command that ran (none when nothing did).
         /// </summary>
-        public void Execute(CommandDefinition definition, params CommandArgument[] arguments)
+        public CommandExecutionResult Execute(CommandDefinition definition, params CommandArgument[] arguments)
         {
-            Execute(BuildCommand(definition, arguments));
+            GarreTix.Common.Commands.Command command = BuildCommand(definition, arguments);
+            Execute(command);
+            return new CommandExecutionResult(command);
         }
 
         /// <summary>
