@@ -38,6 +38,7 @@ using ElleRen.DiagramControl;
 using ElleRen.Patterns.DesignPatterns;
 using ElleRen.Types;
 using ElleRen.Core.Commands.SysML2;
+using AddEnumerationItemCommand = ElleRen.Core.Commands.ContextCommands.AddEnumerationItemCommand;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using IContextEditor = GarreTix.Common.Commands.IContextEditor;
 using IClipboardEditor = GarreTix.Common.Commands.IClipboardEditor;
