@@ -49,5 +49,24 @@ namespace ElleRen.Core.Diagramming.Tools
         {
             this.parameter = parameter;
         }
+
+        /// <summary>An option whose choice runs the command (null: the option only closes the prompt).</summary>
+        public ChoiceOption(string name, string parameter, object value, bool isDefault, GarreTix.Common.Commands.Command command)
+            : this(name, parameter, value, isDefault)
+        {
+            Command = command;
+        }
+
+        /// <summary>An option shown with an icon.</summary>
+        public ChoiceOption(string name, ElleRen.Svg.AnyImage icon, string parameter, object value, bool isDefault, GarreTix.Common.Commands.Command command)
+            : this(name, parameter, value, isDefault, command)
+        {
+            Icon = icon;
+        }
+
+        /// <summary>The command that choosing the option runs; null for none.</summary>
+        public GarreTix.Common.Commands.Command Command { get; }
+
+        public ElleRen.Svg.AnyImage Icon { get; }
     }
 }

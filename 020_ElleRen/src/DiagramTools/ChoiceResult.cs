@@ -15,6 +15,9 @@ namespace ElleRen.Core.Diagramming.Tools
             get { return additionalData; }
         }
 
+        /// <summary>The user asked that the answer be kept and the question not asked again.</summary>
+        public bool RememberChoice { get; set; }
+
 
         /// <summary>
         /// AdditionalData stays null when only the option is given.
