@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.Drawing;
 using System.Xml;
@@ -42,12 +43,28 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             return new ConcreteUmlArtifact(this, bounds);
         }
 
+        /// <summary>The artifact's source code by language id.</summary>
+        public Dictionary<string, string> SourceCodeBody { get; } = new Dictionary<string, string>();
+
         public override void SaveDetail(XmlTextWriter xw)
         {
+            if (SourceCodeBody.Count == 0) return;
+            xw.WriteStartElement("source-codes");
+            foreach (KeyValuePair<string, string> code in SourceCodeBody)
+            {
+                xw.WriteStartElement("source-code");
+                xw.WriteAttributeString("language", code.Key);
+                xw.WriteString(code.Value ?? "");
+                xw.WriteEndElement();
+            }
+            xw.WriteEndElement();
         }
 
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
+            SourceCodeBody.Clear();
+            foreach (KeyValuePair<string, string> code in SimXmlReader.LoadSourceCodes(elem.Element("source-codes")))
+                SourceCodeBody[code.Key] = code.Value;
         }
     }
 }
