@@ -1,3 +1,6 @@
+using System;
+using ElleRen.Svg;
+
 namespace ElleRen.Core.Diagramming.Tools
 {
     public class ChoiceOption
@@ -30,6 +33,27 @@ namespace ElleRen.Core.Diagramming.Tools
             get { return isDefault; }
         }
 
+        SvgIcon icon;
+        Command command;
+        Action<ChoiceOption> action;
+
+        public SvgIcon Icon
+        {
+            get { return icon; }
+        }
+
+        /// <summary>The command that choosing the option runs; null for none.</summary>
+        public Command Command
+        {
+            get { return command; }
+        }
+
+        /// <summary>What choosing the option does, given the option; null for nothing.</summary>
+        public Action<ChoiceOption> Action
+        {
+            get { return action; }
+        }
+
 
         /// <summary>
         /// Parameter stays null when this overload is used.
@@ -50,23 +74,22 @@ namespace ElleRen.Core.Diagramming.Tools
             this.parameter = parameter;
         }
 
-        /// <summary>An option whose choice runs the command (null: the option only closes the prompt).</summary>
-        public ChoiceOption(string name, string parameter, object value, bool isDefault, GarreTix.Common.Commands.Command command)
+        public ChoiceOption(string name, string parameter, object value, bool isDefault, Action<ChoiceOption> action)
             : this(name, parameter, value, isDefault)
         {
-            Command = command;
+            this.action = action;
         }
 
-        /// <summary>An option shown with an icon.</summary>
-        public ChoiceOption(string name, ElleRen.Svg.AnyImage icon, string parameter, object value, bool isDefault, GarreTix.Common.Commands.Command command)
-            : this(name, parameter, value, isDefault, command)
+        public ChoiceOption(string name, string parameter, object value, bool isDefault, Command command, SvgIcon icon = null)
+            : this(name, parameter, value, isDefault)
         {
-            Icon = icon;
+            this.command = command;
+            this.icon = icon;
         }
 
-        /// <summary>The command that choosing the option runs; null for none.</summary>
-        public GarreTix.Common.Commands.Command Command { get; }
-
-        public ElleRen.Svg.AnyImage Icon { get; }
+        public ChoiceOption(string name, SvgIcon icon, string parameter, object value, bool isDefault, Command command)
+            : this(name, parameter, value, isDefault, command, icon)
+        {
+        }
     }
 }

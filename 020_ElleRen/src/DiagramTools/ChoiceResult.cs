@@ -15,7 +15,7 @@ namespace ElleRen.Core.Diagramming.Tools
             get { return additionalData; }
         }
 
-        /// <summary>The user asked that the answer be kept and the question not asked again.</summary>
+        /// <summary>Whether the user asked that the answer be given without asking next time.</summary>
         public bool RememberChoice { get; set; }
 
 

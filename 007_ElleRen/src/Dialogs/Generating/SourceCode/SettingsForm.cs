@@ -8,7 +8,6 @@ using ElleRen.Core.CustomLists;
 using ElleRen.Core.Generation.SourceCode;
 using ElleRen.Core.Generation.Templates;
 using ElleRen.Core.Generation.TemplateEvaluating;
-using ElleRen.Core.Logging;
 using ElleRen.Core.Projecting;
 using ElleRen.Configuration;
 using ElleRen.Controls.ProjectTreePicker;
@@ -77,7 +76,7 @@ public class SettingsForm : DialogForm
         // Diagrams that are currently open are checked in advance, so generating right away covers
         // them.
         projectTreePicker.CheckDiagrams(openDiagrams);
-        projectTreePicker.Expand(ProjectTreeViewType.DiagramsOnTop);
+        projectTreePicker.Expand(2);
     }
 
     protected override void OnLoad(EventArgs e)
