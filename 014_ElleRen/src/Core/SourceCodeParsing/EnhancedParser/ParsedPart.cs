@@ -41,6 +41,12 @@ namespace ElleRen.Core.SourceCodeParsing.EnhancedParser
         /// The first part of the type inside this one, the nearest level first; null when there is
         /// none.
         /// </summary>
+        /// <summary>How many parts, this one and all beneath it, the language recognised (every type but _Irrelevant).</summary>
+        public int GetRelevantPartsCount()
+        {
+            return (Type != UnitType._Irrelevant ? 1 : 0) + SubParts.Sum(x => x.GetRelevantPartsCount());
+        }
+
         public ParsedPart GetSubPart(UnitType type)
         {
             var level = SubParts;
