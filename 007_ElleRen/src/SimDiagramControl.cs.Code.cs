@@ -580,7 +580,7 @@ namespace ElleRen
 			}
 			else if( itemWrapper.Item is Core.Projecting.Diagram diagram )
 			{
-				command = new ElementDropper( canvasProcessor ).GetDropConcreteItemCommand( diagram, realPoint, AssociatedProcessor.ContextGridSettings ?? GridSettings, true, true )?.Command;
+				command = new ElementDropper( canvasProcessor ).GetDropAnyObjectToConcreteItemCommand( diagram, realPoint, AssociatedProcessor.ContextGridSettings ?? GridSettings, true, true )?.Command;
 			}
 			else if( itemWrapper.Item != null )
 			{

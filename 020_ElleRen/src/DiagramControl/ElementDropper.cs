@@ -24,7 +24,7 @@ namespace ElleRen.DiagramControl
     /// Turns dropped or pasted elements into diagram commands: clones foreign or unshared elements,
     /// retargets classifiers onto lifelines and objects, and adds any missing relation ends.
     /// </summary>
-    class ElementDropper
+    public class ElementDropper
     {
         private CanvasProcessor diagramControl;
         public CanvasProcessor DiagramControl => diagramControl;
