@@ -72,10 +72,14 @@ namespace ElleRen.Core.ChangeTracking
 			}
 		}
 
-        /// <summary>The symbol of a resource item, shown as for a model element when its project tracks changes.</summary>
-        public static string ChangeTrackingStateSymbol(Projecting.ResourceItem item)
+        /// <summary>
+        /// The symbol of a project tree item (a diagram, folder, resource item ...), shown as for a
+        /// model element when its project tracks changes.
+        /// </summary>
+        public static string ChangeTrackingStateSymbol(IChangeTrackable item)
         {
-            return item?.Project != null && item.Project.TrackedChanges ? ChangeTrackingStateSymbol(item.ChangeTrackingState) : "";
+            Project project = (item as IProjectOwned)?.Project;
+            return project != null && project.TrackedChanges ? ChangeTrackingStateSymbol(item.ChangeTrackingState) : "";
         }
 
         public static string ChangeTrackingStateSymbol(IChangeTrackingPrincipal item)

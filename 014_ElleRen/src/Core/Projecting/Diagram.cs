@@ -36,7 +36,7 @@ namespace ElleRen.Core.Projecting
     /// them. Each diagram kind names itself by TypeName, which the project file stores.
     /// </summary>
     [Serializable]
-    public abstract partial class Diagram : IIdentifiableProjectItem, ElleRen.Core.ChangeTracking.IChangeTrackable, ElleRen.Synchro.Synchronization.IChangeNotifiable
+    public abstract partial class Diagram : IIdentifiableProjectItem, ElleRen.Core.ChangeTracking.IChangeTrackable, ElleRen.Synchro.Synchronization.IChangeNotifiable, IDocumentable, GarreTix.Common.TextRendering.ILinkableObject
     {
         private readonly List<DiagramLayer> layers = new List<DiagramLayer>();
         private DiagramLayer currentLayer;
@@ -67,7 +67,19 @@ namespace ElleRen.Core.Projecting
         public abstract string TypeName { get; }
         public IDiagramOwner Owner { get; set; }
         public DiagramSize Size { get; set; } = DiagramSize.Empty;
-        public string Documentation { get; set; }
+        /// <summary>The plain text of the diagram's main documentation section; null when it has none.</summary>
+        public string Documentation
+        {
+            get { return Documentations?.FirstOrDefault(x => x.IsMain)?.Documentation?.NativeText; }
+            set
+            {
+                ItemDocumentation main = Documentations.FirstOrDefault(x => x.IsMain);
+                if (main != null)
+                    main.Documentation = new GarreTix.Common.TextRendering.FormattedText(value ?? "");
+                else if (!string.IsNullOrEmpty(value))
+                    Documentations.Insert(0, new ItemDocumentation(ItemDocumentation.MainSectionName, new GarreTix.Common.TextRendering.FormattedText(value)) { Owner = this });
+            }
+        }
 
         public string Name
         {
@@ -294,7 +306,7 @@ namespace ElleRen.Core.Projecting
             xw.WriteAttributeString("size", Size.Width.ToString(CultureInfo.InvariantCulture) + ";" + Size.Height.ToString(CultureInfo.InvariantCulture) + ";" + Size.Unit.Symbol + ";" + Size.Type);
             SaveOtherAttributes(xw);
             if (!string.IsNullOrEmpty(CreatedByTemplate)) xw.WriteAttributeString("created-by-template", CreatedByTemplate);
-            if (!string.IsNullOrEmpty(Documentation)) xw.WriteElementString("documentation", Documentation);
+            ItemDocumentation.SaveDocumentations(xw, Documentations);
             if (ActiveFields.Count > 0)
             {
                 xw.WriteStartElement("active-fields");
@@ -333,7 +345,8 @@ namespace ElleRen.Core.Projecting
                 diagram.Size = new DiagramSize(float.Parse(size[0], CultureInfo.InvariantCulture), float.Parse(size[1], CultureInfo.InvariantCulture),
                     size.Length >= 4 ? LengthUnit.GetBySymbol(size[2], LengthUnit.Pixel) : LengthUnit.Pixel,
                     size.Length >= 4 && Enum.TryParse(size[3], out DiagramSizeType sizeType) ? sizeType : DiagramSizeType.Fixed);
-            diagram.Documentation = (string)elem.Element("documentation");
+            diagram.Documentations.Set(ItemDocumentation.LoadDocumentations(elem), false);
+            if (elem.Element("documentation") != null) diagram.Documentation = (string)elem.Element("documentation");
             diagram.CreatedByTemplate = (string)elem.Attribute("created-by-template");
             foreach (XElement field in elem.Element("active-fields")?.Elements("active-field") ?? Enumerable.Empty<XElement>())
                 diagram.ActiveFields.Add(new DiagramTemplates.ActiveField((string)field.Attribute("element"), (string)field.Attribute("field")));
@@ -674,15 +687,19 @@ namespace ElleRen.Core.Projecting
             OnContentChanged(EventArgs.Empty);
         }
 
-        /// <summary>The main documentation section of the diagram; none when it has no documentation.</summary>
-        public IReadOnlyList<ItemDocumentation> Documentations
+        /// <summary>The documentation sections of the diagram.</summary>
+        public ElleRen.Synchro.Synchronization.NotifyingList<ItemDocumentation> Documentations { get; set; } = new ElleRen.Synchro.Synchronization.NotifyingList<ItemDocumentation>(null, "documentations");
+
+        public IList<string> GetPredefinedDocumentationSections()
         {
-            get
-            {
-                if (string.IsNullOrEmpty(Documentation)) return new ItemDocumentation[0];
-                return new[] { new ItemDocumentation(ItemDocumentation.MainSectionName, new GarreTix.Common.TextRendering.FormattedText(Documentation)) { Owner = this } };
-            }
+            return ItemDocumentation.GetDefaultDocumentationSections();
         }
+
+        /// <summary>A diagram is linked from a documentation text as the project's model elements are.</summary>
+        public string ObjectUid => Uid;
+        public GarreTix.Common.TextRendering.ILinkableObjectOwner ObjectOwner => Project;
+        public string GetName(GarreTix.Common.TextRendering.LinkableObjectNameFormat format) => Name;
+        public GarreTix.Common.TextRendering.LinkableObjectNameFormat[] GetFormats() => new[] { GarreTix.Common.TextRendering.LinkableObjectNameFormat.Default };
 
         /// <summary>The elements of the visible, unlocked layers whose bounds meet the area, in drawing order.</summary>
         public List<IConcreteDiagramElement> GetAllIntersectingSelectableElements(RectangleF area, bool allowRecalculation = false)

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.Linq;
 
@@ -7,7 +8,7 @@ namespace ElleRen.Core.Projecting
     /// What the project tree, the folder overview and the smart designer read and do on a folder
     /// beside its items.
     /// </summary>
-    public partial class Folder
+    public partial class Folder : IOrderableItem, GarreTix.Common.TextRendering.ILinkableObject
     {
         public event DiagramEventHandler DiagramAdded;
 
@@ -49,5 +50,59 @@ namespace ElleRen.Core.Projecting
                 foreach (Diagram diagram in folder.Diagrams.ToList())
                     folder.RemoveNestedDiagram(diagram);
         }
+
+        /// <summary>The folder's nested folders, diagrams and resource items, as the project tree orders them.</summary>
+        public List<IOrderableItem> OwnedProjectItems
+        {
+            get { return NestedFolders.Cast<IOrderableItem>().Concat(Diagrams).Concat(ResourceItems).ToList(); }
+        }
+
+        public IList<IOrderableItem> GetSiblings()
+        {
+            if (ParentFolder != null) return ParentFolder.OwnedProjectItems;
+            return Project != null ? Project.Folders.Cast<IOrderableItem>().ToList() : new List<IOrderableItem> { this };
+        }
+
+        public IList<IOrderableItem> GetChildren(Type type)
+        {
+            return OwnedProjectItems.Where(x => type == null || type.IsInstanceOfType(x)).ToList();
+        }
+
+        public IOrderableItem GetParent()
+        {
+            return ParentFolder;
+        }
+
+        /// <summary>A folder owns folders (not itself nor one holding it), diagrams and resource items.</summary>
+        public bool CanBeSubItem(IOrderableItem item)
+        {
+            if (item is Folder folder) return folder != this && !folder.GetAllNestedFolders().Contains(this);
+            return item is Diagram || item is ResourceItem;
+        }
+
+        public void AddSubItem(IOrderableItem item)
+        {
+            if (item is Folder folder) AddNestedFolder(folder);
+            else if (item is Diagram diagram) AddDiagram(diagram);
+            else if (item is ResourceItem resourceItem) AddResourceItem(resourceItem);
+        }
+
+        public void RemoveOwnedItem(IOrderableItem item)
+        {
+            if (item is Folder folder) RemoveNestedFolder(folder);
+            else if (item is Diagram diagram) RemoveNestedDiagram(diagram);
+            else if (item is ResourceItem resourceItem) ResourceItems.Remove(resourceItem);
+        }
+
+        public List<IOrderableItem> GetEntangledItems()
+        {
+            return new List<IOrderableItem>();
+        }
+
+        /// <summary>A folder is linked from a documentation text as the project's model elements are.</summary>
+        public string ObjectUid => Uid;
+        public GarreTix.Common.TextRendering.ILinkableObjectOwner ObjectOwner => Project;
+        public string GetName(GarreTix.Common.TextRendering.LinkableObjectNameFormat format) => Name;
+        public GarreTix.Common.TextRendering.LinkableObjectNameFormat[] GetFormats() => new[] { GarreTix.Common.TextRendering.LinkableObjectNameFormat.Default };
     }
 }

@@ -29,5 +29,25 @@ namespace ElleRen.Core.Projecting
             if (transform != null) brush.MultiplyTransform(transform);
             return brush;
         }
+
+        /// <summary>
+        /// Draws a style's preview: a rounded box with the style's shadow, background and border,
+        /// inset by a padding of 2 pixels times the scale, with the text (when one is given) in the
+        /// style's name style.
+        /// </summary>
+        public static void DrawStylePreview(Graphics g, DiagramDrawer drawer, ItemStyle style, Rectangle bounds, float scale, string text)
+        {
+            if (style == null) return;
+            int padding = (int)(2 * scale);
+            Rectangle box = new Rectangle(bounds.X + padding, bounds.Y + padding, bounds.Width - 2 * padding, bounds.Height - 2 * padding);
+            if (box.Width <= 0 || box.Height <= 0) return;
+            using (GraphicsPath path = GarreTix.Common.Drawing.DrawingUtils.GetRoundRectPath(box, System.Math.Max(0, 4 + style.RoundingModifier)))
+            {
+                drawer.DrawPathShadow(style, path, box);
+                drawer.DrawPathBackground(style, path, box);
+                drawer.DrawPathBorder(style, path, box);
+            }
+            if (!string.IsNullOrEmpty(text)) drawer.DrawString(text, style.NameStyle, box);
+        }
     }
 }

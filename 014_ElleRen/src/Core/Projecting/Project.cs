@@ -338,7 +338,7 @@ namespace ElleRen.Core.Projecting
 
 		public GarreTix.Common.TextRendering.ILinkableObject GetLinkableObjectByID(string uid)
 		{
-			return (GarreTix.Common.TextRendering.ILinkableObject)GetModelElementById(uid, false) ?? (GarreTix.Common.TextRendering.ILinkableObject)GetDiagramById(uid);
+			return (GarreTix.Common.TextRendering.ILinkableObject)GetModelElementById(uid, false) ?? (GarreTix.Common.TextRendering.ILinkableObject)GetDiagramById(uid) ?? GetFolderById(uid);
 		}
 
 		/// <summary>Runs a command and puts it on the undo stack.</summary>

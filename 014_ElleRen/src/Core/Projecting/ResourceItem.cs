@@ -27,7 +27,7 @@ public class ResourceItemEventArgs : EventArgs
 /// A file that a folder of the project refers to (a document, a picture, an attachment): its
 /// name and description in the project tree and the path of the file.
 /// </summary>
-public class ResourceItem : IIdentifiableProjectItem, ElleRen.Core.ChangeTracking.IChangeTrackable
+public class ResourceItem : IIdentifiableProjectItem, ElleRen.Core.ChangeTracking.IChangeTrackable, IOrderableItem
 {
     private string name;
     private string description;
@@ -107,4 +107,18 @@ public class ResourceItem : IIdentifiableProjectItem, ElleRen.Core.ChangeTrackin
     {
         return name;
     }
+
+    /// <summary>The items beside the resource item in the project tree: those of its folder.</summary>
+    public IList<IOrderableItem> GetSiblings()
+    {
+        return ParentFolder != null ? ParentFolder.OwnedProjectItems : new List<IOrderableItem> { this };
+    }
+
+    /// <summary>A resource item owns no project tree items.</summary>
+    public IList<IOrderableItem> GetChildren(Type type) => new List<IOrderableItem>();
+    public IOrderableItem GetParent() => ParentFolder;
+    public bool CanBeSubItem(IOrderableItem item) => false;
+    public void AddSubItem(IOrderableItem item) { }
+    public void RemoveOwnedItem(IOrderableItem item) { }
+    public List<IOrderableItem> GetEntangledItems() => new List<IOrderableItem>();
 }

@@ -30,9 +30,18 @@ namespace ElleRen.Core.Projecting
             this.Value = value;
         }
 
+        /// <summary>A copy of the other tagged value: its name, kind, value (a reference stays the same element) and definition.</summary>
+        public TaggedValue(TaggedValue other) : this(other.Name, other.Type, other.Value)
+        {
+            Definition = other.Definition;
+            IsHidden = other.IsHidden;
+            MultipleValues = other.MultipleValues;
+            TypeDefinition = other.TypeDefinition;
+        }
+
         public TaggedValue Clone()
         {
-            return new TaggedValue(Name, Type, Value) { Definition = Definition, IsHidden = IsHidden, MultipleValues = MultipleValues, TypeDefinition = TypeDefinition };
+            return new TaggedValue(this);
         }
 
         public override string ToString()

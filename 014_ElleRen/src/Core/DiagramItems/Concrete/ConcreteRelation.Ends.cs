@@ -304,6 +304,12 @@ namespace ElleRen.Core.DiagramItems.Concrete
     /// <summary>Whether the user may add bend points to the line.</summary>
     public virtual bool AllowAddNewPoints => true;
 
+    /// <summary>A loop on the top of the relation's own start item, as the relation tool draws one.</summary>
+    public void CalculateSelfRelation()
+    {
+      CalculateSelfRelation(FromItem, ElleRen.Core.Projecting.Side.Top, 0, 40);
+    }
+
     /// <summary>
     /// Lays the relation out as a loop on one side of the item: it leaves the side a third along
     /// from perimeterPosition, stands length off the border and comes back two thirds along.
