@@ -214,8 +214,8 @@ namespace ElleRen.Sidebars.Symbols
 			// Glyphs with no outline, such as spaces, give an empty path and produce no shape.
 			if (pth.PointCount > 0)
 			{
-				sh.AddElement(new PathElement(pth));
-				sh.MainBounds = pth.GetBounds();
+				sh.AddElements(new[] { new PathElement(pth) });
+				sh.MainBounds = SysDrawing.Rectangle.Round(pth.GetBounds());
 
 				return sh;
 			}
