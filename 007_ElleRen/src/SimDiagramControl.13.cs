@@ -430,8 +430,10 @@ namespace ElleRen
         {
             if (Diagram != null && Diagram.Size != null)
             {
-                horizontalRulerControl.Unit = Diagram.Size.Unit;
-                verticalRulerControl.Unit = Diagram.Size.Unit;
+                // the rulers take the drawing library's unit of the same symbol
+                var unit = GarreTix.Common.Geometry.LengthUnit.GetBySymbol(Diagram.Size.Unit.Symbol, GarreTix.Common.Geometry.LengthUnit.Pixel);
+                horizontalRulerControl.Unit = unit;
+                verticalRulerControl.Unit = unit;
             }
             else
             {
