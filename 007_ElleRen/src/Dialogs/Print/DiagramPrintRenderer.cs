@@ -17,7 +17,7 @@ using AppSettings = ElleRen.Properties.Settings;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core;
-using LengthUnit = GarreTix.Common.Geometry.LengthUnit;
+using LengthUnit = ElleRen.Core.Projecting.LengthUnit;
 
 namespace ElleRen.Dialogs.Print
 {

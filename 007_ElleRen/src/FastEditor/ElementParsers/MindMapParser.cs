@@ -213,7 +213,7 @@ namespace ElleRen.FastEditor.ElementParsers {
 		/// </summary>
 		private HierarchyNode GetHierarchy(IConcreteEntity block, List<IConcreteEntity> allBlocks, int level) {
 			// Create the hierarchy node for the current block
-			HierarchyNode node = new HierarchyNode(block.Name) { Tag = block };
+			HierarchyNode node = new HierarchyNode(block.Name) { Tag = block, Width = block.Width, Height = block.Height };
 
 			// Find all child blocks (entities with a relationship to this block where this block is the parent)
 			var childBlocks = allBlocks.Where(b => b.Relationships.Any(r => (!r.HasInvertedDirection() && r.FromItem == block) || (r.HasInvertedDirection() && r.ToItem == block)) && b != block);

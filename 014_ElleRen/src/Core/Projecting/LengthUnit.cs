@@ -234,7 +234,15 @@ namespace ElleRen.Core.Projecting
 		/// </summary>
 		public decimal ConvertTo(LengthUnit unit, decimal value)
 		{
-			return unit.FromPixels(GetPrecisePixels(value, DrawingUtils.GetCurrentDpi()), DrawingUtils.GetCurrentDpi());
+			return ConvertTo(unit, value, DrawingUtils.GetCurrentDpi());
+		}
+
+		/// <summary>
+		/// Converts through pixels at the given dpi (a printer's, for instance).
+		/// </summary>
+		public decimal ConvertTo(LengthUnit unit, decimal value, float dpi)
+		{
+			return unit.FromPixels(GetPrecisePixels(value, dpi), dpi);
 		}
 
 		public float ConvertTo(LengthUnit unit, float value)

@@ -108,7 +108,7 @@ namespace ElleRen.Core.Projecting
 		public event EventHandler StyleSetChanged;
 		public TypeManager TypeManager { get; set; } = new TypeManager();
 		public List<CustomFilter> Filters { get; } = new List<CustomFilter>();
-		public AliasManager AliasManager { get; } = new AliasManager();
+		public AliasManager AliasManager { get; set; } = new AliasManager();
 		/// <summary>The alias group whose aliases elements show; null shows their names.</summary>
 		public AliasGroup CurrentAliasGroup { get; set; }
 		public List<DataSource> DataSources { get; } = new List<DataSource>();

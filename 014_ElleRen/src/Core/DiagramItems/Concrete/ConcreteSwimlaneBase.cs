@@ -14,7 +14,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
     /// with it on the left, by drawing and measuring in vertical form.
     /// </summary>
     [Serializable]
-    public abstract class ConcreteSwimlaneBase : ConcreteEntity
+    public abstract class ConcreteSwimlaneBase : ConcreteEntity, IConcreteSwimlane
     {
         public override bool IsRotationSupported
         {
@@ -49,6 +49,9 @@ namespace ElleRen.Core.DiagramItems.Concrete
             get { return isClosed; }
             set { isClosed = value; }
         }
+
+        [Comparable]
+        public bool IsCollapsed { get; set; }
 
         protected ConcreteSwimlaneBase() : base()
         {   

@@ -39,6 +39,10 @@ namespace ElleRen.Core.DiagramItems.Presentation;
             }
         }
 
+        /// <summary>The views that the presentation steps through: the whole diagram, fitted to the window (none without a diagram).</summary>
+        public System.Collections.Generic.IList<DiagramViewDefinition> DiagramViews =>
+            Diagram == null ? new DiagramViewDefinition[0] : new[] { new DiagramViewDefinition(Project) { Diagram = Diagram } };
+
         public override void SaveDetail(XmlTextWriter xw)
         {
             if (Diagram != null) xw.WriteAttributeString("diagram", Diagram.Uid);

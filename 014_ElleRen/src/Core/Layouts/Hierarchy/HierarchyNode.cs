@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+
+namespace ElleRen.Core.Layouts.Hierarchy
+{
+	/// <summary>
+	/// One node of a hierarchy read from indented text: its text, the item it stands for and its sub-nodes.
+	/// </summary>
+	public class HierarchyNode
+	{
+		public HierarchyNode(string text)
+		{
+			Text = text;
+		}
+
+		public string Text { get; set; }
+
+		/// <summary>
+		/// The item (a diagram element, for instance) this node stands for; null for parsed nodes.
+		/// </summary>
+		public object Tag { get; set; }
+
+		/// <summary>
+		/// The size of the box this node stands for; null where none is known.
+		/// </summary>
+		public float? Width { get; set; }
+
+		public float? Height { get; set; }
+
+		public HierarchyNode Parent { get; private set; }
+
+		public List<HierarchyNode> SubNodes { get; } = new List<HierarchyNode>();
+
+		public void Add(HierarchyNode node)
+		{
+			node.Parent = this;
+			SubNodes.Add(node);
+		}
+	}
+}

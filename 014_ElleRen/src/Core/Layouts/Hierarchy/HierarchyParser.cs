@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+
+namespace ElleRen.Core.Layouts.Hierarchy
+{
+	/// <summary>
+	/// Reads a hierarchy from text: one node a line, a line's sub-nodes are the lines below it indented deeper
+	/// (tabs or spaces); blank lines are skipped.
+	/// </summary>
+	public class HierarchyParser
+	{
+		/// <summary>
+		/// Returns a root node without text whose sub-nodes are the least indented lines.
+		/// </summary>
+		public HierarchyNode ParseHierarchy(string text)
+		{
+			HierarchyNode root = new HierarchyNode(null);
+			// Open nodes with the indentation of their line; the root stands below every line.
+			List<KeyValuePair<int, HierarchyNode>> open = new List<KeyValuePair<int, HierarchyNode>>();
+			open.Add(new KeyValuePair<int, HierarchyNode>(-1, root));
+
+			foreach (string line in (text ?? string.Empty).Split(new[] { "\r\n", "\n", "\r" }, StringSplitOptions.None))
+			{
+				string name = line.Trim();
+				if (name.Length == 0)
+					continue;
+
+				int indent = GetIndentation(line);
+				while (open[open.Count - 1].Key >= indent)
+					open.RemoveAt(open.Count - 1);
+
+				HierarchyNode node = new HierarchyNode(name);
+				open[open.Count - 1].Value.Add(node);
+				open.Add(new KeyValuePair<int, HierarchyNode>(indent, node));
+			}
+
+			return root;
+		}
+
+		private static int GetIndentation(string line)
+		{
+			int indent = 0;
+			foreach (char c in line)
+			{
+				if (c == '\t')
+					indent += 4;
+				else if (c == ' ')
+					indent++;
+				else
+					break;
+			}
+			return indent;
+		}
+	}
+}
