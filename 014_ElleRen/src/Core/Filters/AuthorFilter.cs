@@ -14,7 +14,7 @@ namespace ElleRen.Core.Filters
 
         protected override string Value => AuthorUid;
 
-        public AuthorFilter(string authorUid, bool useRegex)
+        public AuthorFilter(string authorUid, bool useRegex = false)
         {
             AuthorUid = authorUid;
             UseRegex = useRegex;

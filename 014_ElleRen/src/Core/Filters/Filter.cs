@@ -65,6 +65,10 @@ namespace ElleRen.Core.Filters
                 case "stereotype": filter = StereotypeFilter.Load(xelem); break;
                 case "type": filter = TypeFilter.Load(xelem); break;
                 case "author": filter = AuthorFilter.Load(xelem); break;
+                case "tagged-value": filter = TaggedValueFilter.Load(xelem); break;
+                case "collaboration": filter = CollaborationFilter.Load(xelem); break;
+                case "system-type": filter = SystemTypeFilter.Load(xelem); break;
+                case "property": filter = PropertyFilter.Load(xelem); break;
                 default: return null;
             }
             filter.IsCaseSensitive = XmlUtils.GetValue(xelem.Attribute("case-sensitive")) == "true";

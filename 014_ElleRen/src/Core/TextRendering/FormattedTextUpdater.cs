@@ -1,5 +1,6 @@
 using ElleRen.Core.Projecting;
-using ElleRen.Core.TextRendering.Objects;
+using GarreTix.Common.TextRendering;
+using GarreTix.Common.TextRendering.Objects;
 
 namespace ElleRen.Core.TextRendering
 {

@@ -31,12 +31,15 @@ namespace ElleRen.Core.Projecting.Settings
 
         /// <summary>
         /// How near (in diagram units) an edge must come to a line, size or point to snap to it:
-        /// 5 at 96 dpi, more on denser screens.
+        /// the distance set (5 by default) at 96 dpi, more on denser screens.
         /// </summary>
         public int SnappingDistance
         {
-            get { return Math.Max(1, (int)Math.Round(5f * Dpi / 96f)); }
+            get { return Math.Max(1, (int)Math.Round(snappingDistance * Dpi / 96f)); }
+            set { snappingDistance = value; }
         }
+
+        private int snappingDistance = 5;
 
         private RectangleF? sessionBounds;
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using ElleRen.Core.ChangeTracking;
 
 namespace ElleRen.Core.Projecting.Mapping
@@ -45,6 +46,9 @@ namespace ElleRen.Core.Projecting.Mapping
             get { return toDiagram; }
             set { if (toDiagram != value) { toDiagram = value; MarkAsChanged(); } }
         }
+
+        /// <summary>The rules, those of one from element following each other.</summary>
+        public List<MappingRule> Rules { get; } = new List<MappingRule>();
 
         public ChangeTrackingState ChangeTrackingState { get; set; }
         public IChangeTrackingPrincipal PreviousState { get; set; }
