@@ -311,6 +311,6 @@ namespace ElleRen.Core.Diagramming.Tools.Catalogs
 		/// from an ordinary part. An item matches only if one of its stereotypes has the exact,
 		/// case-sensitive name "performer".
 		/// </summary>
-		public static readonly ToolDefinition PerformerTool = new ToolDefinition(Default, "SysML2.Performer", ToolType.Box, x => new ElleRen.Core.Diagramming.Tools.SysML2.PerformerTool(x, IncludeTool, new ToolParameters()), typeof(DiagramItems.SysML2.ConcreteSysMLPart), x => ((DiagramItems.Stereotyping.IStereotypable)x).Stereotypes.Any(a => a.Name == "performer"), 210);
+		public static readonly ToolDefinition PerformerTool = new ToolDefinition(Default, "SysML2.Performer", ToolType.Box, x => new ElleRen.Core.Diagramming.Tools.SysML2.PerformerTool(x, PerformerTool, new ToolParameters()), typeof(DiagramItems.SysML2.ConcreteSysMLPart), x => ((DiagramItems.Stereotyping.IStereotypable)x).Stereotypes.Any(a => a.Name == "performer"), 210);
 	}
 }
