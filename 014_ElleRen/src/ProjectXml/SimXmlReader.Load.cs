@@ -189,6 +189,12 @@ namespace ElleRen.Core.ProjectXml
                 Project.RemoveElement(element);
                 folder.AddElementToRepository(element);
             }
+            foreach (XElement glossary in elem.Elements("glossary"))
+            {
+                var folderGlossary = ElleRen.Core.Projecting.Glossary.Glossary.Load(glossary, Project);
+                folderGlossary.ParentFolder = folder;
+                folder.Glossaries.Add(folderGlossary);
+            }
             // Diagrams show elements of any folder: they are read once every folder's elements are.
             foldersWithDiagrams.Add(new KeyValuePair<Folder, XElement>(folder, elem.Element("diagrams")));
             foreach (XElement nested in elem.Elements("model"))

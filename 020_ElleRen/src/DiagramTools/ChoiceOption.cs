@@ -33,11 +33,11 @@ namespace ElleRen.Core.Diagramming.Tools
             get { return isDefault; }
         }
 
-        SvgIcon icon;
+        AnyImage icon;
         Command command;
         Action<ChoiceOption> action;
 
-        public SvgIcon Icon
+        public AnyImage Icon
         {
             get { return icon; }
         }
@@ -80,14 +80,14 @@ namespace ElleRen.Core.Diagramming.Tools
             this.action = action;
         }
 
-        public ChoiceOption(string name, string parameter, object value, bool isDefault, Command command, SvgIcon icon = null)
+        public ChoiceOption(string name, string parameter, object value, bool isDefault, Command command, AnyImage icon = null)
             : this(name, parameter, value, isDefault)
         {
             this.command = command;
             this.icon = icon;
         }
 
-        public ChoiceOption(string name, SvgIcon icon, string parameter, object value, bool isDefault, Command command)
+        public ChoiceOption(string name, AnyImage icon, string parameter, object value, bool isDefault, Command command)
             : this(name, parameter, value, isDefault, command, icon)
         {
         }

@@ -68,6 +68,8 @@ namespace ElleRen.Core.Projecting
         public IDiagramOwner Owner { get; set; }
         public DiagramSize Size { get; set; } = DiagramSize.Empty;
         public string Documentation { get; set; }
+        /// <summary>The model version the diagram belongs to; null for none.</summary>
+        public ElleRen.Core.Projecting.Versioning.ModelVersion Version { get; set; }
 
         public string Name
         {

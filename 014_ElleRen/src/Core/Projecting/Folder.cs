@@ -339,6 +339,7 @@ namespace ElleRen.Core.Projecting
             ItemDocumentation.SaveDocumentations(xw, Documentations);
             if (withContent)
             {
+                foreach (Glossary.Glossary glossary in Glossaries) glossary.Save(xw);
                 // The folder's elements are written in full here: the project's "items" hold only
                 // the elements at its top.
                 xw.WriteStartElement("elements");

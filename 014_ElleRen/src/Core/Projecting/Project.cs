@@ -128,10 +128,10 @@ namespace ElleRen.Core.Projecting
 		/// <summary>The project's glossary; every project has one, which SimXmlWriter saves.</summary>
 		public ProjectGlossary Glossary { get; set; }
 
-		/// <summary>The glossaries of the project: its glossary.</summary>
+		/// <summary>The glossaries of the project: its glossary, then those its folders hold.</summary>
 		public IEnumerable<ProjectGlossary> Glossaries
 		{
-			get { return Glossary == null ? Enumerable.Empty<ProjectGlossary>() : new[] { Glossary }; }
+			get { return (Glossary == null ? Enumerable.Empty<ProjectGlossary>() : new[] { Glossary }).Concat(GetAllFolders().SelectMany(x => x.Glossaries)); }
 		}
 
 		public event GarreTix.Common.Commands.CommandStack.ExecutedEventHandler CommandExecuted;
