@@ -80,6 +80,8 @@ namespace ElleRen.Core.Projecting
                     Documentations.Insert(0, new ItemDocumentation(ItemDocumentation.MainSectionName, new GarreTix.Common.TextRendering.FormattedText(value)) { Owner = this });
             }
         }
+        /// <summary>The model version the diagram belongs to; null for none.</summary>
+        public ElleRen.Core.Projecting.Versioning.ModelVersion Version { get; set; }
 
         public string Name
         {
