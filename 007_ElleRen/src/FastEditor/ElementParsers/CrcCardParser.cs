@@ -4,6 +4,7 @@ using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.DiagramItems.Crc;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.Core.Projecting;
+using IClassifier = ElleRen.Core.DiagramItems.IClassifier;
 
 namespace ElleRen.FastEditor.ElementParsers;
 /// <summary>
@@ -79,7 +80,7 @@ public class CrcCardParser : ElementParser
 		// Drops the one-character marker; an unknown name is kept as plain text rather than a
 		// classifier link.
 		string className = text.Substring(1).Trim();
-		IUmlClassifier? classifier = this.Project.GetModelElementByName(className, typeof(IUmlClassifier)) as IUmlClassifier;
+		IClassifier? classifier = this.Project.GetModelElementByName(className, typeof(IClassifier)) as IClassifier;
 		if (classifier == null)
 			return new CrcCollaborator(this.Card, className);
 		else
@@ -89,7 +90,7 @@ public class CrcCardParser : ElementParser
 	private CrcCollaborator ParseSubClass(string text)
 	{
 		string className = text.Substring(1).Trim();
-		IUmlClassifier? classifier = this.Project.GetModelElementByName(className, typeof(IUmlClassifier)) as IUmlClassifier;
+		IClassifier? classifier = this.Project.GetModelElementByName(className, typeof(IClassifier)) as IClassifier;
 		if (classifier == null)
 			return new CrcCollaborator(this.Card, className);
 		else
@@ -103,7 +104,7 @@ public class CrcCardParser : ElementParser
 
 	private CrcCollaborator ParseCollaborator(string text)
 	{
-		IUmlClassifier? classifier = this.Project.GetModelElementByName(text, typeof(IUmlClassifier)) as IUmlClassifier;
+		IClassifier? classifier = this.Project.GetModelElementByName(text, typeof(IClassifier)) as IClassifier;
 		if (classifier == null)
 			return new CrcCollaborator(this.Card, text);
 		else

@@ -116,7 +116,7 @@ namespace ElleRen.Dialogs.DiagramGeneration.UML
             {
                 try
                 {
-                    response = await aiClient.GenerateResponseAsync(prompt);
+                    response = await aiClient.GenerateResponseAsync(prompt, 2048, default);
                 }
                 catch (System.Exception)
                 {

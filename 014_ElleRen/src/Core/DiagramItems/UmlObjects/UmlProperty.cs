@@ -449,6 +449,14 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
         private string defaultValueRef;
 
+        /// <summary>
+        /// A new property read from the attribute notation ("+ name : Type[multiplicity] = default").
+        /// </summary>
+        public static global::ElleRen.Core.DiagramItems.Uml.UmlProperty ParseProperty(Project project, string text)
+        {
+            return AttributeField.ParseAttribute(project, text).Property;
+        }
+
         public static IUmlProperty ParsePartIn(Project project, IUmlProperty property,
                                              string text)
 		{
