@@ -108,7 +108,7 @@ namespace ElleRen.Core.Projecting
 		public event EventHandler StyleSetChanged;
 		public TypeManager TypeManager { get; set; } = new TypeManager();
 		public List<CustomFilter> Filters { get; } = new List<CustomFilter>();
-		public AliasManager AliasManager { get; } = new AliasManager();
+		public AliasManager AliasManager { get; set; } = new AliasManager();
 		/// <summary>The alias group whose aliases elements show; null shows their names.</summary>
 		public AliasGroup CurrentAliasGroup { get; set; }
 		public List<DataSource> DataSources { get; } = new List<DataSource>();
@@ -338,7 +338,7 @@ namespace ElleRen.Core.Projecting
 
 		public GarreTix.Common.TextRendering.ILinkableObject GetLinkableObjectByID(string uid)
 		{
-			return (GarreTix.Common.TextRendering.ILinkableObject)GetModelElementById(uid, false) ?? (GarreTix.Common.TextRendering.ILinkableObject)GetDiagramById(uid);
+			return (GarreTix.Common.TextRendering.ILinkableObject)GetModelElementById(uid, false) ?? (GarreTix.Common.TextRendering.ILinkableObject)GetDiagramById(uid) ?? GetFolderById(uid);
 		}
 
 		/// <summary>Runs a command and puts it on the undo stack.</summary>
