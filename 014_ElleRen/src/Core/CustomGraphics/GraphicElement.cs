@@ -2,7 +2,9 @@ using System.Drawing.Drawing2D;
 using System.Globalization;
 using System.Xml;
 using System.Xml.Linq;
+using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.CustomGraphics.Anchors;
+using ElleRen.Core.DiagramRendering.Grips;
 using ElleRen.Core.Projecting;
 using GarreTix.Common.Drawing;
 
@@ -96,6 +98,23 @@ namespace ElleRen.Core.CustomGraphics
             }
         }
 
+        /// <summary>The element's place and size, that a resize starts from and its undo returns to.</summary>
+        public virtual LocationSizeMemento GetLocationSizeMemento()
+        {
+            return new LocationSizeMemento(Bounds);
+        }
+
+        public virtual void RestoreLocationSize(LocationSizeMemento memento)
+        {
+            Bounds = memento.Bounds;
+        }
+
+        /// <summary>The element's own grips beside the editor's size grips, placed in the editor's view; most elements have none.</summary>
+        public virtual List<GripDefinition> GetGrips(GraphicDrawSettings settings)
+        {
+            return new List<GripDefinition>();
+        }
+
         public virtual void Move(float dx, float dy)
         {
             bounds.Offset(dx, dy);
@@ -149,7 +168,13 @@ namespace ElleRen.Core.CustomGraphics
             string pageAnchors = string.Concat(new[] { LeftAnchor, RightAnchor, TopAnchor, BottomAnchor }
                 .Where(x => x != null && x.Type == AnchorType.Main).Select(x => x.Position.ToString()[0]));
             if (pageAnchors.Length > 0) xw.WriteAttributeString("page-anchors", pageAnchors);
+            SaveContent(xw);
             xw.WriteEndElement();
+        }
+
+        /// <summary>Writes what the element holds inside it (a group's elements); most hold nothing.</summary>
+        protected virtual void SaveContent(XmlWriter xw)
+        {
         }
 
         /// <summary>Writes the element's geometry; the rectangular elements write their bounds.</summary>
@@ -177,6 +202,10 @@ namespace ElleRen.Core.CustomGraphics
                 case "line": result = new LineElement(); break;
                 case "polyline": result = new PolylineElement(); break;
                 case "path": result = new PathElement(); break;
+                case "text": result = new TextElement(); break;
+                case "art-text": result = new ArtTextElement(); break;
+                case "field": result = new FieldElement(); break;
+                case "group": result = new GraphicElementGroup(); break;
                 default: return null;
             }
             result.LoadDetails(element);

@@ -3,6 +3,8 @@ using System.Globalization;
 using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
+using ElleRen.Core.Commands.Mementos;
+using ElleRen.Core.DiagramRendering.Grips;
 
 namespace ElleRen.Core.CustomGraphics
 {
@@ -60,6 +62,30 @@ namespace ElleRen.Core.CustomGraphics
                     points[i] = new PointF(x, y);
                 }
             }
+        }
+
+        public override LocationSizeMemento GetLocationSizeMemento()
+        {
+            return new LocationSizeMemento(Bounds, points.ToList());
+        }
+
+        public override void RestoreLocationSize(LocationSizeMemento memento)
+        {
+            if (memento.Points != null) SetPoints(memento.Points);
+            else base.RestoreLocationSize(memento);
+        }
+
+        /// <summary>A grip on each point, which moves that point.</summary>
+        public override List<GripDefinition> GetGrips(GraphicDrawSettings settings)
+        {
+            const int gripSize = 8;
+            List<GripDefinition> grips = new List<GripDefinition>();
+            for (int i = 0; i < points.Count; i++)
+            {
+                PointF point = settings.Apply(points[i]);
+                grips.Add(new GripDefinition(new ItemGrip(GripType.DirectionPoint, i), new Rectangle((int)point.X - gripSize / 2, (int)point.Y - gripSize / 2, gripSize, gripSize)));
+            }
+            return grips;
         }
 
         public override void Move(float dx, float dy)

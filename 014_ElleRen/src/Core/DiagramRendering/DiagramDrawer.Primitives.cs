@@ -15,6 +15,19 @@ namespace ElleRen.Core.DiagramRendering
 	/// </summary>
 	public partial class DiagramDrawer
 	{
+        /// <summary>The highlight path of the style's gloss effect over the bounds.</summary>
+        private static GraphicsPath GetGlossPath(GlossEffectType gloss, RectangleF bounds)
+        {
+            switch (gloss)
+            {
+                case GlossEffectType.Inclined: return DrawingUtils.GetGlossInclinedPath(bounds);
+                case GlossEffectType.Diagonal: return DrawingUtils.GetGlossDiagonalPath(bounds);
+                case GlossEffectType.Rounded: return DrawingUtils.GetGlossRoundedPath(bounds);
+                case GlossEffectType.LeftRounded: return DrawingUtils.GetGlossLeftPath(bounds);
+                default: return DrawingUtils.GetGlossFlatPath(bounds);
+            }
+        }
+
         /// <summary>
         /// Frees the cached diagram thumbnails, unless DoNotDisposeCache keeps them for a drawer
         /// that is used again.
@@ -492,7 +505,7 @@ namespace ElleRen.Core.DiagramRendering
                     GraphicsPath path = GetEllipsePath(bounds);
                     Fill3DPath(style, path, bounds);
                 }
-                if (style.GlossEffect)
+                if (style.GlossEffect != GlossEffectType.None)
                 {
                     // The current clip is saved and restored so that clipping the gloss to the
                     // ellipse does not leak into later drawing.
@@ -501,7 +514,7 @@ namespace ElleRen.Core.DiagramRendering
                     // here. The gloss path itself stays in model space, because FillGradientPath
                     // transforms it.
                     Graphics.SetClip(GetEllipsePath(RectangleToScreen(bounds)));
-                    GraphicsPath glossPath = DrawingUtils.GetGlossFlatPath(bounds);
+                    GraphicsPath glossPath = GetGlossPath(style.GlossEffect, bounds);
                     FillGradientPath(Color.FromArgb(140, Color.White), Color.FromArgb(40, Color.White), glossPath.GetBounds(),
                                      LinearGradientMode.Vertical, glossPath);
                     Graphics.ResetClip();
@@ -555,7 +568,7 @@ namespace ElleRen.Core.DiagramRendering
             {
                 if (style.GlossThreeDEffect)
                     Fill3DPath(style, path, bounds);
-                if (style.GlossEffect)
+                if (style.GlossEffect != GlossEffectType.None)
                 {
                     Region clip = Graphics.Clip;
                     // The clip path is converted to screen space by hand, in the same way as
@@ -566,7 +579,7 @@ namespace ElleRen.Core.DiagramRendering
                     matrix.Scale(zoom, zoom);
                     screenPath.Transform(matrix);
                     Graphics.SetClip(screenPath);
-                    GraphicsPath glossPath = DrawingUtils.GetGlossFlatPath(path.GetBounds());
+                    GraphicsPath glossPath = GetGlossPath(style.GlossEffect, path.GetBounds());
                     FillGradientPath(Color.FromArgb(140, Color.White), Color.FromArgb(40, Color.White), glossPath.GetBounds(),
                                      LinearGradientMode.Vertical, glossPath);
                     Graphics.ResetClip();
@@ -614,9 +627,9 @@ namespace ElleRen.Core.DiagramRendering
                     path.AddRectangle(Rectangle.Truncate(bounds));
                     Fill3DPath(style, path, bounds);
                 }
-                if (style.GlossEffect)
+                if (style.GlossEffect != GlossEffectType.None)
                 {
-                    GraphicsPath path = DrawingUtils.GetGlossFlatPath(bounds);
+                    GraphicsPath path = GetGlossPath(style.GlossEffect, bounds);
                     FillGradientPath(Color.FromArgb(140, Color.White), Color.FromArgb(40, Color.White), path.GetBounds(),
                                      LinearGradientMode.Vertical, path);
                 } 
@@ -635,7 +648,16 @@ namespace ElleRen.Core.DiagramRendering
 
         public void DrawRectangleBorder(ItemStyle style, RectangleF bounds)
         {
-            DrawRectangle(style.BorderPen, Rectangle.Truncate(bounds));
+            if (style.LeftBorder == null && style.RightBorder == null && style.TopBorder == null && style.BottomBorder == null)
+            {
+                DrawRectangle(style.BorderPen, Rectangle.Truncate(bounds));
+                return;
+            }
+            // A side with a border of its own draws it; the others draw the whole border's.
+            DrawLine((style.LeftBorder ?? style.Border).BorderPen, bounds.Left, bounds.Top, bounds.Left, bounds.Bottom);
+            DrawLine((style.RightBorder ?? style.Border).BorderPen, bounds.Right, bounds.Top, bounds.Right, bounds.Bottom);
+            DrawLine((style.TopBorder ?? style.Border).BorderPen, bounds.Left, bounds.Top, bounds.Right, bounds.Top);
+            DrawLine((style.BottomBorder ?? style.Border).BorderPen, bounds.Left, bounds.Bottom, bounds.Right, bounds.Bottom);
         }
 
         /// <summary>
@@ -754,13 +776,13 @@ namespace ElleRen.Core.DiagramRendering
                     path.AddPolygon(outline);
                     Fill3DPath(style, path, bounds);
                 }
-                if (style.GlossEffect)
+                if (style.GlossEffect != GlossEffectType.None)
                 {
                     Region clip = Graphics.Clip;
                     GraphicsPath path = new GraphicsPath();
                     path.AddPolygon(PointsToScreen(outline));
                     Graphics.SetClip(path);
-                    GraphicsPath glossPath = DrawingUtils.GetGlossFlatPath(bounds);
+                    GraphicsPath glossPath = GetGlossPath(style.GlossEffect, bounds);
                     FillGradientPath(Color.FromArgb(140, Color.White), Color.FromArgb(40, Color.White), glossPath.GetBounds(),
                                      LinearGradientMode.Vertical, glossPath);
                     Graphics.ResetClip();

@@ -64,6 +64,10 @@ namespace ElleRen.Core.Projecting
             border = new ItemStyleBorder(style.border);
             background = new ItemStyleBackground(style.background);
             labelConnector = new ItemStyleBorder(style.labelConnector);
+            LeftBorder = CopyBorder(style.LeftBorder);
+            RightBorder = CopyBorder(style.RightBorder);
+            TopBorder = CopyBorder(style.TopBorder);
+            BottomBorder = CopyBorder(style.BottomBorder);
             nameStyle = new TextStyle(style.nameStyle);
             textStyle = new TextStyle(style.textStyle);
             strongTextStyle = new TextStyle(style.strongTextStyle);
@@ -129,6 +133,12 @@ namespace ElleRen.Core.Projecting
         }
 
         public bool LabelConnectorsVisible { get; set; } = true;
+
+        /// <summary>The border of one side, drawn instead of the whole border's there; null: none of its own.</summary>
+        public ItemStyleBorder LeftBorder { get; set; }
+        public ItemStyleBorder RightBorder { get; set; }
+        public ItemStyleBorder TopBorder { get; set; }
+        public ItemStyleBorder BottomBorder { get; set; }
 
         public TextStyle NameStyle
         {
@@ -217,7 +227,7 @@ namespace ElleRen.Core.Projecting
         public int GlowRadius { get; set; } = 6;
         public SizeF GlowSize { get; set; } = new SizeF(6, 6);
         public PointF GlowOffset { get; set; }
-        public bool GlossEffect { get; set; } = true;
+        public GlossEffectType GlossEffect { get; set; } = GlossEffectType.Flat;
         public bool GlossThreeDEffect { get; set; }
         public bool Sketching { get; set; }
         public float ShakingLevel { get; set; } = 1;
@@ -284,6 +294,13 @@ namespace ElleRen.Core.Projecting
             return found ?? (orSelf ? this : null);
         }
 
+        /// <summary>The alternate style at the index; below 0 (or with none) the style itself.</summary>
+        public ItemStyle GetAlternateStyle(int index)
+        {
+            if (index < 0 || alternateStyles.Count == 0) return this;
+            return alternateStyles[Math.Min(index, alternateStyles.Count - 1)];
+        }
+
         /// <summary>
         /// Styles for count data series: the alternate styles in turn, else copies of the style
         /// with their hue turned around the color wheel.
@@ -348,11 +365,18 @@ namespace ElleRen.Core.Projecting
         }
 
         /// <summary>
-        /// The border that a group of the style editor names: "LabelConnector" or the element's
-        /// border. With create, a missing one is made (empty).
+        /// The border that a group of the style editor names: "LabelConnector", one side ("Left",
+        /// "Right", "Top", "Bottom") or the element's border. With create, a missing one is made (empty).
         /// </summary>
         public ItemStyleBorder GetBorderStyle(string groupSelector, bool create)
         {
+            switch (groupSelector)
+            {
+                case "Left": return LeftBorder ?? (create ? LeftBorder = ItemStyleBorder.CreateEmpty() : null);
+                case "Right": return RightBorder ?? (create ? RightBorder = ItemStyleBorder.CreateEmpty() : null);
+                case "Top": return TopBorder ?? (create ? TopBorder = ItemStyleBorder.CreateEmpty() : null);
+                case "Bottom": return BottomBorder ?? (create ? BottomBorder = ItemStyleBorder.CreateEmpty() : null);
+            }
             if (groupSelector == "LabelConnector")
             {
                 if (labelConnector == null && create) labelConnector = ItemStyleBorder.CreateEmpty();
@@ -360,6 +384,11 @@ namespace ElleRen.Core.Projecting
             }
             if (border == null && create) border = ItemStyleBorder.CreateEmpty();
             return border;
+        }
+
+        private static ItemStyleBorder CopyBorder(ItemStyleBorder border)
+        {
+            return border == null ? null : new ItemStyleBorder(border);
         }
 
         private IEnumerable<TextStyle> GetTextStyles()
@@ -391,7 +420,7 @@ namespace ElleRen.Core.Projecting
             xw.WriteAttributeString("glow-radius", GlowRadius.ToString(CultureInfo.InvariantCulture));
             xw.WriteAttributeString("glow-size", GarreTix.Common.Utils.XmlUtils.PointToString(new PointF(GlowSize.Width, GlowSize.Height)));
             xw.WriteAttributeString("glow-offset", GarreTix.Common.Utils.XmlUtils.PointToString(GlowOffset));
-            xw.WriteAttributeString("gloss-effect", GlossEffect ? "true" : "false");
+            xw.WriteAttributeString("gloss-effect", GlossEffect.ToString());
             xw.WriteAttributeString("threed-gloss-effect", GlossThreeDEffect ? "true" : "false");
             xw.WriteAttributeString("sketching", Sketching ? "true" : "false");
             xw.WriteAttributeString("shaking-level", ShakingLevel.ToString(CultureInfo.InvariantCulture));
@@ -408,6 +437,10 @@ namespace ElleRen.Core.Projecting
             border.Save(xw, "border");
             background.Save(xw);
             labelConnector?.Save(xw, "label-connector");
+            LeftBorder?.Save(xw, "left-border");
+            RightBorder?.Save(xw, "right-border");
+            TopBorder?.Save(xw, "top-border");
+            BottomBorder?.Save(xw, "bottom-border");
             nameStyle.Save(xw, "name-style");
             textStyle.Save(xw, "text-style");
             strongTextStyle.Save(xw, "strong-text-style");
@@ -442,7 +475,10 @@ namespace ElleRen.Core.Projecting
                 PointF glowSize = PointFromString((string)elem.Attribute("glow-size"), new PointF(style.GlowSize.Width, style.GlowSize.Height));
                 style.GlowSize = new SizeF(glowSize.X, glowSize.Y);
                 style.GlowOffset = PointFromString((string)elem.Attribute("glow-offset"), style.GlowOffset);
-                style.GlossEffect = (string)elem.Attribute("gloss-effect") != "false";
+                // Older files hold true or false.
+                string gloss = (string)elem.Attribute("gloss-effect");
+                if (gloss == "false") style.GlossEffect = GlossEffectType.None;
+                else if (Enum.TryParse(gloss, out GlossEffectType glossEffect)) style.GlossEffect = glossEffect;
                 style.GlossThreeDEffect = (string)elem.Attribute("threed-gloss-effect") == "true";
                 style.Sketching = (string)elem.Attribute("sketching") == "true";
                 style.ShakingLevel = FloatFromString((string)elem.Attribute("shaking-level"), style.ShakingLevel);
@@ -459,6 +495,10 @@ namespace ElleRen.Core.Projecting
                 style.border = ItemStyleBorder.FromXElement(elem.Element("border"), style.border);
                 style.background = ItemStyleBackground.FromXElement(elem.Element("background"), style.background);
                 style.labelConnector = ItemStyleBorder.FromXElement(elem.Element("label-connector"), style.labelConnector);
+                style.LeftBorder = ItemStyleBorder.FromXElement(elem.Element("left-border"), null);
+                style.RightBorder = ItemStyleBorder.FromXElement(elem.Element("right-border"), null);
+                style.TopBorder = ItemStyleBorder.FromXElement(elem.Element("top-border"), null);
+                style.BottomBorder = ItemStyleBorder.FromXElement(elem.Element("bottom-border"), null);
                 style.nameStyle = TextStyle.FromXElement(elem.Element("name-style"), style.nameStyle);
                 style.textStyle = TextStyle.FromXElement(elem.Element("text-style"), style.textStyle);
                 style.strongTextStyle = TextStyle.FromXElement(elem.Element("strong-text-style"), style.strongTextStyle);
