@@ -20,6 +20,8 @@ namespace ElleRen.Forms
 		public GarreTixPath FileName { get; set; }
 		public DateTime LastOpen { get; set; }
 		public DateTime LastChanged { get; set; }
+		/// <summary>Whether the project was found when the list was last checked (taken as found until then).</summary>
+		public bool Exists { get; set; } = true;
 
 		public ProjectFileItem(string name, GarreTixPath fileName, DateTime lastOpen)
 		{

@@ -54,6 +54,11 @@ namespace ElleRen.Core.Client
 
         Metadata Headers => new Metadata { { "token", sessionToken ?? "" } };
 
+        /// <summary>The service and the call headers, for the floating licence requests (FloatingLicenseProcessor).</summary>
+        internal GarreTixGrpcService.GarreTixGrpcServiceClient Service => service;
+
+        internal Metadata CallHeaders => Headers;
+
         /// <summary>Connects to the server and logs in with the credentials given, when they hold a password.</summary>
         public async Task Open()
         {

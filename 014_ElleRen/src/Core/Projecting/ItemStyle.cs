@@ -20,7 +20,7 @@ namespace ElleRen.Core.Projecting
     [Serializable]
     public partial class ItemStyle
     {
-        public const string DefaultElementFontName = "Arial";
+        public static string DefaultElementFontName = "Arial";
         internal static readonly string ReadOnlyExceptionMessage = "Style is in read-only state.";
 
         /// <summary>The style that stands for "no style of its own".</summary>

@@ -294,6 +294,36 @@ namespace ElleRen.Core.Diagramming.Canvas
             return new RectangleF(start, size);
         }
 
+        /// <summary>
+        /// Adds the pasted elements to the diagram through one undoable command (as instances of
+        /// the project's model elements, or with new ones, as the paste type says).
+        /// </summary>
+        public void PasteItems(Diagram diagram, ElleRen.Core.Utils.PasteResult result, ElleRen.Dialogs.Clipboard.PasteType type)
+        {
+            if (result == null || result.PastedElements.Count == 0)
+                return;
+            diagram.Project.Execute(ElleRen.Core.Utils.DiagramClipboardUtils.GetInsertItemsCommand(diagram.Project, diagram,
+                result.PastedElements.ToList(), type, result.OriginalIds));
+            Invalidate();
+        }
+
+        /// <summary>
+        /// The automatic snap lines (borders and centers of the other elements) for bounds that
+        /// are being placed; the selected elements give none when excluded.
+        /// </summary>
+        public void ShowAutoSnapLinesFor(RectangleF bounds, bool excludeSelectedElements)
+        {
+            var evaluator = new ElleRen.Core.Diagramming.Guides.AutoSnapLinesEvaluator(Diagram, GridSettings.SnappingDistance * 4)
+            {
+                CenterLinesEnabled = GridSettings.SnapToCenter,
+                BorderLinesEnabled = GridSettings.SnapToBorders
+            };
+            if (excludeSelectedElements)
+                evaluator.ExcludeFromEvaluation = Selection.Elements.ToList();
+            evaluator.SetActiveTool(ActiveTool);
+            GridSettings.SnapLines = evaluator.Evaluate(bounds, true);
+        }
+
         /// <summary>Asks the view to show the area (a zero-sized one shows a point).</summary>
         public void Navigate(Rectangle area)
         {

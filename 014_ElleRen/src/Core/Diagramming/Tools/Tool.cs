@@ -79,6 +79,14 @@ namespace ElleRen.Core.Diagramming.Tools
 
         public virtual Type GetElementType() => null;
 
+        /// <summary>
+        /// The text that the tool asked for through CanvasProcessor.RequestTextInput, as the user
+        /// confirmed it; a tool that asks for none ignores it.
+        /// </summary>
+        public virtual void ConfirmText(string text)
+        {
+        }
+
         public virtual Type GetConcreteElementType() => null;
 
         /// <summary>

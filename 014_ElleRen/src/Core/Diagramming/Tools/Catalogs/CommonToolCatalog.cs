@@ -38,4 +38,9 @@ public class CommonToolCatalog : ToolCatalog
     /// <summary>Places the box that describes the diagram itself.</summary>
     public static readonly ToolDefinition DiagramDescriptionTool = new(Default, "Common.DiagramDescription", ToolType.Box,
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Special.DiagramDescription, global::ElleRen.Core.DiagramItems.Special.AbstractDiagramDescription>(x, DiagramDescriptionTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Special.AbstractDiagramDescription(p, n, p.GenerateUniqueId(true))), typeof(global::ElleRen.Core.DiagramItems.Special.DiagramDescription), 900);
+
+    /// <summary>Draws a connector from the hovered element's snap point; a free end gets a new block.</summary>
+    public static readonly ToolDefinition SmartSnapConnectorTool = new(Default, "Common.SmartSnapConnector", ToolType.Relationship,
+        (x, p) => new global::ElleRen.Core.Diagramming.Tools.Drawing.SmartSnapConnectorTool(x, SmartSnapConnectorTool,
+            p as global::ElleRen.Core.Diagramming.Tools.Drawing.SmartConnectorToolParameters ?? new global::ElleRen.Core.Diagramming.Tools.Drawing.SmartConnectorToolParameters()));
 }
