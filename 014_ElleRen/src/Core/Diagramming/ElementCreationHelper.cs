@@ -20,17 +20,18 @@ namespace ElleRen.Core.Diagramming
         public static List<Command> CreateAddCommands(Diagram diagram, IModelElement element, ICommonToolSettings toolSettings, Point? location = null, bool centered = false)
         {
             var commands = new List<Command>();
+            void AddMissingEnd(IModelElement end, int offset)
+            {
+                if (end != null && !diagram.Contains(end) && !commands.Exists(x => ((AddConcreteElementToDiagramCommand)x).ModelElement == end))
+                    commands.Add(location.HasValue
+                        ? new AddConcreteElementToDiagramCommand(diagram, end, new PointF(location.Value.X, location.Value.Y + offset), toolSettings)
+                        : new AddConcreteElementToDiagramCommand(diagram, end, toolSettings));
+            }
+
             if (element is IAbstractRelation relation)
             {
-                int offset = -150;
-                foreach (IModelElement end in new[] { relation.FromItem, relation.ToItem })
-                {
-                    if (end != null && !diagram.Contains(end) && !commands.Exists(x => ((AddConcreteElementToDiagramCommand)x).ModelElement == end))
-                        commands.Add(location.HasValue
-                            ? new AddConcreteElementToDiagramCommand(diagram, end, new PointF(location.Value.X, location.Value.Y + offset), toolSettings)
-                            : new AddConcreteElementToDiagramCommand(diagram, end, toolSettings));
-                    offset = 150;
-                }
+                AddMissingEnd(relation.FromItem, -150);
+                AddMissingEnd(relation.ToItem, 150);
             }
             if (!location.HasValue)
                 commands.Add(new AddConcreteElementToDiagramCommand(diagram, element, toolSettings));
