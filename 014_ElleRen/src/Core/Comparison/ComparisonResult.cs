@@ -57,7 +57,7 @@ namespace ElleRen.Core.Comparison
                 if (rightItems.TryGetValue(left.Key, out T right))
                 {
                     ComparisonResult itemResult = compare(left.Value, right);
-                    result.Details.Add(new ComparedItem(type, itemResult.OverallResult, getName(left.Value), left.Value, itemResult.Details));
+                    result.Details.Add(new ComparedItem(type, itemResult.OverallResult, getName(left.Value), left.Value, itemResult.Details) { OtherContent = right });
                 }
                 else
                 {

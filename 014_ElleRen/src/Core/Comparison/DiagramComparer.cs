@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -53,30 +54,35 @@ namespace ElleRen.Core.Comparison
         /// <summary>
         /// The [Comparable] properties whose values differ, each with the left value.
         /// </summary>
-        internal static List<ComparedItem> CompareProperties(object left, object right)
+        /// <param name="overrideCompare">Decides a property's result first; null leaves it to the text comparison.</param>
+        /// <param name="equivalents">Values that count as the value they map to (an imported element and the one it updates).</param>
+        internal static List<ComparedItem> CompareProperties(object left, object right,
+            Func<ComparableUnit, ComparableUnit, ComparisonResultType?> overrideCompare = null, IDictionary<object, object> equivalents = null)
         {
             List<ComparedItem> differences = new List<ComparedItem>();
             if (left.GetType() != right.GetType())
             {
-                differences.Add(new ComparedItem(ComparedItemType.Property, ComparisonResultType.Different, "Type", left.GetType().Name, null));
+                differences.Add(new ComparedItem(ComparedItemType.Property, ComparisonResultType.Different, "Type", left.GetType().Name, null) { OtherContent = right });
                 return differences;
             }
             foreach (PropertyInfo property in left.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
                 .Where(x => x.GetIndexParameters().Length == 0 && x.IsDefined(typeof(ComparableAttribute), true)))
             {
-                string leftValue = GetText(property.GetValue(left));
-                string rightValue = GetText(property.GetValue(right));
-                if (leftValue != rightValue)
-                    differences.Add(new ComparedItem(ComparedItemType.Property, ComparisonResultType.Different, property.Name, leftValue, null));
+                object leftObject = property.GetValue(left), rightObject = property.GetValue(right);
+                ComparisonResultType? result = overrideCompare?.Invoke(new ComparableUnit(property.Name, leftObject, left), new ComparableUnit(property.Name, rightObject, right));
+                string leftValue = GetText(leftObject, equivalents);
+                if (result == null ? leftValue != GetText(rightObject, equivalents) : result != ComparisonResultType.Identical)
+                    differences.Add(new ComparedItem(ComparedItemType.Property, result ?? ComparisonResultType.Different, property.Name, leftValue, null) { OtherContent = rightObject });
             }
             return differences;
         }
 
-        internal static string GetText(object value)
+        internal static string GetText(object value, IDictionary<object, object> equivalents = null)
         {
+            object Equivalent(object x) => x != null && equivalents != null && equivalents.TryGetValue(x, out object other) ? other : x;
             if (value is System.Collections.IEnumerable items && !(value is string))
-                return string.Join("\n", items.Cast<object>().Select(x => x?.ToString()));
-            return value?.ToString();
+                return string.Join("\n", items.Cast<object>().Select(x => Equivalent(x)?.ToString()));
+            return Equivalent(value)?.ToString();
         }
     }
 }

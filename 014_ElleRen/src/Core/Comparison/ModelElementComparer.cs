@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using ElleRen.Core.DiagramItems;
@@ -24,17 +25,29 @@ namespace ElleRen.Core.Comparison
             this.method = method;
         }
 
+        /// <summary>
+        /// Decides the result of a compared property before its values are compared; a null result
+        /// leaves the property to the comparison of its values.
+        /// </summary>
+        public Func<ComparableUnit, ComparableUnit, ComparisonResultType?> OverrideCompareFunc { get; set; }
+
+        /// <summary>
+        /// Values that count as the value they map to, such as imported elements and the elements
+        /// they update, so that references to either compare equal.
+        /// </summary>
+        public IDictionary<object, object> Equivalents { get; set; }
+
         public ComparisonResult Compare()
         {
             if (left == null || right == null)
             {
                 return new ComparisonResult { OverallResult = left == right ? ComparisonResultType.Identical : ComparisonResultType.Different };
             }
-            List<ComparedItem> details = DiagramComparer.CompareProperties(left, right);
+            List<ComparedItem> details = DiagramComparer.CompareProperties(left, right, OverrideCompareFunc, Equivalents);
             ComparisonResult fields = ComparisonResult.CompareByKey(GetFields(left), GetFields(right), ComparedItemType.Property, x => x.Name,
                 (leftField, rightField) =>
                 {
-                    List<ComparedItem> properties = DiagramComparer.CompareProperties(leftField, rightField);
+                    List<ComparedItem> properties = DiagramComparer.CompareProperties(leftField, rightField, OverrideCompareFunc, Equivalents);
                     // Fields without [Comparable] properties differ where their notation differs.
                     if (properties.Count == 0 && leftField.ToString() != rightField.ToString())
                         properties.Add(new ComparedItem(ComparedItemType.Property, ComparisonResultType.Different, "Text", leftField.ToString(), null));

@@ -43,6 +43,8 @@ namespace ElleRen.Core.Projecting
             this.Role = role;
             this.IsExclusivelyOwned = isExclusivelyOwned;
         }
+
+        public ModelElementBase ModelElementBase => Element?.Base;
     }
 
     /// <summary>
@@ -194,6 +196,12 @@ namespace ElleRen.Core.Projecting
         public void SetVersionedEntityId()
         {
             VersionedEntityId = (Model != null ? Model.Uid : string.Empty) + "@" + DateTime.Now.Ticks;
+        }
+
+        /// <summary>The element's owned items, each with its role and whether it is owned exclusively.</summary>
+        public ReadOnlyCollection<ModelElementInRole> OwnedItems
+        {
+            get { return Model?.OwnedItemsInRoles ?? new List<ModelElementInRole>().AsReadOnly(); }
         }
     }
 
@@ -355,6 +363,8 @@ namespace ElleRen.Core.Projecting
         {
             get { return ownedItems.Select(x => x.Element).ToList().AsReadOnly(); }
         }
+
+        public ReadOnlyCollection<ModelElementInRole> OwnedItemsInRoles => ownedItems.AsReadOnly();
 
         public void AddOwnedItem(IModelElement item, ModelElementRole role = ModelElementRole.None, bool isExclusivelyOwned = true)
         {

@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ElleRen.Core.ChangeTracking;
+using ElleRen.Core.Commands;
+using ElleRen.Core.Commands.FieldProcessing;
+using ElleRen.Core.Commands.Mapping;
 
 namespace ElleRen.Core.Projecting.Mapping
 {
@@ -14,7 +18,7 @@ namespace ElleRen.Core.Projecting.Mapping
         private Diagram fromDiagram;
         private Diagram toDiagram;
 
-        public MappingDefinition(Project project, string name)
+        public MappingDefinition(Project project, string name = "Mapping definition")
         {
             Project = project;
             Uid = Guid.NewGuid().ToString();
@@ -76,6 +80,25 @@ namespace ElleRen.Core.Projecting.Mapping
         public override string ToString()
         {
             return name;
+        }
+
+        /// <summary>
+        /// The command that applies the given rules (all rules when null): each rule that is not
+        /// ignored and maps a field to a field gives the to field the name its name transformation
+        /// makes of the from field's name, and is marked as mapped.
+        /// </summary>
+        public Command GetCommandForApplyingMappingRules(IEnumerable<MappingRule> rules)
+        {
+            var applied = (rules ?? Rules).Where(x => x.MappingStatus != MappingStatus.Ignored && x.FromField != null && x.ToField != null).ToList();
+            var commands = new List<Command>();
+            foreach (var rule in applied)
+            {
+                string newName = rule.GetMappedName();
+                if (newName != null && newName != rule.ToField.Name)
+                    commands.Add(new RenameFieldCommand(rule.ToField, newName));
+            }
+            commands.Add(new SetRuleMappingStatusCommand(this, applied, MappingStatus.Mapped));
+            return new CombinedCommand("ApplyMappingRules", commands);
         }
     }
 }

@@ -1,3 +1,4 @@
+using ElleRen.Core.Commands.Renaming;
 using ElleRen.Core.DiagramItems.Fields;
 
 namespace ElleRen.Core.Projecting.Mapping;
@@ -43,4 +44,27 @@ public class MappingRule
     public BaseField ToField { get; set; }
     public string TransformationFunction { get; set; }
     public string Note { get; set; }
+
+    /// <summary>
+    /// The name that the name transformation makes of the from field's name; null when the to
+    /// field keeps a name of its own (other name, custom modification).
+    /// </summary>
+    public string GetMappedName()
+    {
+        string name = FromField?.Name;
+        switch (NameTransformation)
+        {
+            case NameTransformationType.SameName: return name;
+            case NameTransformationType.ChangeToPascalCase: return RenamingUtils.AdjustName(name, NameAdjustmentType.PascalCase);
+            case NameTransformationType.ChangeToCamelCase: return RenamingUtils.AdjustName(name, NameAdjustmentType.CamelCase);
+            case NameTransformationType.ChangeToUnderscored: return RenamingUtils.AdjustName(name, NameAdjustmentType.AddUnderscores);
+            case NameTransformationType.ChangeToSpaced: return RenamingUtils.AdjustName(name, NameAdjustmentType.SpacedWords);
+            case NameTransformationType.ChangeToHypheneted: return RenamingUtils.AdjustName(name, NameAdjustmentType.AddHyphens);
+            case NameTransformationType.CapitalizeFirstLetter: return RenamingUtils.AdjustName(name, NameAdjustmentType.CapitalizeFirst);
+            case NameTransformationType.ChangeToLowerCase: return RenamingUtils.AdjustName(name, NameAdjustmentType.LowerCase);
+            case NameTransformationType.ChangeToUpperCase: return RenamingUtils.AdjustName(name, NameAdjustmentType.UpperCase);
+            case NameTransformationType.RemoveWhiteSpaces: return RenamingUtils.AdjustName(name, NameAdjustmentType.RemoveWhitespaces);
+            default: return null;
+        }
+    }
 }

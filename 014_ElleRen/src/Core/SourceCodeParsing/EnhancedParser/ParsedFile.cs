@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Core.SourceCodeParsing.EnhancedParser
 {
@@ -16,5 +17,17 @@ namespace ElleRen.Core.SourceCodeParsing.EnhancedParser
             FileName = fileName;
             Parts = parts;
         }
+
+        /// <summary>
+        /// The parts read from a code artifact's text (the smart parser's); the generators link the
+        /// elements they make of the parts to the artifact.
+        /// </summary>
+        public ParsedFile(UmlArtifact artifact, List<ParsedPart> parts) : this(artifact?.Name, parts)
+        {
+            Artifact = artifact;
+        }
+
+        /// <summary>The code artifact that holds the parsed text; null for a file.</summary>
+        public UmlArtifact Artifact { get; }
     }
 }

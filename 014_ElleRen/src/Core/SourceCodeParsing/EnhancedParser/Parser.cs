@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using ElleRen.Core.SourceCodeParsing.Definitions;
 using ElleRen.Core.SourceCodeParsing.EnhancedParser.DefinitionUnits;
 
@@ -15,10 +16,17 @@ namespace ElleRen.Core.SourceCodeParsing.EnhancedParser
     public class Parser
     {
         private readonly SourceCodeLanguageDefinition definition;
+        private readonly CancellationToken cancellationToken;
 
         public Parser(SourceCodeLanguageDefinition definition)
         {
             this.definition = definition;
+        }
+
+        /// <summary>A parser whose parsing stops (OperationCanceledException) once the token is cancelled.</summary>
+        public Parser(SourceCodeLanguageDefinition definition, CancellationToken cancellationToken) : this(definition)
+        {
+            this.cancellationToken = cancellationToken;
         }
 
         public List<ParsedPart> Parse(string text)
@@ -41,6 +49,7 @@ namespace ElleRen.Core.SourceCodeParsing.EnhancedParser
             var openBlocks = new Stack<(ParsedPart Part, int FirstIndex, Sequence Sequence)>();
             while (!context.AtEnd)
             {
+                cancellationToken.ThrowIfCancellationRequested();
                 int before = context.Position;
                 if (block.Comments.Any(x => x.Parse(context) && context.Position > before))
                     continue;
