@@ -437,7 +437,7 @@ namespace ElleRen.Sidebars.SmartParser
             var elementsToAdd = itemsToAdd.Select(x => x.Key).ToList();
             InsertCodeElement(commands, activeLanguage, diagram, elementsToAdd);
 
-            var position = MainForm.CurrentDisplayedDiagramArea.Location;
+            PointF position = MainForm.CurrentDisplayedDiagramArea.Location;
             // Relations are ordered last so that the elements they connect already have diagram
             // elements in itemsToAdd when each relation is created.
             foreach (var item in itemsToAdd.OrderBy(x => (x.Key is IAbstractRelation) ? 1 : 0))
