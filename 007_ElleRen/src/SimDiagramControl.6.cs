@@ -27,6 +27,7 @@ using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Flowchart;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.DiagramRendering.Grips;
 using ElleRen.Core.Projecting;

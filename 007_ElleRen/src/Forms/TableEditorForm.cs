@@ -15,7 +15,6 @@ using ElleRen.Core.DiagramItems.CalculationDiagram;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Forms.Table;
-using ElleRen.Localization;
 using ElleRen.Resources.Properties;
 using ElleRen.Svg;
 using GarreTix.Localization;

@@ -5,14 +5,12 @@ using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.SysML2;
 using ElleRen.Core.DiagramItems.SysML2.Fields;
 using ElleRen.Core.DiagramItems.SysML2.Interfaces;
-using ElleRen.Core.DiagramItems.SysML2.Requirements;
 using ElleRen.Core.Commands.SysML2;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Types;
 using System;
 using System.Collections.Generic;
 using GarreTix.Common;
-using ElleRen.Core.DiagramItems.SysML2.Verifications;
 
 namespace ElleRen.FastEditor.ElementParsers
 {

@@ -14,8 +14,6 @@ using System.Text.RegularExpressions;
 using ElleRen.Core.DiagramItems.SysML2;
 using ElleRen.Core.DiagramItems.SysML2.Fields;
 using ElleRen.Core.DiagramItems.SysML2.Interfaces;
-using ElleRen.Core.DiagramItems.SysML2.Requirements; // For ISysMLRequirementUsage, SysMLRequirementUsage
-using ElleRen.Core.DiagramItems.SysML2.Verifications; // For ISysMLVerificationCaseDefinition, ISysMLVerificationCaseUsage etc.
 using ElleRen.Core.Commands.SysML2; // For SetVariationModifierCommand
 
 namespace ElleRen.FastEditor.ElementParsers

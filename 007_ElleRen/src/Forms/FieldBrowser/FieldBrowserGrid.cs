@@ -3,7 +3,6 @@ using GarreTix.Controls;
 using GarreTix.Controls.BetterToolbars.Menu;
 using GarreTix.Controls.FastGrid;
 using GarreTix.Localization;
-using GarreTix.Resources;
 using ElleRen;
 using ElleRen.Controls.DiagramMenu;
 using ElleRen.Core;

@@ -6,7 +6,6 @@ using GarreTix.Common.Commands;
 using GarreTix.Localization;
 using ElleRen.Core;
 using ElleRen.Core.DiagramItems.Uml;
-using ElleRen.Core.Projecting.Interfaces;
 using ElleRen.Core.DiagramItems.UmlObjects;
 
 namespace ElleRen.Forms.UseCases;

@@ -8,7 +8,6 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.Diagrams;
 using ElleRen.Core.ProjectXml;
-using ElleRen.ProjectXml;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using GarreTix.Common.Utils;
 namespace ElleRen.Patterns.DesignPatterns;

@@ -4,7 +4,6 @@ using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
-using ElleRen.ProjectXml;
 using GarreTix.Common.Utils;
 
 namespace ElleRen.Patterns.DesignPatterns;

@@ -11,7 +11,6 @@ using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
-using ElleRen.ProjectXml;
 using ElleRen.Core;
 using System.IO;
 

@@ -4,7 +4,7 @@ namespace System.Collections.Generic
     /// The dictionary helpers of newer .NET (TryAdd, GetValueOrDefault) that net48 lacks, with
     /// their meaning there.
     /// </summary>
-    internal static class DictionaryExtensions
+    public static class DictionaryExtensions
     {
         public static bool TryAdd<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue value)
         {

@@ -14,7 +14,6 @@ namespace ElleRen.Dialogs.BatchTools.Fields
     using GarreTix.Localization;
 
     using ElleRen.Core;
-    using ElleRen.Core.Commands.ElementCommands;
     using ElleRen.Core.DiagramItems.Uml;
     using ElleRen.Core.Projecting;
     using ElleRen.Dialogs;

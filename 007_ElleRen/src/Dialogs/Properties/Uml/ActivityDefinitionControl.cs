@@ -10,7 +10,6 @@ using ElleRen.Core;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.DiagramItems;
-using ElleRen.Core.Projecting.Serialization.Diagram;
 using ElleRen.Resources;
 using GarreTix.Localization;
 

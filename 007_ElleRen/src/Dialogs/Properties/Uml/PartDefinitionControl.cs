@@ -6,6 +6,7 @@ using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
 
 namespace ElleRen.Dialogs.Properties.Uml

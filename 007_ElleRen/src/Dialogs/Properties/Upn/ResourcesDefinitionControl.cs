@@ -12,7 +12,6 @@ using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Upn;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.Serialization.Diagram;
 using ElleRen.Resources;
 
 namespace ElleRen.Dialogs.Properties.Upn

@@ -3,6 +3,7 @@ using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Erd;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.DiagramGeneration.AI.Parser;
 using System.Collections.Generic;
