@@ -1,0 +1,92 @@
+using System.Collections.Generic;
+using System.Linq;
+using ElleRen.Core.Commands;
+using ElleRen.Core.Commands.Mapping;
+using ElleRen.Core.Comparison;
+using ElleRen.Core.DiagramItems.Fields;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Mapping;
+using ElleRen.Core.SourceCodeParsing.Definitions;
+using ElleRen.Core.SourceCodeParsing.EnhancedParser;
+using ElleRen.Core.SourceCodeParsing.ObjectStructureGeneration;
+using Xunit;
+
+namespace Tests.CoreServices
+{
+    public class MappingAndImportTests
+    {
+        [Fact]
+        public void ParsedClassesBecomeUmlClassesWithTheirMembersBasesAndCodePositions()
+        {
+            var source = "namespace Shop\n{\n    public class Item { }\n    public class Cart : Item\n    {\n"
+                + "        private int count = 1;\n        public string Add(string item) { return item; }\n    }\n}\n";
+            var project = new Project("Temp");
+            var file = new ParsedFile("Cart.cs", new Parser(new CSharpDefinition()).Parse(source));
+
+            var generator = new UmlObjectStructureGenerator("CSharp", project, null, new List<ParsedFile> { file });
+            generator.Generate();
+
+            var shop = generator.GetNamespacesWithElements()["Shop"];
+            var cart = shop.OfType<UmlClass>().Single(x => x.Name == "Cart");
+            var generalization = shop.OfType<UmlGeneralization>().Single();
+            Assert.Equal((cart, "Item"), (generalization.FromItem, generalization.ToItem.Name));
+            var count = cart.Attributes.Single();
+            Assert.Equal(("count", "1", "int"), (count.Name, count.DefaultValue, count.Type.Name));
+            Assert.Equal(new[] { "item" }, cart.Operations.Single(x => x.Name == "Add").Parameters.Select(x => x.Name));
+            Assert.Equal(source.IndexOf("public class Cart").ToString(), cart.GetTaggedValueText("SourceCodePosition"));
+            Assert.Equal(source.IndexOf("private int count").ToString(), count.GetTaggedValueText("SourceCodePosition"));
+        }
+
+        [Fact]
+        public void ApplyingMappingRulesRenamesTheMappedFieldsSkipsIgnoredRulesAndUndoes()
+        {
+            var project = new Project("Shop");
+            var order = new UmlClass(project, "Order");
+            order.AddAttribute(new AttributeField("order_date"));
+            order.AddAttribute(new AttributeField("internal_note"));
+            var dto = new UmlClass(project, "OrderDto");
+            var date = new AttributeField("a");
+            var note = new AttributeField("b");
+            dto.AddAttribute(date);
+            dto.AddAttribute(note);
+            var mapping = new MappingDefinition(project);
+            project.Execute(new AddFromElementToMappingCommand(mapping, order));
+            var rules = mapping.Rules.ToList();
+            project.Execute(new SetMapToElementCommand(mapping, rules, dto));
+            project.Execute(new SetMapToFieldCommand(mapping, rules.Take(1), date));
+            project.Execute(new SetMapToFieldCommand(mapping, rules.Skip(1), note));
+            project.Execute(new SetRuleNameModificationCommand(mapping, rules, NameTransformationType.PascalCase));
+            project.Execute(new SetRuleMappingStatusCommand(mapping, rules.Skip(1), MappingStatus.Ignored));
+
+            project.Execute(mapping.GetCommandForApplyingMappingRules(null));
+
+            Assert.Equal(("OrderDate", "b"), (date.Name, note.Name));
+            Assert.Equal(new[] { MappingStatus.Mapped, MappingStatus.Ignored }, rules.Select(x => x.MappingStatus).ToArray());
+            project.Undo();
+            Assert.Equal(("a", MappingStatus.Unresolved), (date.Name, rules[0].MappingStatus));
+        }
+
+        [Fact]
+        public void AComparedImportedElementChangesTheExistingOneAndUndoRestoresIt()
+        {
+            var project = new Project("Shop");
+            var existing = new UmlClass(project, "Order");
+            existing.AddAttribute(new AttributeField("total") { Type = project.TypeManager.GetTypeByName("int", true) });
+            existing.AddAttribute(new AttributeField("removed"));
+            var imported = new UmlClass(new Project("Temp"), "Order");
+            imported.AddAttribute(new AttributeField("total") { Type = project.TypeManager.GetTypeByName("decimal", true) });
+            imported.AddAttribute(new AttributeField("added"));
+            var comparer = new ModelElementComparer(existing, imported, ComparisonMethod.ExcludingOtherElementProperties);
+            comparer.OverrideCompareFunc = (left, right) => left.Name == "CreationDate" ? ComparisonResultType.Equal : null;
+
+            var result = comparer.Compare();
+            project.Execute(new ChangeElementCommand(existing, result));
+
+            Assert.Equal(ComparisonResultType.Different, result.OverallResult);
+            Assert.Equal(new[] { "total decimal", "added " }, existing.Attributes.Select(x => x.Name + " " + x.Type?.Name));
+            project.Undo();
+            Assert.Equal(new[] { "total int", "removed " }, existing.Attributes.Select(x => x.Name + " " + x.Type?.Name));
+        }
+    }
+}
