@@ -1,12 +1,16 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using ElleRen.Core;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.Mapping;
 using ElleRen.Core.Comparison;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Mapping;
+using ElleRen.Core.ProjectXml;
 using ElleRen.Core.SourceCodeParsing.Definitions;
 using ElleRen.Core.SourceCodeParsing.EnhancedParser;
 using ElleRen.Core.SourceCodeParsing.ObjectStructureGeneration;
@@ -65,6 +69,34 @@ namespace Tests.CoreServices
             Assert.Equal(new[] { MappingStatus.Mapped, MappingStatus.Ignored }, rules.Select(x => x.MappingStatus).ToArray());
             project.Undo();
             Assert.Equal(("a", MappingStatus.Unresolved), (date.Name, rules[0].MappingStatus));
+        }
+
+        [Fact]
+        public void AMappingDefinitionIsSavedWithItsFolderAndReadBackWithItsRules()
+        {
+            var project = new Project("Shop");
+            var folder = new Folder(project) { Name = "Orders" };
+            project.AddFolder(folder);
+            var diagram = new UmlClassDiagram(folder) { Name = "Main" };
+            project.Execute(new AddNewDiagramCommand(folder, diagram, false));
+            var order = new UmlClass(project, "Order");
+            order.AddAttribute(new AttributeField("total"));
+            project.Execute(new CreateCommand(new ConcreteUmlClass(order), diagram, ElementProjectVisibility.Project));
+            var mapping = new MappingDefinition(project, "Orders to DTO") { FromDiagram = diagram };
+            project.Execute(new AddMappingDefinitionCommand(folder, mapping));
+            project.Execute(new AddFromElementToMappingCommand(mapping, order));
+            project.Execute(new SetRuleMappingStatusCommand(mapping, mapping.Rules, MappingStatus.Ignored));
+
+            string path = Path.Combine(Path.GetTempPath(), "project-" + System.Guid.NewGuid() + ".simp");
+            new SimXmlWriter(project, ImageSaveType.EmbedImage).Save(path);
+            Project read = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path)).Load();
+            File.Delete(path);
+
+            var readMapping = Assert.Single(Assert.Single(read.Folders).MappingDefinitions);
+            Assert.Equal(("Orders to DTO", "Main"), (readMapping.Name, readMapping.FromDiagram?.Name));
+            var rule = Assert.Single(readMapping.Rules);
+            Assert.Equal(("Order", "total", MappingStatus.Ignored), (rule.FromElement?.Name, rule.FromField?.Name, rule.MappingStatus));
+            Assert.Same(readMapping, read.GetItemById(mapping.Uid));
         }
 
         [Fact]

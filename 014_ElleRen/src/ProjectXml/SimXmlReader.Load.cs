@@ -130,6 +130,8 @@ namespace ElleRen.Core.ProjectXml
             // References between elements, and from diagrams to elements, are bound once all exist.
             foreach (Diagram diagram in Project.GetAllDiagrams())
                 diagram.BindReferences();
+            foreach (Folder folder in Project.GetAllFolders())
+                folder.MappingDefinitions.ForEach(x => x.BindReferences());
             Project.IsChanged = false;
             return Project;
         }
@@ -194,6 +196,12 @@ namespace ElleRen.Core.ProjectXml
                 var folderGlossary = ElleRen.Core.Projecting.Glossary.Glossary.Load(glossary, Project);
                 folderGlossary.ParentFolder = folder;
                 folder.Glossaries.Add(folderGlossary);
+            }
+            foreach (XElement mapping in elem.Elements("mapping-definition"))
+            {
+                var definition = ElleRen.Core.Projecting.Mapping.MappingDefinition.Load(mapping, Project);
+                definition.ParentFolder = folder;
+                folder.MappingDefinitions.Add(definition);
             }
             // Diagrams show elements of any folder: they are read once every folder's elements are.
             foldersWithDiagrams.Add(new KeyValuePair<Folder, XElement>(folder, elem.Element("diagrams")));

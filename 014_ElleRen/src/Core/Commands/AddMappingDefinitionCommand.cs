@@ -7,7 +7,13 @@ namespace ElleRen.Core.Commands
 {
     /// <summary>Keeps a mapping definition in a folder; undo takes it out again.</summary>
     public class AddMappingDefinitionCommand(Folder folder, MappingDefinition definition)
-        : FolderListCommand<MappingDefinition>(definition, folder, true, x => x.MappingDefinitions);
+        : FolderListCommand<MappingDefinition>(definition, folder, true, x => x.MappingDefinitions)
+    {
+        protected override void SetParent(MappingDefinition item, Folder folder)
+        {
+            item.ParentFolder = folder;
+        }
+    }
 
     /// <summary>Keeps a source code analysis in a folder; undo takes it out again.</summary>
     public class AddSourceCodeAnalysisSessionCommand(Folder folder, SourceCodeAnalysisSession session)

@@ -54,7 +54,7 @@ namespace ElleRen.Core.Projecting
         /// <summary>The folder's nested folders, diagrams and resource items, as the project tree orders them.</summary>
         public List<IOrderableItem> OwnedProjectItems
         {
-            get { return NestedFolders.Cast<IOrderableItem>().Concat(Diagrams).Concat(ResourceItems).ToList(); }
+            get { return NestedFolders.Cast<IOrderableItem>().Concat(Diagrams).Concat(ResourceItems).Concat(MappingDefinitions).ToList(); }
         }
 
         public IList<IOrderableItem> GetSiblings()

@@ -340,6 +340,7 @@ namespace ElleRen.Core.Projecting
             if (withContent)
             {
                 foreach (Glossary.Glossary glossary in Glossaries) glossary.Save(xw);
+                foreach (Mapping.MappingDefinition mapping in MappingDefinitions) mapping.Save(xw);
                 // The folder's elements are written in full here: the project's "items" hold only
                 // the elements at its top.
                 xw.WriteStartElement("elements");

@@ -655,7 +655,8 @@ namespace ElleRen.Core.Projecting
 		{
 			if (id == null) return null;
 			return (IIdentifiableProjectItem)GetFolderById(id) ?? (IIdentifiableProjectItem)GetDiagramById(id)
-				?? (IIdentifiableProjectItem)GetModelElementById(id, false) ?? (IIdentifiableProjectItem)FindConcreteElement(id);
+				?? (IIdentifiableProjectItem)GetModelElementById(id, false) ?? (IIdentifiableProjectItem)FindConcreteElement(id)
+				?? GetAllFolders().SelectMany(x => x.MappingDefinitions).FirstOrDefault(x => x.Uid == id);
 		}
 
 		/// <summary>The versions of an element: the elements made from it (and it), the oldest first.</summary>
