@@ -514,19 +514,19 @@ public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrol
                     (Project.TypeManager, (ITypedField)parsingCheckResult.Field, item.Value))
                     );
 
-                choices2.Add(new ChoiceOption("Class", SvgIcon.FromBytes(ElleRen.Resources.Properties.Resources.UmlClass).SvgIcon, null, item.Value,
+                choices2.Add(new ChoiceOption("Class", SvgIcon.FromBytes(ElleRen.Resources.Properties.Resources.UmlClass), null, item.Value,
                         true, new CreateAndSetNewClassifierTypeCommand(Diagram, parsingCheckResult.Parent,
                         (ITypedField)parsingCheckResult.Field, item.Value,
                         typeof(UmlClass), CanvasProcessor.CommonToolSettings)));
-                choices2.Add(new ChoiceOption("Enumeration", SvgIcon.FromBytes(ElleRen.Resources.Properties.Resources.UmlEnumeration).SvgIcon, null, item.Value,
+                choices2.Add(new ChoiceOption("Enumeration", SvgIcon.FromBytes(ElleRen.Resources.Properties.Resources.UmlEnumeration), null, item.Value,
                     true, new CreateAndSetNewClassifierTypeCommand(Diagram, parsingCheckResult.Parent,
                         (ITypedField)parsingCheckResult.Field, item.Value,
                         typeof(UmlEnumeration), CanvasProcessor.CommonToolSettings)));
-                choices2.Add(new ChoiceOption("Interface", SvgIcon.FromBytes(ElleRen.Resources.Properties.Resources.UmlInterface).SvgIcon, null, item.Value,
+                choices2.Add(new ChoiceOption("Interface", SvgIcon.FromBytes(ElleRen.Resources.Properties.Resources.UmlInterface), null, item.Value,
                         true, new CreateAndSetNewClassifierTypeCommand(Diagram, parsingCheckResult.Parent,
                         (ITypedField)parsingCheckResult.Field, item.Value,
                         typeof(UmlInterfaceClassifier), CanvasProcessor.CommonToolSettings)));
-                choices2.Add(new ChoiceOption("DataType", WorkspaceCommandIcons.Get("ToolUmlDataType").SvgIcon,
+                choices2.Add(new ChoiceOption("DataType", WorkspaceCommandIcons.Get("ToolUmlDataType"),
                     null, item.Value,
                         true, new CreateAndSetNewClassifierTypeCommand(Diagram, parsingCheckResult.Parent,
                         (ITypedField)parsingCheckResult.Field, item.Value,

@@ -84,7 +84,7 @@ namespace ElleRen.Saving
 
                 // Create the writer.
                 Core.ProjectXml.SimXmlWriter writer = 
-                    new Core.ProjectXml.SimXmlWriter(project, Settings.Default.ImageSaveType, null);
+                    new Core.ProjectXml.SimXmlWriter(project, Settings.Default.ImageSaveType);
                 // The backup must not move the session's open-window layout into the MDI windows
                 // form other than this save type; it only affects what gets written.
                 writer.OpenWindowsSaveType = Core.ProjectXml.OpenWindowsSavingType.MDISaveWindow;

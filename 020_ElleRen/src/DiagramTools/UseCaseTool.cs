@@ -1,18 +1,14 @@
 using System;
 using System.Drawing;
-using System.Windows.Forms;
-using ElleRen.Canvas;
-using ElleRen.Core;
-using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems;
+using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Diagramming.Canvas;
+using ElleRen.Core.Diagramming.Tools.Base;
+using ElleRen.Core.Diagramming.Tools.Settings;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Projecting.Metrics;
-using ElleRen.DiagramTools.Base;
-using ElleRen.Editors;
-using ElleRen.Properties;
 
-namespace ElleRen.DiagramTools
+namespace ElleRen.Core.Diagramming.Tools.Uml
 {
 	/// <summary>
 	/// Informs <see cref="AdapterTool"/> that use case should be inserted.
@@ -23,7 +19,7 @@ namespace ElleRen.DiagramTools
 		/// Initializes a new instance of the <see cref="UseCaseTool"/> class.
 		/// </summary>
 		/// <param name="canvas">The canvas tool is working with.</param>
-		public UseCaseTool(CanvasProcessor canvas) : base(canvas)
+		public UseCaseTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters) : base(canvas, definition, parameters)
 		{
 		}
 
@@ -31,29 +27,32 @@ namespace ElleRen.DiagramTools
 		/// Creates the new entity.
 		/// </summary>
 		/// <returns>Newly created entity.</returns>
-		public override ConcreteUmlUseCase CreateNewEntity()
+		public override CreationResult<ConcreteUmlUseCase> CreateNewEntity()
 		{
 			// The use case is built by the shared factory below, so palette inserts and other
 			// callers get the same default name and numbering; the empty rectangle leaves
 			// placement to the caller.
-			return CreateUmlUseCase(Canvas.Project).CreateTypedDiagramElement(RectangleF.Empty);
+			ConcreteUmlUseCase useCase = CreateUmlUseCase(Canvas.Project, Canvas.CommonToolSettings).CreateTypedDiagramElement(RectangleF.Empty);
+			useCase.SetDefaultSize();
+			return new CreationResult<ConcreteUmlUseCase>(useCase);
 		}
 
 		/// <summary>
 		/// Creates new instance of of a concrete <see cref="UmlUseCase"> use case</see>.
 		/// </summary>
 		/// <param name="project">A project that will own use case.</param>
+		/// <param name="settings">The tool settings that give the default numbering of flow events.</param>
 		/// <returns>A concrete use case object.</returns>
-		public static UmlUseCase CreateUmlUseCase(Project project)
+		public static global::ElleRen.Core.DiagramItems.UmlObjects.UmlUseCase CreateUmlUseCase(Project project, ICommonToolSettings settings)
 		{
 			// The project both owns the use case and supplies its next free default name for the
 			// UmlUseCase type, with no name prefix.
-			return new UmlUseCase(project, project.GetDefaultName(typeof(UmlUseCase), null))
+			return new global::ElleRen.Core.DiagramItems.UmlObjects.UmlUseCase(project, project.GetDefaultName(typeof(global::ElleRen.Core.DiagramItems.UmlObjects.UmlUseCase), null))
 			       	{
 			       		// Flow events take the numbering from user settings; when that setting
 			       		// matches no definition, NumbersLetters is passed as the fallback.
 			       		FlowEventsNumbering =
-			       			NumberingDefinition.GetDefinition(Settings.Default.DefaultUseCaseNumbering, NumberingDefinition.NumbersLetters)
+			       			NumberingDefinition.GetDefinition(settings.DefaultUseCaseNumbering, NumberingDefinition.NumbersLetters)
 			       	};
 		}
 
@@ -62,7 +61,7 @@ namespace ElleRen.DiagramTools
 		/// </summary>
 		public override Type GetElementType()
 		{
-			return typeof (UmlUseCase);
+			return typeof (global::ElleRen.Core.DiagramItems.UmlObjects.UmlUseCase);
 		}
 
 		/// <summary>

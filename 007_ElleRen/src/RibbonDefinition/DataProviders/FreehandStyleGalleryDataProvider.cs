@@ -6,6 +6,7 @@ using ElleRen.Core.Images;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using GarreTix.Common.Drawing;
+using ShapeLibrary = GarreTix.Common.Drawing.ShapeLibrary;
 using ElleRen.Core.DiagramRendering;
 
 

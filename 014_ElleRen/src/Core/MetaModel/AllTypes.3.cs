@@ -829,7 +829,7 @@ public static partial class AllTypes
         map.Add(typeof(DiagramItems.Cmmn.ExitCriterion), [typeof(DiagramItems.Cmmn.ConcreteExitCriterion)]);
         map.Add(typeof(DiagramItems.Cmmn.HumanTask), []);
         map.Add(typeof(DiagramItems.Cmmn.Milestone), []);
-        map.Add(typeof(DiagramItems.Cmmn.PlanFragment), []);
+        map.Add(typeof(DiagramItems.Cmmn.PlanFragment), [typeof(DiagramItems.Cmmn.ConcretePlanFragment)]);
         // This is the second entry with two shapes: a plain one and a labeled one, in that order.
         map.Add(typeof(DiagramItems.Cmmn.PlanItem), [typeof(DiagramItems.Cmmn.ConcretePlanItem), typeof(DiagramItems.Cmmn.ConcreteLabeledPlanItem)]);
         map.Add(typeof(DiagramItems.Cmmn.PlanningTable), [typeof(DiagramItems.Cmmn.ConcretePlanningTable)]);

@@ -61,5 +61,27 @@ namespace ElleRen.Core.Projecting
 				.OrderBy(x => StringComparisonUtils.LevenshteinDistance(x.Name.ToLowerInvariant(), name.ToLowerInvariant()))
 				.FirstOrDefault();
 		}
+
+		/// <summary>
+		/// Keeps a copy of the picture for the project (a PNG file in the temporary folder, which
+		/// SimXmlWriter embeds or copies beside the project when it is saved) and returns it.
+		/// </summary>
+		public ProjectImage AddImage(System.Drawing.Image image)
+		{
+			string fileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "i" + Guid.NewGuid().ToString("N") + ".png");
+			image.Save(fileName, System.Drawing.Imaging.ImageFormat.Png);
+			return new ProjectImage(this, new GarreTixPath(PathKind.LocalComputer, fileName), ProjectImageType.Embedded);
+		}
+
+		/// <summary>Puts the diagram elements that lie off the canvas (at a negative X or Y) back on it.</summary>
+		public void CheckPositions()
+		{
+			foreach (IConcreteDiagramElement element in GetAllDiagramElements())
+				if (element.Container == null && !(element is DiagramItems.Concrete.ConcreteRelation) && (element.Bounds.X < 0 || element.Bounds.Y < 0))
+				{
+					element.Location = new System.Drawing.PointF(Math.Max(0, element.Bounds.X), Math.Max(0, element.Bounds.Y));
+					element.UpdateNestedItemsLocation();
+				}
+		}
 	}
 }

@@ -2,16 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.Commands;
-using ElleRen.Core.Geometry;
 using ElleRen.Core.Layouts.Lines;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Utils;
+using GarreTix.Common.Drawing;
+using GarreTix.Common.Geometry;
+using GarreTix.Common.Utils;
 using ElleRen.Drawing;
 
-namespace ElleRen.DiagramTools.Base
+namespace ElleRen.Core.Diagramming.Tools.Base
 {
     /// <summary>
     /// Lets the user redraw the selected relation by hand; the stroke is turned into a right-angled
@@ -22,16 +23,8 @@ namespace ElleRen.DiagramTools.Base
         protected ConcreteRelation editedRelation;
         private IConcreteDiagramElement fromItem;
 
-        public override bool AllowSelectElements
-        {
-            get
-            {
-                return false;
-            }
-        }
-
-        public FreehandPathTool(CanvasProcessor canvas)
-            : base(canvas)
+        public FreehandPathTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
+            : base(canvas, definition, parameters)
         {
             AllowTemporaryTools = false;
         }
@@ -50,7 +43,7 @@ namespace ElleRen.DiagramTools.Base
                     // the relation.
                     fromItem = Canvas.HoverElement;
                     this.Canvas.CurrentStroke = new ElleRen.Drawing.Stroke();
-                    this.Canvas.CurrentStroke.Add(e.Location);
+                    this.Canvas.CurrentStroke.Points.Add(e.Location);
                 }
             }
         }
@@ -64,7 +57,7 @@ namespace ElleRen.DiagramTools.Base
             {
                 if (editedRelation != null && this.Canvas.CurrentStroke != null)
                 {
-                    this.Canvas.CurrentStroke.Add(e.Location);
+                    this.Canvas.CurrentStroke.Points.Add(e.Location);
                 }
             }
             catch
@@ -92,7 +85,7 @@ namespace ElleRen.DiagramTools.Base
             if (this.editedRelation != null && this.Canvas.CurrentStroke != null)
             {
 
-                this.Canvas.CurrentStroke.Add(e.Location);
+                this.Canvas.CurrentStroke.Points.Add(e.Location);
                 var calc = new RectangularLineCalculator();
 
                 // The stroke points are squared into a right-angled polyline; fewer than two
@@ -100,7 +93,7 @@ namespace ElleRen.DiagramTools.Base
                 var list = calc.Calculate(this.Canvas.CurrentStroke.Points.ToList());
                 if (list.Count > 1)
                 {
-                    List<Core.Commands.Command> listCommands = new List<Core.Commands.Command>();
+                    List<Command> listCommands = new List<Command>();
                     bool processNext = false;
                     if (fromItem != null && fromItem is IConcreteEntity)
                     {
@@ -145,7 +138,7 @@ namespace ElleRen.DiagramTools.Base
                     // All steps run as one combined command so a single undo restores the
                     // relation.
                     CombinedCommand command = new CombinedCommand("AdjustPath", listCommands);
-                    Canvas.Diagram.Folder.Project.Execute(command);
+                    Canvas.Project.Execute(command);
 
                 }
             }

@@ -1,52 +1,21 @@
 using System;
-using ElleRen.Canvas;
-using ElleRen.Core.Commands;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.DiagramItems.Drawing;
 using ElleRen.Core.Projecting;
-using ElleRen.Properties;
 
-namespace ElleRen.DiagramTools.Drawing
+namespace ElleRen.Core.Diagramming.Tools.Drawing
 {
     /// <summary>
-    /// Places image items and asks the user for the picture file.
+    /// Asks the user for the picture file of an image item placed without one (the diagram asks
+    /// once the drawing gesture ends; the tool catalog's image tool places the item).
     /// </summary>
-    public class ImageTool : DrawingTool
+    public static class ImageTool
     {
-        /// <summary>
-        /// Item made by the last CreateNewItem, waiting for its image on pen up; cleared after use.
-        /// </summary>
-        private ImageItem activeItem;
-
-        public ImageTool(CanvasProcessor canvas)
-            : base(canvas)
-        { }
-
-        /// <summary>
-        /// Also remembers the item so PenUp can prompt for its image.
-        /// </summary>
-        public override IConcreteDiagramElement CreateNewItem()
-        {
-            var item = new ImageItem(Canvas.Project, Canvas.Project.GenerateUniqueId(), Canvas.Project.GetDefaultName(typeof(DrawingItem)));
-            item.SetDefaultSize();
-            activeItem = item;
-            return item;
-        }
-
-        public override void PenUp(PenEventArgs e)
-        {
-            base.PenUp(e);
-            if (activeItem != null)
-            {
-                ChooseImageForItem(activeItem);
-                activeItem = null;
-            }
-        }
-
         /// <summary>
         /// The file is opened as an Image only as a check: a file that cannot load throws, and the
         /// item keeps no image.
         /// </summary>
-        private void ChooseImageForItem(ImageItem item)
+        public static void ChooseImageForItem(CanvasProcessor canvas, ConcreteImage item)
         {
             try
             {
@@ -65,34 +34,13 @@ namespace ElleRen.DiagramTools.Drawing
                     string fileName = dialog.FileName;
                     System.Drawing.Image image = System.Drawing.Image.FromFile(fileName);
                     // The project image refers to the file by path.
-                    item.Image = new ProjectImage(Canvas.Project, fileName, ProjectImageType.File);
+                    item.Image = new ProjectImage(canvas.Project, new GarreTixPath(PathKind.LocalComputer, fileName), ProjectImageType.Link);
                     image.Dispose();
                 }
             }
             catch (Exception)
             {
             }
-        }
-
-        /// <summary>
-        /// Click placement asks for the image before the create command is built.
-        /// </summary>
-        public override Command GetDefaultCommand(System.Drawing.PointF location, IConcreteDiagramElement overItem)
-        {
-            IConcreteDiagramElement item = CreateNewItem();
-            item.Location = location;
-            ChooseImageForItem(item as ImageItem);
-            return new CreateCommand(item, Canvas.Diagram, Settings.Default.DefaultElementProjectVisibility);
-        }
-
-        public override System.Type GetConcreteElementType()
-        {
-            return typeof(ImageItem);
-        }
-
-        public override System.Type GetElementType()
-        {
-            return typeof(AbstractShapeItem);
         }
     }
 }

@@ -325,7 +325,7 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
     }
 
     [Serializable]
-    public class PlanFragment : ModelElement
+    public class PlanFragment : ModelElement<global::ElleRen.Core.DiagramItems.Cmmn.ConcretePlanFragment>
     {
         public const string ElementTypeName = "cmmn-plan-fragment";
 
@@ -337,11 +337,21 @@ namespace ElleRen.Core.DiagramItems.Cmmn;
 
         public PlanFragment(Project project, string name, string id) : base(project, name, id) { }
 
-        public override IConcreteDiagramElement CreateDiagramElement(RectangleF bounds) => null;
+        public override global::ElleRen.Core.DiagramItems.Cmmn.ConcretePlanFragment CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Cmmn.ConcretePlanFragment(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }
 
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+    }
+
+    [Serializable]
+    public class ConcretePlanFragment : ConcreteDiagramElement<global::ElleRen.Core.DiagramItems.Cmmn.PlanFragment>
+    {
+        protected ConcretePlanFragment() { }
+
+        public ConcretePlanFragment(global::ElleRen.Core.DiagramItems.Cmmn.PlanFragment item) : base(item) { }
+
+        public ConcretePlanFragment(global::ElleRen.Core.DiagramItems.Cmmn.PlanFragment item, RectangleF bounds) : base(item, bounds) { }
     }
 
     [Serializable]

@@ -38,6 +38,9 @@ public class CmmnToolCatalog : ToolCatalog
     public static readonly ToolDefinition MilestoneTool = new(Default, "Cmmn.Milestone", ToolType.Box,
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcreteMilestone, global::ElleRen.Core.DiagramItems.Cmmn.Milestone>(x, MilestoneTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.Milestone(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcreteMilestone), 920);
 
+    public static readonly ToolDefinition PlanFragmentTool = new(Default, "Cmmn.PlanFragment", ToolType.Box,
+        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcretePlanFragment, global::ElleRen.Core.DiagramItems.Cmmn.PlanFragment>(x, PlanFragmentTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.PlanFragment(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcretePlanFragment), 915);
+
     public static readonly ToolDefinition PlanningTableTool = new(Default, "Cmmn.PlanningTable", ToolType.Box,
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Cmmn.ConcretePlanningTable, global::ElleRen.Core.DiagramItems.Cmmn.PlanningTable>(x, PlanningTableTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Cmmn.PlanningTable(p, n)), typeof(global::ElleRen.Core.DiagramItems.Cmmn.ConcretePlanningTable), 910);
 

@@ -31,6 +31,10 @@ public class CommonToolCatalog : ToolCatalog
     public static readonly ToolDefinition DiagramReferenceTool = new(Default, "Common.DiagramReference", ToolType.Box,
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Special.ConcreteDiagramReference, global::ElleRen.Core.DiagramItems.Special.DiagramReference>(x, DiagramReferenceTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Special.DiagramReference(p, n)), typeof(global::ElleRen.Core.DiagramItems.Special.ConcreteDiagramReference), 910);
 
+    /// <summary>Redraws the selected connector along a stroke drawn by hand, squared into right angles.</summary>
+    public static readonly ToolDefinition FreehandPathTool = new(Default, "Common.FreehandPath", ToolType.Specific,
+        x => new FreehandPathTool(x, FreehandPathTool, new ToolParameters()), null, 945);
+
     /// <summary>Drags a line across the diagram that moves the elements beyond it, making or taking space.</summary>
     public static readonly ToolDefinition MoveTool = new(Default, "Common.Move", ToolType.Specific,
         x => new MoveTool(x, MoveTool, new ToolParameters()), null, 990);

@@ -470,7 +470,7 @@ public class UmlToolCatalog : ToolCatalog
         x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlUsage, global::ElleRen.Core.DiagramItems.Uml.UmlUsage>(x, UsageTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlUsage(p, n)), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlUsage), 150);
 
     public static readonly ToolDefinition UseCaseTool = new(Default, "Uml.UseCase", ToolType.Box,
-        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlUseCase, global::ElleRen.Core.DiagramItems.UmlObjects.UmlUseCase>(x, UseCaseTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UmlObjects.UmlUseCase(p, n)), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlUseCase), 145);
+        x => new UseCaseTool(x, UseCaseTool, new ToolParameters()), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlUseCase), 145);
 
     public static readonly ToolDefinition ValuePinTool = new(Default, "Uml.ValuePin", ToolType.Box,
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlValuePin, global::ElleRen.Core.DiagramItems.Uml.UmlValuePin>(x, ValuePinTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlValuePin(p, n)), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlValuePin), 140);

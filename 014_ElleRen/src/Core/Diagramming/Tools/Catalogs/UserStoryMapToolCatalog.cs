@@ -11,7 +11,7 @@ public class UserStoryMapToolCatalog : ToolCatalog
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.UserStories.ConcreteSprint, global::ElleRen.Core.DiagramItems.UserStories.Sprint>(x, SprintTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UserStories.Sprint(p, n)), typeof(global::ElleRen.Core.DiagramItems.UserStories.ConcreteSprint), 1000);
 
     public static readonly ToolDefinition UserStoryTool = new(Default, "UserStoryMap.UserStory", ToolType.Box,
-        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.UserStories.ConcreteUserStory, global::ElleRen.Core.DiagramItems.UserStories.UserStory>(x, UserStoryTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UserStories.UserStory(p, n)), typeof(global::ElleRen.Core.DiagramItems.UserStories.ConcreteUserStory), 990);
+        x => new UserStoryMap.UserStoryTool(x, UserStoryTool, new ToolParameters()), typeof(global::ElleRen.Core.DiagramItems.UserStories.ConcreteUserStory), 990);
 
     public static readonly ToolDefinition EpicUserStoryTool = new(Default, "UserStoryMap.EpicUserStory", ToolType.Box,
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.UserStories.ConcreteUserStory, global::ElleRen.Core.DiagramItems.UserStories.UserStory>(x, EpicUserStoryTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UserStories.UserStory(p, n) { Type = global::ElleRen.Core.DiagramItems.UserStories.UserStoryType.Epic }), typeof(global::ElleRen.Core.DiagramItems.UserStories.ConcreteUserStory), 985);
