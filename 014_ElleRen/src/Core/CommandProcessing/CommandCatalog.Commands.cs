@@ -165,6 +165,42 @@ public partial class CommandCatalog
         },
               arguments: [new ArgumentDefinition("Tool", typeof(object)), new ArgumentDefinition("Shift", typeof(bool)), new ArgumentDefinition("Alt", typeof(bool)), new ArgumentDefinition("Point", typeof(Point))]);
 
+    /// <summary>
+    /// Arguments: a graphic (a drawing of the graphics library, a symbol) and the point it was
+    /// dropped at. The graphic becomes a custom shape of its own size there.
+    /// </summary>
+    public static readonly CommandDefinition DropDrawing
+        = new(Default, "DropDrawing", x => DropGraphic(x, x.Argument<CustomGraphics.Graphic>(0), x.Argument<Point>(1)),
+              arguments: [new ArgumentDefinition("Graphic", typeof(CustomGraphics.Graphic)), new ArgumentDefinition("Point", typeof(Point))]);
+
+    /// <summary>
+    /// Arguments: a character, its font and the point to place it at. The character's outline
+    /// becomes a custom shape there; an empty point puts it in the first free place of the view.
+    /// </summary>
+    public static readonly CommandDefinition DropSymbol
+        = new(Default, "DropSymbol", x =>
+        {
+            if (string.IsNullOrEmpty(x.Argument<string>(0)) || x.Argument<Font>(1) == null) return null;
+            var graphic = new CustomGraphics.Graphic();
+            var path = DrawingUtils.GetTextPath(x.Argument<string>(0), x.Argument<Font>(1), new RectangleF(0, 0, 100, 100), true);
+            if (path.PointCount == 0) return null;
+            graphic.AddElements([new CustomGraphics.PathElement(path)]);
+            graphic.MainBounds = Rectangle.Round(path.GetBounds());
+            PointF point = x.Argument<PointF>(2);
+            if (point.IsEmpty && x.Processor.Canvas != null)
+                point = x.Processor.Canvas.GetFreePosition(graphic.MainBounds.Size).Location;
+            return DropGraphic(x, graphic, Point.Round(point));
+        },
+              arguments: [new ArgumentDefinition("Character", typeof(string)), new ArgumentDefinition("Font", typeof(Font)), new ArgumentDefinition("Point", typeof(PointF))]);
+
+    private static Command DropGraphic(CommandContext x, CustomGraphics.Graphic graphic, Point point)
+    {
+        if (graphic == null || x.Diagram == null) return null;
+        Rectangle bounds = graphic.MainBounds.IsEmpty ? graphic.GetBounds() : graphic.MainBounds;
+        var shape = new DiagramItems.Drawing.CustomShape(x.Diagram.Project, x.Diagram.Project.GetDefaultName(typeof(DiagramItems.Drawing.CustomShape))) { CustomShape = graphic };
+        return new CreateCommand(shape.CreateTypedDiagramElement(new RectangleF(point, bounds.Size)), x.Diagram);
+    }
+
     public static readonly CommandDefinition Move
         = new(Default, "Move", x => SelectedElementsCommand(x, elements => new MoveCommand(elements, x.Argument<float>(0), x.Argument<float>(1))),
               arguments: [new ArgumentDefinition("X", typeof(float)), new ArgumentDefinition("Y", typeof(float))]);

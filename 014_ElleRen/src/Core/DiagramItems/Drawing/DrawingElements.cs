@@ -449,9 +449,18 @@ namespace ElleRen.Core.DiagramItems.Drawing;
 
         public override global::ElleRen.Core.DiagramItems.Drawing.ConcreteCustomShape CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Drawing.ConcreteCustomShape(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the shape's graphic.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            base.SaveDetail(xw);
+            CustomShape?.Save(xw, false);
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            CustomShape = ElleRen.Core.CustomGraphics.Graphic.Load(elem?.Element("graphic"));
+        }
     }
 
     [Serializable]
@@ -462,6 +471,12 @@ namespace ElleRen.Core.DiagramItems.Drawing;
         public ConcreteCustomShape(global::ElleRen.Core.DiagramItems.Drawing.CustomShape item) : base(item) { }
 
         public ConcreteCustomShape(global::ElleRen.Core.DiagramItems.Drawing.CustomShape item, RectangleF bounds) : base(item, bounds) { }
+
+        /// <summary>Draws the model's graphic stretched over the bounds, in its own colours.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            ModelElement.CustomShape?.Draw(drawer, param, Bounds, this, false);
+        }
 
         public override void SaveDetails(SimXmlWriter sxw) { }
     }

@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using GarreTix.Common.Commands;
+using GarreTix.Localization;
+using ElleRen.Core;
+using ElleRen.Core.Commands;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Utils;
+using ElleRen.Dialogs.Pickers;
+using EvnoRio.Gui.Forms.Repository;
+
+namespace ElleRen
+{
+    /// <summary>
+    /// Copies diagrams of another project file (one of this computer or of the team server) into a
+    /// folder of the open project: the copies have copies of the elements and of their model
+    /// elements, owned by the open project.
+    /// </summary>
+    public static class DiagramImportUtils
+    {
+        /// <summary>Asks for a project file of this computer and imports diagrams of it.</summary>
+        public static void ImportDiagram(MainForm mainForm, Folder folder)
+        {
+            using (var dialog = new OpenFileDialog { Filter = Localizer.Instance.Localize("<ElleRenProject>|*.simp|<AllFiles> (*.*)|*.*") })
+            {
+                if (dialog.ShowDialog(mainForm) == DialogResult.OK)
+                    ImportDiagram(mainForm, folder, new GarreTixPath(PathKind.LocalComputer, dialog.FileName));
+            }
+        }
+
+        /// <summary>Asks for a project of the team server and imports diagrams of it.</summary>
+        public static void ImportServerDiagram(MainForm mainForm, Folder folder)
+        {
+            mainForm.CheckAndRestoreClient();
+            var client = ApplicationProfile.Default.ServerCommonDataRepository?.Client;
+            if (client == null)
+            {
+                Localizer.Instance.ShowLocalizedMessageBox("ServerConnectionNotAvailable", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            using (var form = new RepositoryBrowserForm(client) { Filter = Localizer.Instance.Localize("<ElleRenProject>|*.simp") })
+            {
+                if (form.ShowDialog(mainForm) == DialogResult.OK && form.SelectedPath != null)
+                    ImportDiagram(mainForm, folder, form.SelectedPath);
+            }
+        }
+
+        /// <summary>
+        /// Loads the project of the path, lets the user pick its diagrams and adds copies of them to
+        /// the folder through one undoable command.
+        /// </summary>
+        public static async void ImportDiagram(MainForm mainForm, Folder folder, GarreTixPath path)
+        {
+            Project project = folder?.Project;
+            Project source = project == null ? null : await ProjectHelper.LoadAnyProjectAsync(path, false);
+            if (source == null)
+                return;
+            using (var picker = new MultipleDiagramsPickerForm(source))
+            {
+                if (picker.ShowDialog(mainForm) != DialogResult.OK || picker.SelectedDiagrams.Count == 0)
+                    return;
+                var cloner = DiagramClipboardUtils.CreateCloner(picker.SelectedDiagrams[0]);
+                var commands = new List<Command>();
+                foreach (Diagram diagram in picker.SelectedDiagrams)
+                {
+                    Diagram copy = cloner.Clone(diagram);
+                    copy.Uid = Guid.NewGuid().ToString();
+                    foreach (IConcreteDiagramElement element in copy.AllElements)
+                    {
+                        element.UpdateItemId(project, true);
+                        element.ModelElement?.UpdateItemId(project, true);
+                        if (element.ModelElement != null)
+                            element.ModelElement.Project = project;
+                    }
+                    commands.Add(new AddNewDiagramCommand(folder, copy, true));
+                }
+                project.Execute(new CombinedCommand("ImportDiagram", commands));
+            }
+        }
+    }
+}
