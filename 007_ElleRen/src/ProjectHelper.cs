@@ -10,6 +10,7 @@ using GarreTix.Common.Utils;
 using GarreTix.Localization;
 using GarreTix.Common.Commands;
 using ElleRen.Dialogs;
+using ElleRen.Forms;
 using ElleRen.Core;
 using ElleRen.Core.Client;
 using ElleRen.Core.Client.Exceptions;

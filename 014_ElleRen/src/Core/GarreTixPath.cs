@@ -35,6 +35,12 @@ namespace ElleRen.Core
         {
         }
 
+        /// <summary>A path of the kind; with fullPath, a path on this computer is made absolute.</summary>
+        public GarreTixPath(PathKind kind, string path, bool fullPath)
+            : this(kind, fullPath && kind == PathKind.LocalComputer && !string.IsNullOrEmpty(path) ? System.IO.Path.GetFullPath(path) : path, null)
+        {
+        }
+
         public GarreTixPath(PathKind kind, string path, string server)
         {
             Kind = kind;

@@ -92,6 +92,9 @@ namespace ElleRen.Core.ProjectXml
                     IsActive = (bool?)window.Attribute("active") ?? false
                 });
 
+            foreach (XElement reference in root.Element("project-references")?.Elements("project-reference") ?? Enumerable.Empty<XElement>())
+                Project.ProjectReferences.Add(ProjectReferenceLink.Load(reference));
+
             foreach (XElement definition in root.Element("custom-diagrams")?.Elements() ?? Enumerable.Empty<XElement>())
                 NewEmbeddedCustomDiagramDefinitions.Add(CustomDiagramDefinition.GetFromXElement(definition));
 
@@ -110,8 +113,13 @@ namespace ElleRen.Core.ProjectXml
             {
                 foreach (XElement diagramElement in pair.Value?.Elements("diagram") ?? Enumerable.Empty<XElement>())
                 {
+                    // The elements that belong to the diagram alone are known before its layers show them.
+                    var ownElements = (diagramElement.Element("elements")?.Elements("item") ?? Enumerable.Empty<XElement>())
+                        .Select(item => LoadModelElement(this, Project, item)).Where(x => x != null).ToList();
+                    ownElements.ForEach(Project.RegisterModelElement);
                     Diagram diagram = Diagram.FromXElement(pair.Key, diagramElement);
                     if (diagram != null) pair.Key.AddDiagram(diagram);
+                    ownElements.ForEach(x => diagram?.AddElementToRepository(x));
                 }
             }
 

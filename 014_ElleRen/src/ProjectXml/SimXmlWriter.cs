@@ -201,6 +201,7 @@ namespace ElleRen.Core.ProjectXml
             this.SaveCounters(project);
             this.SaveAliasGroups(project);
             this.SaveOpenWindows(project);
+            this.SaveProjectReferences(project);
 
             this.SaveCustomDiagrams(project);
             this.SaveProjectManagement(project);
@@ -230,6 +231,15 @@ namespace ElleRen.Core.ProjectXml
         private void SaveAliasGroups(Project project)
         {
             project.AliasManager.Save(this.writer);
+        }
+
+        /// <summary>The links to the projects that the project takes elements from.</summary>
+        private void SaveProjectReferences(Project project)
+        {
+            if (project.ProjectReferences.Count == 0) return;
+            this.writer.WriteStartElement("project-references");
+            foreach (ProjectReferenceLink reference in project.ProjectReferences) reference.Save(this.writer);
+            this.writer.WriteEndElement();
         }
 
         /// <summary>The project's open windows, when they are saved into the project file.</summary>

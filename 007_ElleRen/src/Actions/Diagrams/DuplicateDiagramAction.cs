@@ -1,6 +1,7 @@
 using ElleRen.Core.CommandProcessing;
 using System.Windows.Forms;
 using ElleRen.Core.Projecting;
+using ElleRen.Dialogs.Duplicating;
 
 namespace ElleRen.Actions.Diagrams
 {

@@ -309,6 +309,7 @@ namespace ElleRen.Core.Projecting
             SaveOtherAttributes(xw);
             if (!string.IsNullOrEmpty(CreatedByTemplate)) xw.WriteAttributeString("created-by-template", CreatedByTemplate);
             ItemDocumentation.SaveDocumentations(xw, Documentations);
+            SaveRepositoryElements(xw);
             if (ActiveFields.Count > 0)
             {
                 xw.WriteStartElement("active-fields");

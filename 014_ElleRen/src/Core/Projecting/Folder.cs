@@ -28,7 +28,7 @@ namespace ElleRen.Core.Projecting
     /// A folder of the project tree: it holds diagrams, model elements and nested folders, and is
     /// the repository of the elements that stand in it.
     /// </summary>
-    public partial class Folder : IElementRepository, IDiagramOwner, IDocumentable
+    public partial class Folder : IElementRepository, IDiagramOwner, IDocumentable, IChangeTrackingPrincipal
     {
         private readonly List<Folder> nestedFolders = new List<Folder>();
         private readonly List<Diagram> diagrams = new List<Diagram>();
@@ -89,6 +89,29 @@ namespace ElleRen.Core.Projecting
         {
             return item is Folder other && other.Uid == Uid;
         }
+
+        /// <summary>True for the copy that GetOrCreatePreviousState made.</summary>
+        public bool IsPreviousState
+        {
+            get { return previousStateFolder == this; }
+        }
+
+        public void UpdateAfterDeserialization(List<IConcreteDiagramElement> elements) { }
+
+        /// <summary>A removal is accepted, and an addition rejected, by deleting the folder.</summary>
+        public GarreTix.Common.Commands.Command AcceptRemoving()
+        {
+            return new ElleRen.Core.Commands.DeleteFolderCommand(new List<Folder> { this }, Project);
+        }
+
+        public GarreTix.Common.Commands.Command RejectAdding()
+        {
+            return AcceptRemoving();
+        }
+
+        public ElleRen.Core.Comparison.ChangeApplication.ChangeApplicator GetChangeApplicator() { return null; }
+
+        public ElleRen.Core.Comparison.IProjectItemComparer GetComparerWithPreviousState() { return null; }
 
         /// <summary>
         /// The folder as it stood when change tracking took its state: a copy of it, made the first
@@ -253,10 +276,7 @@ namespace ElleRen.Core.Projecting
 
         public void AddElementToRepository(IModelElement item)
         {
-            if (item == null || elements.Contains(item)) return;
-            elements.Add(item);
-            item.Repository = this;
-            Project?.RegisterModelElement(item);
+            RepositoryMembers.Add(this, elements, item);
         }
 
         public void AddElementBaseToRepository(ModelElementBase item)
@@ -266,7 +286,7 @@ namespace ElleRen.Core.Projecting
 
         public void RemoveElementFromRepository(IModelElement item)
         {
-            if (elements.Remove(item) && item.Repository == this) item.Repository = null;
+            RepositoryMembers.Remove(this, elements, item);
         }
 
         public void RemoveElementBaseFromRepository(ModelElementBase item)
@@ -276,10 +296,7 @@ namespace ElleRen.Core.Projecting
 
         public ModelElementBase RemoveElementFromRepository(string uid)
         {
-            IModelElement item = elements.FirstOrDefault(x => x.Uid == uid);
-            if (item == null) return null;
-            RemoveElementFromRepository(item);
-            return item.Base;
+            return RepositoryMembers.Remove(this, elements, uid);
         }
 
         public List<IModelElement> FindModelElementsInRepository(Func<IModelElement, bool> filter)
@@ -299,17 +316,17 @@ namespace ElleRen.Core.Projecting
 
         public bool ContainsTaggedValue(string tag, string value)
         {
-            return taggedValues.Any(x => x.Name == tag && x.Text == value);
+            return RepositoryMembers.ContainsTaggedValue(taggedValues, tag, value);
         }
 
         public string GetTaggedValue(string tag)
         {
-            return taggedValues.FirstOrDefault(x => x.Name == tag)?.Text;
+            return RepositoryMembers.GetTaggedValue(taggedValues, tag);
         }
 
         public List<object> GetTaggedValues(string tag)
         {
-            return taggedValues.Where(x => x.Name == tag).Select(x => (object)x.Value).ToList();
+            return RepositoryMembers.GetTaggedValues(taggedValues, tag);
         }
 
         public GarreTix.Common.TextRendering.ILinkableObject GetLinkableObjectByID(string uid)

@@ -195,6 +195,9 @@ namespace ElleRen.Core.Projecting
         {
             VersionedEntityId = (Model != null ? Model.Uid : string.Empty) + "@" + DateTime.Now.Ticks;
         }
+
+        /// <summary>The Uid of the project reference (ProjectReferenceLink) that the element comes from; null for an element of this project.</summary>
+        public string ExternalReferenceProjectId { get; set; }
     }
 
     /// <summary>
@@ -965,7 +968,7 @@ namespace ElleRen.Core.Projecting
 
         public virtual bool IsExternalElement()
         {
-            return false;
+            return !string.IsNullOrEmpty(Base?.ExternalReferenceProjectId);
         }
 
         public virtual string GetPropertyText(string fieldName)
@@ -1297,6 +1300,7 @@ namespace ElleRen.Core.Projecting
             if (!string.IsNullOrEmpty(HyperLink)) xw.WriteAttributeString("hyperlink", HyperLink);
             if (ElleRen.Core.ProjectXml.SimXmlWriter.SavingUniqueInstanceIds) xw.WriteAttributeString("instance-id", UniqueInstanceId);
             if (Owner != null) xw.WriteAttributeString("owner", Owner.Uid);
+            if (IsExternalElement()) xw.WriteAttributeString("external-project", Base.ExternalReferenceProjectId);
         }
 
         public abstract void SaveDetail(XmlTextWriter xw);
@@ -1313,6 +1317,7 @@ namespace ElleRen.Core.Projecting
             CustomID = (string)elem.Attribute("custom-id");
             HyperLink = (string)elem.Attribute("hyperlink");
             UniqueInstanceId = (string)elem.Attribute("instance-id") ?? UniqueInstanceId;
+            Base.ExternalReferenceProjectId = (string)elem.Attribute("external-project");
                         foreach (XElement tv in elem.Elements("tagged-value"))
             {
                 Enum.TryParse((string)tv.Attribute("type"), out TaggedValueType type);
