@@ -1,3 +1,4 @@
+using System;
 using System.Text;
 using System.IO;
 
@@ -12,6 +13,16 @@ namespace DocumentLibrary
         private string outputPath;
 
         public abstract string Write();
+
+        /// <summary>
+        /// Raised as the writer goes on, with the part of the work done (0 to 1).
+        /// </summary>
+        public event EventHandler<ElleRen.Core.Documenting.ProgressEventArgs> ProgressNotified;
+
+        protected void NotifyProgress(double progress)
+        {
+            ProgressNotified?.Invoke(this, new ElleRen.Core.Documenting.ProgressEventArgs(progress));
+        }
 
         public Document.Document Document
         {
@@ -54,6 +65,7 @@ namespace DocumentLibrary
             {
                 Write(stream);
             }
+            NotifyProgress(1);
         }
     }
 }

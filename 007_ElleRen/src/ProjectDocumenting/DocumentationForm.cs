@@ -26,7 +26,6 @@ using Sim.DocumentLibrary.Odt;
 using ElleRen.Core.Generation.Documentation;
 using ElleRen.Core.Generation.DocumentationScripting;
 using ElleRen.Core.Projecting;
-using ElleRen.Localization;
 using ElleRen.Forms;
 using ElleRen.Actions;
 using SvgIcon = ElleRen.Svg.SvgIcon;

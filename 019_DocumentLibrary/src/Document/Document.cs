@@ -7,7 +7,7 @@ using PdfSharp.Pdf;
 
 namespace DocumentLibrary.Document
 {
-    public class Document
+    public partial class Document
     {
         #region Fields
 

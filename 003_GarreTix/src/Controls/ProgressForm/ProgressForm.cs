@@ -30,5 +30,10 @@ namespace GarreTix.Controls.ProgressForm
         {
             progressBar.Value = (int)Math.Round(Math.Max(0f, Math.Min(1f, progress)) * progressBar.Maximum);
         }
+
+        public void SetProgress(double progress)
+        {
+            SetProgress((float)progress);
+        }
     }
 }
