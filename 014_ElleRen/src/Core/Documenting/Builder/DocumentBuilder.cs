@@ -127,7 +127,7 @@ namespace ElleRen.Core.Documenting.Builder
                 else if (part.Type == TextPartType.LineBreak)
                     current.Elements.Add(new ParagraphNewLine());
                 else if (part.Type != TextPartType.ParagraphBreak && part.Type != TextPartType.PageBreak && part.Type != TextPartType.SectionBreak)
-                    AddText(current, part, text, part == lastPart);
+                    AddText(current, part, text);
                 lastPart = part;
             }
             for (int i = 0; i < result.Count; i++)
@@ -145,10 +145,16 @@ namespace ElleRen.Core.Documenting.Builder
         }
 
         /// <summary>
-        /// Tabs become tab elements; a piece of the part added just before goes on its text.
+        /// Tabs become tab elements; text in the font and colours of the run before it goes on
+        /// that run (the renderer splits a part into words and lines). Fonts are compared by value,
+        /// as a substituted font's name is not the one that the style asks for.
         /// </summary>
-        private void AddText(UniversalParagraph paragraph, TextPart part, string text, bool continuesLast)
+        private void AddText(UniversalParagraph paragraph, TextPart part, string text)
         {
+            TextStyle style = part.Style ?? input.DefaultStyle;
+            DefinedFont font = output.GetFont(style);
+            DefinedColor color = output.GetColor(style.TextBrush?.GetColor() ?? Color.Black);
+            DefinedColor background = style.BackgroundBrush != null ? output.GetColor(style.BackgroundBrush.GetColor()) : null;
             string[] pieces = (text ?? "").Split('\t');
             for (int i = 0; i < pieces.Length; i++)
             {
@@ -156,19 +162,18 @@ namespace ElleRen.Core.Documenting.Builder
                     paragraph.Elements.Add(new ParagraphTab());
                 if (pieces[i].Length == 0)
                     continue;
-                if (i == 0 && continuesLast && paragraph.Elements.LastOrDefault() is ParagraphText last)
+                bool dynamic = part.InlineObject is ObjectLink;
+                if (!dynamic && paragraph.Elements.LastOrDefault() is ParagraphText last && !(last is DynamicParagraphText)
+                    && last.Font.Font.Equals(font.Font) && last.Font.TextPosition == font.TextPosition
+                    && last.Color.Color == color.Color && last.BackgroundColor?.Color == background?.Color)
                 {
                     last.Text += pieces[i];
                     continue;
                 }
-                TextStyle style = part.Style ?? input.DefaultStyle;
-                ParagraphText paragraphText = part.InlineObject is ObjectLink
-                    ? new DynamicParagraphText(pieces[i]) { DisplayedText = pieces[i] }
-                    : new ParagraphText(pieces[i]);
-                paragraphText.Font = output.GetFont(style);
-                paragraphText.Color = output.GetColor(style.TextBrush?.GetColor() ?? Color.Black);
-                if (style.BackgroundBrush != null)
-                    paragraphText.BackgroundColor = output.GetColor(style.BackgroundBrush.GetColor());
+                ParagraphText paragraphText = dynamic ? new DynamicParagraphText(pieces[i]) { DisplayedText = pieces[i] } : new ParagraphText(pieces[i]);
+                paragraphText.Font = font;
+                paragraphText.Color = color;
+                paragraphText.BackgroundColor = background;
                 paragraph.Elements.Add(paragraphText);
             }
         }
