@@ -12,6 +12,7 @@ using ElleRen.Core.DiagramItems.Infographic;
 using ElleRen.Core.DiagramItems.SysML2.Interfaces;
 using ElleRen.Core.DiagramItems.MindMapping;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using UmlInstanceSpecification = ElleRen.Core.DiagramItems.UmlObjects.UmlObject;
 
 namespace ElleRen.FastEditor
 {

@@ -1,6 +1,7 @@
 using System.Text;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Projecting;
+using UmlInstanceSpecification = ElleRen.Core.DiagramItems.UmlObjects.UmlObject;
 
 namespace ElleRen.FastEditor.ElementBuilders;
 
@@ -36,8 +37,8 @@ class ObjectBuilder : ElementBuilder
         foreach (var attribute in ((UmlInstanceSpecification)Element).Attributes)
         {
             // The linked property's name wins over the attribute's own name.
-            if (attribute.Property != null)
-                sb.Append(attribute.Property.Name);
+            if (attribute.Attribute != null)
+                sb.Append(attribute.Attribute.Name);
             else
                 sb.Append(attribute.Name);
 

@@ -129,7 +129,7 @@ namespace ElleRen.FastEditor.ElementParsers
                 //pass along what we can
                 parsedProperty = new UmlProperty( originalAttribute.Property );
                 //Parse default part and other bits into copied attribute
-                UmlProperty<ConcreteUmlProperty>.ParsePropertyIn( Project, parsedProperty, text );
+                UmlProperty<ConcreteUmlProperty>.ParsePartIn( Project, parsedProperty, text );
             }
 
             // The key is the new field and the value is the matched original, or null for an added

@@ -7,6 +7,8 @@ using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.Commands.PropertiesCommands;
+using UmlInstanceSpecification = ElleRen.Core.DiagramItems.UmlObjects.UmlObject;
+using UmlInstanceSpecificationAttribute = ElleRen.Core.DiagramItems.UmlObjects.UmlObjectAttribute;
 
 namespace ElleRen.FastEditor.ElementParsers {
 	internal class ObjectParser : ElementParser {
@@ -36,7 +38,7 @@ namespace ElleRen.FastEditor.ElementParsers {
 				var classifierName = parts[1].Trim();
 				// A known classifier is linked by reference; an unknown name is stored as plain
 				// text.
-				var classifier = Project.GetModelElementByName(classifierName, typeof(IUmlClassifier)) as IUmlClassifier;
+				var classifier = Project.GetModelElementByName(classifierName, typeof(IUmlClassifier)) as Core.DiagramItems.IClassifier;
 				if (classifier == null)
 					Object.ClassifierName = classifierName;
 				else

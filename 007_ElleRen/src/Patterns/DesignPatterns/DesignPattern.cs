@@ -210,7 +210,7 @@ public class DesignPattern
             {
                 ConcreteDiagramElementBase item = ConcreteDiagramElementBase.Load(simReader, tempDiagram, elementElement);
                 pattern.additionalItems.Add(item);
-                tempDiagram.AddElement(item, true);
+                tempDiagram.AddElement(item.Specification, true);
             }
         }
 

@@ -304,7 +304,7 @@ namespace ElleRen.Core.Projecting
 		/// rebound; reuseExistingModel controls whether model elements already in the project are
 		/// reused.
 		/// </summary>
-		void UpdateAfterDeserialization(IReadOnlyList<IConcreteDiagramElement> elements, Project project, bool reuseExistingModel, IReadOnlyDictionary<IModelElement, string> originalIds);
+		void UpdateAfterDeserialization(IReadOnlyList<IConcreteDiagramElement> elements, Project project, bool reuseExistingModel = false, IReadOnlyDictionary<IModelElement, string> originalIds = null);
 		/// <summary>
 		/// newIfExists asks for a new id to be assigned when the current one already exists in the
 		/// project.

@@ -125,7 +125,7 @@ namespace ElleRen.Dialogs.Properties.Fields
 			signalComboBox.SelectedItem = reception.Reception.Signal;
 			customIDTextBox.Text = reception.CustomID;
 			hyperLinkTextBox.Text = reception.HyperLink;
-			stereotypeComboBox.EditedItem = reception;
+			stereotypeComboBox.EditedItem = reception.Reception;
 
 			//visibility
 			visibilityComboBox.Text = reception.Visibility?.Name;
@@ -231,7 +231,7 @@ namespace ElleRen.Dialogs.Properties.Fields
 
 			// A visibility that is not a VisibilityType becomes null here and is passed on as
 			// null.
-			commands.Add(new SetVisibilityCommand(reception.Reception, visibilityComboBox.SelectedItem as VisibilityType));
+			commands.Add(new SetVisibilityCommand(reception, visibilityComboBox.SelectedItem as VisibilityType));
 
 			commands.Add(multiDocumentationControl.GetCombinedChangeCommand(reception.Reception));
 

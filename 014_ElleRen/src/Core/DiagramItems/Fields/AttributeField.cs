@@ -43,6 +43,11 @@ public class AttributeField : UmlField, IAttributeField, IEditableField, IMovabl
         this.property = property;
     }
 
+    /// <summary>An attribute on a property that the property parsers hand on as its interface.</summary>
+    public AttributeField(Uml.Interfaces.IUmlProperty property) : this((UmlProperty)property)
+    {
+    }
+
     public AttributeField(string name) : this(new UmlProperty(null, name))
     {
     }

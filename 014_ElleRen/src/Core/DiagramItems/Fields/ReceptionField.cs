@@ -8,7 +8,7 @@ namespace ElleRen.Core.DiagramItems.Fields
     /// A line in a class's receptions compartment that shows one reception (the signal the class
     /// reacts to), written "+ «signal» Name".
     /// </summary>
-    public class ReceptionField : ModelElementField
+    public class ReceptionField : ModelElementField, IUmlVisible
     {
         private VisibilityType visibility = VisibilityTypes.Public;
 

@@ -10,16 +10,12 @@ namespace ElleRen.Core.DiagramItems.Uml
     /// A data type, shown on diagrams by elements of type T.
     /// </summary>
     [Serializable]
-    public abstract class UmlDataType<T> : ModelElement<T> where T : class, IConcreteDiagramElement
+    public abstract class UmlDataType<T> : UmlClassifier<T> where T : class, IConcreteDiagramElement
     {
         protected UmlDataType() { }
 
         protected UmlDataType(Project project, string name) : base(project, name) { }
 
         protected UmlDataType(Project project, string name, string id) : base(project, name, id) { }
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 }

@@ -1665,24 +1665,17 @@ namespace ElleRen.Core.DiagramItems.Uml;
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
 
+    /// <summary>The instance specification that XMI names: the object of the object diagrams (saved and drawn as one).</summary>
     [Serializable]
-    public class UmlInstanceSpecification : ModelElement<global::ElleRen.Core.Projecting.IConcreteDiagramElement>
+    public class UmlInstanceSpecification : global::ElleRen.Core.DiagramItems.UmlObjects.UmlObject
     {
         public const string ElementTypeName = "object";
-
-        public override string TypeName => ElementTypeName;
 
         protected UmlInstanceSpecification() { }
 
         public UmlInstanceSpecification(Project project, string name) : base(project, name) { }
 
         public UmlInstanceSpecification(Project project, string name, string id) : base(project, name, id) { }
-
-        public override global::ElleRen.Core.Projecting.IConcreteDiagramElement CreateTypedDiagramElement(RectangleF bounds) => throw new NotSupportedException();
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]

@@ -36,5 +36,17 @@ namespace ElleRen.Core.DiagramItems.Uml
         public string GetActionString() => Name + " / " + (BehaviorReference != null ? BehaviorReference.ToString() : Behavior);
 
         public override string ToString() => GetActionString();
+
+        /// <summary>
+        /// Sets the action from its text as GetActionString writes it ("entry / behavior"); without a "/"
+        /// the whole text is the name and the behavior is empty.
+        /// </summary>
+        public void ParseIn(string text)
+        {
+            string[] parts = (text ?? "").Split(new[] { '/' }, 2);
+            Name = parts[0].Trim();
+            Behavior = parts.Length > 1 ? parts[1].Trim() : "";
+            BehaviorReference = null;
+        }
     }
 }

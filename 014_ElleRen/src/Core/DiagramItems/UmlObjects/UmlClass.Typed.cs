@@ -11,16 +11,12 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
     /// elements of type T.
     /// </summary>
     [Serializable]
-    public abstract class UmlClass<T> : ModelElement<T> where T : class, IConcreteDiagramElement
+    public abstract class UmlClass<T> : UmlClassifier<T> where T : class, IConcreteDiagramElement
     {
         protected UmlClass() { }
 
         protected UmlClass(Project project, string name) : base(project, name) { }
 
         protected UmlClass(Project project, string name, string id) : base(project, name, id) { }
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 }

@@ -23,28 +23,13 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
     /// Represents a UML class.
     /// </summary>
     [System.Serializable]
-    public class UmlClass : UmlClass<ConcreteUmlClass>, IClassifier, ITypedElement, IElementWithAttributes, IChangeTrackable, IElementWithOperations, IBindableFromProject, IUmlEntity
+    public class UmlClass : UmlClass<ConcreteUmlClass>, Uml.Interfaces.IUmlClassifier, IClassifier, ITypedElement, IElementWithAttributes, IChangeTrackable, IElementWithOperations, IBindableFromProject, IUmlEntity
     {
-        /// <summary>The element's UML visibility (XMI import and export read and write it).</summary>
-        public ElleRen.Types.VisibilityType Visibility { get; set; } = ElleRen.Types.VisibilityTypes.Undefined;
-
-        public bool IsAbstract { get; set; }
-
         /// <summary>The first applied stereotype instance of the given kind (a requirement's, say), or null.</summary>
         public T GetStereotypeInstance<T>() where T : global::ElleRen.Core.DiagramItems.Common.StereotypeInstance
         {
             return StereotypeInstances.OfType<T>().FirstOrDefault();
         }
-
-        /// <summary>
-        /// The attributes of this class.
-        /// </summary>
-        private List<AttributeField> attributes = new List<AttributeField>();
-
-        /// <summary>
-        /// The operations of this class.
-        /// </summary>
-        private List<OperationField> operations = new List<OperationField>();
 
         /// <summary>
         /// The template parameters of this class.
@@ -137,34 +122,6 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         #endregion
 
         #region Properties
-
-        /// <summary>
-        /// Gets the attributes.
-        /// </summary>
-        /// <value>The attributes.</value>
-        [Comparable(SetMethod = "SetAttributes")]
-        public ReadOnlyCollection<AttributeField> Attributes
-        {
-            get
-            {
-                // The view wraps the current list and reflects later adds and removes until a
-                // Clear method swaps the list.
-                return attributes.AsReadOnly();
-            }
-        }
-
-        /// <summary>
-        /// Gets the operations.
-        /// </summary>
-        /// <value>The operations.</value>
-        [Comparable(SetMethod = "SetOperations")]
-        public ReadOnlyCollection<OperationField> Operations
-        {
-            get
-            {
-                return operations.AsReadOnly();
-            }
-        }
 
         /// <summary>
         /// Gets the template parameters.
@@ -288,23 +245,8 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             if (isActive)
                 xw.WriteElementString("is-active", null);
 
-            // Empty collections write no element. The loader treats a missing element as empty, so
-            // the state survives a round trip.
-            if (attributes.Count > 0)
-            {
-                xw.WriteStartElement("attributes");
-                foreach (var attribute in attributes)
-                    attribute.Save(xw);
-                xw.WriteEndElement();
-            }
-
-            if (operations.Count > 0)
-            {
-                xw.WriteStartElement("operations");
-                foreach (var operation in operations)
-                    operation.Save(xw);
-                xw.WriteEndElement();
-            }
+            // Attributes and operations are written by the classifier base.
+            base.SaveDetail(xw);
 
             if (templateParameters.Count > 0)
             {
@@ -336,25 +278,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             if (elem.Element("is-active") != null)
                 isActive = true;
 
-            if (elem.Element("attributes") != null)
-            {
-                foreach (var attr in elem.Element("attributes").Elements("attribute"))
-                {
-                    AttributeField attribute = AttributeField.GetFromXElement(Project, attr);
-                    // Loading goes through AddAttribute, so each loaded field is marked changed,
-                    // gets this class as Owner and is registered with the project.
-                    AddAttribute(attribute);
-                }
-            }
-
-            if (elem.Element("operations") != null)
-            {
-                foreach (var oper in elem.Element("operations").Elements("operation"))
-                {
-                    OperationField operation = OperationField.GetFromXElement(Project, oper);
-                    AddOperation(operation);
-                }
-            }
+            base.SetDetailsFromXElement(reader, elem);
 
             if (elem.Element("template-parameters") != null)
             {
@@ -440,203 +364,6 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
         #endregion
 
-        #region AddAttribute(AttributeField attribute)
-
-        /// <summary>
-        /// Adds the given attribute to this UmlClass.
-        /// </summary>
-        /// <param name="attribute">
-        /// The attribute to add.
-        /// </param>
-        public void AddAttribute(AttributeField attribute)
-        {
-            // The change is marked before the list is touched. Adding the same field twice puts it
-            // in the list twice.
-            MarkAsChanged();
-            attribute.Owner = this;
-            this.attributes.Add(attribute);
-            // Attributes are registered with the project. RemoveAttribute does not unregister
-            // them.
-            Project.RegisterField(attribute);
-        }
-
-        #endregion
-
-        #region AddOperation(OperationField operation)
-
-        /// <summary>
-        /// Adds the given operation to this UmlClass.
-        /// </summary>
-        /// <param name="operation">
-        /// The operation to add.
-        /// </param>
-        public void AddOperation(OperationField operation)
-        {
-            MarkAsChanged();
-            operation.Owner = this;
-            this.operations.Add(operation);
-            Project.RegisterField(operation);
-        }
-
-        #endregion
-
-        #region RemoveAttribute(AttributeField attribute)
-
-        /// <summary>
-        /// Removes the given attribute from this UmlClass.
-        /// </summary>
-        /// <param name="attribute">
-        /// The attribute to remove.
-        /// </param>
-        public void RemoveAttribute(AttributeField attribute)
-        {
-            // Removing a field that is absent does nothing and marks no change.
-            if (this.attributes.Contains(attribute))
-            {
-                MarkAsChanged();
-                attribute.Owner = null;
-                this.attributes.Remove(attribute);
-            }
-        }
-
-        #endregion
-
-        #region RemoveOperation(OperationField operation)
-
-        /// <summary>
-        /// Removes the given operation from this UmlClass.
-        /// </summary>
-        /// <param name="operation">
-        /// The operation to remove.
-        /// </param>
-        public void RemoveOperation(OperationField operation)
-        {
-            if (this.operations.Contains(operation))
-            {
-                MarkAsChanged();
-                operation.Owner = null;
-                this.operations.Remove(operation);
-            }
-        }
-
-        #endregion
-
-        #region InsertAttribute(int index, AttributeField attribute)
-
-        /// <summary>
-        /// Inserts the given attribute into this UmlClass at the given
-        /// index.
-        /// </summary>
-        /// <param name="index">The specified index.</param>
-        /// <param name="attribute">
-        /// The attribute to insert.
-        /// </param>
-        public bool InsertAttribute(int index, AttributeField attribute)
-        {
-            // The change is marked before the insert. List.Insert throws if index is below 0 or
-            // above Count, and the change mark stays set in that case.
-            MarkAsChanged();
-            attribute.Owner = this;
-            this.attributes.Insert(index, attribute);
-            Project.RegisterField(attribute);
-            // This always returns true when no exception occurs.
-            return true;
-        }
-
-        #endregion
-
-        #region InsertOperation(int index, OperationField operation)
-
-        /// <summary>
-        /// Inserts the given operation into this UmlClass at the given 
-        /// index.
-        /// </summary>
-        /// <param name="index">The specified index.</param>
-        /// <param name="operation">
-        /// The operation to insert.
-        /// </param>
-        public bool InsertOperation(int index, OperationField operation)
-        {
-            MarkAsChanged();
-            operation.Owner = this;
-            this.operations.Insert(index, operation);
-            Project.RegisterField(operation);
-            return true;
-        }
-
-        #endregion
-
-        #region ClearAttributes()
-
-        /// <summary>
-        /// Clears all all attributes of this UmlClass.
-        /// </summary>
-        public void ClearAttributes()
-        {
-            // An empty list marks no change.
-            if (this.attributes.Count > 0)
-            {
-                MarkAsChanged();
-                // A new list is assigned instead of clearing the old one. Read-only views handed
-                // out earlier keep showing the old items, and the removed fields keep their Owner.
-                this.attributes = new List<AttributeField>();
-            }
-        }
-
-        #endregion
-
-        #region ClearOperations()
-
-        /// <summary>
-        /// Clears all operations of this UmlClass.
-        /// </summary>
-        public void ClearOperations()
-        {
-            if (this.operations.Count > 0)
-            {
-                MarkAsChanged();
-                // Same replacement rule as ClearAttributes.
-                this.operations = new List<OperationField>();
-            }
-        }
-
-        #endregion
-
-        #region GetIndexOf...
-
-        /// <summary>
-        /// Returns the index of the given attribute in this
-        /// UmlClass.
-        /// </summary>
-        /// <param name="attribute">
-        /// The attribute to return the index of.
-        /// </param>
-        /// <returns>
-        /// The index of the given attribute. Returns -1 if
-        /// the given attribute is not contained by this UmlClass.
-        /// </returns>
-        public int GetIndexOf(AttributeField attribute)
-        {
-            return this.attributes.IndexOf(attribute);
-        }
-
-        /// <summary>
-        /// Returns the index of the given operation in this
-        /// UmlClass.
-        /// </summary>
-        /// <param name="operation">
-        /// The operation to return the index of.
-        /// </param>
-        /// <returns>
-        /// The index of the given operation. Returns -1 if
-        /// the given operation is not contained by this UmlClass.
-        /// </returns>
-        public int GetIndexOf(OperationField operation)
-        {
-            return this.operations.IndexOf(operation);
-        }
-
-        #endregion
 
         #region GetSuperClasses()
 
@@ -749,7 +476,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// relations to.
         /// </summary>
         /// <returns></returns>
-        public List<IModelElement> GetInterfaces()
+        public override List<IModelElement> GetInterfaces()
         {
             List<IModelElement> interfaces = new List<IModelElement>();
             foreach (var relation in Relations.OrderBy(x => Parsers.ParseInt(x.GetTaggedValueText("SortIndex"), 0)))
@@ -859,7 +586,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// <summary>
         /// Clears all all template parameters of this UmlClass.
         /// </summary>
-        public void ClearTemplateParameters()
+        public override void ClearTemplateParameters()
         {
             if (this.templateParameters.Count > 0)
             {
@@ -868,6 +595,17 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
                 this.templateParameters = new List<UmlTemplateParameter>();
             }
         }
+
+        // The classifier interface sees the class's template parameters as fields.
+        IList<UmlTemplateParameterField> Uml.Interfaces.IUmlClassifier.TemplateParameters => templateParameters.Select(x => new UmlTemplateParameterField(x)).ToList();
+
+        void Uml.Interfaces.IUmlClassifier.AddTemplateParameter(UmlTemplateParameterField templateParameter) => AddTemplateParameter(templateParameter.TemplateParameter);
+
+        void Uml.Interfaces.IUmlClassifier.RemoveTemplateParameter(UmlTemplateParameterField templateParameter) => RemoveTemplateParameter(templateParameter.TemplateParameter);
+
+        int Uml.Interfaces.IUmlClassifier.GetIndexOf(UmlTemplateParameterField templateParameter) => GetIndexOf(templateParameter.TemplateParameter);
+
+        bool Uml.Interfaces.IUmlClassifier.InsertTemplateParameter(int index, UmlTemplateParameterField templateParameter) => InsertTemplateParameter(index, templateParameter.TemplateParameter);
         #endregion
 
         /// <summary>
@@ -1011,7 +749,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// This returns the own attributes followed by attributes implied by associations. For each
         /// association, the role at the far end of this class supplies the attribute.
         /// </summary>
-        public List<AttributeField> GetAllAttributes()
+        public override List<AttributeField> GetAllAttributes()
         {
             var attributes = new List<AttributeField>();
             attributes.AddRange(Attributes);
@@ -1043,31 +781,20 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             return attributes;
         }
 
-        /// <summary>
-        /// The attributes that this class's associations give it (GetAllAttributes without the own ones).
-        /// </summary>
-        public List<AttributeField> GetAssociationAttributes()
-        {
-            return GetAllAttributes().Skip(attributes.Count).ToList();
-        }
 
         /// <summary>
         /// The own and association attributes of every super class, nearest first; each class is visited once.
         /// </summary>
-        public List<AttributeField> GetInheritedAttributes()
+        public override List<AttributeField> GetInheritedAttributes()
         {
             return GetAllSuperClasses().SelectMany(x => x.GetAllAttributes()).ToList();
         }
 
-        public List<AttributeField> GetAllAttributesIncludingInherited()
-        {
-            return GetAllAttributes().Concat(GetInheritedAttributes()).ToList();
-        }
 
         /// <summary>
         /// The operations of every super class, nearest first.
         /// </summary>
-        public List<OperationField> GetInheritedOperations()
+        public override List<OperationField> GetInheritedOperations()
         {
             return GetAllSuperClasses().SelectMany(x => x.operations).ToList();
         }
@@ -1089,11 +816,6 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             return all;
         }
 
-        IList<AttributeField> IElementWithAttributes.Attributes => Attributes;
-
-        IList<OperationField> IElementWithOperations.Operations => Operations;
-
-        IList<ITypedNamedField> IElementWithAnyAttributes.AnyAttributes => attributes.Cast<ITypedNamedField>().ToList();
 
         /// <summary>
         /// An explicit Attribute on the role wins. Otherwise a role with a non-blank name that is
@@ -1160,201 +882,9 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             return bindingSucceeded;
         }
 
-        #region GetAddedAttributes()
-
-        /// <summary>
-        /// Returns the attributes that have been added since the previous
-        /// state of this UmlClass was captured.
-        /// </summary>
-        /// <returns>A list of attribute fields.</returns>
-        public List<AttributeField> GetAddedAttributes()
-        {
-            List<AttributeField> added = new List<AttributeField>();
-            // The cast throws if PreviousState is not a UmlClass. A null previous state means no
-            // snapshot exists, and the result is empty.
-            UmlClass umlClassPrev = (UmlClass)PreviousState;
-            if (umlClassPrev != null)
-            {
-                foreach (var attribute in this.attributes)
-                {
-                    // Identity across states is by Uid, so a field that was replaced by one with a
-                    // new Uid shows as both removed and added.
-                    if (!umlClassPrev.attributes.Any(x => x.Uid == attribute.Uid))
-                        added.Add(attribute);
-                }
-            }
-            return added;
-        }
-
-        #endregion
-
-        #region GetRemovedAttributes()
-
-        /// <summary>
-        /// Returns the attributes that have been removed since the previous
-        /// state of this UmlClass was captured.
-        /// </summary>
-        /// <returns>A list of AttributeField values.</returns>
-        public List<AttributeField> GetRemovedAttributes()
-        {
-            List<AttributeField> removed = new List<AttributeField>();
-            UmlClass umlClassPrev = (UmlClass)PreviousState;
-            if (umlClassPrev != null)
-            {
-                // The previous state is walked here, so the returned objects belong to the
-                // snapshot rather than to this instance.
-                foreach (AttributeField attribute in umlClassPrev.attributes)
-                {
-                    if (!this.attributes.Any(x => x.Uid == attribute.Uid))
-                        removed.Add(attribute);
-                }
-            }
-            return removed;
-        }
-
-        #endregion
-
-        #region GetChangedAttributes()
-
-        /// <summary>
-        /// Returns the attributes that have been changed since the previous
-        /// state of this UmlClass was captured.
-        /// </summary>
-        /// <returns>A list of AttributeField values.</returns>
-        public List<AttributeField> GetChangedAttributes()
-        {
-            List<AttributeField> changed = new List<AttributeField>();
-            UmlClass umlClassPrev = (UmlClass)PreviousState;
-            if (umlClassPrev != null)
-            {
-                // One exact comparison covers the whole class. An attribute counts as changed only
-                // if it existed before, matched by Uid, and the comparison holds a detail for it.
-                ModelElementComparer comp = new ModelElementComparer(this, PreviousState as ModelElement, ComparisonMethod.Exact);
-                ComparisonResult result = comp.Compare();
-
-                foreach (var attribute in this.attributes)
-                {
-                    if (umlClassPrev.attributes.Any(x => x.Uid == attribute.Uid) && result.GetDetailFor(attribute) != null)
-                        changed.Add(attribute);
-                }
-            }
-            return changed;
-        }
-
-        #endregion
-
-        #region GetAddedOperations()
-
-        /// <summary>
-        /// Returns the operations that have been added since the previous
-        /// state of this UmlClass was captured.
-        /// </summary>
-        /// <returns>A list of operation fields.</returns>
-        public List<OperationField> GetAddedOperations()
-        {
-            List<OperationField> added = new List<OperationField>();
-            UmlClass umlClassPrev = (UmlClass)PreviousState;
-            if (umlClassPrev != null)
-            {
-                foreach (var operation in this.operations)
-                {
-                    if (!umlClassPrev.operations.Any(x => x.Uid == operation.Uid))
-                        added.Add(operation);
-                }
-            }
-            return added;
-        }
-
-        #endregion
-
-        #region GetRemovedOperations()
-
-        /// <summary>
-        /// Returns the operations that have been removed since the previous
-        /// state of this UmlClass was captured.
-        /// </summary>
-        /// <returns>A list of operation fields.</returns>
-        public List<OperationField> GetRemovedOperations()
-        {
-            List<OperationField> removed = new List<OperationField>();
-            UmlClass umlClassPrev = (UmlClass)PreviousState;
-            if (umlClassPrev != null)
-            {
-                foreach (OperationField operation in umlClassPrev.operations)
-                {
-                    if (!this.operations.Any(x => x.Uid == operation.Uid))
-                        removed.Add(operation);
-                }
-            }
-            return removed;
-        }
-
-        #endregion
-
-        #region GetChangedOperations()
-
-        /// <summary>
-        /// Returns the operations that have been changed since the previous
-        /// state of this UmlClass was captured.
-        /// </summary>
-        /// <returns>A list of operation fields.</returns>
-        public List<OperationField> GetChangedOperations()
-        {
-            List<OperationField> changed = new List<OperationField>();
-            UmlClass umlClassPrev = (UmlClass)PreviousState;
-            if (umlClassPrev != null)
-            {
-                // Same rule as GetChangedAttributes, applied to operations.
-                ModelElementComparer comp = new ModelElementComparer(this, PreviousState as ModelElement, ComparisonMethod.Exact);
-                ComparisonResult result = comp.Compare();
-
-                foreach (var operation in this.operations)
-                {
-                    if (umlClassPrev.operations.Any(x => x.Uid == operation.Uid) && result.GetDetailFor(operation) != null)
-                        changed.Add(operation);
-                }
-            }
-            return changed;
-        }
-
-        #endregion
 
         #region Collection "setter" methods
 
-        /// <summary>
-        /// Sets the attributes.
-        /// </summary>
-        /// <param name="attributes">The attributes.</param>
-        public void SetAttributes(IEnumerable<AttributeField> attributes)
-        {
-            // Setting always clears first, so null or an empty sequence leaves the class with no
-            // attributes.
-            ClearAttributes();
-            if (attributes != null)
-            {
-                foreach (var attribute in attributes)
-                {
-                    AddAttribute(attribute);
-                }
-            }
-        }
-
-        /// <summary>
-        /// Sets the operations.
-        /// </summary>
-        /// <param name="operations">The operations.</param>
-        public void SetOperations(IEnumerable<OperationField> operations)
-        {
-            // Same rule as SetAttributes, applied to operations.
-            ClearOperations();
-            if (operations != null)
-            {
-                foreach (var operation in operations)
-                {
-                    AddOperation(operation);
-                }
-            }
-        }
 
         /// <summary>
         /// Sets the template parameters.

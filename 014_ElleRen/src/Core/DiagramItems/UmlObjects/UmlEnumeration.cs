@@ -24,11 +24,8 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
     /// items are saved and loaded.
     /// </summary>
     [Serializable]
-    public class UmlEnumeration : ModelElement<ConcreteUmlEnumeration>, IClassifier, IElementWithEnumerationItems, IUmlEntity
+    public class UmlEnumeration : UmlClassifier<ConcreteUmlEnumeration>, IClassifier, IElementWithEnumerationItems, IUmlEntity
     {
-        /// <summary>The element's UML visibility (XMI import and export read and write it).</summary>
-        public ElleRen.Types.VisibilityType Visibility { get; set; } = ElleRen.Types.VisibilityTypes.Undefined;
-
         #region Properties
 
         public override string TypeName
@@ -82,6 +79,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// </summary>
         public override void SaveDetail(XmlTextWriter xw)
         {
+            base.SaveDetail(xw);
             xw.WriteStartElement("enumeration-items");
             foreach (EnumerationItemField enumerationItem in enumerationItems)
                 enumerationItem.Save(xw);
@@ -90,6 +88,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
+            base.SetDetailsFromXElement(reader, elem);
             // A missing enumeration-items element leaves the list untouched. Loaded items are
             // appended to any items already present, not swapped in for them.
             if (elem.Element("enumeration-items") != null)

@@ -15,7 +15,7 @@ using ElleRen.ProjectXml;
 namespace ElleRen.Core.DiagramItems.UmlObjects
 {
     [Serializable]
-    public class UmlSequenceAction : ModelElement<ConcreteUmlSequenceAction>, IDisposable, IBindableFromProject
+    public class UmlSequenceAction : ModelElement<ConcreteUmlSequenceAction>, IDisposable, IBindableFromProject, IAbstractRelation
     {
         private string messageNumber;
         private string builtMessageText;
@@ -182,6 +182,47 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
                     ((UmlActivationBar)toItem).AssociatedActions.Add(this);
             }
         }
+
+        #region IAbstractRelation
+
+        // A message relates its two ends; the diagram generation hands it on as a relation.
+
+        public bool DisableStartChange { get; set; }
+
+        public bool DisableEndChange { get; set; }
+
+        string IAbstractRelation.FromItemId { get => fromItem?.Uid ?? fromId; set => fromId = value; }
+
+        string IAbstractRelation.ToItemId { get => toItem?.Uid ?? toId; set => toId = value; }
+
+        IModelElement IAbstractRelation.FromItem { get => FromItem; set => FromItem = value as ISequenceActionEnd; }
+
+        IModelElement IAbstractRelation.ToItem { get => ToItem; set => ToItem = value as ISequenceActionEnd; }
+
+        /// <summary>
+        /// Swaps the two ends through their setters, so activation bars keep their lists of actions right.
+        /// </summary>
+        public void Reverse()
+        {
+            ISequenceActionEnd from = FromItem;
+            FromItem = ToItem;
+            ToItem = from;
+            (fromId, toId) = (toId, fromId);
+        }
+
+        public bool CanBeStartItem(IModelElement item) => item is ISequenceActionEnd;
+
+        public bool CanBeEndItem(IModelElement item) => item is ISequenceActionEnd;
+
+        public T GetEndElement<T>() => fromItem is T fromEnd ? fromEnd : toItem is T toEnd ? toEnd : default(T);
+
+        public IModelElement GetRelationshipContainer() => fromItem;
+
+        public string GetFromRoleName() => "From";
+
+        public string GetToRoleName() => "To";
+
+        #endregion
 
         #region Constructors
         protected UmlSequenceAction() { }

@@ -8,6 +8,8 @@ using ElleRen.Dialogs.DiagramGeneration.UML.Parsing;
 using System;
 using System.Linq;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using UmlInstanceSpecification = ElleRen.Core.DiagramItems.UmlObjects.UmlObject;
+using UmlInstanceSpecificationAttribute = ElleRen.Core.DiagramItems.UmlObjects.UmlObjectAttribute;
 
 namespace ElleRen.Dialogs.DiagramGeneration.UML.Strategies
 {

@@ -12,7 +12,7 @@ namespace ElleRen.Core.DiagramItems.Uml.Interfaces;
 /// <summary>
 /// Interface representing a UML classifier.
 /// </summary>
-public interface IUmlClassifier : IUmlNamespace, IUmlRedefinableElement, IUmlPackageableElement, IUmlType, IElementWithAnyAttributes
+public interface IUmlClassifier : IUmlNamespace, IUmlRedefinableElement, IUmlPackageableElement, IUmlType, IElementWithAnyAttributes, IElementWithAttributes, IModelElement
 {
     /// <summary>
     /// Gets or sets a value indicating whether this is a final specialization.
