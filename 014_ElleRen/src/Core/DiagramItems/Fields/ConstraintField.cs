@@ -12,21 +12,18 @@ namespace ElleRen.Core.DiagramItems.Fields;
 
 /// <summary>
 /// A constraint in a constraints compartment, written "name {constraint}" (the name may be left
-/// out). Text without braces is taken as the constraint itself and keeps the name.
+/// out). Text without braces is taken as the constraint itself and keeps the name. It is a rule
+/// of its compartment, so the constraints page edits it as one.
 /// </summary>
 [Serializable]
-public class ConstraintField : UmlField, IEditableField, ICompartmentField
+public class ConstraintField : RuleField, IEditableField, ICompartmentField
 {
     public const string XmlTagName = "constraint";
 
-    private string constraint;
-
-    public ConstraintField(string name, string constraint)
+    public ConstraintField(string name, string constraint) : base(name, constraint)
     {
         Uid = NewUid("c");
         VersionedEntityId = Uid;
-        Name = name;
-        this.constraint = constraint;
     }
 
     public override string TypeName => XmlTagName;
@@ -36,7 +33,7 @@ public class ConstraintField : UmlField, IEditableField, ICompartmentField
     public new IElementWithConstraints Owner
     {
         get { return base.Owner as IElementWithConstraints; }
-        set { base.Owner = value as IIdentifiableProjectItem; owner = value; }
+        set { ((BaseField)this).Owner = value as IIdentifiableProjectItem; owner = value; }
     }
 
     /// <summary>The compartment that holds the field (it is no project item, so it is kept here too).</summary>
@@ -49,17 +46,16 @@ public class ConstraintField : UmlField, IEditableField, ICompartmentField
         set { base.Project = value; }
     }
 
-    public string Constraint
+    public new string Constraint
     {
-        get { return constraint; }
+        get { return base.Constraint; }
         set
         {
-            if (constraint != value)
+            if (base.Constraint != value)
             {
                 if (IsLocked()) return;
                 owner?.MarkAsChanged();
-                MarkAsChanged();
-                constraint = value;
+                base.Constraint = value;
             }
         }
     }
@@ -76,40 +72,40 @@ public class ConstraintField : UmlField, IEditableField, ICompartmentField
         return field;
     }
 
-    public StructuredString GetEditString() => FieldNotation.GetNamedConstraint(Name, constraint);
+    public StructuredString GetEditString() => FieldNotation.GetNamedConstraint(Name, Constraint);
 
     public override string ToString()
     {
         return GetEditString().ToString();
     }
 
-    public StructuredString GetFieldText(IConcreteDiagramElement owner) => GetEditString();
+    public new StructuredString GetFieldText(IConcreteDiagramElement owner) => GetEditString();
 
-    public string GetMainText() => Name;
+    public new string GetMainText() => Name;
 
-    public int GetFieldIndex() => owner?.GetIndexOf(this) ?? -1;
+    public new int GetFieldIndex() => owner?.GetIndexOf(this) ?? -1;
 
-    public void ParseIn(Project project, IConcreteDiagramElement owner, string definition, out BasicMemento dependantChangeMemento)
+    public new void ParseIn(Project project, IConcreteDiagramElement owner, string definition, out BasicMemento dependantChangeMemento)
     {
         dependantChangeMemento = null;
         ParseConstraintIn(project, this, definition);
     }
 
-    public FieldParsingCheckResult CheckParsing(Project project, IConcreteDiagramElement owner, string definition)
+    public new FieldParsingCheckResult CheckParsing(Project project, IConcreteDiagramElement owner, string definition)
     {
         return new FieldParsingCheckResult(this, owner, true);
     }
 
-    public IEditableField GetCopy() => GetCopy(false);
+    public new IEditableField GetCopy() => GetCopy(false);
 
-    public IEditableField GetCopy(bool deepCopy)
+    public new IEditableField GetCopy(bool deepCopy)
     {
-        var copy = new ConstraintField(Name, constraint);
+        var copy = new ConstraintField(Name, Constraint);
         copy.CopyFrom(this, false);
         return copy;
     }
 
-    public void ClearOwner()
+    public new void ClearOwner()
     {
         Owner = null;
     }
@@ -117,7 +113,6 @@ public class ConstraintField : UmlField, IEditableField, ICompartmentField
     public override void CopyFrom(BaseField other, bool copyId)
     {
         base.CopyFrom(other, copyId);
-        if (other is ConstraintField field) constraint = field.constraint;
     }
 
     public override void Save(XmlTextWriter xw)
@@ -125,11 +120,11 @@ public class ConstraintField : UmlField, IEditableField, ICompartmentField
         xw.WriteStartElement(XmlTagName);
         xw.WriteAttributeString("id", Uid);
         xw.WriteAttributeString("name", Name ?? "");
-        xw.WriteString(constraint ?? "");
+        xw.WriteString(Constraint ?? "");
         xw.WriteEndElement();
     }
 
-    public static ConstraintField GetFromXElement(Project project, XElement elem)
+    public static new ConstraintField GetFromXElement(Project project, XElement elem)
     {
         var field = new ConstraintField(XmlUtils.GetValue(elem.Attribute("name")) ?? "", elem.Value);
         string id = XmlUtils.GetValue(elem.Attribute("id"));

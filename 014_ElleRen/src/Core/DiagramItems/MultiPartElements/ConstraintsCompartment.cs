@@ -93,6 +93,43 @@ namespace ElleRen.Core.DiagramItems.MultiPartElements
             return constraints.IndexOf(constraint);
         }
 
+        #region IElementWithRules (the constraints page edits the constraints as rules)
+
+        IList<RuleField> IElementWithRules.Rules => constraints.Cast<RuleField>().ToList();
+
+        void IElementWithRules.RemoveRule(RuleField rule) => RemoveConstraint(rule as ConstraintField);
+
+        bool IElementWithRules.InsertRule(int index, RuleField rule)
+        {
+            InsertConstraint(index, AsConstraint(rule));
+            return true;
+        }
+
+        int IElementWithRules.GetIndexOf(RuleField rule) => constraints.IndexOf(rule as ConstraintField);
+
+        void IElementWithRules.ClearRules() => ClearConstraints();
+
+        void IElementWithRules.AddRule(RuleField rule) => AddConstraint(AsConstraint(rule));
+
+        void IElementWithRules.SetRules(IList<RuleField> rules)
+        {
+            ClearConstraints();
+            foreach (RuleField rule in rules)
+                AddConstraint(AsConstraint(rule));
+        }
+
+        /// <summary>A rule added on the page becomes a constraint with its name, text and identity.</summary>
+        private static ConstraintField AsConstraint(RuleField rule)
+        {
+            if (rule is ConstraintField constraint)
+                return constraint;
+            var field = new ConstraintField(rule.Name, rule.Constraint);
+            field.CopyFrom(rule, true);
+            return field;
+        }
+
+        #endregion
+
 
 	    /// <summary>
 	    /// Entries of any other field type are silently ignored.
