@@ -5,6 +5,7 @@ using ElleRen.Core;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.Mapping;
 using ElleRen.Core.Comparison;
+using ElleRen.Core.DiagramItems.Erd;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.UmlDiagrams;
@@ -40,6 +41,22 @@ namespace Tests.CoreServices
             Assert.Equal(new[] { "item" }, cart.Operations.Single(x => x.Name == "Add").Parameters.Select(x => x.Name));
             Assert.Equal(source.IndexOf("public class Cart").ToString(), cart.GetTaggedValueText("SourceCodePosition"));
             Assert.Equal(source.IndexOf("private int count").ToString(), count.GetTaggedValueText("SourceCodePosition"));
+        }
+
+        [Fact]
+        public void ParsedClassesBecomeEntitiesWithKeysNullableColumnsAndRelations()
+        {
+            var source = "class Customer { public int Id { get; set; } }\nclass Order { public int OrderId; public int? Quantity; public Customer Buyer { get; set; } }\n";
+            var file = new ParsedFile("Order.cs", new Parser(new CSharpDefinition()).Parse(source));
+            IObjectStructureGenerator generator = new ErdObjectStructureGenerator("CSharp", new Project("Temp"), null, new List<ParsedFile> { file });
+
+            var elements = generator.Generate();
+
+            var order = elements.OfType<ErdEntity>().Single(x => x.Name == "Order");
+            Assert.Equal(new[] { "OrderId key", "Quantity null", "Buyer " },
+                order.Attributes.Select(x => x.Name + " " + (x.IsPrimaryKey ? "key" : x.IsNullable ? "null" : "")));
+            var relation = elements.OfType<ErdRelation>().Single();
+            Assert.Equal(("Order", "Customer"), (relation.FromItem.Name, relation.ToItem.Name));
         }
 
         [Fact]
