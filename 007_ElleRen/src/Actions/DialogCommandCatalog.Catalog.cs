@@ -96,6 +96,13 @@ public partial class DialogCommandCatalog
         actionFactory: x => new Format.InsertDiagramTemplateCommandAction(x, "Documentation", x.Argument<string>(0)));
     public static readonly CommandDefinition InsertDynamicDiagramImage = new(Default, nameof(InsertDynamicDiagramImage), arguments: new[] { new ArgumentDefinition("DiagramId", typeof(string)) },
         actionFactory: x => new Format.InsertDiagramTemplateCommandAction(x, "Image", x.Argument<string>(0)));
+    public static readonly CommandDefinition InsertDynamicFolderName = FolderText(nameof(InsertDynamicFolderName), "Name");
+    public static readonly CommandDefinition InsertDynamicFolderDescription = FolderText(nameof(InsertDynamicFolderDescription), "Description");
+    public static readonly CommandDefinition InsertDynamicFolderDocumentation = FolderText(nameof(InsertDynamicFolderDocumentation), "Documentation");
+    public static readonly CommandDefinition InsertDynamicFolderNamespace = FolderText(nameof(InsertDynamicFolderNamespace), "Namespace");
+    public static readonly CommandDefinition InsertDynamicFolderSubfolders = FolderText(nameof(InsertDynamicFolderSubfolders), "Subfolders");
+    public static readonly CommandDefinition InsertDynamicFolderDiagrams = FolderText(nameof(InsertDynamicFolderDiagrams), "Diagrams");
+    public static readonly CommandDefinition InsertDynamicFolderElements = FolderText(nameof(InsertDynamicFolderElements), "Elements");
 
     public static readonly CommandDefinition ExportProjectToImage = new(Default, nameof(ExportProjectToImage), actionFactory: x => new ExportProjectToImageAction(x));
     public static readonly CommandDefinition ExportProjectToXmi = new(Default, nameof(ExportProjectToXmi), actionFactory: x => new ExportProjectToXmiAction(x));
@@ -606,6 +613,12 @@ public partial class DialogCommandCatalog
         System.Func<CommandContext, System.Collections.Generic.List<Core.Projecting.IConcreteDiagramElement>, global::GarreTix.Common.Commands.Command> create)
     {
         return new(Default, name, x => x.GetSelectedElements() is { } items && items.Count >= minCount ? create(x, items) : null);
+    }
+
+    private static CommandDefinition FolderText(string name, string command)
+    {
+        return new(Default, name, arguments: new[] { new ArgumentDefinition("FolderId", typeof(string)) },
+            actionFactory: x => new Format.InsertFolderTemplateCommandAction(x, command, x.Argument<string>(0)));
     }
 
     private static CommandDefinition FitZoom(string name, Core.ZoomType zoomType)
