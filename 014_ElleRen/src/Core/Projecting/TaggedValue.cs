@@ -23,6 +23,9 @@ namespace ElleRen.Core.Projecting
 
         public TaggedValue(string name, string value) : this(name, TaggedValueType.Text, value) { }
 
+        /// <summary>A tagged value that refers to a model element (a constructor parameter's attribute, say).</summary>
+        public TaggedValue(string name, IModelElement reference) : this(name, TaggedValueType.Reference, reference) { }
+
         public TaggedValue(string name, TaggedValueType type, object value)
         {
             this.Name = name;

@@ -16,7 +16,7 @@ namespace ElleRen.Core.DiagramItems.Uml
     /// <summary>
     /// Defines the functionality of a UML class.
     /// </summary>
-    public interface IUmlClass : IUmlEncapsulatedClassifier, IUmlBehavioredClassifier, Fields.IElementWithReceptions
+    public interface IUmlClass : IUmlEncapsulatedClassifier, IUmlBehavioredClassifier, Fields.IElementWithReceptions, Fields.IElementWithOperations
     {
         #region Properties
 

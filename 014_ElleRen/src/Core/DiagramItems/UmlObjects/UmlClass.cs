@@ -23,7 +23,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
     /// Represents a UML class.
     /// </summary>
     [System.Serializable]
-    public class UmlClass : UmlClass<ConcreteUmlClass>, Uml.Interfaces.IUmlClassifier, IClassifier, ITypedElement, IElementWithAttributes, IChangeTrackable, IElementWithOperations, IBindableFromProject, IUmlEntity
+    public partial class UmlClass : UmlClass<ConcreteUmlClass>, Uml.IUmlClass, Uml.Interfaces.IUmlClassifier, IClassifier, ITypedElement, IElementWithAttributes, IChangeTrackable, IElementWithOperations, IBindableFromProject, IUmlEntity
     {
         /// <summary>The first applied stereotype instance of the given kind (a requirement's, say), or null.</summary>
         public T GetStereotypeInstance<T>() where T : global::ElleRen.Core.DiagramItems.Common.StereotypeInstance
@@ -257,6 +257,8 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             }
 
             // Source codes are always handed to the writer, even when the dictionary is empty.
+            SavePortsAndReceptions(xw);
+
             SimXmlWriter.SaveSourceCodes(xw, sourceCodeBody);
         }
 
@@ -290,6 +292,8 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
                     AddTemplateParameter(templateParameter);
                 }
             }
+
+            LoadPortsAndReceptions(reader, elem);
 
             if (elem.Element("source-codes") != null)
             {
@@ -850,7 +854,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         public bool BindToEntities(Project project)
         {
             // The result stays true when nothing needs binding.
-            bool bindingSucceeded = true;
+            bool bindingSucceeded = BindPorts(project);
             
             // The super-class members are collected only when at least one field needs binding.
             // Only direct super classes from GetSuperClasses are searched.
