@@ -43,6 +43,8 @@ namespace ElleRen.Core.Projecting
             this.Role = role;
             this.IsExclusivelyOwned = isExclusivelyOwned;
         }
+
+        public ModelElementBase ModelElementBase => Element?.Base;
     }
 
     /// <summary>
@@ -194,6 +196,15 @@ namespace ElleRen.Core.Projecting
         public void SetVersionedEntityId()
         {
             VersionedEntityId = (Model != null ? Model.Uid : string.Empty) + "@" + DateTime.Now.Ticks;
+        }
+
+        /// <summary>The Uid of the project reference (ProjectReferenceLink) that the element comes from; null for an element of this project.</summary>
+        public string ExternalReferenceProjectId { get; set; }
+
+        /// <summary>The element's owned items, each with its role and whether it is owned exclusively.</summary>
+        public ReadOnlyCollection<ModelElementInRole> OwnedItems
+        {
+            get { return Model?.OwnedItemsInRoles ?? new List<ModelElementInRole>().AsReadOnly(); }
         }
     }
 
@@ -355,6 +366,8 @@ namespace ElleRen.Core.Projecting
         {
             get { return ownedItems.Select(x => x.Element).ToList().AsReadOnly(); }
         }
+
+        public ReadOnlyCollection<ModelElementInRole> OwnedItemsInRoles => ownedItems.AsReadOnly();
 
         public void AddOwnedItem(IModelElement item, ModelElementRole role = ModelElementRole.None, bool isExclusivelyOwned = true)
         {
@@ -965,7 +978,7 @@ namespace ElleRen.Core.Projecting
 
         public virtual bool IsExternalElement()
         {
-            return false;
+            return !string.IsNullOrEmpty(Base?.ExternalReferenceProjectId);
         }
 
         public virtual string GetPropertyText(string fieldName)
@@ -1297,6 +1310,7 @@ namespace ElleRen.Core.Projecting
             if (!string.IsNullOrEmpty(HyperLink)) xw.WriteAttributeString("hyperlink", HyperLink);
             if (ElleRen.Core.ProjectXml.SimXmlWriter.SavingUniqueInstanceIds) xw.WriteAttributeString("instance-id", UniqueInstanceId);
             if (Owner != null) xw.WriteAttributeString("owner", Owner.Uid);
+            if (IsExternalElement()) xw.WriteAttributeString("external-project", Base.ExternalReferenceProjectId);
         }
 
         public abstract void SaveDetail(XmlTextWriter xw);
@@ -1313,6 +1327,7 @@ namespace ElleRen.Core.Projecting
             CustomID = (string)elem.Attribute("custom-id");
             HyperLink = (string)elem.Attribute("hyperlink");
             UniqueInstanceId = (string)elem.Attribute("instance-id") ?? UniqueInstanceId;
+            Base.ExternalReferenceProjectId = (string)elem.Attribute("external-project");
                         foreach (XElement tv in elem.Elements("tagged-value"))
             {
                 Enum.TryParse((string)tv.Attribute("type"), out TaggedValueType type);
