@@ -1,7 +1,6 @@
 using ElleRen.Core.SuggestionAnalysis.Analyzers;
 using System;
 using System.Collections.Generic;
-using ElleRen.Core.AnalyticalTools.SourceCodeAnalysis;
 
 namespace ElleRen.SuggestionAnalysis
 {

@@ -2,7 +2,6 @@ using ElleRen.Core.Projecting;
 using ElleRen.Core.SuggestionAnalysis.Analyzers;
 using System.Collections.Generic;
 using System.ComponentModel;
-using ElleRen.Core.AnalyticalTools.SourceCodeAnalysis;
 
 namespace ElleRen.SuggestionAnalysis
 {

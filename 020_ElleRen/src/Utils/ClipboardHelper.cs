@@ -92,7 +92,7 @@ namespace ElleRen.Utils
         /// Adds the metafile to the Windows clipboard (emptied first when <paramref name="empty"/>);
         /// false where the Windows calls are not to be had.
         /// </summary>
-        private static bool PutEnhMetafile(IntPtr windowHandle, Metafile metafile, bool empty)
+        internal static bool PutEnhMetafile(IntPtr windowHandle, Metafile metafile, bool empty)
         {
             try
             {
@@ -136,5 +136,19 @@ namespace ElleRen.Utils
 
         [DllImport("gdi32.dll")]
         private static extern bool DeleteEnhMetaFile(IntPtr hemf);
+    }
+
+    /// <summary>
+    /// Puts a drawing alone on the clipboard as an enhanced metafile; where the Windows clipboard
+    /// calls are not to be had (Mono), through a data object.
+    /// </summary>
+    public static class ClipboardMetafileHelper
+    {
+        public static bool PutEnhMetafileOnClipboard(IntPtr windowHandle, Metafile metafile)
+        {
+            if (!ClipboardHelper.PutEnhMetafile(windowHandle, metafile, true))
+                Clipboard.SetDataObject(new DataObject(DataFormats.EnhancedMetafile, metafile), true);
+            return true;
+        }
     }
 }

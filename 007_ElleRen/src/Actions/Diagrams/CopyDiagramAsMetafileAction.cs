@@ -3,6 +3,7 @@ using GarreTix.Common.Utils;
 using ElleRen.Core.Exporting.Images;
 using ElleRen.Core.Projecting;
 using ElleRen.Properties;
+using ElleRen.Utils;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;

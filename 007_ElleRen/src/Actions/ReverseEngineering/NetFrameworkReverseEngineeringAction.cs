@@ -1,6 +1,7 @@
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Projecting;
 using System.Windows.Forms;
+using ElleRen.Dialogs.Importing.ObjectModelImport;
 
 namespace ElleRen.Actions.ReverseEngineering
 {

@@ -2,6 +2,7 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Projecting;
 using System.Linq;
 using System.Windows.Forms;
+using ElleRen.Dialogs.Importing.OpenApi;
 
 namespace ElleRen.Actions.ReverseEngineering
 {

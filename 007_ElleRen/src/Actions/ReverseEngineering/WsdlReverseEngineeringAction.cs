@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Projecting;
+using ElleRen.Dialogs.Importing.Wsdl;
 
 namespace ElleRen.Actions.ReverseEngineering;
 

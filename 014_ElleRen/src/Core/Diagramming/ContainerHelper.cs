@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Linq;
+using ElleRen.Core.Commands;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Projecting;
 
 namespace ElleRen.Core.Diagramming
@@ -34,6 +37,20 @@ namespace ElleRen.Core.Diagramming
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// The command that nests the elements in the container, dropped there over overItem;
+        /// with onlyAllowed, only the elements that overItem can hold; with inflateContainer, the
+        /// container grows to cover them. The container itself is never nested in itself.
+        /// </summary>
+        public static Command AddToContainer(CanvasProcessor canvas, Diagram diagram, IConcreteDiagramElement overItem,
+            IConcreteDiagramElement container, IList<IConcreteDiagramElement> elements, bool inflateContainer, bool onlyAllowed)
+        {
+            List<IConcreteDiagramElement> items = elements
+                .Where(x => x != container && (!onlyAllowed || overItem.CanBeUsedAsContainerFor(x)))
+                .ToList();
+            return new AddToContainerCommand(items, container, inflateContainer);
         }
     }
 }

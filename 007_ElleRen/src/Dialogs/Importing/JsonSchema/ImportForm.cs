@@ -19,6 +19,7 @@ using ElleRen.Core.Importing.JsonSchemas;
 using ElleRen.Dialogs.Importing.Common;
 
 using GarreTix.Localization;
+using ProgressForm = GarreTix.Controls.ProgressForm;
 
 namespace ElleRen.Dialogs.Importing.JsonSchema;
 

@@ -5,7 +5,7 @@ namespace ElleRen.Core.CommandProcessing.Macros
     /// <summary>
     /// A named list of recorded steps, run again step by step through a processor.
     /// </summary>
-    public class MacroProgram
+    public partial class MacroProgram
     {
         public string Name { get; set; }
 

@@ -19,7 +19,7 @@ namespace ElleRen.Core.Importing.EntityFramework
 	/// are parsed one by one into edmxFiles, and model elements are only built once every file has
 	/// been read.
 	/// </summary>
-	public class EdmxImporter : ModelImporter
+	public class EdmxImporter : ClassModelImporter
 	{
 		protected override string ImportCommandName
 		{

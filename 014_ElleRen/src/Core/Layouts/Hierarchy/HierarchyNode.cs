@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 
 namespace ElleRen.Core.Layouts.Hierarchy
 {
@@ -35,5 +36,15 @@ namespace ElleRen.Core.Layouts.Hierarchy
 			node.Parent = this;
 			SubNodes.Add(node);
 		}
+
+		/// <summary>
+		/// The label of the branch (the connector) that leads to this node from its parent; null for none.
+		/// </summary>
+		public string BranchLabel { get; set; }
+
+		/// <summary>
+		/// Where a layout placed the node's box.
+		/// </summary>
+		public RectangleF Bounds { get; set; }
 	}
 }

@@ -37,6 +37,39 @@ namespace ElleRen.Core.Layouts.Hierarchy
 			return root;
 		}
 
+		/// <summary>
+		/// The hierarchy of the text, with branch labels: the n-th non-blank line of branchLabels labels
+		/// the branch to the n-th node of the hierarchy (in the order of its lines).
+		/// </summary>
+		public HierarchyNode ParseHierarchy(string text, string branchLabels)
+		{
+			HierarchyNode root = ParseHierarchy(text);
+			List<string> labels = new List<string>();
+			foreach (string line in (branchLabels ?? string.Empty).Split(new[] { "\r\n", "\n", "\r" }, StringSplitOptions.None))
+			{
+				if (line.Trim().Length > 0)
+					labels.Add(line.Trim());
+			}
+			int index = 0;
+			foreach (HierarchyNode node in GetNodesInOrder(root))
+			{
+				if (index >= labels.Count)
+					break;
+				node.BranchLabel = labels[index++];
+			}
+			return root;
+		}
+
+		private static IEnumerable<HierarchyNode> GetNodesInOrder(HierarchyNode node)
+		{
+			foreach (HierarchyNode subNode in node.SubNodes)
+			{
+				yield return subNode;
+				foreach (HierarchyNode descendant in GetNodesInOrder(subNode))
+					yield return descendant;
+			}
+		}
+
 		private static int GetIndentation(string line)
 		{
 			int indent = 0;

@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using ElleRen.Core.DiagramItems.Fields;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Diagrams.UmlDiagrams;
+using ElleRen.Core.Projecting;
+
+namespace ElleRen.Core.Importing
+{
+    /// <summary>
+    /// An import of data descriptions into UML classes, as the import dialogs drive it: the files'
+    /// folders go to the target folder, each with a class diagram of its elements when
+    /// AddNewElementsToDiagram is set.
+    /// </summary>
+    public abstract class ClassModelImporter : ModelImporter
+    {
+        protected ClassModelImporter(Project project) : base(project)
+        {
+        }
+
+        public bool AddNewElementsToDiagram { get; set; } = true;
+
+        /// <summary>
+        /// The files name no namespaces here; a file's folder is named after it either way.
+        /// </summary>
+        public bool CreateHierarchyByNamespaces { get; set; }
+
+        /// <summary>
+        /// The folder that receives the files' folders.
+        /// </summary>
+        public Folder TargetFolder { get; set; }
+
+        /// <summary>
+        /// When set, the folder that receives the files' folders instead of TargetFolder.
+        /// </summary>
+        public Folder TargetRepository { get; set; }
+
+        /// <summary>
+        /// Told the share of the files read so far (0 to 1).
+        /// </summary>
+        public Action<float> ShowProgressAction { get; set; }
+
+        public List<Diagram> Import(IEnumerable<string> files)
+        {
+            List<string> fileList = files.ToList();
+            int done = 0;
+            return Import(TargetRepository ?? TargetFolder ?? Project.Folders.First(), fileList.Select(file =>
+            {
+                ShowProgressAction?.Invoke((float)done++ / Math.Max(1, fileList.Count));
+                return file;
+            }));
+        }
+
+        protected override Diagram CreateDiagram(Folder parentFolder, string nmspace, List<IModelElement> elements)
+        {
+            if (!AddNewElementsToDiagram)
+                return null;
+            var diagram = new UmlClassDiagram(parentFolder) { Name = nmspace };
+            float x = 40, y = 40, rowHeight = 0;
+            foreach (IModelElement element in elements)
+            {
+                IConcreteDiagramElement item = element.CreateDiagramElement();
+                RectangleF bounds = item.GetDefaultBounds();
+                if (x > 40 && x + bounds.Width > 1000)
+                {
+                    x = 40;
+                    y += rowHeight + 40;
+                    rowHeight = 0;
+                }
+                item.Bounds = new RectangleF(x, y, bounds.Width, bounds.Height);
+                diagram.AddElement(item);
+                x += bounds.Width + 40;
+                rowHeight = Math.Max(rowHeight, bounds.Height);
+            }
+            return diagram;
+        }
+
+        /// <summary>
+        /// Adds an attribute typed by the type's name (none for null); an array's has the multiplicity "*".
+        /// </summary>
+        protected void AddAttribute(UmlClass umlClass, string name, string typeName, bool isArray, string defaultValue)
+        {
+            umlClass.AddAttribute(new AttributeField(name)
+            {
+                Type = typeName == null ? null : Project.TypeManager.GetTypeByName(typeName, true),
+                Multiplicity = isArray ? "*" : "",
+                DefaultValue = defaultValue
+            });
+        }
+
+        protected static string ToClassName(string name)
+        {
+            return name.Length == 0 ? name : char.ToUpperInvariant(name[0]) + name.Substring(1);
+        }
+    }
+}
