@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ElleRen.Core.Layouts.Hierarchy
 {
@@ -39,7 +40,7 @@ namespace ElleRen.Core.Layouts.Hierarchy
 
 		/// <summary>
 		/// The hierarchy of the text, with branch labels: the n-th non-blank line of branchLabels labels
-		/// the branch to the n-th node of the hierarchy (in the order of its lines).
+		/// the n-th branch, the one to the n-th node that has a parent box (in the order of the lines).
 		/// </summary>
 		public HierarchyNode ParseHierarchy(string text, string branchLabels)
 		{
@@ -51,7 +52,8 @@ namespace ElleRen.Core.Layouts.Hierarchy
 					labels.Add(line.Trim());
 			}
 			int index = 0;
-			foreach (HierarchyNode node in GetNodesInOrder(root))
+			// The nodes of the first level hang from the root without text: no branch leads to them.
+			foreach (HierarchyNode node in GetNodesInOrder(root).Where(x => x.Parent.Text != null))
 			{
 				if (index >= labels.Count)
 					break;
