@@ -258,9 +258,9 @@ public static partial class AllTypes
         map.Add(typeof(DiagramItems.StructureChart.DataCouple), [typeof(DiagramItems.StructureChart.ConcreteDataCouple)]);
         map.Add(typeof(DiagramItems.StructureChart.LibraryModule), [typeof(DiagramItems.StructureChart.ConcreteLibraryModule)]);
         map.Add(typeof(DiagramItems.StructureChart.Loop), [typeof(DiagramItems.StructureChart.ConcreteLoop)]);
-        // The Ssadm connector has no shape here. The Jsd, Flowchart and other connectors further
-        // down are different types and do have shapes.
-        map.Add(typeof(DiagramItems.Ssadm.Connector), []);
+        // The Ssadm connector's shape draws the lines from an event parent to its sub-events. The
+        // Jsd, Flowchart and other connectors further down are different types.
+        map.Add(typeof(DiagramItems.Ssadm.Connector), [typeof(DiagramItems.Ssadm.ConcreteConnector)]);
         map.Add(typeof(DiagramItems.Ssadm.ElhEntity), [typeof(DiagramItems.Ssadm.ConcreteElhEntity)]);
         map.Add(typeof(DiagramItems.Ssadm.Event), [typeof(DiagramItems.Ssadm.ConcreteEvent)]);
         // The shape for AbstractDiagramDescription is DiagramDescription, which has no Concrete

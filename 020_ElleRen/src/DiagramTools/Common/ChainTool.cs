@@ -1,17 +1,18 @@
 using System;
 using System.Collections.Generic;
-using ElleRen.Canvas;
-using ElleRen.Core.Utils;
 using System.Drawing;
-using ElleRen.DiagramTools.Base;
 using System.Windows.Forms;
+using ElleRen.Core.Diagramming.Canvas;
+using ElleRen.Core.Diagramming.Tools.Base;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramRendering;
+using Orientation = System.Windows.Forms.Orientation;
+using GarreTix.Common.Drawing;
 
 
-namespace ElleRen.DiagramTools.Common
+namespace ElleRen.Core.Diagramming.Tools.ChainTool
 {
 	/// <summary>
 	/// Turns a dragged area and typed lines into a row or column of boxes, one per line. When a
@@ -88,6 +89,7 @@ namespace ElleRen.DiagramTools.Common
 
 		private PointF areaStart;
 		private RectangleF areaBounds;
+		private bool useDefaultSizes;
 		#endregion
 
 		#region public properties
@@ -103,14 +105,24 @@ namespace ElleRen.DiagramTools.Common
 		#endregion
 		
 		#region constructor
-		public ChainTool(CanvasProcessor canvas) : base(canvas)
+		public ChainTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters) : base(canvas, definition, parameters)
 		{
+		}
+
+		/// <summary>
+		/// The boxes are made by the tool that the parameters name, without links between them,
+		/// each of its default size when the parameters say so.
+		/// </summary>
+		public ChainTool(CanvasProcessor canvas, ToolDefinition definition, ChainToolParameters parameters) : this(canvas, definition, (ToolParameters)parameters)
+		{
+			boxTool = parameters.Tool?.CreateTool(canvas, null);
+			useDefaultSizes = parameters.UseDefaultSizes;
 		}
 
 		/// <summary>
 		/// With no relation tool, the boxes are placed without links between them.
 		/// </summary>
-		public ChainTool(CanvasProcessor canvas, Tool tool) : this(canvas)
+		public ChainTool(CanvasProcessor canvas, ToolDefinition definition, Tool tool) : this(canvas, definition, (ToolParameters)null)
 		{
 			boxTool = tool;
 		}
@@ -118,7 +130,7 @@ namespace ElleRen.DiagramTools.Common
 		/// <summary>
 		/// If the entity tool is not a Tool, boxTool stays null.
 		/// </summary>
-		public ChainTool(CanvasProcessor canvas, IEntityTool entityTool, RelationTool relationTool) : this(canvas)
+		public ChainTool(CanvasProcessor canvas, ToolDefinition definition, IEntityTool entityTool, RelationTool relationTool) : this(canvas, definition, (ToolParameters)null)
 		{
 			boxTool = entityTool as Tool;
 			this.relationTool = relationTool;
@@ -141,7 +153,7 @@ namespace ElleRen.DiagramTools.Common
 				// The preview is sized for three elements, because the real line count is only
 				// known after text input.
 				RectangleF bounds = DrawingUtils.GetRectangleFromTwoPoints(areaStart, new Point(e.X, e.Y));
-				Canvas.SelectionBounds = bounds;
+				Canvas.SelectionBounds = Rectangle.Round(bounds);
 				
 				// The preview assumes three elements.
 				ChainElementSize elementSize = CalculateChainElementSize(bounds, 3);
@@ -150,22 +162,22 @@ namespace ElleRen.DiagramTools.Common
 				{
 					if (elementSize.Orientation == System.Windows.Forms.Orientation.Horizontal)
 					{
-						Canvas.SelectionAreaType = SelectionAreaType.HorizontalEntity;
+						Canvas.SelectionAreaType = SelectionAreaType.MultipleHorizontal;
 					}
 					else
 					{
-						Canvas.SelectionAreaType = SelectionAreaType.VerticalEntity;
+						Canvas.SelectionAreaType = SelectionAreaType.MultipleVertical;
 					}
 				}
 				else
 				{
 					if (elementSize.Orientation == System.Windows.Forms.Orientation.Horizontal)
 					{
-						Canvas.SelectionAreaType = SelectionAreaType.HorizontalEntityRelation;
+						Canvas.SelectionAreaType = SelectionAreaType.HorizontalChain;
 					}
 					else
 					{
-						Canvas.SelectionAreaType = SelectionAreaType.VerticalEntityRelation;
+						Canvas.SelectionAreaType = SelectionAreaType.VerticalChain;
 					}
 				}
 			}
@@ -180,7 +192,7 @@ namespace ElleRen.DiagramTools.Common
 			Canvas.SelectionBounds = Rectangle.Empty;
 			Canvas.SelectionAreaType = SelectionAreaType.None;
 
-			Canvas.RequestTextInput(this, Rectangle.Round(areaBounds));
+			Canvas.RequestTextInput(new TextInputRequestEventArgs(this, Rectangle.Round(areaBounds)));
 		}
 
 		public override Type GetConcreteElementType()
@@ -213,6 +225,13 @@ namespace ElleRen.DiagramTools.Common
 
 			int elementSpace = elementSize.SpaceSize;
 			int elementWidth = elementSize.ElementSize;
+			// With default sizes each box takes its tool's size, and the boxes stand 20 apart.
+			SizeF defaultSize = useDefaultSizes ? boxTool.GetDefaultSize() : SizeF.Empty;
+			if (useDefaultSizes)
+			{
+				elementWidth = (int)(elementSize.Orientation == Orientation.Horizontal ? defaultSize.Width : defaultSize.Height);
+				elementSpace = 20;
+			}
 
 			// Capacity allows for n boxes plus n-1 links between them.
 			List<IConcreteDiagramElement> chainElements = new List<IConcreteDiagramElement>(lines.Length * 2 - 1);
@@ -235,14 +254,14 @@ namespace ElleRen.DiagramTools.Common
 											+ (elementWidth + elementSpace) * lineIndex,
 											areaBounds.Y,
 											elementWidth,
-											areaBounds.Height);
+											useDefaultSizes ? defaultSize.Height : areaBounds.Height);
 					}
 					else
 					{
 						element.Bounds = new RectangleF(areaBounds.X,
 											areaBounds.Y
 											+ (elementWidth + elementSpace) * lineIndex,
-											areaBounds.Width,
+											useDefaultSizes ? defaultSize.Width : areaBounds.Width,
 											elementWidth);
 					}
 
@@ -270,7 +289,7 @@ namespace ElleRen.DiagramTools.Common
 
 			// All boxes and links are added through one command, so a single undo removes the
 			// whole chain.
-			AddDiagramItemsCommand command = new AddDiagramItemsCommand(Canvas.Diagram, chainElements, false, false);
+			AddDiagramElementsCommand command = new AddDiagramElementsCommand(Canvas.Diagram, chainElements);
 			Canvas.Project.Execute(command);
 
 			Canvas.Invalidate();

@@ -1,19 +1,13 @@
 using System;
 using System.Collections.Generic;
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Projecting;
 using ElleRen.Drawing;
 using ElleRen.Core.DiagramItems.Ssadm;
-using ElleRen.Core.DiagramItems.UmlObjects;
-using ElleRen.Core.Diagrams.BdDiagrams;
 using ElleRen.Core.Commands;
-using ElleRen.Core.Diagrams;
 using ElleRen.Core.Commands.EntityLifeHistory;
-using ElleRen.Core.DiagramItems.Process;
-using ElleRen.Core.Diagrams.ProcessDiagrams;
-using ElleRen.Properties;
 
-namespace ElleRen.DiagramTools.Ssdam
+namespace ElleRen.Core.Diagramming.Tools.Ssadm
 {
     /// <summary>
     /// Tool that links events in entity life history diagrams by dragging between event parents.
@@ -24,8 +18,8 @@ namespace ElleRen.DiagramTools.Ssdam
     {
         private IConcreteEventParent startElement;
 
-        public ConnectorTool(CanvasProcessor canvas)
-            : base(canvas)
+        public ConnectorTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
+            : base(canvas, definition, parameters)
         {
             // Keeps this tool active for the whole drag instead of allowing temporary tool
             // switches.
@@ -51,10 +45,10 @@ namespace ElleRen.DiagramTools.Ssdam
             base.PenDown(e);
 
             Canvas.CurrentStroke = new Stroke();
-            Canvas.CurrentStroke.Add(e.Location);
+            Canvas.CurrentStroke.Points.Add(e.Location);
             // The point is added twice so PenMove can move index 1 while index 0 stays at the
             // start.
-            Canvas.CurrentStroke.Add(e.Location);
+            Canvas.CurrentStroke.Points.Add(e.Location);
 
             Canvas.Invalidate();
 
@@ -80,7 +74,7 @@ namespace ElleRen.DiagramTools.Ssdam
             // stroke.
             if (e.Mode == PenMode.Primary && Canvas.CurrentStroke != null && Canvas.CurrentStroke.Points.Count == 2)
             {
-                Canvas.CurrentStroke.UpdatePoint(1, e.Location);
+                Canvas.CurrentStroke.Points[1] = e.Location;
             }
         }
 
@@ -129,19 +123,19 @@ namespace ElleRen.DiagramTools.Ssdam
                         // command, so a single undo removes both.
                         var commands = new List<Command>();
 
-                        commands.Add(new CreateCommand(concreteConnector, Canvas.Diagram, Settings.Default.DefaultElementProjectVisibility));
+                        commands.Add(new CreateCommand(concreteConnector, Canvas.Diagram, Canvas.CommonToolSettings.DefaultElementProjectVisibility));
                         commands.Add(new ConnectEventCommand(concreteConnector, (ConcreteEvent)childElement));
 
                         CombinedCommand command = new CombinedCommand("CreateHtaPlan", commands);
 
-                        Canvas.Diagram.Folder.Project.Execute(command);
+                        Canvas.Project.Execute(command);
 
                         Canvas.Selection.Element = concreteConnector;
                     }
                     else
                     {
                         Command command = new ConnectEventCommand(parentElement.ConcreteConnectorToSubEvents, (ConcreteEvent)childElement);
-                        Canvas.Diagram.Folder.Project.Execute(command);
+                        Canvas.Project.Execute(command);
                         Canvas.Selection.Element = parentElement.ConcreteConnectorToSubEvents;
                     }
                 }

@@ -31,6 +31,12 @@ public class CommonToolCatalog : ToolCatalog
     public static readonly ToolDefinition DiagramReferenceTool = new(Default, "Common.DiagramReference", ToolType.Box,
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Special.ConcreteDiagramReference, global::ElleRen.Core.DiagramItems.Special.DiagramReference>(x, DiagramReferenceTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Special.DiagramReference(p, n)), typeof(global::ElleRen.Core.DiagramItems.Special.ConcreteDiagramReference), 910);
 
+    /// <summary>Inserts a row or column of boxes of the tool its parameters name, one for each line typed.</summary>
+    public static readonly ToolDefinition ChainTool = new(Default, "Common.Chain", ToolType.Specific,
+        (x, p) => p is global::ElleRen.Core.Diagramming.Tools.ChainTool.ChainToolParameters parameters
+            ? new global::ElleRen.Core.Diagramming.Tools.ChainTool.ChainTool(x, ChainTool, parameters)
+            : new global::ElleRen.Core.Diagramming.Tools.ChainTool.ChainTool(x, ChainTool, p));
+
     /// <summary>Redraws the selected connector along a stroke drawn by hand, squared into right angles.</summary>
     public static readonly ToolDefinition FreehandPathTool = new(Default, "Common.FreehandPath", ToolType.Specific,
         x => new FreehandPathTool(x, FreehandPathTool, new ToolParameters()), null, 945);

@@ -7,6 +7,9 @@ namespace ElleRen.Core.Diagramming.Tools.Catalogs;
 /// </summary>
 public class SsadmToolCatalog : ToolCatalog
 {
+    public static readonly ToolDefinition ConnectorTool = new(Default, "Ssadm.Connector", ToolType.Relationship,
+        x => new global::ElleRen.Core.Diagramming.Tools.Ssadm.ConnectorTool(x, ConnectorTool, new ToolParameters()), typeof(global::ElleRen.Core.DiagramItems.Ssadm.ConcreteConnector), 950);
+
     public static readonly ToolDefinition ElhEntityTool = new(Default, "Ssadm.ElhEntity", ToolType.Box,
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Ssadm.ConcreteElhEntity, global::ElleRen.Core.DiagramItems.Ssadm.ElhEntity>(x, ElhEntityTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Ssadm.ElhEntity(p, n)), typeof(global::ElleRen.Core.DiagramItems.Ssadm.ConcreteElhEntity), 1000);
 
