@@ -53,9 +53,15 @@ namespace ElleRen
         public static async void ImportDiagram(MainForm mainForm, Folder folder, GarreTixPath path)
         {
             Project project = folder?.Project;
-            Project source = project == null ? null : await ProjectHelper.LoadAnyProjectAsync(path, false);
+            if (project == null)
+                return;
+            // A file of this computer is read without joining the recent projects.
+            Project source = path.Kind == PathKind.LocalComputer
+                ? ProjectHelper.LoadProject(path.FullName, false, true, true, true, false)
+                : await ProjectHelper.LoadAnyProjectAsync(path, false);
             if (source == null)
                 return;
+            using (source)
             using (var picker = new MultipleDiagramsPickerForm(source))
             {
                 if (picker.ShowDialog(mainForm) != DialogResult.OK || picker.SelectedDiagrams.Count == 0)
