@@ -4,6 +4,7 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.Tools.Catalogs;
+using ElleRen.Core.Diagramming.Tools.ChainTool;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.UmlDiagrams;
@@ -24,12 +25,7 @@ namespace Tests.CoreModel
             tool.PenUp(new PenEventArgs(pen, to) { OverElement = toElement });
         }
 
-        /// <summary>
-        /// The class tool draws a class where the pen is dragged, and the association tool
-        /// dragged from one class to another connects them; undo takes the connector away.
-        /// </summary>
-        [Fact]
-        public void ClassToolDrawsClassesAndAssociationToolConnectsThem()
+        private static (Project, UmlClassDiagram, CanvasProcessor) NewClassDiagram()
         {
             var project = new Project("Shop");
             var folder = new Folder(project) { Name = "Orders" };
@@ -37,6 +33,17 @@ namespace Tests.CoreModel
             var diagram = new UmlClassDiagram(folder) { Name = "Main" };
             project.Execute(new AddNewDiagramCommand(folder, diagram, false));
             var canvas = new CanvasProcessor(diagram, null, new GridSettings(false, false, 10), ApplicationToolSettings.Default);
+            return (project, diagram, canvas);
+        }
+
+        /// <summary>
+        /// The class tool draws a class where the pen is dragged, and the association tool
+        /// dragged from one class to another connects them; undo takes the connector away.
+        /// </summary>
+        [Fact]
+        public void ClassToolDrawsClassesAndAssociationToolConnectsThem()
+        {
+            var (project, diagram, canvas) = NewClassDiagram();
 
             Drag(UmlToolCatalog.ClassTool.CreateTool(canvas, new ToolParameters()), new Point(10, 10), new Point(130, 90));
             Drag(UmlToolCatalog.ClassTool.CreateTool(canvas, new ToolParameters()), new Point(300, 10), new Point(420, 90));
@@ -52,6 +59,29 @@ namespace Tests.CoreModel
 
             project.Undo();
             Assert.Empty(diagram.AllElements.OfType<ConcreteUmlRelation>());
+        }
+
+        /// <summary>
+        /// The multi-element insert (chain) tool given the class tool makes one class for each
+        /// non-empty line typed after the area is dragged, side by side across the area; one
+        /// undo takes them all away.
+        /// </summary>
+        [Fact]
+        public void ChainToolInsertsOneElementOfTheGivenToolForEachTypedLine()
+        {
+            var (project, diagram, canvas) = NewClassDiagram();
+
+            Tool tool = CommonToolCatalog.ChainTool.CreateTool(canvas, new ChainToolParameters(UmlToolCatalog.ClassTool));
+            Drag(tool, new Point(0, 0), new Point(500, 80));
+            tool.ConfirmText("Order" + System.Environment.NewLine + "Line" + System.Environment.NewLine + System.Environment.NewLine + "Product");
+
+            var classes = diagram.AllElements.OfType<ConcreteUmlClass>().OrderBy(x => x.Bounds.X).ToList();
+            Assert.Equal(new[] { "Order", "Line", "Product" }, classes.Select(x => x.ModelElement.Name));
+            Assert.Equal(new RectangleF(0, 0, 153, 80), classes[0].Bounds);
+            Assert.Equal(new RectangleF(173, 0, 153, 80), classes[1].Bounds);
+
+            project.Undo();
+            Assert.Empty(diagram.AllElements);
         }
     }
 }

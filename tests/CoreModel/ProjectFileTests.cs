@@ -65,6 +65,37 @@ namespace Tests.CoreModel
         }
 
         /// <summary>
+        /// A graphic dropped on a diagram stands as a custom shape; the project file keeps its
+        /// graphic. The position check puts an element lying off the canvas back on it and leaves
+        /// the others where they are.
+        /// </summary>
+        [Fact]
+        public void DroppedGraphicIsSavedWithItsShapeAndElementsOffTheCanvasAreMovedBack()
+        {
+            var (project, _, diagram) = NewProject();
+            var graphic = new ElleRen.Core.CustomGraphics.Graphic();
+            var path = new System.Drawing.Drawing2D.GraphicsPath();
+            path.AddEllipse(0, 0, 40, 20);
+            graphic.AddElements(new[] { new ElleRen.Core.CustomGraphics.PathElement(path) });
+            var shape = new ElleRen.Core.DiagramItems.Drawing.CustomShape(project, "Cloud") { CustomShape = graphic };
+            project.Execute(new CreateCommand(shape.CreateTypedDiagramElement(new RectangleF(-30, 50, 40, 20)), diagram));
+            var order = AddClass(project, diagram, "Order", new RectangleF(10, -20, 120, 80));
+            var line = AddClass(project, diagram, "OrderLine", new RectangleF(300, 20, 120, 80));
+
+            project.CheckPositions();
+            Assert.Equal(new RectangleF(0, 50, 40, 20), diagram.AllElements.OfType<ElleRen.Core.DiagramItems.Drawing.ConcreteCustomShape>().Single().Bounds);
+            Assert.Equal(new RectangleF(10, 0, 120, 80), order.Bounds);
+            Assert.Equal(new RectangleF(300, 20, 120, 80), line.Bounds);
+
+            string file = Path.Combine(Path.GetTempPath(), "project-" + System.Guid.NewGuid() + ".simp");
+            new SimXmlWriter(project, ImageSaveType.EmbedImage).Save(file);
+            Project read = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, file)).Load();
+            File.Delete(file);
+            var readShape = read.GetAllDiagrams().Single().AllElements.OfType<ElleRen.Core.DiagramItems.Drawing.ConcreteCustomShape>().Single();
+            Assert.Equal(new Rectangle(0, 0, 40, 20), readShape.ModelElement.CustomShape.GetBounds());
+        }
+
+        /// <summary>
         /// A project exported to XMI by the program's exporter and imported by its importer into
         /// another project gives back its classes in a folder.
         /// </summary>

@@ -92,16 +92,10 @@ namespace ElleRen.Core.Commands
 
         public override Command Execute()
         {
-            // With the two-argument form the item already exists when the command is made, so
-            // executing adds nothing. Only Undo and Redo change the diagram.
-            if (projectVisibility == null)
-            {
-                return this;
-            }
-
+            // Every form adds the item; a new model element takes the visibility where one is given.
             IModelElement element = DiagramItem.ModelElement;
             addedToProject = element != null && element.Repository == null && !diagram.Project.Elements.Contains(element);
-            if (addedToProject)
+            if (addedToProject && projectVisibility != null)
             {
                 element.ProjectVisibility = projectVisibility.Value;
             }
