@@ -13,7 +13,7 @@ namespace ElleRen.Core.Cloning
     public class ProjectCloner : Cloner
     {
         public ProjectCloner(bool allowCopyReferences, bool referToContainers, params object[] enforcedCloningElements)
-            : base(new Type[] { typeof(Diagram) }, enforcedCloningElements ?? new object[0])
+            : base(new Type[] { typeof(Diagram), typeof(DiagramLayer) }, enforcedCloningElements ?? new object[0])
         {
             AllowCopyReferences = allowCopyReferences;
             DoNotCloneTypes.Add(typeof(Project));
