@@ -43,6 +43,8 @@ namespace ElleRen.Core.Projecting
             this.Role = role;
             this.IsExclusivelyOwned = isExclusivelyOwned;
         }
+
+        public ModelElementBase ModelElementBase => Element?.Base;
     }
 
     /// <summary>
@@ -198,6 +200,12 @@ namespace ElleRen.Core.Projecting
 
         /// <summary>The Uid of the project reference (ProjectReferenceLink) that the element comes from; null for an element of this project.</summary>
         public string ExternalReferenceProjectId { get; set; }
+
+        /// <summary>The element's owned items, each with its role and whether it is owned exclusively.</summary>
+        public ReadOnlyCollection<ModelElementInRole> OwnedItems
+        {
+            get { return Model?.OwnedItemsInRoles ?? new List<ModelElementInRole>().AsReadOnly(); }
+        }
     }
 
     /// <summary>
@@ -358,6 +366,8 @@ namespace ElleRen.Core.Projecting
         {
             get { return ownedItems.Select(x => x.Element).ToList().AsReadOnly(); }
         }
+
+        public ReadOnlyCollection<ModelElementInRole> OwnedItemsInRoles => ownedItems.AsReadOnly();
 
         public void AddOwnedItem(IModelElement item, ModelElementRole role = ModelElementRole.None, bool isExclusivelyOwned = true)
         {
