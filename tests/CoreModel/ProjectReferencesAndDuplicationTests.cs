@@ -35,8 +35,9 @@ namespace Tests.CoreModel
         }
 
         /// <summary>
-        /// A new version of a diagram copies its model: the copy shows copies of the classes marked
-        /// with the version, undo takes the copy away, and a saved project keeps the copied classes.
+        /// A new version of a diagram copies its model: the copy shows copies of the classes (shown
+        /// on the copy alone) marked with the version, undo takes the copy away, and a saved project
+        /// keeps the copied classes.
         /// </summary>
         [Fact]
         public void DiagramCopiedIntoAVersionHasItsOwnModelThatIsUndoneAndSaved()
@@ -49,6 +50,7 @@ namespace Tests.CoreModel
 
             var copy = Assert.IsType<ConcreteUmlClass>(Assert.Single(result.DuplicatedDiagram.AllElements));
             Assert.NotSame(order.ModelElement, copy.ModelElement);
+            Assert.Same(copy, Assert.Single(copy.ModelElement.ConcreteElements));
             Assert.Same(version, copy.ModelElement.Version);
             Assert.Equal(order.ModelElement.Uid, copy.ModelElement.OriginalUid);
             Assert.Same(copy, result.OriginalIids[order.Iid]);

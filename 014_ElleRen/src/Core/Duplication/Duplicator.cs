@@ -111,6 +111,11 @@ namespace ElleRen.Core.Duplication
             List<IModelElement> models = diagram.AllElements.Select(x => x.ModelElement).Where(x => x != null).Distinct().ToList();
             if (sharedModel)
                 models.ForEach(x => cloner.NeverClonedElements.Add(x));
+            // only this diagram's layers and elements are copied: other diagrams that the model
+            // elements stand on are referred to
+            cloner.DoNotCloneTypes.UnionWith(new[] { typeof(Diagram), typeof(DiagramLayer), typeof(IConcreteDiagramElement) });
+            cloner.AlwaysClonedElements.UnionWith(diagram.Layers.Cast<object>()
+                .Concat(diagram.AllElements.SelectMany(x => x.GetAllNestedItemsRecursive(false).Prepend(x))));
             Diagram copy = cloner.Clone(diagram);
             copy.Uid = Guid.NewGuid().ToString();
             foreach (IConcreteDiagramElement original in diagram.AllElements)
@@ -119,12 +124,18 @@ namespace ElleRen.Core.Duplication
             if (!sharedModel)
                 foreach (IModelElement model in models)
                     if (cloner.GetMappedCloneFor(model) is IModelElement clone)
+                    {
                         copiedModel[model] = clone;
+                        // a copy stands on the copied diagrams alone, not where its original stands
+                        foreach (IConcreteDiagramElement element in clone.ConcreteElements.Where(model.ConcreteElements.Contains).ToList())
+                            clone.UnregisterConcreteItem(element);
+                    }
             foreach (IConcreteDiagramElement element in copy.AllElements)
             {
                 element.UpdateItemId(project, true);
                 if (!sharedModel)
                     element.ModelElement?.UpdateItemId(project, true);
+                element.ModelElement?.RegisterConcreteItem(element);
             }
             return copy;
         }
