@@ -31,5 +31,32 @@ namespace Tests.CoreServices
             Assert.Equal("Project Shop, classes: Order;OrderLine;", document.Text.Text);
             Assert.Equal("Overview", document.GeneratedByTemplateName);
         }
+    
+
+        /// <summary>
+        /// A loop and a conditional block, marked around a piece of the template as the template
+        /// editor inserts them, write that piece for each item and where the condition holds.
+        /// </summary>
+        [Fact]
+        public void BlocksRepeatAndChooseTheirPieceOfTheTemplate()
+        {
+            var project = new Project("Shop");
+            project.AddElement(new UmlClass(project, "Order"));
+            project.AddElement(new UmlClass(project, "OrderLine"));
+            var text = new FormattedText("Classes: ");
+            void Mark(string command, TextPartType type) =>
+                text.AppendObject(new TemplateInlineElement(new TemplateElement(command)), command, type);
+            Mark("ForEach:Project.Elements", TextPartType.MarkedStart);
+            Mark("Element.Name", TextPartType.Marked);
+            text.AppendText("; ", text.DefaultStyle);
+            Mark("EndFor", TextPartType.MarkedEnd);
+            Mark("If:Project.Name == \"Shop\"", TextPartType.MarkedStart);
+            text.AppendText("(shop)", text.DefaultStyle);
+            Mark("EndIf", TextPartType.MarkedEnd);
+
+            SimDocument document = new DocumentationGenerator(new SimDocument("Overview", text) { IsTemplate = true }, project).GenerateDocument();
+
+            Assert.Equal("Classes: Order; OrderLine; (shop)", document.Text.Text);
+        }
     }
 }
