@@ -53,6 +53,9 @@ namespace Tests.CoreServices
             Mark("If:Project.Name == \"Shop\"", TextPartType.MarkedStart);
             text.AppendText("(shop)", text.DefaultStyle);
             Mark("EndIf", TextPartType.MarkedEnd);
+            Mark("IfNot:Project.Name == \"Shop\"", TextPartType.MarkedStart);
+            text.AppendText("(other)", text.DefaultStyle);
+            Mark("EndIf", TextPartType.MarkedEnd);
 
             SimDocument document = new DocumentationGenerator(new SimDocument("Overview", text) { IsTemplate = true }, project).GenerateDocument();
 

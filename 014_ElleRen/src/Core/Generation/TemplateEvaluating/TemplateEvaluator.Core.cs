@@ -185,6 +185,9 @@ namespace ElleRen.Core.Generation.TemplateEvaluating
             }
             switch (command.KeywordPrefix)
             {
+                // IfNot: opens an If block whose condition is negated
+                case "IfNot":
+                    return "If";
                 case "If":
                 case "ElseIf":
                 case "ForEach":
@@ -245,7 +248,7 @@ namespace ElleRen.Core.Generation.TemplateEvaluating
                 if (kind == "EndIf")
                     return branch + 1;
                 int end = blockEnds[branch];
-                if (!done && (kind == "Else" || IsTrue(EvaluateCondition(GetKeywordArgument(command)))))
+                if (!done && (kind == "Else" || IsTrue(EvaluateCondition(GetKeywordArgument(command))) != (command.KeywordPrefix == "IfNot")))
                 {
                     Execute(branch + 1, end, output);
                     done = true;
