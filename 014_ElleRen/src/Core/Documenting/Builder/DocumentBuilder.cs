@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -46,7 +47,7 @@ namespace ElleRen.Core.Documenting.Builder
                 {
                     Page page = new Page(GetPageSettings(renderedPage.Page ?? definition?.DefaultPage));
                     // A part split over lines is rendered in pieces; each piece adds its shown text.
-                    page.AddParagraphs(GetParagraphs(renderedPage.SelectParts().Select(x => (x.TextPart, x.Text))));
+                    page.AddParagraphs(GetParagraphs(renderedPage.SelectParts().Select(x => (x.TextPart, x.Text, x))));
                     section.AddPage(page);
                 }
             }
@@ -60,7 +61,7 @@ namespace ElleRen.Core.Documenting.Builder
                     if (i == parts.Count || parts[i].Type == TextPartType.PageBreak)
                     {
                         Page page = new Page(settings);
-                        page.AddParagraphs(GetParagraphs(parts.Skip(start).Take(i - start).Select(x => (x, x.Text))));
+                        page.AddParagraphs(GetParagraphs(parts.Skip(start).Take(i - start).Select(x => (x, x.Text, (RenderedPart)null))));
                         section.AddPage(page);
                         start = i + 1;
                     }
@@ -89,20 +90,20 @@ namespace ElleRen.Core.Documenting.Builder
 
         private List<UniversalParagraph> GetParagraphs(FormattedText text)
         {
-            return GetParagraphs(text.Paragraphs.SelectMany(x => x.Parts).Select(x => (x, x.Text)));
+            return GetParagraphs(text.Paragraphs.SelectMany(x => x.Parts).Select(x => (x, x.Text, (RenderedPart)null)));
         }
 
         /// <summary>
         /// A paragraph for each paragraph of the text that the parts come from, in their order; the
         /// parts of a bulleted list are marked where the list starts and ends.
         /// </summary>
-        private List<UniversalParagraph> GetParagraphs(IEnumerable<(TextPart Part, string Text)> parts)
+        private List<UniversalParagraph> GetParagraphs(IEnumerable<(TextPart Part, string Text, RenderedPart Rendered)> parts)
         {
             List<UniversalParagraph> result = new List<UniversalParagraph>();
             FormattedParagraph lastParagraph = null;
             UniversalParagraph current = null;
             TextPart lastPart = null;
-            foreach ((TextPart part, string text) in parts)
+            foreach ((TextPart part, string text, RenderedPart rendered) in parts)
             {
                 if (part.Paragraph != lastParagraph || current == null)
                 {
@@ -122,7 +123,7 @@ namespace ElleRen.Core.Documenting.Builder
                 else if (inlineObject is TableObject table)
                 {
                     if (part != lastPart)
-                        current.Elements.Add(GetTable(table));
+                        current.Elements.Add(GetTable(table, rendered));
                 }
                 else if (part.Type == TextPartType.LineBreak)
                     current.Elements.Add(new ParagraphNewLine());
@@ -178,7 +179,7 @@ namespace ElleRen.Core.Documenting.Builder
             }
         }
 
-        private UniversalTable GetTable(TableObject tableObject)
+        private UniversalTable GetTable(TableObject tableObject, RenderedPart rendered)
         {
             SizeF size = tableObject.SizeInMM;
             UniversalTable table = new UniversalTable
@@ -194,7 +195,16 @@ namespace ElleRen.Core.Documenting.Builder
                 table.Columns.Add(new MmValue((right - left) * size.Width));
                 left = right;
             }
-            for (int y = 0; y < tableObject.RowCount; y++)
+            // A table that the renderer split over pages gives each page the rows shown on it.
+            int firstRow = 0, lastRow = tableObject.RowCount - 1;
+            if (rendered != null && rendering?.GetPartsOfObject(tableObject)?.Count > 1)
+            {
+                firstRow = tableObject.GetFirstRowIndex(rendered);
+                lastRow = Math.Max(firstRow, tableObject.GetLastRowIndex(rendered));
+                table.FirstRowIndex = firstRow;
+                table.Height = new MmValue(tableObject.Rows.Skip(firstRow).Take(lastRow - firstRow + 1).Sum(x => x.GetHeightInMM()));
+            }
+            for (int y = firstRow; y <= lastRow; y++)
             {
                 TableRow row = new TableRow { Height = new MmValue(tableObject.Rows[y].GetHeightInMM()) };
                 table.AddRow(row);
