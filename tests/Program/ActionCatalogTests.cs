@@ -1,0 +1,93 @@
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Reflection;
+using GarreTix.Ribbon.RibbonControl;
+using ElleRen;
+using ElleRen.Actions;
+using ElleRen.Core;
+using ElleRen.Core.Diagrams.UmlDiagrams;
+using ElleRen.Dialogs.Exporting;
+using ElleRen.RibbonDefinition;
+using Xunit;
+
+namespace Tests.Program
+{
+    public class ActionCatalogTests
+    {
+        [Fact]
+        public void TheCatalogMakesARibbonItemForEveryActionItLists()
+        {
+            var fields = typeof(UIActionCatalog).GetFields(BindingFlags.Public | BindingFlags.Static)
+                .Where(x => x.FieldType == typeof(UIActionDefinition)).Select(x => (UIActionDefinition)x.GetValue(null)).ToList();
+            var group = new RibbonGroup("Test");
+
+            // every listed action is registered under its own id, and each gives an item that carries its command
+            Assert.Equal(fields.Count, UIActionCatalog.Default.AllDefinitions.Count());
+            foreach (var definition in fields)
+            {
+                Assert.Same(definition, UIActionCatalog.Default.Get(definition.Name));
+                Assert.Same(definition.Command, UIActionCatalog.CreateRibbonItem(group, definition).Tag);
+            }
+            Assert.Same(DialogCommandCatalog.NewProject, UIActionCatalog.NewProject.Command);
+        }
+
+        [Fact]
+        public void NewProjectThenAddDiagramThenUndoAndRedoRunThroughTheMainWindow()
+        {
+            // the edition the user picks at the first start
+            ApplicationInfo.Edition = ApplicationEdition.Standard;
+            using var mainForm = new MainForm();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            var project = mainForm.Project;
+            Assert.NotNull(project);
+
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            Assert.IsType<UmlClassDiagram>(Assert.Single(project.GetAllDiagrams()));
+
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Empty(project.GetAllDiagrams());
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.Redo.Command);
+            Assert.Single(project.GetAllDiagrams());
+        }
+
+        [Fact]
+        public void ExportToImageWritesTheDiagramToTheFileChosenInItsDialogs()
+        {
+            ApplicationInfo.Edition = ApplicationEdition.Standard;
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
+            using var mainForm = new MainForm();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+
+            // the user accepts the export settings, then names the file in the save dialog
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form is ImageExportSettingForm)
+                    {
+                        // an empty diagram has no size of its own: the user types one
+                        foreach (var name in new[] { "widthTextBox", "heightTextBox" })
+                            ((Control)typeof(ImageExportSettingForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = "200";
+                        ((Button)form.AcceptButton).PerformClick();
+                    }
+                    else if (form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) is SaveFileDialog dialog)
+                    {
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+                    }
+                }
+            };
+            timer.Start();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.ExportDiagramToImage.Command);
+            timer.Stop();
+
+            using (var image = Image.FromFile(file))
+                Assert.True(image.Width > 0 && image.Height > 0);
+            File.Delete(file);
+        }
+    }
+}
