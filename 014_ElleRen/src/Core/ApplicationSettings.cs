@@ -18,13 +18,13 @@ public class ApplicationSettings
 
     public event EventHandler<ApplicationSettingEventArgs> SettingChanged;
 
-    public string ProxyHost { get => proxyHost; set { proxyHost = value; OnSettingChanged(nameof(ProxyHost), value); } }
+    public string ProxyHost { get => proxyHost; set => Set(ref proxyHost, value, nameof(ProxyHost)); }
 
-    public int ProxyPort { get => proxyPort; set { proxyPort = value; OnSettingChanged(nameof(ProxyPort), value); } }
+    public int ProxyPort { get => proxyPort; set => Set(ref proxyPort, value, nameof(ProxyPort)); }
 
-    public ProxyType ProxyType { get => proxyType; set { proxyType = value; OnSettingChanged(nameof(ProxyType), value); } }
+    public ProxyType ProxyType { get => proxyType; set => Set(ref proxyType, value, nameof(ProxyType)); }
 
-    public DateTime LastLicenseCheck { get => lastLicenseCheck; set { lastLicenseCheck = value; OnSettingChanged(nameof(LastLicenseCheck), value); } }
+    public DateTime LastLicenseCheck { get => lastLicenseCheck; set => Set(ref lastLicenseCheck, value, nameof(LastLicenseCheck)); }
 
     /// <summary>
     /// The proxy that web requests use: none, the system's, or the host and port set by the user.
@@ -39,8 +39,12 @@ public class ApplicationSettings
         }
     }
 
-    private void OnSettingChanged(string name, object value)
+    // Only a changed value is handed back: the store's own change handler copies every value in again.
+    private void Set<T>(ref T field, T value, string name)
     {
+        if (EqualityComparer<T>.Default.Equals(field, value))
+            return;
+        field = value;
         SettingChanged?.Invoke(this, new ApplicationSettingEventArgs(name, value, true));
     }
 }
