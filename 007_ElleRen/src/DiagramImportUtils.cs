@@ -1,12 +1,8 @@
-using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
-using GarreTix.Common.Commands;
 using GarreTix.Localization;
 using ElleRen.Core;
-using ElleRen.Core.Commands;
+using ElleRen.Core.Duplication;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.Utils;
 using ElleRen.Dialogs.Pickers;
 using EvnoRio.Gui.Forms.Repository;
 
@@ -66,22 +62,10 @@ namespace ElleRen
             {
                 if (picker.ShowDialog(mainForm) != DialogResult.OK || picker.SelectedDiagrams.Count == 0)
                     return;
-                var cloner = DiagramClipboardUtils.CreateCloner(picker.SelectedDiagrams[0]);
-                var commands = new List<Command>();
+                // Each copy, with copies of its model elements, is one undoable command of the open project.
+                var duplicator = new Duplicator { SharedModelWithOriginal = false };
                 foreach (Diagram diagram in picker.SelectedDiagrams)
-                {
-                    Diagram copy = cloner.Clone(diagram);
-                    copy.Uid = Guid.NewGuid().ToString();
-                    foreach (IConcreteDiagramElement element in copy.AllElements)
-                    {
-                        element.UpdateItemId(project, true);
-                        element.ModelElement?.UpdateItemId(project, true);
-                        if (element.ModelElement != null)
-                            element.ModelElement.Project = project;
-                    }
-                    commands.Add(new AddNewDiagramCommand(folder, copy, true));
-                }
-                project.Execute(new CombinedCommand("ImportDiagram", commands));
+                    duplicator.DuplicateDiagram(diagram, null, folder);
             }
         }
     }
