@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Xml.Linq;
 using GarreTix.Common.TextRendering;
+using ElleRen.Core.Projecting;
 
 namespace ElleRen.Core.ProjectXml
 {
@@ -86,6 +87,28 @@ namespace ElleRen.Core.ProjectXml
             foreach (XElement sourceCode in sourceCodesElement.Elements("source-code"))
                 result[GetValue(sourceCode.Attribute("language")) ?? ""] = sourceCode.Value;
             return result;
+        }
+
+        /// <summary>
+        /// The picture that SimXmlWriter.WriteImage wrote: a link (relative to the project file),
+        /// a file of the project's resource folder, or an embedded picture, which is put into a
+        /// file of the temporary folder; null for a missing or empty element.
+        /// </summary>
+        public ProjectImage ReadImage(XElement imageElement)
+        {
+            if (imageElement == null || string.IsNullOrEmpty(imageElement.Value))
+                return null;
+            switch (GetValue(imageElement.Attribute("type")))
+            {
+                case "Embedded":
+                    string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "i" + Guid.NewGuid().ToString("N") + ".png");
+                    System.IO.File.WriteAllBytes(file, Convert.FromBase64String(imageElement.Value));
+                    return new ProjectImage(Project, new GarreTixPath(PathKind.LocalComputer, file), ProjectImageType.Embedded);
+                case "ProjectDirectory":
+                    return new ProjectImage(Project, new GarreTixPath(PathKind.LocalComputer, imageElement.Value), ProjectImageType.ProjectDirectoryResource);
+                default:
+                    return new ProjectImage(Project, new GarreTixPath(PathKind.LocalComputer, imageElement.Value), ProjectImageType.Link);
+            }
         }
 
         private static float[] FloatsFromString(string value)

@@ -574,7 +574,22 @@ namespace ElleRen.Core.DiagramItems.Drawing;
 
         public ConcreteImage(global::ElleRen.Core.DiagramItems.Drawing.DrawingImage item, RectangleF bounds) : base(item, bounds) { }
 
-        public override void SaveDetails(SimXmlWriter sxw) { }
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            ImageItem.DrawPicture(drawer, Image, Bounds);
+        }
+
+        /// <summary>Writes the picture as the saving settings say (linked, copied beside the project or embedded).</summary>
+        public override void SaveDetails(SimXmlWriter sxw)
+        {
+            sxw.WriteImage(Image);
+        }
+
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
+        {
+            base.LoadItemDetails(reader, elem);
+            Image = reader.ReadImage(elem?.Element("image"));
+        }
     }
 
     [Serializable]

@@ -40,7 +40,13 @@ namespace ElleRen.Core.DiagramItems.Drawing
 
         protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
         {
-            Image image = ImageCache.Current.GetImage(this.Image);
+            DrawPicture(drawer, this.Image, bounds);
+        }
+
+        /// <summary>The picture stretched over the bounds; a missing picture shows as a crossed-out box.</summary>
+        internal static void DrawPicture(DiagramDrawer drawer, ProjectImage picture, RectangleF bounds)
+        {
+            Image image = ImageCache.Current.GetImage(picture);
             // A null result from the cache means the picture is missing, and a placeholder box is
             // drawn instead.
             if (image != null)
