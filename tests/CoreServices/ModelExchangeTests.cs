@@ -14,6 +14,7 @@ using ElleRen.Core.DiagramItems.Flowchart;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.Bpmn;
 using ElleRen.Core.Diagrams.Other;
+using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Exporting.Drawio;
 using ElleRen.Core.Filters;
 using ElleRen.Core.Importing.Drawio;
@@ -295,7 +296,8 @@ namespace Tests.CoreServices
 
         /// <summary>
         /// JSON data gives a class for its objects, named after the file and the properties that
-        /// hold them, with attributes typed by the values and the values as defaults on request.
+        /// hold them, with attributes typed by the values and the values as defaults on request;
+        /// and on request objects of those classes holding the values, on an object diagram.
         /// </summary>
         [Fact]
         public void JsonDataBecomesClasses()
@@ -303,7 +305,7 @@ namespace Tests.CoreServices
             string path = Path.Combine(Path.GetTempPath(), "customer-" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".json");
             File.WriteAllText(path, "[{ \"name\": \"Ann\", \"age\": 31, \"orders\": [{ \"total\": 9.5 }] }]");
             var (project, folder) = NewProject();
-            var importer = new JsonImporter(project) { TargetFolder = folder, IncludeValuesAsDefaultValues = true };
+            var importer = new JsonImporter(project) { TargetFolder = folder, IncludeValuesAsDefaultValues = true, ImportObjects = true };
 
             importer.Import(new[] { path });
             File.Delete(path);
@@ -314,6 +316,9 @@ namespace Tests.CoreServices
             Assert.Equal(("integer", "31"), (customer.Attributes[1].Type.Name, customer.Attributes[1].DefaultValue));
             Assert.Equal(("Orders", "*"), (customer.Attributes[2].Type.Name, customer.Attributes[2].Multiplicity));
             Assert.Equal("number", Assert.Single(classes.Single(x => x.Name == "Orders").Attributes).Type.Name);
+            var ann = importer.CreatedElements.OfType<UmlObject>().Single(x => x.ClassifierReference == customer);
+            Assert.Equal(new[] { "\"Ann\"", "31", "[orders2]" }, ann.Attributes.Select(x => x.Value));
+            Assert.IsType<UmlObjectDiagram>(importer.CreatedDiagrams.Single(x => x.Folder.Name.EndsWith(" Objects")));
         }
 
         /// <summary>

@@ -55,9 +55,14 @@ namespace ElleRen.Core.Importing
 
         protected override Diagram CreateDiagram(Folder parentFolder, string nmspace, List<IModelElement> elements)
         {
-            if (!AddNewElementsToDiagram)
-                return null;
-            var diagram = new UmlClassDiagram(parentFolder) { Name = nmspace };
+            return AddNewElementsToDiagram ? AddToDiagram(new UmlClassDiagram(parentFolder) { Name = nmspace }, elements) : null;
+        }
+
+        /// <summary>
+        /// Places the elements on the diagram in rows, left to right, at their default sizes.
+        /// </summary>
+        protected static Diagram AddToDiagram(Diagram diagram, List<IModelElement> elements)
+        {
             float x = 40, y = 40, rowHeight = 0;
             foreach (IModelElement element in elements)
             {

@@ -61,14 +61,33 @@ namespace ElleRen.Dialogs.Importing.Common
         /// </summary>
         protected abstract ClassModelImporter CreateImporter();
 
-        private void okButton_Click(object sender, EventArgs e)
+        /// <summary>
+        /// Puts a settings control of the kind's own on the settings page, in place of the common one;
+        /// ConfigureImporter then reads it.
+        /// </summary>
+        protected void SetSettingsControl(Control control)
         {
-            Enabled = false;
-            ClassModelImporter importer = CreateImporter();
+            settingsTabPage.Controls.Clear();
+            control.Dock = DockStyle.Fill;
+            settingsTabPage.Controls.Add(control);
+        }
+
+        /// <summary>
+        /// Hands the settings of the settings page to the importer.
+        /// </summary>
+        protected virtual void ConfigureImporter(ClassModelImporter importer)
+        {
             importer.AddNewElementsToDiagram = importSettingControl.AddNewElementsToDiagram;
             importer.CreateHierarchyByNamespaces = importSettingControl.CreateHierarchyByNamespaces;
             importer.TargetFolder = importSettingControl.TargetFolder;
             if (importSettingControl.IsCustomRepository) importer.TargetRepository = importSettingControl.RepositoryFolder;
+        }
+
+        private void okButton_Click(object sender, EventArgs e)
+        {
+            Enabled = false;
+            ClassModelImporter importer = CreateImporter();
+            ConfigureImporter(importer);
             importer.ShowProgressAction = x => ShowProgress(this, new GarreTix.Controls.ProgressForm.ProgressEventArgs(x, Text));
             importer.Import(fileChoiceControl.GetSelectedFileNames());
             createdDiagrams = importer.CreatedDiagrams.ToList();
