@@ -102,6 +102,36 @@ namespace Tests.CoreServices
         }
 
         /// <summary>
+        /// Pools become participants with processes of their own and come back holding their
+        /// tasks; a message flow joins the tasks of two pools.
+        /// </summary>
+        [Fact]
+        public void BpmnPoolsAndMessageFlowWrittenAndReadBack()
+        {
+            var (project, folder) = NewProject();
+            var diagram = new BpmnCollaborationDiagram(folder) { Name = "Trade" };
+            var buyer = Add(diagram, new BpmnPool(project, "Buyer"), new RectangleF(0, 0, 600, 150));
+            var seller = Add(diagram, new BpmnPool(project, "Seller"), new RectangleF(0, 200, 600, 150));
+            var order = Add(diagram, new BpmnTask(project, "Send order") { TaskType = TaskType.SendTask }, new RectangleF(100, 40, 100, 60));
+            var receive = Add(diagram, new BpmnTask(project, "Receive order") { TaskType = TaskType.ReceiveTask }, new RectangleF(100, 240, 100, 60));
+            order.Container = buyer;
+            receive.Container = seller;
+            Connect(diagram, new BpmnMessageFlow(project, "order"), order, receive);
+            string path = TempFile(".bpmn");
+
+            new BpmnExporter(project, new List<Diagram> { diagram }).ExportToFile(path);
+            Folder read = Assert.Single(new BpmnImporter(new Project("Imported")).ImportFile(path));
+            File.Delete(path);
+
+            var items = Assert.Single(read.Diagrams).AllElements.ToList();
+            Assert.Equal("Seller", items.Single(x => x.Name == "Receive order").Container.Name);
+            Assert.Equal(TaskType.SendTask, ((BpmnTask)items.Single(x => x.Name == "Send order").ModelElement).TaskType);
+            var flow = Assert.Single(items.OfType<ConcreteRelation>());
+            Assert.IsType<BpmnMessageFlow>(flow.ModelElement);
+            Assert.Equal(("Send order", "Receive order"), (flow.FromItem.Name, flow.ToItem.Name));
+        }
+
+        /// <summary>
         /// A file of another XML kind is refused as not supported.
         /// </summary>
         [Fact]

@@ -23,7 +23,8 @@ namespace ElleRen.Core.Importing
         public bool AddNewElementsToDiagram { get; set; } = true;
 
         /// <summary>
-        /// The files name no namespaces here; a file's folder is named after it either way.
+        /// Whether the elements go to a folder for each namespace, where the files name namespaces
+        /// (.NET assemblies); else they go to a folder for each file.
         /// </summary>
         public bool CreateHierarchyByNamespaces { get; set; }
 
