@@ -58,11 +58,6 @@ namespace ElleRen.Core.Generation.Documentation
             return command;
         }
 
-        public Command Update()
-        {
-            return Update(true);
-        }
-
         /// <summary>
         /// The marked parts of each template element in the text's order; the lines of an element
         /// stand in parts of their own that follow each other.
