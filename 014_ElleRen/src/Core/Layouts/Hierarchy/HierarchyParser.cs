@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ElleRen.Core.Layouts.Hierarchy
 {
@@ -35,6 +36,40 @@ namespace ElleRen.Core.Layouts.Hierarchy
 			}
 
 			return root;
+		}
+
+		/// <summary>
+		/// The hierarchy of the text, with branch labels: the n-th non-blank line of branchLabels labels
+		/// the n-th branch, the one to the n-th node that has a parent box (in the order of the lines).
+		/// </summary>
+		public HierarchyNode ParseHierarchy(string text, string branchLabels)
+		{
+			HierarchyNode root = ParseHierarchy(text);
+			List<string> labels = new List<string>();
+			foreach (string line in (branchLabels ?? string.Empty).Split(new[] { "\r\n", "\n", "\r" }, StringSplitOptions.None))
+			{
+				if (line.Trim().Length > 0)
+					labels.Add(line.Trim());
+			}
+			int index = 0;
+			// The nodes of the first level hang from the root without text: no branch leads to them.
+			foreach (HierarchyNode node in GetNodesInOrder(root).Where(x => x.Parent.Text != null))
+			{
+				if (index >= labels.Count)
+					break;
+				node.BranchLabel = labels[index++];
+			}
+			return root;
+		}
+
+		private static IEnumerable<HierarchyNode> GetNodesInOrder(HierarchyNode node)
+		{
+			foreach (HierarchyNode subNode in node.SubNodes)
+			{
+				yield return subNode;
+				foreach (HierarchyNode descendant in GetNodesInOrder(subNode))
+					yield return descendant;
+			}
 		}
 
 		private static int GetIndentation(string line)
