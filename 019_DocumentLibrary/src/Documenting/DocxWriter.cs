@@ -65,13 +65,21 @@ namespace ElleRen.Core.Documenting.Docx
                 AddEntry(package, "_rels/.rels",
                     "<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\"?><Relationships xmlns=\"" + PackageRelationshipNamespace + "\">"
                     + "<Relationship Id=\"rId1\" Type=\"" + DocumentRelationshipType + "officeDocument\" Target=\"word/document.xml\"/></Relationships>");
-                AddEntry(package, "word/_rels/document.xml.rels", GetDocumentRelationships());
+                AddEntry(package, "word/_rels/document.xml.rels", GetRelationships(relationships));
                 AddEntry(package, "word/document.xml", body);
                 AddEntry(package, "word/numbering.xml", GetNumbering());
+                // A header's or footer's pictures are named in relationships of its own.
+                string pictures = GetRelationships(relationships.Where(x => x.Item2 == "image"));
                 if (header != null)
+                {
                     AddEntry(package, "word/header1.xml", header);
+                    AddEntry(package, "word/_rels/header1.xml.rels", pictures);
+                }
                 if (footer != null)
+                {
                     AddEntry(package, "word/footer1.xml", footer);
+                    AddEntry(package, "word/_rels/footer1.xml.rels", pictures);
+                }
                 foreach (KeyValuePair<string, byte[]> picture in media)
                 {
                     using (Stream entry = package.CreateEntry("word/media/" + picture.Key).Open())
@@ -101,7 +109,7 @@ namespace ElleRen.Core.Documenting.Docx
             return builder.Append("</Types>").ToString();
         }
 
-        private string GetDocumentRelationships()
+        private static string GetRelationships(IEnumerable<Tuple<string, string, string>> relationships)
         {
             StringBuilder builder = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\"?><Relationships xmlns=\"" + PackageRelationshipNamespace + "\">");
             foreach (Tuple<string, string, string> relationship in relationships)
