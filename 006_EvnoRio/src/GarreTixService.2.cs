@@ -366,7 +366,7 @@ public partial class GarreTixService : IGarreTixService
         var result = new ObjectChuckData();
         result.ObjectId = projectReference.Id;
         result.ChunkOffset = chunkIndex;
-        result.DownloadingSessionId = downloadingSessionId;
+        result.DownloadingSessionId = System.IO.Path.GetFileNameWithoutExtension(sourceFileName);
         result.Version = projectReference.Version;
         var isLast = false;
         using (Stream stream = new FileStream(sourceFileName, FileMode.Open, FileAccess.Read))
@@ -388,6 +388,7 @@ public partial class GarreTixService : IGarreTixService
         {
             File.Delete(sourceFileName);
         }
+        result.IsLast = isLast;
         return result;
     }
 

@@ -215,7 +215,16 @@ namespace ElleRen {
                 writer.OpenWindowsSaveType = Settings.Default.SaveLastOpenWindows;
                 writer.Save(localFile);
 
-                if (fileName.Kind != PathKind.LocalComputer) {
+                if (fileName.Kind == PathKind.ServerRepository) {
+                    // the team server keeps the project under its id: one saved there before is replaced, else a new one is made
+                    var client = ApplicationProcessor?.Client ?? simClient ?? ApplicationProfile.Default.ServerCommonDataRepository?.Client;
+                    string projectId = client == null ? null : await client.UploadProject(GarreTixPath.GetDirectoryName(fileName), GarreTixPath.GetFileName(fileName),
+                        Project.Filename == fileName ? Project.Uid : null, File.ReadAllBytes(localFile));
+                    if (projectId == null)
+                        return false;
+                    Project.Uid = projectId;
+                }
+                else if (fileName.Kind != PathKind.LocalComputer) {
                     var browser = ApplicationProfile.Default.GetRepositoryBrowser(fileName.Kind);
                     if (browser == null)
                         return false;

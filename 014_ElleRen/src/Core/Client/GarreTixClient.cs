@@ -18,6 +18,8 @@ namespace ElleRen.Core.Client
     public class GarreTixClient : IDisposable
     {
         readonly bool allowAdmin;
+        readonly IWin32Window owner;
+        readonly System.Threading.CancellationTokenSource listening = new System.Threading.CancellationTokenSource();
         Credentials credentials;
         Channel channel;
         GarreTixGrpcService.GarreTixGrpcServiceClient service;
@@ -25,6 +27,7 @@ namespace ElleRen.Core.Client
 
         public GarreTixClient(IWin32Window owner, Credentials credentials)
         {
+            this.owner = owner;
             this.credentials = credentials;
         }
 
@@ -77,6 +80,25 @@ namespace ElleRen.Core.Client
             var response = await service.LoginAsync(new LoginRequest { Login = login ?? "", PasswordHash = password ?? "", AllowAdmin = allowAdmin }, Headers);
             sessionToken = response.ResponseData;
             UserId = IsLoggedIn ? (await service.GetUserIdAsync(new GetUserIdRequest { Login = login }, Headers)).ResponseData : null;
+            if (IsLoggedIn && owner is IMainForm mainForm && owner is Control window)
+                ListenForMessages(mainForm, window);
+        }
+
+        /// <summary>Hands each message that the server sends to this user to the main window, on its thread, until the client is disposed.</summary>
+        async void ListenForMessages(IMainForm mainForm, Control window)
+        {
+            try
+            {
+                using (var call = service.MessageSent(new SubscribeRequest { UserId = UserId ?? "" }, Headers, cancellationToken: listening.Token))
+                    while (await call.ResponseStream.MoveNext(listening.Token))
+                    {
+                        UserMessage message = call.ResponseStream.Current.Message;
+                        window.BeginInvoke(new Action(() => mainForm.NotifyMessageSent(message)));
+                    }
+            }
+            catch (RpcException)
+            {
+            }
         }
 
         public async Task<UserSettings> GetUserSettings()
@@ -236,7 +258,7 @@ namespace ElleRen.Core.Client
         public async Task UploadByteFile(string fileName, byte[] data)
         {
             string fileId = (await service.CreateNewFileAsync(new CreateNewFileRequest { FileName = fileName ?? "" }, Headers)).ResponseData;
-            int chunkSize = DataChunkSize > 0 ? DataChunkSize : 1 << 20;
+            int chunkSize = DataChunkSize > 0 ? DataChunkSize : 1 << 16;
             for (int chunkIndex = 0; chunkIndex == 0 || chunkIndex * chunkSize < data.Length; chunkIndex++)
             {
                 int offset = chunkIndex * chunkSize;
@@ -244,6 +266,25 @@ namespace ElleRen.Core.Client
                     ChunkData = Google.Protobuf.ByteString.CopyFrom(data, offset, Math.Min(chunkSize, data.Length - offset)) };
                 await service.UploadFileAsync(new UploadFileRequest { Request = chunk }, Headers);
             }
+        }
+
+        /// <summary>
+        /// Stores a project's file on the server, <see cref="DataChunkSize"/> bytes at a time; a project without an id is made
+        /// first in the folder under the name. Returns the project's id, null when the server refused it.
+        /// </summary>
+        public async Task<string> UploadProject(string folderPath, string name, string projectId, byte[] data)
+        {
+            projectId ??= (await service.CreateNewProjectAsync(new CreateNewProjectRequest { Name = name ?? "", Path = folderPath ?? "" }, Headers)).ResponseData;
+            int chunkSize = DataChunkSize > 0 ? DataChunkSize : 1 << 16;
+            for (int offset = 0; offset == 0 || offset < data.Length; offset += chunkSize)
+            {
+                int size = Math.Min(chunkSize, data.Length - offset);
+                var chunk = new ObjectChuckData { ObjectId = projectId ?? "", ChunkOffset = offset, ChunkSize = size, IsLast = offset + size >= data.Length,
+                    ChunkData = Google.Protobuf.ByteString.CopyFrom(data, offset, size) };
+                if (!(await service.UploadProjectAsync(new UploadProjectRequest { Request = chunk }, Headers)).ResponseData)
+                    return null;
+            }
+            return projectId;
         }
 
         /// <summary>Opens a project on the server and downloads its data into <see cref="ProjectData"/>; returns its version.</summary>
@@ -260,8 +301,9 @@ namespace ElleRen.Core.Client
         {
             var result = new ProjectDataDownload();
             var data = new System.IO.MemoryStream();
-            string downloadingSessionId = Guid.NewGuid().ToString();
-            int chunkSize = DataChunkSize > 0 ? DataChunkSize : 1 << 20;
+            // the server copies the project for the first chunk and names the copy in the session id that the next chunks send
+            string downloadingSessionId = "";
+            int chunkSize = DataChunkSize > 0 ? DataChunkSize : 1 << 16;
             for (int chunkIndex = 0; ; chunkIndex++)
             {
                 var request = new DownloadProjectDataRequest { ProjectId = projectId, ChunkIndex = chunkIndex, ChunkSize = chunkSize, DownloadingSessionId = downloadingSessionId };
@@ -269,6 +311,7 @@ namespace ElleRen.Core.Client
                 if (chunk == null)
                     return result;
                 data.Write(chunk.ChunkData.ToByteArray(), 0, chunk.ChunkSize);
+                downloadingSessionId = chunk.DownloadingSessionId;
                 if (Guid.TryParse(chunk.Version, out Guid version))
                     result.Version = version;
                 if (chunk.IsLast)
@@ -361,6 +404,7 @@ namespace ElleRen.Core.Client
             if (IsDisposed)
                 return;
             IsDisposed = true;
+            listening.Cancel();
             try
             {
                 if (IsLoggedIn)
