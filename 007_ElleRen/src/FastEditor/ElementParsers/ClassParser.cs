@@ -116,7 +116,7 @@ internal class ClassParser : ElementParser
 			// The line is parsed onto a copy of the matched original, so parts the text leaves out
 			// keep their old values.
 			attribute = new UmlProperty(originalAttribute.Property);
-			UmlProperty.ParsePropertyIn(Project, attribute, text, false);
+			UmlProperty.ParsePartIn(Project, attribute, text);
 		}
 		// A null value marks an attribute that has no original.
 		return new KeyValuePair<AttributeField, AttributeField>(new AttributeField(attribute), originalAttribute);

@@ -18,6 +18,12 @@ namespace ElleRen.Core.Projecting.SourceCodeAnalysis
 
         public SourceCodeLanguageDefinition Definition { get; set; }
 
+        /// <summary>
+        /// The grammar of method bodies (statements, calls), read by the reverse engineering of
+        /// sequence messages; null where the language holds none, as every language here does.
+        /// </summary>
+        public SourceCodeLanguageDefinition MethodStatementsDefinition { get; set; }
+
         /// <summary>Patterns of the source files, joined by ';' ("*.cpp;*.h").</summary>
         public string FilesPattern { get; set; }
 
