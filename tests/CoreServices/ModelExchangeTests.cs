@@ -14,6 +14,7 @@ using ElleRen.Core.DiagramItems.Flowchart;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.Bpmn;
 using ElleRen.Core.Diagrams.Other;
+using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Exporting.Drawio;
 using ElleRen.Core.Filters;
 using ElleRen.Core.Importing.Drawio;
@@ -98,6 +99,36 @@ namespace Tests.CoreServices
             var flow = items.OfType<ConcreteRelation>().Single(x => x.Name == "yes");
             Assert.Equal(("Check order", "Valid?"), (flow.FromItem.Name, flow.ToItem.Name));
             Assert.Equal(3, items.OfType<ConcreteRelation>().Count());
+        }
+
+        /// <summary>
+        /// Pools become participants with processes of their own and come back holding their
+        /// tasks; a message flow joins the tasks of two pools.
+        /// </summary>
+        [Fact]
+        public void BpmnPoolsAndMessageFlowWrittenAndReadBack()
+        {
+            var (project, folder) = NewProject();
+            var diagram = new BpmnCollaborationDiagram(folder) { Name = "Trade" };
+            var buyer = Add(diagram, new BpmnPool(project, "Buyer"), new RectangleF(0, 0, 600, 150));
+            var seller = Add(diagram, new BpmnPool(project, "Seller"), new RectangleF(0, 200, 600, 150));
+            var order = Add(diagram, new BpmnTask(project, "Send order") { TaskType = TaskType.SendTask }, new RectangleF(100, 40, 100, 60));
+            var receive = Add(diagram, new BpmnTask(project, "Receive order") { TaskType = TaskType.ReceiveTask }, new RectangleF(100, 240, 100, 60));
+            order.Container = buyer;
+            receive.Container = seller;
+            Connect(diagram, new BpmnMessageFlow(project, "order"), order, receive);
+            string path = TempFile(".bpmn");
+
+            new BpmnExporter(project, new List<Diagram> { diagram }).ExportToFile(path);
+            Folder read = Assert.Single(new BpmnImporter(new Project("Imported")).ImportFile(path));
+            File.Delete(path);
+
+            var items = Assert.Single(read.Diagrams).AllElements.ToList();
+            Assert.Equal("Seller", items.Single(x => x.Name == "Receive order").Container.Name);
+            Assert.Equal(TaskType.SendTask, ((BpmnTask)items.Single(x => x.Name == "Send order").ModelElement).TaskType);
+            var flow = Assert.Single(items.OfType<ConcreteRelation>());
+            Assert.IsType<BpmnMessageFlow>(flow.ModelElement);
+            Assert.Equal(("Send order", "Receive order"), (flow.FromItem.Name, flow.ToItem.Name));
         }
 
         /// <summary>
@@ -295,7 +326,8 @@ namespace Tests.CoreServices
 
         /// <summary>
         /// JSON data gives a class for its objects, named after the file and the properties that
-        /// hold them, with attributes typed by the values and the values as defaults on request.
+        /// hold them, with attributes typed by the values and the values as defaults on request;
+        /// and on request objects of those classes holding the values, on an object diagram.
         /// </summary>
         [Fact]
         public void JsonDataBecomesClasses()
@@ -303,7 +335,7 @@ namespace Tests.CoreServices
             string path = Path.Combine(Path.GetTempPath(), "customer-" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".json");
             File.WriteAllText(path, "[{ \"name\": \"Ann\", \"age\": 31, \"orders\": [{ \"total\": 9.5 }] }]");
             var (project, folder) = NewProject();
-            var importer = new JsonImporter(project) { TargetFolder = folder, IncludeValuesAsDefaultValues = true };
+            var importer = new JsonImporter(project) { TargetFolder = folder, IncludeValuesAsDefaultValues = true, ImportObjects = true };
 
             importer.Import(new[] { path });
             File.Delete(path);
@@ -314,6 +346,9 @@ namespace Tests.CoreServices
             Assert.Equal(("integer", "31"), (customer.Attributes[1].Type.Name, customer.Attributes[1].DefaultValue));
             Assert.Equal(("Orders", "*"), (customer.Attributes[2].Type.Name, customer.Attributes[2].Multiplicity));
             Assert.Equal("number", Assert.Single(classes.Single(x => x.Name == "Orders").Attributes).Type.Name);
+            var ann = importer.CreatedElements.OfType<UmlObject>().Single(x => x.ClassifierReference == customer);
+            Assert.Equal(new[] { "\"Ann\"", "31", "[orders2]" }, ann.Attributes.Select(x => x.Value));
+            Assert.IsType<UmlObjectDiagram>(importer.CreatedDiagrams.Single(x => x.Folder.Name.EndsWith(" Objects")));
         }
 
         /// <summary>
