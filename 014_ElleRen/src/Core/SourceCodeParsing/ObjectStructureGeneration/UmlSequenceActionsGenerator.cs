@@ -147,7 +147,8 @@ public class UmlSequenceActionsGenerator
 		string key = classifier?.Uid ?? "name:" + unresolvedName;
 		if (lifelines.TryGetValue(key, out IModelElement found))
 			return found;
-		found = ContextSequenceAction?.ParentDiagram?.AllElements.OfType<ConcreteUmlBaseLifeline>().Select(x => x.ModelElement).OfType<IUmlLifeline>()
+		Diagram diagram = ContextSequenceAction == null ? null : project.GetDiagramOfItem(ContextSequenceAction);
+		found = diagram?.AllElements.OfType<ConcreteUmlBaseLifeline>().Select(x => x.ModelElement).OfType<IUmlLifeline>()
 			.FirstOrDefault(x => classifier != null ? x.ClassifierReference?.Uid == classifier.Uid
 				: x.ClassifierReference == null && string.Equals(x.Name, unresolvedName, comparison));
 		if (found == null)

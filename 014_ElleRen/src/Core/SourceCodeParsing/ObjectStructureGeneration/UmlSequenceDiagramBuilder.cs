@@ -56,6 +56,7 @@ public class UmlSequenceDiagramBuilder
 			ConcreteUmlLifeline element = lifeline.CreateTypedDiagramElement(RectangleF.Empty);
 			RectangleF size = element.GetDefaultBounds();
 			element.Bounds = new RectangleF(x, top, size.Width, Math.Max(size.Height, bottom - top));
+			element.RefreshLayout();
 			shown[lifeline] = element;
 			elements.Add(element);
 			x += size.Width + LifelineSpacing;
@@ -74,18 +75,27 @@ public class UmlSequenceDiagramBuilder
 		return new AddDiagramElementsCommand(diagram, elements);
 	}
 
-	/// <summary>A message across from one lifeline's line to the other's at y; one to itself loops down. A found message comes from the left.</summary>
+	/// <summary>
+	/// A message across from one lifeline's line to the other's at y, its ends locked there as
+	/// the message commands lock them; one to itself loops down. A found message comes from the left.
+	/// </summary>
 	private static ConcreteUmlSequenceAction PlaceMessage(UmlSequenceAction action, ConcreteUmlBaseLifeline from, ConcreteUmlBaseLifeline to, ref float y)
 	{
 		var element = (ConcreteUmlSequenceAction)action.CreateDiagramElement(RectangleF.Empty);
 		element.FromItem = from;
 		element.ToItem = to;
 		element.IsSelfMessage = from == to;
+		element.StartPointAbsoluteLock = element.EndPointAbsoluteLock = true;
+		element.LockedStartPoint = element.LockedEndPoint = true;
 		float toX = to.Bounds.X + to.Bounds.Width / 2;
 		float fromX = from == null ? toX - 100 : from.Bounds.X + from.Bounds.Width / 2;
 		float endY = element.IsSelfMessage ? y + SelfMessageHeight : y;
 		element.SetStartAndEndPoint(new PointF(fromX, y), new PointF(toX, endY));
+		element.RefreshLayout();
 		element.FixPerimeterPositions();
+		// A lifeline made here has no layout (no header) until it is drawn, so the border points
+		// that FixPerimeterPositions took are put back on the lifelines' lines.
+		element.SetStartAndEndPoint(new PointF(fromX, y), new PointF(toX, endY));
 		y = endY + MessageSpacing;
 		return element;
 	}
