@@ -209,7 +209,8 @@ namespace Tests.CoreServices
 
         /// <summary>
         /// A JSON schema gives a class for itself, its definitions and inline objects, with attributes
-        /// typed by the schema types and references, arrays with the multiplicity "*".
+        /// typed by the schema types and references, arrays with the multiplicity "*", shown on a
+        /// JSON schema diagram.
         /// </summary>
         [Fact]
         public void JsonSchemaBecomesClassesWithTypedAttributes()
@@ -231,7 +232,7 @@ namespace Tests.CoreServices
             Assert.Equal(("Line", "*"), (lines.Type.Name, lines.Multiplicity));
             Assert.Equal("Address", classes["Order"].Attributes.Single(x => x.Name == "address").Type.Name);
             Assert.Equal("string", Assert.Single(classes["Address"].Attributes).Type.Name);
-            Assert.Single(importer.CreatedDiagrams);
+            Assert.IsType<UmlJsonSchemaDiagram>(Assert.Single(importer.CreatedDiagrams));
         }
 
         /// <summary>

@@ -56,7 +56,20 @@ namespace ElleRen.Core.Importing
 
         protected override Diagram CreateDiagram(Folder parentFolder, string nmspace, List<IModelElement> elements)
         {
-            return AddNewElementsToDiagram ? AddToDiagram(new UmlClassDiagram(parentFolder) { Name = nmspace }, elements) : null;
+            if (!AddNewElementsToDiagram)
+                return null;
+            Diagram diagram = NewDiagram(parentFolder);
+            diagram.Name = nmspace;
+            return AddToDiagram(diagram, elements);
+        }
+
+        /// <summary>
+        /// An empty diagram of the kind that shows the import's elements (a class diagram unless the
+        /// kind has a diagram of its own).
+        /// </summary>
+        protected virtual Diagram NewDiagram(Folder folder)
+        {
+            return new UmlClassDiagram(folder);
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Projecting;
 using Newtonsoft.Json.Linq;
 
@@ -21,6 +22,11 @@ namespace ElleRen.Core.Importing.JsonSchemas
         }
 
         protected override string ImportCommandName => "JsonSchemaImport";
+
+        protected override Diagram NewDiagram(Folder folder)
+        {
+            return new UmlJsonSchemaDiagram(folder);
+        }
 
         protected override void ImportFile(string file)
         {

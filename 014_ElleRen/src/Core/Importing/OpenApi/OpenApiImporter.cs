@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using ElleRen.Core.Importing.JsonSchemas;
+using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Projecting;
 using Newtonsoft.Json.Linq;
 
@@ -18,6 +19,11 @@ namespace ElleRen.Core.Importing.OpenApi
         }
 
         protected override string ImportCommandName => "OpenApiImport";
+
+        protected override Diagram NewDiagram(Folder folder)
+        {
+            return new UmlOpenApiDiagram(folder);
+        }
 
         protected override void ImportFile(string file)
         {

@@ -4,6 +4,7 @@ using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Importing.Xsd;
+using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Stereotypes;
 
@@ -22,6 +23,11 @@ namespace ElleRen.Core.Importing.Wsdl
         }
 
         protected override string ImportCommandName => "WsdlImport";
+
+        protected override Diagram NewDiagram(Folder folder)
+        {
+            return new UmlWsdlDiagram(folder);
+        }
 
         protected override void ImportFile(string file)
         {
