@@ -32,14 +32,20 @@ namespace ElleRen.Core.Xmi.Bpmn
                 new XAttribute(XNamespace.Xmlns + "bpmndi", BpmnXml.Di), new XAttribute(XNamespace.Xmlns + "dc", BpmnXml.Dc),
                 new XAttribute(XNamespace.Xmlns + "di", BpmnXml.DdDi), new XAttribute("id", "Definitions"),
                 new XAttribute("name", project.Name ?? ""), new XAttribute("targetNamespace", "http://www.omg.org/spec/BPMN/20100524/MODEL"));
+            // The file holds all the processes before all the diagrams.
+            var layouts = new List<XElement>();
             for (int i = 0; i < diagrams.Count; i++)
-                ExportDiagram(definitions, diagrams[i], "D" + (i + 1).ToString(CultureInfo.InvariantCulture) + "_");
+                layouts.Add(ExportDiagram(definitions, diagrams[i], "D" + (i + 1).ToString(CultureInfo.InvariantCulture) + "_"));
+            definitions.Add(layouts);
             new XDocument(definitions).Save(fileName);
         }
 
         private static string Id(string prefix, IModelElement element) => prefix + element.Uid;
 
-        private void ExportDiagram(XElement definitions, Diagram diagram, string prefix)
+        /// <summary>
+        /// Adds the diagram's collaboration and processes to the definitions; returns its layout.
+        /// </summary>
+        private XElement ExportDiagram(XElement definitions, Diagram diagram, string prefix)
         {
             List<IConcreteDiagramElement> items = diagram.AllElements.ToList();
             List<IConcreteDiagramElement> pools = items.Where(x => x.ModelElement is BpmnPool).ToList();
@@ -101,10 +107,10 @@ namespace ElleRen.Core.Xmi.Bpmn
                         new XAttribute("name", diagram.Name ?? ""), new XAttribute("processRef", prefix + "Process")));
             }
             definitions.Add(processes.Values);
-            definitions.Add(new XElement(BpmnXml.Di + "BPMNDiagram", new XAttribute("id", prefix + "Diagram"), new XAttribute("name", diagram.Name ?? ""),
+            return new XElement(BpmnXml.Di + "BPMNDiagram", new XAttribute("id", prefix + "Diagram"), new XAttribute("name", diagram.Name ?? ""),
                 new XElement(BpmnXml.Di + "BPMNPlane", new XAttribute("id", prefix + "Plane"),
                     new XAttribute("bpmnElement", hasCollaboration ? prefix + "Collaboration" : prefix + "Process"),
-                    exported.Select(x => GetShape(x, prefix)))));
+                    exported.Select(x => GetShape(x, prefix))));
         }
 
         private static bool IsIn(IConcreteDiagramElement item, IConcreteDiagramElement container)
