@@ -159,7 +159,7 @@ namespace Tests.CoreServices
             var (project, folder) = NewProject();
             var diagram = new FlowchartDiagram(folder) { Name = "Check" };
             var process = Add(diagram, new Process(project, "Pack"), new RectangleF(10, 20, 120, 60));
-            var decision = Add(diagram, new Decision(project, "Complete?"), new RectangleF(200, 20, 80, 80));
+            var decision = Add(diagram, new Decision(project, "Complete & packed?"), new RectangleF(200, 20, 80, 80));
             Connect(diagram, new Flow(project, "next"), process, decision);
             string path = TempFile(".drawio");
             var exporter = new DrawioExporter();
@@ -172,10 +172,10 @@ namespace Tests.CoreServices
             Assert.Equal("Check", read.Name);
             var items = read.AllElements.ToList();
             Assert.IsType<Process>(items.Single(x => x.Name == "Pack").ModelElement);
-            Assert.IsType<Decision>(items.Single(x => x.Name == "Complete?").ModelElement);
-            Assert.Equal(new RectangleF(200, 20, 80, 80), items.Single(x => x.Name == "Complete?").Bounds);
+            Assert.IsType<Decision>(items.Single(x => x.Name == "Complete & packed?").ModelElement);
+            Assert.Equal(new RectangleF(200, 20, 80, 80), items.Single(x => x.Name == "Complete & packed?").Bounds);
             var flow = Assert.Single(items.OfType<ConcreteRelation>());
-            Assert.Equal(("Pack", "Complete?", "next"), (flow.FromItem.Name, flow.ToItem.Name, flow.Name));
+            Assert.Equal(("Pack", "Complete & packed?", "next"), (flow.FromItem.Name, flow.ToItem.Name, flow.Name));
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
+using System.Net;
 using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Flowchart;
@@ -36,7 +37,7 @@ namespace ElleRen.Core.Exporting.Drawio
                 new XElement("mxCell", new XAttribute("id", "1"), new XAttribute("parent", "0")));
             foreach (IConcreteDiagramElement element in diagram.AllElements.Where(x => !(x is ConcreteRelation)))
             {
-                root.Add(new XElement("mxCell", new XAttribute("id", ids[element]), new XAttribute("value", element.Name ?? ""),
+                root.Add(new XElement("mxCell", new XAttribute("id", ids[element]), new XAttribute("value", Label(element.Name)),
                     new XAttribute("style", GetStyle(element)), new XAttribute("vertex", "1"), new XAttribute("parent", "1"),
                     new XElement("mxGeometry", new XAttribute("x", Format(element.Bounds.X)), new XAttribute("y", Format(element.Bounds.Y)),
                         new XAttribute("width", Format(element.Bounds.Width)), new XAttribute("height", Format(element.Bounds.Height)),
@@ -44,7 +45,7 @@ namespace ElleRen.Core.Exporting.Drawio
             }
             foreach (ConcreteRelation relation in diagram.AllElements.OfType<ConcreteRelation>())
             {
-                var cell = new XElement("mxCell", new XAttribute("id", ids[relation]), new XAttribute("value", relation.Name ?? ""),
+                var cell = new XElement("mxCell", new XAttribute("id", ids[relation]), new XAttribute("value", Label(relation.Name)),
                     new XAttribute("style", "endArrow=classic;html=1;"), new XAttribute("edge", "1"), new XAttribute("parent", "1"));
                 if (relation.FromItem != null && ids.ContainsKey(relation.FromItem)) cell.Add(new XAttribute("source", ids[relation.FromItem]));
                 if (relation.ToItem != null && ids.ContainsKey(relation.ToItem)) cell.Add(new XAttribute("target", ids[relation.ToItem]));
@@ -67,6 +68,14 @@ namespace ElleRen.Core.Exporting.Drawio
             if (element.ModelElement is StartEndSymbol)
                 return "rounded=1;arcSize=50;whiteSpace=wrap;html=1;";
             return "rounded=0;whiteSpace=wrap;html=1;";
+        }
+
+        /// <summary>
+        /// The name as the HTML that the labels hold (html=1), its line breaks kept.
+        /// </summary>
+        private static string Label(string name)
+        {
+            return WebUtility.HtmlEncode(name ?? "").Replace("\r\n", "<br>").Replace("\n", "<br>");
         }
 
         private static XElement GetPoint(PointF point, string role)
