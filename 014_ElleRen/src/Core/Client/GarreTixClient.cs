@@ -96,7 +96,8 @@ namespace ElleRen.Core.Client
                         window.BeginInvoke(new Action(() => mainForm.NotifyMessageSent(message)));
                     }
             }
-            catch (RpcException)
+            // the session ended, or the window closed
+            catch (Exception ex) when (ex is RpcException || ex is InvalidOperationException)
             {
             }
         }
