@@ -309,6 +309,16 @@ namespace ElleRen {
         private void InitializeSideBars() {
             manager?.Dispose();
             manager = new DockingManager(this, Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Sidebars"));
+            // The two sides that the panels dock to (a saved layout names either): the main one outside
+            // the right splitter, the other between the toolbox's splitter and the diagrams.
+            foreach (var old in Controls.OfType<global::DockablePanel.Controls.DockablePanel.DockingSide>().ToList())
+                old.Dispose();
+            foreach (var (dock, splitter) in new[] { (DockStyle.Right, (Control)rightSplitter), (DockStyle.Left, leftSplitter) }) {
+                var side = new global::DockablePanel.Controls.DockablePanel.DockingSide { Dock = dock };
+                Controls.Add(side);
+                Controls.SetChildIndex(side, Controls.GetChildIndex(splitter) + (dock == DockStyle.Right ? 1 : 0));
+                if (dock == DockStyle.Right) manager.AddMainSide(side); else manager.AddSide(side);
+            }
 
             projectTreeSidebar = new ProjectTreeSidebar();
             navigationSidebar = new NavigationSidebar();
@@ -347,8 +357,10 @@ namespace ElleRen {
         /// The sidebars' places as the user left them; the default places without a saved layout.
         /// </summary>
         private void LoadSidebarLayout() {
-            if (!File.Exists(SidebarLayoutFileName))
+            if (!File.Exists(SidebarLayoutFileName)) {
+                manager.ShowPanel("ProjectTree");
                 return;
+            }
             try {
                 new DockingConfigurationReader(manager).ReadAndSet(SidebarLayoutFileName);
             }

@@ -244,6 +244,7 @@ namespace ElleRen.Sidebars.ProjectTree
             projectTree.NodeDrop += ProjectTree_NodeDrop;
             Controls.Add(projectTree);
             Name = "ProjectTreeSidebar";
+            InitializeToolbars();
         }
 
         /// <summary>
@@ -253,6 +254,7 @@ namespace ElleRen.Sidebars.ProjectTree
         /// </summary>
         private void InitializeToolbars()
         {
+            if (unifiedToolbar != null) return; // built once, with the tree (Initialize hides it); ApplySettings only re-checks its items
             unifiedToolbar = new BetterToolbar { Dock = DockStyle.Top, AutoHeight = true, Renderer = GarreTix.Controls.ApplicationDefaults.DefaultBetterToolbarRenderer };
             unifiedNewDiagramButton = unifiedToolbar.AddButton("NewDiagram", (s, e) => AddDiagramMenuItem_Click(s, e));
             unifiedNewFolderButton = unifiedToolbar.AddButton("NewFolder", (s, e) => AddFolderMenuItem_Click(s, e));
