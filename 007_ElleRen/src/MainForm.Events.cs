@@ -215,7 +215,16 @@ namespace ElleRen {
                 writer.OpenWindowsSaveType = Settings.Default.SaveLastOpenWindows;
                 writer.Save(localFile);
 
-                if (fileName.Kind != PathKind.LocalComputer) {
+                if (fileName.Kind == PathKind.ServerRepository) {
+                    // the team server keeps the project under its id: one saved there before is replaced, else a new one is made
+                    var client = ApplicationProcessor?.Client ?? simClient ?? ApplicationProfile.Default.ServerCommonDataRepository?.Client;
+                    string projectId = client == null ? null : await client.UploadProject(GarreTixPath.GetDirectoryName(fileName), GarreTixPath.GetFileName(fileName),
+                        Project.Filename == fileName ? Project.Uid : null, File.ReadAllBytes(localFile));
+                    if (projectId == null)
+                        return false;
+                    Project.Uid = projectId;
+                }
+                else if (fileName.Kind != PathKind.LocalComputer) {
                     var browser = ApplicationProfile.Default.GetRepositoryBrowser(fileName.Kind);
                     if (browser == null)
                         return false;
@@ -309,6 +318,16 @@ namespace ElleRen {
         private void InitializeSideBars() {
             manager?.Dispose();
             manager = new DockingManager(this, Localizer.Instance.GetSpecializedLocalizer(LocalizedFormName, "Sidebars"));
+            // The two sides that the panels dock to (a saved layout names either): the main one outside
+            // the right splitter, the other between the toolbox's splitter and the diagrams.
+            foreach (var old in Controls.OfType<global::DockablePanel.Controls.DockablePanel.DockingSide>().ToList())
+                old.Dispose();
+            foreach (var (dock, splitter) in new[] { (DockStyle.Right, (Control)rightSplitter), (DockStyle.Left, leftSplitter) }) {
+                var side = new global::DockablePanel.Controls.DockablePanel.DockingSide { Dock = dock };
+                Controls.Add(side);
+                Controls.SetChildIndex(side, Controls.GetChildIndex(splitter) + (dock == DockStyle.Right ? 1 : 0));
+                if (dock == DockStyle.Right) manager.AddMainSide(side); else manager.AddSide(side);
+            }
 
             projectTreeSidebar = new ProjectTreeSidebar();
             navigationSidebar = new NavigationSidebar();
@@ -347,8 +366,10 @@ namespace ElleRen {
         /// The sidebars' places as the user left them; the default places without a saved layout.
         /// </summary>
         private void LoadSidebarLayout() {
-            if (!File.Exists(SidebarLayoutFileName))
+            if (!File.Exists(SidebarLayoutFileName)) {
+                manager.ShowPanel("ProjectTree");
                 return;
+            }
             try {
                 new DockingConfigurationReader(manager).ReadAndSet(SidebarLayoutFileName);
             }

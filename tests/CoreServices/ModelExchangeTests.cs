@@ -14,6 +14,7 @@ using ElleRen.Core.DiagramItems.Flowchart;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.Bpmn;
 using ElleRen.Core.Diagrams.Other;
+using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Exporting.Drawio;
 using ElleRen.Core.Filters;
 using ElleRen.Core.Importing.Drawio;
@@ -101,6 +102,36 @@ namespace Tests.CoreServices
         }
 
         /// <summary>
+        /// Pools become participants with processes of their own and come back holding their
+        /// tasks; a message flow joins the tasks of two pools.
+        /// </summary>
+        [Fact]
+        public void BpmnPoolsAndMessageFlowWrittenAndReadBack()
+        {
+            var (project, folder) = NewProject();
+            var diagram = new BpmnCollaborationDiagram(folder) { Name = "Trade" };
+            var buyer = Add(diagram, new BpmnPool(project, "Buyer"), new RectangleF(0, 0, 600, 150));
+            var seller = Add(diagram, new BpmnPool(project, "Seller"), new RectangleF(0, 200, 600, 150));
+            var order = Add(diagram, new BpmnTask(project, "Send order") { TaskType = TaskType.SendTask }, new RectangleF(100, 40, 100, 60));
+            var receive = Add(diagram, new BpmnTask(project, "Receive order") { TaskType = TaskType.ReceiveTask }, new RectangleF(100, 240, 100, 60));
+            order.Container = buyer;
+            receive.Container = seller;
+            Connect(diagram, new BpmnMessageFlow(project, "order"), order, receive);
+            string path = TempFile(".bpmn");
+
+            new BpmnExporter(project, new List<Diagram> { diagram }).ExportToFile(path);
+            Folder read = Assert.Single(new BpmnImporter(new Project("Imported")).ImportFile(path));
+            File.Delete(path);
+
+            var items = Assert.Single(read.Diagrams).AllElements.ToList();
+            Assert.Equal("Seller", items.Single(x => x.Name == "Receive order").Container.Name);
+            Assert.Equal(TaskType.SendTask, ((BpmnTask)items.Single(x => x.Name == "Send order").ModelElement).TaskType);
+            var flow = Assert.Single(items.OfType<ConcreteRelation>());
+            Assert.IsType<BpmnMessageFlow>(flow.ModelElement);
+            Assert.Equal(("Send order", "Receive order"), (flow.FromItem.Name, flow.ToItem.Name));
+        }
+
+        /// <summary>
         /// A file of another XML kind is refused as not supported.
         /// </summary>
         [Fact]
@@ -128,7 +159,7 @@ namespace Tests.CoreServices
             var (project, folder) = NewProject();
             var diagram = new FlowchartDiagram(folder) { Name = "Check" };
             var process = Add(diagram, new Process(project, "Pack"), new RectangleF(10, 20, 120, 60));
-            var decision = Add(diagram, new Decision(project, "Complete?"), new RectangleF(200, 20, 80, 80));
+            var decision = Add(diagram, new Decision(project, "Complete & packed?"), new RectangleF(200, 20, 80, 80));
             Connect(diagram, new Flow(project, "next"), process, decision);
             string path = TempFile(".drawio");
             var exporter = new DrawioExporter();
@@ -141,10 +172,10 @@ namespace Tests.CoreServices
             Assert.Equal("Check", read.Name);
             var items = read.AllElements.ToList();
             Assert.IsType<Process>(items.Single(x => x.Name == "Pack").ModelElement);
-            Assert.IsType<Decision>(items.Single(x => x.Name == "Complete?").ModelElement);
-            Assert.Equal(new RectangleF(200, 20, 80, 80), items.Single(x => x.Name == "Complete?").Bounds);
+            Assert.IsType<Decision>(items.Single(x => x.Name == "Complete & packed?").ModelElement);
+            Assert.Equal(new RectangleF(200, 20, 80, 80), items.Single(x => x.Name == "Complete & packed?").Bounds);
             var flow = Assert.Single(items.OfType<ConcreteRelation>());
-            Assert.Equal(("Pack", "Complete?", "next"), (flow.FromItem.Name, flow.ToItem.Name, flow.Name));
+            Assert.Equal(("Pack", "Complete & packed?", "next"), (flow.FromItem.Name, flow.ToItem.Name, flow.Name));
         }
 
         /// <summary>
@@ -178,7 +209,8 @@ namespace Tests.CoreServices
 
         /// <summary>
         /// A JSON schema gives a class for itself, its definitions and inline objects, with attributes
-        /// typed by the schema types and references, arrays with the multiplicity "*".
+        /// typed by the schema types and references, arrays with the multiplicity "*", shown on a
+        /// JSON schema diagram.
         /// </summary>
         [Fact]
         public void JsonSchemaBecomesClassesWithTypedAttributes()
@@ -200,7 +232,7 @@ namespace Tests.CoreServices
             Assert.Equal(("Line", "*"), (lines.Type.Name, lines.Multiplicity));
             Assert.Equal("Address", classes["Order"].Attributes.Single(x => x.Name == "address").Type.Name);
             Assert.Equal("string", Assert.Single(classes["Address"].Attributes).Type.Name);
-            Assert.Single(importer.CreatedDiagrams);
+            Assert.IsType<UmlJsonSchemaDiagram>(Assert.Single(importer.CreatedDiagrams));
         }
 
         /// <summary>
@@ -295,7 +327,8 @@ namespace Tests.CoreServices
 
         /// <summary>
         /// JSON data gives a class for its objects, named after the file and the properties that
-        /// hold them, with attributes typed by the values and the values as defaults on request.
+        /// hold them, with attributes typed by the values and the values as defaults on request;
+        /// and on request objects of those classes holding the values, on an object diagram.
         /// </summary>
         [Fact]
         public void JsonDataBecomesClasses()
@@ -303,7 +336,7 @@ namespace Tests.CoreServices
             string path = Path.Combine(Path.GetTempPath(), "customer-" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".json");
             File.WriteAllText(path, "[{ \"name\": \"Ann\", \"age\": 31, \"orders\": [{ \"total\": 9.5 }] }]");
             var (project, folder) = NewProject();
-            var importer = new JsonImporter(project) { TargetFolder = folder, IncludeValuesAsDefaultValues = true };
+            var importer = new JsonImporter(project) { TargetFolder = folder, IncludeValuesAsDefaultValues = true, ImportObjects = true };
 
             importer.Import(new[] { path });
             File.Delete(path);
@@ -314,6 +347,9 @@ namespace Tests.CoreServices
             Assert.Equal(("integer", "31"), (customer.Attributes[1].Type.Name, customer.Attributes[1].DefaultValue));
             Assert.Equal(("Orders", "*"), (customer.Attributes[2].Type.Name, customer.Attributes[2].Multiplicity));
             Assert.Equal("number", Assert.Single(classes.Single(x => x.Name == "Orders").Attributes).Type.Name);
+            var ann = importer.CreatedElements.OfType<UmlObject>().Single(x => x.ClassifierReference == customer);
+            Assert.Equal(new[] { "\"Ann\"", "31", "[orders2]" }, ann.Attributes.Select(x => x.Value));
+            Assert.IsType<UmlObjectDiagram>(importer.CreatedDiagrams.Single(x => x.Folder.Name.EndsWith(" Objects")));
         }
 
         /// <summary>
