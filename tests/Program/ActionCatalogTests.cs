@@ -19,6 +19,8 @@ namespace Tests.Program
         [Fact]
         public void TheCatalogMakesARibbonItemForEveryActionItLists()
         {
+            // the drop menu's actions find the commands of the drag-and-drop catalog (named only, so that nothing here loads that catalog first)
+            Assert.Equal("CopyStyleHere", UIActionCatalog.Default.Get("CopyStyleHere").Command?.Name);
             var fields = typeof(UIActionCatalog).GetFields(BindingFlags.Public | BindingFlags.Static)
                 .Where(x => x.FieldType == typeof(UIActionDefinition)).Select(x => (UIActionDefinition)x.GetValue(null)).ToList();
             var group = new RibbonGroup("Test");

@@ -30,7 +30,7 @@ public partial class UIActionCatalog
                 _default = new UIActionCatalog();
                 // The command catalogs register their commands in their static initializers; they
                 // run here, so that each action finds its command by name.
-                foreach (var type in new[] { typeof(DialogCommandCatalog), typeof(DiagramCreationCommandCatalog), typeof(ElleRen.Controls.FormattedTextEditor.FormattedTextCommandCatalog) })
+                foreach (var type in new[] { typeof(DialogCommandCatalog), typeof(DiagramCreationCommandCatalog), typeof(ElleRen.Controls.FormattedTextEditor.FormattedTextCommandCatalog), typeof(Core.CommandProcessing.Actions.ContextDrop.DragAndDropCommandCatalog) })
                 {
                     System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(type.TypeHandle);
                 }
