@@ -356,8 +356,10 @@ namespace ElleRen {
                 (smartParserSidebar, "SmartParser"), (graphicsSidebar, "Graphics"), (cooperationSidebar, "Cooperation"),
                 (databaseSidebar, "Databases"), (changeTrackingSidebar, "ChangeTracking"), (previewSidebar, "Preview")
             };
-            foreach (var (panel, id) in panels)
+            foreach (var (panel, id) in panels) {
+                ((ElleRen.Sidebars.Base.BaseSidebar)panel).MainForm = this;
                 manager.AddPanel(panel, id, id, null, panel.Height);
+            }
 
             manager.EndInitialization();
         }
