@@ -356,10 +356,8 @@ namespace ElleRen {
                 (smartParserSidebar, "SmartParser"), (graphicsSidebar, "Graphics"), (cooperationSidebar, "Cooperation"),
                 (databaseSidebar, "Databases"), (changeTrackingSidebar, "ChangeTracking"), (previewSidebar, "Preview")
             };
-            foreach (var (panel, id) in panels) {
-                ((ElleRen.Sidebars.Base.BaseSidebar)panel).MainForm = this;
+            foreach (var (panel, id) in panels)
                 manager.AddPanel(panel, id, id, null, panel.Height);
-            }
 
             manager.EndInitialization();
         }

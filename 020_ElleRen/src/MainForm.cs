@@ -1089,6 +1089,8 @@ namespace ElleRen {
             InitializeRibbon();
             InitializeClassicMenu();
             InitializeToolstrips();
+            // The sidebars get their window once its menus exist (the project tree copies the new-diagram items).
+            foreach (var panel in manager.RegisteredPanels) ((ElleRen.Sidebars.Base.BaseSidebar)panel.FullPanel).MainForm = this;
             ApplyGuiStyle();
             ResumeLayout(false);
             RefreshProjectTree();
