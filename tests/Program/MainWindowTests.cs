@@ -18,11 +18,12 @@ namespace Tests.Program
         static IEnumerable<Control> All(Control control) =>
             control.Controls.Cast<Control>().SelectMany(child => All(child).Prepend(child));
 
-        [Fact]
-        public void MainWindowOpensWithRibbonProjectTreeAndEmptyDiagramArea()
+        /// <summary>
+        /// AppCore.Main's steps before its main window, behind the edition, licence and evaluation
+        /// checks; only its modal dialogs (demo, evaluation period) are left out.
+        /// </summary>
+        internal static void StartBehindTheChecks()
         {
-            // AppCore.Main's steps before its main window, behind the edition, licence and evaluation
-            // checks; only its modal dialogs (demo, evaluation period) are left out.
             Step("LoadSettings", false);
             GarreTix.Controls.ApplicationDefaults.ApplicationSettings = ElleRen.Properties.Settings.Default;
             Step("LoadLanguage");
@@ -31,7 +32,12 @@ namespace Tests.Program
             Step("InitializeEvaluationDate");
             Step("InitializeApplication", new object[] { null });
             Assert.True((bool)Step("CanSoftwareBeUsed"));
+        }
 
+        [Fact]
+        public void MainWindowOpensWithRibbonProjectTreeAndEmptyDiagramArea()
+        {
+            StartBehindTheChecks();
             using (var form = new MainForm())
             {
                 form.Show();

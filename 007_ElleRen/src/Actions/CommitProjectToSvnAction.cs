@@ -26,7 +26,7 @@ namespace ElleRen.Actions
 
         // The commit runs only if saving succeeded; a cancelled or failed save skips it. Being
         // async void, exceptions here reach the UI thread unobserved by the caller.
-        if (await mainForm.SaveAsAsync())
+        if (await mainForm.SaveAsync())
         {
           // The client is disposed after the commit completes.
           using (SimSvnClient client = new SimSvnClient(mainForm, Context.Project.Filename.FullName))

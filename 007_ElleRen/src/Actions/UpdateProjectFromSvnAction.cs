@@ -30,7 +30,7 @@ namespace ElleRen.Actions
                     //Check if the project is a working copy of an SVN repository
                     using (SimSvnClient client = new SimSvnClient(ssidMainForm, Context.Project.Filename.ToString()))
                     {
-                        if (!client.IsWorkingCopy)
+                        if (client.IsWorkingCopy)
                         {
                             client.Update();
                         }

@@ -2034,9 +2034,10 @@ namespace GarreTix.Controls.CodeEditorControl
         {
             StringBuilder sb = new StringBuilder();
 
+            int index = 0;
             foreach (var keyword in keywords)
             {
-                sb.Append(keyword.Key);
+                sb.Append("(?<k" + index++ + ">" + keyword.Key + ")");
                 sb.Append("|");
             }
 
@@ -2059,11 +2060,11 @@ namespace GarreTix.Controls.CodeEditorControl
                 LineFormat format = new LineFormat(line);
                 foreach (Match match in matches)
                 {
-                    // A match counts only when its exact text is a key, so a pattern key whose
-                    // matches differ from the key text colours nothing.
-                    if (keywords.ContainsKey(match.Value))
+                    // Each key stands in its own named group: the group that matched names the key.
+                    string key = keywords.Keys.Where((k, i) => match.Groups["k" + i].Success).FirstOrDefault();
+                    if (key != null)
                     {
-                        TextFormat matchFormat = keywords[match.Value];
+                        TextFormat matchFormat = keywords[key];
                         format.Formats.Add(match.Index, new TextFormat(match.Index, match.Length, matchFormat.FontStyle, matchFormat.Color));
                     }
                 }

@@ -283,7 +283,7 @@ namespace ElleRen.Dialogs.Print
               {
                 float zoom;
                 // A tile counts as empty when no element intersects its margin area on the page.
-                Rectangle printArea = GetMarginArea(diagram, subPageX, subPageY, out zoom);
+                Rectangle printArea = GetMarginArea(diagram, subPageX, subPageY, defaultSettings.SubPagesX, defaultSettings.SubPagesY, out zoom);
                 if (diagram.IntersectsAnyElement(printArea))
                 {
                   result.Add(pageIndex, new PrintCoordinates(diagramIndex, subPageX, subPageY, defaultSettings.SubPagesX, defaultSettings.SubPagesY));
@@ -318,7 +318,7 @@ namespace ElleRen.Dialogs.Print
               else
               {
                 float zoom;
-                Rectangle printArea = GetMarginArea(diagram, subPageX, subPageY, out zoom);
+                Rectangle printArea = GetMarginArea(diagram, subPageX, subPageY, point.X, point.Y, out zoom);
                 if (diagram.IntersectsAnyElement(printArea))
                 {
                   result.Add(pageIndex, new PrintCoordinates(diagramIndex, subPageX, subPageY, point.X, point.Y));
@@ -550,7 +550,7 @@ namespace ElleRen.Dialogs.Print
       return new Rectangle(x, y, currentPageSettings.MarginBounds.Width, currentPageSettings.MarginBounds.Height);
     }
 
-    private Rectangle GetMarginArea(Diagram diagram, int currentSubPageX, int currentSubPageY, out float marginZoom)
+    private Rectangle GetMarginArea(Diagram diagram, int currentSubPageX, int currentSubPageY, int currentSubPagesX, int currentSubPagesY, out float marginZoom)
     {
       Rectangle paperBounds = defaultPaperBounds;
       Margins defaultPageMargins = this.defaultPageMargins;
@@ -561,7 +561,7 @@ namespace ElleRen.Dialogs.Print
       Rectangle imageBounds = Rectangle.Ceiling(diagram.GetBounds());
 
       Size size = imageBounds.Size;
-      // Uses the tile counts from the page last set through SetPage.
+      // The tile counts are those of the grid being laid out.
       float marginZoomX = marginBounds.Width * currentSubPagesX / (float)size.Width;
       float marginZoomY = marginBounds.Height * currentSubPagesY / (float)size.Height;
       marginZoom = Math.Min(marginZoomX, marginZoomY);
@@ -569,7 +569,8 @@ namespace ElleRen.Dialogs.Print
       int x = (int)(imageBounds.Left * marginZoom + marginBounds.Width * currentSubPageX);
       int y = (int)(imageBounds.Top * marginZoom + marginBounds.Height * currentSubPageY);
 
-      return new Rectangle(x, y, marginBounds.Width, marginBounds.Height);
+      // The tile in diagram coordinates, where the elements stand.
+      return Rectangle.Round(new RectangleF(x / marginZoom, y / marginZoom, marginBounds.Width / marginZoom, marginBounds.Height / marginZoom));
     }
 
     #endregion

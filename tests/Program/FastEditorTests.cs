@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using ElleRen.Core;
+using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Diagrams.UmlDiagrams;
+using ElleRen.Core.Projecting;
+using ElleRen.FastEditor;
+using Xunit;
+
+namespace Tests.Program
+{
+    public class FastEditorTests
+    {
+        /// <summary>
+        /// The fast editor's text (stereotype, name, attributes and operations in their partitions)
+        /// is read back into the selected class as one command that a single undo reverts.
+        /// </summary>
+        [Fact]
+        public void EditedTextBecomesTheClassAndOneUndoRevertsIt()
+        {
+            var project = new Project("Shop");
+            var folder = new Folder(project) { Name = "Model" };
+            project.AddFolder(folder);
+            var diagram = new UmlClassDiagram(folder) { Name = "Main" };
+            project.Execute(new AddNewDiagramCommand(folder, diagram, false));
+            var order = new UmlClass(project, "Order");
+            var shape = new ConcreteUmlClass(order) { Bounds = new RectangleF(10, 10, 120, 80) };
+            project.Execute(new CreateCommand(shape, diagram, ElementProjectVisibility.Project));
+
+            string text = string.Join(Environment.NewLine, "<<entity>>", "Customer", "---", "+name : string", "-age : int", "---", "+Buy() : void");
+            new FastPropertiesParser(project).ParseToElement(new List<IConcreteDiagramElement> { shape }, text);
+
+            Assert.Equal("Customer", order.Name);
+            Assert.Equal("entity", Assert.Single(order.Stereotypes).ToString());
+            Assert.Equal(new[] { "name", "age" }, order.Attributes.Select(x => x.Name));
+            Assert.Equal("string", order.Attributes[0].Type.Name);
+            Assert.Equal("Buy", Assert.Single(order.Operations).Name);
+
+            project.Undo();
+            Assert.Equal("Order", order.Name);
+            Assert.Empty(order.Attributes);
+            Assert.Empty(order.Operations);
+            Assert.Empty(order.Stereotypes);
+        }
+    }
+}
