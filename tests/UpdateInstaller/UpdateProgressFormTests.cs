@@ -18,10 +18,18 @@ namespace Tests.UpdateInstallerTests
             File.WriteAllText(Path.Combine(app, "old.dll"), "old");
 
             using (new UpdateProgressForm(staged, app))
+            using (var user = new System.Windows.Forms.Timer { Interval = 200 })
             {
+                // The user closes the result's message box.
+                bool answered = false;
+                user.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(x => x.Modal).ToList().ForEach(x => { x.Close(); answered = true; });
+                user.Start();
                 var deadline = DateTime.Now.AddSeconds(30);
-                while (File.Exists(Path.Combine(staged, "Start.info")) && DateTime.Now < deadline)
+                while (!answered && DateTime.Now < deadline)
+                {
+                    System.Windows.Forms.Application.DoEvents();
                     Thread.Sleep(50);
+                }
             }
 
             Assert.False(File.Exists(Path.Combine(staged, "Start.info")));
