@@ -35,9 +35,11 @@ namespace GarreTix.Controls.FastGrid
 
         public InfiniteGridData()
         {
-            // The fixed columns are created from the start: the grids' callers set the fixed
-            // column's width right after construction (Data.Columns[0]).
-            FixedRows = _fixedRows;
+            // The fixed rows and columns are created from the start: the grids' callers set the fixed
+            // column's width right after construction (Data.Columns[0]) and count the header as Rows[0].
+            int fixedRows = _fixedRows;
+            _fixedRows = 0;
+            FixedRows = fixedRows;
             int fixedColumns = _fixedColumns;
             _fixedColumns = 0;
             FixedColumns = fixedColumns;
@@ -387,6 +389,8 @@ namespace GarreTix.Controls.FastGrid
         public void AddColumn(GridColumn column)
         {
             if (column == null) throw new ArgumentNullException(nameof(column));
+            // A column that names no index yet (a new GridColumn) goes after the last one.
+            if (column.Index < 0) column.Index = _instantiatedColumns.Count == 0 ? 0 : _instantiatedColumns.Keys.Max() + 1;
             // ArgumentOutOfRangeException is thrown with "Index" as the parameter name, because
             // the index comes from the column object rather than from an argument.
             if (column.Index < 0 || column.Index >= VirtualColumnCount) throw new ArgumentOutOfRangeException("Index", "Column index is out of virtual bounds.");
