@@ -58,7 +58,10 @@ namespace Tests.Program
         public void ExportToImageWritesTheDiagramToTheFileChosenInItsDialogs()
         {
             ApplicationInfo.Edition = ApplicationEdition.Standard;
-            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
+            // the folder last exported to is an empty one: Mono's file dialog deadlocks when it closes while making thumbnails of images
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            ElleRen.Properties.Settings.Default.ExportPath = folder;
+            string file = Path.Combine(folder, "diagram.png");
             using var mainForm = new MainForm();
             mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
             mainForm.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
@@ -89,7 +92,7 @@ namespace Tests.Program
 
             using (var image = Image.FromFile(file))
                 Assert.True(image.Width > 0 && image.Height > 0);
-            File.Delete(file);
+            Directory.Delete(folder, true);
         }
     }
 }
