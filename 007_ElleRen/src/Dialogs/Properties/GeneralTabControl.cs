@@ -3,18 +3,21 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using GarreTix.Common.Commands;
+using GarreTix.Controls.ThemedControls;
+using ElleRen.Core.Commands.Renaming;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Properties.ModelPart;
 
 namespace ElleRen.Dialogs.Properties
 {
     /// <summary>
-    /// The general tab of the properties dialog: the edited element's own properties (name and the
-    /// rest) in an ElementPropertyPage, as the field editor forms show them on their general tab.
+    /// The general tab of the properties dialog: the edited element's name in a text box and its other
+    /// properties in an ElementPropertyPage, as the field editor forms show them on their general tab.
     /// </summary>
     public class GeneralTabControl : UserControl
     {
         private readonly ElementPropertyPage elementPropertyPage;
+        private readonly ThemedTextBox nameTextBox;
         private IConcreteDiagramElement editedDiagramElement;
         private IModelElement editedModelElement;
 
@@ -44,6 +47,7 @@ namespace ElleRen.Dialogs.Properties
             set
             {
                 editedModelElement = value;
+                nameTextBox.Text = (value as INamedItem)?.Name ?? "";
                 // With a diagram element the page already shows its model element.
                 if (editedDiagramElement == null || editedDiagramElement.ModelElement != value) elementPropertyPage.ModelElement = value;
             }
@@ -64,6 +68,10 @@ namespace ElleRen.Dialogs.Properties
             };
             elementPropertyPage.ValueChanged += (sender, e) => DataChanged?.Invoke(this, e);
             Controls.Add(elementPropertyPage);
+            // The element's name above its other properties (docked after the page, so laid out first).
+            nameTextBox = new ThemedTextBox { Name = "nameTextBox", Dock = DockStyle.Top };
+            nameTextBox.TextChanged += (sender, e) => DataChanged?.Invoke(this, e);
+            Controls.Add(nameTextBox);
         }
 
         /// <summary>
@@ -71,7 +79,10 @@ namespace ElleRen.Dialogs.Properties
         /// </summary>
         public Command GetSaveCommand()
         {
-            return editedModelElement == null ? null : elementPropertyPage.GetSaveCommand();
+            if (editedModelElement == null) return null;
+            Command command = elementPropertyPage.GetSaveCommand();
+            return nameTextBox.Text == ((INamedItem)editedModelElement).Name ? command
+                : new CombinedCommand("SetProperties", new List<Command> { new RenameModelElementCommand(editedModelElement, nameTextBox.Text), command });
         }
 
         public Dictionary<string, object> GetEditorValues()

@@ -112,7 +112,7 @@ namespace ElleRen.Dialogs.Settings
             NewGroup(groups, "NewElementsGroup").AddFields(
                 EnumChoice<ElementProjectVisibility>(DefaultRepositoryLevelSetting),
                 EnumChoice<LineStyle>(DefaultLineStyleSetting),
-                Check(ConnectorsAutoPath),
+                EnumChoice<AutoPathType>(ConnectorsAutoPath),
                 new TextField(DefaultElementVisibilitySetting, DefaultElementVisibilitySetting),
                 new TextField(DefaultAttributeVisibilitySetting, DefaultAttributeVisibilitySetting),
                 new TextField(DefaultOperationVisibilitySetting, DefaultOperationVisibilitySetting),

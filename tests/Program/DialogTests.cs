@@ -1,0 +1,128 @@
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ElleRen;
+using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems.Fields;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Projecting;
+using ElleRen.Dialogs.Settings;
+using ElleRen.Dialogs.Properties;
+using ElleRen.RibbonDefinition;
+using GarreTix.Controls.FastGrid;
+using GarreTix.Controls.FieldList;
+using GarreTix.Controls.ThemedControls;
+using GarreTix.Controls.VerticalMenu;
+using Xunit;
+
+namespace Tests.Program
+{
+    public class DialogTests
+    {
+        static System.Collections.Generic.IEnumerable<Control> All(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(child => All(child).Prepend(child));
+
+        /// <summary>
+        /// The properties action opens the selected class's dialog; the user renames the class on
+        /// its general tab and an attribute in its attributes grid, and OK applies both as one
+        /// command, which one undo takes back.
+        /// </summary>
+        [Fact]
+        public void PropertiesDialogRenamesTheSelectedClassAndItsAttributeAsOneUndoableChange()
+        {
+            MainWindowTests.StartBehindTheChecks();
+            using var mainForm = new MainForm();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            var processor = mainForm.ApplicationProcessor;
+            processor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            var project = mainForm.Project;
+            var order = new UmlClass(project, "Order");
+            order.AddAttribute(new AttributeField("number"));
+            var shape = new ConcreteUmlClass(order) { Bounds = new RectangleF(10, 10, 120, 80) };
+            project.Execute(new CreateCommand(shape, processor.ContextDiagram, ElementProjectVisibility.Project));
+            processor.ContextDiagramEditor.Selection.SelectElement(shape);
+
+            // the user renames the class and its attribute, then confirms; a failure closes the dialog and is thrown below
+            System.Exception failure = null;
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<ItemPropertiesForm>().FirstOrDefault();
+                if (form == null) return;
+                timer.Stop();
+                try
+                {
+                    var controls = All(form).ToList();
+                    controls.OfType<ThemedTextBox>().Single(c => c.Name == "nameTextBox").Text = "Invoice";
+                    var grid = controls.OfType<FastGrid>().Single(c => c.Name == "attributesGrid");
+                    grid.SetCurrentCell(1, 1, false);
+                    Assert.True(grid.BeginEditing(EditSource.Called));
+                    grid.EditedText = "total";
+                    Assert.True(grid.ConfirmEditing(ConfirmEditingReason.Enter));
+                    // OK stays hidden, as no edition grants EditPropertiesDialog: this runs what a click on it runs
+                    typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form.AcceptButton, new object[] { System.EventArgs.Empty });
+                }
+                catch (System.Exception ex)
+                {
+                    failure = ex;
+                    form.DialogResult = DialogResult.OK;
+                }
+            };
+            timer.Start();
+            processor.Execute(UIActionCatalog.ElementProperties.Command);
+            Assert.Null(failure);
+
+            Assert.Equal("Invoice", order.Name);
+            Assert.Equal("total", Assert.Single(order.Attributes).Name);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Equal("Order", order.Name);
+            Assert.Equal("number", Assert.Single(order.Attributes).Name);
+        }
+
+        /// <summary>
+        /// The options action opens the options dialog; the user types a first name on the user
+        /// profile page and confirms with OK, which writes it to the settings store.
+        /// </summary>
+        [Fact]
+        public void OptionsDialogSavesTheFirstNameTypedOnTheUserProfilePage()
+        {
+            MainWindowTests.StartBehindTheChecks();
+            using var mainForm = new MainForm();
+            string firstName = "Ada" + System.Environment.TickCount;
+
+            System.Exception failure = null;
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<NewOptionsForm>().FirstOrDefault();
+                if (form == null) return;
+                timer.Stop();
+                try
+                {
+                    var controls = All(form).ToList();
+                    var menu = controls.OfType<VerticalMenuControl>().Single();
+                    menu.SelectedItem = menu.MenuItems.Single(x => x.Name == "UserProfileTab");
+                    // a click on the field's value box opens its text box there
+                    var list = controls.OfType<FieldListControl>().Single();
+                    var bounds = list.RootGroup.GetAllFields().Single(x => x.Name == "FirstName").ValueEditorBounds;
+                    var click = new MouseEventArgs(MouseButtons.Left, 1, (int)bounds.X + 5 + list.AutoScrollPosition.X, (int)bounds.Y + 5 + list.AutoScrollPosition.Y, 0);
+                    typeof(FieldListControl).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { click });
+                    list.Controls.OfType<ThemedTextBox>().Single().Text = firstName;
+                    ((Button)typeof(NewOptionsForm).GetField("okButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
+                }
+                catch (System.Exception ex)
+                {
+                    failure = ex;
+                    form.DialogResult = DialogResult.Cancel;
+                }
+            };
+            timer.Start();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.Options.Command);
+            Assert.Null(failure);
+
+            ElleRen.Properties.Settings.Default.Reload();
+            Assert.Equal(firstName, ElleRen.Properties.Settings.Default.UserFirstName);
+        }
+    }
+}
