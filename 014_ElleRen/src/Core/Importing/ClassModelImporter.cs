@@ -47,7 +47,7 @@ namespace ElleRen.Core.Importing
         {
             List<string> fileList = files.ToList();
             int done = 0;
-            return Import(TargetRepository ?? TargetFolder ?? Project.Folders.First(), fileList.Select(file =>
+            return Import(TargetRepository ?? TargetFolder ?? Project.Folders.FirstOrDefault(), fileList.Select(file =>
             {
                 ShowProgressAction?.Invoke((float)done++ / Math.Max(1, fileList.Count));
                 return file;

@@ -63,8 +63,8 @@ namespace ElleRen.Core.Importing
         }
 
         /// <summary>
-        /// Reads the files and puts what they hold into <paramref name="targetFolder"/>: a folder
-        /// for each group of created elements, with its diagram.
+        /// Reads the files and puts what they hold into <paramref name="targetFolder"/> (the project's
+        /// top when null): a folder for each group of created elements, with its diagram.
         /// </summary>
         public List<Diagram> Import(Folder targetFolder, IEnumerable<string> files)
         {
@@ -77,7 +77,7 @@ namespace ElleRen.Core.Importing
             foreach (KeyValuePair<Folder, List<IModelElement>> pair in elementsByFolder)
             {
                 Folder folder = pair.Key;
-                targetFolder.AddNestedFolder(folder);
+                if (targetFolder == null) Project.AddFolder(folder); else targetFolder.AddNestedFolder(folder);
                 foreach (IModelElement element in pair.Value)
                 {
                     folder.AddElementToRepository(element);

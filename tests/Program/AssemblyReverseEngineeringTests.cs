@@ -1,0 +1,72 @@
+using System.CodeDom.Compiler;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ElleRen;
+using ElleRen.Core;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Dialogs.Importing.Common;
+using ElleRen.Dialogs.Importing.ObjectModelImport;
+using ElleRen.RibbonDefinition;
+using Microsoft.CSharp;
+using Xunit;
+
+namespace Tests.Program
+{
+    public class AssemblyReverseEngineeringTests
+    {
+        static object Field(object owner, System.Type type, string name) =>
+            type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(owner);
+
+        [Fact]
+        public void TheImportAddsTheAssemblysClassesWithFieldsAndMethodsToTheProject()
+        {
+            ApplicationInfo.Edition = ApplicationEdition.Standard;
+            string dll = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".dll");
+            Assert.False(new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters { OutputAssembly = dll },
+                "namespace Shop { public class Cart { int count; public int Add(string item, int amount) { return count += amount; } } }").Errors.HasErrors);
+            // the file dialog opens on an empty folder: Mono's deadlocks when it closes while making thumbnails of images
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            using var mainForm = new MainForm();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+
+            // the user adds the assembly on the dialog's first page, then accepts it
+            bool asked = false;
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form is ImportForm import && import.Visible)
+                    {
+                        var choice = (FileChoiceControl)Field(import, typeof(FileImportForm), "fileChoiceControl");
+                        if (choice.GetSelectedFileNames().Length > 0)
+                            ((Button)import.AcceptButton).PerformClick();
+                        else if (!asked)
+                        {
+                            asked = true;
+                            ((OpenFileDialog)Field(choice, typeof(FileChoiceControl), "openFileDialog")).InitialDirectory = folder;
+                            import.BeginInvoke(new System.Action(((Button)Field(choice, typeof(FileChoiceControl), "addFilesButton")).PerformClick));
+                        }
+                    }
+                    else if (Field(form, form.GetType(), "owner") is OpenFileDialog dialog)
+                    {
+                        ((ComboBox)Field(dialog, typeof(FileDialog), "fileNameComboBox")).Text = dll;
+                        ((Button)Field(dialog, typeof(FileDialog), "openSaveButton")).PerformClick();
+                    }
+                }
+            };
+            timer.Start();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NetFrameworkReverseEngineering.Command);
+            timer.Stop();
+
+            var cart = Assert.Single(mainForm.Project.GetAllModelElementsInProject().OfType<UmlClass>(), x => x.Name == "Cart");
+            Assert.Equal("count", Assert.Single(cart.Attributes).Name);
+            var add = Assert.Single(cart.Operations, x => x.Name == "Add");
+            Assert.Equal(new[] { "item", "amount" }, add.Parameters.Select(x => x.Name));
+            Directory.Delete(folder);
+            File.Delete(dll);
+        }
+    }
+}
