@@ -65,6 +65,12 @@ namespace Tests.Program
             Assert.Equal("count", Assert.Single(cart.Attributes).Name);
             var add = Assert.Single(cart.Operations, x => x.Name == "Add");
             Assert.Equal(new[] { "item", "amount" }, add.Parameters.Select(x => x.Name));
+            // the import ran as one command of its name: the tree shows the class, and one undo takes it away
+            var tree = (GarreTix.Controls.FastTree.FastTree)Field(Field(mainForm, typeof(MainForm), "projectTreeSidebar"), typeof(ElleRen.Sidebars.ProjectTree.ProjectTreeSidebar), "projectTree");
+            Assert.Contains(tree.GetAllNodes(), x => x.Text.Contains("Cart"));
+            Assert.Equal("AssemblyImport", mainForm.Project.ExecutedCommands.UndoStack.First.Value.ToString());
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
+            Assert.DoesNotContain(mainForm.Project.GetAllModelElementsInProject(), x => x.Name == "Cart");
             Directory.Delete(folder);
             File.Delete(dll);
         }

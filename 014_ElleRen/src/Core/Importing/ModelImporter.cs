@@ -74,21 +74,23 @@ namespace ElleRen.Core.Importing
             }
             ProcessAfterImportingAllFiles();
 
+            // one command named by the import, so one undo takes the folders, elements and diagrams away
+            List<Commands.Command> commands = new List<Commands.Command>();
             foreach (KeyValuePair<Folder, List<IModelElement>> pair in elementsByFolder)
             {
                 Folder folder = pair.Key;
-                if (targetFolder == null) Project.AddFolder(folder); else targetFolder.AddNestedFolder(folder);
-                foreach (IModelElement element in pair.Value)
-                {
-                    folder.AddElementToRepository(element);
-                }
+                commands.Add(targetFolder == null ? new Commands.AddFolderCommand(Project, folder) : (Commands.Command)new Commands.AddNestedFolderCommand(targetFolder, folder));
+                commands.Add(new Commands.AddModelElementsCommand(Project, pair.Value));
+                commands.Add(new Commands.ProjectTreeChanging.MoveElementsToRepositoryCommand(folder, pair.Value));
                 Diagram diagram = CreateDiagram(folder, folder.Namespace ?? folder.Name, pair.Value);
                 if (diagram != null)
                 {
-                    folder.AddDiagram(diagram);
+                    commands.Add(new Commands.AddNewDiagramCommand(folder, diagram, false));
                     CreatedDiagrams.Add(diagram);
                 }
             }
+            Commands.CombinedCommand command = new Commands.CombinedCommand(ImportCommandName, commands);
+            if (Project.ApplicationProcessor != null) Project.ApplicationProcessor.Execute(command); else Project.Execute(command);
             return CreatedDiagrams;
         }
     }
