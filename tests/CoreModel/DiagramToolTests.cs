@@ -83,5 +83,31 @@ namespace Tests.CoreModel
             project.Undo();
             Assert.Empty(diagram.AllElements);
         }
+
+        /// <summary>
+        /// The conditional node tool draws the node with its if, then and else regions nested in
+        /// it, stacked from the top; one undo takes the node and its regions away.
+        /// </summary>
+        [Fact]
+        public void ConditionalNodeToolDrawsTheNodeWithItsThreeRegions()
+        {
+            var project = new Project("Shop");
+            var folder = new Folder(project) { Name = "Orders" };
+            project.AddFolder(folder);
+            var diagram = new UmlActivityDiagram(folder) { Name = "Checkout" };
+            project.Execute(new AddNewDiagramCommand(folder, diagram, false));
+            var canvas = new CanvasProcessor(diagram, null, new GridSettings(false, false, 10), ApplicationToolSettings.Default);
+
+            Drag(UmlToolCatalog.ConditionalNodeTool.CreateTool(canvas, new ToolParameters()), new Point(20, 20), new Point(220, 260));
+
+            var node = Assert.Single(diagram.AllElements.OfType<ConcreteUmlConditionalNode>());
+            var regions = diagram.AllElements.OfType<ConcreteUmlActivityRegion>().OrderBy(x => x.Bounds.Y).ToList();
+            Assert.Equal(new[] { "if", "then", "else" }, regions.Select(x => x.ModelElement.Name));
+            Assert.All(regions, x => Assert.Same(node, x.Container));
+            Assert.All(regions, x => Assert.True(node.Bounds.Contains(x.Bounds)));
+
+            project.Undo();
+            Assert.Empty(diagram.AllElements);
+        }
     }
 }

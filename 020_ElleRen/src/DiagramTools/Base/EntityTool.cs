@@ -142,12 +142,16 @@ namespace ElleRen.Core.Diagramming.Tools.Base
                 {
                     if (!createdNewEntity)
                     {
-                        T item = CreateNewEntity().CreatedElement;
+                        CreationResult<T> creation = CreateNewEntity();
+                        T item = creation.CreatedElement;
                         createdItem = item;
                         createdItem.Bounds = GetCurrentDrawedBounds();
                         // Executed immediately rather than returned, so the element is visible and
-                        // resizable while dragging continues.
-                        Canvas.Project.Execute(new CreateCommand(item, Canvas.Diagram, Canvas.CommonToolSettings.DefaultElementProjectVisibility));
+                        // resizable while dragging continues; elements created beside it (the
+                        // regions of a conditional node) come with it, in one undo step.
+                        var commands = new List<ElleRen.Core.Commands.Command> { new CreateCommand(item, Canvas.Diagram, Canvas.CommonToolSettings.DefaultElementProjectVisibility) };
+                        commands.AddRange(creation.AdditionalElements.Select(x => new CreateCommand(x, Canvas.Diagram, Canvas.CommonToolSettings.DefaultElementProjectVisibility)));
+                        Canvas.Project.Execute(commands.Count == 1 ? commands[0] : new CombinedCreateCommand("CreateElement", commands, item));
                         Canvas.Selection.Element = item;
                         createdNewEntity = true;
 

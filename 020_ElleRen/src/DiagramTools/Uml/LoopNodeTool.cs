@@ -1,46 +1,52 @@
 using System;
 using System.Drawing;
-using ElleRen.DiagramTools.Base;
+using ElleRen.Core.Diagramming.Tools.Base;
 using ElleRen.Core.DiagramItems.UmlObjects;
-using ElleRen.Canvas;
+using ElleRen.Core.Diagramming.Canvas;
 
-namespace ElleRen.DiagramTools.Uml
+namespace ElleRen.Core.Diagramming.Tools.Uml
 {
     public class LoopNodeTool : EntityTool<ConcreteUmlLoopNode> 
     {
-        public LoopNodeTool(CanvasProcessor canvas)
-            : base(canvas)
+        public LoopNodeTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
+            : base(canvas, definition, parameters)
         {
         }
 
         /// <summary>
         /// Creates a loop node holding three stacked regions named "for", "while" and "do".
         /// </summary>
-        public override ConcreteUmlLoopNode CreateNewEntity()
+        public override CreationResult<ConcreteUmlLoopNode> CreateNewEntity()
         {
             ConcreteUmlLoopNode item = new UmlLoopNode(
                 Canvas.Project,
                 Canvas.Project.GetDefaultName(typeof(UmlLoopNode))).CreateTypedDiagramElement(RectangleF.Empty);
+            item.SetDefaultSize();
 
-            // The regions are laid out from the node's bounds as they are just after creation.
+            // The regions are laid out from the node's default bounds.
             RectangleF rect = item.Bounds;
+            var result = new CreationResult<ConcreteUmlLoopNode>(item);
 
             // Each region has the node's full width and a third of its height. For a height of 90
             // the regions start at Y, Y+30 and Y+60.
-            item.AddNestedItem(CreateActivityRegion("for", new RectangleF(rect.X, rect.Y, rect.Width, rect.Height / 3)));
-            item.AddNestedItem(CreateActivityRegion("while", new RectangleF(rect.X, rect.Y + rect.Height / 3, rect.Width, rect.Height / 3)));
+            result.AddAdditionalElements(CreateActivityRegion(item, "for", new RectangleF(rect.X, rect.Y, rect.Width, rect.Height / 3)));
+            result.AddAdditionalElements(CreateActivityRegion(item, "while", new RectangleF(rect.X, rect.Y + rect.Height / 3, rect.Width, rect.Height / 3)));
             // Height / 3 * 2 divides first, so the last region starts where the second ends.
-            item.AddNestedItem(CreateActivityRegion("do", new RectangleF(rect.X, rect.Y + rect.Height / 3 * 2, rect.Width, rect.Height / 3)));
+            result.AddAdditionalElements(CreateActivityRegion(item, "do", new RectangleF(rect.X, rect.Y + rect.Height / 3 * 2, rect.Width, rect.Height / 3)));
             
-            return item;
+            // The regions are created with the node, in the same command.
+            return result;
         }
 
         /// <summary>
-        /// Builds one named region with the given bounds inside the project of this tool's canvas.
+        /// Builds one named region with the given bounds inside the project of this tool's canvas,
+        /// nested in the node.
         /// </summary>
-        private ConcreteUmlActivityRegion CreateActivityRegion(string name, RectangleF bounds) 
+        private ConcreteUmlActivityRegion[] CreateActivityRegion(ConcreteUmlLoopNode node, string name, RectangleF bounds) 
         {
-            return new UmlActivityRegion(this.Canvas.Project, name).CreateDiagramElement(bounds) as ConcreteUmlActivityRegion;
+            var region = new UmlActivityRegion(this.Canvas.Project, name).CreateDiagramElement(bounds) as ConcreteUmlActivityRegion;
+            region.Container = node;
+            return new[] { region };
         }
 
         public override Type GetElementType()

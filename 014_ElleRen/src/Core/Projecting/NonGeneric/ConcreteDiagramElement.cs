@@ -1537,8 +1537,18 @@ namespace ElleRen.Core.Projecting
         {
             if (LayoutSuspended)
                 return;
-            ApplyBoundsConstraints();
-            UpdateNestedItemsLocation();
+            // Suspended while it runs, so a bounds rule that refreshes the layout itself (a nested
+            // region's) does not start it again.
+            layoutSuspendCount++;
+            try
+            {
+                ApplyBoundsConstraints();
+                UpdateNestedItemsLocation();
+            }
+            finally
+            {
+                layoutSuspendCount--;
+            }
             InvalidateLayout();
         }
 

@@ -107,7 +107,7 @@ public class UmlToolCatalog : ToolCatalog
         x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlRelation, global::ElleRen.Core.DiagramItems.UmlObjects.UmlAssociation>(x, CompositionTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UmlObjects.UmlAssociation(p, n) { RelationType = global::ElleRen.Core.DiagramItems.Uml.UmlRelationType.Composition }), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlRelation), 755);
 
     public static readonly ToolDefinition ConditionalNodeTool = new(Default, "Uml.ConditionalNode", ToolType.Box,
-        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlConditionalNode, global::ElleRen.Core.DiagramItems.UmlObjects.UmlConditionalNode>(x, ConditionalNodeTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UmlObjects.UmlConditionalNode(p, n)), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlConditionalNode), 750);
+        x => new ConditionalNodeTool(x, ConditionalNodeTool, new ToolParameters()), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlConditionalNode), 750);
 
     public static readonly ToolDefinition ConnectorTool = new(Default, "Uml.Connector", ToolType.Box,
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlConnector, global::ElleRen.Core.DiagramItems.UmlObjects.UmlConnector>(x, ConnectorTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.UmlObjects.UmlConnector(p, n)), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlConnector), 745);
@@ -335,7 +335,7 @@ public class UmlToolCatalog : ToolCatalog
         x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlLifeline, global::ElleRen.Core.DiagramItems.Uml.UmlLifeline>(x, LifelineTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlLifeline(p, n)), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlLifeline), 375);
 
     public static readonly ToolDefinition LoopNodeTool = new(Default, "Uml.LoopNode", ToolType.Box,
-        x => new ModelEntityTool<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlLoopNode, global::ElleRen.Core.DiagramItems.Uml.UmlLoopNode>(x, LoopNodeTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlLoopNode(p, n)), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlLoopNode), 370);
+        x => new LoopNodeTool(x, LoopNodeTool, new ToolParameters()), typeof(global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlLoopNode), 370);
 
     public static readonly ToolDefinition LostMessageTool = new(Default, "Uml.LostMessage", ToolType.Relationship,
         x => new ModelRelationTool<global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction, global::ElleRen.Core.DiagramItems.Uml.UmlLostMessage>(x, LostMessageTool, new ToolParameters(), (p, n) => new global::ElleRen.Core.DiagramItems.Uml.UmlLostMessage(p, global::ElleRen.Core.DiagramItems.Uml.UmlSequenceActionType.Call, n)), typeof(global::ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlSequenceAction), 365);
