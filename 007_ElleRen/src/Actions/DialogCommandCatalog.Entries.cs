@@ -1,0 +1,91 @@
+using System.Drawing;
+using ElleRen.Controls.FormattedTextEditor;
+using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.DiagramItems.SysML2.BuildingBlocks;
+using ElleRen.Core.Layouts;
+
+namespace ElleRen.Actions;
+
+/// <summary>
+/// The commands of the ribbon's and menus' actions that the program holds an action or command for
+/// under another name: each is registered under the name of its action in UIActionCatalog.
+/// </summary>
+public partial class DialogCommandCatalog
+{
+    // The text editor's group: the formatted text commands of the editor.
+    public static readonly CommandDefinition TextFontName = SameAs(nameof(TextFontName), FormattedTextCommandCatalog.SetFontName);
+    public static readonly CommandDefinition TextFontSize = SameAs(nameof(TextFontSize), FormattedTextCommandCatalog.SetFontSize);
+    public static readonly CommandDefinition IncreaseTextFontSize = SameAs(nameof(IncreaseTextFontSize), FormattedTextCommandCatalog.IncreaseFontSize);
+    public static readonly CommandDefinition DecreaseTextFontSize = SameAs(nameof(DecreaseTextFontSize), FormattedTextCommandCatalog.DecreaseFontSize);
+    public static readonly CommandDefinition SetSuperscriptFont = SameAs(nameof(SetSuperscriptFont), FormattedTextCommandCatalog.SetSuperscript);
+    public static readonly CommandDefinition SetSubscriptFont = SameAs(nameof(SetSubscriptFont), FormattedTextCommandCatalog.SetSubscript);
+    public static readonly CommandDefinition SetFormattedTextColor = SameAs(nameof(SetFormattedTextColor), FormattedTextCommandCatalog.SetTextColor);
+    public static readonly CommandDefinition SetParagraphBorders = SameAs(nameof(SetParagraphBorders), FormattedTextCommandCatalog.ToggleParagraphBorders);
+    public static readonly CommandDefinition SetBorders = SameAs(nameof(SetBorders), FormattedTextCommandCatalog.ToggleBorders);
+    public static readonly CommandDefinition CustomDynamicText = new(Default, nameof(CustomDynamicText), actionFactory: x => new Core.CommandProcessing.Actions.Format.InsertCustomTemplateCommandAction(x));
+
+    public static readonly CommandDefinition DeleteFromProject = SameAs(nameof(DeleteFromProject), DeleteSelectedElementsFromProject);
+    public static readonly CommandDefinition DeleteWithRelations = SameAs(nameof(DeleteWithRelations), CommandCatalog.SmartDeleteWithRelations);
+
+    // The diagram's layers: the active one, or all of them.
+    public static readonly CommandDefinition AddLayer = new(Default, nameof(AddLayer), x => x.Diagram == null ? null : new Core.Commands.AddLayerCommand(x.Diagram));
+    public static readonly CommandDefinition HideLayer = SameAs(nameof(HideLayer), CommandCatalog.HideActiveLayer);
+    public static readonly CommandDefinition DeleteLayer = SameAs(nameof(DeleteLayer), CommandCatalog.DeleteActiveLayer);
+    public static readonly CommandDefinition ShowAllLayers = new(Default, nameof(ShowAllLayers), x => x.Diagram == null ? null : new Core.Commands.ShowAllLayersCommand(x.Diagram));
+
+    /// <summary>
+    /// Switches the tracking of changes, as the change tracking sidebar's button does.
+    /// </summary>
+    public static readonly CommandDefinition TrackChanges = new(Default, nameof(TrackChanges), x => x.Project == null ? null
+        : x.Project.TrackedChanges ? new Core.Commands.ChangeTracking.StopTrackingChangesCommand(x.Project) : new Core.Commands.ChangeTracking.TrackChangesCommand(x.Project));
+
+    // The automatic layouts, of the selected elements or, with none selected, of the whole diagram.
+    public static readonly CommandDefinition ForceDirectedLayout = AutoLayout(nameof(ForceDirectedLayout), AutoLayoutType.ForceDirectedLayout);
+    public static readonly CommandDefinition SmartLayout = AutoLayout(nameof(SmartLayout), AutoLayoutType.SmartLayout);
+    public static readonly CommandDefinition RowLayout = AutoLayout(nameof(RowLayout), AutoLayoutType.RowLayout);
+    public static readonly CommandDefinition ColumnLayout = AutoLayout(nameof(ColumnLayout), AutoLayoutType.ColumnLayout);
+    public static readonly CommandDefinition CircleLayout = AutoLayout(nameof(CircleLayout), AutoLayoutType.CircleLayout);
+    public static readonly CommandDefinition AroundCenterLayout = AutoLayout(nameof(AroundCenterLayout), AutoLayoutType.AroundCenterLayout);
+    public static readonly CommandDefinition Cascade = AutoLayout(nameof(Cascade), AutoLayoutType.CascadeLayout);
+    public static readonly CommandDefinition HorizontalFunnelLayout = AutoLayout(nameof(HorizontalFunnelLayout), AutoLayoutType.HorizontalFunnelLayout);
+    public static readonly CommandDefinition VerticalFunnelLayout = AutoLayout(nameof(VerticalFunnelLayout), AutoLayoutType.VerticalFunnelLayout);
+    public static readonly CommandDefinition SpiralLayout = AutoLayout(nameof(SpiralLayout), AutoLayoutType.SpiralLayout);
+
+    public static readonly CommandDefinition SysMLPrivateField = SysMLFieldVisibility(nameof(SysMLPrivateField), SysMLVisibilityType.Private);
+    public static readonly CommandDefinition SysMLProtectedField = SysMLFieldVisibility(nameof(SysMLProtectedField), SysMLVisibilityType.Protected);
+    public static readonly CommandDefinition SysMLPublicField = SysMLFieldVisibility(nameof(SysMLPublicField), SysMLVisibilityType.Public);
+
+    // The pen of the handwriting tool button, from very thin to very thick.
+    public static readonly CommandDefinition SetToolVeryThinHandwriting = PenWidth(nameof(SetToolVeryThinHandwriting), 1);
+    public static readonly CommandDefinition SetToolThinHandwriting = PenWidth(nameof(SetToolThinHandwriting), 2);
+    public static readonly CommandDefinition SetToolNormalHandwriting = PenWidth(nameof(SetToolNormalHandwriting), 3);
+    public static readonly CommandDefinition SetToolThickHandwriting = PenWidth(nameof(SetToolThickHandwriting), 5);
+    public static readonly CommandDefinition SetToolVeryThickHandwriting = PenWidth(nameof(SetToolVeryThickHandwriting), 8);
+
+    /// <summary>
+    /// The command of another name, under this one.
+    /// </summary>
+    private static CommandDefinition SameAs(string name, CommandDefinition command)
+    {
+        return new(Default, name, command.Arguments, command.ActionCreator, command.Feature, command.CommandCreator);
+    }
+
+    /// <summary>
+    /// The layout is laid out from the top left corner of the elements it arranges.
+    /// </summary>
+    private static CommandDefinition AutoLayout(string name, AutoLayoutType type)
+    {
+        return new(Default, name, x => x.Diagram == null ? null : AutoLayoutCommands.GetCommand(type, x.Diagram, x.Processor.ContextSelection,
+            DiagramMeasure.GetBounds(x.Processor.ContextSelection != null && !x.Processor.ContextSelection.IsEmpty() ? x.Processor.ContextSelection.Elements : x.Diagram.AllElements)));
+    }
+
+    private static CommandDefinition SysMLFieldVisibility(string name, SysMLVisibilityType visibility)
+    {
+        return new(Default, name, actionFactory: x => new Core.CommandProcessing.Actions.Fields.SetSysMLFieldVisibilityAction(x, visibility));
+    }
+
+    private static CommandDefinition PenWidth(string name, int width)
+    {
+        return new(Default, name, actionFactory: x => new Core.CommandProcessing.Actions.Tools.SetHandwritingToolPenWidthAction(x, width));
+    }
+}
