@@ -7,6 +7,9 @@ using GarreTix.Ribbon.RibbonControl;
 using ElleRen;
 using ElleRen.Actions;
 using ElleRen.Core;
+using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Projecting;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Dialogs.Exporting;
 using ElleRen.RibbonDefinition;
@@ -93,6 +96,24 @@ namespace Tests.Program
             using (var image = Image.FromFile(file))
                 Assert.True(image.Width > 0 && image.Height > 0);
             Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void TheRibbonsRowLayoutArrangesTheWholeDiagramWhenNothingIsSelected()
+        {
+            ApplicationInfo.Edition = ApplicationEdition.Standard;
+            using var mainForm = new MainForm();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            var project = mainForm.Project;
+            var diagram = Assert.Single(project.GetAllDiagrams());
+            var classes = new[] { "A", "B", "C" }.Select(name => new ConcreteUmlClass(new UmlClass(project, name)) { Bounds = new RectangleF(50, 50, 100, 60) }).ToList();
+            classes.ForEach(x => project.Execute(new CreateCommand(x, diagram, ElementProjectVisibility.Project)));
+
+            // nothing is selected: the layout takes every element of the diagram
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.RowLayout.Command);
+            Assert.False(classes.Any(a => classes.Any(b => a != b && a.Bounds.IntersectsWith(b.Bounds))));
+            Assert.Single(classes.Select(x => x.Bounds.Y).Distinct());
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using ElleRen.Controls.FormattedTextEditor;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.DiagramItems.SysML2.BuildingBlocks;
@@ -26,6 +27,14 @@ public partial class DialogCommandCatalog
 
     public static readonly CommandDefinition DeleteFromProject = SameAs(nameof(DeleteFromProject), DeleteSelectedElementsFromProject);
     public static readonly CommandDefinition DeleteWithRelations = SameAs(nameof(DeleteWithRelations), CommandCatalog.SmartDeleteWithRelations);
+
+    // The position and size boxes of the selected elements.
+    public static readonly CommandDefinition ElementX = SameAs(nameof(ElementX), CommandCatalog.SetX);
+    public static readonly CommandDefinition ElementY = SameAs(nameof(ElementY), CommandCatalog.SetY);
+    public static readonly CommandDefinition ElementWidth = SameAs(nameof(ElementWidth), CommandCatalog.SetWidth);
+    public static readonly CommandDefinition ElementHeight = SameAs(nameof(ElementHeight), CommandCatalog.SetHeight);
+    public static readonly CommandDefinition ReverseRelationship = new(Default, nameof(ReverseRelationship),
+        x => x.GetSelectedElements().OfType<Core.DiagramItems.Concrete.ConcreteRelation>().ToList() is { Count: > 0 } relations ? new Core.Commands.ReverseRelationCommand(relations) : null);
 
     // The diagram's layers: the active one, or all of them.
     public static readonly CommandDefinition AddLayer = new(Default, nameof(AddLayer), x => x.Diagram == null ? null : new Core.Commands.AddLayerCommand(x.Diagram));
@@ -71,7 +80,7 @@ public partial class DialogCommandCatalog
     }
 
     /// <summary>
-    /// The layout is laid out from the top left corner of the elements it arranges.
+    /// The layouts that place from a target area start at the top left corner of the elements they arrange.
     /// </summary>
     private static CommandDefinition AutoLayout(string name, AutoLayoutType type)
     {
