@@ -1,6 +1,8 @@
 using ElleRen.Core.CustomLists;
 using ElleRen.Core.Importing.Data;
 using ElleRen.Core.Importing.Data.MySql;
+using ElleRen.Dialogs.Importing.Databases;
+using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using Xunit;
 
@@ -39,6 +41,37 @@ namespace Tests.CoreServices
             {
                 Execute("DROP TABLE " + orders + ", " + customers + ";");
             }
+        }
+
+        /// <summary>
+        /// The connection chooser's edit button opens the MySQL dialog for a MySQL connection; the server,
+        /// database and login typed there (no port) make the connection that opens the schema.
+        /// </summary>
+        [Fact]
+        public void MySqlDialogOfTheConnectionChooserBuildsTheConnection()
+        {
+            Tests.Program.MainWindowTests.StartBehindTheChecks();
+            using var host = new Form();
+            var chooser = new ConnectionControl { Dock = DockStyle.Top };
+            host.Controls.Add(chooser);
+            using var user = new System.Windows.Forms.Timer { Interval = 200 };
+            user.Tick += (s, e) => Application.OpenForms.OfType<MySqlDatabaseSelectionForm>().ToList().ForEach(dialog =>
+            {
+                user.Stop();
+                dialog.Controls["serverNameTextBox"].Text = "localhost";
+                dialog.Controls["databaseNameTextBox"].Text = "elleren_test";
+                dialog.Controls["userTextBox"].Text = "elleren";
+                dialog.Controls["passwordTextBox"].Text = "elleren";
+                ((Button)dialog.Controls["okButton"]).PerformClick();
+            });
+            host.Show();
+            chooser.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDownList).SelectedItem = ConnectionStringType.MySql;
+            user.Start();
+            chooser.Controls.OfType<Button>().Single().PerformClick();
+
+            Assert.Equal(ConnectionStringType.MySql, chooser.ConnectionString.Type);
+            Assert.Equal(Connection + ";", chooser.ConnectionString.FullString);
+            Assert.Equal("elleren_test", DatabaseDefinition.CreateDatabaseDefinition(chooser.GetDatabase()).Name);
         }
 
         static void Execute(string sql)

@@ -1412,6 +1412,18 @@ namespace ElleRen.Core.DiagramItems.Uml;
 
         public ConcreteUmlForkJoin(global::ElleRen.Core.DiagramItems.UmlObjects.UmlForkJoin item, RectangleF bounds) : base(item, bounds) { }
 
+        // 020's fork/join: a solid bar in the border colour, no text or separate background.
+        public override void Draw(DiagramDrawer drawer, DrawingParameters param)
+        {
+            if (param.IsSelected)
+                drawer.DrawRectangle(drawer.SelectionPen, Bounds);
+            if (param.IsHover)
+                drawer.DrawRectangle(drawer.HoverPen, Bounds);
+            drawer.DrawRectangleShadow(this, Style, Bounds);
+            using (var brush = new SolidBrush(Style.Border.BorderColor))
+                drawer.FillRectangle(brush, Bounds);
+        }
+
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
 
@@ -1946,6 +1958,24 @@ namespace ElleRen.Core.DiagramItems.Uml;
         public ConcreteUmlNaryAssociation(global::ElleRen.Core.DiagramItems.Uml.UmlNaryAssociation item) : base(item) { }
 
         public ConcreteUmlNaryAssociation(global::ElleRen.Core.DiagramItems.Uml.UmlNaryAssociation item, RectangleF bounds) : base(item, bounds) { }
+
+        // 020's n-ary association: a diamond through the midpoints of the four sides, clockwise from the top.
+        public override void Draw(DiagramDrawer drawer, DrawingParameters param)
+        {
+            var borderPath = new System.Drawing.Drawing2D.GraphicsPath();
+            borderPath.AddPolygon(new[] { new PointF(Bounds.X + Bounds.Width / 2, Bounds.Y), new PointF(Bounds.Right, Bounds.Y + Bounds.Height / 2),
+                new PointF(Bounds.X + Bounds.Width / 2, Bounds.Bottom), new PointF(Bounds.X, Bounds.Y + Bounds.Height / 2) });
+            if (param.IsSelected)
+                drawer.DrawPath(drawer.SelectionPen, borderPath);
+            if (param.IsHover)
+                drawer.DrawPath(drawer.HoverPen, borderPath);
+            drawer.DrawPathShadow(Style, borderPath, Bounds);
+            drawer.DrawPathBackground(Style, borderPath, Bounds);
+            drawer.DrawPathBorder(Style, borderPath, Bounds);
+        }
+
+        // a point on the diamond's border, as Core's other diamonds find it
+        public override Point GetPointOnBorder(double perimeterPosition) => PathUtils.GetPointOnDiamond(Bounds, perimeterPosition);
 
         public override void SaveDetails(SimXmlWriter sxw) { }
     }

@@ -3,6 +3,7 @@ using GarreTix.Localization;
 using System;
 using System.Text;
 using System.Windows.Forms;
+using ElleRen.Core.CustomLists;
 
 namespace ElleRen.Dialogs.Importing.Databases
 {
@@ -10,13 +11,13 @@ namespace ElleRen.Dialogs.Importing.Databases
     {
         #region Fields
 
-        private string connectionString;
+        private ConnectionString connectionString;
 
         #endregion
 
         #region Properties
 
-        public string ConnectionString
+        public ConnectionString ConnectionString
         {
             get { return connectionString; }
             set { connectionString = value; }
@@ -41,7 +42,7 @@ namespace ElleRen.Dialogs.Importing.Databases
         /// </summary>
         private void okButton_Click(object sender, EventArgs e)
         {
-            connectionString = GetCurrentConnectionString();
+            connectionString = new ConnectionString(ConnectionStringType.MySql, "", GetCurrentConnectionString(), true);
         }
 
         /// <summary>
