@@ -9,7 +9,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using ElleRen.CustomDiagramCreation.PropertyEditors;
 
 namespace ElleRen.Dialogs.Properties
 {

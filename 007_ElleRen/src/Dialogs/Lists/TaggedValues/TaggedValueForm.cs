@@ -5,7 +5,6 @@ using GarreTix.Localization;
 using GarreTix.Localization.Special;
 using ElleRen.Core.Projecting.TaggedValues;
 using ElleRen.Dialogs.Pickers;
-using ElleRen.CustomDiagramCreation.PropertyEditors;
 
 namespace ElleRen.Dialogs.Lists.TaggedValues
 {
