@@ -65,6 +65,27 @@ namespace Tests.CoreModel
         }
 
         /// <summary>
+        /// An element nested in a container (a class in a package) is in that container again when
+        /// the project is opened.
+        /// </summary>
+        [Fact]
+        public void NestedElementIsInItsContainerAgainWhenTheProjectIsOpened()
+        {
+            var (project, _, diagram) = NewProject();
+            var package = new ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlPackage(new ElleRen.Core.DiagramItems.Uml.UmlPackage(project, "Sales")) { Bounds = new RectangleF(0, 0, 400, 300) };
+            project.Execute(new CreateCommand(package, diagram, ElementProjectVisibility.Project));
+            AddClass(project, diagram, "Order", new RectangleF(20, 40, 120, 80)).Container = package;
+
+            string path = Path.Combine(Path.GetTempPath(), "project-" + System.Guid.NewGuid() + ".simp");
+            new SimXmlWriter(project, ImageSaveType.EmbedImage).Save(path);
+            Project read = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path)).Load();
+            File.Delete(path);
+
+            var readClass = Assert.Single(Assert.Single(Assert.Single(read.Folders).Diagrams).AllElements.OfType<ConcreteUmlClass>());
+            Assert.Equal("Sales", Assert.IsType<ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlPackage>(readClass.Container).ModelElement.Name);
+        }
+
+        /// <summary>
         /// A graphic dropped on a diagram stands as a custom shape; the project file keeps its
         /// graphic. The position check puts an element lying off the canvas back on it and leaves
         /// the others where they are.

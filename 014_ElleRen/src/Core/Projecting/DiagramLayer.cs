@@ -124,6 +124,7 @@ namespace ElleRen.Core.Projecting
             layer.Visible = (string)elem.Attribute("visible") != "false";
             layer.Enabled = (string)elem.Attribute("enabled") != "false";
             layer.Locked = (string)elem.Attribute("locked") == "true";
+            var containers = new List<(IConcreteDiagramElement Element, string Container)>();
             foreach (XElement elementXml in elem.Elements("element"))
             {
                 IModelElement model = diagram.Project?.GetModelElementById((string)elementXml.Attribute("model"), false);
@@ -131,6 +132,14 @@ namespace ElleRen.Core.Projecting
                 IConcreteDiagramElement element = model.CreateDiagramElement();
                 element.LoadLayout(elementXml);
                 layer.AddElement(element);
+                containers.Add((element, (string)elementXml.Attribute("container")));
+            }
+            // Nested elements go back into the containers that SaveLayoutAttributes named.
+            foreach (var (element, container) in containers.Where(x => x.Container != null))
+            {
+                IConcreteDiagramElement found = layer.elements.FirstOrDefault(x => x.Iid == container);
+                if (found != null)
+                    element.SetContainer(found, true);
             }
             return layer;
         }
