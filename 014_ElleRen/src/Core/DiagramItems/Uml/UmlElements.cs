@@ -1042,6 +1042,9 @@ namespace ElleRen.Core.DiagramItems.Uml;
 
         public ConcreteUmlConditionalNode(global::ElleRen.Core.DiagramItems.UmlObjects.UmlConditionalNode item, RectangleF bounds) : base(item, bounds) { }
 
+        /// <summary>High enough for the three activity regions that its tool nests in it, each at least 40 high.</summary>
+        public override RectangleF GetDefaultBounds() => new RectangleF(0, 0, 100, 120);
+
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
 
@@ -1874,6 +1877,9 @@ namespace ElleRen.Core.DiagramItems.Uml;
         public ConcreteUmlLoopNode(global::ElleRen.Core.DiagramItems.Uml.UmlLoopNode item) : base(item) { }
 
         public ConcreteUmlLoopNode(global::ElleRen.Core.DiagramItems.Uml.UmlLoopNode item, RectangleF bounds) : base(item, bounds) { }
+
+        /// <summary>High enough for the three activity regions that its tool nests in it, each at least 40 high.</summary>
+        public override RectangleF GetDefaultBounds() => new RectangleF(0, 0, 100, 120);
 
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
