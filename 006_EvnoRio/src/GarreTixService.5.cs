@@ -118,7 +118,7 @@ public partial class GarreTixService : IGarreTixService
         }
         List<LockDefinition> result = projectSession.LockManager
             .GetLocks()
-            .Where(x => x.ValidToTimestamp <= 0)
+            .Where(x => x.ValidToTimestamp > 0)
             .Select(x => new LockDefinition(x))
             .ToList();
         return result;

@@ -95,6 +95,8 @@ namespace EvnoRio
         private void SaveMessages()
         {
             var fileNameForSave = this.messagesFileName + ".saving";
+            // a new server's repository folder exists only once something else has been saved in it
+            Directory.CreateDirectory(Path.GetDirectoryName(fileNameForSave));
 
             // Save the file
             using (var writer = new System.Xml.XmlTextWriter(fileNameForSave, Encoding.UTF8))

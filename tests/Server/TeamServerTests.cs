@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -14,7 +15,16 @@ using GarreTix.Controls.Login;
 using EvnoRio;
 using EvnoRio.Gui.Forms.Users;
 using EvnoRio.Service.Properties;
+using GarreTix.Controls.EnhancedList;
 using GarreTix.Controls.FastGrid;
+using EvnoRio.Gui;
+using EvnoRio.Gui.Forms.Locks;
+using EvnoRio.Gui.Forms.Logs;
+using EvnoRio.Gui.Forms.Messages;
+using EvnoRio.Gui.Forms.Repository;
+using ActionType = ElleRen.Core.GarreTixServiceReference.ActionType;
+using SolutionDefinition = ElleRen.Core.GarreTixServiceReference.SolutionDefinition;
+using Grpc.Core;
 using Xunit;
 
 namespace Tests.Server
@@ -50,21 +60,156 @@ namespace Tests.Server
                 Assert.False(client.IsLoggedIn);
         }
 
+        static IEnumerable<Control> All(Control control) => control.Controls.Cast<Control>().SelectMany(child => All(child).Prepend(child));
+
+        static List<T> Rows<T>(Control view) => All(view).OfType<FastGrid>().Single().Data.Rows.Select(x => x.Tag).OfType<T>().ToList();
+
+        static int RowOf(Control view, Func<object, bool> match) => All(view).OfType<FastGrid>().Single().Data.Rows.ToList().FindIndex(x => match(x.Tag));
+
+        /// <summary>A second session of the administrator, as another client of the server holds it.</summary>
+        (GarreTixGrpcService.GarreTixGrpcServiceClient, Metadata) OtherSession()
+        {
+            var service = new GarreTixGrpcService.GarreTixGrpcServiceClient(new Channel("127.0.0.1:" + server.Port, ChannelCredentials.Insecure));
+            string token = service.Login(new LoginRequest { Login = "admin", PasswordHash = "SimAdmin123", AllowAdmin = true }).ResponseData;
+            return (service, new Metadata { { "token", token } });
+        }
+
+        static byte[] ProjectFile(string name)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".simp");
+            new SimXmlWriter(new Project(name), ImageSaveType.EmbedImage).Save(file);
+            return File.ReadAllBytes(file);
+        }
+
         [Fact]
-        public void UserChangedOnTheServerIsListedByUsersViewAndANewOneNeedsALicence()
+        public void ServerConsoleLogsInWithTheProgramsServerSettingsAndShowsUsersLicencesAndRepository()
+        {
+            using (GarreTixClient client = Connect("admin", "SimAdmin123"))
+                client.AddSolution("Console", "");
+            var rows = new Dictionary<string, List<object>>();
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().ToList().ForEach(form =>
+            {
+                if (form is LoginForm login)
+                {
+                    login.Controls.OfType<TextBox>().Single(x => x.UseSystemPasswordChar).Text = "SimAdmin123";
+                    login.DialogResult = DialogResult.OK;
+                }
+                else if (form is ServerConsoleForm console)
+                {
+                    // each view is refreshed when its tab is shown
+                    var tabs = console.Controls.OfType<TabControl>().Single();
+                    foreach (TabPage page in tabs.TabPages)
+                    {
+                        tabs.SelectedTab = page;
+                        rows[page.Text] = Rows<object>(page);
+                    }
+                    console.Close();
+                }
+            });
+            timer.Start();
+            // EvnoRio.Gui.exe's start, with the arguments that ServerConsoleAction hands it from the program's server settings
+            typeof(ServerConsoleForm).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "srvadr=127.0.0.1:" + server.Port, "srvdns=", "srvspn=", "srvupn=", "srvcto=10", "srvdcs=65536" } });
+
+            Assert.Contains(rows["Users"].OfType<UserDefinition>(), x => x.Login == "admin");
+            // the server holds no licence file: the first commit has none
+            Assert.Empty(rows["Licenses"]);
+            Assert.Contains(rows["Repository"].OfType<SolutionDefinition>(), x => x.Name == "Console");
+        }
+
+        [Fact]
+        public void UserEditedInUsersViewIsChangedOnTheServerAndANewOneNeedsALicence()
+        {
+            using (GarreTixClient client = Connect("admin", "SimAdmin123"))
+            using (var view = new UsersView { Client = client })
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                view.UpdateView();
+                All(view).OfType<FastGrid>().Single().CurrentRowIndex = RowOf(view, x => (x as UserDefinition)?.Login == "admin");
+                // in the user's form the administrator changes the description and grants a right
+                timer.Tick += (s, e) => Application.OpenForms.OfType<UserForm>().ToList().ForEach(form =>
+                {
+                    All(form).Single(x => x.Name == "descriptionTextBox").Text = "Changed by the console";
+                    All(form).OfType<EnhancedListBox>().Single().Items.Single(x => Equals(x.Tag, ActionType.SendMessage)).IsChecked = true;
+                    ((Button)form.AcceptButton).PerformClick();
+                });
+                timer.Start();
+                view.Controls.OfType<ToolStrip>().Single().Items["editUserToolStripButton"].PerformClick();
+
+                UserDefinition admin = client.GetUsers(false).Single(x => x.Login == "admin");
+                Assert.Equal("Changed by the console", admin.Description);
+                Assert.Contains((int)ActionType.SendMessage, admin.AllowedActions);
+                Assert.Equal("Changed by the console", Rows<UserDefinition>(view).Single(x => x.Login == "admin").Description);
+                // a new user needs one of the server's licences, and this server holds none
+                Assert.False(client.SetUser(new UserDefinition { Name = "Ann", Login = "ann", PasswordHash = "secret" }));
+            }
+        }
+
+        [Fact]
+        public void LockTakenInAProjectIsListedByLocksViewUntilItIsReleased()
         {
             using (GarreTixClient client = Connect("admin", "SimAdmin123"))
             {
-                // as UserForm hands it on: the user's fields without the password
-                UserDefinition admin = client.GetUsers(false).Single(x => x.Login == "admin");
-                client.SetUser(new UserDefinition { Id = admin.Id, Name = admin.Name, Login = admin.Login, Description = "Changed by the console" });
-                // a new user needs one of the server's licences, and this server holds none
-                client.SetUser(new UserDefinition { Name = "Ann", Login = "ann", PasswordHash = "secret" });
-                using (var view = new UsersView { Client = client })
+                client.AddSolution("Locks", "");
+                string id = client.UploadProject("Locks", "Plan.simp", null, ProjectFile("Plan")).Result;
+                client.OpenProject(id).Wait();
+                using var view = new LocksView { Client = client };
+                List<ElleRen.Core.Client.LockDefinition> Listed()
                 {
+                    // the view asks the server for each open project's locks, and fills its rows as the answers come
                     view.UpdateView();
-                    var rows = view.Controls.OfType<FastGrid>().Single().Data.Rows.Select(x => x.Tag).OfType<UserDefinition>().ToList();
-                    Assert.Equal("Changed by the console", Assert.Single(rows).Description);
+                    for (int i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                    return Rows<ElleRen.Core.Client.LockDefinition>(view);
+                }
+                // another session locks an element while it edits it
+                var (other, token) = OtherSession();
+                Assert.Equal(1, other.LockModelElements(new LockModelElementsRequest { ProjectId = id, ElementIds = { "element" } }, token).ResponseData);
+                Assert.Equal("element", Assert.Single(Listed()).ObjectId);
+                // as the lock panel's release button does
+                System.Threading.Tasks.Task.Run(() => client.ReleaseLocks(new[] { "element" })).Wait();
+                Assert.Empty(Listed());
+            }
+        }
+
+        [Fact]
+        public void LogViewShowsTheServersLogAndMessagesViewTheMessagesSent()
+        {
+            using (GarreTixClient client = Connect("admin", "SimAdmin123"))
+            using (var log = new LogView { Client = client })
+            using (var messages = new MessagesView { Client = client })
+            {
+                var (other, token) = OtherSession();
+                other.SendMessage(new SendMessageRequest { Text = "Hello", ProjectId = "", UserId = client.UserId }, token);
+                log.UpdateView();
+                messages.UpdateView();
+                Assert.Contains(Rows<LogItemDefinition>(log), x => x.Type == (int)EvnoRio.Model.LogItemType.Message && x.Text == "Hello");
+                Assert.Equal(1, Assert.Single(Rows<UserMessageInfo>(messages)).MessageCount);
+            }
+        }
+
+        [Fact]
+        public void RepositoryBrowserOpensASolutionAndHandsOnTheProjectChosenInIt()
+        {
+            using (GarreTixClient client = Connect("admin", "SimAdmin123"))
+            {
+                client.AddSolution("Browse", "");
+                string id = client.UploadProject("Browse", "Plan.simp", null, ProjectFile("Plan")).Result;
+                // as OpenServerProjectAction opens it
+                using (var form = new RepositoryBrowserForm(client) { Filter = "Projects|*.simp", AllowOpenOffline = true, AllowLockFile = true })
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    // the user opens the solution, then picks the project in it and confirms
+                    timer.Tick += (s, e) =>
+                    {
+                        FastGrid grid = All(form).OfType<FastGrid>().Single();
+                        grid.CurrentRowIndex = RowOf(form, x => (x as SolutionDefinition)?.Name == "Browse" || (x as ListedProject)?.Id == id);
+                        // what a double click on the row does
+                        if (!All(form).OfType<RepositoryBrowserControl>().Single().OpenSelectedFolder())
+                            ((Button)form.AcceptButton).PerformClick();
+                    };
+                    timer.Start();
+                    Assert.Equal(DialogResult.OK, form.ShowDialog());
+                    Assert.Equal(id, form.SelectedProject?.Id);
                 }
             }
         }
