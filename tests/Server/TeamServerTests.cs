@@ -82,7 +82,7 @@ namespace Tests.Server
         }
 
         [Fact]
-        public void ServerConsoleLogsInWithTheProgramsServerSettingsAndShowsUsersLicencesAndRepository()
+        public void ServerConsoleLogsInToTheServerItIsStartedWithAndShowsUsersLicencesAndRepository()
         {
             using (GarreTixClient client = Connect("admin", "SimAdmin123"))
                 client.AddSolution("Console", "");
