@@ -104,7 +104,10 @@ public class RepositoryBrowserForm : EnhancedForm
     public string? SelectedFileName =>
         nameTextBox.Text.Trim() + (nameTextBox.Text.Trim().EndsWith(SelectedExtension!) ? "" : SelectedExtension);
 
-    public IRepositoryPath? SelectedFile => repositoryBrowser.CombinePath(currentPath, nameTextBox.Text);
+    /// <summary>
+    /// The file that Save writes: the name with the filter's extension, in the current folder.
+    /// </summary>
+    public IRepositoryPath? SelectedFile => repositoryBrowser.CombinePath(currentPath, SelectedFileName);
 
     /// <summary>
     /// ApplyLocalization must run before InitializeGrid, which reads the localizer for the column

@@ -54,6 +54,7 @@ using ElleRen.DiagramControl.Tools;
 using ElleRen.ErrorHandling;
 using ElleRen.Portable;
 using ElleRen.Properties;
+using ThirdPartyRepositoryBrowser.Core;
 using ElleRen.Toolbox;
 using ElleRen.Types;
 using ElleRen.UserFeedback;
@@ -577,7 +578,8 @@ namespace ElleRen
 			LoadDefaultElementSettings();
 			LoadGlobalSettings();
 			// Registered here, so it also catches saves made after startup. Each save copies the
-			// edition, the user name and the style set back into ApplicationInfo.
+			// edition, the user name and the style set back into ApplicationInfo, and the SharePoint
+			// settings into the plug-in's configuration.
 			Settings.Default.SettingsSaving += new SettingsSavingEventHandler(Default_SettingsSaving);
 			ClearUpdateDirectory();
 			CreateUserProfile();
@@ -618,9 +620,17 @@ namespace ElleRen
 			return null;
 		}
 
+		/// <summary>
+		/// The SharePoint plug-in that opens and saves SharePoint paths gets the program's SharePoint
+		/// settings, as SaveToSharepointAction hands them to its dialog.
+		/// </summary>
 		public static void InitializeRepositoryBrowsers()
 		{
-
+			RepositoryConfiguration config = new RepositoryConfiguration();
+			config.SetValue("Domain", Settings.Default.SharepointDomain);
+			config.SetValue("UserName", Settings.Default.SharepointUser);
+			config.SetValue("Password", CryptoUtils.TryDecryptString(Settings.Default.SharepointPassword));
+			ApplicationProfile.Default.RepositoryConfigurations[PathKind.Sharepoint] = config;
 		}
 
 		/// <summary>
@@ -720,6 +730,7 @@ namespace ElleRen
 			ApplicationInfo.UserFirstName = Settings.Default.UserFirstName;
 			ApplicationInfo.UserLastName = Settings.Default.UserLastName;
 			ApplicationInfo.DefaultProjectStyleSet = Settings.Default.DefaultProjectStyle;
+			InitializeRepositoryBrowsers();
 		}
 
 

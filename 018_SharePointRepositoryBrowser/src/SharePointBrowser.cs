@@ -217,6 +217,11 @@ public class SharePointBrowser : IRepositoryBrowser
     /// </summary>
     public IRepositoryPath CombinePath(IRepositoryPath path, string name)
     {
+        // A library's path holds its list id: its files stand in the library's root folder.
+        if (((SharePointPath) path).Type == SharePointPathType.List)
+        {
+            path = client.GetListRootFolder(path.Id);
+        }
         StringBuilder sb = new StringBuilder();
         sb.Append( path.Id);
         if (sb[sb.Length - 1] != '/')

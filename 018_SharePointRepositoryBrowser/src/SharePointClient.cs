@@ -135,7 +135,7 @@ public class SharePointClient : IDisposable
         return true;
     }
 
-    private IRepositoryPath GetListRootFolder(string listId)
+    internal IRepositoryPath GetListRootFolder(string listId)
     {
         // The id must be a GUID string; otherwise Guid.Parse throws FormatException.
         List oList = context.Web.Lists.GetById(Guid.Parse(listId));
