@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -10,8 +11,8 @@ using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Projecting;
+using ElleRen.Dialogs.Settings;
 using ElleRen.RibbonDefinition;
-using GarreTix.Common.Utils;
 using Tests.Program;
 using ThirdPartyRepositoryBrowser.Forms;
 using Xunit;
@@ -31,12 +32,9 @@ namespace Tests.SharePoint
             ApplicationPaths.Instance.ExePath = AppDomain.CurrentDomain.BaseDirectory;
             string site = Path.Combine(Path.GetTempPath(), "spp-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(site, "Documents"));
-            // the SharePoint settings as the options dialog saves them
+            // no SharePoint settings yet: the action asks for them in the options dialog
             var settings = ElleRen.Properties.Settings.Default;
-            settings.SharepointDomain = site;
-            settings.SharepointUser = "user";
-            settings.SharepointPassword = CryptoUtils.EncryptString("secret");
-            settings.Save();
+            settings.SharepointDomain = settings.SharepointUser = settings.SharepointPassword = "";
             try
             {
                 GarreTixPath saved;
@@ -44,17 +42,26 @@ namespace Tests.SharePoint
                 {
                     mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
                     mainForm.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
-                    // in the browser dialog the user opens the library, names the project and saves
+                    // the user names the site (the stand-in's folder) in the options dialog, then in the
+                    // browser dialog opens the library, names the project and saves
                     using var timer = new System.Windows.Forms.Timer { Interval = 200 };
                     timer.Tick += (s, e) =>
                     {
-                        var dialog = Application.OpenForms.OfType<RepositoryBrowserForm>().FirstOrDefault();
-                        if (dialog == null)
-                            return;
-                        timer.Stop();
-                        dialog.CurrentPath = dialog.RepositoryBrowser.GetRootFolders().Single(x => x.Name == "Documents").Path;
-                        dialog.Controls.Find("nameTextBox", true)[0].Text = "model";
-                        ((Button)dialog.AcceptButton).PerformClick();
+                        foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                        {
+                            if (form is NewOptionsForm options)
+                            {
+                                options.ApplySettingValues(new Dictionary<string, object> { ["SharepointDomain"] = site, ["SharepointUser"] = "user" });
+                                ((Button)options.Controls.Find("okButton", true)[0]).PerformClick();
+                            }
+                            else if (form is RepositoryBrowserForm dialog)
+                            {
+                                timer.Stop();
+                                dialog.CurrentPath = dialog.RepositoryBrowser.GetRootFolders().Single(x => x.Name == "Documents").Path;
+                                dialog.Controls.Find("nameTextBox", true)[0].Text = "model";
+                                ((Button)dialog.AcceptButton).PerformClick();
+                            }
+                        }
                     };
                     timer.Start();
                     new SaveToSharepointAction(new CommandContext(mainForm.ApplicationProcessor)).Perform();

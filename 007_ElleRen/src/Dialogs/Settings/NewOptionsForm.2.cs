@@ -676,6 +676,9 @@ namespace ElleRen.Dialogs.Settings
             AddSettingProcessor(GoogleApiKeySetting, x => CryptoUtils.TryDecryptString(x.GoogleApiKey), (x, v) => x.GoogleApiKey = CryptoUtils.EncryptString(v));
             AddSettingProcessor(GoogleApiTimeoutSetting, x => x.GoogleApiTimeout, (x, v) => x.GoogleApiTimeout = v);
             AddSettingProcessor(GoogleApiModelSetting, x => x.GoogleApiModel, (x, v) => x.GoogleApiModel = v);
+            AddSettingProcessor("SharepointDomain", x => x.SharepointDomain, (x, v) => x.SharepointDomain = v);
+            AddSettingProcessor("SharepointUser", x => x.SharepointUser, (x, v) => x.SharepointUser = v);
+            AddSettingProcessor("SharepointPassword", x => CryptoUtils.TryDecryptString(x.SharepointPassword), (x, v) => x.SharepointPassword = CryptoUtils.EncryptString(v));
 
             #endregion
 

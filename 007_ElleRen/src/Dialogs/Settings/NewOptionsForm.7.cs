@@ -112,7 +112,7 @@ namespace ElleRen.Dialogs.Settings
             NewGroup(groups, "NewElementsGroup").AddFields(
                 EnumChoice<ElementProjectVisibility>(DefaultRepositoryLevelSetting),
                 EnumChoice<LineStyle>(DefaultLineStyleSetting),
-                Check(ConnectorsAutoPath),
+                EnumChoice<AutoPathType>(ConnectorsAutoPath),
                 new TextField(DefaultElementVisibilitySetting, DefaultElementVisibilitySetting),
                 new TextField(DefaultAttributeVisibilitySetting, DefaultAttributeVisibilitySetting),
                 new TextField(DefaultOperationVisibilitySetting, DefaultOperationVisibilitySetting),
@@ -191,6 +191,11 @@ namespace ElleRen.Dialogs.Settings
                 new PasswordField(GoogleApiKeySetting, GoogleApiKeySetting),
                 new NumericField(GoogleApiTimeoutSetting, GoogleApiTimeoutSetting, "s"),
                 new TextField(GoogleApiModelSetting, GoogleApiModelSetting));
+            // the settings SaveToSharepointAction asks for when it opens this page
+            NewGroup(groups, "Sharepoint").AddFields(
+                new TextField("SharepointDomain", "SharepointDomain"),
+                new TextField("SharepointUser", "SharepointUser"),
+                new PasswordField("SharepointPassword", "SharepointPassword"));
             foreach (string provider in new[] { "SmartDesignerPrimary", "SmartDesignerSecondary" })
             {
                 NewGroup(groups, provider).AddFields(
