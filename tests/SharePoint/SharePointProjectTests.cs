@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using ElleRen;
 using ElleRen.Actions;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Diagrams.UmlDiagrams;
-using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Settings;
 using ElleRen.RibbonDefinition;
 using Tests.Program;
@@ -73,10 +71,10 @@ namespace Tests.SharePoint
                 }
                 using (var mainForm = new MainForm())
                 {
-                    Task<Project> opening = ProjectHelper.OpenProjectAsync(mainForm, saved);
-                    while (!opening.IsCompleted)
+                    // as the recent projects list opens a project
+                    mainForm.ApplicationProcessor.Execute(DialogCommandCatalog.RecentProjects, new CommandArgument(saved));
+                    for (var wait = Stopwatch.StartNew(); mainForm.Project == null && wait.ElapsedMilliseconds < 20000;)
                         Application.DoEvents();
-                    Assert.Same(opening.Result, mainForm.Project);
                     Assert.IsType<UmlClassDiagram>(Assert.Single(mainForm.Project.GetAllDiagrams()));
                     Assert.Equal(saved, mainForm.Project.Filename);
                 }
