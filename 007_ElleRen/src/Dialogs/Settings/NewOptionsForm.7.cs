@@ -191,6 +191,11 @@ namespace ElleRen.Dialogs.Settings
                 new PasswordField(GoogleApiKeySetting, GoogleApiKeySetting),
                 new NumericField(GoogleApiTimeoutSetting, GoogleApiTimeoutSetting, "s"),
                 new TextField(GoogleApiModelSetting, GoogleApiModelSetting));
+            // the settings SaveToSharepointAction asks for when it opens this page
+            NewGroup(groups, "Sharepoint").AddFields(
+                new TextField("SharepointDomain", "SharepointDomain"),
+                new TextField("SharepointUser", "SharepointUser"),
+                new PasswordField("SharepointPassword", "SharepointPassword"));
             foreach (string provider in new[] { "SmartDesignerPrimary", "SmartDesignerSecondary" })
             {
                 NewGroup(groups, provider).AddFields(
