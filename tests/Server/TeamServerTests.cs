@@ -215,6 +215,37 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void RepositoryBrowserSavesUnderTheNameTypedInTheSolutionOpened()
+        {
+            using (GarreTixClient client = Connect("admin", "SimAdmin123"))
+            {
+                client.AddSolution("Saving", "");
+                // as SaveToServerRepositoryAction opens it
+                using (var form = new RepositoryBrowserForm(client, RepositoryBrowserMode.Save) { Filter = "Projects|*.simp" })
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    // the user opens the solution, then types the project's name and confirms
+                    timer.Tick += (s, e) =>
+                    {
+                        if (form.CurrentPath == "")
+                        {
+                            All(form).OfType<FastGrid>().Single().CurrentRowIndex = RowOf(form, x => (x as SolutionDefinition)?.Name == "Saving");
+                            if (!All(form).OfType<RepositoryBrowserControl>().Single().OpenSelectedFolder())
+                                form.Close();
+                            return;
+                        }
+                        All(form).Single(x => x.Name == "fileNameTextBox").Text = "Shop";
+                        ((Button)form.AcceptButton).PerformClick();
+                    };
+                    timer.Start();
+                    Assert.Equal(DialogResult.OK, form.ShowDialog());
+                    Assert.Equal(PathKind.ServerRepository, form.SelectedPath.Kind);
+                    Assert.Equal("Saving/Shop.simp", form.SelectedPath.NormalizedPath);
+                }
+            }
+        }
+
+        [Fact]
         public void ProgramsClientAsksAgainWhenTheServerRefusesItsSavedLogin()
         {
             // the program's settings point at this server, with a saved login that the server refuses
