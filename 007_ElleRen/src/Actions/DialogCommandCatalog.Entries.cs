@@ -48,6 +48,21 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition TrackChanges = new(Default, nameof(TrackChanges), x => x.Project == null ? null
         : x.Project.TrackedChanges ? new Core.Commands.ChangeTracking.StopTrackingChangesCommand(x.Project) : new Core.Commands.ChangeTracking.TrackChangesCommand(x.Project));
 
+    // The parts that the diagram shows of all its elements, switched on or off.
+    public static readonly CommandDefinition ToggleStereotypesInDiagram = OnDiagram(nameof(ToggleStereotypesInDiagram), d => new Core.Commands.Switching.DiagramParts.StereotypesDiagramSwitchCommand(d));
+    public static readonly CommandDefinition ToggleTemplateParametersInDiagram = OnDiagram(nameof(ToggleTemplateParametersInDiagram), d => new Core.Commands.Switching.DiagramParts.TemplateParametersDiagramSwitchCommand(d));
+    public static readonly CommandDefinition ToggleSequenceNumberInDiagram = OnDiagram(nameof(ToggleSequenceNumberInDiagram), d => new Core.Commands.Switching.DiagramParts.SequenceNumberDiagramSwitchCommand(d));
+    public static readonly CommandDefinition ToggleExtensionPointsInDiagram = OnDiagram(nameof(ToggleExtensionPointsInDiagram), d => new Core.Commands.Switching.DiagramParts.ExtensionPointsDiagramSwitchCommand(d));
+    public static readonly CommandDefinition ToggleFieldDescriptionInDiagram = OnDiagram(nameof(ToggleFieldDescriptionInDiagram), d => new Core.Commands.Switching.DiagramParts.FieldDescriptionDiagramSwitchCommand(d));
+    public static readonly CommandDefinition ToggleAttributeVisibilityInDiagram = OnDiagram(nameof(ToggleAttributeVisibilityInDiagram), d => new Core.Commands.Switching.DiagramParts.AttributeVisibilityDiagramSwitchCommand(d));
+    public static readonly CommandDefinition ToggleOperationVisibilityInDiagram = OnDiagram(nameof(ToggleOperationVisibilityInDiagram), d => new Core.Commands.Switching.DiagramParts.OperationVisibilityDiagramSwitchCommand(d));
+    public static readonly CommandDefinition LockDiagram = OnDiagram(nameof(LockDiagram), d => new Core.Commands.PropertiesCommands.SetDiagramLockedCommand(d, true));
+    public static readonly CommandDefinition UnlockDiagram = OnDiagram(nameof(UnlockDiagram), d => new Core.Commands.PropertiesCommands.SetDiagramLockedCommand(d, false));
+
+    // The selected swimlanes' border and collapsing, each switched from its own state.
+    public static readonly CommandDefinition ToggleSwimlaneClosedBorder = EachSelected<Core.DiagramItems.IConcreteSwimlane>(nameof(ToggleSwimlaneClosedBorder), s => new Core.Commands.PropertiesCommands.SetSwimlaneCloseBorderCommand(s, !s.IsClosed));
+    public static readonly CommandDefinition ToggleCollapsedSwimlane = EachSelected<Core.DiagramItems.IConcreteSwimlane>(nameof(ToggleCollapsedSwimlane), s => new Core.Commands.PropertiesCommands.SetSwimlaneCollapsedCommand(s, !s.IsCollapsed));
+
     // The automatic layouts, of the selected elements or, with none selected, of the whole diagram.
     public static readonly CommandDefinition ForceDirectedLayout = AutoLayout(nameof(ForceDirectedLayout), AutoLayoutType.ForceDirectedLayout);
     public static readonly CommandDefinition SmartLayout = AutoLayout(nameof(SmartLayout), AutoLayoutType.SmartLayout);
@@ -86,6 +101,19 @@ public partial class DialogCommandCatalog
     {
         return new(Default, name, x => x.Diagram == null ? null : AutoLayoutCommands.GetCommand(type, x.Diagram, x.Processor.ContextSelection,
             DiagramMeasure.GetBounds(x.Processor.ContextSelection != null && !x.Processor.ContextSelection.IsEmpty() ? x.Processor.ContextSelection.Elements : x.Diagram.AllElements)));
+    }
+
+    private static CommandDefinition OnDiagram(string name, System.Func<Core.Projecting.Diagram, Command> create)
+    {
+        return new(Default, name, x => x.Diagram == null ? null : create(x.Diagram));
+    }
+
+    /// <summary>
+    /// One command for each selected element of the type, run together.
+    /// </summary>
+    private static CommandDefinition EachSelected<T>(string name, System.Func<T, Command> create)
+    {
+        return new(Default, name, x => x.GetSelectedElements().OfType<T>().Select(create).ToList() is { Count: > 0 } commands ? new CombinedCommand(name, commands) : null);
     }
 
     private static CommandDefinition SysMLFieldVisibility(string name, SysMLVisibilityType visibility)
