@@ -63,6 +63,48 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition ToggleSwimlaneClosedBorder = EachSelected<Core.DiagramItems.IConcreteSwimlane>(nameof(ToggleSwimlaneClosedBorder), s => new Core.Commands.PropertiesCommands.SetSwimlaneCloseBorderCommand(s, !s.IsClosed));
     public static readonly CommandDefinition ToggleCollapsedSwimlane = EachSelected<Core.DiagramItems.IConcreteSwimlane>(nameof(ToggleCollapsedSwimlane), s => new Core.Commands.PropertiesCommands.SetSwimlaneCollapsedCommand(s, !s.IsCollapsed));
 
+    // The kinds of the selected Chen ERD attributes, entities, relationships and participations.
+    public static readonly CommandDefinition SetErdChenAttributeKey = EachSelectedModel<Core.DiagramItems.ErdChen.ErdChenAttribute>(nameof(SetErdChenAttributeKey), e => new Core.Commands.ErdChen.SetErdChenAttributeTypeCommand(e, Core.DiagramItems.ErdChen.ErdChenAttributeType.Key));
+    public static readonly CommandDefinition SetErdChenAttributeWeakKey = EachSelectedModel<Core.DiagramItems.ErdChen.ErdChenAttribute>(nameof(SetErdChenAttributeWeakKey), e => new Core.Commands.ErdChen.SetErdChenAttributeTypeCommand(e, Core.DiagramItems.ErdChen.ErdChenAttributeType.WeakKey));
+    public static readonly CommandDefinition SetErdChenAttributeDerived = EachSelectedModel<Core.DiagramItems.ErdChen.ErdChenAttribute>(nameof(SetErdChenAttributeDerived), e => new Core.Commands.ErdChen.SetErdChenAttributeTypeCommand(e, Core.DiagramItems.ErdChen.ErdChenAttributeType.Derived));
+    public static readonly CommandDefinition SetErdChenAttributeMultiValue = EachSelectedModel<Core.DiagramItems.ErdChen.ErdChenAttribute>(nameof(SetErdChenAttributeMultiValue), e => new Core.Commands.ErdChen.SetErdChenAttributeTypeCommand(e, Core.DiagramItems.ErdChen.ErdChenAttributeType.MultiValue));
+    public static readonly CommandDefinition SetErdChenAttributeStandard = EachSelectedModel<Core.DiagramItems.ErdChen.ErdChenAttribute>(nameof(SetErdChenAttributeStandard), e => new Core.Commands.ErdChen.SetErdChenAttributeTypeCommand(e, Core.DiagramItems.ErdChen.ErdChenAttributeType.Standard));
+    public static readonly CommandDefinition SetErdChenEntityStandard = EachSelectedModel<Core.DiagramItems.ErdChen.ErdChenEntity>(nameof(SetErdChenEntityStandard), e => new Core.Commands.ErdChen.SetErdChenEntityTypeCommand(e, Core.DiagramItems.ErdChen.ErdChenEntityType.Standard));
+    public static readonly CommandDefinition SetErdChenEntityWeak = EachSelectedModel<Core.DiagramItems.ErdChen.ErdChenEntity>(nameof(SetErdChenEntityWeak), e => new Core.Commands.ErdChen.SetErdChenEntityTypeCommand(e, Core.DiagramItems.ErdChen.ErdChenEntityType.Weak));
+    public static readonly CommandDefinition SetErdChenRelationshipStandard = EachSelectedModel<Core.DiagramItems.ErdChen.ErdChenRelationship>(nameof(SetErdChenRelationshipStandard), e => new Core.Commands.ErdChen.SetErdChenRelationshipTypeCommand(e, Core.DiagramItems.ErdChen.ErdChenRelationshipType.Standard));
+    public static readonly CommandDefinition SetErdChenRelationshipWeak = EachSelectedModel<Core.DiagramItems.ErdChen.ErdChenRelationship>(nameof(SetErdChenRelationshipWeak), e => new Core.Commands.ErdChen.SetErdChenRelationshipTypeCommand(e, Core.DiagramItems.ErdChen.ErdChenRelationshipType.Weak));
+    public static readonly CommandDefinition SetErdChenRelationshipAssociativeEntity = EachSelectedModel<Core.DiagramItems.ErdChen.ErdChenRelationship>(nameof(SetErdChenRelationshipAssociativeEntity), e => new Core.Commands.ErdChen.SetErdChenRelationshipTypeCommand(e, Core.DiagramItems.ErdChen.ErdChenRelationshipType.AssociativeEntity));
+    public static readonly CommandDefinition SetErdChenParticipationStandard = EachSelectedModel<Core.DiagramItems.ErdChen.ErdChenParticipation>(nameof(SetErdChenParticipationStandard), e => new Core.Commands.ErdChen.SetErdChenParticipationTypeCommand(e, Core.DiagramItems.ErdChen.ErdChenParticipationType.Mandatory));
+    public static readonly CommandDefinition SetErdChenParticipationOptional = EachSelectedModel<Core.DiagramItems.ErdChen.ErdChenParticipation>(nameof(SetErdChenParticipationOptional), e => new Core.Commands.ErdChen.SetErdChenParticipationTypeCommand(e, Core.DiagramItems.ErdChen.ErdChenParticipationType.Optional));
+    public static readonly CommandDefinition SetErdChenParticipationTotal = EachSelectedModel<Core.DiagramItems.ErdChen.ErdChenParticipation>(nameof(SetErdChenParticipationTotal), e => new Core.Commands.ErdChen.SetErdChenParticipationTypeCommand(e, Core.DiagramItems.ErdChen.ErdChenParticipationType.Total));
+
+    // The direction of the selected SysML flow ports.
+    public static readonly CommandDefinition SetSysMLFlowPortDefault = EachSelectedModel<Core.DiagramItems.SysML.SysMLFlowPort>(nameof(SetSysMLFlowPortDefault), e => new Core.Commands.SysML.SetSysMLFlowPortTypeCommand(e, Core.DiagramItems.SysML.FlowPortType.Default));
+    public static readonly CommandDefinition SetSysMLFlowPortIn = EachSelectedModel<Core.DiagramItems.SysML.SysMLFlowPort>(nameof(SetSysMLFlowPortIn), e => new Core.Commands.SysML.SetSysMLFlowPortTypeCommand(e, Core.DiagramItems.SysML.FlowPortType.In));
+    public static readonly CommandDefinition SetSysMLFlowPortOut = EachSelectedModel<Core.DiagramItems.SysML.SysMLFlowPort>(nameof(SetSysMLFlowPortOut), e => new Core.Commands.SysML.SetSysMLFlowPortTypeCommand(e, Core.DiagramItems.SysML.FlowPortType.Out));
+    public static readonly CommandDefinition SetSysMLFlowPortInOut = EachSelectedModel<Core.DiagramItems.SysML.SysMLFlowPort>(nameof(SetSysMLFlowPortInOut), e => new Core.Commands.SysML.SetSysMLFlowPortTypeCommand(e, Core.DiagramItems.SysML.FlowPortType.InOut));
+    public static readonly CommandDefinition SetSysMLFlowPortConjugated = EachSelectedModel<Core.DiagramItems.SysML.SysMLFlowPort>(nameof(SetSysMLFlowPortConjugated), e => new Core.Commands.SysML.SetSysMLFlowPortTypeCommand(e, Core.DiagramItems.SysML.FlowPortType.Conjugated));
+
+    // The line style of the selected relationships.
+    public static readonly CommandDefinition SetStraightLineStyle = OnRelations(nameof(SetStraightLineStyle), r => new Core.Commands.ChangeLineStyleCommand(r, Core.DiagramItems.LineStyle.Straight));
+    public static readonly CommandDefinition SetRectangularLineStyle = OnRelations(nameof(SetRectangularLineStyle), r => new Core.Commands.ChangeLineStyleCommand(r, Core.DiagramItems.LineStyle.Rectangular));
+    public static readonly CommandDefinition SetObliqueLineStyle = OnRelations(nameof(SetObliqueLineStyle), r => new Core.Commands.ChangeLineStyleCommand(r, Core.DiagramItems.LineStyle.Oblique));
+    public static readonly CommandDefinition SetRoundedRectangularLineStyle = OnRelations(nameof(SetRoundedRectangularLineStyle), r => new Core.Commands.ChangeLineStyleCommand(r, Core.DiagramItems.LineStyle.RoundedRectangular));
+    public static readonly CommandDefinition SetCurveLineStyle = OnRelations(nameof(SetCurveLineStyle), r => new Core.Commands.ChangeLineStyleCommand(r, Core.DiagramItems.LineStyle.Curve));
+    public static readonly CommandDefinition SetSmoothLineStyle = OnRelations(nameof(SetSmoothLineStyle), r => new Core.Commands.ChangeLineStyleCommand(r, Core.DiagramItems.LineStyle.Smooth));
+    public static readonly CommandDefinition SetCircleLineStyle = OnRelations(nameof(SetCircleLineStyle), r => new Core.Commands.ChangeLineStyleCommand(r, Core.DiagramItems.LineStyle.Circle));
+
+    // The locks of the selected relationships' ends.
+    public static readonly CommandDefinition LockStartRelationPoint = OnRelations(nameof(LockStartRelationPoint), r => EndsLock(r, true, Core.DiagramItems.Concrete.RelationPointType.StartPoint));
+    public static readonly CommandDefinition LockEndRelationPoint = OnRelations(nameof(LockEndRelationPoint), r => EndsLock(r, true, Core.DiagramItems.Concrete.RelationPointType.EndPoint));
+    public static readonly CommandDefinition LockBothRelationEnds = OnRelations(nameof(LockBothRelationEnds), r => EndsLock(r, true, Core.DiagramItems.Concrete.RelationPointType.StartPoint, Core.DiagramItems.Concrete.RelationPointType.EndPoint));
+    public static readonly CommandDefinition UnlockBothRelationEnds = OnRelations(nameof(UnlockBothRelationEnds), r => EndsLock(r, false, Core.DiagramItems.Concrete.RelationPointType.StartPoint, Core.DiagramItems.Concrete.RelationPointType.EndPoint));
+
+    // The modifiers of the selected fields, each switched from its own state.
+    public static readonly CommandDefinition AbstractField = EachSelectedField<Core.DiagramItems.Fields.IBasicModifiable>(nameof(AbstractField), f => new Core.Commands.FieldProcessing.SetAbstractFieldCommand(f, !f.IsAbstract));
+    public static readonly CommandDefinition StaticField = EachSelectedField<Core.DiagramItems.Fields.IBasicModifiable>(nameof(StaticField), f => new Core.Commands.FieldProcessing.SetStaticFieldCommand(f, !f.IsStatic));
+    public static readonly CommandDefinition VirtualField = EachSelectedField<Core.DiagramItems.Fields.IBasicModifiable>(nameof(VirtualField), f => new Core.Commands.FieldProcessing.SetVirtualFieldCommand(f, !f.IsVirtual));
+
     // The automatic layouts, of the selected elements or, with none selected, of the whole diagram.
     public static readonly CommandDefinition ForceDirectedLayout = AutoLayout(nameof(ForceDirectedLayout), AutoLayoutType.ForceDirectedLayout);
     public static readonly CommandDefinition SmartLayout = AutoLayout(nameof(SmartLayout), AutoLayoutType.SmartLayout);
@@ -113,7 +155,33 @@ public partial class DialogCommandCatalog
     /// </summary>
     private static CommandDefinition EachSelected<T>(string name, System.Func<T, Command> create)
     {
-        return new(Default, name, x => x.GetSelectedElements().OfType<T>().Select(create).ToList() is { Count: > 0 } commands ? new CombinedCommand(name, commands) : null);
+        return new(Default, name, x => Combined(name, x.GetSelectedElements().OfType<T>().Select(create)));
+    }
+
+    private static CommandDefinition EachSelectedModel<T>(string name, System.Func<T, Command> create)
+    {
+        return new(Default, name, x => Combined(name, x.Processor.GetSelectedModelElements().OfType<T>().Select(create)));
+    }
+
+    private static CommandDefinition EachSelectedField<T>(string name, System.Func<T, Command> create)
+    {
+        return new(Default, name, x => Combined(name, x.Processor.GetSelectedFields(true).OfType<T>().Select(create)));
+    }
+
+    private static CommandDefinition OnRelations(string name, System.Func<System.Collections.Generic.List<Core.DiagramItems.Concrete.ConcreteRelation>, Command> create)
+    {
+        return new(Default, name, x => x.GetSelectedElements().OfType<Core.DiagramItems.Concrete.ConcreteRelation>().ToList() is { Count: > 0 } relations ? create(relations) : null);
+    }
+
+    private static Command EndsLock(System.Collections.Generic.List<Core.DiagramItems.Concrete.ConcreteRelation> relations, bool locked, params Core.DiagramItems.Concrete.RelationPointType[] ends)
+    {
+        return Combined("LockRelationPoints", ends.Select(end => (Command)new Core.Commands.LockRelationPointCommand(relations, end, locked)));
+    }
+
+    private static Command Combined(string name, System.Collections.Generic.IEnumerable<Command> commands)
+    {
+        var list = commands.ToList();
+        return list.Count == 0 ? null : list.Count == 1 ? list[0] : new CombinedCommand(name, list);
     }
 
     private static CommandDefinition SysMLFieldVisibility(string name, SysMLVisibilityType visibility)
