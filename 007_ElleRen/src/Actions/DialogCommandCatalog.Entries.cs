@@ -105,6 +105,30 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition StaticField = EachSelectedField<Core.DiagramItems.Fields.IBasicModifiable>(nameof(StaticField), f => new Core.Commands.FieldProcessing.SetStaticFieldCommand(f, !f.IsStatic));
     public static readonly CommandDefinition VirtualField = EachSelectedField<Core.DiagramItems.Fields.IBasicModifiable>(nameof(VirtualField), f => new Core.Commands.FieldProcessing.SetVirtualFieldCommand(f, !f.IsVirtual));
 
+    // The visibility of the selected elements, and of the selected attributes and operations.
+    public static readonly CommandDefinition Private = EachSelectedModel<Core.DiagramItems.IUmlVisible>(nameof(Private), e => new Core.Commands.FieldProcessing.SetVisibilityCommand(e, global::ElleRen.Types.VisibilityType.Private));
+    public static readonly CommandDefinition Protected = EachSelectedModel<Core.DiagramItems.IUmlVisible>(nameof(Protected), e => new Core.Commands.FieldProcessing.SetVisibilityCommand(e, global::ElleRen.Types.VisibilityType.Protected));
+    public static readonly CommandDefinition Package = EachSelectedModel<Core.DiagramItems.IUmlVisible>(nameof(Package), e => new Core.Commands.FieldProcessing.SetVisibilityCommand(e, global::ElleRen.Types.VisibilityType.Package));
+    public static readonly CommandDefinition Public = EachSelectedModel<Core.DiagramItems.IUmlVisible>(nameof(Public), e => new Core.Commands.FieldProcessing.SetVisibilityCommand(e, global::ElleRen.Types.VisibilityType.Public));
+    public static readonly CommandDefinition PrivateField = FieldVisibility(nameof(PrivateField), global::ElleRen.Types.VisibilityType.Private);
+    public static readonly CommandDefinition ProtectedField = FieldVisibility(nameof(ProtectedField), global::ElleRen.Types.VisibilityType.Protected);
+    public static readonly CommandDefinition PackageField = FieldVisibility(nameof(PackageField), global::ElleRen.Types.VisibilityType.Package);
+    public static readonly CommandDefinition PublicField = FieldVisibility(nameof(PublicField), global::ElleRen.Types.VisibilityType.Public);
+
+    // The layout of the selected containers, and the direction of their stack and flow layouts.
+    public static readonly CommandDefinition SimpleContainerLayout = OnContainers(nameof(SimpleContainerLayout), c => new Core.Commands.Layout.SetContainerLayoutTypeCommand(c, "Simple"));
+    public static readonly CommandDefinition StackContainerLayout = OnContainers(nameof(StackContainerLayout), c => new Core.Commands.Layout.SetContainerLayoutTypeCommand(c, "Stack"));
+    public static readonly CommandDefinition FlowContainerLayout = OnContainers(nameof(FlowContainerLayout), c => new Core.Commands.Layout.SetContainerLayoutTypeCommand(c, "Flow"));
+    public static readonly CommandDefinition TableContainerLayout = OnContainers(nameof(TableContainerLayout), c => new Core.Commands.Layout.SetContainerLayoutTypeCommand(c, "Table"));
+    public static readonly CommandDefinition GridContainerLayout = OnContainers(nameof(GridContainerLayout), c => new Core.Commands.Layout.SetContainerLayoutTypeCommand(c, "Grid"));
+    public static readonly CommandDefinition PyramidContainerLayout = OnContainers(nameof(PyramidContainerLayout), c => new Core.Commands.Layout.SetContainerLayoutTypeCommand(c, "Pyramid"));
+    public static readonly CommandDefinition TreeContainerLayout = OnContainers(nameof(TreeContainerLayout), c => new Core.Commands.Layout.SetContainerLayoutTypeCommand(c, "Tree"));
+    public static readonly CommandDefinition CircularContainerLayout = OnContainers(nameof(CircularContainerLayout), c => new Core.Commands.Layout.SetContainerLayoutTypeCommand(c, "Circular"));
+    public static readonly CommandDefinition SetTopToBottomLayoutDirection = OnContainers(nameof(SetTopToBottomLayoutDirection), c => new Core.Commands.Layout.SetContainerLayoutDirectionCommand(c, Core.DiagramItems.Layouts.FlowDirection.TopToBottom));
+    public static readonly CommandDefinition SetLeftToRightDirection = OnContainers(nameof(SetLeftToRightDirection), c => new Core.Commands.Layout.SetContainerLayoutDirectionCommand(c, Core.DiagramItems.Layouts.FlowDirection.LeftToRight));
+    public static readonly CommandDefinition SetBottomToTopLayoutDirection = OnContainers(nameof(SetBottomToTopLayoutDirection), c => new Core.Commands.Layout.SetContainerLayoutDirectionCommand(c, Core.DiagramItems.Layouts.FlowDirection.BottomToTop));
+    public static readonly CommandDefinition SetRightToLeftDirection = OnContainers(nameof(SetRightToLeftDirection), c => new Core.Commands.Layout.SetContainerLayoutDirectionCommand(c, Core.DiagramItems.Layouts.FlowDirection.RightToLeft));
+
     // The automatic layouts, of the selected elements or, with none selected, of the whole diagram.
     public static readonly CommandDefinition ForceDirectedLayout = AutoLayout(nameof(ForceDirectedLayout), AutoLayoutType.ForceDirectedLayout);
     public static readonly CommandDefinition SmartLayout = AutoLayout(nameof(SmartLayout), AutoLayoutType.SmartLayout);
@@ -182,6 +206,18 @@ public partial class DialogCommandCatalog
     {
         var list = commands.ToList();
         return list.Count == 0 ? null : list.Count == 1 ? list[0] : new CombinedCommand(name, list);
+    }
+
+    private static CommandDefinition FieldVisibility(string name, global::ElleRen.Types.VisibilityType visibility)
+    {
+        return new(Default, name, x => Combined(name, x.Processor.GetSelectedFields(true).Select(f => f is Core.DiagramItems.Fields.AttributeField a
+            ? new Core.Commands.FieldProcessing.SetAttributeVisibilityCommand(a, visibility)
+            : f is Core.DiagramItems.Fields.OperationField o ? (Command)new Core.Commands.FieldProcessing.SetOperationVisibilityCommand(o, visibility) : null).Where(c => c != null)));
+    }
+
+    private static CommandDefinition OnContainers(string name, System.Func<System.Collections.Generic.List<Core.Projecting.ConcreteDiagramElementBase>, Command> create)
+    {
+        return new(Default, name, x => x.GetSelectedElements().Where(e => e.IsContainer).Select(e => e.BaseElement).ToList() is { Count: > 0 } containers ? create(containers) : null);
     }
 
     private static CommandDefinition SysMLFieldVisibility(string name, SysMLVisibilityType visibility)
