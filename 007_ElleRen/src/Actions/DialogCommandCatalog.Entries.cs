@@ -173,6 +173,7 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition HorizontalFunnelLayout = AutoLayout(nameof(HorizontalFunnelLayout), AutoLayoutType.HorizontalFunnelLayout);
     public static readonly CommandDefinition VerticalFunnelLayout = AutoLayout(nameof(VerticalFunnelLayout), AutoLayoutType.VerticalFunnelLayout);
     public static readonly CommandDefinition SpiralLayout = AutoLayout(nameof(SpiralLayout), AutoLayoutType.SpiralLayout);
+    public static readonly CommandDefinition HarmonizeLayout = new(Default, nameof(HarmonizeLayout), x => x.Diagram == null ? null : new HarmonizeLayoutMaker().GetLayoutCommand(x.Diagram, x.Processor.ContextSelection, LayoutArea(x)));
 
     public static readonly CommandDefinition SysMLPrivateField = SysMLFieldVisibility(nameof(SysMLPrivateField), SysMLVisibilityType.Private);
     public static readonly CommandDefinition SysMLProtectedField = SysMLFieldVisibility(nameof(SysMLProtectedField), SysMLVisibilityType.Protected);
@@ -198,8 +199,12 @@ public partial class DialogCommandCatalog
     /// </summary>
     private static CommandDefinition AutoLayout(string name, AutoLayoutType type)
     {
-        return new(Default, name, x => x.Diagram == null ? null : AutoLayoutCommands.GetCommand(type, x.Diagram, x.Processor.ContextSelection,
-            DiagramMeasure.GetBounds(x.Processor.ContextSelection != null && !x.Processor.ContextSelection.IsEmpty() ? x.Processor.ContextSelection.Elements : x.Diagram.AllElements)));
+        return new(Default, name, x => x.Diagram == null ? null : AutoLayoutCommands.GetCommand(type, x.Diagram, x.Processor.ContextSelection, LayoutArea(x)));
+    }
+
+    private static RectangleF LayoutArea(CommandContext x)
+    {
+        return DiagramMeasure.GetBounds(x.Processor.ContextSelection != null && !x.Processor.ContextSelection.IsEmpty() ? x.Processor.ContextSelection.Elements : x.Diagram.AllElements);
     }
 
     private static CommandDefinition OnDiagram(string name, System.Func<Core.Projecting.Diagram, Command> create)
