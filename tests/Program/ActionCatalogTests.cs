@@ -115,5 +115,26 @@ namespace Tests.Program
             Assert.False(classes.Any(a => classes.Any(b => a != b && a.Bounds.IntersectsWith(b.Bounds))));
             Assert.Single(classes.Select(x => x.Bounds.Y).Distinct());
         }
+
+        [Fact]
+        public void TheRibbonsAttributesSwitchFollowsTheFirstSelectedClassForAllAndUndoes()
+        {
+            ApplicationInfo.Edition = ApplicationEdition.Standard;
+            using var mainForm = new MainForm();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            var processor = mainForm.ApplicationProcessor;
+            processor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            var project = mainForm.Project;
+            var classes = new[] { "Order", "Line" }.Select(name => new ConcreteUmlClass(new UmlClass(project, name)) { Bounds = new RectangleF(10, 10, 120, 80) }).ToList();
+            classes.ForEach(x => project.Execute(new CreateCommand(x, processor.ContextDiagram, ElementProjectVisibility.Project)));
+            processor.ContextDiagramEditor.Selection.SelectElements(classes.Cast<IConcreteDiagramElement>().ToList());
+            Assert.True(classes[0].AreAttributesDisplayed);
+
+            // the first selected class shows its attributes: the switch hides them on both, undo shows them again
+            processor.Execute(UIActionCatalog.ToggleAttributes.Command);
+            Assert.All(classes, x => Assert.False(x.AreAttributesDisplayed));
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.All(classes, x => Assert.True(x.AreAttributesDisplayed));
+        }
     }
 }
