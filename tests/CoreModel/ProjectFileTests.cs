@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using ElleRen.Core;
 using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.Uml;
@@ -93,6 +94,43 @@ namespace Tests.CoreModel
             File.Delete(file);
             var readShape = read.GetAllDiagrams().Single().AllElements.OfType<ElleRen.Core.DiagramItems.Drawing.ConcreteCustomShape>().Single();
             Assert.Equal(new Rectangle(0, 0, 40, 20), readShape.ModelElement.CustomShape.GetBounds());
+        }
+
+        /// <summary>
+        /// What an element kind keeps beside its layout (a pool's orientation and closed flag) is
+        /// written with the diagram and read back, and a text item opens with its text; a file whose
+        /// layers hold their elements' layout alone, as written before, still opens with the elements
+        /// where they stood.
+        /// </summary>
+        [Fact]
+        public void ElementDetailsAreSavedWithTheDiagramAndFilesWithoutThemStillOpen()
+        {
+            var project = new Project("Orders");
+            var folder = new Folder(project) { Name = "Process" };
+            project.AddFolder(folder);
+            var diagram = new ElleRen.Core.Diagrams.Bpmn.BpmnCollaborationDiagram(folder) { Name = "Main" };
+            project.Execute(new AddNewDiagramCommand(folder, diagram, false));
+            var pool = new ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnPool(new ElleRen.Core.DiagramItems.Bpmn.BpmnPool(project, "Shop"), new RectangleF(10, 10, 200, 400)) { IsVertical = true, IsClosed = true };
+            project.Execute(new CreateCommand(pool, diagram, ElementProjectVisibility.Project));
+            var note = new ElleRen.Core.DiagramItems.Drawing.TextItem(project, "Note") { Text = "Paid orders only" };
+            project.Execute(new CreateCommand(note.CreateTypedDiagramElement(new RectangleF(300, 10, 100, 40)), diagram, ElementProjectVisibility.Project));
+
+            string path = Path.Combine(Path.GetTempPath(), "project-" + System.Guid.NewGuid() + ".simp");
+            new SimXmlWriter(project, ImageSaveType.EmbedImage).Save(path);
+            var readElements = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path)).Load().GetAllDiagrams().Single().AllElements.ToList();
+            var readPool = readElements.OfType<ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnPool>().Single();
+            Assert.True(readPool.IsVertical);
+            Assert.True(readPool.IsClosed);
+            Assert.Equal("Paid orders only", readElements.OfType<ElleRen.Core.DiagramItems.Drawing.ConcreteTextItem>().Single().ModelElement.Text);
+
+            var file = XDocument.Load(path);
+            foreach (var item in file.Descendants("layer").Elements("item").ToList())
+                item.ReplaceWith(new XElement("element", item.Attributes()));
+            file.Save(path);
+            var oldPool = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path)).Load().GetAllDiagrams().Single().AllElements.OfType<ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnPool>().Single();
+            File.Delete(path);
+            Assert.Equal(new RectangleF(10, 10, 200, 400), oldPool.Bounds);
+            Assert.False(oldPool.IsClosed);
         }
 
         /// <summary>

@@ -117,7 +117,7 @@ namespace ElleRen.Core.ProjectXml
                     var ownElements = (diagramElement.Element("elements")?.Elements("item") ?? Enumerable.Empty<XElement>())
                         .Select(item => LoadModelElement(this, Project, item)).Where(x => x != null).ToList();
                     ownElements.ForEach(Project.RegisterModelElement);
-                    Diagram diagram = Diagram.FromXElement(pair.Key, diagramElement);
+                    Diagram diagram = Diagram.FromXElement(pair.Key, diagramElement, this);
                     if (diagram != null) pair.Key.AddDiagram(diagram);
                     ownElements.ForEach(x => diagram?.AddElementToRepository(x));
                 }
@@ -277,10 +277,12 @@ namespace ElleRen.Core.ProjectXml
                     if (type.IsAbstract || type.ContainsGenericParameters || !typeof(ModelElement).IsAssignableFrom(type)) continue;
                     // TypeName is a constant of each class: it is read from an object whose
                     // constructor has not run.
+                    ModelElement sample;
                     string name;
-                    try { name = ((ModelElement)FormatterServices.GetUninitializedObject(type)).TypeName; }
+                    try { sample = (ModelElement)FormatterServices.GetUninitializedObject(type); name = sample.TypeName; }
                     catch (Exception) { continue; } // a class with no type name of its own (a placeholder) is never written
-                    if (name != null && !types.ContainsKey(name)) types.Add(name, type);
+                    // a null object (the text placeholders) shares its type name with the element it stands for
+                    if (name != null && !sample.IsNullObject && !types.ContainsKey(name)) types.Add(name, type);
                 }
                 elementTypes = types;
             }

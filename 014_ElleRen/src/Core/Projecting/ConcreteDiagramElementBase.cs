@@ -25,6 +25,9 @@ namespace ElleRen.Core.Projecting
             Specification = specification;
         }
 
+        /// <summary>The cloner copies only what has a constructor without parameters: a copied element gets its own handle.</summary>
+        protected ConcreteDiagramElementBase() { }
+
         public IConcreteDiagramElement Specification { get; }
 
         /// <summary>The group whose member this element is, or null.</summary>

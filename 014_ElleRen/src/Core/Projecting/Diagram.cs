@@ -297,10 +297,11 @@ namespace ElleRen.Core.Projecting
 
         /// <summary>
         /// Writes the diagram: its kind, id, name and size, then each layer with its elements'
-        /// places and the ids of their model elements.
+        /// places, their details and the ids of their model elements.
         /// </summary>
-        public void Save(XmlTextWriter xw)
+        public void Save(SimXmlWriter sxw)
         {
+            XmlTextWriter xw = sxw.Writer;
             xw.WriteStartElement("diagram");
             xw.WriteAttributeString("type", TypeName);
             xw.WriteAttributeString("id", Uid);
@@ -323,7 +324,7 @@ namespace ElleRen.Core.Projecting
                 xw.WriteEndElement();
             }
             xw.WriteStartElement("layers");
-            foreach (DiagramLayer layer in layers) layer.Save(xw);
+            foreach (DiagramLayer layer in layers) layer.Save(sxw);
             xw.WriteEndElement();
             SaveOtherData(xw);
             xw.WriteEndElement();
@@ -333,7 +334,7 @@ namespace ElleRen.Core.Projecting
         /// Reads a diagram written by Save: the diagram class is the one whose TypeName the file
         /// names; its elements are made again from their model elements in the project.
         /// </summary>
-        public static Diagram FromXElement(IDiagramOwner owner, XElement elem)
+        public static Diagram FromXElement(IDiagramOwner owner, XElement elem, SimXmlReader reader)
         {
             string type = (string)elem.Attribute("type");
             Type diagramType = FindDiagramType(type);
@@ -359,7 +360,7 @@ namespace ElleRen.Core.Projecting
             {
                 diagram.layers.Clear();
                 foreach (XElement layerElement in layersElement.Elements("layer"))
-                    diagram.layers.Add(DiagramLayer.Load(diagram, layerElement));
+                    diagram.layers.Add(DiagramLayer.Load(reader, diagram, layerElement));
                 if (diagram.layers.Count == 0) diagram.layers.Add(new DiagramLayer(diagram, "Default"));
                 diagram.currentLayer = diagram.layers[0];
                 // Relations name their ends by the ids of elements read with them.

@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Xml;
 using System.Xml.Linq;
+using ElleRen.Core.ProjectXml;
 
 namespace ElleRen.Core.Projecting
 {
@@ -95,30 +96,25 @@ namespace ElleRen.Core.Projecting
             return spatialIndex.Query(OrderedElements, version, area);
         }
 
-        public void Save(XmlTextWriter xw)
+        public void Save(SimXmlWriter sxw)
         {
+            XmlTextWriter xw = sxw.Writer;
             xw.WriteStartElement("layer");
             xw.WriteAttributeString("name", Name ?? "");
             xw.WriteAttributeString("visible", Visible ? "true" : "false");
             xw.WriteAttributeString("enabled", Enabled ? "true" : "false");
             xw.WriteAttributeString("locked", Locked ? "true" : "false");
             foreach (IConcreteDiagramElement element in OrderedElements)
-            {
-                xw.WriteStartElement("element");
-                xw.WriteAttributeString("id", element.Uid);
-                if (element.ModelElement != null) xw.WriteAttributeString("model", element.ModelElement.Uid);
-                element.SaveLayoutAttributes(xw);
-                element.SaveLayout(xw);
-                xw.WriteEndElement();
-            }
+                element.BaseElement.Save(sxw);
             xw.WriteEndElement();
         }
 
         /// <summary>
         /// Reads a layer that Save wrote; each element is made again by its model element, which
-        /// must already be in the project.
+        /// must already be in the project. Its details are read from an "item"; an "element"
+        /// (written before the details were saved) holds its layout alone.
         /// </summary>
-        public static DiagramLayer Load(Diagram diagram, XElement elem)
+        public static DiagramLayer Load(SimXmlReader reader, Diagram diagram, XElement elem)
         {
             DiagramLayer layer = new DiagramLayer(diagram, (string)elem.Attribute("name"));
             layer.Visible = (string)elem.Attribute("visible") != "false";
@@ -131,6 +127,11 @@ namespace ElleRen.Core.Projecting
                 IConcreteDiagramElement element = model.CreateDiagramElement();
                 element.LoadLayout(elementXml);
                 layer.AddElement(element);
+            }
+            foreach (XElement itemXml in elem.Elements("item"))
+            {
+                IConcreteDiagramElement element = ConcreteDiagramElementBase.Load(reader, diagram, itemXml)?.Specification;
+                if (element != null) layer.AddElement(element);
             }
             return layer;
         }

@@ -365,7 +365,7 @@ namespace ElleRen.Core.Projecting
                     (element as ModelElement)?.Save(xw, true);
                 xw.WriteEndElement();
                 xw.WriteStartElement("diagrams");
-                foreach (Diagram diagram in diagrams) diagram.Save(xw);
+                foreach (Diagram diagram in diagrams) diagram.Save(sxw);
                 xw.WriteEndElement();
                 foreach (Folder folder in nestedFolders) folder.Save(sxw, true);
             }
