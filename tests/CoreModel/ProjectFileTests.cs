@@ -98,9 +98,9 @@ namespace Tests.CoreModel
 
         /// <summary>
         /// What an element kind keeps beside its layout (a pool's orientation and closed flag) is
-        /// written with the diagram and read back, and a text item opens with its text; a file whose
-        /// layers hold their elements' layout alone, as written before, still opens with the elements
-        /// where they stood.
+        /// written with the diagram and read back, and a group opens with its text item and text;
+        /// a file whose layers hold their elements' layout alone, as written before, still opens
+        /// with the elements where they stood.
         /// </summary>
         [Fact]
         public void ElementDetailsAreSavedWithTheDiagramAndFilesWithoutThemStillOpen()
@@ -113,7 +113,9 @@ namespace Tests.CoreModel
             var pool = new ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnPool(new ElleRen.Core.DiagramItems.Bpmn.BpmnPool(project, "Shop"), new RectangleF(10, 10, 200, 400)) { IsVertical = true, IsClosed = true };
             project.Execute(new CreateCommand(pool, diagram, ElementProjectVisibility.Project));
             var note = new ElleRen.Core.DiagramItems.Drawing.TextItem(project, "Note") { Text = "Paid orders only" };
-            project.Execute(new CreateCommand(note.CreateTypedDiagramElement(new RectangleF(300, 10, 100, 40)), diagram, ElementProjectVisibility.Project));
+            var noteShape = note.CreateTypedDiagramElement(new RectangleF(300, 10, 100, 40));
+            project.Execute(new CreateCommand(noteShape, diagram, ElementProjectVisibility.Project));
+            project.Execute(new CreateGroupCommand(new IConcreteDiagramElement[] { noteShape }, diagram));
 
             string path = Path.Combine(Path.GetTempPath(), "project-" + System.Guid.NewGuid() + ".simp");
             new SimXmlWriter(project, ImageSaveType.EmbedImage).Save(path);
@@ -121,7 +123,8 @@ namespace Tests.CoreModel
             var readPool = readElements.OfType<ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnPool>().Single();
             Assert.True(readPool.IsVertical);
             Assert.True(readPool.IsClosed);
-            Assert.Equal("Paid orders only", readElements.OfType<ElleRen.Core.DiagramItems.Drawing.ConcreteTextItem>().Single().ModelElement.Text);
+            var readGroup = readElements.OfType<ElleRen.Core.DiagramItems.ElementGroup>().Single();
+            Assert.Equal("Paid orders only", Assert.IsType<ElleRen.Core.DiagramItems.Drawing.ConcreteTextItem>(Assert.Single(readGroup.GroupedElements)).ModelElement.Text);
 
             var file = XDocument.Load(path);
             foreach (var item in file.Descendants("layer").Elements("item").ToList())

@@ -48,6 +48,8 @@ namespace ElleRen.Core.Commands
 		{
 			Project project = this.diagram.Project;
 			newGroup = new ElementGroup(project, "Group", false, Items.Items);
+			// the group's model element stands in the project, which saves it (Undo takes it away)
+			project.AddElement(newGroup.ModelElement);
 
 			Diagram.AddElement(newGroup);
 
@@ -107,6 +109,7 @@ namespace ElleRen.Core.Commands
 
 		public override void Redo()
 		{
+			Diagram.Project.AddElement(newGroup.ModelElement);
 			Diagram.AddElement(newGroup);
 
 			foreach (IConcreteDiagramElement item in Items.Items)
