@@ -98,7 +98,8 @@ namespace Tests.CoreModel
 
         /// <summary>
         /// What an element kind keeps beside its layout (a pool's orientation and closed flag) is
-        /// written with the diagram and read back, and a group opens with its text item and text;
+        /// written with the diagram and read back, a task stands in its pool again, and a group opens
+        /// with its text item and text;
         /// a file whose layers hold their elements' layout alone, as written before, still opens
         /// with the elements where they stood.
         /// </summary>
@@ -112,6 +113,7 @@ namespace Tests.CoreModel
             project.Execute(new AddNewDiagramCommand(folder, diagram, false));
             var pool = new ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnPool(new ElleRen.Core.DiagramItems.Bpmn.BpmnPool(project, "Shop"), new RectangleF(10, 10, 200, 400)) { IsVertical = true, IsClosed = true };
             project.Execute(new CreateCommand(pool, diagram, ElementProjectVisibility.Project));
+            project.Execute(new CreateCommand(new ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTask(new ElleRen.Core.DiagramItems.Bpmn.BpmnTask(project, "Pay"), new RectangleF(40, 50, 100, 60)), diagram, ElementProjectVisibility.Project, pool, null));
             var note = new ElleRen.Core.DiagramItems.Drawing.TextItem(project, "Note") { Text = "Paid orders only" };
             var noteShape = note.CreateTypedDiagramElement(new RectangleF(300, 10, 100, 40));
             project.Execute(new CreateCommand(noteShape, diagram, ElementProjectVisibility.Project));
@@ -123,6 +125,7 @@ namespace Tests.CoreModel
             var readPool = readElements.OfType<ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnPool>().Single();
             Assert.True(readPool.IsVertical);
             Assert.True(readPool.IsClosed);
+            Assert.Same(readPool, readElements.OfType<ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTask>().Single().Container);
             var readGroup = readElements.OfType<ElleRen.Core.DiagramItems.ElementGroup>().Single();
             Assert.Equal("Paid orders only", Assert.IsType<ElleRen.Core.DiagramItems.Drawing.ConcreteTextItem>(Assert.Single(readGroup.GroupedElements)).ModelElement.Text);
 

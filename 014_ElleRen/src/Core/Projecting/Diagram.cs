@@ -363,6 +363,9 @@ namespace ElleRen.Core.Projecting
                     diagram.layers.Add(DiagramLayer.Load(reader, diagram, layerElement));
                 if (diagram.layers.Count == 0) diagram.layers.Add(new DiagramLayer(diagram, "Default"));
                 diagram.currentLayer = diagram.layers[0];
+                // Nested elements name their container by its instance id.
+                foreach (XElement nested in layersElement.Elements("layer").Elements().Where(x => x.Attribute("container") != null))
+                    diagram.GetItemByIid((string)nested.Attribute("container"))?.AddNestedElement(diagram.GetItemByIid((string)nested.Attribute("iid")), true);
                 // Relations name their ends by the ids of elements read with them.
                 foreach (var relation in diagram.AllElements.OfType<ElleRen.Core.DiagramItems.Concrete.ConcreteRelation>())
                     relation.BindToEntities(diagram);
