@@ -162,6 +162,16 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition MoveStartToZero = OnDiagram(nameof(MoveStartToZero), d => new Core.Commands.Layout.MoveDiagramToZeroCoordinatesCommand(d.AllElements.ToList()));
     public static readonly CommandDefinition TogglePackageNameInBody = EachSelected<Core.DiagramItems.UmlObjects.ConcreteUmlPackage>(nameof(TogglePackageNameInBody), p => new Core.Commands.PropertiesCommands.SetPackageNameInBodyCommand(p, !p.ShowNameInBody));
 
+    // A new attribute, operation or template parameter of the class in context, a new attribute of the ERD entity in context.
+    public static readonly CommandDefinition AddAttribute = new(Default, nameof(AddAttribute), x => x.Element is Core.DiagramItems.UmlObjects.ConcreteUmlClass c
+        ? new Core.Commands.ContextCommands.AddAttributeCommand(c, c.ModelElement, x.Processor.Canvas, Core.DiagramItems.DefaultElementSettings.GlobalDefault.DefaultAttributeVisibility) : null);
+    public static readonly CommandDefinition AddOperation = new(Default, nameof(AddOperation), x => x.Element is Core.DiagramItems.UmlObjects.ConcreteUmlClass c
+        ? new Core.Commands.ContextCommands.AddOperationCommand(c, c.ModelElement, x.Processor.Canvas, Core.DiagramItems.DefaultElementSettings.GlobalDefault.DefaultOperationVisibility) : null);
+    public static readonly CommandDefinition AddTemplateParameter = new(Default, nameof(AddTemplateParameter), x => x.Element is Core.DiagramItems.UmlObjects.ConcreteUmlClass c
+        ? new Core.Commands.ContextCommands.AddTemplateParameterCommand(c, x.Processor.Canvas) : null);
+    public static readonly CommandDefinition AddErdAttribute = new(Default, nameof(AddErdAttribute), x => x.Element is Core.DiagramItems.Erd.ConcreteErdEntity e
+        ? new Core.Commands.ContextCommands.AddErdAttributeCommand(e, x.Processor.Canvas) : null);
+
     // The automatic layouts, of the selected elements or, with none selected, of the whole diagram.
     public static readonly CommandDefinition ForceDirectedLayout = AutoLayout(nameof(ForceDirectedLayout), AutoLayoutType.ForceDirectedLayout);
     public static readonly CommandDefinition SmartLayout = AutoLayout(nameof(SmartLayout), AutoLayoutType.SmartLayout);
