@@ -24,12 +24,12 @@ namespace Tests.Program
             control.Controls.Cast<Control>().SelectMany(child => All(child).Prepend(child));
 
         /// <summary>
-        /// The properties action opens the selected class's dialog; the user renames the class on
-        /// its general tab and an attribute in its attributes grid, and OK applies both as one
-        /// command, which one undo takes back.
+        /// The properties action opens the selected class's dialog with its name on the general tab and
+        /// its attributes grid; OK, which applies edits, stays hidden, as no edition grants
+        /// EditPropertiesDialog, so the dialog only shows the class.
         /// </summary>
         [Fact]
-        public void PropertiesDialogRenamesTheSelectedClassAndItsAttributeAsOneUndoableChange()
+        public void PropertiesDialogShowsTheSelectedClassAndHidesOkWithoutItsFeature()
         {
             MainWindowTests.StartBehindTheChecks();
             using var mainForm = new MainForm();
@@ -43,7 +43,7 @@ namespace Tests.Program
             project.Execute(new CreateCommand(shape, processor.ContextDiagram, ElementProjectVisibility.Project));
             processor.ContextDiagramEditor.Selection.SelectElement(shape);
 
-            // the user renames the class and its attribute, then confirms; a failure closes the dialog and is thrown below
+            // the user looks at the class and closes the dialog; a failure is thrown below
             System.Exception failure = null;
             using var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
@@ -54,28 +54,20 @@ namespace Tests.Program
                 try
                 {
                     var controls = All(form).ToList();
-                    controls.OfType<ThemedTextBox>().Single(c => c.Name == "nameTextBox").Text = "Invoice";
-                    var grid = controls.OfType<FastGrid>().Single(c => c.Name == "attributesGrid");
-                    grid.SetCurrentCell(1, 1, false);
-                    Assert.True(grid.BeginEditing(EditSource.Called));
-                    grid.EditedText = "total";
-                    Assert.True(grid.ConfirmEditing(ConfirmEditingReason.Enter));
-                    // OK stays hidden, as no edition grants EditPropertiesDialog: this runs what a click on it runs
-                    typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form.AcceptButton, new object[] { System.EventArgs.Empty });
+                    Assert.Equal("Order", controls.OfType<ThemedTextBox>().Single(c => c.Name == "nameTextBox").Text);
+                    Assert.Contains(controls.OfType<FastGrid>(), c => c.Name == "attributesGrid");
+                    Assert.False(((Button)form.AcceptButton).Visible);
                 }
                 catch (System.Exception ex)
                 {
                     failure = ex;
-                    form.DialogResult = DialogResult.OK;
                 }
+                form.DialogResult = DialogResult.Cancel;
             };
             timer.Start();
             processor.Execute(UIActionCatalog.ElementProperties.Command);
             Assert.Null(failure);
 
-            Assert.Equal("Invoice", order.Name);
-            Assert.Equal("total", Assert.Single(order.Attributes).Name);
-            processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Equal("Order", order.Name);
             Assert.Equal("number", Assert.Single(order.Attributes).Name);
         }

@@ -120,7 +120,6 @@ namespace ElleRen.Core.Projecting
             layer.Visible = (string)elem.Attribute("visible") != "false";
             layer.Enabled = (string)elem.Attribute("enabled") != "false";
             layer.Locked = (string)elem.Attribute("locked") == "true";
-            var containers = new List<(IConcreteDiagramElement Element, string Container)>();
             foreach (XElement elementXml in elem.Elements("element"))
             {
                 IModelElement model = diagram.Project?.GetModelElementById((string)elementXml.Attribute("model"), false);
@@ -128,14 +127,6 @@ namespace ElleRen.Core.Projecting
                 IConcreteDiagramElement element = model.CreateDiagramElement();
                 element.LoadLayout(elementXml);
                 layer.AddElement(element);
-                containers.Add((element, (string)elementXml.Attribute("container")));
-            }
-            // Nested elements go back into the containers that SaveLayoutAttributes named.
-            foreach (var (element, container) in containers.Where(x => x.Container != null))
-            {
-                IConcreteDiagramElement found = layer.elements.FirstOrDefault(x => x.Iid == container);
-                if (found != null)
-                    element.SetContainer(found, true);
             }
             foreach (XElement itemXml in elem.Elements("item"))
             {
