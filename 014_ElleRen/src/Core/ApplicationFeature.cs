@@ -202,7 +202,6 @@ namespace ElleRen.Core
         OpenSaveCommands = 157,
         OptionsDialog = 158,
         Printing = 159,
-        Projects5 = 160,
 
     }
 }

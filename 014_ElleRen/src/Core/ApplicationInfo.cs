@@ -227,9 +227,9 @@ namespace ElleRen.Core
         public static bool IsBasicEditorFeature(ApplicationFeature feature)
         {
             // Relies on the declaration order of ApplicationFeature. Every value declared between
-            // Saving and Projects5, and between FastEditor and Options, is treated as basic.
+            // Saving and ToDo, and between FastEditor and Options, is treated as basic.
             // Reordering or inserting enum members silently changes what Custom licenses get.
-            if (feature >= ApplicationFeature.Saving && feature <= ApplicationFeature.Projects5)
+            if (feature >= ApplicationFeature.Saving && feature <= ApplicationFeature.ToDo)
             {
                 return true;
             }
