@@ -1,18 +1,26 @@
+using System.Collections.Generic;
 using System.Linq;
 using GarreTix.Common.Commands;
 using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.Commands.UI;
 using ElleRen.Core.DiagramItems.Labels;
+using ElleRen.Core.DiagramItems.Layouts;
+using ElleRen.Core.DiagramItems.ScreenFlow;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UserInterface;
+using ElleRen.Core.Projecting;
+using Screen = ElleRen.Core.DiagramItems.ScreenFlow.Screen;
 
 namespace ElleRen.Actions;
 
 /// <summary>
-/// The ribbon's commands of the labels' anchors, the UI mock-up controls, the ERD and IDEF1X
-/// switches, the elements' orientation, the association kinds and the formatted text's remaining
-/// dynamic parts, each registered under the name of its action in UIActionCatalog.
+/// The ribbon's commands of the labels' anchors, the screen flows, the UI mock-up controls, the ERD
+/// and IDEF1X switches, the elements' orientation, docking and anchors, the association kinds and
+/// the formatted text's remaining dynamic parts, each registered under the name of its action in
+/// UIActionCatalog. A property that no command of its own sets is set by the properties editors'
+/// command.
 /// </summary>
 public partial class DialogCommandCatalog
 {
@@ -27,6 +35,22 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition LabelAnchorToTopBorder = LabelAnchor(nameof(LabelAnchorToTopBorder), LabelAnchorType.Top);
     public static readonly CommandDefinition LabelAnchorToBottomBorder = LabelAnchor(nameof(LabelAnchorToBottomBorder), LabelAnchorType.Bottom);
     public static readonly CommandDefinition LabelAnchorToDiagram = LabelAnchor(nameof(LabelAnchorToDiagram), LabelAnchorType.ToDiagram);
+
+    // The kind of the selected screens and the interaction of the selected screen flows.
+    public static readonly CommandDefinition SetScreenTypeGeneral = ScreenTypeOf(nameof(SetScreenTypeGeneral), ScreenType.General);
+    public static readonly CommandDefinition SetScreenTypeFullScreen = ScreenTypeOf(nameof(SetScreenTypeFullScreen), ScreenType.FullScreen);
+    public static readonly CommandDefinition SetScreenTypeWindow = ScreenTypeOf(nameof(SetScreenTypeWindow), ScreenType.Window);
+    public static readonly CommandDefinition SetScreenTypeBrowser = ScreenTypeOf(nameof(SetScreenTypeBrowser), ScreenType.Browser);
+    public static readonly CommandDefinition SetScreenTypeScreen = ScreenTypeOf(nameof(SetScreenTypeScreen), ScreenType.Screen);
+    public static readonly CommandDefinition SetScreenTypeSmartphone = ScreenTypeOf(nameof(SetScreenTypeSmartphone), ScreenType.Smartphone);
+    public static readonly CommandDefinition SetScreenTypeTablet = ScreenTypeOf(nameof(SetScreenTypeTablet), ScreenType.Tablet);
+    public static readonly CommandDefinition SetScreenFlowInteractionNone = InteractionOf(nameof(SetScreenFlowInteractionNone), InteractionType.None);
+    public static readonly CommandDefinition SetScreenFlowInteractionKeyboard = InteractionOf(nameof(SetScreenFlowInteractionKeyboard), InteractionType.Keyboard);
+    public static readonly CommandDefinition SetScreenFlowInteractionMouse = InteractionOf(nameof(SetScreenFlowInteractionMouse), InteractionType.Mouse);
+    public static readonly CommandDefinition SetScreenFlowInteractionKeyboardAndMouse = InteractionOf(nameof(SetScreenFlowInteractionKeyboardAndMouse), InteractionType.KeyboardAndMouse);
+    public static readonly CommandDefinition SetScreenFlowInteractionStylus = InteractionOf(nameof(SetScreenFlowInteractionStylus), InteractionType.Stylus);
+    public static readonly CommandDefinition SetScreenFlowInteractionTouch = InteractionOf(nameof(SetScreenFlowInteractionTouch), InteractionType.Touch);
+    public static readonly CommandDefinition SetScreenFlowInteractionTimer = InteractionOf(nameof(SetScreenFlowInteractionTimer), InteractionType.Timer);
 
     // The UI mock-up controls: the window's buttons and grip, each switched from its own state,
     // the check box states, the radio and on/off buttons, the progress bar's percentage, and the
@@ -48,6 +72,7 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition SetUIAlertTypeWarning = EachSelectedModel<UIAlert>(nameof(SetUIAlertTypeWarning), a => new SetAlertTypeCommand(a, AlertType.Warning));
     public static readonly CommandDefinition SetUIAlertTypeQuestion = EachSelectedModel<UIAlert>(nameof(SetUIAlertTypeQuestion), a => new SetAlertTypeCommand(a, AlertType.Question));
     public static readonly CommandDefinition SetUIAlertTypeError = EachSelectedModel<UIAlert>(nameof(SetUIAlertTypeError), a => new SetAlertTypeCommand(a, AlertType.Error));
+    public static readonly CommandDefinition ToggleUIComboBoxDropDownList = EachSelected<ConcreteComboBox>(nameof(ToggleUIComboBoxDropDownList), c => ElementProperty(c, nameof(c.ShowDropDown), !c.ShowDropDown));
     public static readonly CommandDefinition SetCustomTextCaption = EachSelected<ConcreteUIObject>(nameof(SetCustomTextCaption), o => new SetCaptionTypeCommand(o, UICaptionType.CustomText));
     public static readonly CommandDefinition SetSchematicLinesCaption = EachSelected<ConcreteUIObject>(nameof(SetSchematicLinesCaption), o => new SetCaptionTypeCommand(o, UICaptionType.SchematicLines));
     public static readonly CommandDefinition SetSchematicWavesCaption = EachSelected<ConcreteUIObject>(nameof(SetSchematicWavesCaption), o => new SetCaptionTypeCommand(o, UICaptionType.SchematicWaves));
@@ -55,11 +80,27 @@ public partial class DialogCommandCatalog
     // The nullability of the selected ERD attributes and the completeness of the selected IDEF1X
     // category discriminators, each switched from its own state.
     public static readonly CommandDefinition ToggleErdEntityNullable = EachSelectedField<Core.DiagramItems.Erd.ErdEntityAttribute>(nameof(ToggleErdEntityNullable), f => new SwitchNullabilityCommand(f));
+    public static readonly CommandDefinition ToggleErdEntityAutoIncrement = EachSelectedField<Core.DiagramItems.Erd.ErdEntityAttribute>(nameof(ToggleErdEntityAutoIncrement), f => new SetFieldPropertiesCommand(f, Values(nameof(f.IsAutoIncrement), !f.IsAutoIncrement)));
     public static readonly CommandDefinition ToggleIdef1xCategoryDiscriminatorComplete = EachSelectedModel<Core.DiagramItems.ErdIDEF1X.Idef1xCategoryDiscriminator>(nameof(ToggleIdef1xCategoryDiscriminatorComplete), d => new SwitchCategoryDiscriminatorCompleteCommand(d));
 
     // The orientation of the selected swimlanes, sprints and the other switchable elements.
     public static readonly CommandDefinition SetVerticalOrientation = EachSelected<Core.DiagramItems.IOrientationSwitchable>(nameof(SetVerticalOrientation), e => new SetElementOrientationCommand(e, true));
     public static readonly CommandDefinition SetHorizontalOrientation = EachSelected<Core.DiagramItems.IOrientationSwitchable>(nameof(SetHorizontalOrientation), e => new SetElementOrientationCommand(e, false));
+
+    // The full drawing of the selected AUTOSAR ports, switched from each port's own state.
+    public static readonly CommandDefinition ShowPortFullRepresentation = EachSelected<Core.DiagramItems.Autosar.IConcreteAsPort>(nameof(ShowPortFullRepresentation), p => ElementProperty(p, nameof(p.ShowFullRepresentation), !p.ShowFullRepresentation));
+
+    // The docking of the selected elements, and their anchors, each edge switched on or off.
+    public static readonly CommandDefinition DockNone = DockTo(nameof(DockNone), ElementDockStyle.None);
+    public static readonly CommandDefinition DockLeft = DockTo(nameof(DockLeft), ElementDockStyle.Left);
+    public static readonly CommandDefinition DockRight = DockTo(nameof(DockRight), ElementDockStyle.Right);
+    public static readonly CommandDefinition DockTop = DockTo(nameof(DockTop), ElementDockStyle.Top);
+    public static readonly CommandDefinition DockBottom = DockTo(nameof(DockBottom), ElementDockStyle.Bottom);
+    public static readonly CommandDefinition DockFill = DockTo(nameof(DockFill), ElementDockStyle.Fill);
+    public static readonly CommandDefinition LeftAnchor = AnchorEdge(nameof(LeftAnchor), ElementAnchorStyles.Left);
+    public static readonly CommandDefinition RightAnchor = AnchorEdge(nameof(RightAnchor), ElementAnchorStyles.Right);
+    public static readonly CommandDefinition TopAnchor = AnchorEdge(nameof(TopAnchor), ElementAnchorStyles.Top);
+    public static readonly CommandDefinition BottomAnchor = AnchorEdge(nameof(BottomAnchor), ElementAnchorStyles.Bottom);
 
     // The kind of the selected associations, carried by the start role as the association's
     // relation type sets it.
@@ -79,6 +120,36 @@ public partial class DialogCommandCatalog
     private static CommandDefinition LabelAnchor(string name, LabelAnchorType anchor)
     {
         return new(Default, name, x => Combined(name, x.GetSelectedElements().SelectMany(e => e.Labels).Select(l => (Command)new SetElementLabelAnchorCommand(l, anchor))));
+    }
+
+    private static PropertiesEditorResult Values(string property, object value)
+    {
+        return new PropertiesEditorResult(new Dictionary<string, object> { { property, value } });
+    }
+
+    private static Command ElementProperty(IConcreteDiagramElement element, string property, object value)
+    {
+        return new SetDiagramElementPropertiesCommand(element, Values(property, value));
+    }
+
+    private static CommandDefinition ScreenTypeOf(string name, ScreenType type)
+    {
+        return EachSelectedModel<Screen>(name, s => new SetPropertiesCommand(s, Values(nameof(s.ScreenType), type)));
+    }
+
+    private static CommandDefinition InteractionOf(string name, InteractionType type)
+    {
+        return EachSelectedModel<Flow>(name, f => new SetPropertiesCommand(f, Values(nameof(f.InteractionType), type)));
+    }
+
+    private static CommandDefinition DockTo(string name, ElementDockStyle dock)
+    {
+        return EachSelected<IConcreteDiagramElement>(name, e => ElementProperty(e, nameof(e.DockStyle), dock));
+    }
+
+    private static CommandDefinition AnchorEdge(string name, ElementAnchorStyles edge)
+    {
+        return EachSelected<IConcreteDiagramElement>(name, e => ElementProperty(e, nameof(e.AnchorStyle), e.AnchorStyle ^ edge));
     }
 
     private static CommandDefinition AssociationKind(string name, UmlAggregationKind kind)
