@@ -36,7 +36,7 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition SetBpmnEventCompensation = EventTrigger(nameof(SetBpmnEventCompensation), e => new CompensateEventDefinition(e));
     public static readonly CommandDefinition SetBpmnEventSignal = EventTrigger(nameof(SetBpmnEventSignal), e => new SignalEventDefinition(e));
     public static readonly CommandDefinition SetBpmnEventTerminate = EventTrigger(nameof(SetBpmnEventTerminate), e => new TerminateEventDefinition(e));
-    public static readonly CommandDefinition SetBpmnEventParallelMultiple = ModelsOf<BpmnEvent>(nameof(SetBpmnEventParallelMultiple), e => new Core.Commands.Bpmn.SetParallelMultipleCommand(e, true));
+    public static readonly CommandDefinition SetBpmnEventParallelMultiple = EachSelectedModel<BpmnEvent>(nameof(SetBpmnEventParallelMultiple), e => new Core.Commands.Bpmn.SetParallelMultipleCommand(e, true));
     public static readonly CommandDefinition SetBpmnEventStart = EventTiming(nameof(SetBpmnEventStart), EventTimingType.Start);
     public static readonly CommandDefinition SetBpmnEventIntermediate = EventTiming(nameof(SetBpmnEventIntermediate), EventTimingType.Intermediate);
     public static readonly CommandDefinition SetBpmnEventEnd = EventTiming(nameof(SetBpmnEventEnd), EventTimingType.End);
@@ -175,32 +175,24 @@ public partial class DialogCommandCatalog
         return new(Default, name, actionFactory: x => new Format.InsertElementTemplateCommandAction(x, command));
     }
 
-    /// <summary>
-    /// One command for each selected model element of the type, run together.
-    /// </summary>
-    private static CommandDefinition ModelsOf<T>(string name, System.Func<T, Command> create)
-    {
-        return new(Default, name, x => x.Processor.GetSelectedModelElements().OfType<T>().Select(create).ToList() is { Count: > 0 } commands ? new CombinedCommand(name, commands) : null);
-    }
-
     private static CommandDefinition EventTrigger(string name, System.Func<BpmnEvent, EventDefinition> trigger)
     {
-        return ModelsOf<BpmnEvent>(name, e => new Core.Commands.PropertiesCommands.Bpmn.SetEventTriggersCommand(e, trigger(e) is { } definition ? new List<EventDefinition> { definition } : new List<EventDefinition>()));
+        return EachSelectedModel<BpmnEvent>(name, e => new Core.Commands.PropertiesCommands.Bpmn.SetEventTriggersCommand(e, trigger(e) is { } definition ? new List<EventDefinition> { definition } : new List<EventDefinition>()));
     }
 
     private static CommandDefinition EventTiming(string name, EventTimingType timing)
     {
-        return ModelsOf<BpmnEvent>(name, e => new Core.Commands.Bpmn.SetTimingTypeCommand(e, timing));
+        return EachSelectedModel<BpmnEvent>(name, e => new Core.Commands.Bpmn.SetTimingTypeCommand(e, timing));
     }
 
     private static CommandDefinition NodeOperatorOf(string name, NodeOperator nodeOperator)
     {
-        return ModelsOf<INode>(name, n => new Core.Commands.BehaviorTrees.SetOperatorCommand(n, nodeOperator));
+        return EachSelectedModel<INode>(name, n => new Core.Commands.BehaviorTrees.SetOperatorCommand(n, nodeOperator));
     }
 
     private static CommandDefinition NodeStatus(string name, TraceabilityStatus status)
     {
-        return ModelsOf<INode>(name, n => new Core.Commands.BehaviorTrees.SetTraceabilityStatusCommand(n, status));
+        return EachSelectedModel<INode>(name, n => new Core.Commands.BehaviorTrees.SetTraceabilityStatusCommand(n, status));
     }
 
     /// <summary>
