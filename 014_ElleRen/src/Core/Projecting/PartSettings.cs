@@ -15,6 +15,8 @@ namespace ElleRen.Core.Projecting
         public bool ShowDescription { get; set; }
         public bool ShowFieldDescription { get; set; }
         public bool ShowEmptyCompartments { get; set; } = true;
+        public bool ShowFields { get; set; } = true;
+        public bool ShowSpecialIndicators { get; set; } = true;
         public bool ShowAttributes { get; set; } = true;
         public bool ShowAttributeVisibility { get; set; } = true;
         public bool ShowOperations { get; set; } = true;

@@ -1726,10 +1726,10 @@ namespace ElleRen.Core.Projecting
         public bool IsNameDisplayed => OverridenShowName ?? ShowName ?? true;
         public bool IsParentNameDisplayed => ShowParentName ?? false;
         public bool IsCustomIdDisplayed => ShowCustomId ?? false;
-        public bool AreFieldsDisplayed => ShowFields ?? DefaultShowFields;
+        public bool AreFieldsDisplayed => ShowFields ?? (DefaultShowFields && (ParentDiagram?.PartSettings.ShowFields ?? true));
         public bool AreEmptyCompartmentsDisplayed => ShowEmptyCompartments ?? true;
         public bool AreFieldTaggedValuesDisplayed => ShowFieldTaggedValues ?? false;
-        public bool AreSpecialIndicatorsDisplayed => ShowSpecialIndicators ?? true;
+        public bool AreSpecialIndicatorsDisplayed => ShowSpecialIndicators ?? ParentDiagram?.PartSettings.ShowSpecialIndicators ?? true;
         public virtual bool AreStereotypesDisplayed => ShowStereotypes ?? true;
         public bool AreTaggedValuesDisplayed => ShowTaggedValues ?? false;
 

@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using System.Linq;
+using GarreTix.Common.Commands;
+using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.Commands;
+using ElleRen.Core.Commands.PropertiesCommands;
+using ElleRen.Core.Commands.SwitchCommands;
+using ElleRen.Core.Commands.Switching.DiagramParts;
+using ElleRen.Core.DiagramItems.Bpmn;
+using ElleRen.Core.DiagramItems.Drawing;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Diagrams;
+using ElleRen.Core.Diagrams.UmlDiagrams;
+using ElleRen.Core.Projecting;
+
+namespace ElleRen.Actions;
+
+/// <summary>
+/// The ribbon's commands of particular diagram kinds (the UML and SysML frames' types, the drawing
+/// shapes' text, the BPMN events' triggers) and the diagram-wide part switches, each registered
+/// under the name of its action in UIActionCatalog. A frame type drop-down runs its command with
+/// the type that the user picks as the argument.
+/// </summary>
+public partial class DialogCommandCatalog
+{
+    // The type of the selected UML and SysML frames, picked from the frame type drop-downs.
+    public static readonly CommandDefinition SetUmlFrameType = FrameTypeOf<UmlFrame, UmlFrameType>(nameof(SetUmlFrameType));
+    public static readonly CommandDefinition SetSysMlFrameType = FrameTypeOf<SysMLFrame, SysMLFrameType>(nameof(SetSysMlFrameType));
+
+    /// <summary>
+    /// The selected drawing shapes that show no text take their name as their text.
+    /// </summary>
+    public static readonly CommandDefinition AddTextToDrawing = new(Default, nameof(AddTextToDrawing), x => Combined(nameof(AddTextToDrawing),
+        x.Processor.GetSelectedModelElements().OfType<IDrawingModelElement>().Where(d => string.IsNullOrEmpty(d.Text)).Select(d => (Command)new SetPropertiesCommand(d, Values(nameof(d.Text), d.Name)))));
+
+    /// <summary>
+    /// The selected BPMN events fire on any one of their triggers, not only when all occur.
+    /// </summary>
+    public static readonly CommandDefinition SetBpmnEventMultiple = EachSelectedModel<BpmnEvent>(nameof(SetBpmnEventMultiple), e => new Core.Commands.Bpmn.SetParallelMultipleCommand(e, false));
+
+    // The parts that the diagram shows of all its elements that set none of their own, switched on or off.
+    public static readonly CommandDefinition ToggleFieldsInDiagram = OnDiagram(nameof(ToggleFieldsInDiagram), d => new FieldsDiagramSwitchCommand(d));
+    public static readonly CommandDefinition ToggleSpecialIndicatorsInDiagram = OnDiagram(nameof(ToggleSpecialIndicatorsInDiagram), d => new SpecialIndicatorsDiagramSwitchCommand(d));
+
+    /// <summary>
+    /// The selected elements give back every part that they show or hide themselves to the
+    /// diagram's setting, through the part switches that take no value.
+    /// </summary>
+    public static readonly CommandDefinition ResetPartVisibilityToDefaults = new(Default, nameof(ResetPartVisibilityToDefaults), x => x.GetSelectedElements() is { Count: > 0 } items
+        ? new CombinedCommand(nameof(ResetPartVisibilityToDefaults), new List<Command>
+        {
+            new NameSwitchCommand(items, null), new ParentNameSwitchCommand(items, null), new TaggedValuesSwitchCommand(items, null),
+            new FieldsSwitchCommand(items, null), new FieldTaggedValuesSwitchCommand(items, null), new SpecialIndicatorsSwitchCommand(items, null),
+            new EmptyCompartmentsSwitchCommand(items, null), new AttributesSwitchCommand(items, null), new AttributeVisibilitySwitchCommand(items, null),
+            new AssociationAttributesSwitchCommand(items, null), new InheritedFieldsSwitchCommand(items, null), new SuperElementsNamesSwitchCommand(items, null),
+            new OperationsSwitchCommand(items, null), new ShowOperationParametersCommand(items, null), new OperationVisibilitySwitchCommand(items, null),
+            new ShowLabelsCommand(items, null), new ShowDescriptionCommand(items, null), new ShowFieldDescriptionCommand(items, null), new ShowDataCommand(items, null),
+            new ShowExtensionPointsCommand(items, null), new ShowSequenceNumberCommand(items, null), new ShowTemplateParametersCommand(items, null),
+        }) : null);
+
+    /// <summary>
+    /// Sets the type that the command's argument names on the selected frames of the kind.
+    /// </summary>
+    private static CommandDefinition FrameTypeOf<TFrame, TType>(string name) where TFrame : Core.DiagramItems.IFrame where TType : FrameType
+    {
+        return new(Default, name, x => x.Argument<TType>(0) is { } type
+                ? Combined(name, x.Processor.GetSelectedModelElements().OfType<TFrame>().Select(f => (Command)new SetFrameTypeCommand(f, type)))
+                : null,
+            arguments: new[] { new ArgumentDefinition("FrameType", typeof(TType)) });
+    }
+}

@@ -1,0 +1,92 @@
+using System.Drawing;
+using System.Linq;
+using ElleRen;
+using ElleRen.Core;
+using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems.Drawing;
+using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Diagrams.UmlDiagrams;
+using ElleRen.Core.Projecting;
+using ElleRen.RibbonDefinition;
+using Xunit;
+
+namespace Tests.Program
+{
+    /// <summary>
+    /// The ribbon's entries of particular diagram kinds and the diagram-wide part switches, run
+    /// through the main window's command processor as the ribbon runs them.
+    /// </summary>
+    public class DiagramKindCommandTests
+    {
+        private static MainForm NewClassDiagram()
+        {
+            ApplicationInfo.Edition = ApplicationEdition.Standard;
+            var mainForm = new MainForm();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            return mainForm;
+        }
+
+        private static T Place<T>(MainForm mainForm, T element) where T : IConcreteDiagramElement
+        {
+            element.Bounds = new RectangleF(20, 20, 160, 100);
+            mainForm.Project.Execute(new CreateCommand(element, mainForm.ApplicationProcessor.ContextDiagram, ElementProjectVisibility.Project));
+            return element;
+        }
+
+        [Fact]
+        public void TheFrameTypeDropDownSetsThePickedTypeOnTheSelectedFrameAndUndoes()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var frame = Place(mainForm, new ConcreteUmlFrame(new UmlFrame(mainForm.Project, UmlFrameType.Class, "Orders")));
+            processor.ContextDiagramEditor.Selection.SelectElements(new[] { (IConcreteDiagramElement)frame }.ToList());
+
+            // the drop-down's item runs the drop-down's command with the item's type
+            processor.Execute(UIActionCatalog.SetUmlFrameType.Command, new CommandArgument(UmlFrameType.Sd));
+            Assert.Same(UmlFrameType.Sd, frame.ModelElement.FrameType);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Same(UmlFrameType.Class, frame.ModelElement.FrameType);
+        }
+
+        [Fact]
+        public void TheDiagramsFieldsSwitchHidesTheFieldsOfElementsThatSetNoneAndTheResetGivesAnElementBackToIt()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var plain = Place(mainForm, new ConcreteUmlClass(new UmlClass(mainForm.Project, "Order")));
+            var own = Place(mainForm, new ConcreteUmlClass(new UmlClass(mainForm.Project, "Line")) { ShowFields = true });
+
+            processor.Execute(UIActionCatalog.ToggleFieldsInDiagram.Command);
+            Assert.False(plain.AreFieldsDisplayed);
+            Assert.True(own.AreFieldsDisplayed);
+
+            // the reset drops the element's own setting: it follows the diagram and hides its fields
+            processor.ContextDiagramEditor.Selection.SelectElements(new[] { (IConcreteDiagramElement)own }.ToList());
+            processor.Execute(UIActionCatalog.ResetPartVisibilityToDefaults.Command);
+            Assert.Null(own.ShowFields);
+            Assert.False(own.AreFieldsDisplayed);
+
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.True(own.AreFieldsDisplayed);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.True(plain.AreFieldsDisplayed);
+        }
+
+        [Fact]
+        public void AddTextToDrawingGivesTheSelectedShapeWithoutTextItsNameAsTextAndUndoes()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var shape = Place(mainForm, new ConcreteCylinder(new Cylinder(mainForm.Project, "Tank")));
+            processor.ContextDiagramEditor.Selection.SelectElements(new[] { (IConcreteDiagramElement)shape }.ToList());
+
+            processor.Execute(UIActionCatalog.AddTextToDrawing.Command);
+            Assert.Equal("Tank", shape.Text);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.True(string.IsNullOrEmpty(shape.Text));
+        }
+    }
+}
