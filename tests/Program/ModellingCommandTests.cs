@@ -1,0 +1,103 @@
+using System.Drawing;
+using System.Linq;
+using ElleRen;
+using ElleRen.Core;
+using ElleRen.Core.Commands;
+using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.Diagramming;
+using ElleRen.Core.DiagramItems.Fields;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Stereotypes;
+using ElleRen.RibbonDefinition;
+using Xunit;
+
+namespace Tests.Program
+{
+    /// <summary>
+    /// The ribbon's element and field modelling commands, run as the ribbon runs them on a selected class.
+    /// </summary>
+    public class ModellingCommandTests
+    {
+        private static MainForm NewMainForm()
+        {
+            ApplicationInfo.Edition = ApplicationEdition.Standard;
+            return new MainForm();
+        }
+
+        private static ConcreteUmlClass NewSelectedClass(MainForm mainForm, params string[] attributes)
+        {
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            var processor = mainForm.ApplicationProcessor;
+            processor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            var umlClass = new UmlClass(mainForm.Project, "Order");
+            foreach (var name in attributes)
+                umlClass.AddAttribute(new AttributeField(name));
+            var element = new ConcreteUmlClass(umlClass) { Bounds = new RectangleF(10, 10, 120, 80) };
+            mainForm.Project.Execute(new CreateCommand(element, processor.ContextDiagram, ElementProjectVisibility.Project));
+            processor.ContextDiagramEditor.Selection.SelectElements(new IConcreteDiagramElement[] { element }.ToList());
+            return element;
+        }
+
+        [Fact]
+        public void SortingTheAttributesReordersTheClassAndUndoGivesTheFormerOrderBack()
+        {
+            using var mainForm = NewMainForm();
+            var element = NewSelectedClass(mainForm, "b", "c", "a");
+
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.SortAttributesByNameDescending.Command);
+            Assert.Equal(new[] { "c", "b", "a" }, element.ModelElement.Attributes.Select(x => x.Name));
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Equal(new[] { "b", "c", "a" }, element.ModelElement.Attributes.Select(x => x.Name));
+        }
+
+        [Fact]
+        public void TheFlagsSwitchTheClassAndItsAttributeAndUndo()
+        {
+            using var mainForm = NewMainForm();
+            var element = NewSelectedClass(mainForm, "total");
+            var processor = mainForm.ApplicationProcessor;
+
+            processor.Execute(UIActionCatalog.Active.Command);
+            var attribute = element.ModelElement.Attributes.Single();
+            processor.ContextDiagramEditor.Selection.RestoreSelection(new DiagramSelection(new IConcreteDiagramElement[] { element }, new[] { new ConcreteField(element, attribute) }));
+            processor.Execute(UIActionCatalog.DerivedField.Command);
+            Assert.True(element.ModelElement.IsActive);
+            Assert.True(element.ModelElement.Attributes.Single().IsDerived);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.False(element.ModelElement.IsActive);
+            Assert.False(element.ModelElement.Attributes.Single().IsDerived);
+        }
+
+        [Fact]
+        public void AStereotypeOfTheDropDownIsAppliedToTheSelectedClassAndTakenOffAgain()
+        {
+            using var mainForm = NewMainForm();
+            var element = NewSelectedClass(mainForm);
+            var stereotype = new Stereotype("entity");
+
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.ElementStereotypes.Command, new CommandArgument(stereotype));
+            Assert.Contains(stereotype, element.ModelElement.Stereotypes);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.ElementStereotypes.Command, new CommandArgument(stereotype));
+            Assert.DoesNotContain(stereotype, element.ModelElement.Stereotypes);
+        }
+
+        [Fact]
+        public void TheSelectedElementBecomesAnActiveFieldOfTheDiagramUntilTheyAreCleared()
+        {
+            using var mainForm = NewMainForm();
+            var element = NewSelectedClass(mainForm);
+            var processor = mainForm.ApplicationProcessor;
+            var diagram = processor.ContextDiagram;
+
+            processor.Execute(UIActionCatalog.AddActiveField.Command);
+            processor.Execute(UIActionCatalog.AddActiveField.Command);
+            Assert.Equal(element.Iid, Assert.Single(diagram.ActiveFields).ElementIid);
+            processor.Execute(UIActionCatalog.ClearActiveFields.Command);
+            Assert.Empty(diagram.ActiveFields);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Single(diagram.ActiveFields);
+        }
+    }
+}
