@@ -99,5 +99,42 @@ namespace Tests.Program
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Single(diagram.ActiveFields);
         }
+
+        [Fact]
+        public void TheRelationshipsThatTheDiagramDoesNotShowJoinItWithTheElementsTheyLeadTo()
+        {
+            using var mainForm = NewMainForm();
+            var element = NewSelectedClass(mainForm);
+            var processor = mainForm.ApplicationProcessor;
+            var general = new UmlClass(mainForm.Project, "Document");
+            var generalization = new UmlGeneralization(mainForm.Project, "") { FromItem = element.ModelElement, ToItem = general };
+
+            processor.Execute(UIActionCatalog.AddMissingRelationships.Command);
+            Assert.False(processor.ContextDiagram.Contains(generalization));
+            processor.Execute(UIActionCatalog.AutoResolveRelationships.Command);
+            Assert.True(processor.ContextDiagram.Contains(general));
+            Assert.True(processor.ContextDiagram.Contains(generalization));
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.False(processor.ContextDiagram.Contains(general));
+        }
+
+        [Fact]
+        public void TheSelectedAttributeGetsAGetterAndASetterOfItsType()
+        {
+            using var mainForm = NewMainForm();
+            var element = NewSelectedClass(mainForm, "total");
+            var processor = mainForm.ApplicationProcessor;
+            var attribute = element.ModelElement.Attributes.Single();
+            attribute.Type = new ElleRen.Core.Projecting.Types.UmlType("int");
+            processor.ContextDiagramEditor.Selection.RestoreSelection(new DiagramSelection(new IConcreteDiagramElement[] { element }, new[] { new ConcreteField(element, attribute) }));
+
+            processor.Execute(UIActionCatalog.AddGetterAndSetterToAttribute.Command);
+            processor.Execute(UIActionCatalog.AddGetterAndSetterToAttribute.Command);
+            Assert.Equal(new[] { "getTotal", "setTotal" }, element.ModelElement.Operations.Select(x => x.Name));
+            Assert.Equal("int", element.ModelElement.Operations[0].ReturnType.Name);
+            Assert.Equal("total", element.ModelElement.Operations[1].Parameters.Single().Name);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Empty(element.ModelElement.Operations);
+        }
     }
 }

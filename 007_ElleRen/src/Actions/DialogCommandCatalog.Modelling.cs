@@ -18,9 +18,10 @@ namespace ElleRen.Actions;
 
 /// <summary>
 /// The ribbon's commands of element and field modelling: the flags of the selected classifiers,
-/// the stereotypes of the drop-downs, the alias groups and model versions, the sorting of the
-/// attributes, operations and stereotypes, the flags, types, sizes and names of the selected
-/// fields, and the diagram's active fields, each registered under the name of its action in
+/// the stereotypes of the drop-downs, the alias groups and model versions, the relationships that
+/// the diagram does not show, the sorting of the attributes, operations and stereotypes, the
+/// flags, types, sizes and names of the selected fields, the getters and setters of attributes,
+/// and the diagram's active fields, each registered under the name of its action in
 /// UIActionCatalog. A drop-down's item runs its drop-down's command with the item's data.
 /// </summary>
 public partial class DialogCommandCatalog
@@ -102,6 +103,25 @@ public partial class DialogCommandCatalog
         ? Combined(nameof(SetFieldTypeSize), x.Processor.GetSelectedFields(true).Where(f => f is ITypedField { TypeSizeSupported: true }).OfType<BaseField>().Select(f => FieldValue(f, nameof(ITypedField.TypeSize), size))) : null,
         arguments: new[] { new ArgumentDefinition("Size", typeof(string)) });
 
+    // The model's relationships of the selected elements that the diagram does not show: the one
+    // that the drop-down picks, those between elements that the diagram shows, or all of them
+    // with the elements they lead to.
+    public static readonly CommandDefinition AddRelatedElements = new(Default, nameof(AddRelatedElements), x => x.Argument<IAbstractRelation>(0) is { } relation && x.Diagram != null
+        ? RelationsToDiagram(x, nameof(AddRelatedElements), new[] { relation }) : null,
+        arguments: new[] { new ArgumentDefinition("Relationship", typeof(IAbstractRelation)) });
+    public static readonly CommandDefinition AddMissingRelationships = new(Default, nameof(AddMissingRelationships), x => x.Diagram is { } diagram
+        ? RelationsToDiagram(x, nameof(AddMissingRelationships), MissingRelations(x).Where(r => diagram.Contains(r.FromItem) && diagram.Contains(r.ToItem))) : null);
+    public static readonly CommandDefinition AutoResolveRelationships = new(Default, nameof(AutoResolveRelationships), x => x.Diagram != null
+        ? RelationsToDiagram(x, nameof(AutoResolveRelationships), MissingRelations(x)) : null);
+
+    /// <summary>
+    /// A getter and a setter operation for each selected attribute of a class that has none of
+    /// that name yet: getName() returns the attribute's type, setName(name) takes it.
+    /// </summary>
+    public static readonly CommandDefinition AddGetterAndSetterToAttribute = new(Default, nameof(AddGetterAndSetterToAttribute), x => Combined(nameof(AddGetterAndSetterToAttribute),
+        x.Processor.GetSelectedFields(false).OfType<AttributeField>().Where(a => a.Owner is IElementWithOperations).GroupBy(a => (IElementWithOperations)a.Owner)
+            .Select(g => AccessorsCommand(g.Key, g)).Where(c => c != null)));
+
     /// <summary>
     /// Removes the selected fields (not those of the selected elements), each by its kind's own
     /// remove command.
@@ -125,6 +145,42 @@ public partial class DialogCommandCatalog
         return fields.Count > 0
             ? fields.Select(f => new ActiveField(f.Owner.Iid, f.Field.Uid))
             : x.GetSelectedElements().Select(e => new ActiveField(e.Iid, null));
+    }
+
+    private static System.Collections.Generic.IEnumerable<IAbstractRelation> MissingRelations(CommandContext x)
+    {
+        return x.GetSelectedElements().Where(e => e.ModelElement != null)
+            .SelectMany(e => e.ModelElement.Relations.Where(r => r.FromItem != null && r.ToItem != null && !x.Diagram.Contains(r)))
+            .Distinct();
+    }
+
+    /// <summary>
+    /// The relationships join the diagram; an end that it does not show joins it first, right of
+    /// the selected element, one below the other.
+    /// </summary>
+    private static Command RelationsToDiagram(CommandContext x, string name, System.Collections.Generic.IEnumerable<IAbstractRelation> relations)
+    {
+        var list = relations.ToList();
+        var settings = x.Processor.Canvas?.CommonToolSettings;
+        var origin = x.Element?.Bounds ?? System.Drawing.RectangleF.Empty;
+        var ends = list.SelectMany(r => new[] { r.FromItem, r.ToItem }).Where(m => !x.Diagram.Contains(m)).Distinct().ToList();
+        return Combined(name, ends.Select((m, i) => (Command)new AddConcreteElementToDiagramCommand(x.Diagram, m, new System.Drawing.PointF(origin.Right + 150, origin.Top + i * 100), settings))
+            .Concat(list.Select(r => new AddConcreteElementToDiagramCommand(x.Diagram, r, settings))));
+    }
+
+    private static Command AccessorsCommand(IElementWithOperations owner, System.Collections.Generic.IEnumerable<AttributeField> attributes)
+    {
+        var operations = owner.Operations.ToDictionary(o => new OperationField(o), o => o);
+        foreach (var attribute in attributes)
+        {
+            string name = Core.Commands.Renaming.RenamingUtils.AdjustName(attribute.Name ?? "", Core.Commands.Renaming.NameAdjustmentType.CapitalizeFirst);
+            var getter = new OperationField("get" + name, attribute.Type, global::ElleRen.Types.VisibilityType.Public) { IsStatic = attribute.IsStatic };
+            var setter = new OperationField("set" + name, UmlType.Void, global::ElleRen.Types.VisibilityType.Public) { IsStatic = attribute.IsStatic };
+            setter.AddParameter(new OperationParameter(Core.Commands.Renaming.RenamingUtils.AdjustName(attribute.Name ?? "", Core.Commands.Renaming.NameAdjustmentType.LowercaseFirst), attribute.Type));
+            foreach (var operation in new[] { getter, setter }.Where(o => !operations.Keys.Any(k => k.Name == o.Name)))
+                operations.Add(operation, null);
+        }
+        return operations.Count == owner.Operations.Count ? null : new ChangeOperationsCommand(owner, operations);
     }
 
     private static UmlType TypeArgument(CommandContext x)
