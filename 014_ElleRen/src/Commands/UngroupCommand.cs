@@ -52,6 +52,8 @@ namespace ElleRen.Core.Commands
                     }
                     diagram.RemoveItem(cd);
                     cd.RemoveFromParent();
+                    // the group's model element leaves the project, as undoing its creation takes it away
+                    diagram.Project.RemoveItem(cd.ModelElement);
                 }
             }
             return this;
@@ -73,6 +75,7 @@ namespace ElleRen.Core.Commands
                     {
                         diagram.RemoveItem(entity);
                     }
+                    diagram.Project.AddElement(item.ModelElement);
                     item.AddToParent();
                     diagram.AddItem(item);
                 }

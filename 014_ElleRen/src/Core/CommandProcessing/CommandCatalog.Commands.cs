@@ -470,7 +470,7 @@ public partial class CommandCatalog
               arguments: [new ArgumentDefinition("AliasGroup", typeof(AliasGroup), true)]);
 
     /// <summary>An action that does its work on the context at once, leaving nothing to undo.</summary>
-    private sealed class ContextAction : ApplicationAction
+    protected sealed class ContextAction : ApplicationAction
     {
         private readonly Action<CommandContext> perform;
 

@@ -1,0 +1,207 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using ElleRen;
+using ElleRen.Core;
+using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramItems.Labels;
+using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Projecting;
+using ElleRen.RibbonDefinition;
+using Xunit;
+
+namespace Tests.Program
+{
+    /// <summary>
+    /// The ribbon's selection, arrange, connector and label entries, run through the main window's
+    /// processor on a class diagram.
+    /// </summary>
+    public class ArrangeCommandTests
+    {
+        private static ConcreteUmlClass AddClass(MainForm mainForm, string name, RectangleF bounds)
+        {
+            var shape = new ConcreteUmlClass(new UmlClass(mainForm.Project, name)) { Bounds = bounds };
+            mainForm.Project.Execute(new CreateCommand(shape, mainForm.ApplicationProcessor.ContextDiagram, ElementProjectVisibility.Project));
+            return shape;
+        }
+
+        private static ConcreteUmlRelation Connect(MainForm mainForm, IConcreteDiagramElement from, IConcreteDiagramElement to)
+        {
+            var relation = new ConcreteUmlRelation(new UmlAssociation(mainForm.Project, from.Name + to.Name)) { FromItem = from, ToItem = to };
+            mainForm.Project.Execute(new CreateCommand(relation, mainForm.ApplicationProcessor.ContextDiagram, ElementProjectVisibility.Project));
+            return relation;
+        }
+
+        private static MainForm NewClassDiagram()
+        {
+            ApplicationInfo.Edition = ApplicationEdition.Standard;
+            var mainForm = new MainForm();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            return mainForm;
+        }
+
+        private static void Select(MainForm mainForm, params IConcreteDiagramElement[] elements)
+        {
+            mainForm.ApplicationProcessor.ContextDiagramEditor.Selection.SelectElements(elements.ToList());
+        }
+
+        [Fact]
+        public void TheWholeGraphOfTheSelectedClassIsSelectedAndInvertingLeavesTheOthers()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var order = AddClass(mainForm, "Order", new RectangleF(0, 0, 100, 60));
+            var line = AddClass(mainForm, "Line", new RectangleF(200, 0, 100, 60));
+            var product = AddClass(mainForm, "Product", new RectangleF(400, 0, 100, 60));
+            var customer = AddClass(mainForm, "Customer", new RectangleF(0, 200, 100, 60));
+            var lines = Connect(mainForm, order, line);
+            var products = Connect(mainForm, line, product);
+
+            // from the order, through the line, to the product: the classes and both connectors
+            Select(mainForm, order);
+            processor.Execute(UIActionCatalog.SelectWholeGraph.Command);
+            Assert.Equal(new IConcreteDiagramElement[] { order, line, product, lines, products }.OrderBy(x => x.Name), processor.ContextSelection.Elements.OrderBy(x => x.Name));
+
+            processor.Execute(UIActionCatalog.InvertSelection.Command);
+            Assert.Same(customer, Assert.Single(processor.ContextSelection.Elements));
+        }
+
+        [Fact]
+        public void TheElementSearchShowsTheFoundElementSelectedInItsDiagram()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var order = AddClass(mainForm, "Order", new RectangleF(0, 0, 100, 60));
+            AddClass(mainForm, "Line", new RectangleF(200, 0, 100, 60));
+
+            processor.Execute(UIActionCatalog.SelectElement.Command, new CommandArgument(order.Iid));
+            Assert.Same(order, Assert.Single(processor.ContextSelection.Elements));
+        }
+
+        [Fact]
+        public void StepsMoveAndResizeTheSelectionAndTransposeTurnsARowIntoAColumn()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var first = AddClass(mainForm, "First", new RectangleF(100, 100, 100, 60));
+            var second = AddClass(mainForm, "Second", new RectangleF(300, 100, 100, 60));
+            Select(mainForm, first, second);
+
+            processor.Execute(UIActionCatalog.MoveRight.Command);
+            processor.Execute(UIActionCatalog.Wider.Command);
+            Assert.Equal(new RectangleF(105, 100, 110, 60), first.Bounds);
+            Assert.Equal(new RectangleF(305, 100, 110, 60), second.Bounds);
+
+            // the row becomes a column at the same top left corner, each box turned on its diagonal
+            processor.Execute(UIActionCatalog.Transpose.Command);
+            Assert.Equal(new RectangleF(105, 100, 60, 110), first.Bounds);
+            Assert.Equal(new RectangleF(105, 300, 60, 110), second.Bounds);
+
+            processor.Execute(UIActionCatalog.Undo.Command);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Equal(new RectangleF(100, 100, 100, 60), first.Bounds);
+        }
+
+        [Fact]
+        public void DeletingAClassInAFlowLeadsItsIncomingConnectorOnAndUndoPutsItBack()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var diagram = processor.ContextDiagram;
+            var start = AddClass(mainForm, "Start", new RectangleF(0, 0, 100, 60));
+            var middle = AddClass(mainForm, "Middle", new RectangleF(200, 0, 100, 60));
+            var end = AddClass(mainForm, "End", new RectangleF(400, 0, 100, 60));
+            var into = Connect(mainForm, start, middle);
+            var onward = Connect(mainForm, middle, end);
+            Select(mainForm, middle);
+
+            processor.Execute(UIActionCatalog.DeleteAndReconnectRelationships.Command);
+            Assert.Same(end, into.ToItem);
+            Assert.False(diagram.Contains(middle, true));
+            Assert.False(diagram.Contains(onward, true));
+            Assert.Null(mainForm.Project.FindConcreteElement(middle.Uid));
+
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Same(middle, into.ToItem);
+            Assert.True(diagram.Contains(middle, true) && diagram.Contains(onward, true));
+        }
+
+        [Fact]
+        public void TheConnectorGetsABendWhereItsMenuWasOpenedLosesItAgainAndLocksItsStartAtItsHeight()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var order = AddClass(mainForm, "Order", new RectangleF(0, 0, 100, 60));
+            var line = AddClass(mainForm, "Line", new RectangleF(300, 200, 100, 60));
+            var relation = Connect(mainForm, order, line);
+            relation.SetLinePoints(new List<PointF> { new PointF(100, 30), new PointF(300, 230) });
+            Select(mainForm, relation);
+
+            processor.ContextPoint = new Point(200, 130);
+            processor.Execute(UIActionCatalog.AddPoint.Command);
+            Assert.Equal(new PointF(200, 130), relation.ControlPoints[1]);
+            processor.Execute(UIActionCatalog.RemovePoint.Command);
+            Assert.Equal(2, relation.ControlPoints.Count);
+
+            // the locked start keeps its height below the order's top when the order moves
+            processor.Execute(UIActionCatalog.StartAbsoluteLock.Command);
+            Assert.True(relation.StartPointAbsoluteLock);
+            float height = relation.StartPoint.Y - order.Bounds.Y;
+            order.Bounds = new RectangleF(0, 50, 100, 60);
+            relation.UpdatePoints();
+            Assert.Equal(height, relation.StartPoint.Y - order.Bounds.Y, 1);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.False(relation.StartPointAbsoluteLock);
+        }
+
+        [Fact]
+        public void TheActorsNameGoesToItsLeftAndUndoPutsItBelowAgain()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var actor = new ConcreteUmlActor(new UmlActor(mainForm.Project, "Clerk")) { Bounds = new RectangleF(100, 100, 50, 120) };
+            mainForm.Project.Execute(new CreateCommand(actor, processor.ContextDiagram, ElementProjectVisibility.Project));
+            var label = actor.NameLabel;
+            label.Bounds = new RectangleF(0, 0, 40, 14);
+            Select(mainForm, actor);
+
+            processor.Execute(UIActionCatalog.LabelPositionLeft.Command);
+            Assert.Equal(LabelAnchorType.Left, label.AnchorType);
+            Assert.True(label.Bounds.Right < actor.Bounds.Left);
+            Assert.Equal(actor.Bounds.Top + actor.Bounds.Height / 2, label.Position.Y, 1);
+
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Equal(LabelAnchorType.Bottom, label.AnchorType);
+        }
+
+        [Fact]
+        public void UngroupingPutsTheClassesBackAndTakesTheGroupOutOfTheProject()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var diagram = processor.ContextDiagram;
+            var first = AddClass(mainForm, "First", new RectangleF(0, 0, 100, 60));
+            var second = AddClass(mainForm, "Second", new RectangleF(200, 0, 100, 60));
+            Select(mainForm, first, second);
+            processor.Execute(UIActionCatalog.GroupMore.Command);
+            var group = Assert.Single(diagram.AllElements.OfType<ElementGroup>());
+            Assert.Contains(group.ModelElement, mainForm.Project.AllModelElements);
+
+            Select(mainForm, group);
+            processor.Execute(UIActionCatalog.Ungroup.Command);
+            Assert.True(diagram.Contains(first, false) && diagram.Contains(second, false));
+            Assert.False(diagram.Contains(group, true));
+            Assert.DoesNotContain(group.ModelElement, mainForm.Project.AllModelElements);
+
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.True(diagram.Contains(group, false));
+            Assert.Contains(group.ModelElement, mainForm.Project.AllModelElements);
+        }
+    }
+}
