@@ -7,6 +7,7 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramItems.Drawing;
 using ElleRen.Core.DiagramItems.Labels;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
@@ -202,6 +203,33 @@ namespace Tests.Program
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.True(diagram.Contains(group, false));
             Assert.Contains(group.ModelElement, mainForm.Project.AllModelElements);
+        }
+
+        [Fact]
+        public void TwoOverlappingSquaresBecomeTheirUnionOrTheSquareTheyShare()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var diagram = processor.ContextDiagram;
+            var squares = new[] { new RectangleF(0, 0, 100, 100), new RectangleF(50, 50, 100, 100) }.Select(bounds =>
+            {
+                var square = new ConcreteSimpleShape(new SimpleShape(mainForm.Project, "Square") { ShapeType = ShapeType.Rectangle }, bounds);
+                mainForm.Project.Execute(new CreateCommand(square, diagram, ElementProjectVisibility.Project));
+                return square;
+            }).ToArray();
+
+            Select(mainForm, squares);
+            processor.Execute(UIActionCatalog.UnionShapes.Command);
+            var union = Assert.Single(diagram.AllElements.OfType<ConcretePolygonPath>());
+            Assert.Equal(new RectangleF(0, 0, 150, 150), union.Bounds);
+            Assert.Equal(8, Assert.Single(union.ModelElement.OriginalPolygons).Length);
+            Assert.DoesNotContain(squares[0], diagram.AllElements);
+
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Empty(diagram.AllElements.OfType<ConcretePolygonPath>());
+            Select(mainForm, squares);
+            processor.Execute(UIActionCatalog.IntersectShapes.Command);
+            Assert.Equal(new RectangleF(50, 50, 50, 50), Assert.Single(diagram.AllElements.OfType<ConcretePolygonPath>()).Bounds);
         }
     }
 }

@@ -9,6 +9,7 @@ using ElleRen.Core.Commands.Layout;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramItems.Drawing;
 using ElleRen.Core.DiagramItems.Labels;
 using ElleRen.Core.DiagramItems.Layouts;
 using ElleRen.Core.Diagramming;
@@ -19,10 +20,11 @@ namespace ElleRen.Actions;
 
 /// <summary>
 /// The ribbon's and menus' commands of the selection, the arrangement and size of the selected
-/// elements, their connectors' points, ends, lines and routes, their labels' places, docking and
-/// container layouts, each registered under the name of its action in UIActionCatalog. The entries
-/// named as a drop-down's header (Dock, RotateBy, LabelPosition, ContainerLayout, SetLineStyle)
-/// take the value of the item chosen as their argument.
+/// elements, their connectors' points, ends, lines and routes, their labels' places, docking,
+/// container layouts and the drawing shapes' outlines, each registered under the name of its
+/// action in UIActionCatalog. The entries named as a drop-down's header (Dock, RotateBy,
+/// LabelPosition, ContainerLayout, SetLineStyle) take the value of the item chosen as their
+/// argument.
 /// </summary>
 public partial class DialogCommandCatalog
 {
@@ -135,6 +137,13 @@ public partial class DialogCommandCatalog
         && x.GetSelectedElements().Where(e => e.IsContainer).Select(e => e.BaseElement).ToList() is { Count: > 0 } containers ? new SetContainerLayoutTypeCommand(containers, layout) : null,
         arguments: new[] { new ArgumentDefinition("Layout", typeof(string)) });
     public static readonly CommandDefinition SnapToAll = new(Default, nameof(SnapToAll), actionFactory: x => new Forms.ToggleAutoSnaplinesAction(x));
+
+    // The selected drawing shapes made into one polygon path drawing: their outlines combined,
+    // united, their shared area, or the backmost less the others.
+    public static readonly CommandDefinition CombineShapes = OnShapes(nameof(CombineShapes), ShapeOperations.Combine);
+    public static readonly CommandDefinition UnionShapes = OnShapes(nameof(UnionShapes), ShapeOperations.Union);
+    public static readonly CommandDefinition IntersectShapes = OnShapes(nameof(IntersectShapes), ShapeOperations.Intersect);
+    public static readonly CommandDefinition DifferenceShapes = OnShapes(nameof(DifferenceShapes), ShapeOperations.Difference);
 
     private static CommandDefinition OnContext(string name, System.Action<CommandContext> perform, params ArgumentDefinition[] arguments)
     {
@@ -256,6 +265,11 @@ public partial class DialogCommandCatalog
     private static Command PlaceLabels(CommandContext x, string name, LabelAnchorType anchor)
     {
         return Combined(name, x.GetSelectedElements().SelectMany(e => e.Labels).Select(l => (Command)SetElementLabelLayoutCommand.PlaceAt(l, anchor)));
+    }
+
+    private static CommandDefinition OnShapes(string name, System.Func<Diagram, IEnumerable<IConcreteDrawingElement>, Command> operation)
+    {
+        return new(Default, name, x => operation(x.Diagram, x.GetSelectedElements().OfType<IConcreteDrawingElement>()));
     }
 
     private static CommandDefinition LabelAt(string name, LabelAnchorType anchor)
