@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using ElleRen;
 using ElleRen.Core;
@@ -12,6 +13,7 @@ using ElleRen.Core.DiagramItems.Labels;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
 using ElleRen.RibbonDefinition;
 using Xunit;
 
@@ -134,7 +136,7 @@ namespace Tests.Program
         }
 
         [Fact]
-        public void TheConnectorGetsABendWhereItsMenuWasOpenedLosesItAgainAndLocksItsStartAtItsHeight()
+        public void TheConnectorGetsABendWhereItsMenuWasOpenedLosesItAgainAndKeepsItsLockedStartAndRoutingInTheFile()
         {
             using var mainForm = NewClassDiagram();
             var processor = mainForm.ApplicationProcessor;
@@ -157,6 +159,19 @@ namespace Tests.Program
             order.Bounds = new RectangleF(0, 50, 100, 60);
             relation.UpdatePoints();
             Assert.Equal(height, relation.StartPoint.Y - order.Bounds.Y, 1);
+
+            // the lock and the automatic routing stay when the project is saved and opened
+            processor.Execute(UIActionCatalog.SetAutoPath.Command);
+            string path = Path.Combine(Path.GetTempPath(), "project-" + System.Guid.NewGuid() + ".simp");
+            new SimXmlWriter(mainForm.Project, ImageSaveType.EmbedImage).Save(path);
+            Project read = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path)).Load();
+            File.Delete(path);
+            var readRelation = Assert.Single(read.GetAllDiagrams().SelectMany(d => d.AllElements).OfType<ConcreteUmlRelation>());
+            Assert.True(readRelation.StartPointAbsoluteLock);
+            Assert.Equal(height, readRelation.StartAbsoluteLocalPosition, 1);
+            Assert.Equal(AutoPathType.Auto, readRelation.AutoPath);
+
+            processor.Execute(UIActionCatalog.Undo.Command);
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.False(relation.StartPointAbsoluteLock);
         }

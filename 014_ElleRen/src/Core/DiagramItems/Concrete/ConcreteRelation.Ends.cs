@@ -704,7 +704,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
 
     #region Saving
 
-    /// <summary>Writes the ends (the elements' iids and perimeter positions), the line style and the control points.</summary>
+    /// <summary>Writes the ends (the elements' iids and perimeter positions), the line style, the control points, the ends' locks and the routing.</summary>
     public override bool SaveLayoutAttributes(XmlTextWriter xw)
     {
       bool result = base.SaveLayoutAttributes(xw);
@@ -720,6 +720,18 @@ namespace ElleRen.Core.DiagramItems.Concrete
       xw.WriteAttributeString("end-position", endPerimeterPosition.ToString("R", CultureInfo.InvariantCulture));
       xw.WriteAttributeString("line-style", lineStyle.ToString());
       xw.WriteAttributeString("points", string.Join(";", controlPoints.Select(x => x.X.ToString("R", CultureInfo.InvariantCulture) + " " + x.Y.ToString("R", CultureInfo.InvariantCulture))));
+      if (LockedStartPoint)
+        xw.WriteAttributeString("lock-start-point", "true");
+      if (LockedEndPoint)
+        xw.WriteAttributeString("lock-end-point", "true");
+      if (StartPointAbsoluteLock)
+        xw.WriteAttributeString("start-absolute-position", StartAbsoluteLocalPosition.ToString("R", CultureInfo.InvariantCulture));
+      if (EndPointAbsoluteLock)
+        xw.WriteAttributeString("end-absolute-position", EndAbsoluteLocalPosition.ToString("R", CultureInfo.InvariantCulture));
+      if (LockedToFields)
+        xw.WriteAttributeString("locked-to-fields", "true");
+      if (AutoPath != AutoPathType.None)
+        xw.WriteAttributeString("auto-path", AutoPath.ToString());
       return result;
     }
 
@@ -735,6 +747,25 @@ namespace ElleRen.Core.DiagramItems.Concrete
       endPerimeterPosition = double.Parse((string)elem.Attribute("end-position") ?? "0", CultureInfo.InvariantCulture);
       if (Enum.TryParse((string)elem.Attribute("line-style"), out LineStyle style))
         lineStyle = style;
+      // the locks and the routing are written only where they are on; a relation keeps its own otherwise
+      if ((bool?)elem.Attribute("lock-start-point") == true)
+        LockedStartPoint = true;
+      if ((bool?)elem.Attribute("lock-end-point") == true)
+        LockedEndPoint = true;
+      if (elem.Attribute("start-absolute-position") is XAttribute startAbsolute)
+      {
+        StartPointAbsoluteLock = true;
+        StartAbsoluteLocalPosition = (float)startAbsolute;
+      }
+      if (elem.Attribute("end-absolute-position") is XAttribute endAbsolute)
+      {
+        EndPointAbsoluteLock = true;
+        EndAbsoluteLocalPosition = (float)endAbsolute;
+      }
+      if ((bool?)elem.Attribute("locked-to-fields") == true)
+        LockedToFields = true;
+      if (Enum.TryParse((string)elem.Attribute("auto-path"), out AutoPathType autoPath))
+        AutoPath = autoPath;
       string points = (string)elem.Attribute("points");
       if (!string.IsNullOrEmpty(points))
         SetLinePoints(points.Split(';').Select(x => x.Split(' ')).Select(x => new PointF(float.Parse(x[0], CultureInfo.InvariantCulture), float.Parse(x[1], CultureInfo.InvariantCulture))).ToList());
