@@ -177,7 +177,7 @@ namespace Tests.Program
         }
 
         [Fact]
-        public void TheActorsNameGoesToItsLeftAndUndoPutsItBelowAgain()
+        public void TheActorsNameGoesToItsLeftIsAnchoredBelowAgainAndUndoPutsItBelow()
         {
             using var mainForm = NewClassDiagram();
             var processor = mainForm.ApplicationProcessor;
@@ -185,6 +185,7 @@ namespace Tests.Program
             mainForm.Project.Execute(new CreateCommand(actor, processor.ContextDiagram, ElementProjectVisibility.Project));
             var label = actor.NameLabel;
             label.Bounds = new RectangleF(0, 0, 40, 14);
+            var below = label.RelativePosition;
             Select(mainForm, actor);
 
             processor.Execute(UIActionCatalog.LabelPositionLeft.Command);
@@ -192,8 +193,16 @@ namespace Tests.Program
             Assert.True(label.Bounds.Right < actor.Bounds.Left);
             Assert.Equal(actor.Bounds.Top + actor.Bounds.Height / 2, label.Position.Y, 1);
 
+            // anchored below the actor again, where it stands now
+            var position = label.Position;
+            processor.Execute(UIActionCatalog.DefaultLabelAnchor.Command);
+            Assert.Equal(LabelAnchorType.Bottom, label.AnchorType);
+            Assert.Equal(position, label.Position);
+
+            processor.Execute(UIActionCatalog.Undo.Command);
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Equal(LabelAnchorType.Bottom, label.AnchorType);
+            Assert.Equal(below, label.RelativePosition);
         }
 
         [Fact]

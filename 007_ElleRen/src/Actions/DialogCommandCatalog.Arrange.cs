@@ -31,9 +31,10 @@ public partial class DialogCommandCatalog
     /// <summary>The step of the move and resize entries, that of the arrow keys and of Ctrl with plus or minus.</summary>
     private const float ArrangeStep = 10;
 
-    // Deleting from the diagram only (the model elements stay in the project), or leading the
-    // relationships of the deleted elements past them.
-    public static readonly CommandDefinition DeleteFromDiagram = OnSelection(nameof(DeleteFromDiagram), 1, (x, items) => x.Diagram == null ? null : new DeleteCommand(items, x.Diagram));
+    // Deleting from the diagram only, with the connectors that end on what goes (the model
+    // elements stay in the project), or leading the connectors of the deleted elements past them.
+    public static readonly CommandDefinition DeleteFromDiagram = OnSelection(nameof(DeleteFromDiagram), 1, (x, items) => x.Diagram == null ? null
+        : new DeleteCommand(WithConnectors(items, x.Diagram, new HashSet<ConcreteRelation>()), x.Diagram));
     public static readonly CommandDefinition DeleteAndReconnectRelationships = OnSelection(nameof(DeleteAndReconnectRelationships), 1, (x, items) => x.Diagram == null ? null : DeleteAndReconnect(items, x.Diagram));
 
     // The selection: the selection tool, the fields of the selected elements, all elements, those
@@ -109,7 +110,8 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition SetAutoPath = OnRelations(nameof(SetAutoPath), r => new SetAutoPathCommand(r, r[0].AutoPath == AutoPathType.None ? AutoPathType.Auto : AutoPathType.None));
 
     // The labels of the selected elements, put at a side or corner of their element, outside or
-    // inside, or in its centre; or given the width of their text again.
+    // inside, or in its centre; anchored as their kind anchors them, keeping their places; or
+    // given the width of their text again.
     public static readonly CommandDefinition LabelPosition = new(Default, nameof(LabelPosition), x => x.Arguments.Count == 0 ? null : PlaceLabels(x, nameof(LabelPosition), x.Argument<LabelAnchorType>(0)),
         arguments: new[] { new ArgumentDefinition("Anchor", typeof(LabelAnchorType)) });
     public static readonly CommandDefinition LabelPositionLeft = LabelAt(nameof(LabelPositionLeft), LabelAnchorType.Left);
@@ -125,6 +127,8 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition LabelPositionTopInside = LabelAt(nameof(LabelPositionTopInside), LabelAnchorType.TopInside);
     public static readonly CommandDefinition LabelPositionBottomInside = LabelAt(nameof(LabelPositionBottomInside), LabelAnchorType.BottomInside);
     public static readonly CommandDefinition LabelPositionCenterInside = LabelAt(nameof(LabelPositionCenterInside), LabelAnchorType.ToElement);
+    public static readonly CommandDefinition DefaultLabelAnchor = new(Default, nameof(DefaultLabelAnchor), x => Combined(nameof(DefaultLabelAnchor), x.GetSelectedElements().SelectMany(e => e.Labels)
+        .Where(l => l.AnchorType != l.DefaultAnchorType).Select(l => (Command)new SetElementLabelAnchorCommand(l, l.DefaultAnchorType))));
     public static readonly CommandDefinition AutoSizeLabel = new(Default, nameof(AutoSizeLabel), x => Combined(nameof(AutoSizeLabel), x.GetSelectedElements().SelectMany(e => e.Labels).Where(l => l.Width.HasValue)
         .Select(l => (Command)new SetElementLabelLayoutCommand(l, l.AnchorType, l.RelativePosition, null))));
 
@@ -207,9 +211,14 @@ public partial class DialogCommandCatalog
             commands.AddRange(outgoing.Skip(1).Select(r => (Command)new SetFromItemCommand(r, incoming[0].FromItem)));
             kept.UnionWith(incoming.Concat(outgoing.Skip(1)));
         }
-        var deleted = items.Concat(diagram.AllElements.OfType<ConcreteRelation>().Where(r => !kept.Contains(r) && (items.Contains(r.FromItem) || items.Contains(r.ToItem)))).ToList();
-        commands.Add(new SmartDeleteCommand(deleted, diagram));
+        commands.Add(new SmartDeleteCommand(WithConnectors(items, diagram, kept), diagram));
         return new CombinedCommand(nameof(DeleteAndReconnectRelationships), commands);
+    }
+
+    /// <summary>The elements and the diagram's connectors that end on one of them, but for those kept.</summary>
+    private static List<IConcreteDiagramElement> WithConnectors(List<IConcreteDiagramElement> items, Diagram diagram, HashSet<ConcreteRelation> kept)
+    {
+        return items.Concat(diagram.AllElements.OfType<ConcreteRelation>().Where(r => !items.Contains(r) && !kept.Contains(r) && (items.Contains(r.FromItem) || items.Contains(r.ToItem)))).ToList();
     }
 
     private static Command TransposeElements(List<IConcreteDiagramElement> items)

@@ -32,12 +32,16 @@ namespace ElleRen.Core.DiagramItems.Labels
         {
             Owner = owner;
             AnchorType = anchorType;
+            DefaultAnchorType = anchorType;
             owner?.RegisterLabel(this);
         }
 
         public IConcreteDiagramElement Owner { get; }
 
         public LabelAnchorType AnchorType { get; set; }
+
+        /// <summary>The anchor that the owner's kind gives the label.</summary>
+        public LabelAnchorType DefaultAnchorType { get; }
 
         /// <summary>The label's centre measured from its anchor point.</summary>
         public PointF RelativePosition { get; set; }
