@@ -575,10 +575,10 @@ namespace ElleRen {
             if (!(ribbonItem?.Tag is RibbonItemDefinition { Action.Command: { } command }))
                 return;
 
-            // A value (a drop-down's data, a gallery's item, a typed text) is the command's argument;
-            // otherwise the item's own arguments are.
+            // A value (a drop-down's data, a gallery's item, a typed text) is the command's argument,
+            // or its arguments when it holds them; otherwise the item's own arguments are.
             var arguments = value != null
-                ? new[] { new CommandArgument(value) }
+                ? value as CommandArgument[] ?? new[] { new CommandArgument(value) }
                 : ribbonItem.Argument as CommandArgument[] ?? new CommandArgument[0];
             applicationProcessor.Execute(command, arguments);
             NotifyActionExecution(command);

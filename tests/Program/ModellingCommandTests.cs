@@ -6,10 +6,13 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.DiagramItems.Fields;
+using ElleRen.Core.DiagramItems.SysML2;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Stereotypes;
+using ElleRen.Core.ProjectXml;
 using ElleRen.RibbonDefinition;
+using GarreTix.Ribbon.RibbonControl;
 using Xunit;
 
 namespace Tests.Program
@@ -135,6 +138,44 @@ namespace Tests.Program
             Assert.Equal("total", element.ModelElement.Operations[1].Parameters.Single().Name);
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Empty(element.ModelElement.Operations);
+        }
+    
+
+        [Fact]
+        public void TheAbstractFlagOfTheClassIsKeptWhenTheProjectIsSavedAndOpened()
+        {
+            using var mainForm = NewMainForm();
+            var element = NewSelectedClass(mainForm);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.Abstract.Command);
+
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "abstract-" + System.Guid.NewGuid() + ".simp");
+            new SimXmlWriter(mainForm.Project, ImageSaveType.EmbedImage).Save(path);
+            Project read = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path)).Load();
+            System.IO.File.Delete(path);
+
+            Assert.True(element.ModelElement.IsAbstract);
+            Assert.True(read.GetAllDiagrams().Single().AllElements.OfType<ConcreteUmlClass>().Single().ModelElement.IsAbstract);
+        }
+
+        [Fact]
+        public void AnItemOfTheElementModifiersDropDownSetsItsPropertyOfTheSelectedElement()
+        {
+            using var mainForm = NewMainForm();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            var processor = mainForm.ApplicationProcessor;
+            processor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            var element = new ConcreteSysMLItem(new SysMLItemUsage(mainForm.Project, "wheel")) { Bounds = new RectangleF(10, 10, 120, 80) };
+            mainForm.Project.Execute(new CreateCommand(element, processor.ContextDiagram, ElementProjectVisibility.Project));
+            processor.ContextDiagramEditor.Selection.SelectElements(new IConcreteDiagramElement[] { element }.ToList());
+
+            // the drop-down's item, clicked in the ribbon, runs the drop-down's command with the item's arguments
+            int version = -1;
+            var data = UIActionCatalog.ElementModifiers.ItemsProvider(mainForm).GetData(ref version, 96)
+                .Single(x => ((CommandArgument[])x.Data)[0].Data as string == nameof(SysMLItemUsage.IsReadOnly));
+            var item = DataItemToRibbonItemConverter.Convert(data);
+            item.Owner = new RibbonDropDownButton("ElementModifiers") { Tag = new RibbonItemDefinition("ElementModifiers", "", UIActionCatalog.ElementModifiers) };
+            mainForm.GetRibbon().OnRibbonMenuItemClick(new MenuItemEventArgs(item));
+            Assert.True(element.ModelElement.IsReadOnly);
         }
     }
 }

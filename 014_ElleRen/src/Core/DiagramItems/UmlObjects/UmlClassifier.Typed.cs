@@ -82,6 +82,10 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
         public override void SaveDetail(XmlTextWriter xw)
         {
+            // An empty element marks the flag, as the class marks its active flag.
+            if (IsAbstract)
+                xw.WriteElementString("is-abstract", null);
+
             // Empty collections write no element. The loader treats a missing element as empty, so
             // the state survives a round trip.
             if (attributes.Count > 0)
@@ -103,6 +107,9 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
+            if (elem.Element("is-abstract") != null)
+                IsAbstract = true;
+
             if (elem.Element("attributes") != null)
             {
                 foreach (var attr in elem.Element("attributes").Elements("attribute"))
