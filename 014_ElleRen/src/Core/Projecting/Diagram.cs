@@ -169,6 +169,7 @@ namespace ElleRen.Core.Projecting
         {
             if (element == null) return null;
             currentLayer.AddElement(element);
+            element.ParentDiagram = this;
             element.OnParentDiagramChanged(this);
             OnContentChanged(EventArgs.Empty);
             return element;
@@ -179,6 +180,7 @@ namespace ElleRen.Core.Projecting
         {
             if (element == null) return null;
             currentLayer.AddElement(element, keepOrderIndex);
+            element.ParentDiagram = this;
             element.OnParentDiagramChanged(this);
             OnContentChanged(EventArgs.Empty);
             return element;

@@ -25,5 +25,8 @@ namespace ElleRen.Core.Projecting
         public bool ShowNullability { get; set; }
         public bool ShowLabels { get; set; } = true;
         public bool ShowSequenceNumber { get; set; } = true;
+
+        /// <summary>How the diagram writes the names of its elements whose own name style is Default.</summary>
+        public NameStyle NameStyle { get; set; }
     }
 }

@@ -189,10 +189,10 @@ namespace ElleRen.Core.Projecting
             set { }
         }
 
-        /// <summary>The name as the element shows it, by its name style.</summary>
+        /// <summary>The name as the element shows it, by its name style, else by its diagram's.</summary>
         public virtual string GetDisplayedName()
         {
-            switch (NameStyle)
+            switch (NameStyle == NameStyle.Default ? ParentDiagram?.PartSettings.NameStyle ?? NameStyle.Default : NameStyle)
             {
                 case NameStyle.FullyQualifiedName:
                 case NameStyle.FullyQualifiedNameWithParents:
@@ -2267,6 +2267,8 @@ namespace ElleRen.Core.Projecting
                 xw.WriteAttributeString("container", Container.Iid);
             if (IsPositionLocked)
                 xw.WriteAttributeString("locked", "true");
+            if (NameStyle != NameStyle.Default)
+                xw.WriteAttributeString("name-style", NameStyle.ToString());
             WriteFlag(xw, "show-name", ShowName);
             WriteFlag(xw, "show-stereotypes", ShowStereotypes);
             WriteFlag(xw, "show-fields", ShowFields);
@@ -2276,9 +2278,15 @@ namespace ElleRen.Core.Projecting
             return true;
         }
 
-        /// <summary>Writes the layout data: the labels' places and what the element kind adds.</summary>
+        /// <summary>Writes the layout data: the element's own style on this diagram, the labels' places and what the element kind adds.</summary>
         public virtual bool SaveLayout(XmlTextWriter xw)
         {
+            if (!HasDefaultStyle)
+            {
+                xw.WriteStartElement("element-style");
+                Style.Save(xw, false);
+                xw.WriteEndElement();
+            }
             SaveLayoutData(xw);
             return true;
         }
@@ -2309,6 +2317,9 @@ namespace ElleRen.Core.Projecting
             if (order != null)
                 OrderIndex = int.Parse(order, CultureInfo.InvariantCulture);
             IsPositionLocked = (string)elem.Attribute("locked") == "true";
+            NameStyle = Enum.TryParse((string)elem.Attribute("name-style"), out NameStyle nameStyle) ? nameStyle : NameStyle.Default;
+            if (elem.Element("element-style") is { } ownStyle)
+                Style = ItemStyle.FromXElement(ownStyle, "Custom");
             ShowName = ReadFlag(elem, "show-name");
             ShowStereotypes = ReadFlag(elem, "show-stereotypes");
             ShowFields = ReadFlag(elem, "show-fields");
