@@ -20,9 +20,14 @@ namespace ElleRen.Core.Projecting
 
         public event EventHandler FilterChanged;
 
+        /// <summary>
+        /// Shows the elements that the filter matches and hides the others; null shows them all.
+        /// </summary>
         public void ApplyFilter(Filter newFilter)
         {
             filter = newFilter;
+            foreach (IConcreteDiagramElement element in AllElements)
+                element.IsFilteredOut = newFilter != null && !newFilter.Matches(element);
             FilterChanged?.Invoke(this, EventArgs.Empty);
         }
 

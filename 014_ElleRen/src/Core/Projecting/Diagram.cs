@@ -169,7 +169,7 @@ namespace ElleRen.Core.Projecting
         {
             if (element == null) return null;
             currentLayer.AddElement(element);
-            element.OnParentDiagramChanged(this);
+            element.ParentDiagram = this;
             OnContentChanged(EventArgs.Empty);
             return element;
         }
@@ -179,7 +179,7 @@ namespace ElleRen.Core.Projecting
         {
             if (element == null) return null;
             currentLayer.AddElement(element, keepOrderIndex);
-            element.OnParentDiagramChanged(this);
+            element.ParentDiagram = this;
             OnContentChanged(EventArgs.Empty);
             return element;
         }
