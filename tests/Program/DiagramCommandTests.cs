@@ -6,7 +6,13 @@ using ElleRen.Core;
 using ElleRen.Core.ChangeTracking;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
+using ElleRen.Core.Diagrams.Other;
 using ElleRen.Core.Diagrams.Presentation;
+using ElleRen.Core.Diagrams.UmlDiagrams;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramItems.Erd;
+using ElleRen.Core.DiagramItems.ErdChen;
+using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Filters;
@@ -71,6 +77,68 @@ namespace Tests.Program
             var parts = project.GetAllDiagrams();
             Assert.DoesNotContain(diagram, parts);
             Assert.Equal(new[] { 1, 3 }, parts.Select(d => d.AllElements.Count()).OrderBy(x => x));
+        }
+
+        [Fact]
+        public void AClassDiagramIsConvertedToAnEntityRelationshipDiagramAndBack()
+        {
+            ApplicationInfo.Edition = ApplicationEdition.Standard;
+            using var mainForm = new MainForm();
+            var (diagram, order, _, association, _) = NewDiagram(mainForm);
+            var processor = mainForm.ApplicationProcessor;
+            var project = mainForm.Project;
+            ((UmlClass)order.ModelElement).AddAttribute(new AttributeField("number"));
+            ((UmlAssociation)association.ModelElement).EndRole.Multiplicity = "0..*";
+
+            // the classes become entities with their attributes, the association a relationship, at the same places
+            processor.Execute(UIActionCatalog.ConvertToEntityRelationshipDiagram.Command);
+            var erd = Assert.IsType<EntityRelationshipDiagram>(project.GetAllDiagrams().Single(d => d != diagram));
+            var entity = Assert.Single(erd.AllElements, e => e.Name == "Order");
+            Assert.Equal(order.Bounds, entity.Bounds);
+            Assert.Equal("number", Assert.Single(((ErdEntity)entity.ModelElement).Attributes).Name);
+            var relation = Assert.IsType<ErdRelation>(Assert.Single(erd.AllElements.OfType<ConcreteRelation>()).ModelElement);
+            Assert.Equal("0..*", relation.EndMultiplicity);
+            Assert.Same(entity.ModelElement, relation.FromItem);
+
+            // and back: a class diagram of three classes and the association
+            processor.Navigate(erd);
+            processor.Execute(UIActionCatalog.ConvertToUmlClassDiagram.Command);
+            var classes = project.GetAllDiagrams().OfType<UmlClassDiagram>().Single(d => d != diagram);
+            Assert.Equal(4, classes.AllElements.Count());
+            Assert.Equal("0..*", ((UmlAssociation)classes.AllElements.OfType<ConcreteRelation>().Single().ModelElement).EndRole.Multiplicity);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Equal(2, project.GetAllDiagrams().Count);
+        }
+
+        [Fact]
+        public void AChenDiagramsEntitiesTakeTheirJoinedAttributesIntoTheEntityRelationshipDiagram()
+        {
+            ApplicationInfo.Edition = ApplicationEdition.Standard;
+            using var mainForm = new MainForm();
+            var processor = mainForm.ApplicationProcessor;
+            processor.Execute(UIActionCatalog.NewProject.Command);
+            var project = mainForm.Project;
+            var folder = new Folder(project);
+            project.Execute(new AddFolderCommand(project, folder));
+            var chen = new ChenEntityRelationshipDiagram(folder) { Name = "Shop" };
+            project.Execute(new AddNewDiagramCommand(folder, chen, false));
+            IConcreteDiagramElement Add(IConcreteDiagramElement element)
+            {
+                project.Execute(new CreateCommand(element, chen, ElementProjectVisibility.Project));
+                return element;
+            }
+            var customer = Add(new ConcreteErdChenEntity(new ErdChenEntity(project, "Customer"), new RectangleF(0, 0, 100, 50)));
+            var order = Add(new ConcreteErdChenEntity(new ErdChenEntity(project, "Order"), new RectangleF(300, 0, 100, 50)));
+            var id = Add(new ConcreteErdChenAttribute(new ErdChenAttribute(project, "id") { AttributeType = ErdChenAttributeType.Key }, new RectangleF(0, 100, 60, 30)));
+            Add(new ConcreteErdChenAttributeConnector(new ErdChenAttributeConnector(project, "")) { FromItem = customer, ToItem = id });
+            Add(new ConcreteErdChenRelationship(new ErdChenRelationship(project, "places")) { FromItem = customer, ToItem = order });
+
+            // the standard edition opens no Chen diagram, so the conversion that the ribbon's command runs is run on it directly
+            project.Execute(ElleRen.Core.Converting.DiagramConvertor.ChenToEntityRelationshipDiagram(chen));
+            var erd = Assert.IsType<EntityRelationshipDiagram>(Assert.Single(folder.Diagrams, d => d != chen));
+            var entity = (ErdEntity)erd.AllElements.Single(e => e.Name == "Customer").ModelElement;
+            Assert.True(Assert.Single(entity.Attributes).IsPrimaryKey);
+            Assert.Equal("places", Assert.Single(erd.AllElements.OfType<ConcreteRelation>()).Name);
         }
 
         [Fact]

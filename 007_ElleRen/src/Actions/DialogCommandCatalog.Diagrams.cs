@@ -24,11 +24,17 @@ namespace ElleRen.Actions;
 public partial class DialogCommandCatalog
 {
     // Whole diagrams: a new one holding the selection, one per separate group of elements, the
-    // relationships that the model holds between the shown elements, the export and the copy
-    // that the diagram's context menu offers, and the galleries of diagram types and templates.
+    // relationships that the model holds between the shown elements, the diagram converted into
+    // another notation beside it, the export and the copy that the diagram's context menu offers,
+    // and the galleries of diagram types and templates.
     public static readonly CommandDefinition NewDiagramBySelection = new(Default, nameof(NewDiagramBySelection), x => x.Diagram?.Folder == null ? null : DiagramOfSelection(x.Diagram, x.GetSelectedElements()));
     public static readonly CommandDefinition SplitDiagram = OnDiagram(nameof(SplitDiagram), d => d.Folder != null && new SeparatedGraphFinder().FindSeparatedGraphs(d.AllElements.ToList()).Count > 1 ? DiagramCommandBuilder.SplitDiagram(d) : null);
-    public static readonly CommandDefinition AddAllModelRelationshipsToDiagram = OnDiagram(nameof(AddAllModelRelationshipsToDiagram), d => d.AllElements.Count() == 0 ? null : DiagramCommandBuilder.BuildAddAllRelationshipsCommand(d));
+    public static readonly CommandDefinition AddAllModelRelationshipsToDiagram = new(Default, nameof(AddAllModelRelationshipsToDiagram), x => x.Diagram == null ? null
+        : x.GetSelectedElements().Where(e => !(e is ConcreteRelation)).ToList() is { Count: > 0 } selected ? DiagramCommandBuilder.BuildAddAllRelationshipsCommand(selected)
+        : DiagramCommandBuilder.BuildAddAllRelationshipsCommand(x.Diagram));
+    public static readonly CommandDefinition ConvertToEntityRelationshipDiagram = OnDiagram(nameof(ConvertToEntityRelationshipDiagram), Core.Converting.DiagramConvertor.ToEntityRelationshipDiagram);
+    public static readonly CommandDefinition ConvertToUmlClassDiagram = OnDiagram(nameof(ConvertToUmlClassDiagram), Core.Converting.DiagramConvertor.ToUmlClassDiagram);
+    public static readonly CommandDefinition ConvertChenErdToErd = OnDiagram(nameof(ConvertChenErdToErd), Core.Converting.DiagramConvertor.ChenToEntityRelationshipDiagram);
     public static readonly CommandDefinition ExportDiagram = SameAs(nameof(ExportDiagram), ExportDiagramToImage);
     public static readonly CommandDefinition CopyDiagram = SameAs(nameof(CopyDiagram), CopyDiagramAsBitmap);
     public static readonly CommandDefinition AddExistingLocalDiagram = SameAs(nameof(AddExistingLocalDiagram), AddExistingDiagram);
