@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using ElleRen;
 using ElleRen.Core;
@@ -17,6 +18,7 @@ using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Filters;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
 using ElleRen.RibbonDefinition;
 using Xunit;
 
@@ -227,6 +229,15 @@ namespace Tests.Program
             Assert.Equal(TransitionEffectType.Zoom, slide.TransitionEffect.Type);
             Assert.Equal(2000, slide.TransitionEffect.DurationInMS);
             Assert.Same(title, Assert.Single(Assert.Single(slide.Animations).AnimatedElements));
+
+            // the presentation folder and the slide's transition stay as they are in the project's file
+            string path = Path.Combine(Path.GetTempPath(), "presentation-" + System.Guid.NewGuid() + ".simp");
+            new SimXmlWriter(project, ImageSaveType.EmbedImage).Save(path);
+            Project read = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path)).Load();
+            File.Delete(path);
+            var readSlide = Assert.IsType<Slide>(Assert.Single(Assert.Single(read.GetAllFolders(), f => f.FolderType == FolderType.Presentation).Diagrams));
+            Assert.Equal(2000, readSlide.TransitionEffect.DurationInMS);
+
             processor.Execute(UIActionCatalog.Undo.Command);
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Empty(slide.Animations);

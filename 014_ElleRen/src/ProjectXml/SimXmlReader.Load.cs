@@ -186,6 +186,7 @@ namespace ElleRen.Core.ProjectXml
             folder.Project = Project;
             folder.Name = GetValue(elem.Attribute("name"));
             folder.Namespace = GetValue(elem.Attribute("namespace"));
+            if (int.TryParse(GetValue(elem.Attribute("type")), out int type)) folder.FolderType = (FolderType)type;
             folder.Documentations.Set(ItemDocumentation.LoadDocumentations(elem), false);
             foreach (XElement item in elem.Element("elements")?.Elements("item") ?? Enumerable.Empty<XElement>())
             {

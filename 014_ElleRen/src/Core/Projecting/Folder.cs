@@ -353,6 +353,7 @@ namespace ElleRen.Core.Projecting
             xw.WriteAttributeString("id", Uid);
             xw.WriteAttributeString("name", Name ?? "");
             if (!string.IsNullOrEmpty(Namespace)) xw.WriteAttributeString("namespace", Namespace);
+            if (FolderType != 0 && FolderType != FolderType.Folder) xw.WriteAttributeString("type", ((int)FolderType).ToString(System.Globalization.CultureInfo.InvariantCulture));
             ItemDocumentation.SaveDocumentations(xw, Documentations);
             if (withContent)
             {
