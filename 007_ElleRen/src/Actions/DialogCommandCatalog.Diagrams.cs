@@ -114,6 +114,9 @@ public partial class DialogCommandCatalog
         List<IConcreteDiagramElement> copies = items.Select(e => cloner.Clone(e)).ToList();
         foreach (IConcreteDiagramElement copy in copies)
         {
+            // an element whose container is not selected stands on its own on the new diagram
+            if (copy.Container != null && !copies.Contains(copy.Container))
+                copy.SetContainer(null, true);
             copy.UpdateItemId(diagram.Project, true);
             copy.ModelElement?.RegisterConcreteItem(copy);
         }
