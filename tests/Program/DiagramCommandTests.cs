@@ -222,6 +222,8 @@ namespace Tests.Program
             Assert.Same(slide, processor.ContextDiagram);
             var title = AddClass(project, slide, "Title", 0);
             processor.ContextDiagramEditor.Selection.SelectElements(new List<IConcreteDiagramElement> { title });
+            processor.Execute(UIActionCatalog.LockFolder.Command);
+            Assert.True(folder.Locked);
 
             processor.Execute(UIActionCatalog.TransitionEffectGallery.Command, new CommandArgument(TransitionEffectType.Zoom));
             processor.Execute(UIActionCatalog.SlowTransitionEffect.Command);
@@ -230,12 +232,14 @@ namespace Tests.Program
             Assert.Equal(2000, slide.TransitionEffect.DurationInMS);
             Assert.Same(title, Assert.Single(Assert.Single(slide.Animations).AnimatedElements));
 
-            // the presentation folder and the slide's transition stay as they are in the project's file
+            // the presentation folder, its lock and the slide's transition stay as they are in the project's file
             string path = Path.Combine(Path.GetTempPath(), "presentation-" + System.Guid.NewGuid() + ".simp");
             new SimXmlWriter(project, ImageSaveType.EmbedImage).Save(path);
             Project read = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path)).Load();
             File.Delete(path);
-            var readSlide = Assert.IsType<Slide>(Assert.Single(Assert.Single(read.GetAllFolders(), f => f.FolderType == FolderType.Presentation).Diagrams));
+            var readFolder = Assert.Single(read.GetAllFolders(), f => f.FolderType == FolderType.Presentation);
+            Assert.True(readFolder.Locked);
+            var readSlide = Assert.IsType<Slide>(Assert.Single(readFolder.Diagrams));
             Assert.Equal(2000, readSlide.TransitionEffect.DurationInMS);
 
             processor.Execute(UIActionCatalog.Undo.Command);

@@ -187,6 +187,7 @@ namespace ElleRen.Core.ProjectXml
             folder.Name = GetValue(elem.Attribute("name"));
             folder.Namespace = GetValue(elem.Attribute("namespace"));
             if (int.TryParse(GetValue(elem.Attribute("type")), out int type)) folder.FolderType = (FolderType)type;
+            folder.Locked = GetValue(elem.Attribute("locked")) == "true";
             folder.Documentations.Set(ItemDocumentation.LoadDocumentations(elem), false);
             foreach (XElement item in elem.Element("elements")?.Elements("item") ?? Enumerable.Empty<XElement>())
             {

@@ -354,6 +354,7 @@ namespace ElleRen.Core.Projecting
             xw.WriteAttributeString("name", Name ?? "");
             if (!string.IsNullOrEmpty(Namespace)) xw.WriteAttributeString("namespace", Namespace);
             if (FolderType != 0 && FolderType != FolderType.Folder) xw.WriteAttributeString("type", ((int)FolderType).ToString(System.Globalization.CultureInfo.InvariantCulture));
+            if (Locked) xw.WriteAttributeString("locked", "true");
             ItemDocumentation.SaveDocumentations(xw, Documentations);
             if (withContent)
             {
