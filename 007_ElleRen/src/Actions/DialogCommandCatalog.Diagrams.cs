@@ -54,7 +54,7 @@ public partial class DialogCommandCatalog
     // What the diagram shows: the filter chosen in the filters list, every element again, or all
     // but the elements of one kind (with the relationships that end on them).
     public static readonly CommandDefinition Filters = new(Default, nameof(Filters), arguments: new[] { new ArgumentDefinition("Filter", typeof(object)) },
-        actionFactory: x => new global::ElleRen.Actions.Filters.ApplyFilterAction(x, x.Argument<object>(0)));
+        actionFactory: x => x.Argument<object>(0) is { } filter ? new global::ElleRen.Actions.Filters.ApplyFilterAction(x, filter) : null);
     public static readonly CommandDefinition ShowAllElements = new(Default, nameof(ShowAllElements), actionFactory: x => new global::ElleRen.Actions.Filters.ApplyFilterAction(x, null));
     public static readonly CommandDefinition HideComments = HideKind(nameof(HideComments), e => e is IUmlComment);
     public static readonly CommandDefinition HideRelations = HideKind(nameof(HideRelations), e => e is ConcreteRelation);
