@@ -170,7 +170,6 @@ namespace ElleRen.Core.Projecting
             if (element == null) return null;
             currentLayer.AddElement(element);
             element.ParentDiagram = this;
-            element.OnParentDiagramChanged(this);
             OnContentChanged(EventArgs.Empty);
             return element;
         }
@@ -181,7 +180,6 @@ namespace ElleRen.Core.Projecting
             if (element == null) return null;
             currentLayer.AddElement(element, keepOrderIndex);
             element.ParentDiagram = this;
-            element.OnParentDiagramChanged(this);
             OnContentChanged(EventArgs.Empty);
             return element;
         }
