@@ -170,6 +170,7 @@ namespace ElleRen.Core.Projecting
             if (element == null) return null;
             currentLayer.AddElement(element);
             element.ParentDiagram = this;
+            element.OnParentDiagramChanged(this);
             OnContentChanged(EventArgs.Empty);
             return element;
         }
@@ -180,6 +181,7 @@ namespace ElleRen.Core.Projecting
             if (element == null) return null;
             currentLayer.AddElement(element, keepOrderIndex);
             element.ParentDiagram = this;
+            element.OnParentDiagramChanged(this);
             OnContentChanged(EventArgs.Empty);
             return element;
         }
