@@ -1,14 +1,18 @@
+using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using ElleRen;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.Drawing;
+using ElleRen.Core.DiagramItems.LayerDiagram;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
 using ElleRen.RibbonDefinition;
 using Xunit;
 
@@ -34,6 +38,30 @@ namespace Tests.Program
             element.Bounds = new RectangleF(20, 20, 160, 100);
             mainForm.Project.Execute(new CreateCommand(element, mainForm.ApplicationProcessor.ContextDiagram, ElementProjectVisibility.Project));
             return element;
+        }
+
+        private static T PlaceSelected<T>(MainForm mainForm, T element) where T : IConcreteDiagramElement
+        {
+            Place(mainForm, element);
+            mainForm.ApplicationProcessor.ContextDiagramEditor.Selection.SelectElements(new[] { (IConcreteDiagramElement)element }.ToList());
+            return element;
+        }
+
+        /// <summary>
+        /// The project saved to a file and opened again by the program's writer and reader: the element of the type in it.
+        /// </summary>
+        private static T Reopened<T>(MainForm mainForm)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "project-" + Guid.NewGuid() + ".simp");
+            new SimXmlWriter(mainForm.Project, ImageSaveType.EmbedImage).Save(path);
+            try
+            {
+                return new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path)).Load().GetAllDiagrams().SelectMany(d => d.AllElements).OfType<T>().Single();
+            }
+            finally
+            {
+                File.Delete(path);
+            }
         }
 
         [Fact]
@@ -87,6 +115,20 @@ namespace Tests.Program
             Assert.Equal("Tank", shape.Text);
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.True(string.IsNullOrEmpty(shape.Text));
+        }
+
+        [Fact]
+        public void TheBraceEntriesTurnTheSelectedBraceWhichTheProjectFileKeepsAndUndo()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var brace = PlaceSelected(mainForm, new ConcreteBrace(new Brace(mainForm.Project, "Clients")));
+
+            processor.Execute(UIActionCatalog.SetTopBrace.Command);
+            Assert.Equal(BraceOrientation.Top, brace.BraceOrientation);
+            Assert.Equal(BraceOrientation.Top, Reopened<ConcreteBrace>(mainForm).BraceOrientation);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Equal(BraceOrientation.Left, brace.BraceOrientation);
         }
     }
 }

@@ -8,6 +8,7 @@ using ElleRen.Core.Commands.SwitchCommands;
 using ElleRen.Core.Commands.Switching.DiagramParts;
 using ElleRen.Core.DiagramItems.Bpmn;
 using ElleRen.Core.DiagramItems.Drawing;
+using ElleRen.Core.DiagramItems.LayerDiagram;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams;
 using ElleRen.Core.Diagrams.UmlDiagrams;
@@ -17,7 +18,7 @@ namespace ElleRen.Actions;
 
 /// <summary>
 /// The ribbon's commands of particular diagram kinds (the UML and SysML frames' types, the drawing
-/// shapes' text, the BPMN events' triggers) and the diagram-wide part switches, each registered
+/// shapes' text, the BPMN events' triggers, the layer diagram braces' orientation) and the diagram-wide part switches, each registered
 /// under the name of its action in UIActionCatalog. A frame type drop-down runs its command with
 /// the type that the user picks as the argument.
 /// </summary>
@@ -58,6 +59,12 @@ public partial class DialogCommandCatalog
             new ShowExtensionPointsCommand(items, null), new ShowSequenceNumberCommand(items, null), new ShowTemplateParametersCommand(items, null),
         }) : null);
 
+    // The side that the point of the selected layer diagram braces faces.
+    public static readonly CommandDefinition SetLeftBrace = BraceOf(nameof(SetLeftBrace), BraceOrientation.Left);
+    public static readonly CommandDefinition SetRightBrace = BraceOf(nameof(SetRightBrace), BraceOrientation.Right);
+    public static readonly CommandDefinition SetTopBrace = BraceOf(nameof(SetTopBrace), BraceOrientation.Top);
+    public static readonly CommandDefinition SetBottomBrace = BraceOf(nameof(SetBottomBrace), BraceOrientation.Bottom);
+
     /// <summary>
     /// Sets the type that the command's argument names on the selected frames of the kind.
     /// </summary>
@@ -67,5 +74,13 @@ public partial class DialogCommandCatalog
                 ? Combined(name, x.Processor.GetSelectedModelElements().OfType<TFrame>().Select(f => (Command)new SetFrameTypeCommand(f, type)))
                 : null,
             arguments: new[] { new ArgumentDefinition("FrameType", typeof(TType)) });
+    }
+
+    /// <summary>
+    /// Points the selected braces to the side.
+    /// </summary>
+    private static CommandDefinition BraceOf(string name, BraceOrientation orientation)
+    {
+        return EachSelected<ConcreteBrace>(name, b => ElementProperty(b, nameof(b.BraceOrientation), orientation));
     }
 }

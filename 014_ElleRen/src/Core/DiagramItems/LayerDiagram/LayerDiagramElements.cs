@@ -1,12 +1,14 @@
 // Element classes that the element tables (MetaModel/AllTypes) name in this namespace and that no other file declared.
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
+using GarreTix.Common.Drawing;
 
 namespace ElleRen.Core.DiagramItems.LayerDiagram;
 
@@ -39,7 +41,34 @@ namespace ElleRen.Core.DiagramItems.LayerDiagram;
 
         public ConcreteBrace(global::ElleRen.Core.DiagramItems.LayerDiagram.Brace item, RectangleF bounds) : base(item, bounds) { }
 
-        public override void SaveDetails(SimXmlWriter sxw) { }
+        /// <summary>The side that the brace's point faces; a left brace is the default.</summary>
+        public BraceOrientation BraceOrientation { get; set; }
+
+        /// <summary>Draws the brace of its orientation in the bounds.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            using GraphicsPath path = BraceOrientation switch
+            {
+                BraceOrientation.Right => ShapeLibrary.GetRightBracePath(Bounds),
+                BraceOrientation.Top => ShapeLibrary.GetTopBracePath(Bounds),
+                BraceOrientation.Bottom => ShapeLibrary.GetBottomBracePath(Bounds),
+                _ => ShapeLibrary.GetLeftBracePath(Bounds),
+            };
+            drawer.DrawPathBorder(param.GetStyle(Style), path, Bounds);
+        }
+
+        public override void SaveDetails(SimXmlWriter sxw)
+        {
+            sxw.MainWriter.WriteStartElement("brace");
+            sxw.MainWriter.WriteAttributeString("orientation", BraceOrientation.ToString());
+            sxw.MainWriter.WriteEndElement();
+        }
+
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
+        {
+            if (Enum.TryParse(SimXmlReader.GetValue(elem.Element("brace")?.Attribute("orientation")), out BraceOrientation orientation))
+                BraceOrientation = orientation;
+        }
     }
 
     [Serializable]
