@@ -8,6 +8,7 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.Drawing;
 using ElleRen.Core.DiagramItems.LayerDiagram;
+using ElleRen.Core.DiagramItems.Roadmap;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.UmlDiagrams;
@@ -129,6 +130,25 @@ namespace Tests.Program
             Assert.Equal(BraceOrientation.Top, Reopened<ConcreteBrace>(mainForm).BraceOrientation);
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Equal(BraceOrientation.Left, brace.BraceOrientation);
+        }
+
+        [Fact]
+        public void TheRoadmapShapeEntriesGiveTheSelectedLabelAndMilestoneTheirOutlinesWhichTheProjectFileKeepsAndUndo()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var label = Place(mainForm, new ConcreteRoadmapLabel(new RoadmapLabel(mainForm.Project, "Backend")));
+            var milestone = Place(mainForm, new ConcreteRoadmapMilestone(new RoadmapMilestone(mainForm.Project, "Release")));
+            processor.ContextDiagramEditor.Selection.SelectElements(new IConcreteDiagramElement[] { label, milestone }.ToList());
+
+            processor.Execute(UIActionCatalog.SetRoadmapLabelLeftPentagon.Command);
+            processor.Execute(UIActionCatalog.SetRoadmapMilestoneTopBookmark.Command);
+            Assert.Equal(LabelType.LeftPetagon, label.ModelElement.LabelType);
+            Assert.Equal(LabelType.LeftPetagon, Reopened<ConcreteRoadmapLabel>(mainForm).ModelElement.LabelType);
+            Assert.Equal(MilestoneType.TopBookmark, Reopened<ConcreteRoadmapMilestone>(mainForm).ModelElement.MilestoneType);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Equal(MilestoneType.Default, milestone.ModelElement.MilestoneType);
+            Assert.Equal(LabelType.LeftPetagon, label.ModelElement.LabelType);
         }
     }
 }

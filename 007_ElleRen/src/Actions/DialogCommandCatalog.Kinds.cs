@@ -9,6 +9,7 @@ using ElleRen.Core.Commands.Switching.DiagramParts;
 using ElleRen.Core.DiagramItems.Bpmn;
 using ElleRen.Core.DiagramItems.Drawing;
 using ElleRen.Core.DiagramItems.LayerDiagram;
+using ElleRen.Core.DiagramItems.Roadmap;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams;
 using ElleRen.Core.Diagrams.UmlDiagrams;
@@ -18,7 +19,7 @@ namespace ElleRen.Actions;
 
 /// <summary>
 /// The ribbon's commands of particular diagram kinds (the UML and SysML frames' types, the drawing
-/// shapes' text, the BPMN events' triggers, the layer diagram braces' orientation) and the diagram-wide part switches, each registered
+/// shapes' text, the BPMN events' triggers, the layer diagram braces' orientation, the roadmap labels' and milestones' outlines) and the diagram-wide part switches, each registered
 /// under the name of its action in UIActionCatalog. A frame type drop-down runs its command with
 /// the type that the user picks as the argument.
 /// </summary>
@@ -65,6 +66,28 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition SetTopBrace = BraceOf(nameof(SetTopBrace), BraceOrientation.Top);
     public static readonly CommandDefinition SetBottomBrace = BraceOf(nameof(SetBottomBrace), BraceOrientation.Bottom);
 
+    // The outline of the selected roadmap labels and milestones.
+    public static readonly CommandDefinition SetRoadmapLabelDefault = RoadmapLabelOf(nameof(SetRoadmapLabelDefault), LabelType.Default);
+    public static readonly CommandDefinition SetRoadmapLabelHexagon = RoadmapLabelOf(nameof(SetRoadmapLabelHexagon), LabelType.Hexagon);
+    public static readonly CommandDefinition SetRoadmapLabelLeftPentagon = RoadmapLabelOf(nameof(SetRoadmapLabelLeftPentagon), LabelType.LeftPetagon);
+    public static readonly CommandDefinition SetRoadmapLabelRightPentagon = RoadmapLabelOf(nameof(SetRoadmapLabelRightPentagon), LabelType.RightPetagon);
+    public static readonly CommandDefinition SetRoadmapLabelLeftArrow = RoadmapLabelOf(nameof(SetRoadmapLabelLeftArrow), LabelType.LeftArrow);
+    public static readonly CommandDefinition SetRoadmapLabelRightArrow = RoadmapLabelOf(nameof(SetRoadmapLabelRightArrow), LabelType.RightArrow);
+    public static readonly CommandDefinition SetRoadmapLabelLeftTab = RoadmapLabelOf(nameof(SetRoadmapLabelLeftTab), LabelType.LeftTab);
+    public static readonly CommandDefinition SetRoadmapLabelRightTab = RoadmapLabelOf(nameof(SetRoadmapLabelRightTab), LabelType.RightTab);
+    public static readonly CommandDefinition SetRoadmapLabelRounded = RoadmapLabelOf(nameof(SetRoadmapLabelRounded), LabelType.Rounded);
+    public static readonly CommandDefinition SetRoadmapMilestoneDefault = RoadmapMilestoneOf(nameof(SetRoadmapMilestoneDefault), MilestoneType.Default);
+    public static readonly CommandDefinition SetRoadmapMilestoneRibbon = RoadmapMilestoneOf(nameof(SetRoadmapMilestoneRibbon), MilestoneType.Ribbon);
+    public static readonly CommandDefinition SetRoadmapMilestoneHexagon = RoadmapMilestoneOf(nameof(SetRoadmapMilestoneHexagon), MilestoneType.Hexagon);
+    public static readonly CommandDefinition SetRoadmapMilestoneUpArrow = RoadmapMilestoneOf(nameof(SetRoadmapMilestoneUpArrow), MilestoneType.UpArrow);
+    public static readonly CommandDefinition SetRoadmapMilestoneDownArrow = RoadmapMilestoneOf(nameof(SetRoadmapMilestoneDownArrow), MilestoneType.DownArrow);
+    public static readonly CommandDefinition SetRoadmapMilestoneTopBookmark = RoadmapMilestoneOf(nameof(SetRoadmapMilestoneTopBookmark), MilestoneType.TopBookmark);
+    public static readonly CommandDefinition SetRoadmapMilestoneBottomBookmark = RoadmapMilestoneOf(nameof(SetRoadmapMilestoneBottomBookmark), MilestoneType.BottomBookmark);
+    public static readonly CommandDefinition SetRoadmapMilestoneTopStripe = RoadmapMilestoneOf(nameof(SetRoadmapMilestoneTopStripe), MilestoneType.TopStripe);
+    public static readonly CommandDefinition SetRoadmapMilestoneBottomStripe = RoadmapMilestoneOf(nameof(SetRoadmapMilestoneBottomStripe), MilestoneType.BottomStripe);
+    public static readonly CommandDefinition SetRoadmapMilestoneLeftArrow = RoadmapMilestoneOf(nameof(SetRoadmapMilestoneLeftArrow), MilestoneType.LeftArrow);
+    public static readonly CommandDefinition SetRoadmapMilestoneRightArrow = RoadmapMilestoneOf(nameof(SetRoadmapMilestoneRightArrow), MilestoneType.RightArrow);
+
     /// <summary>
     /// Sets the type that the command's argument names on the selected frames of the kind.
     /// </summary>
@@ -82,5 +105,15 @@ public partial class DialogCommandCatalog
     private static CommandDefinition BraceOf(string name, BraceOrientation orientation)
     {
         return EachSelected<ConcreteBrace>(name, b => ElementProperty(b, nameof(b.BraceOrientation), orientation));
+    }
+
+    private static CommandDefinition RoadmapLabelOf(string name, LabelType type)
+    {
+        return EachSelectedModel<RoadmapLabel>(name, l => new SetPropertiesCommand(l, Values(nameof(l.LabelType), type)));
+    }
+
+    private static CommandDefinition RoadmapMilestoneOf(string name, MilestoneType type)
+    {
+        return EachSelectedModel<RoadmapMilestone>(name, m => new SetPropertiesCommand(m, Values(nameof(m.MilestoneType), type)));
     }
 }

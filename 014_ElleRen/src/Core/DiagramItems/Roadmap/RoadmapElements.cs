@@ -1,12 +1,14 @@
 // Element classes that the element tables (MetaModel/AllTypes) name in this namespace and that no other file declared.
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
+using GarreTix.Common.Drawing;
 
 namespace ElleRen.Core.DiagramItems.Roadmap;
 
@@ -84,11 +86,14 @@ namespace ElleRen.Core.DiagramItems.Roadmap;
 
         public RoadmapLabel(Project project, string name, string id) : base(project, name, id) { }
 
+        /// <summary>The outline that the label is drawn in.</summary>
+        public LabelType LabelType { get; set; }
+
         public override global::ElleRen.Core.DiagramItems.Roadmap.ConcreteRoadmapLabel CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Roadmap.ConcreteRoadmapLabel(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw) => RoadmapShapes.SaveShape(xw, "roadmap-label", LabelType);
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) => LabelType = RoadmapShapes.LoadShape(elem, "roadmap-label", LabelType);
     }
 
     [Serializable]
@@ -101,6 +106,31 @@ namespace ElleRen.Core.DiagramItems.Roadmap;
         public ConcreteRoadmapLabel(global::ElleRen.Core.DiagramItems.Roadmap.RoadmapLabel item, RectangleF bounds) : base(item, bounds) { }
 
         public override void SaveDetails(SimXmlWriter sxw) { }
+
+        /// <summary>The outline of the label's type, from the shape library.</summary>
+        protected override GraphicsPath GetElementOutlinePath()
+        {
+            RectangleF b = Bounds;
+            return ModelElement.LabelType switch
+            {
+                LabelType.LeftPetagon => RoadmapShapes.Polygon(ShapeLibrary.GetPentagonLeft(b, Math.Min(b.Width, b.Height) / 2)),
+                LabelType.RightPetagon => RoadmapShapes.Polygon(ShapeLibrary.GetPentagonRight(b, Math.Min(b.Width, b.Height) / 2)),
+                LabelType.Hexagon => RoadmapShapes.Polygon(ShapeLibrary.GetHorizontalHexagonShapePoints(b)),
+                LabelType.LeftTab => RoadmapShapes.Polygon(ShapeLibrary.GetLeftTabPoints(b, false)),
+                LabelType.RightTab => RoadmapShapes.Polygon(ShapeLibrary.GetRightTabPoints(b, false)),
+                LabelType.LeftArrow => RoadmapShapes.Polygon(ShapeLibrary.GetLeftArrowPoints(b)),
+                LabelType.RightArrow => RoadmapShapes.Polygon(ShapeLibrary.GetRightArrowPoints(b)),
+                LabelType.Rounded => DrawingUtils.GetRoundRectPath(b, Math.Min(b.Width, b.Height) / 2),
+                _ => base.GetElementOutlinePath(),
+            };
+        }
+
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            using GraphicsPath path = GetElementOutlinePath();
+            RoadmapShapes.Draw(drawer, param.GetStyle(Style), path, Bounds);
+            DrawElementText(drawer, param, GetDisplayedName());
+        }
     }
 
     [Serializable]
@@ -127,11 +157,14 @@ namespace ElleRen.Core.DiagramItems.Roadmap;
 
         public string Description { get; set; }
 
+        /// <summary>The outline that the milestone is drawn in.</summary>
+        public MilestoneType MilestoneType { get; set; }
+
         public override global::ElleRen.Core.DiagramItems.Roadmap.ConcreteRoadmapMilestone CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Roadmap.ConcreteRoadmapMilestone(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw) => RoadmapShapes.SaveShape(xw, "roadmap-milestone", MilestoneType);
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) => MilestoneType = RoadmapShapes.LoadShape(elem, "roadmap-milestone", MilestoneType);
     }
 
     [Serializable]
@@ -144,6 +177,43 @@ namespace ElleRen.Core.DiagramItems.Roadmap;
         public ConcreteRoadmapMilestone(global::ElleRen.Core.DiagramItems.Roadmap.RoadmapMilestone item, RectangleF bounds) : base(item, bounds) { }
 
         public override void SaveDetails(SimXmlWriter sxw) { }
+
+        /// <summary>
+        /// The outline of the milestone's type, from the shape library; the arrows up and down are
+        /// the pentagons that share their values, and a ribbon is notched at both ends.
+        /// </summary>
+        protected override GraphicsPath GetElementOutlinePath()
+        {
+            RectangleF b = Bounds;
+            float point = Math.Min(b.Width, b.Height) / 3;
+            return ModelElement.MilestoneType switch
+            {
+                MilestoneType.Ribbon => RoadmapShapes.Polygon(new[] { b.Location, new PointF(b.Right, b.Y), new PointF(b.Right - point, b.Y + b.Height / 2), new PointF(b.Right, b.Bottom), new PointF(b.X, b.Bottom), new PointF(b.X + point, b.Y + b.Height / 2) }),
+                MilestoneType.Hexagon => RoadmapShapes.Polygon(ShapeLibrary.GetHorizontalHexagonShapePoints(b)),
+                MilestoneType.UpArrow => RoadmapShapes.Polygon(ShapeLibrary.GetPentagonUp(b, point)),
+                MilestoneType.DownArrow => RoadmapShapes.Polygon(ShapeLibrary.GetPentagonDown(b, point)),
+                MilestoneType.LeftArrow => RoadmapShapes.Polygon(ShapeLibrary.GetPentagonLeft(b, point)),
+                MilestoneType.RightArrow => RoadmapShapes.Polygon(ShapeLibrary.GetPentagonRight(b, point)),
+                MilestoneType.TopBookmark => RoadmapShapes.Polygon(ShapeLibrary.GetTopBookmark(b, point)),
+                MilestoneType.BottomBookmark => RoadmapShapes.Polygon(ShapeLibrary.GetBottomBookmark(b, point)),
+                _ => base.GetElementOutlinePath(),
+            };
+        }
+
+        /// <summary>Draws the outline and the name; a striped milestone has a band of its border's colour along its top or bottom.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            var style = param.GetStyle(Style);
+            using GraphicsPath path = GetElementOutlinePath();
+            RoadmapShapes.Draw(drawer, style, path, Bounds);
+            float band = Bounds.Height / 5;
+            if (ModelElement.MilestoneType is MilestoneType.TopStripe or MilestoneType.BottomStripe)
+            {
+                using var brush = new SolidBrush(style.Border.BorderColor);
+                drawer.FillRectangle(brush, new RectangleF(Bounds.X, ModelElement.MilestoneType == MilestoneType.TopStripe ? Bounds.Y : Bounds.Bottom - band, Bounds.Width, band));
+            }
+            DrawElementText(drawer, param, GetDisplayedName());
+        }
     }
 
     [Serializable]
@@ -176,4 +246,39 @@ namespace ElleRen.Core.DiagramItems.Roadmap;
         public ConcreteRoadmapPartition(global::ElleRen.Core.DiagramItems.Roadmap.RoadmapPartition item, RectangleF bounds) : base(item, bounds) { }
 
         public override void SaveDetails(SimXmlWriter sxw) { }
+    }
+
+    /// <summary>
+    /// The drawing and the saving of the outline that a roadmap label or milestone takes.
+    /// </summary>
+    internal static class RoadmapShapes
+    {
+        internal static GraphicsPath Polygon(PointF[] points)
+        {
+            var path = new GraphicsPath();
+            path.AddPolygon(points);
+            return path;
+        }
+
+        /// <summary>Draws the outline's shadow, background and border in the style.</summary>
+        internal static void Draw(DiagramDrawer drawer, ItemStyle style, GraphicsPath path, RectangleF bounds)
+        {
+            drawer.DrawPathShadow(style, path, bounds);
+            drawer.DrawPathBackground(style, path, bounds);
+            drawer.DrawPathBorder(style, path, bounds);
+        }
+
+        /// <summary>Writes the shape as the "shape" attribute of an element of the name.</summary>
+        internal static void SaveShape<T>(XmlTextWriter xw, string name, T shape) where T : struct, Enum
+        {
+            xw.WriteStartElement(name);
+            xw.WriteAttributeString("shape", shape.ToString());
+            xw.WriteEndElement();
+        }
+
+        /// <summary>The shape that SaveShape wrote, or the given one where the file has none.</summary>
+        internal static T LoadShape<T>(XElement elem, string name, T shape) where T : struct, Enum
+        {
+            return Enum.TryParse(SimXmlReader.GetValue(elem.Element(name)?.Attribute("shape")), out T read) ? read : shape;
+        }
     }
