@@ -9,6 +9,7 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.Drawing;
 using ElleRen.Core.DiagramItems.LayerDiagram;
 using ElleRen.Core.DiagramItems.Roadmap;
+using ElleRen.Core.DiagramItems.TimeEstimation;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.UmlDiagrams;
@@ -149,6 +150,24 @@ namespace Tests.Program
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Equal(MilestoneType.Default, milestone.ModelElement.MilestoneType);
             Assert.Equal(LabelType.LeftPetagon, label.ModelElement.LabelType);
+        }
+
+        [Fact]
+        public void TheTimeEstimationEntriesSetTheSelectedTasksEstimateWhichTheProjectFileKeepsAndUndo()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var task = PlaceSelected(mainForm, new ConcreteTedTask(new TedTask(mainForm.Project, "Login page")));
+
+            processor.Execute(UIActionCatalog.SetTedShortTermTaskTimeFrame.Command);
+            processor.Execute(UIActionCatalog.SetTedDesignTaskKind.Command);
+            processor.Execute(UIActionCatalog.SetTedTaskHighUncertainty.Command);
+            processor.Execute(UIActionCatalog.SetTedDoneTaskStatus.Command);
+            var read = Reopened<ConcreteTedTask>(mainForm).ModelElement;
+            Assert.Equal((TaskTimeFrame.ShortTermTask, TaskKind.Design, UncertaintyLevel.High, ElleRen.Core.DiagramItems.TimeEstimation.TaskStatus.Done), (read.TimeFrame, read.Kind, read.Uncertainty, read.Status));
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Equal(ElleRen.Core.DiagramItems.TimeEstimation.TaskStatus.Draft, task.ModelElement.Status);
+            Assert.Equal(UncertaintyLevel.High, task.ModelElement.Uncertainty);
         }
     }
 }

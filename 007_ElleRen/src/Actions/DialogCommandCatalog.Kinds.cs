@@ -10,10 +10,12 @@ using ElleRen.Core.DiagramItems.Bpmn;
 using ElleRen.Core.DiagramItems.Drawing;
 using ElleRen.Core.DiagramItems.LayerDiagram;
 using ElleRen.Core.DiagramItems.Roadmap;
+using ElleRen.Core.DiagramItems.TimeEstimation;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Projecting;
+using TaskStatus = ElleRen.Core.DiagramItems.TimeEstimation.TaskStatus;
 
 namespace ElleRen.Actions;
 
@@ -88,6 +90,33 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition SetRoadmapMilestoneLeftArrow = RoadmapMilestoneOf(nameof(SetRoadmapMilestoneLeftArrow), MilestoneType.LeftArrow);
     public static readonly CommandDefinition SetRoadmapMilestoneRightArrow = RoadmapMilestoneOf(nameof(SetRoadmapMilestoneRightArrow), MilestoneType.RightArrow);
 
+    // The time frame, kind, uncertainty and status of the selected time estimation tasks.
+    public static readonly CommandDefinition SetTedUnknownTimeFrame = TedTaskValue(nameof(SetTedUnknownTimeFrame), nameof(TedTask.TimeFrame), TaskTimeFrame.Unknown);
+    public static readonly CommandDefinition SetTedUndefinedTimeFrame = TedTaskValue(nameof(SetTedUndefinedTimeFrame), nameof(TedTask.TimeFrame), TaskTimeFrame.Undefined);
+    public static readonly CommandDefinition SetTedBriefTaskTimeFrame = TedTaskValue(nameof(SetTedBriefTaskTimeFrame), nameof(TedTask.TimeFrame), TaskTimeFrame.BriefTask);
+    public static readonly CommandDefinition SetTedDailyTaskTimeFrame = TedTaskValue(nameof(SetTedDailyTaskTimeFrame), nameof(TedTask.TimeFrame), TaskTimeFrame.DailyTask);
+    public static readonly CommandDefinition SetTedShortTermTaskTimeFrame = TedTaskValue(nameof(SetTedShortTermTaskTimeFrame), nameof(TedTask.TimeFrame), TaskTimeFrame.ShortTermTask);
+    public static readonly CommandDefinition SetTedMidTermTaskTimeFrame = TedTaskValue(nameof(SetTedMidTermTaskTimeFrame), nameof(TedTask.TimeFrame), TaskTimeFrame.MidTermTask);
+    public static readonly CommandDefinition SetTedExtendedTaskTimeFrame = TedTaskValue(nameof(SetTedExtendedTaskTimeFrame), nameof(TedTask.TimeFrame), TaskTimeFrame.ExtendedTask);
+    public static readonly CommandDefinition SetTedLongTermTaskTimeFrame = TedTaskValue(nameof(SetTedLongTermTaskTimeFrame), nameof(TedTask.TimeFrame), TaskTimeFrame.LongTermTask);
+    public static readonly CommandDefinition SetTedMilestoneTaskTimeFrame = TedTaskValue(nameof(SetTedMilestoneTaskTimeFrame), nameof(TedTask.TimeFrame), TaskTimeFrame.MilestoneTask);
+    public static readonly CommandDefinition SetTedAnalysisTaskKind = TedTaskValue(nameof(SetTedAnalysisTaskKind), nameof(TedTask.Kind), TaskKind.Analysis);
+    public static readonly CommandDefinition SetTedDesignTaskKind = TedTaskValue(nameof(SetTedDesignTaskKind), nameof(TedTask.Kind), TaskKind.Design);
+    public static readonly CommandDefinition SetTedProgrammingTaskKind = TedTaskValue(nameof(SetTedProgrammingTaskKind), nameof(TedTask.Kind), TaskKind.Programming);
+    public static readonly CommandDefinition SetTedDocumentationTaskKind = TedTaskValue(nameof(SetTedDocumentationTaskKind), nameof(TedTask.Kind), TaskKind.Documentation);
+    public static readonly CommandDefinition SetTedDeploymentTaskKind = TedTaskValue(nameof(SetTedDeploymentTaskKind), nameof(TedTask.Kind), TaskKind.Deployment);
+    public static readonly CommandDefinition SetTedTestTaskKind = TedTaskValue(nameof(SetTedTestTaskKind), nameof(TedTask.Kind), TaskKind.Test);
+    public static readonly CommandDefinition SetTedOtherTaskKind = TedTaskValue(nameof(SetTedOtherTaskKind), nameof(TedTask.Kind), TaskKind.Other);
+    public static readonly CommandDefinition SetTedTaskNoneUncertainty = TedTaskValue(nameof(SetTedTaskNoneUncertainty), nameof(TedTask.Uncertainty), UncertaintyLevel.None);
+    public static readonly CommandDefinition SetTedTaskLowUncertainty = TedTaskValue(nameof(SetTedTaskLowUncertainty), nameof(TedTask.Uncertainty), UncertaintyLevel.Low);
+    public static readonly CommandDefinition SetTedTaskMediumUncertainty = TedTaskValue(nameof(SetTedTaskMediumUncertainty), nameof(TedTask.Uncertainty), UncertaintyLevel.Medium);
+    public static readonly CommandDefinition SetTedTaskHighUncertainty = TedTaskValue(nameof(SetTedTaskHighUncertainty), nameof(TedTask.Uncertainty), UncertaintyLevel.High);
+    public static readonly CommandDefinition SetTedTaskCompleteUncertainty = TedTaskValue(nameof(SetTedTaskCompleteUncertainty), nameof(TedTask.Uncertainty), UncertaintyLevel.Complete);
+    public static readonly CommandDefinition SetTedDraftTaskStatus = TedTaskValue(nameof(SetTedDraftTaskStatus), nameof(TedTask.Status), TaskStatus.Draft);
+    public static readonly CommandDefinition SetTedAcceptedTaskStatus = TedTaskValue(nameof(SetTedAcceptedTaskStatus), nameof(TedTask.Status), TaskStatus.Accepted);
+    public static readonly CommandDefinition SetTedRejectedTaskStatus = TedTaskValue(nameof(SetTedRejectedTaskStatus), nameof(TedTask.Status), TaskStatus.Rejected);
+    public static readonly CommandDefinition SetTedDoneTaskStatus = TedTaskValue(nameof(SetTedDoneTaskStatus), nameof(TedTask.Status), TaskStatus.Done);
+
     /// <summary>
     /// Sets the type that the command's argument names on the selected frames of the kind.
     /// </summary>
@@ -115,5 +144,13 @@ public partial class DialogCommandCatalog
     private static CommandDefinition RoadmapMilestoneOf(string name, MilestoneType type)
     {
         return EachSelectedModel<RoadmapMilestone>(name, m => new SetPropertiesCommand(m, Values(nameof(m.MilestoneType), type)));
+    }
+
+    /// <summary>
+    /// Sets the property of the selected time estimation tasks to the value.
+    /// </summary>
+    private static CommandDefinition TedTaskValue(string name, string property, object value)
+    {
+        return EachSelectedModel<TedTask>(name, t => new SetPropertiesCommand(t, Values(property, value)));
     }
 }

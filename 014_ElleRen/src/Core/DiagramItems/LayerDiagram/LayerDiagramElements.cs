@@ -9,6 +9,7 @@ using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
 using GarreTix.Common.Drawing;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.LayerDiagram;
 
@@ -66,8 +67,7 @@ namespace ElleRen.Core.DiagramItems.LayerDiagram;
 
         public override void LoadItemDetails(SimXmlReader reader, XElement elem)
         {
-            if (Enum.TryParse(SimXmlReader.GetValue(elem.Element("brace")?.Attribute("orientation")), out BraceOrientation orientation))
-                BraceOrientation = orientation;
+            BraceOrientation = Parsers.ParseEnum(SimXmlReader.GetValue(elem.Element("brace")?.Attribute("orientation")), BraceOrientation);
         }
     }
 

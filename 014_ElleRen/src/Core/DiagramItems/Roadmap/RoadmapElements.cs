@@ -9,6 +9,7 @@ using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
 using GarreTix.Common.Drawing;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.Roadmap;
 
@@ -129,7 +130,7 @@ namespace ElleRen.Core.DiagramItems.Roadmap;
         {
             using GraphicsPath path = GetElementOutlinePath();
             RoadmapShapes.Draw(drawer, param.GetStyle(Style), path, Bounds);
-            DrawElementText(drawer, param, GetDisplayedName());
+            DrawOtherTextInNameStyle(drawer, param, GetDisplayedName(), Bounds, DiagramDrawer.CenterAlignmentFormat);
         }
     }
 
@@ -206,13 +207,17 @@ namespace ElleRen.Core.DiagramItems.Roadmap;
             var style = param.GetStyle(Style);
             using GraphicsPath path = GetElementOutlinePath();
             RoadmapShapes.Draw(drawer, style, path, Bounds);
-            float band = Bounds.Height / 5;
+            RectangleF text = Bounds;
             if (ModelElement.MilestoneType is MilestoneType.TopStripe or MilestoneType.BottomStripe)
             {
+                var band = new RectangleF(text.X, text.Y, text.Width, text.Height / 5);
+                text = new RectangleF(text.X, band.Bottom, text.Width, text.Height - band.Height);
+                if (ModelElement.MilestoneType == MilestoneType.BottomStripe)
+                    (band.Y, text.Y) = (text.Bottom - band.Height, band.Y);
                 using var brush = new SolidBrush(style.Border.BorderColor);
-                drawer.FillRectangle(brush, new RectangleF(Bounds.X, ModelElement.MilestoneType == MilestoneType.TopStripe ? Bounds.Y : Bounds.Bottom - band, Bounds.Width, band));
+                drawer.FillRectangle(brush, band);
             }
-            DrawElementText(drawer, param, GetDisplayedName());
+            DrawOtherTextInNameStyle(drawer, param, GetDisplayedName(), text, DiagramDrawer.CenterAlignmentFormat);
         }
     }
 
@@ -279,6 +284,6 @@ namespace ElleRen.Core.DiagramItems.Roadmap;
         /// <summary>The shape that SaveShape wrote, or the given one where the file has none.</summary>
         internal static T LoadShape<T>(XElement elem, string name, T shape) where T : struct, Enum
         {
-            return Enum.TryParse(SimXmlReader.GetValue(elem.Element(name)?.Attribute("shape")), out T read) ? read : shape;
+            return Parsers.ParseEnum(SimXmlReader.GetValue(elem.Element(name)?.Attribute("shape")), shape);
         }
     }

@@ -7,6 +7,7 @@ using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.TimeEstimation;
 
@@ -22,6 +23,11 @@ namespace ElleRen.Core.DiagramItems.TimeEstimation;
 
         public TaskKind Kind { get; set; }
 
+        /// <summary>How uncertain the estimate is, and how far the task has come.</summary>
+        public UncertaintyLevel Uncertainty { get; set; }
+
+        public TaskStatus Status { get; set; }
+
         protected TedTask() { }
 
         public TedTask(Project project, string name) : base(project, name) { }
@@ -30,9 +36,24 @@ namespace ElleRen.Core.DiagramItems.TimeEstimation;
 
         public override global::ElleRen.Core.DiagramItems.TimeEstimation.ConcreteTedTask CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.TimeEstimation.ConcreteTedTask(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            xw.WriteStartElement("ted-task");
+            xw.WriteAttributeString("time-frame", TimeFrame.ToString());
+            xw.WriteAttributeString("kind", Kind.ToString());
+            xw.WriteAttributeString("uncertainty", Uncertainty.ToString());
+            xw.WriteAttributeString("status", Status.ToString());
+            xw.WriteEndElement();
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            XElement task = elem.Element("ted-task");
+            TimeFrame = Parsers.ParseEnum(SimXmlReader.GetValue(task?.Attribute("time-frame")), TimeFrame);
+            Kind = Parsers.ParseEnum(SimXmlReader.GetValue(task?.Attribute("kind")), Kind);
+            Uncertainty = Parsers.ParseEnum(SimXmlReader.GetValue(task?.Attribute("uncertainty")), Uncertainty);
+            Status = Parsers.ParseEnum(SimXmlReader.GetValue(task?.Attribute("status")), Status);
+        }
     }
 
     [Serializable]
@@ -45,6 +66,31 @@ namespace ElleRen.Core.DiagramItems.TimeEstimation;
         public ConcreteTedTask(global::ElleRen.Core.DiagramItems.TimeEstimation.TedTask item, RectangleF bounds) : base(item, bounds) { }
 
         public override void SaveDetails(SimXmlWriter sxw) { }
+
+        /// <summary>A rounded box with the name, the task's estimate in its lower third.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            RectangleF b = Bounds;
+            DrawRectangle(drawer, param, b, 8);
+            var estimate = new RectangleF(b.X, b.Bottom - b.Height / 3, b.Width, b.Height / 3);
+            DrawOtherTextInNameStyle(drawer, param, GetDisplayedName(), new RectangleF(b.X, b.Y, b.Width, b.Height - estimate.Height), DiagramDrawer.CenterAlignmentFormat);
+            drawer.DrawString(GetEstimateText(), param.GetStyle(Style).TextStyle, estimate, DiagramDrawer.CenterAlignmentFormat);
+        }
+
+        /// <summary>The time frame, kind, uncertainty and status that are set, as a line of text.</summary>
+        private string GetEstimateText()
+        {
+            TedTask task = ModelElement;
+            var parts = new System.Collections.Generic.List<string>();
+            if (task.TimeFrame != TaskTimeFrame.Unknown)
+                parts.Add(task.TimeFrame.ToString());
+            if (task.Kind != TaskKind.Unspecified)
+                parts.Add(task.Kind.ToString());
+            if (task.Uncertainty != UncertaintyLevel.None)
+                parts.Add("±" + (int)task.Uncertainty + "%");
+            parts.Add(task.Status.ToString());
+            return string.Join(", ", parts);
+        }
     }
 
     [Serializable]
