@@ -7,6 +7,7 @@ using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.Drawing;
+using ElleRen.Core.DiagramItems.Grafcet;
 using ElleRen.Core.DiagramItems.LayerDiagram;
 using ElleRen.Core.DiagramItems.Roadmap;
 using ElleRen.Core.DiagramItems.TimeEstimation;
@@ -168,6 +169,20 @@ namespace Tests.Program
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Equal(ElleRen.Core.DiagramItems.TimeEstimation.TaskStatus.Draft, task.ModelElement.Status);
             Assert.Equal(UncertaintyLevel.High, task.ModelElement.Uncertainty);
+        }
+
+        [Fact]
+        public void TheGrafcetActionEntriesSetWhenTheSelectedActionRunsWhichTheProjectFileKeepsAndUndo()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var action = PlaceSelected(mainForm, new ConcreteGrafcetAction(new GrafcetAction(mainForm.Project, "Open valve")));
+
+            processor.Execute(UIActionCatalog.SetGrafcetOnActivationAction.Command);
+            Assert.Equal(ActionType.OnActivation, action.ModelElement.ActionType);
+            Assert.Equal(ActionType.OnActivation, Reopened<ConcreteGrafcetAction>(mainForm).ModelElement.ActionType);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Equal(ActionType.Standard, action.ModelElement.ActionType);
         }
     }
 }

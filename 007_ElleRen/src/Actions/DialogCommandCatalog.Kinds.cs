@@ -117,6 +117,14 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition SetTedRejectedTaskStatus = TedTaskValue(nameof(SetTedRejectedTaskStatus), nameof(TedTask.Status), TaskStatus.Rejected);
     public static readonly CommandDefinition SetTedDoneTaskStatus = TedTaskValue(nameof(SetTedDoneTaskStatus), nameof(TedTask.Status), TaskStatus.Done);
 
+    // When the selected GRAFCET actions run.
+    public static readonly CommandDefinition SetGrafcetStandardAction = GrafcetActionOf(nameof(SetGrafcetStandardAction), Core.DiagramItems.Grafcet.ActionType.Standard);
+    public static readonly CommandDefinition SetGrafcetForcingOrderAction = GrafcetActionOf(nameof(SetGrafcetForcingOrderAction), Core.DiagramItems.Grafcet.ActionType.ForcingOrder);
+    public static readonly CommandDefinition SetGrafcetOnActivationAction = GrafcetActionOf(nameof(SetGrafcetOnActivationAction), Core.DiagramItems.Grafcet.ActionType.OnActivation);
+    public static readonly CommandDefinition SetGrafcetOnDeactivationAction = GrafcetActionOf(nameof(SetGrafcetOnDeactivationAction), Core.DiagramItems.Grafcet.ActionType.OnDeactivation);
+    public static readonly CommandDefinition SetGrafcetOnEventAction = GrafcetActionOf(nameof(SetGrafcetOnEventAction), Core.DiagramItems.Grafcet.ActionType.OnEvent);
+    public static readonly CommandDefinition SetGrafcetConditionalAction = GrafcetActionOf(nameof(SetGrafcetConditionalAction), Core.DiagramItems.Grafcet.ActionType.Conditional);
+
     /// <summary>
     /// Sets the type that the command's argument names on the selected frames of the kind.
     /// </summary>
@@ -152,5 +160,10 @@ public partial class DialogCommandCatalog
     private static CommandDefinition TedTaskValue(string name, string property, object value)
     {
         return EachSelectedModel<TedTask>(name, t => new SetPropertiesCommand(t, Values(property, value)));
+    }
+
+    private static CommandDefinition GrafcetActionOf(string name, Core.DiagramItems.Grafcet.ActionType type)
+    {
+        return EachSelectedModel<Core.DiagramItems.Grafcet.GrafcetAction>(name, a => new SetPropertiesCommand(a, Values(nameof(a.ActionType), type)));
     }
 }

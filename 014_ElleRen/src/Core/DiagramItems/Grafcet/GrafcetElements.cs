@@ -1,12 +1,15 @@
 // Element classes that the element tables (MetaModel/AllTypes) name in this namespace and that no other file declared.
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
+using GarreTix.Common.Drawing;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.Grafcet;
 
@@ -23,11 +26,22 @@ namespace ElleRen.Core.DiagramItems.Grafcet;
 
         public GrafcetAction(Project project, string name, string id) : base(project, name, id) { }
 
+        /// <summary>When the action runs: while its step is active (standard), on the step's activation, deactivation or an event, under a condition, or as a forcing order.</summary>
+        public ActionType ActionType { get; set; }
+
         public override global::ElleRen.Core.DiagramItems.Grafcet.ConcreteGrafcetAction CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Grafcet.ConcreteGrafcetAction(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            xw.WriteStartElement("grafcet-action");
+            xw.WriteAttributeString("type", ActionType.ToString());
+            xw.WriteEndElement();
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            ActionType = Parsers.ParseEnum(SimXmlReader.GetValue(elem.Element("grafcet-action")?.Attribute("type")), ActionType);
+        }
     }
 
     [Serializable]
@@ -40,6 +54,41 @@ namespace ElleRen.Core.DiagramItems.Grafcet;
         public ConcreteGrafcetAction(global::ElleRen.Core.DiagramItems.Grafcet.GrafcetAction item, RectangleF bounds) : base(item, bounds) { }
 
         public override void SaveDetails(SimXmlWriter sxw) { }
+
+        /// <summary>
+        /// A box with the action's name. Its type is marked at its left: an arrow up on the step's
+        /// activation, down on its deactivation, right on an event, a diamond for a condition; a
+        /// forcing order has a double frame.
+        /// </summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            var style = param.GetStyle(Style);
+            RectangleF b = Bounds;
+            DrawRectangle(drawer, param, b);
+            float size = Math.Max(0, Math.Min(16, b.Height - 8));
+            var mark = new RectangleF(b.X + 4, b.Y + (b.Height - size) / 2, size, size);
+            PointF[] points = ModelElement.ActionType switch
+            {
+                ActionType.OnActivation => ShapeLibrary.GetUpArrowPoints(mark),
+                ActionType.OnDeactivation => ShapeLibrary.GetDownArrowPoints(mark),
+                ActionType.OnEvent => ShapeLibrary.GetRightArrowPoints(mark),
+                ActionType.Conditional => ShapeLibrary.GetDiamondShapePoints(mark),
+                _ => null,
+            };
+            if (points != null)
+            {
+                using var brush = new SolidBrush(style.Border.BorderColor);
+                drawer.FillPolygon(brush, points);
+                b = new RectangleF(mark.Right, b.Y, b.Right - mark.Right, b.Height);
+            }
+            else if (ModelElement.ActionType == ActionType.ForcingOrder)
+            {
+                using var frame = new GraphicsPath();
+                frame.AddRectangle(RectangleF.Inflate(b, -3, -3));
+                drawer.DrawPathBorder(style, frame, b);
+            }
+            DrawOtherTextInNameStyle(drawer, param, GetDisplayedName(), b, DiagramDrawer.CenterAlignmentFormat);
+        }
     }
 
     [Serializable]
