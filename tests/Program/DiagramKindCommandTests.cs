@@ -6,6 +6,7 @@ using ElleRen;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems.Bpmn;
 using ElleRen.Core.DiagramItems.Drawing;
 using ElleRen.Core.DiagramItems.Grafcet;
 using ElleRen.Core.DiagramItems.LayerDiagram;
@@ -16,6 +17,7 @@ using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
+using ElleRen.Core.Xmi.Bpmn.Model;
 using ElleRen.RibbonDefinition;
 using Xunit;
 
@@ -183,6 +185,22 @@ namespace Tests.Program
             Assert.Equal(ActionType.OnActivation, Reopened<ConcreteGrafcetAction>(mainForm).ModelElement.ActionType);
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Equal(ActionType.Standard, action.ModelElement.ActionType);
+        }
+
+        [Fact]
+        public void TheBpmnMessageVisibilityEntriesShadeTheSelectedMessageWhichTheProjectFileKeepsAndUndo()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var message = PlaceSelected(mainForm, new ConcreteBpmnMessage(new BpmnMessage(mainForm.Project, "Order")));
+
+            processor.Execute(UIActionCatalog.SetBpmnMessageVisibilityNonInitiating.Command);
+            Assert.Equal(MessageVisibleKind.NonInitiating, message.MessageVisibility);
+            Assert.Equal(MessageVisibleKind.NonInitiating, Reopened<ConcreteBpmnMessage>(mainForm).MessageVisibility);
+            processor.Execute(UIActionCatalog.SetBpmnMessageVisibilityUnspecified.Command);
+            Assert.Null(message.MessageVisibility);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Equal(MessageVisibleKind.NonInitiating, message.MessageVisibility);
         }
     }
 }

@@ -125,6 +125,11 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition SetGrafcetOnEventAction = GrafcetActionOf(nameof(SetGrafcetOnEventAction), Core.DiagramItems.Grafcet.ActionType.OnEvent);
     public static readonly CommandDefinition SetGrafcetConditionalAction = GrafcetActionOf(nameof(SetGrafcetConditionalAction), Core.DiagramItems.Grafcet.ActionType.Conditional);
 
+    // Whether the selected BPMN messages are shown as initiating or not, or leave it unspecified.
+    public static readonly CommandDefinition SetBpmnMessageVisibilityUnspecified = MessageVisibilityOf(nameof(SetBpmnMessageVisibilityUnspecified), null);
+    public static readonly CommandDefinition SetBpmnMessageVisibilityInitiating = MessageVisibilityOf(nameof(SetBpmnMessageVisibilityInitiating), Core.Xmi.Bpmn.Model.MessageVisibleKind.Initiating);
+    public static readonly CommandDefinition SetBpmnMessageVisibilityNonInitiating = MessageVisibilityOf(nameof(SetBpmnMessageVisibilityNonInitiating), Core.Xmi.Bpmn.Model.MessageVisibleKind.NonInitiating);
+
     /// <summary>
     /// Sets the type that the command's argument names on the selected frames of the kind.
     /// </summary>
@@ -165,5 +170,10 @@ public partial class DialogCommandCatalog
     private static CommandDefinition GrafcetActionOf(string name, Core.DiagramItems.Grafcet.ActionType type)
     {
         return EachSelectedModel<Core.DiagramItems.Grafcet.GrafcetAction>(name, a => new SetPropertiesCommand(a, Values(nameof(a.ActionType), type)));
+    }
+
+    private static CommandDefinition MessageVisibilityOf(string name, Core.Xmi.Bpmn.Model.MessageVisibleKind? visibility)
+    {
+        return EachSelected<ConcreteBpmnMessage>(name, m => ElementProperty(m, nameof(m.MessageVisibility), visibility));
     }
 }

@@ -984,8 +984,9 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
 
+    /// <summary>A message that the participants exchange, placed as a box (an envelope) by the message tool.</summary>
     [Serializable]
-    public class BpmnMessage : AbstractRelation<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessage>
+    public class BpmnMessage : ModelElement<global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessage>
     {
         public const string ElementTypeName = "bpmn-message";
 
@@ -997,17 +998,55 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public BpmnMessage(Project project, string name, string id) : base(project, name, id) { }
 
-        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessage CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessage(this);
+        public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessage CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnMessage(this, bounds);
 
         public override void SaveDetail(XmlTextWriter xw) { }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
-    public class ConcreteBpmnMessage : ConcreteRelation<global::ElleRen.Core.DiagramItems.Bpmn.BpmnMessage>
+    public class ConcreteBpmnMessage : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnMessage>
     {
         protected ConcreteBpmnMessage() { }
 
         public ConcreteBpmnMessage(global::ElleRen.Core.DiagramItems.Bpmn.BpmnMessage item) : base(item) { }
+
+        public ConcreteBpmnMessage(global::ElleRen.Core.DiagramItems.Bpmn.BpmnMessage item, RectangleF bounds) : base(item, bounds) { }
+
+        /// <summary>Whether the message is shown as the initiating one (a white envelope) or not (a shaded one); null leaves it unspecified, in the element's style.</summary>
+        public global::ElleRen.Core.Xmi.Bpmn.Model.MessageVisibleKind? MessageVisibility { get; set; }
+
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            var style = param.GetStyle(Style);
+            RectangleF b = Bounds;
+            using System.Drawing.Drawing2D.GraphicsPath path = Shapes.GetEnvelopeShape(b);
+            drawer.DrawPathShadow(style, path, b);
+            if (MessageVisibility == null)
+                drawer.DrawPathBackground(style, path, b);
+            else
+            {
+                using var brush = new SolidBrush(MessageVisibility == global::ElleRen.Core.Xmi.Bpmn.Model.MessageVisibleKind.Initiating ? Color.White : Color.LightGray);
+                drawer.FillRectangle(brush, b);
+            }
+            drawer.DrawPathBorder(style, path, b);
+        }
+
+        public override void SaveDetails(SimXmlWriter sxw)
+        {
+            if (MessageVisibility == null)
+                return;
+            sxw.MainWriter.WriteStartElement("bpmn-message");
+            sxw.MainWriter.WriteAttributeString("visibility", MessageVisibility.ToString());
+            sxw.MainWriter.WriteEndElement();
+        }
+
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
+        {
+            if (Enum.TryParse(SimXmlReader.GetValue(elem.Element("bpmn-message")?.Attribute("visibility")), out global::ElleRen.Core.Xmi.Bpmn.Model.MessageVisibleKind visibility))
+                MessageVisibility = visibility;
+        }
     }
 
     [Serializable]
