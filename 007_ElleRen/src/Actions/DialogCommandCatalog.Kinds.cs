@@ -21,9 +21,11 @@ namespace ElleRen.Actions;
 
 /// <summary>
 /// The ribbon's commands of particular diagram kinds (the UML and SysML frames' types, the drawing
-/// shapes' text, the BPMN events' triggers, the layer diagram braces' orientation, the roadmap labels' and milestones' outlines) and the diagram-wide part switches, each registered
-/// under the name of its action in UIActionCatalog. A frame type drop-down runs its command with
-/// the type that the user picks as the argument.
+/// shapes' text, the BPMN events' triggers and messages' visibility, the layer diagram braces'
+/// orientation, the roadmap labels' and milestones' outlines, the time estimation tasks' estimate,
+/// the GRAFCET actions' types) and the diagram-wide part switches, each registered under the name
+/// of its action in UIActionCatalog. A frame type drop-down runs its command with the type that
+/// the user picks as the argument.
 /// </summary>
 public partial class DialogCommandCatalog
 {
