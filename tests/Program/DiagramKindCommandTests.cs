@@ -1,14 +1,23 @@
+using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using ElleRen;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems.Bpmn;
 using ElleRen.Core.DiagramItems.Drawing;
+using ElleRen.Core.DiagramItems.Grafcet;
+using ElleRen.Core.DiagramItems.LayerDiagram;
+using ElleRen.Core.DiagramItems.Roadmap;
+using ElleRen.Core.DiagramItems.TimeEstimation;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.Core.Xmi.Bpmn.Model;
 using ElleRen.RibbonDefinition;
 using Xunit;
 
@@ -34,6 +43,30 @@ namespace Tests.Program
             element.Bounds = new RectangleF(20, 20, 160, 100);
             mainForm.Project.Execute(new CreateCommand(element, mainForm.ApplicationProcessor.ContextDiagram, ElementProjectVisibility.Project));
             return element;
+        }
+
+        private static T PlaceSelected<T>(MainForm mainForm, T element) where T : IConcreteDiagramElement
+        {
+            Place(mainForm, element);
+            mainForm.ApplicationProcessor.ContextDiagramEditor.Selection.SelectElements(new[] { (IConcreteDiagramElement)element }.ToList());
+            return element;
+        }
+
+        /// <summary>
+        /// The project saved to a file and opened again by the program's writer and reader: the element of the type in it.
+        /// </summary>
+        private static T Reopened<T>(MainForm mainForm)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "project-" + Guid.NewGuid() + ".simp");
+            new SimXmlWriter(mainForm.Project, ImageSaveType.EmbedImage).Save(path);
+            try
+            {
+                return new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path)).Load().GetAllDiagrams().SelectMany(d => d.AllElements).OfType<T>().Single();
+            }
+            finally
+            {
+                File.Delete(path);
+            }
         }
 
         [Fact]
@@ -87,6 +120,87 @@ namespace Tests.Program
             Assert.Equal("Tank", shape.Text);
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.True(string.IsNullOrEmpty(shape.Text));
+        }
+
+        [Fact]
+        public void TheBraceEntriesTurnTheSelectedBraceWhichTheProjectFileKeepsAndUndo()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var brace = PlaceSelected(mainForm, new ConcreteBrace(new Brace(mainForm.Project, "Clients")));
+
+            processor.Execute(UIActionCatalog.SetTopBrace.Command);
+            Assert.Equal(BraceOrientation.Top, brace.BraceOrientation);
+            Assert.Equal(BraceOrientation.Top, Reopened<ConcreteBrace>(mainForm).BraceOrientation);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Equal(BraceOrientation.Left, brace.BraceOrientation);
+        }
+
+        [Fact]
+        public void TheRoadmapShapeEntriesGiveTheSelectedLabelAndMilestoneTheirOutlinesWhichTheProjectFileKeepsAndUndo()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var label = Place(mainForm, new ConcreteRoadmapLabel(new RoadmapLabel(mainForm.Project, "Backend")));
+            var milestone = Place(mainForm, new ConcreteRoadmapMilestone(new RoadmapMilestone(mainForm.Project, "Release")));
+            processor.ContextDiagramEditor.Selection.SelectElements(new IConcreteDiagramElement[] { label, milestone }.ToList());
+
+            processor.Execute(UIActionCatalog.SetRoadmapLabelLeftPentagon.Command);
+            processor.Execute(UIActionCatalog.SetRoadmapMilestoneTopBookmark.Command);
+            Assert.Equal(LabelType.LeftPetagon, label.ModelElement.LabelType);
+            Assert.Equal(LabelType.LeftPetagon, Reopened<ConcreteRoadmapLabel>(mainForm).ModelElement.LabelType);
+            Assert.Equal(MilestoneType.TopBookmark, Reopened<ConcreteRoadmapMilestone>(mainForm).ModelElement.MilestoneType);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Equal(MilestoneType.Default, milestone.ModelElement.MilestoneType);
+            Assert.Equal(LabelType.LeftPetagon, label.ModelElement.LabelType);
+        }
+
+        [Fact]
+        public void TheTimeEstimationEntriesSetTheSelectedTasksEstimateWhichTheProjectFileKeepsAndUndo()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var task = PlaceSelected(mainForm, new ConcreteTedTask(new TedTask(mainForm.Project, "Login page")));
+
+            processor.Execute(UIActionCatalog.SetTedShortTermTaskTimeFrame.Command);
+            processor.Execute(UIActionCatalog.SetTedDesignTaskKind.Command);
+            processor.Execute(UIActionCatalog.SetTedTaskHighUncertainty.Command);
+            processor.Execute(UIActionCatalog.SetTedDoneTaskStatus.Command);
+            var read = Reopened<ConcreteTedTask>(mainForm).ModelElement;
+            Assert.Equal((TaskTimeFrame.ShortTermTask, TaskKind.Design, UncertaintyLevel.High, ElleRen.Core.DiagramItems.TimeEstimation.TaskStatus.Done), (read.TimeFrame, read.Kind, read.Uncertainty, read.Status));
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Equal(ElleRen.Core.DiagramItems.TimeEstimation.TaskStatus.Draft, task.ModelElement.Status);
+            Assert.Equal(UncertaintyLevel.High, task.ModelElement.Uncertainty);
+        }
+
+        [Fact]
+        public void TheGrafcetActionEntriesSetWhenTheSelectedActionRunsWhichTheProjectFileKeepsAndUndo()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var action = PlaceSelected(mainForm, new ConcreteGrafcetAction(new GrafcetAction(mainForm.Project, "Open valve")));
+
+            processor.Execute(UIActionCatalog.SetGrafcetOnActivationAction.Command);
+            Assert.Equal(ActionType.OnActivation, action.ModelElement.ActionType);
+            Assert.Equal(ActionType.OnActivation, Reopened<ConcreteGrafcetAction>(mainForm).ModelElement.ActionType);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Equal(ActionType.Standard, action.ModelElement.ActionType);
+        }
+
+        [Fact]
+        public void TheBpmnMessageVisibilityEntriesShadeTheSelectedMessageWhichTheProjectFileKeepsAndUndo()
+        {
+            using var mainForm = NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var message = PlaceSelected(mainForm, new ConcreteBpmnMessage(new BpmnMessage(mainForm.Project, "Order")));
+
+            processor.Execute(UIActionCatalog.SetBpmnMessageVisibilityNonInitiating.Command);
+            Assert.Equal(MessageVisibleKind.NonInitiating, message.MessageVisibility);
+            Assert.Equal(MessageVisibleKind.NonInitiating, Reopened<ConcreteBpmnMessage>(mainForm).MessageVisibility);
+            processor.Execute(UIActionCatalog.SetBpmnMessageVisibilityUnspecified.Command);
+            Assert.Null(message.MessageVisibility);
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Equal(MessageVisibleKind.NonInitiating, message.MessageVisibility);
         }
     }
 }
