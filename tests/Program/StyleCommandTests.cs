@@ -102,5 +102,19 @@ namespace Tests.Program
             processor.Execute(UIActionCatalog.StyleGallery.Command, new CommandArgument(""));
             Assert.Null(classes[0].ModelElement.StyleClass);
         }
+
+        [Fact]
+        public void TheDiagramsPartSwitchesAndNameStyleAreSavedWithIt()
+        {
+            var (mainForm, processor, _) = NewDiagramWithClasses("Order");
+            using var _ = mainForm;
+            processor.Execute(UIActionCatalog.ToggleStereotypesInDiagram.Command);
+            processor.Execute(UIActionCatalog.SetDiagramNameStyleToFullyQualifiedName.Command);
+
+            var read = SavedAndOpened(mainForm.Project).PartSettings;
+            Assert.False(read.ShowStereotypes);
+            Assert.Equal(NameStyle.FullyQualifiedName, read.NameStyle);
+            Assert.True(read.ShowFields);
+        }
     }
 }

@@ -325,6 +325,7 @@ namespace ElleRen.Core.Projecting
                 }
                 xw.WriteEndElement();
             }
+            PartSettings.Save(xw);
             xw.WriteStartElement("layers");
             foreach (DiagramLayer layer in layers) layer.Save(sxw);
             xw.WriteEndElement();
@@ -356,6 +357,7 @@ namespace ElleRen.Core.Projecting
             diagram.CreatedByTemplate = (string)elem.Attribute("created-by-template");
             foreach (XElement field in elem.Element("active-fields")?.Elements("active-field") ?? Enumerable.Empty<XElement>())
                 diagram.ActiveFields.Add(new DiagramTemplates.ActiveField((string)field.Attribute("element"), (string)field.Attribute("field")));
+            diagram.PartSettings.Load(elem.Element("part-settings"));
             diagram.LoadOtherData(elem);
             XElement layersElement = elem.Element("layers");
             if (layersElement != null)

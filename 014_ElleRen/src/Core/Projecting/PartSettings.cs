@@ -1,3 +1,7 @@
+using System.ComponentModel;
+using System.Xml;
+using System.Xml.Linq;
+
 namespace ElleRen.Core.Projecting
 {
     /// <summary>
@@ -30,5 +34,28 @@ namespace ElleRen.Core.Projecting
 
         /// <summary>How the diagram writes the names of its elements whose own name style is Default.</summary>
         public NameStyle NameStyle { get; set; }
+
+        /// <summary>
+        /// Writes the settings that differ from a new diagram's as attributes of a part-settings
+        /// element; nothing when none differs.
+        /// </summary>
+        public void Save(XmlTextWriter xw)
+        {
+            PartSettings defaults = new PartSettings();
+            var changed = GetType().GetProperties().Where(p => !Equals(p.GetValue(this), p.GetValue(defaults))).ToList();
+            if (changed.Count == 0) return;
+            xw.WriteStartElement("part-settings");
+            foreach (var property in changed)
+                xw.WriteAttributeString(property.Name, TypeDescriptor.GetConverter(property.PropertyType).ConvertToInvariantString(property.GetValue(this)));
+            xw.WriteEndElement();
+        }
+
+        /// <summary>Reads what Save wrote; a file without it leaves the settings as they are.</summary>
+        public void Load(XElement elem)
+        {
+            foreach (XAttribute attribute in elem?.Attributes() ?? Enumerable.Empty<XAttribute>())
+                if (GetType().GetProperty(attribute.Name.LocalName) is { } property)
+                    property.SetValue(this, TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString(attribute.Value));
+        }
     }
 }
