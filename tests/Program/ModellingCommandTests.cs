@@ -8,6 +8,7 @@ using ElleRen.Core.Diagramming;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.SysML2;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Exporting.Images;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Core.ProjectXml;
@@ -176,6 +177,29 @@ namespace Tests.Program
             item.Owner = new RibbonDropDownButton("ElementModifiers") { Tag = new RibbonItemDefinition("ElementModifiers", "", UIActionCatalog.ElementModifiers) };
             mainForm.GetRibbon().OnRibbonMenuItemClick(new MenuItemEventArgs(item));
             Assert.True(element.ModelElement.IsReadOnly);
+        }
+
+        [Fact]
+        public void TheInheritedFieldsSwitchListsTheSuperclassAttributesInTheSubclassUntilUndone()
+        {
+            using var mainForm = NewMainForm();
+            var element = NewSelectedClass(mainForm, "number");
+            var general = new UmlClass(mainForm.Project, "Document");
+            general.AddAttribute(new AttributeField("title"));
+            new UmlGeneralization(mainForm.Project, "") { FromItem = element.ModelElement, ToItem = general };
+            var processor = mainForm.ApplicationProcessor;
+
+            processor.Execute(UIActionCatalog.ToggleInheritedFields.Command);
+            Assert.Equal(new[] { "number", "title" }, ListedAttributes(element, processor.ContextDiagram));
+            processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Equal(new[] { "number" }, ListedAttributes(element, processor.ContextDiagram));
+        }
+
+        /// <summary>The attributes that the class's compartment lists, top to bottom, once the diagram is drawn.</summary>
+        private static string[] ListedAttributes(ConcreteUmlClass element, Diagram diagram)
+        {
+            new PngDiagramExporter(diagram).GetBitmap().Dispose();
+            return element.Fields.Where(x => x.Field is AttributeField).OrderBy(x => x.Bounds.Y).Select(x => ((AttributeField)x.Field).Name).ToArray();
         }
     }
 }

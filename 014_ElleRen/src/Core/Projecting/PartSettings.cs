@@ -23,6 +23,9 @@ namespace ElleRen.Core.Projecting
         public bool ShowSpecialIndicators { get; set; } = true;
         public bool ShowAttributes { get; set; } = true;
         public bool ShowAttributeVisibility { get; set; } = true;
+        public bool ShowAssociationAttributes { get; set; }
+        public bool ShowInheritedFields { get; set; }
+        public bool ShowSuperElementsNames { get; set; }
         public bool ShowOperations { get; set; } = true;
         public bool ShowOperationVisibility { get; set; } = true;
         public bool ShowOperationParameters { get; set; } = true;

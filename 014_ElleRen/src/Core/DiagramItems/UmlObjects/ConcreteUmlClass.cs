@@ -18,7 +18,7 @@ using ElleRen.ProjectXml;
 namespace ElleRen.Core.DiagramItems.UmlObjects
 {
 	[Serializable]
-	public class ConcreteUmlClass : ConcreteEntity<UmlClass>, IConcreteElementWithAttributes
+	public class ConcreteUmlClass : ConcreteEntity<UmlClass>, IConcreteElementWithAttributes, IConcreteElementWithAdditionalAttributes, IConcreteElementWithInheritance
 	{
 		/// <summary>
 		/// Each display option is tri-state: null means "follow the parent diagram's PartSettings",
@@ -41,6 +41,8 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 		/// separator 3 pixels below this.
 		/// </summary>
 		private float afterAttributesLineY;
+		/// <summary>Set by CalculateLayout: the small line under the name that lists the super classes' names.</summary>
+		private RectangleF superElementsNamesBounds;
 
 		public bool? ShowAttributes
 		{
@@ -80,6 +82,49 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 		{
 			get { return showOperationParameters; }
 			set { showOperationParameters = value; }
+		}
+
+		public bool? ShowSuperElementsNames { get; set; }
+
+		public bool? ShowInheritedFields { get; set; }
+
+		public bool? ShowAssociationAttributes { get; set; }
+
+		// Like the other parts: the element's own setting, else the diagram's (a new diagram's
+		// when there is no diagram, which hides these three).
+		public bool AreSuperElementsNamesDisplayed => ShowSuperElementsNames ?? ParentDiagram?.PartSettings.ShowSuperElementsNames ?? false;
+
+		public bool AreInheritedFieldsDisplayed => ShowInheritedFields ?? ParentDiagram?.PartSettings.ShowInheritedFields ?? false;
+
+		public bool AreAssociationAttributesDisplayed => ShowAssociationAttributes ?? ParentDiagram?.PartSettings.ShowAssociationAttributes ?? false;
+
+		/// <summary>
+		/// The attributes that the attributes compartment lists: the class's own, then, where they
+		/// are shown, those its associations give it and those it inherits (these two read-only).
+		/// </summary>
+		private List<AttributeField> GetDisplayedAttributes()
+		{
+			IEnumerable<AttributeField> attributes = ModelElement.Attributes;
+			if (AreAssociationAttributesDisplayed)
+				attributes = attributes.Concat(ModelElement.GetAssociationAttributes());
+			if (AreInheritedFieldsDisplayed)
+				attributes = attributes.Concat(ModelElement.GetInheritedAttributes());
+			return attributes.Distinct().ToList();
+		}
+
+		/// <summary>The class's own operations, then, where inherited fields are shown, its super classes' (read-only).</summary>
+		private List<OperationField> GetDisplayedOperations()
+		{
+			return AreInheritedFieldsDisplayed
+				? ModelElement.Operations.Concat(ModelElement.GetInheritedOperations()).Distinct().ToList()
+				: ModelElement.Operations.ToList();
+		}
+
+		/// <summary>The names of the classes that this class specializes directly, or null when they are not shown or there are none.</summary>
+		private string GetSuperElementsNames()
+		{
+			var names = AreSuperElementsNamesDisplayed ? ModelElement.GetGeneralClassifiers().Select(x => x.Name).ToList() : null;
+			return names?.Count > 0 ? string.Join(", ", names) : null;
 		}
 
 		public override RectangleF OutlineBounds
@@ -177,6 +222,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			DrawStereotypes(drawer, param);
 
 			DrawName(drawer, param);
+
+			if (GetSuperElementsNames() is { } superElementsNames)
+			{
+				drawer.DrawString(superElementsNames, Style.StereotypeTextStyle, superElementsNamesBounds);
+			}
 
 			DrawTaggedValues(drawer, param);
 
@@ -402,6 +452,9 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			hash += ShowAttributes.GetHashCode();
 			hash += ShowOperations.GetHashCode();
 			hash += ShowOperationParameters.GetHashCode();
+			// The parts that other elements give the class: their counts and the super classes' names.
+			hash += 31 * GetDisplayedAttributes().Count + 37 * GetDisplayedOperations().Count;
+			hash += GetSuperElementsNames()?.GetHashCode() ?? 0;
 
 			if (Style != null)
 			{
@@ -456,6 +509,13 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
 			NameBounds = new RectangleF(innerBounds.Left, y, (int) innerBounds.Width + 1, nameHeight);
 			y += NameBounds.Height;
+			superElementsNamesBounds = RectangleF.Empty;
+			if (GetSuperElementsNames() is { } superElementsNames)
+			{
+				float height = drawer.MeasureString(Style.StereotypeTextStyle, superElementsNames, innerBounds.Width).Height;
+				superElementsNamesBounds = new RectangleF(innerBounds.Left, y, (int) innerBounds.Width + 1, height);
+				y += height;
+			}
 			CalculateTaggedValues(drawer, innerBounds, ref y);
 
 			// We should have a copy of y here before we start fiddling with its value
@@ -485,6 +545,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
 				// Calcluate final difference
 				bottomDifference = NameBounds.Bottom - bottomDifference;
+				superElementsNamesBounds.Offset(0, bottomDifference);
 
 				// Now adjust the n remaining fields
 				Fields.AsParallel().Where(x => x.Field is TaggedValueField).ForAll(x =>
@@ -511,7 +572,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			if (AreFieldsDisplayed && AreOperationsDisplayed)
 			{
 				// Loop through all operations
-				foreach (OperationField field in ModelElement.Operations)
+				foreach (OperationField field in GetDisplayedOperations())
 				{
 					TextStyle style = field.OverrideTextStyle(Style.TextStyle);
 					Padding padding = field.GetPadding();
@@ -535,8 +596,8 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 					ConcreteField concreteField = ConfirmField(field);
 					concreteField.Bounds = margined;
 					concreteField.TextBounds = padded;
-					concreteField.IsSelectable = true;
-					concreteField.IsMoveable = true;
+					// Inherited operations are shown only; they are edited in their own class.
+					concreteField.IsSelectable = concreteField.IsMoveable = ModelElement.Operations.Contains(field);
 					y += itemBounds.Height;
 				}
 				// A 5-pixel gap after the last operation; it is added only when operations are
@@ -549,7 +610,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 		{
 			if (AreFieldsDisplayed && AreAttributesDisplayed)
 			{
-				foreach (AttributeField field in ModelElement.Attributes)
+				foreach (AttributeField field in GetDisplayedAttributes())
 				{
 					TextStyle style = field.OverrideTextStyle(Style.TextStyle);
 					Padding padding = field.GetPadding();
@@ -565,8 +626,8 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 					ConcreteField concreteField = ConfirmField(field);
 					concreteField.Bounds = margined;
 					concreteField.TextBounds = padded;
-					concreteField.IsSelectable = true;
-					concreteField.IsMoveable = true;
+					// Association and inherited attributes are shown only; they are edited where they belong.
+					concreteField.IsSelectable = concreteField.IsMoveable = ModelElement.Attributes.Contains(field);
 					y += itemBounds.Height;
 				}
 				// The separator position is recorded before the 5 plus vertical padding gap is
@@ -688,6 +749,21 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 				xw.WriteAttributeString("show-operation-visibility", SimXmlWriter.BooleanToString((bool)showOperationVisibility));
 			}
 
+			if (ShowSuperElementsNames != null)
+			{
+				xw.WriteAttributeString("show-super-elements-names", SimXmlWriter.BooleanToString((bool)ShowSuperElementsNames));
+			}
+
+			if (ShowInheritedFields != null)
+			{
+				xw.WriteAttributeString("show-inherited-fields", SimXmlWriter.BooleanToString((bool)ShowInheritedFields));
+			}
+
+			if (ShowAssociationAttributes != null)
+			{
+				xw.WriteAttributeString("show-association-attributes", SimXmlWriter.BooleanToString((bool)ShowAssociationAttributes));
+			}
+
 			xw.WriteEndElement();
 		}
 
@@ -711,6 +787,9 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 					showTemplateParameters = SimXmlReader.GetNullableBoolean(infoElement.Attribute("show-template-parameters"));
 					showAttributeVisibility = SimXmlReader.GetNullableBoolean(infoElement.Attribute("show-attribute-visibility"));
 					showOperationVisibility = SimXmlReader.GetNullableBoolean(infoElement.Attribute("show-operation-visibility"));
+					ShowSuperElementsNames = SimXmlReader.GetNullableBoolean(infoElement.Attribute("show-super-elements-names"));
+					ShowInheritedFields = SimXmlReader.GetNullableBoolean(infoElement.Attribute("show-inherited-fields"));
+					ShowAssociationAttributes = SimXmlReader.GetNullableBoolean(infoElement.Attribute("show-association-attributes"));
 				}
 			}
 		}
@@ -741,12 +820,18 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			height += 8 + Style.Padding.Vertical;
 			height += (int)CalculateStereotypesAutoHeight(drawer, maxAutosizeWidth, ref width);
 			height += (int)CalculateTaggedValueAutoHeight(drawer, maxAutosizeWidth, ref width);
+			if (GetSuperElementsNames() is { } superElementsNames)
+			{
+				sz = drawer.MeasureString(Style.StereotypeTextStyle, superElementsNames, maxAutosizeWidth);
+				width = Math.Max(width, (int)sz.Width + 5);
+				height += (int)Math.Ceiling(sz.Height);
+			}
 			width = (int)width;
 
 			// Process attribute boxes
 			if (AreAttributesDisplayed)
 			{
-				foreach (AttributeField field in ModelElement.Attributes)
+				foreach (AttributeField field in GetDisplayedAttributes())
 				{
 					Padding padding = field.GetPadding();
 					Padding margin = field.GetMargin();
@@ -768,7 +853,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			// Process operation boxes
 			if (AreOperationsDisplayed)
 			{
-				foreach (OperationField field in ModelElement.Operations)
+				foreach (OperationField field in GetDisplayedOperations())
 				{
 					Padding padding = field.GetPadding();
 					Padding margin = field.GetMargin();
