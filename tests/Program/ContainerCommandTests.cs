@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using ElleRen;
@@ -7,6 +8,7 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Diagrams.Other;
 using ElleRen.Core.DiagramItems.Erd;
+using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
 using ElleRen.RibbonDefinition;
@@ -117,6 +119,40 @@ namespace Tests.Program
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Same(shared, second.ModelElement);
             Assert.DoesNotContain(copy, mainForm.Project.Elements);
+        }
+
+        [Fact]
+        public void TheSelectedContainersNestedElementsAreLaidOutInALineRoundTheFirstOrOverlappingAndUndo()
+        {
+            using var mainForm = NewProject();
+            var processor = mainForm.ApplicationProcessor;
+            processor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            var activity = Place(mainForm, new ConcreteUmlActivity(new UmlActivity(mainForm.Project, "Ordering")), 0);
+            activity.Bounds = new RectangleF(0, 0, 800, 600);
+            var classes = new[] { "Order", "Line", "Product", "Customer" }.Select((name, i) => Place(mainForm, new ConcreteUmlClass(new UmlClass(mainForm.Project, name)), 20 + 130 * i)).ToList();
+            classes.ForEach(x => x.Container = activity);
+            var before = classes.Select(x => x.Bounds).ToList();
+            processor.ContextDiagramEditor.Selection.SelectElements(new[] { (IConcreteDiagramElement)activity }.ToList());
+            PointF Center(ConcreteUmlClass x) => new PointF(x.Bounds.X + x.Bounds.Width / 2, x.Bounds.Y + x.Bounds.Height / 2);
+
+            // a line: one middle line, the centres evenly apart
+            processor.Execute(UIActionCatalog.LinearContainerLayout.Command);
+            Assert.Single(classes.Select(x => Center(x).Y).Distinct());
+            Assert.Single(classes.Skip(1).Select((x, i) => Math.Round(Center(x).X - Center(classes[i]).X, 2)).Distinct());
+
+            // the first in the middle of the others, which stand round it
+            processor.Execute(UIActionCatalog.RadialContainerLayout.Command);
+            Assert.Equal(Center(classes[0]).X, classes.Skip(1).Average(x => Center(x).X), 1);
+            Assert.Equal(Center(classes[0]).Y, classes.Skip(1).Average(x => Center(x).Y), 1);
+            Assert.DoesNotContain(classes.Skip(1), x => x.Bounds.IntersectsWith(classes[0].Bounds));
+
+            // as sets of a Venn diagram, each over all the others
+            processor.Execute(UIActionCatalog.VennContainerLayout.Command);
+            Assert.All(classes, a => Assert.All(classes, b => Assert.True(a.Bounds.IntersectsWith(b.Bounds))));
+
+            foreach (var _ in Enumerable.Range(0, 3))
+                processor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Equal(before, classes.Select(x => x.Bounds));
         }
     }
 }

@@ -5,6 +5,7 @@ using GarreTix.Common.Drawing;
 using GarreTix.Common.Geometry;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
+using ElleRen.Core.Commands.Layout;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Erd;
@@ -14,12 +15,18 @@ using ElleRen.Core.Utils;
 namespace ElleRen.Actions;
 
 /// <summary>
-/// The ribbon's commands that remake the model of the selected elements (an association entity in
-/// place of a many-to-many ERD relationship, a model element of its own for an element that shares
-/// one), each registered under the name of its action in UIActionCatalog.
+/// The ribbon's commands of the selected containers' linear, radial and Venn layouts, and the ones
+/// that remake the model of the selected elements (an association entity in place of a
+/// many-to-many ERD relationship, a model element of its own for an element that shares one),
+/// each registered under the name of its action in UIActionCatalog.
 /// </summary>
 public partial class DialogCommandCatalog
 {
+    // The layout of the selected containers.
+    public static readonly CommandDefinition LinearContainerLayout = OnContainers(nameof(LinearContainerLayout), c => new SetContainerLayoutTypeCommand(c, "Linear"));
+    public static readonly CommandDefinition RadialContainerLayout = OnContainers(nameof(RadialContainerLayout), c => new SetContainerLayoutTypeCommand(c, "Radial"));
+    public static readonly CommandDefinition VennContainerLayout = OnContainers(nameof(VennContainerLayout), c => new SetContainerLayoutTypeCommand(c, "Venn"));
+
     /// <summary>
     /// Each selected many-to-many ERD relationship between two entities gives way to an
     /// association entity between them: the entity's key is made of the primary keys of both

@@ -24,6 +24,9 @@ namespace ElleRen.Core.DiagramItems.Layouts
             new KeyValuePair<string, Type>("Pyramid", typeof(PyramidLayout)),
             new KeyValuePair<string, Type>("Tree", typeof(TreeLayout)),
             new KeyValuePair<string, Type>("Circular", typeof(CircularLayout)),
+            new KeyValuePair<string, Type>("Linear", typeof(LinearLayout)),
+            new KeyValuePair<string, Type>("Radial", typeof(RadialLayout)),
+            new KeyValuePair<string, Type>("Venn", typeof(VennLayout)),
         };
 
         private Dictionary<IConcreteDiagramElement, RectangleF> savedBounds = new Dictionary<IConcreteDiagramElement, RectangleF>();
