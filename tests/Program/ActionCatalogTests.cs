@@ -39,6 +39,22 @@ namespace Tests.Program
         }
 
         [Fact]
+        public void TheMainWindowsRibbonHoldsEveryActionWithACommandAndTheContextGroupsItLooksFor()
+        {
+            ApplicationInfo.Edition = ApplicationEdition.Standard;
+            using var mainForm = new MainForm();
+            var ribbon = mainForm.GetRibbon();
+            var contextGroups = ribbon.Content.TabGroups.ToList();
+            Assert.Equal(new[] { "Documentation", "Drawing", "Element", "Field", "Table" }, contextGroups.Select(x => x.Name).OrderBy(x => x));
+
+            var placed = ribbon.Content.Tabs.Concat(contextGroups.SelectMany(x => x.Tabs)).SelectMany(x => x.Groups).SelectMany(x => x.Items)
+                .Select(x => (x.Tag as RibbonItemDefinition)?.Name).ToList();
+            // the "...Here" entries act where an element was dropped: the code puts them in the drop menu
+            var dropMenu = mainForm.ContextMenus.DropContextMenu.Menu.Items.Select(x => (x.Tag as ElleRen.ClassicMenu.StaticItem)?.Name).ToList();
+            Assert.Empty(UIActionCatalog.Default.AllDefinitions.Where(x => x.Command != null && !dropMenu.Contains(x.Name) && !placed.Contains(x.Name)).Select(x => x.Name));
+        }
+
+        [Fact]
         public void NewProjectThenAddDiagramThenUndoAndRedoRunThroughTheMainWindow()
         {
             // the edition the user picks at the first start
