@@ -326,6 +326,26 @@ namespace ElleRen {
                     ribbonBar.UpdateStates(ElleRen.RibbonDefinition.StateChangingEvents.ContextChangeEvent.Instance);
                     break;
             }
+            UpdateContextTabGroups();
+        }
+
+        /// <summary>
+        /// The ribbon's context tab groups show while what they act on is at hand: selected
+        /// elements, a field, drawing shapes, formatted text, and a table in that text.
+        /// </summary>
+        private void UpdateContextTabGroups() {
+            var processor = applicationProcessor;
+            var editor = processor.ContextTextEditor;
+            var selected = processor.GetSelectedElements();
+            void Show(RibbonContextTabGroup group, bool visible) {
+                if (group != null)
+                    group.Visible = visible;
+            }
+            Show(elementRibbonContextGroup, selected.Count > 0);
+            Show(fieldRibbonContextGroup, processor.ContextField != null || processor.ContextSelection?.IsAnyFieldSelected == true);
+            Show(drawingRibbonContextGroup, selected.OfType<ElleRen.Core.DiagramItems.Drawing.IConcreteDrawingElement>().Any());
+            Show(documentationRibbonContextGroup, editor != null);
+            Show(tableRibbonContextGroup, editor?.GetActiveTable() != null);
         }
         #endregion
         /// <summary>

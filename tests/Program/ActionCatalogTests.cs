@@ -39,19 +39,29 @@ namespace Tests.Program
         }
 
         [Fact]
-        public void TheMainWindowsRibbonHoldsEveryActionWithACommandAndTheContextGroupsItLooksFor()
+        public void TheMainWindowsRibbonHoldsEveryActionWithACommandAndShowsTheElementTabsWhileAnElementIsSelected()
         {
             ApplicationInfo.Edition = ApplicationEdition.Standard;
             using var mainForm = new MainForm();
-            var ribbon = mainForm.GetRibbon();
-            var contextGroups = ribbon.Content.TabGroups.ToList();
+            var contextGroups = mainForm.GetRibbon().Content.TabGroups.ToList();
             Assert.Equal(new[] { "Documentation", "Drawing", "Element", "Field", "Table" }, contextGroups.Select(x => x.Name).OrderBy(x => x));
 
-            var placed = ribbon.Content.Tabs.Concat(contextGroups.SelectMany(x => x.Tabs)).SelectMany(x => x.Groups).SelectMany(x => x.Items)
+            var placed = mainForm.GetRibbon().Content.Tabs.Concat(contextGroups.SelectMany(x => x.Tabs)).SelectMany(x => x.Groups).SelectMany(x => x.Items)
                 .Select(x => (x.Tag as RibbonItemDefinition)?.Name).ToList();
             // the "...Here" entries act where an element was dropped: the code puts them in the drop menu
             var dropMenu = mainForm.ContextMenus.DropContextMenu.Menu.Items.Select(x => (x.Tag as ElleRen.ClassicMenu.StaticItem)?.Name).ToList();
             Assert.Empty(UIActionCatalog.Default.AllDefinitions.Where(x => x.Command != null && !dropMenu.Contains(x.Name) && !placed.Contains(x.Name)).Select(x => x.Name));
+
+            // the Element group's tabs show while an element is selected
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            var processor = mainForm.ApplicationProcessor;
+            processor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            var element = new ConcreteUmlClass(new UmlClass(mainForm.Project, "A")) { Bounds = new RectangleF(10, 10, 100, 60) };
+            mainForm.Project.Execute(new CreateCommand(element, processor.ContextDiagram, ElementProjectVisibility.Project));
+            processor.ContextDiagramEditor.Selection.SelectElements(new[] { element }.Cast<IConcreteDiagramElement>().ToList());
+            Assert.True(contextGroups.Single(x => x.Name == "Element").Visible);
+            processor.ContextDiagramEditor.Selection.SelectElements(new System.Collections.Generic.List<IConcreteDiagramElement>());
+            Assert.False(contextGroups.Single(x => x.Name == "Element").Visible);
         }
 
         [Fact]

@@ -232,7 +232,15 @@ public class RibbonBar : UserControl
     {
         group.Owner = this;
         Content.TabGroups.Add(group);
-        group.VisibilityChanged += (s, e) => NotifyLayoutChange();
+        // The header lays its tabs out again, so that the group's tabs come and go with it; a
+        // hidden group's tab does not stay active.
+        group.VisibilityChanged += (s, e) =>
+        {
+            if (!group.Visible && activeTab?.ContextGroup == group)
+                ActiveTab = Content.Tabs.FirstOrDefault(t => !t.IsPageTab && t.ContextGroup == null);
+            Header.UpdateLayout();
+            Header.Invalidate();
+        };
         return group;
     }
 
