@@ -57,8 +57,7 @@ public partial class DialogCommandCatalog
         c => c.Processor.NavigateAny(c.Diagram?.GetItemByIid(c.Argument<string>(0))), new ArgumentDefinition("Iid", typeof(string)));
     public static readonly CommandDefinition SelectRelatedElement = OnContext(nameof(SelectRelatedElement),
         c => c.Processor.NavigateAny(c.Argument<IConcreteDiagramElement>(0)), new ArgumentDefinition("Element", typeof(IConcreteDiagramElement)));
-    public static readonly CommandDefinition SelectFieldRelatedElement = OnContext(nameof(SelectFieldRelatedElement),
-        c => c.Processor.NavigateAny(c.Argument<IConcreteDiagramElement>(0)), new ArgumentDefinition("Element", typeof(IConcreteDiagramElement)));
+    public static readonly CommandDefinition SelectFieldRelatedElement = SameAs(nameof(SelectFieldRelatedElement), SelectRelatedElement);
 
     // Grouping (the group button's header groups), locking switched from the first selected
     // element's state, the distribute dialog, swapping two elements' places, and transposing the
