@@ -2278,16 +2278,16 @@ namespace ElleRen.Core.Projecting
             return true;
         }
 
-        /// <summary>Writes the layout data: the element's own style on this diagram, the labels' places and what the element kind adds.</summary>
+        /// <summary>Writes the layout data: the labels' places and what the element kind adds (some kinds add attributes), then the element's own style on this diagram.</summary>
         public virtual bool SaveLayout(XmlTextWriter xw)
         {
+            SaveLayoutData(xw);
             if (!HasDefaultStyle)
             {
                 xw.WriteStartElement("element-style");
                 Style.Save(xw, false);
                 xw.WriteEndElement();
             }
-            SaveLayoutData(xw);
             return true;
         }
 
