@@ -1037,9 +1037,9 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         {
             if (MessageVisibility == null)
                 return;
-            sxw.MainWriter.WriteStartElement("bpmn-message");
-            sxw.MainWriter.WriteAttributeString("visibility", MessageVisibility.ToString());
-            sxw.MainWriter.WriteEndElement();
+            sxw.Writer.WriteStartElement("bpmn-message");
+            sxw.Writer.WriteAttributeString("visibility", MessageVisibility.ToString());
+            sxw.Writer.WriteEndElement();
         }
 
         public override void LoadItemDetails(SimXmlReader reader, XElement elem)

@@ -60,9 +60,9 @@ namespace ElleRen.Core.DiagramItems.LayerDiagram;
 
         public override void SaveDetails(SimXmlWriter sxw)
         {
-            sxw.MainWriter.WriteStartElement("brace");
-            sxw.MainWriter.WriteAttributeString("orientation", BraceOrientation.ToString());
-            sxw.MainWriter.WriteEndElement();
+            sxw.Writer.WriteStartElement("brace");
+            sxw.Writer.WriteAttributeString("orientation", BraceOrientation.ToString());
+            sxw.Writer.WriteEndElement();
         }
 
         public override void LoadItemDetails(SimXmlReader reader, XElement elem)
