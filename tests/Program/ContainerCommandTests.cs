@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using ElleRen;
 using ElleRen.Actions;
@@ -8,9 +9,11 @@ using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Diagrams.Other;
 using ElleRen.Core.DiagramItems.Erd;
+using ElleRen.Core.DiagramItems.Layouts;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
 using ElleRen.RibbonDefinition;
 using Xunit;
 
@@ -153,6 +156,28 @@ namespace Tests.Program
             foreach (var _ in Enumerable.Range(0, 3))
                 processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Equal(before, classes.Select(x => x.Bounds));
+        }
+
+        [Fact]
+        public void TheContainersLayoutSetFromTheRibbonIsKeptByTheProjectFileWithItsSettings()
+        {
+            using var mainForm = NewProject();
+            var processor = mainForm.ApplicationProcessor;
+            processor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            var activity = Place(mainForm, new ConcreteUmlActivity(new UmlActivity(mainForm.Project, "Ordering")), 0);
+            processor.ContextDiagramEditor.Selection.SelectElements(new[] { (IConcreteDiagramElement)activity }.ToList());
+            processor.Execute(UIActionCatalog.StackContainerLayout.Command);
+            processor.Execute(UIActionCatalog.SetLeftToRightDirection.Command);
+
+            string path = Path.Combine(Path.GetTempPath(), "project-" + Guid.NewGuid() + ".simp");
+            new SimXmlWriter(mainForm.Project, ImageSaveType.EmbedImage).Save(path);
+            var read = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path)).Load().GetAllDiagrams().SelectMany(d => d.AllElements).OfType<ConcreteUmlActivity>().Single();
+            File.Delete(path);
+
+            var layout = Assert.IsType<StackLayout>(read.ContainerLayout);
+            Assert.Equal(ElleRen.Core.DiagramItems.Layouts.FlowDirection.LeftToRight, layout.Direction);
+            // the layout arranges the reopened container's own elements
+            Assert.Same(read, layout.Container.Specification);
         }
     }
 }

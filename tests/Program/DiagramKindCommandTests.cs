@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -6,6 +7,7 @@ using ElleRen;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Commands;
+using ElleRen.Core.Commands.PropertiesCommands.Roadmap;
 using ElleRen.Core.DiagramItems.Bpmn;
 using ElleRen.Core.DiagramItems.Drawing;
 using ElleRen.Core.DiagramItems.Grafcet;
@@ -201,6 +203,24 @@ namespace Tests.Program
             Assert.Null(message.MessageVisibility);
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Equal(MessageVisibleKind.NonInitiating, message.MessageVisibility);
+        }
+
+        [Fact]
+        public void TheRoadmapMilestonesPeriodAndDescriptionAndTheLabelsDescriptionAreKeptByTheProjectFile()
+        {
+            using var mainForm = NewClassDiagram();
+            var label = Place(mainForm, new ConcreteRoadmapLabel(new RoadmapLabel(mainForm.Project, "Backend"))).ModelElement;
+            var milestone = Place(mainForm, new ConcreteRoadmapMilestone(new RoadmapMilestone(mainForm.Project, "Release"))).ModelElement;
+
+            // the commands that the label's and the milestone's properties pages give
+            mainForm.Project.Execute(new SetPropertiesCommand(label, new PropertiesEditorResult(new Dictionary<string, object> { { nameof(label.Description), "Services\nand storage" } })));
+            mainForm.Project.Execute(new SetMilestonePeriodCommand(milestone, new DateTime(2027, 3, 1), new DateTime(2027, 6, 30), 2, 3));
+            mainForm.Project.Execute(new SetMilestoneDescriptionCommand(milestone, "First public release"));
+
+            Assert.Equal("Services\nand storage", Reopened<ConcreteRoadmapLabel>(mainForm).ModelElement.Description);
+            var read = Reopened<ConcreteRoadmapMilestone>(mainForm).ModelElement;
+            Assert.Equal((new DateTime(2027, 3, 1), new DateTime(2027, 6, 30), 2, 3), (read.FromDate.Value, read.ToDate.Value, read.FromIndex.Value, read.ToIndex.Value));
+            Assert.Equal("First public release", read.Description);
         }
     }
 }

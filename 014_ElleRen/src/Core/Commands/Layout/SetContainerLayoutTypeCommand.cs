@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using ElleRen.Core.DiagramItems.Layouts;
 using ElleRen.Core.Projecting;
 
@@ -18,7 +17,7 @@ namespace ElleRen.Core.Commands.Layout
         public SetContainerLayoutTypeCommand(IEnumerable<ConcreteDiagramElementBase> containers, string layoutName)
             : base(containers)
         {
-            layoutType = ContainerLayout.GetAllLayouts().FirstOrDefault(x => x.Key == layoutName).Value;
+            layoutType = ContainerLayout.GetLayoutType(layoutName);
         }
 
         protected override bool Change(ContainerLayout layout)

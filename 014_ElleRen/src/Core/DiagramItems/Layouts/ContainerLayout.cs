@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Linq;
 using ElleRen.Core.Projecting;
 
 namespace ElleRen.Core.DiagramItems.Layouts
@@ -51,6 +55,47 @@ namespace ElleRen.Core.DiagramItems.Layouts
         public static string GetLayoutName(Type type)
         {
             return allLayouts.FirstOrDefault(x => x.Value == type).Key;
+        }
+
+        /// <summary>The kind of layout of that name, or null for a name that is none of them.</summary>
+        public static Type GetLayoutType(string name)
+        {
+            return allLayouts.FirstOrDefault(x => x.Key == name).Value;
+        }
+
+        /// <summary>
+        /// Writes the layout's name and its settings (its public properties that can be set) as
+        /// attributes of a container-layout element.
+        /// </summary>
+        public void Save(XmlTextWriter xw)
+        {
+            xw.WriteStartElement("container-layout");
+            xw.WriteAttributeString("name", GetLayoutName(GetType()));
+            foreach (PropertyInfo property in GetSettings(GetType()))
+                xw.WriteAttributeString(property.Name, TypeDescriptor.GetConverter(property.PropertyType).ConvertToInvariantString(property.GetValue(this)));
+            xw.WriteEndElement();
+        }
+
+        /// <summary>
+        /// The layout that Save wrote, of the kind of its name, with the settings read back, for the
+        /// container; null where the name is none of the layouts.
+        /// </summary>
+        public static ContainerLayout FromXElement(XElement elem, ConcreteDiagramElementBase container)
+        {
+            Type type = GetLayoutType((string)elem.Attribute("name"));
+            if (type == null) return null;
+            var layout = (ContainerLayout)Activator.CreateInstance(type, container);
+            foreach (PropertyInfo property in GetSettings(type))
+            {
+                if (elem.Attribute(property.Name) is { } attribute)
+                    property.SetValue(layout, TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString(attribute.Value));
+            }
+            return layout;
+        }
+
+        private static IEnumerable<PropertyInfo> GetSettings(Type type)
+        {
+            return type.GetProperties().Where(x => x.GetSetMethod() != null);
         }
 
         /// <summary>

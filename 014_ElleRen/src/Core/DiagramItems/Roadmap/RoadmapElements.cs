@@ -2,6 +2,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Concrete;
@@ -90,11 +91,18 @@ namespace ElleRen.Core.DiagramItems.Roadmap;
         /// <summary>The outline that the label is drawn in.</summary>
         public LabelType LabelType { get; set; }
 
+        /// <summary>The label's description, which its properties page edits.</summary>
+        public string Description { get; set; }
+
         public override global::ElleRen.Core.DiagramItems.Roadmap.ConcreteRoadmapLabel CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Roadmap.ConcreteRoadmapLabel(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) => RoadmapShapes.SaveShape(xw, "roadmap-label", LabelType);
+        public override void SaveDetail(XmlTextWriter xw) => RoadmapShapes.SaveShape(xw, "roadmap-label", LabelType, Description);
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) => LabelType = RoadmapShapes.LoadShape(elem, "roadmap-label", LabelType);
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            LabelType = RoadmapShapes.LoadShape(elem, "roadmap-label", LabelType);
+            Description = (string)elem.Element("roadmap-label")?.Element("description");
+        }
     }
 
     [Serializable]
@@ -163,9 +171,26 @@ namespace ElleRen.Core.DiagramItems.Roadmap;
 
         public override global::ElleRen.Core.DiagramItems.Roadmap.ConcreteRoadmapMilestone CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Roadmap.ConcreteRoadmapMilestone(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) => RoadmapShapes.SaveShape(xw, "roadmap-milestone", MilestoneType);
+        /// <summary>Writes the outline, the period (the dates and stages that are set) and the description.</summary>
+        public override void SaveDetail(XmlTextWriter xw) => RoadmapShapes.SaveShape(xw, "roadmap-milestone", MilestoneType, Description, () =>
+        {
+            if (FromDate != null) xw.WriteAttributeString("from-date", FromDate.Value.ToString("o", CultureInfo.InvariantCulture));
+            if (ToDate != null) xw.WriteAttributeString("to-date", ToDate.Value.ToString("o", CultureInfo.InvariantCulture));
+            if (FromIndex != null) xw.WriteAttributeString("from-index", FromIndex.Value.ToString(CultureInfo.InvariantCulture));
+            if (ToIndex != null) xw.WriteAttributeString("to-index", ToIndex.Value.ToString(CultureInfo.InvariantCulture));
+        });
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) => MilestoneType = RoadmapShapes.LoadShape(elem, "roadmap-milestone", MilestoneType);
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks is not set.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            MilestoneType = RoadmapShapes.LoadShape(elem, "roadmap-milestone", MilestoneType);
+            XElement milestone = elem.Element("roadmap-milestone");
+            FromDate = Parsers.ParseNullableDateTimeInvariant(SimXmlReader.GetValue(milestone?.Attribute("from-date")));
+            ToDate = Parsers.ParseNullableDateTimeInvariant(SimXmlReader.GetValue(milestone?.Attribute("to-date")));
+            FromIndex = Parsers.ParseNullableIntInvariant(SimXmlReader.GetValue(milestone?.Attribute("from-index")));
+            ToIndex = Parsers.ParseNullableIntInvariant(SimXmlReader.GetValue(milestone?.Attribute("to-index")));
+            Description = (string)milestone?.Element("description");
+        }
     }
 
     [Serializable]
@@ -273,11 +298,17 @@ namespace ElleRen.Core.DiagramItems.Roadmap;
             drawer.DrawPathBorder(style, path, bounds);
         }
 
-        /// <summary>Writes the shape as the "shape" attribute of an element of the name.</summary>
-        internal static void SaveShape<T>(XmlTextWriter xw, string name, T shape) where T : struct, Enum
+        /// <summary>
+        /// Writes the shape as the "shape" attribute of an element of the name, then the attributes
+        /// that writeAttributes adds and the description (where set) as its text element.
+        /// </summary>
+        internal static void SaveShape<T>(XmlTextWriter xw, string name, T shape, string description, Action writeAttributes = null) where T : struct, Enum
         {
             xw.WriteStartElement(name);
             xw.WriteAttributeString("shape", shape.ToString());
+            writeAttributes?.Invoke();
+            if (description != null)
+                xw.WriteElementString("description", description);
             xw.WriteEndElement();
         }
 

@@ -2278,7 +2278,7 @@ namespace ElleRen.Core.Projecting
             return true;
         }
 
-        /// <summary>Writes the layout data: the element's own style on this diagram, the labels' places and what the element kind adds.</summary>
+        /// <summary>Writes the layout data: the element's own style on this diagram, its container layout, the labels' places and what the element kind adds.</summary>
         public virtual bool SaveLayout(XmlTextWriter xw)
         {
             if (!HasDefaultStyle)
@@ -2287,6 +2287,7 @@ namespace ElleRen.Core.Projecting
                 Style.Save(xw, false);
                 xw.WriteEndElement();
             }
+            ContainerLayout?.Save(xw);
             SaveLayoutData(xw);
             return true;
         }
@@ -2320,6 +2321,8 @@ namespace ElleRen.Core.Projecting
             NameStyle = Enum.TryParse((string)elem.Attribute("name-style"), out NameStyle nameStyle) ? nameStyle : NameStyle.Default;
             if (elem.Element("element-style") is { } ownStyle)
                 Style = ItemStyle.FromXElement(ownStyle, "Custom");
+            if (elem.Element("container-layout") is { } layout)
+                ContainerLayout = ContainerLayout.FromXElement(layout, BaseElement);
             ShowName = ReadFlag(elem, "show-name");
             ShowStereotypes = ReadFlag(elem, "show-stereotypes");
             ShowFields = ReadFlag(elem, "show-fields");
