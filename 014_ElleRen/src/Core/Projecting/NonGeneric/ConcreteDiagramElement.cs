@@ -2278,7 +2278,7 @@ namespace ElleRen.Core.Projecting
             return true;
         }
 
-        /// <summary>Writes the layout data: the labels' places and what the element kind adds (some kinds add attributes), then the element's own style on this diagram.</summary>
+        /// <summary>Writes the layout data: the labels' places and what the element kind adds (some kinds add attributes), then the element's own style on this diagram and its container layout.</summary>
         public virtual bool SaveLayout(XmlTextWriter xw)
         {
             SaveLayoutData(xw);
@@ -2288,6 +2288,7 @@ namespace ElleRen.Core.Projecting
                 Style.Save(xw, false);
                 xw.WriteEndElement();
             }
+            ContainerLayout?.Save(xw);
             return true;
         }
 
@@ -2320,6 +2321,8 @@ namespace ElleRen.Core.Projecting
             NameStyle = Enum.TryParse((string)elem.Attribute("name-style"), out NameStyle nameStyle) ? nameStyle : NameStyle.Default;
             if (elem.Element("element-style") is { } ownStyle)
                 Style = ItemStyle.FromXElement(ownStyle, "Custom");
+            if (elem.Element("container-layout") is { } layout)
+                ContainerLayout = ContainerLayout.FromXElement(layout, BaseElement);
             ShowName = ReadFlag(elem, "show-name");
             ShowStereotypes = ReadFlag(elem, "show-stereotypes");
             ShowFields = ReadFlag(elem, "show-fields");
