@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using ElleRen;
-using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Drawing;
@@ -13,7 +10,6 @@ using ElleRen.Core.DiagramItems.Labels;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.ProjectXml;
 using ElleRen.RibbonDefinition;
 using Xunit;
 
@@ -25,48 +21,25 @@ namespace Tests.Program
     /// </summary>
     public class ArrangeCommandTests
     {
-        private static ConcreteUmlClass AddClass(MainForm mainForm, string name, RectangleF bounds)
-        {
-            var shape = new ConcreteUmlClass(new UmlClass(mainForm.Project, name)) { Bounds = bounds };
-            mainForm.Project.Execute(new CreateCommand(shape, mainForm.ApplicationProcessor.ContextDiagram, ElementProjectVisibility.Project));
-            return shape;
-        }
-
         private static ConcreteUmlRelation Connect(MainForm mainForm, IConcreteDiagramElement from, IConcreteDiagramElement to)
         {
-            var relation = new ConcreteUmlRelation(new UmlAssociation(mainForm.Project, from.Name + to.Name)) { FromItem = from, ToItem = to };
-            mainForm.Project.Execute(new CreateCommand(relation, mainForm.ApplicationProcessor.ContextDiagram, ElementProjectVisibility.Project));
-            return relation;
-        }
-
-        private static MainForm NewClassDiagram()
-        {
-            ApplicationInfo.Edition = ApplicationEdition.Standard;
-            var mainForm = new MainForm();
-            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
-            mainForm.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
-            return mainForm;
-        }
-
-        private static void Select(MainForm mainForm, params IConcreteDiagramElement[] elements)
-        {
-            mainForm.ApplicationProcessor.ContextDiagramEditor.Selection.SelectElements(elements.ToList());
+            return RibbonCommandTest.Place(mainForm, new ConcreteUmlRelation(new UmlAssociation(mainForm.Project, from.Name + to.Name)) { FromItem = from, ToItem = to });
         }
 
         [Fact]
         public void TheWholeGraphOfTheSelectedClassIsSelectedAndInvertingLeavesTheOthers()
         {
-            using var mainForm = NewClassDiagram();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var processor = mainForm.ApplicationProcessor;
-            var order = AddClass(mainForm, "Order", new RectangleF(0, 0, 100, 60));
-            var line = AddClass(mainForm, "Line", new RectangleF(200, 0, 100, 60));
-            var product = AddClass(mainForm, "Product", new RectangleF(400, 0, 100, 60));
-            var customer = AddClass(mainForm, "Customer", new RectangleF(0, 200, 100, 60));
+            var order = RibbonCommandTest.AddClass(mainForm, "Order", new RectangleF(0, 0, 100, 60));
+            var line = RibbonCommandTest.AddClass(mainForm, "Line", new RectangleF(200, 0, 100, 60));
+            var product = RibbonCommandTest.AddClass(mainForm, "Product", new RectangleF(400, 0, 100, 60));
+            var customer = RibbonCommandTest.AddClass(mainForm, "Customer", new RectangleF(0, 200, 100, 60));
             var lines = Connect(mainForm, order, line);
             var products = Connect(mainForm, line, product);
 
             // from the order, through the line, to the product: the classes and both connectors
-            Select(mainForm, order);
+            RibbonCommandTest.Select(mainForm, order);
             processor.Execute(UIActionCatalog.SelectWholeGraph.Command);
             Assert.Equal(new IConcreteDiagramElement[] { order, line, product, lines, products }.OrderBy(x => x.Name), processor.ContextSelection.Elements.OrderBy(x => x.Name));
 
@@ -77,10 +50,10 @@ namespace Tests.Program
         [Fact]
         public void TheElementSearchShowsTheFoundElementSelectedInItsDiagram()
         {
-            using var mainForm = NewClassDiagram();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var processor = mainForm.ApplicationProcessor;
-            var order = AddClass(mainForm, "Order", new RectangleF(0, 0, 100, 60));
-            AddClass(mainForm, "Line", new RectangleF(200, 0, 100, 60));
+            var order = RibbonCommandTest.AddClass(mainForm, "Order", new RectangleF(0, 0, 100, 60));
+            RibbonCommandTest.AddClass(mainForm, "Line", new RectangleF(200, 0, 100, 60));
 
             processor.Execute(UIActionCatalog.SelectElement.Command, new CommandArgument(order.Iid));
             Assert.Same(order, Assert.Single(processor.ContextSelection.Elements));
@@ -89,11 +62,11 @@ namespace Tests.Program
         [Fact]
         public void StepsMoveAndResizeTheSelectionAndTransposeTurnsARowIntoAColumn()
         {
-            using var mainForm = NewClassDiagram();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var processor = mainForm.ApplicationProcessor;
-            var first = AddClass(mainForm, "First", new RectangleF(100, 100, 100, 60));
-            var second = AddClass(mainForm, "Second", new RectangleF(300, 100, 100, 60));
-            Select(mainForm, first, second);
+            var first = RibbonCommandTest.AddClass(mainForm, "First", new RectangleF(100, 100, 100, 60));
+            var second = RibbonCommandTest.AddClass(mainForm, "Second", new RectangleF(300, 100, 100, 60));
+            RibbonCommandTest.Select(mainForm, first, second);
 
             processor.Execute(UIActionCatalog.MoveRight.Command);
             processor.Execute(UIActionCatalog.Wider.Command);
@@ -114,15 +87,15 @@ namespace Tests.Program
         [Fact]
         public void DeletingAClassInAFlowLeadsItsIncomingConnectorOnAndUndoPutsItBack()
         {
-            using var mainForm = NewClassDiagram();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var processor = mainForm.ApplicationProcessor;
             var diagram = processor.ContextDiagram;
-            var start = AddClass(mainForm, "Start", new RectangleF(0, 0, 100, 60));
-            var middle = AddClass(mainForm, "Middle", new RectangleF(200, 0, 100, 60));
-            var end = AddClass(mainForm, "End", new RectangleF(400, 0, 100, 60));
+            var start = RibbonCommandTest.AddClass(mainForm, "Start", new RectangleF(0, 0, 100, 60));
+            var middle = RibbonCommandTest.AddClass(mainForm, "Middle", new RectangleF(200, 0, 100, 60));
+            var end = RibbonCommandTest.AddClass(mainForm, "End", new RectangleF(400, 0, 100, 60));
             var into = Connect(mainForm, start, middle);
             var onward = Connect(mainForm, middle, end);
-            Select(mainForm, middle);
+            RibbonCommandTest.Select(mainForm, middle);
 
             processor.Execute(UIActionCatalog.DeleteAndReconnectRelationships.Command);
             Assert.Same(end, into.ToItem);
@@ -138,13 +111,13 @@ namespace Tests.Program
         [Fact]
         public void TheConnectorGetsABendWhereItsMenuWasOpenedLosesItAgainAndKeepsItsLockedStartAndRoutingInTheFile()
         {
-            using var mainForm = NewClassDiagram();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var processor = mainForm.ApplicationProcessor;
-            var order = AddClass(mainForm, "Order", new RectangleF(0, 0, 100, 60));
-            var line = AddClass(mainForm, "Line", new RectangleF(300, 200, 100, 60));
+            var order = RibbonCommandTest.AddClass(mainForm, "Order", new RectangleF(0, 0, 100, 60));
+            var line = RibbonCommandTest.AddClass(mainForm, "Line", new RectangleF(300, 200, 100, 60));
             var relation = Connect(mainForm, order, line);
             relation.SetLinePoints(new List<PointF> { new PointF(100, 30), new PointF(300, 230) });
-            Select(mainForm, relation);
+            RibbonCommandTest.Select(mainForm, relation);
 
             processor.ContextPoint = new Point(200, 130);
             processor.Execute(UIActionCatalog.AddPoint.Command);
@@ -162,11 +135,7 @@ namespace Tests.Program
 
             // the lock and the automatic routing stay when the project is saved and opened
             processor.Execute(UIActionCatalog.SetAutoPath.Command);
-            string path = Path.Combine(Path.GetTempPath(), "project-" + System.Guid.NewGuid() + ".simp");
-            new SimXmlWriter(mainForm.Project, ImageSaveType.EmbedImage).Save(path);
-            Project read = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path)).Load();
-            File.Delete(path);
-            var readRelation = Assert.Single(read.GetAllDiagrams().SelectMany(d => d.AllElements).OfType<ConcreteUmlRelation>());
+            var readRelation = RibbonCommandTest.Reopened<ConcreteUmlRelation>(mainForm);
             Assert.True(readRelation.StartPointAbsoluteLock);
             Assert.Equal(height, readRelation.StartAbsoluteLocalPosition, 1);
             Assert.Equal(AutoPathType.Auto, readRelation.AutoPath);
@@ -179,14 +148,13 @@ namespace Tests.Program
         [Fact]
         public void TheActorsNameGoesToItsLeftIsAnchoredBelowAgainAndUndoPutsItBelow()
         {
-            using var mainForm = NewClassDiagram();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var processor = mainForm.ApplicationProcessor;
-            var actor = new ConcreteUmlActor(new UmlActor(mainForm.Project, "Clerk")) { Bounds = new RectangleF(100, 100, 50, 120) };
-            mainForm.Project.Execute(new CreateCommand(actor, processor.ContextDiagram, ElementProjectVisibility.Project));
+            var actor = RibbonCommandTest.Place(mainForm, new ConcreteUmlActor(new UmlActor(mainForm.Project, "Clerk")) { Bounds = new RectangleF(100, 100, 50, 120) });
             var label = actor.NameLabel;
             label.Bounds = new RectangleF(0, 0, 40, 14);
             var below = label.RelativePosition;
-            Select(mainForm, actor);
+            RibbonCommandTest.Select(mainForm, actor);
 
             processor.Execute(UIActionCatalog.LabelPositionLeft.Command);
             Assert.Equal(LabelAnchorType.Left, label.AnchorType);
@@ -208,17 +176,17 @@ namespace Tests.Program
         [Fact]
         public void UngroupingPutsTheClassesBackAndTakesTheGroupOutOfTheProject()
         {
-            using var mainForm = NewClassDiagram();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var processor = mainForm.ApplicationProcessor;
             var diagram = processor.ContextDiagram;
-            var first = AddClass(mainForm, "First", new RectangleF(0, 0, 100, 60));
-            var second = AddClass(mainForm, "Second", new RectangleF(200, 0, 100, 60));
-            Select(mainForm, first, second);
+            var first = RibbonCommandTest.AddClass(mainForm, "First", new RectangleF(0, 0, 100, 60));
+            var second = RibbonCommandTest.AddClass(mainForm, "Second", new RectangleF(200, 0, 100, 60));
+            RibbonCommandTest.Select(mainForm, first, second);
             processor.Execute(UIActionCatalog.GroupMore.Command);
             var group = Assert.Single(diagram.AllElements.OfType<ElementGroup>());
             Assert.Contains(group.ModelElement, mainForm.Project.AllModelElements);
 
-            Select(mainForm, group);
+            RibbonCommandTest.Select(mainForm, group);
             processor.Execute(UIActionCatalog.Ungroup.Command);
             Assert.True(diagram.Contains(first, false) && diagram.Contains(second, false));
             Assert.False(diagram.Contains(group, true));
@@ -232,17 +200,13 @@ namespace Tests.Program
         [Fact]
         public void TwoOverlappingSquaresBecomeTheirUnionOrTheSquareTheyShare()
         {
-            using var mainForm = NewClassDiagram();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var processor = mainForm.ApplicationProcessor;
             var diagram = processor.ContextDiagram;
-            var squares = new[] { new RectangleF(0, 0, 100, 100), new RectangleF(50, 50, 100, 100) }.Select(bounds =>
-            {
-                var square = new ConcreteSimpleShape(new SimpleShape(mainForm.Project, "Square") { ShapeType = ShapeType.Rectangle }, bounds);
-                mainForm.Project.Execute(new CreateCommand(square, diagram, ElementProjectVisibility.Project));
-                return square;
-            }).ToArray();
+            var squares = new[] { new RectangleF(0, 0, 100, 100), new RectangleF(50, 50, 100, 100) }
+                .Select(bounds => RibbonCommandTest.Place(mainForm, new ConcreteSimpleShape(new SimpleShape(mainForm.Project, "Square") { ShapeType = ShapeType.Rectangle }, bounds))).ToArray();
 
-            Select(mainForm, squares);
+            RibbonCommandTest.Select(mainForm, squares);
             processor.Execute(UIActionCatalog.UnionShapes.Command);
             var union = Assert.Single(diagram.AllElements.OfType<ConcretePolygonPath>());
             Assert.Equal(new RectangleF(0, 0, 150, 150), union.Bounds);
@@ -251,7 +215,7 @@ namespace Tests.Program
 
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Empty(diagram.AllElements.OfType<ConcretePolygonPath>());
-            Select(mainForm, squares);
+            RibbonCommandTest.Select(mainForm, squares);
             processor.Execute(UIActionCatalog.IntersectShapes.Command);
             Assert.Equal(new RectangleF(50, 50, 50, 50), Assert.Single(diagram.AllElements.OfType<ConcretePolygonPath>()).Bounds);
         }

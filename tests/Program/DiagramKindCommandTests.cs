@@ -1,11 +1,6 @@
-using System;
 using System.Drawing;
-using System.IO;
 using System.Linq;
-using ElleRen;
-using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.Bpmn;
 using ElleRen.Core.DiagramItems.Drawing;
 using ElleRen.Core.DiagramItems.Grafcet;
@@ -15,8 +10,6 @@ using ElleRen.Core.DiagramItems.TimeEstimation;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.UmlDiagrams;
-using ElleRen.Core.Projecting;
-using ElleRen.Core.ProjectXml;
 using ElleRen.Core.Xmi.Bpmn.Model;
 using ElleRen.RibbonDefinition;
 using Xunit;
@@ -29,53 +22,14 @@ namespace Tests.Program
     /// </summary>
     public class DiagramKindCommandTests
     {
-        private static MainForm NewClassDiagram()
-        {
-            ApplicationInfo.Edition = ApplicationEdition.Standard;
-            var mainForm = new MainForm();
-            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
-            mainForm.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
-            return mainForm;
-        }
-
-        private static T Place<T>(MainForm mainForm, T element) where T : IConcreteDiagramElement
-        {
-            element.Bounds = new RectangleF(20, 20, 160, 100);
-            mainForm.Project.Execute(new CreateCommand(element, mainForm.ApplicationProcessor.ContextDiagram, ElementProjectVisibility.Project));
-            return element;
-        }
-
-        private static T PlaceSelected<T>(MainForm mainForm, T element) where T : IConcreteDiagramElement
-        {
-            Place(mainForm, element);
-            mainForm.ApplicationProcessor.ContextDiagramEditor.Selection.SelectElements(new[] { (IConcreteDiagramElement)element }.ToList());
-            return element;
-        }
-
-        /// <summary>
-        /// The project saved to a file and opened again by the program's writer and reader: the element of the type in it.
-        /// </summary>
-        private static T Reopened<T>(MainForm mainForm)
-        {
-            string path = Path.Combine(Path.GetTempPath(), "project-" + Guid.NewGuid() + ".simp");
-            new SimXmlWriter(mainForm.Project, ImageSaveType.EmbedImage).Save(path);
-            try
-            {
-                return new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path)).Load().GetAllDiagrams().SelectMany(d => d.AllElements).OfType<T>().Single();
-            }
-            finally
-            {
-                File.Delete(path);
-            }
-        }
+        private static readonly RectangleF Box = new RectangleF(20, 20, 160, 100);
 
         [Fact]
         public void TheFrameTypeDropDownSetsThePickedTypeOnTheSelectedFrameAndUndoes()
         {
-            using var mainForm = NewClassDiagram();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var processor = mainForm.ApplicationProcessor;
-            var frame = Place(mainForm, new ConcreteUmlFrame(new UmlFrame(mainForm.Project, UmlFrameType.Class, "Orders")));
-            processor.ContextDiagramEditor.Selection.SelectElements(new[] { (IConcreteDiagramElement)frame }.ToList());
+            var frame = RibbonCommandTest.PlaceSelected(mainForm, new ConcreteUmlFrame(new UmlFrame(mainForm.Project, UmlFrameType.Class, "Orders")) { Bounds = Box });
 
             // the drop-down's item runs the drop-down's command with the item's type
             processor.Execute(UIActionCatalog.SetUmlFrameType.Command, new CommandArgument(UmlFrameType.Sd));
@@ -87,17 +41,17 @@ namespace Tests.Program
         [Fact]
         public void TheDiagramsFieldsSwitchHidesTheFieldsOfElementsThatSetNoneAndTheResetGivesAnElementBackToIt()
         {
-            using var mainForm = NewClassDiagram();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var processor = mainForm.ApplicationProcessor;
-            var plain = Place(mainForm, new ConcreteUmlClass(new UmlClass(mainForm.Project, "Order")));
-            var own = Place(mainForm, new ConcreteUmlClass(new UmlClass(mainForm.Project, "Line")) { ShowFields = true });
+            var plain = RibbonCommandTest.Place(mainForm, new ConcreteUmlClass(new UmlClass(mainForm.Project, "Order")) { Bounds = Box });
+            var own = RibbonCommandTest.Place(mainForm, new ConcreteUmlClass(new UmlClass(mainForm.Project, "Line")) { ShowFields = true, Bounds = Box });
 
             processor.Execute(UIActionCatalog.ToggleFieldsInDiagram.Command);
             Assert.False(plain.AreFieldsDisplayed);
             Assert.True(own.AreFieldsDisplayed);
 
             // the reset drops the element's own setting: it follows the diagram and hides its fields
-            processor.ContextDiagramEditor.Selection.SelectElements(new[] { (IConcreteDiagramElement)own }.ToList());
+            RibbonCommandTest.Select(mainForm, own);
             processor.Execute(UIActionCatalog.ResetPartVisibilityToDefaults.Command);
             Assert.Null(own.ShowFields);
             Assert.False(own.AreFieldsDisplayed);
@@ -111,10 +65,9 @@ namespace Tests.Program
         [Fact]
         public void AddTextToDrawingGivesTheSelectedShapeWithoutTextItsNameAsTextAndUndoes()
         {
-            using var mainForm = NewClassDiagram();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var processor = mainForm.ApplicationProcessor;
-            var shape = Place(mainForm, new ConcreteCylinder(new Cylinder(mainForm.Project, "Tank")));
-            processor.ContextDiagramEditor.Selection.SelectElements(new[] { (IConcreteDiagramElement)shape }.ToList());
+            var shape = RibbonCommandTest.PlaceSelected(mainForm, new ConcreteCylinder(new Cylinder(mainForm.Project, "Tank")) { Bounds = Box });
 
             processor.Execute(UIActionCatalog.AddTextToDrawing.Command);
             Assert.Equal("Tank", shape.Text);
@@ -125,13 +78,13 @@ namespace Tests.Program
         [Fact]
         public void TheBraceEntriesTurnTheSelectedBraceWhichTheProjectFileKeepsAndUndo()
         {
-            using var mainForm = NewClassDiagram();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var processor = mainForm.ApplicationProcessor;
-            var brace = PlaceSelected(mainForm, new ConcreteBrace(new Brace(mainForm.Project, "Clients")));
+            var brace = RibbonCommandTest.PlaceSelected(mainForm, new ConcreteBrace(new Brace(mainForm.Project, "Clients")) { Bounds = Box });
 
             processor.Execute(UIActionCatalog.SetTopBrace.Command);
             Assert.Equal(BraceOrientation.Top, brace.BraceOrientation);
-            Assert.Equal(BraceOrientation.Top, Reopened<ConcreteBrace>(mainForm).BraceOrientation);
+            Assert.Equal(BraceOrientation.Top, RibbonCommandTest.Reopened<ConcreteBrace>(mainForm).BraceOrientation);
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Equal(BraceOrientation.Left, brace.BraceOrientation);
         }
@@ -139,17 +92,17 @@ namespace Tests.Program
         [Fact]
         public void TheRoadmapShapeEntriesGiveTheSelectedLabelAndMilestoneTheirOutlinesWhichTheProjectFileKeepsAndUndo()
         {
-            using var mainForm = NewClassDiagram();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var processor = mainForm.ApplicationProcessor;
-            var label = Place(mainForm, new ConcreteRoadmapLabel(new RoadmapLabel(mainForm.Project, "Backend")));
-            var milestone = Place(mainForm, new ConcreteRoadmapMilestone(new RoadmapMilestone(mainForm.Project, "Release")));
-            processor.ContextDiagramEditor.Selection.SelectElements(new IConcreteDiagramElement[] { label, milestone }.ToList());
+            var label = RibbonCommandTest.Place(mainForm, new ConcreteRoadmapLabel(new RoadmapLabel(mainForm.Project, "Backend")) { Bounds = Box });
+            var milestone = RibbonCommandTest.Place(mainForm, new ConcreteRoadmapMilestone(new RoadmapMilestone(mainForm.Project, "Release")) { Bounds = Box });
+            RibbonCommandTest.Select(mainForm, label, milestone);
 
             processor.Execute(UIActionCatalog.SetRoadmapLabelLeftPentagon.Command);
             processor.Execute(UIActionCatalog.SetRoadmapMilestoneTopBookmark.Command);
             Assert.Equal(LabelType.LeftPetagon, label.ModelElement.LabelType);
-            Assert.Equal(LabelType.LeftPetagon, Reopened<ConcreteRoadmapLabel>(mainForm).ModelElement.LabelType);
-            Assert.Equal(MilestoneType.TopBookmark, Reopened<ConcreteRoadmapMilestone>(mainForm).ModelElement.MilestoneType);
+            Assert.Equal(LabelType.LeftPetagon, RibbonCommandTest.Reopened<ConcreteRoadmapLabel>(mainForm).ModelElement.LabelType);
+            Assert.Equal(MilestoneType.TopBookmark, RibbonCommandTest.Reopened<ConcreteRoadmapMilestone>(mainForm).ModelElement.MilestoneType);
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Equal(MilestoneType.Default, milestone.ModelElement.MilestoneType);
             Assert.Equal(LabelType.LeftPetagon, label.ModelElement.LabelType);
@@ -158,15 +111,15 @@ namespace Tests.Program
         [Fact]
         public void TheTimeEstimationEntriesSetTheSelectedTasksEstimateWhichTheProjectFileKeepsAndUndo()
         {
-            using var mainForm = NewClassDiagram();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var processor = mainForm.ApplicationProcessor;
-            var task = PlaceSelected(mainForm, new ConcreteTedTask(new TedTask(mainForm.Project, "Login page")));
+            var task = RibbonCommandTest.PlaceSelected(mainForm, new ConcreteTedTask(new TedTask(mainForm.Project, "Login page")) { Bounds = Box });
 
             processor.Execute(UIActionCatalog.SetTedShortTermTaskTimeFrame.Command);
             processor.Execute(UIActionCatalog.SetTedDesignTaskKind.Command);
             processor.Execute(UIActionCatalog.SetTedTaskHighUncertainty.Command);
             processor.Execute(UIActionCatalog.SetTedDoneTaskStatus.Command);
-            var read = Reopened<ConcreteTedTask>(mainForm).ModelElement;
+            var read = RibbonCommandTest.Reopened<ConcreteTedTask>(mainForm).ModelElement;
             Assert.Equal((TaskTimeFrame.ShortTermTask, TaskKind.Design, UncertaintyLevel.High, ElleRen.Core.DiagramItems.TimeEstimation.TaskStatus.Done), (read.TimeFrame, read.Kind, read.Uncertainty, read.Status));
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Equal(ElleRen.Core.DiagramItems.TimeEstimation.TaskStatus.Draft, task.ModelElement.Status);
@@ -176,13 +129,13 @@ namespace Tests.Program
         [Fact]
         public void TheGrafcetActionEntriesSetWhenTheSelectedActionRunsWhichTheProjectFileKeepsAndUndo()
         {
-            using var mainForm = NewClassDiagram();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var processor = mainForm.ApplicationProcessor;
-            var action = PlaceSelected(mainForm, new ConcreteGrafcetAction(new GrafcetAction(mainForm.Project, "Open valve")));
+            var action = RibbonCommandTest.PlaceSelected(mainForm, new ConcreteGrafcetAction(new GrafcetAction(mainForm.Project, "Open valve")) { Bounds = Box });
 
             processor.Execute(UIActionCatalog.SetGrafcetOnActivationAction.Command);
             Assert.Equal(ActionType.OnActivation, action.ModelElement.ActionType);
-            Assert.Equal(ActionType.OnActivation, Reopened<ConcreteGrafcetAction>(mainForm).ModelElement.ActionType);
+            Assert.Equal(ActionType.OnActivation, RibbonCommandTest.Reopened<ConcreteGrafcetAction>(mainForm).ModelElement.ActionType);
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Equal(ActionType.Standard, action.ModelElement.ActionType);
         }
@@ -190,13 +143,13 @@ namespace Tests.Program
         [Fact]
         public void TheBpmnMessageVisibilityEntriesShadeTheSelectedMessageWhichTheProjectFileKeepsAndUndo()
         {
-            using var mainForm = NewClassDiagram();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var processor = mainForm.ApplicationProcessor;
-            var message = PlaceSelected(mainForm, new ConcreteBpmnMessage(new BpmnMessage(mainForm.Project, "Order")));
+            var message = RibbonCommandTest.PlaceSelected(mainForm, new ConcreteBpmnMessage(new BpmnMessage(mainForm.Project, "Order")) { Bounds = Box });
 
             processor.Execute(UIActionCatalog.SetBpmnMessageVisibilityNonInitiating.Command);
             Assert.Equal(MessageVisibleKind.NonInitiating, message.MessageVisibility);
-            Assert.Equal(MessageVisibleKind.NonInitiating, Reopened<ConcreteBpmnMessage>(mainForm).MessageVisibility);
+            Assert.Equal(MessageVisibleKind.NonInitiating, RibbonCommandTest.Reopened<ConcreteBpmnMessage>(mainForm).MessageVisibility);
             processor.Execute(UIActionCatalog.SetBpmnMessageVisibilityUnspecified.Command);
             Assert.Null(message.MessageVisibility);
             processor.Execute(UIActionCatalog.Undo.Command);

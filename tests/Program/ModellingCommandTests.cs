@@ -1,8 +1,6 @@
 using System.Drawing;
 using System.Linq;
 using ElleRen;
-using ElleRen.Core;
-using ElleRen.Core.Commands;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Diagramming;
 using ElleRen.Core.DiagramItems.Fields;
@@ -11,7 +9,6 @@ using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Exporting.Images;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Stereotypes;
-using ElleRen.Core.ProjectXml;
 using ElleRen.RibbonDefinition;
 using GarreTix.Ribbon.RibbonControl;
 using Xunit;
@@ -23,30 +20,18 @@ namespace Tests.Program
     /// </summary>
     public class ModellingCommandTests
     {
-        private static MainForm NewMainForm()
-        {
-            ApplicationInfo.Edition = ApplicationEdition.Standard;
-            return new MainForm();
-        }
-
         private static ConcreteUmlClass NewSelectedClass(MainForm mainForm, params string[] attributes)
         {
-            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
-            var processor = mainForm.ApplicationProcessor;
-            processor.Execute(UIActionCatalog.UmlClassDiagram.Command);
             var umlClass = new UmlClass(mainForm.Project, "Order");
             foreach (var name in attributes)
                 umlClass.AddAttribute(new AttributeField(name));
-            var element = new ConcreteUmlClass(umlClass) { Bounds = new RectangleF(10, 10, 120, 80) };
-            mainForm.Project.Execute(new CreateCommand(element, processor.ContextDiagram, ElementProjectVisibility.Project));
-            processor.ContextDiagramEditor.Selection.SelectElements(new IConcreteDiagramElement[] { element }.ToList());
-            return element;
+            return RibbonCommandTest.PlaceSelected(mainForm, new ConcreteUmlClass(umlClass) { Bounds = new RectangleF(10, 10, 120, 80) });
         }
 
         [Fact]
         public void SortingTheAttributesReordersTheClassAndUndoGivesTheFormerOrderBack()
         {
-            using var mainForm = NewMainForm();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var element = NewSelectedClass(mainForm, "b", "c", "a");
 
             mainForm.ApplicationProcessor.Execute(UIActionCatalog.SortAttributesByNameDescending.Command);
@@ -58,7 +43,7 @@ namespace Tests.Program
         [Fact]
         public void TheFlagsSwitchTheClassAndItsAttributeAndUndo()
         {
-            using var mainForm = NewMainForm();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var element = NewSelectedClass(mainForm, "total");
             var processor = mainForm.ApplicationProcessor;
 
@@ -77,7 +62,7 @@ namespace Tests.Program
         [Fact]
         public void AStereotypeOfTheDropDownIsAppliedToTheSelectedClassAndTakenOffAgain()
         {
-            using var mainForm = NewMainForm();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var element = NewSelectedClass(mainForm);
             var stereotype = new Stereotype("entity");
 
@@ -90,7 +75,7 @@ namespace Tests.Program
         [Fact]
         public void TheSelectedElementBecomesAnActiveFieldOfTheDiagramUntilTheyAreCleared()
         {
-            using var mainForm = NewMainForm();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var element = NewSelectedClass(mainForm);
             var processor = mainForm.ApplicationProcessor;
             var diagram = processor.ContextDiagram;
@@ -107,7 +92,7 @@ namespace Tests.Program
         [Fact]
         public void TheRelationshipsThatTheDiagramDoesNotShowJoinItWithTheElementsTheyLeadTo()
         {
-            using var mainForm = NewMainForm();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var element = NewSelectedClass(mainForm);
             var processor = mainForm.ApplicationProcessor;
             var general = new UmlClass(mainForm.Project, "Document");
@@ -125,7 +110,7 @@ namespace Tests.Program
         [Fact]
         public void TheSelectedAttributeGetsAGetterAndASetterOfItsType()
         {
-            using var mainForm = NewMainForm();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var element = NewSelectedClass(mainForm, "total");
             var processor = mainForm.ApplicationProcessor;
             var attribute = element.ModelElement.Attributes.Single();
@@ -140,34 +125,23 @@ namespace Tests.Program
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Empty(element.ModelElement.Operations);
         }
-    
 
         [Fact]
         public void TheAbstractFlagOfTheClassIsKeptWhenTheProjectIsSavedAndOpened()
         {
-            using var mainForm = NewMainForm();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var element = NewSelectedClass(mainForm);
             mainForm.ApplicationProcessor.Execute(UIActionCatalog.Abstract.Command);
 
-            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "abstract-" + System.Guid.NewGuid() + ".simp");
-            new SimXmlWriter(mainForm.Project, ImageSaveType.EmbedImage).Save(path);
-            Project read = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path)).Load();
-            System.IO.File.Delete(path);
-
             Assert.True(element.ModelElement.IsAbstract);
-            Assert.True(read.GetAllDiagrams().Single().AllElements.OfType<ConcreteUmlClass>().Single().ModelElement.IsAbstract);
+            Assert.True(RibbonCommandTest.Reopened<ConcreteUmlClass>(mainForm).ModelElement.IsAbstract);
         }
 
         [Fact]
         public void AnItemOfTheElementModifiersDropDownSetsItsPropertyOfTheSelectedElement()
         {
-            using var mainForm = NewMainForm();
-            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
-            var processor = mainForm.ApplicationProcessor;
-            processor.Execute(UIActionCatalog.UmlClassDiagram.Command);
-            var element = new ConcreteSysMLItem(new SysMLItemUsage(mainForm.Project, "wheel")) { Bounds = new RectangleF(10, 10, 120, 80) };
-            mainForm.Project.Execute(new CreateCommand(element, processor.ContextDiagram, ElementProjectVisibility.Project));
-            processor.ContextDiagramEditor.Selection.SelectElements(new IConcreteDiagramElement[] { element }.ToList());
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
+            var element = RibbonCommandTest.PlaceSelected(mainForm, new ConcreteSysMLItem(new SysMLItemUsage(mainForm.Project, "wheel")) { Bounds = new RectangleF(10, 10, 120, 80) });
 
             // the drop-down's item, clicked in the ribbon, runs the drop-down's command with the item's arguments
             int version = -1;
@@ -182,7 +156,7 @@ namespace Tests.Program
         [Fact]
         public void TheInheritedFieldsSwitchListsTheSuperclassAttributesInTheSubclassUntilUndone()
         {
-            using var mainForm = NewMainForm();
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
             var element = NewSelectedClass(mainForm, "number");
             var general = new UmlClass(mainForm.Project, "Document");
             general.AddAttribute(new AttributeField("title"));

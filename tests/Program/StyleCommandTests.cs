@@ -1,14 +1,10 @@
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using ElleRen;
-using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
-using ElleRen.Core.ProjectXml;
 using ElleRen.RibbonDefinition;
 using Xunit;
 
@@ -16,36 +12,23 @@ namespace Tests.Program
 {
     public class StyleCommandTests
     {
-        private static (MainForm, ApplicationCommandProcessor, ConcreteUmlClass[]) NewDiagramWithClasses(params string[] names)
+        /// <summary>
+        /// Classes of the names in a package Sales, placed on the diagram; the first one selected.
+        /// </summary>
+        private static ConcreteUmlClass[] PlaceSalesClasses(MainForm mainForm, params string[] names)
         {
-            ApplicationInfo.Edition = ApplicationEdition.Standard;
-            var mainForm = new MainForm();
-            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
-            var processor = mainForm.ApplicationProcessor;
-            processor.Execute(UIActionCatalog.UmlClassDiagram.Command);
-            var project = mainForm.Project;
-            var package = new UmlPackage(project, "Sales");
-            var classes = names.Select(name => new ConcreteUmlClass(new UmlClass(project, name) { Owner = package }) { Bounds = new RectangleF(10, 10, 120, 80) }).ToArray();
-            foreach (var item in classes)
-                project.Execute(new CreateCommand(item, processor.ContextDiagram, ElementProjectVisibility.Project));
-            processor.ContextDiagramEditor.Selection.SelectElements(classes.Cast<IConcreteDiagramElement>().Take(1).ToList());
-            return (mainForm, processor, classes);
-        }
-
-        private static Diagram SavedAndOpened(Project project)
-        {
-            string path = Path.Combine(Path.GetTempPath(), "styles-" + System.Guid.NewGuid() + ".simp");
-            new SimXmlWriter(project, ImageSaveType.EmbedImage).Save(path);
-            Project read = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path)).Load();
-            File.Delete(path);
-            return Assert.Single(read.GetAllDiagrams());
+            var package = new UmlPackage(mainForm.Project, "Sales");
+            var classes = names.Select(name => RibbonCommandTest.Place(mainForm, new ConcreteUmlClass(new UmlClass(mainForm.Project, name) { Owner = package }) { Bounds = new RectangleF(10, 10, 120, 80) })).ToArray();
+            RibbonCommandTest.Select(mainForm, classes[0]);
+            return classes;
         }
 
         [Fact]
         public void TheDiagramsNameStyleHoldsForElementsWithNoneOfTheirOwnAndTheElementsOwnIsSaved()
         {
-            var (mainForm, processor, classes) = NewDiagramWithClasses("Order", "Line");
-            using var _ = mainForm;
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var classes = PlaceSalesClasses(mainForm, "Order", "Line");
 
             processor.Execute(UIActionCatalog.SetDiagramNameStyleToFullyQualifiedName.Command);
             Assert.Equal(new[] { "Sales.Order", "Sales.Line" }, classes.Select(x => x.GetDisplayedName()));
@@ -53,7 +36,7 @@ namespace Tests.Program
             // the selected class writes its local name, the other one still the diagram's way
             processor.Execute(UIActionCatalog.SetNameStyleToLocalName.Command);
             Assert.Equal(new[] { "Order", "Sales.Line" }, classes.Select(x => x.GetDisplayedName()));
-            var read = SavedAndOpened(mainForm.Project).AllElements.OfType<ConcreteUmlClass>().ToDictionary(x => x.ModelElement.Name);
+            var read = RibbonCommandTest.SavedAndOpened(mainForm.Project).AllElements.OfType<ConcreteUmlClass>().ToDictionary(x => x.ModelElement.Name);
             Assert.Equal(NameStyle.LocalName, read["Order"].NameStyle);
             Assert.Equal(NameStyle.Default, read["Line"].NameStyle);
 
@@ -64,16 +47,16 @@ namespace Tests.Program
         [Fact]
         public void ASeparateStyleColoursTheDiagramElementAloneIsSavedAndDeletedUndoably()
         {
-            var (mainForm, processor, classes) = NewDiagramWithClasses("Order");
-            using var _ = mainForm;
-            var order = classes[0];
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var order = PlaceSalesClasses(mainForm, "Order")[0];
 
             processor.Execute(UIActionCatalog.CreateSeparateDiagramElementStyle.Command);
             Assert.False(order.HasDefaultStyle);
             processor.Execute(UIActionCatalog.SetElementBackgroundColor.Command, new CommandArgument(Color.Red));
             Assert.Equal(Color.Red.ToArgb(), order.Style.BackgroundColor.ToArgb());
             Assert.NotEqual(Color.Red.ToArgb(), order.ModelElement.Style.BackgroundColor.ToArgb());
-            var read = Assert.Single(SavedAndOpened(mainForm.Project).AllElements.OfType<ConcreteUmlClass>());
+            var read = Assert.Single(RibbonCommandTest.SavedAndOpened(mainForm.Project).AllElements.OfType<ConcreteUmlClass>());
             Assert.Equal(Color.Red.ToArgb(), read.Style.BackgroundColor.ToArgb());
 
             processor.Execute(UIActionCatalog.DeleteSeparateDiagramElementStyle.Command);
@@ -85,8 +68,9 @@ namespace Tests.Program
         [Fact]
         public void TheSelectedElementsStyleBecomesTheDefaultAndTheGalleryAppliesAndTakesAwayAStyleClass()
         {
-            var (mainForm, processor, classes) = NewDiagramWithClasses("Order");
-            using var _ = mainForm;
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            var classes = PlaceSalesClasses(mainForm, "Order");
             var project = mainForm.Project;
             processor.Execute(UIActionCatalog.SetElementBackgroundColor.Command, new CommandArgument(Color.Blue));
 
@@ -106,12 +90,13 @@ namespace Tests.Program
         [Fact]
         public void TheDiagramsPartSwitchesAndNameStyleAreSavedWithIt()
         {
-            var (mainForm, processor, _) = NewDiagramWithClasses("Order");
-            using var _ = mainForm;
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
+            var processor = mainForm.ApplicationProcessor;
+            PlaceSalesClasses(mainForm, "Order");
             processor.Execute(UIActionCatalog.ToggleStereotypesInDiagram.Command);
             processor.Execute(UIActionCatalog.SetDiagramNameStyleToFullyQualifiedName.Command);
 
-            var read = SavedAndOpened(mainForm.Project).PartSettings;
+            var read = RibbonCommandTest.SavedAndOpened(mainForm.Project).PartSettings;
             Assert.False(read.ShowStereotypes);
             Assert.Equal(NameStyle.FullyQualifiedName, read.NameStyle);
             Assert.True(read.ShowFields);
