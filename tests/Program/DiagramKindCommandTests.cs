@@ -105,7 +105,7 @@ namespace Tests.Program
             processor.Execute(UIActionCatalog.SetRoadmapLabelLeftPentagon.Command);
             processor.Execute(UIActionCatalog.SetRoadmapMilestoneTopBookmark.Command);
             Assert.Equal(LabelType.LeftPetagon, label.ModelElement.LabelType);
-            Assert.Equal(LabelType.LeftPetagon, RibbonCommandTest.RibbonCommandTest.Reopened<ConcreteRoadmapLabel>(mainForm).ModelElement.LabelType);
+            Assert.Equal(LabelType.LeftPetagon, RibbonCommandTest.Reopened<ConcreteRoadmapLabel>(mainForm).ModelElement.LabelType);
             Assert.Equal(MilestoneType.TopBookmark, RibbonCommandTest.Reopened<ConcreteRoadmapMilestone>(mainForm).ModelElement.MilestoneType);
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Equal(MilestoneType.Default, milestone.ModelElement.MilestoneType);

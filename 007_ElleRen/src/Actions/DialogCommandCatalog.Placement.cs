@@ -67,7 +67,7 @@ public partial class DialogCommandCatalog
         : new UngroupCommand(items.OfType<ElementGroup>().Cast<ConcreteDiagramElement>().ToList(), x.Diagram));
     public static readonly CommandDefinition Lock = OnSelection(nameof(Lock), 1, (x, items) => new Core.Commands.SwitchCommands.LockUnlockCommand(items, !items[0].IsPositionLocked));
     // (Distribute names the helper of the distribute commands, so its field has another name.)
-    public static readonly CommandDefinition DistributeEntry = new(Default, "Distribute", actionFactory: x => new Arrange.CustomDistributeAction(x));
+    public static readonly CommandDefinition DistributeEntry = SameAs("Distribute", ShowDistributeDialog);
     public static readonly CommandDefinition SwapElements = OnSelection(nameof(SwapElements), 2, (x, items) => items.Count == 2 ? DiagramCommandBuilder.SwapElements(items[0], items[1]) : null);
     public static readonly CommandDefinition Transpose = OnSelection(nameof(Transpose), 1, (x, items) => TransposeElements(items.Where(e => e is not ConcreteRelation).ToList()));
 
@@ -139,7 +139,7 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition ContainerLayout = new(Default, nameof(ContainerLayout), x => x.Argument<string>(0) is { } layout
         && x.GetSelectedElements().Where(e => e.IsContainer).Select(e => e.BaseElement).ToList() is { Count: > 0 } containers ? new SetContainerLayoutTypeCommand(containers, layout) : null,
         arguments: new[] { new ArgumentDefinition("Layout", typeof(string)) });
-    public static readonly CommandDefinition SnapToAll = new(Default, nameof(SnapToAll), actionFactory: x => new Forms.ToggleAutoSnaplinesAction(x));
+    public static readonly CommandDefinition SnapToAll = SameAs(nameof(SnapToAll), SnapLines);
 
     // The selected drawing shapes made into one polygon path drawing: their outlines combined,
     // united, their shared area, or the backmost less the others.
