@@ -614,6 +614,7 @@ namespace ElleRen {
             this.projectTreeSidebar.ApplySettings(settings);
 
             this.ribbonBar.UpdateGalleries();
+            NotifyChangeEvent(RibbonDefinition.StateChangingEvents.ContextChangeEvent.Instance, applicationProcessor);
 
             if (this.saveMenuItem != null) this.saveMenuItem.Enabled = hasProject;
             if (this.saveAsMenuItem != null) this.saveAsMenuItem.Enabled = hasProject;

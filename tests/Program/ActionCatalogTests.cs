@@ -162,5 +162,31 @@ namespace Tests.Program
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.All(classes, x => Assert.True(x.AreAttributesDisplayed));
         }
+
+        [Fact]
+        public void TheRibbonsItemsFollowTheContextThatTheirCommandsNeed()
+        {
+            ApplicationInfo.Edition = ApplicationEdition.Standard;
+            using var mainForm = new MainForm();
+            var ribbon = (RibbonBar)typeof(MainForm).GetField("ribbonBar", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mainForm);
+            var items = ribbon.Content.Tabs.Concat(ribbon.Content.TabGroups.SelectMany(g => g.Tabs)).SelectMany(t => t.Groups).SelectMany(g => g.Items).ToList();
+            RibbonItem Item(UIActionDefinition action) => items.First(x => (x.Tag as RibbonItemDefinition)?.Action == action);
+            var processor = mainForm.ApplicationProcessor;
+            processor.Execute(UIActionCatalog.NewProject.Command);
+            processor = mainForm.ApplicationProcessor;
+            // without a diagram, what acts on the diagram is off; the diagram switched to turns it on
+            Assert.False(Item(UIActionCatalog.ToggleAttributesInDiagram).Enabled);
+            processor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            Assert.True(Item(UIActionCatalog.ToggleAttributesInDiagram).Enabled);
+            var order = new ConcreteUmlClass(new UmlClass(mainForm.Project, "Order")) { Bounds = new RectangleF(10, 10, 120, 80) };
+            mainForm.Project.Execute(new CreateCommand(order, processor.ContextDiagram, ElementProjectVisibility.Project));
+
+            // with nothing selected, aligning is off; selecting the class turns it on, and off again when it is let go
+            Assert.False(Item(UIActionCatalog.AlignLeft).Enabled);
+            processor.ContextDiagramEditor.Selection.SelectElements(new List<IConcreteDiagramElement> { order });
+            Assert.True(Item(UIActionCatalog.AlignLeft).Enabled);
+            processor.ContextDiagramEditor.Selection.SelectElements(new List<IConcreteDiagramElement>());
+            Assert.False(Item(UIActionCatalog.AlignLeft).Enabled);
+        }
     }
 }

@@ -612,7 +612,7 @@ public partial class DialogCommandCatalog
     private static CommandDefinition OnSelection(string name, int minCount,
         System.Func<CommandContext, System.Collections.Generic.List<Core.Projecting.IConcreteDiagramElement>, global::GarreTix.Common.Commands.Command> create)
     {
-        return new(Default, name, x => x.GetSelectedElements() is { } items && items.Count >= minCount ? create(x, items) : null);
+        return new(Default, name, x => x.GetSelectedElements() is { } items && items.Count >= minCount ? create(x, items) : null) { ElementSelectionRequired = true };
     }
 
     private static CommandDefinition FolderText(string name, string command)

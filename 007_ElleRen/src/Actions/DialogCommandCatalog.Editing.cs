@@ -200,6 +200,6 @@ public partial class DialogCommandCatalog
     /// </summary>
     private static CommandDefinition PartSwitch<T>(string name, System.Func<T, bool> shown, System.Func<List<IConcreteDiagramElement>, bool, Command> create)
     {
-        return new(Default, name, x => x.GetSelectedElements() is { Count: > 0 } items && items.OfType<T>().FirstOrDefault() is { } first ? create(items, !shown(first)) : null);
+        return new(Default, name, x => x.GetSelectedElements() is { Count: > 0 } items && items.OfType<T>().FirstOrDefault() is { } first ? create(items, !shown(first)) : null) { ElementSelectionRequired = true };
     }
 }

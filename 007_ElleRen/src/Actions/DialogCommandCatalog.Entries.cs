@@ -241,7 +241,7 @@ public partial class DialogCommandCatalog
 
     private static CommandDefinition OnDiagram(string name, System.Func<Core.Projecting.Diagram, Command> create)
     {
-        return new(Default, name, x => x.Diagram == null ? null : create(x.Diagram));
+        return new(Default, name, x => x.Diagram == null ? null : create(x.Diagram)) { DiagramRequired = true };
     }
 
     /// <summary>
@@ -249,7 +249,7 @@ public partial class DialogCommandCatalog
     /// </summary>
     private static CommandDefinition EachSelected<T>(string name, System.Func<T, Command> create)
     {
-        return new(Default, name, x => Combined(name, x.GetSelectedElements().OfType<T>().Select(create)));
+        return new(Default, name, x => Combined(name, x.GetSelectedElements().OfType<T>().Select(create))) { ElementSelectionRequired = true };
     }
 
     private static CommandDefinition EachSelectedModel<T>(string name, System.Func<T, Command> create)
@@ -264,7 +264,7 @@ public partial class DialogCommandCatalog
 
     private static CommandDefinition OnRelations(string name, System.Func<System.Collections.Generic.List<Core.DiagramItems.Concrete.ConcreteRelation>, Command> create)
     {
-        return new(Default, name, x => x.GetSelectedElements().OfType<Core.DiagramItems.Concrete.ConcreteRelation>().ToList() is { Count: > 0 } relations ? create(relations) : null);
+        return new(Default, name, x => x.GetSelectedElements().OfType<Core.DiagramItems.Concrete.ConcreteRelation>().ToList() is { Count: > 0 } relations ? create(relations) : null) { ElementSelectionRequired = true };
     }
 
     private static Command EndsLock(System.Collections.Generic.List<Core.DiagramItems.Concrete.ConcreteRelation> relations, bool locked, params Core.DiagramItems.Concrete.RelationPointType[] ends)

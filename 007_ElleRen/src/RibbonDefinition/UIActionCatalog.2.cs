@@ -155,7 +155,7 @@ public partial class UIActionCatalog
                 // Each condition below turns the item off when its requirement is unmet; the item
                 // is enabled only if none of them applies. A missing selection counts as nothing
                 // selected, so an element or field requirement with no selection disables the
-                // item.
+                // item. The diagram switched to changes it as well.
                 item.EnabledStateUpdater = new RibbonItemEnabledUpdaterWrapper(new GeneralBoolStateUpdater(
                     x =>
                     !((definition.Command.ProjectRequired && x.ContextProject == null) ||
@@ -163,7 +163,8 @@ public partial class UIActionCatalog
                     (definition.Command.FormattedTextBoxRequired && x.ContextFormattedText == null) ||
                     (definition.Command.FolderRequired && x.ContextFolder == null) ||
                     (definition.Command.ElementSelectionRequired && (!x.ContextSelection?.IsAnyElementSelected ?? true)) ||
-                    (definition.Command.FieldSelectionRequired && (x.ContextField == null && (!x.ContextSelection?.IsAnyFieldSelected ?? true))))));
+                    (definition.Command.FieldSelectionRequired && (x.ContextField == null && (!x.ContextSelection?.IsAnyFieldSelected ?? true)))),
+                    StateChangingEvents.DiagramChangeEvent.Instance));
             }
         }
     }

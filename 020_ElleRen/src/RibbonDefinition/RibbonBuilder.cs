@@ -195,9 +195,9 @@ namespace ElleRen.RibbonDefinition
                     item.Argument = def.Arguments.ToArray();
 
 
-                // A state updater already supplied by the created item wins over the action's one.
-                if (item.StateUpdater == null && def.StateUpdater != null)
-                    item.StateUpdater = new RibbonItemStateUpdaterWrapper(def.StateUpdater);
+                // Updaters already supplied by the created item win over the action's ones; the
+                // action's command requirements give the item its enabled updater.
+                UIActionCatalog.SetStateUpdaters(item, def);
 
                 // The definition's caption overrides the name for localisation; an empty caption
                 // falls back to the name.

@@ -200,7 +200,10 @@ public class RibbonBar : UserControl
         Content.Tabs.Add(tab);
         Content.TabHeaders.Add(tab.Header);
         foreach (var item in tab.Groups.SelectMany(g => g.Items))
+        {
             RegisterShortcutKeys(item);
+            RegisterStateUpdatable(item);
+        }
         if (activeTab == null && !tab.IsPageTab)
             ActiveTab = tab;
         NotifyLayoutChange();
@@ -318,18 +321,19 @@ public class RibbonBar : UserControl
 
     public void RegisterStateUpdatable(RibbonItem item)
     {
-        if (item.StateUpdater != null && !stateUpdatables.Contains(item))
+        if ((item.StateUpdater ?? item.VisibilityStateUpdater ?? item.EnabledStateUpdater) != null && !stateUpdatables.Contains(item))
             stateUpdatables.Add(item);
     }
 
     public void UnregisterStateUpdatable(RibbonItem item) => stateUpdatables.Remove(item);
 
-    /// <summary>Lets each registered item whose updater listens to the event bring itself up to date.</summary>
+    /// <summary>Lets each registered item's updaters (state, visibility, enabled) that listen to the event bring it up to date.</summary>
     public void UpdateStates(IStateChangingEvent changeEvent)
     {
         foreach (var item in stateUpdatables.ToList())
-            if (changeEvent == null || item.StateUpdater.ListeningEvents.Contains(changeEvent))
-                item.StateUpdater.UpdateState(item, changeEvent, DefaultContext);
+            foreach (var updater in new[] { item.StateUpdater, item.VisibilityStateUpdater, item.EnabledStateUpdater })
+                if (updater != null && (changeEvent == null || updater.ListeningEvents.Contains(changeEvent)))
+                    updater.UpdateState(item, changeEvent, DefaultContext);
     }
     #endregion
 

@@ -194,7 +194,8 @@ public class RibbonButton : RibbonImageItem
         if(CurrentDisplayType == ButtonDisplayType.LargeIcon || CurrentDisplayType == ButtonDisplayType.SmallIconWithLabel || 
             CurrentDisplayType == ButtonDisplayType.MenuItem || CurrentDisplayType == ButtonDisplayType.LargeMenuItem || CurrentDisplayType == ButtonDisplayType.ThumbnailMenuItem)
         {
-            Color foreColor = context.IsDropDown ? RibbonBar.Style.DropDownItemForeColor : RibbonBar.Style.ItemForeColor;
+            // A disabled item's label is greyed, as its icon is.
+            Color foreColor = !Enabled ? RibbonBar.Style.DisabledItemForeColor : context.IsDropDown ? RibbonBar.Style.DropDownItemForeColor : RibbonBar.Style.ItemForeColor;
             graphics.DrawString(Label, RibbonBar.Style.ItemFont, new SolidBrush(foreColor), labelBounds, labelStringFormat);
         }
 
