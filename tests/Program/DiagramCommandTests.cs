@@ -16,6 +16,7 @@ using ElleRen.Core.DiagramItems.ErdChen;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.DiagramItems.UserInterface;
 using ElleRen.Core.Filters;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
@@ -246,6 +247,45 @@ namespace Tests.Program
             processor.Execute(UIActionCatalog.Undo.Command);
             Assert.Empty(slide.Animations);
             Assert.Equal(1000, slide.TransitionEffect.DurationInMS);
+        }
+
+        [Fact]
+        public void TheMockUpControlsKeepWhatTheRibbonSetsInTheProjectsFile()
+        {
+            ApplicationInfo.Edition = ApplicationEdition.Standard;
+            using var mainForm = new MainForm();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            var processor = mainForm.ApplicationProcessor;
+            var project = mainForm.Project;
+            var folder = new Folder(project) { Name = "Screens" };
+            project.Execute(new AddFolderCommand(project, folder));
+            var diagram = new UserInterfaceDiagram(folder) { Name = "Login" };
+            project.Execute(new AddNewDiagramCommand(folder, diagram, false));
+            processor.Navigate(diagram);
+            var window = new UIWindow(project, "Main").CreateTypedDiagramElement(new RectangleF(0, 0, 300, 200));
+            var checkBox = new UICheckBox(project, "Remember").CreateTypedDiagramElement(new RectangleF(400, 0, 100, 25));
+            project.Execute(new CreateCommand(window, diagram, ElementProjectVisibility.Project));
+            project.Execute(new CreateCommand(checkBox, diagram, ElementProjectVisibility.Project));
+            processor.ContextDiagramEditor.Selection.SelectElements(new List<IConcreteDiagramElement> { window, checkBox });
+            processor.Execute(UIActionCatalog.ToggleUIWindowCloseButton.Command);
+            processor.Execute(UIActionCatalog.ToggleUIWindowSizeGrip.Command);
+            processor.Execute(UIActionCatalog.SetIndeterminateUICheckBox.Command);
+            processor.Execute(UIActionCatalog.SetSchematicWavesCaption.Command);
+
+            // the values set stay in the project's file; those left as they were keep their defaults
+            string path = Path.Combine(Path.GetTempPath(), "mock-up-" + System.Guid.NewGuid() + ".simp");
+            new SimXmlWriter(project, ImageSaveType.EmbedImage).Save(path);
+            Project read = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path)).Load();
+            File.Delete(path);
+            var elements = Assert.Single(read.GetAllDiagrams()).Elements;
+            var readWindow = Assert.Single(elements.OfType<UIWindow>());
+            Assert.False(readWindow.ShowCloseButton);
+            Assert.True(readWindow.ShowMaximizeButton);
+            Assert.True(readWindow.ShowSizeGrip);
+            Assert.Equal(UICaptionType.SchematicWaves, readWindow.CaptionType);
+            var readCheckBox = Assert.Single(elements.OfType<UICheckBox>());
+            Assert.Equal(UICheckState.Indeterminate, readCheckBox.CheckState);
+            Assert.Equal(UICaptionType.SchematicWaves, readCheckBox.CaptionType);
         }
     }
 }

@@ -3,6 +3,7 @@ using System;
 using System.Drawing;
 using System.Xml;
 using System.Xml.Linq;
+using GarreTix.Common.Utils;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
@@ -24,10 +25,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public GeneralContainerUIObject(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.Projecting.ConcreteDiagramElement CreateTypedDiagramElement(RectangleF bounds) => null;
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -44,10 +41,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public GeneralUIObject(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.Projecting.ConcreteDiagramElement CreateTypedDiagramElement(RectangleF bounds) => throw new NotSupportedException();
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -64,10 +57,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIButton(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteButton CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteButton(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -84,10 +73,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIButtonGroup(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteButtonGroup CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteButtonGroup(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -116,10 +101,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIButtonPanel(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteButtonPanel CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteButtonPanel(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -148,10 +129,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UICalendar(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteCalendar CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteCalendar(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -183,9 +160,18 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteCheckBox CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteCheckBox(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (CheckState != UICheckState.Unchecked)
+                xw.WriteAttributeString("check-state", CheckState.ToString());
+            base.SaveDetail(xw);
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            CheckState = Enum.TryParse(SimXmlReader.GetValue(elem.Attribute("check-state")), out UICheckState checkState) ? checkState : UICheckState.Unchecked;
+        }
     }
 
     [Serializable]
@@ -202,10 +188,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UICheckedListBox(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteCheckedListBox CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteCheckedListBox(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -237,10 +219,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIFieldList(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteFieldList CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteFieldList(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -274,10 +252,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIGrid(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteGrid CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteGrid(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -306,10 +280,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIGroupBox(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteGroupBox CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteGroupBox(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -338,10 +308,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIMap(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteMap CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteMap(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -370,10 +336,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIMenu(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteMenu CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteMenu(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -405,10 +367,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIMultiLineTextBox(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteMultiLineTextBox CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteMultiLineTextBox(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -437,10 +395,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UINamedBox(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteNamedBox CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteNamedBox(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -469,10 +423,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UINumericBox(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteNumericBox CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteNumericBox(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -504,9 +454,18 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteOnOffButton CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteOnOffButton(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (IsOn)
+                xw.WriteAttributeString("is-on", SimXmlWriter.BooleanToString(IsOn));
+            base.SaveDetail(xw);
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            IsOn = SimXmlReader.GetBoolean(elem.Attribute("is-on"));
+        }
     }
 
     [Serializable]
@@ -535,10 +494,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIPager(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcretePager CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcretePager(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -567,10 +522,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIPanel(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcretePanel CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcretePanel(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -602,9 +553,18 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteParagraph CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteParagraph(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (ParagraphType != ParagraphType.LoremIpsum)
+                xw.WriteAttributeString("paragraph-type", ParagraphType.ToString());
+            base.SaveDetail(xw);
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            ParagraphType = Enum.TryParse(SimXmlReader.GetValue(elem.Attribute("paragraph-type")), out ParagraphType paragraphType) ? paragraphType : ParagraphType.LoremIpsum;
+        }
     }
 
     [Serializable]
@@ -640,9 +600,24 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteProgressBar CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteProgressBar(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (ProgressBarType != ProgressBarType.Continuous)
+                xw.WriteAttributeString("progress-bar-type", ProgressBarType.ToString());
+            if (ProgressValue != 0)
+                xw.WriteAttributeString("progress-value", ProgressValue.ToString());
+            if (ShowPercentage)
+                xw.WriteAttributeString("show-percentage", SimXmlWriter.BooleanToString(ShowPercentage));
+            base.SaveDetail(xw);
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            ProgressBarType = Enum.TryParse(SimXmlReader.GetValue(elem.Attribute("progress-bar-type")), out ProgressBarType progressBarType) ? progressBarType : ProgressBarType.Continuous;
+            ProgressValue = XmlUtils.GetIntValue(elem.Attribute("progress-value"));
+            ShowPercentage = SimXmlReader.GetBoolean(elem.Attribute("show-percentage"));
+        }
     }
 
     [Serializable]
@@ -674,9 +649,18 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteRadioButton CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteRadioButton(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (IsChecked)
+                xw.WriteAttributeString("checked", SimXmlWriter.BooleanToString(IsChecked));
+            base.SaveDetail(xw);
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            IsChecked = SimXmlReader.GetBoolean(elem.Attribute("checked"));
+        }
     }
 
     [Serializable]
@@ -693,10 +677,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIRatingBar(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteRatingBar CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteRatingBar(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -725,10 +705,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIRuler(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteRuler CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteRuler(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -757,10 +733,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIScrollBar(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteScrollBar CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteScrollBar(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -791,10 +763,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UISearchBox(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteSearchBox CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteSearchBox(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -823,10 +791,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UISizeLabel(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteUISizeLabel CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteUISizeLabel(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -855,10 +819,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UISlider(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteSlider CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteSlider(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -887,10 +847,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UISmartphone(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteSmartphone CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteSmartphone(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -919,10 +875,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UITimeControl(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteTimeControl CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteTimeControl(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -951,10 +903,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UITitledPanel(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteTitledPanel CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteTitledPanel(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -983,10 +931,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIToolbar(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteToolbar CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteToolbar(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -1015,10 +959,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UITrackBar(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteTrackBar CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteTrackBar(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -1047,10 +987,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UITree(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteTree CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteTree(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -1079,10 +1015,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIVideo(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteVideo CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteVideo(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -1111,10 +1043,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIWebBrowser(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteWebBrowser CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteWebBrowser(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -1152,7 +1080,25 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteWindow CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteWindow(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (!ShowCloseButton)
+                xw.WriteAttributeString("show-close-button", SimXmlWriter.BooleanToString(ShowCloseButton));
+            if (!ShowMaximizeButton)
+                xw.WriteAttributeString("show-maximize-button", SimXmlWriter.BooleanToString(ShowMaximizeButton));
+            if (!ShowMinimizeButton)
+                xw.WriteAttributeString("show-minimize-button", SimXmlWriter.BooleanToString(ShowMinimizeButton));
+            if (ShowSizeGrip)
+                xw.WriteAttributeString("show-size-grip", SimXmlWriter.BooleanToString(ShowSizeGrip));
+            base.SaveDetail(xw);
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            ShowCloseButton = elem.Attribute("show-close-button").GetBooleanValue(true);
+            ShowMaximizeButton = elem.Attribute("show-maximize-button").GetBooleanValue(true);
+            ShowMinimizeButton = elem.Attribute("show-minimize-button").GetBooleanValue(true);
+            ShowSizeGrip = SimXmlReader.GetBoolean(elem.Attribute("show-size-grip"));
+        }
     }
