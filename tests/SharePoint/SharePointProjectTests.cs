@@ -62,12 +62,16 @@ namespace Tests.SharePoint
                         }
                     };
                     timer.Start();
+                    RecentProjectManager.Default.ClearHistory();
                     new SaveToSharepointAction(new CommandContext(mainForm.ApplicationProcessor)).Perform();
-                    // the action uploads once the main window's save, which it awaits, is done
-                    for (var wait = Stopwatch.StartNew(); !File.Exists(Path.Combine(site, "Documents", "model.simp")) && wait.ElapsedMilliseconds < 20000;)
+                    // the action uploads once the main window's save, which it awaits, is done, then lists the project
+                    for (var wait = Stopwatch.StartNew(); !(File.Exists(Path.Combine(site, "Documents", "model.simp"))
+                        && RecentProjectManager.Default.Items.Any(x => x.FileName.Kind == PathKind.Sharepoint)) && wait.ElapsedMilliseconds < 20000;)
                         Application.DoEvents();
                     saved = mainForm.Project.Filename;
                     Assert.Equal(PathKind.Sharepoint, saved.Kind);
+                    // the recent projects gain the project at SharePoint, not its temporary copy
+                    Assert.Equal(new[] { saved }, RecentProjectManager.Default.Items.Select(x => x.FileName));
                 }
                 using (var mainForm = new MainForm())
                 {

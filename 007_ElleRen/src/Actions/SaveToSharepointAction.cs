@@ -93,6 +93,10 @@ namespace ElleRen.Actions
                         {
                             dialog.Save(stream);
                         }
+                        // The recent projects list the project at SharePoint in place of the temp copy
+                        // that the main window's save put there.
+                        RecentProjectManager.Default.DeleteLink(new GarreTixPath(PathKind.LocalComputer, tempFile));
+                        await RecentProjectManager.Default.AddToHistory(project.Name, modelerMainForm.Project.Filename);
                     }
                 }
             }
