@@ -85,7 +85,7 @@ namespace Tests.Program
         [Fact]
         public void AClassDiagramIsConvertedToAnEntityRelationshipDiagramAndBack()
         {
-            ApplicationInfo.Edition = ApplicationEdition.Standard;
+            ApplicationInfo.Edition = ApplicationEdition.Professional;
             using var mainForm = new MainForm();
             var (diagram, order, _, association, _) = NewDiagram(mainForm);
             var processor = mainForm.ApplicationProcessor;

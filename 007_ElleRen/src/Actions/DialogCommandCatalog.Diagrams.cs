@@ -32,9 +32,9 @@ public partial class DialogCommandCatalog
     public static readonly CommandDefinition AddAllModelRelationshipsToDiagram = new(Default, nameof(AddAllModelRelationshipsToDiagram), x => x.Diagram == null ? null
         : x.GetSelectedElements().Where(e => !(e is ConcreteRelation)).ToList() is { Count: > 0 } selected ? DiagramCommandBuilder.BuildAddAllRelationshipsCommand(selected)
         : DiagramCommandBuilder.BuildAddAllRelationshipsCommand(x.Diagram));
-    public static readonly CommandDefinition ConvertToEntityRelationshipDiagram = OnDiagram(nameof(ConvertToEntityRelationshipDiagram), Core.Converting.DiagramConvertor.ToEntityRelationshipDiagram);
-    public static readonly CommandDefinition ConvertToUmlClassDiagram = OnDiagram(nameof(ConvertToUmlClassDiagram), Core.Converting.DiagramConvertor.ToUmlClassDiagram);
-    public static readonly CommandDefinition ConvertChenErdToErd = OnDiagram(nameof(ConvertChenErdToErd), Core.Converting.DiagramConvertor.ChenToEntityRelationshipDiagram);
+    public static readonly CommandDefinition ConvertToEntityRelationshipDiagram = Conversion(nameof(ConvertToEntityRelationshipDiagram), Core.Converting.DiagramConvertor.ToEntityRelationshipDiagram);
+    public static readonly CommandDefinition ConvertToUmlClassDiagram = Conversion(nameof(ConvertToUmlClassDiagram), Core.Converting.DiagramConvertor.ToUmlClassDiagram);
+    public static readonly CommandDefinition ConvertChenErdToErd = Conversion(nameof(ConvertChenErdToErd), Core.Converting.DiagramConvertor.ChenToEntityRelationshipDiagram);
     public static readonly CommandDefinition ExportDiagram = SameAs(nameof(ExportDiagram), ExportDiagramToImage);
     public static readonly CommandDefinition CopyDiagram = SameAs(nameof(CopyDiagram), CopyDiagramAsBitmap);
     public static readonly CommandDefinition AddExistingLocalDiagram = SameAs(nameof(AddExistingLocalDiagram), AddExistingDiagram);
@@ -142,5 +142,15 @@ public partial class DialogCommandCatalog
     {
         return new(Default, name, x => x.Diagram is Slide { TransitionEffect: { } effect } && effect.DurationInMS != durationInMS
             ? new SetPropertiesCommand(effect, Values(nameof(effect.DurationInMS), durationInMS)) : null);
+    }
+
+    /// <summary>
+    /// A conversion of the diagram into a new one, available where the edition grants diagram conversion.
+    /// </summary>
+    private static CommandDefinition Conversion(string name, System.Func<Diagram, Command> convert)
+    {
+        var command = OnDiagram(name, convert);
+        command.Feature = Core.ApplicationFeature.DiagramConversion;
+        return command;
     }
 }
