@@ -7,6 +7,7 @@ using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.ErdChen;
 
@@ -27,9 +28,17 @@ namespace ElleRen.Core.DiagramItems.ErdChen;
 
         public override global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenAttribute CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenAttribute(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the attribute's type (key, derived ...) where it is not the standard one.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (AttributeType != ErdChenAttributeType.Standard)
+                xw.WriteAttributeString("attribute-type", AttributeType.ToString());
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            AttributeType = Parsers.ParseEnum(SimXmlReader.GetValue(elem.Attribute("attribute-type")), ErdChenAttributeType.Standard);
+        }
     }
 
     [Serializable]
@@ -87,9 +96,17 @@ namespace ElleRen.Core.DiagramItems.ErdChen;
 
         public override global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenEntity CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenEntity(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes a weak entity's type; a standard entity writes none.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (EntityType != ErdChenEntityType.Standard)
+                xw.WriteAttributeString("entity-type", EntityType.ToString());
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            EntityType = Parsers.ParseEnum(SimXmlReader.GetValue(elem.Attribute("entity-type")), ErdChenEntityType.Standard);
+        }
     }
 
     [Serializable]
@@ -125,7 +142,21 @@ namespace ElleRen.Core.DiagramItems.ErdChen;
 
         public override global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenParticipation CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenParticipation(this);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the kind where it is not mandatory, and the multiplicity where set.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (ParticipationType != ErdChenParticipationType.Mandatory)
+                xw.WriteAttributeString("participation-type", ParticipationType.ToString());
+            if (Multiplicity != null)
+                xw.WriteAttributeString("multiplicity", Multiplicity);
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            ParticipationType = Parsers.ParseEnum(SimXmlReader.GetValue(elem.Attribute("participation-type")), ErdChenParticipationType.Mandatory);
+            Multiplicity = SimXmlReader.GetValue(elem.Attribute("multiplicity"));
+        }
     }
 
     [Serializable]
@@ -156,7 +187,18 @@ namespace ElleRen.Core.DiagramItems.ErdChen;
 
         public override global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenRelationship CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenRelationship(this);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes a weak or associative relationship's type; a standard one writes none.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (RelationshipType != ErdChenRelationshipType.Standard)
+                xw.WriteAttributeString("relationship-type", RelationshipType.ToString());
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            RelationshipType = Parsers.ParseEnum(SimXmlReader.GetValue(elem.Attribute("relationship-type")), ErdChenRelationshipType.Standard);
+        }
     }
 
     [Serializable]

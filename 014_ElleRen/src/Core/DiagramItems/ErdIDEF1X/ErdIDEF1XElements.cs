@@ -28,9 +28,17 @@ namespace ElleRen.Core.DiagramItems.ErdIDEF1X;
 
         public override global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xCategoryDiscriminator CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xCategoryDiscriminator(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the flag where the categories are complete.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (IsComplete)
+                xw.WriteAttributeString("complete", SimXmlWriter.BooleanToString(IsComplete));
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            IsComplete = SimXmlReader.GetBoolean(elem.Attribute("complete"));
+        }
     }
 
     [Serializable]
@@ -89,9 +97,17 @@ namespace ElleRen.Core.DiagramItems.ErdIDEF1X;
 
         public override global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xEntity CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xEntity(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the flag where the entity is dependant.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (IsDependant)
+                xw.WriteAttributeString("dependant", SimXmlWriter.BooleanToString(IsDependant));
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            IsDependant = SimXmlReader.GetBoolean(elem.Attribute("dependant"));
+        }
     }
 
     [Serializable]
@@ -124,7 +140,18 @@ namespace ElleRen.Core.DiagramItems.ErdIDEF1X;
 
         public override global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xRelationship CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xRelationship(this);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the flag where the relationship is identifying.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (IsIdentifying)
+                xw.WriteAttributeString("identifying", SimXmlWriter.BooleanToString(IsIdentifying));
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            IsIdentifying = SimXmlReader.GetBoolean(elem.Attribute("identifying"));
+        }
     }
 
     [Serializable]
