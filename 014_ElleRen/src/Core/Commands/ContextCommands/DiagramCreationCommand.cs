@@ -5,12 +5,15 @@ namespace ElleRen.Core.Commands.ContextCommands
 {
     /// <summary>
     /// A command that creates elements on a diagram: the subclass builds them in SpecificExecute
-    /// and hands each to AddCreatedElement, which puts it on the diagram. Undo takes the created
+    /// and hands each to AddCreatedElement, which puts it on the diagram and a new model element in the
+    /// project (as CreateCommand does, so that the project file keeps it). Undo takes the created
     /// elements off the diagram and their parents, Redo puts them back.
     /// </summary>
     public abstract class DiagramCreationCommand : Command
     {
         private readonly List<IConcreteDiagramElement> createdElements = new List<IConcreteDiagramElement>();
+
+        private readonly List<IModelElement> addedToProject = new List<IModelElement>();
 
         public Diagram Diagram { get; }
 
@@ -39,6 +42,12 @@ namespace ElleRen.Core.Commands.ContextCommands
         protected void AddCreatedElement(IConcreteDiagramElement element)
         {
             createdElements.Add(element);
+            IModelElement model = element.ModelElement;
+            if (model != null && model.Repository == null && !Diagram.Project.Elements.Contains(model))
+            {
+                addedToProject.Add(model);
+                Diagram.Project.AddElement(model);
+            }
             Diagram.AddElement(element);
         }
 
@@ -55,10 +64,12 @@ namespace ElleRen.Core.Commands.ContextCommands
                 createdElements[i].RemoveFromParent();
                 Diagram.RemoveElement(createdElements[i]);
             }
+            addedToProject.ForEach(x => Diagram.Project.RemoveElement(x));
         }
 
         public override void Redo()
         {
+            addedToProject.ForEach(x => Diagram.Project.AddElement(x));
             foreach (IConcreteDiagramElement element in createdElements)
             {
                 Diagram.AddElement(element);

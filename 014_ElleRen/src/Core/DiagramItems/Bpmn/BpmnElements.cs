@@ -8,6 +8,7 @@ using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.Bpmn;
 
@@ -139,13 +140,15 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public BpmnCallChoreography(Project project, string name, string id) : base(project, name, id) { }
 
         /// <summary>The choreography that the call runs.</summary>
-        public IIdentifiableProjectItem CalledChoreography { get; set; }
+        public IIdentifiableProjectItem CalledChoreography { get => calledChoreography.Get(Project); set => calledChoreography.Set(value); }
+
+        private readonly BpmnItemReference<IIdentifiableProjectItem> calledChoreography = new BpmnItemReference<IIdentifiableProjectItem>();
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCallChoreography CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCallChoreography(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw) => calledChoreography.Save(xw, "called");
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) => calledChoreography.Load(elem, "called");
     }
 
     [Serializable]
@@ -174,13 +177,15 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public BpmnCallConversation(Project project, string name, string id) : base(project, name, id) { }
 
         /// <summary>The collaboration (conversation) that the call uses.</summary>
-        public IIdentifiableProjectItem CalledCollaboration { get; set; }
+        public IIdentifiableProjectItem CalledCollaboration { get => calledCollaboration.Get(Project); set => calledCollaboration.Set(value); }
+
+        private readonly BpmnItemReference<IIdentifiableProjectItem> calledCollaboration = new BpmnItemReference<IIdentifiableProjectItem>();
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCallConversation CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnCallConversation(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw) => calledCollaboration.Save(xw, "called");
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) => calledCollaboration.Load(elem, "called");
     }
 
     [Serializable]
@@ -470,13 +475,15 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public bool IsCollection { get; set; }
 
         /// <summary>The state the data is in (a data state element of the model).</summary>
-        public BpmnDataState State { get; set; }
+        public BpmnDataState State { get => state.Get(Project); set => state.Set(value); }
+
+        private readonly BpmnItemReference<BpmnDataState> state = new BpmnItemReference<BpmnDataState>();
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataInput CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataInput(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw) => BpmnDataDetails.Save(xw, this, state);
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) => BpmnDataDetails.Load(elem, this, state);
     }
 
     [Serializable]
@@ -508,13 +515,15 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public bool IsCollection { get; set; }
 
         /// <summary>The state the data is in (a data state element of the model).</summary>
-        public BpmnDataState State { get; set; }
+        public BpmnDataState State { get => state.Get(Project); set => state.Set(value); }
+
+        private readonly BpmnItemReference<BpmnDataState> state = new BpmnItemReference<BpmnDataState>();
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataObject CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataObject(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw) => BpmnDataDetails.Save(xw, this, state);
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) => BpmnDataDetails.Load(elem, this, state);
     }
 
     [Serializable]
@@ -543,16 +552,29 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public BpmnDataObjectReference(Project project, string name, string id) : base(project, name, id) { }
 
         /// <summary>The state the data is in (a data state element of the model).</summary>
-        public BpmnDataState State { get; set; }
+        public BpmnDataState State { get => state.Get(Project); set => state.Set(value); }
+
+        private readonly BpmnItemReference<BpmnDataState> state = new BpmnItemReference<BpmnDataState>();
 
         /// <summary>The data object that the reference stands for.</summary>
-        public BpmnDataObject Reference { get; set; }
+        public BpmnDataObject Reference { get => reference.Get(Project); set => reference.Set(value); }
+
+        private readonly BpmnItemReference<BpmnDataObject> reference = new BpmnItemReference<BpmnDataObject>();
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataObjectReference CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataObjectReference(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the data object and the state that the properties page sets.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            reference.Save(xw, "data-object");
+            state.Save(xw, "state");
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            reference.Load(elem, "data-object");
+            state.Load(elem, "state");
+        }
     }
 
     [Serializable]
@@ -584,13 +606,15 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public bool IsCollection { get; set; }
 
         /// <summary>The state the data is in (a data state element of the model).</summary>
-        public BpmnDataState State { get; set; }
+        public BpmnDataState State { get => state.Get(Project); set => state.Set(value); }
+
+        private readonly BpmnItemReference<BpmnDataState> state = new BpmnItemReference<BpmnDataState>();
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataOutput CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataOutput(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw) => BpmnDataDetails.Save(xw, this, state);
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) => BpmnDataDetails.Load(elem, this, state);
     }
 
     [Serializable]
@@ -651,7 +675,9 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public BpmnDataStore(Project project, string name, string id) : base(project, name, id) { }
 
         /// <summary>The state the data is in (a data state element of the model).</summary>
-        public BpmnDataState State { get; set; }
+        public BpmnDataState State { get => state.Get(Project); set => state.Set(value); }
+
+        private readonly BpmnItemReference<BpmnDataState> state = new BpmnItemReference<BpmnDataState>();
 
         /// <summary>How many items the store holds, unless IsUnlimited.</summary>
         public long Capacity { get; set; }
@@ -660,9 +686,22 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataStore CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnDataStore(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the capacity of a limited store, and the state, as the properties page sets them.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (!IsUnlimited)
+                xw.WriteAttributeString("unlimited", SimXmlWriter.BooleanToString(IsUnlimited));
+            if (Capacity != 0)
+                xw.WriteAttributeString("capacity", Capacity.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            state.Save(xw, "state");
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            IsUnlimited = elem.Attribute("unlimited") == null || SimXmlReader.GetBoolean(elem.Attribute("unlimited"));
+            Capacity = long.TryParse(SimXmlReader.GetValue(elem.Attribute("capacity")), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out long capacity) ? capacity : 0;
+            state.Load(elem, "state");
+        }
     }
 
     [Serializable]
@@ -981,7 +1020,20 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public ConcreteBpmnLane(global::ElleRen.Core.DiagramItems.Bpmn.BpmnLane item, RectangleF bounds) : base(item, bounds) { }
 
-        public override void SaveDetails(SimXmlWriter sxw) { }
+        /// <summary>Writes the orientation of a vertical lane (a horizontal one writes none).</summary>
+        public override void SaveDetails(SimXmlWriter sxw)
+        {
+            if (!IsVertical)
+                return;
+            sxw.Writer.WriteStartElement("bpmn-lane");
+            sxw.Writer.WriteAttributeString("vertical", SimXmlWriter.BooleanToString(IsVertical));
+            sxw.Writer.WriteEndElement();
+        }
+
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
+        {
+            IsVertical = SimXmlReader.GetBoolean(elem.Element("bpmn-lane")?.Attribute("vertical"));
+        }
     }
 
     /// <summary>A message that the participants exchange, placed as a box (an envelope) by the message tool.</summary>
@@ -1441,10 +1493,14 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public BpmnLoopCharacteristics LoopCharacteristics { get; set; }
 
         /// <summary>The message that a send or receive task sends or waits for.</summary>
-        public BpmnMessage Message { get; set; }
+        public BpmnMessage Message { get => message.Get(Project); set => message.Set(value); }
+
+        private readonly BpmnItemReference<BpmnMessage> message = new BpmnItemReference<BpmnMessage>();
 
         /// <summary>The operation that a service, send or receive task calls.</summary>
-        public BpmnOperation Operation { get; set; }
+        public BpmnOperation Operation { get => operation.Get(Project); set => operation.Set(value); }
+
+        private readonly BpmnItemReference<BpmnOperation> operation = new BpmnItemReference<BpmnOperation>();
 
         public override void SaveDetail(XmlTextWriter xw)
         {
@@ -1460,6 +1516,8 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
                 xw.WriteAttributeString("script-format", ScriptFormat);
             if (!string.IsNullOrEmpty(Script))
                 xw.WriteAttributeString("script", Script);
+            message.Save(xw, "message");
+            operation.Save(xw, "operation");
             base.SaveDetail(xw);
         }
 
@@ -1473,6 +1531,8 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
             Implementation = SimXmlReader.GetValue(elem.Attribute("implementation"));
             ScriptFormat = SimXmlReader.GetValue(elem.Attribute("script-format"));
             Script = SimXmlReader.GetValue(elem.Attribute("script"));
+            message.Load(elem, "message");
+            operation.Load(elem, "operation");
         }
     }
 
@@ -1540,9 +1600,22 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubProcess CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTransaction(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the method and its technique where set, then what every sub-process writes.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (Method != TransactionMethod.None)
+                xw.WriteAttributeString("method", Method.ToString());
+            if (!string.IsNullOrEmpty(MethodUrl))
+                xw.WriteAttributeString("method-url", MethodUrl);
+            base.SaveDetail(xw);
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            Method = Parsers.ParseEnum(SimXmlReader.GetValue(elem.Attribute("method")), TransactionMethod.None);
+            MethodUrl = SimXmlReader.GetValue(elem.Attribute("method-url"));
+        }
     }
 
     /// <summary>A value of a BPMN category, which a group shows.</summary>

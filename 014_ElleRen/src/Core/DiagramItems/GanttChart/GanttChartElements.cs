@@ -1,12 +1,14 @@
 // Element classes that the element tables (MetaModel/AllTypes) name in this namespace and that no other file declared.
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.GanttChart;
 
@@ -37,9 +39,20 @@ namespace ElleRen.Core.DiagramItems.GanttChart;
 
         public override global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcActivity CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcActivity(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the first time unit and the lengths that the chart's builder gave the activity, where set.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            GanttChartDetails.Save(xw, "from", FromIndex);
+            GanttChartDetails.Save(xw, "length", Length);
+            GanttChartDetails.Save(xw, "blocking-length", BlockingLength);
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            FromIndex = GanttChartDetails.Load(elem, "from");
+            Length = GanttChartDetails.Load(elem, "length");
+            BlockingLength = GanttChartDetails.Load(elem, "blocking-length");
+        }
     }
 
     [Serializable]
@@ -133,9 +146,12 @@ namespace ElleRen.Core.DiagramItems.GanttChart;
 
         public override global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcTaskTable CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.GanttChart.ConcreteGcTaskTable(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw) => GanttChartDetails.Save(xw, "to", ToIndex);
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            ToIndex = GanttChartDetails.Load(elem, "to");
+        }
     }
 
     [Serializable]
@@ -150,5 +166,34 @@ namespace ElleRen.Core.DiagramItems.GanttChart;
 
         public ConcreteGcTaskTable(global::ElleRen.Core.DiagramItems.GanttChart.GcTaskTable item, RectangleF bounds) : base(item, bounds) { }
 
-        public override void SaveDetails(SimXmlWriter sxw) { }
+        /// <summary>Writes the width of the names' column where set.</summary>
+        public override void SaveDetails(SimXmlWriter sxw)
+        {
+            if (TaskPartWidth == 0)
+                return;
+            sxw.Writer.WriteStartElement("gc-task-table");
+            GanttChartDetails.Save(sxw.Writer, "task-part-width", TaskPartWidth);
+            sxw.Writer.WriteEndElement();
+        }
+
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
+        {
+            TaskPartWidth = GanttChartDetails.Load(elem.Element("gc-task-table"), "task-part-width");
+        }
+    }
+
+    /// <summary>The time units and widths of a Gantt chart's elements, saved as attributes where they are not 0.</summary>
+    internal static class GanttChartDetails
+    {
+        internal static void Save(XmlTextWriter xw, string name, int value)
+        {
+            if (value != 0)
+                xw.WriteAttributeString(name, value.ToString(CultureInfo.InvariantCulture));
+        }
+
+        /// <summary>The value of the attribute, or 0 where the file has none.</summary>
+        internal static int Load(XElement elem, string name)
+        {
+            return Parsers.ParseNullableIntInvariant(SimXmlReader.GetValue(elem?.Attribute(name))) ?? 0;
+        }
     }
