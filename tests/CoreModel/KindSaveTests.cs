@@ -69,7 +69,7 @@ namespace Tests.CoreModel
 
         /// <summary>
         /// The values that the BPMN properties pages set, the references to other elements among them
-        /// (found again by id), and a transaction's method beside what every sub-process keeps.
+        /// (found again by id), a task's loop, and a transaction's method beside what every sub-process keeps.
         /// </summary>
         [Fact]
         public void BpmnDataTaskAndTransactionPropertiesAndReferencesAreKept()
@@ -86,6 +86,7 @@ namespace Tests.CoreModel
             Project.Execute(new SetDataObjectReferenceCommand(copy.ModelElement, invoice.ModelElement));
             Project.Execute(new SetDataStoreCapacityCommand(archive.ModelElement, 40, false));
             Project.Execute(new SetTaskMessageCommand(receive.ModelElement, order.ModelElement));
+            Project.Execute(new SetLoopCharacteristicsCommand(receive.ModelElement, new BpmnStandardLoopCharacteristics(receive.ModelElement) { LoopCondition = "more", LoopMaximum = 3, TestBefore = true }));
             Project.Execute(new SetTransactionMethodCommand((BpmnTransaction)pay.ModelElement, "https://example.org/undo", TransactionMethod.Compensate));
             Project.Execute(new SetActivityStartQuantityCommand(pay.ModelElement, 2));
 
@@ -98,7 +99,10 @@ namespace Tests.CoreModel
             BpmnDataStore readArchive = Read<BpmnDataStore>(read, "Archive");
             Assert.False(readArchive.IsUnlimited);
             Assert.Equal(40, readArchive.Capacity);
-            Assert.Same(Read<BpmnMessage>(read, "Order"), Read<BpmnTask>(read, "Receive").Message);
+            BpmnTask readReceive = Read<BpmnTask>(read, "Receive");
+            Assert.Same(Read<BpmnMessage>(read, "Order"), readReceive.Message);
+            var loop = Assert.IsType<BpmnStandardLoopCharacteristics>(readReceive.LoopCharacteristics);
+            Assert.Equal(("more", 3, true), (loop.LoopCondition, loop.LoopMaximum, loop.TestBefore));
             BpmnTransaction readPay = Read<BpmnTransaction>(read, "Pay");
             Assert.Equal(TransactionMethod.Compensate, readPay.Method);
             Assert.Equal("https://example.org/undo", readPay.MethodUrl);

@@ -1428,6 +1428,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
                     xw.WriteAttributeString("completion-condition", CompletionCondition);
             }
             base.SaveDetail(xw);
+            LoopCharacteristics?.Save(xw);
         }
 
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
@@ -1441,6 +1442,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
             Ordering = Enum.TryParse(SimXmlReader.GetValue(elem.Attribute("ordering")), out AdHocOrdering ordering) ? ordering : AdHocOrdering.Parallel;
             CancelRemainingInstances = elem.Attribute("cancel-remaining") == null || SimXmlReader.GetBoolean(elem.Attribute("cancel-remaining"));
             CompletionCondition = SimXmlReader.GetValue(elem.Attribute("completion-condition"));
+            LoopCharacteristics = BpmnLoopCharacteristics.Load(this, elem);
         }
     }
 
@@ -1519,6 +1521,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
             message.Save(xw, "message");
             operation.Save(xw, "operation");
             base.SaveDetail(xw);
+            LoopCharacteristics?.Save(xw);
         }
 
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
@@ -1533,6 +1536,7 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
             Script = SimXmlReader.GetValue(elem.Attribute("script"));
             message.Load(elem, "message");
             operation.Load(elem, "operation");
+            LoopCharacteristics = BpmnLoopCharacteristics.Load(this, elem);
         }
     }
 

@@ -1,4 +1,7 @@
 using System;
+using System.Xml;
+using System.Xml.Linq;
+using ElleRen.Core.ProjectXml;
 
 namespace ElleRen.Core.DiagramItems.Bpmn
 {
@@ -16,5 +19,23 @@ namespace ElleRen.Core.DiagramItems.Bpmn
 
         /// <summary>The expression that, once true, ends the remaining instances.</summary>
         public string CompletionCondition { get; set; }
+
+        internal const string Kind = "multi-instance";
+
+        protected override void SaveAttributes(XmlTextWriter xw)
+        {
+            xw.WriteAttributeString("kind", Kind);
+            if (IsSequential)
+                xw.WriteAttributeString("sequential", SimXmlWriter.BooleanToString(IsSequential));
+            WriteAttribute(xw, "cardinality", LoopCardinality);
+            WriteAttribute(xw, "completion-condition", CompletionCondition);
+        }
+
+        protected override void LoadAttributes(XElement loop)
+        {
+            IsSequential = SimXmlReader.GetBoolean(loop.Attribute("sequential"));
+            LoopCardinality = SimXmlReader.GetValue(loop.Attribute("cardinality"));
+            CompletionCondition = SimXmlReader.GetValue(loop.Attribute("completion-condition"));
+        }
     }
 }
