@@ -7,6 +7,7 @@ using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.Infographic;
 
@@ -83,9 +84,27 @@ namespace ElleRen.Core.DiagramItems.Infographic;
 
         public override global::ElleRen.Core.DiagramItems.Infographic.ConcreteAreaChart CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Infographic.ConcreteAreaChart(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the chart's type, alignment, axes, grid lines, stacking, point type and bar size.</summary>
+        public override void SaveDetail(XmlTextWriter xw) => ElementDetails.Save(xw, "area-chart", ("type", ChartType), ("alignment", Alignment), ("x-axis", XAxis), ("y-axis", YAxis),
+            ("vertical-lines", VerticalLines), ("horizontal-lines", HorizontalLines), ("vertical-lines-offset", VerticalLinesOffset), ("horizontal-lines-offset", HorizontalLinesOffset),
+            ("stacked", IsStacked), ("point-type", PointType), ("bar-size", BarSize));
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            string Get(string attribute) => ElementDetails.Get(elem, "area-chart", attribute);
+            ChartType = Parsers.ParseEnum(Get("type"), ChartType);
+            Alignment = Parsers.ParseEnum(Get("alignment"), Alignment);
+            XAxis = Parsers.ParseBooleanInvariant(Get("x-axis"), XAxis);
+            YAxis = Parsers.ParseBooleanInvariant(Get("y-axis"), YAxis);
+            VerticalLines = Parsers.ParseBooleanInvariant(Get("vertical-lines"), VerticalLines);
+            HorizontalLines = Parsers.ParseBooleanInvariant(Get("horizontal-lines"), HorizontalLines);
+            VerticalLinesOffset = Parsers.ParseIntInvariant(Get("vertical-lines-offset"), VerticalLinesOffset);
+            HorizontalLinesOffset = Parsers.ParseIntInvariant(Get("horizontal-lines-offset"), HorizontalLinesOffset);
+            IsStacked = Parsers.ParseBooleanInvariant(Get("stacked"), IsStacked);
+            PointType = Parsers.ParseEnum(Get("point-type"), PointType);
+            BarSize = Parsers.ParseFloatInvariant(Get("bar-size"), BarSize);
+        }
     }
 
     [Serializable]
@@ -903,9 +922,21 @@ namespace ElleRen.Core.DiagramItems.Infographic;
 
         public override global::ElleRen.Core.DiagramItems.Infographic.ConcreteTableChart CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Infographic.ConcreteTableChart(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the cells' shape, the start corner, the numbers of columns and rows, and the gaps.</summary>
+        public override void SaveDetail(XmlTextWriter xw) => ElementDetails.Save(xw, "table-chart", ("cell-shape", CellShapeType), ("start-corner", StartCorner),
+            ("columns", HorizontalResolution), ("rows", VerticalResolution), ("offset-x", OffsetX), ("offset-y", OffsetY));
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            string Get(string attribute) => ElementDetails.Get(elem, "table-chart", attribute);
+            CellShapeType = Parsers.ParseEnum(Get("cell-shape"), CellShapeType);
+            StartCorner = Parsers.ParseEnum(Get("start-corner"), StartCorner);
+            HorizontalResolution = Parsers.ParseIntInvariant(Get("columns"), HorizontalResolution);
+            VerticalResolution = Parsers.ParseIntInvariant(Get("rows"), VerticalResolution);
+            OffsetX = Parsers.ParseIntInvariant(Get("offset-x"), OffsetX);
+            OffsetY = Parsers.ParseIntInvariant(Get("offset-y"), OffsetY);
+        }
     }
 
     [Serializable]

@@ -58,9 +58,29 @@ namespace ElleRen.Core.DiagramItems.Roadmap;
 
         public override global::ElleRen.Core.DiagramItems.Roadmap.ConcreteRoadmap CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Roadmap.ConcreteRoadmap(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the period (the dates and stages that are set), the timeline's units, formats and position, and the marks.</summary>
+        public override void SaveDetail(XmlTextWriter xw) => ElementDetails.Save(xw, "roadmap", ("from-date", FromDate), ("to-date", ToDate), ("from-index", FromIndex), ("to-index", ToIndex),
+            ("unit", TimelineUnit), ("secondary-unit", SecondaryTimelineUnit), ("tertiary-unit", TertiaryTimelineUnit), ("format", Format), ("secondary-format", SecondaryFormat), ("tertiary-format", TertiaryFormat),
+            ("timeline-position", TimelinePosition), ("mark-now", MarkNow), ("mark-weekends", MarkWeekends));
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks is not set.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            string Get(string attribute) => ElementDetails.Get(elem, "roadmap", attribute);
+            FromDate = Parsers.ParseNullableDateTimeInvariant(Get("from-date"));
+            ToDate = Parsers.ParseNullableDateTimeInvariant(Get("to-date"));
+            FromIndex = Parsers.ParseNullableIntInvariant(Get("from-index"));
+            ToIndex = Parsers.ParseNullableIntInvariant(Get("to-index"));
+            TimelineUnit = Parsers.ParseEnum(Get("unit"), TimelineUnit);
+            SecondaryTimelineUnit = Parsers.ParseEnum(Get("secondary-unit"), SecondaryTimelineUnit);
+            TertiaryTimelineUnit = Parsers.ParseEnum(Get("tertiary-unit"), TertiaryTimelineUnit);
+            Format = Get("format");
+            SecondaryFormat = Get("secondary-format");
+            TertiaryFormat = Get("tertiary-format");
+            TimelinePosition = Parsers.ParseEnum(Get("timeline-position"), TimelinePosition);
+            MarkNow = Parsers.ParseBooleanInvariant(Get("mark-now"), MarkNow);
+            MarkWeekends = Parsers.ParseBooleanInvariant(Get("mark-weekends"), MarkWeekends);
+        }
     }
 
     [Serializable]

@@ -7,6 +7,7 @@ using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.UserInterface;
 
@@ -24,10 +25,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public GeneralContainerUIObject(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.Projecting.ConcreteDiagramElement CreateTypedDiagramElement(RectangleF bounds) => null;
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -44,10 +41,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public GeneralUIObject(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.Projecting.ConcreteDiagramElement CreateTypedDiagramElement(RectangleF bounds) => throw new NotSupportedException();
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -64,10 +57,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIButton(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteButton CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteButton(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -84,10 +73,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIButtonGroup(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteButtonGroup CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteButtonGroup(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -116,10 +101,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIButtonPanel(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteButtonPanel CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteButtonPanel(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -148,10 +129,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UICalendar(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteCalendar CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteCalendar(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -183,9 +160,19 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteCheckBox CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteCheckBox(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the mock-up's settings, then the check state.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-check-box", ("state", CheckState));
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            CheckState = Parsers.ParseEnum(ElementDetails.Get(elem, "ui-check-box", "state"), CheckState);
+        }
     }
 
     [Serializable]
@@ -202,10 +189,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UICheckedListBox(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteCheckedListBox CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteCheckedListBox(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -237,10 +220,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIFieldList(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteFieldList CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteFieldList(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -274,10 +253,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIGrid(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteGrid CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteGrid(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -306,10 +281,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIGroupBox(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteGroupBox CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteGroupBox(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -338,10 +309,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIMap(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteMap CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteMap(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -370,10 +337,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIMenu(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteMenu CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteMenu(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -405,10 +368,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIMultiLineTextBox(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteMultiLineTextBox CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteMultiLineTextBox(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -437,10 +396,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UINamedBox(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteNamedBox CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteNamedBox(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -469,10 +424,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UINumericBox(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteNumericBox CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteNumericBox(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -504,9 +455,19 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteOnOffButton CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteOnOffButton(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the mock-up's settings, then whether the button is on.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-on-off", ("on", IsOn));
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            IsOn = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-on-off", "on"), IsOn);
+        }
     }
 
     [Serializable]
@@ -535,10 +496,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIPager(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcretePager CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcretePager(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -567,10 +524,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIPanel(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcretePanel CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcretePanel(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -602,9 +555,19 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteParagraph CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteParagraph(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the mock-up's settings, then the paragraph's type.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-paragraph", ("type", ParagraphType));
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            ParagraphType = Parsers.ParseEnum(ElementDetails.Get(elem, "ui-paragraph", "type"), ParagraphType);
+        }
     }
 
     [Serializable]
@@ -640,9 +603,21 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteProgressBar CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteProgressBar(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the mock-up's settings, then the bar's kind, value and whether it shows the percentage.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-progress-bar", ("type", ProgressBarType), ("value", ProgressValue), ("show-percentage", ShowPercentage));
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            ProgressBarType = Parsers.ParseEnum(ElementDetails.Get(elem, "ui-progress-bar", "type"), ProgressBarType);
+            ProgressValue = Parsers.ParseIntInvariant(ElementDetails.Get(elem, "ui-progress-bar", "value"), ProgressValue);
+            ShowPercentage = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-progress-bar", "show-percentage"), ShowPercentage);
+        }
     }
 
     [Serializable]
@@ -674,9 +649,19 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteRadioButton CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteRadioButton(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the mock-up's settings, then whether the button is checked.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-radio-button", ("checked", IsChecked));
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            IsChecked = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-radio-button", "checked"), IsChecked);
+        }
     }
 
     [Serializable]
@@ -693,10 +678,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIRatingBar(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteRatingBar CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteRatingBar(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -725,10 +706,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIRuler(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteRuler CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteRuler(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -757,10 +734,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIScrollBar(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteScrollBar CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteScrollBar(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -791,10 +764,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UISearchBox(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteSearchBox CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteSearchBox(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -823,10 +792,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UISizeLabel(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteUISizeLabel CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteUISizeLabel(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -855,10 +820,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UISlider(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteSlider CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteSlider(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -887,10 +848,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UISmartphone(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteSmartphone CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteSmartphone(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -919,10 +876,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UITimeControl(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteTimeControl CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteTimeControl(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -951,10 +904,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UITitledPanel(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteTitledPanel CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteTitledPanel(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -983,10 +932,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIToolbar(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteToolbar CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteToolbar(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -1015,10 +960,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UITrackBar(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteTrackBar CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteTrackBar(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -1047,10 +988,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UITree(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteTree CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteTree(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -1079,10 +1016,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIVideo(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteVideo CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteVideo(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -1111,10 +1044,6 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIWebBrowser(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteWebBrowser CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteWebBrowser(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
     [Serializable]
@@ -1152,7 +1081,20 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteWindow CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteWindow(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the mock-up's settings, then the title bar's buttons and the size grip.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-window", ("close-button", ShowCloseButton), ("maximize-button", ShowMaximizeButton), ("minimize-button", ShowMinimizeButton), ("size-grip", ShowSizeGrip));
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            ShowCloseButton = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-window", "close-button"), ShowCloseButton);
+            ShowMaximizeButton = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-window", "maximize-button"), ShowMaximizeButton);
+            ShowMinimizeButton = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-window", "minimize-button"), ShowMinimizeButton);
+            ShowSizeGrip = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-window", "size-grip"), ShowSizeGrip);
+        }
     }
