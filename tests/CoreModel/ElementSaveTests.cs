@@ -6,12 +6,20 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.Infographic;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.Commands.PropertiesCommands.Roadmap;
+using ElleRen.Core.Commands.PropertiesCommands.UserStories;
 using ElleRen.Core.Commands.UI;
 using ElleRen.Core.DiagramItems.Infographic;
+using ElleRen.Core.DiagramItems.LayerDiagram;
+using ElleRen.Core.DiagramItems.NassiShneiderman;
+using ElleRen.Core.DiagramItems.Requirements;
 using ElleRen.Core.DiagramItems.Roadmap;
+using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UserInterface;
+using ElleRen.Core.DiagramItems.UserStories;
+using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Projecting;
+using GarreTix.Common.TextRendering;
 using Tests.Program;
 using ProgressBarType = ElleRen.Core.DiagramItems.UserInterface.ProgressBarType;
 using Xunit;
@@ -24,20 +32,27 @@ namespace Tests.CoreModel
     /// </summary>
     public class ElementSaveTests
     {
+        private readonly Project project = new Project("Plan");
+        private readonly Diagram diagram;
+
+        public ElementSaveTests()
+        {
+            var folder = new Folder(project) { Name = "Main" };
+            project.AddFolder(folder);
+            diagram = new UmlClassDiagram(folder) { Name = "Main" };
+            project.Execute(new AddNewDiagramCommand(folder, diagram, false));
+        }
+
+        private IConcreteDiagramElement Add(ModelElement model)
+        {
+            var shape = model.CreateDiagramElement(new RectangleF(20, 20, 160, 100));
+            project.Execute(new CreateCommand(shape, diagram, ElementProjectVisibility.Project));
+            return shape;
+        }
+
         [Fact]
         public void SettingsThatThePropertiesPagesCommandsSetAreKeptByTheProjectFile()
         {
-            var project = new Project("Plan");
-            var folder = new Folder(project) { Name = "Main" };
-            project.AddFolder(folder);
-            var diagram = new UmlClassDiagram(folder) { Name = "Main" };
-            project.Execute(new AddNewDiagramCommand(folder, diagram, false));
-            IConcreteDiagramElement Add(ModelElement model)
-            {
-                var shape = model.CreateDiagramElement(new RectangleF(20, 20, 160, 100));
-                project.Execute(new CreateCommand(shape, diagram, ElementProjectVisibility.Project));
-                return shape;
-            }
 
             var roadmap = new Roadmap(project, "Plan");
             Add(roadmap);
@@ -68,6 +83,16 @@ namespace Tests.CoreModel
             Add(checkBox);
             project.Execute(new SetCheckBoxStateCommand(checkBox, UICheckState.Indeterminate));
 
+            var loop = new NsdLoop(project, "While") { Type = NsdLoopType.After };
+            Add(loop);
+            var history = new UmlHistory(project, "Resume") { HistoryType = UmlHistoryType.Deep };
+            Add(history);
+            var dependency = new ConcreteDependency(new Dependency(project, "uses") { DependencyType = DependencyType.Bidirectional }) { FromItem = Add(new Component(project, "Web")), ToItem = Add(new Component(project, "Data")) };
+            project.Execute(new CreateCommand(dependency, diagram, ElementProjectVisibility.Project));
+            var requirement = new RequirementElement(project, "R1");
+            Add(requirement);
+            project.Execute(new SetRequirementDescriptionCommand(requirement, new FormattedText("Log in within two seconds")));
+
             var read = RibbonCommandTest.SavedAndOpened(project).AllElements.Select(x => x.ModelElement).ToList();
             var readRoadmap = read.OfType<Roadmap>().Single();
             Assert.Equal((new DateTime(2027, 1, 1), new DateTime(2027, 12, 31), (int?)null), (readRoadmap.FromDate.Value, readRoadmap.ToDate.Value, readRoadmap.FromIndex));
@@ -82,6 +107,34 @@ namespace Tests.CoreModel
             var readBar = read.OfType<UIProgressBar>().Single();
             Assert.Equal((ProgressBarType.Marquee, 40, true), (readBar.ProgressBarType, readBar.ProgressValue, readBar.ShowPercentage));
             Assert.Equal(UICheckState.Indeterminate, read.OfType<UICheckBox>().Single().CheckState);
+            Assert.Equal(NsdLoopType.After, read.OfType<NsdLoop>().Single().Type);
+            Assert.Equal(UmlHistoryType.Deep, read.OfType<UmlHistory>().Single().HistoryType);
+            Assert.Equal(DependencyType.Bidirectional, read.OfType<Dependency>().Single().DependencyType);
+            // the formatted text's reader keeps the carriage return that its writer ends the last paragraph with
+            Assert.Equal("Log in within two seconds", read.OfType<RequirementElement>().Single().Description.ToString().TrimEnd('\r'));
+        }
+
+        /// <summary>The story's epic, parent, sprint and actor are found again among the opened project's elements.</summary>
+        [Fact]
+        public void TheUserStorysLinksAreKeptByTheProjectFile()
+        {
+            var story = new UserStory(project, "Pay by card");
+            var epic = new UserStory(project, "Checkout") { Type = UserStoryType.Epic };
+            var sprint = new Sprint(project, "Sprint 3");
+            var actor = new UmlActor(project, "Customer");
+            foreach (var element in new ModelElement[] { story, epic, sprint, actor })
+                Add(element);
+            project.Execute(new SetEpicStoryCommand(story, epic));
+            project.Execute(new SetParentStoryCommand(story, epic));
+            project.Execute(new SetSprintCommand(story, sprint));
+            project.Execute(new SetUserTypeCommand(story, null, actor));
+
+            var read = RibbonCommandTest.SavedAndOpened(project).AllElements.Select(x => x.ModelElement).ToList();
+            var readStory = read.OfType<UserStory>().Single(x => x.Name == "Pay by card");
+            Assert.Same(read.OfType<UserStory>().Single(x => x.Name == "Checkout"), readStory.Epic);
+            Assert.Same(readStory.Epic, readStory.Parent);
+            Assert.Same(read.OfType<Sprint>().Single(), readStory.Sprint);
+            Assert.Same(read.OfType<UmlActor>().Single(), readStory.Actor);
         }
     }
 }

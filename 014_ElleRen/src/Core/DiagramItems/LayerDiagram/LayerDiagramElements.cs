@@ -120,7 +120,15 @@ namespace ElleRen.Core.DiagramItems.LayerDiagram;
 
         public override global::ElleRen.Core.DiagramItems.LayerDiagram.ConcreteDependency CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.LayerDiagram.ConcreteDependency(this);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the dependency's direction.</summary>
+        public override void SaveDetail(XmlTextWriter xw) => ElementDetails.Save(xw, "ld-dependency", ("type", DependencyType));
+
+        /// <summary>Reads what SaveDetail wrote; a file without it keeps the default.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            DependencyType = Parsers.ParseEnum(ElementDetails.Get(elem, "ld-dependency", "type"), DependencyType);
+        }
     }
 
     [Serializable]

@@ -7,6 +7,7 @@ using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.NassiShneiderman;
 
@@ -155,9 +156,14 @@ namespace ElleRen.Core.DiagramItems.NassiShneiderman;
 
         public override global::ElleRen.Core.DiagramItems.NassiShneiderman.ConcreteNsdLoop CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.NassiShneiderman.ConcreteNsdLoop(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes whether the loop tests before or after its body.</summary>
+        public override void SaveDetail(XmlTextWriter xw) => ElementDetails.Save(xw, "nsd-loop", ("type", Type));
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>Reads what SaveDetail wrote; a file without it keeps the default.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            Type = Parsers.ParseEnum(ElementDetails.Get(elem, "nsd-loop", "type"), Type);
+        }
     }
 
     [Serializable]

@@ -28,9 +28,23 @@ namespace ElleRen.Core.DiagramItems.Requirements;
 
         public override global::ElleRen.Core.DiagramItems.Requirements.ConcreteRequirementElement CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Requirements.ConcreteRequirementElement(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the requirement's formatted text, where it has one.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (Description == null || Description.Length == 0)
+                return;
+            xw.WriteStartElement("requirement-description");
+            Description.SaveToXml(xw);
+            xw.WriteEndElement();
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>Reads what SaveDetail wrote; a file without it leaves no text.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            XElement description = elem.Element("requirement-description");
+            if (description != null)
+                Description = SimXmlReader.LoadDocumentation(description);
+        }
     }
 
     [Serializable]

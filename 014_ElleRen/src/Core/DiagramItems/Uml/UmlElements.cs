@@ -7,6 +7,7 @@ using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.Uml;
 
@@ -1561,9 +1562,14 @@ namespace ElleRen.Core.DiagramItems.Uml;
 
         public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlHistory CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlHistory(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes whether the history is shallow or deep.</summary>
+        public override void SaveDetail(XmlTextWriter xw) => ElementDetails.Save(xw, "history", ("type", HistoryType));
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>Reads what SaveDetail wrote; a file without it keeps the default.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            HistoryType = Parsers.ParseEnum(ElementDetails.Get(elem, "history", "type"), HistoryType);
+        }
     }
 
     [Serializable]

@@ -31,7 +31,7 @@ namespace ElleRen.Core.DiagramItems.UserStories;
         /// <summary>"As a [user type] ...": the kind of user, as text or as an actor of the model.</summary>
         public string UserType { get; set; }
 
-        public global::ElleRen.Core.DiagramItems.UmlObjects.UmlActor Actor { get; set; }
+        public global::ElleRen.Core.DiagramItems.UmlObjects.UmlActor Actor { get => Resolve(ref actor, actorRef); set => actorRef = (actor = value)?.Uid; }
 
         /// <summary>"... I want [goal] ..."</summary>
         public string Goal { get; set; }
@@ -42,12 +42,26 @@ namespace ElleRen.Core.DiagramItems.UserStories;
         public int Priority { get; set; }
 
         /// <summary>The epic that the story belongs to.</summary>
-        public UserStory Epic { get; set; }
+        public UserStory Epic { get => Resolve(ref epic, epicRef); set => epicRef = (epic = value)?.Uid; }
 
         /// <summary>The story that this one details.</summary>
-        public UserStory Parent { get; set; }
+        public UserStory Parent { get => Resolve(ref parent, parentRef); set => parentRef = (parent = value)?.Uid; }
 
-        public Sprint Sprint { get; set; }
+        public Sprint Sprint { get => Resolve(ref sprint, sprintRef); set => sprintRef = (sprint = value)?.Uid; }
+
+        private global::ElleRen.Core.DiagramItems.UmlObjects.UmlActor actor;
+        private UserStory epic;
+        private UserStory parent;
+        private Sprint sprint;
+
+        /// <summary>The ids of the actor, epic, parent and sprint, which the project file keeps.</summary>
+        private string actorRef, epicRef, parentRef, sprintRef;
+
+        /// <summary>The element, found by its id in the project the first time it is asked for after the file was read.</summary>
+        private T Resolve<T>(ref T element, string id) where T : class
+        {
+            return element ??= id == null ? null : Project?.GetModelElementById(id, false) as T;
+        }
 
         public TimeSpan EstimatedTime { get; set; }
 
@@ -84,6 +98,7 @@ namespace ElleRen.Core.DiagramItems.UserStories;
             xw.WriteAttributeString("reason", Reason ?? "");
             xw.WriteAttributeString("priority", Priority.ToString());
             xw.WriteAttributeString("estimated-time", GetEstimatedTimeString());
+            ElementDetails.Save(xw, "user-story-links", ("actor", actorRef), ("epic", epicRef), ("parent", parentRef), ("sprint", sprintRef));
         }
 
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
@@ -94,6 +109,13 @@ namespace ElleRen.Core.DiagramItems.UserStories;
             Reason = SimXmlReader.GetValue(elem.Attribute("reason"));
             Priority = int.TryParse(SimXmlReader.GetValue(elem.Attribute("priority")), out int priority) ? priority : 0;
             EstimatedTime = ParseEstimatedTime(SimXmlReader.GetValue(elem.Attribute("estimated-time")));
+            actorRef = ElementDetails.Get(elem, "user-story-links", "actor");
+            epicRef = ElementDetails.Get(elem, "user-story-links", "epic");
+            parentRef = ElementDetails.Get(elem, "user-story-links", "parent");
+            sprintRef = ElementDetails.Get(elem, "user-story-links", "sprint");
+            actor = null;
+            epic = parent = null;
+            sprint = null;
         }
     }
 
