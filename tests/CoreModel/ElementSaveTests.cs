@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using ElleRen.Core;
@@ -8,6 +9,7 @@ using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.Commands.PropertiesCommands.Roadmap;
 using ElleRen.Core.Commands.PropertiesCommands.UserStories;
 using ElleRen.Core.Commands.UI;
+using ElleRen.Core.Commands.Upn;
 using ElleRen.Core.DiagramItems.Infographic;
 using ElleRen.Core.DiagramItems.LayerDiagram;
 using ElleRen.Core.DiagramItems.NassiShneiderman;
@@ -17,6 +19,7 @@ using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UserInterface;
 using ElleRen.Core.DiagramItems.UserStories;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.DiagramItems.Upn;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Projecting;
 using GarreTix.Common.TextRendering;
@@ -114,9 +117,12 @@ namespace Tests.CoreModel
             Assert.Equal("Log in within two seconds", read.OfType<RequirementElement>().Single().Description.ToString().TrimEnd('\r'));
         }
 
-        /// <summary>The story's epic, parent, sprint and actor are found again among the opened project's elements.</summary>
+        /// <summary>
+        /// The elements that a user story and a UPN process name (epic, parent, sprint, actor;
+        /// resources) are found again among the opened project's elements.
+        /// </summary>
         [Fact]
-        public void TheUserStorysLinksAreKeptByTheProjectFile()
+        public void TheLinksToOtherElementsAreKeptByTheProjectFile()
         {
             var story = new UserStory(project, "Pay by card");
             var epic = new UserStory(project, "Checkout") { Type = UserStoryType.Epic };
@@ -128,6 +134,11 @@ namespace Tests.CoreModel
             project.Execute(new SetParentStoryCommand(story, epic));
             project.Execute(new SetSprintCommand(story, sprint));
             project.Execute(new SetUserTypeCommand(story, null, actor));
+            var process = new UpnProcess(project, "Approve");
+            var role = new UpnResource(project, "Manager");
+            Add(process);
+            Add(role);
+            project.Execute(new ChangeResourcesCommand(process, new Dictionary<UpnResourceField, UpnResourceField> { { new UpnResourceField(role), null } }));
 
             var read = RibbonCommandTest.SavedAndOpened(project).AllElements.Select(x => x.ModelElement).ToList();
             var readStory = read.OfType<UserStory>().Single(x => x.Name == "Pay by card");
@@ -135,6 +146,7 @@ namespace Tests.CoreModel
             Assert.Same(readStory.Epic, readStory.Parent);
             Assert.Same(read.OfType<Sprint>().Single(), readStory.Sprint);
             Assert.Same(read.OfType<UmlActor>().Single(), readStory.Actor);
+            Assert.Same(read.OfType<UpnResource>().Single(), read.OfType<UpnProcess>().Single().Resources.Single().Resource);
         }
     }
 }

@@ -1,6 +1,7 @@
 // Element classes that the element tables (MetaModel/AllTypes) name in this namespace and that no other file declared.
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Concrete;
@@ -53,13 +54,43 @@ namespace ElleRen.Core.DiagramItems.Upn;
         public System.Collections.Generic.List<ResourceItem> Attachments { get; } = new System.Collections.Generic.List<ResourceItem>();
 
         /// <summary>The resources (roles, systems ...) that the process uses, as its resource fields.</summary>
-        public System.Collections.Generic.List<UpnResourceField> Resources { get; } = new System.Collections.Generic.List<UpnResourceField>();
+        public System.Collections.Generic.List<UpnResourceField> Resources
+        {
+            get
+            {
+                if (resourceIds != null && Project != null)
+                {
+                    resources.AddRange(resourceIds.Select(id => Project.GetModelElementById(id, false)).Where(x => x != null).Select(x => new UpnResourceField(x)));
+                    resourceIds = null;
+                }
+                return resources;
+            }
+        }
+
+        private readonly System.Collections.Generic.List<UpnResourceField> resources = new System.Collections.Generic.List<UpnResourceField>();
+
+        /// <summary>The ids of the resources read from the file, until Resources is first read.</summary>
+        private System.Collections.Generic.List<string> resourceIds;
 
         public override global::ElleRen.Core.DiagramItems.Upn.ConcreteUpnProcess CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Upn.ConcreteUpnProcess(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the ids of the resources that the process uses, in their order.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            xw.WriteStartElement("upn-process");
+            foreach (UpnResourceField field in Resources)
+            {
+                if (field.Resource != null)
+                    xw.WriteElementString("resource", field.Resource.Uid);
+            }
+            xw.WriteEndElement();
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        /// <summary>Reads the ids that SaveDetail wrote; Resources finds the elements when it is first read.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            resourceIds = elem.Element("upn-process")?.Elements("resource").Select(x => x.Value).ToList();
+        }
     }
 
     [Serializable]
