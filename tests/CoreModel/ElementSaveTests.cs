@@ -7,6 +7,7 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.Infographic;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.Commands.PropertiesCommands.Roadmap;
+using ElleRen.Core.Commands.PropertiesCommands.UI;
 using ElleRen.Core.Commands.PropertiesCommands.UserStories;
 using ElleRen.Core.Commands.UI;
 using ElleRen.Core.Commands.Upn;
@@ -118,8 +119,8 @@ namespace Tests.CoreModel
         }
 
         /// <summary>
-        /// The elements that a user story and a UPN process name (epic, parent, sprint, actor;
-        /// resources) are found again among the opened project's elements.
+        /// The elements that a user story, a UPN process and a UI grid name (epic, parent, sprint,
+        /// actor; resources; the classifier) are found again among the opened project's elements.
         /// </summary>
         [Fact]
         public void TheLinksToOtherElementsAreKeptByTheProjectFile()
@@ -139,6 +140,12 @@ namespace Tests.CoreModel
             Add(process);
             Add(role);
             project.Execute(new ChangeResourcesCommand(process, new Dictionary<UpnResourceField, UpnResourceField> { { new UpnResourceField(role), null } }));
+            var grid = new UIGrid(project, "Orders");
+            var order = new UmlClass(project, "Order");
+            Add(grid);
+            Add(order);
+            project.Execute(new SetGridColumnsCommand(grid, new Dictionary<UIGridColumn, UIGridColumn> { { new UIGridColumn("Number"), null }, { new UIGridColumn("Date"), null } }));
+            project.Execute(new SetModelReferenceCommand(grid, order));
 
             var read = RibbonCommandTest.SavedAndOpened(project).AllElements.Select(x => x.ModelElement).ToList();
             var readStory = read.OfType<UserStory>().Single(x => x.Name == "Pay by card");
@@ -147,6 +154,9 @@ namespace Tests.CoreModel
             Assert.Same(read.OfType<Sprint>().Single(), readStory.Sprint);
             Assert.Same(read.OfType<UmlActor>().Single(), readStory.Actor);
             Assert.Same(read.OfType<UpnResource>().Single(), read.OfType<UpnProcess>().Single().Resources.Single().Resource);
+            var readGrid = read.OfType<UIGrid>().Single();
+            Assert.Same(read.OfType<UmlClass>().Single(), readGrid.Model);
+            Assert.Equal(new[] { "Number", "Date" }, readGrid.Columns.Select(x => x.Name));
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Xml;
 using System.Xml.Linq;
+using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
 
 namespace ElleRen.Core.DiagramItems;
@@ -36,5 +37,14 @@ internal static class ElementDetails
     internal static string Get(XElement elem, string name, string attribute)
     {
         return SimXmlReader.GetValue(elem.Element(name)?.Attribute(attribute));
+    }
+
+    /// <summary>
+    /// The element that another one refers to: the one it holds, else (after the file was read)
+    /// the one found by the id that the file gave, which is then held.
+    /// </summary>
+    internal static T Resolve<T>(Project project, ref T element, string id) where T : class
+    {
+        return element ??= id == null ? null : project?.GetModelElementById(id, false) as T;
     }
 }

@@ -1,6 +1,7 @@
 // Element classes that the element tables (MetaModel/AllTypes) name in this namespace and that no other file declared.
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Concrete;
@@ -213,13 +214,33 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         protected UIFieldList() { }
 
         /// <summary>The classifier whose attributes the field list shows.</summary>
-        public global::ElleRen.Core.DiagramItems.Fields.IElementWithAttributes Model { get; set; }
+        public global::ElleRen.Core.DiagramItems.Fields.IElementWithAttributes Model { get => ElementDetails.Resolve(Project, ref model, modelRef); set => modelRef = (model = value)?.Uid; }
+
+        private global::ElleRen.Core.DiagramItems.Fields.IElementWithAttributes model;
+
+        /// <summary>The id of the classifier, which the project file keeps.</summary>
+        private string modelRef;
 
         public UIFieldList(Project project, string name) : base(project, name) { }
 
         public UIFieldList(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteFieldList CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteFieldList(this, bounds);
+
+        /// <summary>Writes the mock-up's settings, then the id of the classifier that the list shows.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-field-list", ("model", modelRef));
+        }
+
+        /// <summary>Reads what SaveDetail wrote; Model finds the classifier when it is first read.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            modelRef = ElementDetails.Get(elem, "ui-field-list", "model");
+            model = null;
+        }
     }
 
     [Serializable]
@@ -246,13 +267,41 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public System.Collections.Generic.List<UIGridColumn> Columns { get; set; } = new System.Collections.Generic.List<UIGridColumn>();
 
         /// <summary>The classifier whose attributes the grid's columns show.</summary>
-        public global::ElleRen.Core.DiagramItems.Fields.IElementWithAnyAttributes Model { get; set; }
+        public global::ElleRen.Core.DiagramItems.Fields.IElementWithAnyAttributes Model { get => ElementDetails.Resolve(Project, ref model, modelRef); set => modelRef = (model = value)?.Uid; }
+
+        private global::ElleRen.Core.DiagramItems.Fields.IElementWithAnyAttributes model;
+
+        /// <summary>The id of the classifier, which the project file keeps.</summary>
+        private string modelRef;
 
         public UIGrid(Project project, string name) : base(project, name) { }
 
         public UIGrid(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteGrid CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteGrid(this, bounds);
+
+        /// <summary>Writes the mock-up's settings, then the id of the classifier that the grid shows and the columns' names.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            base.SaveDetail(xw);
+            xw.WriteStartElement("ui-grid");
+            if (modelRef != null)
+                xw.WriteAttributeString("model", modelRef);
+            UITextList.Save(xw, "column", Columns.Select(x => x.Name));
+            xw.WriteEndElement();
+        }
+
+        /// <summary>Reads what SaveDetail wrote; Model finds the classifier when it is first read.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            XElement grid = elem.Element("ui-grid");
+            if (grid == null)
+                return;
+            modelRef = SimXmlReader.GetValue(grid.Attribute("model"));
+            model = null;
+            Columns = UITextList.Load(grid, "column").Select(x => new UIGridColumn(x)).ToList();
+        }
     }
 
     [Serializable]

@@ -31,7 +31,7 @@ namespace ElleRen.Core.DiagramItems.UserStories;
         /// <summary>"As a [user type] ...": the kind of user, as text or as an actor of the model.</summary>
         public string UserType { get; set; }
 
-        public global::ElleRen.Core.DiagramItems.UmlObjects.UmlActor Actor { get => Resolve(ref actor, actorRef); set => actorRef = (actor = value)?.Uid; }
+        public global::ElleRen.Core.DiagramItems.UmlObjects.UmlActor Actor { get => ElementDetails.Resolve(Project, ref actor, actorRef); set => actorRef = (actor = value)?.Uid; }
 
         /// <summary>"... I want [goal] ..."</summary>
         public string Goal { get; set; }
@@ -42,12 +42,12 @@ namespace ElleRen.Core.DiagramItems.UserStories;
         public int Priority { get; set; }
 
         /// <summary>The epic that the story belongs to.</summary>
-        public UserStory Epic { get => Resolve(ref epic, epicRef); set => epicRef = (epic = value)?.Uid; }
+        public UserStory Epic { get => ElementDetails.Resolve(Project, ref epic, epicRef); set => epicRef = (epic = value)?.Uid; }
 
         /// <summary>The story that this one details.</summary>
-        public UserStory Parent { get => Resolve(ref parent, parentRef); set => parentRef = (parent = value)?.Uid; }
+        public UserStory Parent { get => ElementDetails.Resolve(Project, ref parent, parentRef); set => parentRef = (parent = value)?.Uid; }
 
-        public Sprint Sprint { get => Resolve(ref sprint, sprintRef); set => sprintRef = (sprint = value)?.Uid; }
+        public Sprint Sprint { get => ElementDetails.Resolve(Project, ref sprint, sprintRef); set => sprintRef = (sprint = value)?.Uid; }
 
         private global::ElleRen.Core.DiagramItems.UmlObjects.UmlActor actor;
         private UserStory epic;
@@ -56,12 +56,6 @@ namespace ElleRen.Core.DiagramItems.UserStories;
 
         /// <summary>The ids of the actor, epic, parent and sprint, which the project file keeps.</summary>
         private string actorRef, epicRef, parentRef, sprintRef;
-
-        /// <summary>The element, found by its id in the project the first time it is asked for after the file was read.</summary>
-        private T Resolve<T>(ref T element, string id) where T : class
-        {
-            return element ??= id == null ? null : Project?.GetModelElementById(id, false) as T;
-        }
 
         public TimeSpan EstimatedTime { get; set; }
 
