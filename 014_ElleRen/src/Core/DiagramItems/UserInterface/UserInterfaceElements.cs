@@ -1,13 +1,14 @@
 // Element classes that the element tables (MetaModel/AllTypes) name in this namespace and that no other file declared.
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
-using GarreTix.Common.Utils;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.UserInterface;
 
@@ -160,17 +161,18 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteCheckBox CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteCheckBox(this, bounds);
 
+        /// <summary>Writes the mock-up's settings, then the check state.</summary>
         public override void SaveDetail(XmlTextWriter xw)
         {
-            if (CheckState != UICheckState.Unchecked)
-                xw.WriteAttributeString("check-state", CheckState.ToString());
             base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-check-box", ("state", CheckState));
         }
 
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             base.SetDetailsFromXElement(reader, elem);
-            CheckState = Enum.TryParse(SimXmlReader.GetValue(elem.Attribute("check-state")), out UICheckState checkState) ? checkState : UICheckState.Unchecked;
+            CheckState = Parsers.ParseEnum(ElementDetails.Get(elem, "ui-check-box", "state"), CheckState);
         }
     }
 
@@ -212,13 +214,33 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         protected UIFieldList() { }
 
         /// <summary>The classifier whose attributes the field list shows.</summary>
-        public global::ElleRen.Core.DiagramItems.Fields.IElementWithAttributes Model { get; set; }
+        public global::ElleRen.Core.DiagramItems.Fields.IElementWithAttributes Model { get => ElementDetails.Resolve(Project, ref model, modelRef); set => modelRef = (model = value)?.Uid; }
+
+        private global::ElleRen.Core.DiagramItems.Fields.IElementWithAttributes model;
+
+        /// <summary>The id of the classifier, which the project file keeps.</summary>
+        private string modelRef;
 
         public UIFieldList(Project project, string name) : base(project, name) { }
 
         public UIFieldList(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteFieldList CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteFieldList(this, bounds);
+
+        /// <summary>Writes the mock-up's settings, then the id of the classifier that the list shows.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-field-list", ("model", modelRef));
+        }
+
+        /// <summary>Reads what SaveDetail wrote; Model finds the classifier when it is first read.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            modelRef = ElementDetails.Get(elem, "ui-field-list", "model");
+            model = null;
+        }
     }
 
     [Serializable]
@@ -245,13 +267,41 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public System.Collections.Generic.List<UIGridColumn> Columns { get; set; } = new System.Collections.Generic.List<UIGridColumn>();
 
         /// <summary>The classifier whose attributes the grid's columns show.</summary>
-        public global::ElleRen.Core.DiagramItems.Fields.IElementWithAnyAttributes Model { get; set; }
+        public global::ElleRen.Core.DiagramItems.Fields.IElementWithAnyAttributes Model { get => ElementDetails.Resolve(Project, ref model, modelRef); set => modelRef = (model = value)?.Uid; }
+
+        private global::ElleRen.Core.DiagramItems.Fields.IElementWithAnyAttributes model;
+
+        /// <summary>The id of the classifier, which the project file keeps.</summary>
+        private string modelRef;
 
         public UIGrid(Project project, string name) : base(project, name) { }
 
         public UIGrid(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteGrid CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteGrid(this, bounds);
+
+        /// <summary>Writes the mock-up's settings, then the id of the classifier that the grid shows and the columns' names.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            base.SaveDetail(xw);
+            xw.WriteStartElement("ui-grid");
+            if (modelRef != null)
+                xw.WriteAttributeString("model", modelRef);
+            UITextList.Save(xw, "column", Columns.Select(x => x.Name));
+            xw.WriteEndElement();
+        }
+
+        /// <summary>Reads what SaveDetail wrote; Model finds the classifier when it is first read.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            XElement grid = elem.Element("ui-grid");
+            if (grid == null)
+                return;
+            modelRef = SimXmlReader.GetValue(grid.Attribute("model"));
+            model = null;
+            Columns = UITextList.Load(grid, "column").Select(x => new UIGridColumn(x)).ToList();
+        }
     }
 
     [Serializable]
@@ -454,17 +504,18 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteOnOffButton CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteOnOffButton(this, bounds);
 
+        /// <summary>Writes the mock-up's settings, then whether the button is on.</summary>
         public override void SaveDetail(XmlTextWriter xw)
         {
-            if (IsOn)
-                xw.WriteAttributeString("is-on", SimXmlWriter.BooleanToString(IsOn));
             base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-on-off", ("on", IsOn));
         }
 
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             base.SetDetailsFromXElement(reader, elem);
-            IsOn = SimXmlReader.GetBoolean(elem.Attribute("is-on"));
+            IsOn = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-on-off", "on"), IsOn);
         }
     }
 
@@ -553,17 +604,18 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteParagraph CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteParagraph(this, bounds);
 
+        /// <summary>Writes the mock-up's settings, then the paragraph's type.</summary>
         public override void SaveDetail(XmlTextWriter xw)
         {
-            if (ParagraphType != ParagraphType.LoremIpsum)
-                xw.WriteAttributeString("paragraph-type", ParagraphType.ToString());
             base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-paragraph", ("type", ParagraphType));
         }
 
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             base.SetDetailsFromXElement(reader, elem);
-            ParagraphType = Enum.TryParse(SimXmlReader.GetValue(elem.Attribute("paragraph-type")), out ParagraphType paragraphType) ? paragraphType : ParagraphType.LoremIpsum;
+            ParagraphType = Parsers.ParseEnum(ElementDetails.Get(elem, "ui-paragraph", "type"), ParagraphType);
         }
     }
 
@@ -600,23 +652,20 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteProgressBar CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteProgressBar(this, bounds);
 
+        /// <summary>Writes the mock-up's settings, then the bar's kind, value and whether it shows the percentage.</summary>
         public override void SaveDetail(XmlTextWriter xw)
         {
-            if (ProgressBarType != ProgressBarType.Continuous)
-                xw.WriteAttributeString("progress-bar-type", ProgressBarType.ToString());
-            if (ProgressValue != 0)
-                xw.WriteAttributeString("progress-value", ProgressValue.ToString());
-            if (ShowPercentage)
-                xw.WriteAttributeString("show-percentage", SimXmlWriter.BooleanToString(ShowPercentage));
             base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-progress-bar", ("type", ProgressBarType), ("value", ProgressValue), ("show-percentage", ShowPercentage));
         }
 
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             base.SetDetailsFromXElement(reader, elem);
-            ProgressBarType = Enum.TryParse(SimXmlReader.GetValue(elem.Attribute("progress-bar-type")), out ProgressBarType progressBarType) ? progressBarType : ProgressBarType.Continuous;
-            ProgressValue = XmlUtils.GetIntValue(elem.Attribute("progress-value"));
-            ShowPercentage = SimXmlReader.GetBoolean(elem.Attribute("show-percentage"));
+            ProgressBarType = Parsers.ParseEnum(ElementDetails.Get(elem, "ui-progress-bar", "type"), ProgressBarType);
+            ProgressValue = Parsers.ParseIntInvariant(ElementDetails.Get(elem, "ui-progress-bar", "value"), ProgressValue);
+            ShowPercentage = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-progress-bar", "show-percentage"), ShowPercentage);
         }
     }
 
@@ -649,17 +698,18 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteRadioButton CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteRadioButton(this, bounds);
 
+        /// <summary>Writes the mock-up's settings, then whether the button is checked.</summary>
         public override void SaveDetail(XmlTextWriter xw)
         {
-            if (IsChecked)
-                xw.WriteAttributeString("checked", SimXmlWriter.BooleanToString(IsChecked));
             base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-radio-button", ("checked", IsChecked));
         }
 
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             base.SetDetailsFromXElement(reader, elem);
-            IsChecked = SimXmlReader.GetBoolean(elem.Attribute("checked"));
+            IsChecked = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-radio-button", "checked"), IsChecked);
         }
     }
 
@@ -1080,25 +1130,20 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteWindow CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteWindow(this, bounds);
 
+        /// <summary>Writes the mock-up's settings, then the title bar's buttons and the size grip.</summary>
         public override void SaveDetail(XmlTextWriter xw)
         {
-            if (!ShowCloseButton)
-                xw.WriteAttributeString("show-close-button", SimXmlWriter.BooleanToString(ShowCloseButton));
-            if (!ShowMaximizeButton)
-                xw.WriteAttributeString("show-maximize-button", SimXmlWriter.BooleanToString(ShowMaximizeButton));
-            if (!ShowMinimizeButton)
-                xw.WriteAttributeString("show-minimize-button", SimXmlWriter.BooleanToString(ShowMinimizeButton));
-            if (ShowSizeGrip)
-                xw.WriteAttributeString("show-size-grip", SimXmlWriter.BooleanToString(ShowSizeGrip));
             base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-window", ("close-button", ShowCloseButton), ("maximize-button", ShowMaximizeButton), ("minimize-button", ShowMinimizeButton), ("size-grip", ShowSizeGrip));
         }
 
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             base.SetDetailsFromXElement(reader, elem);
-            ShowCloseButton = elem.Attribute("show-close-button").GetBooleanValue(true);
-            ShowMaximizeButton = elem.Attribute("show-maximize-button").GetBooleanValue(true);
-            ShowMinimizeButton = elem.Attribute("show-minimize-button").GetBooleanValue(true);
-            ShowSizeGrip = SimXmlReader.GetBoolean(elem.Attribute("show-size-grip"));
+            ShowCloseButton = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-window", "close-button"), ShowCloseButton);
+            ShowMaximizeButton = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-window", "maximize-button"), ShowMaximizeButton);
+            ShowMinimizeButton = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-window", "minimize-button"), ShowMinimizeButton);
+            ShowSizeGrip = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-window", "size-grip"), ShowSizeGrip);
         }
     }
