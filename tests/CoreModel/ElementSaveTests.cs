@@ -114,8 +114,7 @@ namespace Tests.CoreModel
             Assert.Equal(NsdLoopType.After, read.OfType<NsdLoop>().Single().Type);
             Assert.Equal(UmlHistoryType.Deep, read.OfType<UmlHistory>().Single().HistoryType);
             Assert.Equal(DependencyType.Bidirectional, read.OfType<Dependency>().Single().DependencyType);
-            // the formatted text's reader keeps the carriage return that its writer ends the last paragraph with
-            Assert.Equal("Log in within two seconds", read.OfType<RequirementElement>().Single().Description.ToString().TrimEnd('\r'));
+            Assert.Equal("Log in within two seconds", read.OfType<RequirementElement>().Single().Description.ToString());
         }
 
         /// <summary>

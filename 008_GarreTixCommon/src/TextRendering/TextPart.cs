@@ -427,9 +427,9 @@ public class TextPart {
     public static TextPart? LoadFromXml(XElement elem, int partIndex, FormattedText parent) {
         string text = XmlUtils.GetValue(elem.Element("t"));
         if (text != null) {
-            // Removing every line feed also strips the CRLF endings added on save. Break parts get
-            // their separator back from the type below.
-            text = text.Replace("\n", "");
+            // Removing every line ending strips the CRLF endings added on save (the project reader
+            // does not normalise them to LF). Break parts get their separator back from the type below.
+            text = text.Replace("\r\n", "").Replace("\n", "");
         }
         int fromIndex = partIndex;
         TextStyle? style = null;
