@@ -158,5 +158,22 @@ namespace Tests.CoreModel
             Assert.Same(read.OfType<UmlClass>().Single(), readGrid.Model);
             Assert.Equal(new[] { "Number", "Date" }, readGrid.Columns.Select(x => x.Name));
         }
+
+        /// <summary>
+        /// A list box's linked model (the package whose elements it lists) is bound again when the
+        /// project is opened, as the reader binds the elements once all are read.
+        /// </summary>
+        [Fact]
+        public void TheListBoxsLinkedModelIsBoundWhenTheProjectIsOpened()
+        {
+            var listBox = new UIListBox(project, "Products");
+            var package = new UmlPackage(project, "Catalog");
+            Add(listBox);
+            Add(package);
+            listBox.Model = package;
+
+            var read = RibbonCommandTest.SavedAndOpened(project).AllElements.Select(x => x.ModelElement).ToList();
+            Assert.Same(read.OfType<UmlPackage>().Single(), read.OfType<UIListBox>().Single().Model);
+        }
     }
 }

@@ -135,9 +135,9 @@ namespace ElleRen.Core.ProjectXml
             foreach (XElement template in root.Element("document-templates")?.Elements("document") ?? Enumerable.Empty<XElement>())
                 Project.Templates.Add(SimDocument.LoadFromXml(template, Project));
 
-            // References between elements, and from diagrams to elements, are bound once all exist.
-            foreach (Diagram diagram in Project.GetAllDiagrams())
-                diagram.BindReferences();
+            // References between elements, and from diagrams to elements, are bound once all exist
+            // (every diagram read stands in a folder, whose BindReferences binds it).
+            Project.BindEntities();
             foreach (Folder folder in Project.GetAllFolders())
                 folder.MappingDefinitions.ForEach(x => x.BindReferences());
             Project.IsChanged = false;
