@@ -575,6 +575,9 @@ namespace ElleRen {
             if (!(ribbonItem?.Tag is RibbonItemDefinition { Action.Command: { } command }))
                 return;
 
+            // A numeric box hands on its number (its commands read a float), not its text.
+            if (ribbonItem is RibbonNumericUpDown numeric)
+                value = (float)numeric.Value;
             // A value (a drop-down's data, a gallery's item, a typed text) is the command's argument,
             // or its arguments when it holds them; otherwise the item's own arguments are.
             var arguments = value != null

@@ -187,6 +187,16 @@ namespace Tests.Program
             Assert.True(Item(UIActionCatalog.AlignLeft).Enabled);
             processor.ContextDiagramEditor.Selection.SelectElements(new List<IConcreteDiagramElement>());
             Assert.False(Item(UIActionCatalog.AlignLeft).Enabled);
+
+            // the selected class shows its attributes: their switch is pressed and the X box shows its X;
+            // clicked, the switch hides them and is let go
+            var toggleAttributes = (RibbonButton)Item(UIActionCatalog.ToggleAttributes);
+            processor.ContextDiagramEditor.Selection.SelectElements(new List<IConcreteDiagramElement> { order });
+            Assert.True(toggleAttributes.IsChecked);
+            Assert.Equal(10m, ((RibbonNumericUpDown)Item(UIActionCatalog.ElementX)).Value);
+            ribbon.OnRibbonButtonClicked(new RibbonButtonEventArgs(toggleAttributes));
+            Assert.False(order.AreAttributesDisplayed);
+            Assert.False(toggleAttributes.IsChecked);
         }
     }
 }

@@ -628,6 +628,16 @@ public partial class DialogCommandCatalog
 
     private static CommandDefinition Sidebar(string name, Sidebars.SidebarType sidebar)
     {
+        // Its ribbon item shows whether the sidebar is displayed, after its own command too.
+        StateUpdaters[name] = new RibbonDefinition.StateUpdaters.DisplayedSidebarStateUpdater(sidebar);
+        StateUpdaters[name].ListeningEvents.Add(RibbonDefinition.StateChangingEvents.CommandExecutedChangeEvent.Instance);
         return new(Default, name, actionFactory: x => new Sidebars.ShowSidebarAction(x, sidebar));
     }
+
+    /// <summary>
+    /// The state updaters of the switches that the helpers here build, under their action's name;
+    /// UIActionCatalog gives them to its definitions.
+    /// </summary>
+    internal static Dictionary<string, RibbonDefinition.StateUpdaters.IUIActionStateUpdater> StateUpdaters => stateUpdaters ??= new();
+    private static Dictionary<string, RibbonDefinition.StateUpdaters.IUIActionStateUpdater> stateUpdaters;
 }

@@ -200,6 +200,8 @@ public partial class DialogCommandCatalog
     /// </summary>
     private static CommandDefinition PartSwitch<T>(string name, System.Func<T, bool> shown, System.Func<List<IConcreteDiagramElement>, bool, Command> create)
     {
+        // Its ribbon item is pressed while that first element shows the part.
+        StateUpdaters[name] = new RibbonDefinition.StateUpdaters.GeneralBoolStateUpdater(x => x?.ContextSelection is { } selection && selection.Elements.OfType<T>().FirstOrDefault() is { } first && shown(first), RibbonDefinition.StateChangingEvents.CommandExecutedChangeEvent.Instance);
         return new(Default, name, x => x.GetSelectedElements() is { Count: > 0 } items && items.OfType<T>().FirstOrDefault() is { } first ? create(items, !shown(first)) : null) { ElementSelectionRequired = true };
     }
 }

@@ -46,7 +46,7 @@ namespace ElleRen.RibbonDefinition {
         /// <summary>
         /// The function that is called to get the RibbonItem based on this UIAction
         /// </summary>
-        public Func<RibbonGroup, RibbonItem> RibbonItem { get; private set; }
+        public Func<RibbonGroup, RibbonItem> RibbonItem { get; internal set; }
         /// <summary>
         /// The feature required for this action to be displayed or to work. If this is set, the command property must not be null
         /// </summary>
@@ -76,7 +76,7 @@ namespace ElleRen.RibbonDefinition {
         /// <summary>
         /// The object that updates the UIAction status
         /// </summary>
-        public IUIActionStateUpdater StateUpdater { get; private set; }
+        public IUIActionStateUpdater StateUpdater { get; internal set; }
         /// <summary>
         /// The object that decides whether the UIAction is shown
         /// </summary>
