@@ -149,7 +149,7 @@ public partial class UIActionCatalog
 
     private static void NumericBox(UIActionDefinition action, RibbonItemStateUpdater updater)
     {
-        action.RibbonItem = g => new RibbonNumericUpDown { Minimum = int.MinValue, Maximum = int.MaxValue, StateUpdater = updater };
+        action.RibbonItem = g => new RibbonNumericUpDown { Width = 70, Minimum = int.MinValue, Maximum = int.MaxValue, StateUpdater = updater };
     }
 
     private static void Diagram(UIActionDefinition action, System.Func<Core.Projecting.PartSettings, bool> shown)

@@ -644,7 +644,7 @@ public class RibbonGroup(string localizationName) : IShortcutKeysTarget
 
         // Collapsed width is a fixed 40 scaled for DPI. It is taken after any widening for the
         // dialog button and shares the origin and height of the full bounds.
-        collapsedBounds = new Rectangle(fullBounds.X, fullBounds.Y, ApplicationRenderer.Scale(40, (float)RibbonBar.DeviceDpi), fullBounds.Height);
+        collapsedBounds = new Rectangle(fullBounds.X, fullBounds.Y, ApplicationRenderer.ScaleD(40, RibbonBar.DeviceDpi), fullBounds.Height);
 
         // A group with no visible items, including an empty group, gets empty bounds and takes no
         // space. Items hidden only for permanent unavailability still count as visible here.
