@@ -86,6 +86,41 @@ namespace Tests.CoreModel
             Assert.Equal("Sales", Assert.IsType<ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlPackage>(readClass.Container).ModelElement.Name);
         }
 
+        private static Project SaveAndOpen(Project project)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "project-" + System.Guid.NewGuid() + ".simp");
+            new SimXmlWriter(project, ImageSaveType.EmbedImage).Save(path);
+            Project read = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path)).Load();
+            File.Delete(path);
+            return read;
+        }
+
+        /// <summary>
+        /// A part keeps its element kind and its own type (both named "type" by the file) when the
+        /// project is opened; a connector that stands in a group with its ends is joined to them again.
+        /// </summary>
+        [Fact]
+        public void TypedPartAndGroupedConnectorKeepTheirTypeAndEnds()
+        {
+            var (project, _, diagram) = NewProject();
+            var part = new ElleRen.Core.DiagramItems.UmlObjects.UmlPart(project, "engine") { Type = project.TypeManager.GetTypeOrCreateNew(null, "Motor"), Multiplicity = "1" };
+            project.Execute(new CreateCommand(part.CreateTypedDiagramElement(new RectangleF(500, 20, 80, 40)), diagram, ElementProjectVisibility.Project));
+            var order = AddClass(project, diagram, "Order", new RectangleF(10, 20, 120, 80));
+            var line = AddClass(project, diagram, "OrderLine", new RectangleF(300, 20, 120, 80));
+            var association = new ConcreteUmlRelation(new UmlAssociation(project, "lines")) { FromItem = order, ToItem = line };
+            project.Execute(new CreateCommand(association, diagram, ElementProjectVisibility.Project));
+            project.Execute(new CreateGroupCommand(new IConcreteDiagramElement[] { order, line, association }, diagram));
+
+            var readElements = SaveAndOpen(project).GetAllDiagrams().Single().AllElements;
+            var readPart = Assert.IsType<ElleRen.Core.DiagramItems.UmlObjects.UmlPart>(readElements.Single(x => x.ModelElement?.Name == "engine").ModelElement);
+            Assert.Equal("Motor", readPart.Type.Name);
+            Assert.Equal("1", readPart.Multiplicity);
+            var grouped = readElements.OfType<ElleRen.Core.DiagramItems.ElementGroup>().Single().GroupedElements;
+            var readAssociation = grouped.OfType<ConcreteUmlRelation>().Single();
+            Assert.Same(grouped.Single(x => x.ModelElement.Name == "Order"), readAssociation.FromItem);
+            Assert.Same(grouped.Single(x => x.ModelElement.Name == "OrderLine"), readAssociation.ToItem);
+        }
+
         /// <summary>
         /// A graphic dropped on a diagram stands as a custom shape; the project file keeps its
         /// graphic. The position check puts an element lying off the canvas back on it and leaves

@@ -366,8 +366,8 @@ namespace ElleRen.Core.Projecting
                 // Nested elements name their container by its instance id.
                 foreach (XElement nested in layersElement.Elements("layer").Elements().Where(x => x.Attribute("container") != null))
                     diagram.GetItemByIid((string)nested.Attribute("container"))?.AddNestedElement(diagram.GetItemByIid((string)nested.Attribute("iid")), true);
-                // Relations name their ends by the ids of elements read with them.
-                foreach (var relation in diagram.AllElements.OfType<ElleRen.Core.DiagramItems.Concrete.ConcreteRelation>())
+                // Relations name their ends by the ids of elements read with them (those in groups too).
+                foreach (var relation in ElleRen.Core.DiagramItems.ElementGroup.GetGroupsAndUngroupedElements(diagram.AllElements.ToList()).OfType<ElleRen.Core.DiagramItems.Concrete.ConcreteRelation>())
                     relation.BindToEntities(diagram);
             }
             diagram.LoadOtherDataAfter(elem);
@@ -495,9 +495,10 @@ namespace ElleRen.Core.Projecting
             return (type == null ? null : ElleRen.Core.MetaModel.MetaModel.Instance.GetElementType(type)) ?? ElleRen.Core.MetaModel.ElementType.Unknown;
         }
 
+        /// <summary>The element of the instance id, on the diagram or in one of its groups.</summary>
         public IConcreteDiagramElement GetItemByIid(string iid)
         {
-            return AllElements.FirstOrDefault(e => e.Iid == iid);
+            return ElleRen.Core.DiagramItems.ElementGroup.GetGroupsAndUngroupedElements(AllElements.ToList()).FirstOrDefault(e => e.Iid == iid);
         }
 
         /// <summary>The diagram elements that show the model element of the id.</summary>

@@ -337,6 +337,8 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
 		protected void SaveUmlPropertyDetail(XmlTextWriter xw)
 		{
+			// in an element of its own, as the item's "type" attribute names the element kind
+			xw.WriteStartElement("property");
 			SimXmlWriter.SaveTypeReference(xw, Type);
 			if (isID)
 				xw.WriteAttributeString("is-id", SimXmlWriter.BooleanToString(isID));
@@ -368,6 +370,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 				xw.WriteAttributeString("subsets", subsets.Uid);
 			if (!string.IsNullOrEmpty(constraint))
 				xw.WriteAttributeString("constraint", constraint);
+			xw.WriteEndElement();
 		}
 
 
@@ -378,6 +381,8 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 		/// </summary>
 		protected void LoadUmlPropertyFromXElement(SimXmlReader reader, System.Xml.Linq.XElement elem)
 		{
+			elem = elem.Element("property");
+			if (elem == null) return;
 			type = SimXmlReader.LoadTypeReference(reader.Project, elem);
 			isID = SimXmlReader.GetBoolean(elem.Attribute("is-id"));
 			isDerivedUnion = SimXmlReader.GetBoolean(elem.Attribute("derived-union"));
