@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml.Linq;
 using ElleRen.Core;
 using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems.Layouts;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.UmlDiagrams;
@@ -34,7 +35,8 @@ namespace Tests.CoreModel
 
         /// <summary>
         /// A project written by the program's writer and opened by its reader keeps its folder, the
-        /// diagram in it, the classes with their bounds and custom id, and the association between them.
+        /// diagram in it, the classes with their bounds, docking, anchors and custom id, and the
+        /// association between them.
         /// </summary>
         [Fact]
         public void ProjectSavedAndOpenedKeepsFoldersDiagramsElementsAndTheirProperties()
@@ -43,6 +45,8 @@ namespace Tests.CoreModel
             var order = AddClass(project, diagram, "Order", new RectangleF(10, 20, 120, 80));
             var line = AddClass(project, diagram, "OrderLine", new RectangleF(300, 20, 120, 80));
             order.ModelElement.CustomID = "C1";
+            line.DockStyle = ElementDockStyle.Top;
+            line.AnchorStyle = ElementAnchorStyles.Right | ElementAnchorStyles.Bottom;
             ((ModelElement)order.ModelElement).AddTaggedValue(new TaggedValue("author", TaggedValueType.Text, "Ann"));
             var association = new ConcreteUmlRelation(new UmlAssociation(project, "lines")) { FromItem = order, ToItem = line };
             project.Execute(new CreateCommand(association, diagram, ElementProjectVisibility.Project));
@@ -59,6 +63,9 @@ namespace Tests.CoreModel
             var classes = readDiagram.AllElements.OfType<ConcreteUmlClass>().ToDictionary(x => x.ModelElement.Name);
             Assert.Equal(new RectangleF(10, 20, 120, 80), classes["Order"].Bounds);
             Assert.Equal("C1", classes["Order"].ModelElement.CustomID);
+            Assert.Equal(ElementDockStyle.Top, classes["OrderLine"].DockStyle);
+            Assert.Equal(ElementAnchorStyles.Right | ElementAnchorStyles.Bottom, classes["OrderLine"].AnchorStyle);
+            Assert.Equal(ElementDockStyle.None, classes["Order"].DockStyle);
             Assert.Equal("Ann", Assert.Single(((ModelElement)classes["Order"].ModelElement).TaggedValues).Text);
             var readAssociation = Assert.Single(readDiagram.AllElements.OfType<ConcreteUmlRelation>());
             Assert.Same(classes["Order"], readAssociation.FromItem);

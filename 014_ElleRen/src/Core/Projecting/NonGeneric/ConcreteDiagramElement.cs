@@ -2255,7 +2255,7 @@ namespace ElleRen.Core.Projecting
             SetDetailsFromXElement(reader, elem);
         }
 
-        /// <summary>Writes the element's id, bounds, rotation, order and display settings as attributes.</summary>
+        /// <summary>Writes the element's id, bounds, rotation, order, docking, anchors and display settings as attributes.</summary>
         public virtual bool SaveLayoutAttributes(XmlTextWriter xw)
         {
             xw.WriteAttributeString("iid", Iid);
@@ -2267,6 +2267,10 @@ namespace ElleRen.Core.Projecting
                 xw.WriteAttributeString("container", Container.Iid);
             if (IsPositionLocked)
                 xw.WriteAttributeString("locked", "true");
+            if (DockStyle != ElementDockStyle.None)
+                xw.WriteAttributeString("dock", DockStyle.ToString());
+            if (AnchorStyle != (ElementAnchorStyles.Top | ElementAnchorStyles.Left))
+                xw.WriteAttributeString("anchor", AnchorStyle.ToString());
             WriteFlag(xw, "show-name", ShowName);
             WriteFlag(xw, "show-stereotypes", ShowStereotypes);
             WriteFlag(xw, "show-fields", ShowFields);
@@ -2309,6 +2313,8 @@ namespace ElleRen.Core.Projecting
             if (order != null)
                 OrderIndex = int.Parse(order, CultureInfo.InvariantCulture);
             IsPositionLocked = (string)elem.Attribute("locked") == "true";
+            DockStyle = Enum.TryParse((string)elem.Attribute("dock"), out ElementDockStyle dock) ? dock : ElementDockStyle.None;
+            AnchorStyle = Enum.TryParse((string)elem.Attribute("anchor"), out ElementAnchorStyles anchor) ? anchor : ElementAnchorStyles.Top | ElementAnchorStyles.Left;
             ShowName = ReadFlag(elem, "show-name");
             ShowStereotypes = ReadFlag(elem, "show-stereotypes");
             ShowFields = ReadFlag(elem, "show-fields");
