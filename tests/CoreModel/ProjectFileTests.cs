@@ -129,6 +129,39 @@ namespace Tests.CoreModel
         }
 
         /// <summary>
+        /// The diagrams of a draw.io file are added to the project undoably: their elements are
+        /// saved with the project, undo takes them out of the project and redo puts them back. The
+        /// folder of a BPMN import leaves the project with its elements on undo.
+        /// </summary>
+        [Fact]
+        public void ImportedDrawioDiagramsAreSavedAndImportsAreUndoneWithTheirElements()
+        {
+            var (project, folder, _) = NewProject();
+            string file = Path.Combine(Path.GetTempPath(), "import-" + System.Guid.NewGuid() + ".drawio");
+            File.WriteAllText(file, "<mxGraphModel><root><mxCell id='0'/><mxCell id='1' parent='0'/>"
+                + "<mxCell id='a' value='Order' vertex='1' parent='1'><mxGeometry x='10' y='10' width='80' height='40'/></mxCell>"
+                + "<mxCell id='b' value='Ship' vertex='1' parent='1'><mxGeometry x='10' y='100' width='80' height='40'/></mxCell>"
+                + "<mxCell id='e' edge='1' source='a' target='b' parent='1'/></root></mxGraphModel>");
+            var drawio = new ElleRen.Core.Importing.Drawio.DrawioImporter(project, folder).Import(file);
+            File.WriteAllText(file, "<definitions xmlns='http://www.omg.org/spec/BPMN/20100524/MODEL' name='Orders'><process id='p'>"
+                + "<task id='t' name='Pack'/></process></definitions>");
+            var bpmn = new ElleRen.Core.Xmi.Bpmn.BpmnImporter(project).ImportFile(file);
+            File.Delete(file);
+            var imported = project.GetAllModelElementsInProject().Where(x => x.Name == "Order" || x.Name == "Ship" || x.Name == "Pack").ToList();
+            project.Execute(new AddNewDiagramCommand(folder, drawio.Single(), false));
+            project.Execute(new AddFolderCommand(project, bpmn.Single()));
+
+            var readDiagram = SaveAndOpen(project).GetAllDiagrams().Single(x => x is ElleRen.Core.Diagrams.Other.FlowchartDiagram);
+            Assert.Equal(3, readDiagram.AllElements.Count);
+            project.Undo();
+            project.Undo();
+            Assert.Empty(project.GetAllModelElementsInProject().Intersect(imported));
+            project.Redo();
+            project.Redo();
+            Assert.Equal(3, project.GetAllModelElementsInProject().Intersect(imported).Count());
+        }
+
+        /// <summary>
         /// A graphic dropped on a diagram stands as a custom shape; the project file keeps its
         /// graphic. The position check puts an element lying off the canvas back on it and leaves
         /// the others where they are.

@@ -31,6 +31,7 @@ namespace ElleRen.Core.Commands
 
 		private readonly bool registerElements;
 		private readonly List<IModelElement> registeredElements = new List<IModelElement>();
+		private readonly List<IModelElement> addedElements = new List<IModelElement>();
 		private bool initialized;
 
 		public AddNewDiagramCommand(Folder folder, Diagram newDiagram, bool registerElements)
@@ -47,8 +48,14 @@ namespace ElleRen.Core.Commands
 			// Initialization runs only on first execution; Redo re-adds the same already
 			// initialized diagram without repeating it.
 			if (!initialized)
+			{
 				NewDiagram.InitializationAfterCreation();
+				// model elements made for the diagram (imported, generated) that stand in no repository
+				// stand at the project's top, as a created element does, so they are saved and undone with it
+				addedElements.AddRange(NewDiagram.AllElements.Select(x => x.ModelElement).Where(x => x != null && x.Repository == null && !Project.Elements.Contains(x)).Distinct());
+			}
 			initialized = true;
+			addedElements.ForEach(Project.AddElement);
 			if (registerElements)
 			{
 				List<IModelElement> known = Project.GetAllModelElementsInProject();
@@ -62,6 +69,7 @@ namespace ElleRen.Core.Commands
 		public override void Undo()
 		{
 			registeredElements.ForEach(Project.UnregisterModelElement);
+			addedElements.ForEach(Project.RemoveElement);
 			Project.RemoveDiagram(NewDiagram);
 		}
 
