@@ -129,6 +129,30 @@ namespace Tests.CoreModel
         }
 
         /// <summary>
+        /// A terminate node and a signal sending, drawn by their tools or made by the element type
+        /// that the element tables name, open as the kind they were drawn as.
+        /// </summary>
+        [Fact]
+        public void ElementsWhoseKindsShareATypeNameOpenAsTheirKind()
+        {
+            var (project, _, diagram) = NewProject();
+            var elements = new IModelElement[]
+            {
+                new UmlTerminateNode(project, "byTool"), new UmlTerminatePseudoState(project, "byTable"),
+                new UmlSignalSending(project, "sendByTool"), new UmlSendSignalAction(project, "sendByTable")
+            };
+            foreach (var element in elements)
+                project.Execute(new CreateCommand(element.CreateDiagramElement(), diagram, ElementProjectVisibility.Project));
+
+            var read = SaveAndOpen(project).GetAllDiagrams().Single().AllElements.ToDictionary(x => x.ModelElement.Name);
+            Assert.IsType<UmlTerminateNode>(read["byTool"].ModelElement);
+            Assert.IsType<ConcreteUmlTerminateNode>(read["byTool"]);
+            Assert.IsType<ConcreteUmlTerminateNode>(read["byTable"]);
+            Assert.IsType<ConcreteUmlSignalSending>(read["sendByTool"]);
+            Assert.IsType<ConcreteUmlSignalSending>(read["sendByTable"]);
+        }
+
+        /// <summary>
         /// The diagrams of a draw.io file are added to the project undoably: their elements are
         /// saved with the project, undo takes them out of the project and redo puts them back. The
         /// folder of a BPMN import leaves the project with its elements on undo.

@@ -281,8 +281,9 @@ namespace ElleRen.Core.ProjectXml
                     string name;
                     try { sample = (ModelElement)FormatterServices.GetUninitializedObject(type); name = sample.TypeName; }
                     catch (Exception) { continue; } // a class with no type name of its own (a placeholder) is never written
-                    // a null object (the text placeholders) shares its type name with the element it stands for
-                    if (name != null && !sample.IsNullObject && !types.ContainsKey(name)) types.Add(name, type);
+                    // a null object (the text placeholders) shares its type name with the element it stands for;
+                    // a class that the element tables name for another (a subclass of it) yields to that class
+                    if (name != null && !sample.IsNullObject && (!types.TryGetValue(name, out Type known) || known.IsSubclassOf(type))) types[name] = type;
                 }
                 elementTypes = types;
             }

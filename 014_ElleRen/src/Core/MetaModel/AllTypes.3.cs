@@ -456,7 +456,7 @@ public static partial class AllTypes
         map.Add(typeof(DiagramItems.Uml.UmlRemoveVariableAction), [typeof(DiagramItems.UmlObjects.ConcreteUmlAction)]);
         map.Add(typeof(DiagramItems.Uml.UmlReplyAction), [typeof(DiagramItems.UmlObjects.ConcreteUmlAction)]);
         map.Add(typeof(DiagramItems.Uml.UmlSendObjectAction), [typeof(DiagramItems.UmlObjects.ConcreteUmlAction)]);
-        map.Add(typeof(DiagramItems.Uml.UmlSendSignalAction), [typeof(DiagramItems.Uml.ConcreteUmlSendSignalAction)]);
+        map.Add(typeof(DiagramItems.Uml.UmlSendSignalAction), [typeof(DiagramItems.UmlObjects.ConcreteUmlSignalSending)]);
         map.Add(typeof(DiagramItems.Uml.UmlStartClassifierBehaviorAction), [typeof(DiagramItems.UmlObjects.ConcreteUmlAction)]);
         map.Add(typeof(DiagramItems.Uml.UmlStartObjectBehaviorAction), [typeof(DiagramItems.UmlObjects.ConcreteUmlAction)]);
         map.Add(typeof(DiagramItems.Uml.UmlTestIdentityAction), [typeof(DiagramItems.UmlObjects.ConcreteUmlAction)]);
@@ -616,7 +616,7 @@ public static partial class AllTypes
         map.Add(typeof(DiagramItems.Uml.UmlSystemBoundary), [typeof(DiagramItems.UmlObjects.ConcreteUmlSystemBoundary)]);
         map.Add(typeof(DiagramItems.Uml.UmlTemplateBinding), [typeof(DiagramItems.Uml.ConcreteUmlTemplateBinding)]);
         map.Add(typeof(DiagramItems.UmlObjects.UmlTemplateParameter), []);
-        map.Add(typeof(DiagramItems.Uml.UmlTerminatePseudoState), [typeof(DiagramItems.Uml.ConcreteUmlTerminatePseudoState)]);
+        map.Add(typeof(DiagramItems.Uml.UmlTerminatePseudoState), [typeof(DiagramItems.UmlObjects.ConcreteUmlTerminateNode)]);
         map.Add(typeof(DiagramItems.Uml.UmlTimeConstraint), [typeof(DiagramItems.Uml.ConcreteUmlTimeConstraint)]);
         map.Add(typeof(DiagramItems.Uml.UmlTimeEvent), [typeof(Projecting.IConcreteDiagramElement)]);
         map.Add(typeof(DiagramItems.Uml.UmlTimeObservation), [typeof(Projecting.IConcreteDiagramElement)]);

@@ -646,12 +646,11 @@ namespace ElleRen.Core.DiagramItems.Uml;
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
     }
 
+    /// <summary>The send signal action that the element tables name: the signal sending of the activity diagrams (saved and drawn as one).</summary>
     [Serializable]
-    public class UmlSendSignalAction : ModelElement<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlSendSignalAction>
+    public class UmlSendSignalAction : global::ElleRen.Core.DiagramItems.UmlObjects.UmlSignalSending
     {
         public const string ElementTypeName = "signal-sending";
-
-        public override string TypeName => ElementTypeName;
 
         protected UmlSendSignalAction() { }
 
@@ -661,24 +660,6 @@ namespace ElleRen.Core.DiagramItems.Uml;
 
         /// <summary>The signal that the action sends.</summary>
         public UmlSignal Signal { get; set; }
-
-        public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlSendSignalAction CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlSendSignalAction(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
-    }
-
-    [Serializable]
-    public class ConcreteUmlSendSignalAction : ConcreteEntity<global::ElleRen.Core.DiagramItems.Uml.UmlSendSignalAction>
-    {
-        protected ConcreteUmlSendSignalAction() { }
-
-        public ConcreteUmlSendSignalAction(global::ElleRen.Core.DiagramItems.Uml.UmlSendSignalAction item) : base(item) { }
-
-        public ConcreteUmlSendSignalAction(global::ElleRen.Core.DiagramItems.Uml.UmlSendSignalAction item, RectangleF bounds) : base(item, bounds) { }
-
-        public override void SaveDetails(SimXmlWriter sxw) { }
     }
 
     [Serializable]
@@ -2289,36 +2270,17 @@ namespace ElleRen.Core.DiagramItems.Uml;
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
 
+    /// <summary>The terminate pseudo state that the element tables name: the terminate node of the state machines (saved and drawn as one).</summary>
     [Serializable]
-    public class UmlTerminatePseudoState : ModelElement<global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlTerminatePseudoState>
+    public class UmlTerminatePseudoState : UmlTerminateNode
     {
         public const string ElementTypeName = "terminate-node";
-
-        public override string TypeName => ElementTypeName;
 
         protected UmlTerminatePseudoState() { }
 
         public UmlTerminatePseudoState(Project project, string name) : base(project, name) { }
 
         public UmlTerminatePseudoState(Project project, string name, string id) : base(project, name, id) { }
-
-        public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlTerminatePseudoState CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlTerminatePseudoState(this, bounds);
-
-        public override void SaveDetail(XmlTextWriter xw) { }
-
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
-    }
-
-    [Serializable]
-    public class ConcreteUmlTerminatePseudoState : ConcreteEntity<global::ElleRen.Core.DiagramItems.Uml.UmlTerminatePseudoState>
-    {
-        protected ConcreteUmlTerminatePseudoState() { }
-
-        public ConcreteUmlTerminatePseudoState(global::ElleRen.Core.DiagramItems.Uml.UmlTerminatePseudoState item) : base(item) { }
-
-        public ConcreteUmlTerminatePseudoState(global::ElleRen.Core.DiagramItems.Uml.UmlTerminatePseudoState item, RectangleF bounds) : base(item, bounds) { }
-
-        public override void SaveDetails(SimXmlWriter sxw) { }
     }
 
     [Serializable]
