@@ -36,7 +36,7 @@ namespace Tests.CoreModel
         /// <summary>
         /// A project written by the program's writer and opened by its reader keeps its folder, the
         /// diagram in it, the classes with their bounds, docking, anchors and custom id, and the
-        /// association between them.
+        /// association between them, on the diagram and in the model; a CRC card opens with its class.
         /// </summary>
         [Fact]
         public void ProjectSavedAndOpenedKeepsFoldersDiagramsElementsAndTheirProperties()
@@ -48,8 +48,10 @@ namespace Tests.CoreModel
             line.DockStyle = ElementDockStyle.Top;
             line.AnchorStyle = ElementAnchorStyles.Right | ElementAnchorStyles.Bottom;
             ((ModelElement)order.ModelElement).AddTaggedValue(new TaggedValue("author", TaggedValueType.Text, "Ann"));
-            var association = new ConcreteUmlRelation(new UmlAssociation(project, "lines")) { FromItem = order, ToItem = line };
+            var association = new ConcreteUmlRelation(new UmlAssociation(project, "lines") { FromItem = order.ModelElement, ToItem = line.ModelElement }) { FromItem = order, ToItem = line };
             project.Execute(new CreateCommand(association, diagram, ElementProjectVisibility.Project));
+            var card = new ElleRen.Core.DiagramItems.Crc.CrcCard(project, "Payment").CreateDiagramElement(new RectangleF(10, 300, 120, 80));
+            project.Execute(new CreateCommand(card, diagram, ElementProjectVisibility.Project));
 
             string path = Path.Combine(Path.GetTempPath(), "project-" + System.Guid.NewGuid() + ".simp");
             new SimXmlWriter(project, ImageSaveType.EmbedImage).Save(path);
@@ -70,6 +72,8 @@ namespace Tests.CoreModel
             var readAssociation = Assert.Single(readDiagram.AllElements.OfType<ConcreteUmlRelation>());
             Assert.Same(classes["Order"], readAssociation.FromItem);
             Assert.Same(classes["OrderLine"], readAssociation.ToItem);
+            Assert.Same(classes["Order"].ModelElement, ((UmlAssociation)readAssociation.ModelElement).FromItem);
+            Assert.Equal("Payment", readDiagram.AllElements.OfType<ElleRen.Core.DiagramItems.Crc.ConcreteCrcCard>().Single().ModelElement.Name);
         }
 
         /// <summary>

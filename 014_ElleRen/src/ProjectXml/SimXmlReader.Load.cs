@@ -135,7 +135,9 @@ namespace ElleRen.Core.ProjectXml
             foreach (XElement template in root.Element("document-templates")?.Elements("document") ?? Enumerable.Empty<XElement>())
                 Project.Templates.Add(SimDocument.LoadFromXml(template, Project));
 
-            // References between elements, and from diagrams to elements, are bound once all exist.
+            // References between elements (a relationship's ends ...), and from diagrams to elements,
+            // are bound once all exist.
+            Project.BindEntities();
             foreach (Diagram diagram in Project.GetAllDiagrams())
                 diagram.BindReferences();
             foreach (Folder folder in Project.GetAllFolders())

@@ -280,6 +280,13 @@ namespace ElleRen.Core.DiagramItems.Crc
             }
         }
 
+        /// <summary>The card's class and collaborators, read by their ids, are bound when the project binds its elements.</summary>
+        public override void ReplacePlaceholders()
+        {
+            base.ReplacePlaceholders();
+            BindEntities(Project);
+        }
+
         /// <summary>
         /// Binds the entities.
         /// </summary>
