@@ -35,8 +35,9 @@ namespace Tests.CoreModel
 
         /// <summary>
         /// A project written by the program's writer and opened by its reader keeps its folder, the
-        /// diagram in it, the classes with their bounds, docking, anchors and custom id, and the
-        /// association between them, on the diagram and in the model; a CRC card opens with its class.
+        /// diagram in it, the classes with their bounds, docking, anchors, custom id, tagged value and
+        /// stereotype, and the association between them, on the diagram and in the model; a CRC card
+        /// opens with its class.
         /// </summary>
         [Fact]
         public void ProjectSavedAndOpenedKeepsFoldersDiagramsElementsAndTheirProperties()
@@ -48,6 +49,7 @@ namespace Tests.CoreModel
             line.DockStyle = ElementDockStyle.Top;
             line.AnchorStyle = ElementAnchorStyles.Right | ElementAnchorStyles.Bottom;
             ((ModelElement)order.ModelElement).AddTaggedValue(new TaggedValue("author", TaggedValueType.Text, "Ann"));
+            ((ModelElement)order.ModelElement).AddStereotype(new ElleRen.Core.Projecting.Stereotypes.Stereotype("entity"));
             var association = new ConcreteUmlRelation(new UmlAssociation(project, "lines") { FromItem = order.ModelElement, ToItem = line.ModelElement }) { FromItem = order, ToItem = line };
             project.Execute(new CreateCommand(association, diagram, ElementProjectVisibility.Project));
             var card = new ElleRen.Core.DiagramItems.Crc.CrcCard(project, "Payment").CreateDiagramElement(new RectangleF(10, 300, 120, 80));
@@ -69,6 +71,7 @@ namespace Tests.CoreModel
             Assert.Equal(ElementAnchorStyles.Right | ElementAnchorStyles.Bottom, classes["OrderLine"].AnchorStyle);
             Assert.Equal(ElementDockStyle.None, classes["Order"].DockStyle);
             Assert.Equal("Ann", Assert.Single(((ModelElement)classes["Order"].ModelElement).TaggedValues).Text);
+            Assert.Equal("entity", Assert.Single(((ModelElement)classes["Order"].ModelElement).Stereotypes).Name);
             var readAssociation = Assert.Single(readDiagram.AllElements.OfType<ConcreteUmlRelation>());
             Assert.Same(classes["Order"], readAssociation.FromItem);
             Assert.Same(classes["OrderLine"], readAssociation.ToItem);
@@ -78,7 +81,7 @@ namespace Tests.CoreModel
 
         /// <summary>
         /// An element nested in a container (a class in a package) is in that container again when
-        /// the project is opened.
+        /// the project is opened, and its model element is owned by the container's again.
         /// </summary>
         [Fact]
         public void NestedElementIsInItsContainerAgainWhenTheProjectIsOpened()
@@ -86,7 +89,8 @@ namespace Tests.CoreModel
             var (project, _, diagram) = NewProject();
             var package = new ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlPackage(new ElleRen.Core.DiagramItems.Uml.UmlPackage(project, "Sales")) { Bounds = new RectangleF(0, 0, 400, 300) };
             project.Execute(new CreateCommand(package, diagram, ElementProjectVisibility.Project));
-            AddClass(project, diagram, "Order", new RectangleF(20, 40, 120, 80)).Container = package;
+            var order = AddClass(project, diagram, "Order", new RectangleF(20, 40, 120, 80));
+            project.Execute(new AddToContainerCommand(new System.Collections.Generic.List<IConcreteDiagramElement> { order }, package));
 
             string path = Path.Combine(Path.GetTempPath(), "project-" + System.Guid.NewGuid() + ".simp");
             new SimXmlWriter(project, ImageSaveType.EmbedImage).Save(path);
@@ -95,6 +99,7 @@ namespace Tests.CoreModel
 
             var readClass = Assert.Single(Assert.Single(Assert.Single(read.Folders).Diagrams).AllElements.OfType<ConcreteUmlClass>());
             Assert.Equal("Sales", Assert.IsType<ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlPackage>(readClass.Container).ModelElement.Name);
+            Assert.Same(readClass.Container.ModelElement, readClass.ModelElement.Owner);
         }
 
         private static Project SaveAndOpen(Project project)

@@ -480,7 +480,13 @@ namespace ElleRen.Core.Projecting
         public virtual void RemoveReferences() { }
         public virtual void RegisterReferences() { }
         public virtual void UnregisterReferences() { }
-        public virtual void ReplacePlaceholders() { }
+        /// <summary>Binds what was read by id once the project's elements are all read: here, the element's owner.</summary>
+        public virtual void ReplacePlaceholders()
+        {
+            if (!(Owner is DiagramItems.Placeholders.Placeholder owner)) return;
+            Owner = null;
+            Project?.GetModelElementById(owner.Uid, false)?.AddOwnedItem(this);
+        }
         public virtual void BindStereotypeInstances() { }
 
         public bool IsIdentifyingReference(IIdentifiableProjectItem item)
@@ -1328,6 +1334,10 @@ namespace ElleRen.Core.Projecting
             HyperLink = (string)elem.Attribute("hyperlink");
             UniqueInstanceId = (string)elem.Attribute("instance-id") ?? UniqueInstanceId;
             Base.ExternalReferenceProjectId = (string)elem.Attribute("external-project");
+            // the owner stands in by its id until ReplacePlaceholders finds it
+            if (elem.Attribute("owner") != null) Owner = new DiagramItems.Placeholders.Placeholder((string)elem.Attribute("owner"));
+            foreach (XElement stereotype in elem.Elements("stereotype").Where(x => x.Value.Length > 0))
+                AddStereotype(new Stereotypes.Stereotype(stereotype.Value));
                         foreach (XElement tv in elem.Elements("tagged-value"))
             {
                 Enum.TryParse((string)tv.Attribute("type"), out TaggedValueType type);
