@@ -163,8 +163,8 @@ namespace Tests.CoreModel
 
         /// <summary>
         /// The diagrams of a draw.io file are added to the project undoably: their elements are
-        /// saved with the project, undo takes them out of the project and redo puts them back. The
-        /// folder of a BPMN import leaves the project with its elements on undo.
+        /// saved with the project (a flow with its ends), undo takes them out of the project and redo
+        /// puts them back. The folder of a BPMN import leaves the project with its elements on undo.
         /// </summary>
         [Fact]
         public void ImportedDrawioDiagramsAreSavedAndImportsAreUndoneWithTheirElements()
@@ -186,6 +186,9 @@ namespace Tests.CoreModel
 
             var readDiagram = SaveAndOpen(project).GetAllDiagrams().Single(x => x is ElleRen.Core.Diagrams.Other.FlowchartDiagram);
             Assert.Equal(3, readDiagram.AllElements.Count);
+            var flow = readDiagram.AllElements.Select(x => x.ModelElement).OfType<ElleRen.Core.DiagramItems.Flowchart.Flow>().Single();
+            Assert.Equal("Order", flow.FromItem.Name);
+            Assert.Equal("Ship", flow.ToItem.Name);
             project.Undo();
             project.Undo();
             Assert.Empty(project.GetAllModelElementsInProject().Intersect(imported));

@@ -345,7 +345,18 @@ namespace ElleRen.Core.DiagramItems
         }
 
         /// <summary>
-        /// A relation reads no details of its own: its ends are read by its diagram element. The
+        /// The ends go with the element's attributes by their ids (ModelElement.LoadItem reads them);
+        /// ReplacePlaceholders binds them once the project is read.
+        /// </summary>
+        public override void SaveItemAttributes(System.Xml.XmlTextWriter xw)
+        {
+            base.SaveItemAttributes(xw);
+            if (!string.IsNullOrEmpty(fromItemId)) xw.WriteAttributeString("from", fromItemId);
+            if (!string.IsNullOrEmpty(toItemId)) xw.WriteAttributeString("to", toItemId);
+        }
+
+        /// <summary>
+        /// A relation reads no details of its own: its ends are read with its attributes. The
         /// relations that write details read them after calling this.
         /// </summary>
         public override void SetDetailsFromXElement(ElleRen.Core.ProjectXml.SimXmlReader reader, System.Xml.Linq.XElement elem)

@@ -1336,6 +1336,11 @@ namespace ElleRen.Core.Projecting
             Base.ExternalReferenceProjectId = (string)elem.Attribute("external-project");
             // the owner stands in by its id until ReplacePlaceholders finds it
             if (elem.Attribute("owner") != null) Owner = new DiagramItems.Placeholders.Placeholder((string)elem.Attribute("owner"));
+            if (this is AbstractRelation relation)
+            {
+                relation.FromItemId = (string)elem.Attribute("from");
+                relation.ToItemId = (string)elem.Attribute("to");
+            }
             foreach (XElement stereotype in elem.Elements("stereotype").Where(x => x.Value.Length > 0))
                 AddStereotype(new Stereotypes.Stereotype(stereotype.Value));
                         foreach (XElement tv in elem.Elements("tagged-value"))
