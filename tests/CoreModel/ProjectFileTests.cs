@@ -35,8 +35,8 @@ namespace Tests.CoreModel
 
         /// <summary>
         /// A project written by the program's writer and opened by its reader keeps its folder, the
-        /// diagram in it, the classes with their bounds, docking, anchors, custom id, tagged value and
-        /// stereotype, and the association between them, on the diagram and in the model; a CRC card
+        /// diagram in it, the classes with their bounds, docking, anchors, custom id, tagged value,
+        /// stereotype and documentation, and the association between them, on the diagram and in the model; a CRC card
         /// opens with its class.
         /// </summary>
         [Fact]
@@ -50,6 +50,7 @@ namespace Tests.CoreModel
             line.AnchorStyle = ElementAnchorStyles.Right | ElementAnchorStyles.Bottom;
             ((ModelElement)order.ModelElement).AddTaggedValue(new TaggedValue("author", TaggedValueType.Text, "Ann"));
             ((ModelElement)order.ModelElement).AddStereotype(new ElleRen.Core.Projecting.Stereotypes.Stereotype("entity"));
+            ItemDocumentation.SetMainDocumentation(order.ModelElement, new GarreTix.Common.TextRendering.FormattedText("Placed by a customer"));
             var association = new ConcreteUmlRelation(new UmlAssociation(project, "lines") { FromItem = order.ModelElement, ToItem = line.ModelElement }) { FromItem = order, ToItem = line };
             project.Execute(new CreateCommand(association, diagram, ElementProjectVisibility.Project));
             var card = new ElleRen.Core.DiagramItems.Crc.CrcCard(project, "Payment").CreateDiagramElement(new RectangleF(10, 300, 120, 80));
@@ -72,6 +73,7 @@ namespace Tests.CoreModel
             Assert.Equal(ElementDockStyle.None, classes["Order"].DockStyle);
             Assert.Equal("Ann", Assert.Single(((ModelElement)classes["Order"].ModelElement).TaggedValues).Text);
             Assert.Equal("entity", Assert.Single(((ModelElement)classes["Order"].ModelElement).Stereotypes).Name);
+            Assert.Equal("Placed by a customer", ItemDocumentation.GetWholeDocumentationText(classes["Order"].ModelElement, false).Trim());
             var readAssociation = Assert.Single(readDiagram.AllElements.OfType<ConcreteUmlRelation>());
             Assert.Same(classes["Order"], readAssociation.FromItem);
             Assert.Same(classes["OrderLine"], readAssociation.ToItem);

@@ -1296,6 +1296,7 @@ namespace ElleRen.Core.Projecting
             SaveItemAttributes(xw);
             // the details write attributes of the item too, which must come before any child element
             if (withDetails) SaveDetail(xw);
+            ItemDocumentation.SaveDocumentations(xw, Documentations);
             foreach (Stereotypes.Stereotype stereotype in Stereotypes) xw.WriteElementString("stereotype", stereotype?.Name);
             foreach (TaggedValue taggedValue in taggedValues)
             {
@@ -1341,6 +1342,7 @@ namespace ElleRen.Core.Projecting
                 relation.FromItemId = (string)elem.Attribute("from");
                 relation.ToItemId = (string)elem.Attribute("to");
             }
+            Documentations.Set(ItemDocumentation.LoadDocumentations(elem), false);
             foreach (XElement stereotype in elem.Elements("stereotype").Where(x => x.Value.Length > 0))
                 AddStereotype(new Stereotypes.Stereotype(stereotype.Value));
                         foreach (XElement tv in elem.Elements("tagged-value"))
