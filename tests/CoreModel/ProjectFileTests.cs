@@ -35,9 +35,9 @@ namespace Tests.CoreModel
 
         /// <summary>
         /// A project written by the program's writer and opened by its reader keeps its folder, the
-        /// diagram in it, the classes with their bounds, docking, anchors, custom id, tagged value,
-        /// stereotype and documentation, and the association between them, on the diagram and in the model; a CRC card
-        /// opens with its class.
+        /// diagram in it, the classes with their bounds, own style, docking, anchors, custom id,
+        /// tagged value, stereotype and documentation, and the association between them, on the
+        /// diagram and in the model; a CRC card opens with its class.
         /// </summary>
         [Fact]
         public void ProjectSavedAndOpenedKeepsFoldersDiagramsElementsAndTheirProperties()
@@ -46,6 +46,7 @@ namespace Tests.CoreModel
             var order = AddClass(project, diagram, "Order", new RectangleF(10, 20, 120, 80));
             var line = AddClass(project, diagram, "OrderLine", new RectangleF(300, 20, 120, 80));
             order.ModelElement.CustomID = "C1";
+            line.Style = new ItemStyle(line.Style) { TextStyle = new TextStyle(line.Style.TextStyle) { Font = new Font(line.Style.TextStyle.Font.FontFamily, 22) } };
             line.DockStyle = ElementDockStyle.Top;
             line.AnchorStyle = ElementAnchorStyles.Right | ElementAnchorStyles.Bottom;
             ((ModelElement)order.ModelElement).AddTaggedValue(new TaggedValue("author", TaggedValueType.Text, "Ann"));
@@ -71,6 +72,8 @@ namespace Tests.CoreModel
             Assert.Equal(ElementDockStyle.Top, classes["OrderLine"].DockStyle);
             Assert.Equal(ElementAnchorStyles.Right | ElementAnchorStyles.Bottom, classes["OrderLine"].AnchorStyle);
             Assert.Equal(ElementDockStyle.None, classes["Order"].DockStyle);
+            Assert.Equal(22, classes["OrderLine"].Style.TextStyle.Font.Size);
+            Assert.True(classes["Order"].HasDefaultStyle);
             Assert.Equal("Ann", Assert.Single(((ModelElement)classes["Order"].ModelElement).TaggedValues).Text);
             Assert.Equal("entity", Assert.Single(((ModelElement)classes["Order"].ModelElement).Stereotypes).Name);
             Assert.Equal("Placed by a customer", ItemDocumentation.GetWholeDocumentationText(classes["Order"].ModelElement, false).Trim());

@@ -2280,10 +2280,11 @@ namespace ElleRen.Core.Projecting
             return true;
         }
 
-        /// <summary>Writes the layout data: the labels' places and what the element kind adds.</summary>
+        /// <summary>Writes the layout data: the labels' places and what the element kind adds; then the element's own style.</summary>
         public virtual bool SaveLayout(XmlTextWriter xw)
         {
             SaveLayoutData(xw);
+            style?.Save(xw);
             return true;
         }
 
@@ -2320,6 +2321,7 @@ namespace ElleRen.Core.Projecting
             ShowFields = ReadFlag(elem, "show-fields");
             ShowTaggedValues = ReadFlag(elem, "show-tagged-values");
             StyleClass = (string)elem.Attribute("style-class");
+            style = elem.Element("style-definition") == null ? null : ItemStyle.FromXElement(elem.Element("style-definition"), "Custom");
             LoadLayoutData(elem);
             InvalidateLayout();
         }
