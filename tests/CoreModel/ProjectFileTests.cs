@@ -35,7 +35,7 @@ namespace Tests.CoreModel
 
         /// <summary>
         /// A project written by the program's writer and opened by its reader keeps its folder, the
-        /// diagram in it, the classes with their bounds, own style, docking, anchors, custom id,
+        /// diagram in it (locked), the classes with their bounds, own style, docking, anchors, custom id,
         /// tagged value, stereotype and documentation, and the association between them, on the
         /// diagram and in the model; a CRC card opens with its class.
         /// </summary>
@@ -56,6 +56,7 @@ namespace Tests.CoreModel
             project.Execute(new CreateCommand(association, diagram, ElementProjectVisibility.Project));
             var card = new ElleRen.Core.DiagramItems.Crc.CrcCard(project, "Payment").CreateDiagramElement(new RectangleF(10, 300, 120, 80));
             project.Execute(new CreateCommand(card, diagram, ElementProjectVisibility.Project));
+            project.Execute(new ElleRen.Core.Commands.PropertiesCommands.SetDiagramLockedCommand(diagram, true));
 
             string path = Path.Combine(Path.GetTempPath(), "project-" + System.Guid.NewGuid() + ".simp");
             new SimXmlWriter(project, ImageSaveType.EmbedImage).Save(path);
@@ -66,6 +67,7 @@ namespace Tests.CoreModel
             Assert.Equal("Orders", readFolder.Name);
             var readDiagram = Assert.IsType<UmlClassDiagram>(Assert.Single(readFolder.Diagrams));
             Assert.Equal("Main", readDiagram.Name);
+            Assert.True(readDiagram.Locked);
             var classes = readDiagram.AllElements.OfType<ConcreteUmlClass>().ToDictionary(x => x.ModelElement.Name);
             Assert.Equal(new RectangleF(10, 20, 120, 80), classes["Order"].Bounds);
             Assert.Equal("C1", classes["Order"].ModelElement.CustomID);

@@ -296,7 +296,7 @@ namespace ElleRen.Core.Projecting
         protected virtual void LoadOtherDataAfter(XElement elem) { }
 
         /// <summary>
-        /// Writes the diagram: its kind, id, name and size, then each layer with its elements'
+        /// Writes the diagram: its kind, id, name, size and lock, then each layer with its elements'
         /// places, their details and the ids of their model elements.
         /// </summary>
         public void Save(SimXmlWriter sxw)
@@ -308,6 +308,7 @@ namespace ElleRen.Core.Projecting
             xw.WriteAttributeString("name", Name ?? "");
             xw.WriteAttributeString("size", Size.Width.ToString(CultureInfo.InvariantCulture) + ";" + Size.Height.ToString(CultureInfo.InvariantCulture) + ";" + Size.Unit.Symbol + ";" + Size.Type);
             SaveOtherAttributes(xw);
+            if (Locked) xw.WriteAttributeString("locked", "true");
             if (!string.IsNullOrEmpty(CreatedByTemplate)) xw.WriteAttributeString("created-by-template", CreatedByTemplate);
             ItemDocumentation.SaveDocumentations(xw, Documentations);
             SaveRepositoryElements(xw);
@@ -352,6 +353,7 @@ namespace ElleRen.Core.Projecting
             diagram.Documentations.Set(ItemDocumentation.LoadDocumentations(elem), false);
             if (elem.Element("documentation") != null) diagram.Documentation = (string)elem.Element("documentation");
             diagram.CreatedByTemplate = (string)elem.Attribute("created-by-template");
+            diagram.Locked = (string)elem.Attribute("locked") == "true";
             foreach (XElement field in elem.Element("active-fields")?.Elements("active-field") ?? Enumerable.Empty<XElement>())
                 diagram.ActiveFields.Add(new DiagramTemplates.ActiveField((string)field.Attribute("element"), (string)field.Attribute("field")));
             diagram.LoadOtherData(elem);
