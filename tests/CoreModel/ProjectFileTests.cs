@@ -34,15 +34,16 @@ namespace Tests.CoreModel
         }
 
         /// <summary>
-        /// A project written by the program's writer and opened by its reader keeps its folder, the
-        /// diagram in it (locked), the classes with their bounds, own style, docking, anchors, custom id,
-        /// tagged value, stereotype and documentation, and the association between them, on the
-        /// diagram and in the model; a CRC card opens with its class.
+        /// A project written by the program's writer and opened by its reader keeps its folder with
+        /// its resource item, the diagram in it (locked), the classes with their bounds, own style,
+        /// docking, anchors, custom id, tagged value, stereotype and documentation, and the
+        /// association between them, on the diagram and in the model; a CRC card opens with its class.
         /// </summary>
         [Fact]
         public void ProjectSavedAndOpenedKeepsFoldersDiagramsElementsAndTheirProperties()
         {
-            var (project, _, diagram) = NewProject();
+            var (project, folder, diagram) = NewProject();
+            project.Execute(new AddResourceItemCommand(folder, new ResourceItem(project, "Terms", "terms.pdf") { Type = ResourceType.File }));
             var order = AddClass(project, diagram, "Order", new RectangleF(10, 20, 120, 80));
             var line = AddClass(project, diagram, "OrderLine", new RectangleF(300, 20, 120, 80));
             order.ModelElement.CustomID = "C1";
@@ -65,6 +66,7 @@ namespace Tests.CoreModel
 
             var readFolder = Assert.Single(read.Folders);
             Assert.Equal("Orders", readFolder.Name);
+            Assert.Equal("terms.pdf", Assert.Single(readFolder.ResourceItems).ResourcePath);
             var readDiagram = Assert.IsType<UmlClassDiagram>(Assert.Single(readFolder.Diagrams));
             Assert.Equal("Main", readDiagram.Name);
             Assert.True(readDiagram.Locked);

@@ -213,6 +213,8 @@ namespace ElleRen.Core.ProjectXml
                 definition.ParentFolder = folder;
                 folder.MappingDefinitions.Add(definition);
             }
+            foreach (XElement resource in elem.Elements("resource-item"))
+                folder.AddResourceItem(ResourceItem.Load(Project, resource));
             // Diagrams show elements of any folder: they are read once every folder's elements are.
             foldersWithDiagrams.Add(new KeyValuePair<Folder, XElement>(folder, elem.Element("diagrams")));
             foreach (XElement nested in elem.Elements("model"))

@@ -344,7 +344,7 @@ namespace ElleRen.Core.Projecting
         }
 
         /// <summary>
-        /// Writes the folder with its elements, its diagrams and nested folders.
+        /// Writes the folder with its elements, its diagrams, resource items and nested folders.
         /// </summary>
         public void Save(ElleRen.Core.ProjectXml.SimXmlWriter sxw, bool withContent)
         {
@@ -367,6 +367,7 @@ namespace ElleRen.Core.Projecting
                 xw.WriteStartElement("diagrams");
                 foreach (Diagram diagram in diagrams) diagram.Save(sxw);
                 xw.WriteEndElement();
+                foreach (ResourceItem item in ResourceItems) item.Save(xw);
                 foreach (Folder folder in nestedFolders) folder.Save(sxw, true);
             }
             xw.WriteEndElement();

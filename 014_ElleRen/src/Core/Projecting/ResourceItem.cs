@@ -108,6 +108,31 @@ public class ResourceItem : IIdentifiableProjectItem, ElleRen.Core.ChangeTrackin
         return name;
     }
 
+    /// <summary>Writes the item as its folder's "resource-item".</summary>
+    public void Save(System.Xml.XmlTextWriter xw)
+    {
+        xw.WriteStartElement("resource-item");
+        xw.WriteAttributeString("id", Uid);
+        xw.WriteAttributeString("name", name ?? "");
+        xw.WriteAttributeString("path", resourcePath ?? "");
+        xw.WriteAttributeString("type", Type.ToString());
+        if (IsEmbedded) xw.WriteAttributeString("embedded", "true");
+        if (!string.IsNullOrEmpty(description)) xw.WriteAttributeString("description", description);
+        xw.WriteEndElement();
+    }
+
+    /// <summary>Reads an item that Save wrote.</summary>
+    public static ResourceItem Load(Project project, System.Xml.Linq.XElement elem)
+    {
+        return new ResourceItem(project, (string)elem.Attribute("name"), (string)elem.Attribute("path"))
+        {
+            Uid = (string)elem.Attribute("id") ?? Guid.NewGuid().ToString(),
+            Type = Enum.TryParse((string)elem.Attribute("type"), out ResourceType type) ? type : ResourceType.Unknown,
+            IsEmbedded = (string)elem.Attribute("embedded") == "true",
+            description = (string)elem.Attribute("description")
+        };
+    }
+
     /// <summary>The items beside the resource item in the project tree: those of its folder.</summary>
     public IList<IOrderableItem> GetSiblings()
     {
