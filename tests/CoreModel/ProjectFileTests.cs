@@ -90,7 +90,8 @@ namespace Tests.CoreModel
 
         /// <summary>
         /// An element nested in a container (a class in a package) is in that container again when
-        /// the project is opened, and its model element is owned by the container's again.
+        /// the project is opened, and its model element is owned by the container's again; the
+        /// container keeps its nested diagram and the diagram it is associated with.
         /// </summary>
         [Fact]
         public void NestedElementIsInItsContainerAgainWhenTheProjectIsOpened()
@@ -100,6 +101,8 @@ namespace Tests.CoreModel
             project.Execute(new CreateCommand(package, diagram, ElementProjectVisibility.Project));
             var order = AddClass(project, diagram, "Order", new RectangleF(20, 40, 120, 80));
             project.Execute(new AddToContainerCommand(new System.Collections.Generic.List<IConcreteDiagramElement> { order }, package));
+            project.Execute(new AddNestedDiagramCommand(project, new UmlClassDiagram(package.ModelElement) { Name = "Inside" }, package.ModelElement));
+            package.ModelElement.AddAssociatedDiagram(diagram);
 
             string path = Path.Combine(Path.GetTempPath(), "project-" + System.Guid.NewGuid() + ".simp");
             new SimXmlWriter(project, ImageSaveType.EmbedImage).Save(path);
@@ -109,6 +112,8 @@ namespace Tests.CoreModel
             var readClass = Assert.Single(Assert.Single(Assert.Single(read.Folders).Diagrams).AllElements.OfType<ConcreteUmlClass>());
             Assert.Equal("Sales", Assert.IsType<ElleRen.Core.DiagramItems.UmlObjects.ConcreteUmlPackage>(readClass.Container).ModelElement.Name);
             Assert.Same(readClass.Container.ModelElement, readClass.ModelElement.Owner);
+            Assert.Equal("Inside", Assert.Single(readClass.Container.ModelElement.NestedDiagrams).Name);
+            Assert.Equal("Main", Assert.Single(readClass.Container.ModelElement.AssociatedDiagrams).Name);
         }
 
         private static Project SaveAndOpen(Project project)

@@ -41,6 +41,7 @@ namespace ElleRen.Core.ProjectXml
         private static Dictionary<string, Type> elementTypes;
         private readonly GarreTixPath path;
         private readonly List<KeyValuePair<Folder, XElement>> foldersWithDiagrams = new List<KeyValuePair<Folder, XElement>>();
+        private readonly List<KeyValuePair<IModelElement, XElement>> elementsWithDiagrams = new List<KeyValuePair<IModelElement, XElement>>();
 
         public SimXmlReader(GarreTixPath path)
         {
@@ -112,15 +113,19 @@ namespace ElleRen.Core.ProjectXml
             foreach (KeyValuePair<Folder, XElement> pair in foldersWithDiagrams)
             {
                 foreach (XElement diagramElement in pair.Value?.Elements("diagram") ?? Enumerable.Empty<XElement>())
-                {
-                    // The elements that belong to the diagram alone are known before its layers show them.
-                    var ownElements = (diagramElement.Element("elements")?.Elements("item") ?? Enumerable.Empty<XElement>())
-                        .Select(item => LoadModelElement(this, Project, item)).Where(x => x != null).ToList();
-                    ownElements.ForEach(Project.RegisterModelElement);
-                    Diagram diagram = Diagram.FromXElement(pair.Key, diagramElement, this);
-                    if (diagram != null) pair.Key.AddDiagram(diagram);
-                    ownElements.ForEach(x => diagram?.AddElementToRepository(x));
-                }
+                    pair.Key.AddDiagram(LoadDiagram(pair.Key, diagramElement));
+            }
+            // The diagrams nested in elements (whose own elements may nest more), then the diagrams
+            // that elements are associated with.
+            for (int i = 0; i < elementsWithDiagrams.Count; i++)
+            {
+                foreach (XElement diagramElement in elementsWithDiagrams[i].Value.Element("diagrams")?.Elements("diagram") ?? Enumerable.Empty<XElement>())
+                    elementsWithDiagrams[i].Key.AddNestedDiagram(LoadDiagram(elementsWithDiagrams[i].Key, diagramElement));
+            }
+            foreach (KeyValuePair<IModelElement, XElement> pair in elementsWithDiagrams)
+            {
+                foreach (XElement diagram in pair.Value.Element("associated-diagrams")?.Elements("diagram") ?? Enumerable.Empty<XElement>())
+                    pair.Key.AddAssociatedDiagram(Project.GetDiagramById(GetValue(diagram.Attribute("id"))));
             }
 
             XElement management = root.Element("project-management");
@@ -144,6 +149,17 @@ namespace ElleRen.Core.ProjectXml
                 folder.MappingDefinitions.ForEach(x => x.BindReferences());
             Project.IsChanged = false;
             return Project;
+        }
+
+        /// <summary>A diagram of the folder or element; the elements that belong to the diagram alone are known before its layers show them.</summary>
+        private Diagram LoadDiagram(IDiagramOwner owner, XElement diagramElement)
+        {
+            var ownElements = (diagramElement.Element("elements")?.Elements("item") ?? Enumerable.Empty<XElement>())
+                .Select(item => LoadModelElement(this, Project, item)).Where(x => x != null).ToList();
+            ownElements.ForEach(Project.RegisterModelElement);
+            Diagram diagram = Diagram.FromXElement(owner, diagramElement, this);
+            ownElements.ForEach(x => diagram?.AddElementToRepository(x));
+            return diagram;
         }
 
         /// <summary>
@@ -234,6 +250,8 @@ namespace ElleRen.Core.ProjectXml
             element.Project = project;
             element.LoadItem(elem);
             element.SetDetailsFromXElement(reader, elem);
+            if (elem.Element("diagrams") != null || elem.Element("associated-diagrams") != null)
+                reader?.elementsWithDiagrams.Add(new KeyValuePair<IModelElement, XElement>(element, elem));
             return element;
         }
 

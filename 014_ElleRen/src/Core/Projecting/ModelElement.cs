@@ -1286,8 +1286,8 @@ namespace ElleRen.Core.Projecting
         #region Saving and loading
 
         /// <summary>
-        /// Writes the element: its type, id and name, then stereotypes, tagged values,
-        /// documentation and the details that the element's class writes (SaveDetail).
+        /// Writes the element: its type, id and name, the details that the element's class writes
+        /// (SaveDetail), documentation, nested and associated diagrams, stereotypes and tagged values.
         /// </summary>
         public void Save(XmlTextWriter xw, bool withDetails)
         {
@@ -1297,6 +1297,13 @@ namespace ElleRen.Core.Projecting
             // the details write attributes of the item too, which must come before any child element
             if (withDetails) SaveDetail(xw);
             ItemDocumentation.SaveDocumentations(xw, Documentations);
+            if (nestedDiagrams.Count > 0)
+            {
+                xw.WriteStartElement("diagrams");
+                foreach (Diagram diagram in nestedDiagrams) diagram.Save(ElleRen.Core.ProjectXml.SimXmlWriter.GetWriter(xw));
+                xw.WriteEndElement();
+            }
+            BaseField.SaveAssociatedDiagrams(xw, associatedDiagrams);
             foreach (Stereotypes.Stereotype stereotype in Stereotypes) xw.WriteElementString("stereotype", stereotype?.Name);
             foreach (TaggedValue taggedValue in taggedValues)
             {

@@ -508,6 +508,12 @@ public abstract class BaseField : IChangeNotifiable, IChangeTrackable, IProjectI
     /// <summary>The child elements that every field writes: its associated diagrams.</summary>
     protected void SaveCommonElements(XmlTextWriter xw)
     {
+        SaveAssociatedDiagrams(xw, associatedDiagrams);
+    }
+
+    /// <summary>The ids of the diagrams that a field or a model element is associated with; none writes nothing.</summary>
+    internal static void SaveAssociatedDiagrams(XmlTextWriter xw, ICollection<Diagram> associatedDiagrams)
+    {
         if (associatedDiagrams.Count == 0) return;
         xw.WriteStartElement("associated-diagrams");
         foreach (Diagram diagram in associatedDiagrams)
