@@ -71,7 +71,7 @@ namespace ElleRen.Core.ProjectXml
                 throw new InvalidFileFormatException("The file is no project file: " + path.Path);
             FileVersion = GetValue(root.Attribute("version"));
 
-            Project = new Project("");
+            Project = new Project("", ApplicationProfile.Default.DefaultCommonDataRepository);
             Project.Filename = path;
             Project.ProjectDirectory = Path.GetDirectoryName(path.Path);
             Project.ProjectResourceDirectory = Project.GetProjectResourceDirectory(path.Path);
@@ -102,6 +102,13 @@ namespace ElleRen.Core.ProjectXml
             XElement styleSet = root.Element("style-set");
             if (styleSet != null)
                 Project.StyleSet = StyleSet.FromXElement(styleSet);
+            // The type sets that the project uses, found by their file names among the common
+            // data's, and its custom types, before the elements that refer to them.
+            XElement types = root.Element("types");
+            foreach (XElement typeSet in types?.Element("type-sets")?.Elements("type-set") ?? Enumerable.Empty<XElement>())
+                Project.TypeManager.AddUsedTypeSet(Project.CommonDataRepository.TypeSets.FirstOrDefault(x => Path.GetFileName(x.FileName ?? "") == GetValue(typeSet.Attribute("file"))));
+            if (types?.Element("custom-types") != null)
+                Project.TypeManager.CustomTypes.LoadTypes(types.Element("custom-types"));
 
             foreach (XElement item in root.Element("items")?.Elements("item") ?? Enumerable.Empty<XElement>())
             {

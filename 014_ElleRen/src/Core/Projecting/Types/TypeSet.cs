@@ -139,6 +139,14 @@ public class TypeSet : IChangeNotifiable
     {
         XElement root = XDocument.Load(path.Path).Root;
         TypeSet typeSet = new TypeSet((string)root.Attribute("name")) { Uid = (string)root.Attribute("uid"), Language = (string)root.Attribute("language"), FileName = path.Path };
+        typeSet.LoadTypes(root);
+        return typeSet;
+    }
+
+    /// <summary>Adds the type parameters and types that SaveTypes wrote into the element (a project's custom types, too).</summary>
+    public void LoadTypes(XElement root)
+    {
+        TypeSet typeSet = this;
         foreach (XElement parameter in root.Elements("type-parameter"))
         {
             typeSet.TypeParameters.Add(new TypeParameter
@@ -155,7 +163,6 @@ public class TypeSet : IChangeNotifiable
             umlType.Id = (string)type.Attribute("id") ?? umlType.Id;
             typeSet.AddType(umlType);
         }
-        return typeSet;
     }
 
     /// <summary>Writes the set to the profile's type sets folder, as "ts-UID.xml".</summary>
