@@ -109,6 +109,8 @@ namespace ElleRen.Core.ProjectXml
                 Project.TypeManager.AddUsedTypeSet(Project.CommonDataRepository.TypeSets.FirstOrDefault(x => Path.GetFileName(x.FileName ?? "") == GetValue(typeSet.Attribute("file"))));
             if (types?.Element("custom-types") != null)
                 Project.TypeManager.CustomTypes.LoadTypes(types.Element("custom-types"));
+            foreach (XElement filter in root.Element("filters")?.Elements("custom-filter") ?? Enumerable.Empty<XElement>())
+                Project.Filters.Add(ElleRen.Core.Filters.CustomFilter.Load(filter));
 
             foreach (XElement item in root.Element("items")?.Elements("item") ?? Enumerable.Empty<XElement>())
             {
