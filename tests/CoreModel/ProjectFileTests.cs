@@ -127,8 +127,8 @@ namespace Tests.CoreModel
 
         /// <summary>
         /// A part keeps its element kind and its own type (both named "type" by the file) when the
-        /// project is opened, which keeps its custom types, its filters and the common data whose
-        /// type sets it uses; a connector that stands in a group with its ends is joined to them again.
+        /// project is opened, which keeps its custom types, its filters, its default type set and the
+        /// common data whose type sets it uses; a connector that stands in a group with its ends is joined to them again.
         /// </summary>
         [Fact]
         public void TypedPartAndGroupedConnectorKeepTheirTypeAndEnds()
@@ -136,6 +136,7 @@ namespace Tests.CoreModel
             var (project, _, diagram) = NewProject();
             project.TypeManager.CustomTypes.AddType(new ElleRen.Core.Projecting.Types.UmlType("Money") { Description = "An amount in euros" });
             project.Filters.Add(new ElleRen.Core.Filters.CustomFilter("Paid") { IsFieldFilter = true });
+            project.Execute(new ElleRen.Core.Commands.PropertiesCommands.SetProjectTypeSetCommand(project, "Java"));
             var part = new ElleRen.Core.DiagramItems.UmlObjects.UmlPart(project, "engine") { Type = project.TypeManager.GetTypeOrCreateNew(null, "Motor"), Multiplicity = "1" };
             project.Execute(new CreateCommand(part.CreateTypedDiagramElement(new RectangleF(500, 20, 80, 40)), diagram, ElementProjectVisibility.Project));
             var order = AddClass(project, diagram, "Order", new RectangleF(10, 20, 120, 80));
@@ -148,6 +149,7 @@ namespace Tests.CoreModel
             Assert.Equal("An amount in euros", read.TypeManager.CustomTypes.Types.Single(x => x.Name == "Money").Description);
             Assert.NotNull(read.CommonDataRepository);
             Assert.True(Assert.Single(read.Filters).IsFieldFilter);
+            Assert.Equal("Java", read.DefaultTypeSetName);
             var readElements = read.GetAllDiagrams().Single().AllElements;
             var readPart = Assert.IsType<ElleRen.Core.DiagramItems.UmlObjects.UmlPart>(readElements.Single(x => x.ModelElement?.Name == "engine").ModelElement);
             Assert.Equal("Motor", readPart.Type.Name);

@@ -83,6 +83,7 @@ namespace ElleRen.Core.ProjectXml
             Project.Name = (string)meta?.Element("name") ?? "";
             Project.Authors = (string)meta?.Element("authors");
             Project.Description = (string)meta?.Element("description");
+            Project.DefaultTypeSetName = (string)meta?.Element("default-type-set");
             Project.LoadCounters(root.Element("counters"));
             Project.AliasManager.Load(root.Element("alias-groups"));
             foreach (XElement window in root.Element("open-windows")?.Elements("open-window") ?? Enumerable.Empty<XElement>())

@@ -367,6 +367,8 @@ namespace ElleRen.Core.ProjectXml
             this.writer.WriteElementString("name", project.Name);
             this.writer.WriteElementString("authors", project.Authors);
             this.writer.WriteElementString("description", project.Description);
+            if (!string.IsNullOrEmpty(project.DefaultTypeSetName))
+                this.writer.WriteElementString("default-type-set", project.DefaultTypeSetName);
             this.writer.WriteEndElement();
         }
 
