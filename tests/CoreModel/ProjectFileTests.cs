@@ -89,6 +89,27 @@ namespace Tests.CoreModel
         }
 
         /// <summary>
+        /// A project saved with a password opens with it, and keeps it so that saving it again
+        /// encrypts it again.
+        /// </summary>
+        [Fact]
+        public void EncryptedProjectOpensWithItsPasswordAndKeepsIt()
+        {
+            var (project, _, diagram) = NewProject();
+            AddClass(project, diagram, "Order", new RectangleF(10, 20, 120, 80));
+            project.Password = "secret";
+            string path = Path.Combine(Path.GetTempPath(), "project-" + System.Guid.NewGuid() + ".simp");
+            new SimXmlWriter(project, ImageSaveType.EmbedImage).Save(path);
+            var reader = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path));
+            reader.PasswordRequested += (sender, e) => e.Password = "secret";
+            Project read = reader.Load();
+            File.Delete(path);
+
+            Assert.Equal("Order", Assert.Single(read.GetAllDiagrams().Single().AllElements).ModelElement.Name);
+            Assert.Equal("secret", read.Password);
+        }
+
+        /// <summary>
         /// An element nested in a container (a class in a package) is in that container again when
         /// the project is opened, and its model element is owned by the container's again; the
         /// container keeps its nested diagram and the diagram it is associated with.

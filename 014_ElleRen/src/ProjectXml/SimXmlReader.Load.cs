@@ -40,6 +40,7 @@ namespace ElleRen.Core.ProjectXml
         private const string EncryptedFileMarker = "SIM:ENC>";
         private static Dictionary<string, Type> elementTypes;
         private readonly GarreTixPath path;
+        private string password;
         private readonly List<KeyValuePair<Folder, XElement>> foldersWithDiagrams = new List<KeyValuePair<Folder, XElement>>();
         private readonly List<KeyValuePair<IModelElement, XElement>> elementsWithDiagrams = new List<KeyValuePair<IModelElement, XElement>>();
 
@@ -73,6 +74,8 @@ namespace ElleRen.Core.ProjectXml
 
             Project = new Project("", ApplicationProfile.Default.DefaultCommonDataRepository);
             Project.Filename = path;
+            // an encrypted file stays encrypted with its password when the project is saved again
+            Project.Password = password;
             Project.ProjectDirectory = Path.GetDirectoryName(path.Path);
             Project.ProjectResourceDirectory = Project.GetProjectResourceDirectory(path.Path);
             Project.IsMultiFile = GetValue(root.Attribute("multi-file")) == "yes";
@@ -186,6 +189,7 @@ namespace ElleRen.Core.ProjectXml
                 try
                 {
                     bytes = CryptoUtils.Decrypt(e.Password, bytes.Skip(marker.Length).ToArray());
+                    password = e.Password;
                 }
                 catch (System.Security.Cryptography.CryptographicException ex)
                 {
