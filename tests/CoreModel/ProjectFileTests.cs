@@ -147,9 +147,11 @@ namespace Tests.CoreModel
         }
 
         /// <summary>
-        /// A part keeps its element kind and its own type (both named "type" by the file) when the
-        /// project is opened, which keeps its custom types, its filters, its default type set and the
-        /// common data whose type sets it uses; a connector that stands in a group with its ends is joined to them again.
+        /// A part keeps its element kind and its own type (both named "type" by the file) and is
+        /// static again when the project is opened, which keeps its custom types, its filters, its
+        /// default type set and the common data whose type sets it uses; an abstract class stays
+        /// abstract and a disabled button disabled; a connector that stands in a group with its ends
+        /// is joined to them again.
         /// </summary>
         [Fact]
         public void TypedPartAndGroupedConnectorKeepTheirTypeAndEnds()
@@ -158,12 +160,15 @@ namespace Tests.CoreModel
             project.TypeManager.CustomTypes.AddType(new ElleRen.Core.Projecting.Types.UmlType("Money") { Description = "An amount in euros" });
             project.Filters.Add(new ElleRen.Core.Filters.CustomFilter("Paid") { IsFieldFilter = true });
             project.Execute(new ElleRen.Core.Commands.PropertiesCommands.SetProjectTypeSetCommand(project, "Java"));
-            var part = new ElleRen.Core.DiagramItems.UmlObjects.UmlPart(project, "engine") { Type = project.TypeManager.GetTypeOrCreateNew(null, "Motor"), Multiplicity = "1" };
+            var part = new ElleRen.Core.DiagramItems.UmlObjects.UmlPart(project, "engine") { Type = project.TypeManager.GetTypeOrCreateNew(null, "Motor"), Multiplicity = "1", IsStatic = true };
             project.Execute(new CreateCommand(part.CreateTypedDiagramElement(new RectangleF(500, 20, 80, 40)), diagram, ElementProjectVisibility.Project));
             var order = AddClass(project, diagram, "Order", new RectangleF(10, 20, 120, 80));
+            ((UmlClass)order.ModelElement).IsAbstract = true;
             var line = AddClass(project, diagram, "OrderLine", new RectangleF(300, 20, 120, 80));
             var association = new ConcreteUmlRelation(new UmlAssociation(project, "lines")) { FromItem = order, ToItem = line };
             project.Execute(new CreateCommand(association, diagram, ElementProjectVisibility.Project));
+            var button = new ElleRen.Core.DiagramItems.UserInterface.UIButton(project, "Pay") { Disabled = true };
+            project.Execute(new CreateCommand(button.CreateDiagramElement(new RectangleF(600, 20, 80, 30)), diagram, ElementProjectVisibility.Project));
             project.Execute(new CreateGroupCommand(new IConcreteDiagramElement[] { order, line, association }, diagram));
 
             var read = SaveAndOpen(project);
@@ -175,9 +180,12 @@ namespace Tests.CoreModel
             var readPart = Assert.IsType<ElleRen.Core.DiagramItems.UmlObjects.UmlPart>(readElements.Single(x => x.ModelElement?.Name == "engine").ModelElement);
             Assert.Equal("Motor", readPart.Type.Name);
             Assert.Equal("1", readPart.Multiplicity);
+            Assert.True(readPart.IsStatic);
+            Assert.True(Assert.IsType<ElleRen.Core.DiagramItems.UserInterface.UIButton>(readElements.Single(x => x.ModelElement?.Name == "Pay").ModelElement).Disabled);
             var grouped = readElements.OfType<ElleRen.Core.DiagramItems.ElementGroup>().Single().GroupedElements;
             var readAssociation = grouped.OfType<ConcreteUmlRelation>().Single();
             Assert.Same(grouped.Single(x => x.ModelElement.Name == "Order"), readAssociation.FromItem);
+            Assert.True(((UmlClass)readAssociation.FromItem.ModelElement).IsAbstract);
             Assert.Same(grouped.Single(x => x.ModelElement.Name == "OrderLine"), readAssociation.ToItem);
         }
 

@@ -82,6 +82,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
         public override void SaveDetail(XmlTextWriter xw)
         {
+            // A flag that is set writes an empty element, as the class's own flags do.
+            if (IsAbstract) xw.WriteElementString("is-abstract", null);
+            if (IsFinalSpecialization) xw.WriteElementString("is-final-specialization", null);
+            if (IsLeaf) xw.WriteElementString("is-leaf", null);
+            if (IsRoot) xw.WriteElementString("is-root", null);
             // Empty collections write no element. The loader treats a missing element as empty, so
             // the state survives a round trip.
             if (attributes.Count > 0)
@@ -103,6 +108,10 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
+            IsAbstract = elem.Element("is-abstract") != null;
+            IsFinalSpecialization = elem.Element("is-final-specialization") != null;
+            IsLeaf = elem.Element("is-leaf") != null;
+            IsRoot = elem.Element("is-root") != null;
             if (elem.Element("attributes") != null)
             {
                 foreach (var attr in elem.Element("attributes").Elements("attribute"))

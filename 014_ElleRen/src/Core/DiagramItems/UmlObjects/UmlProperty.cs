@@ -370,6 +370,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 				xw.WriteAttributeString("subsets", subsets.Uid);
 			if (!string.IsNullOrEmpty(constraint))
 				xw.WriteAttributeString("constraint", constraint);
+			if (isStatic) xw.WriteAttributeString("static", SimXmlWriter.BooleanToString(true));
+			if (IsLeaf) xw.WriteAttributeString("leaf", SimXmlWriter.BooleanToString(true));
+			if (IsRoot) xw.WriteAttributeString("root", SimXmlWriter.BooleanToString(true));
+			if (IsAbstract) xw.WriteAttributeString("abstract", SimXmlWriter.BooleanToString(true));
+			if (IsVirtual) xw.WriteAttributeString("virtual", SimXmlWriter.BooleanToString(true));
 			xw.WriteEndElement();
 		}
 
@@ -397,6 +402,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			uniqueness = Serializers.UniquenessSerializer.FromString(SimXmlReader.GetValue(elem.Attribute("uniqueness")));
 			aggregationKind = Serializers.AggregationKindSerializer.FromString(SimXmlReader.GetValue(elem.Attribute("aggregation")));
 			constraint = SimXmlReader.GetValue(elem.Attribute("constraint"));
+			isStatic = SimXmlReader.GetBoolean(elem.Attribute("static"));
+			IsLeaf = SimXmlReader.GetBoolean(elem.Attribute("leaf"));
+			IsRoot = SimXmlReader.GetBoolean(elem.Attribute("root"));
+			IsAbstract = SimXmlReader.GetBoolean(elem.Attribute("abstract"));
+			IsVirtual = SimXmlReader.GetBoolean(elem.Attribute("virtual"));
 
 			var redefinesUid = SimXmlReader.GetValue(elem.Attribute("redefines"));
 			if (!string.IsNullOrEmpty(redefinesUid))
