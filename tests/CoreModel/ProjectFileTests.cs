@@ -150,7 +150,8 @@ namespace Tests.CoreModel
         /// A part keeps its element kind and its own type (both named "type" by the file) and is
         /// static again when the project is opened, which keeps its custom types, its filters, its
         /// default type set and the common data whose type sets it uses; an abstract class stays
-        /// abstract and a disabled button disabled; a connector that stands in a group with its ends
+        /// abstract, a composition, a vertical fork, a deep history and a disabled button stay what
+        /// they were; a connector that stands in a group with its ends
         /// is joined to them again.
         /// </summary>
         [Fact]
@@ -167,6 +168,11 @@ namespace Tests.CoreModel
             var line = AddClass(project, diagram, "OrderLine", new RectangleF(300, 20, 120, 80));
             var association = new ConcreteUmlRelation(new UmlAssociation(project, "lines")) { FromItem = order, ToItem = line };
             project.Execute(new CreateCommand(association, diagram, ElementProjectVisibility.Project));
+            ((UmlAssociation)association.ModelElement).RelationType = UmlRelationType.Composition;
+            var fork = new UmlForkJoin(project, "split") { Orientation = ForkJoinOrientation.Vertical };
+            project.Execute(new CreateCommand(fork.CreateDiagramElement(new RectangleF(700, 20, 10, 60)), diagram, ElementProjectVisibility.Project));
+            var history = new UmlHistory(project, UmlHistoryType.Deep, "back", System.Guid.NewGuid().ToString());
+            project.Execute(new CreateCommand(history.CreateDiagramElement(new RectangleF(800, 20, 30, 30)), diagram, ElementProjectVisibility.Project));
             var button = new ElleRen.Core.DiagramItems.UserInterface.UIButton(project, "Pay") { Disabled = true };
             project.Execute(new CreateCommand(button.CreateDiagramElement(new RectangleF(600, 20, 80, 30)), diagram, ElementProjectVisibility.Project));
             project.Execute(new CreateGroupCommand(new IConcreteDiagramElement[] { order, line, association }, diagram));
@@ -186,6 +192,9 @@ namespace Tests.CoreModel
             var readAssociation = grouped.OfType<ConcreteUmlRelation>().Single();
             Assert.Same(grouped.Single(x => x.ModelElement.Name == "Order"), readAssociation.FromItem);
             Assert.True(((UmlClass)readAssociation.FromItem.ModelElement).IsAbstract);
+            Assert.Equal(UmlRelationType.Composition, ((UmlAssociation)readAssociation.ModelElement).RelationType);
+            Assert.Equal(ForkJoinOrientation.Vertical, readElements.Select(x => x.ModelElement).OfType<UmlForkJoin>().Single().Orientation);
+            Assert.Equal(UmlHistoryType.Deep, readElements.Select(x => x.ModelElement).OfType<UmlHistory>().Single().HistoryType);
             Assert.Same(grouped.Single(x => x.ModelElement.Name == "OrderLine"), readAssociation.ToItem);
         }
 

@@ -1542,9 +1542,9 @@ namespace ElleRen.Core.DiagramItems.Uml;
 
         public override global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlHistory CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Uml.ConcreteUmlHistory(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw) => xw.WriteAttributeString("history-type", HistoryType.ToString());
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) => HistoryType = Enum.TryParse((string)elem.Attribute("history-type"), out UmlHistoryType type) ? type : default;
     }
 
     [Serializable]

@@ -133,8 +133,8 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
         public override void SaveDetail(XmlTextWriter xw)
         {
-            // The type attribute is not written here, though loading reads it from this element.
             xw.WriteStartElement("relation");
+            xw.WriteAttributeString("type", RelationType.ToString());
             xw.WriteAttributeString("from", FromItemId);
             xw.WriteAttributeString("to", ToItemId);
 

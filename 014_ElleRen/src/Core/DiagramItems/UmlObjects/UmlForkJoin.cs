@@ -64,10 +64,12 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
         public override void SaveDetail(XmlTextWriter xw)
         {
+            xw.WriteAttributeString("orientation", orientation.ToString());
         }
 
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
+            Enum.TryParse((string)elem.Attribute("orientation"), out orientation);
         }
     }
 }
