@@ -151,7 +151,7 @@ namespace Tests.CoreModel
         /// static again when the project is opened, which keeps its custom types, its filters, its
         /// default type set and the common data whose type sets it uses; an abstract class stays
         /// abstract, a composition, a vertical fork, a deep history and a disabled button stay what
-        /// they were; a connector that stands in a group with its ends
+        /// they were, and so does a checked check box; a connector that stands in a group with its ends
         /// is joined to them again.
         /// </summary>
         [Fact]
@@ -175,6 +175,8 @@ namespace Tests.CoreModel
             project.Execute(new CreateCommand(history.CreateDiagramElement(new RectangleF(800, 20, 30, 30)), diagram, ElementProjectVisibility.Project));
             var button = new ElleRen.Core.DiagramItems.UserInterface.UIButton(project, "Pay") { Disabled = true };
             project.Execute(new CreateCommand(button.CreateDiagramElement(new RectangleF(600, 20, 80, 30)), diagram, ElementProjectVisibility.Project));
+            var checkBox = new ElleRen.Core.DiagramItems.UserInterface.UICheckBox(project, "Gift") { CheckState = ElleRen.Core.DiagramItems.UserInterface.UICheckState.Checked };
+            project.Execute(new CreateCommand(checkBox.CreateDiagramElement(new RectangleF(600, 60, 80, 30)), diagram, ElementProjectVisibility.Project));
             project.Execute(new CreateGroupCommand(new IConcreteDiagramElement[] { order, line, association }, diagram));
 
             var read = SaveAndOpen(project);
@@ -188,6 +190,7 @@ namespace Tests.CoreModel
             Assert.Equal("1", readPart.Multiplicity);
             Assert.True(readPart.IsStatic);
             Assert.True(Assert.IsType<ElleRen.Core.DiagramItems.UserInterface.UIButton>(readElements.Single(x => x.ModelElement?.Name == "Pay").ModelElement).Disabled);
+            Assert.Equal(ElleRen.Core.DiagramItems.UserInterface.UICheckState.Checked, readElements.Select(x => x.ModelElement).OfType<ElleRen.Core.DiagramItems.UserInterface.UICheckBox>().Single().CheckState);
             var grouped = readElements.OfType<ElleRen.Core.DiagramItems.ElementGroup>().Single().GroupedElements;
             var readAssociation = grouped.OfType<ConcreteUmlRelation>().Single();
             Assert.Same(grouped.Single(x => x.ModelElement.Name == "Order"), readAssociation.FromItem);

@@ -158,6 +158,19 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UICheckBox(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteCheckBox CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteCheckBox(this, bounds);
+
+        /// <summary>The state goes with the item's attributes, before the settings that every control writes.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            xw.WriteAttributeString("check-state", CheckState.ToString());
+            base.SaveDetail(xw);
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            CheckState = Enum.TryParse((string)elem.Attribute("check-state"), out UICheckState state) ? state : default;
+        }
     }
 
     [Serializable]
@@ -439,6 +452,19 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIOnOffButton(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteOnOffButton CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteOnOffButton(this, bounds);
+
+        /// <summary>Whether it is on goes with the item's attributes, before the settings that every control writes.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            xw.WriteAttributeString("on", SimXmlWriter.BooleanToString(IsOn));
+            base.SaveDetail(xw);
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            IsOn = SimXmlReader.GetBoolean(elem.Attribute("on"));
+        }
     }
 
     [Serializable]
@@ -589,6 +615,19 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIRadioButton(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteRadioButton CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteRadioButton(this, bounds);
+
+        /// <summary>Whether it is checked goes with the item's attributes, before the settings that every control writes.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            xw.WriteAttributeString("checked", SimXmlWriter.BooleanToString(IsChecked));
+            base.SaveDetail(xw);
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            IsChecked = SimXmlReader.GetBoolean(elem.Attribute("checked"));
+        }
     }
 
     [Serializable]
