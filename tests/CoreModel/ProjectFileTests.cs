@@ -148,7 +148,7 @@ namespace Tests.CoreModel
 
         /// <summary>
         /// A part keeps its element kind and its own type (both named "type" by the file) and is
-        /// static again when the project is opened, which keeps its custom types, its filters, its
+        /// static again when the project is opened (a SysML port its type too), which keeps its custom types, its filters, its
         /// default type set and the common data whose type sets it uses; an abstract class stays
         /// abstract, a composition, a vertical fork, a deep history and a disabled button stay what
         /// they were, and so does a checked check box; a connector that stands in a group with its ends
@@ -163,6 +163,8 @@ namespace Tests.CoreModel
             project.Execute(new ElleRen.Core.Commands.PropertiesCommands.SetProjectTypeSetCommand(project, "Java"));
             var part = new ElleRen.Core.DiagramItems.UmlObjects.UmlPart(project, "engine") { Type = project.TypeManager.GetTypeOrCreateNew(null, "Motor"), Multiplicity = "1", IsStatic = true };
             project.Execute(new CreateCommand(part.CreateTypedDiagramElement(new RectangleF(500, 20, 80, 40)), diagram, ElementProjectVisibility.Project));
+            var port = new ElleRen.Core.DiagramItems.SysML.SysMLProxyPort(project, "power") { Type = project.TypeManager.GetTypeOrCreateNew(null, "Volt") };
+            project.Execute(new CreateCommand(port.CreateDiagramElement(new RectangleF(500, 80, 20, 20)), diagram, ElementProjectVisibility.Project));
             var order = AddClass(project, diagram, "Order", new RectangleF(10, 20, 120, 80));
             ((UmlClass)order.ModelElement).IsAbstract = true;
             var line = AddClass(project, diagram, "OrderLine", new RectangleF(300, 20, 120, 80));
@@ -189,6 +191,7 @@ namespace Tests.CoreModel
             Assert.Equal("Motor", readPart.Type.Name);
             Assert.Equal("1", readPart.Multiplicity);
             Assert.True(readPart.IsStatic);
+            Assert.Equal("Volt", readElements.Select(x => x.ModelElement).OfType<ElleRen.Core.DiagramItems.SysML.SysMLProxyPort>().Single().Type.Name);
             Assert.True(Assert.IsType<ElleRen.Core.DiagramItems.UserInterface.UIButton>(readElements.Single(x => x.ModelElement?.Name == "Pay").ModelElement).Disabled);
             Assert.Equal(ElleRen.Core.DiagramItems.UserInterface.UICheckState.Checked, readElements.Select(x => x.ModelElement).OfType<ElleRen.Core.DiagramItems.UserInterface.UICheckBox>().Single().CheckState);
             var grouped = readElements.OfType<ElleRen.Core.DiagramItems.ElementGroup>().Single().GroupedElements;

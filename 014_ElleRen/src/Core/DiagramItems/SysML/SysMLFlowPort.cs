@@ -59,10 +59,12 @@ public class SysMLFlowPort : UmlObjects.UmlProperty<ConcreteSysMLFlowPort>, ISys
     public override void SaveDetail(XmlTextWriter xw)
     {
         xw.WriteElementString("port-type", portType.ToString());
+        SaveUmlPropertyDetail(xw);
     }
 
     public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
     {
         Enum.TryParse(XmlUtils.GetValue(elem?.Element("port-type")), out portType);
+        LoadUmlPropertyFromXElement(reader, elem);
     }
 }

@@ -39,9 +39,11 @@ public class SysMLProxyPort : UmlObjects.UmlProperty<ConcreteSysMLProxyPort>, IS
 
     public override void SaveDetail(XmlTextWriter xw)
     {
+        SaveUmlPropertyDetail(xw);
     }
 
     public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
     {
+        LoadUmlPropertyFromXElement(reader, elem);
     }
 }
