@@ -89,6 +89,32 @@ namespace Tests.CoreModel
         }
 
         /// <summary>
+        /// What the ERD, IDEF and BPMN element kinds set for their notation (a weak entity, an
+        /// identifying relationship, a control arrow, a default flow with its condition) is kept.
+        /// </summary>
+        [Fact]
+        public void NotationSettingsOfErdIdefAndBpmnElementsAreKept()
+        {
+            var (project, _, diagram) = NewProject();
+            var elements = new IModelElement[]
+            {
+                new ElleRen.Core.DiagramItems.ErdChen.ErdChenEntity(project, "Item") { EntityType = ElleRen.Core.DiagramItems.ErdChen.ErdChenEntityType.Weak },
+                new ElleRen.Core.DiagramItems.ErdIDEF1X.Idef1xRelationship(project, "has") { IsIdentifying = true },
+                new ElleRen.Core.DiagramItems.Idef0.Idef0Connector(project, "rules") { ConnectorKind = ElleRen.Core.DiagramItems.Idef0.Idef0ConnectorKind.Control },
+                new ElleRen.Core.DiagramItems.Bpmn.BpmnSequenceFlow(project, "else") { IsDefault = true, Condition = "total > 100" }
+            };
+            foreach (var element in elements) project.AddElement(element);
+
+            var read = SaveAndOpen(project).GetAllModelElementsInProject().ToDictionary(x => x.Name);
+            Assert.Equal(ElleRen.Core.DiagramItems.ErdChen.ErdChenEntityType.Weak, ((ElleRen.Core.DiagramItems.ErdChen.ErdChenEntity)read["Item"]).EntityType);
+            Assert.True(((ElleRen.Core.DiagramItems.ErdIDEF1X.Idef1xRelationship)read["has"]).IsIdentifying);
+            Assert.Equal(ElleRen.Core.DiagramItems.Idef0.Idef0ConnectorKind.Control, ((ElleRen.Core.DiagramItems.Idef0.Idef0Connector)read["rules"]).ConnectorKind);
+            var flow = (ElleRen.Core.DiagramItems.Bpmn.BpmnSequenceFlow)read["else"];
+            Assert.True(flow.IsDefault);
+            Assert.Equal("total > 100", flow.Condition);
+        }
+
+        /// <summary>
         /// A project saved with a password opens with it, and keeps it so that saving it again
         /// encrypts it again.
         /// </summary>

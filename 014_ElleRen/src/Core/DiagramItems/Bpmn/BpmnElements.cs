@@ -1218,7 +1218,17 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSequenceFlow CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSequenceFlow(this);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            if (!string.IsNullOrEmpty(Condition)) xw.WriteAttributeString("condition", Condition);
+            if (IsDefault) xw.WriteAttributeString("default", SimXmlWriter.BooleanToString(true));
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            Condition = (string)elem.Attribute("condition");
+            IsDefault = SimXmlReader.GetBoolean(elem.Attribute("default"));
+        }
     }
 
     [Serializable]

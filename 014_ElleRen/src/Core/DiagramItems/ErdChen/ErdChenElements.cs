@@ -27,9 +27,9 @@ namespace ElleRen.Core.DiagramItems.ErdChen;
 
         public override global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenAttribute CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenAttribute(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw) => xw.WriteAttributeString("attribute-type", AttributeType.ToString());
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) => AttributeType = Enum.TryParse((string)elem.Attribute("attribute-type"), out ErdChenAttributeType type) ? type : default;
     }
 
     [Serializable]
@@ -87,9 +87,9 @@ namespace ElleRen.Core.DiagramItems.ErdChen;
 
         public override global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenEntity CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenEntity(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw) => xw.WriteAttributeString("entity-type", EntityType.ToString());
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) => EntityType = Enum.TryParse((string)elem.Attribute("entity-type"), out ErdChenEntityType type) ? type : default;
     }
 
     [Serializable]
@@ -125,7 +125,17 @@ namespace ElleRen.Core.DiagramItems.ErdChen;
 
         public override global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenParticipation CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenParticipation(this);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            xw.WriteAttributeString("participation-type", ParticipationType.ToString());
+            if (!string.IsNullOrEmpty(Multiplicity)) xw.WriteAttributeString("multiplicity", Multiplicity);
+        }
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            ParticipationType = Enum.TryParse((string)elem.Attribute("participation-type"), out ErdChenParticipationType type) ? type : default;
+            Multiplicity = (string)elem.Attribute("multiplicity");
+        }
     }
 
     [Serializable]
@@ -156,7 +166,9 @@ namespace ElleRen.Core.DiagramItems.ErdChen;
 
         public override global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenRelationship CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdChen.ConcreteErdChenRelationship(this);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw) => xw.WriteAttributeString("relationship-type", RelationshipType.ToString());
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) => RelationshipType = Enum.TryParse((string)elem.Attribute("relationship-type"), out ErdChenRelationshipType type) ? type : default;
     }
 
     [Serializable]

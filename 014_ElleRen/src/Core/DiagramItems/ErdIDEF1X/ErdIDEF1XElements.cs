@@ -89,9 +89,9 @@ namespace ElleRen.Core.DiagramItems.ErdIDEF1X;
 
         public override global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xEntity CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xEntity(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw) => xw.WriteAttributeString("dependant", SimXmlWriter.BooleanToString(IsDependant));
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) => IsDependant = SimXmlReader.GetBoolean(elem.Attribute("dependant"));
     }
 
     [Serializable]
@@ -124,7 +124,9 @@ namespace ElleRen.Core.DiagramItems.ErdIDEF1X;
 
         public override global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xRelationship CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.ErdIDEF1X.ConcreteIdef1xRelationship(this);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw) => xw.WriteAttributeString("identifying", SimXmlWriter.BooleanToString(IsIdentifying));
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) => IsIdentifying = SimXmlReader.GetBoolean(elem.Attribute("identifying"));
     }
 
     [Serializable]

@@ -60,7 +60,9 @@ namespace ElleRen.Core.DiagramItems.Idef0;
 
         public override global::ElleRen.Core.DiagramItems.Idef0.ConcreteIdef0Connector CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Idef0.ConcreteIdef0Connector(this);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw) => xw.WriteAttributeString("connector-kind", ConnectorKind.ToString());
+
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) => ConnectorKind = Enum.TryParse((string)elem.Attribute("connector-kind"), out Idef0ConnectorKind kind) ? kind : default;
     }
 
     [Serializable]
