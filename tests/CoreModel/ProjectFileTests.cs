@@ -90,7 +90,8 @@ namespace Tests.CoreModel
 
         /// <summary>
         /// What the ERD, IDEF and BPMN element kinds set for their notation (a weak entity, an
-        /// identifying relationship, a control arrow, a default flow with its condition) is kept.
+        /// identifying relationship, a control arrow, a default flow with its condition, a
+        /// compensating transaction) is kept.
         /// </summary>
         [Fact]
         public void NotationSettingsOfErdIdefAndBpmnElementsAreKept()
@@ -101,7 +102,8 @@ namespace Tests.CoreModel
                 new ElleRen.Core.DiagramItems.ErdChen.ErdChenEntity(project, "Item") { EntityType = ElleRen.Core.DiagramItems.ErdChen.ErdChenEntityType.Weak },
                 new ElleRen.Core.DiagramItems.ErdIDEF1X.Idef1xRelationship(project, "has") { IsIdentifying = true },
                 new ElleRen.Core.DiagramItems.Idef0.Idef0Connector(project, "rules") { ConnectorKind = ElleRen.Core.DiagramItems.Idef0.Idef0ConnectorKind.Control },
-                new ElleRen.Core.DiagramItems.Bpmn.BpmnSequenceFlow(project, "else") { IsDefault = true, Condition = "total > 100" }
+                new ElleRen.Core.DiagramItems.Bpmn.BpmnSequenceFlow(project, "else") { IsDefault = true, Condition = "total > 100" },
+                new ElleRen.Core.DiagramItems.Bpmn.BpmnTransaction(project, "booking") { IsForCompensation = true, Method = ElleRen.Core.DiagramItems.Bpmn.TransactionMethod.Compensation }
             };
             foreach (var element in elements) project.AddElement(element);
 
@@ -112,6 +114,9 @@ namespace Tests.CoreModel
             var flow = (ElleRen.Core.DiagramItems.Bpmn.BpmnSequenceFlow)read["else"];
             Assert.True(flow.IsDefault);
             Assert.Equal("total > 100", flow.Condition);
+            var transaction = (ElleRen.Core.DiagramItems.Bpmn.BpmnTransaction)read["booking"];
+            Assert.True(transaction.IsForCompensation);
+            Assert.Equal(ElleRen.Core.DiagramItems.Bpmn.TransactionMethod.Compensation, transaction.Method);
         }
 
         /// <summary>

@@ -1511,9 +1511,20 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
 
         public override global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnSubProcess CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.Bpmn.ConcreteBpmnTransaction(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>The method goes before what the sub-process writes.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            xw.WriteAttributeString("method", Method.ToString());
+            if (!string.IsNullOrEmpty(MethodUrl)) xw.WriteAttributeString("method-url", MethodUrl);
+            base.SaveDetail(xw);
+        }
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            Method = Enum.TryParse((string)elem.Attribute("method"), out TransactionMethod method) ? method : default;
+            MethodUrl = (string)elem.Attribute("method-url");
+        }
     }
 
     /// <summary>A value of a BPMN category, which a group shows.</summary>
