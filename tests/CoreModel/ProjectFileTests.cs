@@ -89,12 +89,12 @@ namespace Tests.CoreModel
         }
 
         /// <summary>
-        /// What the ERD, IDEF and BPMN element kinds set for their notation (a weak entity, an
-        /// identifying relationship, a control arrow, a default flow with its condition, a
-        /// compensating transaction) is kept.
+        /// What the ERD, IDEF, BPMN and structogram element kinds set for their notation (a weak
+        /// entity, an identifying relationship, a control arrow, a default flow with its condition, a
+        /// compensating transaction, a loop that tests at its end) is kept.
         /// </summary>
         [Fact]
-        public void NotationSettingsOfErdIdefAndBpmnElementsAreKept()
+        public void NotationSettingsOfErdIdefBpmnAndStructogramElementsAreKept()
         {
             var (project, _, diagram) = NewProject();
             var elements = new IModelElement[]
@@ -103,7 +103,8 @@ namespace Tests.CoreModel
                 new ElleRen.Core.DiagramItems.ErdIDEF1X.Idef1xRelationship(project, "has") { IsIdentifying = true },
                 new ElleRen.Core.DiagramItems.Idef0.Idef0Connector(project, "rules") { ConnectorKind = ElleRen.Core.DiagramItems.Idef0.Idef0ConnectorKind.Control },
                 new ElleRen.Core.DiagramItems.Bpmn.BpmnSequenceFlow(project, "else") { IsDefault = true, Condition = "total > 100" },
-                new ElleRen.Core.DiagramItems.Bpmn.BpmnTransaction(project, "booking") { IsForCompensation = true, Method = ElleRen.Core.DiagramItems.Bpmn.TransactionMethod.Compensation }
+                new ElleRen.Core.DiagramItems.Bpmn.BpmnTransaction(project, "booking") { IsForCompensation = true, Method = ElleRen.Core.DiagramItems.Bpmn.TransactionMethod.Compensation },
+                new ElleRen.Core.DiagramItems.NassiShneiderman.NsdLoop(project, "retry") { Type = ElleRen.Core.DiagramItems.NassiShneiderman.NsdLoopType.After }
             };
             foreach (var element in elements) project.AddElement(element);
 
@@ -117,6 +118,7 @@ namespace Tests.CoreModel
             var transaction = (ElleRen.Core.DiagramItems.Bpmn.BpmnTransaction)read["booking"];
             Assert.True(transaction.IsForCompensation);
             Assert.Equal(ElleRen.Core.DiagramItems.Bpmn.TransactionMethod.Compensation, transaction.Method);
+            Assert.Equal(ElleRen.Core.DiagramItems.NassiShneiderman.NsdLoopType.After, ((ElleRen.Core.DiagramItems.NassiShneiderman.NsdLoop)read["retry"]).Type);
         }
 
         /// <summary>

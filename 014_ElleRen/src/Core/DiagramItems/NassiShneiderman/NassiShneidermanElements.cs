@@ -155,9 +155,9 @@ namespace ElleRen.Core.DiagramItems.NassiShneiderman;
 
         public override global::ElleRen.Core.DiagramItems.NassiShneiderman.ConcreteNsdLoop CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.NassiShneiderman.ConcreteNsdLoop(this, bounds);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        public override void SaveDetail(XmlTextWriter xw) => xw.WriteAttributeString("loop-type", Type.ToString());
 
-        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) { }
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem) => Type = Enum.TryParse((string)elem.Attribute("loop-type"), out NsdLoopType type) ? type : default;
     }
 
     [Serializable]
