@@ -154,9 +154,9 @@ namespace ElleRen.Core.ProjectXml
                 Project.Templates.Add(SimDocument.LoadFromXml(template, Project));
 
             // References between elements (a relationship's ends ...), and from diagrams to elements,
-            // are bound once all exist.
+            // are bound once all exist: the folders bind their diagrams, then the diagrams nested in elements.
             Project.BindEntities();
-            foreach (Diagram diagram in Project.GetAllDiagrams())
+            foreach (Diagram diagram in Project.GetAllDiagrams().Except(Project.GetAllFolders().SelectMany(x => x.Diagrams)))
                 diagram.BindReferences();
             foreach (Folder folder in Project.GetAllFolders())
                 folder.MappingDefinitions.ForEach(x => x.BindReferences());
@@ -218,6 +218,8 @@ namespace ElleRen.Core.ProjectXml
             folder.Project = Project;
             folder.Name = GetValue(elem.Attribute("name"));
             folder.Namespace = GetValue(elem.Attribute("namespace"));
+            if (int.TryParse(GetValue(elem.Attribute("type")), out int type)) folder.FolderType = (FolderType)type;
+            folder.Locked = GetValue(elem.Attribute("locked")) == "true";
             folder.Documentations.Set(ItemDocumentation.LoadDocumentations(elem), false);
             foreach (XElement item in elem.Element("elements")?.Elements("item") ?? Enumerable.Empty<XElement>())
             {

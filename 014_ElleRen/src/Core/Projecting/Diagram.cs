@@ -169,6 +169,7 @@ namespace ElleRen.Core.Projecting
         {
             if (element == null) return null;
             currentLayer.AddElement(element);
+            element.ParentDiagram = this;
             element.OnParentDiagramChanged(this);
             OnContentChanged(EventArgs.Empty);
             return element;
@@ -179,6 +180,7 @@ namespace ElleRen.Core.Projecting
         {
             if (element == null) return null;
             currentLayer.AddElement(element, keepOrderIndex);
+            element.ParentDiagram = this;
             element.OnParentDiagramChanged(this);
             OnContentChanged(EventArgs.Empty);
             return element;
@@ -324,6 +326,7 @@ namespace ElleRen.Core.Projecting
                 }
                 xw.WriteEndElement();
             }
+            PartSettings.Save(xw);
             xw.WriteStartElement("layers");
             foreach (DiagramLayer layer in layers) layer.Save(sxw);
             xw.WriteEndElement();
@@ -356,6 +359,7 @@ namespace ElleRen.Core.Projecting
             diagram.Locked = (string)elem.Attribute("locked") == "true";
             foreach (XElement field in elem.Element("active-fields")?.Elements("active-field") ?? Enumerable.Empty<XElement>())
                 diagram.ActiveFields.Add(new DiagramTemplates.ActiveField((string)field.Attribute("element"), (string)field.Attribute("field")));
+            diagram.PartSettings.Load(elem.Element("part-settings"));
             diagram.LoadOtherData(elem);
             XElement layersElement = elem.Element("layers");
             if (layersElement != null)

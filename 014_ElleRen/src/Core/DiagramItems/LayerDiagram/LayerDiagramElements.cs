@@ -1,12 +1,15 @@
 // Element classes that the element tables (MetaModel/AllTypes) name in this namespace and that no other file declared.
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
+using GarreTix.Common.Drawing;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.LayerDiagram;
 
@@ -39,7 +42,33 @@ namespace ElleRen.Core.DiagramItems.LayerDiagram;
 
         public ConcreteBrace(global::ElleRen.Core.DiagramItems.LayerDiagram.Brace item, RectangleF bounds) : base(item, bounds) { }
 
-        public override void SaveDetails(SimXmlWriter sxw) { }
+        /// <summary>The side that the brace's point faces; a left brace is the default.</summary>
+        public BraceOrientation BraceOrientation { get; set; }
+
+        /// <summary>Draws the brace of its orientation in the bounds.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            using GraphicsPath path = BraceOrientation switch
+            {
+                BraceOrientation.Right => ShapeLibrary.GetRightBracePath(Bounds),
+                BraceOrientation.Top => ShapeLibrary.GetTopBracePath(Bounds),
+                BraceOrientation.Bottom => ShapeLibrary.GetBottomBracePath(Bounds),
+                _ => ShapeLibrary.GetLeftBracePath(Bounds),
+            };
+            drawer.DrawPathBorder(param.GetStyle(Style), path, Bounds);
+        }
+
+        public override void SaveDetails(SimXmlWriter sxw)
+        {
+            sxw.Writer.WriteStartElement("brace");
+            sxw.Writer.WriteAttributeString("orientation", BraceOrientation.ToString());
+            sxw.Writer.WriteEndElement();
+        }
+
+        public override void LoadItemDetails(SimXmlReader reader, XElement elem)
+        {
+            BraceOrientation = Parsers.ParseEnum(SimXmlReader.GetValue(elem.Element("brace")?.Attribute("orientation")), BraceOrientation);
+        }
     }
 
     [Serializable]
@@ -91,7 +120,15 @@ namespace ElleRen.Core.DiagramItems.LayerDiagram;
 
         public override global::ElleRen.Core.DiagramItems.LayerDiagram.ConcreteDependency CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.LayerDiagram.ConcreteDependency(this);
 
-        public override void SaveDetail(XmlTextWriter xw) { }
+        /// <summary>Writes the dependency's direction.</summary>
+        public override void SaveDetail(XmlTextWriter xw) => ElementDetails.Save(xw, "ld-dependency", ("type", DependencyType));
+
+        /// <summary>Reads what SaveDetail wrote; a file without it keeps the default.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            DependencyType = Parsers.ParseEnum(ElementDetails.Get(elem, "ld-dependency", "type"), DependencyType);
+        }
     }
 
     [Serializable]

@@ -87,6 +87,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             if (IsFinalSpecialization) xw.WriteElementString("is-final-specialization", null);
             if (IsLeaf) xw.WriteElementString("is-leaf", null);
             if (IsRoot) xw.WriteElementString("is-root", null);
+
             // Empty collections write no element. The loader treats a missing element as empty, so
             // the state survives a round trip.
             if (attributes.Count > 0)
@@ -112,6 +113,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             IsFinalSpecialization = elem.Element("is-final-specialization") != null;
             IsLeaf = elem.Element("is-leaf") != null;
             IsRoot = elem.Element("is-root") != null;
+
             if (elem.Element("attributes") != null)
             {
                 foreach (var attr in elem.Element("attributes").Elements("attribute"))

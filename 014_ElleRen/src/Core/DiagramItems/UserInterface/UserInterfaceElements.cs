@@ -1,12 +1,14 @@
 // Element classes that the element tables (MetaModel/AllTypes) name in this namespace and that no other file declared.
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
+using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.UserInterface;
 
@@ -159,17 +161,18 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteCheckBox CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteCheckBox(this, bounds);
 
-        /// <summary>The state goes with the item's attributes, before the settings that every control writes.</summary>
+        /// <summary>Writes the mock-up's settings, then the check state.</summary>
         public override void SaveDetail(XmlTextWriter xw)
         {
-            xw.WriteAttributeString("check-state", CheckState.ToString());
             base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-check-box", ("state", CheckState));
         }
 
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             base.SetDetailsFromXElement(reader, elem);
-            CheckState = Enum.TryParse((string)elem.Attribute("check-state"), out UICheckState state) ? state : default;
+            CheckState = Parsers.ParseEnum(ElementDetails.Get(elem, "ui-check-box", "state"), CheckState);
         }
     }
 
@@ -211,13 +214,33 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         protected UIFieldList() { }
 
         /// <summary>The classifier whose attributes the field list shows.</summary>
-        public global::ElleRen.Core.DiagramItems.Fields.IElementWithAttributes Model { get; set; }
+        public global::ElleRen.Core.DiagramItems.Fields.IElementWithAttributes Model { get => ElementDetails.Resolve(Project, ref model, modelRef); set => modelRef = (model = value)?.Uid; }
+
+        private global::ElleRen.Core.DiagramItems.Fields.IElementWithAttributes model;
+
+        /// <summary>The id of the classifier, which the project file keeps.</summary>
+        private string modelRef;
 
         public UIFieldList(Project project, string name) : base(project, name) { }
 
         public UIFieldList(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteFieldList CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteFieldList(this, bounds);
+
+        /// <summary>Writes the mock-up's settings, then the id of the classifier that the list shows.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-field-list", ("model", modelRef));
+        }
+
+        /// <summary>Reads what SaveDetail wrote; Model finds the classifier when it is first read.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            modelRef = ElementDetails.Get(elem, "ui-field-list", "model");
+            model = null;
+        }
     }
 
     [Serializable]
@@ -244,13 +267,41 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public System.Collections.Generic.List<UIGridColumn> Columns { get; set; } = new System.Collections.Generic.List<UIGridColumn>();
 
         /// <summary>The classifier whose attributes the grid's columns show.</summary>
-        public global::ElleRen.Core.DiagramItems.Fields.IElementWithAnyAttributes Model { get; set; }
+        public global::ElleRen.Core.DiagramItems.Fields.IElementWithAnyAttributes Model { get => ElementDetails.Resolve(Project, ref model, modelRef); set => modelRef = (model = value)?.Uid; }
+
+        private global::ElleRen.Core.DiagramItems.Fields.IElementWithAnyAttributes model;
+
+        /// <summary>The id of the classifier, which the project file keeps.</summary>
+        private string modelRef;
 
         public UIGrid(Project project, string name) : base(project, name) { }
 
         public UIGrid(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteGrid CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteGrid(this, bounds);
+
+        /// <summary>Writes the mock-up's settings, then the id of the classifier that the grid shows and the columns' names.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            base.SaveDetail(xw);
+            xw.WriteStartElement("ui-grid");
+            if (modelRef != null)
+                xw.WriteAttributeString("model", modelRef);
+            UITextList.Save(xw, "column", Columns.Select(x => x.Name));
+            xw.WriteEndElement();
+        }
+
+        /// <summary>Reads what SaveDetail wrote; Model finds the classifier when it is first read.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            XElement grid = elem.Element("ui-grid");
+            if (grid == null)
+                return;
+            modelRef = SimXmlReader.GetValue(grid.Attribute("model"));
+            model = null;
+            Columns = UITextList.Load(grid, "column").Select(x => new UIGridColumn(x)).ToList();
+        }
     }
 
     [Serializable]
@@ -453,17 +504,18 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteOnOffButton CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteOnOffButton(this, bounds);
 
-        /// <summary>Whether it is on goes with the item's attributes, before the settings that every control writes.</summary>
+        /// <summary>Writes the mock-up's settings, then whether the button is on.</summary>
         public override void SaveDetail(XmlTextWriter xw)
         {
-            xw.WriteAttributeString("on", SimXmlWriter.BooleanToString(IsOn));
             base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-on-off", ("on", IsOn));
         }
 
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             base.SetDetailsFromXElement(reader, elem);
-            IsOn = SimXmlReader.GetBoolean(elem.Attribute("on"));
+            IsOn = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-on-off", "on"), IsOn);
         }
     }
 
@@ -551,6 +603,20 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIParagraph(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteParagraph CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteParagraph(this, bounds);
+
+        /// <summary>Writes the mock-up's settings, then the paragraph's type.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-paragraph", ("type", ParagraphType));
+        }
+
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            ParagraphType = Parsers.ParseEnum(ElementDetails.Get(elem, "ui-paragraph", "type"), ParagraphType);
+        }
     }
 
     [Serializable]
@@ -585,6 +651,22 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIProgressBar(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteProgressBar CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteProgressBar(this, bounds);
+
+        /// <summary>Writes the mock-up's settings, then the bar's kind, value and whether it shows the percentage.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-progress-bar", ("type", ProgressBarType), ("value", ProgressValue), ("show-percentage", ShowPercentage));
+        }
+
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            ProgressBarType = Parsers.ParseEnum(ElementDetails.Get(elem, "ui-progress-bar", "type"), ProgressBarType);
+            ProgressValue = Parsers.ParseIntInvariant(ElementDetails.Get(elem, "ui-progress-bar", "value"), ProgressValue);
+            ShowPercentage = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-progress-bar", "show-percentage"), ShowPercentage);
+        }
     }
 
     [Serializable]
@@ -616,17 +698,18 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteRadioButton CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteRadioButton(this, bounds);
 
-        /// <summary>Whether it is checked goes with the item's attributes, before the settings that every control writes.</summary>
+        /// <summary>Writes the mock-up's settings, then whether the button is checked.</summary>
         public override void SaveDetail(XmlTextWriter xw)
         {
-            xw.WriteAttributeString("checked", SimXmlWriter.BooleanToString(IsChecked));
             base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-radio-button", ("checked", IsChecked));
         }
 
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
         public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
         {
             base.SetDetailsFromXElement(reader, elem);
-            IsChecked = SimXmlReader.GetBoolean(elem.Attribute("checked"));
+            IsChecked = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-radio-button", "checked"), IsChecked);
         }
     }
 
@@ -1046,4 +1129,21 @@ namespace ElleRen.Core.DiagramItems.UserInterface;
         public UIWindow(Project project, string name, string id) : base(project, name, id) { }
 
         public override global::ElleRen.Core.DiagramItems.UserInterface.ConcreteWindow CreateTypedDiagramElement(RectangleF bounds) => new global::ElleRen.Core.DiagramItems.UserInterface.ConcreteWindow(this, bounds);
+
+        /// <summary>Writes the mock-up's settings, then the title bar's buttons and the size grip.</summary>
+        public override void SaveDetail(XmlTextWriter xw)
+        {
+            base.SaveDetail(xw);
+            ElementDetails.Save(xw, "ui-window", ("close-button", ShowCloseButton), ("maximize-button", ShowMaximizeButton), ("minimize-button", ShowMinimizeButton), ("size-grip", ShowSizeGrip));
+        }
+
+        /// <summary>Reads what SaveDetail wrote; a value that the file lacks keeps its default.</summary>
+        public override void SetDetailsFromXElement(SimXmlReader reader, XElement elem)
+        {
+            base.SetDetailsFromXElement(reader, elem);
+            ShowCloseButton = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-window", "close-button"), ShowCloseButton);
+            ShowMaximizeButton = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-window", "maximize-button"), ShowMaximizeButton);
+            ShowMinimizeButton = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-window", "minimize-button"), ShowMinimizeButton);
+            ShowSizeGrip = Parsers.ParseBooleanInvariant(ElementDetails.Get(elem, "ui-window", "size-grip"), ShowSizeGrip);
+        }
     }

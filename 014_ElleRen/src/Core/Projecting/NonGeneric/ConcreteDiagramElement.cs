@@ -189,10 +189,10 @@ namespace ElleRen.Core.Projecting
             set { }
         }
 
-        /// <summary>The name as the element shows it, by its name style.</summary>
+        /// <summary>The name as the element shows it, by its name style, else by its diagram's.</summary>
         public virtual string GetDisplayedName()
         {
-            switch (NameStyle)
+            switch (NameStyle == NameStyle.Default ? ParentDiagram?.PartSettings.NameStyle ?? NameStyle.Default : NameStyle)
             {
                 case NameStyle.FullyQualifiedName:
                 case NameStyle.FullyQualifiedNameWithParents:
@@ -1726,10 +1726,10 @@ namespace ElleRen.Core.Projecting
         public bool IsNameDisplayed => OverridenShowName ?? ShowName ?? true;
         public bool IsParentNameDisplayed => ShowParentName ?? false;
         public bool IsCustomIdDisplayed => ShowCustomId ?? false;
-        public bool AreFieldsDisplayed => ShowFields ?? DefaultShowFields;
+        public bool AreFieldsDisplayed => ShowFields ?? (DefaultShowFields && (ParentDiagram?.PartSettings.ShowFields ?? true));
         public bool AreEmptyCompartmentsDisplayed => ShowEmptyCompartments ?? true;
         public bool AreFieldTaggedValuesDisplayed => ShowFieldTaggedValues ?? false;
-        public bool AreSpecialIndicatorsDisplayed => ShowSpecialIndicators ?? true;
+        public bool AreSpecialIndicatorsDisplayed => ShowSpecialIndicators ?? ParentDiagram?.PartSettings.ShowSpecialIndicators ?? true;
         public virtual bool AreStereotypesDisplayed => ShowStereotypes ?? true;
         public bool AreTaggedValuesDisplayed => ShowTaggedValues ?? false;
 
@@ -2271,6 +2271,8 @@ namespace ElleRen.Core.Projecting
                 xw.WriteAttributeString("dock", DockStyle.ToString());
             if (AnchorStyle != (ElementAnchorStyles.Top | ElementAnchorStyles.Left))
                 xw.WriteAttributeString("anchor", AnchorStyle.ToString());
+            if (NameStyle != NameStyle.Default)
+                xw.WriteAttributeString("name-style", NameStyle.ToString());
             WriteFlag(xw, "show-name", ShowName);
             WriteFlag(xw, "show-stereotypes", ShowStereotypes);
             WriteFlag(xw, "show-fields", ShowFields);
@@ -2280,11 +2282,17 @@ namespace ElleRen.Core.Projecting
             return true;
         }
 
-        /// <summary>Writes the layout data: the labels' places and what the element kind adds; then the element's own style.</summary>
+        /// <summary>Writes the layout data: the labels' places and what the element kind adds (some kinds add attributes), then the element's own style on this diagram and its container layout.</summary>
         public virtual bool SaveLayout(XmlTextWriter xw)
         {
             SaveLayoutData(xw);
-            style?.Save(xw);
+            if (!HasDefaultStyle)
+            {
+                xw.WriteStartElement("element-style");
+                Style.Save(xw, false);
+                xw.WriteEndElement();
+            }
+            ContainerLayout?.Save(xw);
             return true;
         }
 
@@ -2316,12 +2324,16 @@ namespace ElleRen.Core.Projecting
             IsPositionLocked = (string)elem.Attribute("locked") == "true";
             DockStyle = Enum.TryParse((string)elem.Attribute("dock"), out ElementDockStyle dock) ? dock : ElementDockStyle.None;
             AnchorStyle = Enum.TryParse((string)elem.Attribute("anchor"), out ElementAnchorStyles anchor) ? anchor : ElementAnchorStyles.Top | ElementAnchorStyles.Left;
+            NameStyle = Enum.TryParse((string)elem.Attribute("name-style"), out NameStyle nameStyle) ? nameStyle : NameStyle.Default;
+            if (elem.Element("element-style") is { } ownStyle)
+                Style = ItemStyle.FromXElement(ownStyle, "Custom");
+            if (elem.Element("container-layout") is { } layout)
+                ContainerLayout = ContainerLayout.FromXElement(layout, BaseElement);
             ShowName = ReadFlag(elem, "show-name");
             ShowStereotypes = ReadFlag(elem, "show-stereotypes");
             ShowFields = ReadFlag(elem, "show-fields");
             ShowTaggedValues = ReadFlag(elem, "show-tagged-values");
             StyleClass = (string)elem.Attribute("style-class");
-            style = elem.Element("style-definition") == null ? null : ItemStyle.FromXElement(elem.Element("style-definition"), "Custom");
             LoadLayoutData(elem);
             InvalidateLayout();
         }
