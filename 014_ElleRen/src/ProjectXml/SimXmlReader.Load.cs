@@ -40,7 +40,9 @@ namespace ElleRen.Core.ProjectXml
         private const string EncryptedFileMarker = "SIM:ENC>";
         private static Dictionary<string, Type> elementTypes;
         private readonly GarreTixPath path;
+        private string password;
         private readonly List<KeyValuePair<Folder, XElement>> foldersWithDiagrams = new List<KeyValuePair<Folder, XElement>>();
+        private readonly List<KeyValuePair<IModelElement, XElement>> elementsWithDiagrams = new List<KeyValuePair<IModelElement, XElement>>();
 
         public SimXmlReader(GarreTixPath path)
         {
@@ -70,8 +72,10 @@ namespace ElleRen.Core.ProjectXml
                 throw new InvalidFileFormatException("The file is no project file: " + path.Path);
             FileVersion = GetValue(root.Attribute("version"));
 
-            Project = new Project("");
+            Project = new Project("", ApplicationProfile.Default.DefaultCommonDataRepository);
             Project.Filename = path;
+            // an encrypted file stays encrypted with its password when the project is saved again
+            Project.Password = password;
             Project.ProjectDirectory = Path.GetDirectoryName(path.Path);
             Project.ProjectResourceDirectory = Project.GetProjectResourceDirectory(path.Path);
             Project.IsMultiFile = GetValue(root.Attribute("multi-file")) == "yes";
@@ -82,6 +86,7 @@ namespace ElleRen.Core.ProjectXml
             Project.Name = (string)meta?.Element("name") ?? "";
             Project.Authors = (string)meta?.Element("authors");
             Project.Description = (string)meta?.Element("description");
+            Project.DefaultTypeSetName = (string)meta?.Element("default-type-set");
             Project.LoadCounters(root.Element("counters"));
             Project.AliasManager.Load(root.Element("alias-groups"));
             foreach (XElement window in root.Element("open-windows")?.Elements("open-window") ?? Enumerable.Empty<XElement>())
@@ -101,6 +106,15 @@ namespace ElleRen.Core.ProjectXml
             XElement styleSet = root.Element("style-set");
             if (styleSet != null)
                 Project.StyleSet = StyleSet.FromXElement(styleSet);
+            // The type sets that the project uses, found by their file names among the common
+            // data's, and its custom types, before the elements that refer to them.
+            XElement types = root.Element("types");
+            foreach (XElement typeSet in types?.Element("type-sets")?.Elements("type-set") ?? Enumerable.Empty<XElement>())
+                Project.TypeManager.AddUsedTypeSet(Project.CommonDataRepository.TypeSets.FirstOrDefault(x => Path.GetFileName(x.FileName ?? "") == GetValue(typeSet.Attribute("file"))));
+            if (types?.Element("custom-types") != null)
+                Project.TypeManager.CustomTypes.LoadTypes(types.Element("custom-types"));
+            foreach (XElement filter in root.Element("filters")?.Elements("custom-filter") ?? Enumerable.Empty<XElement>())
+                Project.Filters.Add(ElleRen.Core.Filters.CustomFilter.Load(filter));
 
             foreach (XElement item in root.Element("items")?.Elements("item") ?? Enumerable.Empty<XElement>())
             {
@@ -112,15 +126,19 @@ namespace ElleRen.Core.ProjectXml
             foreach (KeyValuePair<Folder, XElement> pair in foldersWithDiagrams)
             {
                 foreach (XElement diagramElement in pair.Value?.Elements("diagram") ?? Enumerable.Empty<XElement>())
-                {
-                    // The elements that belong to the diagram alone are known before its layers show them.
-                    var ownElements = (diagramElement.Element("elements")?.Elements("item") ?? Enumerable.Empty<XElement>())
-                        .Select(item => LoadModelElement(this, Project, item)).Where(x => x != null).ToList();
-                    ownElements.ForEach(Project.RegisterModelElement);
-                    Diagram diagram = Diagram.FromXElement(pair.Key, diagramElement, this);
-                    if (diagram != null) pair.Key.AddDiagram(diagram);
-                    ownElements.ForEach(x => diagram?.AddElementToRepository(x));
-                }
+                    pair.Key.AddDiagram(LoadDiagram(pair.Key, diagramElement));
+            }
+            // The diagrams nested in elements (whose own elements may nest more), then the diagrams
+            // that elements are associated with.
+            for (int i = 0; i < elementsWithDiagrams.Count; i++)
+            {
+                foreach (XElement diagramElement in elementsWithDiagrams[i].Value.Element("diagrams")?.Elements("diagram") ?? Enumerable.Empty<XElement>())
+                    elementsWithDiagrams[i].Key.AddNestedDiagram(LoadDiagram(elementsWithDiagrams[i].Key, diagramElement));
+            }
+            foreach (KeyValuePair<IModelElement, XElement> pair in elementsWithDiagrams)
+            {
+                foreach (XElement diagram in pair.Value.Element("associated-diagrams")?.Elements("diagram") ?? Enumerable.Empty<XElement>())
+                    pair.Key.AddAssociatedDiagram(Project.GetDiagramById(GetValue(diagram.Attribute("id"))));
             }
 
             XElement management = root.Element("project-management");
@@ -135,13 +153,26 @@ namespace ElleRen.Core.ProjectXml
             foreach (XElement template in root.Element("document-templates")?.Elements("document") ?? Enumerable.Empty<XElement>())
                 Project.Templates.Add(SimDocument.LoadFromXml(template, Project));
 
-            // References between elements, and from diagrams to elements, are bound once all exist
-            // (every diagram read stands in a folder, whose BindReferences binds it).
+            // References between elements (a relationship's ends ...), and from diagrams to elements,
+            // are bound once all exist: the folders bind their diagrams, then the diagrams nested in elements.
             Project.BindEntities();
+            foreach (Diagram diagram in Project.GetAllDiagrams().Except(Project.GetAllFolders().SelectMany(x => x.Diagrams)))
+                diagram.BindReferences();
             foreach (Folder folder in Project.GetAllFolders())
                 folder.MappingDefinitions.ForEach(x => x.BindReferences());
             Project.IsChanged = false;
             return Project;
+        }
+
+        /// <summary>A diagram of the folder or element; the elements that belong to the diagram alone are known before its layers show them.</summary>
+        private Diagram LoadDiagram(IDiagramOwner owner, XElement diagramElement)
+        {
+            var ownElements = (diagramElement.Element("elements")?.Elements("item") ?? Enumerable.Empty<XElement>())
+                .Select(item => LoadModelElement(this, Project, item)).Where(x => x != null).ToList();
+            ownElements.ForEach(Project.RegisterModelElement);
+            Diagram diagram = Diagram.FromXElement(owner, diagramElement, this);
+            ownElements.ForEach(x => diagram?.AddElementToRepository(x));
+            return diagram;
         }
 
         /// <summary>
@@ -158,6 +189,7 @@ namespace ElleRen.Core.ProjectXml
                 try
                 {
                     bytes = CryptoUtils.Decrypt(e.Password, bytes.Skip(marker.Length).ToArray());
+                    password = e.Password;
                 }
                 catch (System.Security.Cryptography.CryptographicException ex)
                 {
@@ -213,6 +245,8 @@ namespace ElleRen.Core.ProjectXml
                 definition.ParentFolder = folder;
                 folder.MappingDefinitions.Add(definition);
             }
+            foreach (XElement resource in elem.Elements("resource-item"))
+                folder.AddResourceItem(ResourceItem.Load(Project, resource));
             // Diagrams show elements of any folder: they are read once every folder's elements are.
             foldersWithDiagrams.Add(new KeyValuePair<Folder, XElement>(folder, elem.Element("diagrams")));
             foreach (XElement nested in elem.Elements("model"))
@@ -232,6 +266,8 @@ namespace ElleRen.Core.ProjectXml
             element.Project = project;
             element.LoadItem(elem);
             element.SetDetailsFromXElement(reader, elem);
+            if (elem.Element("diagrams") != null || elem.Element("associated-diagrams") != null)
+                reader?.elementsWithDiagrams.Add(new KeyValuePair<IModelElement, XElement>(element, elem));
             return element;
         }
 
@@ -283,8 +319,9 @@ namespace ElleRen.Core.ProjectXml
                     string name;
                     try { sample = (ModelElement)FormatterServices.GetUninitializedObject(type); name = sample.TypeName; }
                     catch (Exception) { continue; } // a class with no type name of its own (a placeholder) is never written
-                    // a null object (the text placeholders) shares its type name with the element it stands for
-                    if (name != null && !sample.IsNullObject && !types.ContainsKey(name)) types.Add(name, type);
+                    // a null object (the text placeholders) shares its type name with the element it stands for;
+                    // a class that the element tables name for another (a subclass of it) yields to that class
+                    if (name != null && !sample.IsNullObject && (!types.TryGetValue(name, out Type known) || known.IsSubclassOf(type))) types[name] = type;
                 }
                 elementTypes = types;
             }

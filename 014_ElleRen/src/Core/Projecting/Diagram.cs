@@ -298,7 +298,7 @@ namespace ElleRen.Core.Projecting
         protected virtual void LoadOtherDataAfter(XElement elem) { }
 
         /// <summary>
-        /// Writes the diagram: its kind, id, name and size, then each layer with its elements'
+        /// Writes the diagram: its kind, id, name, size and lock, then each layer with its elements'
         /// places, their details and the ids of their model elements.
         /// </summary>
         public void Save(SimXmlWriter sxw)
@@ -310,6 +310,7 @@ namespace ElleRen.Core.Projecting
             xw.WriteAttributeString("name", Name ?? "");
             xw.WriteAttributeString("size", Size.Width.ToString(CultureInfo.InvariantCulture) + ";" + Size.Height.ToString(CultureInfo.InvariantCulture) + ";" + Size.Unit.Symbol + ";" + Size.Type);
             SaveOtherAttributes(xw);
+            if (Locked) xw.WriteAttributeString("locked", "true");
             if (!string.IsNullOrEmpty(CreatedByTemplate)) xw.WriteAttributeString("created-by-template", CreatedByTemplate);
             ItemDocumentation.SaveDocumentations(xw, Documentations);
             SaveRepositoryElements(xw);
@@ -355,6 +356,7 @@ namespace ElleRen.Core.Projecting
             diagram.Documentations.Set(ItemDocumentation.LoadDocumentations(elem), false);
             if (elem.Element("documentation") != null) diagram.Documentation = (string)elem.Element("documentation");
             diagram.CreatedByTemplate = (string)elem.Attribute("created-by-template");
+            diagram.Locked = (string)elem.Attribute("locked") == "true";
             foreach (XElement field in elem.Element("active-fields")?.Elements("active-field") ?? Enumerable.Empty<XElement>())
                 diagram.ActiveFields.Add(new DiagramTemplates.ActiveField((string)field.Attribute("element"), (string)field.Attribute("field")));
             diagram.PartSettings.Load(elem.Element("part-settings"));
@@ -370,8 +372,8 @@ namespace ElleRen.Core.Projecting
                 // Nested elements name their container by its instance id.
                 foreach (XElement nested in layersElement.Elements("layer").Elements().Where(x => x.Attribute("container") != null))
                     diagram.GetItemByIid((string)nested.Attribute("container"))?.AddNestedElement(diagram.GetItemByIid((string)nested.Attribute("iid")), true);
-                // Relations name their ends by the ids of elements read with them.
-                foreach (var relation in diagram.AllElements.OfType<ElleRen.Core.DiagramItems.Concrete.ConcreteRelation>())
+                // Relations name their ends by the ids of elements read with them (those in groups too).
+                foreach (var relation in ElleRen.Core.DiagramItems.ElementGroup.GetGroupsAndUngroupedElements(diagram.AllElements.ToList()).OfType<ElleRen.Core.DiagramItems.Concrete.ConcreteRelation>())
                     relation.BindToEntities(diagram);
             }
             diagram.LoadOtherDataAfter(elem);
@@ -499,9 +501,10 @@ namespace ElleRen.Core.Projecting
             return (type == null ? null : ElleRen.Core.MetaModel.MetaModel.Instance.GetElementType(type)) ?? ElleRen.Core.MetaModel.ElementType.Unknown;
         }
 
+        /// <summary>The element of the instance id, on the diagram or in one of its groups.</summary>
         public IConcreteDiagramElement GetItemByIid(string iid)
         {
-            return AllElements.FirstOrDefault(e => e.Iid == iid);
+            return ElleRen.Core.DiagramItems.ElementGroup.GetGroupsAndUngroupedElements(AllElements.ToList()).FirstOrDefault(e => e.Iid == iid);
         }
 
         /// <summary>The diagram elements that show the model element of the id.</summary>

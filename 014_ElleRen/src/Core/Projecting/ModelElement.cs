@@ -480,7 +480,13 @@ namespace ElleRen.Core.Projecting
         public virtual void RemoveReferences() { }
         public virtual void RegisterReferences() { }
         public virtual void UnregisterReferences() { }
-        public virtual void ReplacePlaceholders() { }
+        /// <summary>Binds what was read by id once the project's elements are all read: here, the element's owner.</summary>
+        public virtual void ReplacePlaceholders()
+        {
+            if (!(Owner is DiagramItems.Placeholders.Placeholder owner)) return;
+            Owner = null;
+            Project?.GetModelElementById(owner.Uid, false)?.AddOwnedItem(this);
+        }
         public virtual void BindStereotypeInstances() { }
 
         public bool IsIdentifyingReference(IIdentifiableProjectItem item)
@@ -1280,8 +1286,8 @@ namespace ElleRen.Core.Projecting
         #region Saving and loading
 
         /// <summary>
-        /// Writes the element: its type, id and name, then stereotypes, tagged values,
-        /// documentation and the details that the element's class writes (SaveDetail).
+        /// Writes the element: its type, id and name, the details that the element's class writes
+        /// (SaveDetail), documentation, nested and associated diagrams, stereotypes and tagged values.
         /// </summary>
         public void Save(XmlTextWriter xw, bool withDetails)
         {
@@ -1290,6 +1296,14 @@ namespace ElleRen.Core.Projecting
             SaveItemAttributes(xw);
             // the details write attributes of the item too, which must come before any child element
             if (withDetails) SaveDetail(xw);
+            ItemDocumentation.SaveDocumentations(xw, Documentations);
+            if (nestedDiagrams.Count > 0)
+            {
+                xw.WriteStartElement("diagrams");
+                foreach (Diagram diagram in nestedDiagrams) diagram.Save(ElleRen.Core.ProjectXml.SimXmlWriter.GetWriter(xw));
+                xw.WriteEndElement();
+            }
+            BaseField.SaveAssociatedDiagrams(xw, associatedDiagrams);
             foreach (Stereotypes.Stereotype stereotype in Stereotypes) xw.WriteElementString("stereotype", stereotype?.Name);
             foreach (TaggedValue taggedValue in taggedValues)
             {
@@ -1328,6 +1342,16 @@ namespace ElleRen.Core.Projecting
             HyperLink = (string)elem.Attribute("hyperlink");
             UniqueInstanceId = (string)elem.Attribute("instance-id") ?? UniqueInstanceId;
             Base.ExternalReferenceProjectId = (string)elem.Attribute("external-project");
+            // the owner stands in by its id until ReplacePlaceholders finds it
+            if (elem.Attribute("owner") != null) Owner = new DiagramItems.Placeholders.Placeholder((string)elem.Attribute("owner"));
+            if (this is AbstractRelation relation)
+            {
+                relation.FromItemId = (string)elem.Attribute("from");
+                relation.ToItemId = (string)elem.Attribute("to");
+            }
+            Documentations.Set(ItemDocumentation.LoadDocumentations(elem), false);
+            foreach (XElement stereotype in elem.Elements("stereotype").Where(x => x.Value.Length > 0))
+                AddStereotype(new Stereotypes.Stereotype(stereotype.Value));
                         foreach (XElement tv in elem.Elements("tagged-value"))
             {
                 Enum.TryParse((string)tv.Attribute("type"), out TaggedValueType type);

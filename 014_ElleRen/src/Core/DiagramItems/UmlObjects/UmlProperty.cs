@@ -337,6 +337,8 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 
 		protected void SaveUmlPropertyDetail(XmlTextWriter xw)
 		{
+			// in an element of its own, as the item's "type" attribute names the element kind
+			xw.WriteStartElement("property");
 			SimXmlWriter.SaveTypeReference(xw, Type);
 			if (isID)
 				xw.WriteAttributeString("is-id", SimXmlWriter.BooleanToString(isID));
@@ -368,6 +370,12 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 				xw.WriteAttributeString("subsets", subsets.Uid);
 			if (!string.IsNullOrEmpty(constraint))
 				xw.WriteAttributeString("constraint", constraint);
+			if (isStatic) xw.WriteAttributeString("static", SimXmlWriter.BooleanToString(true));
+			if (IsLeaf) xw.WriteAttributeString("leaf", SimXmlWriter.BooleanToString(true));
+			if (IsRoot) xw.WriteAttributeString("root", SimXmlWriter.BooleanToString(true));
+			if (IsAbstract) xw.WriteAttributeString("abstract", SimXmlWriter.BooleanToString(true));
+			if (IsVirtual) xw.WriteAttributeString("virtual", SimXmlWriter.BooleanToString(true));
+			xw.WriteEndElement();
 		}
 
 
@@ -378,6 +386,8 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 		/// </summary>
 		protected void LoadUmlPropertyFromXElement(SimXmlReader reader, System.Xml.Linq.XElement elem)
 		{
+			elem = elem.Element("property");
+			if (elem == null) return;
 			type = SimXmlReader.LoadTypeReference(reader.Project, elem);
 			isID = SimXmlReader.GetBoolean(elem.Attribute("is-id"));
 			isDerivedUnion = SimXmlReader.GetBoolean(elem.Attribute("derived-union"));
@@ -392,6 +402,11 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 			uniqueness = Serializers.UniquenessSerializer.FromString(SimXmlReader.GetValue(elem.Attribute("uniqueness")));
 			aggregationKind = Serializers.AggregationKindSerializer.FromString(SimXmlReader.GetValue(elem.Attribute("aggregation")));
 			constraint = SimXmlReader.GetValue(elem.Attribute("constraint"));
+			isStatic = SimXmlReader.GetBoolean(elem.Attribute("static"));
+			IsLeaf = SimXmlReader.GetBoolean(elem.Attribute("leaf"));
+			IsRoot = SimXmlReader.GetBoolean(elem.Attribute("root"));
+			IsAbstract = SimXmlReader.GetBoolean(elem.Attribute("abstract"));
+			IsVirtual = SimXmlReader.GetBoolean(elem.Attribute("virtual"));
 
 			var redefinesUid = SimXmlReader.GetValue(elem.Attribute("redefines"));
 			if (!string.IsNullOrEmpty(redefinesUid))
