@@ -41,6 +41,7 @@ namespace Tests.Program
         [Fact]
         public void TheMainWindowsRibbonHoldsEveryActionWithACommandAndShowsTheElementTabsWhileAnElementIsSelected()
         {
+            MainWindowTests.StartBehindTheChecks();
             ApplicationInfo.Edition = ApplicationEdition.Standard;
             using var mainForm = new MainForm();
             var contextGroups = mainForm.GetRibbon().Content.TabGroups.ToList();
@@ -67,6 +68,7 @@ namespace Tests.Program
         [Fact]
         public void NewProjectThenAddDiagramThenUndoAndRedoRunThroughTheMainWindow()
         {
+            MainWindowTests.StartBehindTheChecks();
             // the edition the user picks at the first start
             ApplicationInfo.Edition = ApplicationEdition.Standard;
             using var mainForm = new MainForm();
@@ -86,6 +88,7 @@ namespace Tests.Program
         [Fact]
         public void ExportToImageWritesTheDiagramToTheFileChosenInItsDialogs()
         {
+            MainWindowTests.StartBehindTheChecks();
             ApplicationInfo.Edition = ApplicationEdition.Standard;
             // the folder last exported to is an empty one: Mono's file dialog deadlocks when it closes while making thumbnails of images
             string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
@@ -127,6 +130,7 @@ namespace Tests.Program
         [Fact]
         public void TheRibbonsRowLayoutArrangesTheWholeDiagramWhenNothingIsSelected()
         {
+            MainWindowTests.StartBehindTheChecks();
             ApplicationInfo.Edition = ApplicationEdition.Standard;
             using var mainForm = new MainForm();
             mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
@@ -145,6 +149,7 @@ namespace Tests.Program
         [Fact]
         public void TheRibbonsAttributesSwitchFollowsTheFirstSelectedClassForAllAndUndoes()
         {
+            MainWindowTests.StartBehindTheChecks();
             ApplicationInfo.Edition = ApplicationEdition.Standard;
             using var mainForm = new MainForm();
             mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
@@ -166,6 +171,7 @@ namespace Tests.Program
         [Fact]
         public void TheRibbonsItemsFollowTheContextThatTheirCommandsNeed()
         {
+            MainWindowTests.StartBehindTheChecks();
             ApplicationInfo.Edition = ApplicationEdition.Standard;
             using var mainForm = new MainForm();
             var ribbon = (RibbonBar)typeof(MainForm).GetField("ribbonBar", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mainForm);

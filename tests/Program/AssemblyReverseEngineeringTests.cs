@@ -22,6 +22,7 @@ namespace Tests.Program
         [Fact]
         public void TheImportAddsTheAssemblysClassesWithFieldsAndMethodsToTheProject()
         {
+            MainWindowTests.StartBehindTheChecks();
             ApplicationInfo.Edition = ApplicationEdition.Standard;
             string dll = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".dll");
             Assert.False(new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters { OutputAssembly = dll },

@@ -27,6 +27,7 @@ namespace Tests.Program
     {
         private static MainForm NewProject()
         {
+            MainWindowTests.StartBehindTheChecks();
             ApplicationInfo.Edition = ApplicationEdition.Standard;
             var mainForm = new MainForm();
             mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);

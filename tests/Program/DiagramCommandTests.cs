@@ -55,6 +55,7 @@ namespace Tests.Program
         [Fact]
         public void NewDiagramBySelectionShowsTheSelectionOnANewDiagramAndSplitDiagramParts()
         {
+            MainWindowTests.StartBehindTheChecks();
             ApplicationInfo.Edition = ApplicationEdition.Standard;
             using var mainForm = new MainForm();
             var (diagram, order, line, association, customer) = NewDiagram(mainForm);
@@ -85,6 +86,7 @@ namespace Tests.Program
         [Fact]
         public void AClassDiagramIsConvertedToAnEntityRelationshipDiagramAndBack()
         {
+            MainWindowTests.StartBehindTheChecks();
             ApplicationInfo.Edition = ApplicationEdition.Professional;
             using var mainForm = new MainForm();
             var (diagram, order, _, association, _) = NewDiagram(mainForm);
@@ -116,6 +118,7 @@ namespace Tests.Program
         [Fact]
         public void AChenDiagramsEntitiesTakeTheirJoinedAttributesIntoTheEntityRelationshipDiagram()
         {
+            MainWindowTests.StartBehindTheChecks();
             ApplicationInfo.Edition = ApplicationEdition.Standard;
             using var mainForm = new MainForm();
             var processor = mainForm.ApplicationProcessor;
@@ -147,6 +150,7 @@ namespace Tests.Program
         [Fact]
         public void MoveToLayerTakesTheSelectionToTheActiveLayerAndMergeLayersJoinsThemUndoably()
         {
+            MainWindowTests.StartBehindTheChecks();
             ApplicationInfo.Edition = ApplicationEdition.Standard;
             using var mainForm = new MainForm();
             var (diagram, order, _, _, _) = NewDiagram(mainForm);
@@ -168,6 +172,7 @@ namespace Tests.Program
         [Fact]
         public void HidingAKindAndAFilterHideElementsUntilAllAreShownAgain()
         {
+            MainWindowTests.StartBehindTheChecks();
             ApplicationInfo.Edition = ApplicationEdition.Standard;
             using var mainForm = new MainForm();
             var (diagram, order, line, association, customer) = NewDiagram(mainForm);
@@ -188,6 +193,7 @@ namespace Tests.Program
         [Fact]
         public void TrackedChangesAreRejectedForTheSelectionAndAcceptedForAll()
         {
+            MainWindowTests.StartBehindTheChecks();
             ApplicationInfo.Edition = ApplicationEdition.Standard;
             using var mainForm = new MainForm();
             var (_, order, line, _, _) = NewDiagram(mainForm);
@@ -209,6 +215,7 @@ namespace Tests.Program
         [Fact]
         public void APresentationsSlideTakesItsTransitionAndAnimationsFromTheRibbon()
         {
+            MainWindowTests.StartBehindTheChecks();
             ApplicationInfo.Edition = ApplicationEdition.Standard;
             using var mainForm = new MainForm();
             mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
@@ -252,6 +259,7 @@ namespace Tests.Program
         [Fact]
         public void TheMockUpControlsKeepWhatTheRibbonSetsInTheProjectsFile()
         {
+            MainWindowTests.StartBehindTheChecks();
             ApplicationInfo.Edition = ApplicationEdition.Standard;
             using var mainForm = new MainForm();
             mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);

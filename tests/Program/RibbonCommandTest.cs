@@ -24,6 +24,7 @@ namespace Tests.Program
         /// </summary>
         internal static MainForm NewClassDiagram()
         {
+            MainWindowTests.StartBehindTheChecks();
             ApplicationInfo.Edition = ApplicationEdition.Standard;
             var mainForm = new MainForm();
             mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
