@@ -437,6 +437,7 @@ namespace ElleRen.Forms.Templates.SourceCode
             umlClass.AddOperation(new OperationField("Operation2", project.TypeManager.GetTypeByName("Boolean", true), VisibilityType.Protected));
             umlClass.AddOperation(new OperationField("Operation3", project.TypeManager.GetTypeByName("Double", true), VisibilityType.Package));
             umlClass.AddOperation(new OperationField("Operation4", project.TypeManager.GetTypeByName("String", true), VisibilityType.Public));
+            project.AddElement(umlClass);
             diagram.AddElement(umlClass.CreateDiagramElement());
 
             return project;

@@ -519,7 +519,7 @@ namespace ElleRen.Forms.Templates.SourceCode
 
 				// The language is chosen from the template's Language id. If the combo box has no
 				// language with that id, the selection becomes null.
-				this.languageComboBox.SelectedItem = this.languageComboBox.Items.Cast<CodeLanguage>().FirstOrDefault(x => x.Id == template.Language);
+				this.languageComboBox.SelectedItem = this.languageComboBox.ComboBoxItems.Cast<CodeLanguage>().FirstOrDefault(x => x.Id == template.Language);
 
 				BindTemplates(template.Language);
 				SelectTemplate(template.Id);
@@ -980,7 +980,7 @@ namespace ElleRen.Forms.Templates.SourceCode
 
 			// If no language has a matching Id, FirstOrDefault returns null and nothing ends up
 			// selected.
-			this.languageComboBox.SelectedItem = languageComboBox.Items.OfType<CodeLanguage>().FirstOrDefault(x => x.Id == language.Id);
+			this.languageComboBox.SelectedItem = languageComboBox.ComboBoxItems.OfType<CodeLanguage>().FirstOrDefault(x => x.Id == language.Id);
 		}
 
 		private void UpdatePreview()

@@ -121,6 +121,10 @@ namespace ElleRen.Core.Generation.Templates
                     return TemplateFileType.Model;
                 case "Project":
                     return TemplateFileType.Project;
+                case "None":
+                    return TemplateFileType.None;
+                case "EntryPoint":
+                    return TemplateFileType.EntryPoint;
                 default:
                     return TemplateFileType.Element;
             }
@@ -138,6 +142,10 @@ namespace ElleRen.Core.Generation.Templates
                     return "Model";
                 case TemplateFileType.Project:
                     return "Project";
+                case TemplateFileType.None:
+                    return "None";
+                case TemplateFileType.EntryPoint:
+                    return "EntryPoint";
                 default:
                     return "Element";
             }

@@ -109,6 +109,7 @@ namespace ElleRen.Core.Generation.Templates
                 switch (item.Type)
                 {
                     case TemplateFileType.Project:
+                    case TemplateFileType.EntryPoint:
                         Run(item, project, item.GetOutputNameFor(project));
                         break;
                     case TemplateFileType.Model:
@@ -126,9 +127,12 @@ namespace ElleRen.Core.Generation.Templates
             }
         }
 
+        /// <summary>
+        /// Runs the project's files and the entry point, the page the output opens with.
+        /// </summary>
         public void ProcessProject()
         {
-            foreach (TemplateFileItem item in template.Files.Where(x => x.Type == TemplateFileType.Project))
+            foreach (TemplateFileItem item in template.Files.Where(x => x.Type is TemplateFileType.Project or TemplateFileType.EntryPoint))
                 Run(item, project, item.GetOutputNameFor(project));
         }
 
