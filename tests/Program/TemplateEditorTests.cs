@@ -55,6 +55,30 @@ namespace Tests.Program
         }
 
         /// <summary>
+        /// A field that the ribbon inserts into a documentation template goes in where the caret
+        /// stands, after the text typed before it.
+        /// </summary>
+        [Fact]
+        public void DynamicTextGoesInAtTheCaretOfTheDocumentationTemplate()
+        {
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
+            mainForm.Show();
+            using var form = new ElleRen.Forms.ProjectDocumenting.DocumentationTemplatesForm(mainForm, mainForm.Project) { MdiParent = mainForm };
+            form.Show();
+            Application.DoEvents();
+            var box = All(form).OfType<ElleRen.ProjectDocumenting.DocumentEditorControl>().Single().TextBox;
+            box.Focus();
+            Application.DoEvents();
+            foreach (char c in "Classes: ")
+                box.InsertText(c.ToString());
+
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.InsertProjectElements.Command);
+
+            Assert.Equal("Classes: Project.Elements", box.Content.Text);
+            Assert.Equal(box.Content.Length, box.SelectionStart);
+        }
+
+        /// <summary>
         /// The template editor's preview shows the template evaluated on its example class.
         /// </summary>
         [Fact]

@@ -63,9 +63,8 @@ namespace GarreTix.Controls.FormattedTextBox.Commands
 			}
 			else
 			{
-				// When nothing was deleted, the replacement is inserted at position 0.
+				// When nothing was deleted, the replacement is inserted at the requested start.
 				savedText = null;
-				deleteStart = 0;
 				deleteLength = 0;
 			}
 			targetText.InsertText(replacementText, deleteStart);
