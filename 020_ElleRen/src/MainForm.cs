@@ -252,7 +252,10 @@ namespace ElleRen {
 
 
         private void applicationProcessor_DiagramNavigated(object sender, DiagramEventArgs e) {
-            if (e.Diagram != null)
+            // a template's diagram stands in a project of its own, and opens in a window of its own
+            if (e.Diagram?.Template != null)
+                OpenNewWindowForDiagram(e.Diagram);
+            else if (e.Diagram != null)
                 NavigateToFolderOrDiagram(e.Diagram.Uid);
         }
 

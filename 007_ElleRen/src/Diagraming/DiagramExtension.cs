@@ -62,7 +62,9 @@ namespace ElleRen.Diagraming
             }
             else if (diagramType.CustomSubType != null)
             {
-                diagram = (Diagram?)Activator.CreateInstance(diagramType.MainType, owner, diagramType.CustomSubType)!;
+                // a custom diagram's second constructor argument is its id: the definition it follows is its sub-type
+                diagram = (Diagram?)Activator.CreateInstance(diagramType.MainType, owner)!;
+                ((ElleRen.Core.Diagrams.Custom.CustomDiagram)diagram).SubTypeID = diagramType.CustomSubType;
             }
             diagram!.SetDefaultProperties();
             diagram.SetAddedState();

@@ -49,8 +49,8 @@ namespace ElleRen.Core
                 case ApplicationProfileFileKind.Filters: return Paths.FiltersPath;
                 case ApplicationProfileFileKind.StyleSets: return Paths.StyleSetsPath;
                 case ApplicationProfileFileKind.TypeSets: return Paths.TypeSetsPath;
+                case ApplicationProfileFileKind.DiagramTemplates: return Paths.DiagramTemplatesPath;
                 case ApplicationProfileFileKind.Reports:
-                case ApplicationProfileFileKind.DiagramTemplates:
                 case ApplicationProfileFileKind.Surveys:
                 case ApplicationProfileFileKind.SimulationVariableSets: return Path.Combine(Paths.ProfilePath, kind.ToString());
                 default: return Paths.ListsPath;
