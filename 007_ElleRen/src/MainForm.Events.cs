@@ -78,7 +78,7 @@ namespace ElleRen {
 
         /// <summary>
         /// A changed project is saved first when the user wants it (a cancelled question keeps the
-        /// window open); then the window's layout goes to the settings.
+        /// window open); then the window's layout goes to the settings and the project's file is released.
         /// </summary>
         private async void MainForm_FormClosing(object sender, FormClosingEventArgs e) {
             if (!closingConfirmed && !closeDemo && Project != null && Project.IsChanged) {
@@ -91,6 +91,8 @@ namespace ElleRen {
             }
 
             SaveWindowLayout();
+            // the closed window's project no longer keeps its file in use
+            Project?.UnlockFile();
         }
 
         /// <summary>

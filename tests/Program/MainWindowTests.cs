@@ -1,9 +1,15 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ElleRen;
+using ElleRen.Core;
+using ElleRen.Core.Projecting;
+using ElleRen.Core.ProjectXml;
+using ElleRen.RibbonDefinition;
 using ElleRen.Sidebars.ProjectTree;
 using GarreTix.Ribbon.RibbonControl;
 using Xunit;
@@ -50,6 +56,71 @@ namespace Tests.Program
                 Assert.True(diagramArea.Visible);
                 Assert.Empty(form.GetMdiChildren());
             }
+        }
+
+        /// <summary>
+        /// A window that saved its project twice (so keeps the file in use) is closed; another window's
+        /// Save As onto that file writes the whole project.
+        /// </summary>
+        [Fact]
+        public void ClosedWindowReleasesItsProjectFileForAnotherSave()
+        {
+            StartBehindTheChecks();
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".simp");
+            var file = new GarreTixPath(PathKind.LocalComputer, path);
+            using (var user = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                // a message such as ProjectNotSaved is closed, the test then sees the failed save
+                user.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList().ForEach(x => x.Close());
+                user.Start();
+                using (var first = new MainForm())
+                {
+                    first.Show();
+                    first.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+                    Assert.True(Run(first.SaveAsAsync(file, false)));
+                    Assert.True(Run(first.SaveAsync()));
+                    first.Close();
+                }
+                using (var second = new MainForm())
+                {
+                    second.Show();
+                    second.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+                    second.Project.Name = "Second";
+                    Assert.True(Run(second.SaveAsAsync(file, false)));
+                    second.Close();
+                }
+            }
+            Assert.Equal("Second", new SimXmlReader(file).Load().Name);
+            File.Delete(path);
+        }
+
+        /// <summary>
+        /// A save onto a file that another project keeps in use fails and leaves that file as it was.
+        /// </summary>
+        [Fact]
+        public void FailedSaveLeavesTheFileWhole()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".simp");
+            var holder = new Project("Holder") { Filename = new GarreTixPath(PathKind.LocalComputer, path) };
+            new SimXmlWriter(holder, ImageSaveType.EmbedImage).Save(path);
+            long length = new FileInfo(path).Length;
+            holder.LockFile();
+
+            Assert.ThrowsAny<IOException>(() => new SimXmlWriter(new Project("Other"), ImageSaveType.EmbedImage).Save(path));
+            holder.Dispose();
+            Assert.Equal(length, new FileInfo(path).Length);
+            File.Delete(path);
+        }
+
+        /// <summary>The task's result, the window's messages running until it is done.</summary>
+        internal static T Run<T>(Task<T> task)
+        {
+            for (int i = 0; i < 200 && !task.IsCompleted; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            return task.Result;
         }
     }
 }

@@ -157,8 +157,11 @@ namespace ElleRen.Core.ProjectXml
                     {
                         this.Project.UnlockFile();
                     }
-                    using (BinaryWriter bw = new BinaryWriter(new FileStream(fileName, FileMode.Create, FileAccess.Write)))
+                    // Opened without truncating: a file that another keeps in use is left whole, and it
+                    // is emptied only once it is open for writing.
+                    using (BinaryWriter bw = new BinaryWriter(new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.Write)))
                     {
+                        bw.BaseStream.SetLength(0);
                         if (String.IsNullOrEmpty(Project.Password))
                         {
                             bw.Write(ms.ToArray());
