@@ -28,7 +28,7 @@ using ElleRen.Dialogs.Settings;
 
 namespace ElleRen
 {
-	public partial class SimDiagramControl : UserControl, ILocalizable, GarreTix.Common.Gui.Scrollable.IGlobalScrollable, GarreTix.Common.Gui.Resizing.IZoomable, GarreTix.Common.Commands.IClipboardEditor, GarreTix.Common.Commands.IContextEditor, IDiagramEditor
+	public partial class SimDiagramControl : UserControl, ILocalizable, GarreTix.Common.Gui.Scrollable.IGlobalScrollable, GarreTix.Common.Gui.Resizing.IZoomable, GarreTix.Common.Commands.IClipboardEditor, Core.CommandProcessing.IClipboardEditor, GarreTix.Common.Commands.IContextEditor, IDiagramEditor
 	{
 		private DiagramControl.ContextToolbar.IContextToolbarBuilder contextToolbarBuilder;
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -47,7 +47,9 @@ namespace ElleRen.Utils
             }
             if (objects)
             {
-                data.SetData(DataFormats.Serializable, selectedItems);
+                // The elements stay in this process, as copied diagrams and folders do: they cannot
+                // be serialized for the clipboard.
+                Core.Utils.DiagramClipboardUtils.MarkCopied(data, selectedItems);
             }
             if (text)
             {
@@ -70,12 +72,10 @@ namespace ElleRen.Utils
                 // Copied (flushed) so that the metafile can be added to the clipboard after it.
                 Clipboard.SetDataObject(data, true);
             }
-            if (metafile != null && !PutEnhMetafile(windowHandle, metafile, onlyVector))
-            {
-                // Without the Windows clipboard calls (Mono) the drawing goes through the data object.
-                data.SetData(DataFormats.EnhancedMetafile, metafile);
-                Clipboard.SetDataObject(data, true);
-            }
+            // Without the Windows clipboard calls (Mono) the drawing is left out: that clipboard
+            // serializes each format it serves, and a metafile cannot be saved there.
+            if (metafile != null)
+                PutEnhMetafile(windowHandle, metafile, onlyVector);
         }
 
         private static void Configure(ExportSettings settings, RelationshipRenderingOrder order, float size, bool transparent)
@@ -139,16 +139,14 @@ namespace ElleRen.Utils
     }
 
     /// <summary>
-    /// Puts a drawing alone on the clipboard as an enhanced metafile; where the Windows clipboard
-    /// calls are not to be had (Mono), through a data object.
+    /// Puts a drawing alone on the clipboard as an enhanced metafile; false where the Windows
+    /// clipboard calls are not to be had (Mono, whose clipboard cannot serve a metafile).
     /// </summary>
     public static class ClipboardMetafileHelper
     {
         public static bool PutEnhMetafileOnClipboard(IntPtr windowHandle, Metafile metafile)
         {
-            if (!ClipboardHelper.PutEnhMetafile(windowHandle, metafile, true))
-                Clipboard.SetDataObject(new DataObject(DataFormats.EnhancedMetafile, metafile), true);
-            return true;
+            return ClipboardHelper.PutEnhMetafile(windowHandle, metafile, true);
         }
     }
 }

@@ -7,7 +7,8 @@ namespace ElleRen.Core.Commands
 {
     /// <summary>
     /// Puts a set of diagram elements on a diagram as one step (pasted, generated or imported
-    /// elements). Model elements that the project does not hold yet go into the repository (by
+    /// elements). Model elements that the project does not hold yet (a pasted copy still names the
+    /// folder of its original) go into the repository (by
     /// default the diagram's folder), unless the elements share model elements that stand
     /// elsewhere; with keepOrderIndex the elements keep their stacking order.
     /// </summary>
@@ -47,7 +48,7 @@ namespace ElleRen.Core.Commands
             if (!sharedModelElements)
             {
                 addedModelElements.AddRange(elements.Select(x => x.ModelElement)
-                    .Where(x => x != null && x.Repository == null && !diagram.Project.Elements.Contains(x)).Distinct());
+                    .Where(x => x != null && (x.Repository == null || !x.Repository.Elements.Contains(x)) && !diagram.Project.Elements.Contains(x)).Distinct());
             }
             Redo();
             return this;

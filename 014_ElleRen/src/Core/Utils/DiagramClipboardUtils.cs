@@ -71,15 +71,21 @@ namespace ElleRen.Core.Utils
                 return;
             var data = new DataObject();
             if (objects)
-            {
-                copiedItems = items.Cast<object>().ToList();
-                copiedMark = Guid.NewGuid().ToString();
-                data.SetData(ProjectItemsFormat, copiedMark);
-            }
+                MarkCopied(data, items);
             string joined = string.Join(Environment.NewLine, names.Where(x => !string.IsNullOrEmpty(x)));
             if (text && joined.Length > 0)
                 data.SetData(DataFormats.UnicodeText, joined);
             WinFormsClipboard.SetDataObject(data, true);
+        }
+
+        /// <summary>
+        /// The items stay in this process as the ones copied; the data object carries their mark.
+        /// </summary>
+        public static void MarkCopied(DataObject data, IList items)
+        {
+            copiedItems = items.Cast<object>().ToList();
+            copiedMark = Guid.NewGuid().ToString();
+            data.SetData(ProjectItemsFormat, copiedMark);
         }
 
         /// <summary>
@@ -118,8 +124,17 @@ namespace ElleRen.Core.Utils
             foreach (IModelElement element in clones.OfType<IConcreteDiagramElement>().Select(x => x.ModelElement)
                 .Concat(clones.OfType<IModelElement>()).Where(x => x != null).Distinct())
             {
-                if (element.Uid != null && cloner.NewToOriginalIDs.TryGetValue(element.Uid, out string originalId))
+                string uid = element.Uid;
+                if (uid != null && cloner.NewToOriginalIDs.TryGetValue(uid, out string originalId))
                     originalIds[element] = originalId;
+                else if (uid != null && element.Project != null)
+                {
+                    // the cloner keeps a model element's id: the copy takes a new one where its
+                    // original holds it in the project
+                    element.UpdateItemId(element.Project, true);
+                    if (element.Uid != uid)
+                        originalIds[element] = uid;
+                }
             }
             return new PasteResult(clones.OfType<IConcreteDiagramElement>().ToList(), clones.OfType<Diagram>().ToList(),
                 clones.OfType<Folder>().ToList(), clones.OfType<BaseField>().ToList(), originalIds);

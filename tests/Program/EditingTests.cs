@@ -1,0 +1,75 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ElleRen;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.RibbonDefinition;
+using Xunit;
+
+namespace Tests.Program
+{
+    /// <summary>
+    /// Editing in the shown main window with the mouse on the diagram: copy and paste, find, notes,
+    /// renaming in place and moving.
+    /// </summary>
+    public class EditingTests
+    {
+        /// <summary>The shown main window's diagram control.</summary>
+        internal static SimDiagramControl Diagram(MainForm mainForm) => (SimDiagramControl)mainForm.ApplicationProcessor.ContextDiagramEditor;
+
+        /// <summary>
+        /// A mouse event of the kind (Down, Move, Up, DoubleClick) at the diagram point, raised on
+        /// the diagram's canvas as the mouse raises it.
+        /// </summary>
+        internal static void Mouse(MainForm mainForm, string kind, PointF diagramPoint, MouseButtons button = MouseButtons.Left)
+        {
+            var control = Diagram(mainForm);
+            Point origin = control.GetRealLocation(0, 0), far = control.GetRealLocation(1000, 1000);
+            float scale = 1000f / (far.X - origin.X);
+            var canvas = (Control)typeof(SimDiagramControl).GetField("canvas", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+            var args = new MouseEventArgs(button, kind == "DoubleClick" ? 2 : 1, (int)((diagramPoint.X - origin.X) * scale), (int)((diagramPoint.Y - origin.Y) * scale), 0);
+            typeof(Control).GetMethod("OnMouse" + kind, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(canvas, new object[] { args });
+            Application.DoEvents();
+        }
+
+        internal static MainForm ShownClassDiagram()
+        {
+            var mainForm = RibbonCommandTest.NewClassDiagram();
+            mainForm.Show();
+            Application.DoEvents();
+            // the user takes the pointer of the toolbox
+            mainForm.ApplicationProcessor.Execute(ElleRen.Actions.DialogCommandCatalog.Select);
+            return mainForm;
+        }
+
+        /// <summary>
+        /// A class selected by a click is copied; Paste and PasteAsIndependentCopy each add a copy of
+        /// it to the diagram and a class to the project, and undo takes the last one away.
+        /// </summary>
+        [Fact]
+        public void TheCopiedClassIsPastedOnTheDiagramAndInTheProjectUndoably()
+        {
+            using (var mainForm = ShownClassDiagram())
+            {
+                var vessel = RibbonCommandTest.AddClass(mainForm, "Vessel", new RectangleF(100, 100, 120, 80));
+                Mouse(mainForm, "Down", new PointF(150, 140));
+                Mouse(mainForm, "Up", new PointF(150, 140));
+                Assert.Same(vessel, Diagram(mainForm).Selection.Element);
+                var diagram = mainForm.ApplicationProcessor.ContextDiagram;
+                int Classes() => mainForm.Project.GetElements(true, true, true).OfType<UmlClass>().Count();
+
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.Copy.Command);
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.Paste.Command);
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.PasteAsIndependentCopy.Command);
+
+                Assert.Equal(3, diagram.AllElements.OfType<ConcreteUmlClass>().Count(x => x.Name == "Vessel"));
+                Assert.Equal(3, Classes());
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
+                Assert.Equal(2, diagram.AllElements.OfType<ConcreteUmlClass>().Count());
+                Assert.Equal(2, Classes());
+            }
+        }
+    }
+}
