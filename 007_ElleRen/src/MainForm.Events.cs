@@ -887,6 +887,8 @@ namespace ElleRen {
         /// </summary>
         public void HighlightElement(IConcreteDiagramElement element, Core.Searching.FoundPart part, int start, int length) {
             CancelHighlighting();
+            // the found element is selected in its diagram, which comes forward
+            NavigateToElement(element, true);
             (GetActiveDiagramControl() as SimDiagramControl)?.HighlightElementPart(element, part, start, length);
         }
 

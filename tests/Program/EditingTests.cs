@@ -71,5 +71,32 @@ namespace Tests.Program
                 Assert.Equal(2, Classes());
             }
         }
+
+        /// <summary>
+        /// Find next selects the found class in its diagram; with "open a window with all results"
+        /// the results window opens in the main window and lists every match.
+        /// </summary>
+        [Fact]
+        public void FindSelectsTheFoundClassAndItsResultWindowListsEveryMatch()
+        {
+            using (var mainForm = ShownClassDiagram())
+            {
+                RibbonCommandTest.AddClass(mainForm, "Boat", new RectangleF(20, 20, 100, 60));
+                var vessel = RibbonCommandTest.AddClass(mainForm, "Vessel", new RectangleF(200, 20, 100, 60));
+                RibbonCommandTest.AddClass(mainForm, "Large Vessel", new RectangleF(400, 20, 100, 60));
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.Find.Command);
+                var findForm = mainForm.CurrentFindForm;
+                Control Named(string name) => findForm.Controls.Find(name, true).Single();
+
+                Named("findWhatTextBox").Text = "Vessel";
+                ((Button)Named("findNextButton")).PerformClick();
+                Assert.Same(vessel, Diagram(mainForm).Selection.Element);
+
+                ((CheckBox)Named("openResultWindowCheckBox")).Checked = true;
+                ((Button)Named("findNextButton")).PerformClick();
+                var results = Assert.Single(mainForm.GetMdiChildren().OfType<ElleRen.Forms.Find.FindResultForm>());
+                Assert.Equal(new[] { "Large Vessel", "Vessel" }, results.Results.Select(x => x.FoundElement.Name).OrderBy(x => x));
+            }
+        }
     }
 }

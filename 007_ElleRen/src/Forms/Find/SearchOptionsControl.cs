@@ -478,6 +478,7 @@ namespace ElleRen.Forms.Find
         private void LookInComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             searchIn = lookInComboBox.GetSelectedObjectItemValue<SearchPlace>();
+            UpdateSearcher();
         }
 
         /// <summary> 

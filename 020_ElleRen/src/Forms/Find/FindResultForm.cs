@@ -11,7 +11,7 @@ using ElleRen.Core.Searching;
 
 namespace ElleRen.Forms.Find
 {
-    public class FindResultForm : EnhancedForm, ILocalizable
+    public class FindResultForm : MainFormChild, ILocalizable
     {
         private MainForm mainForm;
         private SearchRequest request = null;
@@ -53,6 +53,7 @@ namespace ElleRen.Forms.Find
         /// rows with no data columns.
         /// </summary>
         public FindResultForm(MainForm mainForm)
+            : base(mainForm)
         {
             InitializeComponent();
             this.mainForm = mainForm;
