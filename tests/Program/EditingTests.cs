@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ElleRen;
+using ElleRen.Core;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.RibbonDefinition;
 using Xunit;
@@ -34,9 +35,18 @@ namespace Tests.Program
             Application.DoEvents();
         }
 
-        internal static MainForm ShownClassDiagram()
+        /// <summary>
+        /// The shown main window with a new class diagram, the pointer tool taken; with features, in
+        /// the Custom edition carrying them, as such a licence leaves it.
+        /// </summary>
+        internal static MainForm ShownClassDiagram(params ApplicationFeature[] features)
         {
-            var mainForm = RibbonCommandTest.NewClassDiagram();
+            MainWindowTests.StartBehindTheChecks();
+            ApplicationInfo.Edition = features.Length > 0 ? ApplicationEdition.Custom : ApplicationEdition.Standard;
+            ApplicationInfo.SetCustomFeatures(features);
+            var mainForm = new MainForm();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
             mainForm.Show();
             Application.DoEvents();
             // the user takes the pointer of the toolbox
@@ -96,6 +106,33 @@ namespace Tests.Program
                 ((Button)Named("findNextButton")).PerformClick();
                 var results = Assert.Single(mainForm.GetMdiChildren().OfType<ElleRen.Forms.Find.FindResultForm>());
                 Assert.Equal(new[] { "Large Vessel", "Vessel" }, results.Results.Select(x => x.FoundElement.Name).OrderBy(x => x));
+            }
+        }
+
+        /// <summary>
+        /// A note dragged with its tool appears where it was drawn; its text typed in place is kept by
+        /// the project file.
+        /// </summary>
+        [Fact]
+        public void ANoteDrawnWithItsToolKeepsItsTypedTextInTheProjectFile()
+        {
+            using (var mainForm = ShownClassDiagram(ApplicationFeature.UmlDiagrams, ApplicationFeature.FullEditing))
+            {
+                Assert.True(mainForm.ChooseToolByKeys(Keys.Shift | Keys.X));
+                Mouse(mainForm, "Down", new PointF(100, 200));
+                Mouse(mainForm, "Move", new PointF(180, 250));
+                Mouse(mainForm, "Move", new PointF(260, 300));
+                Mouse(mainForm, "Up", new PointF(260, 300));
+                var note = Assert.Single(mainForm.ApplicationProcessor.ContextDiagram.AllElements.OfType<ConcreteUmlComment>());
+                Assert.Equal(new RectangleF(100, 200, 160, 100), note.Bounds);
+
+                // the note's text is typed in its editor, which is open; a click beside it ends the editing
+                Assert.Equal("Comment", Diagram(mainForm).EditedField?.Name);
+                mainForm.GetFocusedControl().Text = "Keep the hull dry";
+                Mouse(mainForm, "Down", new PointF(500, 500));
+                Mouse(mainForm, "Up", new PointF(500, 500));
+
+                Assert.Equal("Keep the hull dry", ((UmlComment)RibbonCommandTest.Reopened<ConcreteUmlComment>(mainForm).ModelElement).CommentText);
             }
         }
     }
