@@ -1,0 +1,139 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ElleRen;
+using ElleRen.Core;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.RibbonDefinition;
+using Xunit;
+
+namespace Tests.Program
+{
+    /// <summary>
+    /// Editing in the shown main window with the mouse on the diagram: copy and paste, find, notes,
+    /// renaming in place and moving.
+    /// </summary>
+    public class EditingTests
+    {
+        /// <summary>The shown main window's diagram control.</summary>
+        internal static SimDiagramControl Diagram(MainForm mainForm) => (SimDiagramControl)mainForm.ApplicationProcessor.ContextDiagramEditor;
+
+        /// <summary>
+        /// A mouse event of the kind (Down, Move, Up, DoubleClick) at the diagram point, raised on
+        /// the diagram's canvas as the mouse raises it.
+        /// </summary>
+        internal static void Mouse(MainForm mainForm, string kind, PointF diagramPoint, MouseButtons button = MouseButtons.Left)
+        {
+            var control = Diagram(mainForm);
+            Point origin = control.GetRealLocation(0, 0), far = control.GetRealLocation(1000, 1000);
+            float scale = 1000f / (far.X - origin.X);
+            var canvas = (Control)typeof(SimDiagramControl).GetField("canvas", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+            var args = new MouseEventArgs(button, kind == "DoubleClick" ? 2 : 1, (int)((diagramPoint.X - origin.X) * scale), (int)((diagramPoint.Y - origin.Y) * scale), 0);
+            typeof(Control).GetMethod("OnMouse" + kind, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(canvas, new object[] { args });
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// The shown main window with a new class diagram, the pointer tool taken; with features, in
+        /// the Custom edition carrying them, as such a licence leaves it.
+        /// </summary>
+        internal static MainForm ShownClassDiagram(params ApplicationFeature[] features)
+        {
+            MainWindowTests.StartBehindTheChecks();
+            ApplicationInfo.Edition = features.Length > 0 ? ApplicationEdition.Custom : ApplicationEdition.Standard;
+            ApplicationInfo.SetCustomFeatures(features);
+            var mainForm = new MainForm();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            mainForm.Show();
+            Application.DoEvents();
+            // the user takes the pointer of the toolbox
+            mainForm.ApplicationProcessor.Execute(ElleRen.Actions.DialogCommandCatalog.Select);
+            return mainForm;
+        }
+
+        /// <summary>
+        /// A class selected by a click is copied; Paste and PasteAsIndependentCopy each add a copy of
+        /// it to the diagram and a class to the project, and undo takes the last one away.
+        /// </summary>
+        [Fact]
+        public void TheCopiedClassIsPastedOnTheDiagramAndInTheProjectUndoably()
+        {
+            using (var mainForm = ShownClassDiagram())
+            {
+                var vessel = RibbonCommandTest.AddClass(mainForm, "Vessel", new RectangleF(100, 100, 120, 80));
+                Mouse(mainForm, "Down", new PointF(150, 140));
+                Mouse(mainForm, "Up", new PointF(150, 140));
+                Assert.Same(vessel, Diagram(mainForm).Selection.Element);
+                var diagram = mainForm.ApplicationProcessor.ContextDiagram;
+                int Classes() => mainForm.Project.GetElements(true, true, true).OfType<UmlClass>().Count();
+
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.Copy.Command);
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.Paste.Command);
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.PasteAsIndependentCopy.Command);
+
+                Assert.Equal(3, diagram.AllElements.OfType<ConcreteUmlClass>().Count(x => x.Name == "Vessel"));
+                Assert.Equal(3, Classes());
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
+                Assert.Equal(2, diagram.AllElements.OfType<ConcreteUmlClass>().Count());
+                Assert.Equal(2, Classes());
+            }
+        }
+
+        /// <summary>
+        /// Find next selects the found class in its diagram; with "open a window with all results"
+        /// the results window opens in the main window and lists every match.
+        /// </summary>
+        [Fact]
+        public void FindSelectsTheFoundClassAndItsResultWindowListsEveryMatch()
+        {
+            using (var mainForm = ShownClassDiagram())
+            {
+                RibbonCommandTest.AddClass(mainForm, "Boat", new RectangleF(20, 20, 100, 60));
+                var vessel = RibbonCommandTest.AddClass(mainForm, "Vessel", new RectangleF(200, 20, 100, 60));
+                RibbonCommandTest.AddClass(mainForm, "Large Vessel", new RectangleF(400, 20, 100, 60));
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.Find.Command);
+                var findForm = mainForm.CurrentFindForm;
+                Control Named(string name) => findForm.Controls.Find(name, true).Single();
+
+                Named("findWhatTextBox").Text = "Vessel";
+                ((Button)Named("findNextButton")).PerformClick();
+                Assert.Same(vessel, Diagram(mainForm).Selection.Element);
+
+                ((CheckBox)Named("openResultWindowCheckBox")).Checked = true;
+                ((Button)Named("findNextButton")).PerformClick();
+                var results = Assert.Single(mainForm.GetMdiChildren().OfType<ElleRen.Forms.Find.FindResultForm>());
+                Assert.Equal(new[] { "Large Vessel", "Vessel" }, results.Results.Select(x => x.FoundElement.Name).OrderBy(x => x));
+            }
+        }
+
+        /// <summary>
+        /// A note dragged with its tool appears where it was drawn; its text typed in place is kept by
+        /// the project file.
+        /// </summary>
+        [Fact]
+        public void ANoteDrawnWithItsToolKeepsItsTypedTextInTheProjectFile()
+        {
+            using (var mainForm = ShownClassDiagram(ApplicationFeature.UmlDiagrams, ApplicationFeature.FullEditing))
+            {
+                Assert.True(mainForm.ChooseToolByKeys(Keys.Shift | Keys.X));
+                Mouse(mainForm, "Down", new PointF(100, 200));
+                Mouse(mainForm, "Move", new PointF(180, 250));
+                Mouse(mainForm, "Move", new PointF(260, 300));
+                Mouse(mainForm, "Up", new PointF(260, 300));
+                var note = Assert.Single(mainForm.ApplicationProcessor.ContextDiagram.AllElements.OfType<ConcreteUmlComment>());
+                Assert.Equal(new RectangleF(100, 200, 160, 100), note.Bounds);
+
+                // the note's text is typed in its editor, which is open; a click beside it ends the editing
+                Assert.Equal("Comment", Diagram(mainForm).EditedField?.Name);
+                mainForm.GetFocusedControl().Text = "Keep the hull dry";
+                Mouse(mainForm, "Down", new PointF(500, 500));
+                Mouse(mainForm, "Up", new PointF(500, 500));
+
+                Assert.Equal("Keep the hull dry", ((UmlComment)RibbonCommandTest.Reopened<ConcreteUmlComment>(mainForm).ModelElement).CommentText);
+            }
+        }
+    }
+}
