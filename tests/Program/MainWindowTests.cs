@@ -28,7 +28,12 @@ namespace Tests.Program
             GarreTix.Controls.ApplicationDefaults.ApplicationSettings = ElleRen.Properties.Settings.Default;
             Step("LoadLanguage");
             Step("ChooseEdition");
+            // No team server runs for the tests: the floating licence is asked of none (refused at once, not
+            // after the connection timeout), then the address stands as the settings hold it.
+            string serverAddress = ElleRen.Properties.Settings.Default.ServerAddress;
+            ElleRen.Properties.Settings.Default.ServerAddress = "";
             ((Task)Step("ValidateInstanceAsync")).Wait();
+            ElleRen.Properties.Settings.Default.ServerAddress = serverAddress;
             Step("InitializeEvaluationDate");
             Step("InitializeApplication", new object[] { null });
             Assert.True((bool)Step("CanSoftwareBeUsed"));

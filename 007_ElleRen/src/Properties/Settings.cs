@@ -16,6 +16,23 @@ namespace ElleRen.Properties
 
 		public static Settings Default => defaultInstance;
 
+		/// <summary>
+		/// Mono's settings store writes a value that still holds its default, or was never read (as after Upgrade's
+		/// reload), as empty text, so the next start read every default blank; such a value is handed its default's text.
+		/// </summary>
+		protected override void OnSettingsSaving(object sender, System.ComponentModel.CancelEventArgs e)
+		{
+			foreach(SettingsPropertyValue value in PropertyValues)
+			{
+				object current = value.PropertyValue; // a value never read takes its default here
+				if(value.UsingDefaultValue && value.Property.DefaultValue is string text)
+				{
+					value.SerializedValue = text;
+				}
+			}
+			base.OnSettingsSaving(sender, e);
+		}
+
 		[UserScopedSetting]
 		[DefaultSettingValue("True")]
 		public bool AdaptiveRenderingQuality
