@@ -10,6 +10,7 @@ using GarreTix.Common.Gui;
 using GarreTix.Controls.ExpanderToolbar;
 using GarreTix.Ribbon.RibbonControl;
 using ElleRen.Actions;
+using ElleRen.Actions.Sidebars;
 using ElleRen.ClassicMenu;
 using ElleRen.Core;
 using ElleRen.Core.Client;
@@ -312,6 +313,8 @@ namespace ElleRen {
             NotifyChangeEvent(RibbonDefinition.StateChangingEvents.SelectionChangeEvent.Instance, applicationProcessor);
         }
 
+        private Sidebars.Base.BaseSidebar[] actionSidebars;
+
         /// <summary>
         /// The sidebars, each a panel of the docking manager under its name.
         /// </summary>
@@ -348,15 +351,26 @@ namespace ElleRen {
             changeTrackingSidebar = new ChangeTrackingSidebar();
             previewSidebar = new PreviewSidebar();
 
+            // The sidebars that only their actions show (not Symbols: loading a font's glyphs hangs under Mono).
+            var shownByActions = new (Sidebars.Base.BaseSidebar Panel, string Id)[] {
+                (new Sidebars.ModelHealth.ModelHealthSidebar(), SidebarType.ModelHealth), (new Sidebars.DataSources.DataSourceSidebar(), SidebarType.DataSources),
+                (new Sidebars.Simulation.SimulationSidebar(), SidebarType.Simulation), (new Sidebars.Simulation.SimulationVariablesSidebar(), SidebarType.SimulationVariables),
+                (new Sidebars.PresentationAnimation.AnimationSidebar(), SidebarType.PresentationAnimation), (new Sidebars.Persons.PersonsSidebar(), SidebarType.Persons),
+                (new Sidebars.Git.GitSidebar(), SidebarType.Git),
+                (new Sidebars.SmartDesigner.SmartDesignerSidebar(), SidebarType.SmartDesigner), (new Sidebars.DiagramReadability.DiagramReadabilitySidebar(), SidebarType.DiagramReadability)
+            };
+            actionSidebars = shownByActions.Select(x => x.Panel).ToArray();
+
+            // Each under the name that its action shows it by (SidebarType).
             var panels = new (global::DockablePanel.Controls.DockablePanel.DockablePanel Panel, string Id)[] {
-                (projectTreeSidebar, "ProjectTree"), (navigationSidebar, "Navigation"), (propertiesSidebar, "Properties"),
+                (projectTreeSidebar, SidebarType.Project), (navigationSidebar, "Navigation"), (propertiesSidebar, "Properties"),
                 (stylesSidebar, "Styles"), (generationSidebar, "Generation"), (fastEditorSidebar, "FastEditor"),
                 (styleSidebar, "Style"), (documentationSidebar, "Documentation"), (layersSidebar, "Layers"),
                 (toDoSidebar, "ToDo"), (designPatternsSidebar, "DesignPatterns"), (fieldPatternsSidebar, "FieldPatterns"),
-                (smartParserSidebar, "SmartParser"), (graphicsSidebar, "Graphics"), (cooperationSidebar, "Cooperation"),
-                (databaseSidebar, "Databases"), (changeTrackingSidebar, "ChangeTracking"), (previewSidebar, "Preview")
+                (smartParserSidebar, SidebarType.Parser), (graphicsSidebar, "Graphics"), (cooperationSidebar, "Cooperation"),
+                (databaseSidebar, SidebarType.Database), (changeTrackingSidebar, "ChangeTracking"), (previewSidebar, "Preview")
             };
-            foreach (var (panel, id) in panels)
+            foreach (var (panel, id) in panels.Concat(shownByActions.Select(x => ((global::DockablePanel.Controls.DockablePanel.DockablePanel)x.Panel, x.Id))))
                 manager.AddPanel(panel, id, id, null, panel.Height);
 
             manager.EndInitialization();
@@ -367,7 +381,7 @@ namespace ElleRen {
         /// </summary>
         private void LoadSidebarLayout() {
             if (!File.Exists(SidebarLayoutFileName)) {
-                manager.ShowPanel("ProjectTree");
+                manager.ShowPanel(SidebarType.Project);
                 return;
             }
             try {
@@ -388,6 +402,8 @@ namespace ElleRen {
             changeTrackingSidebar.Project = project;
             databaseSidebar.Project = project;
             cooperationSidebar.Project = project;
+            foreach (var sidebar in actionSidebars)
+                sidebar.Project = project;
         }
 
         /// <summary>

@@ -11,6 +11,7 @@ namespace Tests.Program
         [Fact]
         public void FirstStartKeepsTheDefaults()
         {
+            Settings.Default.Reset();
             MainWindowTests.StartBehindTheChecks();
             Settings.Default.Reload();
 

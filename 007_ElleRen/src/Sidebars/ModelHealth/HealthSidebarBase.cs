@@ -308,6 +308,13 @@ namespace ElleRen.Sidebars.ModelHealth
 			RefreshHealth();
 		}
 
+		protected override void OnSidebarShown(EventArgs e)
+		{
+			base.OnSidebarShown(e);
+			// The shown sidebar asks for the health as the model stands; it comes through EvaluationCompleted.
+			MainForm?.ModelHealthEvaluationService.RequestRefresh();
+		}
+
 		private void Project_NameChanged(object sender, EventArgs e)
 		{
 			RefreshHealth();

@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using ElleRen;
+using ElleRen.Actions.Sidebars;
+using ElleRen.RibbonDefinition;
+using ElleRen.Core.Projecting.DynamicData;
+using ElleRen.Sidebars.DataSources;
+using ElleRen.Sidebars.ModelHealth;
+using Xunit;
+
+namespace Tests.Program
+{
+    public class SidebarTests
+    {
+        static IEnumerable<Control> All(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(child => All(child).Prepend(child));
+
+        static void WaitFor(Func<bool> done)
+        {
+            for (var end = DateTime.Now.AddSeconds(20); !done() && DateTime.Now < end;)
+                Application.DoEvents();
+        }
+
+        /// <summary>
+        /// The model health sidebar, shown by its action, lists the project's two classes of one name.
+        /// </summary>
+        [Fact]
+        public void ModelHealthSidebarShowsTheProjectsIssues()
+        {
+            using (var mainForm = RibbonCommandTest.NewClassDiagram())
+            {
+                mainForm.Show();
+                RibbonCommandTest.AddClass(mainForm, "Customer", new RectangleF(10, 10, 120, 80));
+                RibbonCommandTest.AddClass(mainForm, "Customer", new RectangleF(200, 10, 120, 80));
+
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.ModelHealthSidebar.Command);
+
+                Assert.True(mainForm.IsSideBarDisplayed(SidebarType.ModelHealth));
+                var sidebar = All(mainForm).OfType<ModelHealthSidebar>().Single();
+                Func<IEnumerable<ModelHealthIssueListItem>> issues = () => All(sidebar).OfType<GarreTix.Controls.EnhancedList.EnhancedListBox>().SelectMany(x => x.Items).OfType<ModelHealthIssueListItem>();
+                WaitFor(() => issues().Any());
+                Assert.Contains(issues(), x => x.Issue.RuleId == "SIM.MODEL.DUPLICATE_MODEL_ELEMENT_NAME");
+            }
+        }
+
+        /// <summary>
+        /// The data sources sidebar, shown by its action, lists the project's data sources.
+        /// </summary>
+        [Fact]
+        public void DataSourcesSidebarShowsTheProjectsDataSources()
+        {
+            using (var mainForm = RibbonCommandTest.NewClassDiagram())
+            {
+                mainForm.Show();
+                mainForm.Project.DataSources.Add(new CsvFileDataSource(mainForm.Project) { Name = "Orders" });
+
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.DataSourcesSidebar.Command);
+                Application.DoEvents();
+
+                Assert.True(mainForm.IsSideBarDisplayed(SidebarType.DataSources));
+                var tree = All(All(mainForm).OfType<DataSourceSidebar>().Single()).OfType<GarreTix.Controls.FastTree.FastTree>().Single();
+                Assert.StartsWith("Orders", Assert.Single(tree.Nodes).Text);
+            }
+        }
+    }
+}
