@@ -179,12 +179,12 @@ public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrol
             }
             else
             {
-                // On a multiline field without ConfirmationPreferred, Enter confirms whether Ctrl
-                // is held or not. Adding Shift also moves on to the next field.
+                // On a multiline field Ctrl+Enter confirms, or Enter alone where confirmation is
+                // preferred (its Enter adds no line). Adding Shift also moves on to the next field.
                 if (e.KeyCode == Keys.Enter && EditedField != null &&
                     (EditedField.MultilineText && !EditedField.ConfirmationPreferred && e.Control ||
                      EditedField.MultilineText &&
-                     EditedField.ConfirmationPreferred == false && !e.Control))
+                     EditedField.ConfirmationPreferred && !e.Control))
                 {
                     if (e.Shift)
                         ConfirmEditing(true, true);

@@ -332,8 +332,10 @@ namespace ElleRen
 				// a combobox which differs only in its height keeps its bounds
 				if( !( ( ( editorControl is ComboBox ) || ( editorControl is GarreTix.Controls.ThemedControls.ThemedComboBox ) ) && ( editorControl.Bounds.Width == textBoxBounds.Width ) && ( editorControl.Bounds.X == textBoxBounds.X ) && ( editorControl.Bounds.Y == textBoxBounds.Y ) ) )
 				{
-					editorControl.Bounds = textBoxBounds;
+					// The font first: a new font refits the text box's height, and bounds set
+					// before it would differ at the next paint, which would set them again.
 					editorControl.Font = GetEditedFieldFont();
+					editorControl.Bounds = textBoxBounds;
 				}
 			}
 		}

@@ -1,0 +1,111 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ElleRen;
+using ElleRen.Core;
+using ElleRen.Core.DiagramItems.CalculationDiagram;
+using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.Diagramming.Canvas;
+using ElleRen.Core.Diagramming.Tools;
+using ElleRen.Core.Diagramming.Tools.Catalogs;
+using ElleRen.DiagramControl;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.RibbonDefinition;
+using Xunit;
+
+namespace Tests.Program
+{
+    /// <summary>The diagram's canvas in the main window: drawing elements and editing their names in place.</summary>
+    public class DiagramCanvasTests
+    {
+        /// <summary>The main window shown with a new project and a new diagram of the action's kind.</summary>
+        internal static MainForm ShownWithNewDiagram(UIActionDefinition diagramKind)
+        {
+            MainWindowTests.StartBehindTheChecks();
+            ApplicationInfo.Edition = ApplicationEdition.Professional;
+            var mainForm = new MainForm();
+            // As a Custom licence carrying every feature leaves it (editing in place among them).
+            ApplicationInfo.Edition = ApplicationEdition.Custom;
+            ApplicationInfo.SetCustomFeatures(Enum.GetValues(typeof(ApplicationFeature)).Cast<ApplicationFeature>());
+            mainForm.Show();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            mainForm.ApplicationProcessor.Execute(diagramKind.Command);
+            Application.DoEvents();
+            return mainForm;
+        }
+
+        /// <summary>The times the canvas is painted while the window handles its messages for a second.</summary>
+        internal static int PaintsInASecond(SimDiagramControl control)
+        {
+            int paints = 0;
+            // A canvas painted again and again would keep the messages coming for good: the
+            // hundredth paint closes the editor, which ends that, and fails the test.
+            PaintEventHandler counter = (s, e) => { if (++paints == 100) control.CancelEditing(); };
+            control.Canvas.Paint += counter;
+            var clock = Stopwatch.StartNew();
+            while (clock.ElapsedMilliseconds < 1000)
+                Application.DoEvents();
+            control.Canvas.Paint -= counter;
+            return paints;
+        }
+
+        private static void Key(Control control, Keys key, char typed)
+        {
+            var down = new KeyEventArgs(key);
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { down });
+            if (!down.SuppressKeyPress)
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new KeyPressEventArgs(typed) });
+        }
+
+        /// <summary>
+        /// A state's name editor opens over the state without painting the canvas again and again
+        /// (the editor's bounds were set before its font, which refits its height, so each paint set
+        /// them anew), and Enter gives the state the typed name.
+        /// </summary>
+        [Fact]
+        public void NameEditorOpensWithoutEndlessRepaintsAndTakesTheTypedName()
+        {
+            using (var mainForm = ShownWithNewDiagram(UIActionCatalog.UmlStateMachineDiagram))
+            {
+                var state = RibbonCommandTest.PlaceSelected(mainForm, new ConcreteUmlState(new UmlState(mainForm.Project, "Idle")) { Bounds = new RectangleF(50, 50, 100, 50) });
+                var control = mainForm.GetActiveDiagramControl();
+                PaintsInASecond(control);
+
+                control.SelectAndEditName(state);
+                Assert.InRange(PaintsInASecond(control), 0, 10);
+
+                var editor = (TextBox)typeof(SimDiagramControl).GetField("valueTextBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+                Assert.True(editor.Visible);
+                editor.Text = "Waiting";
+                Key(editor, Keys.Enter, '\r');
+                Assert.Equal("Waiting", state.ModelElement.Name);
+                Assert.Null(control.EditedField);
+            }
+        }
+    
+        /// <summary>
+        /// A calculation diagram's function box drawn with its tool by the pen is placed, its
+        /// definition's editor opens, and the canvas settles.
+        /// </summary>
+        [Fact]
+        public void FunctionBoxDrawnWithItsToolIsPlacedAndTheCanvasSettles()
+        {
+            using (var mainForm = ShownWithNewDiagram(UIActionCatalog.CalculationDiagram))
+            {
+                var control = mainForm.GetActiveDiagramControl();
+                var tool = CalculationToolCatalog.FunctionTool.CreateTool(control.CanvasProcessor, new ToolParameters());
+                var pen = new PenModifiers { Mode = PenMode.Primary };
+                tool.PenDown(new PenEventArgs(pen, new Point(40, 40)));
+                tool.PenMove(new PenEventArgs(pen, new Point(190, 100)));
+                tool.PenUp(new PenEventArgs(pen, new Point(190, 100)));
+
+                var function = Assert.Single(control.Diagram.AllElements.OfType<ConcreteCdFunction>());
+                Assert.InRange(PaintsInASecond(control), 0, 10);
+                Assert.Equal("Definition", control.EditedField.Name);
+            }
+        }
+    }
+}
