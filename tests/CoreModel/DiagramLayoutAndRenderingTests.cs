@@ -1,8 +1,11 @@
 using System.Drawing;
 using System.Linq;
 using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems.OrganizationalChart;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.DiagramItems.Venn;
+using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Exporting.Images;
 using ElleRen.Core.Layouts;
@@ -71,6 +74,32 @@ namespace Tests.CoreModel
                 Assert.True(bitmap.Width >= 120 && bitmap.Height >= 80);
                 bool drawn = Enumerable.Range(0, bitmap.Width).Any(x => Enumerable.Range(0, bitmap.Height).Any(y => bitmap.GetPixel(x, y).ToArgb() != Color.White.ToArgb()));
                 Assert.True(drawn);
+            }
+        }
+    
+        /// <summary>
+        /// Kinds whose drawn class gives no shape draw a box in their style (an org chart role),
+        /// and a Venn set draws a circle in its bounds: their borders are on the canvas, the
+        /// circle's bounds' corner is not.
+        /// </summary>
+        [Fact]
+        public void RoleIsDrawnAsABoxAndVennSetAsACircle()
+        {
+            var role = new ConcreteOrgRole(new OrgRole(project, "Director")) { Bounds = new RectangleF(20, 20, 120, 60) };
+            var set = new ConcreteVennCircle(new VennCircle(project, "Buyers")) { Bounds = new RectangleF(200, 20, 100, 100) };
+            using (var bitmap = new Bitmap(320, 140))
+            {
+                using (var graphics = Graphics.FromImage(bitmap))
+                using (var drawer = new DiagramDrawer(graphics, true, 96))
+                {
+                    graphics.Clear(Color.White);
+                    role.Draw(drawer, new DrawingParameters(false, false, false));
+                    set.Draw(drawer, new DrawingParameters(false, false, false));
+                }
+                bool Drawn(int x, int y) => bitmap.GetPixel(x, y).ToArgb() != Color.White.ToArgb();
+                Assert.True(Drawn(20, 50) && Drawn(80, 20));
+                Assert.True(Drawn(200, 70) && Drawn(250, 20));
+                Assert.False(Drawn(203, 23));
             }
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using Comparable = ElleRen.Core.Projecting.Comparison.ComparableAttribute;
 
@@ -21,6 +22,33 @@ namespace ElleRen.Core.DiagramItems.Concrete
 
         public ConcreteEntity(T item, RectangleF bounds) : base((ModelElement)(object)item, bounds)
         {
+        }
+
+        /// <summary>
+        /// Draws the element as a box in its style with its stereotypes, name and tagged values
+        /// where the layout put them: the kinds whose drawn class gives no shape of its own.
+        /// </summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            DrawRectangle(drawer, param, Bounds);
+            DrawTexts(drawer, param);
+        }
+
+        /// <summary>An ellipse in the area in the element's style: its shadow, background and border.</summary>
+        protected void DrawEllipse(DiagramDrawer drawer, DrawingParameters param, RectangleF area)
+        {
+            ItemStyle style = param.GetStyle(Style);
+            drawer.DrawEllipseShadow(style, area);
+            drawer.DrawEllipseBackground(style, area);
+            drawer.DrawEllipseBorder(style, area);
+        }
+
+        /// <summary>The stereotypes, the name and the tagged values where the layout put them.</summary>
+        protected void DrawTexts(DiagramDrawer drawer, DrawingParameters param)
+        {
+            DrawStereotypes(drawer, param);
+            DrawName(drawer, param);
+            DrawTaggedValues(drawer, param);
         }
 
         /// <summary>

@@ -68,6 +68,16 @@ namespace ElleRen.Core.DiagramItems.MindMapping;
 
         public ConcreteMindMapNode(global::ElleRen.Core.DiagramItems.MindMapping.MindMapNode item, RectangleF bounds) : base(item, bounds) { }
 
+        /// <summary>The name in the middle of the node.</summary>
+        protected override Common.LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer) => CalculateStandardCenterLayout(drawer);
+
+        /// <summary>A topic: a box with round corners and its name.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            DrawRectangle(drawer, param, Bounds, 10);
+            DrawTexts(drawer, param);
+        }
+
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
 
@@ -82,6 +92,16 @@ namespace ElleRen.Core.DiagramItems.MindMapping;
         public ConcreteMindMapStart(global::ElleRen.Core.DiagramItems.MindMapping.MindMapStart item) : base(item) { }
 
         public ConcreteMindMapStart(global::ElleRen.Core.DiagramItems.MindMapping.MindMapStart item, RectangleF bounds) : base(item, bounds) { }
+
+        /// <summary>The name in the middle of the central topic.</summary>
+        protected override Common.LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer) => CalculateStandardCenterLayout(drawer);
+
+        /// <summary>The central topic: an ellipse with its name.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            DrawEllipse(drawer, param, Bounds);
+            DrawTexts(drawer, param);
+        }
 
         public override void SaveDetails(SimXmlWriter sxw) { }
     }

@@ -40,6 +40,9 @@ namespace ElleRen.Core.DiagramItems.NassiShneiderman;
 
         public ConcreteNsdBlock(global::ElleRen.Core.DiagramItems.NassiShneiderman.NsdBlock item, RectangleF bounds) : base(item, bounds) { }
 
+        /// <summary>The name in the middle of the block.</summary>
+        protected override Common.LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer) => CalculateStandardCenterLayout(drawer);
+
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
 
@@ -71,6 +74,20 @@ namespace ElleRen.Core.DiagramItems.NassiShneiderman;
         public ConcreteNsdConcurrent(global::ElleRen.Core.DiagramItems.NassiShneiderman.NsdConcurrent item) : base(item) { }
 
         public ConcreteNsdConcurrent(global::ElleRen.Core.DiagramItems.NassiShneiderman.NsdConcurrent item, RectangleF bounds) : base(item, bounds) { }
+
+        /// <summary>The name at the top of the parallel block, in its header.</summary>
+        protected override Common.LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer) => CalculateStandardTopLayout(drawer);
+
+        /// <summary>A parallel block: a box whose header holds its name between two slanted lines down from its top corners.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            base.DrawElement(drawer, param);
+            ItemStyle style = param.GetStyle(Style);
+            float inset = Math.Min(20, Bounds.Width / 4);
+            drawer.DrawLine(style, Bounds.X, Bounds.Y, Bounds.X + inset, afterNameLineY);
+            drawer.DrawLine(style, Bounds.Right, Bounds.Y, Bounds.Right - inset, afterNameLineY);
+            drawer.DrawLine(style, Bounds.X, afterNameLineY, Bounds.Right, afterNameLineY);
+        }
 
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
@@ -104,6 +121,20 @@ namespace ElleRen.Core.DiagramItems.NassiShneiderman;
 
         public ConcreteNsdCondition(global::ElleRen.Core.DiagramItems.NassiShneiderman.NsdCondition item, RectangleF bounds) : base(item, bounds) { }
 
+        /// <summary>The name at the top of the decision, in its header.</summary>
+        protected override Common.LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer) => CalculateStandardTopLayout(drawer);
+
+        /// <summary>A decision: a box whose header holds the condition between two lines running from its top corners to the header's bottom middle.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            base.DrawElement(drawer, param);
+            ItemStyle style = param.GetStyle(Style);
+            PointF middle = new PointF(Bounds.X + Bounds.Width / 2, afterNameLineY);
+            drawer.DrawLine(style, new PointF(Bounds.X, Bounds.Y), middle);
+            drawer.DrawLine(style, new PointF(Bounds.Right, Bounds.Y), middle);
+            drawer.DrawLine(style, Bounds.X, afterNameLineY, Bounds.Right, afterNameLineY);
+        }
+
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
 
@@ -135,6 +166,17 @@ namespace ElleRen.Core.DiagramItems.NassiShneiderman;
         public ConcreteNsdFunction(global::ElleRen.Core.DiagramItems.NassiShneiderman.NsdFunction item) : base(item) { }
 
         public ConcreteNsdFunction(global::ElleRen.Core.DiagramItems.NassiShneiderman.NsdFunction item, RectangleF bounds) : base(item, bounds) { }
+
+        /// <summary>The name in the middle of the call.</summary>
+        protected override Common.LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer) => CalculateStandardCenterLayout(drawer);
+
+        /// <summary>A call: a box with a second line inside each side.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            base.DrawElement(drawer, param);
+            drawer.DrawLine(param.GetStyle(Style), Bounds.X + 8, Bounds.Y, Bounds.X + 8, Bounds.Bottom);
+            drawer.DrawLine(param.GetStyle(Style), Bounds.Right - 8, Bounds.Y, Bounds.Right - 8, Bounds.Bottom);
+        }
 
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
@@ -175,6 +217,22 @@ namespace ElleRen.Core.DiagramItems.NassiShneiderman;
 
         public ConcreteNsdLoop(global::ElleRen.Core.DiagramItems.NassiShneiderman.NsdLoop item, RectangleF bounds) : base(item, bounds) { }
 
+        /// <summary>The condition in the header band: at the top, or at the bottom for a loop that tests after its body.</summary>
+        protected override Common.LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer) =>
+            ModelElement.Type == NsdLoopType.After ? CalculateStandardBottomLayout(drawer) : CalculateStandardTopLayout(drawer);
+
+        /// <summary>A loop: a box with its body set in from the left, beside the band that holds the condition.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            base.DrawElement(drawer, param);
+            ItemStyle style = param.GetStyle(Style);
+            float left = Bounds.X + Math.Min(20, Bounds.Width / 4);
+            bool testsAfter = ModelElement.Type == NsdLoopType.After;
+            float band = testsAfter ? NameBounds.Top - Style.Padding.Top : afterNameLineY;
+            drawer.DrawLine(style, left, band, Bounds.Right, band);
+            drawer.DrawLine(style, left, testsAfter ? Bounds.Y : band, left, testsAfter ? band : Bounds.Bottom);
+        }
+
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
 
@@ -206,6 +264,9 @@ namespace ElleRen.Core.DiagramItems.NassiShneiderman;
         public ConcreteNsdProcess(global::ElleRen.Core.DiagramItems.NassiShneiderman.NsdProcess item) : base(item) { }
 
         public ConcreteNsdProcess(global::ElleRen.Core.DiagramItems.NassiShneiderman.NsdProcess item, RectangleF bounds) : base(item, bounds) { }
+
+        /// <summary>The name in the middle of the statement.</summary>
+        protected override Common.LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer) => CalculateStandardCenterLayout(drawer);
 
         public override void SaveDetails(SimXmlWriter sxw) { }
     }

@@ -65,5 +65,8 @@ namespace ElleRen.Core.DiagramItems.OrganizationalChart;
 
         public ConcreteOrgRole(global::ElleRen.Core.DiagramItems.OrganizationalChart.OrgRole item, RectangleF bounds) : base(item, bounds) { }
 
+        /// <summary>The name in the middle of the role's box.</summary>
+        protected override Common.LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer) => CalculateStandardCenterLayout(drawer);
+
         public override void SaveDetails(SimXmlWriter sxw) { }
     }

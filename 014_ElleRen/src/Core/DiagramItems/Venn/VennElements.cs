@@ -39,6 +39,16 @@ namespace ElleRen.Core.DiagramItems.Venn;
 
         public ConcreteVennCircle(global::ElleRen.Core.DiagramItems.Venn.VennCircle item, RectangleF bounds) : base(item, bounds) { }
 
+        /// <summary>The name in the middle of the circle.</summary>
+        protected override Common.LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer) => CalculateStandardCenterLayout(drawer);
+
+        /// <summary>A set: a circle (an ellipse in its bounds) with its name.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            DrawEllipse(drawer, param, Bounds);
+            DrawTexts(drawer, param);
+        }
+
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
 
@@ -70,6 +80,15 @@ namespace ElleRen.Core.DiagramItems.Venn;
         public ConcreteVennLabel(global::ElleRen.Core.DiagramItems.Venn.VennLabel item) : base(item) { }
 
         public ConcreteVennLabel(global::ElleRen.Core.DiagramItems.Venn.VennLabel item, RectangleF bounds) : base(item, bounds) { }
+
+        /// <summary>The name in the middle of the label.</summary>
+        protected override Common.LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer) => CalculateStandardCenterLayout(drawer);
+
+        /// <summary>A label: its text alone.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            DrawTexts(drawer, param);
+        }
 
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
