@@ -3,13 +3,16 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ElleRen;
+using ElleRen.Core;
 using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.Settings;
 using ElleRen.Dialogs.Properties;
+using ElleRen.Dialogs.Properties.Fields;
 using ElleRen.RibbonDefinition;
+using GarreTix.Controls.CustomTabControl;
 using GarreTix.Controls.FastGrid;
 using GarreTix.Controls.FieldList;
 using GarreTix.Controls.ThemedControls;
@@ -70,6 +73,101 @@ namespace Tests.Program
 
             Assert.Equal("Order", order.Name);
             Assert.Equal("number", Assert.Single(order.Attributes).Name);
+        }
+
+        /// <summary>
+        /// Behind a Custom licence that carries EditPropertiesDialog, the properties action opens the selected class's
+        /// dialog with OK shown; the user renames the class, renames its attribute in the attribute's editor and presses
+        /// OK: the class changes in the diagram and in the saved project, and one undo gives the former values back.
+        /// </summary>
+        [Fact]
+        public void PropertiesDialogAppliesTheNameAndAttributeChangedUnderALicenceWithItsFeature()
+        {
+            MainWindowTests.StartBehindTheChecks();
+            // the state that such a licence leaves
+            var edition = ApplicationInfo.Edition;
+            ApplicationInfo.Edition = ApplicationEdition.Custom;
+            ApplicationInfo.SetCustomFeatures(new[] { ApplicationFeature.EditPropertiesDialog });
+            try
+            {
+                using var mainForm = new MainForm();
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+                var processor = mainForm.ApplicationProcessor;
+                processor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+                var shape = RibbonCommandTest.AddClass(mainForm, "Order", new RectangleF(10, 10, 120, 80));
+                var order = (UmlClass)shape.ModelElement;
+                order.AddAttribute(new AttributeField("number"));
+                RibbonCommandTest.Select(mainForm, shape);
+
+                System.Exception failure = null;
+                bool editOpened = false, attributeEdited = false, editClosed = false;
+                using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    try
+                    {
+                        // the attribute's editor, opened from the attributes page
+                        var editor = Application.OpenForms.OfType<AttributeEditorForm>().FirstOrDefault();
+                        if (editor != null)
+                        {
+                            All(editor).OfType<ThemedTextBox>().Single(c => c.Name == "nameTextBox").Text = "total";
+                            ((Button)editor.AcceptButton).PerformClick();
+                            attributeEdited = true;
+                            return;
+                        }
+                        var form = Application.OpenForms.OfType<ItemPropertiesForm>().FirstOrDefault();
+                        if (form == null || !form.Visible) return;
+                        if (!editOpened)
+                        {
+                            var controls = All(form).ToList();
+                            Assert.True(((Button)form.AcceptButton).Visible);
+                            controls.OfType<ThemedTextBox>().Single(c => c.Name == "nameTextBox").Text = "Invoice";
+                            // on the attributes page the editor opens modal: after this tick, so that the timer goes on ticking in it
+                            var tabs = controls.OfType<BetterTabControl>().Single(c => c.Name == "propertiesTabControl");
+                            tabs.ActiveTab = tabs.TabPages.Single(p => p.Controls.OfType<AttributesControl>().Any());
+                            var edit = controls.OfType<Button>().Single(c => c.Name == "editAttributeButton");
+                            editOpened = true;
+                            form.BeginInvoke(new System.Action(() =>
+                            {
+                                try { edit.PerformClick(); }
+                                catch (System.Exception ex) { failure ??= ex; }
+                                editClosed = true;
+                            }));
+                        }
+                        else if (editClosed)
+                        {
+                            timer.Stop();
+                            Assert.Null(failure);
+                            Assert.True(attributeEdited);
+                            ((Button)form.AcceptButton).PerformClick();
+                        }
+                    }
+                    catch (System.Exception ex)
+                    {
+                        timer.Stop();
+                        failure ??= ex;
+                        Application.OpenForms.OfType<Form>().LastOrDefault(f => f.Modal)?.Close();
+                    }
+                };
+                timer.Start();
+                processor.Execute(UIActionCatalog.ElementProperties.Command);
+                Assert.Null(failure);
+
+                Assert.Equal("Invoice", order.Name);
+                Assert.Equal("total", Assert.Single(order.Attributes).Name);
+                var reopened = Assert.Single(RibbonCommandTest.SavedAndOpened(mainForm.Project).AllElements.OfType<ConcreteUmlClass>());
+                Assert.Equal("Invoice", reopened.ModelElement.Name);
+                Assert.Equal("total", Assert.Single(((UmlClass)reopened.ModelElement).Attributes).Name);
+
+                processor.Execute(UIActionCatalog.Undo.Command);
+                Assert.Equal("Order", order.Name);
+                Assert.Equal("number", Assert.Single(order.Attributes).Name);
+            }
+            finally
+            {
+                ApplicationInfo.Edition = edition;
+                ApplicationInfo.SetCustomFeatures(new ApplicationFeature[0]);
+            }
         }
 
         /// <summary>

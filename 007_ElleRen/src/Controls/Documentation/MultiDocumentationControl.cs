@@ -15,7 +15,7 @@ namespace ElleRen.Controls.Documentation
     /// the item's predefined and named sections), each a formatted text editor. The texts edited
     /// here reach the items through the change commands the control builds.
     /// </summary>
-    public class MultiDocumentationControl : UserControl
+    public class MultiDocumentationControl : UserControl, ElleRen.Dialogs.Properties.ISaveableEditor
     {
         private readonly TabControl sectionTabs = new TabControl { Dock = DockStyle.Fill };
         private readonly Dictionary<string, ItemDocumentation> documentations = new Dictionary<string, ItemDocumentation>();
@@ -82,6 +82,17 @@ namespace ElleRen.Controls.Documentation
             SetDocumentations(item?.Documentations?.ToList());
             if (selectedSection != null && sectionTabs.TabPages.ContainsKey(selectedSection))
                 sectionTabs.SelectedTab = sectionTabs.TabPages[selectedSection];
+        }
+
+        /// <summary>The sections as edited, as a dialog's saved state keeps them.</summary>
+        public object GetEditorState()
+        {
+            return documentations.Values.Select(x => x.Clone()).ToList();
+        }
+
+        public void SetEditorState(object state)
+        {
+            SetDocumentations((List<ItemDocumentation>)state);
         }
 
         public void Clear()

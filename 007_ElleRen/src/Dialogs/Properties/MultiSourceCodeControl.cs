@@ -88,7 +88,8 @@ namespace ElleRen.Dialogs.Properties {
 
             var section = GetActiveSection();
 
-            if (this.element != null) {
+            // With no code language installed (no code templates in the profile) there is no code to show.
+            if (this.element != null && language != null) {
 
                 if (this.element.SourceCodeSets != null) {
                     // Makes sure a set exists for the chosen language, so

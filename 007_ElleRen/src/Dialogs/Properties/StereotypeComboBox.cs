@@ -15,7 +15,7 @@ namespace ElleRen.Dialogs.Properties
     /// stereotypes known for the item, the chosen ones are those it carries; a typed name becomes a
     /// new stereotype.
     /// </summary>
-    public class StereotypeComboBox : MultiValueComboBox
+    public class StereotypeComboBox : MultiValueComboBox, ISaveableEditor
     {
         private IStereotypable editedItem;
 
@@ -48,6 +48,20 @@ namespace ElleRen.Dialogs.Properties
             if (editedItem is IStereotypableElement element) return new ChangeStereotypesCommand(element, GetAppliedStereotypes());
             if (editedItem is IStereotypableField field) return new ChangeFieldStereotypesCommand(field, GetAppliedStereotypes());
             return null;
+        }
+
+        /// <summary>
+        /// The chosen items, as a dialog's saved state keeps them.
+        /// </summary>
+        public object GetEditorState()
+        {
+            return SelectedItems.ToList();
+        }
+
+        public void SetEditorState(object state)
+        {
+            ClearSelectedItems();
+            AddSelectedItems((IEnumerable<ValueItem>)state);
         }
 
         /// <summary>

@@ -13,6 +13,7 @@ using ElleRen.Core.DiagramItems.Uml.Interfaces;
 using ElleRen.ProjectXml;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Comparison;
+using ElleRen.Core.Projecting.Model;
 using ElleRen.Core.Projecting.Stereotypes;
 using ElleRen.Core.Projecting.Types;
 using ElleRen.Core.Projecting.SourceCodes;
@@ -54,6 +55,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 		}
 
 		[Comparable]
+		[ModelPart]
 		public string DefaultValue
 		{
 			get
@@ -150,6 +152,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 		}
 
 		[Comparable]
+		[ModelPart]
 		public string Multiplicity
 		{
 			get { return multiplicity; }
@@ -189,6 +192,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 		}
 
 		[Comparable(IsReference = true)]
+		[ModelPart]
 		public UmlType Type
 		{
 			get { return type; }
@@ -239,6 +243,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 		}
 
 		[Comparable]
+		[ModelPart]
 		public Types.VisibilityType Visibility
 		{
 			get { return visibility; }
@@ -252,6 +257,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
 		}
 
 		[Comparable]
+		[ModelPart]
 		public bool IsStatic
 		{
 			get { return isStatic; }
