@@ -1,5 +1,14 @@
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using ElleRen;
+using ElleRen.Core;
+
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.Projecting;
+using ElleRen.Dialogs.Importing.Xmi;
+using ElleRen.RibbonDefinition;
 using ElleRen.Core.Xmi;
 using ElleRen.Core.Xmi.Elements;
 using ElleRen.Core.Xmi.Elements.Uml;
@@ -80,6 +89,69 @@ namespace Tests.CoreModel
             Assert.Equal("Entity", unknown.Element.Name.LocalName);
             Assert.Equal("a", XmiElement.GetValue(read, unknown.Element, "base_Class"));
             Assert.Null(XmiFile.Load(path, ""));
+        }
+
+        /// <summary>
+        /// The import of a two-package model, as the user runs it with "create diagrams" ticked, gives a folder of
+        /// the model's name whose diagrams show the classes and the relationships between them, joined at their
+        /// ends, kept when the project is saved and opened again.
+        /// </summary>
+        [Fact]
+        public void ImportedModelIsDrawnOnDiagramsOfItsPackages()
+        {
+            Tests.Program.MainWindowTests.StartBehindTheChecks();
+            ApplicationInfo.Edition = ApplicationEdition.Custom;
+            ApplicationInfo.SetCustomFeatures(new[] { ApplicationFeature.XmiImport });
+            // the file dialog opens on an empty folder: Mono's deadlocks when it closes while making thumbnails of images
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            string path = Path.Combine(Path.GetTempPath(), "xmi-" + System.Guid.NewGuid() + ".xmi");
+            File.WriteAllText(path,
+                "<xmi:XMI xmlns:xmi='http://schema.omg.org/spec/XMI/2.1' xmlns:uml='http://schema.omg.org/spec/UML/2.1'>" +
+                "<uml:Model xmi:id='m' name='Shop'>" +
+                "<packagedElement xmi:type='uml:Package' xmi:id='p1' name='Sales'>" +
+                "<packagedElement xmi:type='uml:Class' xmi:id='a' name='Order'><ownedAttribute xmi:id='a1' name='total' visibility='private'/>" +
+                "<ownedOperation xmi:id='o1' name='Add'><ownedParameter xmi:id='o1p' name='amount'/></ownedOperation></packagedElement>" +
+                "<packagedElement xmi:type='uml:Class' xmi:id='b' name='RushOrder'><generalization xmi:type='uml:Generalization' xmi:id='g' general='a'/></packagedElement>" +
+                "<packagedElement xmi:type='uml:Class' xmi:id='c' name='Customer'/>" +
+                "<packagedElement xmi:type='uml:Association' xmi:id='as' memberEnd='e1 e2'>" +
+                "<ownedEnd xmi:id='e1' name='buyer' type='c' association='as'/><ownedEnd xmi:id='e2' name='orders' type='a' association='as'/></packagedElement>" +
+                "</packagedElement>" +
+                "<packagedElement xmi:type='uml:Package' xmi:id='p2' name='Billing'>" +
+                "<packagedElement xmi:type='uml:Class' xmi:id='d' name='Invoice'/><packagedElement xmi:type='uml:Interface' xmi:id='i' name='Payable'/>" +
+                "</packagedElement></uml:Model></xmi:XMI>");
+            using var mainForm = new MainForm();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form is XmiImportResultForm result && result.Visible)
+                        ((Button)result.AcceptButton).PerformClick();
+                    else if (form.GetType().GetField("owner", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(form) is OpenFileDialog dialog)
+                    {
+                        Control Field(string name) => (Control)typeof(FileDialog).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
+                        Field("fileNameComboBox").Text = path;
+                        ((Button)Field("openSaveButton")).PerformClick();
+                    }
+                }
+            };
+            timer.Start();
+            string current = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(folder);
+            mainForm.ApplicationProcessor.Execute(ElleRen.Actions.DialogCommandCatalog.ImportXmi);
+            timer.Stop();
+            Directory.SetCurrentDirectory(current);
+            File.Delete(path);
+            Directory.Delete(folder);
+
+            Folder model = Assert.Single(mainForm.Project.Folders, x => x.Name == "Shop");
+            Diagram diagram = Assert.Single(model.Diagrams);
+            Assert.Equal(new[] { "Customer", "Invoice", "Order", "Payable", "RushOrder" }, diagram.AllElements.OfType<ConcreteUmlClass>().Select(x => x.Name).OrderBy(x => x));
+            diagram = Tests.Program.RibbonCommandTest.SavedAndOpened(mainForm.Project);
+            Assert.Equal(5, diagram.AllElements.OfType<ConcreteUmlClass>().Count());
+            Assert.Equal(2, diagram.AllElements.OfType<ConcreteRelation>().Count());
+            Assert.All(diagram.AllElements.OfType<ConcreteRelation>(), x => Assert.True(Tests.CoreServices.ModelExchangeTests.JoinsItsEnds(x)));
         }
     }
 }

@@ -1,4 +1,7 @@
+using System.Drawing;
 using ElleRen.Core.CustomLists;
+using ElleRen.Core.DiagramItems.Erd;
+using ElleRen.Core.Projecting;
 using ElleRen.Core.Importing.Data;
 using ElleRen.Core.Importing.Data.MySql;
 using ElleRen.Dialogs.Importing.Databases;
@@ -40,6 +43,43 @@ namespace Tests.CoreServices
             finally
             {
                 Execute("DROP TABLE " + orders + ", " + customers + ";");
+            }
+        }
+
+        /// <summary>
+        /// The import puts the tables on a new diagram as entities at a size that shows them, joined by their
+        /// relations; the columns of a composite key that refer to other tables are foreign keys.
+        /// </summary>
+        [Fact]
+        public void ImportedTablesBecomeSizedEntitiesJoinedByTheirRelations()
+        {
+            Tests.Program.MainWindowTests.StartBehindTheChecks();
+            string id = Guid.NewGuid().ToString("N").Substring(0, 8), orders = "orders_" + id, products = "product_" + id, lines = "line_" + id;
+            Execute("CREATE TABLE " + orders + " (id INT PRIMARY KEY);" + "CREATE TABLE " + products + " (id INT PRIMARY KEY, name VARCHAR(40));"
+                + "CREATE TABLE " + lines + " (order_id INT, product_id INT, amount INT, PRIMARY KEY (order_id, product_id), "
+                + "FOREIGN KEY (order_id) REFERENCES " + orders + "(id), FOREIGN KEY (product_id) REFERENCES " + products + "(id));");
+            try
+            {
+                var definition = DatabaseDefinition.CreateDatabaseDefinition(new MySqlDatabase(new ConnectionString(ConnectionStringType.MySql, "test", Connection, true)));
+                definition.Tables.RemoveAll(t => !t.Name.EndsWith(id));
+                var project = new Project("Shop", ElleRen.Core.ApplicationProfile.Default.DefaultCommonDataRepository);
+                var folder = new Folder(project);
+                project.AddFolder(folder);
+                var importer = new DatabaseImporter(definition, project, ElleRen.DiagramControl.ApplicationToolSettings.Default) { CreateDiagram = true, TargetFolderForDiagram = folder };
+
+                Diagram diagram = Assert.Single(importer.Import());
+
+                var line = diagram.AllElements.Select(x => x.ModelElement).OfType<ErdEntity>().Single(x => x.Name == lines);
+                Assert.All(line.Attributes.Where(x => x.Name != "amount"), x => Assert.True(x.IsPrimaryKey && x.IsForeignKey));
+                diagram = Tests.Program.RibbonCommandTest.SavedAndOpened(project);
+                Assert.All(diagram.AllElements.OfType<ConcreteErdEntity>(), x => Assert.True(x.Bounds.Width >= 60 && x.Bounds.Height >= 40));
+                var relations = diagram.AllElements.OfType<ConcreteErdRelation>().ToList();
+                Assert.Equal(2, relations.Count);
+                Assert.All(relations, x => Assert.True(ModelExchangeTests.JoinsItsEnds(x)));
+            }
+            finally
+            {
+                Execute("DROP TABLE " + lines + ", " + orders + ", " + products + ";");
             }
         }
 

@@ -62,8 +62,27 @@ namespace Tests.CoreServices
             var item = (ConcreteRelation)relation.CreateDiagramElement();
             item.FromItem = from;
             item.ToItem = to;
+            item.SetStartAndEndPoint(Center(from.Bounds), Center(to.Bounds));
             item.UpdatePoints(true);
             diagram.AddElement(item);
+        }
+
+        private static PointF Center(RectangleF bounds) => new PointF(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2);
+
+        private static float Distance(PointF a, PointF b) => (float)Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Y - b.Y) * (a.Y - b.Y));
+
+        private static bool IsOnBorder(PointF point, RectangleF bounds)
+        {
+            RectangleF outer = RectangleF.Inflate(bounds, 1, 1), inner = RectangleF.Inflate(bounds, -1, -1);
+            return outer.Contains(point) && !inner.Contains(point);
+        }
+
+        /// <summary>Whether the connector's ends lie on its two elements' borders, facing each other.</summary>
+        internal static bool JoinsItsEnds(ConcreteRelation relation)
+        {
+            RectangleF from = relation.FromItem.Bounds, to = relation.ToItem.Bounds;
+            return IsOnBorder(relation.StartPoint, from) && IsOnBorder(relation.EndPoint, to)
+                && Distance(relation.StartPoint, relation.EndPoint) < Distance(Center(from), Center(to));
         }
 
         /// <summary>
@@ -99,6 +118,7 @@ namespace Tests.CoreServices
             var flow = items.OfType<ConcreteRelation>().Single(x => x.Name == "yes");
             Assert.Equal(("Check order", "Valid?"), (flow.FromItem.Name, flow.ToItem.Name));
             Assert.Equal(3, items.OfType<ConcreteRelation>().Count());
+            Assert.All(items.OfType<ConcreteRelation>(), x => Assert.True(JoinsItsEnds(x)));
         }
 
         /// <summary>
@@ -176,6 +196,7 @@ namespace Tests.CoreServices
             Assert.Equal(new RectangleF(200, 20, 80, 80), items.Single(x => x.Name == "Complete & packed?").Bounds);
             var flow = Assert.Single(items.OfType<ConcreteRelation>());
             Assert.Equal(("Pack", "Complete & packed?", "next"), (flow.FromItem.Name, flow.ToItem.Name, flow.Name));
+            Assert.True(JoinsItsEnds(flow));
         }
 
         /// <summary>

@@ -155,7 +155,8 @@ namespace ElleRen.Core.Layouts
                 if (item is ConcreteRelation)
                 {
                     ConcreteRelation relation = (ConcreteRelation)item;
-                    relation.UpdatePoints();
+                    relation.CalculatePerimeterStartPosition();
+                    relation.CalculatePerimeterEndPosition();
                     Line line = new Line(relation.StartPoint, relation.EndPoint);
                     allLines.Add(line);
                     bounds.Add(GetBounds(line));
@@ -255,9 +256,10 @@ namespace ElleRen.Core.Layouts
             foreach (ConcreteRelation rel in elements.OfType<ConcreteRelation>())
             {
                 // Relation endpoints are recomputed after their elements move, in the maker's
-                // line style (the scoring above drew them straight).
+                // line style (the scoring above drew them straight): unlocked ends face the other element.
                 rel.LineStyle = LineStyle;
-                rel.UpdatePoints();
+                rel.CalculatePerimeterStartPosition();
+                rel.CalculatePerimeterEndPosition();
             }
          }
 

@@ -85,7 +85,7 @@ namespace ElleRen.Core.Commands
 
         public override Command Execute()
         {
-            diagramElement = ModelElement.CreateDiagramElement();
+            diagramElement = diagram.CreateLinkedElement(ModelElement);
             if (location.HasValue)
                 diagramElement.Location = centered ? new PointF(location.Value.X - diagramElement.Bounds.Width / 2, location.Value.Y - diagramElement.Bounds.Height / 2) : location.Value;
             if (toolSettings != null)

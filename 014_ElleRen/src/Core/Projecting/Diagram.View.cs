@@ -123,14 +123,25 @@ namespace ElleRen.Core.Projecting
         public IConcreteDiagramElement AddLinkToElement(IModelElement model, ICommonToolSettings settings)
         {
             if (model == null) return null;
+            return AddElement(CreateLinkedElement(model));
+        }
+
+        /// <summary>
+        /// A new shape of the model element at its default size; a relationship's shape is joined to
+        /// the shapes of its two ends that the diagram holds, its ends facing each other.
+        /// </summary>
+        public IConcreteDiagramElement CreateLinkedElement(IModelElement model)
+        {
             IConcreteDiagramElement element = model.CreateDiagramElement();
-            if (element == null) return null;
             if (element is ConcreteRelation relation && model is IAbstractRelation abstractRelation)
             {
                 relation.FromItem = abstractRelation.FromItem == null ? null : GetFirstItem(abstractRelation.FromItem.Uid);
                 relation.ToItem = abstractRelation.ToItem == null ? null : GetFirstItem(abstractRelation.ToItem.Uid);
+                relation.InitializePointsOfRelationLine();
             }
-            return AddElement(element);
+            else if (element != null && element.Bounds.Size.IsEmpty)
+                element.SetDefaultSize();
+            return element;
         }
     }
 }

@@ -455,7 +455,7 @@ namespace ElleRen.Core.Projecting
 
         public virtual bool IsContainer { get { return false; } }
         public virtual bool AllowContainerChange { get { return true; } }
-        public virtual Type[] AllowedContainers { get { return Type.EmptyTypes; } }
+        public virtual Type[] AllowedContainers { get { return null; } }
         public virtual ReadOnlyCollection<Type> AllowedNestedItems { get { return new List<Type>().AsReadOnly(); } }
         public virtual bool IsNestableToNonContainers { get { return false; } }
         public virtual bool IsDynamicGroup { get { return false; } }

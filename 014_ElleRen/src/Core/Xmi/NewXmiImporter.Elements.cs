@@ -65,7 +65,7 @@ namespace ElleRen.Core.Xmi
             {
                 foreach (IGeneralization generalization in classifier.Generalization ?? new List<IGeneralization>())
                 {
-                    AddRelation(new DO.UmlGeneralization(project, "", GetUid(generalization)), element.Uid, generalization.General?.Id);
+                    newElements.Add(AddRelation(new DO.UmlGeneralization(project, "", GetUid(generalization)), element.Uid, generalization.General?.Id));
                 }
             }
             foreach (IPackageableElement nested in GetNestedElements(xmiElement))

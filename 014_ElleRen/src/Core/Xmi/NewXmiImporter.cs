@@ -345,6 +345,7 @@ namespace ElleRen.Core.Xmi
         private Folder ProcessModel(Elements.Uml.Model xmiModel)
         {
             Folder folder = new Folder(project);
+            if (!string.IsNullOrEmpty(xmiModel.Name)) folder.Name = xmiModel.Name;
             project.AddFolder(folder);
             foreach (IComment comment in xmiModel.OwnedComment)
             {

@@ -88,7 +88,7 @@ namespace ElleRen.Core.Importing.Drawio
                 {
                     relation.FromItem = from;
                     relation.ToItem = to;
-                    relation.UpdatePoints(true);
+                    relation.InitializePointsOfRelationLine();
                     diagram.AddElement(relation);
                 }
             }

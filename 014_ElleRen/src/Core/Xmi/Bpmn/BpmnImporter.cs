@@ -107,10 +107,10 @@ namespace ElleRen.Core.Xmi.Bpmn
                 items[shape.Element] = item;
             }
 
-            IEnumerable<IAbstractRelation> relations = plane == null
-                ? elementsById.Values.OfType<IAbstractRelation>().Distinct()
-                : plane.Elements(BpmnXml.Di + "BPMNEdge").Select(x => elementsById.TryGetValue((string)x.Attribute("bpmnElement") ?? "", out IModelElement e) ? e : null).OfType<IAbstractRelation>();
-            foreach (IAbstractRelation relation in relations)
+            var relations = plane == null
+                ? elementsById.Values.OfType<IAbstractRelation>().Distinct().Select(x => (Relation: x, Edge: (XElement)null))
+                : plane.Elements(BpmnXml.Di + "BPMNEdge").Select(x => (Relation: (elementsById.TryGetValue((string)x.Attribute("bpmnElement") ?? "", out IModelElement e) ? e : null) as IAbstractRelation, Edge: x)).Where(x => x.Relation != null);
+            foreach (var (relation, edge) in relations)
             {
                 if (!items.TryGetValue(relation.FromItem, out IConcreteDiagramElement from) || !items.TryGetValue(relation.ToItem, out IConcreteDiagramElement to))
                     continue;
@@ -118,7 +118,15 @@ namespace ElleRen.Core.Xmi.Bpmn
                 {
                     item.FromItem = from;
                     item.ToItem = to;
-                    item.UpdatePoints(true);
+                    // The file's waypoints where it has them; otherwise the ends face each other as the connector tool sets them.
+                    List<PointF> waypoints = edge?.Elements(BpmnXml.DdDi + "waypoint").Select(GetPoint).ToList();
+                    if (waypoints?.Count >= 2)
+                    {
+                        item.SetLinePoints(waypoints);
+                        item.UpdatePoints(true);
+                    }
+                    else
+                        item.InitializePointsOfRelationLine();
                     diagram.AddElement(item);
                 }
             }
@@ -126,6 +134,8 @@ namespace ElleRen.Core.Xmi.Bpmn
         }
 
         private static PointF Center(RectangleF bounds) => new PointF(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2);
+
+        private static PointF GetPoint(XElement point) => new PointF(float.Parse((string)point.Attribute("x") ?? "0", CultureInfo.InvariantCulture), float.Parse((string)point.Attribute("y") ?? "0", CultureInfo.InvariantCulture));
 
         private static RectangleF GetBounds(XElement bounds)
         {

@@ -60,6 +60,7 @@ namespace ElleRen.Core.Importing.Data.MySql
                     // disposed first, so the connection is free again.
                     var relatedTables = GetRelatedTable(conn, table);
                     datatable.RelatedTables = relatedTables;
+                    var foreignKeyColumns = GetForeignKeyColumns(conn, table);
 
                     using (MySqlCommand cmd = new MySqlCommand("SELECT TABLE_SCHEMA, TABLE_NAME, COLUMN_NAME, ORDINAL_POSITION, COLUMN_DEFAULT, IS_NULLABLE, DATA_TYPE, CHARACTER_MAXIMUM_LENGTH, NUMERIC_PRECISION, COLUMN_KEY, EXTRA, COLUMN_COMMENT "
                         + " FROM information_schema.columns "
@@ -85,9 +86,9 @@ namespace ElleRen.Core.Importing.Data.MySql
                                     column.Size = Convert.ToInt64(rd["CHARACTER_MAXIMUM_LENGTH"]).ToString();
 
                                 column.IsPrimaryKey = rd["COLUMN_KEY"].ToString() == "PRI";
-                                // COLUMN_KEY "MUL" means a non-unique index, which MySQL also
-                                // reports for indexed columns that are not foreign keys.
-                                column.IsForeignKey = rd["COLUMN_KEY"].ToString() == "MUL";
+                                // COLUMN_KEY tells no foreign key (a key column of a composite primary key is "PRI"),
+                                // so the table's foreign key columns are read from its constraints.
+                                column.IsForeignKey = foreignKeyColumns.Contains(column.Name);
                                 datatable.Columns.Add(column);
                             }
                         }
@@ -138,6 +139,25 @@ namespace ElleRen.Core.Importing.Data.MySql
             }
 
             return relatedTables;
+        }
+
+        /// <summary>The names of the table's columns that refer to another table.</summary>
+        private HashSet<string> GetForeignKeyColumns(MySqlConnection conn, TableReference table)
+        {
+            var columns = new HashSet<string>();
+            using (MySqlCommand cmd = new MySqlCommand(
+                    "SELECT COLUMN_NAME FROM information_schema.KEY_COLUMN_USAGE "
+                    + "WHERE REFERENCED_TABLE_NAME IS NOT NULL AND table_schema = @schema AND TABLE_NAME = @name ;", conn))
+            {
+                cmd.Parameters.AddWithValue("@schema", table.Schema);
+                cmd.Parameters.AddWithValue("@name", table.Name);
+                using (MySqlDataReader rd = cmd.ExecuteReader())
+                {
+                    while (rd.Read())
+                        columns.Add(rd["COLUMN_NAME"].ToString());
+                }
+            }
+            return columns;
         }
 
         /// <summary>
