@@ -38,7 +38,8 @@ namespace Tests.CoreModel
 
         /// <summary>
         /// The class tool draws a class where the pen is dragged, and the association tool
-        /// dragged from one class to another connects them; undo takes the connector away.
+        /// dragged from one class to another connects them and their model elements; undo takes
+        /// the connector away and the association off the classes, redo puts it back.
         /// </summary>
         [Fact]
         public void ClassToolDrawsClassesAndAssociationToolConnectsThem()
@@ -55,10 +56,16 @@ namespace Tests.CoreModel
             var association = Assert.Single(diagram.AllElements.OfType<ConcreteUmlRelation>());
             Assert.Same(classes[0], association.FromItem);
             Assert.Same(classes[1], association.ToItem);
-            Assert.IsType<UmlAssociation>(association.ModelElement);
+            var model = Assert.IsType<UmlAssociation>(association.ModelElement);
+            Assert.Same(classes[0].ModelElement, model.FromItem);
+            Assert.Same(classes[1].ModelElement, model.ToItem);
+            Assert.Same(model, Assert.Single(classes[1].ModelElement.Relations));
 
             project.Undo();
             Assert.Empty(diagram.AllElements.OfType<ConcreteUmlRelation>());
+            Assert.Empty(classes[0].ModelElement.Relations);
+            project.Redo();
+            Assert.Same(model, Assert.Single(classes[0].ModelElement.Relations));
         }
 
         /// <summary>

@@ -372,24 +372,32 @@ namespace Tests.CoreModel
         }
 
         /// <summary>
-        /// A project exported to XMI by the program's exporter and imported by its importer into
-        /// another project gives back its classes in a folder.
+        /// A project exported to XMI by the program's exporter, each id once (a type that two
+        /// attributes use is written once), and imported by its importer into another project gives
+        /// back its classes and the association drawn between them.
         /// </summary>
         [Fact]
         public void ProjectExportedToXmiIsImportedBack()
         {
             var (project, _, diagram) = NewProject();
-            AddClass(project, diagram, "Order", new RectangleF(10, 20, 120, 80));
-            AddClass(project, diagram, "OrderLine", new RectangleF(300, 20, 120, 80));
+            var order = AddClass(project, diagram, "Order", new RectangleF(10, 20, 120, 80));
+            var line = AddClass(project, diagram, "OrderLine", new RectangleF(300, 20, 120, 80));
+            foreach (var shape in new[] { order, line })
+                ((UmlClass)shape.ModelElement).AddAttribute(new ElleRen.Core.DiagramItems.Fields.AttributeField("code") { Type = new ElleRen.Core.Projecting.Types.UmlType("string") });
+            project.Execute(new CreateCommand(new ConcreteUmlRelation(new UmlAssociation(project, "lines")) { FromItem = order, ToItem = line }, diagram, ElementProjectVisibility.Project));
 
             string path = Path.Combine(Path.GetTempPath(), "xmi-" + System.Guid.NewGuid() + ".xmi");
             new ElleRen.Core.Xmi.NewXmiExporter(project).ExportToFile(path);
+            var ids = XDocument.Load(path).Descendants().Select(x => (string)x.Attribute(XName.Get("id", ElleRen.Core.Xmi.XmiFile.XmiNamespaceUri))).Where(x => x != null).ToList();
             var folders = new ElleRen.Core.Xmi.NewXmiImporter(new Project("Imported")).ImportFile(path);
             File.Delete(path);
 
-            var names = folders.SelectMany(x => new[] { x }.Concat(x.GetAllNestedFolders())).SelectMany(x => x.Elements).Select(x => x.Name).ToList();
-            Assert.Contains("Order", names);
-            Assert.Contains("OrderLine", names);
+            Assert.Equal(ids.Count, ids.Distinct().Count());
+            var elements = folders.SelectMany(x => new[] { x }.Concat(x.GetAllNestedFolders())).SelectMany(x => x.Elements).ToList();
+            Assert.Contains("Order", elements.Select(x => x.Name));
+            Assert.Contains("OrderLine", elements.Select(x => x.Name));
+            var association = Assert.Single(elements.OfType<UmlAssociation>());
+            Assert.Equal(new[] { "Order", "OrderLine" }, new[] { association.FromItem.Name, association.ToItem.Name });
         }
 
         /// <summary>Core's own commands run on the project's stack: a move is undone and redone.</summary>

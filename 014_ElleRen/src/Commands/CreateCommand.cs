@@ -117,6 +117,7 @@ namespace ElleRen.Core.Commands
             if (addedToProject)
             {
                 diagram.Project.RemoveElement(DiagramItem.ModelElement);
+                DiagramItems.RelationEnds.SetJoined(DiagramItem.ModelElement, false);
             }
         }
 
@@ -125,6 +126,7 @@ namespace ElleRen.Core.Commands
             if (addedToProject)
             {
                 diagram.Project.AddElement(DiagramItem.ModelElement);
+                DiagramItems.RelationEnds.SetJoined(DiagramItem.ModelElement, true);
             }
             Diagram.AddItem(DiagramItem);
             DiagramItem.AddChildrenToDiagram(diagram);

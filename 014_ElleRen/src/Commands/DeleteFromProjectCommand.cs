@@ -55,6 +55,7 @@ namespace ElleRen.Core.Commands {
                 // The model element leaves the project only after all its diagram references are
                 // gone.
                 project.RemoveElement(itm);
+                DiagramItems.RelationEnds.SetJoined(itm, false);
             }
 
             return this;
@@ -67,6 +68,7 @@ namespace ElleRen.Core.Commands {
         public override void Undo() {
             foreach (IModelElement itm in Items.Items) {
                 project.AddElement(itm);
+                DiagramItems.RelationEnds.SetJoined(itm, true);
             }
             foreach (KeyValuePair<IConcreteDiagramElement, Diagram> pair in deletedConcreteItems) {
                 pair.Key.AddChildrenToDiagram(pair.Value);

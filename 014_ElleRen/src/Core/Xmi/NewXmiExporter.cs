@@ -873,7 +873,8 @@ namespace ElleRen.Core.Xmi
 		{
 			// Types without an id are never written, though references to them may already have
 			// been made.
-			if (string.IsNullOrEmpty(type.Key.Id))
+			// A type that stands for a model element refers to that element's own entry.
+			if (string.IsNullOrEmpty(type.Key.Id) || type.Key.ReferencedElement != null)
 				return;
 			var dataType = new PackagedElement(xmiModel.File);
 			xmiModel.PackagedElements.Add(dataType);
@@ -1513,12 +1514,14 @@ namespace ElleRen.Core.Xmi
 		/// </summary>
 		private Reference GetType(XmiFile file, UmlType umlType)
 		{
-			if (!types.ContainsKey(umlType))
+			// An attribute hands out its own UmlType each time: the type is found by its id.
+			UmlType known = types.Keys.FirstOrDefault(x => x.Id == umlType.Id) ?? umlType;
+			if (!types.ContainsKey(known))
 			{
 				var type = new Reference(file, umlType.Id);
-				types.Add(umlType, type);
+				types.Add(known, type);
 			}
-			return types[umlType];
+			return types[known];
 		}
 	}
 }

@@ -82,7 +82,8 @@ namespace ElleRen.Core.DiagramItems.Concrete
 
     /// <summary>
     /// The element at the start. Setting it moves this relation from the old element's
-    /// relationships to the new one's.
+    /// relationships to the new one's, and makes the new element's model element the start of the
+    /// relation's model element.
     /// </summary>
     public IConcreteDiagramElement FromItem
     {
@@ -93,6 +94,8 @@ namespace ElleRen.Core.DiagramItems.Concrete
         if (fromElement != null && fromElement != toElement) fromElement.RemoveRelationship(this);
         fromElement = value;
         fromElement?.AddRelationship(this);
+        if (ModelElement is IAbstractRelation model && model.FromItem != value?.ModelElement)
+          model.FromItem = value?.ModelElement;
         OnFromItemChanged();
       }
     }
@@ -106,6 +109,8 @@ namespace ElleRen.Core.DiagramItems.Concrete
         if (toElement != null && toElement != fromElement) toElement.RemoveRelationship(this);
         toElement = value;
         toElement?.AddRelationship(this);
+        if (ModelElement is IAbstractRelation model && model.ToItem != value?.ModelElement)
+          model.ToItem = value?.ModelElement;
         OnToItemChanged();
       }
     }
