@@ -20,7 +20,7 @@ namespace Tests.Program
 {
     public class DialogTests
     {
-        static System.Collections.Generic.IEnumerable<Control> All(Control control) =>
+        internal static System.Collections.Generic.IEnumerable<Control> All(Control control) =>
             control.Controls.Cast<Control>().SelectMany(child => All(child).Prepend(child));
 
         /// <summary>

@@ -99,6 +99,9 @@ namespace ElleRen.Core.Commands
             {
                 element.ProjectVisibility = projectVisibility.Value;
             }
+            // A new element of a project that tracks changes is marked as added, so rejecting it removes it.
+            if (addedToProject && diagram.Project.TrackedChanges)
+                element.ChangeTrackingState = Core.ChangeTracking.ChangeTrackingState.Added;
             Redo();
             if (container != null)
                 addToContainer = (AddToContainerCommand)new AddToContainerCommand(new List<IConcreteDiagramElement> { DiagramItem }, container).Execute();

@@ -76,7 +76,11 @@ namespace ElleRen.Forms.ChangeTracking
             {
                 if (detail.Result == ComparisonResultType.Identical)
                     continue;
-                var node = nodes.Add(detail.Name + " (" + detail.Result + ")");
+                // A changed property shows its value in the previous state (right) and now (left).
+                string values = detail.Type == ComparedItemType.Property && detail.Content is string now
+                    ? ": " + detail.OtherContent + " -> " + now
+                    : "";
+                var node = nodes.Add(detail.Name + values + " (" + detail.Result + ")");
                 node.Tag = detail;
                 AddDetails(node.Nodes, detail.Details);
             }

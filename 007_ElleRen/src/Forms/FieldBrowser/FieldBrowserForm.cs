@@ -46,7 +46,7 @@ namespace ElleRen.Forms.FieldBrowser
 
 		private void BindData()
 		{
-			fieldGrid.BindData(project.GetElements(true, true, true).SelectMany(x => x.GetFields(null)).OfType<BaseField>().ToList());
+			fieldGrid.BindData(project.GetElements(true, true, true).SelectMany(x => x.GetAllNamedFields()).OfType<BaseField>().ToList());
 		}
 	}
 }

@@ -12,17 +12,25 @@ namespace ElleRen.Core.Comparison
     /// fields, matched as DiagramComparer matches elements (Uid for Exact, custom id for
     /// ByCustomId, name otherwise). The result lists only what differs.
     /// </summary>
-    public class ModelElementComparer
+    public class ModelElementComparer : IProjectItemComparer
     {
-        private readonly IModelElement left;
-        private readonly IModelElement right;
-        private readonly ComparisonMethod method;
+        private IModelElement left;
+        private IModelElement right;
 
         public ModelElementComparer(IModelElement left, IModelElement right, ComparisonMethod method = ComparisonMethod.Exact)
         {
             this.left = left;
             this.right = right;
-            this.method = method;
+            Method = method;
+        }
+
+        public ComparisonMethod Method { get; set; }
+
+        public HashSet<string> IgnoredProperties { get; } = new HashSet<string>();
+
+        public void SwitchSides()
+        {
+            (left, right) = (right, left);
         }
 
         /// <summary>
@@ -43,11 +51,13 @@ namespace ElleRen.Core.Comparison
             {
                 return new ComparisonResult { OverallResult = left == right ? ComparisonResultType.Identical : ComparisonResultType.Different };
             }
-            List<ComparedItem> details = DiagramComparer.CompareProperties(left, right, OverrideCompareFunc, Equivalents);
+            Func<ComparableUnit, ComparableUnit, ComparisonResultType?> overrideCompare = (l, r) =>
+                IgnoredProperties.Contains(l.Name) ? ComparisonResultType.Identical : OverrideCompareFunc?.Invoke(l, r);
+            List<ComparedItem> details = DiagramComparer.CompareProperties(left, right, overrideCompare, Equivalents);
             ComparisonResult fields = ComparisonResult.CompareByKey(GetFields(left), GetFields(right), ComparedItemType.Property, x => x.Name,
                 (leftField, rightField) =>
                 {
-                    List<ComparedItem> properties = DiagramComparer.CompareProperties(leftField, rightField, OverrideCompareFunc, Equivalents);
+                    List<ComparedItem> properties = DiagramComparer.CompareProperties(leftField, rightField, overrideCompare, Equivalents);
                     // Fields without [Comparable] properties differ where their notation differs.
                     if (properties.Count == 0 && leftField.ToString() != rightField.ToString())
                         properties.Add(new ComparedItem(ComparedItemType.Property, ComparisonResultType.Different, "Text", leftField.ToString(), null));
@@ -70,7 +80,7 @@ namespace ElleRen.Core.Comparison
             Dictionary<string, INamedField> fields = new Dictionary<string, INamedField>();
             foreach (INamedField field in element.GetAllNamedFields())
             {
-                string key = method == ComparisonMethod.Exact ? ((IElementField)field).Uid : method == ComparisonMethod.ByCustomId ? field.CustomID : field.Name;
+                string key = Method == ComparisonMethod.Exact ? ((IElementField)field).Uid : Method == ComparisonMethod.ByCustomId ? field.CustomID : field.Name;
                 if (key != null && !fields.ContainsKey(key))
                     fields.Add(key, field);
             }

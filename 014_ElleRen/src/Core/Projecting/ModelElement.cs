@@ -273,6 +273,7 @@ namespace ElleRen.Core.Projecting
         public Graphic? CustomShape { get; set; }
         public int ChangeRevision { get { return changeRevision; } }
 
+        [Comparison.Comparable]
         public virtual string Name
         {
             get { return name; }
@@ -1139,10 +1140,12 @@ namespace ElleRen.Core.Projecting
         }
 
         public virtual void UpdateAfterDeserialization(List<IConcreteDiagramElement> elements) { }
-        public virtual Command AcceptRemoving() { return null; }
-        public virtual Command RejectAdding() { return null; }
+        /// <summary>A removal is accepted, and an addition rejected, by deleting the element from the project.</summary>
+        public virtual Command AcceptRemoving() { return new ElleRen.Core.Commands.DeleteFromProjectCommand(new List<IModelElement> { this }, Project); }
+        public virtual Command RejectAdding() { return AcceptRemoving(); }
         public virtual ChangeApplicator GetChangeApplicator() { return null; }
-        public virtual ElleRen.Core.Comparison.IProjectItemComparer GetComparerWithPreviousState() { return null; }
+        /// <summary>Compares the element (left) with the state change tracking took of it (right).</summary>
+        public virtual ElleRen.Core.Comparison.IProjectItemComparer GetComparerWithPreviousState() { return new ElleRen.Core.Comparison.ModelElementComparer(this, PreviousModelState); }
 
         bool IModelElement.CanBeEndItem(IModelElement item)
         {

@@ -1,0 +1,68 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using ElleRen;
+using ElleRen.Core.ChangeTracking;
+using ElleRen.Core.Commands.Renaming;
+using ElleRen.Core.DiagramItems.Fields;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Forms;
+using ElleRen.Forms.FieldBrowser;
+using ElleRen.RibbonDefinition;
+using Xunit;
+
+namespace Tests.Program
+{
+    /// <summary>
+    /// The windows that show the whole project: the field browser, tracked changes, brainstorming and reports.
+    /// </summary>
+    public class ProjectWindowTests
+    {
+        /// <summary>
+        /// The field browser lists every attribute and operation of the project's classes.
+        /// </summary>
+        [Fact]
+        public void FieldBrowserListsTheAttributesAndOperationsOfTheClasses()
+        {
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
+            var keeper = RibbonCommandTest.AddClass(mainForm, "Keeper", new RectangleF(10, 10, 120, 80)).ModelElement;
+            keeper.AddAttribute(new AttributeField("shift"));
+            keeper.AddOperation(new OperationField("lightLamp"));
+
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.FieldBrowser.Command);
+
+            var grid = DialogTests.All(mainForm.GetMdiChildren().OfType<FieldBrowserForm>().Single()).OfType<FieldBrowserGrid>().Single();
+            var values = grid.Data.Rows.SelectMany(r => grid.Data.Columns.Select(c => grid.Data.GetCell(c.Name, r.Index)?.Value)).ToList();
+            Assert.Contains("shift", values);
+            Assert.Contains("lightLamp", values);
+        }
+
+        /// <summary>
+        /// While changes are tracked, a renamed class shows its old and new name, and a class drawn since is
+        /// added: rejecting it takes it out of the project.
+        /// </summary>
+        [Fact]
+        public void TrackedChangesShowARenameAndRejectingAnAddedClassRemovesIt()
+        {
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
+            var keeper = RibbonCommandTest.AddClass(mainForm, "Keeper", new RectangleF(10, 10, 120, 80));
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.TrackChanges.Command);
+            mainForm.Project.Execute(new RenameCommand(keeper.ModelElement, "Warden"));
+            var lens = RibbonCommandTest.AddClass(mainForm, "FresnelLens", new RectangleF(200, 10, 120, 80));
+            Assert.Equal(ChangeTrackingState.Added, lens.ModelElement.ChangeTrackingState);
+
+            RibbonCommandTest.Select(mainForm, keeper);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.ShowChanges.Command);
+            var tree = DialogTests.All(mainForm.GetMdiChildren().OfType<ChangesForm>().Single()).OfType<TreeView>().Single();
+            var root = tree.Nodes.Cast<TreeNode>().Single();
+            Assert.Equal("Warden (Changed)", root.Text);
+            Assert.Contains(root.Nodes.Cast<TreeNode>(), x => x.Text == "Name: Keeper -> Warden (Different)");
+
+            RibbonCommandTest.Select(mainForm, lens);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.RejectChanges.Command);
+            Assert.DoesNotContain(lens.ModelElement, mainForm.Project.AllModelElements);
+            Assert.DoesNotContain(lens, mainForm.ApplicationProcessor.ContextDiagram.AllElements);
+        }
+    }
+    }
+}
