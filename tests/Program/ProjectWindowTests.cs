@@ -64,5 +64,4 @@ namespace Tests.Program
             Assert.DoesNotContain(lens, mainForm.ApplicationProcessor.ContextDiagram.AllElements);
         }
     }
-    }
 }
