@@ -245,7 +245,8 @@ namespace ElleRen.Core.Projecting
 
         protected ModelElement(Project project, string name, string id) : this()
         {
-            this.Uid = id;
+            // an element made with an empty id (a note by its tool) takes a new one
+            this.Uid = string.IsNullOrEmpty(id) ? Guid.NewGuid().ToString() : id;
             this.UniqueInstanceId = Guid.NewGuid().ToString();
             this.name = name;
             this.Project = project;

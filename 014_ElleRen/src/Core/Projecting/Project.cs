@@ -221,9 +221,7 @@ namespace ElleRen.Core.Projecting
 		/// <summary>Every element of the project is registered here by its id, wherever it stands.</summary>
 		public void RegisterModelElement(IModelElement element)
 		{
-			if (element == null) return;
-			// an element made without an id (as a note by its tool) takes a new one
-			if (string.IsNullOrEmpty(element.Uid)) element.UpdateItemId(this, false);
+			if (element == null || string.IsNullOrEmpty(element.Uid)) return;
 			modelElements[element.Uid] = element;
 			if (element.Project != this) element.Project = this;
 		}
