@@ -200,6 +200,40 @@ namespace Tests.CoreServices
         }
 
         /// <summary>
+        /// The storage model of an EDMX file gives a folder and an ER diagram for each schema, showing its
+        /// entities with their typed columns and the relations between them; the import reports its end.
+        /// </summary>
+        [Fact]
+        public void EdmxSchemasBecomeErDiagramsWithTheirRelations()
+        {
+            string path = TempFile(".edmx");
+            File.WriteAllText(path, "<edmx:Edmx Version='3.0' xmlns:edmx='http://schemas.microsoft.com/ado/2009/11/edmx'><edmx:Runtime><edmx:StorageModels>"
+                + "<Schema Namespace='ShopModel.Store' xmlns='http://schemas.microsoft.com/ado/2009/11/edm/ssdl'>"
+                + "<EntityContainer Name='Store'><EntitySet Name='Customer' EntityType='Self.Customer' Schema='dbo'/>"
+                + "<EntitySet Name='Orders' EntityType='Self.Orders' Schema='dbo'/><EntitySet Name='Invoice' EntityType='Self.Invoice' Schema='sales'/></EntityContainer>"
+                + "<EntityType Name='Customer'><Key><PropertyRef Name='Id'/></Key><Property Name='Id' Type='int' Nullable='false'/><Property Name='Name' Type='nvarchar' MaxLength='50'/></EntityType>"
+                + "<EntityType Name='Orders'><Key><PropertyRef Name='Id'/></Key><Property Name='Id' Type='int' Nullable='false'/><Property Name='CustomerId' Type='int'/></EntityType>"
+                + "<EntityType Name='Invoice'><Key><PropertyRef Name='Id'/></Key><Property Name='Id' Type='int' Nullable='false'/></EntityType>"
+                + "<Association Name='FK_Orders_Customer'><End Role='Customer' Type='Self.Customer' Multiplicity='1'/><End Role='Orders' Type='Self.Orders' Multiplicity='*'/>"
+                + "<ReferentialConstraint><Principal Role='Customer'><PropertyRef Name='Id'/></Principal><Dependent Role='Orders'><PropertyRef Name='CustomerId'/></Dependent></ReferentialConstraint></Association>"
+                + "</Schema></edmx:StorageModels></edmx:Runtime></edmx:Edmx>");
+            var (project, folder) = NewProject();
+            var progress = new List<float>();
+            var importer = new ElleRen.Core.Importing.EntityFramework.EdmxImporter(project) { TargetFolder = folder, ShowProgressAction = progress.Add };
+
+            List<Diagram> diagrams = importer.Import(new[] { path });
+            File.Delete(path);
+
+            Assert.Equal(1f, progress.Last());
+            Assert.Equal(new[] { "dbo", "sales" }, diagrams.Select(x => x.GetOwningFolder().Name).OrderBy(x => x));
+            Diagram dbo = diagrams.Single(x => x.GetOwningFolder().Name == "dbo");
+            Assert.Equal(new[] { "Customer", "Orders" }, dbo.AllElements.OfType<ElleRen.Core.DiagramItems.Erd.ConcreteErdEntity>().Select(x => x.Name).OrderBy(x => x));
+            Assert.True(JoinsItsEnds(Assert.Single(dbo.AllElements.OfType<ConcreteRelation>())));
+            var customer = (ElleRen.Core.DiagramItems.Erd.ErdEntity)dbo.AllElements.Single(x => x.Name == "Customer").ModelElement;
+            Assert.Equal("nvarchar", customer.Attributes.Single(x => x.Name == "Name").Type?.Name);
+        }
+
+        /// <summary>
         /// A compressed draw.io page is unpacked; a box inside another is placed relative to it and
         /// its HTML label becomes plain text.
         /// </summary>

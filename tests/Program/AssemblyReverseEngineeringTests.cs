@@ -26,7 +26,7 @@ namespace Tests.Program
             ApplicationInfo.Edition = ApplicationEdition.Standard;
             string dll = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".dll");
             Assert.False(new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters { OutputAssembly = dll },
-                "namespace Shop { public class Cart { int count; public int Add(string item, int amount) { return count += amount; } } }").Errors.HasErrors);
+                "namespace Shop { public class Cart { int count; public static int made; public int Add(string item, int amount) { return count += amount; } } }").Errors.HasErrors);
             // the file dialog opens on an empty folder: Mono's deadlocks when it closes while making thumbnails of images
             string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
             using var mainForm = new MainForm();
@@ -63,7 +63,10 @@ namespace Tests.Program
             timer.Stop();
 
             var cart = Assert.Single(mainForm.Project.GetAllModelElementsInProject().OfType<UmlClass>(), x => x.Name == "Cart");
-            Assert.Equal("count", Assert.Single(cart.Attributes).Name);
+            // the fields keep their visibility and static flag
+            Assert.Equal(new[] { "count private False", "made public True" }, cart.Attributes.Select(x => x.Name + " " + x.Visibility.Name + " " + x.IsStatic));
+            // the import's progress window closed when it was over
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x is GarreTix.Controls.ProgressForm.ProgressForm);
             var add = Assert.Single(cart.Operations, x => x.Name == "Add");
             Assert.Equal(new[] { "item", "amount" }, add.Parameters.Select(x => x.Name));
             // the import ran as one command of its name: the tree shows the class, and one undo takes it away

@@ -47,11 +47,14 @@ namespace ElleRen.Core.Importing
         {
             List<string> fileList = files.ToList();
             int done = 0;
-            return Import(TargetRepository ?? TargetFolder ?? Project.Folders.FirstOrDefault(), fileList.Select(file =>
+            List<Diagram> diagrams = Import(TargetRepository ?? TargetFolder ?? Project.Folders.FirstOrDefault(), fileList.Select(file =>
             {
                 ShowProgressAction?.Invoke((float)done++ / Math.Max(1, fileList.Count));
                 return file;
             }));
+            // 1 tells the dialog that the import is over: its progress window closes
+            ShowProgressAction?.Invoke(1);
+            return diagrams;
         }
 
         protected override Diagram CreateDiagram(Folder parentFolder, string nmspace, List<IModelElement> elements)
@@ -70,30 +73,6 @@ namespace ElleRen.Core.Importing
         protected virtual Diagram NewDiagram(Folder folder)
         {
             return new UmlClassDiagram(folder);
-        }
-
-        /// <summary>
-        /// Places the elements on the diagram in rows, left to right, at their default sizes.
-        /// </summary>
-        protected static Diagram AddToDiagram(Diagram diagram, List<IModelElement> elements)
-        {
-            float x = 40, y = 40, rowHeight = 0;
-            foreach (IModelElement element in elements)
-            {
-                IConcreteDiagramElement item = element.CreateDiagramElement();
-                RectangleF bounds = item.GetDefaultBounds();
-                if (x > 40 && x + bounds.Width > 1000)
-                {
-                    x = 40;
-                    y += rowHeight + 40;
-                    rowHeight = 0;
-                }
-                item.Bounds = new RectangleF(x, y, bounds.Width, bounds.Height);
-                diagram.AddElement(item);
-                x += bounds.Width + 40;
-                rowHeight = Math.Max(rowHeight, bounds.Height);
-            }
-            return diagram;
         }
 
         /// <summary>

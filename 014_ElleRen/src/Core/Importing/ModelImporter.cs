@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
+using ElleRen.Core.DiagramItems;
 using ElleRen.Core.Projecting;
 
 namespace ElleRen.Core.Importing
@@ -83,15 +86,56 @@ namespace ElleRen.Core.Importing
                 commands.Add(new Commands.AddModelElementsCommand(Project, pair.Value));
                 commands.Add(new Commands.ProjectTreeChanging.MoveElementsToRepositoryCommand(folder, pair.Value));
                 Diagram diagram = CreateDiagram(folder, folder.Namespace ?? folder.Name, pair.Value);
-                if (diagram != null)
+                // the importer may return a bare diagram: the folder's elements go on it; one that shows nothing is left out
+                if (diagram != null && diagram.ElementCount == 0)
+                    AddToDiagram(diagram, pair.Value);
+                if (diagram != null && diagram.ElementCount > 0)
                 {
                     commands.Add(new Commands.AddNewDiagramCommand(folder, diagram, false));
                     CreatedDiagrams.Add(diagram);
                 }
             }
+            // a relationship kept in another folder than its ends is drawn where both its ends are
+            foreach (Diagram diagram in CreatedDiagrams)
+                AddRelations(diagram, CreatedElements);
             Commands.CombinedCommand command = new Commands.CombinedCommand(ImportCommandName, commands);
             if (Project.ApplicationProcessor != null) Project.ApplicationProcessor.Execute(command); else Project.Execute(command);
             return CreatedDiagrams;
+        }
+
+        /// <summary>
+        /// Places the elements on the diagram in rows, left to right, at their default sizes; a
+        /// relationship joins its ends where the diagram shows both.
+        /// </summary>
+        protected static Diagram AddToDiagram(Diagram diagram, List<IModelElement> elements)
+        {
+            float x = 40, y = 40, rowHeight = 0;
+            foreach (IModelElement element in elements.Where(e => !(e is IAbstractRelation)))
+            {
+                IConcreteDiagramElement item = element.CreateDiagramElement();
+                RectangleF bounds = item.GetDefaultBounds();
+                if (x > 40 && x + bounds.Width > 1000)
+                {
+                    x = 40;
+                    y += rowHeight + 40;
+                    rowHeight = 0;
+                }
+                item.Bounds = new RectangleF(x, y, bounds.Width, bounds.Height);
+                diagram.AddElement(item);
+                x += bounds.Width + 40;
+                rowHeight = Math.Max(rowHeight, bounds.Height);
+            }
+            AddRelations(diagram, elements);
+            return diagram;
+        }
+
+        private static void AddRelations(Diagram diagram, List<IModelElement> elements)
+        {
+            foreach (IAbstractRelation relation in elements.OfType<IAbstractRelation>())
+            {
+                if (relation.FromItem != null && relation.ToItem != null && diagram.Contains(relation.FromItem) && diagram.Contains(relation.ToItem) && !diagram.Contains(relation))
+                    diagram.AddElement(diagram.CreateLinkedElement(relation));
+            }
         }
     }
 }

@@ -32,6 +32,16 @@ namespace ElleRen.Importing.AssemblyImporting
             set { type = value; }
         }
 
+        public bool IsStatic { get; set; }
+
+        public bool IsPublic { get; set; }
+
+        public bool IsPrivate { get; set; }
+
+        public bool IsProtected { get; set; }
+
+        public bool IsInternal { get; set; }
+
         public AnalyzedField(string name)
         {
             this.name = name;

@@ -256,7 +256,7 @@ namespace ElleRen.Core.Importing.EntityFramework
 			attribute.IsNullable = property.Nullable;
 			attribute.DefaultValue = property.DefaultValue;
 			attribute.IsAutoIncrement = property.StoreGeneratedPattern == StoreGeneratedPattern.Identity;
-			attribute.Type = Project.TypeManager.GetTypeByName(FixDataTypeName(property.Type));
+			attribute.Type = Project.TypeManager.GetTypeByName(FixDataTypeName(property.Type), true);
 			// Size precedence is MaxLength first, then precision,scale (e.g. Precision 18, Scale 2
 			// gives "18,2"), then "max" when the type contains (max) in any casing.
 			if (property.MaxLength > 0)

@@ -45,7 +45,9 @@ namespace ElleRen.Core.Importing.Net4Assembly
             {
                 umlClass.AddAttribute(new AttributeField(field.Name)
                 {
-                    Type = project.TypeManager.GetTypeByName(field.Type, true)
+                    Type = project.TypeManager.GetTypeByName(field.Type, true),
+                    IsStatic = field.IsStatic,
+                    Visibility = GetVisibility(field.IsPublic, field.IsPrivate, field.IsProtected)
                 });
             }
             foreach (AnalyzedMethod method in analyzedClass.Methods)
@@ -56,10 +58,7 @@ namespace ElleRen.Core.Importing.Net4Assembly
                     IsVirtual = method.IsVirtual,
                     IsAbstract = method.IsAbstract,
                     ReturnType = project.TypeManager.GetTypeByName(method.ReturnType, true),
-                    Visibility = method.IsPublic ? VisibilityTypes.Public
-                        : method.IsPrivate ? VisibilityTypes.Private
-                        : method.IsProtected ? VisibilityTypes.Protected
-                        : VisibilityTypes.Package
+                    Visibility = GetVisibility(method.IsPublic, method.IsPrivate, method.IsProtected)
                 };
                 foreach (var parameter in method.Parameters)
                 {
@@ -71,6 +70,14 @@ namespace ElleRen.Core.Importing.Net4Assembly
                 umlClass.AddOperation(operation);
             }
             return umlClass;
+        }
+
+        private static VisibilityType GetVisibility(bool isPublic, bool isPrivate, bool isProtected)
+        {
+            return isPublic ? VisibilityTypes.Public
+                : isPrivate ? VisibilityTypes.Private
+                : isProtected ? VisibilityTypes.Protected
+                : VisibilityTypes.Package;
         }
     }
 }

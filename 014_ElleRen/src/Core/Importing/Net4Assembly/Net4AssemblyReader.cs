@@ -103,6 +103,11 @@ namespace ElleRen.Core.Importing.Net4Assembly
                     case DataLoadState.ClassFullName: analyzedClass.FullName = line; break;
                     case DataLoadState.ClassIsEnumeration: analyzedClass.IsEnumeration = flag; break;
                     case DataLoadState.ClassNamespace: analyzedClass.ClassNamespace = line.Length == 0 ? null : line; break;
+                    case DataLoadState.FieldIsStatic: field.IsStatic = flag; break;
+                    case DataLoadState.FieldIsPublic: field.IsPublic = flag; break;
+                    case DataLoadState.FieldIsPrivate: field.IsPrivate = flag; break;
+                    case DataLoadState.FieldIsFamily: field.IsProtected = flag; break;
+                    case DataLoadState.FieldIsAssembly: field.IsInternal = flag; break;
                     case DataLoadState.FieldName: field.Name = line; break;
                     case DataLoadState.FieldType: field.Type = line; break;
                     case DataLoadState.MethodIsStatic: method.IsStatic = flag; break;
@@ -123,7 +128,7 @@ namespace ElleRen.Core.Importing.Net4Assembly
                     case DataLoadState.MethodParameterIsRetval: parameter.IsRetval = flag; break;
                     case DataLoadState.MethodParameterIsOptional: parameter.IsOptional = flag; break;
                     default:
-                        // the class count, and the field flags that AnalyzedField has no place for
+                        // the class count
                         break;
                 }
                 // After a class's namespace, a field's type, a method's parameter count or a
