@@ -73,5 +73,34 @@ namespace Tests.CoreModel
                 Assert.True(drawn);
             }
         }
+
+        /// <summary>
+        /// What the imports bring is drawn: an enumeration, and a connector in the straight line style that the
+        /// imports' layout gives.
+        /// </summary>
+        [Fact]
+        public void EnumerationsAndStraightConnectorsAreDrawn()
+        {
+            var order = AddClass("Order", new RectangleF(20, 20, 100, 60));
+            var line = AddClass("OrderLine", new RectangleF(320, 20, 100, 60));
+            var association = new ConcreteUmlRelation(new UmlAssociation(project, "")) { FromItem = order, ToItem = line, LineStyle = ElleRen.Core.DiagramItems.LineStyle.StraightWithGaps };
+            project.Execute(new CreateCommand(association, diagram, ElementProjectVisibility.Project));
+            association.CalculatePerimeterStartPosition();
+            association.CalculatePerimeterEndPosition();
+            var kind = new UmlEnumeration(project, "Kind");
+            kind.AddEnumerationItem(new ElleRen.Core.DiagramItems.Fields.EnumerationItemField("Apple"));
+            project.Execute(new CreateCommand(kind.CreateDiagramElement(new RectangleF(20, 200, 100, 80)), diagram, ElementProjectVisibility.Project));
+
+            using (var bitmap = (Bitmap)new PngDiagramExporter(diagram).GetBitmap())
+            {
+                // the bitmap stands the diagram's area in the middle, with an even margin round it
+                var area = diagram.GetBounds();
+                area.Offset((area.Width - bitmap.Width) / 2, (area.Height - bitmap.Height) / 2);
+                bool Drawn(RectangleF bounds) => Enumerable.Range((int)(bounds.Left - area.Left), (int)bounds.Width).Any(x => Enumerable.Range((int)(bounds.Top - area.Top), (int)bounds.Height)
+                    .Any(y => bitmap.GetPixel(x, y).ToArgb() != Color.White.ToArgb()));
+                Assert.True(Drawn(new RectangleF(200, association.StartPoint.Y - 2, 40, 4)), "connector");
+                Assert.True(Drawn(new RectangleF(25, 205, 90, 70)), "enumeration");
+            }
+        }
     }
 }

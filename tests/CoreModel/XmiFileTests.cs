@@ -150,6 +150,7 @@ namespace Tests.CoreModel
             Assert.Equal(new[] { "Customer", "Invoice", "Order", "Payable", "RushOrder" }, diagram.AllElements.OfType<ConcreteUmlClass>().Select(x => x.Name).OrderBy(x => x));
             diagram = Tests.Program.RibbonCommandTest.SavedAndOpened(mainForm.Project);
             Assert.Equal(5, diagram.AllElements.OfType<ConcreteUmlClass>().Count());
+            Assert.All(diagram.AllElements.OfType<ConcreteUmlClass>(), x => Assert.True(Tests.CoreServices.ModelExchangeTests.ShowsAll(x)));
             Assert.Equal(2, diagram.AllElements.OfType<ConcreteRelation>().Count());
             Assert.All(diagram.AllElements.OfType<ConcreteRelation>(), x => Assert.True(Tests.CoreServices.ModelExchangeTests.JoinsItsEnds(x)));
         }

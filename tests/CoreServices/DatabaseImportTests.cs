@@ -72,7 +72,7 @@ namespace Tests.CoreServices
                 var line = diagram.AllElements.Select(x => x.ModelElement).OfType<ErdEntity>().Single(x => x.Name == lines);
                 Assert.All(line.Attributes.Where(x => x.Name != "amount"), x => Assert.True(x.IsPrimaryKey && x.IsForeignKey));
                 diagram = Tests.Program.RibbonCommandTest.SavedAndOpened(project);
-                Assert.All(diagram.AllElements.OfType<ConcreteErdEntity>(), x => Assert.True(x.Bounds.Width >= 60 && x.Bounds.Height >= 40));
+                Assert.All(diagram.AllElements.OfType<ConcreteErdEntity>(), x => Assert.True(ModelExchangeTests.ShowsAll(x)));
                 var relations = diagram.AllElements.OfType<ConcreteErdRelation>().ToList();
                 Assert.Equal(2, relations.Count);
                 Assert.All(relations, x => Assert.True(ModelExchangeTests.JoinsItsEnds(x)));

@@ -77,6 +77,13 @@ namespace Tests.CoreServices
             return outer.Contains(point) && !inner.Contains(point);
         }
 
+        /// <summary>Whether the element is at least as large as its content needs.</summary>
+        internal static bool ShowsAll(IConcreteDiagramElement element)
+        {
+            RectangleF needed = element.GetAutoSize(ElleRen.Core.DiagramRendering.DiagramDrawer.MeasureDrawer);
+            return element.Bounds.Width >= needed.Width && element.Bounds.Height >= needed.Height && needed.Height > 0;
+        }
+
         /// <summary>Whether the connector's ends lie on its two elements' borders, facing each other.</summary>
         internal static bool JoinsItsEnds(ConcreteRelation relation)
         {

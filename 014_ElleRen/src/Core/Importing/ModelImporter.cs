@@ -104,7 +104,7 @@ namespace ElleRen.Core.Importing
         }
 
         /// <summary>
-        /// Places the elements on the diagram in rows, left to right, at their default sizes; a
+        /// Places the elements on the diagram in rows, left to right, at the sizes that show them; a
         /// relationship joins its ends where the diagram shows both.
         /// </summary>
         protected static Diagram AddToDiagram(Diagram diagram, List<IModelElement> elements)
@@ -112,8 +112,8 @@ namespace ElleRen.Core.Importing
             float x = 40, y = 40, rowHeight = 0;
             foreach (IModelElement element in elements.Where(e => !(e is IAbstractRelation)))
             {
-                IConcreteDiagramElement item = element.CreateDiagramElement();
-                RectangleF bounds = item.GetDefaultBounds();
+                IConcreteDiagramElement item = diagram.CreateLinkedElement(element);
+                RectangleF bounds = item.Bounds;
                 if (x > 40 && x + bounds.Width > 1000)
                 {
                     x = 40;

@@ -127,7 +127,7 @@ namespace ElleRen.Core.Projecting
         }
 
         /// <summary>
-        /// A new shape of the model element at its default size; a relationship's shape is joined to
+        /// A new shape of the model element at the size that shows it; a relationship's shape is joined to
         /// the shapes of its two ends that the diagram holds, its ends facing each other.
         /// </summary>
         public IConcreteDiagramElement CreateLinkedElement(IModelElement model)
@@ -140,7 +140,11 @@ namespace ElleRen.Core.Projecting
                 relation.InitializePointsOfRelationLine();
             }
             else if (element != null && element.Bounds.Size.IsEmpty)
+            {
+                // the default size, grown to what the element's compartments need
                 element.SetDefaultSize();
+                element.Bounds = element.GetAutoSize(DiagramRendering.DiagramDrawer.MeasureDrawer, true, 0, true);
+            }
             return element;
         }
     }

@@ -170,6 +170,25 @@ namespace ElleRen.Core.DiagramItems.Erd
 			return hash;
 		}
 
+		/// <summary>The size that shows the stereotypes, the name and every attribute, stacked as CalculateLayout stacks them.</summary>
+		public override RectangleF GetAutoSize(DiagramDrawer drawer, bool includeNested = true, int maxWidth = 0)
+		{
+			float maxAutosizeWidth = maxWidth == 0 ? 350 : maxWidth, width = 60, height = 8;
+			void Grow(SizeF size)
+			{
+				width = Math.Max(width, size.Width);
+				height += size.Height;
+			}
+			for (int i = 0; AreStereotypesDisplayed && i < Stereotypes.Count; i++)
+				Grow(drawer.MeasureStereotypeString(Style, "«" + Stereotypes[i] + "»", maxAutosizeWidth));
+			Grow(drawer.MeasureNameString(Style, Name, maxAutosizeWidth));
+			foreach (var attr in ModelElement.Attributes)
+				Grow(drawer.MeasureOtherString(Style, attr.ToString(), maxAutosizeWidth));
+			if (ModelElement.Attributes.Count > 0)
+				height += 5;
+			return new RectangleF(Location, new SizeF((float)Math.Ceiling(width) + 10, (float)Math.Ceiling(height)));
+		}
+
 		protected override void CalculateLayout(DiagramDrawer drawer)
 		{
 			var erd = ModelElement;

@@ -1,6 +1,7 @@
 // Element classes that the element tables (MetaModel/AllTypes) name in this namespace and that no other file declared.
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Concrete;
@@ -1302,6 +1303,49 @@ namespace ElleRen.Core.DiagramItems.Uml;
         public ConcreteUmlEnumeration(global::ElleRen.Core.DiagramItems.UmlObjects.UmlEnumeration item, RectangleF bounds) : base(item, bounds) { }
 
         public override void SaveDetails(SimXmlWriter sxw) { }
+
+        private const string Keyword = "\u00ABenumeration\u00BB";
+
+        /// <summary>The keyword on top, then the stereotypes, the name and the tagged values, as a class lays them out.</summary>
+        protected override Common.LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer)
+        {
+            return CalculateStandardTopLayout(drawer, drawer.MeasureString(Style.StereotypeTextStyle, Keyword, Bounds.Width).Height);
+        }
+
+        /// <summary>A box with the keyword and the name, and below a line the items, one a line.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            drawer.DrawRectangleShadow(Style, Bounds);
+            drawer.DrawRectangleBackground(Style, Bounds);
+            drawer.DrawRectangleBorder(Style, Bounds);
+            RectangleF inner = GarreTix.Common.Drawing.DrawingUtils.GetInnerBounds(Bounds, Style.Padding);
+            drawer.DrawString(Keyword, Style.StereotypeTextStyle, new RectangleF(inner.Left, inner.Top, inner.Width, drawer.MeasureString(Style.StereotypeTextStyle, Keyword, inner.Width).Height));
+            DrawStereotypes(drawer, param);
+            DrawName(drawer, param);
+            DrawTaggedValues(drawer, param);
+            drawer.DrawLine(Style, new PointF(Bounds.Left, afterNameLineY), new PointF(Bounds.Right, afterNameLineY));
+            float y = afterNameLineY + Style.Padding.Top;
+            foreach (var item in ModelElement.EnumerationItems)
+            {
+                SizeF size = drawer.MeasureString(Style.TextStyle, item.Name, inner.Width);
+                if (y + size.Height > Bounds.Bottom) break;
+                drawer.DrawString(item.Name, Style.TextStyle, new RectangleF(inner.Left, y, inner.Width, size.Height));
+                y += size.Height;
+            }
+        }
+
+        /// <summary>The size that shows the keyword, the name and every item.</summary>
+        public override RectangleF GetAutoSize(DiagramDrawer drawer, bool includeNested, int maxWidth)
+        {
+            float width = 60, height = GetHeightOfStandardLayout(drawer, new RectangleF(Location, new SizeF(maxWidth == 0 ? 350 : maxWidth, 1000))) + Style.Padding.Vertical;
+            foreach (string text in new[] { Keyword, GetDisplayedName() }.Concat(ModelElement.EnumerationItems.Select(x => x.Name)))
+            {
+                SizeF size = drawer.MeasureString(Style.TextStyle, text, maxWidth == 0 ? 350 : maxWidth);
+                width = Math.Max(width, size.Width + Style.Padding.Horizontal + 5);
+                if (text != GetDisplayedName()) height += size.Height;
+            }
+            return new RectangleF(Location, new SizeF((float)Math.Ceiling(width), (float)Math.Ceiling(height)));
+        }
     }
 
     [Serializable]
