@@ -77,6 +77,13 @@ namespace Tests.CoreServices
             return outer.Contains(point) && !inner.Contains(point);
         }
 
+        /// <summary>Whether the element is at least as large as its content needs.</summary>
+        internal static bool ShowsAll(IConcreteDiagramElement element)
+        {
+            RectangleF needed = element.GetAutoSize(ElleRen.Core.DiagramRendering.DiagramDrawer.MeasureDrawer);
+            return element.Bounds.Width >= needed.Width && element.Bounds.Height >= needed.Height && needed.Height > 0;
+        }
+
         /// <summary>Whether the connector's ends lie on its two elements' borders, facing each other.</summary>
         internal static bool JoinsItsEnds(ConcreteRelation relation)
         {
@@ -197,6 +204,40 @@ namespace Tests.CoreServices
             var flow = Assert.Single(items.OfType<ConcreteRelation>());
             Assert.Equal(("Pack", "Complete & packed?", "next"), (flow.FromItem.Name, flow.ToItem.Name, flow.Name));
             Assert.True(JoinsItsEnds(flow));
+        }
+
+        /// <summary>
+        /// The storage model of an EDMX file gives a folder and an ER diagram for each schema, showing its
+        /// entities with their typed columns and the relations between them; the import reports its end.
+        /// </summary>
+        [Fact]
+        public void EdmxSchemasBecomeErDiagramsWithTheirRelations()
+        {
+            string path = TempFile(".edmx");
+            File.WriteAllText(path, "<edmx:Edmx Version='3.0' xmlns:edmx='http://schemas.microsoft.com/ado/2009/11/edmx'><edmx:Runtime><edmx:StorageModels>"
+                + "<Schema Namespace='ShopModel.Store' xmlns='http://schemas.microsoft.com/ado/2009/11/edm/ssdl'>"
+                + "<EntityContainer Name='Store'><EntitySet Name='Customer' EntityType='Self.Customer' Schema='dbo'/>"
+                + "<EntitySet Name='Orders' EntityType='Self.Orders' Schema='dbo'/><EntitySet Name='Invoice' EntityType='Self.Invoice' Schema='sales'/></EntityContainer>"
+                + "<EntityType Name='Customer'><Key><PropertyRef Name='Id'/></Key><Property Name='Id' Type='int' Nullable='false'/><Property Name='Name' Type='nvarchar' MaxLength='50'/></EntityType>"
+                + "<EntityType Name='Orders'><Key><PropertyRef Name='Id'/></Key><Property Name='Id' Type='int' Nullable='false'/><Property Name='CustomerId' Type='int'/></EntityType>"
+                + "<EntityType Name='Invoice'><Key><PropertyRef Name='Id'/></Key><Property Name='Id' Type='int' Nullable='false'/></EntityType>"
+                + "<Association Name='FK_Orders_Customer'><End Role='Customer' Type='Self.Customer' Multiplicity='1'/><End Role='Orders' Type='Self.Orders' Multiplicity='*'/>"
+                + "<ReferentialConstraint><Principal Role='Customer'><PropertyRef Name='Id'/></Principal><Dependent Role='Orders'><PropertyRef Name='CustomerId'/></Dependent></ReferentialConstraint></Association>"
+                + "</Schema></edmx:StorageModels></edmx:Runtime></edmx:Edmx>");
+            var (project, folder) = NewProject();
+            var progress = new List<float>();
+            var importer = new ElleRen.Core.Importing.EntityFramework.EdmxImporter(project) { TargetFolder = folder, ShowProgressAction = progress.Add };
+
+            List<Diagram> diagrams = importer.Import(new[] { path });
+            File.Delete(path);
+
+            Assert.Equal(1f, progress.Last());
+            Assert.Equal(new[] { "dbo", "sales" }, diagrams.Select(x => x.GetOwningFolder().Name).OrderBy(x => x));
+            Diagram dbo = diagrams.Single(x => x.GetOwningFolder().Name == "dbo");
+            Assert.Equal(new[] { "Customer", "Orders" }, dbo.AllElements.OfType<ElleRen.Core.DiagramItems.Erd.ConcreteErdEntity>().Select(x => x.Name).OrderBy(x => x));
+            Assert.True(JoinsItsEnds(Assert.Single(dbo.AllElements.OfType<ConcreteRelation>())));
+            var customer = (ElleRen.Core.DiagramItems.Erd.ErdEntity)dbo.AllElements.Single(x => x.Name == "Customer").ModelElement;
+            Assert.Equal("nvarchar", customer.Attributes.Single(x => x.Name == "Name").Type?.Name);
         }
 
         /// <summary>
