@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -115,6 +116,120 @@ namespace Tests.Program
 
             ElleRen.Properties.Settings.Default.Reload();
             Assert.Equal(firstName, ElleRen.Properties.Settings.Default.UserFirstName);
+        }
+
+        /// <summary>
+        /// The project's image export opens the batch export dialog; each format it offers (but the
+        /// Windows metafiles, which Mono's GDI+ cannot write), chosen there and confirmed, writes the
+        /// class diagram to a file of that format in the export folder.
+        /// </summary>
+        [Fact]
+        public void BatchExportWritesTheDiagramInEveryOfferedFormat()
+        {
+            var mainForm = RibbonCommandTest.NewClassDiagram();
+            RibbonCommandTest.AddClass(mainForm, "Order", new RectangleF(10, 10, 120, 80));
+            string folder = Path.Combine(Path.GetTempPath(), "batch-" + System.Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+            ElleRen.Properties.Settings.Default.ExportPath = folder;
+
+            var written = new System.Collections.Generic.Dictionary<string, string>();
+            int count = 1;
+            for (int index = 0; index < count; index++)
+            {
+                string format = null;
+                System.Exception failure = null;
+                using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var form = Application.OpenForms.OfType<ElleRen.Dialogs.Exporting.BatchExportForm>().FirstOrDefault();
+                    if (form == null) return;
+                    timer.Stop();
+                    try
+                    {
+                        var controls = All(form).ToList();
+                        var formats = controls.OfType<ThemedComboBox>().Single(c => c.Name == "formatComboBox");
+                        count = formats.Items.Count;
+                        if (((GarreTix.Common.Utils.ObjectComboItem)formats.Items[index]).ObjectItem is not (ElleRen.Core.Exporting.BatchExporter.FormatType.Heif or ElleRen.Core.Exporting.BatchExporter.FormatType.Wmf or ElleRen.Core.Exporting.BatchExporter.FormatType.Emf))
+                        {
+                            formats.SelectedIndex = index;
+                            format = formats.Text;
+                            controls.OfType<Button>().Single(c => c.Name == "okButton").PerformClick();
+                        }
+                    }
+                    catch (System.Exception ex)
+                    {
+                        failure = new System.Exception(format, ex);
+                    }
+                    if (form.Visible) form.DialogResult = DialogResult.Cancel;
+                };
+                timer.Start();
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.ExportProjectToImage.Command);
+                Assert.Null(failure);
+                if (format == null) continue;
+                var file = Assert.Single(Directory.GetFiles(folder));
+                written[format] = Path.GetExtension(file);
+                Assert.True(new FileInfo(file).Length > 100, format);
+                File.Delete(file);
+            }
+            Directory.Delete(folder);
+            Assert.Equal(".svg", written["SVG"]);
+            Assert.Equal(".pdf", written["PDF"]);
+            Assert.Equal(".html", written["HTML (Full Page)"]);
+            Assert.Equal(".html", written["HTML (Component)"]);
+        }
+
+        /// <summary>
+        /// The AI diagram generation, its OpenAI endpoint set to the chat-completions stand-in on this machine, waits
+        /// for the reply with its dialog open, and the action then shows the class diagram made from the reply.
+        /// </summary>
+        [Fact]
+        public void AiDiagramGenerationShowsTheDiagramMadeFromTheReply()
+        {
+            var mainForm = RibbonCommandTest.NewClassDiagram();
+            ElleRen.Core.ApplicationInfo.Edition = ElleRen.Core.ApplicationEdition.Custom;
+            ElleRen.Core.ApplicationInfo.SetCustomFeatures(new[] { ElleRen.Core.ApplicationFeature.ArtificialIntelligence });
+            var port = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            port.Start();
+            string endpoint = "http://127.0.0.1:" + ((System.Net.IPEndPoint)port.LocalEndpoint).Port + "/v1/";
+            port.Stop();
+            var server = ChatCompletions.ChatCompletionsServer.Start(endpoint);
+            ElleRen.Properties.Settings.Default.OpenAIApiEndpoint = endpoint;
+            ElleRen.Properties.Settings.Default.OpenAIApiModel = "stand-in";
+
+            System.Exception failure = null;
+            bool waited = false;
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<ElleRen.Dialogs.DiagramGeneration.UML.DiagramGenerationForm>().FirstOrDefault();
+                if (form == null) return;
+                timer.Stop();
+                try
+                {
+                    var controls = All(form).ToList();
+                    var types = controls.OfType<ElleRen.Controls.SpecialComboBoxes.DiagramTypeComboBox>().Single();
+                    types.SelectedItem = ElleRen.Core.MetaModel.MetaModel.Instance.GetDiagramType("uml-class");
+                    controls.OfType<GarreTix.Controls.CodeEditorControl.CodeEditor>().Single().Text = "A Gardener tends a SeedlingBed. The SeedlingBed has moisture and depth.";
+                    controls.OfType<Button>().Single(c => c.Name == "okButton").PerformClick();
+                    waited = form.Visible;
+                }
+                catch (System.Exception ex)
+                {
+                    failure = ex;
+                    form.DialogResult = DialogResult.Cancel;
+                }
+            };
+            timer.Start();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.GenerateDiagramByAI.Command);
+            server.Stop();
+            Assert.Null(failure);
+            Assert.True(waited);
+
+            var diagram = mainForm.ApplicationProcessor.ContextDiagram;
+            Assert.Equal("Gardener diagram", diagram.Name);
+            var classes = diagram.AllElements.OfType<ConcreteUmlClass>().Select(x => (UmlClass)x.ModelElement).ToList();
+            Assert.Equal(new[] { "Gardener", "SeedlingBed" }, classes.Select(x => x.Name).OrderBy(x => x));
+            Assert.Equal(new[] { "moisture", "depth" }, classes.Single(x => x.Name == "SeedlingBed").Attributes.Select(x => x.Name));
         }
     }
 }

@@ -1080,6 +1080,18 @@ namespace ElleRen.Properties
 			set => this[nameof(NaturalLineBreaks)] = value;
 		}
 
+		/// <summary>
+		/// The address of the OpenAI chat-completions service (an OpenAI-compatible server on this
+		/// machine, say http://127.0.0.1:8089/v1); empty for the client's default.
+		/// </summary>
+		[UserScopedSetting]
+		[DefaultSettingValue("")]
+		public string OpenAIApiEndpoint
+		{
+			get => (string)this[nameof(OpenAIApiEndpoint)];
+			set => this[nameof(OpenAIApiEndpoint)] = value;
+		}
+
 		[UserScopedSetting]
 		[DefaultSettingValue("")]
 		public string OpenAIApiKey

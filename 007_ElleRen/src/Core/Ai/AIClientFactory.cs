@@ -18,9 +18,12 @@ namespace ElleRen.Core.Ai
 			}
 			
 			string openAiApiKey = CryptoUtils.TryDecryptString(global::ElleRen.Properties.Settings.Default.OpenAIApiKey);
-			if (!string.IsNullOrWhiteSpace(openAiApiKey))
+			// A server of the endpoint setting is OpenAI-compatible and may need no key.
+			string openAiEndpoint = global::ElleRen.Properties.Settings.Default.OpenAIApiEndpoint;
+			if (!string.IsNullOrWhiteSpace(openAiApiKey) || !string.IsNullOrWhiteSpace(openAiEndpoint))
 			{
-				return new ElleRen.Core.AI.SmartDesigner.SmartDesignerOpenAiClient(openAiApiKey, global::ElleRen.Properties.Settings.Default.OpenAIApiModel);
+				return new ElleRen.Core.AI.SmartDesigner.SmartDesignerOpenAiClient(openAiApiKey, global::ElleRen.Properties.Settings.Default.OpenAIApiModel,
+					openAiEndpoint, !string.IsNullOrWhiteSpace(openAiEndpoint));
 			}
 			
 			// With no usable key the result is null, so callers must handle having no client.

@@ -47,7 +47,7 @@ namespace ElleRen.Dialogs.Exporting
             hiddenWarningTabPage = warningTabPage;
             mainTabControl.TabPages.Remove(warningTabPage);
 
-            outputPathComboBox.SetItems(FolderManager.Default.GetFolders(FolderType.SourceCodeGeneration).ToArray());
+            outputPathComboBox.SetItems(FolderManager.Default.GetFolders(FolderType.BatchImageExport).ToArray());
         }
 
         protected override void OnLoad(EventArgs e)

@@ -281,6 +281,7 @@ namespace ElleRen.Dialogs.Exporting
             // outputPathComboBox
             // 
             outputPathComboBox.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            outputPathComboBox.DropDownKind = GarreTix.Controls.ThemedControls.ComboBoxKind.DropDown;
             outputPathComboBox.Location = new System.Drawing.Point(134, 94);
             outputPathComboBox.Name = "outputPathComboBox";
             outputPathComboBox.Size = new System.Drawing.Size(140, 21);
@@ -656,7 +657,7 @@ namespace ElleRen.Dialogs.Exporting
             // 
             // imageList
             // 
-            imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
+            imageList.Images.Add(new System.Drawing.Bitmap(16, 16)); // the .resx holds no image stream: a blank Warning.png
             imageList.TransparentColor = System.Drawing.Color.Transparent;
             imageList.Images.SetKeyName(0, "Warning.png");
             // 

@@ -202,6 +202,9 @@ namespace ElleRen.Dialogs.Exporting
                     return "heif";
                 case FormatType.Wmf:
                     return "wmf";
+                case FormatType.InteractiveHtml:
+                case FormatType.InteractiveHtmlComponent:
+                    return "html";
                 default:
                     return null;
             }

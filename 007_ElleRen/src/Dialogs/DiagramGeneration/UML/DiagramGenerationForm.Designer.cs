@@ -76,7 +76,6 @@ namespace ElleRen.Dialogs.DiagramGeneration.UML
             // okButton
             // 
             this.okButton.Anchor = ((System.Windows.Forms.AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
-            this.okButton.DialogResult = DialogResult.OK;
             this.okButton.Location = new Point(473, 454);
             this.okButton.Name = "okButton";
             this.okButton.Size = new Size(75, 23);

@@ -114,6 +114,8 @@ namespace ElleRen.Dialogs.DiagramGeneration.UML
             IGenerativeAiClient aiClient = AiClientFactory.CreateClient();
             if (aiClient != null)
             {
+                // The form waits for the reply with its button off; closed meanwhile, it adds nothing.
+                okButton.Enabled = false;
                 try
                 {
                     response = await aiClient.GenerateResponseAsync(prompt, 2048, default);
@@ -121,6 +123,9 @@ namespace ElleRen.Dialogs.DiagramGeneration.UML
                 catch (System.Exception)
                 {
                 }
+                if (IsDisposed)
+                    return;
+                okButton.Enabled = true;
             }
 
             AIDiagramParser diagramParser = new AIDiagramParser(strategy.DiagramTypeId);
@@ -150,6 +155,7 @@ namespace ElleRen.Dialogs.DiagramGeneration.UML
             // Only the first built diagram is exposed; it stays null when parsing yields no
             // diagrams.
             this.diagramResult = diagrams.FirstOrDefault()?.Diagram;
+            DialogResult = DialogResult.OK;
         }
 
         private DiagramStrategy GetSelectedStrategy()

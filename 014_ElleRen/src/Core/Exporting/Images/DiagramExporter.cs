@@ -62,6 +62,10 @@ public abstract class DiagramExporter
 			FormatType.Webp => new WebpDiagramExporter(diagram),
 			FormatType.Emf => new EmfDiagramExporter(diagram, 96),
 			FormatType.Wmf => new WmfDiagramExporter(diagram),
+			FormatType.Svg => new SvgDiagramExporter(diagram),
+			FormatType.Pdf => new PdfDiagramExporter(diagram),
+			FormatType.InteractiveHtml => new HtmlDiagramExporter(diagram, true),
+			FormatType.InteractiveHtmlComponent => new HtmlDiagramExporter(diagram, false),
 			_ => null,
 		};
 	}

@@ -249,6 +249,9 @@ namespace ElleRen.Dialogs.DiagramGeneration.AI.Builder
         private Diagram CreateDiagram(ParsedDiagram parsedDiagram)
         {
             var diagram = Diagram.CreateDiagramByTypeName(parsedDiagram.TypeName, diagramOwner, global::System.Guid.NewGuid().ToString());
+            // The name that the reply's DIAGRAM line gives; the type's default name where it gives none.
+            if (!string.IsNullOrWhiteSpace(parsedDiagram.Name))
+                diagram.Name = parsedDiagram.Name;
             return diagram;
         }
     }
