@@ -231,5 +231,72 @@ namespace Tests.Program
             Assert.Equal(new[] { "Gardener", "SeedlingBed" }, classes.Select(x => x.Name).OrderBy(x => x));
             Assert.Equal(new[] { "moisture", "depth" }, classes.Single(x => x.Name == "SeedlingBed").Attributes.Select(x => x.Name));
         }
+
+        /// <summary>
+        /// The documentation action, given a template of the project that loops over its elements, their
+        /// attributes and operations, writes each format's document with the class's name and members.
+        /// </summary>
+        [Fact]
+        public void DocumentationFromAProjectTemplateHoldsTheClassesInEveryFormat()
+        {
+            var mainForm = RibbonCommandTest.NewClassDiagram();
+            ElleRen.Core.ApplicationInfo.Edition = ElleRen.Core.ApplicationEdition.Custom;
+            ElleRen.Core.ApplicationInfo.SetCustomFeatures(new[] { ElleRen.Core.ApplicationFeature.Documentation });
+            var seedlingBed = (UmlClass)RibbonCommandTest.AddClass(mainForm, "SeedlingBed", new RectangleF(10, 10, 120, 80)).ModelElement;
+            seedlingBed.AddAttribute(new AttributeField("moisture"));
+            seedlingBed.AddOperation(new OperationField("water"));
+            // marked around pieces of the text as the template editor inserts them
+            var text = new GarreTix.Common.TextRendering.FormattedText("Classes: ");
+            void Mark(string command, GarreTix.Common.TextRendering.TextPartType type) =>
+                text.AppendObject(new ElleRen.Core.Generation.Documentation.TemplateInlineElement(new ElleRen.Core.Generation.Documentation.TemplateElements.TemplateElement(command)), command, type);
+            Mark("ForEach:Project.Elements", GarreTix.Common.TextRendering.TextPartType.MarkedStart);
+            Mark("Element.Name", GarreTix.Common.TextRendering.TextPartType.Marked);
+            text.AppendText(" (", text.DefaultStyle);
+            Mark("ForEach:Element.Attributes", GarreTix.Common.TextRendering.TextPartType.MarkedStart);
+            Mark("Attribute.Name", GarreTix.Common.TextRendering.TextPartType.Marked);
+            text.AppendText(" ", text.DefaultStyle);
+            Mark("EndFor", GarreTix.Common.TextRendering.TextPartType.MarkedEnd);
+            Mark("ForEach:Element.Operations", GarreTix.Common.TextRendering.TextPartType.MarkedStart);
+            Mark("Operation.Name", GarreTix.Common.TextRendering.TextPartType.Marked);
+            Mark("EndFor", GarreTix.Common.TextRendering.TextPartType.MarkedEnd);
+            text.AppendText(")", text.DefaultStyle);
+            Mark("EndFor", GarreTix.Common.TextRendering.TextPartType.MarkedEnd);
+            mainForm.Project.Templates.Add(new ElleRen.Core.Generation.Documentation.SimDocument("Classes", text) { IsTemplate = true, Project = mainForm.Project });
+            string folder = Path.Combine(Path.GetTempPath(), "doc-" + System.Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+
+            foreach (string format in new[] { "DOCX", "HTML", "ODT", "PDF", "RTF", "TXT" })
+            {
+                string path = Path.Combine(folder, "PlantCare." + format.ToLowerInvariant());
+                System.Exception failure = null;
+                using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var form = Application.OpenForms.OfType<ElleRen.Dialogs.Generating.Documentation.DocumentationForm>().FirstOrDefault();
+                    if (form == null) return;
+                    timer.Stop();
+                    try
+                    {
+                        var controls = All(form).ToList();
+                        controls.OfType<ThemedComboBox>().Single(c => c.Name == "formatComboBox").Text = format;
+                        controls.OfType<ThemedComboBox>().Single(c => c.Name == "outputFileNameComboBox").Text = path;
+                        controls.OfType<CheckBox>().Single(c => c.Name == "openAfterGenerationCheckBox").Checked = false;
+                        controls.OfType<Button>().Single(c => c.Name == "generateButton").PerformClick();
+                    }
+                    catch (System.Exception ex)
+                    {
+                        failure = new System.Exception(format, ex);
+                    }
+                    if (form.Visible) form.DialogResult = DialogResult.Cancel;
+                };
+                timer.Start();
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.GenerateDocumentation.Command);
+                Assert.Null(failure);
+                Assert.True(new FileInfo(path).Length > 0, format);
+            }
+            Assert.Contains("SeedlingBed (moisture water)", File.ReadAllText(Path.Combine(folder, "PlantCare.txt")));
+            Assert.Contains("SeedlingBed", File.ReadAllText(Path.Combine(folder, "PlantCare.html")));
+            Directory.Delete(folder, true);
+        }
     }
 }

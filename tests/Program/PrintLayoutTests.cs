@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using ElleRen.Core;
 using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.UmlObjects;
@@ -61,6 +62,45 @@ namespace Tests.Program
                             lean += x < marginBounds.Left + marginBounds.Width / 2 ? -1 : 1;
                 return lean;
             }
+        }
+
+        /// <summary>
+        /// The print preview action shows the active class diagram (a new one: no page size of its own) on
+        /// one page of the printer, the class drawn on it.
+        /// </summary>
+        [Fact]
+        public void PrintPreviewShowsTheDiagramsPage()
+        {
+            var mainForm = RibbonCommandTest.NewClassDiagram();
+            RibbonCommandTest.AddClass(mainForm, "SeedlingBed", new RectangleF(10, 10, 120, 80));
+            string label = null;
+            int ink = 0;
+            System.Exception failure = null;
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var form = System.Windows.Forms.Application.OpenForms.OfType<PrintPreviewForm>().FirstOrDefault();
+                if (form == null || !form.Visible) return;
+                timer.Stop();
+                try
+                {
+                    var page = (Bitmap)typeof(PrintPreviewForm).GetField("page", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                    for (int x = 0; x < page.Width; x += 2)
+                        for (int y = 0; y < page.Height; y += 2)
+                            if (page.GetPixel(x, y).GetBrightness() < 0.9f) ink++;
+                    label = form.Controls.OfType<System.Windows.Forms.FlowLayoutPanel>().Single().Controls.OfType<System.Windows.Forms.Label>().Single().Text;
+                }
+                catch (System.Exception ex)
+                {
+                    failure = ex;
+                }
+                form.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            };
+            timer.Start();
+            mainForm.ApplicationProcessor.Execute(ElleRen.RibbonDefinition.UIActionCatalog.PrintPreview.Command);
+            Assert.Null(failure);
+            Assert.Equal("1 / 1", label);
+            Assert.True(ink > 0, "the page draws the class");
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.Projecting;
@@ -46,6 +47,11 @@ namespace ElleRen.Actions
                 // active diagram.
                 printRenderer.DefaultSettings.PrintedDiagrams.Clear();
                 printRenderer.DefaultSettings.PrintedDiagrams.Add(diagram);
+                // The pages are laid out on the printer's default page within its margins.
+                Rectangle page = printRenderer.PageSettings.Bounds;
+                System.Drawing.Printing.Margins margins = printRenderer.PageSettings.Margins;
+                printRenderer.DefaultSettings.PageBounds = page;
+                printRenderer.DefaultSettings.MarginBounds = new Rectangle(page.X + margins.Left, page.Y + margins.Top, page.Width - margins.Left - margins.Right, page.Height - margins.Top - margins.Bottom);
 
                 using (PrintPreviewForm form = new PrintPreviewForm(printRenderer))
                 {

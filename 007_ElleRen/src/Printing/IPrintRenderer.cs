@@ -28,6 +28,8 @@ public interface IPrintRenderer
     int GetPageCount();
 
     Metafile GetClippedMetafile();
+    /// <summary>Draws the current page (SetPage) on the graphics, the margins painted white where clearMargins is set.</summary>
+    void PrintPage(System.Drawing.Graphics g, bool clearMargins);
     /// <summary>
     /// Gives a new renderer object.
     /// </summary>

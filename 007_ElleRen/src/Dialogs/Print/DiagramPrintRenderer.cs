@@ -337,8 +337,9 @@ namespace ElleRen.Dialogs.Print
 
     private Point GetDiagramPages(Diagram diagram)
     {
-      // Only fixed-size diagrams are tiled; every other size prints as a single 1 x 1 page.
-      if (diagram.Size == null || diagram.Size.Type != DiagramSizeType.Fixed)
+      // Only fixed-size diagrams are tiled; every other size, and a diagram of no page
+      // (DiagramSize.Empty, a new diagram's), prints as a single 1 x 1 page.
+      if (diagram.Size == null || diagram.Size.Type != DiagramSizeType.Fixed || diagram.Size.Width <= 0 || diagram.Size.Height <= 0)
       {
         return new Point(1, 1);
       }
@@ -580,7 +581,7 @@ namespace ElleRen.Dialogs.Print
     public int GetPageCount()
     {
       if (!printIndexGenerated)
-        GeneratePrintIndex();
+        printIndex = GeneratePrintIndex();
 
       return printIndex.Count;
     }

@@ -19,7 +19,7 @@ namespace ElleRen.Dialogs.Print
         private readonly Label pageLabel = new Label { AutoSize = true, Padding = new Padding(0, 6, 0, 0) };
         private readonly Button printButton = new Button { Name = "printButton", Text = "%%Buttons.Print", AutoSize = true };
         private int pageIndex;
-        private System.Drawing.Imaging.Metafile page;
+        private Bitmap page;
 
         public PrintPreviewForm(IPrintRenderer renderer)
         {
@@ -54,8 +54,16 @@ namespace ElleRen.Dialogs.Print
             page = null;
             if (count > 0)
             {
+                // Drawn on a bitmap of the page, as on the printer's page: Mono's GDI+ plays back no
+                // recorded metafile (GetClippedMetafile).
                 renderer.SetPage(pageIndex);
-                page = renderer.GetClippedMetafile();
+                Rectangle bounds = renderer.CurrentPageSettings.PageBounds;
+                page = new Bitmap(Math.Max(1, bounds.Width), Math.Max(1, bounds.Height));
+                using (Graphics g = Graphics.FromImage(page))
+                {
+                    g.Clear(Color.White);
+                    renderer.PrintPage(g, true);
+                }
             }
             pageLabel.Text = count == 0 ? "0 / 0" : (pageIndex + 1) + " / " + count;
             previousButton.Enabled = pageIndex > 0;
