@@ -25,6 +25,34 @@ namespace Tests.Program
             control.Controls.Cast<Control>().SelectMany(child => All(child).Prepend(child));
 
         /// <summary>
+        /// Runs the action; once its dialog of type T shows, fill works it with the dialog's controls, and a
+        /// failure there cancels the dialog and is thrown here.
+        /// </summary>
+        static void WithDialog<T>(MainForm mainForm, UIActionDefinition action, System.Action<T, System.Collections.Generic.List<Control>> fill) where T : Form
+        {
+            System.Exception failure = null;
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (form == null) return;
+                timer.Stop();
+                try
+                {
+                    fill(form, All(form).ToList());
+                }
+                catch (System.Exception ex)
+                {
+                    failure = ex;
+                    form.DialogResult = DialogResult.Cancel;
+                }
+            };
+            timer.Start();
+            mainForm.ApplicationProcessor.Execute(action.Command);
+            if (failure != null) throw new System.Exception("the dialog failed", failure);
+        }
+
+        /// <summary>
         /// The properties action opens the selected class's dialog with its name on the general tab and
         /// its attributes grid; OK, which applies edits, stays hidden, as no edition grants
         /// EditPropertiesDialog, so the dialog only shows the class.
@@ -44,30 +72,14 @@ namespace Tests.Program
             project.Execute(new CreateCommand(shape, processor.ContextDiagram, ElementProjectVisibility.Project));
             processor.ContextDiagramEditor.Selection.SelectElement(shape);
 
-            // the user looks at the class and closes the dialog; a failure is thrown below
-            System.Exception failure = null;
-            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
+            // the user looks at the class and closes the dialog
+            WithDialog<ItemPropertiesForm>(mainForm, UIActionCatalog.ElementProperties, (form, controls) =>
             {
-                var form = Application.OpenForms.OfType<ItemPropertiesForm>().FirstOrDefault();
-                if (form == null) return;
-                timer.Stop();
-                try
-                {
-                    var controls = All(form).ToList();
-                    Assert.Equal("Order", controls.OfType<ThemedTextBox>().Single(c => c.Name == "nameTextBox").Text);
-                    Assert.Contains(controls.OfType<FastGrid>(), c => c.Name == "attributesGrid");
-                    Assert.False(((Button)form.AcceptButton).Visible);
-                }
-                catch (System.Exception ex)
-                {
-                    failure = ex;
-                }
+                Assert.Equal("Order", controls.OfType<ThemedTextBox>().Single(c => c.Name == "nameTextBox").Text);
+                Assert.Contains(controls.OfType<FastGrid>(), c => c.Name == "attributesGrid");
+                Assert.False(((Button)form.AcceptButton).Visible);
                 form.DialogResult = DialogResult.Cancel;
-            };
-            timer.Start();
-            processor.Execute(UIActionCatalog.ElementProperties.Command);
-            Assert.Null(failure);
+            });
 
             Assert.Equal("Order", order.Name);
             Assert.Equal("number", Assert.Single(order.Attributes).Name);
@@ -84,35 +96,18 @@ namespace Tests.Program
             using var mainForm = new MainForm();
             string firstName = "Ada" + System.Environment.TickCount;
 
-            System.Exception failure = null;
-            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
+            WithDialog<NewOptionsForm>(mainForm, UIActionCatalog.Options, (form, controls) =>
             {
-                var form = Application.OpenForms.OfType<NewOptionsForm>().FirstOrDefault();
-                if (form == null) return;
-                timer.Stop();
-                try
-                {
-                    var controls = All(form).ToList();
-                    var menu = controls.OfType<VerticalMenuControl>().Single();
-                    menu.SelectedItem = menu.MenuItems.Single(x => x.Name == "UserProfileTab");
-                    // a click on the field's value box opens its text box there
-                    var list = controls.OfType<FieldListControl>().Single();
-                    var bounds = list.RootGroup.GetAllFields().Single(x => x.Name == "FirstName").ValueEditorBounds;
-                    var click = new MouseEventArgs(MouseButtons.Left, 1, (int)bounds.X + 5 + list.AutoScrollPosition.X, (int)bounds.Y + 5 + list.AutoScrollPosition.Y, 0);
-                    typeof(FieldListControl).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { click });
-                    list.Controls.OfType<ThemedTextBox>().Single().Text = firstName;
-                    ((Button)typeof(NewOptionsForm).GetField("okButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
-                }
-                catch (System.Exception ex)
-                {
-                    failure = ex;
-                    form.DialogResult = DialogResult.Cancel;
-                }
-            };
-            timer.Start();
-            mainForm.ApplicationProcessor.Execute(UIActionCatalog.Options.Command);
-            Assert.Null(failure);
+                var menu = controls.OfType<VerticalMenuControl>().Single();
+                menu.SelectedItem = menu.MenuItems.Single(x => x.Name == "UserProfileTab");
+                // a click on the field's value box opens its text box there
+                var list = controls.OfType<FieldListControl>().Single();
+                var bounds = list.RootGroup.GetAllFields().Single(x => x.Name == "FirstName").ValueEditorBounds;
+                var click = new MouseEventArgs(MouseButtons.Left, 1, (int)bounds.X + 5 + list.AutoScrollPosition.X, (int)bounds.Y + 5 + list.AutoScrollPosition.Y, 0);
+                typeof(FieldListControl).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { click });
+                list.Controls.OfType<ThemedTextBox>().Single().Text = firstName;
+                ((Button)typeof(NewOptionsForm).GetField("okButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
+            });
 
             ElleRen.Properties.Settings.Default.Reload();
             Assert.Equal(firstName, ElleRen.Properties.Settings.Default.UserFirstName);
@@ -137,34 +132,19 @@ namespace Tests.Program
             for (int index = 0; index < count; index++)
             {
                 string format = null;
-                System.Exception failure = null;
-                using var timer = new System.Windows.Forms.Timer { Interval = 200 };
-                timer.Tick += (s, e) =>
+                WithDialog<ElleRen.Dialogs.Exporting.BatchExportForm>(mainForm, UIActionCatalog.ExportProjectToImage, (form, controls) =>
                 {
-                    var form = Application.OpenForms.OfType<ElleRen.Dialogs.Exporting.BatchExportForm>().FirstOrDefault();
-                    if (form == null) return;
-                    timer.Stop();
-                    try
+                    var formats = controls.OfType<ThemedComboBox>().Single(c => c.Name == "formatComboBox");
+                    count = formats.Items.Count;
+                    if (((GarreTix.Common.Utils.ObjectComboItem)formats.Items[index]).ObjectItem is not (ElleRen.Core.Exporting.BatchExporter.FormatType.Heif or ElleRen.Core.Exporting.BatchExporter.FormatType.Wmf or ElleRen.Core.Exporting.BatchExporter.FormatType.Emf))
                     {
-                        var controls = All(form).ToList();
-                        var formats = controls.OfType<ThemedComboBox>().Single(c => c.Name == "formatComboBox");
-                        count = formats.Items.Count;
-                        if (((GarreTix.Common.Utils.ObjectComboItem)formats.Items[index]).ObjectItem is not (ElleRen.Core.Exporting.BatchExporter.FormatType.Heif or ElleRen.Core.Exporting.BatchExporter.FormatType.Wmf or ElleRen.Core.Exporting.BatchExporter.FormatType.Emf))
-                        {
-                            formats.SelectedIndex = index;
-                            format = formats.Text;
-                            controls.OfType<Button>().Single(c => c.Name == "okButton").PerformClick();
-                        }
+                        formats.SelectedIndex = index;
+                        format = formats.Text;
+                        controls.OfType<Button>().Single(c => c.Name == "okButton").PerformClick();
                     }
-                    catch (System.Exception ex)
-                    {
-                        failure = new System.Exception(format, ex);
-                    }
-                    if (form.Visible) form.DialogResult = DialogResult.Cancel;
-                };
-                timer.Start();
-                mainForm.ApplicationProcessor.Execute(UIActionCatalog.ExportProjectToImage.Command);
-                Assert.Null(failure);
+                    else
+                        form.DialogResult = DialogResult.Cancel;
+                });
                 if (format == null) continue;
                 var file = Assert.Single(Directory.GetFiles(folder));
                 written[format] = Path.GetExtension(file);
@@ -196,33 +176,21 @@ namespace Tests.Program
             ElleRen.Properties.Settings.Default.OpenAIApiEndpoint = endpoint;
             ElleRen.Properties.Settings.Default.OpenAIApiModel = "stand-in";
 
-            System.Exception failure = null;
             bool waited = false;
-            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
+            try
             {
-                var form = Application.OpenForms.OfType<ElleRen.Dialogs.DiagramGeneration.UML.DiagramGenerationForm>().FirstOrDefault();
-                if (form == null) return;
-                timer.Stop();
-                try
+                WithDialog<ElleRen.Dialogs.DiagramGeneration.UML.DiagramGenerationForm>(mainForm, UIActionCatalog.GenerateDiagramByAI, (form, controls) =>
                 {
-                    var controls = All(form).ToList();
-                    var types = controls.OfType<ElleRen.Controls.SpecialComboBoxes.DiagramTypeComboBox>().Single();
-                    types.SelectedItem = ElleRen.Core.MetaModel.MetaModel.Instance.GetDiagramType("uml-class");
+                    controls.OfType<ElleRen.Controls.SpecialComboBoxes.DiagramTypeComboBox>().Single().SelectedItem = ElleRen.Core.MetaModel.MetaModel.Instance.GetDiagramType("uml-class");
                     controls.OfType<GarreTix.Controls.CodeEditorControl.CodeEditor>().Single().Text = "A Gardener tends a SeedlingBed. The SeedlingBed has moisture and depth.";
                     controls.OfType<Button>().Single(c => c.Name == "okButton").PerformClick();
                     waited = form.Visible;
-                }
-                catch (System.Exception ex)
-                {
-                    failure = ex;
-                    form.DialogResult = DialogResult.Cancel;
-                }
-            };
-            timer.Start();
-            mainForm.ApplicationProcessor.Execute(UIActionCatalog.GenerateDiagramByAI.Command);
-            server.Stop();
-            Assert.Null(failure);
+                });
+            }
+            finally
+            {
+                server.Stop();
+            }
             Assert.True(waited);
 
             var diagram = mainForm.ApplicationProcessor.ContextDiagram;
@@ -268,30 +236,13 @@ namespace Tests.Program
             foreach (string format in new[] { "DOCX", "HTML", "ODT", "PDF", "RTF", "TXT" })
             {
                 string path = Path.Combine(folder, "PlantCare." + format.ToLowerInvariant());
-                System.Exception failure = null;
-                using var timer = new System.Windows.Forms.Timer { Interval = 200 };
-                timer.Tick += (s, e) =>
+                WithDialog<ElleRen.Dialogs.Generating.Documentation.DocumentationForm>(mainForm, UIActionCatalog.GenerateDocumentation, (form, controls) =>
                 {
-                    var form = Application.OpenForms.OfType<ElleRen.Dialogs.Generating.Documentation.DocumentationForm>().FirstOrDefault();
-                    if (form == null) return;
-                    timer.Stop();
-                    try
-                    {
-                        var controls = All(form).ToList();
-                        controls.OfType<ThemedComboBox>().Single(c => c.Name == "formatComboBox").Text = format;
-                        controls.OfType<ThemedComboBox>().Single(c => c.Name == "outputFileNameComboBox").Text = path;
-                        controls.OfType<CheckBox>().Single(c => c.Name == "openAfterGenerationCheckBox").Checked = false;
-                        controls.OfType<Button>().Single(c => c.Name == "generateButton").PerformClick();
-                    }
-                    catch (System.Exception ex)
-                    {
-                        failure = new System.Exception(format, ex);
-                    }
-                    if (form.Visible) form.DialogResult = DialogResult.Cancel;
-                };
-                timer.Start();
-                mainForm.ApplicationProcessor.Execute(UIActionCatalog.GenerateDocumentation.Command);
-                Assert.Null(failure);
+                    controls.OfType<ThemedComboBox>().Single(c => c.Name == "formatComboBox").Text = format;
+                    controls.OfType<ThemedComboBox>().Single(c => c.Name == "outputFileNameComboBox").Text = path;
+                    controls.OfType<CheckBox>().Single(c => c.Name == "openAfterGenerationCheckBox").Checked = false;
+                    controls.OfType<Button>().Single(c => c.Name == "generateButton").PerformClick();
+                });
                 Assert.True(new FileInfo(path).Length > 0, format);
             }
             Assert.Contains("SeedlingBed (moisture water)", File.ReadAllText(Path.Combine(folder, "PlantCare.txt")));
