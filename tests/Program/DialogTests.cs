@@ -136,7 +136,7 @@ namespace Tests.Program
                 {
                     var formats = controls.OfType<ThemedComboBox>().Single(c => c.Name == "formatComboBox");
                     count = formats.Items.Count;
-                    if (((GarreTix.Common.Utils.ObjectComboItem)formats.Items[index]).ObjectItem is not (ElleRen.Core.Exporting.BatchExporter.FormatType.Heif or ElleRen.Core.Exporting.BatchExporter.FormatType.Wmf or ElleRen.Core.Exporting.BatchExporter.FormatType.Emf))
+                    if (((GarreTix.Common.Utils.ObjectComboItem)formats.Items[index]).ObjectItem is not (ElleRen.Core.Exporting.BatchExporter.FormatType.Wmf or ElleRen.Core.Exporting.BatchExporter.FormatType.Emf))
                     {
                         formats.SelectedIndex = index;
                         format = formats.Text;
@@ -156,6 +156,7 @@ namespace Tests.Program
             Assert.Equal(".pdf", written["PDF"]);
             Assert.Equal(".html", written["HTML (Full Page)"]);
             Assert.Equal(".html", written["HTML (Component)"]);
+            Assert.Equal(".heif", written["HEIF"]);
         }
 
         /// <summary>

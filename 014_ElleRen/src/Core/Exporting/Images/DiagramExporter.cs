@@ -64,6 +64,7 @@ public abstract class DiagramExporter
 			FormatType.Wmf => new WmfDiagramExporter(diagram),
 			FormatType.Svg => new SvgDiagramExporter(diagram),
 			FormatType.Pdf => new PdfDiagramExporter(diagram),
+			FormatType.Heif => new HeifDiagramExporter(diagram),
 			FormatType.InteractiveHtml => new HtmlDiagramExporter(diagram, true),
 			FormatType.InteractiveHtmlComponent => new HtmlDiagramExporter(diagram, false),
 			_ => null,
