@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -27,6 +28,34 @@ namespace Tests.Program
             control.Controls.Cast<Control>().SelectMany(child => All(child).Prepend(child));
 
         /// <summary>
+        /// Runs the action; once its dialog of type T shows, fill works it with the dialog's controls, and a
+        /// failure there cancels the dialog and is thrown here.
+        /// </summary>
+        static void WithDialog<T>(MainForm mainForm, UIActionDefinition action, System.Action<T, System.Collections.Generic.List<Control>> fill) where T : Form
+        {
+            System.Exception failure = null;
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (form == null) return;
+                timer.Stop();
+                try
+                {
+                    fill(form, All(form).ToList());
+                }
+                catch (System.Exception ex)
+                {
+                    failure = ex;
+                    form.DialogResult = DialogResult.Cancel;
+                }
+            };
+            timer.Start();
+            mainForm.ApplicationProcessor.Execute(action.Command);
+            if (failure != null) throw new System.Exception("the dialog failed", failure);
+        }
+
+        /// <summary>
         /// The properties action opens the selected class's dialog with its name on the general tab and
         /// its attributes grid; OK, which applies edits, stays hidden, as no edition grants
         /// EditPropertiesDialog, so the dialog only shows the class.
@@ -46,30 +75,14 @@ namespace Tests.Program
             project.Execute(new CreateCommand(shape, processor.ContextDiagram, ElementProjectVisibility.Project));
             processor.ContextDiagramEditor.Selection.SelectElement(shape);
 
-            // the user looks at the class and closes the dialog; a failure is thrown below
-            System.Exception failure = null;
-            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
+            // the user looks at the class and closes the dialog
+            WithDialog<ItemPropertiesForm>(mainForm, UIActionCatalog.ElementProperties, (form, controls) =>
             {
-                var form = Application.OpenForms.OfType<ItemPropertiesForm>().FirstOrDefault();
-                if (form == null) return;
-                timer.Stop();
-                try
-                {
-                    var controls = All(form).ToList();
-                    Assert.Equal("Order", controls.OfType<ThemedTextBox>().Single(c => c.Name == "nameTextBox").Text);
-                    Assert.Contains(controls.OfType<FastGrid>(), c => c.Name == "attributesGrid");
-                    Assert.False(((Button)form.AcceptButton).Visible);
-                }
-                catch (System.Exception ex)
-                {
-                    failure = ex;
-                }
+                Assert.Equal("Order", controls.OfType<ThemedTextBox>().Single(c => c.Name == "nameTextBox").Text);
+                Assert.Contains(controls.OfType<FastGrid>(), c => c.Name == "attributesGrid");
+                Assert.False(((Button)form.AcceptButton).Visible);
                 form.DialogResult = DialogResult.Cancel;
-            };
-            timer.Start();
-            processor.Execute(UIActionCatalog.ElementProperties.Command);
-            Assert.Null(failure);
+            });
 
             Assert.Equal("Order", order.Name);
             Assert.Equal("number", Assert.Single(order.Attributes).Name);
@@ -181,38 +194,159 @@ namespace Tests.Program
             using var mainForm = new MainForm();
             string firstName = "Ada" + System.Environment.TickCount;
 
-            System.Exception failure = null;
-            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
+            WithDialog<NewOptionsForm>(mainForm, UIActionCatalog.Options, (form, controls) =>
             {
-                var form = Application.OpenForms.OfType<NewOptionsForm>().FirstOrDefault();
-                if (form == null) return;
-                timer.Stop();
-                try
-                {
-                    var controls = All(form).ToList();
-                    var menu = controls.OfType<VerticalMenuControl>().Single();
-                    menu.SelectedItem = menu.MenuItems.Single(x => x.Name == "UserProfileTab");
-                    // a click on the field's value box opens its text box there
-                    var list = controls.OfType<FieldListControl>().Single();
-                    var bounds = list.RootGroup.GetAllFields().Single(x => x.Name == "FirstName").ValueEditorBounds;
-                    var click = new MouseEventArgs(MouseButtons.Left, 1, (int)bounds.X + 5 + list.AutoScrollPosition.X, (int)bounds.Y + 5 + list.AutoScrollPosition.Y, 0);
-                    typeof(FieldListControl).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { click });
-                    list.Controls.OfType<ThemedTextBox>().Single().Text = firstName;
-                    ((Button)typeof(NewOptionsForm).GetField("okButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
-                }
-                catch (System.Exception ex)
-                {
-                    failure = ex;
-                    form.DialogResult = DialogResult.Cancel;
-                }
-            };
-            timer.Start();
-            mainForm.ApplicationProcessor.Execute(UIActionCatalog.Options.Command);
-            Assert.Null(failure);
+                var menu = controls.OfType<VerticalMenuControl>().Single();
+                menu.SelectedItem = menu.MenuItems.Single(x => x.Name == "UserProfileTab");
+                // a click on the field's value box opens its text box there
+                var list = controls.OfType<FieldListControl>().Single();
+                var bounds = list.RootGroup.GetAllFields().Single(x => x.Name == "FirstName").ValueEditorBounds;
+                var click = new MouseEventArgs(MouseButtons.Left, 1, (int)bounds.X + 5 + list.AutoScrollPosition.X, (int)bounds.Y + 5 + list.AutoScrollPosition.Y, 0);
+                typeof(FieldListControl).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { click });
+                list.Controls.OfType<ThemedTextBox>().Single().Text = firstName;
+                ((Button)typeof(NewOptionsForm).GetField("okButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
+            });
 
             ElleRen.Properties.Settings.Default.Reload();
             Assert.Equal(firstName, ElleRen.Properties.Settings.Default.UserFirstName);
+        }
+
+        /// <summary>
+        /// The project's image export opens the batch export dialog; each format it offers (but the
+        /// Windows metafiles, which Mono's GDI+ cannot write), chosen there and confirmed, writes the
+        /// class diagram to a file of that format in the export folder.
+        /// </summary>
+        [Fact]
+        public void BatchExportWritesTheDiagramInEveryOfferedFormat()
+        {
+            var mainForm = RibbonCommandTest.NewClassDiagram();
+            RibbonCommandTest.AddClass(mainForm, "Order", new RectangleF(10, 10, 120, 80));
+            string folder = Path.Combine(Path.GetTempPath(), "batch-" + System.Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+            ElleRen.Properties.Settings.Default.ExportPath = folder;
+
+            var written = new System.Collections.Generic.Dictionary<string, string>();
+            int count = 1;
+            for (int index = 0; index < count; index++)
+            {
+                string format = null;
+                WithDialog<ElleRen.Dialogs.Exporting.BatchExportForm>(mainForm, UIActionCatalog.ExportProjectToImage, (form, controls) =>
+                {
+                    var formats = controls.OfType<ThemedComboBox>().Single(c => c.Name == "formatComboBox");
+                    count = formats.Items.Count;
+                    if (((GarreTix.Common.Utils.ObjectComboItem)formats.Items[index]).ObjectItem is not (ElleRen.Core.Exporting.BatchExporter.FormatType.Wmf or ElleRen.Core.Exporting.BatchExporter.FormatType.Emf))
+                    {
+                        formats.SelectedIndex = index;
+                        format = formats.Text;
+                        controls.OfType<Button>().Single(c => c.Name == "okButton").PerformClick();
+                    }
+                    else
+                        form.DialogResult = DialogResult.Cancel;
+                });
+                if (format == null) continue;
+                var file = Assert.Single(Directory.GetFiles(folder));
+                written[format] = Path.GetExtension(file);
+                Assert.True(new FileInfo(file).Length > 100, format);
+                File.Delete(file);
+            }
+            Directory.Delete(folder);
+            Assert.Equal(".svg", written["SVG"]);
+            Assert.Equal(".pdf", written["PDF"]);
+            Assert.Equal(".html", written["HTML (Full Page)"]);
+            Assert.Equal(".html", written["HTML (Component)"]);
+            Assert.Equal(".heif", written["HEIF"]);
+        }
+
+        /// <summary>
+        /// The AI diagram generation, its OpenAI endpoint set to the chat-completions stand-in on this machine, waits
+        /// for the reply with its dialog open, and the action then shows the class diagram made from the reply.
+        /// </summary>
+        [Fact]
+        public void AiDiagramGenerationShowsTheDiagramMadeFromTheReply()
+        {
+            var mainForm = RibbonCommandTest.NewClassDiagram();
+            ElleRen.Core.ApplicationInfo.Edition = ElleRen.Core.ApplicationEdition.Custom;
+            ElleRen.Core.ApplicationInfo.SetCustomFeatures(new[] { ElleRen.Core.ApplicationFeature.ArtificialIntelligence });
+            var port = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            port.Start();
+            string endpoint = "http://127.0.0.1:" + ((System.Net.IPEndPoint)port.LocalEndpoint).Port + "/v1/";
+            port.Stop();
+            var server = ChatCompletions.ChatCompletionsServer.Start(endpoint);
+            ElleRen.Properties.Settings.Default.OpenAIApiEndpoint = endpoint;
+            ElleRen.Properties.Settings.Default.OpenAIApiModel = "stand-in";
+
+            bool waited = false;
+            try
+            {
+                WithDialog<ElleRen.Dialogs.DiagramGeneration.UML.DiagramGenerationForm>(mainForm, UIActionCatalog.GenerateDiagramByAI, (form, controls) =>
+                {
+                    controls.OfType<ElleRen.Controls.SpecialComboBoxes.DiagramTypeComboBox>().Single().SelectedItem = ElleRen.Core.MetaModel.MetaModel.Instance.GetDiagramType("uml-class");
+                    controls.OfType<GarreTix.Controls.CodeEditorControl.CodeEditor>().Single().Text = "A Gardener tends a SeedlingBed. The SeedlingBed has moisture and depth.";
+                    controls.OfType<Button>().Single(c => c.Name == "okButton").PerformClick();
+                    waited = form.Visible;
+                });
+            }
+            finally
+            {
+                server.Stop();
+            }
+            Assert.True(waited);
+
+            var diagram = mainForm.ApplicationProcessor.ContextDiagram;
+            Assert.Equal("Gardener diagram", diagram.Name);
+            var classes = diagram.AllElements.OfType<ConcreteUmlClass>().Select(x => (UmlClass)x.ModelElement).ToList();
+            Assert.Equal(new[] { "Gardener", "SeedlingBed" }, classes.Select(x => x.Name).OrderBy(x => x));
+            Assert.Equal(new[] { "moisture", "depth" }, classes.Single(x => x.Name == "SeedlingBed").Attributes.Select(x => x.Name));
+        }
+
+        /// <summary>
+        /// The documentation action, given a template of the project that loops over its elements, their
+        /// attributes and operations, writes each format's document with the class's name and members.
+        /// </summary>
+        [Fact]
+        public void DocumentationFromAProjectTemplateHoldsTheClassesInEveryFormat()
+        {
+            var mainForm = RibbonCommandTest.NewClassDiagram();
+            ElleRen.Core.ApplicationInfo.Edition = ElleRen.Core.ApplicationEdition.Custom;
+            ElleRen.Core.ApplicationInfo.SetCustomFeatures(new[] { ElleRen.Core.ApplicationFeature.Documentation });
+            var seedlingBed = (UmlClass)RibbonCommandTest.AddClass(mainForm, "SeedlingBed", new RectangleF(10, 10, 120, 80)).ModelElement;
+            seedlingBed.AddAttribute(new AttributeField("moisture"));
+            seedlingBed.AddOperation(new OperationField("water"));
+            // marked around pieces of the text as the template editor inserts them
+            var text = new GarreTix.Common.TextRendering.FormattedText("Classes: ");
+            void Mark(string command, GarreTix.Common.TextRendering.TextPartType type) =>
+                text.AppendObject(new ElleRen.Core.Generation.Documentation.TemplateInlineElement(new ElleRen.Core.Generation.Documentation.TemplateElements.TemplateElement(command)), command, type);
+            Mark("ForEach:Project.Elements", GarreTix.Common.TextRendering.TextPartType.MarkedStart);
+            Mark("Element.Name", GarreTix.Common.TextRendering.TextPartType.Marked);
+            text.AppendText(" (", text.DefaultStyle);
+            Mark("ForEach:Element.Attributes", GarreTix.Common.TextRendering.TextPartType.MarkedStart);
+            Mark("Attribute.Name", GarreTix.Common.TextRendering.TextPartType.Marked);
+            text.AppendText(" ", text.DefaultStyle);
+            Mark("EndFor", GarreTix.Common.TextRendering.TextPartType.MarkedEnd);
+            Mark("ForEach:Element.Operations", GarreTix.Common.TextRendering.TextPartType.MarkedStart);
+            Mark("Operation.Name", GarreTix.Common.TextRendering.TextPartType.Marked);
+            Mark("EndFor", GarreTix.Common.TextRendering.TextPartType.MarkedEnd);
+            text.AppendText(")", text.DefaultStyle);
+            Mark("EndFor", GarreTix.Common.TextRendering.TextPartType.MarkedEnd);
+            mainForm.Project.Templates.Add(new ElleRen.Core.Generation.Documentation.SimDocument("Classes", text) { IsTemplate = true, Project = mainForm.Project });
+            string folder = Path.Combine(Path.GetTempPath(), "doc-" + System.Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+
+            foreach (string format in new[] { "DOCX", "HTML", "ODT", "PDF", "RTF", "TXT" })
+            {
+                string path = Path.Combine(folder, "PlantCare." + format.ToLowerInvariant());
+                WithDialog<ElleRen.Dialogs.Generating.Documentation.DocumentationForm>(mainForm, UIActionCatalog.GenerateDocumentation, (form, controls) =>
+                {
+                    controls.OfType<ThemedComboBox>().Single(c => c.Name == "formatComboBox").Text = format;
+                    controls.OfType<ThemedComboBox>().Single(c => c.Name == "outputFileNameComboBox").Text = path;
+                    controls.OfType<CheckBox>().Single(c => c.Name == "openAfterGenerationCheckBox").Checked = false;
+                    controls.OfType<Button>().Single(c => c.Name == "generateButton").PerformClick();
+                });
+                Assert.True(new FileInfo(path).Length > 0, format);
+            }
+            Assert.Contains("SeedlingBed (moisture water)", File.ReadAllText(Path.Combine(folder, "PlantCare.txt")));
+            Assert.Contains("SeedlingBed", File.ReadAllText(Path.Combine(folder, "PlantCare.html")));
+            Directory.Delete(folder, true);
         }
     }
 }
