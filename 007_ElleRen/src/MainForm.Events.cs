@@ -402,6 +402,7 @@ namespace ElleRen {
             changeTrackingSidebar.Project = project;
             databaseSidebar.Project = project;
             cooperationSidebar.Project = project;
+            fastEditorSidebar.Project = project;
             foreach (var sidebar in actionSidebars)
                 sidebar.Project = project;
         }
@@ -905,9 +906,15 @@ namespace ElleRen {
         }
 
         /// <summary>
-        /// The ribbon's items follow the selection, and the edited field, of the active diagram.
+        /// The ribbon's items and the fast editor follow the selection, and the edited field, of the active diagram.
         /// </summary>
         public void OnSelectionChanged(IEnumerable<IConcreteDiagramElement> selection) {
+            // The fast editor shows the first selected element; its edit goes to all of them.
+            var selected = selection?.ToList() ?? new List<IConcreteDiagramElement>();
+            if (selected.Count > 0)
+                fastEditorSidebar.EditDefinition(selected[0], selected);
+            else
+                fastEditorSidebar.Clear();
             NotifyChangeEvent(RibbonDefinition.StateChangingEvents.SelectionChangeEvent.Instance, applicationProcessor);
         }
 

@@ -2,12 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
 using ElleRen.Core;
 using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Projecting;
 using ElleRen.FastEditor;
+using ElleRen.RibbonDefinition;
+using ElleRen.Sidebars.FastEditor;
 using Xunit;
 
 namespace Tests.Program
@@ -45,5 +48,41 @@ namespace Tests.Program
             Assert.Empty(order.Operations);
             Assert.Empty(order.Stereotypes);
         }
+
+        /// <summary>
+        /// The fast editor sidebar shows the class selected in the main window, and its edited text applied
+        /// renames the class, undoably.
+        /// </summary>
+        [Fact]
+        public void SidebarFollowsTheSelectionAndAppliesTheEditedText()
+        {
+            using (var mainForm = RibbonCommandTest.NewClassDiagram())
+            {
+                mainForm.Show();
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.FastEditorSidebar.Command);
+                var order = RibbonCommandTest.AddClass(mainForm, "Order", new RectangleF(10, 10, 120, 80));
+                RibbonCommandTest.Select(mainForm, order);
+                Application.DoEvents();
+
+                var sidebar = All(mainForm).OfType<FastEditorSidebar>().Single();
+                var editor = All(sidebar).OfType<GarreTix.Controls.CodeEditorControl.CodeEditor>().Single();
+                Assert.Contains("Order", editor.Text);
+
+                int commands = mainForm.Project.ExecutedCommands.UndoStack.Count;
+                editor.Focus();
+                editor.Text = editor.Text.Replace("Order", "Purchase");
+                All(sidebar).OfType<Button>().Single().PerformClick();
+                Assert.Equal("Purchase", order.ModelElement.Name);
+                Assert.Single(mainForm.Project.ExecutedCommands.UndoStack.Take(mainForm.Project.ExecutedCommands.UndoStack.Count - commands), c => c.ToString().StartsWith("FastEditorChanges"));
+
+                // The edit and the class's new size that follows it are undone.
+                while (mainForm.Project.ExecutedCommands.UndoStack.Count > commands)
+                    mainForm.Project.Undo();
+                Assert.Equal("Order", order.ModelElement.Name);
+            }
+        }
+
+        static IEnumerable<Control> All(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(child => All(child).Prepend(child));
     }
 }

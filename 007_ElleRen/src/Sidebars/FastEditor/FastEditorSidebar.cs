@@ -42,7 +42,7 @@ namespace ElleRen.Sidebars.FastEditor
         private void ItemDefinitionText_TextChanged(object sender, EventArgs e)
         {
             // Programmatic Text assignments in EditDefinition and Clear also raise TextChanged;
-            // the focus check keeps those from marking the text as changed.
+            // the focus check, and the flag's reset there, keep those from marking the text as changed.
             if(this.itemDefinitionText.Focused) somethingChanged = true;
         }
 
@@ -97,6 +97,8 @@ namespace ElleRen.Sidebars.FastEditor
             this.applyButton.Enabled = true;
             FastPropertiesBuilder builder = new FastPropertiesBuilder();
             this.itemDefinitionText.Text = builder.GetItemDefinition(diagramItem, diagramItem.ModelElement);
+            // The text set here is no user change, even while the editor has the focus.
+            this.somethingChanged = false;
         }
 
         /// <summary>
@@ -116,6 +118,7 @@ namespace ElleRen.Sidebars.FastEditor
             this.applyButton.Enabled = true;
             FastPropertiesBuilder builder = new FastPropertiesBuilder();
             this.itemDefinitionText.Text = builder.GetItemDefinition(null, modelElement);
+            this.somethingChanged = false;
         }
 
         private void ConfirmChanges()
@@ -137,6 +140,7 @@ namespace ElleRen.Sidebars.FastEditor
             this.editedElement = null;
             this.applyButton.Enabled = false;
             this.itemDefinitionText.Text = "";
+            this.somethingChanged = false;
         }
 
         private void ItemDefinitionText_Validated(object sender, EventArgs e)
