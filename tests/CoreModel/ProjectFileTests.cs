@@ -170,6 +170,27 @@ namespace Tests.CoreModel
             Assert.Equal("Main", Assert.Single(readClass.Container.ModelElement.AssociatedDiagrams).Name);
         }
 
+        /// <summary>
+        /// The project's data sources (with their settings) and macros are saved in the project file and read back.
+        /// </summary>
+        [Fact]
+        public void DataSourcesAndMacrosAreKept()
+        {
+            var (project, _, _) = NewProject();
+            project.DataSources.Add(new ElleRen.Core.Projecting.DynamicData.CsvFileDataSource(project) { Name = "Orders", FileName = "orders.csv" });
+            var macro = new ElleRen.Core.CommandProcessing.Macros.MacroProgram { Name = "Rename" };
+            macro.Actions.Add(new ElleRen.Core.CommandProcessing.Macros.MacroAction(ElleRen.Core.CommandProcessing.CommandCatalog.SetName, new[] { new ElleRen.Core.CommandProcessing.CommandArgument("Order") }));
+            project.Macros.Add(macro);
+
+            Project read = SaveAndOpen(project);
+
+            var dataSource = Assert.IsType<ElleRen.Core.Projecting.DynamicData.CsvFileDataSource>(Assert.Single(read.DataSources));
+            Assert.Equal(("Orders", "orders.csv", project.DataSources[0].Uid), (dataSource.Name, dataSource.FileName, dataSource.Uid));
+            var readMacro = Assert.Single(read.Macros);
+            Assert.Equal("Rename", readMacro.Name);
+            Assert.Equal("Order", Assert.Single(Assert.Single(readMacro.Actions).Arguments).Data);
+        }
+
         private static Project SaveAndOpen(Project project)
         {
             string path = Path.Combine(Path.GetTempPath(), "project-" + System.Guid.NewGuid() + ".simp");

@@ -115,6 +115,11 @@ namespace ElleRen.Core.ProjectXml
                 Project.TypeManager.CustomTypes.LoadTypes(types.Element("custom-types"));
             foreach (XElement filter in root.Element("filters")?.Elements("custom-filter") ?? Enumerable.Empty<XElement>())
                 Project.Filters.Add(ElleRen.Core.Filters.CustomFilter.Load(filter));
+            // A data source of a type that no class reads is left out.
+            foreach (XElement dataSource in root.Element("data-sources")?.Elements(ElleRen.Core.Projecting.DynamicData.DataSource.XmlElementName) ?? Enumerable.Empty<XElement>())
+                if (ElleRen.Core.Projecting.DynamicData.DataSource.Load(Project, dataSource) is { } loaded) Project.DataSources.Add(loaded);
+            foreach (XElement macro in root.Element("macros")?.Elements("macro") ?? Enumerable.Empty<XElement>())
+                Project.Macros.Add(ElleRen.Core.CommandProcessing.Macros.MacroProgram.FromXElement(macro));
 
             foreach (XElement item in root.Element("items")?.Elements("item") ?? Enumerable.Empty<XElement>())
             {

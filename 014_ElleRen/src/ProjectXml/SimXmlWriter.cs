@@ -209,6 +209,7 @@ namespace ElleRen.Core.ProjectXml
             this.SaveTypes(project.TypeManager);
             this.SaveStyleSet(project.StyleSet);
             this.SaveFilters(project.Filters);
+            this.SaveDataSourcesAndMacros(project);
             this.SaveAbstractItems(project);
 
             this.SaveFolders(project);
@@ -224,6 +225,23 @@ namespace ElleRen.Core.ProjectXml
             {
                 this.writer.WriteStartElement("change-tracking");
                 this.writer.WriteAttributeString("enabled", XmlUtils.BooleanToString(project.TrackedChanges));
+                this.writer.WriteEndElement();
+            }
+        }
+
+        /// <summary>The project's data sources and its macros, each list in its element when it holds any.</summary>
+        private void SaveDataSourcesAndMacros(Project project)
+        {
+            if (project.DataSources.Count > 0)
+            {
+                this.writer.WriteStartElement("data-sources");
+                foreach (Projecting.DynamicData.DataSource dataSource in project.DataSources) dataSource.Save(this.writer);
+                this.writer.WriteEndElement();
+            }
+            if (project.Macros.Count > 0)
+            {
+                this.writer.WriteStartElement("macros");
+                foreach (CommandProcessing.Macros.MacroProgram macro in project.Macros) macro.ToXElement().WriteTo(this.writer);
                 this.writer.WriteEndElement();
             }
         }

@@ -13,9 +13,17 @@ namespace ElleRen.Core.CommandProcessing.Macros
     {
         public void Save(string fileName)
         {
-            new XDocument(new XElement("macro", new XAttribute("name", Name ?? ""),
+            new XDocument(ToXElement()).Save(fileName);
+        }
+
+        /// <summary>
+        /// The macro as its file holds it (the project file holds the same element).
+        /// </summary>
+        public XElement ToXElement()
+        {
+            return new XElement("macro", new XAttribute("name", Name ?? ""),
                 Actions.Select(action => new XElement("action", new XAttribute("command", action.Command.Name),
-                    action.Arguments.Select(SaveArgument))))).Save(fileName);
+                    action.Arguments.Select(SaveArgument))));
         }
 
         /// <summary>
@@ -23,7 +31,11 @@ namespace ElleRen.Core.CommandProcessing.Macros
         /// </summary>
         public static MacroProgram Load(string fileName)
         {
-            XElement root = XDocument.Load(fileName).Root;
+            return FromXElement(XDocument.Load(fileName).Root);
+        }
+
+        public static MacroProgram FromXElement(XElement root)
+        {
             var macro = new MacroProgram { Name = (string)root.Attribute("name") };
             foreach (XElement actionElement in root.Elements("action"))
             {
