@@ -801,6 +801,8 @@ namespace ElleRen
             valueEditorTool = e.Tool;
             valueEditorBounds = e.Bounds;
             valueTextBox.Text = string.Empty;
+            // A tool's text may hold many lines (the chain tool makes one element of each), as a field's does.
+            valueTextBox.Multiline = true;
             valueTextBox.Visible = true;
             valueTextBox.Enabled = true;
             UpdateEditBoxPosition();

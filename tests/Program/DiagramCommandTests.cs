@@ -295,5 +295,51 @@ namespace Tests.Program
             Assert.Equal(UICheckState.Indeterminate, readCheckBox.CheckState);
             Assert.Equal(UICaptionType.SchematicWaves, readCheckBox.CaptionType);
         }
+
+        /// <summary>
+        /// The chain tool dragged over the diagram asks for its text in the diagram's value box, which takes
+        /// many lines: one class for each typed line.
+        /// </summary>
+        [Fact]
+        public void ChainToolMakesOneClassOfEachTypedLine()
+        {
+            using (var mainForm = RibbonCommandTest.NewClassDiagram())
+            {
+                mainForm.Show();
+                var control = mainForm.GetActiveDiagramControl();
+                var tool = ElleRen.Core.Diagramming.Tools.Catalogs.CommonToolCatalog.ChainTool.CreateTool(control.CanvasProcessor,
+                    new ElleRen.Core.Diagramming.Tools.ChainTool.ChainToolParameters(ElleRen.Core.Diagramming.Tools.Catalogs.UmlToolCatalog.ClassTool));
+                var pen = new ElleRen.Core.Diagramming.Canvas.PenModifiers { Mode = ElleRen.Core.Diagramming.Canvas.PenMode.Primary };
+                tool.PenDown(new ElleRen.Core.Diagramming.Canvas.PenEventArgs(pen, new Point(0, 0)));
+                tool.PenMove(new ElleRen.Core.Diagramming.Canvas.PenEventArgs(pen, new Point(500, 80)));
+                tool.PenUp(new ElleRen.Core.Diagramming.Canvas.PenEventArgs(pen, new Point(500, 80)));
+
+                var box = AllControls(control).OfType<System.Windows.Forms.TextBox>().Single(x => x.Name == "valueTextBox");
+                Assert.True(box.Visible);
+                Type(box, "Alpha\rBeta\rGamma");
+                typeof(SimDiagramControl).GetMethod("ConfirmEditing", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(control, new object[] { false, false });
+
+                Assert.Equal(new[] { "Alpha", "Beta", "Gamma" }, mainForm.ApplicationProcessor.ContextDiagram.AllElements.OfType<ConcreteUmlClass>()
+                    .OrderBy(x => x.Bounds.X).Select(x => x.ModelElement.Name));
+            }
+        }
+
+        /// <summary>
+        /// The keys of the text typed into the box, as the window system hands them (Enter as '\r').
+        /// </summary>
+        private static void Type(System.Windows.Forms.Control box, string text)
+        {
+            var wndProc = box.GetType().GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            foreach (char c in text)
+            {
+                var keys = c == '\r' ? System.Windows.Forms.Keys.Enter : (System.Windows.Forms.Keys)char.ToUpperInvariant(c);
+                foreach (var (msg, value) in new[] { (0x100, (int)keys), (0x102, (int)c), (0x101, (int)keys) })
+                    wndProc.Invoke(box, new object[] { System.Windows.Forms.Message.Create(box.Handle, msg, (System.IntPtr)value, System.IntPtr.Zero) });
+            }
+        }
+
+        private static IEnumerable<System.Windows.Forms.Control> AllControls(System.Windows.Forms.Control control) =>
+            control.Controls.Cast<System.Windows.Forms.Control>().SelectMany(child => AllControls(child).Prepend(child));
     }
 }
