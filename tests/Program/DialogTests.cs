@@ -116,5 +116,53 @@ namespace Tests.Program
             ElleRen.Properties.Settings.Default.Reload();
             Assert.Equal(firstName, ElleRen.Properties.Settings.Default.UserFirstName);
         }
+
+        /// <summary>
+        /// The comparison action compares two saved projects chosen in its dialog, exactly (by the items' ids):
+        /// the view shows the renamed class and the changed class as different and the added class as only right.
+        /// </summary>
+        [Fact]
+        public void ComparisonShowsTheRenamedChangedAndAddedClasses()
+        {
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
+            mainForm.Show();
+            var order = RibbonCommandTest.AddClass(mainForm, "Order", new RectangleF(10, 10, 120, 80));
+            var customer = RibbonCommandTest.AddClass(mainForm, "Customer", new RectangleF(200, 10, 120, 80));
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "comparison-" + System.Guid.NewGuid());
+            System.IO.Directory.CreateDirectory(folder);
+            string left = System.IO.Path.Combine(folder, "left.simp"), right = System.IO.Path.Combine(folder, "right.simp");
+            new ElleRen.Core.ProjectXml.SimXmlWriter(mainForm.Project, ElleRen.Core.ProjectXml.ImageSaveType.EmbedImage).Save(left);
+            customer.ModelElement.Name = "Client";
+            ((UmlClass)order.ModelElement).AddAttribute(new AttributeField("number"));
+            RibbonCommandTest.AddClass(mainForm, "Invoice", new RectangleF(400, 10, 120, 80));
+            new ElleRen.Core.ProjectXml.SimXmlWriter(mainForm.Project, ElleRen.Core.ProjectXml.ImageSaveType.EmbedImage).Save(right);
+
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<ElleRen.Dialogs.Comparison.ComparisonChoiceForm>().FirstOrDefault();
+                if (form == null) return;
+                timer.Stop();
+                var controls = All(form).ToList();
+                controls.OfType<TextBox>().Single(c => c.Name == "leftProjectPathTextBox").Text = left;
+                controls.OfType<TextBox>().Single(c => c.Name == "rightProjectPathTextBox").Text = right;
+                controls.OfType<RadioButton>().Single(c => c.Name == "exactRadioButton").Checked = true;
+                controls.OfType<Button>().Single(c => c.Name == "okButton").PerformClick();
+            };
+            timer.Start();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.Comparison.Command);
+            var comparison = mainForm.GetMdiChildren().OfType<ElleRen.Dialogs.Comparison.ComparisonForm>().Single();
+            for (int i = 0; i < 20; i++) Application.DoEvents();
+
+            var items = All(comparison).OfType<FastGrid>().Single(c => c.Name == "comparisonGrid").Data.Rows
+                .Select(x => x.Tag).OfType<ElleRen.Core.Comparison.ComparedItem>().Where(x => x.Type == ElleRen.Core.Comparison.ComparedItemType.ModelElement)
+                .ToDictionary(x => x.Name);
+            Assert.Equal(new[] { "Customer", "Invoice", "Order" }, items.Keys.OrderBy(x => x));
+            Assert.Equal(ElleRen.Core.Comparison.ComparisonResultType.Different, items["Order"].Result);
+            Assert.Equal(ElleRen.Core.Comparison.ComparisonResultType.Different, items["Customer"].Result);
+            Assert.Equal("Client", Assert.Single(items["Customer"].Details, x => x.Name == "Name").OtherContent);
+            Assert.Equal(ElleRen.Core.Comparison.ComparisonResultType.OnlyRightAvailable, items["Invoice"].Result);
+            System.IO.Directory.Delete(folder, true);
+        }
     }
 }

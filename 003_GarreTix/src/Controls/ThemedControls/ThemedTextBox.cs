@@ -125,7 +125,9 @@ namespace GarreTix.Controls.ThemedControls
 
         private void AdjustHeight()
         {
-            if (autoHeight && !textBox.Multiline)
+            // A box docked to fill or to a side takes the height that its parent lays out: set here,
+            // it would lay the parent out again on every resize, endlessly.
+            if (autoHeight && !textBox.Multiline && Dock != DockStyle.Fill && Dock != DockStyle.Left && Dock != DockStyle.Right)
             {
                 int height = textBox.PreferredHeight + Padding.Vertical;
                 if (Height != height)

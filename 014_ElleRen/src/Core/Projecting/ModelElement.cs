@@ -273,6 +273,7 @@ namespace ElleRen.Core.Projecting
         public Graphic? CustomShape { get; set; }
         public int ChangeRevision { get { return changeRevision; } }
 
+        [Comparison.Comparable]
         public virtual string Name
         {
             get { return name; }
