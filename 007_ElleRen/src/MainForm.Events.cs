@@ -60,6 +60,7 @@ namespace ElleRen {
 
         // Set once the user agreed to close the window (the project saved or let go).
         private bool closingConfirmed;
+        private bool zoomControlApplying;
 
         private readonly object favoriteGroupUpdateLock = new object();
 
@@ -301,6 +302,27 @@ namespace ElleRen {
                 foreach (ToolStripItem item in menu.Items)
                     if (item.Text?.StartsWith("##") == true)
                         item.Text = Localizer.Instance.GetLocalized(LocalizedFormName, "Menus", item.Text.Substring(2), true);
+
+            // The zoom control at the right of the status bar shows the active window's zoom and sets it.
+            zoomControl = new GarreTix.Controls.ZoomControl.ZoomControl();
+            statusStrip.Items.Add(new ToolStripControlHost(zoomControl) { Alignment = ToolStripItemAlignment.Right, AutoSize = false, Width = 200 });
+            zoomControl.Zoomed += ZoomControl_Zoomed;
+        }
+
+        /// <summary>
+        /// The zoom control raises Zoomed whenever its zoom is set, also when it is shown the window's
+        /// zoom (ZoomChanged, Zoom): the zoom that it hands on comes back to it, which then ends here.
+        /// </summary>
+        private void ZoomControl_Zoomed(object sender, EventArgs e) {
+            if (zoomControlApplying)
+                return;
+            zoomControlApplying = true;
+            try {
+                Zoom(zoomControl.Zoom);
+            }
+            finally {
+                zoomControlApplying = false;
+            }
         }
 
         private void SetInfoUnit(LengthUnit unit) {

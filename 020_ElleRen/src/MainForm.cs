@@ -971,7 +971,8 @@ namespace ElleRen {
         /// Opens the diagram's window, or a new one beside those it has.
         /// </summary>
         public MainFormChild OpenNewWindowForDiagram(Diagram diagram) {
-            var form = new EditorForm(this, diagram);
+            // An FMEA diagram is a table of failure modes: it opens in its own editor.
+            MainFormChild form = diagram is ElleRen.Core.Diagrams.Other.FmeaDiagram fmeaDiagram ? new FmeaEditorForm(this, fmeaDiagram) : new EditorForm(this, diagram);
             form.MdiParent = this;
             form.Show();
             return form;
@@ -992,7 +993,7 @@ namespace ElleRen {
             var diagram = Project?.GetDiagramById(uid);
             if (diagram != null) {
                 foreach (var child in GetMdiChildren()) {
-                    if ((child as EditorForm)?.Diagram == diagram || (child as DiagramMainFormChildPlaceholder)?.Diagram == diagram) {
+                    if ((child as EditorForm)?.Diagram == diagram || (child as FmeaEditorForm)?.Diagram == diagram || (child as DiagramMainFormChildPlaceholder)?.Diagram == diagram) {
                         var window = child.GetOrCreateForm();
                         if (!setFocusOnlyIfNotActive || activeMdiChild != window)
                             ActivateMdiChildWithoutBlink(window);

@@ -4,6 +4,9 @@ using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ElleRen;
+using ElleRen.Core;
+using ElleRen.RibbonDefinition;
+using GarreTix.Controls.ZoomControl;
 using ElleRen.Sidebars.ProjectTree;
 using GarreTix.Ribbon.RibbonControl;
 using Xunit;
@@ -15,7 +18,7 @@ namespace Tests.Program
         static object Step(string name, params object[] args) =>
             typeof(AppCore).GetMethod(name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, args);
 
-        static IEnumerable<Control> All(Control control) =>
+        internal static IEnumerable<Control> All(Control control) =>
             control.Controls.Cast<Control>().SelectMany(child => All(child).Prepend(child));
 
         /// <summary>
@@ -49,6 +52,42 @@ namespace Tests.Program
                 var diagramArea = controls.Single(c => c.Name == "tabPanel");
                 Assert.True(diagramArea.Visible);
                 Assert.Empty(form.GetMdiChildren());
+            }
+        }
+    
+        [Fact]
+        public void MainWindowOpensWhenPrintingIsGranted()
+        {
+            StartBehindTheChecks();
+            ApplicationInfo.Edition = ApplicationEdition.Custom;
+            ApplicationInfo.SetCustomFeatures(new[] { ApplicationFeature.Printing });
+            using (var form = new MainForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                Assert.NotNull(typeof(MainForm).GetField("printMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+            }
+        }
+
+        [Fact]
+        public void ZoomActionsZoomTheDiagramAndTheZoomControlShowsIt()
+        {
+            using (var form = RibbonCommandTest.NewClassDiagram())
+            {
+                form.Show();
+                var diagram = form.GetMdiChildren().OfType<ElleRen.Forms.EditorForm>().Single().DiagramControl;
+                var zoomControl = All(form).OfType<ZoomControl>().Single();
+
+                form.ApplicationProcessor.Execute(UIActionCatalog.ZoomIn.Command);
+                Assert.True(diagram.Zoom > 1);
+                Assert.Equal(diagram.Zoom, zoomControl.Zoom);
+
+                form.ApplicationProcessor.Execute(UIActionCatalog.Zoom100.Command);
+                Assert.Equal(1f, diagram.Zoom);
+                Assert.Equal(1f, zoomControl.Zoom);
+
+                zoomControl.Zoom = 2f;
+                Assert.Equal(2f, diagram.Zoom);
             }
         }
     }

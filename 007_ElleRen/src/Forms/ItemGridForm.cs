@@ -29,6 +29,7 @@ namespace ElleRen.Forms
 				AllowSort = true,
 				Dock = DockStyle.Fill,
 				FixedRows = 1,
+				FixedColumns = 0,
 				DefaultRowHeight = 25,
 				Name = "grid"
 			};

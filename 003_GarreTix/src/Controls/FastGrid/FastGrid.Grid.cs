@@ -65,6 +65,8 @@ public partial class FastGrid
         InitializeComponent();
         headerFont = new Font(Font, FontStyle.Bold);
         AttachData();
+        // The header row stands from the start, so the rows added to a new grid follow it.
+        FixedRows = data.FixedRows;
     }
 
     public event EventHandler SelectionChanged;
@@ -144,16 +146,29 @@ public partial class FastGrid
         set => allowMultiSelect = value;
     }
 
+    /// <summary>
+    /// The grid's fixed rows; the ones that the data lacks are created (set to none and raised again,
+    /// the data creates each missing one), so a page that the designer gives a header row reads it as Rows[0].
+    /// </summary>
     public int FixedRows
     {
         get => data.FixedRows;
-        set => data.FixedRows = value;
+        set
+        {
+            data.FixedRows = 0;
+            data.FixedRows = value;
+        }
     }
 
+    /// <summary>The grid's fixed columns; as with FixedRows, the ones that the data lacks are created.</summary>
     public int FixedColumns
     {
         get => data.FixedColumns;
-        set => data.FixedColumns = value;
+        set
+        {
+            data.FixedColumns = 0;
+            data.FixedColumns = value;
+        }
     }
 
     public int CurrentRowIndex
@@ -235,7 +250,8 @@ public partial class FastGrid
 
     private void AddRowInternal(bool nonFixedColumnsOnly, string[] values)
     {
-        var row = data.AddRow();
+        var row = new GridRow(data) { BasicHeight = data.DefaultRowHeight };
+        AppendRow(row);
         int offset = nonFixedColumnsOnly ? data.FixedColumns : 0;
         for (int i = 0; i < values.Length; i++)
             data.SetCell(i + offset, row.Index, values[i]);

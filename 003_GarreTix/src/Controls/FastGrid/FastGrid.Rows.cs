@@ -107,16 +107,40 @@ public partial class FastGrid
         Invalidate();
     }
 
+    /// <summary>
+    /// Removes every column, the fixed ones too: the grids add their own first, fixed column again
+    /// (the data's ClearColumns creates placeholders of the fixed columns, removed here).
+    /// </summary>
     public void ClearColumns()
     {
         data.ClearColumns();
+        foreach (var column in data.Columns)
+            data.RemoveColumn(column);
         Invalidate();
     }
 
+    /// <summary>Removes every row and column, the header row too, which the grids add again with AddRow(false).</summary>
     public void Clear()
     {
         ClearRows();
         ClearColumns();
+        foreach (var row in data.Rows)
+            data.RemoveRow(row);
+    }
+
+    /// <summary>Adds an empty row; with select it becomes the current, selected row.</summary>
+    public GridRow AddRow(bool select) => AddRow(new GridRow(data) { BasicHeight = data.DefaultRowHeight }, select);
+
+    /// <summary>
+    /// Stores the row after the last one; on a grid without rows (after Clear) it is row 0, the
+    /// header row that the grids add first (the data itself would leave row 0 out).
+    /// </summary>
+    private void AppendRow(GridRow row)
+    {
+        if (data.Rows.Count == 0)
+            data.InsertRow(0, row);
+        else
+            data.AddRow(row);
     }
 
     public GridRow AddRow(params object[] values) => AddRow(values, null);
@@ -135,7 +159,8 @@ public partial class FastGrid
     /// <summary>Adds a row with the values in column order and the tag.</summary>
     public GridRow AddRow(object[] values, object tag = null)
     {
-        var row = data.AddRow();
+        var row = new GridRow(data) { BasicHeight = data.DefaultRowHeight };
+        AppendRow(row);
         row.Tag = tag;
         if (values != null)
             data.SetCells(row.Index, values);
@@ -148,7 +173,7 @@ public partial class FastGrid
     /// <summary>Adds a row built beforehand (its values and tag set); with select it becomes the current, selected row.</summary>
     public GridRow AddRow(GridRow row, bool select)
     {
-        data.AddRow(row);
+        AppendRow(row);
         data.UpdateLayout();
         UpdateScrollBars();
         if (select)

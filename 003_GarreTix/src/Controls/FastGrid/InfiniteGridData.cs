@@ -35,14 +35,10 @@ namespace GarreTix.Controls.FastGrid
 
         public InfiniteGridData()
         {
-            // The fixed rows and columns are created from the start: the grids' callers set the fixed
-            // column's width right after construction (Data.Columns[0]) and count the header as Rows[0].
-            int fixedRows = _fixedRows;
-            _fixedRows = 0;
-            FixedRows = fixedRows;
-            int fixedColumns = _fixedColumns;
-            _fixedColumns = 0;
-            FixedColumns = fixedColumns;
+            // Each backing field already equals the value being assigned, so the setter's creation
+            // loop does not run here. Only UpdateLayout is triggered.
+            FixedRows = _fixedRows;
+            FixedColumns = _fixedColumns;
         }
 
         private GridRow GetOrCreateRowInstance(int rowIndex, bool isEditable = true, int? customHeight = null)
@@ -151,11 +147,6 @@ namespace GarreTix.Controls.FastGrid
                     {
                         GetOrCreateColumnInstance(i, $"FixedCol{i}", $"Fixed Header {i}", isEditable: false);
                     }
-                }
-                // Fixed columns no longer wanted go, so that the next added column takes their place.
-                for (int i = _fixedColumns; i < oldFixedCols; i++)
-                {
-                    _instantiatedColumns.Remove(i);
                 }
                 UpdateLayout();
             }

@@ -6,7 +6,7 @@ namespace GarreTix.Controls.ThemedControls
     /// A numeric up-down drawn in the application's theme: an inner NumericUpDown inside a border of
     /// BorderColor. IsPercentage tells that the value is a percentage.
     /// </summary>
-    public class ThemedNumericUpDown : UserControl
+    public class ThemedNumericUpDown : UserControl, ISupportInitialize
     {
         private readonly NumericUpDown upDown = new() { BorderStyle = BorderStyle.None, Dock = DockStyle.Fill };
         private bool showBorder = true;
@@ -49,6 +49,11 @@ namespace GarreTix.Controls.ThemedControls
         [Browsable(true)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public override string Text { get => upDown.Text; set => upDown.Text = value; }
+
+        /// <summary>The designers wrap their settings in BeginInit and EndInit, as for a NumericUpDown.</summary>
+        public void BeginInit() => upDown.BeginInit();
+
+        public void EndInit() => upDown.EndInit();
 
         protected override void OnBackColorChanged(EventArgs e)
         {

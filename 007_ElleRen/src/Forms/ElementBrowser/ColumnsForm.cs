@@ -48,7 +48,6 @@ namespace ElleRen.Forms.ElementBrowser
 			InitializeComponent();
 			InitializeScalingAndTheme();
 			ApplyLocalization();
-			columnsGrid.AddRow();
 			columnsGrid.AddEditableColumn(NameColumn, "##Name", 150);
 			columnsGrid.AddEditableColumn(DefinitionColumn, "##Definition", 300);
 			columnsGrid.FixedRows = 1;
@@ -80,7 +79,7 @@ namespace ElleRen.Forms.ElementBrowser
 
 		private void InitializeComponent()
 		{
-			columnsGrid = new FastGrid { Name = "columnsGrid", AllowAddNewRow = false, AllowMultiSelect = false, Location = new Point(12, 12), Size = new Size(460, 250) };
+			columnsGrid = new FastGrid { Name = "columnsGrid", FixedColumns = 0, AllowAddNewRow = false, AllowMultiSelect = false, Location = new Point(12, 12), Size = new Size(460, 250) };
 			columnsGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			addButton = new Button { Name = "addButton", Text = "##Add", Location = new Point(12, 272), Size = new Size(75, 25) };
 			removeButton = new Button { Name = "removeButton", Text = "##Remove", Location = new Point(93, 272), Size = new Size(75, 25) };

@@ -76,7 +76,7 @@ namespace ElleRen.Forms.ElementGrids
 
 			List<Diagram> diagrams = project.GetAllDiagrams();
 			// The empty row is the fixed header row, the first column the fixed column of names.
-			grid.AddRow();
+			grid.AddRow(false);
 			grid.AddColumn(string.Empty, string.Empty);
 			grid.FixedRows = 1;
 			grid.FixedColumns = 1;

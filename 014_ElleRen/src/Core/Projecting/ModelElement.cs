@@ -239,8 +239,10 @@ namespace ElleRen.Core.Projecting
             InitializeLists();
         }
 
+        /// <summary>A new element: it takes the project's next default custom id, as a new diagram item does.</summary>
         protected ModelElement(Project project, string name) : this(project, name, Guid.NewGuid().ToString())
         {
+            if (project != null) CustomID = project.GetDefaultCustomID(this);
         }
 
         protected ModelElement(Project project, string name, string id) : this()

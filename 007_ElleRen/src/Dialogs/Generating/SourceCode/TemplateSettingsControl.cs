@@ -17,7 +17,7 @@ namespace ElleRen.Dialogs.Generating.SourceCode
     /// </summary>
     public class TemplateSettingsControl : UserControl
     {
-        private readonly FastGrid settingsGrid = new FastGrid { Dock = DockStyle.Fill, AllowAddNewRow = false, AllowDeleteRow = false, AllowEditing = true };
+        private readonly FastGrid settingsGrid = new FastGrid { Dock = DockStyle.Fill, FixedColumns = 0, AllowAddNewRow = false, AllowDeleteRow = false, AllowEditing = true };
         private readonly GridColumn checkColumn;
         private readonly GridColumn settingNameColumn;
         private readonly GridColumn settingValueColumn;

@@ -1,0 +1,140 @@
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ElleRen;
+using ElleRen.Core;
+using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.CustomDiagramCreation;
+using ElleRen.Core.DiagramItems.Fmea;
+using ElleRen.Core.DiagramItems.UserStories;
+using ElleRen.Dialogs.Properties;
+using ElleRen.Forms;
+using ElleRen.Forms.ElementGrids;
+using GarreTix.Controls.BetterToolbars.Model;
+using ElleRen.RibbonDefinition;
+using GarreTix.Controls.FastGrid;
+using Xunit;
+
+namespace Tests.Program
+{
+    /// <summary>
+    /// The grids of the program's element windows: values under their headers, edits reaching the model.
+    /// </summary>
+    public class ElementGridTests
+    {
+        internal static FastGrid Grid(Control form) =>
+            MainWindowTests.All(form).OfType<FastGrid>().First();
+
+        /// <summary>The typed text confirmed in the cell, through the grid's own editor.</summary>
+        internal static void Type(FastGrid grid, int row, int column, string text)
+        {
+            grid.SetCurrentCell(row, column, false);
+            Assert.True(grid.BeginEditing(EditSource.Called));
+            grid.EditedText = text;
+            Assert.True(grid.ConfirmEditing(ConfirmEditingReason.Enter));
+        }
+
+        /// <summary>A click on the toolbar button that the window's field holds.</summary>
+        internal static void Press(Control window, string field)
+        {
+            var button = (Item)window.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            typeof(Item).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { new ItemEventArgs(null, button) });
+        }
+
+        [Fact]
+        public void UseCasesGridShowsTheUseCaseUnderItsHeadersAndARenameReachesItUndoably()
+        {
+            MainWindowTests.StartBehindTheChecks();
+            ApplicationInfo.Edition = ApplicationEdition.Custom;
+            ApplicationInfo.SetCustomFeatures(new[] { ApplicationFeature.UseCases });
+            using var mainForm = new MainForm();
+            mainForm.Show();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.UmlUseCaseDiagram.Command);
+            var useCase = new UmlUseCase(mainForm.Project, "Moor the barge");
+            RibbonCommandTest.Place(mainForm, new ConcreteUmlUseCase(useCase) { Bounds = new RectangleF(50, 50, 120, 60) });
+
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.UseCases.Command);
+            var form = mainForm.GetMdiChildren().OfType<UseCasesForm>().Single();
+            form.NotifyWindowSwitch();
+            var grid = Grid(form);
+
+            var header = grid.Data.Rows[0];
+            Assert.True(header.IsFixed());
+            var name = grid.Data.Columns.Single(c => c.Name == "Name");
+            Assert.Equal(2, grid.Data.Rows.Count);
+            Assert.Equal("Moor the barge", grid.Data.GetCell(name, 1).Value);
+            Assert.Same(useCase, grid.Data.GetCell("Item", 1).Value);
+
+            Type(grid, 1, name.Index, "Tie up the barge");
+            Assert.Equal("Tie up the barge", useCase.Name);
+            mainForm.Project.Undo();
+            Assert.Equal("Moor the barge", useCase.Name);
+        }
+    
+        [Fact]
+        public void CustomDiagramCreatorOpensWithTheHeaderRowAloneInItsNestingGrid()
+        {
+            MainWindowTests.StartBehindTheChecks();
+            using var mainForm = new MainForm();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+
+            using var creator = new CustomDiagramCreatorForm(mainForm, mainForm.Project);
+            var nesting = (FastGrid)creator.GetType().GetField("nestingGrid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(creator);
+
+            Assert.True(Assert.Single(nesting.Data.Rows).IsFixed());
+            Assert.Equal("Containers \\ Nested", nesting.Data.Columns[0].Header);
+        }
+
+        [Fact]
+        public void FmeaDiagramOpensInItsEditorWhereANewFailureModeIsNamed()
+        {
+            MainWindowTests.StartBehindTheChecks();
+            ApplicationInfo.Edition = ApplicationEdition.Custom;
+            ApplicationInfo.SetCustomFeatures(new[] { ApplicationFeature.SoftwareAssurance, ApplicationFeature.FullEditing });
+            using var mainForm = new MainForm();
+            mainForm.Show();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.FmeaDiagram.Command);
+            var form = mainForm.GetMdiChildren().OfType<FmeaEditorForm>().Single();
+            var grid = Grid(form);
+
+            Press(grid.Parent, "newToolStripButton");
+            grid.CancelEditing();
+            var failureMode = Assert.Single(((ElleRen.Core.Diagrams.Other.FmeaDiagram)form.Diagram).FailureModes);
+            var name = grid.Data.Columns.Single(c => c.Name == "NameColumn");
+            Type(grid, 1, name.Index, "Mooring line snaps");
+
+            Assert.Equal("Mooring line snaps", failureMode.Name);
+            Assert.Equal("Mooring line snaps", grid.Data.GetCell(name, 1).Value);
+        }
+    
+        [Fact]
+        public void UserStoryAddedInItsWindowTakesANewCustomIdAndShowsInTheGrid()
+        {
+            MainWindowTests.StartBehindTheChecks();
+            ApplicationInfo.Edition = ApplicationEdition.Custom;
+            ApplicationInfo.SetCustomFeatures(new[] { ApplicationFeature.UserStories });
+            using var mainForm = new MainForm();
+            mainForm.Show();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.UserStories.Command);
+            var form = mainForm.GetMdiChildren().OfType<UserStoriesForm>().Single();
+
+            // the user closes the story's properties dialog
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) => Application.OpenForms.OfType<ItemPropertiesForm>().FirstOrDefault()?.Close();
+            timer.Start();
+            Press(form, "addUserStoryButton");
+            timer.Stop();
+
+            var story = Assert.Single(mainForm.Project.GetElements(true, true, true).OfType<UserStory>());
+            Assert.False(string.IsNullOrEmpty(story.CustomID));
+            var grid = Grid(form);
+            Assert.Equal(story.CustomID, grid.Data.GetCell("CID", 1).Value);
+            Assert.Equal(story.Name, grid.Data.GetCell("Name", 1).Value);
+        }
+    }
+}
