@@ -7,6 +7,7 @@ using ElleRen.Core;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.CustomDiagramCreation;
+using ElleRen.Core.DiagramItems.CalculationDiagram;
 using ElleRen.Core.DiagramItems.Fmea;
 using ElleRen.Core.DiagramItems.UserStories;
 using ElleRen.Dialogs.Properties;
@@ -135,6 +136,34 @@ namespace Tests.Program
             var grid = Grid(form);
             Assert.Equal(story.CustomID, grid.Data.GetCell("CID", 1).Value);
             Assert.Equal(story.Name, grid.Data.GetCell("Name", 1).Value);
+        }
+    
+        [Fact]
+        public void TableEditorComputesAFormulaTypedIntoItsCellsAndTheProjectKeepsIt()
+        {
+            MainWindowTests.StartBehindTheChecks();
+            ApplicationInfo.Edition = ApplicationEdition.Custom;
+            ApplicationInfo.SetCustomFeatures(new[] { ApplicationFeature.SoftwareEstimation });
+            using var mainForm = new MainForm();
+            mainForm.Show();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.CalculationDiagram.Command);
+            var table = new CdTable(mainForm.Project, "Pier costs");
+            RibbonCommandTest.PlaceSelected(mainForm, new ConcreteCdTable(table) { Bounds = new RectangleF(40, 40, 200, 120) });
+
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.ShowTableEditor.Command);
+            var grid = Grid(mainForm.GetMdiChildren().OfType<TableEditorForm>().Single());
+            Type(grid, 1, 1, "12");
+            Type(grid, 2, 1, "30");
+            Type(grid, 3, 1, "=A1+A2*2");
+
+            Assert.Equal("=A1+A2*2", table.GetCell(new CdTableKey(0, 2)).Data);
+            Assert.Equal("72", grid.Data.GetCell(1, 3).Value?.ToString());
+            Type(grid, 1, 1, "20");
+            Assert.Equal("80", grid.Data.GetCell(1, 3).Value?.ToString());
+
+            var kept = RibbonCommandTest.SavedAndOpened(mainForm.Project).AllElements.Select(x => x.ModelElement).OfType<CdTable>().Single();
+            Assert.Equal("=A1+A2*2", kept.GetCell(new CdTableKey(0, 2)).Data);
         }
     }
 }

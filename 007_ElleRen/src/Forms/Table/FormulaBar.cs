@@ -212,8 +212,8 @@ namespace ElleRen.Forms.Table
                 string newValue = cellValueTextBox.Text;
                 string oldValue = cell.Data;
                 // Skips a command when the text matches the cell, such as right after a new cell
-                // is loaded.
-                if (oldValue != newValue)
+                // is loaded (its data is null, the box's text empty).
+                if ((oldValue ?? "") != newValue)
                 {
                     // Fires before the command so listeners can read the old cell state.
                     OnBeforeValueChanged(new ValueChangedEventArgs(oldValue, newValue));
