@@ -372,6 +372,12 @@ namespace ElleRen.Dialogs.Generating.Documentation
                         DialogResult = DialogResult.None;
                         return;
                     }
+                    // Any other failure of reading or writing (a picture file missing, say) left the
+                    // document empty without a word: the user is told what failed.
+                    Localizer.Instance.ShowLocalizedMessageBox("SavingError", exc.Message,
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    DialogResult = DialogResult.None;
+                    return;
                 }
                 catch (UnauthorizedAccessException)
                 {
