@@ -7,7 +7,12 @@ using ElleRen.Core.Commands.Renaming;
 using ElleRen.Core.DiagramItems.Fields;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Forms;
+using ElleRen.Forms.Brainstorming;
 using ElleRen.Forms.FieldBrowser;
+using ElleRen.Forms.Reports;
+using ElleRen.Core.Projecting.Reports;
+using GarreTix.Controls.EnhancedList;
+using System.Reflection;
 using ElleRen.RibbonDefinition;
 using Xunit;
 
@@ -63,6 +68,44 @@ namespace Tests.Program
             Assert.DoesNotContain(lens.ModelElement, mainForm.Project.AllModelElements);
             Assert.DoesNotContain(lens, mainForm.ApplicationProcessor.ContextDiagram.AllElements);
         }
-    }
+
+        /// <summary>
+        /// Brainstorming opened in the main window has its session, so a thought is added to it.
+        /// </summary>
+        [Fact]
+        public void BrainstormingOpenedInTheMainWindowTakesAThought()
+        {
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
+            mainForm.Show();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.Brainstorming.Command);
+
+            var form = mainForm.GetMdiChildren().OfType<BrainstormingForm>().Single();
+            typeof(BrainstormingForm).GetMethod("AddElement", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { "Lighthouse" });
+            Assert.Equal("Lighthouse", Assert.Single(form.Session.Items).Name);
+        }
+
+        /// <summary>
+        /// A duplicated project report and a duplicated global report are listed at once.
+        /// </summary>
+        [Fact]
+        public void DuplicatedReportsAreListedAtOnce()
+        {
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
+            mainForm.Project.Reports.Add(new Report("Lights") { Query = "Project.AllModelElements" });
+            GlobalReports.Save(new Report("Keepers") { Query = "Project.AllFields" }, "Keepers");
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.ReportManager.Command);
+
+            var form = mainForm.GetMdiChildren().OfType<ReportManagerForm>().Single();
+            var list = DialogTests.All(form).OfType<EnhancedListBox>().Single();
+            var duplicate = typeof(ReportManagerForm).GetMethod("duplicateReportButton_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (string name in new[] { "Lights (Project Report)", "Keepers (Global Report)" })
+            {
+                list.SelectedListItem = list.Items.OfType<ReportListBoxItem>().Single(x => x.Name == name);
+                duplicate.Invoke(form, new object[] { null, System.EventArgs.Empty });
+            }
+            Assert.Equal(2, mainForm.Project.Reports.Count);
+            Assert.Contains(list.Items.OfType<ReportListBoxItem>(), x => x.Name == "Keepers_Copy (Global Report)");
+            Assert.Equal(2, list.Items.OfType<ReportListBoxItem>().Count(x => x.Name == "Lights (Project Report)"));
+        }
     }
 }

@@ -103,23 +103,15 @@ namespace ElleRen.Forms.Brainstorming
             InitializeToolbar();
         }
 
+        /// <summary>
+        /// Environment setup and binding run when the form is loaded into its window: a tab of the
+        /// main window keeps the form visible from the start, so it never becomes visible later.
+        /// </summary>
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-        }
-
-        /// <summary>
-        /// Environment setup and binding run every time the form becomes visible, not once; showing
-        /// it again re-adds the bound options to the list box.
-        /// </summary>
-        protected override void OnVisibleChanged(EventArgs e)
-        {
-            base.OnVisibleChanged(e);
-            if (Visible)
-            {
-                InitializeEnvironment(project);
-                BindItems();
-            }
+            InitializeEnvironment(project);
+            BindItems();
         }
 
         private void InitializeEnvironment(Project project)

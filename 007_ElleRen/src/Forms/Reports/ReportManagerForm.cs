@@ -94,6 +94,8 @@ namespace ElleRen.Forms.Reports
                     reportsListBox.AddItem(item, false);
                 }
             }
+            // Read again, so reports saved or deleted here since are listed as they are now.
+            GlobalReports.Default.Reload();
             List<ReportLink> globalReports = GlobalReports.Default.Reports;
             foreach (ReportLink globalReport in globalReports)
             {
@@ -104,8 +106,8 @@ namespace ElleRen.Forms.Reports
         }
 
         /// <summary>
-        /// Builds the copy only in memory. A global report is detached from its file and renamed
-        /// with a "_Copy" suffix, while a project report goes through the copy constructor.
+        /// A global report is detached from its file, renamed with a "_Copy" suffix and saved as a
+        /// new global report, while a project report is copied into the project.
         /// </summary>
         private void duplicateReportButton_Click(object sender, EventArgs e)
         {
@@ -118,11 +120,14 @@ namespace ElleRen.Forms.Reports
                     report = Report.Load(item.FileName);
                     report.FileName = null;
                     report.Name = report.Name + "_Copy";
+                    GlobalReports.Save(report, report.Name);
                 }
                 else
                 {
                     report = new Report(item.Report);
+                    project.Reports.Add(report);
                 }
+                BindReports();
             }
         }
 
