@@ -52,15 +52,25 @@ namespace ElleRen
 
         public static Project NewProject(MainForm mainForm)
         {
+            return NewProjectWindow(mainForm).Project;
+        }
+
+        /// <summary>
+        /// The window of a new project: the given one when it holds no project, otherwise a new window.
+        /// </summary>
+        public static MainForm NewProjectWindow(MainForm mainForm)
+        {
             if (mainForm.Project == null)
             {
-                return mainForm.CreateNewProject();
+                mainForm.CreateNewProject();
+                return mainForm;
             }
             else
             {
                 var newMdiForm = new MainForm();
                 newMdiForm.Show();
-                return newMdiForm.CreateNewProject();
+                newMdiForm.CreateNewProject();
+                return newMdiForm;
             }
         }
 

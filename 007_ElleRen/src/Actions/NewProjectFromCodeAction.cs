@@ -23,7 +23,8 @@ namespace ElleRen.Actions
       if (mainForm != null)
       {
         // The project must exist before reverse engineering runs into it.
-        ProjectHelper.NewProject(mainForm);
+        // With a project open, the new project gets a window of its own, which takes the rest.
+        mainForm = ProjectHelper.NewProjectWindow(mainForm);
 
         var action = new SourceCodeReverseEngineeringAction(new CommandContext(mainForm.ApplicationProcessor));
         action.Perform();

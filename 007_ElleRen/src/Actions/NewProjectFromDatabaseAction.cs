@@ -23,7 +23,8 @@ namespace ElleRen.Actions
       if (mainForm != null)
       {
         // The project must exist before the database import runs into it.
-        ProjectHelper.NewProject(mainForm);
+        // With a project open, the new project gets a window of its own, which takes the rest.
+        mainForm = ProjectHelper.NewProjectWindow(mainForm);
 
         var action = new DatabaseReverseEngineeringAction(new CommandContext(mainForm.ApplicationProcessor));
         action.Perform();

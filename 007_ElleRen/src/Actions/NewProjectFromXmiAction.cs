@@ -22,7 +22,8 @@ namespace ElleRen.Actions
       if (mainForm != null)
       {
         // The project must exist before the import runs into it.
-        ProjectHelper.NewProject(mainForm);
+        // With a project open, the new project gets a window of its own, which takes the rest.
+        mainForm = ProjectHelper.NewProjectWindow(mainForm);
 
         var action = new ImportXmiAction(new CommandContext(mainForm.ApplicationProcessor));
         action.Perform();

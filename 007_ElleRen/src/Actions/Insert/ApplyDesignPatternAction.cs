@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ElleRen.Core.CommandProcessing;
-using ElleRen.Core.Layouts.AutoPositioning;
 using ElleRen.Core.Projecting;
 using ElleRen.Dialogs.DesignPatterns;
 using ElleRen.Patterns.DesignPatterns;
@@ -29,7 +28,6 @@ namespace ElleRen.Actions.Insert
             Core.Projecting.Diagram activeDiagram = Context.Diagram;
             if (activeDiagram != null)
             {
-                var finder = new FreePositionSearcher(activeDiagram);
                 // The pattern is looked up by file name and the first match is used.
                 DesignPattern designPattern = DesignPatternLibrary.Instance.Patterns.FirstOrDefault(x => x.FileName == designPatternName);
                 var items = designPattern.Roles.SelectMany(x => x.Value.Items).ToList();
@@ -37,8 +35,9 @@ namespace ElleRen.Actions.Insert
                 // The size of the bounds around all role items and extra items sets how much free
                 // space is needed.
                 SizeF requiredSize = ElementGroup.GetGroupBounds(items).Size;
-                // The free spot is searched within the part of the canvas on screen.
-                PointF location = finder.FindFreePosition(Context.Processor.Canvas.DisplayedBounds, requiredSize).Location;
+                // The free spot is searched within the part of the canvas on screen (the searcher of a
+                // place beside an element would put it right of that part).
+                PointF location = Context.Processor.Canvas.GetFreePosition(requiredSize).Location;
                 // A given target location takes priority over the free spot found.
                 using (var form = new ApplyDesignPatternForm(designPattern, activeDiagram, targetLocation ?? location))
                 {

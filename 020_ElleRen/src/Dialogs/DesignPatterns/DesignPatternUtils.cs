@@ -18,6 +18,9 @@ namespace ElleRen.Dialogs.DesignPatterns
             // A null or empty selection opens no dialog, so nothing is added to the library.
             if ((items != null) && (items.Count > 0))
             {
+                // The library is read before the editor saves the new pattern's file, which it
+                // would otherwise read in as well as the pattern added below.
+                DesignPatternLibrary library = DesignPatternLibrary.Instance;
                 RoleAssignmentForm raf = new RoleAssignmentForm(items);
                 if (raf.ShowDialog(parent) == DialogResult.OK)
                 {
@@ -28,7 +31,7 @@ namespace ElleRen.Dialogs.DesignPatterns
                     {
                         // Only a pattern confirmed in the editor reaches the library; cancelling
                         // either dialog adds nothing.
-                        DesignPatternLibrary.Instance.Patterns.Add(depf.DefinedPattern);
+                        library.Patterns.Add(depf.DefinedPattern);
                     }
                 }
             }

@@ -18,7 +18,7 @@ namespace ElleRen.Dialogs.DesignPatterns
     {
         private readonly Diagram diagram;
         private readonly CommandContext context;
-        private readonly ListBox patternsListBox = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
+        private readonly ListBox patternsListBox = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false, FormattingEnabled = true };
         private readonly TextBox descriptionTextBox = new TextBox { Dock = DockStyle.Bottom, Multiline = true, ReadOnly = true, Height = 80 };
         private readonly Button okButton = new Button { Name = "okButton", Text = "%%Buttons.OK", DialogResult = DialogResult.OK, Enabled = false };
         private readonly Button cancelButton = new Button { Name = "cancelButton", Text = "%%Buttons.Cancel", DialogResult = DialogResult.Cancel };
