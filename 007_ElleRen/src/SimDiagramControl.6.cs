@@ -659,6 +659,8 @@ namespace ElleRen
             canvasProcessor.SetHoverLocation(GetRealLocation((int)lastLocation.X, (int)lastLocation.Y));
             lastDiagramBounds = Rectangle.Empty;
 
+            // the selection before the press, which a second click on the selected element renames
+            Selection.SetLastSelectedItems();
             Selection.UpdateSelectionGroup();
 
             // A press consumed by the context toolbar or a hover icon stops here, so it never

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ElleRen;
+using ElleRen.Core;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.RibbonDefinition;
 using Xunit;
@@ -19,6 +20,9 @@ namespace Tests.Program
         /// <summary>The shown main window's diagram control.</summary>
         internal static SimDiagramControl Diagram(MainForm mainForm) => (SimDiagramControl)mainForm.ApplicationProcessor.ContextDiagramEditor;
 
+        internal static Control Canvas(MainForm mainForm) =>
+            (Control)typeof(SimDiagramControl).GetField("canvas", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Diagram(mainForm));
+
         /// <summary>
         /// A mouse event of the kind (Down, Move, Up, DoubleClick) at the diagram point, raised on
         /// the diagram's canvas as the mouse raises it.
@@ -28,15 +32,23 @@ namespace Tests.Program
             var control = Diagram(mainForm);
             Point origin = control.GetRealLocation(0, 0), far = control.GetRealLocation(1000, 1000);
             float scale = 1000f / (far.X - origin.X);
-            var canvas = (Control)typeof(SimDiagramControl).GetField("canvas", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
             var args = new MouseEventArgs(button, kind == "DoubleClick" ? 2 : 1, (int)((diagramPoint.X - origin.X) * scale), (int)((diagramPoint.Y - origin.Y) * scale), 0);
-            typeof(Control).GetMethod("OnMouse" + kind, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(canvas, new object[] { args });
+            typeof(Control).GetMethod("OnMouse" + kind, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Canvas(mainForm), new object[] { args });
             Application.DoEvents();
         }
 
-        internal static MainForm ShownClassDiagram()
+        /// <summary>
+        /// The shown main window with a new class diagram, the pointer tool taken; with features, in
+        /// the Custom edition carrying them, as such a licence leaves it.
+        /// </summary>
+        internal static MainForm ShownClassDiagram(params ApplicationFeature[] features)
         {
-            var mainForm = RibbonCommandTest.NewClassDiagram();
+            MainWindowTests.StartBehindTheChecks();
+            ApplicationInfo.Edition = features.Length > 0 ? ApplicationEdition.Custom : ApplicationEdition.Standard;
+            ApplicationInfo.SetCustomFeatures(features);
+            var mainForm = new MainForm();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
             mainForm.Show();
             Application.DoEvents();
             // the user takes the pointer of the toolbox
@@ -96,6 +108,82 @@ namespace Tests.Program
                 ((Button)Named("findNextButton")).PerformClick();
                 var results = Assert.Single(mainForm.GetMdiChildren().OfType<ElleRen.Forms.Find.FindResultForm>());
                 Assert.Equal(new[] { "Large Vessel", "Vessel" }, results.Results.Select(x => x.FoundElement.Name).OrderBy(x => x));
+            }
+        }
+
+        /// <summary>
+        /// A note dragged with its tool appears where it was drawn; its text typed in place is kept by
+        /// the project file.
+        /// </summary>
+        [Fact]
+        public void ANoteDrawnWithItsToolKeepsItsTypedTextInTheProjectFile()
+        {
+            using (var mainForm = ShownClassDiagram(ApplicationFeature.UmlDiagrams, ApplicationFeature.FullEditing))
+            {
+                Assert.True(mainForm.ChooseToolByKeys(Keys.Shift | Keys.X));
+                Mouse(mainForm, "Down", new PointF(100, 200));
+                Mouse(mainForm, "Move", new PointF(180, 250));
+                Mouse(mainForm, "Move", new PointF(260, 300));
+                Mouse(mainForm, "Up", new PointF(260, 300));
+                var note = Assert.Single(mainForm.ApplicationProcessor.ContextDiagram.AllElements.OfType<ConcreteUmlComment>());
+                Assert.Equal(new RectangleF(100, 200, 160, 100), note.Bounds);
+
+                // the note's text is typed in its editor, which is open; a click beside it ends the editing
+                Assert.Equal("Comment", Diagram(mainForm).EditedField?.Name);
+                mainForm.GetFocusedControl().Text = "Keep the hull dry";
+                Mouse(mainForm, "Down", new PointF(500, 500));
+                Mouse(mainForm, "Up", new PointF(500, 500));
+
+                Assert.Equal("Keep the hull dry", ((UmlComment)RibbonCommandTest.Reopened<ConcreteUmlComment>(mainForm).ModelElement).CommentText);
+            }
+        }
+
+        /// <summary>
+        /// Behind FullEditing (a Custom licence carrying it): a second click on the selected class's
+        /// name opens the in-place name editor; the typed name, confirmed with Enter, is its name.
+        /// </summary>
+        [Fact]
+        public void TheClassIsRenamedInPlaceWithFullEditing()
+        {
+            using (var mainForm = ShownClassDiagram(ApplicationFeature.UmlDiagrams, ApplicationFeature.FullEditing))
+            {
+                var vessel = RibbonCommandTest.AddClass(mainForm, "Vessel", new RectangleF(100, 100, 120, 80));
+                Mouse(mainForm, "Move", new PointF(160, 150), MouseButtons.None);
+                // the class is painted, which lays out its name
+                Canvas(mainForm).Refresh();
+                var name = Enumerable.Range(0, 80 * 120).Select(i => new PointF(100 + i % 120, 100 + i / 120)).First(p => vessel.GetFieldAt(Point.Round(p))?.IsNameField() == true);
+                Mouse(mainForm, "Move", name, MouseButtons.None);
+                foreach (var click in new[] { "Down", "Up", "Down", "Up" })
+                    Mouse(mainForm, click, name);
+
+                Assert.True(Diagram(mainForm).EditedField?.IsNameField());
+                var editor = (TextBox)mainForm.GetFocusedControl();
+                editor.Text = "Hull";
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { new KeyPressEventArgs('\r') });
+
+                Assert.Null(Diagram(mainForm).EditedField);
+                Assert.Equal("Hull", vessel.ModelElement.Name);
+            }
+        }
+
+        /// <summary>
+        /// Behind FullEditing: the class dragged by mouse moves by the drag, and undo puts it back.
+        /// </summary>
+        [Fact]
+        public void TheClassIsMovedByMouseWithFullEditing()
+        {
+            using (var mainForm = ShownClassDiagram(ApplicationFeature.UmlDiagrams, ApplicationFeature.FullEditing))
+            {
+                var vessel = RibbonCommandTest.AddClass(mainForm, "Vessel", new RectangleF(100, 100, 120, 80));
+                Mouse(mainForm, "Move", new PointF(160, 150), MouseButtons.None);
+                Mouse(mainForm, "Down", new PointF(160, 150));
+                Mouse(mainForm, "Move", new PointF(200, 200));
+                Mouse(mainForm, "Move", new PointF(260, 250));
+                Mouse(mainForm, "Up", new PointF(260, 250));
+
+                Assert.Equal(new RectangleF(200, 200, 120, 80), vessel.Bounds);
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
+                Assert.Equal(new RectangleF(100, 100, 120, 80), vessel.Bounds);
             }
         }
     }

@@ -95,6 +95,9 @@ namespace ElleRen.Core.Commands
             // Every form adds the item; a new model element takes the visibility where one is given.
             IModelElement element = DiagramItem.ModelElement;
             addedToProject = element != null && element.Repository == null && !diagram.Project.Elements.Contains(element);
+            // a model element made without an id (as a note by its tool) takes one as it joins the project
+            if (addedToProject && string.IsNullOrEmpty(element.Uid))
+                element.UpdateItemId(diagram.Project, false);
             if (addedToProject && projectVisibility != null)
             {
                 element.ProjectVisibility = projectVisibility.Value;

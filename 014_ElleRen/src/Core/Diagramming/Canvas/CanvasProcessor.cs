@@ -385,7 +385,12 @@ namespace ElleRen.Core.Diagramming.Canvas
         public void MouseMove(Point location, Point screenLocation, PenModifiers modifiers)
         {
             lastLocation = location;
-            ActiveTool?.PenMove(CreatePenEventArgs(location, screenLocation, modifiers));
+            PenEventArgs args = CreatePenEventArgs(location, screenLocation, modifiers);
+            // the element and its field under the pointer are the hovered ones that the control
+            // outlines and renames in place
+            HoverElement = args.OverElement;
+            HoverField = HoverElement?.GetFieldAt(location);
+            ActiveTool?.PenMove(args);
         }
 
         public void MouseUp(Point location, Point screenLocation, PenModifiers modifiers)

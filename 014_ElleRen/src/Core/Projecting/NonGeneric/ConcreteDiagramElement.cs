@@ -1927,13 +1927,12 @@ namespace ElleRen.Core.Projecting
             return editedField == null ? GetDefaultField() : null;
         }
 
-        /// <summary>Sets the name from the name field; other fields belong to the element kinds.</summary>
+        /// <summary>The model element sets the field (its name, or what its kind holds, as a note's text).</summary>
         public virtual bool SetField(DiagramNavigableField field, string newValue, out BasicMemento dependantChangeMemento)
         {
             dependantChangeMemento = null;
-            if (field == null || !field.IsNameField() || ModelElement == null)
+            if (field == null || ModelElement == null || !ModelElement.SetField(field, newValue, out dependantChangeMemento))
                 return false;
-            ModelElement.Name = newValue;
             InvalidateLayout();
             return true;
         }
