@@ -165,5 +165,32 @@ namespace Tests.Program
             var kept = RibbonCommandTest.SavedAndOpened(mainForm.Project).AllElements.Select(x => x.ModelElement).OfType<CdTable>().Single();
             Assert.Equal("=A1+A2*2", kept.GetCell(new CdTableKey(0, 2)).Data);
         }
+    
+        [Fact]
+        public void TickingADiagramInTheDiagramsGridPutsTheElementOnItUndoably()
+        {
+            MainWindowTests.StartBehindTheChecks();
+            ApplicationInfo.Edition = ApplicationEdition.Custom;
+            ApplicationInfo.SetCustomFeatures(new[] { ApplicationFeature.ElementGrid });
+            using var mainForm = new MainForm();
+            mainForm.Show();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            var bollard = RibbonCommandTest.AddClass(mainForm, "Bollard", new RectangleF(40, 40, 100, 60)).ModelElement;
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            var craneCosts = mainForm.ApplicationProcessor.ContextDiagram;
+
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.DiagramsGrid.Command);
+            var grid = Grid(mainForm.GetMdiChildren().OfType<ElementDiagramGridForm>().Single());
+            var row = grid.Data.Rows.Single(r => r.Tag == bollard);
+            var column = grid.Data.Columns.Single(c => c.Name == craneCosts.Uid);
+            Assert.Equal(false, grid.Data.GetCell(column, row.Index).Value);
+
+            grid.SetCurrentCell(row.Index, column.Index, false);
+            grid.BeginEditing(EditSource.Called);
+            Assert.Contains(craneCosts.AllElements, x => x.ModelElement == bollard);
+            mainForm.Project.Undo();
+            Assert.DoesNotContain(craneCosts.AllElements, x => x.ModelElement == bollard);
+        }
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using GarreTix.Common.Commands;
 using GarreTix.Controls.FastGrid;
+using ElleRen.Core.Commands;
 using ElleRen.Core.Projecting;
 
 namespace ElleRen.Forms.ElementGrids
@@ -44,7 +45,28 @@ namespace ElleRen.Forms.ElementGrids
 		public ElementDiagramGrid()
 		{
 			grid = new FastGrid { Dock = DockStyle.Fill, Name = "grid", AllowAddNewRow = false, AllowSort = true };
+			grid.CellEdited += Grid_CellEdited;
 			Controls.Add(grid);
+		}
+
+		/// <summary>
+		/// A ticked cell puts the row's element on the column's diagram, an unticked one takes it off
+		/// that diagram (the element stays in the project); each by an undoable command.
+		/// </summary>
+		private void Grid_CellEdited(object sender, CellEditedEventArgs e)
+		{
+			var element = grid.Data.GetRow(e.RowIndex).Tag as IModelElement;
+			var diagram = project?.GetDiagramById(grid.Data.GetColumn(e.ColumnIndex)?.Name);
+			if (element == null || diagram == null)
+				return;
+			if (e.NewValue is true)
+			{
+				var shown = element.CreateDiagramElement(System.Drawing.RectangleF.Empty);
+				shown.SetDefaultSize();
+				project.Execute(new CreateCommand(shown, diagram));
+			}
+			else
+				project.Execute(new DeleteCommand(diagram.AllElements.Where(x => x.ModelElement == element).ToList(), diagram));
 		}
 
 		/// <summary>
@@ -81,7 +103,11 @@ namespace ElleRen.Forms.ElementGrids
 			grid.FixedRows = 1;
 			grid.FixedColumns = 1;
 			foreach (Diagram diagram in diagrams)
-				grid.AddColumn(diagram.Uid, diagram.Name).Type = typeof(bool);
+			{
+				var column = grid.AddColumn(diagram.Uid, diagram.Name);
+				column.Type = typeof(bool);
+				column.EditorType = ValueEditorType.CheckBox;
+			}
 
 			foreach (IModelElement element in project.GetElements(true, true, true))
 			{
