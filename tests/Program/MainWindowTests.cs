@@ -44,6 +44,9 @@ namespace Tests.Program
             Step("InitializeEvaluationDate");
             Step("InitializeApplication", new object[] { null });
             Assert.True((bool)Step("CanSoftwareBeUsed"));
+            // the tests' windows stand where an activated licence leaves them: an evaluation copy's window
+            // closes itself after three minutes with a message, which would stop a later test
+            ElleRen.Core.ApplicationInfo.IsActivated = true;
         }
 
         [Fact]
