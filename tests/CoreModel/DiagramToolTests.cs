@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using ElleRen.Core.Commands;
@@ -25,12 +26,14 @@ namespace Tests.CoreModel
             tool.PenUp(new PenEventArgs(pen, to) { OverElement = toElement });
         }
 
-        private static (Project, UmlClassDiagram, CanvasProcessor) NewClassDiagram()
+        private static (Project, UmlClassDiagram, CanvasProcessor) NewClassDiagram() => NewDiagram(folder => new UmlClassDiagram(folder) { Name = "Main" });
+
+        private static (Project, T, CanvasProcessor) NewDiagram<T>(System.Func<Folder, T> make) where T : Diagram
         {
             var project = new Project("Shop");
             var folder = new Folder(project) { Name = "Orders" };
             project.AddFolder(folder);
-            var diagram = new UmlClassDiagram(folder) { Name = "Main" };
+            var diagram = make(folder);
             project.Execute(new AddNewDiagramCommand(folder, diagram, false));
             var canvas = new CanvasProcessor(diagram, null, new GridSettings(false, false, 10), ApplicationToolSettings.Default);
             return (project, diagram, canvas);
@@ -91,12 +94,7 @@ namespace Tests.CoreModel
         [Fact]
         public void ConditionalNodeToolDrawsTheNodeWithItsThreeRegions()
         {
-            var project = new Project("Shop");
-            var folder = new Folder(project) { Name = "Orders" };
-            project.AddFolder(folder);
-            var diagram = new UmlActivityDiagram(folder) { Name = "Checkout" };
-            project.Execute(new AddNewDiagramCommand(folder, diagram, false));
-            var canvas = new CanvasProcessor(diagram, null, new GridSettings(false, false, 10), ApplicationToolSettings.Default);
+            var (project, diagram, canvas) = NewDiagram(folder => new UmlActivityDiagram(folder) { Name = "Checkout" });
 
             Drag(UmlToolCatalog.ConditionalNodeTool.CreateTool(canvas, new ToolParameters()), new Point(20, 20), new Point(220, 260));
 
@@ -108,6 +106,31 @@ namespace Tests.CoreModel
 
             project.Undo();
             Assert.Empty(diagram.AllElements);
+        }
+    
+        /// <summary>
+        /// A call message dragged from one lifeline's line to another's joins them (through the
+        /// activation bars made for it): only a lifeline's header answers to the pointer, so the
+        /// message had no ends. Fitting its size, as renaming does, undoes without a grip.
+        /// </summary>
+        [Fact]
+        public void CallMessageDraggedBetweenLifelinesJoinsThem()
+        {
+            var (project, diagram, canvas) = NewDiagram(folder => new UmlSequenceDiagram(folder) { Name = "Ordering" });
+            Drag(UmlToolCatalog.LifelineTool.CreateTool(canvas, new ToolParameters()), new Point(10, 10), new Point(110, 300));
+            Drag(UmlToolCatalog.LifelineTool.CreateTool(canvas, new ToolParameters()), new Point(300, 10), new Point(400, 300));
+            var lifelines = diagram.AllElements.OfType<ConcreteUmlLifeline>().ToList();
+
+            Drag(UmlToolCatalog.CallSequenceActionTool.CreateTool(canvas, new ToolParameters()), new Point(60, 120), new Point(350, 120));
+
+            var message = Assert.Single(diagram.AllElements.OfType<ConcreteUmlSequenceAction>());
+            Assert.Same(lifelines[0], message.FromItem.Container);
+            Assert.Same(lifelines[1], message.ToItem.Container);
+            Assert.Equal(UmlSequenceActionType.Call, message.ModelElement.ActionType);
+            var bounds = message.Bounds;
+            project.Execute(new AutoSizeCommand(new List<IConcreteDiagramElement> { message }, true));
+            project.Undo();
+            Assert.Equal(bounds, message.Bounds);
         }
     }
 }

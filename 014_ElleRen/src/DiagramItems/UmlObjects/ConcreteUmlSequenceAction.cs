@@ -247,7 +247,7 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         /// </summary>
         public override LocationSizeMemento GetLayoutMemento(ItemGrip grip)
         {
-            if (grip.Type == GripType.Move)
+            if (grip?.Type == GripType.Move)
             {
                 return new LocationSizeMemento(StartPoint.Y, EndPoint.Y);
             }

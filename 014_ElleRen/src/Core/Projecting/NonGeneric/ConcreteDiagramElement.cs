@@ -471,10 +471,15 @@ namespace ElleRen.Core.Projecting
             }
         }
 
+        /// <summary>The bounds' top-left corner; setting where it already is changes nothing (an activation bar centres itself on its lifeline by setting it from its bounds).</summary>
         public PointF Location
         {
             get { return bounds.Location; }
-            set { Bounds = new RectangleF(value, bounds.Size); }
+            set
+            {
+                if (value != bounds.Location)
+                    Bounds = new RectangleF(value, bounds.Size);
+            }
         }
 
         public SizeF Size

@@ -1,3 +1,9 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems.Uml;
+using ElleRen.Core.Projecting;
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Tools.Base;
 using ElleRen.Core.DiagramItems.UmlObjects;
@@ -13,6 +19,41 @@ public class SequenceActionTool(CanvasProcessor canvas, ToolDefinition definitio
 	: ModelRelationTool<ConcreteUmlSequenceAction, UmlSequenceAction>(canvas, definition, parameters, (project, name) => new UmlSequenceAction(project, type, name))
 {
 	public UmlSequenceActionType Type { get; } = type;
+
+	/// <summary>
+	/// A message dragged from one lifeline (or activation bar) to another is made by the command
+	/// that places messages between them (with their activation bars) in place of the dragged line:
+	/// only a lifeline's header answers to the pointer, so the drag between the lifelines' lines
+	/// found no ends.
+	/// </summary>
+	public override void PenUp(PenEventArgs e)
+	{
+		if (e.Mode == PenMode.Primary && Canvas.ActiveElement is ConcreteUmlSequenceAction dragged)
+		{
+			IConcreteSequenceActionEnd from = dragged.FromItem ?? GetMessageEndAt(dragged.StartPoint);
+			IConcreteSequenceActionEnd to = GetMessageEndAt(e.Location);
+			if (from != null && to != null && from != to)
+			{
+				Canvas.ActiveElement = null;
+				// The dragged line that pen down created goes.
+				Canvas.Project.Undo();
+				var command = new AddSequenceActionCommand(new List<IConcreteDiagramElement> { from, to }, Canvas.Diagram, Canvas, Type);
+				Canvas.Project.Execute(command);
+				IConcreteDiagramElement message = command.CreatedElements.OfType<ConcreteUmlSequenceAction>().FirstOrDefault();
+				if (message != null)
+				{
+					Canvas.Selection.Element = message;
+					Canvas.NotifyNewItemCreated(message, true);
+				}
+				return;
+			}
+		}
+		base.PenUp(e);
+	}
+
+	private IConcreteSequenceActionEnd GetMessageEndAt(PointF location) =>
+		Canvas.Diagram.AllElements.OfType<IConcreteSequenceActionEnd>().Where(x => x.Bounds.Contains(location))
+			.OrderBy(x => x is ConcreteUmlBaseLifeline).FirstOrDefault();
 }
 
 /// <summary>Draws a message that a lifeline sends to itself.</summary>
