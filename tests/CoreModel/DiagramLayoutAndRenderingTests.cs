@@ -102,5 +102,32 @@ namespace Tests.CoreModel
                 Assert.False(Drawn(203, 23));
             }
         }
+    
+        /// <summary>
+        /// A transition's arrowhead stands at its end, its wings 30 pixels back along the line (the
+        /// end piece of the path ran the other way, and the wings reached back to its start).
+        /// </summary>
+        [Fact]
+        public void TransitionArrowheadStandsAtItsEnd()
+        {
+            var idle = AddClass("Idle", new RectangleF(0, 0, 100, 60));
+            var busy = AddClass("Busy", new RectangleF(300, 0, 100, 60));
+            var transition = new ConcreteUmlTransition(new UmlTransition(project, "")) { FromItem = idle, ToItem = busy };
+            project.Execute(new CreateCommand(transition, diagram, ElementProjectVisibility.Project));
+            transition.CalculatePerimeterStartPosition();
+            transition.CalculatePerimeterEndPosition();
+            using (var bitmap = new Bitmap(420, 80))
+            {
+                using (var graphics = Graphics.FromImage(bitmap))
+                using (var drawer = new DiagramDrawer(graphics, true, 96))
+                {
+                    graphics.Clear(Color.White);
+                    transition.Draw(drawer, new DrawingParameters(false, false, false));
+                }
+                bool DrawnAbove(int x) => Enumerable.Range(5, 22).Any(y => bitmap.GetPixel(x, y).ToArgb() != Color.White.ToArgb());
+                Assert.True(DrawnAbove(285));
+                Assert.False(DrawnAbove(200));
+            }
+        }
     }
 }

@@ -650,18 +650,18 @@ namespace ElleRen.Core.DiagramItems.Concrete
       }
     }
 
-    /// <summary>The first piece of the drawn path, leaving the start (where a start cap goes).</summary>
+    /// <summary>The first piece of the drawn path, from the start (where a start cap goes) along the path: the caps measure from the line's first point.</summary>
     protected Line GetStartLine()
     {
       List<PointF> points = GetFlattenPoints();
-      return points.Count > 1 ? new Line(points[1], points[0]) : new Line(startPoint, startPoint);
+      return points.Count > 1 ? new Line(points[0], points[1]) : new Line(startPoint, startPoint);
     }
 
-    /// <summary>The last piece of the drawn path, ending at the end (where an arrow head goes).</summary>
+    /// <summary>The last piece of the drawn path, from the end (where an arrow head goes) back along the path.</summary>
     protected Line GetEndLine()
     {
       List<PointF> points = GetFlattenPoints();
-      return points.Count > 1 ? new Line(points[points.Count - 2], points[points.Count - 1]) : new Line(endPoint, endPoint);
+      return points.Count > 1 ? new Line(points[points.Count - 1], points[points.Count - 2]) : new Line(endPoint, endPoint);
     }
 
     protected void DrawRelationLine(DiagramDrawer drawer, DrawingParameters param)

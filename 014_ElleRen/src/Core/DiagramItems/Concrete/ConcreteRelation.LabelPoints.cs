@@ -38,8 +38,8 @@ namespace ElleRen.Core.DiagramItems.Concrete
     /// </summary>
     protected void CalculateEndLabelPoints()
     {
-      StartLabelPoint = GetEndLabelPoint(GetStartLine().Invert());
-      EndLabelPoint = GetEndLabelPoint(GetEndLine().Invert());
+      StartLabelPoint = GetEndLabelPoint(GetStartLine());
+      EndLabelPoint = GetEndLabelPoint(GetEndLine());
     }
 
     private static PointF GetEndLabelPoint(Line fromEnd)
