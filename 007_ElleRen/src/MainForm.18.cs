@@ -194,6 +194,10 @@ namespace ElleRen
 
         private void UpdateCustomDiagramToolGroup(CustomDiagramDefinition customDiagramDef)
         {
+            // Before the window is loaded the toolbox has no groups yet; loading it sets the toolbox
+            // again for the diagram in context.
+            if (customDiagramToolGroup == null)
+                return;
             // Buttons are cleared before anything else so that switching between custom diagram
             // definitions does not pile up tools from the previous one. This happens even when the
             // new definition is null.

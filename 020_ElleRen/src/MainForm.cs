@@ -307,7 +307,7 @@ namespace ElleRen {
         }
         /// <summary>
         /// The ribbon's items update their state on each change of the commands' context: the
-        /// selection, the selected text, the diagram, or the context as a whole.
+        /// selection, the selected text, the diagram (which also sets the toolbox), or the context as a whole.
         /// </summary>
         private void applicationProcessor_ContextChanged(object sender, ContextChangeEventArgs e) {
             if (ribbonBar == null)
@@ -324,6 +324,8 @@ namespace ElleRen {
                     break;
                 case ContextChangeKind.DiagramChanged:
                     ribbonBar.UpdateStates(ElleRen.RibbonDefinition.StateChangingEvents.DiagramChangeEvent.Instance);
+                    // The toolbox offers the tools of the diagram now in context.
+                    SetToolbox(applicationProcessor.ContextDiagram);
                     break;
                 default:
                     ribbonBar.UpdateStates(ElleRen.RibbonDefinition.StateChangingEvents.ContextChangeEvent.Instance);

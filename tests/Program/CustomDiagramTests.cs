@@ -1,10 +1,15 @@
+using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ElleRen;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.CustomDiagramming;
+using ElleRen.Core.DiagramItems.Custom;
+using ElleRen.CustomDiagramCreation;
 using ElleRen.Core.Diagrams.Custom;
 using ElleRen.Core.Projecting.DiagramTemplates;
 using ElleRen.Core.ProjectXml;
@@ -67,6 +72,80 @@ namespace Tests.Program
             var link = Assert.Single(DiagramTemplateLibrary.Default.Templates, x => x.Name == "Port template");
             mainForm.ApplicationProcessor.Execute(ElleRen.Actions.DialogCommandCatalog.OpenDiagramTemplate, new CommandArgument(link.Uid));
             Assert.Contains(mainForm.GetMdiChildren().OfType<ElleRen.Forms.IDiagramControlForm>(), x => x.DiagramControl.Diagram.Template?.Uid == link.Uid);
+        }
+
+        static object Field(object owner, Type type, string name) => type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+
+        /// <summary>The toolbar button of the form named by its field, pressed.</summary>
+        static void Press(object form, string button)
+        {
+            var item = (GarreTix.Controls.BetterToolbars.Model.Item)Field(form, form.GetType(), button);
+            typeof(GarreTix.Controls.BetterToolbars.Model.Item).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(item, new object[] { new GarreTix.Controls.BetterToolbars.Model.ItemEventArgs(null, item) });
+        }
+
+        /// <summary>
+        /// A file dialog that opens while the action runs, opened on a new empty folder, given the file.
+        /// </summary>
+        static void InFileDialog(string file, Action action)
+        {
+            string before = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    if (form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) is FileDialog dialog)
+                    {
+                        ((ComboBox)Field(dialog, typeof(FileDialog), "fileNameComboBox")).Text = file;
+                        ((Button)Field(dialog, typeof(FileDialog), "openSaveButton")).PerformClick();
+                    }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); Environment.CurrentDirectory = before; }
+        }
+
+        /// <summary>
+        /// A definition made and saved in the custom diagram creator gives its custom diagrams a
+        /// toolbox tool for its box; a Gantry Crane drawn with it by the mouse is kept by the project
+        /// file, and the definition is exported and imported again from the manager.
+        /// </summary>
+        [Fact]
+        public void ADefinitionMadeInTheCreatorDrawsItsBoxesAndIsExportedAndImported()
+        {
+            using var mainForm = EditingTests.ShownClassDiagram(ApplicationFeature.CustomDiagrams, ApplicationFeature.ExpectedDevelopment);
+            mainForm.ApplicationProcessor.Execute(ElleRen.Actions.DialogCommandCatalog.CustomDiagramManager);
+            var manager = mainForm.GetMdiChildren().OfType<CustomDiagramManagerForm>().Single();
+            Press(manager, "addButton");
+            var creator = mainForm.GetMdiChildren().OfType<CustomDiagramCreatorForm>().Single();
+            ((Control)Field(creator, typeof(CustomDiagramCreatorForm), "nameTextBox")).Text = "Harbour Cranes " + Guid.NewGuid();
+            var crane = new ElementDefinition(creator.CustomDiagram, "crane", false) { Name = "Gantry Crane", BasicType = BasicElementType.Box };
+            typeof(CustomDiagramCreatorForm).GetMethod("AddElement", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(creator, new object[] { crane, null, true });
+            Press(creator, "saveButton");
+            var definition = Assert.Single(CustomDiagramManager.Instance.CustomDiagrams, x => x.Name == creator.CustomDiagram.Name);
+
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.CustomDiagrams.Command, new CommandArgument(definition.Id));
+            var toolbox = (GarreTix.Controls.ExpanderToolbar.ExpanderToolbar)Field(mainForm, typeof(MainForm), "mainToolbox");
+            var button = Assert.Single(toolbox.Groups.Where(x => x.Visible).SelectMany(x => x.Buttons), x => x.Caption == "Gantry Crane");
+            typeof(MainForm).GetMethod("SetToolOfButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mainForm, new object[] { button, false });
+            EditingTests.Mouse(mainForm, "Down", new PointF(100, 100));
+            EditingTests.Mouse(mainForm, "Move", new PointF(260, 200));
+            EditingTests.Mouse(mainForm, "Up", new PointF(260, 200));
+            Assert.Single(mainForm.ApplicationProcessor.ContextDiagram.AllElements.OfType<ConcreteCustomBox>());
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".simp");
+            new SimXmlWriter(mainForm.Project, ImageSaveType.EmbedImage).Save(file);
+            var reopened = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, file)).Load().GetAllDiagrams().OfType<CustomDiagram>().Single();
+            Assert.Equal("Gantry Crane", Assert.Single(reopened.AllElements.OfType<ConcreteCustomBox>()).ModelElement.Definition.Name);
+
+            string exported = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "Exported Cranes.simcd");
+            Directory.CreateDirectory(Path.GetDirectoryName(exported));
+            Press(manager, "refreshButton");
+            var list = (GarreTix.Controls.EnhancedList.EnhancedListBox)Field(manager, typeof(CustomDiagramManagerForm), "diagramListBox");
+            list.SelectedListItem = list.Items.First(x => ((CustomDiagramListBoxItem)x).Diagram.Id == definition.Id);
+            InFileDialog(exported, () => Press(manager, "deleteButton"));
+            InFileDialog(exported, () => mainForm.ApplicationProcessor.Execute(ElleRen.Actions.DialogCommandCatalog.ImportCustomDiagram));
+            Assert.Contains(CustomDiagramManager.Instance.CustomDiagrams, x => x.Id == definition.Id && Path.GetFileName(x.FileName) == "Exported Cranes.simcd");
         }
     }
 }
