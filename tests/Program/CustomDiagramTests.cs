@@ -8,9 +8,13 @@ using ElleRen;
 using ElleRen.Core;
 using ElleRen.Core.CommandProcessing;
 using ElleRen.Core.CustomDiagramming;
+using ElleRen.Core.DiagramItems.CalculationDiagram;
+using ElleRen.Core.Diagramming.Tools;
+using ElleRen.Core.Diagramming.Tools.Catalogs;
 using ElleRen.Core.DiagramItems.Custom;
 using ElleRen.CustomDiagramCreation;
 using ElleRen.Core.Diagrams.Custom;
+using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.DiagramTemplates;
 using ElleRen.Core.ProjectXml;
 using ElleRen.Dialogs.CommonFileSaveDialog;
@@ -146,6 +150,65 @@ namespace Tests.Program
             InFileDialog(exported, () => Press(manager, "deleteButton"));
             InFileDialog(exported, () => mainForm.ApplicationProcessor.Execute(ElleRen.Actions.DialogCommandCatalog.ImportCustomDiagram));
             Assert.Contains(CustomDiagramManager.Instance.CustomDiagrams, x => x.Id == definition.Id && Path.GetFileName(x.FileName) == "Exported Cranes.simcd");
+        }
+
+        /// <summary>The element that the tool, taken from the toolbox, draws by mouse from one point to the other.</summary>
+        static T Drawn<T>(MainForm mainForm, ToolDefinition tool, PointF from, PointF to) where T : IConcreteDiagramElement
+        {
+            mainForm.ApplicationProcessor.Execute(CommandCatalog.SetTool, new CommandArgument(tool), new CommandArgument(false));
+            EditingTests.Mouse(mainForm, "Down", from);
+            EditingTests.Mouse(mainForm, "Move", to);
+            EditingTests.Mouse(mainForm, "Up", to);
+            return mainForm.ApplicationProcessor.ContextDiagram.AllElements.OfType<T>().Last();
+        }
+
+        /// <summary>The text typed into the element's field edited in place, confirmed by Enter.</summary>
+        static void Typed(MainForm mainForm, IConcreteDiagramElement element, string text)
+        {
+            var control = EditingTests.Diagram(mainForm);
+            if (control.EditedField == null)
+                control.SelectAndEditName(element);
+            var editor = (TextBox)Field(control, typeof(SimDiagramControl), "valueTextBox");
+            editor.Text = text;
+            DiagramCanvasTests.Key(editor, Keys.Enter, '\r');
+        }
+
+        /// <summary>
+        /// A function drawn on a calculation diagram computes its formula from the values that
+        /// come in through connectors named as its variables and gives the result to the value it
+        /// leads to; Recalculate and RecalculateAll follow a changed value, and a broken formula
+        /// gives the error the engine reports.
+        /// </summary>
+        [Fact]
+        public void AFunctionComputesItsFormulaFromTheNamedValuesComingIn()
+        {
+            using var mainForm = DiagramCanvasTests.ShownWithNewDiagram(UIActionCatalog.CalculationDiagram);
+            var length = Drawn<ConcreteCdValue>(mainForm, CalculationToolCatalog.ValueTool, new PointF(20, 20), new PointF(120, 70));
+            Typed(mainForm, length, "180");
+            var rate = Drawn<ConcreteCdValue>(mainForm, CalculationToolCatalog.ValueTool, new PointF(20, 220), new PointF(120, 270));
+            Typed(mainForm, rate, "2.5");
+            var function = Drawn<ConcreteCdFunction>(mainForm, CalculationToolCatalog.FunctionTool, new PointF(300, 120), new PointF(450, 180));
+            Typed(mainForm, function, "len * rate + 40");
+            var result = Drawn<ConcreteCdValue>(mainForm, CalculationToolCatalog.ValueTool, new PointF(600, 120), new PointF(700, 170));
+            Typed(mainForm, Drawn<ConcreteCdConnector>(mainForm, CalculationToolCatalog.ConnectorTool, new PointF(70, 45), new PointF(375, 150)), "len");
+            Typed(mainForm, Drawn<ConcreteCdConnector>(mainForm, CalculationToolCatalog.ConnectorTool, new PointF(70, 245), new PointF(375, 150)), "rate");
+            Drawn<ConcreteCdConnector>(mainForm, CalculationToolCatalog.ConnectorTool, new PointF(375, 150), new PointF(650, 145));
+
+            void Shows(string expected, UIActionDefinition action)
+            {
+                result.ModelElement.Value = null;
+                mainForm.ApplicationProcessor.Execute(action.Command);
+                var clock = System.Diagnostics.Stopwatch.StartNew();
+                while (result.ModelElement.Value == null && clock.ElapsedMilliseconds < 5000)
+                    Application.DoEvents();
+                Assert.Equal(expected, result.ModelElement.Value);
+            }
+            Shows("490", UIActionCatalog.RecalculateAll);
+            length.ModelElement.Value = "200";
+            RibbonCommandTest.Select(mainForm, function);
+            Shows("540", UIActionCatalog.Recalculate);
+            function.ModelElement.Definition = "len * ";
+            Shows("#VALUE!", UIActionCatalog.RecalculateAll);
         }
     }
 }

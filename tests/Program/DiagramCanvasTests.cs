@@ -52,7 +52,7 @@ namespace Tests.Program
             return paints;
         }
 
-        private static void Key(Control control, Keys key, char typed)
+        internal static void Key(Control control, Keys key, char typed)
         {
             var down = new KeyEventArgs(key);
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { down });

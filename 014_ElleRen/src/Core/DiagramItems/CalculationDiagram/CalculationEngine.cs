@@ -1008,7 +1008,9 @@ namespace ElleRen.Core.DiagramItems.CalculationDiagram
                     }
                     else if (string.IsNullOrEmpty(cellRef.Address) && cellRef.Column == -1 && cellRef.Row == -1)
                     {
-                        return inputValue;
+                        // A number given as text (a value box's value) is read as a literal cell
+                        // reads it, so operators get a number.
+                        return inputValue is string text && double.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out double number) ? number : inputValue;
                     }
                 }
             }
@@ -1288,7 +1290,8 @@ namespace ElleRen.Core.DiagramItems.CalculationDiagram
             {
                 EvaluateFunction(formula, dummyCell);
             }
-            return dummyCell.ComputedValue;
+            // A formula that fails gives its error message, as a referenced cell's error is passed on.
+            return dummyCell.ErrorMessage ?? dummyCell.ComputedValue;
         }
 
         public static object[] GetTypedItemsArray(Dictionary<string, object> inputs)

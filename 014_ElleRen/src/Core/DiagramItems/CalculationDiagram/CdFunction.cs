@@ -185,8 +185,9 @@ namespace ElleRen.Core.DiagramItems.CalculationDiagram
         public void Calculate()
         {
             string value = "";
-            // From all incoming relations, read the input values and fill the dictionary.
-            var inputs = new Dictionary<string, object>();
+            // From all incoming relations, read the input values and fill the dictionary. The engine
+            // reads a formula's names in capitals, so the names match whatever their case.
+            var inputs = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             var inputRelations = this.GetRelationsToThis<ModelElement, IAbstractRelation>();
 
             int i = 1;
