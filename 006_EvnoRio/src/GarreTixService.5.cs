@@ -504,7 +504,7 @@ public partial class GarreTixService : IGarreTixService
     {
         Task.Factory.StartNew(() =>
         {
-            this.Subscribers.OfType<UserMessageSubscriber>()
+            this.Subscribers.Keys.OfType<UserMessageSubscriber>()
                 .AsParallel()
                 .ForAll(x =>
                 {
@@ -517,7 +517,7 @@ public partial class GarreTixService : IGarreTixService
     {
         Task.Factory.StartNew(() =>
         {
-            this.Subscribers.OfType<AuthenticationSubscriber>()
+            this.Subscribers.Keys.OfType<AuthenticationSubscriber>()
                 .AsParallel()
                 .ForAll(x =>
                 {
@@ -535,7 +535,7 @@ public partial class GarreTixService : IGarreTixService
     {
         Task.Factory.StartNew(() =>
         {
-            this.Subscribers.OfType<AuthenticationSubscriber>()
+            this.Subscribers.Keys.OfType<AuthenticationSubscriber>()
                 .AsParallel()
                 .ForAll(x =>
                 {
@@ -548,7 +548,7 @@ public partial class GarreTixService : IGarreTixService
     {
         Task.Factory.StartNew(() =>
         {
-            this.Subscribers.OfType<ProjectSessionCancelledSubscriber>()
+            this.Subscribers.Keys.OfType<ProjectSessionCancelledSubscriber>()
                 .AsParallel()
                 .ForAll(x =>
                 {

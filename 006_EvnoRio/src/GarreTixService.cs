@@ -111,6 +111,8 @@ public partial class GarreTixService : IGarreTixService
 
         ApplicationPaths.Instance.InitializeDerivedPath();
         ApplicationProfile.Default.CreateUserProfile(false);
+        // the projects' files, messages and user settings go to the repository folder, which a new profile lacks
+        Directory.CreateDirectory(ApplicationPaths.Instance.ServerRepositoryRootPath);
 
         LoadLicenses();
 

@@ -27,6 +27,8 @@ namespace EvnoRio
 
         public Task StartAsync(CancellationToken cancellationToken)
         {
+            // the service loads its settings, repository and licences and makes its folders on the server's start
+            _ = GarreTixService.Instance;
             server = new Server
             {
                 Services = { GarreTixGrpcService.BindService(new GarreTixGrpcServiceImplementation()) },

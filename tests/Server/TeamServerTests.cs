@@ -13,7 +13,10 @@ using ElleRen.Core.ProjectXml;
 using GarreTix.Common.Utils;
 using GarreTix.Controls.Login;
 using EvnoRio;
+using EvnoRio.Gui.Forms.Licenses;
 using EvnoRio.Gui.Forms.Users;
+using EvnoRio.Service.FloatingLicenses;
+using ElleRen.Core.Licensing;
 using EvnoRio.Service.Properties;
 using GarreTix.Controls.EnhancedList;
 using GarreTix.Controls.FastGrid;
@@ -285,6 +288,179 @@ namespace Tests.Server
             }
         }
 
-        public void Dispose() => server.StopAsync(CancellationToken.None).Wait();
+        readonly List<string> licenceFiles = new List<string>();
+
+        /// <summary>
+        /// Behind the server's licence check: the state that loading its key files leaves (no key file is made), a main
+        /// licence and a user licence file valid today with the keys given; undone when the test ends.
+        /// </summary>
+        string[] Licensed(int keys = 1)
+        {
+            string name = "Users" + Guid.NewGuid().ToString("N");
+            var file = new LicenseFile { Name = "Team", FromDate = DateTime.Today, ToDate = DateTime.Today.AddYears(1), LicenseCount = keys };
+            for (int i = 0; i < keys; i++)
+                file.Details.Add(new LicenseFileKey { LicenseKey = name.ToUpper() + "-" + i, LicenseType = LicenseType.Professional, Owner = file });
+            ServerLicenseRepository.Default.ServerMainLicense = new LicenseFile { Name = "Team", FromDate = DateTime.Today, ToDate = DateTime.Today.AddYears(1) };
+            ServerLicenseRepository.Default.AddLicense(name + ".key", file);
+            licenceFiles.Add(name);
+            return file.Details.Select(x => x.LicenseKey).ToArray();
+        }
+
+        /// <summary>A user of the licence key, added by the administrator.</summary>
+        static string AddUser(GarreTixClient admin, string key, string password)
+        {
+            string login = "user" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var user = new UserDefinition { Name = login, Login = login, PasswordHash = password, LicenseId = key };
+            user.AllowedActions.Add((int)ActionType.SendMessage);
+            Assert.True(admin.SetUser(user));
+            return login;
+        }
+
+        /// <summary>A session of the user, as another running program holds it.</summary>
+        (GarreTixGrpcService.GarreTixGrpcServiceClient, Metadata) UserSession(string login, string password)
+        {
+            var service = new GarreTixGrpcService.GarreTixGrpcServiceClient(new Channel("127.0.0.1:" + server.Port, ChannelCredentials.Insecure));
+            string token = service.Login(new LoginRequest { Login = login, PasswordHash = password, AllowAdmin = false }).ResponseData;
+            Assert.NotEmpty(token);
+            return (service, new Metadata { { "token", token } });
+        }
+
+        [Fact]
+        public void UserAddedWithTheServersLicenceInUsersViewLogsInAndTheLicencesViewListsTheLicence()
+        {
+            string key = Licensed().Single();
+            string login = "ann" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (GarreTixClient admin = Connect("admin", "SimAdmin123"))
+            using (var view = new UsersView { Client = admin })
+            using (var licences = new LicensesView { Client = admin })
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                // in the new user's form the administrator picks the free licence and types the name, login and password
+                timer.Tick += (s, e) => Application.OpenForms.OfType<UserForm>().ToList().ForEach(form =>
+                {
+                    timer.Stop();
+                    ((GarreTix.Controls.ThemedControls.ThemedComboBox)All(form).Single(x => x.Name == "licenseComboBox")).SelectedValue = key;
+                    All(form).Single(x => x.Name == "usernameTextBox").Text = "Ann";
+                    All(form).Single(x => x.Name == "loginTextBox").Text = login;
+                    ((CheckBox)All(form).Single(x => x.Name == "changePasswordCheckBox")).Checked = true;
+                    All(form).Single(x => x.Name == "passwordTextBox").Text = "secret";
+                    ((Button)form.AcceptButton).PerformClick();
+                });
+                timer.Start();
+                view.Controls.OfType<ToolStrip>().Single().Items["addUserToolStripButton"].PerformClick();
+
+                Assert.Contains(Rows<UserDefinition>(view), x => x.Login == login && x.LicenseId == key);
+                licences.UpdateView();
+                Assert.Contains(Rows<LicenseFileInfo>(licences), x => x.FileName == licenceFiles.Single());
+            }
+            // the program's client logs in as that user, not as an administrator
+            using (var client = new GarreTixClient(null, login, "secret", false) { ServiceUrl = "127.0.0.1:" + server.Port })
+            {
+                System.Threading.Tasks.Task.Run(() => client.Open()).Wait();
+                Assert.True(client.IsLoggedIn);
+            }
+        }
+
+        [Fact]
+        public void ProgramsClientAsksOnceWhenTheUsersPasswordIsWrongAndLogsInWithTheOneTyped()
+        {
+            string key = Licensed().Single();
+            string login;
+            using (GarreTixClient admin = Connect("admin", "SimAdmin123"))
+                login = AddUser(admin, key, "secret");
+            ElleRen.Properties.Settings.Default.ServerAddress = "127.0.0.1:" + server.Port;
+            ElleRen.Properties.Settings.Default.ServerLogin = login;
+            ElleRen.Properties.Settings.Default.ServerPassword = CryptoUtils.EncryptString("wrong");
+            int prompts = 0;
+            string shownLogin = null;
+            // the login dialog shows once, with the user's login; the right password is typed in it (a second one is cancelled)
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) => Application.OpenForms.OfType<LoginForm>().Where(x => x.Visible && x.DialogResult == DialogResult.None).ToList().ForEach(form =>
+            {
+                prompts++;
+                shownLogin = form.UserName;
+                form.Controls.OfType<TextBox>().Single(x => x.UseSystemPasswordChar).Text = "secret";
+                form.DialogResult = prompts == 1 ? DialogResult.OK : DialogResult.Cancel;
+            });
+            timer.Start();
+            // as the program's server actions build it, on the main window's thread
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            var building = ClientBuilder.GetClient(null, true, false);
+            for (int i = 0; i < 300 && !building.IsCompleted; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            SynchronizationContext.SetSynchronizationContext(context);
+            Assert.True(building.IsCompleted);
+            using (GarreTixClient client = building.Result)
+            {
+                Assert.Equal(1, prompts);
+                Assert.Equal(login, shownLogin);
+                Assert.True(client.IsLoggedIn);
+            }
+        }
+
+        [Fact]
+        public void ElementLockedByOneUserIsRefusedToAnotherUntilItIsReleased()
+        {
+            string[] keys = Licensed(2);
+            using (GarreTixClient admin = Connect("admin", "SimAdmin123"))
+            {
+                string ann = AddUser(admin, keys[0], "secret"), bob = AddUser(admin, keys[1], "secret");
+                admin.AddSolution("Shared", "");
+                string id = admin.UploadProject("Shared", "Plan.simp", null, ProjectFile("Plan")).Result;
+                admin.OpenProject(id).Wait();
+                var (first, firstToken) = UserSession(ann, "secret");
+                var (second, secondToken) = UserSession(bob, "secret");
+                var element = new LockModelElementsRequest { ProjectId = id, ElementIds = { "element" } };
+
+                Assert.Equal(1, first.LockModelElements(element, firstToken).ResponseData);
+                Assert.Equal(0, second.LockModelElements(element, secondToken).ResponseData);
+                first.UnlockModelElements(new UnlockModelElementsRequest { ProjectId = id, ElementIds = { "element" } }, firstToken);
+                Assert.Equal(1, second.LockModelElements(element, secondToken).ResponseData);
+            }
+        }
+
+        [Fact]
+        public void MessageSentByOneUserShowsInTheOthersCooperationSidebar()
+        {
+            string[] keys = Licensed(2);
+            string ann, bob;
+            using (GarreTixClient admin = Connect("admin", "SimAdmin123"))
+            {
+                ann = AddUser(admin, keys[0], "secret");
+                bob = AddUser(admin, keys[1], "secret");
+            }
+            Tests.Program.MainWindowTests.StartBehindTheChecks();
+            using (var mainForm = new MainForm())
+            using (var client = new GarreTixClient(mainForm, bob, "secret", false) { ServiceUrl = "127.0.0.1:" + server.Port })
+            {
+                mainForm.Show();
+                // the main window's client listens for the messages sent to its user
+                System.Threading.Tasks.Task.Run(() => client.Open()).Wait();
+                var (other, token) = UserSession(ann, "secret");
+                Thread.Sleep(500);
+                other.SendMessage(new SendMessageRequest { Text = "Hello", ProjectId = "", UserId = client.UserId }, token);
+                var sidebar = (Control)typeof(MainForm).GetField("cooperationSidebar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(mainForm);
+                var messages = All(sidebar).OfType<ListBox>();
+                for (int i = 0; i < 50 && !messages.Any(x => x.Items.Cast<object>().Any(m => m.ToString().Contains("Hello"))); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(100);
+                }
+                Assert.Contains(messages, x => x.Items.Cast<object>().Any(m => m.ToString().Contains("Hello")));
+            }
+        }
+
+        public void Dispose()
+        {
+            server.StopAsync(CancellationToken.None).Wait();
+            if (licenceFiles.Count == 0) return;
+            // the server goes back to holding no licence
+            ServerLicenseRepository.Default.ServerMainLicense = null;
+            licenceFiles.ForEach(x => ServerLicenseRepository.Default.UserLicenses.Remove(x));
+        }
     }
 }

@@ -532,7 +532,7 @@ namespace EvnoRio.Repository
 
 			Save();
 
-			return false;
+			return true;
 		}
 
 
