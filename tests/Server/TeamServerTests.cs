@@ -368,37 +368,50 @@ namespace Tests.Server
             string login;
             using (GarreTixClient admin = Connect("admin", "SimAdmin123"))
                 login = AddUser(admin, key, "secret");
-            ElleRen.Properties.Settings.Default.ServerAddress = "127.0.0.1:" + server.Port;
-            ElleRen.Properties.Settings.Default.ServerLogin = login;
-            ElleRen.Properties.Settings.Default.ServerPassword = CryptoUtils.EncryptString("wrong");
-            int prompts = 0;
-            string shownLogin = null;
-            // the login dialog shows once, with the user's login; the right password is typed in it (a second one is cancelled)
-            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (s, e) => Application.OpenForms.OfType<LoginForm>().Where(x => x.Visible && x.DialogResult == DialogResult.None).ToList().ForEach(form =>
+            // the login the dialog takes is saved in the program's settings: they are given back afterwards
+            var settings = ElleRen.Properties.Settings.Default;
+            string address = settings.ServerAddress, savedLogin = settings.ServerLogin, savedPassword = settings.ServerPassword;
+            try
             {
-                prompts++;
-                shownLogin = form.UserName;
-                form.Controls.OfType<TextBox>().Single(x => x.UseSystemPasswordChar).Text = "secret";
-                form.DialogResult = prompts == 1 ? DialogResult.OK : DialogResult.Cancel;
-            });
-            timer.Start();
-            // as the program's server actions build it, on the main window's thread
-            var context = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            var building = ClientBuilder.GetClient(null, true, false);
-            for (int i = 0; i < 300 && !building.IsCompleted; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
+                ElleRen.Properties.Settings.Default.ServerAddress = "127.0.0.1:" + server.Port;
+                ElleRen.Properties.Settings.Default.ServerLogin = login;
+                ElleRen.Properties.Settings.Default.ServerPassword = CryptoUtils.EncryptString("wrong");
+                int prompts = 0;
+                string shownLogin = null;
+                // the login dialog shows once, with the user's login; the right password is typed in it (a second one is cancelled)
+                using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) => Application.OpenForms.OfType<LoginForm>().Where(x => x.Visible && x.DialogResult == DialogResult.None).ToList().ForEach(form =>
+                {
+                    prompts++;
+                    shownLogin = form.UserName;
+                    form.Controls.OfType<TextBox>().Single(x => x.UseSystemPasswordChar).Text = "secret";
+                    form.DialogResult = prompts == 1 ? DialogResult.OK : DialogResult.Cancel;
+                });
+                timer.Start();
+                // as the program's server actions build it, on the main window's thread
+                var context = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                var building = ClientBuilder.GetClient(null, true, false);
+                for (int i = 0; i < 300 && !building.IsCompleted; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                SynchronizationContext.SetSynchronizationContext(context);
+                Assert.True(building.IsCompleted);
+                using (GarreTixClient client = building.Result)
+                {
+                    Assert.Equal(1, prompts);
+                    Assert.Equal(login, shownLogin);
+                    Assert.True(client.IsLoggedIn);
+                }
             }
-            SynchronizationContext.SetSynchronizationContext(context);
-            Assert.True(building.IsCompleted);
-            using (GarreTixClient client = building.Result)
+            finally
             {
-                Assert.Equal(1, prompts);
-                Assert.Equal(login, shownLogin);
-                Assert.True(client.IsLoggedIn);
+                settings.ServerAddress = address;
+                settings.ServerLogin = savedLogin;
+                settings.ServerPassword = savedPassword;
+                settings.Save();
             }
         }
 
