@@ -137,11 +137,10 @@ namespace Tests.CoreModel
                 }
             };
             timer.Start();
-            string current = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(folder);
+            // the action's dialog opens on the folder that Mono's file dialog remembers
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", folder });
             mainForm.ApplicationProcessor.Execute(ElleRen.Actions.DialogCommandCatalog.ImportXmi);
             timer.Stop();
-            Directory.SetCurrentDirectory(current);
             File.Delete(path);
             Directory.Delete(folder);
 
