@@ -19,6 +19,10 @@ namespace ElleRen {
         // toolbox from scratch instead of adding a second copy of every group or loader.
         mainToolbox.ClearGroups();
         mainToolbox.ClearGroupLoaders();
+        // The emptied toolbox shows no diagram's tools, so SetToolbox below fills it whatever
+        // diagram it was last set for.
+        mainToolbox.ContextDiagramType = null;
+        mainToolbox.ContextDiagramSubType = null;
 
         // Each loader is keyed by a group name and only runs when that group is first needed, so
         // its tools are not built for diagram types that are never opened. The key here should

@@ -900,8 +900,6 @@ namespace ElleRen {
         /// The toolbox is built again (a custom diagram's tools changed) for the active diagram.
         /// </summary>
         public void RefreshToolbox() {
-            mainToolbox.ContextDiagramType = null;
-            mainToolbox.ContextDiagramSubType = null;
             InitializeToolbox();
         }
 

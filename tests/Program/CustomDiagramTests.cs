@@ -93,8 +93,11 @@ namespace Tests.Program
         /// </summary>
         static void InFileDialog(string file, Action action)
         {
-            string before = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            // the dialog opens on the folder it last showed (Mono keeps it in its settings), else on the current one
+            string before = Environment.CurrentDirectory, folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            Environment.CurrentDirectory = folder;
+            typeof(FileDialog).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                .Single(x => x.Name == "SetValue" && x.GetParameters().Length == 3).Invoke(null, new object[] { "FileDialog", "LastFolder", folder });
             using var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
@@ -147,6 +150,7 @@ namespace Tests.Program
             Press(manager, "refreshButton");
             var list = (GarreTix.Controls.EnhancedList.EnhancedListBox)Field(manager, typeof(CustomDiagramManagerForm), "diagramListBox");
             list.SelectedListItem = list.Items.First(x => ((CustomDiagramListBoxItem)x).Diagram.Id == definition.Id);
+            // the manager's export item, which its toolbar set last into that field
             InFileDialog(exported, () => Press(manager, "deleteButton"));
             InFileDialog(exported, () => mainForm.ApplicationProcessor.Execute(ElleRen.Actions.DialogCommandCatalog.ImportCustomDiagram));
             Assert.Contains(CustomDiagramManager.Instance.CustomDiagrams, x => x.Id == definition.Id && Path.GetFileName(x.FileName) == "Exported Cranes.simcd");
