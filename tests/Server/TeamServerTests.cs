@@ -38,9 +38,12 @@ namespace Tests.Server
         // the server's data sits under its profile folder, which its first start reads (one server per test run)
         static readonly string profilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
         readonly SimService server;
+        // the program's profile, which the tests that follow use again
+        readonly string previousProfilePath;
 
         public TeamServerTests()
         {
+            previousProfilePath = ApplicationPaths.Instance.ProfilePath;
             ApplicationPaths.Instance.ProfilePath = profilePath;
             Settings.Default["ServerPort"] = 0;
             server = new SimService(new CommandLineArgs(new string[0]));
@@ -470,6 +473,7 @@ namespace Tests.Server
         public void Dispose()
         {
             server.StopAsync(CancellationToken.None).Wait();
+            ApplicationPaths.Instance.ProfilePath = previousProfilePath;
             if (licenceFiles.Count == 0) return;
             // the server goes back to holding no licence
             ServerLicenseRepository.Default.ServerMainLicense = null;
