@@ -112,8 +112,7 @@ namespace Tests.Program
 
         /// <summary>
         /// A design pattern of two classes is listed by its name, and inserted it puts its classes where
-        /// the diagram is seen. (Making the pattern from the selection goes through the role grid, which
-        /// the grid's header column shifts: the fault of the grid.)
+        /// the diagram is seen.
         /// </summary>
         [Fact]
         public void DesignPatternIsListedByNameAndInsertedWhereTheDiagramIsSeen()
@@ -165,6 +164,40 @@ namespace Tests.Program
             var inserted = mainForm.ApplicationProcessor.ContextDiagram.AllElements.OfType<ConcreteUmlClass>().Except(placed).ToList();
             Assert.Equal(2, inserted.Count);
             Assert.All(inserted, x => Assert.True(seen.Contains(x.Bounds), x.Bounds + " outside " + seen));
+        }
+
+        /// <summary>
+        /// A design pattern made from the selected classes takes each class as a role of its name (the
+        /// role grid, under its header row) and reaches the library when its editor is confirmed.
+        /// </summary>
+        [Fact]
+        public void DesignPatternIsMadeFromTheSelectedClassesWithARoleEach()
+        {
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
+            ApplicationInfo.Edition = ApplicationEdition.Custom;
+            ApplicationInfo.SetCustomFeatures(new[] { ApplicationFeature.DesignPatterns });
+            RibbonCommandTest.Select(mainForm, RibbonCommandTest.AddClass(mainForm, "Subject", new RectangleF(10, 10, 100, 60)),
+                RibbonCommandTest.AddClass(mainForm, "Observer", new RectangleF(200, 10, 100, 60)));
+            var before = DesignPatternLibrary.Instance.Patterns.ToList();
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && x.Tag == null);
+                if (form is DesignPatternEditorForm)
+                    ((Control)Field(form, form.GetType(), "nameTextBox")).Text = "Watchers";
+                if ((form is RoleAssignmentForm || form is DesignPatternEditorForm) && Field(form, form.GetType(), "okButton") is Button ok)
+                    form.BeginInvoke(new System.Action(ok.PerformClick));
+                if (form != null)
+                    form.Tag = "answered";
+            };
+            timer.Start();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.CreateDesignPattern.Command);
+            timer.Stop();
+
+            var made = Assert.Single(DesignPatternLibrary.Instance.Patterns.Except(before));
+            DesignPatternLibrary.Instance.Patterns.Remove(made);
+            Assert.Equal("Watchers", made.Name);
+            Assert.Equal(new[] { "Observer", "Subject" }, made.Roles.Keys.OrderBy(x => x));
         }
     }
 }
