@@ -30,9 +30,17 @@ namespace GarreTix.Controls.ColorTextBoxControl
             public static implicit operator Point(POINT p) => new(p.X, p.Y);
             public static implicit operator POINT(Point p) => new(p.X, p.Y);
         }
+#if !MONO
         [DllImport("user32.dll", SetLastError = true)] private static extern IntPtr SendMessage(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam);
         [DllImport("user32.dll", SetLastError = true)] private static extern IntPtr SendMessage(IntPtr hWnd, uint msg, IntPtr wParam, ref Point lParam);
         [DllImport("user32.dll", SetLastError = true)] private static extern IntPtr SendMessage(IntPtr hWnd, uint msg, IntPtr wParam, ref POINT lParam);
+#else
+        // Mono has no user32: the native stand-in it loads for these messages corrupts the process's heap, so
+        // they are not sent (the box keeps its scroll position and draws as it goes)
+        private static IntPtr SendMessage(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam) => IntPtr.Zero;
+        private static IntPtr SendMessage(IntPtr hWnd, uint msg, IntPtr wParam, ref Point lParam) => IntPtr.Zero;
+        private static IntPtr SendMessage(IntPtr hWnd, uint msg, IntPtr wParam, ref POINT lParam) => IntPtr.Zero;
+#endif
         #endregion
 
         #region Undo State & Context Menu Fields

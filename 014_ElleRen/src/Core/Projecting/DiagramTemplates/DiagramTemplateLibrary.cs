@@ -9,7 +9,12 @@ namespace ElleRen.Core.Projecting.DiagramTemplates
     {
         private List<DiagramTemplateLink> templates;
 
-        public static DiagramTemplateLibrary Default { get; } = new DiagramTemplateLibrary(ApplicationPaths.Instance.DiagramTemplatesPath);
+        private static DiagramTemplateLibrary defaultLibrary;
+
+        /// <summary>The library of the profile's folder; a new one when the profile's folder has changed.</summary>
+        public static DiagramTemplateLibrary Default => defaultLibrary?.Folder == ApplicationPaths.Instance.DiagramTemplatesPath
+            ? defaultLibrary
+            : defaultLibrary = new DiagramTemplateLibrary(ApplicationPaths.Instance.DiagramTemplatesPath);
 
         public DiagramTemplateLibrary(string folder)
         {
