@@ -70,6 +70,29 @@ namespace Tests.Program
         }
 
         /// <summary>
+        /// While changes are tracked, a renamed diagram and a renamed folder show their old and new name.
+        /// </summary>
+        [Fact]
+        public void TrackedChangesShowARenamedDiagramAndFolder()
+        {
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
+            var diagram = mainForm.ApplicationProcessor.ContextDiagram;
+            var folder = mainForm.Project.Folders.First();
+            string diagramName = diagram.Name, folderName = folder.Name;
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.TrackChanges.Command);
+            mainForm.Project.Execute(new RenameProjectItemCommand(diagram, "Lamp room"));
+            mainForm.Project.Execute(new RenameProjectItemCommand(folder, "Lighthouse"));
+
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.ShowChanges.Command);
+            var tree = DialogTests.All(mainForm.GetMdiChildren().OfType<ChangesForm>().Single()).OfType<TreeView>().Single();
+            var root = tree.Nodes.Cast<TreeNode>().Single();
+            Assert.Equal("Lamp room (Changed)", root.Text);
+            Assert.Equal("Name: " + diagramName + " -> Lamp room (Different)", root.Nodes.Cast<TreeNode>().Single().Text);
+            var detail = Assert.Single(folder.GetComparerWithPreviousState().Compare().Details);
+            Assert.Equal(folderName + " -> Lighthouse", detail.OtherContent + " -> " + detail.Content);
+        }
+
+        /// <summary>
         /// Brainstorming opened in the main window has its session, so a thought is added to it.
         /// </summary>
         [Fact]

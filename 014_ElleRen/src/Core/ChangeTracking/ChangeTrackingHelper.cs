@@ -149,6 +149,11 @@ namespace ElleRen.Core.ChangeTracking
 				SetPreviousState(element as ModelElementBase);
 			else if (element is ModelElement)
 				SetPreviousState((element as ModelElement).Base);
+			else if (element is Diagram || element is Folder)
+			{
+				element.PreviousState = (element as Diagram)?.GetOrCreatePreviousState(true) ?? (IChangeTrackingPrincipal)(element as Folder).GetOrCreatePreviousState(true);
+				element.ChangeTrackingState = ChangeTrackingState.Unchanged;
+			}
 		}
 
         public static T GetPreviousModelState<T>(Object element) where T : class

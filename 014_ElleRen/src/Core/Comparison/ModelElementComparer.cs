@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ElleRen.Core.ChangeTracking;
 using ElleRen.Core.DiagramItems;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Projecting.Fields;
@@ -10,14 +11,15 @@ namespace ElleRen.Core.Comparison
     /// <summary>
     /// Compares two states of one model element: its [Comparable] properties and its named
     /// fields, matched as DiagramComparer matches elements (Uid for Exact, custom id for
-    /// ByCustomId, name otherwise). The result lists only what differs.
+    /// ByCustomId, name otherwise). The result lists only what differs. Two states of another item
+    /// whose changes are tracked (a folder, a diagram) are compared by their [Comparable] properties.
     /// </summary>
     public class ModelElementComparer : IProjectItemComparer
     {
-        private IModelElement left;
-        private IModelElement right;
+        private IChangeTrackingPrincipal left;
+        private IChangeTrackingPrincipal right;
 
-        public ModelElementComparer(IModelElement left, IModelElement right, ComparisonMethod method = ComparisonMethod.Exact)
+        public ModelElementComparer(IChangeTrackingPrincipal left, IChangeTrackingPrincipal right, ComparisonMethod method = ComparisonMethod.Exact)
         {
             this.left = left;
             this.right = right;
@@ -54,7 +56,7 @@ namespace ElleRen.Core.Comparison
             Func<ComparableUnit, ComparableUnit, ComparisonResultType?> overrideCompare = (l, r) =>
                 IgnoredProperties.Contains(l.Name) ? ComparisonResultType.Identical : OverrideCompareFunc?.Invoke(l, r);
             List<ComparedItem> details = DiagramComparer.CompareProperties(left, right, overrideCompare, Equivalents);
-            ComparisonResult fields = ComparisonResult.CompareByKey(GetFields(left), GetFields(right), ComparedItemType.Property, x => x.Name,
+            ComparisonResult fields = ComparisonResult.CompareByKey(GetFields(left as IModelElement), GetFields(right as IModelElement), ComparedItemType.Property, x => x.Name,
                 (leftField, rightField) =>
                 {
                     List<ComparedItem> properties = DiagramComparer.CompareProperties(leftField, rightField, overrideCompare, Equivalents);
@@ -78,7 +80,8 @@ namespace ElleRen.Core.Comparison
         private Dictionary<string, INamedField> GetFields(IModelElement element)
         {
             Dictionary<string, INamedField> fields = new Dictionary<string, INamedField>();
-            foreach (INamedField field in element.GetAllNamedFields())
+            // Only a model element has fields.
+            foreach (INamedField field in element?.GetAllNamedFields() ?? new List<INamedField>())
             {
                 string key = Method == ComparisonMethod.Exact ? ((IElementField)field).Uid : Method == ComparisonMethod.ByCustomId ? field.CustomID : field.Name;
                 if (key != null && !fields.ContainsKey(key))

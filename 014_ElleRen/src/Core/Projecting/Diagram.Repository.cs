@@ -65,9 +65,10 @@ namespace ElleRen.Core.Projecting
 
         public Command RejectAdding() => AcceptRemoving();
 
-        /// <summary>A diagram has no applicator of changes, and its previous state shares its layers, so nothing is compared.</summary>
+        /// <summary>A diagram has no applicator of changes.</summary>
         public ChangeApplicator GetChangeApplicator() => null;
 
-        public IProjectItemComparer GetComparerWithPreviousState() => null;
+        /// <summary>Compares the diagram (left) with the state change tracking took of it (right): its previous state shares its layers, so its own properties.</summary>
+        public IProjectItemComparer GetComparerWithPreviousState() => new ModelElementComparer(this, PreviousState);
     }
 }

@@ -83,6 +83,7 @@ namespace ElleRen.Core.Projecting
         /// <summary>The model version the diagram belongs to; null for none.</summary>
         public ElleRen.Core.Projecting.Versioning.ModelVersion Version { get; set; }
 
+        [Comparison.Comparable]
         public string Name
         {
             get { return name; }
@@ -759,11 +760,12 @@ namespace ElleRen.Core.Projecting
 
         /// <summary>
         /// The diagram as it stood when change tracking took its state: a copy of it, made the
-        /// first time it is asked for, that the previous states of its elements name as their owner.
+        /// first time it is asked for (or anew when tracking takes the diagram's state), that the
+        /// previous states of its elements name as their owner.
         /// </summary>
-        public Diagram GetOrCreatePreviousState()
+        public Diagram GetOrCreatePreviousState(bool anew = false)
         {
-            if (previousStateDiagram == null)
+            if (previousStateDiagram == null || anew)
             {
                 previousStateDiagram = (Diagram)MemberwiseClone();
                 previousStateDiagram.previousStateDiagram = previousStateDiagram;

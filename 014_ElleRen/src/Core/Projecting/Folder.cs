@@ -49,6 +49,7 @@ namespace ElleRen.Core.Projecting
 
         public string Uid { get; set; }
         private string name;
+        [Comparison.Comparable]
         public string Name
         {
             get { return name; }
@@ -111,15 +112,17 @@ namespace ElleRen.Core.Projecting
 
         public ElleRen.Core.Comparison.ChangeApplication.ChangeApplicator GetChangeApplicator() { return null; }
 
-        public ElleRen.Core.Comparison.IProjectItemComparer GetComparerWithPreviousState() { return null; }
+        /// <summary>Compares the folder (left) with the state change tracking took of it (right).</summary>
+        public ElleRen.Core.Comparison.IProjectItemComparer GetComparerWithPreviousState() { return new ElleRen.Core.Comparison.ModelElementComparer(this, PreviousState); }
 
         /// <summary>
         /// The folder as it stood when change tracking took its state: a copy of it, made the first
-        /// time it is asked for, that the previous states of its elements name as their owner.
+        /// time it is asked for (or anew when tracking takes the folder's state), that the previous
+        /// states of its elements name as their owner.
         /// </summary>
-        public Folder GetOrCreatePreviousState()
+        public Folder GetOrCreatePreviousState(bool anew = false)
         {
-            if (previousStateFolder == null)
+            if (previousStateFolder == null || anew)
             {
                 previousStateFolder = (Folder)MemberwiseClone();
                 previousStateFolder.previousStateFolder = previousStateFolder;

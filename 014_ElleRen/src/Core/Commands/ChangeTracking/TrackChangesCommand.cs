@@ -6,13 +6,14 @@ using ElleRen.Core.Projecting;
 namespace ElleRen.Core.Commands.ChangeTracking
 {
     /// <summary>
-    /// Starts tracking the changes of a project: each element's present state becomes the state its
-    /// later changes are shown against. Undo stops tracking and gives the elements back the states
+    /// Starts tracking the changes of a project: the present state of each element, folder and
+    /// diagram becomes the state its later changes are shown against. Undo stops tracking and gives the elements back the states
     /// they had before.
     /// </summary>
     public class TrackChangesCommand : Command
     {
         private readonly Dictionary<ModelElementBase, (ModelElementBase, ChangeTrackingState)> savedStates = new Dictionary<ModelElementBase, (ModelElementBase, ChangeTrackingState)>();
+        private readonly Dictionary<IChangeTrackingPrincipal, (IChangeTrackingPrincipal, ChangeTrackingState)> savedItemStates = new Dictionary<IChangeTrackingPrincipal, (IChangeTrackingPrincipal, ChangeTrackingState)>();
 
         public Project Project
         {
@@ -31,6 +32,12 @@ namespace ElleRen.Core.Commands.ChangeTracking
             foreach (ModelElementBase element in elements)
                 savedStates[element] = (element.PreviousState, element.ChangeTrackingState);
             ChangeTrackingHelper.SetPreviousStates(elements);
+            savedItemStates.Clear();
+            foreach (IChangeTrackingPrincipal item in Project.GetAllFolders().Cast<IChangeTrackingPrincipal>().Concat(Project.GetAllDiagrams()))
+            {
+                savedItemStates[item] = (item.PreviousState, item.ChangeTrackingState);
+                ChangeTrackingHelper.SetPreviousState(item);
+            }
             Project.TrackedChanges = true;
             return this;
         }
@@ -42,6 +49,11 @@ namespace ElleRen.Core.Commands.ChangeTracking
             {
                 element.PreviousState = previousState;
                 element.ChangeTrackingState = state;
+            }
+            foreach (var (item, (previousState, state)) in savedItemStates)
+            {
+                item.PreviousState = previousState;
+                item.ChangeTrackingState = state;
             }
         }
 
