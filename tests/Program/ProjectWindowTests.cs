@@ -14,6 +14,15 @@ using ElleRen.Core.Projecting.Reports;
 using GarreTix.Controls.EnhancedList;
 using System.Reflection;
 using ElleRen.RibbonDefinition;
+using ElleRen.Controls.FormattedTextEditor;
+using ElleRen.Controls.ReferencePicker;
+using ElleRen.Dialogs.Pickers;
+using GarreTix.Common.TextRendering;
+using GarreTix.Controls.BetterToolbars.Toolbar;
+using GarreTix.Controls.FastTree;
+using GarreTix.Controls.MultiChoiceBoxControl;
+using ElleRen.Controls.SpecialComboBoxes;
+using ElleRen.Core.MetaModel;
 using Xunit;
 
 namespace Tests.Program
@@ -93,18 +102,53 @@ namespace Tests.Program
         }
 
         /// <summary>
-        /// Brainstorming opened in the main window has its session, so a thought is added to it.
+        /// A thought marked in brainstorming's text is added, put on an existing diagram picked in its dialog and,
+        /// confirmed, taken into the project as a class on that diagram.
         /// </summary>
         [Fact]
-        public void BrainstormingOpenedInTheMainWindowTakesAThought()
+        public void BrainstormedThoughtIsPutOnADiagramAndTakenIntoTheProject()
         {
             using var mainForm = RibbonCommandTest.NewClassDiagram();
+            var diagram = mainForm.ApplicationProcessor.ContextDiagram;
             mainForm.Show();
             mainForm.ApplicationProcessor.Execute(UIActionCatalog.Brainstorming.Command);
-
             var form = mainForm.GetMdiChildren().OfType<BrainstormingForm>().Single();
-            typeof(BrainstormingForm).GetMethod("AddElement", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { "Lighthouse" });
+            var controls = DialogTests.All(form).ToList();
+            void Click(string name)
+            {
+                var toolbar = controls.OfType<BetterToolbar>().First(x => x.ToolbarDefinition.Items.Any(i => i.Name == name));
+                toolbar.ItemClicked(toolbar.ToolbarDefinition.Items.First(i => i.Name == name));
+            }
+
+            var types = controls.OfType<ElementTypeComboBox>().Single();
+            types.SelectedItem = types.Items.OfType<ElementType>().Single(x => x.Type == typeof(UmlClass));
+            var editor = controls.OfType<FormattedTextEditor>().Single();
+            editor.FormattedText = new FormattedText("Lighthouse");
+            editor.SelectionStart = 0;
+            editor.SelectionLength = "Lighthouse".Length;
+            Click("AddElement");
+            var thought = controls.OfType<MultiChoiceListBox>().Single();
             Assert.Equal("Lighthouse", Assert.Single(form.Session.Items).Name);
+
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var picker = Application.OpenForms.OfType<DiagramPickerForm>().FirstOrDefault();
+                if (picker == null) return;
+                timer.Stop();
+                DialogTests.All(picker).OfType<ProjectTreeControl>().Single().SelectedElement = diagram;
+                DialogTests.All(picker).OfType<Button>().Single(x => x.Name == "okButton").PerformClick();
+            };
+            timer.Start();
+            Click("AddExistingDiagram");
+            var tree = controls.OfType<FastTree>().Single();
+            tree.SelectedNode = tree.Nodes.Single();
+            thought.SelectItems(thought.ClientRectangle);
+            Click("MoveToDiagram");
+            Click("Confirm");
+
+            var lighthouse = mainForm.Project.AllModelElements.Single(x => x.Name == "Lighthouse");
+            Assert.Contains(diagram.AllElements, x => x.ModelElement == lighthouse);
         }
 
         /// <summary>

@@ -326,9 +326,9 @@ public class BrainstormingResultBuilder
             ElementType et = item.ElementType;
             Type type = et.Type;
 
-            // The nonPublic flag lets types with non-public parameterless constructors be created;
-            // the element type must have some parameterless constructor.
-            object ret = Activator.CreateInstance(type, true);
+            // A model element is made as a new one, with its id (made empty, it could not join the
+            // project); other types need some parameterless constructor, public or not.
+            object ret = typeof(ModelElement).IsAssignableFrom(type) ? ModelElement.CreateModelElementInstance(type, project, item.Name) : Activator.CreateInstance(type, true);
             if (ret is INamedItem)
                 ((INamedItem)ret).Name = item.Name;
             if (ret is ModelElement)
