@@ -142,13 +142,14 @@ namespace Tests.Program
             timer.Start();
             Click("AddExistingDiagram");
             var tree = controls.OfType<FastTree>().Single();
-            tree.SelectedNode = tree.Nodes.Single();
+            // the diagram's row, clicked just below the tree's toolbar
+            tree.SelectedNode = tree.GetNodeAt(new Point(10, tree.Controls.OfType<BetterToolbar>().Single().Bottom + 1));
             thought.SelectItems(thought.ClientRectangle);
             Click("MoveToDiagram");
             Click("Confirm");
 
             var lighthouse = mainForm.Project.AllModelElements.Single(x => x.Name == "Lighthouse");
-            Assert.Contains(diagram.AllElements, x => x.ModelElement == lighthouse);
+            Assert.False(diagram.AllElements.Single(x => x.ModelElement == lighthouse).Bounds.Size.IsEmpty);
         }
 
         /// <summary>

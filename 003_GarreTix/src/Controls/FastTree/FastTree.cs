@@ -432,7 +432,8 @@ public class FastTree : UserControl
         NotifyStructureChanged();
     }
 
-    private int ListTop => searchBox.Visible ? searchBox.Height : 0;
+    /// <summary>The rows start below the controls docked at the top: the search box and any toolbar the owner adds.</summary>
+    private int ListTop => Controls.Cast<Control>().Where(x => x.Visible && x.Dock == DockStyle.Top).Select(x => x.Bottom).DefaultIfEmpty(0).Max();
 
     private int ListHeight => ClientSize.Height - ListTop;
 

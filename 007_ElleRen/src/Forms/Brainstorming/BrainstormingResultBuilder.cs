@@ -133,7 +133,8 @@ public class BrainstormingResultBuilder
             // before the items they own.
             foreach (ModelElement builtModelElement in builtModelElements)
             {
-                IConcreteDiagramElement diagramElement = builtModelElement.CreateDiagramElement();
+                // at the size that shows the element (made without bounds, it was drawn as a dot)
+                IConcreteDiagramElement diagramElement = diagram.CreateLinkedElement(builtModelElement);
                 diagramElements.Add(diagramElement);
             }
 
