@@ -2,12 +2,14 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using ElleRen.Core.Commands;
+using ElleRen.Core.Commands.FieldProcessing;
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Tools;
 using ElleRen.Core.Diagramming.Tools.Catalogs;
 using ElleRen.Core.Diagramming.Tools.ChainTool;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
+using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Projecting.Settings;
 using ElleRen.Core.Projecting;
@@ -115,29 +117,84 @@ namespace Tests.CoreModel
             Assert.Empty(diagram.AllElements);
         }
     
-        /// <summary>
-        /// A call message dragged from one lifeline's line to another's joins them (through the
-        /// activation bars made for it): only a lifeline's header answers to the pointer, so the
-        /// message had no ends. Fitting its size, as renaming does, undoes without a grip.
-        /// </summary>
-        [Fact]
-        public void CallMessageDraggedBetweenLifelinesJoinsThem()
+        private static (Project, UmlSequenceDiagram, CanvasProcessor, List<ConcreteUmlLifeline>) NewSequenceDiagramWithTwoLifelines()
         {
             var (project, diagram, canvas) = NewDiagram(folder => new UmlSequenceDiagram(folder) { Name = "Ordering" });
             Drag(UmlToolCatalog.LifelineTool.CreateTool(canvas, new ToolParameters()), new Point(10, 10), new Point(110, 300));
             Drag(UmlToolCatalog.LifelineTool.CreateTool(canvas, new ToolParameters()), new Point(300, 10), new Point(400, 300));
-            var lifelines = diagram.AllElements.OfType<ConcreteUmlLifeline>().ToList();
+            return (project, diagram, canvas, diagram.AllElements.OfType<ConcreteUmlLifeline>().ToList());
+        }
 
-            Drag(UmlToolCatalog.CallSequenceActionTool.CreateTool(canvas, new ToolParameters()), new Point(60, 120), new Point(350, 120));
+        /// <summary>
+        /// A call message dragged from one lifeline's line to another's joins them (through the
+        /// activation bars made for it), at the height where it was dragged, inside its bars: only a
+        /// lifeline's header answers to the pointer, so the message had no ends, and the command
+        /// put it below the last message. Fitting its size, as renaming does, undoes without a grip.
+        /// </summary>
+        [Fact]
+        public void CallMessageDraggedBetweenLifelinesJoinsThem()
+        {
+            var (project, diagram, canvas, lifelines) = NewSequenceDiagramWithTwoLifelines();
+
+            Drag(UmlToolCatalog.CallSequenceActionTool.CreateTool(canvas, new ToolParameters()), new Point(60, 200), new Point(350, 200));
 
             var message = Assert.Single(diagram.AllElements.OfType<ConcreteUmlSequenceAction>());
             Assert.Same(lifelines[0], message.FromItem.Container);
             Assert.Same(lifelines[1], message.ToItem.Container);
             Assert.Equal(UmlSequenceActionType.Call, message.ModelElement.ActionType);
+            Assert.Equal(200, message.StartPoint.Y);
+            Assert.All(new[] { message.FromItem, message.ToItem }, x => Assert.InRange(200, x.Bounds.Top + 1, x.Bounds.Bottom - 1));
             var bounds = message.Bounds;
             project.Execute(new AutoSizeCommand(new List<IConcreteDiagramElement> { message }, true));
             project.Undo();
             Assert.Equal(bounds, message.Bounds);
+        }
+
+        /// <summary>
+        /// The activation bars that a message placed between lifelines gets keep below the
+        /// header, as a bar's preferred bounds do, whatever height the message takes (they were
+        /// laid out from bounds higher up and came out with their bottom above their top).
+        /// </summary>
+        [Fact]
+        public void MessageBetweenLifelinesGetsActivationBarsOfPositiveHeight()
+        {
+            var (project, diagram, canvas, lifelines) = NewSequenceDiagramWithTwoLifelines();
+
+            project.Execute(new AddSequenceActionCommand(lifelines, diagram, canvas));
+
+            var bars = diagram.AllElements.OfType<ConcreteUmlActivationBar>().ToList();
+            Assert.Equal(2, bars.Count);
+            Assert.All(bars, x => Assert.True(x.Bounds.Height > 0));
+        }
+
+        /// <summary>
+        /// A message is named in place through its name field, its text, which is drawn over its
+        /// line (the name field set the model's name, which the message neither took nor drew);
+        /// undo takes the text away.
+        /// </summary>
+        [Fact]
+        public void MessageNamedInPlaceIsDrawnWithItsName()
+        {
+            var (project, diagram, canvas, lifelines) = NewSequenceDiagramWithTwoLifelines();
+            Drag(UmlToolCatalog.CallSequenceActionTool.CreateTool(canvas, new ToolParameters()), new Point(60, 200), new Point(350, 200));
+            var message = Assert.Single(diagram.AllElements.OfType<ConcreteUmlSequenceAction>());
+
+            project.Execute(new SetEditFieldCommand(message, message.GetNameField(), "placeOrder"));
+
+            using (var bitmap = new Bitmap(420, 320))
+            {
+                using (var graphics = Graphics.FromImage(bitmap))
+                using (var drawer = new DiagramDrawer(graphics, true, 96))
+                {
+                    graphics.Clear(Color.White);
+                    message.Draw(drawer, new DrawingParameters(false, false, false));
+                }
+                bool labelDrawn = Enumerable.Range(150, 100).Any(x => Enumerable.Range(182, 14).Any(y => bitmap.GetPixel(x, y).ToArgb() != Color.White.ToArgb()));
+                Assert.True(labelDrawn);
+            }
+            Assert.Equal("placeOrder", message.GetFieldAt(new Point(200, 190))?.TextValue);
+            project.Undo();
+            Assert.True(string.IsNullOrEmpty(message.MessageText));
         }
     }
 }

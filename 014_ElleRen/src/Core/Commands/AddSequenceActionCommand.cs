@@ -16,15 +16,17 @@ namespace ElleRen.Core.Commands
     /// <summary>
     /// Adds a message of a sequence diagram between each element of the list and the next one
     /// (activation bars or lifelines). A lifeline gets a new activation bar for the message; the
-    /// message goes 40 below the lowest message or bar of its two ends, the bars grow to hold it
-    /// and the lifelines to hold the bars. Undo takes the created items away and gives the bars
-    /// and lifelines their former layout.
+    /// message goes at the given height (where a tool dragged it) or else 40 below the lowest
+    /// message or bar of its two ends, the bars grow to hold it and the lifelines to hold the
+    /// bars. Undo takes the created items away and gives the bars and lifelines their former
+    /// layout.
     /// </summary>
     public class AddSequenceActionCommand : DiagramCreationCommand, IDiagramItemLifeCycleCommand
     {
         private readonly float defaultActionOffset = 40;
         private readonly List<IConcreteDiagramElement> elements;
         private readonly UmlSequenceActionType actionType;
+        private readonly float? actionY;
 
         /// <summary>
         /// oldLayouts holds each changed element's layout before this command; newLayouts is filled
@@ -39,11 +41,12 @@ namespace ElleRen.Core.Commands
         }
 
         public AddSequenceActionCommand(IEnumerable<IConcreteDiagramElement> elements, Diagram diagram, IElementEditor diagramControl,
-            UmlSequenceActionType actionType = UmlSequenceActionType.Call)
+            UmlSequenceActionType actionType = UmlSequenceActionType.Call, float? actionY = null)
             : base(diagram, diagramControl)
         {
             this.elements = elements.ToList();
             this.actionType = actionType;
+            this.actionY = actionY;
         }
 
         protected override IConcreteDiagramElement SpecificExecute()
@@ -61,7 +64,7 @@ namespace ElleRen.Core.Commands
         {
             if (!IsMessageEnd(from) || !IsMessageEnd(to))
                 return null;
-            float y = Math.Max(GetNextActionY(from), GetNextActionY(to));
+            float y = actionY ?? Math.Max(GetNextActionY(from), GetNextActionY(to));
             ConcreteUmlActivationBar fromBar = GetActivationBar(from, y);
             ConcreteUmlActivationBar toBar = GetActivationBar(to, y);
 
@@ -132,6 +135,9 @@ namespace ElleRen.Core.Commands
             ConcreteUmlActivationBar newBar = modelElement.CreateTypedDiagramElement();
             float lifeLineX = lifeline.GetLifeLineX();
             newBar.Bounds = new RectangleF(lifeLineX - newBar.Width / 2f, y - defaultActionOffset / 2, newBar.Width, Math.Max(newBar.Height, defaultActionOffset));
+            // The lifeline lays its bars out from their preferred bounds, which the bar keeps below
+            // the header.
+            newBar.PreferredBounds = newBar.Bounds;
             newBar.Container = lifeline;
             AddCreatedElement(newBar);
             return newBar;

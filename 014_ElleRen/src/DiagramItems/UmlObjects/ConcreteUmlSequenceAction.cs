@@ -489,11 +489,21 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
         {
             if (messageBounds.Contains(location))
             {
-                return new DiagramNavigableField(this, null, "message", MessageText,
-                     Rectangle.Round(messageBounds));
+                return GetNameField();
             }
             return null;
         }
+
+        /// <summary>
+        /// A message is named by its text, the label drawn over its line: naming it in place
+        /// edits the text.
+        /// </summary>
+        public override DiagramNavigableField GetNameField()
+        {
+            return new DiagramNavigableField(this, null, "message", MessageText,
+                 Rectangle.Round(messageBounds));
+        }
+
         public override bool SetField(DiagramNavigableField field, string newValue, out BasicMemento dependantChangeMemento)
         {
             dependantChangeMemento = null;

@@ -22,9 +22,9 @@ public class SequenceActionTool(CanvasProcessor canvas, ToolDefinition definitio
 
 	/// <summary>
 	/// A message dragged from one lifeline (or activation bar) to another is made by the command
-	/// that places messages between them (with their activation bars) in place of the dragged line:
-	/// only a lifeline's header answers to the pointer, so the drag between the lifelines' lines
-	/// found no ends.
+	/// that places messages between them (with their activation bars) in place of the dragged line,
+	/// at the height where it was dragged: only a lifeline's header answers to the pointer, so the
+	/// drag between the lifelines' lines found no ends.
 	/// </summary>
 	public override void PenUp(PenEventArgs e)
 	{
@@ -37,7 +37,7 @@ public class SequenceActionTool(CanvasProcessor canvas, ToolDefinition definitio
 				Canvas.ActiveElement = null;
 				// The dragged line that pen down created goes.
 				Canvas.Project.Undo();
-				var command = new AddSequenceActionCommand(new List<IConcreteDiagramElement> { from, to }, Canvas.Diagram, Canvas, Type);
+				var command = new AddSequenceActionCommand(new List<IConcreteDiagramElement> { from, to }, Canvas.Diagram, Canvas, Type, dragged.StartPoint.Y);
 				Canvas.Project.Execute(command);
 				IConcreteDiagramElement message = command.CreatedElements.OfType<ConcreteUmlSequenceAction>().FirstOrDefault();
 				if (message != null)
