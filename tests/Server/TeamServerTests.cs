@@ -315,6 +315,7 @@ namespace Tests.Server
             string login = "user" + Guid.NewGuid().ToString("N").Substring(0, 8);
             var user = new UserDefinition { Name = login, Login = login, PasswordHash = password, LicenseId = key };
             user.AllowedActions.Add((int)ActionType.SendMessage);
+            user.AllowedActions.Add((int)ActionType.ListSolutions);
             Assert.True(admin.SetUser(user));
             return login;
         }
@@ -467,6 +468,90 @@ namespace Tests.Server
                     Thread.Sleep(100);
                 }
                 Assert.Contains(messages, x => x.Items.Cast<object>().Any(m => m.ToString().Contains("Hello")));
+            }
+        }
+
+        [Fact]
+        public void ProgramSavesAProjectToTheServerAndOpensItAgainAsALicensedUser()
+        {
+            string key = Licensed().Single();
+            string login, solution = "Work" + Guid.NewGuid().ToString("N");
+            using (GarreTixClient admin = Connect("admin", "SimAdmin123"))
+            {
+                login = AddUser(admin, key, "secret");
+                admin.AddSolution(solution, "");
+            }
+            Tests.Program.MainWindowTests.StartBehindTheChecks();
+            var settings = ElleRen.Properties.Settings.Default;
+            string address = settings.ServerAddress, savedLogin = settings.ServerLogin, savedPassword = settings.ServerPassword;
+            var context = SynchronizationContext.Current;
+            MainForm mainForm = null;
+            GarreTixClient saving = null;
+            try
+            {
+                settings.ServerAddress = "127.0.0.1:" + server.Port;
+                settings.ServerLogin = login;
+                settings.ServerPassword = CryptoUtils.EncryptString("secret");
+                // behind the program's licence request at its start: the server connection that a licensed start leaves
+                ApplicationProfile.Default.ServerCommonDataRepository = new ClientCommonDataRepository(System.Threading.Tasks.Task.Run(() => ClientBuilder.GetClient(null, true, false)).Result);
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                mainForm = new MainForm();
+                mainForm.Show();
+                mainForm.ApplicationProcessor.Execute(ElleRen.RibbonDefinition.UIActionCatalog.NewProject.Command);
+                mainForm.Project.AddFolder(new Folder(mainForm.Project) { Name = "Orders" });
+                // in the repository browser the user opens the solution, then types the name or picks the project
+                using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) => Application.OpenForms.OfType<RepositoryBrowserForm>().ToList().ForEach(form =>
+                {
+                    if (form.CurrentPath == "")
+                    {
+                        All(form).OfType<FastGrid>().Single().CurrentRowIndex = RowOf(form, x => (x as SolutionDefinition)?.Name == solution);
+                        All(form).OfType<RepositoryBrowserControl>().Single().OpenSelectedFolder();
+                    }
+                    else if (form.Mode == RepositoryBrowserMode.Save)
+                    {
+                        All(form).Single(x => x.Name == "fileNameTextBox").Text = "Shop";
+                        ((Button)form.AcceptButton).PerformClick();
+                    }
+                    else
+                    {
+                        All(form).OfType<FastGrid>().Single().CurrentRowIndex = RowOf(form, x => x is ListedProject);
+                        ((Button)form.AcceptButton).PerformClick();
+                    }
+                });
+                timer.Start();
+                bool Until(Func<bool> done)
+                {
+                    for (int i = 0; i < 1500 && !done(); i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                    return done();
+                }
+
+                mainForm.ApplicationProcessor.Execute(ElleRen.Actions.DialogCommandCatalog.SaveToServerRepository);
+                Assert.True(Until(() => mainForm.Project.Filename?.Kind == PathKind.ServerRepository));
+                saving = mainForm.ApplicationProcessor.Client;
+                Project saved = mainForm.Project;
+                mainForm.ApplicationProcessor.Execute(ElleRen.Actions.DialogCommandCatalog.OpenServerProject);
+                // the project opens in the main window, which holds nothing yet
+                Assert.True(Until(() => mainForm.Project != saved));
+                Assert.Equal(saved.Uid, mainForm.Project.Uid);
+                Assert.Equal("Orders", Assert.Single(mainForm.Project.Folders).Name);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+                // the program's clients end their sessions, so that the server can stop
+                foreach (var client in new[] { ApplicationProfile.Default.ServerCommonDataRepository?.Client, saving ?? mainForm?.ApplicationProcessor.Client, mainForm?.SimClient })
+                    client?.Dispose();
+                mainForm?.Dispose();
+                ApplicationProfile.Default.ServerCommonDataRepository = null;
+                settings.ServerAddress = address;
+                settings.ServerLogin = savedLogin;
+                settings.ServerPassword = savedPassword;
+                settings.Save();
             }
         }
 
