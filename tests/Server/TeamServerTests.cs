@@ -25,6 +25,7 @@ using EvnoRio.Gui.Forms.Locks;
 using EvnoRio.Gui.Forms.Logs;
 using EvnoRio.Gui.Forms.Messages;
 using EvnoRio.Gui.Forms.Repository;
+using ServerRepository = EvnoRio.Repository.ServerRepository;
 using ActionType = ElleRen.Core.GarreTixServiceReference.ActionType;
 using SolutionDefinition = ElleRen.Core.GarreTixServiceReference.SolutionDefinition;
 using Grpc.Core;
@@ -552,6 +553,33 @@ namespace Tests.Server
                 settings.ServerLogin = savedLogin;
                 settings.ServerPassword = savedPassword;
                 settings.Save();
+            }
+        }
+
+        [Fact]
+        public void ServersStartMakesTheRepositoryFolderWhereANewProfileStoresItsFirstProject()
+        {
+            // the service's start runs once per test run: here its start step runs again on a new profile, and the
+            // shared paths, repository and licences it sets are given back afterwards
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            var paths = typeof(ApplicationPaths).GetFields(flags).ToDictionary(x => x, x => x.GetValue(ApplicationPaths.Instance));
+            string repositoryFile = ServerRepository.Default.DataFileName, licenceFile = ServerLicenseRepository.Default.DataFileName;
+            var licences = ServerLicenseRepository.Default.UserLicenses;
+            var mode = ApplicationProfile.Default.CommonDataMode;
+            ServerLicenseRepository.Default.UserLicenses = new Dictionary<string, LicenseFile>();
+            ApplicationPaths.Instance.ProfilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            try
+            {
+                new GarreTixService();
+                Assert.True(Directory.Exists(ApplicationPaths.Instance.ServerRepositoryRootPath));
+            }
+            finally
+            {
+                paths.ToList().ForEach(x => x.Key.SetValue(ApplicationPaths.Instance, x.Value));
+                typeof(ServerRepository).GetField("dataFileName", flags).SetValue(ServerRepository.Default, repositoryFile);
+                typeof(ServerLicenseRepository).GetField("dataFileName", flags).SetValue(ServerLicenseRepository.Default, licenceFile);
+                ServerLicenseRepository.Default.UserLicenses = licences;
+                ApplicationProfile.Default.CommonDataMode = mode;
             }
         }
 
