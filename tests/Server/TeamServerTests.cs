@@ -256,14 +256,13 @@ namespace Tests.Server
         public void ProgramsClientAsksAgainWhenTheServerRefusesItsSavedLogin()
         {
             // the program's settings point at this server, with a saved login that the server refuses
-            ElleRen.Properties.Settings.Default.ServerAddress = "127.0.0.1:" + server.Port;
-            ElleRen.Properties.Settings.Default.ServerLogin = "admin";
-            ElleRen.Properties.Settings.Default.ServerPassword = CryptoUtils.EncryptString("wrong");
+            Action restoreSettings = UseServerSettings("admin", "wrong");
             int prompts = 0;
             // the login dialog that the client builder shows again is cancelled
             using (new System.Threading.Timer(_ => Application.OpenForms.OfType<LoginForm>().ToList().ForEach(form =>
                 form.BeginInvoke(new Action(() => { prompts++; form.DialogResult = DialogResult.Cancel; }))), null, 300, 300))
                 Assert.Null(System.Threading.Tasks.Task.Run(() => ClientBuilder.GetClient(null, true, false)).Result);
+            restoreSettings();
             Assert.True(prompts > 0);
         }
 
@@ -374,13 +373,9 @@ namespace Tests.Server
             using (GarreTixClient admin = Connect("admin", "SimAdmin123"))
                 login = AddUser(admin, key, "secret");
             // the login the dialog takes is saved in the program's settings: they are given back afterwards
-            var settings = ElleRen.Properties.Settings.Default;
-            string address = settings.ServerAddress, savedLogin = settings.ServerLogin, savedPassword = settings.ServerPassword;
+            Action restoreSettings = UseServerSettings(login, "wrong");
             try
             {
-                ElleRen.Properties.Settings.Default.ServerAddress = "127.0.0.1:" + server.Port;
-                ElleRen.Properties.Settings.Default.ServerLogin = login;
-                ElleRen.Properties.Settings.Default.ServerPassword = CryptoUtils.EncryptString("wrong");
                 int prompts = 0;
                 string shownLogin = null;
                 // the login dialog shows once, with the user's login; the right password is typed in it (a second one is cancelled)
@@ -413,11 +408,28 @@ namespace Tests.Server
             }
             finally
             {
+                restoreSettings();
+            }
+        }
+
+        /// <summary>
+        /// Points the program's server settings at the in-process server with the given login; the returned action
+        /// gives the former settings back.
+        /// </summary>
+        private Action UseServerSettings(string login, string password)
+        {
+            var settings = ElleRen.Properties.Settings.Default;
+            string address = settings.ServerAddress, savedLogin = settings.ServerLogin, savedPassword = settings.ServerPassword;
+            settings.ServerAddress = "127.0.0.1:" + server.Port;
+            settings.ServerLogin = login;
+            settings.ServerPassword = CryptoUtils.EncryptString(password);
+            return () =>
+            {
                 settings.ServerAddress = address;
                 settings.ServerLogin = savedLogin;
                 settings.ServerPassword = savedPassword;
                 settings.Save();
-            }
+            };
         }
 
         [Fact]
@@ -483,16 +495,12 @@ namespace Tests.Server
                 admin.AddSolution(solution, "");
             }
             Tests.Program.MainWindowTests.StartBehindTheChecks();
-            var settings = ElleRen.Properties.Settings.Default;
-            string address = settings.ServerAddress, savedLogin = settings.ServerLogin, savedPassword = settings.ServerPassword;
+            Action restoreSettings = UseServerSettings(login, "secret");
             var context = SynchronizationContext.Current;
             MainForm mainForm = null;
             GarreTixClient saving = null;
             try
             {
-                settings.ServerAddress = "127.0.0.1:" + server.Port;
-                settings.ServerLogin = login;
-                settings.ServerPassword = CryptoUtils.EncryptString("secret");
                 // behind the program's licence request at its start: the server connection that a licensed start leaves
                 ApplicationProfile.Default.ServerCommonDataRepository = new ClientCommonDataRepository(System.Threading.Tasks.Task.Run(() => ClientBuilder.GetClient(null, true, false)).Result);
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
@@ -549,10 +557,7 @@ namespace Tests.Server
                     client?.Dispose();
                 mainForm?.Dispose();
                 ApplicationProfile.Default.ServerCommonDataRepository = null;
-                settings.ServerAddress = address;
-                settings.ServerLogin = savedLogin;
-                settings.ServerPassword = savedPassword;
-                settings.Save();
+                restoreSettings();
             }
         }
 
