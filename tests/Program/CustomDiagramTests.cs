@@ -116,7 +116,7 @@ namespace Tests.Program
         /// <summary>
         /// A definition made and saved in the custom diagram creator gives its custom diagrams a
         /// toolbox tool for its box; a Gantry Crane drawn with it by the mouse is kept by the project
-        /// file, and the definition is exported and imported again from the manager.
+        /// file, and the definition is exported (a copy: it keeps naming its own file) and imported again from the manager.
         /// </summary>
         [Fact]
         public void ADefinitionMadeInTheCreatorDrawsItsBoxesAndIsExportedAndImported()
@@ -151,7 +151,10 @@ namespace Tests.Program
             var list = (GarreTix.Controls.EnhancedList.EnhancedListBox)Field(manager, typeof(CustomDiagramManagerForm), "diagramListBox");
             list.SelectedListItem = list.Items.First(x => ((CustomDiagramListBoxItem)x).Diagram.Id == definition.Id);
             // the manager's export item, which its toolbar set last into that field
+            string own = definition.FileName;
             InFileDialog(exported, () => Press(manager, "deleteButton"));
+            Assert.True(File.Exists(exported));
+            Assert.Equal(own, ((CustomDiagramListBoxItem)list.SelectedListItem).Diagram.FileName);
             InFileDialog(exported, () => mainForm.ApplicationProcessor.Execute(ElleRen.Actions.DialogCommandCatalog.ImportCustomDiagram));
             Assert.Contains(CustomDiagramManager.Instance.CustomDiagrams, x => x.Id == definition.Id && Path.GetFileName(x.FileName) == "Exported Cranes.simcd");
         }

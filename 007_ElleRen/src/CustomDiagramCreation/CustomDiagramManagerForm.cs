@@ -98,9 +98,10 @@ namespace ElleRen.CustomDiagramCreation
             dialog.ShowDialog();
             CustomDiagramDefinition diagram = GetSelectedCustomDiagram();
             // Export needs both a selection and a chosen file name; otherwise nothing is written.
+            // A copy loaded from the definition's file is saved, so the definition keeps naming its own file.
             if (diagram != null && dialog.FileNames.Length != 0)
             {
-                diagram.Save(dialog.FileName);
+                CustomDiagramDefinition.Load(diagram.FileName).Save(dialog.FileName);
             }
         }
 
