@@ -259,7 +259,8 @@ namespace Tests.Program
 
         /// <summary>
         /// The AI diagram generation, its OpenAI endpoint set to the chat-completions stand-in on this machine, waits
-        /// for the reply with its dialog open, and the action then shows the class diagram made from the reply.
+        /// for the reply with its dialog open, and the action then shows the class diagram made from the reply, its
+        /// boxes at the size their compartments need.
         /// </summary>
         [Fact]
         public void AiDiagramGenerationShowsTheDiagramMadeFromTheReply()
@@ -297,6 +298,7 @@ namespace Tests.Program
             var classes = diagram.AllElements.OfType<ConcreteUmlClass>().Select(x => (UmlClass)x.ModelElement).ToList();
             Assert.Equal(new[] { "Gardener", "SeedlingBed" }, classes.Select(x => x.Name).OrderBy(x => x));
             Assert.Equal(new[] { "moisture", "depth" }, classes.Single(x => x.Name == "SeedlingBed").Attributes.Select(x => x.Name));
+            Assert.All(diagram.AllElements.OfType<ConcreteUmlClass>(), x => Assert.True(Tests.CoreServices.ModelExchangeTests.ShowsAll(x)));
         }
 
         /// <summary>

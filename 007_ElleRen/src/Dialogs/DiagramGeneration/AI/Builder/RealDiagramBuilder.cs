@@ -63,7 +63,7 @@ namespace ElleRen.Dialogs.DiagramGeneration.AI.Builder
                 {
                     if (currentDiagram != null)
                     {
-                        var createdBox = CreateBox(box);
+                        var createdBox = CreateBox(currentDiagram.Diagram, box);
                         if (createdBox != null)
                         {
                             currentDiagram.Diagram.AddElement(createdBox);
@@ -146,7 +146,7 @@ namespace ElleRen.Dialogs.DiagramGeneration.AI.Builder
             return diagramElement;
         }
 
-        private IConcreteDiagramElement CreateBox(ParsedBox parsedBox)
+        private IConcreteDiagramElement CreateBox(Diagram diagram, ParsedBox parsedBox)
         {
             var elementType = Core.MetaModel.MetaModel.Instance.GetElementTypeById(parsedBox.TypeName);
             if (elementType != null)
@@ -170,7 +170,7 @@ namespace ElleRen.Dialogs.DiagramGeneration.AI.Builder
                 // Keyed by the parsed box instance, which is what connectors and the name lookup
                 // in boxes both hold.
                 createdModelElements.Add(parsedBox, modelElement);
-                return modelElement.CreateDiagramElement();
+                return diagram.CreateLinkedElement(modelElement);
             }
             return null;
         }
