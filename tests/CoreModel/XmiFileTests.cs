@@ -94,7 +94,7 @@ namespace Tests.CoreModel
         /// <summary>
         /// The import of a two-package model, as the user runs it with "create diagrams" ticked, gives a folder of
         /// the model's name whose diagrams show the classes and the relationships between them, joined at their
-        /// ends, kept when the project is saved and opened again.
+        /// ends, kept when the project is saved and opened again, the attributes with the visibility the file gives, or none.
         /// </summary>
         [Fact]
         public void ImportedModelIsDrawnOnDiagramsOfItsPackages()
@@ -109,7 +109,7 @@ namespace Tests.CoreModel
                 "<xmi:XMI xmlns:xmi='http://schema.omg.org/spec/XMI/2.1' xmlns:uml='http://schema.omg.org/spec/UML/2.1'>" +
                 "<uml:Model xmi:id='m' name='Shop'>" +
                 "<packagedElement xmi:type='uml:Package' xmi:id='p1' name='Sales'>" +
-                "<packagedElement xmi:type='uml:Class' xmi:id='a' name='Order'><ownedAttribute xmi:id='a1' name='total' visibility='private'/>" +
+                "<packagedElement xmi:type='uml:Class' xmi:id='a' name='Order'><ownedAttribute xmi:id='a1' name='total' visibility='private'/><ownedAttribute xmi:id='a2' name='placed'/>" +
                 "<ownedOperation xmi:id='o1' name='Add'><ownedParameter xmi:id='o1p' name='amount'/></ownedOperation></packagedElement>" +
                 "<packagedElement xmi:type='uml:Class' xmi:id='b' name='RushOrder'><generalization xmi:type='uml:Generalization' xmi:id='g' general='a'/></packagedElement>" +
                 "<packagedElement xmi:type='uml:Class' xmi:id='c' name='Customer'/>" +
@@ -152,6 +152,7 @@ namespace Tests.CoreModel
             Assert.All(diagram.AllElements.OfType<ConcreteUmlClass>(), x => Assert.True(Tests.CoreServices.ModelExchangeTests.ShowsAll(x)));
             Assert.Equal(2, diagram.AllElements.OfType<ConcreteRelation>().Count());
             Assert.All(diagram.AllElements.OfType<ConcreteRelation>(), x => Assert.True(Tests.CoreServices.ModelExchangeTests.JoinsItsEnds(x)));
+            Assert.Equal(new[] { "- total", "placed" }, ((UmlClass)diagram.AllElements.Single(x => x.Name == "Order").ModelElement).Attributes.Select(x => x.GetAttributeString(true)));
         }
     }
 }

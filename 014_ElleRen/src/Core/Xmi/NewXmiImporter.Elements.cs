@@ -179,7 +179,9 @@ namespace ElleRen.Core.Xmi
             {
                 AttributeField attribute = new AttributeField(property.Name ?? "");
                 attribute.Uid = GetUid(property);
-                attribute.Visibility = VisibilityType.Parse(property.Visibility?.Name);
+                // an element without a visibility keeps the field's own (none for an attribute)
+                if (property.Visibility != null)
+                    attribute.Visibility = VisibilityType.Parse(property.Visibility.Name);
                 attribute.Type = GetType(property.Type);
                 attribute.IsStatic = property.IsStatic;
                 attribute.DefaultValue = GetValueText(property.DefaultValue);
@@ -191,7 +193,8 @@ namespace ElleRen.Core.Xmi
             {
                 OperationField operation = new OperationField(xmiOperation.Name ?? "");
                 operation.Uid = GetUid(xmiOperation);
-                operation.Visibility = VisibilityType.Parse(xmiOperation.Visibility?.Name);
+                if (xmiOperation.Visibility != null)
+                    operation.Visibility = VisibilityType.Parse(xmiOperation.Visibility.Name);
                 operation.IsStatic = xmiOperation.IsStatic;
                 operation.IsAbstract = xmiOperation.IsAbstract;
                 foreach (IParameter xmiParameter in xmiOperation.OwnedParameter ?? new List<IParameter>())
