@@ -94,7 +94,8 @@ namespace Tests.CoreModel
         /// <summary>
         /// The import of a two-package model, as the user runs it with "create diagrams" ticked, gives a folder of
         /// the model's name whose diagrams show the classes and the relationships between them, joined at their
-        /// ends, kept when the project is saved and opened again, the attributes with the visibility the file gives, or none.
+        /// ends, kept when the project is saved and opened again: each package drawn around its classes, nothing
+        /// overlapping, and the attributes with the visibility the file gives, or none.
         /// </summary>
         [Fact]
         public void ImportedModelIsDrawnOnDiagramsOfItsPackages()
@@ -153,6 +154,17 @@ namespace Tests.CoreModel
             Assert.Equal(2, diagram.AllElements.OfType<ConcreteRelation>().Count());
             Assert.All(diagram.AllElements.OfType<ConcreteRelation>(), x => Assert.True(Tests.CoreServices.ModelExchangeTests.JoinsItsEnds(x)));
             Assert.Equal(new[] { "- total", "placed" }, ((UmlClass)diagram.AllElements.Single(x => x.Name == "Order").ModelElement).Attributes.Select(x => x.GetAttributeString(true)));
+
+            var sales = diagram.AllElements.OfType<ConcreteUmlPackage>().Single(x => x.Name == "Sales");
+            Assert.Equal(new[] { "Customer", "Order", "RushOrder" }, sales.NestedElements.Select(x => x.Name).OrderBy(x => x));
+            Assert.True(sales.NestedElements.All(x => sales.Bounds.Contains(x.Bounds)));
+            var shapes = diagram.AllElements.Where(x => !(x is ConcreteRelation)).ToList();
+            Assert.DoesNotContain(shapes, a => shapes.Any(b => a != b && a.Container != b && b.Container != a && a.Bounds.IntersectsWith(b.Bounds)));
+            using var bitmap = (System.Drawing.Bitmap)new ElleRen.Core.Exporting.Images.PngDiagramExporter(diagram).GetBitmap();
+            var area = diagram.GetBounds();
+            area.Offset((area.Width - bitmap.Width) / 2, (area.Height - bitmap.Height) / 2);
+            // the package's left border, below its classes' row
+            Assert.Contains(Enumerable.Range(-1, 3), x => bitmap.GetPixel((int)(sales.Bounds.Left - area.Left) + x, (int)(sales.Bounds.Bottom - 10 - area.Top)).ToArgb() != System.Drawing.Color.White.ToArgb());
         }
     }
 }

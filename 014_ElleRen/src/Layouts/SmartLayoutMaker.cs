@@ -57,9 +57,14 @@ namespace ElleRen.Core.Layouts
             // Items with the most relationships are placed first, so their neighbours cluster
             // around them.
             List<IConcreteDiagramElement> mostConnected = elements.Where(itm => !(itm is ConcreteRelation)).OrderByDescending(itm => itm.Relationships.Count).ToList();
+            // Every item's row position is taken before any is moved, so that a related item is
+            // not placed over an item that comes later in the order.
             foreach (IConcreteDiagramElement item in mostConnected)
             {
                 OccupyPosition(item.Bounds);
+            }
+            foreach (IConcreteDiagramElement item in mostConnected)
+            {
                 PlaceRelatedItems(item);
             }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using GarreTix.Common.Commands;
@@ -10,6 +11,8 @@ using ElleRen.Core;
 using ElleRen.Core.Commands;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.DiagramItems;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Diagramming.Tools.Settings;
 using ElleRen.Core.Layouts;
@@ -223,9 +226,35 @@ namespace ElleRen.Dialogs.Importing.Xmi
                 }
             
             // Layout runs at the end of every call, including recursive ones. Nested and sequence
-            // or state machine diagrams are therefore arranged as well.
-            var layoutMaker = new EnhancedSmartLayoutMaker();
-            layoutMaker.ApplyLayout(result);
+            // or state machine diagrams are therefore arranged as well: from the inside out, each
+            // container's nested elements below its header and the container grown round them,
+            // then the elements that stand on the diagram itself.
+            int Depth(IConcreteDiagramElement element) => element.Container == null ? 0 : 1 + Depth(element.Container);
+            foreach (var container in result.AllElements.Where(x => x.HasNestedElements).OrderByDescending(Depth).ToList())
+                {
+                LayOut(result, container.NestedElements.ToList(), container.GetContainerNestingArea().Location);
+                container.Bounds = container.GetAutoSize(DiagramDrawer.MeasureDrawer, true, 0, true);
+                }
+            LayOut(result, result.AllElements.Where(x => x.Container == null).ToList(), PointF.Empty);
+            foreach (var relation in result.AllElements.OfType<ConcreteRelation>())
+                {
+                relation.CalculatePerimeterStartPosition();
+                relation.CalculatePerimeterEndPosition();
+                }
+            }
+
+        /// <summary>
+        /// Lays the shapes out with the connectors between them, then moves them by the offset.
+        /// </summary>
+        private static void LayOut(Diagram diagram, List<IConcreteDiagramElement> elements, PointF offset)
+            {
+            var shapes = elements.Where(x => !(x is ConcreteRelation)).ToList();
+            var relations = diagram.AllElements.OfType<ConcreteRelation>().Where(x => shapes.Contains(x.FromItem) && shapes.Contains(x.ToItem));
+            new EnhancedSmartLayoutMaker().ApplyLayout(shapes.Concat(relations).ToList());
+            foreach (var shape in shapes)
+                {
+                shape.Location = new PointF(shape.Location.X + offset.X, shape.Location.Y + offset.Y);
+                }
             }
 
         private void ProcessOwnedElements(Diagram result, IModelElement element, IConcreteDiagramElement container,ICommonToolSettings settings)

@@ -78,6 +78,18 @@ namespace ElleRen.Core.DiagramItems.UmlObjects
             return new RectangleF(0, 0, 300, 200);
         }
 
+        /// <summary>A package holds the elements that its model element holds.</summary>
+        public override bool IsContainer => ModelElement != null && ModelElement.IsContainer;
+
+        /// <summary>
+        /// The tab and the body fill the bounds; the outline is known before the first layout
+        /// sets them, so that the package is drawn at all.
+        /// </summary>
+        protected override RectangleF CalculateOutlineBounds()
+        {
+            return Bounds;
+        }
+
         /// <summary>
         /// Gets the area of the element where nested diagram items are placed.
         /// </summary>

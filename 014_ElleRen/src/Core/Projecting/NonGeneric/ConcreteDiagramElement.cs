@@ -543,9 +543,14 @@ namespace ElleRen.Core.Projecting
             InvalidateLayout();
         }
 
-        /// <summary>Moves the parts that the element places itself (field and label areas) with the element; the base element has none.</summary>
+        /// <summary>Moves the parts that the element places itself (name, stereotype and tagged value areas) with the element.</summary>
         protected virtual void OffsetInnerParts(float offsetX, float offsetY)
         {
+            NameBounds = new RectangleF(NameBounds.X + offsetX, NameBounds.Y + offsetY, NameBounds.Width, NameBounds.Height);
+            for (int i = 0; i < stereotypesBounds.Count; i++)
+                stereotypesBounds[i] = new RectangleF(stereotypesBounds[i].X + offsetX, stereotypesBounds[i].Y + offsetY, stereotypesBounds[i].Width, stereotypesBounds[i].Height);
+            for (int i = 0; i < taggedValuesBounds.Count; i++)
+                taggedValuesBounds[i] = new RectangleF(taggedValuesBounds[i].X + offsetX, taggedValuesBounds[i].Y + offsetY, taggedValuesBounds[i].Width, taggedValuesBounds[i].Height);
         }
 
         /// <summary>Called when a nested element changed its size: the layout is done again.</summary>
