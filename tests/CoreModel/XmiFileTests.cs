@@ -92,35 +92,17 @@ namespace Tests.CoreModel
         }
 
         /// <summary>
-        /// The import of a two-package model, as the user runs it with "create diagrams" ticked, gives a folder of
-        /// the model's name whose diagrams show the classes and the relationships between them, joined at their
-        /// ends, kept when the project is saved and opened again: each package drawn around its classes, nothing
-        /// overlapping, and the attributes with the visibility the file gives, or none.
+        /// The XMI file imported into a new project of a new main window, as the user runs it with "create
+        /// diagrams" ticked; the file is deleted.
         /// </summary>
-        [Fact]
-        public void ImportedModelIsDrawnOnDiagramsOfItsPackages()
+        static MainForm Imported(string path)
         {
             Tests.Program.MainWindowTests.StartBehindTheChecks();
             ApplicationInfo.Edition = ApplicationEdition.Custom;
             ApplicationInfo.SetCustomFeatures(new[] { ApplicationFeature.XmiImport });
             // the file dialog opens on an empty folder: Mono's deadlocks when it closes while making thumbnails of images
             string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-            string path = Path.Combine(Path.GetTempPath(), "xmi-" + System.Guid.NewGuid() + ".xmi");
-            File.WriteAllText(path,
-                "<xmi:XMI xmlns:xmi='http://schema.omg.org/spec/XMI/2.1' xmlns:uml='http://schema.omg.org/spec/UML/2.1'>" +
-                "<uml:Model xmi:id='m' name='Shop'>" +
-                "<packagedElement xmi:type='uml:Package' xmi:id='p1' name='Sales'>" +
-                "<packagedElement xmi:type='uml:Class' xmi:id='a' name='Order'><ownedAttribute xmi:id='a1' name='total' visibility='private'/><ownedAttribute xmi:id='a2' name='placed'/>" +
-                "<ownedOperation xmi:id='o1' name='Add'><ownedParameter xmi:id='o1p' name='amount'/></ownedOperation></packagedElement>" +
-                "<packagedElement xmi:type='uml:Class' xmi:id='b' name='RushOrder'><generalization xmi:type='uml:Generalization' xmi:id='g' general='a'/></packagedElement>" +
-                "<packagedElement xmi:type='uml:Class' xmi:id='c' name='Customer'/>" +
-                "<packagedElement xmi:type='uml:Association' xmi:id='as' memberEnd='e1 e2'>" +
-                "<ownedEnd xmi:id='e1' name='buyer' type='c' association='as'/><ownedEnd xmi:id='e2' name='orders' type='a' association='as'/></packagedElement>" +
-                "</packagedElement>" +
-                "<packagedElement xmi:type='uml:Package' xmi:id='p2' name='Billing'>" +
-                "<packagedElement xmi:type='uml:Class' xmi:id='d' name='Invoice'/><packagedElement xmi:type='uml:Interface' xmi:id='i' name='Payable'/>" +
-                "</packagedElement></uml:Model></xmi:XMI>");
-            using var mainForm = new MainForm();
+            var mainForm = new MainForm();
             mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
             using var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
@@ -144,6 +126,34 @@ namespace Tests.CoreModel
             timer.Stop();
             File.Delete(path);
             Directory.Delete(folder);
+            return mainForm;
+        }
+
+        /// <summary>
+        /// The import of a two-package model, as the user runs it with "create diagrams" ticked, gives a folder of
+        /// the model's name whose diagrams show the classes and the relationships between them, joined at their
+        /// ends, kept when the project is saved and opened again: each package drawn around its classes, nothing
+        /// overlapping, and the attributes with the visibility the file gives, or none.
+        /// </summary>
+        [Fact]
+        public void ImportedModelIsDrawnOnDiagramsOfItsPackages()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "xmi-" + System.Guid.NewGuid() + ".xmi");
+            File.WriteAllText(path,
+                "<xmi:XMI xmlns:xmi='http://schema.omg.org/spec/XMI/2.1' xmlns:uml='http://schema.omg.org/spec/UML/2.1'>" +
+                "<uml:Model xmi:id='m' name='Shop'>" +
+                "<packagedElement xmi:type='uml:Package' xmi:id='p1' name='Sales'>" +
+                "<packagedElement xmi:type='uml:Class' xmi:id='a' name='Order'><ownedAttribute xmi:id='a1' name='total' visibility='private'/><ownedAttribute xmi:id='a2' name='placed'/>" +
+                "<ownedOperation xmi:id='o1' name='Add'><ownedParameter xmi:id='o1p' name='amount'/></ownedOperation></packagedElement>" +
+                "<packagedElement xmi:type='uml:Class' xmi:id='b' name='RushOrder'><generalization xmi:type='uml:Generalization' xmi:id='g' general='a'/></packagedElement>" +
+                "<packagedElement xmi:type='uml:Class' xmi:id='c' name='Customer'/>" +
+                "<packagedElement xmi:type='uml:Association' xmi:id='as' memberEnd='e1 e2'>" +
+                "<ownedEnd xmi:id='e1' name='buyer' type='c' association='as'/><ownedEnd xmi:id='e2' name='orders' type='a' association='as'/></packagedElement>" +
+                "</packagedElement>" +
+                "<packagedElement xmi:type='uml:Package' xmi:id='p2' name='Billing'>" +
+                "<packagedElement xmi:type='uml:Class' xmi:id='d' name='Invoice'/><packagedElement xmi:type='uml:Interface' xmi:id='i' name='Payable'/>" +
+                "</packagedElement></uml:Model></xmi:XMI>");
+            using var mainForm = Imported(path);
 
             Folder model = Assert.Single(mainForm.Project.Folders, x => x.Name == "Shop");
             Diagram diagram = Assert.Single(model.Diagrams);
@@ -165,6 +175,45 @@ namespace Tests.CoreModel
             area.Offset((area.Width - bitmap.Width) / 2, (area.Height - bitmap.Height) / 2);
             // the package's left border, below its classes' row
             Assert.Contains(Enumerable.Range(-1, 3), x => bitmap.GetPixel((int)(sales.Bounds.Left - area.Left) + x, (int)(sales.Bounds.Bottom - 10 - area.Top)).ToArgb() != System.Drawing.Color.White.ToArgb());
+        }
+
+        /// <summary>
+        /// A project's two class diagrams exported to XMI by the program come back from its import as two
+        /// diagrams, each showing what it showed (its classes, with their typed attributes, and connectors),
+        /// and no box for the project's types; kept when the project is saved and opened again.
+        /// </summary>
+        [Fact]
+        public void TwoDiagramsExportedComeBackAsTwoDiagrams()
+        {
+            var project = new Project("Harbour");
+            var folder = new Folder(project) { Name = "Docks" };
+            project.AddFolder(folder);
+            ConcreteUmlClass Add(Diagram diagram, string name, string attribute, string type)
+            {
+                var shape = new ConcreteUmlClass(new UmlClass(project, name)) { Bounds = new System.Drawing.RectangleF(diagram.AllElements.Count * 200, 20, 120, 80) };
+                ((UmlClass)shape.ModelElement).AddAttribute(new ElleRen.Core.DiagramItems.Fields.AttributeField(attribute) { Type = new ElleRen.Core.Projecting.Types.UmlType(type) });
+                project.Execute(new ElleRen.Core.Commands.CreateCommand(shape, diagram, ElementProjectVisibility.Project));
+                return shape;
+            }
+            foreach (string name in new[] { "Berths", "Cranes" })
+                project.Execute(new ElleRen.Core.Commands.AddNewDiagramCommand(folder, new ElleRen.Core.Diagrams.UmlDiagrams.UmlClassDiagram(folder) { Name = name }, false));
+            var berth = Add(folder.Diagrams[0], "Berth", "length", "int");
+            var ship = Add(folder.Diagrams[0], "Ship", "name", "string");
+            project.Execute(new ElleRen.Core.Commands.CreateCommand(new ElleRen.Core.DiagramItems.Uml.ConcreteUmlRelation(new UmlAssociation(project, "moors")) { FromItem = berth, ToItem = ship }, folder.Diagrams[0], ElementProjectVisibility.Project));
+            Add(folder.Diagrams[1], "Crane", "load", "double");
+            Add(folder.Diagrams[1], "Operator", "licence", "string");
+            string path = Path.Combine(Path.GetTempPath(), "xmi-" + System.Guid.NewGuid() + ".xmi");
+            new StandardXmiExporter(project).ExportToFile(path);
+
+            using var mainForm = Imported(path);
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".simp");
+            new ElleRen.Core.ProjectXml.SimXmlWriter(mainForm.Project, ElleRen.Core.ProjectXml.ImageSaveType.EmbedImage).Save(file);
+            var diagrams = new ElleRen.Core.ProjectXml.SimXmlReader(new GarreTixPath(PathKind.LocalComputer, file)).Load().GetAllDiagrams();
+            File.Delete(file);
+            Assert.Equal(new[] { "Berth Ship moors", "Crane Operator" }, diagrams.Select(x => string.Join(" ", x.AllElements.Select(e => e.Name))).OrderBy(x => x));
+            var shown = diagrams.SelectMany(x => x.AllElements).ToList();
+            Assert.Equal(new[] { "double", "int", "string", "string" }, shown.Select(x => x.ModelElement).OfType<UmlClass>().Select(x => x.Attributes.Single().Type.Name).OrderBy(x => x));
+            Assert.All(shown.OfType<ConcreteRelation>(), x => Assert.True(Tests.CoreServices.ModelExchangeTests.JoinsItsEnds(x)));
         }
     }
 }

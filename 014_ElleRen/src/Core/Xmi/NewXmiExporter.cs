@@ -69,7 +69,7 @@ namespace ElleRen.Core.Xmi
 		{
 			// Models must be added before the SysML items so the stereotype entries can reference
 			// the base elements already in the file.
-			var file = new XmiFile();
+			var file = new XmiFile { Exporter = ApplicationInfo.AppName };
 			var models = Project.GetAllFolders();
 			AddModels(file, models);
 			// SysML stereotype entries are taken from the whole project, not only from the

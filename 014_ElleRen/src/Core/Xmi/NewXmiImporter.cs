@@ -153,7 +153,7 @@ namespace ElleRen.Core.Xmi
             List<Folder> newFolders = new List<Folder>();
             foreach (Elements.Uml.Model model in file.Models)
             {
-                Folder newFolder = ProcessModel(model);
+                Folder newFolder = ProcessModel(model, file.Exporter == ApplicationInfo.AppName);
                 newFolders.Add(newFolder);
                 // Elements gathered while converting this model are filed into its folder, and the
                 // list is cleared so they are not filed twice.
@@ -342,7 +342,12 @@ namespace ElleRen.Core.Xmi
             lateBindings.Clear();
         }
 
-        private Folder ProcessModel(Elements.Uml.Model xmiModel)
+        /// <summary>
+        /// The program's own export writes a folder's diagrams as packages of what they show and the
+        /// project's types as data types: a diagram's package comes back as a folder of its own,
+        /// which the import draws on a diagram of its own, and the data types as types again.
+        /// </summary>
+        private Folder ProcessModel(Elements.Uml.Model xmiModel, bool writtenByThisProgram)
         {
             Folder folder = new Folder(project);
             if (!string.IsNullOrEmpty(xmiModel.Name)) folder.Name = xmiModel.Name;
@@ -351,8 +356,27 @@ namespace ElleRen.Core.Xmi
             {
                 Process(folder, null, xmiModel, comment);
             }
-            foreach (IPackageableElement packageElement in xmiModel.PackagedElement)
+            List<IDataType> projectTypes = writtenByThisProgram ? xmiModel.PackagedElement.OfType<IDataType>().Where(x => !(x is IEnumeration)).ToList() : new List<IDataType>();
+            foreach (IDataType dataType in projectTypes)
             {
+                types[dataType.Id] = project.TypeManager.GetTypeByName(dataType.Name, true);
+            }
+            foreach (IPackageableElement packageElement in xmiModel.PackagedElement.Where(x => !projectTypes.Contains(x)))
+            {
+                if (writtenByThisProgram && packageElement is IPackage diagram)
+                {
+                    AddElementsToFolder(folder, newElements);
+                    newElements.Clear();
+                    Folder diagramFolder = new Folder(project) { Name = diagram.Name };
+                    folder.AddNestedFolder(diagramFolder);
+                    foreach (IPackageableElement shown in diagram.PackagedElement)
+                    {
+                        Process(diagramFolder, null, diagram, shown);
+                    }
+                    AddElementsToFolder(diagramFolder, newElements);
+                    newElements.Clear();
+                    continue;
+                }
                 Process(folder, null, xmiModel, packageElement);
             }
             DoLateBindings();

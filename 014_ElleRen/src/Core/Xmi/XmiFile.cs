@@ -25,6 +25,9 @@ public class XmiFile
 
 	public string FileName { get; private set; }
 
+	/// <summary>The program that wrote the file (its xmi:Documentation's exporter); null where the file names none.</summary>
+	public string Exporter { get; set; }
+
 	public List<XmiElement> Models { get; } = new List<XmiElement>();
 
 	public List<XmiElement> Packages { get; } = new List<XmiElement>();
@@ -95,6 +98,7 @@ public class XmiFile
 		XElement root = doc.Root;
 		file.XmiNamespace = root.GetNamespaceOfPrefix("xmi") ?? file.XmiNamespace;
 		file.UmlNamespace = root.GetNamespaceOfPrefix("uml") ?? file.UmlNamespace;
+		file.Exporter = XmlUtils.GetValue(root.Element(file.XmiNamespace + "Documentation")?.Attribute("exporter"));
 		IEnumerable<XElement> tops = root.Name.LocalName == "XMI" ? root.Elements() : new[] { root };
 		foreach (XElement xelem in tops)
 		{
@@ -144,6 +148,12 @@ public class XmiFile
 			xw.WriteAttributeString("xmlns", "uml", null, UmlNamespace.NamespaceName);
 			// The SysML stereotype applications are written under the sysml prefix.
 			xw.WriteAttributeString("xmlns", "sysml", null, SysmlNamespaceUri);
+			if (Exporter != null)
+			{
+				xw.WriteStartElement("xmi", "Documentation", XmiNamespace.NamespaceName);
+				xw.WriteAttributeString("exporter", Exporter);
+				xw.WriteEndElement();
+			}
 			foreach (XmiElement element in Models.Concat(Packages).Concat(Profiles).Concat(Elements))
 				element.SaveTopLevel(xw);
 			xw.WriteEndElement();

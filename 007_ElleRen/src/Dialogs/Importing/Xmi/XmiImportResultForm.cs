@@ -149,6 +149,8 @@ namespace ElleRen.Dialogs.Importing.Xmi
                 // Nested folders are handled first, depth first, so every package at every level
                 // gets its own diagram.
                 CreateDiagramsForModels(model.NestedFolders.ToList());
+                // a folder with nothing to show (the program's own export's model of diagrams) gets none
+                if (model.Elements.Count > 0)
                     model.AddDiagram(CreateDiagram(model, model.Elements.ToList()));
                 }
             }
