@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GarreTix.Controls.SplashScreen;
@@ -7,7 +9,7 @@ namespace ElleRen
 {
 	/// <summary>
 	/// The program's entry point: shows the splash window, hands it and this assembly to AppCore
-	/// and runs AppCore.Main with the arguments.
+	/// and runs AppCore.Main with the arguments; the program ends when it returns.
 	/// </summary>
 	public static class Program
 	{
@@ -22,6 +24,14 @@ namespace ElleRen
 			AppCore.FirstSplash = splash;
 			AppCore.StartAssembly = Assembly.GetExecutingAssembly();
 			AppCore.Main(args);
+			// Without its message loop (an unsigned build) AppCore.Main returns with its main window
+			// open: the program ends here, its windows closed and disposed with all they hold (left to
+			// the finalizers, they fail as the runtime ends).
+			foreach (Form form in new List<Form>(Application.OpenForms.OfType<Form>()))
+			{
+				form.Close();
+				form.Dispose();
+			}
 		}
 	}
 }
