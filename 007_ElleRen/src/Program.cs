@@ -8,8 +8,9 @@ using GarreTix.Controls.SplashScreen;
 namespace ElleRen
 {
 	/// <summary>
-	/// The program's entry point: shows the splash window, hands it and this assembly to AppCore
-	/// and runs AppCore.Main with the arguments; the program ends when it returns.
+	/// The program's entry point: hands AppCore's error handlers to Windows Forms and the domain,
+	/// shows the splash window, hands it and this assembly to AppCore and runs AppCore.Main with the
+	/// arguments; the program ends when it returns.
 	/// </summary>
 	public static class Program
 	{
@@ -18,6 +19,8 @@ namespace ElleRen
 		{
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
+			Application.ThreadException += AppCore.Application_ThreadException;
+			AppDomain.CurrentDomain.UnhandledException += AppCore.CurrentDomain_UnhandledException;
 			var splash = new SplashWindow();
 			splash.Show();
 			Application.DoEvents();

@@ -167,5 +167,76 @@ namespace Tests.Program
                 Assert.Equal(2f, diagram.Zoom);
             }
         }
+
+        /// <summary>
+        /// The program's start (its launcher, run to its end as the unsigned build ends) hands on AppCore's
+        /// error handlers: a file that is not XML given to a new project from XMI ends in the program's
+        /// error report, no new window is left, and the window with its project stays.
+        /// </summary>
+        [Fact]
+        public void StartHandsAJobsErrorToTheProgramsErrorReport()
+        {
+            var settings = ElleRen.Properties.Settings.Default;
+            string serverAddress = settings.ServerAddress;
+            var clientMode = settings.ClientMode;
+            var edition = ApplicationInfo.Edition;
+            settings.ServerAddress = "";
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            string file = Path.Combine(folder, "Broken.xmi");
+            File.WriteAllText(file, "not XML");
+            var reports = new List<string>();
+            using var user = new System.Windows.Forms.Timer { Interval = 200 };
+            // the start's dialogs (demo, evaluation, messages) are closed, the file dialog is given the file
+            user.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList())
+                {
+                    if (form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) is OpenFileDialog dialog)
+                    {
+                        Control Field(string name) => (Control)typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                        Field("fileNameComboBox").Text = file;
+                        ((Button)Field("openSaveButton")).PerformClick();
+                        continue;
+                    }
+                    if (form is ElleRen.ErrorHandling.ErrorForm)
+                        reports.Add(form.Controls.OfType<TextBox>().Single().Text);
+                    form.Close();
+                }
+            };
+            user.Start();
+            try
+            {
+                ElleRen.Program.Main(new[] { "-client-mode=local" });
+                settings.ServerAddress = serverAddress;
+                settings.ClientMode = clientMode;
+                Assert.Empty(Application.OpenForms.OfType<MainForm>());
+
+                using var mainForm = RibbonCommandTest.NewClassDiagram();
+                mainForm.Show();
+                ApplicationInfo.Edition = ApplicationEdition.Custom;
+                ApplicationInfo.SetCustomFeatures(new[] { ApplicationFeature.XmiImport });
+                // run from a window's event, where Mono hands an error that leaves it on to Application.ThreadException
+                using (var window = new Form())
+                {
+                    window.Load += (s, e) => mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProjectFromXmi.Command);
+                    window.Show();
+                }
+
+                Assert.Contains("System.Xml.XmlException", Assert.Single(reports));
+                Assert.Same(mainForm, Assert.Single(Application.OpenForms.OfType<MainForm>()));
+                Assert.NotNull(mainForm.Project);
+            }
+            finally
+            {
+                Application.ThreadException -= AppCore.Application_ThreadException;
+                AppDomain.CurrentDomain.UnhandledException -= AppCore.CurrentDomain_UnhandledException;
+                Application.RemoveMessageFilter(GarreTix.Common.Gui.Scrollable.ScrollMessageFilter.Instance);
+                Application.RemoveMessageFilter(GarreTix.Controls.BetterToolbars.MenuMessageFilter.Instance);
+                settings.ServerAddress = serverAddress;
+                settings.ClientMode = clientMode;
+                ApplicationInfo.Edition = edition;
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }

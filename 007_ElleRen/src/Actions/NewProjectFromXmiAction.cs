@@ -23,13 +23,24 @@ namespace ElleRen.Actions
       {
         // The project must exist before the import runs into it.
         // With a project open, the new project gets a window of its own, which takes the rest.
-        mainForm = ProjectHelper.NewProjectWindow(mainForm);
+        MainForm projectForm = ProjectHelper.NewProjectWindow(mainForm);
 
-        var action = new ImportXmiAction(new CommandContext(mainForm.ApplicationProcessor));
-        action.Perform();
+        var action = new ImportXmiAction(new CommandContext(projectForm.ApplicationProcessor));
+        try {
+          action.Perform();
+        }
+        catch {
+          // A failed import leaves no new, empty window behind; the error goes on to the program's error report.
+          if (projectForm != mainForm) {
+            // nothing of the file came in: the new project goes without the question to save it
+            projectForm.Project.IsChanged = false;
+            projectForm.Close();
+          }
+          throw;
+        }
 
         // A blank result name leaves the default project name in place.
-        if (!string.IsNullOrWhiteSpace(action.ProjectName)) mainForm.Project.Name = action.ProjectName;
+        if (!string.IsNullOrWhiteSpace(action.ProjectName)) projectForm.Project.Name = action.ProjectName;
       }
     }
   }
