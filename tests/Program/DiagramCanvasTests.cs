@@ -107,5 +107,27 @@ namespace Tests.Program
                 Assert.Equal("Definition", control.EditedField.Name);
             }
         }
+
+        /// <summary>
+        /// A new SysML block definition diagram builds its toolbox group (the stakeholder tool's
+        /// constructor threw on the tool's stereotype list), and the stakeholder tool draws an actor
+        /// that carries the stereotype.
+        /// </summary>
+        [Fact]
+        public void SysMLBlockDefinitionToolboxIsBuiltAndItsStakeholderToolDraws()
+        {
+            using (var mainForm = ShownWithNewDiagram(UIActionCatalog.SysMlBlockDefinitionDiagram))
+            {
+                var control = mainForm.GetActiveDiagramControl();
+                var tool = SysMLToolCatalog.StakeholderTool.CreateTool(control.CanvasProcessor, new ToolParameters());
+                var pen = new PenModifiers { Mode = PenMode.Primary };
+                tool.PenDown(new PenEventArgs(pen, new Point(60, 60)));
+                tool.PenMove(new PenEventArgs(pen, new Point(110, 160)));
+                tool.PenUp(new PenEventArgs(pen, new Point(110, 160)));
+
+                var actor = Assert.Single(control.Diagram.AllElements.OfType<ConcreteUmlActor>());
+                Assert.Contains(actor.ModelElement.Stereotypes, x => x.Name == "stakeholder");
+            }
+        }
     }
 }

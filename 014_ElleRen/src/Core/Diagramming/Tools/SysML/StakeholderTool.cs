@@ -15,7 +15,7 @@ public class StakeholderTool : EntityTool<ConcreteUmlActor>
 	{
 		// Registers "stakeholder" by name in the tool's stereotype list, separately from the
 		// stereotype object attached in CreateNewEntity.
-		stereotypes.Add("stakeholder");
+		Stereotypes.Add("stakeholder");
 	}
 
 	public override CreationResult<ConcreteUmlActor> CreateNewEntity()

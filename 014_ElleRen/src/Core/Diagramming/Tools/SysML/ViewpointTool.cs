@@ -15,7 +15,7 @@ public class ViewpointTool : EntityTool<ConcreteUmlClass>
 	{
 		// Registers "viewpoint" by name in the tool's stereotype list, separately from the
 		// stereotype object attached in CreateNewEntity.
-		stereotypes.Add("viewpoint");
+		Stereotypes.Add("viewpoint");
 	}
 
 	public override CreationResult<ConcreteUmlClass> CreateNewEntity()
