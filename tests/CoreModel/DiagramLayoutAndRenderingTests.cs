@@ -158,5 +158,30 @@ namespace Tests.CoreModel
                 Assert.False(DrawnAbove(200));
             }
         }
+
+        /// <summary>A shown transition name is written once above the line (the name stood twice, one line over the other).</summary>
+        [Fact]
+        public void TransitionNameIsWrittenOnce()
+        {
+            var idle = AddClass("Idle", new RectangleF(0, 40, 100, 60));
+            var busy = AddClass("Busy", new RectangleF(300, 40, 100, 60));
+            var transition = new ConcreteUmlTransition(new UmlTransition(project, "dawn")) { FromItem = idle, ToItem = busy, ShowName = true };
+            project.Execute(new CreateCommand(transition, diagram, ElementProjectVisibility.Project));
+            transition.CalculatePerimeterStartPosition();
+            transition.CalculatePerimeterEndPosition();
+            using (var bitmap = new Bitmap(420, 120))
+            {
+                using (var graphics = Graphics.FromImage(bitmap))
+                using (var drawer = new DiagramDrawer(graphics, true, 96))
+                {
+                    graphics.Clear(Color.White);
+                    transition.Draw(drawer, new DrawingParameters(false, false, false));
+                }
+                int line = (int)transition.StartPoint.Y;
+                bool Drawn(int top, int bottom) => Enumerable.Range(170, 60).Any(x => Enumerable.Range(top, bottom - top).Any(y => bitmap.GetPixel(x, y).ToArgb() != Color.White.ToArgb()));
+                Assert.True(Drawn(line - 16, line - 3));
+                Assert.False(Drawn(line - 40, line - 22));
+            }
+        }
     }
 }

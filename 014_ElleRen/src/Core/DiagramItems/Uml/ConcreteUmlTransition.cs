@@ -61,12 +61,13 @@ namespace ElleRen.Core.DiagramItems.Uml
 
             string text = GetTransitionText();
 
-            DrawCustomRelationshipTexts(drawer, param, text);
+            // the transition's text holds its name already
+            DrawRelationshipTexts(drawer, param, text, false);
         }
 
         /// <summary>
         /// Returns empty so the base relation text is not used; the label comes from
-        /// GetTransitionText through DrawCustomRelationshipTexts.
+        /// GetTransitionText through DrawRelationshipTexts.
         /// </summary>
         public override string GetRelationText() { return ""; }
 
