@@ -1,6 +1,10 @@
 using System.Drawing;
 using System.Linq;
 using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems.Bpmn;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramItems.Flowchart;
+using ElleRen.Core.DiagramItems.MindMapping;
 using ElleRen.Core.DiagramItems.OrganizationalChart;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
@@ -100,6 +104,46 @@ namespace Tests.CoreModel
                 Assert.True(Drawn(20, 50) && Drawn(80, 20));
                 Assert.True(Drawn(200, 70) && Drawn(250, 20));
                 Assert.False(Drawn(203, 23));
+            }
+        }
+
+        /// <summary>
+        /// The connectors that had no drawing of their own draw their line: BPMN sequence flows and
+        /// flowchart flows with a filled arrowhead at their end, org chart connectors and mind-map
+        /// edges plain.
+        /// </summary>
+        [Fact]
+        public void SequenceFlowsFlowsOrgConnectorsAndMindMapEdgesAreDrawn()
+        {
+            var from = AddClass("From", new RectangleF(0, 20, 100, 60));
+            var to = AddClass("To", new RectangleF(300, 20, 100, 60));
+            var connectors = new ConcreteRelation[]
+            {
+                new ConcreteBpmnSequenceFlow(new BpmnSequenceFlow(project, "")),
+                new ConcreteFlow(new Flow(project, "")),
+                new ConcreteOrgConnector(new OrgConnector(project, "")),
+                new ConcreteMindMapEdge(new MindMapEdge(project, "")),
+            };
+            foreach (var connector in connectors)
+            {
+                connector.FromItem = from;
+                connector.ToItem = to;
+                project.Execute(new CreateCommand(connector, diagram, ElementProjectVisibility.Project));
+                connector.CalculatePerimeterStartPosition();
+                connector.CalculatePerimeterEndPosition();
+                using (var bitmap = new Bitmap(420, 100))
+                {
+                    using (var graphics = Graphics.FromImage(bitmap))
+                    using (var drawer = new DiagramDrawer(graphics, true, 96))
+                    {
+                        graphics.Clear(Color.White);
+                        connector.Draw(drawer, new DrawingParameters(false, false, false));
+                    }
+                    int line = (int)connector.StartPoint.Y;
+                    bool Drawn(int x, int y) => bitmap.GetPixel(x, y).ToArgb() != Color.White.ToArgb();
+                    Assert.True(Drawn(200, line), connector.GetType().Name);
+                    Assert.Equal(connector is ConcreteBpmnSequenceFlow || connector is ConcreteFlow, Drawn(290, line - 3));
+                }
             }
         }
 

@@ -38,6 +38,7 @@ namespace ElleRen.Core.Commands.ContextCommands
             ConcreteMindMapEdge concreteEdge = edge.CreateTypedDiagramElement(RectangleF.Empty);
             concreteEdge.FromItem = parent;
             concreteEdge.ToItem = concreteNode;
+            concreteEdge.InitializePointsOfRelationLine();
             concreteEdge.Container = parent.Container;
             AddCreatedElement(concreteEdge);
 

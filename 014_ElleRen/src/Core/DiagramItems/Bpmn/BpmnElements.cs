@@ -1328,6 +1328,15 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         protected ConcreteBpmnSequenceFlow() { }
 
         public ConcreteBpmnSequenceFlow(global::ElleRen.Core.DiagramItems.Bpmn.BpmnSequenceFlow item) : base(item) { }
+
+        /// <summary>A solid line with a filled arrowhead at its end, and its name.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            DrawSelection(drawer, param);
+            DrawRelationLine(drawer, param);
+            RelationshipCaps.DrawFilledTriangle(drawer, param, param.GetStyle(Style), GetEndLine());
+            DrawRelationshipTexts(drawer, param);
+        }
     }
 
     [Serializable]

@@ -34,6 +34,14 @@ namespace ElleRen.Core.DiagramItems.MindMapping;
         protected ConcreteMindMapEdge() { }
 
         public ConcreteMindMapEdge(global::ElleRen.Core.DiagramItems.MindMapping.MindMapEdge item) : base(item) { }
+
+        /// <summary>A plain line from a topic to its subtopic, and its name.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            DrawSelection(drawer, param);
+            DrawRelationLine(drawer, param);
+            DrawRelationshipTexts(drawer, param);
+        }
     }
 
     [Serializable]

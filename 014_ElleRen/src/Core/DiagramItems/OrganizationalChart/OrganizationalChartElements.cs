@@ -34,6 +34,14 @@ namespace ElleRen.Core.DiagramItems.OrganizationalChart;
         protected ConcreteOrgConnector() { }
 
         public ConcreteOrgConnector(global::ElleRen.Core.DiagramItems.OrganizationalChart.OrgConnector item) : base(item) { }
+
+        /// <summary>A plain line between the roles, and its name.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            DrawSelection(drawer, param);
+            DrawRelationLine(drawer, param);
+            DrawRelationshipTexts(drawer, param);
+        }
     }
 
     [Serializable]
