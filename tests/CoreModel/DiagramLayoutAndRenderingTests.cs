@@ -108,6 +108,36 @@ namespace Tests.CoreModel
         }
 
         /// <summary>
+        /// BPMN events are drawn as circles and gateways as diamonds (the corners of their bounds
+        /// stay blank), their names under them rather than cut inside a box.
+        /// </summary>
+        [Fact]
+        public void BpmnEventIsACircleAndGatewayADiamondWithTheNameUnderThem()
+        {
+            var arrival = new ConcreteBpmnEvent(new BpmnEvent(project, "Car arrives at gate")) { Bounds = new RectangleF(40, 20, 36, 36) };
+            var gateway = new ConcreteBpmnGateway(new BpmnGateway(project, "Valid?")) { Bounds = new RectangleF(200, 20, 50, 50) };
+            using (var bitmap = new Bitmap(320, 120))
+            {
+                using (var graphics = Graphics.FromImage(bitmap))
+                using (var drawer = new DiagramDrawer(graphics, true, 96))
+                {
+                    graphics.Clear(Color.White);
+                    arrival.Draw(drawer, new DrawingParameters(false, false, false));
+                    gateway.Draw(drawer, new DrawingParameters(false, false, false));
+                }
+                // the shadows' soft edge is left out: only the dark lines and letters count
+                bool Drawn(int left, int top, int width, int height) => Enumerable.Range(left, width).Any(x => Enumerable.Range(top, height)
+                    .Any(y => bitmap.GetPixel(x, y).GetBrightness() < 0.6));
+                Assert.True(Drawn(40, 38, 1, 1) && Drawn(58, 20, 1, 1));
+                Assert.False(Drawn(40, 20, 4, 4));
+                Assert.True(Drawn(200, 45, 1, 1) && Drawn(225, 20, 1, 1));
+                Assert.False(Drawn(200, 20, 8, 8));
+                Assert.True(Drawn(10, 60, 100, 20), "event's name");
+                Assert.True(Drawn(180, 74, 90, 20), "gateway's name");
+            }
+        }
+
+        /// <summary>
         /// The connectors that had no drawing of their own draw their line: BPMN sequence flows and
         /// flowchart flows with a filled arrowhead at their end, org chart connectors and mind-map
         /// edges plain.

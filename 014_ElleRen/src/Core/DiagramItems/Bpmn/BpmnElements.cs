@@ -2,12 +2,14 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramRendering;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.ProjectXml;
+using GarreTix.Common.Drawing;
 using GarreTix.Common.Utils;
 
 namespace ElleRen.Core.DiagramItems.Bpmn;
@@ -90,6 +92,35 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public ConcreteBpmnEvent(global::ElleRen.Core.DiagramItems.Bpmn.BpmnEvent item) : base(item) { }
 
         public ConcreteBpmnEvent(global::ElleRen.Core.DiagramItems.Bpmn.BpmnEvent item, RectangleF bounds) : base(item, bounds) { }
+
+        public override RectangleF GetDefaultBounds() => new RectangleF(0, 0, 40, 40);
+
+        /// <summary>The name stands under the shape, three times as wide as it; the outline takes it in.</summary>
+        protected override Common.LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer)
+        {
+            var layout = CalculateStandardCenterLayout(drawer, new RectangleF(Bounds.X - Bounds.Width, Bounds.Bottom, Bounds.Width * 3, 0));
+            InvalidateOutlineBounds();
+            return layout;
+        }
+
+        protected override RectangleF CalculateOutlineBounds() => NameBounds.IsEmpty ? base.CalculateOutlineBounds() : RectangleF.Union(base.CalculateOutlineBounds(), NameBounds);
+
+        /// <summary>A circle: a double one for an intermediate event, a thick one for an end event; the name under it.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            var style = param.GetStyle(Style);
+            drawer.DrawEllipseShadow(style, Bounds);
+            drawer.DrawEllipseBackground(style, Bounds);
+            drawer.DrawEllipseBorder(style, Bounds);
+            if (ModelElement?.TimingType == EventTimingType.Intermediate)
+                drawer.DrawEllipseBorder(style, RectangleF.Inflate(Bounds, -3, -3));
+            else if (ModelElement?.TimingType == EventTimingType.End)
+                for (int inset = 1; inset < 3; inset++)
+                    drawer.DrawEllipseBorder(style, RectangleF.Inflate(Bounds, -inset, -inset));
+            DrawName(drawer, param);
+        }
+
+        protected override GraphicsPath GetElementOutlinePath() => ShapeLibrary.GetEllipsePath(Bounds);
 
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
@@ -952,6 +983,33 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         public ConcreteBpmnGateway(global::ElleRen.Core.DiagramItems.Bpmn.BpmnGateway item) : base(item) { }
 
         public ConcreteBpmnGateway(global::ElleRen.Core.DiagramItems.Bpmn.BpmnGateway item, RectangleF bounds) : base(item, bounds) { }
+
+        public override RectangleF GetDefaultBounds() => new RectangleF(0, 0, 50, 50);
+
+        /// <summary>The name stands under the shape, three times as wide as it; the outline takes it in.</summary>
+        protected override Common.LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer)
+        {
+            var layout = CalculateStandardCenterLayout(drawer, new RectangleF(Bounds.X - Bounds.Width, Bounds.Bottom, Bounds.Width * 3, 0));
+            InvalidateOutlineBounds();
+            return layout;
+        }
+
+        protected override RectangleF CalculateOutlineBounds() => NameBounds.IsEmpty ? base.CalculateOutlineBounds() : RectangleF.Union(base.CalculateOutlineBounds(), NameBounds);
+
+        /// <summary>A diamond, the name under it.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            var style = param.GetStyle(Style);
+            PointF[] points = ShapeLibrary.GetDiamondShapePoints(Bounds);
+            drawer.DrawPolygonShadow(style, points, Bounds);
+            drawer.DrawPolygonBackground(style, points, Bounds);
+            drawer.DrawPolygonBorder(style, points, Bounds);
+            DrawName(drawer, param);
+        }
+
+        protected override GraphicsPath GetElementOutlinePath() => ShapeLibrary.GetDiamondShape(Bounds);
+
+        protected override Point GetUnrotatedPointOnBorder(double perimeterPosition) => PathUtils.GetPointOnDiamond(GetMarginBounds(), perimeterPosition);
 
         public override void SaveDetails(SimXmlWriter sxw) { }
     }
