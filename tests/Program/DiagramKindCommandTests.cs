@@ -7,6 +7,7 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.Commands.PropertiesCommands.Roadmap;
 using ElleRen.Core.DiagramItems.Bpmn;
 using ElleRen.Core.DiagramItems.Drawing;
+using ElleRen.Core.DiagramItems.GanttChart;
 using ElleRen.Core.DiagramItems.Grafcet;
 using ElleRen.Core.DiagramItems.LayerDiagram;
 using ElleRen.Core.DiagramItems.Roadmap;
@@ -15,8 +16,11 @@ using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Xmi.Bpmn.Model;
+using ElleRen.Core.Projecting;
+using ElleRen.Forms.ProjectManagement;
 using ElleRen.RibbonDefinition;
 using Xunit;
+using Task = ElleRen.Core.Projecting.Management.Task;
 
 namespace Tests.Program
 {
@@ -176,6 +180,30 @@ namespace Tests.Program
             var read = RibbonCommandTest.Reopened<ConcreteRoadmapMilestone>(mainForm).ModelElement;
             Assert.Equal((new DateTime(2027, 3, 1), new DateTime(2027, 6, 30), 2, 3), (read.FromDate.Value, read.ToDate.Value, read.FromIndex.Value, read.ToIndex.Value));
             Assert.Equal("First public release", read.Description);
+        }
+    
+        /// <summary>
+        /// The Gantt chart of tasks with estimates has a row per task, as wide as the table, and
+        /// each task's bar in its row from its day offset (the rows were placed while the table had
+        /// no width yet, and every bar stood at the top).
+        /// </summary>
+        [Fact]
+        public void GanttChartHasARowPerTaskWithItsBarInIt()
+        {
+            var project = new Project("Plan");
+            var folder = new Folder(project) { Name = "Tasks" };
+            project.AddFolder(folder);
+            var design = new Task(project.ManagementData) { Name = "Design", EstimatedTime = 8 * 60 };
+            var build = new Task(project.ManagementData) { Name = "Build", EstimatedTime = 16 * 60, Predecessors = { design } };
+            var chart = new GanttChartDiagramBuilder(new[] { design, build }) { UnitSize = 30, RowHeight = 30, DurationBarHeight = 20 }.Build(folder);
+
+            var table = Assert.Single(chart.AllElements.OfType<ConcreteGcTaskTable>());
+            var rows = chart.AllElements.OfType<ConcreteGcTask>().ToList();
+            Assert.Equal(new[] { "Design", "Build" }, rows.Select(x => x.Name));
+            var bars = rows.Select(row => Assert.Single(row.NestedElements.OfType<ConcreteGcActivity>())).ToList();
+            Assert.All(rows, row => Assert.Equal(table.Bounds.Width, row.Bounds.Width));
+            Assert.All(rows, row => Assert.True(row.Bounds.Contains(bars[rows.IndexOf(row)].Bounds)));
+            Assert.Equal(new[] { 150f, 180f }, bars.Select(x => x.Bounds.X));
         }
     }
 }

@@ -138,7 +138,7 @@ public class GanttChartDiagramBuilder
 			activity.BlockingLength = activity.Length;
 
 			// Bar X is offset past the fixed task column, so day 0 starts at x = 150.
-			var concrete_activity = activity.CreateTypedDiagramElement(new RectangleF(taskPartWidth + period_offset * unitSize, (rowHeight - durationBarHeight) / 2, length, durationBarHeight));
+			var concrete_activity = activity.CreateTypedDiagramElement(new RectangleF(taskPartWidth + period_offset * unitSize, y + (rowHeight - durationBarHeight) / 2, length, durationBarHeight));
 			diagram.AddElement(concrete_activity);
 
 			concrete_activity.Container = concrete_t_task;
@@ -194,7 +194,12 @@ public class GanttChartDiagramBuilder
 		}
 
 		if (bars.Count > 0)
-			concrete_task_table.Bounds = new RectangleF(concrete_task_table.X, concrete_task_table.Y, bars.Max(x => x.Value.Bounds.Right), concrete_task_table.Height);
+		{
+			// the rows were placed while the table had no width yet: they span it now
+			concrete_task_table.Bounds = new RectangleF(concrete_task_table.X, concrete_task_table.Y, bars.Max(x => x.Value.Bounds.Right), y);
+			foreach (var taskRow in concrete_task_table.NestedElements)
+				taskRow.Bounds = new RectangleF(taskRow.Bounds.Location, new SizeF(concrete_task_table.Width, taskRow.Bounds.Height));
+		}
 
 		// At least one day, so an empty chart still has a range; FirstOrDefault gives 0 when no
 		// tasks exist.
