@@ -1,6 +1,10 @@
 using System.Drawing;
 using System.Linq;
 using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems.Bpmn;
+using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramItems.Flowchart;
+using ElleRen.Core.DiagramItems.MindMapping;
 using ElleRen.Core.DiagramItems.OrganizationalChart;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
@@ -104,6 +108,76 @@ namespace Tests.CoreModel
         }
 
         /// <summary>
+        /// BPMN events are drawn as circles and gateways as diamonds (the corners of their bounds
+        /// stay blank), their names under them rather than cut inside a box.
+        /// </summary>
+        [Fact]
+        public void BpmnEventIsACircleAndGatewayADiamondWithTheNameUnderThem()
+        {
+            var arrival = new ConcreteBpmnEvent(new BpmnEvent(project, "Car arrives at gate")) { Bounds = new RectangleF(40, 20, 36, 36) };
+            var gateway = new ConcreteBpmnGateway(new BpmnGateway(project, "Valid?")) { Bounds = new RectangleF(200, 20, 50, 50) };
+            using (var bitmap = new Bitmap(320, 120))
+            {
+                using (var graphics = Graphics.FromImage(bitmap))
+                using (var drawer = new DiagramDrawer(graphics, true, 96))
+                {
+                    graphics.Clear(Color.White);
+                    arrival.Draw(drawer, new DrawingParameters(false, false, false));
+                    gateway.Draw(drawer, new DrawingParameters(false, false, false));
+                }
+                // the shadows' soft edge is left out: only the dark lines and letters count
+                bool Drawn(int left, int top, int width, int height) => Enumerable.Range(left, width).Any(x => Enumerable.Range(top, height)
+                    .Any(y => bitmap.GetPixel(x, y).GetBrightness() < 0.6));
+                Assert.True(Drawn(40, 38, 1, 1) && Drawn(58, 20, 1, 1));
+                Assert.False(Drawn(40, 20, 4, 4));
+                Assert.True(Drawn(200, 45, 1, 1) && Drawn(225, 20, 1, 1));
+                Assert.False(Drawn(200, 20, 8, 8));
+                Assert.True(Drawn(10, 60, 100, 20), "event's name");
+                Assert.True(Drawn(180, 74, 90, 20), "gateway's name");
+            }
+        }
+
+        /// <summary>
+        /// The connectors that had no drawing of their own draw their line: BPMN sequence flows and
+        /// flowchart flows with a filled arrowhead at their end, org chart connectors and mind-map
+        /// edges plain.
+        /// </summary>
+        [Fact]
+        public void SequenceFlowsFlowsOrgConnectorsAndMindMapEdgesAreDrawn()
+        {
+            var from = AddClass("From", new RectangleF(0, 20, 100, 60));
+            var to = AddClass("To", new RectangleF(300, 20, 100, 60));
+            var connectors = new ConcreteRelation[]
+            {
+                new ConcreteBpmnSequenceFlow(new BpmnSequenceFlow(project, "")),
+                new ConcreteFlow(new Flow(project, "")),
+                new ConcreteOrgConnector(new OrgConnector(project, "")),
+                new ConcreteMindMapEdge(new MindMapEdge(project, "")),
+            };
+            foreach (var connector in connectors)
+            {
+                connector.FromItem = from;
+                connector.ToItem = to;
+                project.Execute(new CreateCommand(connector, diagram, ElementProjectVisibility.Project));
+                connector.CalculatePerimeterStartPosition();
+                connector.CalculatePerimeterEndPosition();
+                using (var bitmap = new Bitmap(420, 100))
+                {
+                    using (var graphics = Graphics.FromImage(bitmap))
+                    using (var drawer = new DiagramDrawer(graphics, true, 96))
+                    {
+                        graphics.Clear(Color.White);
+                        connector.Draw(drawer, new DrawingParameters(false, false, false));
+                    }
+                    int line = (int)connector.StartPoint.Y;
+                    bool Drawn(int x, int y) => bitmap.GetPixel(x, y).ToArgb() != Color.White.ToArgb();
+                    Assert.True(Drawn(200, line), connector.GetType().Name);
+                    Assert.Equal(connector is ConcreteBpmnSequenceFlow || connector is ConcreteFlow, Drawn(290, line - 3));
+                }
+            }
+        }
+
+        /// <summary>
         /// What the imports bring is drawn: an enumeration, and a connector in the straight line style that the
         /// imports' layout gives.
         /// </summary>
@@ -156,6 +230,31 @@ namespace Tests.CoreModel
                 bool DrawnAbove(int x) => Enumerable.Range(5, 22).Any(y => bitmap.GetPixel(x, y).ToArgb() != Color.White.ToArgb());
                 Assert.True(DrawnAbove(285));
                 Assert.False(DrawnAbove(200));
+            }
+        }
+
+        /// <summary>A shown transition name is written once above the line (the name stood twice, one line over the other).</summary>
+        [Fact]
+        public void TransitionNameIsWrittenOnce()
+        {
+            var idle = AddClass("Idle", new RectangleF(0, 40, 100, 60));
+            var busy = AddClass("Busy", new RectangleF(300, 40, 100, 60));
+            var transition = new ConcreteUmlTransition(new UmlTransition(project, "dawn")) { FromItem = idle, ToItem = busy, ShowName = true };
+            project.Execute(new CreateCommand(transition, diagram, ElementProjectVisibility.Project));
+            transition.CalculatePerimeterStartPosition();
+            transition.CalculatePerimeterEndPosition();
+            using (var bitmap = new Bitmap(420, 120))
+            {
+                using (var graphics = Graphics.FromImage(bitmap))
+                using (var drawer = new DiagramDrawer(graphics, true, 96))
+                {
+                    graphics.Clear(Color.White);
+                    transition.Draw(drawer, new DrawingParameters(false, false, false));
+                }
+                int line = (int)transition.StartPoint.Y;
+                bool Drawn(int top, int bottom) => Enumerable.Range(170, 60).Any(x => Enumerable.Range(top, bottom - top).Any(y => bitmap.GetPixel(x, y).ToArgb() != Color.White.ToArgb()));
+                Assert.True(Drawn(line - 16, line - 3));
+                Assert.False(Drawn(line - 40, line - 22));
             }
         }
     }
