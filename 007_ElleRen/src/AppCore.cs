@@ -162,7 +162,11 @@ namespace ElleRen
 			firstRun = IsFirstRun();
 
 			// Registers the legacy code-page encodings, which .NET does not include by default.
+			// Mono carries them itself; under it the provider's default code page asks Windows
+			// (GetCPInfoExW), which fails every later Encoding.GetEncoding(0), the PDF writer's among them.
+#if !MONO
 			Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+#endif
 
 			LoadLanguage();
 			ShowDemo();//must be before any license validation because when the application quits, no form can be shown anymore even if it's in Demo
