@@ -31,8 +31,9 @@ namespace Tests.ElleRenCore
         {
             Stereotype applied = new Stereotype("business");
             Assert.True(applied == (Stereotype)"business");
-            Assert.False(applied == (Stereotype)"Business");
-            Assert.Equal(applied.GetHashCode(), ((Stereotype)"business").GetHashCode());
+            Assert.True(applied == (Stereotype)"Business");
+            Assert.False(applied == (Stereotype)"entity");
+            Assert.Equal(applied.GetHashCode(), ((Stereotype)"Business").GetHashCode());
         }
     }
 }

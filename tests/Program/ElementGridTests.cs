@@ -9,6 +9,7 @@ using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.CustomDiagramCreation;
 using ElleRen.Core.DiagramItems.CalculationDiagram;
 using ElleRen.Core.DiagramItems.Fmea;
+using ElleRen.Core.DiagramItems.Stereotypes;
 using ElleRen.Core.DiagramItems.UserStories;
 using ElleRen.Dialogs.Properties;
 using ElleRen.Forms;
@@ -75,6 +76,36 @@ namespace Tests.Program
             Assert.Equal("Moor the barge", useCase.Name);
         }
     
+        [Fact]
+        public void RequirementsGridListsThePlacedRequirementAndTheOneItsAddMakes()
+        {
+            MainWindowTests.StartBehindTheChecks();
+            ApplicationInfo.Edition = ApplicationEdition.Custom;
+            ApplicationInfo.SetCustomFeatures(new[] { ApplicationFeature.Requirements });
+            using var mainForm = new MainForm();
+            mainForm.Show();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            var hive = new ConcreteUmlClass(new UmlClass(mainForm.Project, "Hive count")) { Bounds = new RectangleF(40, 40, 120, 60) };
+            hive.AddStereotype(new RequirementStereotype { RequirementId = "BF-1", Text = "Every hive is counted weekly" });
+            RibbonCommandTest.Place(mainForm, hive);
+
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.SysMLRequirements.Command);
+            var form = mainForm.GetMdiChildren().OfType<RequirementsForm>().Single();
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) => Application.OpenForms.OfType<ItemPropertiesForm>().FirstOrDefault()?.Close();
+            timer.Start();
+            Press(form, "addRequirementButton");
+            timer.Stop();
+
+            var grid = Grid(form);
+            Assert.Equal(3, grid.Data.Rows.Count);
+            var row = grid.Data.Rows.Single(r => r.Tag == hive.ModelElement).Index;
+            Assert.Equal("Hive count", grid.Data.GetCell("Name", row).Value);
+            Assert.Equal("BF-1", grid.Data.GetCell("RequirementID", row).Value);
+            Assert.Equal("Every hive is counted weekly", grid.Data.GetCell("Text", row).Value);
+        }
+
         [Fact]
         public void CustomDiagramCreatorOpensWithTheHeaderRowAloneInItsNestingGrid()
         {

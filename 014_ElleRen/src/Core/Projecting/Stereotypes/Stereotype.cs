@@ -4,8 +4,8 @@ namespace ElleRen.Core.Projecting.Stereotypes
 {
     /// <summary>
     /// A stereotype that elements and fields carry («business», «entity» ...). Stereotypes are
-    /// told apart by name alone, so a stereotype made from its name ((Stereotype)"business")
-    /// equals the one an element holds. A custom stereotype may be defined by a class whose
+    /// told apart by name alone, whatever its case, so a stereotype made from its name
+    /// ((Stereotype)"Requirement") equals the one an element holds («requirement»). A custom stereotype may be defined by a class whose
     /// attributes are the values its instances hold.
     /// </summary>
     [Serializable]
@@ -23,7 +23,7 @@ namespace ElleRen.Core.Projecting.Stereotypes
 
         public bool Equals(Stereotype other)
         {
-            return other is not null && string.Equals(Name, other.Name, StringComparison.Ordinal);
+            return other is not null && string.Equals(Name, other.Name, StringComparison.OrdinalIgnoreCase);
         }
 
         public override bool Equals(object obj)
@@ -33,7 +33,7 @@ namespace ElleRen.Core.Projecting.Stereotypes
 
         public override int GetHashCode()
         {
-            return Name?.GetHashCode() ?? 0;
+            return Name == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Name);
         }
 
         public static bool operator ==(Stereotype left, Stereotype right)
