@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -36,6 +37,20 @@ namespace Tests.Program
             Assert.True(grid.BeginEditing(EditSource.Called));
             grid.EditedText = text;
             Assert.True(grid.ConfirmEditing(ConfirmEditingReason.Enter));
+        }
+
+        /// <summary>The text typed as the keyboard sends it, each key to the control that has the focus ("\r" is Enter).</summary>
+        internal static void TypeKeys(Control window, string text)
+        {
+            var wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (char typed in text)
+            {
+                var focused = MainWindowTests.All(window).Last(c => c.Focused);
+                wndProc.Invoke(focused, new object[] { Message.Create(focused.Handle, 0x100, (IntPtr)(typed == '\r' ? Keys.Enter : Keys.None), IntPtr.Zero) });
+                if (typed != '\r')
+                    wndProc.Invoke(focused, new object[] { Message.Create(focused.Handle, 0x102, (IntPtr)typed, IntPtr.Zero) });
+                Application.DoEvents();
+            }
         }
 
         /// <summary>A click on the toolbar button that the window's field holds.</summary>
@@ -184,9 +199,11 @@ namespace Tests.Program
 
             mainForm.ApplicationProcessor.Execute(UIActionCatalog.ShowTableEditor.Command);
             var grid = Grid(mainForm.GetMdiChildren().OfType<TableEditorForm>().Single());
-            Type(grid, 1, 1, "12");
-            Type(grid, 2, 1, "30");
-            Type(grid, 3, 1, "=A1+A2*2");
+            // typed from A1 on, Enter moving down
+            grid.SetCurrentCell(1, 1, false);
+            Application.DoEvents();
+            grid.Focus();
+            TypeKeys(mainForm, "12\r30\r=A1+A2*2\r");
 
             Assert.Equal("=A1+A2*2", table.GetCell(new CdTableKey(0, 2)).Data);
             Assert.Equal("72", grid.Data.GetCell(1, 3).Value?.ToString());

@@ -274,11 +274,15 @@ public class TableEditorForm : MainFormChild, ILocalizable, IThumbnailForm, IMod
 
     /// <summary>
     /// This rebuilds the whole grid from the model. It is skipped while the formula bar is editing
-    /// (suppressUpdating), so that a rebind does not throw away the text being typed.
+    /// (suppressUpdating), so that a rebind does not throw away the text being typed. The current
+    /// cell is given back, so that Enter moves on from the cell just edited.
     /// </summary>
     private void BindTable( CdTable table )
     {
         if( suppressUpdating ) return;
+
+        var currentRow = tableEditor.CurrentRowIndex;
+        var currentColumn = tableEditor.CurrentColumnIndex;
 
         table.Recalculate();
 
@@ -380,6 +384,7 @@ public class TableEditorForm : MainFormChild, ILocalizable, IThumbnailForm, IMod
 
         tableEditor.AutoSizeColumns(0, 0);
         tableEditor.Data.UpdateLayout();
+        tableEditor.SetCurrentCell( currentRow, currentColumn, false );
         
         // The table is recalculated a second time after the grid is filled.
         table.Recalculate();

@@ -826,6 +826,11 @@ public partial class FastGrid
             CloseEditor();
     }
 
+    /// <summary>
+    /// Hides the editor and gives the keys back to the grid. Mono leaves them with a hidden editor that
+    /// had them, and the grid's Focus hands them on to that editor again, so the editor leaves the grid's
+    /// controls while the grid takes the focus.
+    /// </summary>
     private void CloseEditor()
     {
         var editor = GetActiveEditor();
@@ -836,6 +841,12 @@ public partial class FastGrid
         {
             Controls.Remove(customEditor);
             customEditor = null;
+        }
+        else if (editor != null && editor.ContainsFocus && !PreventFocus)
+        {
+            Controls.Remove(editor);
+            Focus();
+            Controls.Add(editor);
         }
         if (!PreventFocus)
             Focus();
