@@ -47,6 +47,28 @@ namespace Tests.Program
         }
 
         /// <summary>
+        /// A sidebar's action run again hides it (its emptied container leaves the side), and a sidebar
+        /// shown after that is laid out on the side.
+        /// </summary>
+        [Fact]
+        public void SidebarActionRunAgainHidesItAndTheNextSidebarShows()
+        {
+            using (var mainForm = RibbonCommandTest.NewClassDiagram())
+            {
+                mainForm.Show();
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.LayersSidebar.Command);
+                Assert.True(mainForm.IsSideBarDisplayed(SidebarType.Layers));
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.LayersSidebar.Command);
+                Assert.False(mainForm.IsSideBarDisplayed(SidebarType.Layers));
+
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.DataSourcesSidebar.Command);
+                Application.DoEvents();
+                var sidebar = All(mainForm).OfType<DataSourceSidebar>().Single();
+                Assert.True(sidebar.Visible && sidebar.Width > 0 && sidebar.Height > 0);
+            }
+        }
+
+        /// <summary>
         /// The data sources sidebar, shown by its action, lists the project's data sources.
         /// </summary>
         [Fact]

@@ -78,10 +78,11 @@ namespace DockablePanel.Controls.DockablePanel
                 IsCollapsed = true;
                 Width = 0;
             }
-            if (updateDockingSide && DockingSide != null)
+            // The side is held here: UpdateContainers may remove this emptied container from it.
+            if (updateDockingSide && DockingSide is { } side)
             {
-                DockingSide.UpdateContainers();
-                DockingSide.UpdateSize();
+                side.UpdateContainers();
+                side.UpdateSize();
             }
             UpdateLayout();
         }
