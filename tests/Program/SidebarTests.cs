@@ -1,11 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ElleRen;
 using ElleRen.Actions.Sidebars;
 using ElleRen.RibbonDefinition;
+using ElleRen.Core;
+using ElleRen.Core.ProjectXml;
+using ElleRen.ProjectManagement;
+using ElleRen.Sidebars.Persons;
 using ElleRen.Core.Projecting.DynamicData;
 using ElleRen.Sidebars.DataSources;
 using ElleRen.Sidebars.ModelHealth;
@@ -66,6 +71,47 @@ namespace Tests.Program
                 var sidebar = All(mainForm).OfType<DataSourceSidebar>().Single();
                 Assert.True(sidebar.Visible && sidebar.Width > 0 && sidebar.Height > 0);
             }
+        }
+
+        /// <summary>
+        /// A person added in the persons sidebar is listed there, and listed again in the project saved
+        /// and opened in another window.
+        /// </summary>
+        [Fact]
+        public void PersonAddedInThePersonsSidebarIsListedAndKeptByTheProject()
+        {
+            MainWindowTests.StartBehindTheChecks();
+            ApplicationInfo.Edition = ApplicationEdition.Custom;
+            ApplicationInfo.SetCustomFeatures(new[] { ApplicationFeature.Cooperation });
+            string file = Path.Combine(Path.GetTempPath(), "bee-farm-" + Guid.NewGuid() + ".simp");
+            Func<MainForm, IEnumerable<string>> listed = form => All(All(form).OfType<PersonsSidebar>().Single()).OfType<GarreTix.Controls.EnhancedList.EnhancedListBox>()
+                .SelectMany(x => x.Items).Select(x => x.Text);
+            using (var user = new System.Windows.Forms.Timer { Interval = 200 })
+            using (var mainForm = new MainForm())
+            {
+                // the user names the new person and presses OK
+                user.Tick += (s, e) => Application.OpenForms.OfType<PersonEditorForm>().ToList().ForEach(x =>
+                {
+                    All(x).OfType<TextBox>().First().Text = "Hanna Keel";
+                    All(x).OfType<Button>().Single(b => b.Name == "OK").PerformClick();
+                });
+                user.Start();
+                mainForm.Show();
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.PersonsSidebar.Command);
+                ElementGridTests.Press(All(mainForm).OfType<PersonsSidebar>().Single(), "addPersonButton");
+
+                Assert.Equal(new[] { "Hanna Keel" }, listed(mainForm));
+                new SimXmlWriter(mainForm.Project, ImageSaveType.EmbedImage).Save(file);
+            }
+            using (var reopened = new MainForm())
+            {
+                reopened.Show();
+                reopened.SetProject(ProjectHelper.LoadProject(file, false, false, false));
+                reopened.ApplicationProcessor.Execute(UIActionCatalog.PersonsSidebar.Command);
+                Assert.Equal(new[] { "Hanna Keel" }, listed(reopened));
+            }
+            File.Delete(file);
         }
 
         /// <summary>

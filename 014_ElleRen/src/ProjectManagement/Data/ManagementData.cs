@@ -30,7 +30,8 @@ public class ManagementData : ISynchronizable
     [field: NonSynchronized]
     public string Filename { get; set; }
     public ManagementCommonData CommonData { get; set; } = new ManagementCommonData();
-    public List<Person> Persons { get; set; } = new List<Person>();
+    /// <summary>The persons: the one list of the common data, which the persons' windows list.</summary>
+    public List<Person> Persons => CommonData.Persons;
     public NotifyingList<ToDoItem> ToDoItems { get; set; } = new NotifyingList<ToDoItem>(null, "ToDoItems");
     public NotifyingList<Task> Tasks { get; set; } = new NotifyingList<Task>(null, "Tasks");
     [field: NonSynchronized]
