@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -9,6 +10,7 @@ using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.CustomDiagramCreation;
 using ElleRen.Core.DiagramItems.CalculationDiagram;
 using ElleRen.Core.DiagramItems.Fmea;
+using ElleRen.Core.DiagramItems.Stereotypes;
 using ElleRen.Core.DiagramItems.UserStories;
 using ElleRen.Dialogs.Properties;
 using ElleRen.Forms;
@@ -35,6 +37,20 @@ namespace Tests.Program
             Assert.True(grid.BeginEditing(EditSource.Called));
             grid.EditedText = text;
             Assert.True(grid.ConfirmEditing(ConfirmEditingReason.Enter));
+        }
+
+        /// <summary>The text typed as the keyboard sends it, each key to the control that has the focus ("\r" is Enter).</summary>
+        internal static void TypeKeys(Control window, string text)
+        {
+            var wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (char typed in text)
+            {
+                var focused = MainWindowTests.All(window).Last(c => c.Focused);
+                wndProc.Invoke(focused, new object[] { Message.Create(focused.Handle, 0x100, (IntPtr)(typed == '\r' ? Keys.Enter : Keys.None), IntPtr.Zero) });
+                if (typed != '\r')
+                    wndProc.Invoke(focused, new object[] { Message.Create(focused.Handle, 0x102, (IntPtr)typed, IntPtr.Zero) });
+                Application.DoEvents();
+            }
         }
 
         /// <summary>A click on the toolbar button that the window's field holds.</summary>
@@ -75,6 +91,36 @@ namespace Tests.Program
             Assert.Equal("Moor the barge", useCase.Name);
         }
     
+        [Fact]
+        public void RequirementsGridListsThePlacedRequirementAndTheOneItsAddMakes()
+        {
+            MainWindowTests.StartBehindTheChecks();
+            ApplicationInfo.Edition = ApplicationEdition.Custom;
+            ApplicationInfo.SetCustomFeatures(new[] { ApplicationFeature.Requirements });
+            using var mainForm = new MainForm();
+            mainForm.Show();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            var hive = new ConcreteUmlClass(new UmlClass(mainForm.Project, "Hive count")) { Bounds = new RectangleF(40, 40, 120, 60) };
+            hive.AddStereotype(new RequirementStereotype { RequirementId = "BF-1", Text = "Every hive is counted weekly" });
+            RibbonCommandTest.Place(mainForm, hive);
+
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.SysMLRequirements.Command);
+            var form = mainForm.GetMdiChildren().OfType<RequirementsForm>().Single();
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) => Application.OpenForms.OfType<ItemPropertiesForm>().FirstOrDefault()?.Close();
+            timer.Start();
+            Press(form, "addRequirementButton");
+            timer.Stop();
+
+            var grid = Grid(form);
+            Assert.Equal(3, grid.Data.Rows.Count);
+            var row = grid.Data.Rows.Single(r => r.Tag == hive.ModelElement).Index;
+            Assert.Equal("Hive count", grid.Data.GetCell("Name", row).Value);
+            Assert.Equal("BF-1", grid.Data.GetCell("RequirementID", row).Value);
+            Assert.Equal("Every hive is counted weekly", grid.Data.GetCell("Text", row).Value);
+        }
+
         [Fact]
         public void CustomDiagramCreatorOpensWithTheHeaderRowAloneInItsNestingGrid()
         {
@@ -153,9 +199,11 @@ namespace Tests.Program
 
             mainForm.ApplicationProcessor.Execute(UIActionCatalog.ShowTableEditor.Command);
             var grid = Grid(mainForm.GetMdiChildren().OfType<TableEditorForm>().Single());
-            Type(grid, 1, 1, "12");
-            Type(grid, 2, 1, "30");
-            Type(grid, 3, 1, "=A1+A2*2");
+            // typed from A1 on, Enter moving down
+            grid.SetCurrentCell(1, 1, false);
+            Application.DoEvents();
+            grid.Focus();
+            TypeKeys(mainForm, "12\r30\r=A1+A2*2\r");
 
             Assert.Equal("=A1+A2*2", table.GetCell(new CdTableKey(0, 2)).Data);
             Assert.Equal("72", grid.Data.GetCell(1, 3).Value?.ToString());
