@@ -61,5 +61,38 @@ namespace Tests.CoreServices
 
             Assert.Equal("Classes: Order; OrderLine; (shop)", document.Text.Text);
         }
+
+        /// <summary>
+        /// A loop over the project's elements asking each for the class's attributes and operations,
+        /// as the template editor inserts them, writes the classes with their members; a relation
+        /// among the elements, having none, writes nothing for them.
+        /// </summary>
+        [Fact]
+        public void ClassPartsAskedOfAnElementWithoutThemGiveNothing()
+        {
+            var project = new Project("Shop");
+            var order = new UmlClass(project, "Order");
+            order.AddAttribute(new ElleRen.Core.DiagramItems.Fields.AttributeField("number"));
+            order.AddOperation(new ElleRen.Core.DiagramItems.Fields.OperationField("Close"));
+            var special = new UmlClass(project, "RushOrder");
+            project.AddElement(order);
+            project.AddElement(new UmlGeneralization(project, "") { FromItem = special, ToItem = order });
+            project.AddElement(special);
+            var text = new FormattedText("");
+            void Mark(string command, TextPartType type) =>
+                text.AppendObject(new TemplateInlineElement(new TemplateElement(command)), command, type);
+            Mark("ForEach:Project.Elements", TextPartType.MarkedStart);
+            Mark("Element.Name", TextPartType.Marked);
+            text.AppendText("(", text.DefaultStyle);
+            Mark("Element.Attributes", TextPartType.Marked);
+            text.AppendText("|", text.DefaultStyle);
+            Mark("Element.Operations", TextPartType.Marked);
+            text.AppendText(") ", text.DefaultStyle);
+            Mark("EndFor", TextPartType.MarkedEnd);
+
+            SimDocument document = new DocumentationGenerator(new SimDocument("Classes", text) { IsTemplate = true }, project).GenerateDocument();
+
+            Assert.Equal("Order(number|+ Close()) (|) RushOrder(|) ", document.Text.Text);
+        }
     }
 }

@@ -586,6 +586,9 @@ namespace ElleRen.Core.Generation.TemplateEvaluating
                 result = EvaluateDocumentableCommand(documentable, command);
             if (!result.IsEvaluated)
                 result = EvaluateMember(target, command);
+            // a class's parts asked of an element that has none (a loop over every element) give nothing
+            if (!result.IsEvaluated && target is IModelElement && (command.FirstPrefix == "Attributes" || command.FirstPrefix == "Operations"))
+                result = new EvaluationResult(new Iteration(GetItemVariableName(command), new List<object>(), position), command.GetWithoutFirstPrefix());
             return result;
         }
 
