@@ -44,6 +44,57 @@ namespace Tests.Program
             Assert.True(Ink(renderer, 1, marginBounds) > 0, "the right page draws its class at its right edge");
         }
 
+        /// <summary>
+        /// The page the printer gets holds the diagram's text, as the preview shows it: printed to a
+        /// file, a class's page has more dark dots with its name than without.
+        /// </summary>
+        [Fact]
+        public void PrintedPageHoldsTheText()
+        {
+            string lastPrinter = ElleRen.Properties.Settings.Default.LastUsedPrinter;
+            try
+            {
+                Assert.True(PrintedDarkDots("MountainHut") > PrintedDarkDots("") + 20, "the class's name is printed");
+            }
+            finally
+            {
+                ElleRen.Properties.Settings.Default.LastUsedPrinter = lastPrinter;
+            }
+        }
+
+        /// <summary>
+        /// The dark dots of the printed page (drawn by Ghostscript) of a class with the name, its
+        /// renderer set up as the print preview sets it.
+        /// </summary>
+        static int PrintedDarkDots(string className)
+        {
+            var project = new Project("Print");
+            var folder = new Folder(project) { Name = "Model" };
+            project.AddFolder(folder);
+            var diagram = new UmlClassDiagram(folder) { Name = "Hut" };
+            project.Execute(new AddNewDiagramCommand(folder, diagram, false));
+            project.Execute(new CreateCommand(new ConcreteUmlClass(new UmlClass(project, className)) { Bounds = new RectangleF(0, 0, 160, 80) }, diagram, ElementProjectVisibility.Project));
+            var renderer = new DiagramPrintRenderer();
+            renderer.DefaultSettings.PrintedDiagrams.Add(diagram);
+            Rectangle page = renderer.PageSettings.Bounds;
+            var margins = renderer.PageSettings.Margins;
+            renderer.DefaultSettings.PageBounds = page;
+            renderer.DefaultSettings.MarginBounds = new Rectangle(page.X + margins.Left, page.Y + margins.Top, page.Width - margins.Left - margins.Right, page.Height - margins.Top - margins.Bottom);
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "hut" + className + ".ps");
+            renderer.PrinterSettings.PrintToFile = true;
+            renderer.PrinterSettings.PrintFileName = file;
+            renderer.Print(false);
+            string picture = file + ".png";
+            using (var gs = System.Diagnostics.Process.Start("gs", "-q -o \"" + picture + "\" -sDEVICE=pnggray -r50 \"" + file + "\""))
+                gs.WaitForExit();
+            using var bitmap = new Bitmap(picture);
+            int dark = 0;
+            for (int x = 0; x < bitmap.Width; x++)
+                for (int y = 0; y < bitmap.Height; y++)
+                    if (bitmap.GetPixel(x, y).GetBrightness() < 0.4f) dark++;
+            return dark;
+        }
+
         /// <summary>Where the page's ink leans: below zero on the left half, above on the right.</summary>
         static int Ink(DiagramPrintRenderer renderer, int page, Rectangle marginBounds)
         {

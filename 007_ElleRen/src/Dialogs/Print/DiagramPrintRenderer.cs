@@ -194,7 +194,10 @@ namespace ElleRen.Dialogs.Print
       else
       {// if pate exists ...
         SetPage(currentPage);
-        PrintPage(e.Graphics, true);
+        if (GarreTix.Common.Utils.Framework.IsRunningOnMono())
+          PrintPageAsPicture(e.Graphics);
+        else
+          PrintPage(e.Graphics, true);
 
         currentPage += 1;
         if (currentPage < totalPages)
@@ -526,6 +529,29 @@ namespace ElleRen.Dialogs.Print
                 currentPageSettings.PageBounds.Width - currentPageSettings.MarginBounds.Right, currentPageSettings.PageBounds.Height));
           }
         }
+      }
+    }
+
+    /// <summary>
+    /// Mono's printer surface (libgdiplus writing PostScript) moves text drawn in a layout
+    /// rectangle off its place, where its clip hides it; the page is drawn as the preview draws
+    /// it, on a picture at the printer's resolution, and the picture is printed.
+    /// </summary>
+    private void PrintPageAsPicture(Graphics g)
+    {
+      float scale = Math.Max(1f, g.DpiX / 100f);
+      Rectangle bounds = currentPageSettings.PageBounds;
+      using (Bitmap page = new Bitmap(Math.Max(1, (int)(bounds.Width * scale)), Math.Max(1, (int)(bounds.Height * scale))))
+      {
+        // 100 dpi: a point of the fonts is as many pixels as hundredths of an inch on the printer
+        page.SetResolution(100, 100);
+        using (Graphics pageGraphics = Graphics.FromImage(page))
+        {
+          pageGraphics.Clear(Color.White);
+          pageGraphics.ScaleTransform(scale, scale);
+          PrintPage(pageGraphics, true);
+        }
+        g.DrawImage(page, new Rectangle(0, 0, bounds.Width, bounds.Height));
       }
     }
 
