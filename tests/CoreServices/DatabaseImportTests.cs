@@ -48,7 +48,8 @@ namespace Tests.CoreServices
 
         /// <summary>
         /// The import puts the tables on a new diagram as entities at a size that shows them, joined by their
-        /// relations; the columns of a composite key that refer to other tables are foreign keys.
+        /// relations, each named by its constraint and "many" at the table holding its foreign key; the columns
+        /// of a composite key that refer to other tables are foreign keys.
         /// </summary>
         [Fact]
         public void ImportedTablesBecomeSizedEntitiesJoinedByTheirRelations()
@@ -57,7 +58,7 @@ namespace Tests.CoreServices
             string id = Guid.NewGuid().ToString("N").Substring(0, 8), orders = "orders_" + id, products = "product_" + id, lines = "line_" + id;
             Execute("CREATE TABLE " + orders + " (id INT PRIMARY KEY);" + "CREATE TABLE " + products + " (id INT PRIMARY KEY, name VARCHAR(40));"
                 + "CREATE TABLE " + lines + " (order_id INT, product_id INT, amount INT, PRIMARY KEY (order_id, product_id), "
-                + "FOREIGN KEY (order_id) REFERENCES " + orders + "(id), FOREIGN KEY (product_id) REFERENCES " + products + "(id));");
+                + "CONSTRAINT ordered_" + id + " FOREIGN KEY (order_id) REFERENCES " + orders + "(id), CONSTRAINT product_" + id + " FOREIGN KEY (product_id) REFERENCES " + products + "(id));");
             try
             {
                 var definition = DatabaseDefinition.CreateDatabaseDefinition(new MySqlDatabase(new ConnectionString(ConnectionStringType.MySql, "test", Connection, true)));
@@ -76,6 +77,10 @@ namespace Tests.CoreServices
                 var relations = diagram.AllElements.OfType<ConcreteErdRelation>().ToList();
                 Assert.Equal(2, relations.Count);
                 Assert.All(relations, x => Assert.True(ModelExchangeTests.JoinsItsEnds(x)));
+                // "many" at the table holding the foreign key, which the relation comes from, named by its constraint
+                Assert.Equal(new[] { ("ordered_" + id, lines, "*", "order_id"), ("product_" + id, lines, "*", "product_id") },
+                    relations.Select(x => (ErdRelation)x.ModelElement).Select(x => (x.Name, x.FromItem.Name, x.StartMultiplicity,
+                        ((ErdEntity)x.FromItem).Attributes.Single(a => a.Uid == x.AttributePairs.Single().FromAttributeID).Name)).OrderBy(x => x.Item1));
             }
             finally
             {

@@ -425,7 +425,7 @@ namespace ElleRen.Sidebars.Databases
                     if (source.Key != null)
                     {
                         var sourceUml = source.Value;
-                        var relation = DataModelCreator.CreateConcreteErdRelationship(dummyProject, relatedTable, pair.Value, sourceUml);
+                        var relation = DataModelCreator.CreateConcreteErdRelationship(dummyProject, relatedTable, sourceUml, pair.Value);
                         diagramElements.Add(relation);
                     }
                     else
@@ -437,7 +437,7 @@ namespace ElleRen.Sidebars.Databases
                             ?.Element as ConcreteErdEntity;
                         if (oldSource != null)
                         {
-                            var relation = DataModelCreator.CreateConcreteErdRelationship(dummyProject, relatedTable, pair.Value, oldSource);
+                            var relation = DataModelCreator.CreateConcreteErdRelationship(dummyProject, relatedTable, oldSource, pair.Value);
                             diagramElements.Add(relation);
                         }
                     }

@@ -80,7 +80,7 @@ namespace ElleRen.Core.Importing.Data
 					{
 						ErdEntity table1 = tables[table.Schema + "." + table.Name];
 						ErdEntity table2 = tables[relatedTable.SchemaName + "." + relatedTable.TableName];
-						elements.Add(DataModelCreator.CreateErdRelationship(project, relatedTable, table1, table2));
+						elements.Add(DataModelCreator.CreateErdRelationship(project, relatedTable, table2, table1));
 					}
 				}
 				workItems++;
@@ -121,7 +121,7 @@ namespace ElleRen.Core.Importing.Data
 					{
 						ConcreteErdEntity table1 = tables[table.Schema + "." + table.Name];
 						ConcreteErdEntity table2 = tables[relatedTable.SchemaName + "." + relatedTable.TableName];
-						diagram.AddElement(CreateConcreteErdRelationship(folder.Project,relatedTable, table1, table2));
+						diagram.AddElement(CreateConcreteErdRelationship(folder.Project,relatedTable, table2, table1));
 					}
 				}
 				workItems++;

@@ -30,8 +30,8 @@ namespace ElleRen.Core.Importing.Data
 	}
 
 	/// <summary>
-	/// A foreign-key link from the owning table to the table named by SchemaName and TableName;
-	/// Pairs lists the matched column names.
+	/// A foreign-key link to the owning table from the table named by SchemaName and TableName,
+	/// which holds the key; Pairs lists the matched column names.
 	/// </summary>
 	public class RelatedTable
 	{

@@ -109,7 +109,7 @@ namespace ElleRen.Core.Importing.Data.MsSql
                         while (rd.Read())
                         {
                             datatable.RelatedTables.Add(new RelatedTable(rd["TABLE_NAME"].ToString(), rd["TABLE_SCHEMA"].ToString(),
-                                new RelationColumnPair(rd["COLUMN_NAME"].ToString(), rd["REFERENCED_COLUMN_NAME"].ToString())));
+                                new RelationColumnPair(rd["REFERENCED_COLUMN_NAME"].ToString(), rd["COLUMN_NAME"].ToString())) { ConstraintName = rd["CONSTRAINT_NAME"].ToString() });
                         }
                     }
                 }

@@ -126,7 +126,7 @@ namespace ElleRen.Core.Importing.Data.MySql
                         {
                             relatedTables.Add(new RelatedTable(rd["TABLE_NAME"].ToString(),
                                 rd["TABLE_SCHEMA"].ToString(),
-                                new RelationColumnPair(rd["COLUMN_NAME"].ToString(), rd["REFERENCED_COLUMN_NAME"].ToString())));
+                                new RelationColumnPair(rd["REFERENCED_COLUMN_NAME"].ToString(), rd["COLUMN_NAME"].ToString())) { ConstraintName = rd["CONSTRAINT_NAME"].ToString() });
                         }
                     }
                 }
