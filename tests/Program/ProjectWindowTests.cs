@@ -153,6 +153,45 @@ namespace Tests.Program
         }
 
         /// <summary>
+        /// A brainstorming session included in the project (its name typed in the prompt) is kept by the project
+        /// file: the project opened again lists it in its tree, and opened from there it shows its text.
+        /// </summary>
+        [Fact]
+        public void IncludedBrainstormingSessionIsKeptAndOpensAgainWithItsText()
+        {
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
+            mainForm.Show();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.Brainstorming.Command);
+            var form = mainForm.GetMdiChildren().OfType<BrainstormingForm>().Single();
+            DialogTests.All(form).OfType<FormattedTextEditor>().Single().FormattedText = new FormattedText("Ferries leave at dawn");
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var input = Application.OpenForms.OfType<GarreTix.Controls.CommonDialogs.InputForm>().FirstOrDefault();
+                if (input == null) return;
+                timer.Stop();
+                DialogTests.All(input).OfType<TextBox>().Single().Text = "Ferry Line";
+                DialogTests.All(input).OfType<Button>().Single(x => x.DialogResult == DialogResult.OK).PerformClick();
+            };
+            timer.Start();
+            var toolbar = DialogTests.All(form).OfType<BetterToolbar>().First(x => x.ToolbarDefinition.Items.Any(i => i.Name == "IncludeInProject"));
+            toolbar.ItemClicked(toolbar.ToolbarDefinition.Items.First(i => i.Name == "IncludeInProject"));
+            form.Close();
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ferry-" + System.Guid.NewGuid() + ".simp");
+            new ElleRen.Core.ProjectXml.SimXmlWriter(mainForm.Project, ElleRen.Core.ProjectXml.ImageSaveType.EmbedImage).Save(path);
+            mainForm.SetProject(ProjectHelper.LoadProject(path, false, false, false, addToHistory: false));
+            System.IO.File.Delete(path);
+
+            var sidebar = typeof(MainForm).GetField("projectTreeSidebar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(mainForm);
+            var tree = (FastTree)sidebar.GetType().GetField("projectTree", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sidebar);
+            var node = Assert.Single(tree.GetAllNodes(), x => x.Tag is ElleRen.Core.Projecting.Brainstorming.BrainstormingSession);
+            Assert.Equal("Ferry Line", node.Tag.ToString());
+            sidebar.GetType().GetMethod("NavigateToItem", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sidebar, new object[] { node.Tag, true });
+            var reopened = mainForm.GetMdiChildren().OfType<BrainstormingForm>().Single();
+            Assert.Equal("Ferries leave at dawn", DialogTests.All(reopened).OfType<FormattedTextEditor>().Single().FormattedText.Text);
+        }
+
+        /// <summary>
         /// A duplicated project report and a duplicated global report are listed at once.
         /// </summary>
         [Fact]

@@ -250,6 +250,12 @@ namespace ElleRen.Core.ProjectXml
                 definition.ParentFolder = folder;
                 folder.MappingDefinitions.Add(definition);
             }
+            foreach (XElement brainstorming in elem.Elements("brainstorming-session"))
+            {
+                var session = ElleRen.Core.Projecting.Brainstorming.BrainstormingSession.Load(brainstorming, Project);
+                session.ParentFolder = folder;
+                folder.BrainstormingSessions.Add(session);
+            }
             foreach (XElement resource in elem.Elements("resource-item"))
                 folder.AddResourceItem(ResourceItem.Load(Project, resource));
             // Diagrams show elements of any folder: they are read once every folder's elements are.

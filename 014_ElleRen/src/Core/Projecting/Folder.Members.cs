@@ -51,10 +51,10 @@ namespace ElleRen.Core.Projecting
                     folder.RemoveNestedDiagram(diagram);
         }
 
-        /// <summary>The folder's nested folders, diagrams and resource items, as the project tree orders them.</summary>
+        /// <summary>The folder's nested folders, diagrams, resource items, mapping definitions and brainstorming sessions, as the project tree orders them.</summary>
         public List<IOrderableItem> OwnedProjectItems
         {
-            get { return NestedFolders.Cast<IOrderableItem>().Concat(Diagrams).Concat(ResourceItems).Concat(MappingDefinitions).ToList(); }
+            get { return NestedFolders.Cast<IOrderableItem>().Concat(Diagrams).Concat(ResourceItems).Concat(MappingDefinitions).Concat(BrainstormingSessions).ToList(); }
         }
 
         public IList<IOrderableItem> GetSiblings()

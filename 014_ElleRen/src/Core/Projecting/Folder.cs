@@ -347,7 +347,8 @@ namespace ElleRen.Core.Projecting
         }
 
         /// <summary>
-        /// Writes the folder with its elements, its diagrams, resource items and nested folders.
+        /// Writes the folder with its glossaries, mapping definitions, brainstorming sessions,
+        /// elements, diagrams, resource items and nested folders.
         /// </summary>
         public void Save(ElleRen.Core.ProjectXml.SimXmlWriter sxw, bool withContent)
         {
@@ -363,6 +364,7 @@ namespace ElleRen.Core.Projecting
             {
                 foreach (Glossary.Glossary glossary in Glossaries) glossary.Save(xw);
                 foreach (Mapping.MappingDefinition mapping in MappingDefinitions) mapping.Save(xw);
+                foreach (Brainstorming.BrainstormingSession session in BrainstormingSessions) session.Save(xw);
                 // The folder's elements are written in full here: the project's "items" hold only
                 // the elements at its top.
                 xw.WriteStartElement("elements");

@@ -650,13 +650,14 @@ namespace ElleRen.Core.Projecting
 			}
 		}
 
-		/// <summary>A folder, diagram, model element or diagram element of the id.</summary>
+		/// <summary>A folder, diagram, model element, diagram element, mapping definition or brainstorming session of the id.</summary>
 		public IIdentifiableProjectItem GetItemById(string id)
 		{
 			if (id == null) return null;
 			return (IIdentifiableProjectItem)GetFolderById(id) ?? (IIdentifiableProjectItem)GetDiagramById(id)
 				?? (IIdentifiableProjectItem)GetModelElementById(id, false) ?? (IIdentifiableProjectItem)FindConcreteElement(id)
-				?? GetAllFolders().SelectMany(x => x.MappingDefinitions).FirstOrDefault(x => x.Uid == id);
+				?? GetAllFolders().SelectMany(x => x.MappingDefinitions).FirstOrDefault(x => x.Uid == id)
+				?? (IIdentifiableProjectItem)GetAllFolders().SelectMany(x => x.BrainstormingSessions).FirstOrDefault(x => x.Uid == id);
 		}
 
 		/// <summary>The versions of an element: the elements made from it (and it), the oldest first.</summary>

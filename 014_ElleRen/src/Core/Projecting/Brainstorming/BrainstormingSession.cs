@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Xml;
+using System.Xml.Linq;
 using ElleRen.Core.ChangeTracking;
 using GarreTix.Common.TextRendering;
 
@@ -8,7 +10,7 @@ namespace ElleRen.Core.Projecting.Brainstorming
     /// A brainstorming session kept in a folder of the project: the text that was brainstormed and
     /// the items identified in it (elements, stereotypes, documentation, glossary terms, chains).
     /// </summary>
-    public class BrainstormingSession : IIdentifiableProjectItem, IChangeTrackable
+    public class BrainstormingSession : IIdentifiableProjectItem, IChangeTrackable, IOrderableItem
     {
         private string name = "";
         private FormattedText text = new FormattedText();
@@ -58,6 +60,44 @@ namespace ElleRen.Core.Projecting.Brainstorming
         public void RegisterReferences() { }
         public void UnregisterReferences() { }
         public bool IsIdentifyingReference(IIdentifiableProjectItem item) => false;
+
+        public int ProjectTreeOrderIndex { get; set; }
+
+        public IList<IOrderableItem> GetSiblings()
+        {
+            return ParentFolder != null ? ParentFolder.OwnedProjectItems : new List<IOrderableItem> { this };
+        }
+
+        /// <summary>A session owns no project tree items.</summary>
+        public IList<IOrderableItem> GetChildren(System.Type type) => new List<IOrderableItem>();
+        public IOrderableItem GetParent() => ParentFolder;
+        public bool CanBeSubItem(IOrderableItem item) => false;
+        public void AddSubItem(IOrderableItem item) { }
+        public void RemoveOwnedItem(IOrderableItem item) { }
+        public List<IOrderableItem> GetEntangledItems() => new List<IOrderableItem>();
+
+        /// <summary>Writes the session's name and text in its folder's "brainstorming-session".</summary>
+        public void Save(XmlTextWriter writer)
+        {
+            writer.WriteStartElement(TypeName);
+            writer.WriteAttributeString("id", Uid);
+            writer.WriteAttributeString("name", Name ?? "");
+            writer.WriteAttributeString("created", XmlConvert.ToString(CreationDate, XmlDateTimeSerializationMode.RoundtripKind));
+            text?.SaveToXml(writer);
+            writer.WriteEndElement();
+        }
+
+        /// <summary>Reads a session that Save wrote.</summary>
+        public static BrainstormingSession Load(XElement element, Project project)
+        {
+            var session = new BrainstormingSession(project) { name = (string)element.Attribute("name") ?? "" };
+            session.Uid = (string)element.Attribute("id") ?? session.Uid;
+            if (element.Attribute("created") != null)
+                session.CreationDate = XmlConvert.ToDateTime(element.Attribute("created").Value, XmlDateTimeSerializationMode.RoundtripKind);
+            if (element.Element("text") != null)
+                session.text = FormattedText.LoadFromXml(element.Element("text"), true);
+            return session;
+        }
 
         public override string ToString()
         {
