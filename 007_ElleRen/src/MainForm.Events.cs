@@ -85,11 +85,18 @@ namespace ElleRen {
         private async void MainForm_FormClosing(object sender, FormClosingEventArgs e) {
             if (!closingConfirmed && !closeDemo && Project != null && Project.IsChanged) {
                 e.Cancel = true;
-                if (await SaveBeforeExitQuestionAsync())
+                var question = SaveBeforeExitQuestionAsync();
+                // answered at once (No, or a save that did not wait): this closing goes on, as a Close() from
+                // inside this handler raises no second FormClosing under Mono
+                bool answeredHere = question.IsCompleted;
+                if (await question)
                     return;
                 closingConfirmed = true;
-                Close();
-                return;
+                if (!answeredHere) {
+                    Close();
+                    return;
+                }
+                e.Cancel = false;
             }
 
             SaveWindowLayout();

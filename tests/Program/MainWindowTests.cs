@@ -68,8 +68,8 @@ namespace Tests.Program
         }
 
         /// <summary>
-        /// A window that saved its project twice (so keeps the file in use) is closed; another window's
-        /// Save As onto that file writes the whole project.
+        /// A window that saved its project twice (so keeps the file in use) is closed with a change the
+        /// user does not save; another window's Save As onto that file writes the whole project.
         /// </summary>
         [Fact]
         public void ClosedWindowReleasesItsProjectFileForAnotherSave()
@@ -79,8 +79,13 @@ namespace Tests.Program
             var file = new GarreTixPath(PathKind.LocalComputer, path);
             using (var user = new System.Windows.Forms.Timer { Interval = 200 })
             {
-                // a message such as ProjectNotSaved is closed, the test then sees the failed save
-                user.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList().ForEach(x => x.Close());
+                // the question to save the changed project is answered No; a message such as ProjectNotSaved is
+                // closed, the test then sees the failed save
+                user.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList().ForEach(x =>
+                {
+                    var no = All(x).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "No");
+                    if (no != null) no.PerformClick(); else x.Close();
+                });
                 user.Start();
                 using (var first = new MainForm())
                 {
@@ -88,7 +93,11 @@ namespace Tests.Program
                     first.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
                     Assert.True(Run(first.SaveAsAsync(file, false)));
                     Assert.True(Run(first.SaveAsync()));
+                    // the window is closed with a change that the user does not save
+                    first.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+                    Assert.True(first.Project.IsChanged);
                     first.Close();
+                    Assert.False(first.Visible);
                 }
                 using (var second = new MainForm())
                 {
