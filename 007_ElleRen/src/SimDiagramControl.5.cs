@@ -166,8 +166,8 @@ public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrol
             }
             else
             {
-                // A single-line field swallows Enter so no newline or beep reaches the text box.
-                // Confirmation is left to other handling.
+                // A single-line field swallows Enter so no newline or beep reaches the text box;
+                // the Enter confirms it below.
                 if (e.KeyCode == Keys.Enter && !EditedField.MultilineText)
                     e.SuppressKeyPress = true;
             }
@@ -180,9 +180,11 @@ public partial class SimDiagramControl : UserControl, ILocalizable, IGlobalScrol
             else
             {
                 // On a multiline field Ctrl+Enter confirms, or Enter alone where confirmation is
-                // preferred (its Enter adds no line). Adding Shift also moves on to the next field.
+                // preferred (its Enter adds no line); a single-line field's Enter confirms. Adding
+                // Shift also moves on to the next field.
                 if (e.KeyCode == Keys.Enter && EditedField != null &&
-                    (EditedField.MultilineText && !EditedField.ConfirmationPreferred && e.Control ||
+                    (!EditedField.MultilineText ||
+                     EditedField.MultilineText && !EditedField.ConfirmationPreferred && e.Control ||
                      EditedField.MultilineText &&
                      EditedField.ConfirmationPreferred && !e.Control))
                 {

@@ -328,7 +328,7 @@ namespace Tests.Program
         /// <summary>
         /// The keys of the text typed into the box, as the window system hands them (Enter as '\r').
         /// </summary>
-        private static void Type(System.Windows.Forms.Control box, string text)
+        internal static void Type(System.Windows.Forms.Control box, string text)
         {
             var wndProc = box.GetType().GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             foreach (char c in text)

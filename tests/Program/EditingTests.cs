@@ -159,7 +159,8 @@ namespace Tests.Program
                 Assert.True(Diagram(mainForm).EditedField?.IsNameField());
                 var editor = (TextBox)mainForm.GetFocusedControl();
                 editor.Text = "Hull";
-                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { new KeyPressEventArgs('\r') });
+                // Enter pressed as a user presses it: its key-down, character and key-up
+                DiagramCommandTests.Type(editor, "\r");
 
                 Assert.Null(Diagram(mainForm).EditedField);
                 Assert.Equal("Hull", vessel.ModelElement.Name);
