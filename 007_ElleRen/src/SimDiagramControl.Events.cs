@@ -138,14 +138,23 @@ namespace ElleRen
 
         /// <summary>
         /// The changed elements fit their size to their content as the auto-size setting says (with
-        /// OnlyIfBigger they only grow), in one undoable command.
+        /// OnlyIfBigger they only grow); the auto-size joins the user's step that it follows, so that
+        /// one undo takes back both.
         /// </summary>
         private void AutoSizeElements(List<Core.Projecting.IConcreteDiagramElement> elements)
         {
             var type = Core.DiagramItems.DefaultElementSettings.GlobalDefault.AutoSizeType;
             if (type == Core.Layouts.Sizing.AutoSizeType.None || elements == null || elements.Count == 0 || Project == null)
                 return;
+            var undoStack = Project.ExecutedCommands.UndoStack;
+            var step = undoStack.First?.Value;
             Project.Execute(new Core.Commands.AutoSizeCommand(elements, type == Core.Layouts.Sizing.AutoSizeType.OnlyIfBigger));
+            if (step != null && undoStack.First?.Next?.Value == step)
+            {
+                var autoSize = undoStack.First.Value;
+                undoStack.RemoveFirst();
+                undoStack.First.Value = new GarreTix.Common.Commands.CombinedCommand((step as GarreTix.Common.Commands.CombinedCommand)?.Name ?? step.ToString(), step, autoSize);
+            }
         }
 
         #region Clipboard editor

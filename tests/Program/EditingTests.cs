@@ -140,7 +140,8 @@ namespace Tests.Program
 
         /// <summary>
         /// Behind FullEditing (a Custom licence carrying it): a second click on the selected class's
-        /// name opens the in-place name editor; the typed name, confirmed with Enter, is its name.
+        /// name opens the in-place name editor; the typed name, confirmed with Enter, is its name, and
+        /// one undo gives the former name back.
         /// </summary>
         [Fact]
         public void TheClassIsRenamedInPlaceWithFullEditing()
@@ -164,6 +165,8 @@ namespace Tests.Program
 
                 Assert.Null(Diagram(mainForm).EditedField);
                 Assert.Equal("Hull", vessel.ModelElement.Name);
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
+                Assert.Equal("Vessel", vessel.ModelElement.Name);
             }
         }
 

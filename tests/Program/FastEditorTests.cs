@@ -51,7 +51,7 @@ namespace Tests.Program
 
         /// <summary>
         /// The fast editor sidebar shows the class selected in the main window, and its edited text applied
-        /// renames the class, undoably.
+        /// renames the class; one undo takes it back, the class's auto-size included.
         /// </summary>
         [Fact]
         public void SidebarFollowsTheSelectionAndAppliesTheEditedText()
@@ -75,10 +75,11 @@ namespace Tests.Program
                 Assert.Equal("Purchase", order.ModelElement.Name);
                 Assert.Single(mainForm.Project.ExecutedCommands.UndoStack.Take(mainForm.Project.ExecutedCommands.UndoStack.Count - commands), c => c.ToString().StartsWith("FastEditorChanges"));
 
-                // The edit and the class's new size that follows it are undone.
-                while (mainForm.Project.ExecutedCommands.UndoStack.Count > commands)
-                    mainForm.Project.Undo();
+                // One undo takes back the edit and the class's new size that follows it.
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
+                Assert.Equal(commands, mainForm.Project.ExecutedCommands.UndoStack.Count);
                 Assert.Equal("Order", order.ModelElement.Name);
+                Assert.Equal(new RectangleF(10, 10, 120, 80), order.Bounds);
             }
         }
 
