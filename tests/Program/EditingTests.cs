@@ -171,6 +171,29 @@ namespace Tests.Program
         }
 
         /// <summary>
+        /// Behind FullEditing: AddAttribute on the selected class opens the new attribute's editor; the
+        /// typed name, confirmed with Enter, names the attribute and leaves the class's name.
+        /// </summary>
+        [Fact]
+        public void AddAttributeOpensTheNewAttributesEditor()
+        {
+            using (var mainForm = ShownClassDiagram(ApplicationFeature.UmlDiagrams, ApplicationFeature.FullEditing))
+            {
+                var tree = RibbonCommandTest.AddClass(mainForm, "Tree", new RectangleF(100, 100, 120, 80));
+                RibbonCommandTest.Select(mainForm, tree);
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.AddAttribute.Command);
+
+                var attribute = Assert.Single(tree.ModelElement.Attributes);
+                Assert.Same(attribute, Diagram(mainForm).EditedField?.FieldObject);
+                var editor = (TextBox)mainForm.GetFocusedControl();
+                editor.Text = "variety";
+                DiagramCommandTests.Type(editor, "\r");
+                Assert.Equal("variety", attribute.Name);
+                Assert.Equal("Tree", tree.ModelElement.Name);
+            }
+        }
+
+        /// <summary>
         /// Behind FullEditing: the class dragged by mouse moves by the drag, and undo puts it back.
         /// </summary>
         [Fact]

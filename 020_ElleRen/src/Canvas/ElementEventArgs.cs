@@ -12,8 +12,8 @@ namespace ElleRen.Core.Diagramming.Canvas
         private IConcreteDiagramElement element;
         public IConcreteDiagramElement Element { get { return element; } }
 
-        private IItemField field;
-        public IItemField Field { get { return field; } }
+        private IElementField field;
+        public IElementField Field { get { return this.field; } }
 
         private bool startEditing;
         public bool StartEditing { get { return startEditing; } }
@@ -22,7 +22,7 @@ namespace ElleRen.Core.Diagramming.Canvas
         /// A null field means no particular field is targeted. Editing starts unless the caller
         /// passes false.
         /// </summary>
-        public ElementEventArgs(IConcreteDiagramElement element, IItemField field = null, bool startEditing = true)
+        public ElementEventArgs(IConcreteDiagramElement element, IElementField field = null, bool startEditing = true)
         {
             this.element = element;
             this.field = field;

@@ -448,10 +448,10 @@ namespace ElleRen.Core.Diagramming.Canvas
             ElementCreated?.Invoke(this, new ElementEventArgs(element, null, startEditing));
         }
 
-        /// <summary>Tells the view of a new element whose field (found on the element) is to be edited first.</summary>
+        /// <summary>Tells the view of a new element whose field is to be edited first.</summary>
         public void NotifyNewItemCreated(IConcreteDiagramElement element, ElleRen.Core.Projecting.Fields.IElementField field)
         {
-            NotifyNewItemCreated(element, field == null ? null : element.GetField(field));
+            ElementCreated?.Invoke(this, new ElementEventArgs(element, field, true));
         }
 
         /// <summary>Tells the view of a new element whose field of the name, at the index, is to be edited first.</summary>
@@ -462,7 +462,7 @@ namespace ElleRen.Core.Diagramming.Canvas
 
         private void NotifyNewItemCreated(IConcreteDiagramElement element, DiagramNavigableField field)
         {
-            ElementCreated?.Invoke(this, new ElementEventArgs(element, field?.FieldObject as ElleRen.Core.Projecting.Fields.IItemField, true));
+            ElementCreated?.Invoke(this, new ElementEventArgs(element, field?.FieldObject as ElleRen.Core.Projecting.Fields.IElementField, true));
         }
 
         /// <summary>Selects the element and starts editing it, as after creating it.</summary>

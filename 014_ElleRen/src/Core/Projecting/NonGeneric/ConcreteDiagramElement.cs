@@ -1905,9 +1905,14 @@ namespace ElleRen.Core.Projecting
             return GetNameField();
         }
 
+        /// <summary>The laid-out field that shows the model field (null when none does), edited in its own text.</summary>
         public virtual DiagramNavigableField GetField(IElementField field)
         {
-            return null;
+            ConcreteField shown = fields.FirstOrDefault(x => x.Field == field);
+            if (shown == null)
+                return null;
+            object text = (object)(field as IEditableField)?.GetFieldText(this) ?? field.ToString();
+            return new DiagramNavigableField(this, field, "Field", text, Rectangle.Round(shown.TextBounds)) { ConcreteField = shown, SupportJumpToNext = true };
         }
 
         public virtual DiagramNavigableField GetField(string fieldName, int fieldIndex)
@@ -1932,12 +1937,21 @@ namespace ElleRen.Core.Projecting
             return editedField == null ? GetDefaultField() : null;
         }
 
-        /// <summary>The model element sets the field (its name, or what its kind holds, as a note's text).</summary>
+        /// <summary>
+        /// The model element sets the field (its name, or what its kind holds, as a note's text); a
+        /// field that it leaves and that parses its own text (an attribute, an operation ...) takes the text.
+        /// </summary>
         public virtual bool SetField(DiagramNavigableField field, string newValue, out BasicMemento dependantChangeMemento)
         {
             dependantChangeMemento = null;
-            if (field == null || ModelElement == null || !ModelElement.SetField(field, newValue, out dependantChangeMemento))
+            if (field == null || ModelElement == null)
                 return false;
+            if (!ModelElement.SetField(field, newValue, out dependantChangeMemento))
+            {
+                if (!(field.FieldObject is IEditableField editable))
+                    return false;
+                editable.ParseIn(ModelElement.Project, this, newValue, out dependantChangeMemento);
+            }
             InvalidateLayout();
             return true;
         }
