@@ -58,7 +58,8 @@ namespace Tests.Program
 
         /// <summary>
         /// A class selected by a click is copied; Paste and PasteAsIndependentCopy each add a copy of
-        /// it to the diagram and a class to the project, and undo takes the last one away.
+        /// it (its own ids, beside the others) to the diagram and a class to the project, and undo
+        /// takes the last one away.
         /// </summary>
         [Fact]
         public void TheCopiedClassIsPastedOnTheDiagramAndInTheProjectUndoably()
@@ -78,6 +79,12 @@ namespace Tests.Program
 
                 Assert.Equal(3, diagram.AllElements.OfType<ConcreteUmlClass>().Count(x => x.Name == "Vessel"));
                 Assert.Equal(3, Classes());
+                // each copy is a new item with its own ids, and none covers another
+                var copies = diagram.AllElements.OfType<ConcreteUmlClass>().ToList();
+                Assert.Equal(3, copies.Select(x => x.Iid).Distinct().Count());
+                Assert.Equal(3, copies.Select(x => x.ModelElement.Uid).Distinct().Count());
+                Assert.Equal(3, copies.Select(x => x.ModelElement.CustomID).Distinct().Count());
+                Assert.Equal(3, copies.Select(x => x.Bounds).Distinct().Count());
                 mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
                 Assert.Equal(2, diagram.AllElements.OfType<ConcreteUmlClass>().Count());
                 Assert.Equal(2, Classes());

@@ -29,13 +29,24 @@ namespace ElleRen.Core.Utils
         private static string copiedMark;
 
         /// <summary>
-        /// The command that adds the elements to the diagram as they stand: pasted as instances they
-        /// share the model elements that the project holds; otherwise their model elements are new.
+        /// The command that adds the elements to the diagram: pasted as instances they share the
+        /// model elements that the project holds; otherwise their model elements are new. Unless
+        /// they keep their position, they move down and right by a step while one would lie on an
+        /// element of the diagram (a copy pasted beside its original).
         /// </summary>
         public static Command GetInsertItemsCommand(Project project, Diagram targetDiagram, List<IConcreteDiagramElement> items, PasteType type)
         {
+            var placed = items.Where(x => !(x is DiagramItems.Concrete.ConcreteRelation)).ToList();
+            while (type != PasteType.KeepOriginalPosition && placed.Any(x => targetDiagram.AllElements.Any(e => e.Bounds == x.Bounds)))
+            {
+                foreach (IConcreteDiagramElement item in placed)
+                    item.Bounds = new System.Drawing.RectangleF(item.Bounds.X + PasteStep, item.Bounds.Y + PasteStep, item.Bounds.Width, item.Bounds.Height);
+            }
             return new AddDiagramElementsCommand(targetDiagram, items, type == PasteType.PasteInstance);
         }
+
+        /// <summary>How far a pasted copy moves from an element that it would lie on.</summary>
+        private const float PasteStep = 20;
 
         /// <summary>
         /// As the four-argument form; the original ids tell which pasted model elements are clones
@@ -120,6 +131,9 @@ namespace ElleRen.Core.Utils
                 return null;
             Cloner cloner = CreateCloner(items[0]);
             List<object> clones = items.Select(x => cloner.Clone(x)).ToList();
+            // a pasted diagram element is a new item: it takes a new id where its original holds it
+            foreach (IConcreteDiagramElement element in clones.OfType<IConcreteDiagramElement>())
+                element.UpdateItemId(diagram?.Project ?? element.Project, true);
             var originalIds = new Dictionary<IModelElement, string>();
             foreach (IModelElement element in clones.OfType<IConcreteDiagramElement>().Select(x => x.ModelElement)
                 .Concat(clones.OfType<IModelElement>()).Where(x => x != null).Distinct())
@@ -135,6 +149,9 @@ namespace ElleRen.Core.Utils
                     if (element.Uid != uid)
                         originalIds[element] = uid;
                 }
+                // a copy takes the project's next custom id, as a new element does
+                if (originalIds.ContainsKey(element) && !string.IsNullOrEmpty(element.CustomID) && element.Project != null)
+                    element.CustomID = element.Project.GetDefaultCustomID(element);
             }
             return new PasteResult(clones.OfType<IConcreteDiagramElement>().ToList(), clones.OfType<Diagram>().ToList(),
                 clones.OfType<Folder>().ToList(), clones.OfType<BaseField>().ToList(), originalIds);

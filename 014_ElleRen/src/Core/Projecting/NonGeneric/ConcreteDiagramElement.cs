@@ -234,7 +234,7 @@ namespace ElleRen.Core.Projecting
         {
             if (string.IsNullOrEmpty(Iid))
                 RegenerateIid();
-            else if (newIfExists && project != null && project.GetAllDiagrams().Any(d => d != ParentDiagram && d.AllElements.Any(e => e != this && e.Iid == Iid)))
+            else if (newIfExists && project != null && project.GetAllDiagrams().Any(d => d.AllElements.Any(e => e != this && e.Iid == Iid)))
                 RegenerateIid();
         }
 
