@@ -83,6 +83,36 @@ namespace Tests.Program
             }
         }
 
+        /// <summary>
+        /// With two classes selected, the text applied in the fast editor sidebar goes to each of them
+        /// once, and one undo takes it back from both.
+        /// </summary>
+        [Fact]
+        public void SidebarAppliesTheEditedTextToEachSelectedClassOnce()
+        {
+            using (var mainForm = RibbonCommandTest.NewClassDiagram())
+            {
+                mainForm.Show();
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.FastEditorSidebar.Command);
+                var tree = RibbonCommandTest.AddClass(mainForm, "Tree", new RectangleF(10, 10, 120, 80));
+                var box = RibbonCommandTest.AddClass(mainForm, "Box", new RectangleF(200, 10, 120, 80));
+                RibbonCommandTest.Select(mainForm, tree, box);
+                Application.DoEvents();
+
+                var sidebar = All(mainForm).OfType<FastEditorSidebar>().Single();
+                var editor = All(sidebar).OfType<GarreTix.Controls.CodeEditorControl.CodeEditor>().Single();
+                int commands = mainForm.Project.ExecutedCommands.UndoStack.Count;
+                editor.Focus();
+                editor.Text = editor.Text.Replace("Tree", "Tree" + Environment.NewLine + "---" + Environment.NewLine + "+height : int");
+                All(sidebar).OfType<Button>().Single().PerformClick();
+
+                Assert.All(new[] { tree, box }, x => Assert.Equal("height", Assert.Single(x.ModelElement.Attributes).Name));
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
+                Assert.Equal(commands, mainForm.Project.ExecutedCommands.UndoStack.Count);
+                Assert.All(new[] { tree, box }, x => Assert.Empty(x.ModelElement.Attributes));
+            }
+        }
+
         static IEnumerable<Control> All(Control control) =>
             control.Controls.Cast<Control>().SelectMany(child => All(child).Prepend(child));
     }

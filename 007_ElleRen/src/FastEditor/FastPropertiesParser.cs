@@ -45,51 +45,53 @@ namespace ElleRen.FastEditor
             if( selectedElements == null || selectedElements.Count == 0 )
                 return;
 
-            // The parser type comes only from the first element that has a model element. The
-            // other selected elements are still handed to that parser as they are.
-            IModelElement firstElement = selectedElements.FirstOrDefault( x => x?.ModelElement != null )?.ModelElement;
-            if( firstElement == null )
+            // Each selected model element (once, though several selected elements show it) is
+            // edited by a parser of its type; the selected elements are handed to each parser.
+            if( !selectedElements.Any( x => x.ModelElement != null ) )
                 return;
-
-            ElementParsers.ElementParser parser;
-            // This mirrors the type order in FastPropertiesBuilder.GetItemDefinition, so text
-            // produced by one builder is read back by the matching parser. Specific types must
-            // stay ahead of IUmlClassifier.
-            if( firstElement is UmlEnumeration )
-                parser = new ElementParsers.EnumerationParser( project, (UmlEnumeration) firstElement );
-            else if( firstElement is UmlComment )
-                parser = new ElementParsers.CommentParser( project, (UmlComment) firstElement );
-            else if( firstElement is UmlSequenceAction )
-                parser = new ElementParsers.SequenceActionParser( project, (UmlSequenceAction) firstElement );
-            else if( firstElement is ErdEntity )
-                parser = new ElementParsers.ErdEntityParser( project, (ErdEntity) firstElement );
-            else if( firstElement is CrcCard )
-                parser = new ElementParsers.CrcCardParser( project, (CrcCard) firstElement );
-            else if( firstElement is UmlInstanceSpecification )
-                parser = new ElementParsers.ObjectParser( project, (UmlInstanceSpecification) firstElement );
-            else if( firstElement is IUmlClassifier )
-                parser = new ElementParsers.ClassifierParser( project, (IUmlClassifier) firstElement );
-            else if( firstElement is IDataSummaryElement )
-                parser = new ElementParsers.DataSummaryParser( project, (IDataSummaryElement) firstElement );
-            else if( firstElement is ISysMLElement )
-                parser = new ElementParsers.SysML2Parser( project, (ISysMLElement)firstElement );
-            else if( firstElement is MindMapStart )
-                parser = new ElementParsers.MindMapParser( project, (MindMapStart) firstElement );
-            else
-                parser = new ElementParsers.ElementParser( project, firstElement) {IsMultiPartition = false};
+            var commands = new List<Command>();
+            foreach( IModelElement element in selectedElements.Select( x => x.ModelElement ).Where( x => x != null ).Distinct() )
+            {
+                ElementParsers.ElementParser parser;
+                // This mirrors the type order in FastPropertiesBuilder.GetItemDefinition, so text
+                // produced by one builder is read back by the matching parser. Specific types must
+                // stay ahead of IUmlClassifier.
+                if( element is UmlEnumeration )
+                    parser = new ElementParsers.EnumerationParser( project, (UmlEnumeration) element );
+                else if( element is UmlComment )
+                    parser = new ElementParsers.CommentParser( project, (UmlComment) element );
+                else if( element is UmlSequenceAction )
+                    parser = new ElementParsers.SequenceActionParser( project, (UmlSequenceAction) element );
+                else if( element is ErdEntity )
+                    parser = new ElementParsers.ErdEntityParser( project, (ErdEntity) element );
+                else if( element is CrcCard )
+                    parser = new ElementParsers.CrcCardParser( project, (CrcCard) element );
+                else if( element is UmlInstanceSpecification )
+                    parser = new ElementParsers.ObjectParser( project, (UmlInstanceSpecification) element );
+                else if( element is IUmlClassifier )
+                    parser = new ElementParsers.ClassifierParser( project, (IUmlClassifier) element );
+                else if( element is IDataSummaryElement )
+                    parser = new ElementParsers.DataSummaryParser( project, (IDataSummaryElement) element );
+                else if( element is ISysMLElement )
+                    parser = new ElementParsers.SysML2Parser( project, (ISysMLElement)element );
+                else if( element is MindMapStart )
+                    parser = new ElementParsers.MindMapParser( project, (MindMapStart) element );
+                else
+                    parser = new ElementParsers.ElementParser( project, element) {IsMultiPartition = false};
             
-            // The context diagram is taken from the first element that has a parent diagram. If
-            // none has one, the parser keeps its own default.
-            Diagram contextDiagram = selectedElements.FirstOrDefault( de => de?.ParentDiagram != null )?.ParentDiagram;
-            if( contextDiagram != null )
-                parser.ContextDiagram = contextDiagram;
+                // The context diagram is taken from the first element that has a parent diagram. If
+                // none has one, the parser keeps its own default.
+                Diagram contextDiagram = selectedElements.FirstOrDefault( de => de?.ParentDiagram != null )?.ParentDiagram;
+                if( contextDiagram != null )
+                    parser.ContextDiagram = contextDiagram;
 
-            parser.SelectedElements.AddRange( selectedElements );
-            parser.Parse( text );
-
+                parser.SelectedElements.AddRange( selectedElements );
+                parser.Parse( text );
+                commands.AddRange( parser.Commands );
+            }
             // All parser commands are wrapped in a single combined command, so one undo reverts
             // the whole edit.
-            CombinedCommand command = new CombinedCommand( "FastEditorChanges", parser.Commands );
+            CombinedCommand command = new CombinedCommand( "FastEditorChanges", commands );
             project.Execute( command );
 
             // Layout is invalidated after the command runs, so every instance is redrawn with the
