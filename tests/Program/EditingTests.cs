@@ -58,7 +58,8 @@ namespace Tests.Program
 
         /// <summary>
         /// A class selected by a click is copied; Paste and PasteAsIndependentCopy each add a copy of
-        /// it to the diagram and a class to the project, and undo takes the last one away.
+        /// it (its own ids, beside the others) to the diagram and a class to the project, and undo
+        /// takes the last one away.
         /// </summary>
         [Fact]
         public void TheCopiedClassIsPastedOnTheDiagramAndInTheProjectUndoably()
@@ -78,6 +79,12 @@ namespace Tests.Program
 
                 Assert.Equal(3, diagram.AllElements.OfType<ConcreteUmlClass>().Count(x => x.Name == "Vessel"));
                 Assert.Equal(3, Classes());
+                // each copy is a new item with its own ids, and none covers another
+                var copies = diagram.AllElements.OfType<ConcreteUmlClass>().ToList();
+                Assert.Equal(3, copies.Select(x => x.Iid).Distinct().Count());
+                Assert.Equal(3, copies.Select(x => x.ModelElement.Uid).Distinct().Count());
+                Assert.Equal(3, copies.Select(x => x.ModelElement.CustomID).Distinct().Count());
+                Assert.Equal(3, copies.Select(x => x.Bounds).Distinct().Count());
                 mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
                 Assert.Equal(2, diagram.AllElements.OfType<ConcreteUmlClass>().Count());
                 Assert.Equal(2, Classes());
@@ -140,7 +147,8 @@ namespace Tests.Program
 
         /// <summary>
         /// Behind FullEditing (a Custom licence carrying it): a second click on the selected class's
-        /// name opens the in-place name editor; the typed name, confirmed with Enter, is its name.
+        /// name opens the in-place name editor; the typed name, confirmed with Enter, is its name, and
+        /// one undo gives the former name back.
         /// </summary>
         [Fact]
         public void TheClassIsRenamedInPlaceWithFullEditing()
@@ -159,10 +167,36 @@ namespace Tests.Program
                 Assert.True(Diagram(mainForm).EditedField?.IsNameField());
                 var editor = (TextBox)mainForm.GetFocusedControl();
                 editor.Text = "Hull";
-                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { new KeyPressEventArgs('\r') });
+                // Enter pressed as a user presses it: its key-down, character and key-up
+                DiagramCommandTests.Type(editor, "\r");
 
                 Assert.Null(Diagram(mainForm).EditedField);
                 Assert.Equal("Hull", vessel.ModelElement.Name);
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
+                Assert.Equal("Vessel", vessel.ModelElement.Name);
+            }
+        }
+
+        /// <summary>
+        /// Behind FullEditing: AddAttribute on the selected class opens the new attribute's editor; the
+        /// typed name, confirmed with Enter, names the attribute and leaves the class's name.
+        /// </summary>
+        [Fact]
+        public void AddAttributeOpensTheNewAttributesEditor()
+        {
+            using (var mainForm = ShownClassDiagram(ApplicationFeature.UmlDiagrams, ApplicationFeature.FullEditing))
+            {
+                var tree = RibbonCommandTest.AddClass(mainForm, "Tree", new RectangleF(100, 100, 120, 80));
+                RibbonCommandTest.Select(mainForm, tree);
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.AddAttribute.Command);
+
+                var attribute = Assert.Single(tree.ModelElement.Attributes);
+                Assert.Same(attribute, Diagram(mainForm).EditedField?.FieldObject);
+                var editor = (TextBox)mainForm.GetFocusedControl();
+                editor.Text = "variety";
+                DiagramCommandTests.Type(editor, "\r");
+                Assert.Equal("variety", attribute.Name);
+                Assert.Equal("Tree", tree.ModelElement.Name);
             }
         }
 

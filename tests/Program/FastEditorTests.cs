@@ -51,7 +51,7 @@ namespace Tests.Program
 
         /// <summary>
         /// The fast editor sidebar shows the class selected in the main window, and its edited text applied
-        /// renames the class, undoably.
+        /// renames the class; one undo takes it back, the class's auto-size included.
         /// </summary>
         [Fact]
         public void SidebarFollowsTheSelectionAndAppliesTheEditedText()
@@ -75,10 +75,41 @@ namespace Tests.Program
                 Assert.Equal("Purchase", order.ModelElement.Name);
                 Assert.Single(mainForm.Project.ExecutedCommands.UndoStack.Take(mainForm.Project.ExecutedCommands.UndoStack.Count - commands), c => c.ToString().StartsWith("FastEditorChanges"));
 
-                // The edit and the class's new size that follows it are undone.
-                while (mainForm.Project.ExecutedCommands.UndoStack.Count > commands)
-                    mainForm.Project.Undo();
+                // One undo takes back the edit and the class's new size that follows it.
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
+                Assert.Equal(commands, mainForm.Project.ExecutedCommands.UndoStack.Count);
                 Assert.Equal("Order", order.ModelElement.Name);
+                Assert.Equal(new RectangleF(10, 10, 120, 80), order.Bounds);
+            }
+        }
+
+        /// <summary>
+        /// With two classes selected, the text applied in the fast editor sidebar goes to each of them
+        /// once, and one undo takes it back from both.
+        /// </summary>
+        [Fact]
+        public void SidebarAppliesTheEditedTextToEachSelectedClassOnce()
+        {
+            using (var mainForm = RibbonCommandTest.NewClassDiagram())
+            {
+                mainForm.Show();
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.FastEditorSidebar.Command);
+                var tree = RibbonCommandTest.AddClass(mainForm, "Tree", new RectangleF(10, 10, 120, 80));
+                var box = RibbonCommandTest.AddClass(mainForm, "Box", new RectangleF(200, 10, 120, 80));
+                RibbonCommandTest.Select(mainForm, tree, box);
+                Application.DoEvents();
+
+                var sidebar = All(mainForm).OfType<FastEditorSidebar>().Single();
+                var editor = All(sidebar).OfType<GarreTix.Controls.CodeEditorControl.CodeEditor>().Single();
+                int commands = mainForm.Project.ExecutedCommands.UndoStack.Count;
+                editor.Focus();
+                editor.Text = editor.Text.Replace("Tree", "Tree" + Environment.NewLine + "---" + Environment.NewLine + "+height : int");
+                All(sidebar).OfType<Button>().Single().PerformClick();
+
+                Assert.All(new[] { tree, box }, x => Assert.Equal("height", Assert.Single(x.ModelElement.Attributes).Name));
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
+                Assert.Equal(commands, mainForm.Project.ExecutedCommands.UndoStack.Count);
+                Assert.All(new[] { tree, box }, x => Assert.Empty(x.ModelElement.Attributes));
             }
         }
 
