@@ -17,7 +17,7 @@ namespace ElleRen.Core.Commands
 
         public TField Field
         {
-            get { return field; }
+            get { return this.field; }
         }
 
         protected ChangeFieldCommand(IChangeTrackable owner, TField field, TField editedField)

@@ -84,8 +84,8 @@ public class FieldEditorForm : DialogForm, IRestorableDialog, IPropertiesDialog
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public SysMLField Field
     {
-        get { return field; }
-        set { field = value; }
+        get { return this.field; }
+        set { this.field = value; }
     }
 
     private bool firstControlFocusSet = false;
@@ -249,10 +249,10 @@ public class FieldEditorForm : DialogForm, IRestorableDialog, IPropertiesDialog
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public object EditedItem
     {
-        get => field;
+        get => this.field;
         // Assigning anything that is not a SysMLField sets the field to null, and BindData then
         // leaves the controls empty.
-        set => field = value as SysMLField;
+        set => this.field = value as SysMLField;
     }
     #endregion
 

@@ -16,7 +16,7 @@ namespace ElleRen.Core.Commands.FieldProcessing
 
         public BaseField Field
         {
-            get { return field; }
+            get { return this.field; }
         }
 
         public RenameFieldCommand(BaseField field, string newName)

@@ -21,7 +21,7 @@ namespace ElleRen.Core.Commands.FieldProcessing
 
         public DiagramNavigableField Field
         {
-            get { return field; }
+            get { return this.field; }
         }
 
         public SetEditFieldCommand(IConcreteDiagramElement parent, DiagramNavigableField field, string text, bool cumulative = false)

@@ -16,7 +16,7 @@ namespace ElleRen.Core.Commands.SysML2
         private SysMLVisibilityType newVisibility;
 		private SysMLField field;
 
-		public SysMLField Field { get { return field; } }
+		public SysMLField Field { get { return this.field; } }
 
         public SetVisibilityTypeCommand(SysMLField field, SysMLVisibilityType visibility) : base(field) 
 		{ 
