@@ -484,6 +484,47 @@ namespace Tests.Server
             }
         }
 
+        /// <summary>Two licensed users, each with a session and its feed of the messages sent to it, as their programs hold them.</summary>
+        (GarreTixGrpcService.GarreTixGrpcServiceClient service, Metadata token, string id, AsyncServerStreamingCall<MessageSentUpdate> messages)[] TwoListeningUsers()
+        {
+            string[] keys = Licensed(2);
+            using (GarreTixClient admin = Connect("admin", "SimAdmin123"))
+                return keys.Select(key => AddUser(admin, key, "secret")).Select(login =>
+                {
+                    var (service, token) = UserSession(login, "secret");
+                    string id = service.GetUserId(new GetUserIdRequest { Login = login }, token).ResponseData;
+                    return (service, token, id, service.MessageSent(new SubscribeRequest { UserId = id }, token));
+                }).ToArray();
+        }
+
+        /// <summary>The text of the next message in the feed; null when none comes within five seconds.</summary>
+        static string Next(AsyncServerStreamingCall<MessageSentUpdate> messages)
+        {
+            var next = messages.ResponseStream.MoveNext();
+            return next.Wait(5000) && next.Result ? messages.ResponseStream.Current.Message.Text : null;
+        }
+
+        [Fact]
+        public void MessageReachesItsRecipientOnly()
+        {
+            var users = TwoListeningUsers();
+            var (marta, jonas) = (users[0], users[1]);
+            try
+            {
+                Thread.Sleep(500);
+                marta.service.SendMessage(new SendMessageRequest { Text = "Lake Survey is saved", ProjectId = "", UserId = jonas.id }, marta.token);
+                Assert.Equal("Lake Survey is saved", Next(jonas.messages));
+                jonas.service.SendMessage(new SendMessageRequest { Text = "Thanks", ProjectId = "", UserId = marta.id }, jonas.token);
+                // marta's own message to jonas did not come back to her
+                Assert.Equal("Thanks", Next(marta.messages));
+            }
+            finally
+            {
+                // the feeds end, so that the server can stop
+                users.ToList().ForEach(x => x.messages.Dispose());
+            }
+        }
+
         [Fact]
         public void ProgramSavesAProjectToTheServerAndOpensItAgainAsALicensedUser()
         {

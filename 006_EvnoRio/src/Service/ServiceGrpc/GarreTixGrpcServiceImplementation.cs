@@ -1834,6 +1834,9 @@ namespace EvnoRio.Service.ServiceGRpc
             UserMessageSubscriber subscriber = new UserMessageSubscriber { UserId = request.UserId, ResponseStream = responseStream };
             subscriber.Update += async (object sender, UserMessageArgs args) =>
             {
+                // each message goes to its recipient's sessions only
+                if (args.Message.RecipientUserId != subscriber.UserId)
+                    return;
                 await WriteMessageAsync(responseStream, args.Message);
             };
 
