@@ -526,6 +526,24 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void MessagesSentAtTheSameMomentAllArrive()
+        {
+            var users = TwoListeningUsers();
+            var (marta, jonas) = (users[0], users[1]);
+            try
+            {
+                Thread.Sleep(500);
+                System.Threading.Tasks.Task.WaitAll(Enumerable.Range(0, 2).Select(i =>
+                    marta.service.SendMessageAsync(new SendMessageRequest { Text = "Part " + i, ProjectId = "", UserId = jonas.id }, marta.token).ResponseAsync).ToArray());
+                Assert.Equal(new[] { "Part 0", "Part 1" }, new[] { Next(jonas.messages), Next(jonas.messages) }.OrderBy(x => x));
+            }
+            finally
+            {
+                users.ToList().ForEach(x => x.messages.Dispose());
+            }
+        }
+
+        [Fact]
         public void ProgramSavesAProjectToTheServerAndOpensItAgainAsALicensedUser()
         {
             string key = Licensed().Single();

@@ -1832,12 +1832,22 @@ namespace EvnoRio.Service.ServiceGRpc
         public override async Task MessageSent(SubscribeRequest request, IServerStreamWriter<MessageSentUpdate> responseStream, ServerCallContext context)
         {
             UserMessageSubscriber subscriber = new UserMessageSubscriber { UserId = request.UserId, ResponseStream = responseStream };
+            // the messages sent at once come here in parallel, and the stream takes one write at a time
+            var writing = new SemaphoreSlim(1);
             subscriber.Update += async (object sender, UserMessageArgs args) =>
             {
                 // each message goes to its recipient's sessions only
                 if (args.Message.RecipientUserId != subscriber.UserId)
                     return;
-                await WriteMessageAsync(responseStream, args.Message);
+                await writing.WaitAsync();
+                try
+                {
+                    await WriteMessageAsync(responseStream, args.Message);
+                }
+                finally
+                {
+                    writing.Release();
+                }
             };
 
             GarreTixService.Instance.AddSubscriber(subscriber);
