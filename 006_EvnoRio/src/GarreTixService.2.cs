@@ -471,6 +471,8 @@ public partial class GarreTixService : IGarreTixService
             {
                 projectSession.Value.ActiveSessions.RemoveWhere(y => y.Token == sessionToken);
             }
+            if (userSession.User != null)
+                CallbackUserLoggedOut(new UserDefinition(userSession.User));
         }
     }
 

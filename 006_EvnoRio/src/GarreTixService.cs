@@ -306,6 +306,7 @@ public partial class GarreTixService : IGarreTixService
                 token = CreateNewSession(login);
             }
 
+            CallbackUserLoggedIn(new UserDefinition(loginUser));
             return token;
         }
 

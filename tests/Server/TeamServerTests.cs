@@ -316,6 +316,7 @@ namespace Tests.Server
             var user = new UserDefinition { Name = login, Login = login, PasswordHash = password, LicenseId = key };
             user.AllowedActions.Add((int)ActionType.SendMessage);
             user.AllowedActions.Add((int)ActionType.ListSolutions);
+            user.AllowedActions.Add((int)ActionType.ListUsers);
             Assert.True(admin.SetUser(user));
             return login;
         }
@@ -540,6 +541,45 @@ namespace Tests.Server
             finally
             {
                 users.ToList().ForEach(x => x.messages.Dispose());
+            }
+        }
+
+        [Fact]
+        public void WindowHearsAnotherUserLogInAndOut()
+        {
+            string[] keys = Licensed(2);
+            string marta, jonas;
+            using (GarreTixClient admin = Connect("admin", "SimAdmin123"))
+            {
+                marta = AddUser(admin, keys[0], "secret");
+                jonas = AddUser(admin, keys[1], "secret");
+            }
+            Tests.Program.MainWindowTests.StartBehindTheChecks();
+            using (var mainForm = new MainForm())
+            using (var client = new GarreTixClient(mainForm, jonas, "secret", false) { ServiceUrl = "127.0.0.1:" + server.Port })
+            {
+                mainForm.Show();
+                System.Threading.Tasks.Task.Run(() => client.Open()).Wait();
+                // jonas's session, as saving to the server leaves it in his window
+                mainForm.ApplicationProcessor.Client = client;
+                var sidebar = (Control)typeof(MainForm).GetField("cooperationSidebar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(mainForm);
+                ListBox users = All(sidebar).OfType<TabPage>().Single(x => x.Name == "Users").Controls.OfType<ListBox>().Single();
+                // the Users tab is filled again as each notice comes
+                bool Listed(Action step)
+                {
+                    users.Items.Clear();
+                    step();
+                    for (int i = 0; i < 50 && !users.Items.Contains(marta); i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(100);
+                    }
+                    return users.Items.Contains(marta);
+                }
+                Thread.Sleep(500);
+                (GarreTixGrpcService.GarreTixGrpcServiceClient service, Metadata token) other = default;
+                Assert.True(Listed(() => other = UserSession(marta, "secret")));
+                Assert.True(Listed(() => other.service.CloseSession(new CloseSessionRequest(), other.token)));
             }
         }
 

@@ -81,19 +81,32 @@ namespace ElleRen.Core.Client
             sessionToken = response.ResponseData;
             UserId = IsLoggedIn ? (await service.GetUserIdAsync(new GetUserIdRequest { Login = login }, Headers)).ResponseData : null;
             if (IsLoggedIn && owner is IMainForm mainForm && owner is Control window)
-                ListenForMessages(mainForm, window);
+            {
+                var subscription = new SubscribeRequest { UserId = UserId ?? "" };
+                Listen(service.MessageSent(subscription, Headers, cancellationToken: listening.Token), window, x => mainForm.NotifyMessageSent(x.Message));
+                Listen(service.UserLoggedStatusChanged(subscription, Headers, cancellationToken: listening.Token), window, x =>
+                {
+                    if (x.SetLoggedIn)
+                        mainForm.NotifyUserLoggedIn(x.User);
+                    else
+                        mainForm.NotifyUserLoggedOut(x.User);
+                });
+            }
         }
 
-        /// <summary>Hands each message that the server sends to this user to the main window, on its thread, until the client is disposed.</summary>
-        async void ListenForMessages(IMainForm mainForm, Control window)
+        /// <summary>
+        /// Hands each update of a server's feed (the messages sent to this user, the users who log in and out) to the main
+        /// window, on its thread, until the client is disposed.
+        /// </summary>
+        async void Listen<T>(AsyncServerStreamingCall<T> call, Control window, Action<T> notify)
         {
             try
             {
-                using (var call = service.MessageSent(new SubscribeRequest { UserId = UserId ?? "" }, Headers, cancellationToken: listening.Token))
+                using (call)
                     while (await call.ResponseStream.MoveNext(listening.Token))
                     {
-                        UserMessage message = call.ResponseStream.Current.Message;
-                        window.BeginInvoke(new Action(() => mainForm.NotifyMessageSent(message)));
+                        T update = call.ResponseStream.Current;
+                        window.BeginInvoke(new Action(() => notify(update)));
                     }
             }
             // the session ended, or the window closed
