@@ -398,8 +398,9 @@ namespace ElleRen
             GarreTixClient simClient = null;
 
             // Offline opening never creates a client, so the catch blocks that use simClient can
-            // only run their calls safely after an online attempt.
-            if (!openOffline) simClient = await ClientBuilder.GetClient(null, true, true, true);
+            // only run their calls safely after an online attempt. The window's client hands it the
+            // messages and login notices that the server sends to its user.
+            if (!openOffline) simClient = await ClientBuilder.GetClient(mainForm, true, true, true);
 
             try
             {

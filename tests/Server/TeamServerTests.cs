@@ -661,6 +661,59 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void WindowThatOpenedAServerProjectGetsItsUsersMessages()
+        {
+            string[] keys = Licensed(2);
+            string marta, jonas, solution = "Lake" + Guid.NewGuid().ToString("N");
+            using (GarreTixClient admin = Connect("admin", "SimAdmin123"))
+            {
+                marta = AddUser(admin, keys[0], "secret");
+                jonas = AddUser(admin, keys[1], "secret");
+                admin.AddSolution(solution, "");
+            }
+            ListedProject listed;
+            using (GarreTixClient saving = Connect(jonas, "secret"))
+            {
+                saving.UploadProject(solution, "Lake Survey.simp", null, ProjectFile("Lake Survey")).Wait();
+                listed = saving.ListProjects(solution, "*.simp").Single();
+            }
+            Tests.Program.MainWindowTests.StartBehindTheChecks();
+            Action restoreSettings = UseServerSettings(jonas, "secret");
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            var mainForm = new MainForm();
+            try
+            {
+                mainForm.Show();
+                // as the repository browser of OpenServerProjectAction hands the project on
+                var opening = ProjectHelper.OpenServerProjectAsync(mainForm, listed, new GarreTixPath(PathKind.ServerRepository, solution + "/Lake Survey.simp"), false, false);
+                for (int i = 0; i < 500 && !opening.IsCompleted; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                Assert.Equal("Lake Survey", opening.Result.Name);
+                var (other, token) = UserSession(marta, "secret");
+                other.SendMessage(new SendMessageRequest { Text = "Hello", ProjectId = "", UserId = mainForm.SimClient.UserId }, token);
+                var sidebar = (Control)typeof(MainForm).GetField("cooperationSidebar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(mainForm);
+                ListBox messages = All(sidebar).OfType<TabPage>().Single(x => x.Name == "Messages").Controls.OfType<ListBox>().Single();
+                for (int i = 0; i < 50 && messages.Items.Count == 0; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(100);
+                }
+                Assert.Contains("Hello", messages.Items.Cast<object>().SingleOrDefault()?.ToString());
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+                mainForm.SimClient?.Dispose();
+                mainForm.Dispose();
+                restoreSettings();
+            }
+        }
+
+        [Fact]
         public void ServersStartMakesTheRepositoryFolderWhereANewProfileStoresItsFirstProject()
         {
             // the service's start runs once per test run: here its start step runs again on a new profile, and the
