@@ -455,6 +455,28 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void ProjectLockedByOneUserIsRefusedToAnotherAsLocked()
+        {
+            string[] keys = Licensed(2);
+            string marta, jonas, id;
+            using (GarreTixClient admin = Connect("admin", "SimAdmin123"))
+            {
+                marta = AddUser(admin, keys[0], "secret");
+                jonas = AddUser(admin, keys[1], "secret");
+                admin.AddSolution("Survey", "");
+                id = admin.UploadProject("Survey", "Lake Survey.simp", null, ProjectFile("Lake Survey")).Result;
+            }
+            using (GarreTixClient first = Connect(jonas, "secret"))
+            using (GarreTixClient second = Connect(marta, "secret"))
+            {
+                Assert.True(first.LockProject(id).Result);
+                // the program's callers look for the typed refusal, to say that the project is locked
+                var refusal = Assert.Throws<AggregateException>(() => second.LockProject(id).Wait());
+                Assert.IsType<ElleRen.Core.Client.Exceptions.ProjectIsLockedException>(refusal.InnerException);
+            }
+        }
+
+        [Fact]
         public void MessageSentByOneUserShowsInTheOthersCooperationSidebar()
         {
             string[] keys = Licensed(2);

@@ -1138,11 +1138,25 @@ namespace EvnoRio.Service.ServiceGRpc
 
         public override Task<LockProjectResponse> LockProject(LockProjectRequest request, ServerCallContext context)
         {
-            return
-                Task.FromResult(new LockProjectResponse()
+            try
+            {
+                return
+                    Task.FromResult(new LockProjectResponse()
+                    {
+                        ResponseData = GarreTixService.Instance.LockProject(request.ProjectId, context)
+                    });
+            }
+            catch (System.ServiceModel.FaultException<EvnoRio.Faults.ProjectCannotBeLockedFault> ex)
+            {
+                // the refusal reaches the client as the service's other faults do: its type and values in the trailers
+                throw new RpcException(new Status(StatusCode.Cancelled, ex.Reason.ToString()), new Metadata
                 {
-                    ResponseData = GarreTixService.Instance.LockProject(request.ProjectId, context)
+                    { "type", nameof(EvnoRio.Faults.ProjectCannotBeLockedFault) },
+                    { "projectId", ex.Detail.ProjectId ?? "" },
+                    { "userId", ex.Detail.UserId ?? "" },
+                    { "activeSessions", ex.Detail.ActiveSessions.ToString(CultureInfo.InvariantCulture) }
                 });
+            }
         }
 
         public override Task<UnlockProjectResponse> UnlockProject(UnlockProjectRequest request, ServerCallContext context)

@@ -47,6 +47,8 @@ namespace ElleRen.Core.Client
             {
                 case "NotAllowedActionFault": return new NotAllowedActionException(ex.Status.Detail, ex);
                 case "ProjectIsLockedFault": return new ProjectIsLockedException(ex.Status.Detail, Get("lockUserId"), ex);
+                // a project that another user holds locked, or has open, cannot be locked
+                case "ProjectCannotBeLockedFault": return new ProjectIsLockedException(ex.Status.Detail, Get("userId"), ex);
                 case "ProjectAlreadyOpenByThisUserFault": return new ProjectAlreadyOpenByThisUserException(ex.Status.Detail, ex);
                 case "InsufficientRightsFault": return new InsufficientRightsException(ex.Status.Detail, Get("userId"), ex);
                 default: return ex;

@@ -1,6 +1,9 @@
 namespace ElleRen.Core.Client.Exceptions
 {
-    /// <summary>The server refused to open a project that another user holds locked (its ProjectIsLockedFault).</summary>
+    /// <summary>
+    /// The server refused to open a project that another user holds locked (its ProjectIsLockedFault), or to lock a project
+    /// that another user holds locked or open (ProjectCannotBeLockedFault, which names the user who asked).
+    /// </summary>
     public class ProjectIsLockedException : Exception
     {
         public ProjectIsLockedException(string message, string userId, Exception innerException) : base(message, innerException)
@@ -8,7 +11,7 @@ namespace ElleRen.Core.Client.Exceptions
             UserId = userId;
         }
 
-        /// <summary>The user who holds the lock.</summary>
+        /// <summary>The user who holds the lock; for a refused lock, the user that the fault names.</summary>
         public string UserId { get; }
     }
 }
