@@ -156,6 +156,38 @@ namespace Tests.Program
             Assert.Contains(CustomDiagramManager.Instance.CustomDiagrams, x => x.Id == definition.Id && Path.GetFileName(x.FileName) == "Exported Cranes.simcd");
         }
 
+        /// <summary>
+        /// OK of the creator's element kind dialog with a blank name keeps the dialog open with what was typed (under Mono
+        /// too, where a button's result closed the dialog before its check ran); with a name it gives the new kind.
+        /// </summary>
+        [Fact]
+        public void ElementKindDialogStaysOpenOnABlankNameAndKeepsWhatWasTyped()
+        {
+            using var form = new ElementDefinitionForm(new Project("Harbour"), new CustomDiagramDefinition());
+            var controls = DialogTests.All(form).ToList();
+            Control Named(string name) => controls.Single(x => x.Name == name);
+            int ticks = 0;
+            bool stayedOpen = false;
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                if (++ticks == 1)
+                    Named("descriptionTextBox").Text = "Lifts the containers";
+                else
+                {
+                    timer.Stop();
+                    stayedOpen = form.Visible && Named("descriptionTextBox").Text == "Lifts the containers";
+                    Named("nameTextBox").Text = "Gantry Crane";
+                }
+                ((Button)form.AcceptButton).PerformClick();
+            };
+            timer.Start();
+            Assert.Equal(DialogResult.OK, form.ShowDialog());
+            Assert.True(stayedOpen);
+            Assert.Equal("Gantry Crane", form.ElementDefinition.Name);
+            Assert.Equal("Lifts the containers", form.ElementDefinition.Description);
+        }
+
         /// <summary>The element that the tool, taken from the toolbox, draws by mouse from one point to the other.</summary>
         static T Drawn<T>(MainForm mainForm, ToolDefinition tool, PointF from, PointF to) where T : IConcreteDiagramElement
         {

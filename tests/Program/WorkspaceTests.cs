@@ -137,7 +137,8 @@ namespace Tests.Program
             using var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                var form = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal);
+                // each dialog is answered once: it stays open while its OK's handler runs
+                var form = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && x.Tag == null);
                 if (form is DesignPatternsForm)
                 {
                     var list = (ListBox)Field(form, form.GetType(), "patternsListBox");
@@ -145,7 +146,10 @@ namespace Tests.Program
                     listed = list.GetItemText(pattern);
                 }
                 if (form != null && Field(form, form.GetType(), "okButton") is Button ok)
+                {
+                    form.Tag = "answered";
                     form.BeginInvoke(new System.Action(ok.PerformClick));
+                }
             };
             timer.Start();
             try

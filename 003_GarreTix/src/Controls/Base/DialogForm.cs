@@ -242,8 +242,79 @@ namespace GarreTix.Controls.Base
             wasChanged = false;
         }
 
+#if MONO
+        // Mono sets a modal dialog's result, and closes it, as a button that carries a result is clicked, before the
+        // button's Click handlers run; Windows Forms closes it after them, so that a handler whose check fails keeps the
+        // dialog open, and what was typed, by setting the result back to None. Here the close of an accepting button
+        // waits for its handlers, which see the button's result and may change it, as under Windows Forms.
+        private DialogResult? clickedResult;
+        private bool applyingResult;
+
+        public new DialogResult DialogResult
+        {
+            get => clickedResult ?? base.DialogResult;
+            set
+            {
+                if (clickedResult != null)
+                    clickedResult = value;
+                else
+                    base.DialogResult = value;
+            }
+        }
+
+        /// <summary>
+        /// Puts off the close that a clicked button's result starts until the button's Click handlers have run (a handler
+        /// added now runs after them), and a close that they ask for meanwhile; the result is then set as they left it.
+        /// </summary>
+        private bool PutOffButtonsClose(FormClosingEventArgs e)
+        {
+            if (clickedResult != null)
+            {
+                e.Cancel = true;
+                return true;
+            }
+            DialogResult result = base.DialogResult;
+            if (applyingResult || !Modal || e.CloseReason != CloseReason.UserClosing || result == DialogResult.None || result == DialogResult.Cancel)
+                return false;
+            // the result comes straight from Button.OnClick
+            var frames = new System.Diagnostics.StackTrace().GetFrames();
+            int setter = Array.FindIndex(frames, x => x.GetMethod() is { Name: "set_DialogResult" } method && method.DeclaringType == typeof(Form));
+            if (setter < 0 || setter + 1 >= frames.Length || !(frames[setter + 1].GetMethod() is { Name: "OnClick" } caller && caller.DeclaringType == typeof(Button)))
+                return false;
+            e.Cancel = true;
+            clickedResult = result;
+            var buttons = ControlUtils.GetAllControls(Controls).OfType<Button>().Where(x => x.DialogResult == result).ToList();
+            EventHandler clicked = null;
+            clicked = (sender, args) =>
+            {
+                buttons.ForEach(x => x.Click -= clicked);
+                DialogResult resultLeft = clickedResult.Value;
+                clickedResult = null;
+                if (resultLeft == DialogResult.None)
+                    return;
+                applyingResult = true;
+                try
+                {
+                    base.DialogResult = resultLeft;
+                }
+                finally
+                {
+                    applyingResult = false;
+                }
+            };
+            buttons.ForEach(x => x.Click += clicked);
+            return true;
+        }
+#endif
+
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
+#if MONO
+            if (PutOffButtonsClose(e))
+            {
+                return;
+            }
+#endif
             // Prompts only when the subclass opts in and the dialog was not accepted with OK.
             if (AskOnCloseIfChanged && DialogResult != DialogResult.OK)
             {
