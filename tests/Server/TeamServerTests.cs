@@ -190,7 +190,8 @@ namespace Tests.Server
                 log.UpdateView();
                 messages.UpdateView();
                 Assert.Contains(Rows<LogItemDefinition>(log), x => x.Type == (int)EvnoRio.Model.LogItemType.Message && x.Text == "Hello");
-                Assert.Equal(1, Assert.Single(Rows<UserMessageInfo>(messages)).MessageCount);
+                // the other tests' users send messages on the same server
+                Assert.Equal(1, Rows<UserMessageInfo>(messages).Single(x => x.UserId == client.UserId).MessageCount);
             }
         }
 
