@@ -190,7 +190,8 @@ namespace Tests.Server
                 log.UpdateView();
                 messages.UpdateView();
                 Assert.Contains(Rows<LogItemDefinition>(log), x => x.Type == (int)EvnoRio.Model.LogItemType.Message && x.Text == "Hello");
-                Assert.Equal(1, Assert.Single(Rows<UserMessageInfo>(messages)).MessageCount);
+                // the other tests' users send messages on the same server
+                Assert.Equal(1, Rows<UserMessageInfo>(messages).Single(x => x.UserId == client.UserId).MessageCount);
             }
         }
 
@@ -316,6 +317,7 @@ namespace Tests.Server
             var user = new UserDefinition { Name = login, Login = login, PasswordHash = password, LicenseId = key };
             user.AllowedActions.Add((int)ActionType.SendMessage);
             user.AllowedActions.Add((int)ActionType.ListSolutions);
+            user.AllowedActions.Add((int)ActionType.ListUsers);
             Assert.True(admin.SetUser(user));
             return login;
         }
@@ -454,6 +456,28 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void ProjectLockedByOneUserIsRefusedToAnotherAsLocked()
+        {
+            string[] keys = Licensed(2);
+            string marta, jonas, id;
+            using (GarreTixClient admin = Connect("admin", "SimAdmin123"))
+            {
+                marta = AddUser(admin, keys[0], "secret");
+                jonas = AddUser(admin, keys[1], "secret");
+                admin.AddSolution("Survey", "");
+                id = admin.UploadProject("Survey", "Lake Survey.simp", null, ProjectFile("Lake Survey")).Result;
+            }
+            using (GarreTixClient first = Connect(jonas, "secret"))
+            using (GarreTixClient second = Connect(marta, "secret"))
+            {
+                Assert.True(first.LockProject(id).Result);
+                // the program's callers look for the typed refusal, to say that the project is locked
+                var refusal = Assert.Throws<AggregateException>(() => second.LockProject(id).Wait());
+                Assert.IsType<ElleRen.Core.Client.Exceptions.ProjectIsLockedException>(refusal.InnerException);
+            }
+        }
+
+        [Fact]
         public void MessageSentByOneUserShowsInTheOthersCooperationSidebar()
         {
             string[] keys = Licensed(2);
@@ -481,6 +505,104 @@ namespace Tests.Server
                     Thread.Sleep(100);
                 }
                 Assert.Contains(messages, x => x.Items.Cast<object>().Any(m => m.ToString().Contains("Hello")));
+            }
+        }
+
+        /// <summary>Two licensed users, each with a session and its feed of the messages sent to it, as their programs hold them.</summary>
+        (GarreTixGrpcService.GarreTixGrpcServiceClient service, Metadata token, string id, AsyncServerStreamingCall<MessageSentUpdate> messages)[] TwoListeningUsers()
+        {
+            string[] keys = Licensed(2);
+            using (GarreTixClient admin = Connect("admin", "SimAdmin123"))
+                return keys.Select(key => AddUser(admin, key, "secret")).Select(login =>
+                {
+                    var (service, token) = UserSession(login, "secret");
+                    string id = service.GetUserId(new GetUserIdRequest { Login = login }, token).ResponseData;
+                    return (service, token, id, service.MessageSent(new SubscribeRequest { UserId = id }, token));
+                }).ToArray();
+        }
+
+        /// <summary>The text of the next message in the feed; null when none comes within five seconds.</summary>
+        static string Next(AsyncServerStreamingCall<MessageSentUpdate> messages)
+        {
+            var next = messages.ResponseStream.MoveNext();
+            return next.Wait(5000) && next.Result ? messages.ResponseStream.Current.Message.Text : null;
+        }
+
+        [Fact]
+        public void MessageReachesItsRecipientOnly()
+        {
+            var users = TwoListeningUsers();
+            var (marta, jonas) = (users[0], users[1]);
+            try
+            {
+                Thread.Sleep(500);
+                marta.service.SendMessage(new SendMessageRequest { Text = "Lake Survey is saved", ProjectId = "", UserId = jonas.id }, marta.token);
+                Assert.Equal("Lake Survey is saved", Next(jonas.messages));
+                jonas.service.SendMessage(new SendMessageRequest { Text = "Thanks", ProjectId = "", UserId = marta.id }, jonas.token);
+                // marta's own message to jonas did not come back to her
+                Assert.Equal("Thanks", Next(marta.messages));
+            }
+            finally
+            {
+                // the feeds end, so that the server can stop
+                users.ToList().ForEach(x => x.messages.Dispose());
+            }
+        }
+
+        [Fact]
+        public void MessagesSentAtTheSameMomentAllArrive()
+        {
+            var users = TwoListeningUsers();
+            var (marta, jonas) = (users[0], users[1]);
+            try
+            {
+                Thread.Sleep(500);
+                System.Threading.Tasks.Task.WaitAll(Enumerable.Range(0, 2).Select(i =>
+                    marta.service.SendMessageAsync(new SendMessageRequest { Text = "Part " + i, ProjectId = "", UserId = jonas.id }, marta.token).ResponseAsync).ToArray());
+                Assert.Equal(new[] { "Part 0", "Part 1" }, new[] { Next(jonas.messages), Next(jonas.messages) }.OrderBy(x => x));
+            }
+            finally
+            {
+                users.ToList().ForEach(x => x.messages.Dispose());
+            }
+        }
+
+        [Fact]
+        public void WindowHearsAnotherUserLogInAndOut()
+        {
+            string[] keys = Licensed(2);
+            string marta, jonas;
+            using (GarreTixClient admin = Connect("admin", "SimAdmin123"))
+            {
+                marta = AddUser(admin, keys[0], "secret");
+                jonas = AddUser(admin, keys[1], "secret");
+            }
+            Tests.Program.MainWindowTests.StartBehindTheChecks();
+            using (var mainForm = new MainForm())
+            using (var client = new GarreTixClient(mainForm, jonas, "secret", false) { ServiceUrl = "127.0.0.1:" + server.Port })
+            {
+                mainForm.Show();
+                System.Threading.Tasks.Task.Run(() => client.Open()).Wait();
+                // jonas's session, as saving to the server leaves it in his window
+                mainForm.ApplicationProcessor.Client = client;
+                var sidebar = (Control)typeof(MainForm).GetField("cooperationSidebar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(mainForm);
+                ListBox users = All(sidebar).OfType<TabPage>().Single(x => x.Name == "Users").Controls.OfType<ListBox>().Single();
+                // the Users tab is filled again as each notice comes
+                bool Listed(Action step)
+                {
+                    users.Items.Clear();
+                    step();
+                    for (int i = 0; i < 50 && !users.Items.Contains(marta); i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(100);
+                    }
+                    return users.Items.Contains(marta);
+                }
+                Thread.Sleep(500);
+                (GarreTixGrpcService.GarreTixGrpcServiceClient service, Metadata token) other = default;
+                Assert.True(Listed(() => other = UserSession(marta, "secret")));
+                Assert.True(Listed(() => other.service.CloseSession(new CloseSessionRequest(), other.token)));
             }
         }
 
@@ -557,6 +679,59 @@ namespace Tests.Server
                     client?.Dispose();
                 mainForm?.Dispose();
                 ApplicationProfile.Default.ServerCommonDataRepository = null;
+                restoreSettings();
+            }
+        }
+
+        [Fact]
+        public void WindowThatOpenedAServerProjectGetsItsUsersMessages()
+        {
+            string[] keys = Licensed(2);
+            string marta, jonas, solution = "Lake" + Guid.NewGuid().ToString("N");
+            using (GarreTixClient admin = Connect("admin", "SimAdmin123"))
+            {
+                marta = AddUser(admin, keys[0], "secret");
+                jonas = AddUser(admin, keys[1], "secret");
+                admin.AddSolution(solution, "");
+            }
+            ListedProject listed;
+            using (GarreTixClient saving = Connect(jonas, "secret"))
+            {
+                saving.UploadProject(solution, "Lake Survey.simp", null, ProjectFile("Lake Survey")).Wait();
+                listed = saving.ListProjects(solution, "*.simp").Single();
+            }
+            Tests.Program.MainWindowTests.StartBehindTheChecks();
+            Action restoreSettings = UseServerSettings(jonas, "secret");
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            var mainForm = new MainForm();
+            try
+            {
+                mainForm.Show();
+                // as the repository browser of OpenServerProjectAction hands the project on
+                var opening = ProjectHelper.OpenServerProjectAsync(mainForm, listed, new GarreTixPath(PathKind.ServerRepository, solution + "/Lake Survey.simp"), false, false);
+                for (int i = 0; i < 500 && !opening.IsCompleted; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                Assert.Equal("Lake Survey", opening.Result.Name);
+                var (other, token) = UserSession(marta, "secret");
+                other.SendMessage(new SendMessageRequest { Text = "Hello", ProjectId = "", UserId = mainForm.SimClient.UserId }, token);
+                var sidebar = (Control)typeof(MainForm).GetField("cooperationSidebar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(mainForm);
+                ListBox messages = All(sidebar).OfType<TabPage>().Single(x => x.Name == "Messages").Controls.OfType<ListBox>().Single();
+                for (int i = 0; i < 50 && messages.Items.Count == 0; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(100);
+                }
+                Assert.Contains("Hello", messages.Items.Cast<object>().SingleOrDefault()?.ToString());
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+                mainForm.SimClient?.Dispose();
+                mainForm.Dispose();
                 restoreSettings();
             }
         }
