@@ -138,23 +138,32 @@ namespace Tests.CoreModel
         }
 
         /// <summary>
-        /// The connectors that had no drawing of their own draw their line: BPMN sequence flows and
-        /// flowchart flows with a filled arrowhead at their end, org chart connectors and mind-map
-        /// edges plain.
+        /// The connectors that had no drawing of their own draw their line: BPMN sequence flows and flowchart
+        /// flows with a filled arrowhead at their end, BPMN message flows with an open circle at the start and
+        /// an open arrowhead at the end, data associations with an open arrowhead,
+        /// default flows with a slash and conditional flows with a diamond at the start, forked conversation
+        /// links with their fork, org chart connectors, mind-map edges, associations and conversation links plain.
         /// </summary>
         [Fact]
         public void SequenceFlowsFlowsOrgConnectorsAndMindMapEdgesAreDrawn()
         {
             var from = AddClass("From", new RectangleF(0, 20, 100, 60));
             var to = AddClass("To", new RectangleF(300, 20, 100, 60));
-            var connectors = new ConcreteRelation[]
+            var connectors = new (ConcreteRelation Connector, bool Start, bool End)[]
             {
-                new ConcreteBpmnSequenceFlow(new BpmnSequenceFlow(project, "")),
-                new ConcreteFlow(new Flow(project, "")),
-                new ConcreteOrgConnector(new OrgConnector(project, "")),
-                new ConcreteMindMapEdge(new MindMapEdge(project, "")),
+                (new ConcreteBpmnSequenceFlow(new BpmnSequenceFlow(project, "")), false, true),
+                (new ConcreteFlow(new Flow(project, "")), false, true),
+                (new ConcreteOrgConnector(new OrgConnector(project, "")), false, false),
+                (new ConcreteMindMapEdge(new MindMapEdge(project, "")), false, false),
+                (new ConcreteBpmnMessageFlow(new BpmnMessageFlow(project, "")), true, true),
+                (new ConcreteBpmnAssociation(new BpmnAssociation(project, "")), false, false),
+                (new ConcreteBpmnDataAssociation(new BpmnDataAssociation(project, "")), false, true),
+                (new ConcreteBpmnConversationLink(new BpmnConversationLink(project, "")), false, false),
+                (new ConcreteBpmnForkedConversationLink(new BpmnForkedConversationLink(project, "")), false, true),
+                (new ConcreteBpmnDefaultFlow(new BpmnDefaultFlow(project, "")), true, true),
+                (new ConcreteBpmnConditionalFlow(new BpmnConditionalFlow(project, "")), true, true),
             };
-            foreach (var connector in connectors)
+            foreach (var (connector, start, end) in connectors)
             {
                 connector.FromItem = from;
                 connector.ToItem = to;
@@ -170,9 +179,11 @@ namespace Tests.CoreModel
                         connector.Draw(drawer, new DrawingParameters(false, false, false));
                     }
                     int line = (int)connector.StartPoint.Y;
-                    bool Drawn(int x, int y) => bitmap.GetPixel(x, y).ToArgb() != Color.White.ToArgb();
-                    Assert.True(Drawn(200, line), connector.GetType().Name);
-                    Assert.Equal(connector is ConcreteBpmnSequenceFlow || connector is ConcreteFlow, Drawn(290, line - 3));
+                    bool Drawn(int fromX, int toX, int y) => Enumerable.Range(fromX, toX - fromX).Any(x => bitmap.GetPixel(x, y).ToArgb() != Color.White.ToArgb());
+                    string kind = connector.GetType().FullName;
+                    Assert.True(Drawn(190, 210, line), kind);
+                    Assert.True(start == Drawn(100, 120, line - 3), kind);
+                    Assert.True(end == Drawn(280, 298, line - 3), kind);
                 }
             }
         }

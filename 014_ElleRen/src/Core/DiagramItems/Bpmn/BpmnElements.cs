@@ -38,6 +38,20 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         protected ConcreteBpmnAssociation() { }
 
         public ConcreteBpmnAssociation(global::ElleRen.Core.DiagramItems.Bpmn.BpmnAssociation item) : base(item) { }
+
+        /// <summary>A dotted line, and its name.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            ItemStyle style = param.GetStyle(Style);
+            DrawSelection(drawer, param);
+            using (Pen pen = new Pen(style.Border.BorderColor, style.Border.BorderWidth))
+            {
+                pen.DashStyle = DashStyle.Custom;
+                pen.DashPattern = DrawingUtils.FixDashPattern(style.Border.BorderWidth, new float[] { 2, 2 });
+                DrawRelationLine(drawer, param, pen);
+            }
+            DrawRelationshipTexts(drawer, param);
+        }
     }
 
     [Serializable]
@@ -403,6 +417,17 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         protected ConcreteBpmnConditionalFlow() { }
 
         public ConcreteBpmnConditionalFlow(global::ElleRen.Core.DiagramItems.Bpmn.BpmnConditionalFlow item) : base(item) { }
+
+        /// <summary>A sequence flow (a solid line with a filled arrowhead at its end) with an open diamond at its start, and its name.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            ItemStyle style = param.GetStyle(Style);
+            DrawSelection(drawer, param);
+            DrawRelationLine(drawer, param);
+            RelationshipCaps.DrawFilledTriangle(drawer, param, style, GetEndLine());
+            RelationshipCaps.DrawDiamond(drawer, param, style, GetStartLine());
+            DrawRelationshipTexts(drawer, param);
+        }
     }
 
     [Serializable]
@@ -461,6 +486,21 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         protected ConcreteBpmnConversationLink() { }
 
         public ConcreteBpmnConversationLink(global::ElleRen.Core.DiagramItems.Bpmn.BpmnConversationLink item) : base(item) { }
+
+        /// <summary>A double line, and its name.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            ItemStyle style = param.GetStyle(Style);
+            DrawSelection(drawer, param);
+            // two lines: a wide one in the line's colour with a narrow one in the background colour along its middle
+            using (Pen outer = new Pen(style.Border.BorderColor, 3 * style.Border.BorderWidth))
+            using (Pen inner = new Pen(style.Background.BackgroundColor, style.Border.BorderWidth))
+            {
+                DrawRelationLine(drawer, param, outer);
+                DrawRelationLine(drawer, param, inner);
+            }
+            DrawRelationshipTexts(drawer, param);
+        }
     }
 
     [Serializable]
@@ -487,6 +527,21 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         protected ConcreteBpmnDataAssociation() { }
 
         public ConcreteBpmnDataAssociation(global::ElleRen.Core.DiagramItems.Bpmn.BpmnDataAssociation item) : base(item) { }
+
+        /// <summary>A dotted line with an open arrowhead at its end, and its name.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            ItemStyle style = param.GetStyle(Style);
+            DrawSelection(drawer, param);
+            using (Pen pen = new Pen(style.Border.BorderColor, style.Border.BorderWidth))
+            {
+                pen.DashStyle = DashStyle.Custom;
+                pen.DashPattern = DrawingUtils.FixDashPattern(style.Border.BorderWidth, new float[] { 2, 2 });
+                DrawRelationLine(drawer, param, pen);
+            }
+            RelationshipCaps.DrawArrow(drawer, param, style, GetEndLine());
+            DrawRelationshipTexts(drawer, param);
+        }
     }
 
     [Serializable]
@@ -803,6 +858,20 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         protected ConcreteBpmnDefaultFlow() { }
 
         public ConcreteBpmnDefaultFlow(global::ElleRen.Core.DiagramItems.Bpmn.BpmnDefaultFlow item) : base(item) { }
+
+        /// <summary>A sequence flow (a solid line with a filled arrowhead at its end) with a slash across it at its start, and its name.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            ItemStyle style = param.GetStyle(Style);
+            DrawSelection(drawer, param);
+            DrawRelationLine(drawer, param);
+            RelationshipCaps.DrawFilledTriangle(drawer, param, style, GetEndLine());
+            var startLine = GetStartLine();
+            PointF slash = startLine.GetPointOfLineAbs(12 * style.CapSize);
+            drawer.DrawLine(style.Border.BorderPen, DrawingUtils.MoveWithRotationFromPoint(startLine, slash, 60, 7 * style.CapSize),
+                DrawingUtils.MoveWithRotationFromPoint(startLine, slash, -120, 7 * style.CapSize));
+            DrawRelationshipTexts(drawer, param);
+        }
     }
 
     [Serializable]
@@ -929,6 +998,22 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         protected ConcreteBpmnForkedConversationLink() { }
 
         public ConcreteBpmnForkedConversationLink(global::ElleRen.Core.DiagramItems.Bpmn.BpmnForkedConversationLink item) : base(item) { }
+
+        /// <summary>A double line that forks at its end, and its name.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            ItemStyle style = param.GetStyle(Style);
+            DrawSelection(drawer, param);
+            // two lines: a wide one in the line's colour with a narrow one in the background colour along its middle
+            using (Pen outer = new Pen(style.Border.BorderColor, 3 * style.Border.BorderWidth))
+            using (Pen inner = new Pen(style.Background.BackgroundColor, style.Border.BorderWidth))
+            {
+                DrawRelationLine(drawer, param, outer);
+                DrawRelationLine(drawer, param, inner);
+            }
+            RelationshipCaps.DrawReverseArrow(drawer, param, style, GetEndLine(), 0, 1, 45);
+            DrawRelationshipTexts(drawer, param);
+        }
     }
 
     [Serializable]
@@ -1209,6 +1294,25 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
         protected ConcreteBpmnMessageFlow() { }
 
         public ConcreteBpmnMessageFlow(global::ElleRen.Core.DiagramItems.Bpmn.BpmnMessageFlow item) : base(item) { }
+
+        /// <summary>A dashed line with an open circle at its start and an open arrowhead at its end, and its name.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            ItemStyle style = param.GetStyle(Style);
+            DrawSelection(drawer, param);
+            using (Pen pen = new Pen(style.Border.BorderColor, style.Border.BorderWidth))
+            {
+                pen.DashStyle = DashStyle.Custom;
+                pen.DashPattern = DrawingUtils.FixDashPattern(style.Border.BorderWidth, new float[] { 5, 4 });
+                DrawRelationLine(drawer, param, pen);
+            }
+            float radius = 5 * style.CapSize;
+            PointF center = GetStartLine().GetPointOfLineAbs(radius);
+            drawer.FillEllipse(new SolidBrush(style.Background.BackgroundColor), new RectangleF(center.X - radius, center.Y - radius, 2 * radius, 2 * radius));
+            drawer.DrawCircle(style.Border.BorderPen, center, radius);
+            RelationshipCaps.DrawTriangle(drawer, param, style, GetEndLine());
+            DrawRelationshipTexts(drawer, param);
+        }
     }
 
     [Serializable]
