@@ -15,6 +15,7 @@ using ElleRen.Core.Exporting.Images;
 using ElleRen.Core.Layouts;
 using ElleRen.Core.Projecting;
 using Xunit;
+using ScreenFlow = ElleRen.Core.DiagramItems.ScreenFlow;
 
 namespace Tests.CoreModel
 {
@@ -138,8 +139,8 @@ namespace Tests.CoreModel
         }
 
         /// <summary>
-        /// The connectors that had no drawing of their own draw their line: BPMN sequence flows and flowchart
-        /// flows with a filled arrowhead at their end, BPMN message flows with an open circle at the start and
+        /// The connectors that had no drawing of their own draw their line: BPMN sequence flows, flowchart and
+        /// screen flows with a filled arrowhead at their end, BPMN message flows with an open circle at the start and
         /// an open arrowhead at the end, data associations with an open arrowhead,
         /// default flows with a slash and conditional flows with a diamond at the start, forked conversation
         /// links with their fork, org chart connectors, mind-map edges, associations and conversation links plain.
@@ -162,6 +163,7 @@ namespace Tests.CoreModel
                 (new ConcreteBpmnForkedConversationLink(new BpmnForkedConversationLink(project, "")), false, true),
                 (new ConcreteBpmnDefaultFlow(new BpmnDefaultFlow(project, "")), true, true),
                 (new ConcreteBpmnConditionalFlow(new BpmnConditionalFlow(project, "")), true, true),
+                (new ScreenFlow.ConcreteFlow(new ScreenFlow.Flow(project, "")), false, true),
             };
             foreach (var (connector, start, end) in connectors)
             {

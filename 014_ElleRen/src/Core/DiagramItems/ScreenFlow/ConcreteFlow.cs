@@ -1,5 +1,6 @@
 using System;
 using ElleRen.Core.DiagramItems.Concrete;
+using ElleRen.Core.DiagramRendering;
 
 namespace ElleRen.Core.DiagramItems.ScreenFlow;
 
@@ -18,4 +19,13 @@ public class ConcreteFlow : ConcreteRelation<Flow>
     }
 
     public override bool IsDirected() => true;
+
+    /// <summary>A line with a filled arrowhead at the screen it leads to, and its name.</summary>
+    protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+    {
+        DrawSelection(drawer, param);
+        DrawRelationLine(drawer, param);
+        RelationshipCaps.DrawFilledTriangle(drawer, param, param.GetStyle(Style), GetEndLine());
+        DrawRelationshipTexts(drawer, param);
+    }
 }
