@@ -4,6 +4,7 @@ using ElleRen.Core.Commands;
 using ElleRen.Core.DiagramItems.Bpmn;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Flowchart;
+using ElleRen.Core.DiagramItems.GanttChart;
 using ElleRen.Core.DiagramItems.MindMapping;
 using ElleRen.Core.DiagramItems.OrganizationalChart;
 using ElleRen.Core.DiagramItems.Uml;
@@ -140,8 +141,8 @@ namespace Tests.CoreModel
 
         /// <summary>
         /// The connectors that had no drawing of their own draw their line: BPMN sequence flows, flowchart and
-        /// screen flows with a filled arrowhead at their end, BPMN message flows with an open circle at the start and
-        /// an open arrowhead at the end, data associations with an open arrowhead,
+        /// screen flows and Gantt dependencies with a filled arrowhead at their end, BPMN message flows with an
+        /// open circle at the start and an open arrowhead at the end, data associations with an open arrowhead,
         /// default flows with a slash and conditional flows with a diamond at the start, forked conversation
         /// links with their fork, org chart connectors, mind-map edges, associations and conversation links plain.
         /// </summary>
@@ -164,6 +165,7 @@ namespace Tests.CoreModel
                 (new ConcreteBpmnDefaultFlow(new BpmnDefaultFlow(project, "")), true, true),
                 (new ConcreteBpmnConditionalFlow(new BpmnConditionalFlow(project, "")), true, true),
                 (new ScreenFlow.ConcreteFlow(new ScreenFlow.Flow(project, "")), false, true),
+                (new ConcreteGcDependency(new GcDependency(project, "")), false, true),
             };
             foreach (var (connector, start, end) in connectors)
             {

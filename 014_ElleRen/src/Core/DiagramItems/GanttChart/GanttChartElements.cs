@@ -91,6 +91,15 @@ namespace ElleRen.Core.DiagramItems.GanttChart;
         protected ConcreteGcDependency() { }
 
         public ConcreteGcDependency(global::ElleRen.Core.DiagramItems.GanttChart.GcDependency item) : base(item) { }
+
+        /// <summary>A line with a filled arrowhead at the task that depends on the other, and its name.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            DrawSelection(drawer, param);
+            DrawRelationLine(drawer, param);
+            RelationshipCaps.DrawFilledTriangle(drawer, param, param.GetStyle(Style), GetEndLine());
+            DrawRelationshipTexts(drawer, param);
+        }
     }
 
     [Serializable]
