@@ -84,8 +84,8 @@ namespace Tests.Program
         }
 
         /// <summary>
-        /// With two classes selected, the text applied in the fast editor sidebar goes to each of them
-        /// once, and one undo takes it back from both.
+        /// With two classes selected, the edit applied in the fast editor sidebar goes to each of them
+        /// once, the other keeping its name, and one undo takes it back from both.
         /// </summary>
         [Fact]
         public void SidebarAppliesTheEditedTextToEachSelectedClassOnce()
@@ -107,6 +107,7 @@ namespace Tests.Program
                 All(sidebar).OfType<Button>().Single().PerformClick();
 
                 Assert.All(new[] { tree, box }, x => Assert.Equal("height", Assert.Single(x.ModelElement.Attributes).Name));
+                Assert.Equal("Box", box.ModelElement.Name);
                 mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
                 Assert.Equal(commands, mainForm.Project.ExecutedCommands.UndoStack.Count);
                 Assert.All(new[] { tree, box }, x => Assert.Empty(x.ModelElement.Attributes));

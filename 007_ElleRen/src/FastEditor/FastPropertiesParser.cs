@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using GarreTix.Common.Commands;
@@ -47,10 +48,16 @@ namespace ElleRen.FastEditor
 
             // Each selected model element (once, though several selected elements show it) is
             // edited by a parser of its type; the selected elements are handed to each parser.
-            if( !selectedElements.Any( x => x.ModelElement != null ) )
+            // The text is the first element's; another gets the user's edit of it in its own text.
+            IConcreteDiagramElement first = selectedElements.FirstOrDefault( x => x.ModelElement != null );
+            if( first == null )
                 return;
+            var builder = new FastPropertiesBuilder();
+            string shown = builder.GetItemDefinition( first, first.ModelElement );
+            var texts = selectedElements.Where( x => x.ModelElement != null ).GroupBy( x => x.ModelElement ).ToDictionary( x => x.Key,
+                x => x.Key == first.ModelElement ? text : WithEdit( builder.GetItemDefinition( x.First(), x.Key ), shown, text ) );
             var commands = new List<Command>();
-            foreach( IModelElement element in selectedElements.Select( x => x.ModelElement ).Where( x => x != null ).Distinct() )
+            foreach( IModelElement element in texts.Keys )
             {
                 ElementParsers.ElementParser parser;
                 // This mirrors the type order in FastPropertiesBuilder.GetItemDefinition, so text
@@ -86,7 +93,7 @@ namespace ElleRen.FastEditor
                     parser.ContextDiagram = contextDiagram;
 
                 parser.SelectedElements.AddRange( selectedElements );
-                parser.Parse( text );
+                parser.Parse( texts[element] );
                 commands.AddRange( parser.Commands );
             }
             // All parser commands are wrapped in a single combined command, so one undo reverts
@@ -98,6 +105,36 @@ namespace ElleRen.FastEditor
             // new content.
             foreach( IConcreteDiagramElement diagramElement in selectedElements )
                 diagramElement.InvalidateLayoutOfAllInstances();
+        }
+
+        /// <summary>
+        /// An element's own text with the user's edit of the shown text: in each part after the first (the name's;
+        /// the parts end at a separator line) the lines taken out are taken out and the lines put in are added.
+        /// </summary>
+        private static string WithEdit( string own, string shown, string edited )
+        {
+            List<List<string>> Parts( string text )
+            {
+                var parts = new List<List<string>> { new List<string>() };
+                foreach( string line in text.Split( new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries ).Select( x => x.Trim() ) )
+                {
+                    if( line.Length > 0 && ( line.All( c => c == '-' ) || line.All( c => c == '_' ) ) )
+                        parts.Add( new List<string>() );
+                    else
+                        parts[parts.Count - 1].Add( line );
+                }
+                return parts;
+            }
+            List<List<string>> ownParts = Parts( own ), shownParts = Parts( shown ), editedParts = Parts( edited );
+            for( int i = 1; i < Math.Max( shownParts.Count, editedParts.Count ); i++ )
+            {
+                List<string> before = i < shownParts.Count ? shownParts[i] : new List<string>();
+                List<string> after = i < editedParts.Count ? editedParts[i] : new List<string>();
+                while( ownParts.Count <= i )
+                    ownParts.Add( new List<string>() );
+                ownParts[i] = ownParts[i].Where( x => !before.Contains( x ) || after.Contains( x ) ).Concat( after.Where( x => !before.Contains( x ) ) ).ToList();
+            }
+            return string.Join( Environment.NewLine + "___" + Environment.NewLine, ownParts.Select( x => string.Join( Environment.NewLine, x ) ) );
         }
     }
 }
