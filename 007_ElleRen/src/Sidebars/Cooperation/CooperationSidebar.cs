@@ -56,14 +56,21 @@ namespace ElleRen.Sidebars.Cooperation
             messageList.Items.Insert(0, $"{date} {message.CreationUser}: {message.Title} {message.Text}".Trim());
         }
 
-        /// <summary>Lists the server's users again (none without a login), and the open tab's locks or log.</summary>
+        /// <summary>Lists the server's users again (none without a login or the right to list them), and the open tab's locks or log.</summary>
         public async void RefreshUsers()
         {
             userList.BeginUpdate();
             userList.Items.Clear();
             var client = Client;
-            if (client != null)
-                userList.Items.AddRange(client.GetUsers(false).Select(x => (object)(string.IsNullOrEmpty(x.Name) ? x.Login : x.Name)).ToArray());
+            try
+            {
+                if (client != null)
+                    userList.Items.AddRange(client.GetUsers(false).Select(x => (object)(string.IsNullOrEmpty(x.Name) ? x.Login : x.Name)).ToArray());
+            }
+            catch (NotAllowedActionException)
+            {
+                // a user without the right to list the users sees none
+            }
             userList.EndUpdate();
             await UpdateSelectedTab();
         }
