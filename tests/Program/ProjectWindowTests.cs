@@ -20,6 +20,7 @@ using ElleRen.Dialogs.Pickers;
 using GarreTix.Common.TextRendering;
 using GarreTix.Controls.BetterToolbars.Toolbar;
 using GarreTix.Controls.FastTree;
+using GarreTix.Controls.FastGrid;
 using GarreTix.Controls.MultiChoiceBoxControl;
 using ElleRen.Controls.SpecialComboBoxes;
 using ElleRen.Core.MetaModel;
@@ -189,6 +190,38 @@ namespace Tests.Program
             sidebar.GetType().GetMethod("NavigateToItem", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sidebar, new object[] { node.Tag, true });
             var reopened = mainForm.GetMdiChildren().OfType<BrainstormingForm>().Single();
             Assert.Equal("Ferries leave at dawn", DialogTests.All(reopened).OfType<FormattedTextEditor>().Single().FormattedText.Text);
+        }
+
+        /// <summary>
+        /// A version made in the version manager, its name and description typed in its grid, is kept by the
+        /// project file: the project opened again lists it in the version manager.
+        /// </summary>
+        [Fact]
+        public void VersionMadeInTheVersionManagerIsKeptByTheProjectFile()
+        {
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
+            mainForm.Show();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.ModelVersionManager.Command);
+            var form = mainForm.GetMdiChildren().OfType<VersionManagerForm>().Single();
+            var toolbar = DialogTests.All(form).OfType<BetterToolbar>().Single();
+            toolbar.ItemClicked(toolbar.ToolbarDefinition.Items.First(i => i.Name == "Add"));
+            var grid = DialogTests.All(form).OfType<FastGrid>().Single();
+            foreach (var (column, text) in new[] { (0, "Harbour"), (1, "The new pier") })
+            {
+                grid.SetCurrentCell(1, column, false);
+                grid.BeginEditing(EditSource.Called);
+                grid.EditedText = text;
+                grid.ConfirmEditing(ConfirmEditingReason.Enter);
+            }
+            form.Close();
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "harbour-" + System.Guid.NewGuid() + ".simp");
+            new ElleRen.Core.ProjectXml.SimXmlWriter(mainForm.Project, ElleRen.Core.ProjectXml.ImageSaveType.EmbedImage).Save(path);
+            mainForm.SetProject(ProjectHelper.LoadProject(path, false, false, false, addToHistory: false));
+            System.IO.File.Delete(path);
+
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.ModelVersionManager.Command);
+            var reopened = DialogTests.All(mainForm.GetMdiChildren().OfType<VersionManagerForm>().Single()).OfType<FastGrid>().Single();
+            Assert.Equal(new object[] { "Harbour", "The new pier" }, new[] { reopened.Data.GetCell(0, 1)?.Value, reopened.Data.GetCell(1, 1)?.Value });
         }
 
         /// <summary>

@@ -99,6 +99,8 @@ namespace ElleRen.Core.ProjectXml
 
             foreach (XElement reference in root.Element("project-references")?.Elements("project-reference") ?? Enumerable.Empty<XElement>())
                 Project.ProjectReferences.Add(ProjectReferenceLink.Load(reference));
+            foreach (XElement version in root.Element("versions")?.Elements("version") ?? Enumerable.Empty<XElement>())
+                Project.Versions.Add(new ElleRen.Core.Projecting.Versioning.ModelVersion((string)version.Attribute("name")) { Description = (string)version.Attribute("description") });
 
             foreach (XElement definition in root.Element("custom-diagrams")?.Elements() ?? Enumerable.Empty<XElement>())
                 NewEmbeddedCustomDiagramDefinitions.Add(CustomDiagramDefinition.GetFromXElement(definition));

@@ -205,6 +205,7 @@ namespace ElleRen.Core.ProjectXml
             this.SaveAliasGroups(project);
             this.SaveOpenWindows(project);
             this.SaveProjectReferences(project);
+            this.SaveVersions(project);
 
             this.SaveCustomDiagrams(project);
             this.SaveProjectManagement(project);
@@ -260,6 +261,21 @@ namespace ElleRen.Core.ProjectXml
             if (project.ProjectReferences.Count == 0) return;
             this.writer.WriteStartElement("project-references");
             foreach (ProjectReferenceLink reference in project.ProjectReferences) reference.Save(this.writer);
+            this.writer.WriteEndElement();
+        }
+
+        /// <summary>The project's model versions, by name and description, as the version manager lists them.</summary>
+        private void SaveVersions(Project project)
+        {
+            if (project.Versions.Count == 0) return;
+            this.writer.WriteStartElement("versions");
+            foreach (Projecting.Versioning.ModelVersion version in project.Versions)
+            {
+                this.writer.WriteStartElement("version");
+                this.writer.WriteAttributeString("name", version.Name ?? "");
+                if (version.Description != null) this.writer.WriteAttributeString("description", version.Description);
+                this.writer.WriteEndElement();
+            }
             this.writer.WriteEndElement();
         }
 
