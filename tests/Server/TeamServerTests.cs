@@ -568,6 +568,26 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void LoginNoticesAtTheSameMomentAllArrive()
+        {
+            string[] keys = Licensed(3);
+            string[] logins;
+            using (GarreTixClient admin = Connect("admin", "SimAdmin123"))
+                logins = keys.Select(key => AddUser(admin, key, "secret")).ToArray();
+            var (service, token) = UserSession(logins[0], "secret");
+            string id = service.GetUserId(new GetUserIdRequest { Login = logins[0] }, token).ResponseData;
+            using (var notices = service.UserLoggedStatusChanged(new SubscribeRequest { UserId = id }, token))
+            {
+                Thread.Sleep(500);
+                System.Threading.Tasks.Task.WaitAll(logins.Skip(1).Select(login => System.Threading.Tasks.Task.Run(() => UserSession(login, "secret"))).ToArray());
+                var heard = new HashSet<string>();
+                for (var next = notices.ResponseStream.MoveNext(); !logins.Skip(1).All(heard.Contains) && next.Wait(5000) && next.Result; next = notices.ResponseStream.MoveNext())
+                    heard.Add(notices.ResponseStream.Current.User.Login);
+                Assert.Subset(heard, new HashSet<string>(logins.Skip(1)));
+            }
+        }
+
+        [Fact]
         public void WindowHearsAnotherUserLogInAndOut()
         {
             string[] keys = Licensed(2);

@@ -1846,22 +1846,13 @@ namespace EvnoRio.Service.ServiceGRpc
         public override async Task MessageSent(SubscribeRequest request, IServerStreamWriter<MessageSentUpdate> responseStream, ServerCallContext context)
         {
             UserMessageSubscriber subscriber = new UserMessageSubscriber { UserId = request.UserId, ResponseStream = responseStream };
-            // the messages sent at once come here in parallel, and the stream takes one write at a time
             var writing = new SemaphoreSlim(1);
             subscriber.Update += async (object sender, UserMessageArgs args) =>
             {
                 // each message goes to its recipient's sessions only
                 if (args.Message.RecipientUserId != subscriber.UserId)
                     return;
-                await writing.WaitAsync();
-                try
-                {
-                    await WriteMessageAsync(responseStream, args.Message);
-                }
-                finally
-                {
-                    writing.Release();
-                }
+                await WriteInTurnAsync(writing, () => WriteMessageAsync(responseStream, args.Message));
             };
 
             GarreTixService.Instance.AddSubscriber(subscriber);
@@ -1869,6 +1860,20 @@ namespace EvnoRio.Service.ServiceGRpc
             await AwaitCancellation(context.CancellationToken);
 
             GarreTixService.Instance.RemoveSubscriber(subscriber);
+        }
+
+        /// <summary>The updates sent at once come here in parallel, and a stream takes one write at a time.</summary>
+        private static async Task WriteInTurnAsync(SemaphoreSlim writing, Func<Task> write)
+        {
+            await writing.WaitAsync();
+            try
+            {
+                await write();
+            }
+            finally
+            {
+                writing.Release();
+            }
         }
 
         private async Task WriteMessageAsync(IServerStreamWriter<MessageSentUpdate> stream, UserMessage message)
@@ -1947,9 +1952,10 @@ namespace EvnoRio.Service.ServiceGRpc
         public override async Task UserLoggedStatusChanged(SubscribeRequest request, IServerStreamWriter<UserLoggedStatusUpdate> responseStream, ServerCallContext context)
         {
             AuthenticationSubscriber subscriber = new AuthenticationSubscriber { UserId = request.UserId, ResponseStream = responseStream };
+            var writing = new SemaphoreSlim(1);
             subscriber.Update += async (object sender, AuthenticationArgs args) =>
             {
-                await WriteUserLoggedStatusAsync(responseStream, args.User, args.LogIn);
+                await WriteInTurnAsync(writing, () => WriteUserLoggedStatusAsync(responseStream, args.User, args.LogIn));
             };
 
             GarreTixService.Instance.AddSubscriber(subscriber);
