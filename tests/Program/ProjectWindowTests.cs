@@ -192,6 +192,30 @@ namespace Tests.Program
         }
 
         /// <summary>
+        /// A brainstorming session dragged in the project tree onto another folder moves into it; undo puts it back.
+        /// </summary>
+        [Fact]
+        public void BrainstormingSessionDraggedOntoAnotherFolderMovesThere()
+        {
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
+            var project = mainForm.Project;
+            var (harbour, archive) = (new ElleRen.Core.Projecting.Folder(project) { Name = "Harbour" }, new ElleRen.Core.Projecting.Folder(project) { Name = "Archive" });
+            project.AddFolder(harbour);
+            project.AddFolder(archive);
+            var session = new ElleRen.Core.Projecting.Brainstorming.BrainstormingSession(project) { Name = "Ferry Line" };
+            project.Execute(new ElleRen.Core.Commands.AddBrainstormingSessionCommand(harbour, session));
+            var sidebar = typeof(MainForm).GetField("projectTreeSidebar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(mainForm);
+            sidebar.GetType().GetMethod("MoveOrCopyItemsInProjectTree", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sidebar, new object[] {
+                new List<ElleRen.Core.Projecting.ProjectItemWrapper> { new ElleRen.Core.Projecting.ProjectItemWrapper(session, false) }, archive, CursorNodePosition.Inside });
+            Assert.Equal(new[] { session }, archive.BrainstormingSessions);
+            Assert.Empty(harbour.BrainstormingSessions);
+            Assert.Same(archive, session.GetParent());
+            project.Undo();
+            Assert.Equal(new[] { session }, harbour.BrainstormingSessions);
+            Assert.Empty(archive.BrainstormingSessions);
+        }
+
+        /// <summary>
         /// A duplicated project report and a duplicated global report are listed at once.
         /// </summary>
         [Fact]

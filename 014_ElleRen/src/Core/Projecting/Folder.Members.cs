@@ -77,7 +77,7 @@ namespace ElleRen.Core.Projecting
         public bool CanBeSubItem(IOrderableItem item)
         {
             if (item is Folder folder) return folder != this && !folder.GetAllNestedFolders().Contains(this);
-            return item is Diagram || item is ResourceItem;
+            return item is Diagram || item is ResourceItem || item is Mapping.MappingDefinition || item is Brainstorming.BrainstormingSession;
         }
 
         public void AddSubItem(IOrderableItem item)
@@ -85,6 +85,8 @@ namespace ElleRen.Core.Projecting
             if (item is Folder folder) AddNestedFolder(folder);
             else if (item is Diagram diagram) AddDiagram(diagram);
             else if (item is ResourceItem resourceItem) AddResourceItem(resourceItem);
+            else if (item is Mapping.MappingDefinition mapping) { mapping.ParentFolder = this; MappingDefinitions.Add(mapping); }
+            else if (item is Brainstorming.BrainstormingSession session) { session.ParentFolder = this; BrainstormingSessions.Add(session); }
         }
 
         public void RemoveOwnedItem(IOrderableItem item)
@@ -92,6 +94,8 @@ namespace ElleRen.Core.Projecting
             if (item is Folder folder) RemoveNestedFolder(folder);
             else if (item is Diagram diagram) RemoveNestedDiagram(diagram);
             else if (item is ResourceItem resourceItem) ResourceItems.Remove(resourceItem);
+            else if (item is Mapping.MappingDefinition mapping) MappingDefinitions.Remove(mapping);
+            else if (item is Brainstorming.BrainstormingSession session) BrainstormingSessions.Remove(session);
         }
 
         public List<IOrderableItem> GetEntangledItems()
