@@ -248,7 +248,6 @@ namespace GarreTix.Controls.Base
         // dialog open, and what was typed, by setting the result back to None. Here the close of an accepting button
         // waits for its handlers, which see the button's result and may change it, as under Windows Forms.
         private DialogResult? clickedResult;
-        private bool applyingResult;
 
         public new DialogResult DialogResult
         {
@@ -274,7 +273,7 @@ namespace GarreTix.Controls.Base
                 return true;
             }
             DialogResult result = base.DialogResult;
-            if (applyingResult || !Modal || e.CloseReason != CloseReason.UserClosing || result == DialogResult.None || result == DialogResult.Cancel)
+            if (!Modal || e.CloseReason != CloseReason.UserClosing || result == DialogResult.None || result == DialogResult.Cancel)
                 return false;
             // the result comes straight from Button.OnClick
             var frames = new System.Diagnostics.StackTrace().GetFrames();
@@ -290,17 +289,9 @@ namespace GarreTix.Controls.Base
                 buttons.ForEach(x => x.Click -= clicked);
                 DialogResult resultLeft = clickedResult.Value;
                 clickedResult = null;
-                if (resultLeft == DialogResult.None)
-                    return;
-                applyingResult = true;
-                try
-                {
+                // set here, not by Button.OnClick, the result closes the dialog
+                if (resultLeft != DialogResult.None)
                     base.DialogResult = resultLeft;
-                }
-                finally
-                {
-                    applyingResult = false;
-                }
             };
             buttons.ForEach(x => x.Click += clicked);
             return true;
