@@ -56,6 +56,9 @@ namespace ElleRen.FastEditor
             string shown = builder.GetItemDefinition( first, first.ModelElement );
             var texts = selectedElements.Where( x => x.ModelElement != null ).GroupBy( x => x.ModelElement ).ToDictionary( x => x.Key,
                 x => x.Key == first.ModelElement ? text : WithEdit( builder.GetItemDefinition( x.First(), x.Key ), shown, text ) );
+            // The context diagram is taken from the first element that has a parent diagram. If
+            // none has one, the parsers keep their own default.
+            Diagram contextDiagram = selectedElements.FirstOrDefault( de => de?.ParentDiagram != null )?.ParentDiagram;
             var commands = new List<Command>();
             foreach( IModelElement element in texts.Keys )
             {
@@ -86,9 +89,6 @@ namespace ElleRen.FastEditor
                 else
                     parser = new ElementParsers.ElementParser( project, element) {IsMultiPartition = false};
             
-                // The context diagram is taken from the first element that has a parent diagram. If
-                // none has one, the parser keeps its own default.
-                Diagram contextDiagram = selectedElements.FirstOrDefault( de => de?.ParentDiagram != null )?.ParentDiagram;
                 if( contextDiagram != null )
                     parser.ContextDiagram = contextDiagram;
 
