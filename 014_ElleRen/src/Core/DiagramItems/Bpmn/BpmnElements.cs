@@ -1308,7 +1308,8 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
             }
             float radius = 5 * style.CapSize;
             PointF center = GetStartLine().GetPointOfLineAbs(radius);
-            drawer.FillEllipse(new SolidBrush(style.Background.BackgroundColor), new RectangleF(center.X - radius, center.Y - radius, 2 * radius, 2 * radius));
+            using (var brush = new SolidBrush(style.Background.BackgroundColor))
+                drawer.FillEllipse(brush, new RectangleF(center.X - radius, center.Y - radius, 2 * radius, 2 * radius));
             drawer.DrawCircle(style.Border.BorderPen, center, radius);
             RelationshipCaps.DrawTriangle(drawer, param, style, GetEndLine());
             DrawRelationshipTexts(drawer, param);
