@@ -93,9 +93,9 @@ namespace Tests.CoreModel
 
         /// <summary>
         /// The XMI file imported into a new project of a new main window, as the user runs it with "create
-        /// diagrams" ticked; the file is deleted.
+        /// diagrams" ticked, the result accepted or cancelled; the file is deleted.
         /// </summary>
-        static MainForm Imported(string path)
+        static MainForm Imported(string path, bool accept = true)
         {
             Tests.Program.MainWindowTests.StartBehindTheChecks();
             ApplicationInfo.Edition = ApplicationEdition.Custom;
@@ -110,7 +110,7 @@ namespace Tests.CoreModel
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (form is XmiImportResultForm result && result.Visible)
-                        ((Button)result.AcceptButton).PerformClick();
+                        ((Button)(accept ? result.AcceptButton : result.CancelButton)).PerformClick();
                     else if (form.GetType().GetField("owner", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(form) is OpenFileDialog dialog)
                     {
                         Control Field(string name) => (Control)typeof(FileDialog).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
@@ -133,18 +133,19 @@ namespace Tests.CoreModel
         /// The import of a two-package model, as the user runs it with "create diagrams" ticked, gives a folder of
         /// the model's name whose diagrams show the classes and the relationships between them, joined at their
         /// ends, kept when the project is saved and opened again: each package drawn around its classes, nothing
-        /// overlapping, and the attributes with the visibility the file gives, or none.
+        /// overlapping, and the attributes with the visibility the file gives, or none. Cancelled, it leaves the
+        /// project as it was.
         /// </summary>
         [Fact]
         public void ImportedModelIsDrawnOnDiagramsOfItsPackages()
         {
             string path = Path.Combine(Path.GetTempPath(), "xmi-" + System.Guid.NewGuid() + ".xmi");
-            File.WriteAllText(path,
+            string xmi =
                 "<xmi:XMI xmlns:xmi='http://schema.omg.org/spec/XMI/2.1' xmlns:uml='http://schema.omg.org/spec/UML/2.1'>" +
                 "<uml:Model xmi:id='m' name='Shop'>" +
                 "<packagedElement xmi:type='uml:Package' xmi:id='p1' name='Sales'>" +
                 "<packagedElement xmi:type='uml:Class' xmi:id='a' name='Order'><ownedAttribute xmi:id='a1' name='total' visibility='private'/><ownedAttribute xmi:id='a2' name='placed'/>" +
-                "<ownedOperation xmi:id='o1' name='Add'><ownedParameter xmi:id='o1p' name='amount'/></ownedOperation></packagedElement>" +
+                "<ownedOperation xmi:id='o1' name='Add'><ownedParameter xmi:id='o1p' name='amount' type='Money'/></ownedOperation></packagedElement>" +
                 "<packagedElement xmi:type='uml:Class' xmi:id='b' name='RushOrder'><generalization xmi:type='uml:Generalization' xmi:id='g' general='a'/></packagedElement>" +
                 "<packagedElement xmi:type='uml:Class' xmi:id='c' name='Customer'/>" +
                 "<packagedElement xmi:type='uml:Association' xmi:id='as' memberEnd='e1 e2'>" +
@@ -152,7 +153,16 @@ namespace Tests.CoreModel
                 "</packagedElement>" +
                 "<packagedElement xmi:type='uml:Package' xmi:id='p2' name='Billing'>" +
                 "<packagedElement xmi:type='uml:Class' xmi:id='d' name='Invoice'/><packagedElement xmi:type='uml:Interface' xmi:id='i' name='Payable'/>" +
-                "</packagedElement></uml:Model></xmi:XMI>");
+                "</packagedElement></uml:Model></xmi:XMI>";
+            File.WriteAllText(path, xmi);
+            using (var cancelled = Imported(path, false))
+            {
+                Assert.Empty(cancelled.Project.Folders.SelectMany(x => x.Elements));
+                Assert.Empty(cancelled.Project.GetAllModelElementsInProject());
+                Assert.Empty(cancelled.Project.TypeManager.CustomTypes.Types);
+                Assert.False(cancelled.Project.IsChanged);
+            }
+            File.WriteAllText(path, xmi);
             using var mainForm = Imported(path);
 
             Folder model = Assert.Single(mainForm.Project.Folders, x => x.Name == "Shop");

@@ -1,9 +1,11 @@
 using ElleRen.Core.CommandProcessing;
+using ElleRen.Core.Commands;
 using ElleRen.Core.Projecting;
 using ElleRen.Core.Xmi;
 using ElleRen.Dialogs.Importing.Xmi;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace ElleRen.Actions
@@ -46,6 +48,8 @@ namespace ElleRen.Actions
                     string fileName = fileDialog.FileName;
 
                     XmiImporter importer = new XmiImporter(Context.Project);
+                    List<Core.Projecting.Types.UmlType> customTypes = Context.Project.TypeManager.CustomTypes.Types.ToList();
+                    bool changed = Context.Project.IsChanged;
                     List<Folder> rootFolders = importer.ImportFile(fileName);
 
                     using (XmiImportResultForm form = new XmiImportResultForm(Context.Project, rootFolders))
@@ -60,6 +64,14 @@ namespace ElleRen.Actions
                             Context.Processor.MainApplicationForm.RefreshProjectTree();
                             // Example: "C:\\models\\Shop.xmi" gives "Shop".
                             projectName = Path.GetFileNameWithoutExtension(fileDialog.FileName);
+                        }
+                        else
+                        {
+                            // The import has put its folders, elements and types into the project
+                            // already: a cancelled result takes them out again.
+                            rootFolders.ForEach(x => new AddFolderCommand(Context.Project, x).Undo());
+                            Context.Project.TypeManager.CustomTypes.Types.Except(customTypes).ToList().ForEach(Context.Project.TypeManager.CustomTypes.RemoveType);
+                            Context.Project.IsChanged = changed;
                         }
                     }
                 }
