@@ -89,6 +89,33 @@ namespace Tests.CoreModel
         }
 
         /// <summary>
+        /// A diagram copied into a new version, as "new diagram version" copies it, and moved to that version keeps
+        /// its version when the project is opened again, and its element is a version of its original again.
+        /// </summary>
+        [Fact]
+        public void DiagramAndElementVersionsAreKept()
+        {
+            var (project, _, diagram) = NewProject();
+            string order = AddClass(project, diagram, "Order", new RectangleF(10, 20, 120, 80)).ModelElement.Uid;
+            var version = new ElleRen.Core.Projecting.Versioning.ModelVersion("2.0");
+            project.Versions.Add(version);
+            var copy = new ElleRen.Core.Duplication.Duplicator { CreateNewVersion = true, Version = version }.DuplicateDiagram(diagram, "Main_2.0", null).DuplicatedDiagram;
+            project.Execute(new ElleRen.Core.Commands.Versioning.ChangeDiagramModelVersionCommand(copy, version));
+
+            string path = Path.Combine(Path.GetTempPath(), "project-" + System.Guid.NewGuid() + ".simp");
+            new SimXmlWriter(project, ImageSaveType.EmbedImage).Save(path);
+            Project read = new SimXmlReader(new GarreTixPath(PathKind.LocalComputer, path)).Load();
+            File.Delete(path);
+
+            var readVersion = Assert.Single(read.Versions);
+            Assert.Same(readVersion, read.GetAllDiagrams().Single(x => x.Name == "Main_2.0").Version);
+            Assert.Null(read.GetAllDiagrams().Single(x => x.Name == "Main").Version);
+            var versions = read.GetModelElementVersions(read.GetModelElementById(order, false));
+            Assert.Equal(2, versions.Count);
+            Assert.Same(readVersion, Assert.Single(versions, x => x.Uid != order).Version);
+        }
+
+        /// <summary>
         /// What the ERD, IDEF, BPMN and structogram element kinds set for their notation (a weak
         /// entity, an identifying relationship, a control arrow, a default flow with its condition, a
         /// compensating transaction, a loop that tests at its end) is kept.

@@ -313,6 +313,7 @@ namespace ElleRen.Core.Projecting
             SaveOtherAttributes(xw);
             if (Locked) xw.WriteAttributeString("locked", "true");
             if (!string.IsNullOrEmpty(CreatedByTemplate)) xw.WriteAttributeString("created-by-template", CreatedByTemplate);
+            if (Version != null) xw.WriteAttributeString("version", Version.Name ?? "");
             ItemDocumentation.SaveDocumentations(xw, Documentations);
             SaveRepositoryElements(xw);
             if (ActiveFields.Count > 0)
@@ -358,6 +359,7 @@ namespace ElleRen.Core.Projecting
             if (elem.Element("documentation") != null) diagram.Documentation = (string)elem.Element("documentation");
             diagram.CreatedByTemplate = (string)elem.Attribute("created-by-template");
             diagram.Locked = (string)elem.Attribute("locked") == "true";
+            diagram.Version = reader?.Project?.Versions.FirstOrDefault(x => elem.Attribute("version") != null && x.Name == (string)elem.Attribute("version"));
             foreach (XElement field in elem.Element("active-fields")?.Elements("active-field") ?? Enumerable.Empty<XElement>())
                 diagram.ActiveFields.Add(new DiagramTemplates.ActiveField((string)field.Attribute("element"), (string)field.Attribute("field")));
             diagram.PartSettings.Load(elem.Element("part-settings"));

@@ -1330,6 +1330,8 @@ namespace ElleRen.Core.Projecting
             if (!string.IsNullOrEmpty(HyperLink)) xw.WriteAttributeString("hyperlink", HyperLink);
             if (ElleRen.Core.ProjectXml.SimXmlWriter.SavingUniqueInstanceIds) xw.WriteAttributeString("instance-id", UniqueInstanceId);
             if (Owner != null) xw.WriteAttributeString("owner", Owner.Uid);
+            if (Version != null) xw.WriteAttributeString("version", Version.Name ?? "");
+            if (!string.IsNullOrEmpty(OriginalUid)) xw.WriteAttributeString("original-id", OriginalUid);
             if (IsExternalElement()) xw.WriteAttributeString("external-project", Base.ExternalReferenceProjectId);
         }
 
@@ -1348,6 +1350,9 @@ namespace ElleRen.Core.Projecting
             HyperLink = (string)elem.Attribute("hyperlink");
             UniqueInstanceId = (string)elem.Attribute("instance-id") ?? UniqueInstanceId;
             Base.ExternalReferenceProjectId = (string)elem.Attribute("external-project");
+            // the version by its name among the project's versions (read before the items)
+            Version = Project?.Versions.FirstOrDefault(x => elem.Attribute("version") != null && x.Name == (string)elem.Attribute("version"));
+            OriginalUid = (string)elem.Attribute("original-id");
             // the owner stands in by its id until ReplacePlaceholders finds it
             if (elem.Attribute("owner") != null) Owner = new DiagramItems.Placeholders.Placeholder((string)elem.Attribute("owner"));
             if (this is AbstractRelation relation)
