@@ -185,7 +185,9 @@ namespace Tests.Program
         /// <summary>
         /// The Gantt chart of tasks with estimates has a row per task, as wide as the table, and
         /// each task's bar in its row from its day offset (the rows were placed while the table had
-        /// no width yet, and every bar stood at the top).
+        /// no width yet, and every bar stood at the top); the bar is drawn apart from its white row,
+        /// grey with its progress in blue (both were one grey box), and the dependency's arrow runs
+        /// from the bar's end into the next bar (it looped above the chart).
         /// </summary>
         [Fact]
         public void GanttChartHasARowPerTaskWithItsBarInIt()
@@ -193,7 +195,7 @@ namespace Tests.Program
             var project = new Project("Plan");
             var folder = new Folder(project) { Name = "Tasks" };
             project.AddFolder(folder);
-            var design = new Task(project.ManagementData) { Name = "Design", EstimatedTime = 8 * 60 };
+            var design = new Task(project.ManagementData) { Name = "Design", EstimatedTime = 8 * 60, Progress = 50 };
             var build = new Task(project.ManagementData) { Name = "Build", EstimatedTime = 16 * 60, Predecessors = { design } };
             var chart = new GanttChartDiagramBuilder(new[] { design, build }) { UnitSize = 30, RowHeight = 30, DurationBarHeight = 20 }.Build(folder);
 
@@ -204,6 +206,13 @@ namespace Tests.Program
             Assert.All(rows, row => Assert.Equal(table.Bounds.Width, row.Bounds.Width));
             Assert.All(rows, row => Assert.True(row.Bounds.Contains(bars[rows.IndexOf(row)].Bounds)));
             Assert.Equal(new[] { 150f, 180f }, bars.Select(x => x.Bounds.X));
+
+            var dependency = Assert.Single(chart.AllElements.OfType<ConcreteGcDependency>());
+            Assert.Equal(new[] { new PointF(180, 15), new PointF(210, 15), new PointF(210, 35) }, dependency.AllPoints);
+            // the image has a margin of 10 around the chart
+            using var image = (Bitmap)new ElleRen.Core.Exporting.Images.PngDiagramExporter(chart).GetBitmap();
+            Assert.Equal(new[] { Color.White, Color.LightGray, Color.SkyBlue }.Select(x => x.ToArgb()),
+                new[] { new Point(240, 20), new Point(182, 30), new Point(165, 25) }.Select(p => image.GetPixel(p.X, p.Y).ToArgb()));
         }
     }
 }

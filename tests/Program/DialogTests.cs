@@ -184,6 +184,42 @@ namespace Tests.Program
         }
 
         /// <summary>
+        /// The task editor's Add button under Predecessors opens the task picker; the task chosen there
+        /// and confirmed with OK is the edited task's predecessor once saved (Mono's tree had lost its
+        /// selection when the dialog closed, so nothing was added).
+        /// </summary>
+        [Fact]
+        public void TaskEditorMakesTheTaskChosenInItsPickerAPredecessor()
+        {
+            MainWindowTests.StartBehindTheChecks();
+            using var mainForm = new MainForm();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            var data = mainForm.Project.ManagementData;
+            var design = new ElleRen.Core.Projecting.Management.Task(data) { Name = "Design" };
+            var build = new ElleRen.Core.Projecting.Management.Task(data) { Name = "Build" };
+            data.Tasks.Add(design);
+            data.Tasks.Add(build);
+            using var editor = new ElleRen.ProjectManagement.TaskEditorForm(mainForm, build) { MdiParent = mainForm };
+            editor.Show();
+
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var picker = Application.OpenForms.OfType<ElleRen.ProjectManagement.TaskPickerForm>().FirstOrDefault();
+                if (picker == null) return;
+                timer.Stop();
+                var tree = All(picker).OfType<TreeView>().Single();
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(x => x.Text == "Design");
+                ((Button)picker.AcceptButton).PerformClick();
+            };
+            timer.Start();
+            foreach (var step in new[] { "AddButton_Click", "SaveButton_Click" })
+                typeof(ElleRen.ProjectManagement.TaskEditorForm).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { null, System.EventArgs.Empty });
+
+            Assert.Equal(new[] { design }, build.Predecessors);
+        }
+
+        /// <summary>
         /// The options action opens the options dialog; the user types a first name on the user
         /// profile page and confirms with OK, which writes it to the settings store.
         /// </summary>

@@ -404,12 +404,12 @@ public class TaskManagementForm : MainFormChild, IThumbnailForm
         Folder folder = MainForm.ApplicationProcessor.GetOrCreateContextFolder();
 
         // Size values are passed to the builder in the same units for timeline steps, row height
-        // and bar height, giving square cells of 30.
+        // and bar height, giving square cells of 30 with bars 0.6 of a row high, as the task view's chart.
         GanttChartDiagramBuilder builder = new(GetListedTasks())
         {
             UnitSize = 30,
             RowHeight = 30,
-            DurationBarHeight = 30
+            DurationBarHeight = 18
         };
 
         GanttChart ganttChart = builder.Build(folder);

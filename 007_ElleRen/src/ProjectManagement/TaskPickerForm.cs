@@ -24,6 +24,8 @@ namespace ElleRen.ProjectManagement
         {
             this.taskTree = taskTree;
             taskTree.NodeMouseDoubleClick += (s, e) => Accept();
+            // kept as chosen: Mono's tree has lost its selection by the time the dialog has closed
+            taskTree.AfterSelect += (s, e) => Task = e.Node?.Tag as Task ?? Task;
             if (data != null)
             {
                 foreach (Task task in data.Tasks)
@@ -35,7 +37,7 @@ namespace ElleRen.ProjectManagement
         /// <summary>
         /// The chosen task; null when none was chosen.
         /// </summary>
-        public Task Task => taskTree.SelectedNode?.Tag as Task;
+        public Task Task { get; private set; }
 
         private static TreeNode CreateNode(Task task)
         {

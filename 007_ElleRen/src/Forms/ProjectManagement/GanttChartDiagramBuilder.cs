@@ -157,8 +157,11 @@ public class GanttChartDiagramBuilder
 					// Each further predecessor's arrow lands a little further right, so arrows
 					// into one bar don't overlap.
 					var deltaX = dependencyOffset * (float)i;
+					// from the middle of the bar's end, level to above the next bar's middle, then down into its top
+					var x = concrete_activity.Bounds.X + concrete_activity.Bounds.Width / 2 + deltaX;
 					polyline.Add(new PointF(previousBarBounds.Right, previousBarBounds.Y + previousBarBounds.Height / 2));
-					polyline.Add(new PointF(concrete_activity.Bounds.X + deltaX, concrete_activity.Bounds.Y));
+					polyline.Add(new PointF(x, previousBarBounds.Y + previousBarBounds.Height / 2));
+					polyline.Add(new PointF(x, concrete_activity.Bounds.Y));
 
 					var dependency = new GcDependency(diagram.Project, "");
 					dependency.FromItem = bars[predecessor].ModelElement;
@@ -167,12 +170,12 @@ public class GanttChartDiagramBuilder
 					var concrete_dependency = dependency.CreateTypedDiagramElement();
 					concrete_dependency.FromItem = bars[predecessor];
 					concrete_dependency.ToItem = bars[t];
-					concrete_dependency.LineStyle = LineStyle.Rectangular;
+					concrete_dependency.LineStyle = LineStyle.Straight;
 					concrete_dependency.SetLinePoints(polyline.Points);
 					concrete_dependency.LockedStartPoint = true;
 					concrete_dependency.LockedEndPoint = true;
-					concrete_dependency.StartPerimeterPosition = 0.275;
-					concrete_dependency.EndPerimeterPosition = 0.125;
+					concrete_dependency.StartPerimeterPosition = 0.375;
+					concrete_dependency.EndPerimeterPosition = concrete_activity.GetPerimeterPosition(polyline.Points.Last());
 					diagram.AddElement(concrete_dependency);
 				}
 			}

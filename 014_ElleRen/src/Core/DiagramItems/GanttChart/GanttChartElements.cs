@@ -65,6 +65,17 @@ namespace ElleRen.Core.DiagramItems.GanttChart;
         public ConcreteGcActivity(global::ElleRen.Core.DiagramItems.GanttChart.GcActivity item, RectangleF bounds) : base(item, bounds) { }
 
         public override void SaveDetails(SimXmlWriter sxw) { }
+
+        /// <summary>The bar as the task view's Gantt cell draws it: grey, its row's task's progress in blue from the left.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            drawer.FillRectangle(Brushes.LightGray, Bounds);
+            drawer.DrawRectangle(Pens.Gray, Bounds);
+            int progress = (Container as ConcreteGcTask)?.ModelElement.Task?.Progress ?? 0;
+            var done = new RectangleF(Bounds.X, Bounds.Y, Bounds.Width * progress / 100f, Bounds.Height);
+            drawer.FillRectangle(Brushes.SkyBlue, done);
+            drawer.DrawRectangle(Pens.DodgerBlue, done);
+        }
     }
 
     [Serializable]
@@ -135,6 +146,14 @@ namespace ElleRen.Core.DiagramItems.GanttChart;
         public ConcreteGcTask(global::ElleRen.Core.DiagramItems.GanttChart.GcTask item, RectangleF bounds) : base(item, bounds) { }
 
         public override void SaveDetails(SimXmlWriter sxw) { }
+
+        /// <summary>The row as the task view's Gantt cell draws it: white, outlined in light grey, with the task's name; its bar draws itself.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            drawer.FillRectangle(Brushes.White, Bounds);
+            drawer.DrawRectangle(Pens.LightGray, Bounds);
+            DrawTexts(drawer, param);
+        }
     }
 
     [Serializable]
