@@ -97,6 +97,8 @@ namespace Tests.Program
             using var mainForm = new MainForm();
             mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
             mainForm.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            var diagram = mainForm.ApplicationProcessor.ContextDiagram;
+            mainForm.Project.Execute(new CreateCommand(new ConcreteUmlClass(new UmlClass(mainForm.Project, "Kettle")) { Bounds = new RectangleF(120, 80, 120, 60) }, diagram, ElementProjectVisibility.Project));
 
             // the user accepts the export settings, then names the file in the save dialog
             using var timer = new System.Windows.Forms.Timer { Interval = 200 };
@@ -105,12 +107,7 @@ namespace Tests.Program
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (form is ImageExportSettingForm)
-                    {
-                        // an empty diagram has no size of its own: the user types one
-                        foreach (var name in new[] { "widthTextBox", "heightTextBox" })
-                            ((Control)typeof(ImageExportSettingForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = "200";
                         ((Button)form.AcceptButton).PerformClick();
-                    }
                     else if (form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) is SaveFileDialog dialog)
                     {
                         ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
@@ -122,8 +119,12 @@ namespace Tests.Program
             mainForm.ApplicationProcessor.Execute(UIActionCatalog.ExportDiagramToImage.Command);
             timer.Stop();
 
-            using (var image = Image.FromFile(file))
-                Assert.True(image.Width > 0 && image.Height > 0);
+            // the whole class at 100 % with the margin of 10 around it: its borders at 10 and 130 (it was enlarged and cut)
+            using (var image = new Bitmap(file))
+            {
+                Assert.Equal(new Size(140, 80), image.Size);
+                Assert.Equal(new[] { Color.Black.ToArgb(), Color.Black.ToArgb() }, new[] { 10, 130 }.Select(x => image.GetPixel(x, 40).ToArgb()));
+            }
             Directory.Delete(folder, true);
         }
 

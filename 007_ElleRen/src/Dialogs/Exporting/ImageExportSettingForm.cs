@@ -75,9 +75,10 @@ namespace ElleRen.Dialogs.Exporting
 
             this.isPagedFormat = isPagedFormat;
 
-            // The diagram size is measured at the form's current DPI. All percentage and
-            // aspect-ratio calculations use it as their 100 % reference.
-            diagramSize = diagram.GetSize(this.DeviceDpi);
+            // The diagram size is measured at the form's current DPI: the exported image of the
+            // whole drawing with its margin. All percentage and aspect-ratio calculations use it as
+            // their 100 % reference.
+            diagramSize = new PngDiagramExporter(diagram) { Dpi = this.DeviceDpi }.GetImageSize();
 
             decimal clipboardRatio = ElleRen.Properties.Settings.Default.ClipboardExportedImageSize;
 

@@ -112,15 +112,15 @@ public abstract class DiagramExporter
 	}
 
 	/// <summary>
-	/// The zoom that fits the drawn area into the size the settings ask for (or the settings'
-	/// zoom where they name no size), at the exporter's resolution.
+	/// The zoom that fits the drawn area into the size in pixels that the settings ask for, or
+	/// the settings' zoom at the exporter's resolution where they name no size.
 	/// </summary>
 	protected float GetZoom(RectangleF bounds)
 	{
 		float zoom = Settings.Zoom > 0 ? Settings.Zoom : 1f;
 		if (Settings.Width > 0 && Settings.Height > 0 && bounds.Width > 0 && bounds.Height > 0)
 		{
-			zoom = System.Math.Min((Settings.Width - 2 * Settings.Margin) / bounds.Width, (Settings.Height - 2 * Settings.Margin) / bounds.Height);
+			return System.Math.Min((Settings.Width - 2 * Settings.Margin) / bounds.Width, (Settings.Height - 2 * Settings.Margin) / bounds.Height);
 		}
 		return zoom * EffectiveDpi / 96f;
 	}
