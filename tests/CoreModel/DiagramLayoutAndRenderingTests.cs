@@ -1,6 +1,11 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using ElleRen.Core.Commands;
+using ElleRen.Core.Commands.Bpmn;
+using ElleRen.Core.Commands.ContextCommands;
+using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.DiagramItems.Bpmn;
 using ElleRen.Core.DiagramItems.Concrete;
 using ElleRen.Core.DiagramItems.Flowchart;
@@ -11,10 +16,13 @@ using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.DiagramItems.Venn;
 using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.Diagrams.Other;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Exporting.Images;
 using ElleRen.Core.Layouts;
 using ElleRen.Core.Projecting;
+using ElleRen.Core.Projecting.Stereotypes;
+using ElleRen.FastEditor;
 using Xunit;
 using ScreenFlow = ElleRen.Core.DiagramItems.ScreenFlow;
 
@@ -270,6 +278,81 @@ namespace Tests.CoreModel
                 bool Drawn(int top, int bottom) => Enumerable.Range(170, 60).Any(x => Enumerable.Range(top, bottom - top).Any(y => bitmap.GetPixel(x, y).ToArgb() != Color.White.ToArgb()));
                 Assert.True(Drawn(line - 16, line - 3));
                 Assert.False(Drawn(line - 40, line - 22));
+            }
+        }
+
+        /// <summary>
+        /// A mind map is laid out as nodes are added to its start, by its command and by the fast editor's text:
+        /// no two nodes overlap, none stands above or left of the diagram, and each edge ends on its node.
+        /// </summary>
+        [Fact]
+        public void MindMapNodesAddedByCommandAndFastEditorAreLaidOutApart()
+        {
+            var folder = new Folder(project) { Name = "Ideas" };
+            project.AddFolder(folder);
+            var map = new MindMap(folder);
+            project.Execute(new AddNewDiagramCommand(folder, map, false));
+            var start = new ConcreteMindMapStart(new MindMapStart(project, "Holiday")) { Bounds = new RectangleF(300, 300, 100, 50) };
+            project.Execute(new CreateCommand(start, map, ElementProjectVisibility.Project));
+            for (int i = 0; i < 3; i++)
+                project.Execute(new AddMindMapNodeCommand(start, map, null));
+            var lines = new[] { "Holiday" }.Concat(map.AllElements.OfType<ConcreteMindMapNode>().Select(x => "\t" + x.Name)).Concat(new[] { "\tBeach", "\t\tSand" });
+            new FastPropertiesParser(project).ParseToElement(new List<IConcreteDiagramElement> { start }, string.Join(Environment.NewLine, lines));
+
+            var nodes = map.AllElements.OfType<ConcreteMindMapNode>().Cast<IConcreteDiagramElement>().Append(start).ToList();
+            Assert.Equal(6, nodes.Count);
+            Assert.False(nodes.Any(a => nodes.Any(b => a != b && a.Bounds.IntersectsWith(b.Bounds))));
+            Assert.All(nodes, x => Assert.True(x.Bounds.Left >= 0 && x.Bounds.Top >= 0));
+            Assert.All(map.AllElements.OfType<ConcreteMindMapEdge>(), x => Assert.True(RectangleF.Inflate(x.ToItem.Bounds, 1, 1).Contains(x.EndPoint)));
+        }
+
+        /// <summary>The kind of a (nameless) BPMN task stands in its top left corner and its markers at its bottom; a plain task has neither.</summary>
+        [Fact]
+        public void BpmnTaskDrawsItsKindAndMarkers()
+        {
+            var task = new ConcreteBpmnTask(new BpmnTask(project, ""), new RectangleF(20, 20, 110, 70));
+            project.Execute(new CreateCommand(task, diagram, ElementProjectVisibility.Project));
+            bool Drawn(int left, int top)
+            {
+                using (var bitmap = new Bitmap(160, 110))
+                {
+                    using (var graphics = Graphics.FromImage(bitmap))
+                    using (var drawer = new DiagramDrawer(graphics, true, 96))
+                    {
+                        graphics.Clear(Color.White);
+                        task.Draw(drawer, new DrawingParameters(false, false, false));
+                    }
+                    return Enumerable.Range(left, 16).Any(x => Enumerable.Range(top, 16).Any(y => bitmap.GetPixel(x, y).GetBrightness() < 0.6));
+                }
+            }
+            Assert.False(Drawn(32, 27) || Drawn(66, 72));
+            project.Execute(new SetActivityTaskTypeCommand(task.ModelElement, TaskType.UserTask));
+            project.Execute(new SetActivityMarkerCommand(task.ModelElement, ActivityMarker.LoopMarker, ListAction.Toggle));
+            Assert.True(Drawn(32, 27), "user task's figure");
+            Assert.True(Drawn(66, 72), "loop marker");
+        }
+
+        /// <summary>
+        /// An actor's stereotype stands under the figure above the name (it had no place, so it was not drawn),
+        /// and the outline takes both in, so that an exported image holds them.
+        /// </summary>
+        [Fact]
+        public void ActorsStereotypeStandsAboveItsName()
+        {
+            var actor = new ConcreteUmlActor(new UmlActor(project, "Clerk"), new RectangleF(40, 20, 50, 100));
+            project.Execute(new CreateCommand(actor, diagram, ElementProjectVisibility.Project));
+            project.Execute(new AddStereotypeCommand(actor.ModelElement, new Stereotype("employee")));
+            using (var bitmap = new Bitmap(160, 180))
+            {
+                using (var graphics = Graphics.FromImage(bitmap))
+                using (var drawer = new DiagramDrawer(graphics, true, 96))
+                {
+                    graphics.Clear(Color.White);
+                    actor.Draw(drawer, new DrawingParameters(false, false, false));
+                }
+                Assert.InRange(actor.NameBounds.Top, 130, 150);
+                Assert.True(Enumerable.Range(20, 100).Any(x => Enumerable.Range(123, (int)actor.NameBounds.Top - 124).Any(y => bitmap.GetPixel(x, y).GetBrightness() < 0.6)));
+                Assert.True(actor.OutlineBounds.Bottom >= actor.NameBounds.Bottom);
             }
         }
     }

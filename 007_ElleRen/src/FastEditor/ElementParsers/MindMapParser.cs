@@ -11,6 +11,7 @@ using GarreTix.Common.Commands;
 using ElleRen.Core.Commands.Layout;
 using ElleRen.Core.Commands.Renaming;
 using ElleRen.Core.DiagramItems;
+using ElleRen.Core.Layouts;
 
 namespace ElleRen.FastEditor.ElementParsers {
 	/// <summary>
@@ -53,8 +54,10 @@ namespace ElleRen.FastEditor.ElementParsers {
 			// Update the diagram blocks based on the hierarchy
 			UpdateDiagram(hierarchy, root, Commands, allBlocks, defaultLineStyle);
 
-			// Resize the container to fit its content
 			if (Commands.Count > 0) {
+				// The map, the new nodes with it, is laid out again as adding a node by its command lays it out.
+				Commands.Add(new LayoutCommand(ContextDiagram.AllElements.Concat(Commands.OfType<CreateCommand>().Select(x => x.DiagramElement)).ToList(), new MindMapLayoutMaker()));
+				// Resize the container to fit its content
 				if (container != null) {
 					Commands.Add(new InflateContainerByContentCommand(container));
 					Commands.Add(new InflateContainerByContentCommand(container));
@@ -92,10 +95,11 @@ namespace ElleRen.FastEditor.ElementParsers {
 
 
 					// A new node takes the size of the last existing sibling, then of its parent,
-					// and 100 by 100 if neither exists.
+					// and 100 by 100 if neither exists. It starts to the right of its parent, the
+					// side the map's layout then keeps it on.
 					HierarchyNode lookupNode = sourceNodes.LastOrDefault();
 
-					var newBlock = newMindMapElement.CreateDiagramElement(new RectangleF(0, 0, lookupNode?.Width ?? sourceBlock?.Width ?? 100, lookupNode?.Height ?? sourceBlock?.Height ?? 100)) as ConcreteMindMapNode;
+					var newBlock = newMindMapElement.CreateDiagramElement(new RectangleF(sourceBlock?.Bounds.Right + 50 ?? 0, sourceBlock?.Bounds.Y ?? 0, lookupNode?.Width ?? sourceBlock?.Width ?? 100, lookupNode?.Height ?? sourceBlock?.Height ?? 100)) as ConcreteMindMapNode;
 					// The container is set on the diagram element as well as on the model owner,
 					// so the new node is placed inside the same container as the rest of the map.
 					newBlock.Container = container;
@@ -168,8 +172,8 @@ namespace ElleRen.FastEditor.ElementParsers {
 				newMindMapElement.Owner = container?.ModelElement;
 
 				// New children are sized like their parent block, and 100 by 100 when there is no
-				// parent.
-				var newBlock = newMindMapElement.CreateDiagramElement(new RectangleF(0, 0, parentBlock?.Width ?? 100, parentBlock?.Height ?? 100));
+				// parent; they start to its right.
+				var newBlock = newMindMapElement.CreateDiagramElement(new RectangleF(parentBlock?.Bounds.Right + 50 ?? 0, parentBlock?.Bounds.Y ?? 0, parentBlock?.Width ?? 100, parentBlock?.Height ?? 100));
 				newBlock.Container = container;
 				
 				var createCommand = new CreateCommand(newBlock, ContextDiagram);

@@ -70,6 +70,17 @@ namespace ElleRen.Core.Layouts
             {
                 ApplyLayoutPositions(startNode, new PointF(startingX, startingY), Direction);
             }
+
+            // The branches are centred on the root, so the map is moved as a whole to keep every node
+            // right of and below the starting point, in the diagram; then the edges are put on the
+            // node sides they were locked to.
+            var placed = _layoutInfoCache.Keys.ToList();
+            float dx = Math.Max(0, startingX - placed.Min(node => node.Bounds.Left));
+            float dy = Math.Max(0, startingY - placed.Min(node => node.Bounds.Top));
+            foreach (var node in placed)
+                SetNodeBounds(node, new PointF(node.Bounds.X + dx, node.Bounds.Y + dy), node.Bounds.Size);
+            foreach (var edge in placed.SelectMany(node => node.Relationships).OfType<ConcreteMindMapEdge>().Distinct())
+                edge.UpdatePoints();
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 
+using ElleRen.Core.Layouts;
 using ElleRen.Core.Projecting;
 
 namespace ElleRen.Core.Diagrams.Other
@@ -43,6 +44,15 @@ namespace ElleRen.Core.Diagrams.Other
         {
             // A map created with a given id still gets the project's default name here.
             this.Name = owner.Project.GetDefaultNameForDiagram(this);
+        }
+
+        /// <summary>
+        /// Lays the map out with its layout maker, the nodes' siblings and levels apart (the
+        /// commands that add nodes call this).
+        /// </summary>
+        public override void PerformAutoLayout(IConcreteDiagramElement lastMovedElement)
+        {
+            new MindMapLayoutMaker().ApplyLayout(this);
         }
     }
 }

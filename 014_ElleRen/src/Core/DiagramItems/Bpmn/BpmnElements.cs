@@ -1723,13 +1723,27 @@ namespace ElleRen.Core.DiagramItems.Bpmn;
     }
 
     [Serializable]
-    public class ConcreteBpmnTask : ConcreteEntity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnTask>
+    public class ConcreteBpmnTask : ConcreteBpmnActivity<global::ElleRen.Core.DiagramItems.Bpmn.BpmnTask>
     {
         protected ConcreteBpmnTask() { }
 
         public ConcreteBpmnTask(global::ElleRen.Core.DiagramItems.Bpmn.BpmnTask item) : base(item) { }
 
         public ConcreteBpmnTask(global::ElleRen.Core.DiagramItems.Bpmn.BpmnTask item, RectangleF bounds) : base(item, bounds) { }
+
+        /// <summary>The texts stand in the middle, clear of the task's kind and markers.</summary>
+        protected override Common.LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer) => CalculateStandardCenterLayout(drawer);
+
+        /// <summary>A box with its texts, the task's kind at its top left and its markers along its bottom.</summary>
+        protected override void DrawElement(DiagramDrawer drawer, DrawingParameters param)
+        {
+            DrawRectangle(drawer, param, Bounds);
+            DrawStereotypes(drawer, param);
+            DrawName(drawer, param);
+            DrawTaggedValues(drawer, param);
+            DrawMarkers(drawer, param);
+            DrawTaskTypes(drawer, param);
+        }
 
         public override void SaveDetails(SimXmlWriter sxw) { }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 using ElleRen.Core.DiagramItems.Common;
@@ -53,7 +54,8 @@ namespace ElleRen.Core.DiagramItems.Concrete
 
         /// <summary>
         /// Measures the name and puts the label under the element (where the user moved it, once
-        /// moved); the name's bounds are the label's.
+        /// moved); the stereotypes stand one a line at the label's top and the name below them,
+        /// in the label's bounds.
         /// </summary>
         protected override LayoutCalculationInfo CalculateLayoutInternal(DiagramDrawer drawer)
         {
@@ -67,9 +69,24 @@ namespace ElleRen.Core.DiagramItems.Concrete
                 NameLabel.RelativePosition = new PointF(0, NameLabel.Bounds.Height / 2 + LabelGap);
                 NameLabel.UpdateBounds();
             }
+            stereotypesBounds.Clear();
+            PointF position = NameLabel.Position;
+            float top = position.Y - NameLabel.Bounds.Height / 2, y = top;
+            for (int i = 0; AreStereotypesDisplayed && i < Stereotypes.Count; i++)
+            {
+                SizeF size = drawer.MeasureStereotypeString(Style, "«" + Stereotypes[i]?.Name + "»", maxWidth);
+                stereotypesBounds.Add(new RectangleF(position.X - size.Width / 2, y, size.Width, size.Height));
+                y += size.Height;
+            }
+            NameLabel.Bounds = GarreTix.Common.Drawing.DrawingUtils.OffsetRectangle(NameLabel.Bounds, 0, y - top);
             NameBounds = NameLabel.Bounds;
+            InvalidateOutlineBounds();
             return new LayoutCalculationInfo();
         }
+
+        /// <summary>The outline takes in the stereotypes and the name that stand outside the element.</summary>
+        protected override RectangleF CalculateOutlineBounds() =>
+            stereotypesBounds.Concat(new[] { NameBounds }).Where(x => !x.IsEmpty).Aggregate(base.CalculateOutlineBounds(), RectangleF.Union);
 
         protected override void SaveLayoutData(XmlTextWriter xw)
         {
