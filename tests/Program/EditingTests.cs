@@ -201,6 +201,40 @@ namespace Tests.Program
         }
 
         /// <summary>
+        /// Behind FullEditing: a click on a class's attribute selects it, and F2 edits that attribute
+        /// in place (not the class's name).
+        /// </summary>
+        [Fact]
+        public void AClickedAttributeIsEditedByF2()
+        {
+            using (var mainForm = ShownClassDiagram(ApplicationFeature.UmlDiagrams, ApplicationFeature.FullEditing))
+            {
+                var ferry = RibbonCommandTest.AddClass(mainForm, "Ferry", new RectangleF(100, 100, 160, 100));
+                RibbonCommandTest.Select(mainForm, ferry);
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.AddAttribute.Command);
+                DiagramCommandTests.Type(mainForm.GetFocusedControl(), "capacity\r");
+                Mouse(mainForm, "Down", new PointF(400, 400));
+                Mouse(mainForm, "Up", new PointF(400, 400));
+                Canvas(mainForm).Refresh();
+                var capacity = ferry.Fields.Single(x => x.Field == ferry.ModelElement.Attributes.Single()).Bounds;
+                var at = new PointF(capacity.X + 10, capacity.Y + capacity.Height / 2);
+                Mouse(mainForm, "Move", at, MouseButtons.None);
+                Mouse(mainForm, "Down", at);
+                Mouse(mainForm, "Up", at);
+                Assert.Same(ferry.ModelElement.Attributes.Single(), Diagram(mainForm).Selection.ConcreteFields.Single().Field);
+
+                // F2's key-down as the keyboard sends it to the canvas
+                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Canvas(mainForm), new object[] { Message.Create(Canvas(mainForm).Handle, 0x100, (IntPtr)Keys.F2, IntPtr.Zero) });
+                Assert.Same(ferry.ModelElement.Attributes.Single(), Diagram(mainForm).EditedField?.FieldObject);
+                var editor = mainForm.GetFocusedControl();
+                editor.Text = "berths";
+                DiagramCommandTests.Type(editor, "\r");
+                Assert.Equal("berths", ferry.ModelElement.Attributes.Single().Name);
+                Assert.Equal("Ferry", ferry.ModelElement.Name);
+            }
+        }
+
+        /// <summary>
         /// Behind FullEditing: the class dragged by mouse moves by the drag, and undo puts it back.
         /// </summary>
         [Fact]

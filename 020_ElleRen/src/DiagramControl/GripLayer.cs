@@ -401,7 +401,7 @@ namespace ElleRen.DiagramControl
                         new ItemGrip(GripType.MoveGrip), rect));
                 additionalOffset -= rotationGripSize + 10;
 
-                foreach (ConcreteField field in this.Selection.Fields)
+                foreach (ConcreteField field in this.Selection.ConcreteFields)
                 {
                     if (field.IsMoveable)
                     {

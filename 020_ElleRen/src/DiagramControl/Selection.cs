@@ -234,6 +234,7 @@ namespace ElleRen.Core.Diagramming
         {
             group = null;
             elements = new HashSet<IConcreteDiagramElement>();
+            fields = new HashSet<ElleRen.Core.DiagramItems.Fields.ConcreteField>();
         }
         public void SelectElements(List<IConcreteDiagramElement> items)
         {

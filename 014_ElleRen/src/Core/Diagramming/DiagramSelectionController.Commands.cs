@@ -57,6 +57,13 @@ namespace ElleRen.Core.Diagramming
             OnSelectionChanged(System.EventArgs.Empty);
         }
 
+        /// <summary>Selects the field alone among the fields (none for null); the elements stay selected.</summary>
+        public void SelectField(ConcreteField field)
+        {
+            fields = new HashSet<ConcreteField>(new[] { field }.Where(x => x != null));
+            OnSelectionChanged(System.EventArgs.Empty);
+        }
+
         public void ClearFields()
         {
             fields.Clear();

@@ -222,8 +222,8 @@ namespace ElleRen.Core.DiagramItems.Concrete
         }
 
         /// <summary>
-        /// The name area takes precedence over stereotype areas when they overlap. A null result
-        /// means no field was hit at that point.
+        /// The name area takes precedence over stereotype areas when they overlap, and these over
+        /// the laid-out fields (attributes, operations). A null result means no field was hit there.
         /// </summary>
         protected override DiagramNavigableField GetFieldAtNormalized(Point location)
         {
@@ -245,7 +245,7 @@ namespace ElleRen.Core.DiagramItems.Concrete
                 }
             }
 
-            return null;
+            return base.GetFieldAtNormalized(location);
         }
 
         protected virtual RectangleF GetIconBounds()

@@ -1930,10 +1930,13 @@ namespace ElleRen.Core.Projecting
             return GetFieldAtNormalized(Point.Round(InverseTransformPoint(location)));
         }
 
-        /// <summary>The field at a location given without the element's rotation: the name when the name is hit.</summary>
+        /// <summary>The field at a location given without the element's rotation: the name when the name is hit, else the selectable laid-out field there.</summary>
         protected virtual DiagramNavigableField GetFieldAtNormalized(Point location)
         {
-            return NameBounds.Contains(location) ? GetNameField() : null;
+            if (NameBounds.Contains(location))
+                return GetNameField();
+            ConcreteField hit = fields.FirstOrDefault(x => x.IsSelectable && x.Contains(location));
+            return hit == null ? null : GetField(hit.Field);
         }
 
         /// <summary>The base element has the name field only: editing goes from nothing to it and ends after it.</summary>

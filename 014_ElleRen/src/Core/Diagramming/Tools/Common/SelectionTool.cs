@@ -13,8 +13,8 @@ using ElleRen.Core.Projecting;
 namespace ElleRen.Core.Diagramming.Tools.Common
 {
     /// <summary>
-    /// The default tool: a press on an element selects it (with Shift or Control it is added to
-    /// or taken from the selection) and dragging moves the selection; a press on the background
+    /// The default tool: a press on an element selects it and the field pressed in it (with Shift
+    /// or Control it is added to or taken from the selection) and dragging moves the selection; a press on the background
     /// drags a selection rectangle, which selects the elements it meets or, by the tool setting,
     /// the elements it holds whole.
     /// </summary>
@@ -49,9 +49,12 @@ namespace ElleRen.Core.Diagramming.Tools.Common
                     else
                         Canvas.Selection.Add(over);
                 }
-                else if (!Canvas.Selection.Contains(over))
+                else
                 {
-                    Canvas.Selection.SelectElement(over);
+                    if (!Canvas.Selection.Contains(over))
+                        Canvas.Selection.SelectElement(over);
+                    // an attribute or operation pressed is selected in its element
+                    Canvas.Selection.SelectField(over.GetFieldAt(e.Location)?.ConcreteField);
                 }
                 moving = Canvas.Selection.Contains(over) && !Canvas.LockedPositions;
                 if (moving)
