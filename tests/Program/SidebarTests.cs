@@ -115,6 +115,53 @@ namespace Tests.Program
         }
 
         /// <summary>
+        /// The generation sidebar, shown by its action, shows with no templates installed; with a
+        /// language's template in the templates folder it lists both, selected, and generates the
+        /// diagram's class.
+        /// </summary>
+        [Fact]
+        public void GenerationSidebarShowsItsTemplatesAndGeneratesTheDiagramsClass()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "templates-" + Guid.NewGuid()), templatesPath = ApplicationPaths.Instance.CodeTemplatesPath;
+            var errors = new List<Exception>();
+            System.Threading.ThreadExceptionEventHandler caught = (s, e) => errors.Add(e.Exception);
+            Application.ThreadException += caught;
+            try
+            {
+                ApplicationPaths.Instance.CodeTemplatesPath = folder;
+                for (int templates = 0; templates < 2; templates++)
+                {
+                    ElleRen.Core.Generation.SourceCode.SourceCodeTemplates.Update();
+                    using (var mainForm = EditingTests.ShownClassDiagram(ApplicationFeature.UmlDiagrams, ApplicationFeature.SourceCodeGeneration))
+                    {
+                        RibbonCommandTest.AddClass(mainForm, "Ferry", new RectangleF(100, 100, 120, 80));
+                        mainForm.ApplicationProcessor.Execute(UIActionCatalog.GenerationSidebar.Command);
+                        Application.DoEvents();
+                        Assert.True(mainForm.IsSideBarDisplayed(SidebarType.Generation));
+                        Assert.Empty(errors);
+                        var sidebar = All(mainForm).OfType<ElleRen.Sidebars.Generation.GenerationSidebar>().Single();
+                        var lists = All(sidebar).OfType<GarreTix.Controls.ThemedControls.ThemedComboBox>().OrderBy(x => x.Name).Select(x => x.SelectedItem?.ToString());
+                        All(sidebar).OfType<Button>().Single(x => x.Name == "generateButton").PerformClick();
+                        Assert.Equal(templates == 0 ? new string[] { null, null } : new[] { "CSharp", "Classes" }, lists);
+                        Assert.Equal(templates == 0 ? "" : "public class Ferry { }\n", All(sidebar).OfType<GarreTix.Controls.CodeEditorControl.CodeEditor>().Single().Text);
+                        mainForm.Project.IsChanged = false;
+                    }
+                    Directory.CreateDirectory(Path.Combine(folder, "CSharp", "classes"));
+                    File.WriteAllText(Path.Combine(folder, "CSharp", "classes", "Main.simt"), "<sim-template><meta><id>classes</id><name>Classes</name><language>CSharp</language></meta>" +
+                        "<files><file name=\"Class.txt\" outputName=\"Class.cs\" type=\"Element\" /></files></sim-template>");
+                    File.WriteAllText(Path.Combine(folder, "CSharp", "classes", "Class.txt"), "public class <%==SIM:Name==%> { }\n");
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= caught;
+                ApplicationPaths.Instance.CodeTemplatesPath = templatesPath;
+                ElleRen.Core.Generation.SourceCode.SourceCodeTemplates.Update();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
         /// The data sources sidebar, shown by its action, lists the project's data sources.
         /// </summary>
         [Fact]

@@ -135,7 +135,7 @@ public partial class GenerationSidebar : BaseSidebar, ILocalizable
 
     string GetSelectedLanguageId()
     {
-        return (this.languageComboBox.SelectedValue as CodeLanguage).Id;
+        return (this.languageComboBox.SelectedValue as CodeLanguage)?.Id;
     }
 
     public SpecializedLocalizer ApplyLocalization()
@@ -193,7 +193,8 @@ public partial class GenerationSidebar : BaseSidebar, ILocalizable
             modelElements = MainForm.ApplicationProcessor.ContextSelection.ModelElements.ToList();
         }
 
-        if (diagramElements != null) {
+        // Without templates (none installed) nothing is generated.
+        if (diagramElements != null && GetSelectedTemplateItem() != null) {
             // Only elements that carry a model element reach the processor; diagramElements itself
             // stays unfiltered for the empty check below.
             List<IConcreteDiagramElement> reducedDiagramElements = diagramElements
