@@ -382,12 +382,12 @@ namespace ElleRen {
             changeTrackingSidebar = new ChangeTrackingSidebar();
             previewSidebar = new PreviewSidebar();
 
-            // The sidebars that only their actions show (not Symbols: loading a font's glyphs hangs under Mono).
+            // The sidebars that only their actions show.
             var shownByActions = new (Sidebars.Base.BaseSidebar Panel, string Id)[] {
                 (new Sidebars.ModelHealth.ModelHealthSidebar(), SidebarType.ModelHealth), (new Sidebars.DataSources.DataSourceSidebar(), SidebarType.DataSources),
                 (new Sidebars.Simulation.SimulationSidebar(), SidebarType.Simulation), (new Sidebars.Simulation.SimulationVariablesSidebar(), SidebarType.SimulationVariables),
                 (new Sidebars.PresentationAnimation.AnimationSidebar(), SidebarType.PresentationAnimation), (new Sidebars.Persons.PersonsSidebar(), SidebarType.Persons),
-                (new Sidebars.Git.GitSidebar(), SidebarType.Git),
+                (new Sidebars.Git.GitSidebar(), SidebarType.Git), (new Sidebars.Symbols.SymbolsSidebar(), SidebarType.Symbols),
                 (new Sidebars.SmartDesigner.SmartDesignerSidebar(), SidebarType.SmartDesigner), (new Sidebars.DiagramReadability.DiagramReadabilitySidebar(), SidebarType.DiagramReadability)
             };
             actionSidebars = shownByActions.Select(x => x.Panel).ToArray();

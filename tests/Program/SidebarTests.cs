@@ -162,6 +162,35 @@ namespace Tests.Program
         }
 
         /// <summary>
+        /// The symbols sidebar, shown by its action, lists the installed fonts with one chosen and no
+        /// error (where WPF's font classes are missing, as under Mono, its glyph list stays empty).
+        /// </summary>
+        [Fact]
+        public void SymbolsSidebarShowsTheFontsWithoutAnError()
+        {
+            var errors = new List<Exception>();
+            System.Threading.ThreadExceptionEventHandler caught = (s, e) => errors.Add(e.Exception);
+            Application.ThreadException += caught;
+            try
+            {
+                using (var mainForm = EditingTests.ShownClassDiagram(ApplicationFeature.DropSymbolFromTextPath))
+                {
+                    mainForm.ApplicationProcessor.Execute(UIActionCatalog.SymbolsSidebar.Command);
+                    Application.DoEvents();
+
+                    Assert.True(mainForm.IsSideBarDisplayed(SidebarType.Symbols));
+                    var fonts = All(All(mainForm).OfType<ElleRen.Sidebars.Symbols.SymbolsSidebar>().Single()).OfType<GarreTix.Controls.ThemedControls.ThemedComboBox>().Single();
+                    Assert.True(fonts.ItemsCount > 0 && fonts.SelectedItem != null);
+                    Assert.Empty(errors);
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= caught;
+            }
+        }
+
+        /// <summary>
         /// The data sources sidebar, shown by its action, lists the project's data sources.
         /// </summary>
         [Fact]

@@ -99,6 +99,16 @@ namespace ElleRen.Sidebars.Symbols
 			return GetAvailableGlyphs(SysMedia.Fonts.SystemFontFamilies);
 		}
 
+		/// <summary>
+		/// The GDI+ family name is resolved again as a WPF FontFamily because only WPF exposes the
+		/// character-to-glyph map. Named apart from LoadSymbols, so that where WPF is missing (Mono)
+		/// the type load fails inside LoadSymbols' try and no glyph is listed.
+		/// </summary>
+		private List<Symbol> GetAvailableGlyphs(string fontName)
+		{
+			return GetAvailableGlyphs(new SysMedia.FontFamily[] { new SysMedia.FontFamily(fontName) });
+		}
+
 		private List<Symbol> GetAvailableGlyphs(ICollection<SysMedia.FontFamily> families)
 		{
 			var result = new List<Symbol>();
@@ -138,10 +148,7 @@ namespace ElleRen.Sidebars.Symbols
 
 				symbolThumbnailView.Clear();
 
-				var fontName = SymbolsFont.FontFamily.Name;
-				// The GDI+ family name is resolved again as a WPF FontFamily because only WPF
-				// exposes the character-to-glyph map.
-				var symbols = GetAvailableGlyphs(new SysMedia.FontFamily[] { new SysMedia.FontFamily(fontName) });
+				var symbols = GetAvailableGlyphs(SymbolsFont.FontFamily.Name);
 				foreach (var symbol in symbols)
 				{
 					var thumbnailItem = GetThumnailItem(symbol);
