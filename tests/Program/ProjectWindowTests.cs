@@ -249,6 +249,36 @@ namespace Tests.Program
         }
 
         /// <summary>
+        /// A mapping definition selected in the project tree and deleted by the Delete key, its prompt answered Yes,
+        /// leaves its folder; undo puts it back.
+        /// </summary>
+        [Fact]
+        public void MappingDefinitionDeletedInTheProjectTreeLeavesItsFolderUndoably()
+        {
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
+            mainForm.Show();
+            var project = mainForm.Project;
+            var folder = mainForm.ApplicationProcessor.ContextDiagram.Folder;
+            var mapping = new ElleRen.Core.Projecting.Mapping.MappingDefinition(project, "Ferry routes");
+            project.Execute(new ElleRen.Core.Commands.AddMappingDefinitionCommand(folder, mapping));
+            mainForm.RefreshProjectTree();
+            var sidebar = typeof(MainForm).GetField("projectTreeSidebar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(mainForm);
+            var tree = (FastTree)sidebar.GetType().GetField("projectTree", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sidebar);
+            tree.SelectNode(tree.GetAllNodes().Single(x => x.Tag == mapping), false);
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList().ForEach(x => x.DialogResult = DialogResult.Yes);
+            timer.Start();
+            // Delete as the message loop hands the key to the tree
+            var key = Message.Create(tree.Handle, 0x100, (System.IntPtr)Keys.Delete, System.IntPtr.Zero);
+            Assert.True(tree.PreProcessMessage(ref key));
+
+            Assert.DoesNotContain(mapping, folder.MappingDefinitions);
+            Assert.DoesNotContain(tree.GetAllNodes(), x => x.Tag == mapping);
+            project.Undo();
+            Assert.Contains(mapping, folder.MappingDefinitions);
+        }
+
+        /// <summary>
         /// A duplicated project report and a duplicated global report are listed at once.
         /// </summary>
         [Fact]

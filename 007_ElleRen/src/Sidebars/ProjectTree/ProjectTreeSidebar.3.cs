@@ -78,6 +78,13 @@ namespace ElleRen.Sidebars.ProjectTree
                     {
                         MainForm.DeleteBrainstormingSession(session);
                     }
+                    else if (projectItem is Core.Projecting.Mapping.MappingDefinition mapping)
+                    {
+                        // Undoably, as a session; the definition's windows close.
+                        Project.Execute(new DeleteMappingDefinitionCommand(mapping));
+                        foreach (var form in MainForm.GetMdiChildren().OfType<Forms.MappingDefinition.MappingDefinitionForm>().Where(x => x.MappingDefinition == mapping).ToList())
+                            form.Close();
+                    }
                     else if (projectItem is IModelElement modelElement)
                     {
                         if (modelElement != null)
