@@ -114,6 +114,43 @@ namespace Tests.Program
             }
         }
 
+        /// <summary>
+        /// The fast editor sidebar shown while a class is selected draws its text and takes the keys typed.
+        /// </summary>
+        [Fact]
+        public void SidebarShownOnASelectedClassTakesTyping()
+        {
+            // An error in painting goes to Application.ThreadException under Mono, so it is caught here.
+            var errors = new List<Exception>();
+            System.Threading.ThreadExceptionEventHandler caught = (s, e) => errors.Add(e.Exception);
+            Application.ThreadException += caught;
+            try
+            {
+                using (var mainForm = RibbonCommandTest.NewClassDiagram())
+                {
+                    mainForm.Show();
+                    var ferry = RibbonCommandTest.AddClass(mainForm, "Ferry", new RectangleF(10, 10, 120, 80));
+                    RibbonCommandTest.Select(mainForm, ferry);
+                    mainForm.ApplicationProcessor.Execute(UIActionCatalog.FastEditorSidebar.Command);
+                    Application.DoEvents();
+
+                    var sidebar = All(mainForm).OfType<FastEditorSidebar>().Single();
+                    var editor = All(sidebar).OfType<GarreTix.Controls.CodeEditorControl.CodeEditor>().Single();
+                    Assert.Contains("Ferry", editor.Text);
+                    Assert.True(editor.Focus());
+                    editor.SelectAll();
+                    DiagramCommandTests.Type(editor, "Jetty");
+                    All(sidebar).OfType<Button>().Single().PerformClick();
+                    Assert.Equal("Jetty", ferry.ModelElement.Name);
+                    Assert.Empty(errors);
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= caught;
+            }
+        }
+
         static IEnumerable<Control> All(Control control) =>
             control.Controls.Cast<Control>().SelectMany(child => All(child).Prepend(child));
     }

@@ -542,7 +542,8 @@ namespace GarreTix.Controls.CodeEditorControl
         {
             if (lines.Count > 0)
             {
-                int visibleColumnsCount = (int)Math.Floor((ClientSize.Width - verticalScrollBar.Width - (int)offset.X) / charWidth);
+                // None while the control has no width yet, so lastCol never falls below firstCol.
+                int visibleColumnsCount = Math.Max(0, (int)Math.Floor((ClientSize.Width - verticalScrollBar.Width - (int)offset.X) / charWidth));
                 // Two extra columns past the fully visible count, so a partly visible last
                 // character is still drawn.
                 lastCol = firstCol + visibleColumnsCount + 2;
@@ -558,7 +559,7 @@ namespace GarreTix.Controls.CodeEditorControl
         {
             if (lines.Count > 0)
             {
-                int visibleColumnsCount = (int)Math.Floor((ClientSize.Width - verticalScrollBar.Width - (int)offset.X) / charWidth);
+                int visibleColumnsCount = Math.Max(0, (int)Math.Floor((ClientSize.Width - verticalScrollBar.Width - (int)offset.X) / charWidth));
 
                 // The view scrolls horizontally to follow the cursor column. The "- 3" keeps
                 // scrolling before the cursor reaches the last few drawn columns, and lastCol
