@@ -84,8 +84,8 @@ namespace Tests.Program
         }
 
         /// <summary>
-        /// With two classes selected, the edit applied in the fast editor sidebar goes to each of them
-        /// once, the other keeping its name, and one undo takes it back from both.
+        /// With two classes selected, the edit applied in the fast editor sidebar (a stereotype and an attribute)
+        /// goes to each of them once, the other keeping its name, and one undo takes it back from both.
         /// </summary>
         [Fact]
         public void SidebarAppliesTheEditedTextToEachSelectedClassOnce()
@@ -103,14 +103,16 @@ namespace Tests.Program
                 var editor = All(sidebar).OfType<GarreTix.Controls.CodeEditorControl.CodeEditor>().Single();
                 int commands = mainForm.Project.ExecutedCommands.UndoStack.Count;
                 editor.Focus();
-                editor.Text = editor.Text.Replace("Tree", "Tree" + Environment.NewLine + "---" + Environment.NewLine + "+height : int");
+                editor.Text = editor.Text.Replace("Tree", "<<plant>>" + Environment.NewLine + "Tree" + Environment.NewLine + "---" + Environment.NewLine + "+height : int");
                 All(sidebar).OfType<Button>().Single().PerformClick();
 
                 Assert.All(new[] { tree, box }, x => Assert.Equal("height", Assert.Single(x.ModelElement.Attributes).Name));
+                Assert.All(new[] { tree, box }, x => Assert.Equal("plant", Assert.Single(x.ModelElement.Stereotypes).ToString()));
                 Assert.Equal("Box", box.ModelElement.Name);
                 mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
                 Assert.Equal(commands, mainForm.Project.ExecutedCommands.UndoStack.Count);
                 Assert.All(new[] { tree, box }, x => Assert.Empty(x.ModelElement.Attributes));
+                Assert.All(new[] { tree, box }, x => Assert.Empty(x.ModelElement.Stereotypes));
             }
         }
 

@@ -108,8 +108,9 @@ namespace ElleRen.FastEditor
         }
 
         /// <summary>
-        /// An element's own text with the user's edit of the shown text: in each part after the first (the name's;
-        /// the parts end at a separator line) the lines taken out are taken out and the lines put in are added.
+        /// An element's own text with the user's edit of the shown text: in each part (the parts end at a separator
+        /// line) the lines taken out are taken out and the lines put in are added; in the first part only the
+        /// stereotype lines, put in ahead of the name, which stays the element's own.
         /// </summary>
         private static string WithEdit( string own, string shown, string edited )
         {
@@ -126,13 +127,20 @@ namespace ElleRen.FastEditor
                 return parts;
             }
             List<List<string>> ownParts = Parts( own ), shownParts = Parts( shown ), editedParts = Parts( edited );
-            for( int i = 1; i < Math.Max( shownParts.Count, editedParts.Count ); i++ )
+            for( int i = 0; i < Math.Max( shownParts.Count, editedParts.Count ); i++ )
             {
                 List<string> before = i < shownParts.Count ? shownParts[i] : new List<string>();
                 List<string> after = i < editedParts.Count ? editedParts[i] : new List<string>();
+                if( i == 0 )
+                {
+                    before = before.Where( x => x.StartsWith( "<<" ) && x.EndsWith( ">>" ) ).ToList();
+                    after = after.Where( x => x.StartsWith( "<<" ) && x.EndsWith( ">>" ) ).ToList();
+                }
                 while( ownParts.Count <= i )
                     ownParts.Add( new List<string>() );
-                ownParts[i] = ownParts[i].Where( x => !before.Contains( x ) || after.Contains( x ) ).Concat( after.Where( x => !before.Contains( x ) ) ).ToList();
+                var kept = ownParts[i].Where( x => !before.Contains( x ) || after.Contains( x ) );
+                var added = after.Where( x => !before.Contains( x ) );
+                ownParts[i] = ( i == 0 ? added.Concat( kept ) : kept.Concat( added ) ).ToList();
             }
             return string.Join( Environment.NewLine + "___" + Environment.NewLine, ownParts.Select( x => string.Join( Environment.NewLine, x ) ) );
         }
