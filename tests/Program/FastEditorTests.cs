@@ -19,7 +19,8 @@ namespace Tests.Program
     {
         /// <summary>
         /// The fast editor's text (stereotype, name, attributes and operations in their partitions)
-        /// is read back into the selected class as one command that a single undo reverts.
+        /// is read back into the selected class as one command that a single undo reverts, the stereotype
+        /// that the class had and the text kept included.
         /// </summary>
         [Fact]
         public void EditedTextBecomesTheClassAndOneUndoRevertsIt()
@@ -32,12 +33,13 @@ namespace Tests.Program
             var order = new UmlClass(project, "Order");
             var shape = new ConcreteUmlClass(order) { Bounds = new RectangleF(10, 10, 120, 80) };
             project.Execute(new CreateCommand(shape, diagram, ElementProjectVisibility.Project));
+            project.Execute(new ElleRen.Core.Commands.PropertiesCommands.AddStereotypeCommand(order, "persistent"));
 
-            string text = string.Join(Environment.NewLine, "<<entity>>", "Customer", "---", "+name : string", "-age : int", "---", "+Buy() : void");
+            string text = string.Join(Environment.NewLine, "<<persistent>>", "<<entity>>", "Customer", "---", "+name : string", "-age : int", "---", "+Buy() : void");
             new FastPropertiesParser(project).ParseToElement(new List<IConcreteDiagramElement> { shape }, text);
 
             Assert.Equal("Customer", order.Name);
-            Assert.Equal("entity", Assert.Single(order.Stereotypes).ToString());
+            Assert.Equal(new[] { "persistent", "entity" }, order.Stereotypes.Select(x => x.ToString()));
             Assert.Equal(new[] { "name", "age" }, order.Attributes.Select(x => x.Name));
             Assert.Equal("string", order.Attributes[0].Type.Name);
             Assert.Equal("Buy", Assert.Single(order.Operations).Name);
@@ -46,7 +48,7 @@ namespace Tests.Program
             Assert.Equal("Order", order.Name);
             Assert.Empty(order.Attributes);
             Assert.Empty(order.Operations);
-            Assert.Empty(order.Stereotypes);
+            Assert.Equal("persistent", Assert.Single(order.Stereotypes).ToString());
         }
 
         /// <summary>

@@ -75,7 +75,6 @@ namespace ElleRen.FastEditor.ElementParsers
 
         protected virtual void InitializeElement()
         {
-            ((IStereotypable)element).ClearStereotypes();
         }
 
         public virtual void Parse(string text)
@@ -149,7 +148,8 @@ namespace ElleRen.FastEditor.ElementParsers
         {
             // Iterates a copy because matched stereotypes are removed from the passed list; after
             // this loop the list holds only the new ones.
-            foreach (Stereotype stereotype in new List<Stereotype>(stereotypes))
+            List<Stereotype> parsed = new List<Stereotype>(stereotypes);
+            foreach (Stereotype stereotype in parsed)
             {
                 if (stereotypable.ContainsStereotype(stereotype, false))
                 {
@@ -161,11 +161,11 @@ namespace ElleRen.FastEditor.ElementParsers
                 }
             }
 
-            // Compares against the reduced list, so stereotypes present both on the element and in
-            // the text can be queued for removal here as well.
+            // Compares against the whole parsed list, so only the stereotypes left out of the text
+            // are removed; those kept stay as they are, untouched by the command and its undo.
             foreach (Stereotype stereotype in stereotypable.Stereotypes)
             {
-                if (!stereotypes.Contains(stereotype))
+                if (!parsed.Contains(stereotype))
                 {
                     Commands.Add(new RemoveStereotypeCommand(stereotypable, stereotype));
                 }
