@@ -19,7 +19,8 @@ namespace Tests.Program
     {
         /// <summary>
         /// The fast editor's text (stereotype, name, attributes and operations in their partitions)
-        /// is read back into the selected class as one command that a single undo reverts.
+        /// is read back into the selected class as one command that a single undo reverts, the stereotype
+        /// that the class had and the text kept included.
         /// </summary>
         [Fact]
         public void EditedTextBecomesTheClassAndOneUndoRevertsIt()
@@ -32,12 +33,13 @@ namespace Tests.Program
             var order = new UmlClass(project, "Order");
             var shape = new ConcreteUmlClass(order) { Bounds = new RectangleF(10, 10, 120, 80) };
             project.Execute(new CreateCommand(shape, diagram, ElementProjectVisibility.Project));
+            project.Execute(new ElleRen.Core.Commands.PropertiesCommands.AddStereotypeCommand(order, "persistent"));
 
-            string text = string.Join(Environment.NewLine, "<<entity>>", "Customer", "---", "+name : string", "-age : int", "---", "+Buy() : void");
+            string text = string.Join(Environment.NewLine, "<<persistent>>", "<<entity>>", "Customer", "---", "+name : string", "-age : int", "---", "+Buy() : void");
             new FastPropertiesParser(project).ParseToElement(new List<IConcreteDiagramElement> { shape }, text);
 
             Assert.Equal("Customer", order.Name);
-            Assert.Equal("entity", Assert.Single(order.Stereotypes).ToString());
+            Assert.Equal(new[] { "persistent", "entity" }, order.Stereotypes.Select(x => x.ToString()));
             Assert.Equal(new[] { "name", "age" }, order.Attributes.Select(x => x.Name));
             Assert.Equal("string", order.Attributes[0].Type.Name);
             Assert.Equal("Buy", Assert.Single(order.Operations).Name);
@@ -46,7 +48,7 @@ namespace Tests.Program
             Assert.Equal("Order", order.Name);
             Assert.Empty(order.Attributes);
             Assert.Empty(order.Operations);
-            Assert.Empty(order.Stereotypes);
+            Assert.Equal("persistent", Assert.Single(order.Stereotypes).ToString());
         }
 
         /// <summary>
@@ -84,8 +86,8 @@ namespace Tests.Program
         }
 
         /// <summary>
-        /// With two classes selected, the edit applied in the fast editor sidebar goes to each of them
-        /// once, the other keeping its name, and one undo takes it back from both.
+        /// With two classes selected, the edit applied in the fast editor sidebar (a stereotype and an attribute)
+        /// goes to each of them once, the other keeping its name, and one undo takes it back from both.
         /// </summary>
         [Fact]
         public void SidebarAppliesTheEditedTextToEachSelectedClassOnce()
@@ -103,14 +105,53 @@ namespace Tests.Program
                 var editor = All(sidebar).OfType<GarreTix.Controls.CodeEditorControl.CodeEditor>().Single();
                 int commands = mainForm.Project.ExecutedCommands.UndoStack.Count;
                 editor.Focus();
-                editor.Text = editor.Text.Replace("Tree", "Tree" + Environment.NewLine + "---" + Environment.NewLine + "+height : int");
+                editor.Text = editor.Text.Replace("Tree", "<<plant>>" + Environment.NewLine + "Tree" + Environment.NewLine + "---" + Environment.NewLine + "+height : int");
                 All(sidebar).OfType<Button>().Single().PerformClick();
 
                 Assert.All(new[] { tree, box }, x => Assert.Equal("height", Assert.Single(x.ModelElement.Attributes).Name));
+                Assert.All(new[] { tree, box }, x => Assert.Equal("plant", Assert.Single(x.ModelElement.Stereotypes).ToString()));
                 Assert.Equal("Box", box.ModelElement.Name);
                 mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
                 Assert.Equal(commands, mainForm.Project.ExecutedCommands.UndoStack.Count);
                 Assert.All(new[] { tree, box }, x => Assert.Empty(x.ModelElement.Attributes));
+                Assert.All(new[] { tree, box }, x => Assert.Empty(x.ModelElement.Stereotypes));
+            }
+        }
+
+        /// <summary>
+        /// The fast editor sidebar shown while a class is selected draws its text and takes the keys typed.
+        /// </summary>
+        [Fact]
+        public void SidebarShownOnASelectedClassTakesTyping()
+        {
+            // An error in painting goes to Application.ThreadException under Mono, so it is caught here.
+            var errors = new List<Exception>();
+            System.Threading.ThreadExceptionEventHandler caught = (s, e) => errors.Add(e.Exception);
+            Application.ThreadException += caught;
+            try
+            {
+                using (var mainForm = RibbonCommandTest.NewClassDiagram())
+                {
+                    mainForm.Show();
+                    var ferry = RibbonCommandTest.AddClass(mainForm, "Ferry", new RectangleF(10, 10, 120, 80));
+                    RibbonCommandTest.Select(mainForm, ferry);
+                    mainForm.ApplicationProcessor.Execute(UIActionCatalog.FastEditorSidebar.Command);
+                    Application.DoEvents();
+
+                    var sidebar = All(mainForm).OfType<FastEditorSidebar>().Single();
+                    var editor = All(sidebar).OfType<GarreTix.Controls.CodeEditorControl.CodeEditor>().Single();
+                    Assert.Contains("Ferry", editor.Text);
+                    Assert.True(editor.Focus());
+                    editor.SelectAll();
+                    DiagramCommandTests.Type(editor, "Jetty");
+                    All(sidebar).OfType<Button>().Single().PerformClick();
+                    Assert.Equal("Jetty", ferry.ModelElement.Name);
+                    Assert.Empty(errors);
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= caught;
             }
         }
 
