@@ -47,12 +47,13 @@ public partial class GarreTixService : IGarreTixService
         var projectSession = this.GetProjectSession(projectId, true);
         if (projectSession != null)
         {
-            if (projectSession.ActiveSessions.Any(x => x.User.Id != user.Id))
+            var otherSession = projectSession.ActiveSessions.FirstOrDefault(x => x.User.Id != user.Id);
+            if (otherSession != null)
             {
                 throw new FaultException<ProjectCannotBeLockedFault>(
                     new ProjectCannotBeLockedFault(
                         projectId,
-                        user.Id,
+                        otherSession.User.Id,
                         projectSession.ActiveSessions.Count),
                     new FaultReason("Project cannot be locked."));
             }
@@ -69,7 +70,7 @@ public partial class GarreTixService : IGarreTixService
             throw new FaultException<ProjectCannotBeLockedFault>(
                 new ProjectCannotBeLockedFault(
                     projectId, 
-                    user.Id, 
+                    reference?.LockUserId, 
                     0),
                 new FaultReason("Project cannot be locked."));
         }

@@ -489,8 +489,16 @@ namespace ElleRen {
         /// </summary>
         public GarreTixClient SimClient => simClient;
 
+        /// <summary>
+        /// The form takes the client and its feeds; the client that it held before ends its session, so that its
+        /// feeds reach the form no more.
+        /// </summary>
         private void InitializeClient(GarreTixClient client) {
+            if (this.simClient != client)
+                this.simClient?.Dispose();
             this.simClient = client;
+            if (client != null)
+                client.Owner = this;
         }
 
         /// <summary>

@@ -473,7 +473,11 @@ namespace Tests.Server
                 Assert.True(first.LockProject(id).Result);
                 // the program's callers look for the typed refusal, to say that the project is locked
                 var refusal = Assert.Throws<AggregateException>(() => second.LockProject(id).Wait());
-                Assert.IsType<ElleRen.Core.Client.Exceptions.ProjectIsLockedException>(refusal.InnerException);
+                // the refusal names the user who holds the lock, then, with the project open, the user who holds it open
+                Assert.Equal(first.UserId, Assert.IsType<ElleRen.Core.Client.Exceptions.ProjectIsLockedException>(refusal.InnerException).UserId);
+                first.OpenProject(id).Wait();
+                refusal = Assert.Throws<AggregateException>(() => second.LockProject(id).Wait());
+                Assert.Equal(first.UserId, ((ElleRen.Core.Client.Exceptions.ProjectIsLockedException)refusal.InnerException).UserId);
             }
         }
 
@@ -584,6 +588,29 @@ namespace Tests.Server
                 for (var next = notices.ResponseStream.MoveNext(); !logins.Skip(1).All(heard.Contains) && next.Wait(5000) && next.Result; next = notices.ResponseStream.MoveNext())
                     heard.Add(notices.ResponseStream.Current.User.Login);
                 Assert.Subset(heard, new HashSet<string>(logins.Skip(1)));
+            }
+        }
+
+        [Fact]
+        public void LockNoticesAtTheSameMomentAllArrive()
+        {
+            using (GarreTixClient admin = Connect("admin", "SimAdmin123"))
+            {
+                admin.AddSolution("Notices", "");
+                string id = admin.UploadProject("Notices", "Plan.simp", null, ProjectFile("Plan")).Result;
+                admin.OpenProject(id).Wait();
+                var (service, token) = OtherSession();
+                using (var notices = service.ObjectLockChanged(new SubscribeRequest { UserId = admin.UserId }, token))
+                {
+                    Thread.Sleep(500);
+                    string[] elements = Enumerable.Range(0, 5).Select(i => "element" + i).ToArray();
+                    System.Threading.Tasks.Task.WaitAll(elements.Select(x =>
+                        service.LockModelElementsAsync(new LockModelElementsRequest { ProjectId = id, ElementIds = { x } }, token).ResponseAsync).ToArray());
+                    var heard = new HashSet<string>();
+                    for (var next = notices.ResponseStream.MoveNext(); !elements.All(heard.Contains) && next.Wait(5000) && next.Result; next = notices.ResponseStream.MoveNext())
+                        heard.UnionWith(notices.ResponseStream.Current.Ids.Select(x => x.ObjectId));
+                    Assert.Subset(heard, new HashSet<string>(elements));
+                }
             }
         }
 
@@ -704,7 +731,7 @@ namespace Tests.Server
         }
 
         [Fact]
-        public void WindowThatOpenedAServerProjectGetsItsUsersMessages()
+        public void EachWindowThatHoldsAServerProjectGetsItsUsersMessagesOnce()
         {
             string[] keys = Licensed(2);
             string marta, jonas, solution = "Lake" + Guid.NewGuid().ToString("N");
@@ -714,44 +741,62 @@ namespace Tests.Server
                 jonas = AddUser(admin, keys[1], "secret");
                 admin.AddSolution(solution, "");
             }
-            ListedProject listed;
+            ListedProject[] listed;
             using (GarreTixClient saving = Connect(jonas, "secret"))
             {
-                saving.UploadProject(solution, "Lake Survey.simp", null, ProjectFile("Lake Survey")).Wait();
-                listed = saving.ListProjects(solution, "*.simp").Single();
+                foreach (string name in new[] { "Lake Survey", "Marsh Survey", "River Survey" })
+                    saving.UploadProject(solution, name + ".simp", null, ProjectFile(name)).Wait();
+                listed = saving.ListProjects(solution, "*.simp").OrderBy(x => x.Name).ToArray();
             }
             Tests.Program.MainWindowTests.StartBehindTheChecks();
             Action restoreSettings = UseServerSettings(jonas, "secret");
             var context = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var mainForm = new MainForm();
+            MainForm other = null;
             try
             {
                 mainForm.Show();
                 // as the repository browser of OpenServerProjectAction hands the project on
-                var opening = ProjectHelper.OpenServerProjectAsync(mainForm, listed, new GarreTixPath(PathKind.ServerRepository, solution + "/Lake Survey.simp"), false, false);
-                for (int i = 0; i < 500 && !opening.IsCompleted; i++)
+                Project Open(ListedProject project)
                 {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
+                    var opening = ProjectHelper.OpenServerProjectAsync(mainForm, project, new GarreTixPath(PathKind.ServerRepository, solution + "/" + project.Name), false, false);
+                    for (int i = 0; i < 500 && !opening.IsCompleted; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                    return opening.Result;
                 }
-                Assert.Equal("Lake Survey", opening.Result.Name);
-                var (other, token) = UserSession(marta, "secret");
-                other.SendMessage(new SendMessageRequest { Text = "Hello", ProjectId = "", UserId = mainForm.SimClient.UserId }, token);
-                var sidebar = (Control)typeof(MainForm).GetField("cooperationSidebar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(mainForm);
-                ListBox messages = All(sidebar).OfType<TabPage>().Single(x => x.Name == "Messages").Controls.OfType<ListBox>().Single();
-                for (int i = 0; i < 50 && messages.Items.Count == 0; i++)
+                // the empty window takes each project in turn; a window that holds a project opens the next in a new window
+                Assert.Equal("Lake Survey", Open(listed[0]).Name);
+                Assert.Equal("Marsh Survey", Open(listed[1]).Name);
+                mainForm.Project.Execute(new ElleRen.Core.Commands.AddModelElementsCommand(mainForm.Project, new List<ElleRen.Core.Projecting.IModelElement> { new ElleRen.Core.DiagramItems.Bpmn.BpmnSignal(mainForm.Project, "Flood") }));
+                Assert.Equal("River Survey", Open(listed[2]).Name);
+                other = Application.OpenForms.OfType<MainForm>().Single(x => x != mainForm);
+                var (sender, token) = UserSession(marta, "secret");
+                sender.SendMessage(new SendMessageRequest { Text = "Hello", ProjectId = "", UserId = mainForm.SimClient.UserId }, token);
+                ListBox Messages(MainForm window)
+                {
+                    var sidebar = (Control)typeof(MainForm).GetField("cooperationSidebar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(window);
+                    return All(sidebar).OfType<TabPage>().Single(x => x.Name == "Messages").Controls.OfType<ListBox>().Single();
+                }
+                for (int i = 0; i < 30; i++)
                 {
                     Application.DoEvents();
                     Thread.Sleep(100);
                 }
-                Assert.Contains("Hello", messages.Items.Cast<object>().SingleOrDefault()?.ToString());
+                Assert.Contains("Hello", Messages(mainForm).Items.Cast<object>().SingleOrDefault()?.ToString());
+                Assert.Contains("Hello", Messages(other).Items.Cast<object>().SingleOrDefault()?.ToString());
             }
             finally
             {
                 SynchronizationContext.SetSynchronizationContext(context);
-                mainForm.SimClient?.Dispose();
-                mainForm.Dispose();
+                foreach (var window in new[] { mainForm, other })
+                {
+                    window?.SimClient?.Dispose();
+                    window?.Dispose();
+                }
                 restoreSettings();
             }
         }

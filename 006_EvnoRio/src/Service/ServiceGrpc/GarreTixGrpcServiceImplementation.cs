@@ -1890,9 +1890,10 @@ namespace EvnoRio.Service.ServiceGRpc
         public override async Task ObjectsChanged(SubscribeRequest request, IServerStreamWriter<ObjectsChangedUpdate> responseStream, ServerCallContext context)
         {
             ObjectsChangedSubscriber subscriber = new ObjectsChangedSubscriber { UserId = request.UserId, ResponseStream = responseStream };
+            var writing = new SemaphoreSlim(1);
             subscriber.Update += async (object sender, ObjectsChangedArgs args) =>
             {
-                await WriteObjectsChangedAsync(responseStream, args.DataRequests);
+                await WriteInTurnAsync(writing, () => WriteObjectsChangedAsync(responseStream, args.DataRequests));
             };
 
             GarreTixService.Instance.AddSubscriber(subscriber);
@@ -1923,9 +1924,10 @@ namespace EvnoRio.Service.ServiceGRpc
         public override async Task ObjectLockChanged(SubscribeRequest request, IServerStreamWriter<ObjectLockedUpdate> responseStream, ServerCallContext context)
         {
             LockChangedSubscriber subscriber = new LockChangedSubscriber { UserId = request.UserId, ResponseStream = responseStream };
+            var writing = new SemaphoreSlim(1);
             subscriber.Update += async (object sender, LockChangedArgs args) =>
             {
-                await WriteObjectLockAsync(responseStream, args.Locks, args.SetLocked);
+                await WriteInTurnAsync(writing, () => WriteObjectLockAsync(responseStream, args.Locks, args.SetLocked));
             };
 
             GarreTixService.Instance.AddSubscriber(subscriber);
@@ -1979,9 +1981,10 @@ namespace EvnoRio.Service.ServiceGRpc
         public override async Task ProjectSessionCancelled(SubscribeRequest request, IServerStreamWriter<ProjectSessionCancelledUpdate> responseStream, ServerCallContext context)
         {
             ProjectSessionCancelledSubscriber subscriber = new ProjectSessionCancelledSubscriber { UserId = request.UserId, ResponseStream = responseStream };
+            var writing = new SemaphoreSlim(1);
             subscriber.Update += async (object sender, ProjectSessionCancelledArgs args) =>
             {
-                await WriteProjectSessionCancelledAsync(responseStream, args.ProjectId, args.SessionId, args.Info);
+                await WriteInTurnAsync(writing, () => WriteProjectSessionCancelledAsync(responseStream, args.ProjectId, args.SessionId, args.Info));
             };
 
             GarreTixService.Instance.AddSubscriber(subscriber);

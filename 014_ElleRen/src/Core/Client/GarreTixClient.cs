@@ -18,7 +18,6 @@ namespace ElleRen.Core.Client
     public class GarreTixClient : IDisposable
     {
         readonly bool allowAdmin;
-        readonly IWin32Window owner;
         readonly System.Threading.CancellationTokenSource listening = new System.Threading.CancellationTokenSource();
         Credentials credentials;
         Channel channel;
@@ -27,7 +26,7 @@ namespace ElleRen.Core.Client
 
         public GarreTixClient(IWin32Window owner, Credentials credentials)
         {
-            this.owner = owner;
+            Owner = owner;
             this.credentials = credentials;
         }
 
@@ -37,6 +36,8 @@ namespace ElleRen.Core.Client
             this.allowAdmin = allowAdmin;
         }
 
+        /// <summary>The window that the client's feeds go to: the window that holds the client's project.</summary>
+        public IWin32Window Owner { get; set; }
         public string ServiceUrl { get; set; }
         public bool AllowTypeMapBuilding { get; set; }
         public int OpenTimeout { get; set; }
@@ -80,11 +81,11 @@ namespace ElleRen.Core.Client
             var response = await service.LoginAsync(new LoginRequest { Login = login ?? "", PasswordHash = password ?? "", AllowAdmin = allowAdmin }, Headers);
             sessionToken = response.ResponseData;
             UserId = IsLoggedIn ? (await service.GetUserIdAsync(new GetUserIdRequest { Login = login }, Headers)).ResponseData : null;
-            if (IsLoggedIn && owner is IMainForm mainForm && owner is Control window)
+            if (IsLoggedIn && Owner is IMainForm)
             {
                 var subscription = new SubscribeRequest { UserId = UserId ?? "" };
-                Listen(service.MessageSent(subscription, Headers, cancellationToken: listening.Token), window, x => mainForm.NotifyMessageSent(x.Message));
-                Listen(service.UserLoggedStatusChanged(subscription, Headers, cancellationToken: listening.Token), window, x =>
+                Listen(service.MessageSent(subscription, Headers, cancellationToken: listening.Token), (mainForm, x) => mainForm.NotifyMessageSent(x.Message));
+                Listen(service.UserLoggedStatusChanged(subscription, Headers, cancellationToken: listening.Token), (mainForm, x) =>
                 {
                     if (x.SetLoggedIn)
                         mainForm.NotifyUserLoggedIn(x.User);
@@ -96,9 +97,9 @@ namespace ElleRen.Core.Client
 
         /// <summary>
         /// Hands each update of a server's feed (the messages sent to this user, the users who log in and out) to the main
-        /// window, on its thread, until the client is disposed.
+        /// window that holds the client now, on its thread, until the client is disposed.
         /// </summary>
-        async void Listen<T>(AsyncServerStreamingCall<T> call, Control window, Action<T> notify)
+        async void Listen<T>(AsyncServerStreamingCall<T> call, Action<IMainForm, T> notify)
         {
             try
             {
@@ -106,7 +107,8 @@ namespace ElleRen.Core.Client
                     while (await call.ResponseStream.MoveNext(listening.Token))
                     {
                         T update = call.ResponseStream.Current;
-                        window.BeginInvoke(new Action(() => notify(update)));
+                        if (Owner is IMainForm mainForm && Owner is Control window)
+                            window.BeginInvoke(new Action(() => notify(mainForm, update)));
                     }
             }
             // the session ended, or the window closed

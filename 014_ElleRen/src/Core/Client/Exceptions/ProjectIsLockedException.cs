@@ -2,7 +2,7 @@ namespace ElleRen.Core.Client.Exceptions
 {
     /// <summary>
     /// The server refused to open a project that another user holds locked (its ProjectIsLockedFault), or to lock a project
-    /// that another user holds locked or open (ProjectCannotBeLockedFault, which names the user who asked).
+    /// that another user holds locked or open (ProjectCannotBeLockedFault).
     /// </summary>
     public class ProjectIsLockedException : Exception
     {
@@ -11,7 +11,7 @@ namespace ElleRen.Core.Client.Exceptions
             UserId = userId;
         }
 
-        /// <summary>The user who holds the lock; for a refused lock, the user that the fault names.</summary>
+        /// <summary>The user who holds the lock, or for a project open elsewhere a user of its other sessions.</summary>
         public string UserId { get; }
     }
 }
