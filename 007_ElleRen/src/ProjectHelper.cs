@@ -461,6 +461,7 @@ namespace ElleRen
                     return null;
                 }
             }
+            // a client that no window takes ends its session, so that its feeds reach the opener no more
             catch (ProjectAlreadyOpenByThisUserException)
             {
                 if (Localizer.Instance.ShowLocalizedMessageBox("ProjectIsAlreadyOpenByThisUser", MessageBoxButtons.YesNo,
@@ -470,16 +471,19 @@ namespace ElleRen
                     // not fail again with the same exception; the retried result is discarded and
                     // null is returned.
                     await simClient.CloseUserProjectSession();
+                    simClient.Dispose();
                     await OpenServerProjectAsync(mainForm, projectDef, projectPath, openOffline, lockForMe);
                     return null;
                 }
+                simClient.Dispose();
                 return null;
             }
             catch (ProjectIsLockedException ex)
             {
                 Localizer.Instance.ShowLocalizedMessageBox(
-                    "ProjectIsLockedByAnotherUser", simClient.GetUserName(ex.UserId), MessageBoxButtons.OK,
+                    "ProjectIsLockedByAnotherUser", (simClient ?? ApplicationProfile.Default.ServerCommonDataRepository.Client).GetUserName(ex.UserId), MessageBoxButtons.OK,
                                                       MessageBoxIcon.Information);
+                simClient?.Dispose();
                 return null;
             }
             catch (InsufficientRightsException ex)
@@ -487,6 +491,7 @@ namespace ElleRen
                 Localizer.Instance.ShowLocalizedMessageBox(
                     "InsufficientRightsToOpenThisProject", simClient.GetUserName(ex.UserId),
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
+                simClient.Dispose();
                 return null;
             }
         }
