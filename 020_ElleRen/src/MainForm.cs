@@ -1036,6 +1036,8 @@ namespace ElleRen {
             InitializeDefaultApplicationProcessor(null, null);
             this.ApplicationProcessor = this.defaultApplicationProcessor;
 
+            AppCore.RegisterMainForm(this);
+
             Initialize();
 
             // Drag-and-drop is attached after the form is built.

@@ -47,6 +47,9 @@ namespace Tests.Program
             // the tests' windows stand where an activated licence leaves them: an evaluation copy's window
             // closes itself after three minutes with a message, which would stop a later test
             ElleRen.Core.ApplicationInfo.IsActivated = true;
+            // the tests' windows share one host: closing the last of them ends no message loop (Mono's quit would wait
+            // in the queue of the first window's thread, where it ends the next dialog)
+            AppCore.AllowExit = false;
         }
 
         [Fact]
@@ -65,6 +68,41 @@ namespace Tests.Program
                 Assert.True(diagramArea.Visible);
                 Assert.Empty(form.GetMdiChildren());
             }
+        }
+
+        /// <summary>
+        /// The program's message loop (AppCore.Main's in a signed build) ends through AppCore when its last main
+        /// window is closed.
+        /// </summary>
+        [Fact]
+        public void ClosingTheLastMainWindowEndsTheMessageLoop()
+        {
+            StartBehindTheChecks();
+            // the main windows that other tests left open in this host are gone
+            foreach (MainForm other in AppCore.OpenForms.ToList())
+                other.Dispose();
+            AppCore.OpenForms.Clear();
+            bool closed = false, stopped = false;
+            using var form = new MainForm();
+            form.Shown += (s, e) => form.Close();
+            form.FormClosed += (s, e) => closed = true;
+            // a loop that goes on is stopped after a while
+            using var watchdog = new System.Windows.Forms.Timer { Interval = 10000 };
+            watchdog.Tick += (s, e) => { stopped = true; AppCore.AllowExit = false; Application.ExitThread(); };
+            watchdog.Start();
+            AppCore.AllowExit = true;
+            form.Show();
+            try
+            {
+                Application.Run();
+            }
+            finally
+            {
+                AppCore.AllowExit = false;
+            }
+            Assert.True(closed);
+            Assert.False(stopped);
+            Assert.Empty(AppCore.OpenForms);
         }
 
         /// <summary>
@@ -213,6 +251,8 @@ namespace Tests.Program
                 }
             };
             user.Start();
+            // as behind the checks, the close of the start's window does not end the tests' loops
+            AppCore.AllowExit = false;
             try
             {
                 ElleRen.Program.Main(new[] { "-client-mode=local" });
