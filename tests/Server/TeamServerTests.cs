@@ -76,9 +76,18 @@ namespace Tests.Server
         /// <summary>A second session of the administrator, as another client of the server holds it.</summary>
         (GarreTixGrpcService.GarreTixGrpcServiceClient, Metadata) OtherSession()
         {
-            var service = new GarreTixGrpcService.GarreTixGrpcServiceClient(new Channel("127.0.0.1:" + server.Port, ChannelCredentials.Insecure));
+            var service = new GarreTixGrpcService.GarreTixGrpcServiceClient(Channel());
             string token = service.Login(new LoginRequest { Login = "admin", PasswordHash = "SimAdmin123", AllowAdmin = true }).ResponseData;
             return (service, new Metadata { { "token", token } });
+        }
+
+        // the other sessions' channels, shut down with the server (Grpc.Core waits for open channels when the host ends)
+        readonly List<Channel> channels = new List<Channel>();
+
+        Channel Channel()
+        {
+            channels.Add(new Channel("127.0.0.1:" + server.Port, ChannelCredentials.Insecure));
+            return channels.Last();
         }
 
         static byte[] ProjectFile(string name)
@@ -325,7 +334,7 @@ namespace Tests.Server
         /// <summary>A session of the user, as another running program holds it.</summary>
         (GarreTixGrpcService.GarreTixGrpcServiceClient, Metadata) UserSession(string login, string password)
         {
-            var service = new GarreTixGrpcService.GarreTixGrpcServiceClient(new Channel("127.0.0.1:" + server.Port, ChannelCredentials.Insecure));
+            var service = new GarreTixGrpcService.GarreTixGrpcServiceClient(Channel());
             string token = service.Login(new LoginRequest { Login = login, PasswordHash = password, AllowAdmin = false }).ResponseData;
             Assert.NotEmpty(token);
             return (service, new Metadata { { "token", token } });
@@ -830,6 +839,7 @@ namespace Tests.Server
 
         public void Dispose()
         {
+            channels.ForEach(x => x.ShutdownAsync().Wait());
             server.StopAsync(CancellationToken.None).Wait();
             ApplicationPaths.Instance.ProfilePath = previousProfilePath;
             if (licenceFiles.Count == 0) return;
