@@ -425,25 +425,25 @@ public partial class GarreTixService : IGarreTixService
     {
         User user = this.GetCurrentUser(context);
         this.CheckActionRightsFor(user, ActionType.ListLogs);
-        var result = this.log
+        lock (this.log)
+        return this.log
             .Where(x => x.LogDate >= fromDate && x.LogDate <= toDate && (projectId == null || x.ProjectId == projectId))
             .Skip(skip)
             .Take(take)
             .ToList();
-        return result;
     }
 
     public List<LogItemDefinition> GetLastLogs(string? projectId, DateTime? toDate, int skip, int take, ServerCallContext context)
     {
         User user = this.GetCurrentUser(context);
         this.CheckActionRightsFor(user, ActionType.ListLogs);
-        var result = this.log
+        lock (this.log)
+        return this.log
             .Where(x => (!toDate.HasValue || x.LogDate <= toDate.Value) && (projectId == null || x.ProjectId == projectId))
             .OrderByDescending(x => x.LogDate)
             .Skip(skip)
             .Take(take)
             .ToList();
-        return result;
     }
 
     public string GetVersion()
@@ -464,12 +464,15 @@ public partial class GarreTixService : IGarreTixService
     private void LogActivity(LogItemType type, string? text, string? projectId, string? userId, params string[] arguments)
     {
         LogItemDefinition item = new LogItemDefinition(DateTime.Now, type, text, projectId, userId, arguments);
-        this.log.Add(item);
-        this.SystemLog(item?.ToString(), true);
-        if (this.log.Count > this.logLimit)
+        lock (this.log)
         {
-            this.log.RemoveAt(0);
+            this.log.Add(item);
+            if (this.log.Count > this.logLimit)
+            {
+                this.log.RemoveAt(0);
+            }
         }
+        this.SystemLog(item?.ToString(), true);
     }
 
     public void SendMessage(string text, string? projectId, string toUserId, ServerCallContext context)

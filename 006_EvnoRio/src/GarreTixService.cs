@@ -37,7 +37,7 @@ public partial class GarreTixService : IGarreTixService
     private readonly object syncLock = new();
     private readonly object createRepositoryLock = new();
     private TypeMapping typeMappings = new();
-    private Dictionary<string, UserSession> sessions = [];
+    private IDictionary<string, UserSession> sessions = new ConcurrentDictionary<string, UserSession>();
     private bool licensesLoaded;
     private bool systemFileLogEnabled;
     private bool systemConsoleLogEnabled;

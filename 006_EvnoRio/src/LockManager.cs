@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using EvnoRio.Repository;
 
 namespace EvnoRio
@@ -29,6 +30,7 @@ namespace EvnoRio
         }
     }
 
+    /// <summary>The locks of one project; the server's requests run side by side, so one method runs at a time.</summary>
     public class LockManager
     {
         private Dictionary<string, List<Lock>> locks = new Dictionary<string, List<Lock>>();
@@ -42,6 +44,7 @@ namespace EvnoRio
             return Lock(user, type, long.MaxValue, ids);
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public List<Lock> Lock(User user, LockType type, long validToTimestamp, params string[] ids)
         {
             List<Lock> currentLocks = new List<Lock>(ids.Length);
@@ -75,6 +78,7 @@ namespace EvnoRio
             return currentLocks;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public int Unlock(User user, string[] ids)
         {
             int unlocked = 0;
@@ -99,6 +103,7 @@ namespace EvnoRio
             return unlocked;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool IsLockedFor(User user, long lastProcessedTimestamp, string id)
         {
             if (locks.ContainsKey(id) == false) return false;
@@ -107,11 +112,13 @@ namespace EvnoRio
             return locks[id].Any(x => x.ValidToTimestamp >= lastProcessedTimestamp && x.Owner != user);
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public List<Lock> GetLocks()
         {
             return locks.Values.SelectMany(x => x).ToList();
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public List<Lock> GetLocks(params string[] ids)
         {
             List<Lock> l = new List<Lock>();
@@ -125,6 +132,7 @@ namespace EvnoRio
             return l;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool LockAll(User user)
         {
             // Only one project lock exists at a time; a second call returns false even for the
@@ -137,6 +145,7 @@ namespace EvnoRio
             return false;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool UnlockAll(User user)
         {
             if (mainLock != null && mainLock.Owner == user)
@@ -147,6 +156,7 @@ namespace EvnoRio
             return false;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void CleanExpiredLocks(long olderThanTimestamp)
         {
             foreach (KeyValuePair<string, List<Lock>> p in locks)
@@ -162,6 +172,7 @@ namespace EvnoRio
             }
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void Unlock(List<Lock> locks)
         {
             foreach (Lock l in locks)
