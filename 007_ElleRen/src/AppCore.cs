@@ -1474,6 +1474,8 @@ namespace ElleRen
 			SetGlogalSettings();
 			ApplicationSettings.Instance.SettingChanged += Instance_SettingChanged;
 			ApplicationRenderer.SetStyle(Settings.Default.IsDarkMode);
+			// the dialogs' sizes are kept in the profile beside its toolbox and tool settings
+			DialogSizeManager.DialogSizesFileName = Path.Combine(ApplicationPaths.Instance.EnvironmentPath, "DialogSizes.xml");
 		}
 
 		static void FixUserSettingsFile()

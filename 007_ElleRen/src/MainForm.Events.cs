@@ -76,6 +76,8 @@ namespace ElleRen {
             mainToolbox.ShowShorcutKeys = Settings.Default.ToolboxShowShortcutKeys;
             windowsTabSwitch.Visible = Settings.Default.ShowTabBar;
             NotifyChangeEvent(RibbonDefinition.StateChangingEvents.ContextChangeEvent.Instance, applicationProcessor);
+            // the localization of the form's texts, just before, gave the title its resource text
+            UpdateTitleBar();
         }
 
         /// <summary>

@@ -544,6 +544,11 @@ namespace ElleRen {
             Project.DiagramDeleted += Project_DiagramDeleted;
             Project.ModelElementDeleted += Project_ModelElementDeleted;
             Project.ResourceItemDeleted += Project_ResourceItemDeleted;
+            Project.CommandExecuted += project_CommandExecuted;
+            Project.CommandUndone += project_CommandUndone;
+            Project.CommandRedone += project_CommandRedone;
+            // the title's mark starts from this project's state, not the one of the project before
+            wasChangedForTitle = Project.IsChanged;
         }
 
         private void DetachProjectEvents() {
@@ -554,6 +559,9 @@ namespace ElleRen {
             project.DiagramDeleted -= Project_DiagramDeleted;
             project.ModelElementDeleted -= Project_ModelElementDeleted;
             project.ResourceItemDeleted -= Project_ResourceItemDeleted;
+            project.CommandExecuted -= project_CommandExecuted;
+            project.CommandUndone -= project_CommandUndone;
+            project.CommandRedone -= project_CommandRedone;
         }
 
         public void RefreshProjectTree() {
@@ -586,17 +594,19 @@ namespace ElleRen {
         #region Main window (IMainForm)
 
         public void Undo() {
-            Project?.Undo();
+            if (Project?.Undo() is GarreTix.Common.Commands.CommandCategories.IProjectTreeChangeCommand)
+                RefreshProjectTree();
             InvalidateAllDiagramWindows(true);
         }
 
         public void Redo() {
-            Project?.Redo();
+            if (Project?.Redo() is GarreTix.Common.Commands.CommandCategories.IProjectTreeChangeCommand)
+                RefreshProjectTree();
             InvalidateAllDiagramWindows(true);
         }
 
         public void Exit() {
-            Close();
+            AppCore.CloseAllWindows();
         }
 
         /// <summary>

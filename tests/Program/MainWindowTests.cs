@@ -70,6 +70,14 @@ namespace Tests.Program
             }
         }
 
+        /// <summary>The main windows that other tests left open in this host are gone.</summary>
+        static void ForgetOtherWindows()
+        {
+            foreach (MainForm other in AppCore.OpenForms.ToList())
+                other.Dispose();
+            AppCore.OpenForms.Clear();
+        }
+
         /// <summary>
         /// The program's message loop (AppCore.Main's in a signed build) ends through AppCore when its last main
         /// window is closed.
@@ -78,10 +86,7 @@ namespace Tests.Program
         public void ClosingTheLastMainWindowEndsTheMessageLoop()
         {
             StartBehindTheChecks();
-            // the main windows that other tests left open in this host are gone
-            foreach (MainForm other in AppCore.OpenForms.ToList())
-                other.Dispose();
-            AppCore.OpenForms.Clear();
+            ForgetOtherWindows();
             bool closed = false, stopped = false;
             using var form = new MainForm();
             form.Shown += (s, e) => form.Close();
@@ -103,6 +108,90 @@ namespace Tests.Program
             Assert.True(closed);
             Assert.False(stopped);
             Assert.Empty(AppCore.OpenForms);
+            // as Main goes on after its loop: every manager's state is saved, the dialogs' sizes in the profile
+            Step("SaveSettings");
+            Assert.True(File.Exists(Path.Combine(ApplicationPaths.Instance.EnvironmentPath, "DialogSizes.xml")));
+        }
+
+        /// <summary>
+        /// Exit in one window closes every main window, asking about each changed project: Cancel keeps that
+        /// window, and the next Exit, answered No, closes it too.
+        /// </summary>
+        [Fact]
+        public void ExitClosesEveryMainWindowAndCancelKeepsAChangedOne()
+        {
+            StartBehindTheChecks();
+            ForgetOtherWindows();
+            string answer = "Cancel";
+            int questions = 0;
+            using var user = new System.Windows.Forms.Timer { Interval = 200 };
+            user.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList().ForEach(x =>
+            {
+                questions++;
+                All(x).OfType<Button>().First(b => b.Text.Replace("&", "") == answer).PerformClick();
+            });
+            user.Start();
+            using var glacier = new MainForm();
+            glacier.Show();
+            glacier.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            glacier.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            using var snowline = new MainForm();
+            snowline.Show();
+
+            snowline.ApplicationProcessor.Execute(UIActionCatalog.Exit.Command);
+            Application.DoEvents();
+            Assert.Equal(1, questions);
+            Assert.Same(glacier, Assert.Single(AppCore.OpenForms));
+            Assert.True(glacier.Visible);
+
+            answer = "No";
+            glacier.ApplicationProcessor.Execute(UIActionCatalog.Exit.Command);
+            Application.DoEvents();
+            Assert.Empty(AppCore.OpenForms);
+        }
+
+        /// <summary>
+        /// A project opened from a window that holds one comes in a new window titled by the project and its file.
+        /// </summary>
+        [Fact]
+        public void ProjectOpenedIntoANewWindowIsTitledByIt()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            string path = Path.Combine(folder, "avalanche-watch.simp");
+            using var first = RibbonCommandTest.NewClassDiagram();
+            first.Show();
+            new SimXmlWriter(new Project("Avalanche Watch"), ImageSaveType.EmbedImage).Save(path);
+
+            var project = Run(ProjectHelper.OpenProjectAsync(first, new GarreTixPath(PathKind.LocalComputer, path)));
+            using var window = AppCore.OpenForms.Single(x => x.Project == project);
+            Assert.NotSame(first, window);
+            Assert.Equal("Avalanche Watch (avalanche-watch.simp)  - " + ApplicationInfo.AppMainWindowTitle, window.Text);
+            window.Project.UnlockFile();
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// The title marks the project unsaved after each change, a save takes the mark off, and an undo after the
+        /// save brings it back.
+        /// </summary>
+        [Fact]
+        public void TitleMarksTheProjectUnsavedAfterEachChangeUntilItIsSaved()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".simp");
+            using var form = RibbonCommandTest.NewClassDiagram();
+            form.Show();
+            form.Project.Name = "Kelp Farm";
+            Assert.True(Run(form.SaveAsAsync(new GarreTixPath(PathKind.LocalComputer, path), false)));
+            Assert.DoesNotContain(" * ", form.Text);
+
+            form.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+            Assert.StartsWith("Kelp Farm * ", form.Text);
+            Assert.True(Run(form.SaveAsync()));
+            Assert.DoesNotContain(" * ", form.Text);
+            form.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
+            Assert.StartsWith("Kelp Farm * ", form.Text);
+            form.Project.UnlockFile();
+            File.Delete(path);
         }
 
         /// <summary>

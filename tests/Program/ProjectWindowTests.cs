@@ -250,7 +250,7 @@ namespace Tests.Program
 
         /// <summary>
         /// A mapping definition selected in the project tree and deleted by the Delete key, its prompt answered Yes,
-        /// leaves its folder; undo puts it back.
+        /// leaves its folder; Undo puts it back, and the tree lists it again.
         /// </summary>
         [Fact]
         public void MappingDefinitionDeletedInTheProjectTreeLeavesItsFolderUndoably()
@@ -274,8 +274,9 @@ namespace Tests.Program
 
             Assert.DoesNotContain(mapping, folder.MappingDefinitions);
             Assert.DoesNotContain(tree.GetAllNodes(), x => x.Tag == mapping);
-            project.Undo();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
             Assert.Contains(mapping, folder.MappingDefinitions);
+            Assert.Contains(tree.GetAllNodes(), x => x.Tag == mapping);
         }
 
         /// <summary>
