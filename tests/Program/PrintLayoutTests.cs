@@ -33,7 +33,7 @@ namespace Tests.Program
             var renderer = new DiagramPrintRenderer();
             var settings = new DiagramPrintSettings { PagingMode = PrintPagingMode.CustomMultiplePages, SubPagesX = 2, SubPagesY = 1, IncludeEmptyPages = false };
             settings.SetPrintedDiagrams(new List<Diagram> { diagram });
-            settings.PageBounds = renderer.PageSettings.Bounds;
+            settings.PageBounds = PrintUtils.GetPaperBounds(renderer.PageSettings);
             var margins = renderer.PageSettings.Margins;
             settings.MarginBounds = new Rectangle(margins.Left, margins.Top, settings.PageBounds.Width - margins.Left - margins.Right, settings.PageBounds.Height - margins.Top - margins.Bottom);
             renderer.DefaultSettings = settings;
@@ -76,7 +76,7 @@ namespace Tests.Program
             project.Execute(new CreateCommand(new ConcreteUmlClass(new UmlClass(project, className)) { Bounds = new RectangleF(0, 0, 160, 80) }, diagram, ElementProjectVisibility.Project));
             var renderer = new DiagramPrintRenderer();
             renderer.DefaultSettings.PrintedDiagrams.Add(diagram);
-            Rectangle page = renderer.PageSettings.Bounds;
+            Rectangle page = PrintUtils.GetPaperBounds(renderer.PageSettings);
             var margins = renderer.PageSettings.Margins;
             renderer.DefaultSettings.PageBounds = page;
             renderer.DefaultSettings.MarginBounds = new Rectangle(page.X + margins.Left, page.Y + margins.Top, page.Width - margins.Left - margins.Right, page.Height - margins.Top - margins.Bottom);
@@ -117,29 +117,86 @@ namespace Tests.Program
 
         /// <summary>
         /// The print preview action shows the active class diagram (a new one: no page size of its own) on
-        /// one page of the printer, the class drawn on it.
+        /// one page of the printer: the page is the whole paper, and the class stands inside its margins,
+        /// fitted to their width.
         /// </summary>
         [Fact]
         public void PrintPreviewShowsTheDiagramsPage()
         {
+            var (page, label) = ShownPage<PrintPreviewForm>(ElleRen.RibbonDefinition.UIActionCatalog.PrintPreview, "SeedlingBed", form => form, "page");
+            Assert.Equal("1 / 1", label);
+            var paperSettings = new System.Drawing.Printing.PrinterSettings().DefaultPageSettings;
+            Assert.Equal(PrintUtils.GetPaperBounds(paperSettings).Size, page.Size);
+            var (left, right) = InkColumns(page);
+            var margins = paperSettings.Margins;
+            Assert.InRange(left, margins.Left - 2, margins.Left + 10);
+            Assert.InRange(right, page.Width - margins.Right - 30, page.Width - margins.Right);
+        }
+
+        /// <summary>
+        /// The Print action opens its dialog on a new profile with the stored margins, and the dialog's
+        /// preview shows the active diagram's page, the class drawn from those margins on.
+        /// </summary>
+        [Fact]
+        public void PrintDialogOpensAndShowsThePage()
+        {
+            var (page, label) = ShownPage<PrintForm>(ElleRen.RibbonDefinition.UIActionCatalog.Print, "Lighthouse", form => MainWindowTests.All(form).OfType<ElleRen.Controls.PrintPreview.PrintPreviewControl>().Single(), "pageImage");
+            Assert.Equal("1 / 1", label);
+            Assert.InRange(InkColumns(page).Left, 35, 50);
+        }
+
+        /// <summary>
+        /// "Single page" for a new diagram (no page size of its own) prints the diagram on one page of
+        /// the printer's paper, and leaves that paper on the print document.
+        /// </summary>
+        [Fact]
+        public void SinglePageOfANewDiagramIsThePrintersPaper()
+        {
             var mainForm = RibbonCommandTest.NewClassDiagram();
-            RibbonCommandTest.AddClass(mainForm, "SeedlingBed", new RectangleF(10, 10, 120, 80));
-            string label = null;
-            int ink = 0;
+            RibbonCommandTest.AddClass(mainForm, "Dinghy", new RectangleF(0, 0, 120, 80));
+            var renderer = new DiagramPrintRenderer();
+            Rectangle paper = PrintUtils.GetPaperBounds(renderer.PageSettings);
+            var margins = renderer.PageSettings.Margins;
+            var settings = new DiagramPrintSettings { PagingMode = PrintPagingMode.SinglePage, SubPagesX = 1, SubPagesY = 1, PageBounds = paper };
+            settings.MarginBounds = new Rectangle(margins.Left, margins.Top, paper.Width - margins.Left - margins.Right, paper.Height - margins.Top - margins.Bottom);
+            settings.SetPrintedDiagrams(new List<Diagram> { mainForm.ApplicationProcessor.ContextDiagram });
+            renderer.DefaultSettings = settings;
+
+            Assert.Equal(1, renderer.GetPageCount());
+            renderer.SetPage(0);
+            Assert.Equal(paper, renderer.CurrentPageSettings.PageBounds);
+            Assert.Equal(paper, PrintUtils.GetPaperBounds(renderer.PageSettings));
+            using var page = new Bitmap(paper.Width, paper.Height);
+            using (var g = Graphics.FromImage(page))
+            {
+                g.Clear(Color.White);
+                renderer.PrintPage(g, true);
+            }
+            Assert.True(InkColumns(page).Right > 0, "the page draws the class");
+        }
+
+        /// <summary>
+        /// On a new class diagram with the class, the ribbon action is run; once its dialog shows, the page
+        /// that the holder (the dialog or a control in it) keeps in the field and the holder's page label are
+        /// taken, and the dialog is closed.
+        /// </summary>
+        static (Bitmap Page, string Label) ShownPage<T>(ElleRen.RibbonDefinition.UIActionDefinition action, string className, System.Func<T, System.Windows.Forms.Control> holder, string field) where T : System.Windows.Forms.Form
+        {
+            var mainForm = RibbonCommandTest.NewClassDiagram();
+            RibbonCommandTest.AddClass(mainForm, className, new RectangleF(10, 10, 120, 80));
+            (Bitmap, string) shown = (null, null);
             System.Exception failure = null;
             using var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                var form = System.Windows.Forms.Application.OpenForms.OfType<PrintPreviewForm>().FirstOrDefault();
+                var form = System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault();
                 if (form == null || !form.Visible) return;
                 timer.Stop();
                 try
                 {
-                    var page = (Bitmap)typeof(PrintPreviewForm).GetField("page", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
-                    for (int x = 0; x < page.Width; x += 2)
-                        for (int y = 0; y < page.Height; y += 2)
-                            if (page.GetPixel(x, y).GetBrightness() < 0.9f) ink++;
-                    label = form.Controls.OfType<System.Windows.Forms.FlowLayoutPanel>().Single().Controls.OfType<System.Windows.Forms.Label>().Single().Text;
+                    var control = holder(form);
+                    var page = (Bitmap)control.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(control);
+                    shown = ((Bitmap)page.Clone(), MainWindowTests.All(control).OfType<System.Windows.Forms.Label>().Single().Text);
                 }
                 catch (System.Exception ex)
                 {
@@ -148,10 +205,23 @@ namespace Tests.Program
                 form.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             };
             timer.Start();
-            mainForm.ApplicationProcessor.Execute(ElleRen.RibbonDefinition.UIActionCatalog.PrintPreview.Command);
+            mainForm.ApplicationProcessor.Execute(action.Command);
             Assert.Null(failure);
-            Assert.Equal("1 / 1", label);
-            Assert.True(ink > 0, "the page draws the class");
+            return shown;
+        }
+
+        /// <summary>The leftmost and rightmost columns of the page with ink; int.MaxValue and 0 without.</summary>
+        static (int Left, int Right) InkColumns(Bitmap page)
+        {
+            int left = int.MaxValue, right = 0;
+            for (int x = 0; x < page.Width; x++)
+                for (int y = 0; y < page.Height; y += 2)
+                    if (page.GetPixel(x, y).GetBrightness() < 0.9f)
+                    {
+                        left = System.Math.Min(left, x);
+                        right = System.Math.Max(right, x);
+                    }
+            return (left, right);
         }
     }
 }

@@ -48,7 +48,7 @@ namespace ElleRen.Actions
                 printRenderer.DefaultSettings.PrintedDiagrams.Clear();
                 printRenderer.DefaultSettings.PrintedDiagrams.Add(diagram);
                 // The pages are laid out on the printer's default page within its margins.
-                Rectangle page = printRenderer.PageSettings.Bounds;
+                Rectangle page = ElleRen.Printing.PrintUtils.GetPaperBounds(printRenderer.PageSettings);
                 System.Drawing.Printing.Margins margins = printRenderer.PageSettings.Margins;
                 printRenderer.DefaultSettings.PageBounds = page;
                 printRenderer.DefaultSettings.MarginBounds = new Rectangle(page.X + margins.Left, page.Y + margins.Top, page.Width - margins.Left - margins.Right, page.Height - margins.Top - margins.Bottom);

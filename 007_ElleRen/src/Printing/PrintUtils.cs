@@ -59,6 +59,16 @@ namespace ElleRen.Printing
         }
 
         /// <summary>
+        /// The whole paper of the page settings, turned as they set it, in hundredths of an inch:
+        /// the page that the margins are taken off (under Mono PageSettings.Bounds has them off).
+        /// </summary>
+        public static Rectangle GetPaperBounds(PageSettings pageSettings)
+        {
+            PaperSize paper = pageSettings.PaperSize;
+            return pageSettings.Landscape ? new Rectangle(0, 0, paper.Height, paper.Width) : new Rectangle(0, 0, paper.Width, paper.Height);
+        }
+
+        /// <summary>
         /// Makes one WMI query for each installed printer name.
         /// </summary>
         public static List<Printer> GetInstalledPrinters()

@@ -1182,7 +1182,8 @@ namespace ElleRen.Properties
 		}
 
 		[UserScopedSetting]
-		[DefaultSettingValue("40, 40, 40, 40")]
+		[SettingsSerializeAs(SettingsSerializeAs.Xml)]
+		[DefaultSettingValue("<Margins><Left>40</Left><Right>40</Right><Top>40</Top><Bottom>40</Bottom></Margins>")]
 		public System.Drawing.Printing.Margins PrintMargins
 		{
 			get => (System.Drawing.Printing.Margins)this[nameof(PrintMargins)];

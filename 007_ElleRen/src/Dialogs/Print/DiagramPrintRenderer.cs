@@ -134,7 +134,7 @@ namespace ElleRen.Dialogs.Print
       // Each page starts from a fresh copy of the defaults, so settings for one page never carry
       // over to the next.
       currentPageSettings = new DiagramPrintSettings(defaultSettings);
-      if (diagramSize != null && (diagramSize.Type == DiagramSizeType.Fixed || diagramSize.Type == DiagramSizeType.Printer))
+      if (diagramSize != null && (diagramSize.Type == DiagramSizeType.Fixed || diagramSize.Type == DiagramSizeType.Printer) && diagramSize.Width > 0 && diagramSize.Height > 0)
       {
         int paperWidth = ConvertInchLengthForPrint(diagramSize.Unit.ConvertTo(LengthUnit.Inch, (decimal)diagramSize.Width, Dpi));
         int paperHeight = ConvertInchLengthForPrint(diagramSize.Unit.ConvertTo(LengthUnit.Inch, (decimal)diagramSize.Height, Dpi));
@@ -151,7 +151,7 @@ namespace ElleRen.Dialogs.Print
         // Orientation follows the diagram's own aspect ratio, not the paper chosen above.
         pageSettings.Landscape = paperWidth > paperHeight;
 
-        Rectangle paperBounds = printDocument.DefaultPageSettings.Bounds;
+        Rectangle paperBounds = PrintUtils.GetPaperBounds(printDocument.DefaultPageSettings);
 
         currentPageSettings.PageBounds = paperBounds;
 
@@ -242,7 +242,7 @@ namespace ElleRen.Dialogs.Print
       // them current.
       if (defaultPageMargins == null)
       {
-        defaultPaperBounds = printDocument.DefaultPageSettings.Bounds;
+        defaultPaperBounds = PrintUtils.GetPaperBounds(printDocument.DefaultPageSettings);
         defaultPageMargins = printDocument.DefaultPageSettings.Margins;
       }
 
@@ -442,9 +442,9 @@ namespace ElleRen.Dialogs.Print
       DiagramSize diagramSize = defaultSettings.PrintedDiagrams[page.DiagramIndex].Size;
       currentPageSettings = new DiagramPrintSettings(defaultSettings);
 
-      // Only single-page mode resizes the paper to the diagram. Tiled modes keep the default paper
-      // and margins.
-      if (defaultSettings.PagingMode == PrintPagingMode.SinglePage && diagramSize != null && (diagramSize.Type == DiagramSizeType.Fixed || diagramSize.Type == DiagramSizeType.Printer))
+      // Only single-page mode resizes the paper to the diagram's page, where it has one. Tiled
+      // modes, and a diagram of no page, keep the default paper and margins.
+      if (defaultSettings.PagingMode == PrintPagingMode.SinglePage && diagramSize != null && (diagramSize.Type == DiagramSizeType.Fixed || diagramSize.Type == DiagramSizeType.Printer) && diagramSize.Width > 0 && diagramSize.Height > 0)
       {
         // A new PaperSize is assigned before setting its width and height, so the document's
         // custom size comes from the diagram.
@@ -453,7 +453,7 @@ namespace ElleRen.Dialogs.Print
         printDocument.DefaultPageSettings.PaperSize.Height = ConvertInchLengthForPrint(diagramSize.Unit.ConvertTo(LengthUnit.Inch, (decimal)diagramSize.Height, Dpi));
         printDocument.DefaultPageSettings.Margins = defaultSettings.GetMargins();
 
-        Rectangle paperBounds = printDocument.DefaultPageSettings.Bounds;
+        Rectangle paperBounds = PrintUtils.GetPaperBounds(printDocument.DefaultPageSettings);
 
         currentPageSettings.PageBounds = paperBounds;
 
@@ -476,7 +476,7 @@ namespace ElleRen.Dialogs.Print
       }
 
       // Keeps the bounds used by the empty-tile test in step with the paper last set.
-      defaultPaperBounds = printDocument.DefaultPageSettings.Bounds;
+      defaultPaperBounds = PrintUtils.GetPaperBounds(printDocument.DefaultPageSettings);
       defaultPageMargins = printDocument.DefaultPageSettings.Margins;
     }
 

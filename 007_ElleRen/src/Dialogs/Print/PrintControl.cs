@@ -100,7 +100,7 @@ namespace ElleRen.Dialogs.Print
     public override void UpdateContent()
     {
       base.UpdateContent();
-      var myForm = this.Owner.ParentForm as MainForm;
+      var myForm = this.Owner?.ParentForm as MainForm;
       if (myForm != null)
       {
         // если диаграммы и проект открыте, то отображать только диаграммы проекта
@@ -302,7 +302,7 @@ namespace ElleRen.Dialogs.Print
         // The rectangle from the page settings does not always match the requested orientation. If
         // it does not, width and height are swapped so that landscape is wider than tall and
         // portrait is taller than wide. Example: 850x1100 with Landscape set becomes 1100x850.
-        var pageBounds = this.PageSettings.Bounds;
+        var pageBounds = PrintUtils.GetPaperBounds(this.PageSettings);
         if ((this.PageSettings.Landscape && pageBounds.Width <= pageBounds.Height)
            || (!this.PageSettings.Landscape && pageBounds.Width >= pageBounds.Height))
           pageBounds = new Rectangle(pageBounds.X, pageBounds.Y, pageBounds.Height, pageBounds.Width);
@@ -332,6 +332,8 @@ namespace ElleRen.Dialogs.Print
       // Применить логику в свойствах компонентов перед их использованием
       this.Update();
 
+      // The page index is built again for the diagrams and settings set above.
+      this.printRenderer.Update();
       // Обновить отображение
       this.printPreviewControl.Renderer = this.printRenderer;
       this.printPreviewControl.InvalidatePreview();

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.Windows.Forms;
 using ElleRen.Printing;
 
@@ -21,7 +20,7 @@ namespace ElleRen.Controls.PrintPreview
         private readonly Label pageLabel = new Label { AutoSize = true, Padding = new Padding(0, 6, 0, 0) };
         private readonly Panel pagePanel = new DoubleBufferedPanel { Dock = DockStyle.Fill, BackColor = SystemColors.AppWorkspace };
         private IPrintRenderer renderer;
-        private Metafile pageImage;
+        private Bitmap pageImage;
         private int pageIndex;
         private int pageCount;
         private bool previewIsNotUpToDate;
@@ -77,8 +76,16 @@ namespace ElleRen.Controls.PrintPreview
             pageIndex = Math.Max(0, index);
             if (renderer != null && pageIndex < pageCount)
             {
+                // Drawn on a bitmap of the page, as PrintPreviewForm draws it: Mono's GDI+ plays back no
+                // recorded metafile (GetClippedMetafile).
                 renderer.SetPage(pageIndex);
-                pageImage = renderer.GetClippedMetafile();
+                Rectangle bounds = renderer.CurrentPageSettings.PageBounds;
+                pageImage = new Bitmap(Math.Max(1, bounds.Width), Math.Max(1, bounds.Height));
+                using (Graphics g = Graphics.FromImage(pageImage))
+                {
+                    g.Clear(Color.White);
+                    renderer.PrintPage(g, true);
+                }
             }
             UpdateButtons();
             pagePanel.Invalidate();
