@@ -645,12 +645,12 @@ namespace ElleRen.Core.Projecting
             return new Size((int)Math.Ceiling(width * dpi / 96f), (int)Math.Ceiling(height * dpi / 96f));
         }
 
-        /// <summary>Grows the diagram's size to hold its elements.</summary>
+        /// <summary>Grows the diagram's size to hold its elements; a diagram of no page (0 x 0) keeps none.</summary>
         public void UpdateBounds()
         {
             RectangleF bounds = GetBounds();
             SizeF page = Size.GetPixelSize(96);
-            if (bounds.Right > page.Width || bounds.Bottom > page.Height)
+            if (!page.IsEmpty && (bounds.Right > page.Width || bounds.Bottom > page.Height))
                 Size = new DiagramSize(Math.Max(page.Width, bounds.Right), Math.Max(page.Height, bounds.Bottom), LengthUnit.Pixel, Size.Type);
         }
 
