@@ -93,17 +93,17 @@ namespace Tests.CoreModel
 
         /// <summary>
         /// The XMI file imported into a new project of a new main window, as the user runs it with "create
-        /// diagrams" ticked, the result accepted or cancelled; the file is deleted.
+        /// diagrams" ticked, the result accepted or cancelled (into the project of the window given); the file is deleted.
         /// </summary>
-        static MainForm Imported(string path, bool accept = true)
+        static MainForm Imported(string path, bool accept = true, MainForm window = null)
         {
             Tests.Program.MainWindowTests.StartBehindTheChecks();
             ApplicationInfo.Edition = ApplicationEdition.Custom;
             ApplicationInfo.SetCustomFeatures(new[] { ApplicationFeature.XmiImport });
             // the file dialog opens on an empty folder: Mono's deadlocks when it closes while making thumbnails of images
             string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-            var mainForm = new MainForm();
-            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            var mainForm = window ?? new MainForm();
+            if (window == null) mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
             using var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
@@ -185,6 +185,34 @@ namespace Tests.CoreModel
             area.Offset((area.Width - bitmap.Width) / 2, (area.Height - bitmap.Height) / 2);
             // the package's left border, below its classes' row
             Assert.Contains(Enumerable.Range(-1, 3), x => bitmap.GetPixel((int)(sales.Bounds.Left - area.Left) + x, (int)(sales.Bounds.Bottom - 10 - area.Top)).ToArgb() != System.Drawing.Color.White.ToArgb());
+        }
+
+        /// <summary>
+        /// Packages at a file's top level go into the project's first folder (the one that their first import
+        /// made); the same file imported again and cancelled leaves that folder and the elements known by id as
+        /// they were.
+        /// </summary>
+        [Fact]
+        public void CancelledImportOfTopLevelPackagesLeavesTheProjectAsItWas()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "xmi-" + System.Guid.NewGuid() + ".xmi");
+            string Package(string name, params string[] classes) => "<uml:Package xmi:id='" + name + "' name='" + name + "'>" +
+                string.Concat(classes.Select(x => "<packagedElement xmi:type='uml:Class' xmi:id='" + x + "' name='" + x + "'/>")) + "</uml:Package>";
+            string Written()
+            {
+                File.WriteAllText(path, "<xmi:XMI xmlns:xmi='http://schema.omg.org/spec/XMI/2.1' xmlns:uml='http://schema.omg.org/spec/UML/2.1'>" +
+                    Package("HiveYard", "Hive", "Frame") + Package("HoneyHarvest", "Jar", "Extractor") + "</xmi:XMI>");
+                return path;
+            }
+            using var mainForm = Imported(Written());
+            Folder folder = Assert.Single(mainForm.Project.Folders);
+            var elements = folder.Elements.ToList();
+            Assert.Equal(6, elements.Count);
+            Imported(Written(), false, mainForm);
+
+            Assert.Equal(elements, folder.Elements);
+            Assert.Equal(6, mainForm.Project.GetAllModelElementsInProject().Count);
+            Assert.All(elements, x => Assert.Same(x, mainForm.Project.GetModelElementById(x.Uid, false)));
         }
 
         /// <summary>

@@ -50,6 +50,7 @@ namespace ElleRen.Actions
                     XmiImporter importer = new XmiImporter(Context.Project);
                     List<Core.Projecting.Types.UmlType> customTypes = Context.Project.TypeManager.CustomTypes.Types.ToList();
                     bool changed = Context.Project.IsChanged;
+                    List<IModelElement> elements = Context.Project.GetAllModelElementsInProject();
                     List<Folder> rootFolders = importer.ImportFile(fileName);
 
                     using (XmiImportResultForm form = new XmiImportResultForm(Context.Project, rootFolders))
@@ -68,8 +69,12 @@ namespace ElleRen.Actions
                         else
                         {
                             // The import has put its folders, elements and types into the project
-                            // already: a cancelled result takes them out again.
+                            // already (top-level packages into the project's first folder): a cancelled
+                            // result takes them out again, and the elements known before by the same ids
+                            // are known by them again.
                             rootFolders.ForEach(x => new AddFolderCommand(Context.Project, x).Undo());
+                            Context.Project.GetAllModelElementsInProject().Except(elements).ToList().ForEach(Context.Project.RemoveItem);
+                            elements.ForEach(Context.Project.RegisterModelElement);
                             Context.Project.TypeManager.CustomTypes.Types.Except(customTypes).ToList().ForEach(Context.Project.TypeManager.CustomTypes.RemoveType);
                             Context.Project.IsChanged = changed;
                         }
