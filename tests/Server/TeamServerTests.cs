@@ -810,6 +810,88 @@ namespace Tests.Server
             }
         }
 
+        /// <summary>
+        /// The user logs in twice with the Login action in a window without a project (the first login makes the
+        /// server connection), then a server project opens into that window: a message to the user shows once there.
+        /// </summary>
+        [Fact]
+        public void MessageShowsOnceInTheWindowHoweverOftenItsUserLogsIn()
+        {
+            string solution = "Pond" + Guid.NewGuid().ToString("N");
+            string[] users;
+            using (GarreTixClient admin = Connect("admin", "SimAdmin123"))
+            {
+                admin.AddSolution(solution, "");
+                users = Licensed(2).Select(key => AddUser(admin, key, "secret")).ToArray();
+            }
+            string marit = users[0], anneli = users[1];
+            ListedProject weir;
+            using (GarreTixClient saving = Connect(anneli, "secret"))
+            {
+                saving.UploadProject(solution, "Weir.simp", null, ProjectFile("Weir")).Wait();
+                weir = saving.ListProjects(solution, "*.simp").Single();
+            }
+            Tests.Program.MainWindowTests.StartBehindTheChecks();
+            var settings = ElleRen.Properties.Settings.Default;
+            var (clientMode, licenceId, licenceFile, dataMode) = (settings.ClientMode, settings.LicenseID, settings.LicenseFilePath, ApplicationProfile.Default.CommonDataMode);
+            // no password is saved, the options name a server mode
+            Action restoreSettings = UseServerSettings(anneli, "");
+            settings.ClientMode = CommonDataMode.BothPreferServer;
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            var mainForm = new MainForm();
+            int prompts = 0;
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) => Application.OpenForms.OfType<LoginForm>().Where(x => x.Visible && x.DialogResult == DialogResult.None).ToList().ForEach(form =>
+            {
+                prompts++;
+                form.Controls.OfType<TextBox>().Single(x => x.UseSystemPasswordChar).Text = "secret";
+                form.DialogResult = DialogResult.OK;
+            });
+            bool Until(Func<bool> done, int steps = 500)
+            {
+                for (int i = 0; i < steps && !done(); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                return done();
+            }
+            try
+            {
+                mainForm.Show();
+                timer.Start();
+                // the connection's login dialog and the action's, then the action's again
+                foreach (int asked in new[] { 2, 3 })
+                {
+                    mainForm.ApplicationProcessor.Execute(ElleRen.Actions.DialogCommandCatalog.LoginToServer);
+                    Assert.True(Until(() => prompts == asked && !Application.OpenForms.OfType<LoginForm>().Any()));
+                }
+                var opening = ProjectHelper.OpenServerProjectAsync(mainForm, weir, new GarreTixPath(PathKind.ServerRepository, solution + "/" + weir.Name), false, false);
+                Assert.True(Until(() => opening.IsCompleted));
+                Assert.Same(opening.Result, mainForm.Project);
+                var (sender, token) = UserSession(marit, "secret");
+                sender.SendMessage(new SendMessageRequest { Text = "Millpond level is low", ProjectId = "", UserId = mainForm.SimClient.UserId }, token);
+                var sidebar = (Control)typeof(MainForm).GetField("cooperationSidebar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(mainForm);
+                var shown = All(sidebar).OfType<TabPage>().Single(x => x.Name == "Messages").Controls.OfType<ListBox>().Single().Items;
+                Until(() => false, 150);
+                Assert.Contains("Millpond level is low", Assert.Single(shown).ToString());
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+                mainForm.SimClient?.Dispose();
+                ApplicationProfile.Default.ServerCommonDataRepository?.Client.Dispose();
+                ApplicationProfile.Default.ServerCommonDataRepository = null;
+                mainForm.Dispose();
+                // the connection wrote the user's licence from the server into the profile
+                if (settings.LicenseFilePath != licenceFile)
+                    File.Delete(settings.LicenseFilePath);
+                (settings.ClientMode, settings.LicenseID, settings.LicenseFilePath, ApplicationProfile.Default.CommonDataMode) = (clientMode, licenceId, licenceFile, dataMode);
+                restoreSettings();
+            }
+        }
+
         [Fact]
         public void ServersStartMakesTheRepositoryFolderWhereANewProfileStoresItsFirstProject()
         {

@@ -60,6 +60,8 @@ namespace ElleRen.Core
         Control GetFocusedControl();
         void NotifyActionExecution(CommandDefinition commandDefinition);
         IWin32Window GetActiveMdiChild();
+        /// <summary>The team server's client of the project that is open; null for a local project.</summary>
+        GarreTixClient SimClient { get; }
         void NotifyMessageSent(UserMessage message);
         void NotifyUserLoggedIn(UserDefinition user);
         void NotifyUserLoggedOut(UserDefinition user);

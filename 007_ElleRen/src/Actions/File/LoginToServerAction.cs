@@ -33,10 +33,12 @@ namespace ElleRen.Actions.File
                 MainForm mainForm = this.Context.Processor.MainApplicationForm as MainForm;
                 if (mainForm != null)
                 {
-                    bool projectNotLoaded = mainForm.Project == null;
-                    // With no project loaded, the common data repository's client is used.
-                    // Otherwise the main form's client is used.
-                    var client = projectNotLoaded ? ApplicationProfile.Default.ServerCommonDataRepository?.Client : mainForm.SimClient;
+                    if (ApplicationProfile.Default.ServerCommonDataRepository == null)
+                        await AppCore.TryConnectToServer(mainForm);
+
+                    // The main form's server client is used; without a server project, the
+                    // common data repository's client.
+                    var client = mainForm.SimClient ?? ApplicationProfile.Default.ServerCommonDataRepository?.Client;
 
                     string login = Properties.Settings.Default.ServerLogin;
                     string password = "";
@@ -68,10 +70,9 @@ namespace ElleRen.Actions.File
                     else
                     {
                         client.WaitForSendingAllData(50);
+                        // the window takes the feeds of the client that its user logs in with
+                        client.Owner = mainForm;
                     }
-                    
-                    if (ApplicationProfile.Default.ServerCommonDataRepository == null)
-                        await AppCore.TryConnectToServer(mainForm);
 
                     // The password starts empty, so the dialog is always shown at least once. It
                     // repeats until login succeeds, and Cancel returns without logging in.
@@ -102,9 +103,9 @@ namespace ElleRen.Actions.File
                         }
                     }
 
-                    // With a project loaded, the repository client is logged in separately with
-                    // the same credentials.
-                    if (!projectNotLoaded)
+                    // With a server project's client, the repository client is logged in
+                    // separately with the same credentials.
+                    if (client == mainForm.SimClient)
                         await ApplicationProfile.Default.ServerCommonDataRepository.Client.LogIn(login, password);
                 }
             }

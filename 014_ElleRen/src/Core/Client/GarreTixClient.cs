@@ -18,7 +18,7 @@ namespace ElleRen.Core.Client
     public class GarreTixClient : IDisposable
     {
         readonly bool allowAdmin;
-        readonly System.Threading.CancellationTokenSource listening = new System.Threading.CancellationTokenSource();
+        System.Threading.CancellationTokenSource listening = new System.Threading.CancellationTokenSource();
         Credentials credentials;
         Channel channel;
         GarreTixGrpcService.GarreTixGrpcServiceClient service;
@@ -78,6 +78,9 @@ namespace ElleRen.Core.Client
         public async Task LogIn(string login, string password)
         {
             credentials = new Credentials(login, password);
+            // the feeds of an earlier login end, so that each update comes once however often the client logs in
+            listening.Cancel();
+            listening = new System.Threading.CancellationTokenSource();
             var response = await service.LoginAsync(new LoginRequest { Login = login ?? "", PasswordHash = password ?? "", AllowAdmin = allowAdmin }, Headers);
             sessionToken = response.ResponseData;
             UserId = IsLoggedIn ? (await service.GetUserIdAsync(new GetUserIdRequest { Login = login }, Headers)).ResponseData : null;
@@ -97,7 +100,8 @@ namespace ElleRen.Core.Client
 
         /// <summary>
         /// Hands each update of a server's feed (the messages sent to this user, the users who log in and out) to the main
-        /// window that holds the client now, on its thread, until the client is disposed.
+        /// window that holds the client now, on its thread, until the client is disposed or logs in again; a window
+        /// that holds a server project takes them from the client of that project only.
         /// </summary>
         async void Listen<T>(AsyncServerStreamingCall<T> call, Action<IMainForm, T> notify)
         {
@@ -107,7 +111,7 @@ namespace ElleRen.Core.Client
                     while (await call.ResponseStream.MoveNext(listening.Token))
                     {
                         T update = call.ResponseStream.Current;
-                        if (Owner is IMainForm mainForm && Owner is Control window)
+                        if (Owner is IMainForm mainForm && Owner is Control window && (mainForm.SimClient ?? this) == this)
                             window.BeginInvoke(new Action(() => notify(mainForm, update)));
                     }
             }
