@@ -44,7 +44,8 @@ namespace Tests.CoreModel
         /// <summary>
         /// The class tool draws a class where the pen is dragged, and the association tool
         /// dragged from one class to another connects them and their model elements; undo takes
-        /// the connector away and the association off the classes, redo puts it back.
+        /// the connector away and the association off the classes, redo puts it back. A class dragged
+        /// by the selection tool takes the connector's end along on its border; undo puts both back.
         /// </summary>
         [Fact]
         public void ClassToolDrawsClassesAndAssociationToolConnectsThem()
@@ -71,6 +72,13 @@ namespace Tests.CoreModel
             Assert.Empty(classes[0].ModelElement.Relations);
             project.Redo();
             Assert.Same(model, Assert.Single(classes[0].ModelElement.Relations));
+
+            PointF end = association.EndPoint;
+            Drag(CommonToolCatalog.SelectionTool.CreateTool(canvas, new ToolParameters()), new Point(360, 50), new Point(540, 170), classes[1], classes[1]);
+            Assert.Equal(new PointF(end.X + 180, end.Y + 120), association.EndPoint);
+            Assert.Equal(association.EndPoint, association.AllPoints.Last());
+            project.Undo();
+            Assert.Equal(end, association.EndPoint);
         }
 
         /// <summary>

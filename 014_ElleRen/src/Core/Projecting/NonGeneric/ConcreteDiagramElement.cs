@@ -523,8 +523,8 @@ namespace ElleRen.Core.Projecting
         }
 
         /// <summary>
-        /// Nested elements follow the element when it moves, relationships are laid out again and
-        /// the element's container is told.
+        /// Nested elements follow the element when it moves, relationships put their ends on its
+        /// border again and are laid out again, and the element's container is told.
         /// </summary>
         public virtual void OnBoundsChanged(RectangleF previousBounds)
         {
@@ -538,7 +538,10 @@ namespace ElleRen.Core.Projecting
             if (previousBounds.Size != bounds.Size && Container is ConcreteDiagramElement container)
                 container.OnUpdatedNestedItemSize();
             foreach (ConcreteRelation relation in relationships)
+            {
+                relation.UpdatePoints();
                 relation.InvalidateLayout();
+            }
             NormalizeAfterBoundsChange();
             InvalidateLayout();
         }
