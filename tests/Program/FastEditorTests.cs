@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ElleRen.Core;
 using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems.MindMapping;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Projecting;
@@ -153,6 +154,38 @@ namespace Tests.Program
             {
                 Application.ThreadException -= caught;
             }
+        }
+
+        /// <summary>
+        /// A mind map's text as the fast editor shows it (one dash a level) reads back as the same tree:
+        /// dashed lines added to it add only their nodes, under the nodes that the dashes name, and a line
+        /// renamed in it renames only its node, wherever the map's layout has put the nodes.
+        /// </summary>
+        [Fact]
+        public void MindMapsDashedTextReadsBackAsTheSameTree()
+        {
+            using var mainForm = DiagramCanvasTests.ShownWithNewDiagram(UIActionCatalog.MindMap);
+            var project = mainForm.Project;
+            var map = mainForm.ApplicationProcessor.ContextDiagram;
+            var start = RibbonCommandTest.Place(mainForm, new ConcreteMindMapStart(new MindMapStart(project, "Harbour Festival")) { Bounds = new RectangleF(300, 300, 100, 50) });
+            var parser = new FastPropertiesParser(project);
+            parser.ParseToElement(new List<IConcreteDiagramElement> { start }, "Harbour Festival\n\tBoat Parade\n\t\tRegatta Heats\n\tLanterns");
+            string shown = new ElleRen.FastEditor.ElementBuilders.MindMapBuilder(start.ModelElement) { DiagramElement = start }.Build();
+            Assert.Contains("-- Regatta Heats", shown);
+
+            parser.ParseToElement(new List<IConcreteDiagramElement> { start }, shown + "\n- Food Stalls\n-- Noodle Cart");
+            var nodes = map.AllElements.OfType<ConcreteMindMapNode>().ToDictionary(x => x.Name);
+            Assert.Equal(new[] { "Boat Parade", "Food Stalls", "Lanterns", "Noodle Cart", "Regatta Heats" }, nodes.Keys.OrderBy(x => x));
+            var edges = map.AllElements.OfType<ConcreteMindMapEdge>().ToList();
+            Assert.Contains(edges, x => x.FromItem == nodes["Boat Parade"] && x.ToItem == nodes["Regatta Heats"]);
+            Assert.Contains(edges, x => x.FromItem == start && x.ToItem == nodes["Food Stalls"]);
+            Assert.Contains(edges, x => x.FromItem == nodes["Food Stalls"] && x.ToItem == nodes["Noodle Cart"]);
+
+            shown = new ElleRen.FastEditor.ElementBuilders.MindMapBuilder(start.ModelElement) { DiagramElement = start }.Build();
+            parser.ParseToElement(new List<IConcreteDiagramElement> { start }, shown.Replace("- Lanterns", "- Lantern Walk"));
+            var renamed = map.AllElements.OfType<ConcreteMindMapNode>().ToDictionary(x => x.Name);
+            Assert.Same(nodes["Lanterns"], renamed["Lantern Walk"]);
+            Assert.All(nodes.Where(x => x.Key != "Lanterns"), x => Assert.Same(x.Value, renamed[x.Key]));
         }
 
         static IEnumerable<Control> All(Control control) =>

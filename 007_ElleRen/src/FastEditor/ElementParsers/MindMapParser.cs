@@ -219,8 +219,10 @@ namespace ElleRen.FastEditor.ElementParsers {
 			// Create the hierarchy node for the current block
 			HierarchyNode node = new HierarchyNode(block.Name) { Tag = block, Width = block.Width, Height = block.Height };
 
-			// Find all child blocks (entities with a relationship to this block where this block is the parent)
-			var childBlocks = allBlocks.Where(b => b.Relationships.Any(r => (!r.HasInvertedDirection() && r.FromItem == block) || (r.HasInvertedDirection() && r.ToItem == block)) && b != block);
+			// Find all child blocks (entities with a relationship to this block where this block is the parent),
+			// in the order that MindMapBuilder writes them (top to bottom, then left to right), as they are matched by index
+			var childBlocks = allBlocks.Where(b => b.Relationships.Any(r => (!r.HasInvertedDirection() && r.FromItem == block) || (r.HasInvertedDirection() && r.ToItem == block)) && b != block)
+				.OrderBy(b => b.Bounds.Y).ThenBy(b => b.Bounds.X);
 
 			// Recursively add child blocks to the hierarchy
 			foreach (var childBlock in childBlocks) {

@@ -6,7 +6,7 @@ namespace ElleRen.Core.Layouts.Hierarchy
 {
 	/// <summary>
 	/// Reads a hierarchy from text: one node a line, a line's sub-nodes are the lines below it indented deeper
-	/// (tabs or spaces); blank lines are skipped.
+	/// (tabs, spaces or dashes, as the mind map's text writes a level); blank lines are skipped.
 	/// </summary>
 	public class HierarchyParser
 	{
@@ -22,7 +22,7 @@ namespace ElleRen.Core.Layouts.Hierarchy
 
 			foreach (string line in (text ?? string.Empty).Split(new[] { "\r\n", "\n", "\r" }, StringSplitOptions.None))
 			{
-				string name = line.Trim();
+				string name = line.TrimStart(' ', '\t', '-').Trim();
 				if (name.Length == 0)
 					continue;
 
@@ -79,7 +79,7 @@ namespace ElleRen.Core.Layouts.Hierarchy
 			{
 				if (c == '\t')
 					indent += 4;
-				else if (c == ' ')
+				else if (c == ' ' || c == '-')
 					indent++;
 				else
 					break;
