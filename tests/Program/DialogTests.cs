@@ -220,6 +220,33 @@ namespace Tests.Program
         }
 
         /// <summary>
+        /// The add custom stereotype action's dialog takes a name typed into its name box, which enables OK;
+        /// OK gives the selected class the stereotype.
+        /// </summary>
+        [Fact]
+        public void CustomStereotypeTypedInItsDialogIsGivenToTheSelectedClass()
+        {
+            using var mainForm = RibbonCommandTest.NewClassDiagram();
+            var order = RibbonCommandTest.AddClass(mainForm, "Order", new RectangleF(10, 10, 120, 80));
+            RibbonCommandTest.Select(mainForm, order);
+
+            WithDialog<StereotypeForm>(mainForm, UIActionCatalog.AddCustomStereotype, (form, controls) =>
+            {
+                var ok = (Button)form.AcceptButton;
+                Assert.False(ok.Enabled);
+                // the keys go where the dialog's focus is, in its name box
+                Control focused = form;
+                while (focused is ContainerControl container && container.ActiveControl != null)
+                    focused = container.ActiveControl;
+                DiagramCommandTests.Type(focused, "audited");
+                Assert.True(ok.Enabled);
+                ok.PerformClick();
+            });
+
+            Assert.Equal("audited", Assert.Single(order.ModelElement.Stereotypes).ToString());
+        }
+
+        /// <summary>
         /// The options action opens the options dialog; the user types a first name on the user
         /// profile page and confirms with OK, which writes it to the settings store.
         /// </summary>

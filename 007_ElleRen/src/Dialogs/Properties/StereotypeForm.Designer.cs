@@ -63,6 +63,7 @@ namespace ElleRen.Dialogs.Properties
             nameComboBox.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             nameComboBox.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
             nameComboBox.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
+            nameComboBox.DropDownKind = GarreTix.Controls.ThemedControls.ComboBoxKind.DropDown;
             nameComboBox.Location = new System.Drawing.Point(74, 12);
             nameComboBox.Name = "nameComboBox";
             nameComboBox.Size = new System.Drawing.Size(311, 21);
