@@ -10,6 +10,7 @@ using ElleRen.Core.Diagramming.Tools.ChainTool;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.DiagramRendering;
+using ElleRen.Core.DiagramRendering.Grips;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Projecting.Settings;
 using ElleRen.Core.Projecting;
@@ -46,6 +47,9 @@ namespace Tests.CoreModel
         /// dragged from one class to another connects them and their model elements; undo takes
         /// the connector away and the association off the classes, redo puts it back. A class dragged
         /// by the selection tool takes the connector's end along on its border; undo puts both back.
+        /// A size handle of the selected class dragged by the selection tool resizes it (the drag
+        /// drew a selection rectangle), the connector's end following; one undo gives both back.
+        /// With resizing not allowed the handle resizes nothing.
         /// </summary>
         [Fact]
         public void ClassToolDrawsClassesAndAssociationToolConnectsThem()
@@ -79,6 +83,24 @@ namespace Tests.CoreModel
             Assert.Equal(association.EndPoint, association.AllPoints.Last());
             project.Undo();
             Assert.Equal(end, association.EndPoint);
+
+            canvas.Selection.SelectElement(classes[1]);
+            var handle = new PenModifiers { Mode = PenMode.Primary, Grip = new ItemGrip(GripType.Left) };
+            Tool tool = CommonToolCatalog.SelectionTool.CreateTool(canvas, new ToolParameters());
+            tool.PenDown(new PenEventArgs(handle, new Point(290, 50)));
+            tool.PenMove(new PenEventArgs(handle, new Point(250, 50)));
+            tool.PenUp(new PenEventArgs(handle, new Point(250, 50)));
+            Assert.Equal(new RectangleF(260, 10, 160, 80), classes[1].Bounds);
+            Assert.Equal(end.X - 40, association.EndPoint.X);
+            project.Undo();
+            Assert.Equal(new RectangleF(300, 10, 120, 80), classes[1].Bounds);
+            Assert.Equal(end, association.EndPoint);
+
+            canvas.AllowedResizing = false;
+            canvas.Selection.SelectElement(classes[1]);
+            tool.PenDown(new PenEventArgs(handle, new Point(290, 50)));
+            tool.PenUp(new PenEventArgs(handle, new Point(250, 50)));
+            Assert.Equal(new RectangleF(300, 10, 120, 80), classes[1].Bounds);
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using ElleRen.Core.Commands;
+using ElleRen.Core.Commands.Mementos;
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Tools.Settings;
 using ElleRen.Core.DiagramItems.Concrete;
@@ -16,12 +17,15 @@ namespace ElleRen.Core.Diagramming.Tools.Common
     /// The default tool: a press on an element selects it and the field pressed in it (with Shift
     /// or Control it is added to or taken from the selection) and dragging moves the selection; a press on the background
     /// drags a selection rectangle, which selects the elements it meets or, by the tool setting,
-    /// the elements it holds whole.
+    /// the elements it holds whole; a press on a size handle of the selected element resizes it.
     /// </summary>
     public class SelectionTool : Tool
     {
         private bool moving;
         private bool selecting;
+        private IConcreteDiagramElement resized;
+        private ItemGrip resizeGrip;
+        private LocationSizeMemento resizeMemento;
 
         public SelectionTool(CanvasProcessor canvas, ToolDefinition definition, ToolParameters parameters)
             : base(canvas, definition, parameters)
@@ -35,8 +39,18 @@ namespace ElleRen.Core.Diagramming.Tools.Common
             base.PenDown(e);
             moving = false;
             selecting = false;
+            resized = null;
             if (e.Mode != PenMode.Primary)
                 return;
+
+            // a size handle that the grip layer draws around the one selected element
+            resizeGrip = GetSizeGrip(e.Grip);
+            if (resizeGrip != null && Canvas.AllowedResizing && !Canvas.LockedPositions && Canvas.Selection.ElementCount == 1 && !Canvas.Selection.Element.IsPositionLocked)
+            {
+                resized = Canvas.Selection.Element;
+                resizeMemento = resized.GetFullLayoutMemento(resizeGrip);
+                return;
+            }
 
             bool extend = e.Modifiers.Shift || e.Modifiers.Control;
             IConcreteDiagramElement over = e.OverElement;
@@ -74,6 +88,11 @@ namespace ElleRen.Core.Diagramming.Tools.Common
         public override void PenMove(PenEventArgs e)
         {
             base.PenMove(e);
+            if (e.Mode == PenMode.Primary && resized != null)
+            {
+                resized.DoGripAction(resizeGrip, startPosition, e.Location, resizeMemento, Canvas.GridSettings, new ChangeBoundsSettings());
+                Canvas.Invalidate();
+            }
             if (e.Mode == PenMode.Primary && moving)
                 Canvas.OnElementDragged(new ElementDragEventArgs(Canvas.Selection.Elements.ToList(), e.Location));
             if (e.Mode == PenMode.Primary && selecting)
@@ -89,7 +108,16 @@ namespace ElleRen.Core.Diagramming.Tools.Common
             if (e.Mode != PenMode.Primary)
                 return;
 
-            if (moving)
+            if (resized != null)
+            {
+                // The preview is put back and the drag runs again as one command, which one undo
+                // takes back.
+                resized.SetMemento(resizeMemento);
+                if (endPosition != startPosition)
+                    Canvas.Project.Execute(new BoundsCommand(resized, resizeGrip, startPosition, endPosition, null, Canvas.GridSettings, new ChangeBoundsSettings()));
+                resized = null;
+            }
+            else if (moving)
             {
                 int dx = endPosition.X - startPosition.X;
                 int dy = endPosition.Y - startPosition.Y;
@@ -118,6 +146,23 @@ namespace ElleRen.Core.Diagramming.Tools.Common
             moving = false;
             selecting = false;
             Canvas.Invalidate();
+        }
+
+        /// <summary>The element's resize grip for a size handle of the grip layer; null for any other grip.</summary>
+        private static ItemGrip GetSizeGrip(ItemGrip grip)
+        {
+            switch (grip?.Type)
+            {
+                case GripType.TopLeft: return new ItemGrip(GripType.LeftTopSize);
+                case GripType.TopMiddle: return new ItemGrip(GripType.TopSize);
+                case GripType.TopRight: return new ItemGrip(GripType.RightTopSize);
+                case GripType.Left: return new ItemGrip(GripType.LeftSize);
+                case GripType.Right: return new ItemGrip(GripType.RightSize);
+                case GripType.BottomLeft: return new ItemGrip(GripType.LeftBottomSize);
+                case GripType.BottomMiddle: return new ItemGrip(GripType.BottomSize);
+                case GripType.BottomRight: return new ItemGrip(GripType.RightBottomSize);
+                default: return null;
+            }
         }
 
         /// <summary>
