@@ -170,6 +170,15 @@ namespace ElleRen
             }
         }
 
+        /// <summary>
+        /// The keys given to the ribbons' actions run them wherever the focus is in the window (the
+        /// ribbon saw them only while it had the focus itself, never from a diagram).
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            return ribbonBar.ProcessShortcutKeys(keyData) || RibbonTitle.TitleRibbon.ProcessShortcutKeys(keyData) || base.ProcessCmdKey(ref msg, keyData);
+        }
+
         internal void ApplyShortcutKeys(RibbonBar ribbonBar, ShortcutKeysManager shortcutKeysManager)
         {
             foreach (RibbonTab tab in ribbonBar.Content.Tabs)

@@ -254,5 +254,42 @@ namespace Tests.Program
                 Assert.Equal(new RectangleF(100, 100, 120, 80), vessel.Bounds);
             }
         }
+
+        /// <summary>The key pressed in the diagram's canvas, as the message loop hands it on; true when something took it.</summary>
+        static bool CommandKey(MainForm mainForm, Keys keys)
+        {
+            var msg = Message.Create(Canvas(mainForm).Handle, 0x100, (IntPtr)(keys & Keys.KeyCode), IntPtr.Zero);
+            return (bool)typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Canvas(mainForm), new object[] { msg, keys });
+        }
+
+        /// <summary>
+        /// Ctrl+Z and Ctrl+Y, given to Undo and Redo in the user's shortcut keys, pressed in the
+        /// diagram take the new class away and bring it back (the ribbon ran its items' keys only
+        /// while it had the focus itself).
+        /// </summary>
+        [Fact]
+        public void UndoAndRedoKeysGivenByTheUserWorkInTheDiagram()
+        {
+            MainWindowTests.StartBehindTheChecks();
+            ElleRen.Actions.ShortcutKeysManager.Default.Add(UIActionCatalog.Undo, Keys.Control | Keys.Z);
+            ElleRen.Actions.ShortcutKeysManager.Default.Add(UIActionCatalog.Redo, Keys.Control | Keys.Y);
+            try
+            {
+                using (var mainForm = ShownClassDiagram(ApplicationFeature.UmlDiagrams))
+                {
+                    var vessel = RibbonCommandTest.AddClass(mainForm, "Vessel", new RectangleF(100, 100, 120, 80));
+                    Assert.True(CommandKey(mainForm, Keys.Control | Keys.Z));
+                    Assert.DoesNotContain(vessel, Diagram(mainForm).Diagram.AllElements);
+                    Assert.True(CommandKey(mainForm, Keys.Control | Keys.Y));
+                    Assert.Contains(vessel, Diagram(mainForm).Diagram.AllElements);
+                }
+            }
+            finally
+            {
+                ElleRen.Actions.ShortcutKeysManager.Default.ClearShortcutKeysFor(UIActionCatalog.Undo);
+                ElleRen.Actions.ShortcutKeysManager.Default.ClearShortcutKeysFor(UIActionCatalog.Redo);
+                ElleRen.Actions.ShortcutKeysManager.Default.Reload();
+            }
+        }
     }
 }

@@ -308,16 +308,18 @@ public class RibbonBar : UserControl
             shortcutKeys.Remove(item.ShortcutKeys);
     }
 
-    /// <summary>A registered key combination clicks its item while the item is enabled.</summary>
-    protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+    /// <summary>A registered key combination clicks its item while the item is enabled; true when one did.</summary>
+    public bool ProcessShortcutKeys(Keys keyData)
     {
         if (shortcutKeys.TryGetValue(keyData, out var item) && item.Enabled && item.Visible)
         {
             item.PerformClick();
             return true;
         }
-        return base.ProcessCmdKey(ref msg, keyData);
+        return false;
     }
+
+    protected override bool ProcessCmdKey(ref Message msg, Keys keyData) => ProcessShortcutKeys(keyData) || base.ProcessCmdKey(ref msg, keyData);
 
     public void RegisterStateUpdatable(RibbonItem item)
     {
