@@ -594,13 +594,13 @@ namespace ElleRen {
         #region Main window (IMainForm)
 
         public void Undo() {
-            if (Project?.Undo() is GarreTix.Common.Commands.CommandCategories.IProjectTreeChangeCommand)
+            if (ApplicationProcessor?.Undo() is GarreTix.Common.Commands.CommandCategories.IProjectTreeChangeCommand)
                 RefreshProjectTree();
             InvalidateAllDiagramWindows(true);
         }
 
         public void Redo() {
-            if (Project?.Redo() is GarreTix.Common.Commands.CommandCategories.IProjectTreeChangeCommand)
+            if (ApplicationProcessor?.Redo() is GarreTix.Common.Commands.CommandCategories.IProjectTreeChangeCommand)
                 RefreshProjectTree();
             InvalidateAllDiagramWindows(true);
         }

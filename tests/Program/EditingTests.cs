@@ -235,6 +235,30 @@ namespace Tests.Program
         }
 
         /// <summary>
+        /// Undo and Redo on the ribbon, while the text of a new document has the focus, undo and redo
+        /// the typing in that text, and leave the project's commands (the document's adding) alone.
+        /// </summary>
+        [Fact]
+        public void UndoWhileADocumentsTextIsEditedUndoesTheTyping()
+        {
+            using (var mainForm = ShownClassDiagram())
+            {
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.AddDocument.Command);
+                var box = MainWindowTests.All(mainForm).OfType<GarreTix.Controls.FormattedTextBox.FormattedTextBox>().Single(x => x.Visible);
+                box.Focus();
+                Application.DoEvents();
+                DiagramCommandTests.Type(box, "hull");
+                Assert.Equal("hull", box.Text);
+
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
+                Assert.Equal("hul", box.Text);
+                Assert.Single(mainForm.Project.Documents);
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.Redo.Command);
+                Assert.Equal("hull", box.Text);
+            }
+        }
+
+        /// <summary>
         /// Behind FullEditing: the class dragged by mouse moves by the drag, and undo puts it back.
         /// </summary>
         [Fact]

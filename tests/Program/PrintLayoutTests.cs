@@ -176,6 +176,56 @@ namespace Tests.Program
         }
 
         /// <summary>
+        /// The use cases grid's Print button opens the table print dialog: its page is the whole paper
+        /// (under Mono PageSettings.Bounds has the margins off already), and the table is drawn from the
+        /// paper's left margin on.
+        /// </summary>
+        [Fact]
+        public void PrintedTableOfTheUseCasesGridStandsAtThePapersMargins()
+        {
+            MainWindowTests.StartBehindTheChecks();
+            ApplicationInfo.Edition = ApplicationEdition.Custom;
+            ApplicationInfo.SetCustomFeatures(new[] { ApplicationFeature.UseCases });
+            using var mainForm = new ElleRen.MainForm();
+            mainForm.Show();
+            mainForm.ApplicationProcessor.Execute(ElleRen.RibbonDefinition.UIActionCatalog.NewProject.Command);
+            mainForm.ApplicationProcessor.Execute(ElleRen.RibbonDefinition.UIActionCatalog.UmlUseCaseDiagram.Command);
+            RibbonCommandTest.Place(mainForm, new ElleRen.Core.DiagramItems.Uml.ConcreteUmlUseCase(new UmlUseCase(mainForm.Project, "Moor the barge")) { Bounds = new RectangleF(50, 50, 120, 60) });
+            mainForm.ApplicationProcessor.Execute(ElleRen.RibbonDefinition.UIActionCatalog.UseCases.Command);
+            var grid = mainForm.GetMdiChildren().OfType<ElleRen.Forms.ElementGrids.UseCasesForm>().Single();
+            grid.NotifyWindowSwitch();
+            object renderer = null;
+            T Get<T>(string property) => (T)renderer.GetType().GetProperty(property).GetValue(renderer);
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var form = System.Windows.Forms.Application.OpenForms.OfType<ElleRen.Printing.Tables.TablePrintForm>().FirstOrDefault();
+                if (form == null || !form.Visible) return;
+                timer.Stop();
+                var control = MainWindowTests.All(form).OfType<TablePrintControl>().Single();
+                renderer = typeof(TablePrintControl).GetField("printRenderer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(control);
+                form.Close();
+            };
+            timer.Start();
+            ElementGridTests.Press(grid, "printButton");
+
+            var pageSettings = Get<System.Drawing.Printing.PageSettings>("PageSettings");
+            Rectangle paper = PrintUtils.GetPaperBounds(pageSettings);
+            var margins = pageSettings.Margins;
+            Assert.Equal(paper, Get<PrintSettings>("Settings").PageBounds);
+            Assert.Equal(new Rectangle(margins.Left, margins.Top, paper.Width - margins.Left - margins.Right, paper.Height - margins.Top - margins.Bottom), Get<PrintSettings>("Settings").MarginBounds);
+            using var page = new Bitmap(paper.Width, paper.Height);
+            using (var g = Graphics.FromImage(page))
+            {
+                g.Clear(Color.White);
+                // the printer's page as the print document hands it over
+                renderer.GetType().GetMethod("PrintDocument_PrintPage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(renderer, new object[] { null, new System.Drawing.Printing.PrintPageEventArgs(g, Get<PrintSettings>("Settings").MarginBounds, paper, pageSettings) });
+            }
+            Assert.InRange(InkColumns(page).Left, margins.Left - 2, margins.Left + 2);
+        }
+
+        /// <summary>
         /// On a new class diagram with the class, the ribbon action is run; once its dialog shows, the page
         /// that the holder (the dialog or a control in it) keeps in the field and the holder's page label are
         /// taken, and the dialog is closed.

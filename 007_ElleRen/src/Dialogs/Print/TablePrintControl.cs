@@ -250,11 +250,11 @@ namespace ElleRen.Dialogs.Print
                 }
             }
             
-            // PageSettings.Bounds can throw when the selected printer is not valid. The previous
+            // The paper of PageSettings can throw when the selected printer is not valid. The previous
             // bounds are then kept and the preview still refreshes.
             try
             {
-                Rectangle pageBounds = PageSettings.Bounds;
+                Rectangle pageBounds = PrintUtils.GetPaperBounds(PageSettings);
                 settings.PageBounds = pageBounds;
                 Margins margins = PageSettings.Margins;
                 // Bounds and margins are both in hundredths of an inch. For example, a 827 x 1169

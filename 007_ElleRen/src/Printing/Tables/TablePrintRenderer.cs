@@ -73,7 +73,7 @@ namespace ElleRen.Printing.Tables
 				printDocument.BeginPrint += new PrintEventHandler(PrintDocument_BeginPrint);
 				printDocument.PrintPage += new PrintPageEventHandler(PrintDocument_PrintPage);
 
-				Rectangle pageBounds = printDocument.DefaultPageSettings.Bounds;
+				Rectangle pageBounds = PrintUtils.GetPaperBounds(printDocument.DefaultPageSettings);
 				settings.PageBounds = pageBounds;
 
 				Margins margins = printDocument.DefaultPageSettings.Margins;

@@ -429,7 +429,7 @@ namespace ElleRen.Core.CommandProcessing
                 textEditor.Undo();
                 return null;
             }
-            return ContextProject.Undo();
+            return ContextProject?.Undo();
         }
 
         public GarreTix.Common.Commands.Command Redo()
@@ -445,7 +445,7 @@ namespace ElleRen.Core.CommandProcessing
                 textEditor.Redo();
                 return null;
             }
-            return ContextProject.Redo();
+            return ContextProject?.Redo();
         }
 
         public List<IConcreteDiagramElement> GetSelectedElements()
