@@ -69,6 +69,23 @@ namespace ElleRen.Printing
         }
 
         /// <summary>
+        /// The renderer's page at the index, drawn on a bitmap of the page, as on the printer's page:
+        /// Mono's GDI+ plays back no recorded metafile (GetClippedMetafile).
+        /// </summary>
+        public static Bitmap DrawPage(IPrintRenderer renderer, int index)
+        {
+            renderer.SetPage(index);
+            Rectangle bounds = renderer.CurrentPageSettings.PageBounds;
+            Bitmap page = new Bitmap(Math.Max(1, bounds.Width), Math.Max(1, bounds.Height));
+            using (Graphics g = Graphics.FromImage(page))
+            {
+                g.Clear(Color.White);
+                renderer.PrintPage(g, true);
+            }
+            return page;
+        }
+
+        /// <summary>
         /// Makes one WMI query for each installed printer name.
         /// </summary>
         public static List<Printer> GetInstalledPrinters()

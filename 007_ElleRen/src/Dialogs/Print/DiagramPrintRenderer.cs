@@ -134,7 +134,7 @@ namespace ElleRen.Dialogs.Print
       // Each page starts from a fresh copy of the defaults, so settings for one page never carry
       // over to the next.
       currentPageSettings = new DiagramPrintSettings(defaultSettings);
-      if (diagramSize != null && (diagramSize.Type == DiagramSizeType.Fixed || diagramSize.Type == DiagramSizeType.Printer) && diagramSize.Width > 0 && diagramSize.Height > 0)
+      if (HasOwnPaper(diagramSize))
       {
         int paperWidth = ConvertInchLengthForPrint(diagramSize.Unit.ConvertTo(LengthUnit.Inch, (decimal)diagramSize.Width, Dpi));
         int paperHeight = ConvertInchLengthForPrint(diagramSize.Unit.ConvertTo(LengthUnit.Inch, (decimal)diagramSize.Height, Dpi));
@@ -444,7 +444,7 @@ namespace ElleRen.Dialogs.Print
 
       // Only single-page mode resizes the paper to the diagram's page, where it has one. Tiled
       // modes, and a diagram of no page, keep the default paper and margins.
-      if (defaultSettings.PagingMode == PrintPagingMode.SinglePage && diagramSize != null && (diagramSize.Type == DiagramSizeType.Fixed || diagramSize.Type == DiagramSizeType.Printer) && diagramSize.Width > 0 && diagramSize.Height > 0)
+      if (defaultSettings.PagingMode == PrintPagingMode.SinglePage && HasOwnPaper(diagramSize))
       {
         // A new PaperSize is assigned before setting its width and height, so the document's
         // custom size comes from the diagram.
@@ -478,6 +478,12 @@ namespace ElleRen.Dialogs.Print
       // Keeps the bounds used by the empty-tile test in step with the paper last set.
       defaultPaperBounds = PrintUtils.GetPaperBounds(printDocument.DefaultPageSettings);
       defaultPageMargins = printDocument.DefaultPageSettings.Margins;
+    }
+
+    /// <summary>Whether the diagram's size is a page of its own (fixed or the printer's) with a size; a new diagram has none.</summary>
+    private static bool HasOwnPaper(DiagramSize diagramSize)
+    {
+      return diagramSize != null && (diagramSize.Type == DiagramSizeType.Fixed || diagramSize.Type == DiagramSizeType.Printer) && diagramSize.Width > 0 && diagramSize.Height > 0;
     }
 
     /// <summary>

@@ -53,18 +53,7 @@ namespace ElleRen.Dialogs.Print
             page?.Dispose();
             page = null;
             if (count > 0)
-            {
-                // Drawn on a bitmap of the page, as on the printer's page: Mono's GDI+ plays back no
-                // recorded metafile (GetClippedMetafile).
-                renderer.SetPage(pageIndex);
-                Rectangle bounds = renderer.CurrentPageSettings.PageBounds;
-                page = new Bitmap(Math.Max(1, bounds.Width), Math.Max(1, bounds.Height));
-                using (Graphics g = Graphics.FromImage(page))
-                {
-                    g.Clear(Color.White);
-                    renderer.PrintPage(g, true);
-                }
-            }
+                page = PrintUtils.DrawPage(renderer, pageIndex);
             pageLabel.Text = count == 0 ? "0 / 0" : (pageIndex + 1) + " / " + count;
             previousButton.Enabled = pageIndex > 0;
             nextButton.Enabled = pageIndex < count - 1;

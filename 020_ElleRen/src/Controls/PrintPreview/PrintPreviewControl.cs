@@ -75,18 +75,7 @@ namespace ElleRen.Controls.PrintPreview
             pageImage = null;
             pageIndex = Math.Max(0, index);
             if (renderer != null && pageIndex < pageCount)
-            {
-                // Drawn on a bitmap of the page, as PrintPreviewForm draws it: Mono's GDI+ plays back no
-                // recorded metafile (GetClippedMetafile).
-                renderer.SetPage(pageIndex);
-                Rectangle bounds = renderer.CurrentPageSettings.PageBounds;
-                pageImage = new Bitmap(Math.Max(1, bounds.Width), Math.Max(1, bounds.Height));
-                using (Graphics g = Graphics.FromImage(pageImage))
-                {
-                    g.Clear(Color.White);
-                    renderer.PrintPage(g, true);
-                }
-            }
+                pageImage = PrintUtils.DrawPage(renderer, pageIndex);
             UpdateButtons();
             pagePanel.Invalidate();
         }
