@@ -188,12 +188,12 @@ namespace Tests.CoreModel
         }
 
         /// <summary>
-        /// Packages at a file's top level go into the project's first folder (the one that their first import
-        /// made); the same file imported again and cancelled leaves that folder and the elements known by id as
-        /// they were.
+        /// Packages at a file's top level come back from the import as folders of their own, added by the import's
+        /// one command: the same file imported again and cancelled leaves those folders and the elements known by id
+        /// as they were, and one undo takes the whole import away.
         /// </summary>
         [Fact]
-        public void CancelledImportOfTopLevelPackagesLeavesTheProjectAsItWas()
+        public void ImportOfTopLevelPackagesIsUndoneAtOnceAndCancelledLeavesTheProjectAsItWas()
         {
             string path = Path.Combine(Path.GetTempPath(), "xmi-" + System.Guid.NewGuid() + ".xmi");
             string Package(string name, params string[] classes) => "<uml:Package xmi:id='" + name + "' name='" + name + "'>" +
@@ -205,14 +205,40 @@ namespace Tests.CoreModel
                 return path;
             }
             using var mainForm = Imported(Written());
-            Folder folder = Assert.Single(mainForm.Project.Folders);
-            var elements = folder.Elements.ToList();
-            Assert.Equal(6, elements.Count);
+            var folders = mainForm.Project.Folders.ToList();
+            Assert.Equal(new[] { "HiveYard", "HoneyHarvest" }, folders.Select(x => x.Name));
+            var elements = folders.SelectMany(x => x.Elements).ToList();
+            Assert.Equal(4, elements.Count);
             Imported(Written(), false, mainForm);
 
-            Assert.Equal(elements, folder.Elements);
-            Assert.Equal(6, mainForm.Project.GetAllModelElementsInProject().Count);
+            Assert.Equal(folders, mainForm.Project.Folders);
+            Assert.Equal(elements, folders.SelectMany(x => x.Elements));
+            Assert.Equal(4, mainForm.Project.GetAllModelElementsInProject().Count);
             Assert.All(elements, x => Assert.Same(x, mainForm.Project.GetModelElementById(x.Uid, false)));
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
+            Assert.Empty(mainForm.Project.Folders);
+            Assert.Empty(mainForm.Project.GetAllModelElementsInProject());
+        }
+
+        /// <summary>
+        /// The project tree follows the undo and the redo of an import.
+        /// </summary>
+        [Fact]
+        public void ProjectTreeFollowsUndoAndRedoOfAnImport()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "xmi-" + System.Guid.NewGuid() + ".xmi");
+            File.WriteAllText(path, "<xmi:XMI xmlns:xmi='http://schema.omg.org/spec/XMI/2.1' xmlns:uml='http://schema.omg.org/spec/UML/2.1'>" +
+                "<uml:Model xmi:id='m' name='Tannery'><packagedElement xmi:type='uml:Class' xmi:id='v' name='LimingVat'/></uml:Model></xmi:XMI>");
+            using var mainForm = Imported(path);
+            var sidebar = typeof(MainForm).GetField("projectTreeSidebar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(mainForm);
+            var tree = (GarreTix.Controls.FastTree.FastTree)sidebar.GetType().GetField("projectTree", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(sidebar);
+            Folder folder = Assert.Single(mainForm.Project.Folders);
+            Assert.Contains(tree.GetAllNodes(), x => x.Tag == folder);
+
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
+            Assert.DoesNotContain(tree.GetAllNodes(), x => x.Tag == folder);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.Redo.Command);
+            Assert.Contains(tree.GetAllNodes(), x => x.Tag == folder);
         }
 
         /// <summary>

@@ -50,7 +50,6 @@ namespace ElleRen.Core.Xmi
                     visible.Visibility = VisibilityType.Parse(named.Visibility.Name);
                 }
             }
-            // Packages filed directly in the default folder (ProcessPackage) are not pending.
             newElements.Add(element);
             // Relations and the comments of a classifier stay beside their elements, not inside.
             if (container != null && !(element is AbstractRelation) && (container is DI.UmlPackage || !(element is DO.UmlComment)))

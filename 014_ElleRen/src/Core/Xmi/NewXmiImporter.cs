@@ -141,17 +141,14 @@ namespace ElleRen.Core.Xmi
                 AddElementsToFolder(defaultFolder, newElements);
                 newElements.Clear();
             }
-            foreach (Elements.Uml.Package package in file.Packages)
-            {
-                ProcessPackage(defaultFolder, package);
-            }
             return newFolders;
         }
 
         private List<Folder> ProcessFileModels(XmiFile file)
         {
             List<Folder> newFolders = new List<Folder>();
-            foreach (Elements.Uml.Model model in file.Models)
+            // packages at the file's top level come back as folders of their own, as a model does
+            foreach (IPackage model in file.Models.Concat(file.Packages))
             {
                 Folder newFolder = ProcessModel(model, file.Exporter == ApplicationInfo.AppName);
                 newFolders.Add(newFolder);
@@ -301,19 +298,6 @@ namespace ElleRen.Core.Xmi
             }
         }
 
-        private DiagramItems.Uml.UmlPackage ProcessPackage(Folder defaultFolder, IPackage xmiPackage)
-        {
-            DiagramItems.Uml.UmlPackage package = AddCreatedElement(new DiagramItems.Uml.UmlPackage(project, xmiPackage.Name));
-            // Packages are added to the default folder directly rather than through the pending
-            // list.
-            defaultFolder.AddElementToRepository(package);
-            foreach (Elements.Uml.IPackageableElement packageElement in xmiPackage.PackagedElement)
-            {
-                Process(defaultFolder, package, xmiPackage, packageElement);
-            }
-            return package;
-        }
-
         private Folder ProcessProfile(Profile xmiProfile)
         {
             Folder profileFolder = new Folder(project);
@@ -347,7 +331,7 @@ namespace ElleRen.Core.Xmi
         /// project's types as data types: a diagram's package comes back as a folder of its own,
         /// which the import draws on a diagram of its own, and the data types as types again.
         /// </summary>
-        private Folder ProcessModel(Elements.Uml.Model xmiModel, bool writtenByThisProgram)
+        private Folder ProcessModel(IPackage xmiModel, bool writtenByThisProgram)
         {
             Folder folder = new Folder(project);
             if (!string.IsNullOrEmpty(xmiModel.Name)) folder.Name = xmiModel.Name;

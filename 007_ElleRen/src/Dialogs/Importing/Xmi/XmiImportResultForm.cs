@@ -97,7 +97,7 @@ namespace ElleRen.Dialogs.Importing.Xmi
 
         private void InsertImportedItemsToProject()
             {
-            List<Command> commands = new List<Command>();
+            List<ElleRen.Core.Commands.Command> commands = new List<ElleRen.Core.Commands.Command>();
             if (folders.Count > 0)
                 {
                 // All imported folders are expected to come from one temporary project, so the
@@ -130,9 +130,9 @@ namespace ElleRen.Dialogs.Importing.Xmi
                 {
                 commands.Add(new AddFolderCommand(project, folder));
                 }
-            // All folder additions form one combined command, so a single undo removes the whole
-            // import. Custom types and created diagrams are outside this command.
-            project.Execute(new CombinedCommand("XmiImport", commands));
+            // All folder additions form one combined command, a change of the project tree, so a single undo
+            // removes the whole import and the tree follows it. Custom types and created diagrams are outside this command.
+            project.Execute(new ElleRen.Core.Commands.CombinedCommand("XmiImport", commands));
 
             // Diagrams are built after the import command executes, so lookups such as
             // FindModelElementInAllRepositories can see the added elements.
