@@ -84,6 +84,12 @@ namespace Tests.Program
             renderer.PrinterSettings.PrintToFile = true;
             renderer.PrinterSettings.PrintFileName = file;
             renderer.Print(false);
+            return DarkDots(file);
+        }
+
+        /// <summary>The dark dots of the printed file's page, drawn by Ghostscript.</summary>
+        static int DarkDots(string file)
+        {
             string picture = file + ".png";
             using (var gs = System.Diagnostics.Process.Start("gs", "-q -o \"" + picture + "\" -sDEVICE=pnggray -r50 \"" + file + "\""))
                 gs.WaitForExit();
@@ -178,7 +184,7 @@ namespace Tests.Program
         /// <summary>
         /// The use cases grid's Print button opens the table print dialog: its page is the whole paper
         /// (under Mono PageSettings.Bounds has the margins off already), and the table is drawn from the
-        /// paper's left margin on.
+        /// paper's left margin on, in the dialog's preview as on the printer's page.
         /// </summary>
         [Fact]
         public void PrintedTableOfTheUseCasesGridStandsAtThePapersMargins()
@@ -195,6 +201,7 @@ namespace Tests.Program
             var grid = mainForm.GetMdiChildren().OfType<ElleRen.Forms.ElementGrids.UseCasesForm>().Single();
             grid.NotifyWindowSwitch();
             object renderer = null;
+            (Bitmap Page, string Label) shown = (null, null);
             T Get<T>(string property) => (T)renderer.GetType().GetProperty(property).GetValue(renderer);
             using var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
@@ -204,6 +211,9 @@ namespace Tests.Program
                 timer.Stop();
                 var control = MainWindowTests.All(form).OfType<TablePrintControl>().Single();
                 renderer = typeof(TablePrintControl).GetField("printRenderer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(control);
+                var preview = MainWindowTests.All(form).OfType<ElleRen.Controls.PrintPreview.PrintPreviewControl>().Single();
+                shown = ((Bitmap)((Bitmap)preview.GetType().GetField("pageImage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(preview))?.Clone(),
+                    MainWindowTests.All(preview).OfType<System.Windows.Forms.Label>().Single().Text);
                 form.Close();
             };
             timer.Start();
@@ -223,6 +233,22 @@ namespace Tests.Program
                     .Invoke(renderer, new object[] { null, new System.Drawing.Printing.PrintPageEventArgs(g, Get<PrintSettings>("Settings").MarginBounds, paper, pageSettings) });
             }
             Assert.InRange(InkColumns(page).Left, margins.Left - 2, margins.Left + 2);
+            Assert.Equal("1 / 1", shown.Label);
+            Assert.InRange(InkColumns(shown.Page).Left, margins.Left - 2, margins.Left + 2);
+            // printed to a file, the page holds the table's texts: more dark dots than with white texts
+            string lastPrinter = ElleRen.Properties.Settings.Default.LastUsedPrinter, file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "usecases.ps");
+            Get<System.Drawing.Printing.PrinterSettings>("PrinterSettings").PrintToFile = true;
+            Get<System.Drawing.Printing.PrinterSettings>("PrinterSettings").PrintFileName = file;
+            int Printed()
+            {
+                renderer.GetType().GetMethod("Print").Invoke(renderer, new object[] { false });
+                return DarkDots(file);
+            }
+            int withTexts = Printed();
+            var table = Get<ElleRen.Printing.Tables.PrintDataTable>("Table");
+            table.HeaderForeColor = table.ForeColor = table.EvenRowForeColor = Color.White;
+            Assert.True(withTexts > Printed() + 20, "the table's texts are printed");
+            ElleRen.Properties.Settings.Default.LastUsedPrinter = lastPrinter;
         }
 
         /// <summary>

@@ -70,16 +70,19 @@ namespace ElleRen.Printing
 
         /// <summary>
         /// The renderer's page at the index, drawn on a bitmap of the page, as on the printer's page:
-        /// Mono's GDI+ plays back no recorded metafile (GetClippedMetafile).
+        /// Mono's GDI+ plays back no recorded metafile (GetClippedMetafile). The scale gives the picture more
+        /// dots for each hundredth of an inch.
         /// </summary>
-        public static Bitmap DrawPage(IPrintRenderer renderer, int index)
+        public static Bitmap DrawPage(IPrintRenderer renderer, int index, float scale = 1f)
         {
             renderer.SetPage(index);
-            Rectangle bounds = renderer.CurrentPageSettings.PageBounds;
-            Bitmap page = new Bitmap(Math.Max(1, bounds.Width), Math.Max(1, bounds.Height));
+            // a table keeps no page of its own: its pages are all of its settings' paper
+            Rectangle bounds = renderer.CurrentPageSettings.PageBounds.IsEmpty ? renderer.DefaultSettings.PageBounds : renderer.CurrentPageSettings.PageBounds;
+            Bitmap page = new Bitmap(Math.Max(1, (int)(bounds.Width * scale)), Math.Max(1, (int)(bounds.Height * scale)));
             using (Graphics g = Graphics.FromImage(page))
             {
                 g.Clear(Color.White);
+                g.ScaleTransform(scale, scale);
                 renderer.PrintPage(g, true);
             }
             return page;

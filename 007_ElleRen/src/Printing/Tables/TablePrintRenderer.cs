@@ -116,7 +116,15 @@ namespace ElleRen.Printing.Tables
 
 			if (currentPage < totalPages)
 			{
-				PrintPage(e.Graphics, true);
+				// Mono's printer surface (libgdiplus writing PostScript) moves text off its place, where the clip
+				// hides it: the page goes to the printer as the preview's picture, at the printer's resolution
+				if (GarreTix.Common.Utils.Framework.IsRunningOnMono())
+				{
+					using (Bitmap page = PrintUtils.DrawPage(this, currentPage, Math.Max(1f, e.Graphics.DpiX / 100f)))
+						e.Graphics.DrawImage(page, settings.PageBounds);
+				}
+				else
+					PrintPage(e.Graphics, true);
 
 				currentSubPageX++;
 				if (currentSubPageX >= subpagesX)
