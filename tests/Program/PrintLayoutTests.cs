@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
 using ElleRen.Core;
 using ElleRen.Core.Commands;
+using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.DiagramItems.UmlObjects;
 using ElleRen.Core.Diagrams.UmlDiagrams;
 using ElleRen.Core.Projecting;
@@ -42,6 +44,41 @@ namespace Tests.Program
             var marginBounds = renderer.DefaultSettings.MarginBounds;
             Assert.True(Ink(renderer, 0, marginBounds) < 0, "the left page draws its class at its left edge");
             Assert.True(Ink(renderer, 1, marginBounds) > 0, "the right page draws its class at its right edge");
+        }
+
+        /// <summary>
+        /// A row of classes joined by associations along their top edges, printed in Auto mode at 1 cm
+        /// margins (zoom about 0.5): the page draws the connectors between the classes, not the classes alone.
+        /// </summary>
+        [Fact]
+        public void AutoPageDrawsTheConnectorsAtTheTopOfTheDiagram()
+        {
+            var mainForm = RibbonCommandTest.NewClassDiagram();
+            var classes = new[] { "Pear", "Plum", "Quince" }.Select((name, i) => RibbonCommandTest.AddClass(mainForm, name, new RectangleF(20 + 680 * i, 100, 120, 80))).ToList();
+            RibbonCommandTest.Place(mainForm, new ConcreteUmlRelation(new UmlAssociation(mainForm.Project, "grafts")) { FromItem = classes[0], ToItem = classes[1] });
+            RibbonCommandTest.Place(mainForm, new ConcreteUmlRelation(new UmlAssociation(mainForm.Project, "pollinates")) { FromItem = classes[1], ToItem = classes[2] });
+            var diagram = mainForm.ApplicationProcessor.ContextDiagram;
+            // laid out, as the diagram's window leaves them
+            foreach (var element in diagram.AllElements)
+                element.RefreshLayoutIfNeeded();
+
+            var renderer = new DiagramPrintRenderer();
+            var settings = new DiagramPrintSettings { PagingMode = PrintPagingMode.Auto, SubPagesX = 1, SubPagesY = 1, PageBounds = PrintUtils.GetPaperBounds(renderer.PageSettings) };
+            settings.MarginBounds = Rectangle.Inflate(settings.PageBounds, -39, -39);
+            settings.SetPrintedDiagrams(new List<Diagram> { diagram });
+            renderer.DefaultSettings = settings;
+            Assert.Equal(1, renderer.GetPageCount());
+            renderer.SetPage(0);
+            using var page = new Bitmap(settings.PageBounds.Width, settings.PageBounds.Height);
+            using (var g = Graphics.FromImage(page))
+            {
+                g.Clear(Color.White);
+                renderer.PrintPage(g, true);
+            }
+            // the column halfway between Pear and Plum crosses the association "grafts"
+            Rectangle used = diagram.GetUsedBounds(false, true);
+            int x = settings.MarginBounds.Left + (int)((420 - used.Left) * settings.MarginBounds.Width / (float)used.Width);
+            Assert.Contains(Enumerable.Range(0, page.Height), y => page.GetPixel(x, y).GetBrightness() < 0.5f);
         }
 
         /// <summary>
@@ -143,6 +180,43 @@ namespace Tests.Program
             var (page, label) = ShownPage<PrintForm>(ElleRen.RibbonDefinition.UIActionCatalog.Print, "Lighthouse", form => MainWindowTests.All(form).OfType<ElleRen.Controls.PrintPreview.PrintPreviewControl>().Single(), "pageImage");
             Assert.Equal("1 / 1", label);
             Assert.InRange(InkColumns(page).Left, 35, 50);
+        }
+
+        /// <summary>
+        /// The Print dialog shows its tab headers over the page: a click on the settings header reaches the
+        /// tab strip and shows the settings page, its paging modes within the dialog.
+        /// </summary>
+        [Fact]
+        public void PrintDialogsSettingsTabIsShownByAClickOnItsHeader()
+        {
+            var mainForm = RibbonCommandTest.NewClassDiagram();
+            RibbonCommandTest.AddClass(mainForm, "Orchard", new RectangleF(10, 10, 120, 80));
+            Control hit = null;
+            bool autoShown = false;
+            using var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<PrintForm>().FirstOrDefault();
+                if (form == null || !form.Visible) return;
+                timer.Stop();
+                try
+                {
+                    var tabs = MainWindowTests.All(form).OfType<GarreTix.Controls.CustomTabControl.BetterTabControl>().First(x => x.TabPages.Count == 2 && x.TabPages[1].Controls.Count > 0);
+                    Point header = Point.Round(new PointF(tabs.TabPages[1].TabBounds.X + tabs.TabPages[1].TabBounds.Width / 2f, tabs.TabPages[1].TabBounds.Height / 2f));
+                    hit = tabs.GetChildAtPoint(header) ?? tabs;
+                    typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(hit, new object[] { new MouseEventArgs(MouseButtons.Left, 1, header.X, header.Y, 0) });
+                    var auto = MainWindowTests.All(form).OfType<RadioButton>().Single(x => x.Name == "autoPagesRadioButton");
+                    autoShown = auto.Visible && form.RectangleToScreen(form.ClientRectangle).Contains(auto.RectangleToScreen(auto.ClientRectangle));
+                }
+                finally
+                {
+                    form.DialogResult = DialogResult.Cancel;
+                }
+            };
+            timer.Start();
+            mainForm.ApplicationProcessor.Execute(ElleRen.RibbonDefinition.UIActionCatalog.Print.Command);
+            Assert.IsType<GarreTix.Controls.CustomTabControl.BetterTabControl>(hit);
+            Assert.True(autoShown, "the settings page shows its paging modes");
         }
 
         /// <summary>

@@ -151,6 +151,11 @@ namespace GarreTix.Controls.CustomTabControl
             Invalidate();
         }
 
+#if MONO
+        /// <summary>Mono's Control lays its docked children out in the whole client area; the body leaves the tab strip (the padding) free.</summary>
+        public override Rectangle DisplayRectangle => new Rectangle(Padding.Left, Padding.Top, ClientSize.Width - Padding.Horizontal, ClientSize.Height - Padding.Vertical);
+#endif
+
         private void UpdatePadding() =>
             Padding = tabsPosition == TabsPosition.Top ? new Padding(0, TabHeaderSize, 0, 0) : new Padding(120, 0, 0, 0);
 

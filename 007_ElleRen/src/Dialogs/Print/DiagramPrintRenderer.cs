@@ -510,18 +510,14 @@ namespace ElleRen.Dialogs.Print
           drawer.ShadeLineWithWidthLessThanOne = false;
           drawer.RelationshipRenderingOrder = AppSettings.Default.RelationshipRenderingOrder;
 
-          // Tiled modes frame only the used area; single-page mode frames the whole diagram.
-          Rectangle imageBounds = (currentPageSettings.PagingMode != PrintPagingMode.SinglePage) ?
-              diagram.GetUsedBounds(false, true) : diagram.GetBounds(true, true);
-
           float marginZoomMin;
           float marginZoomMax;
           drawer.DrawArea = GetDrawArea(diagram, currentSubPageX, currentSubPageY, out marginZoomMin, out marginZoomMax);
           drawer.SetPrintZoom(marginZoomMin);
 
-          // The drawing rectangle starts at the image origin and is made as large as the drawer
-          // allows. What actually shows is limited by DrawArea and the zoom.
-          Rectangle drawingBounds = Rectangle.Round(new RectangleF(imageBounds.X, imageBounds.Y, DiagramDrawer.MaximalDimension, DiagramDrawer.MaximalDimension));
+          // The drawing rectangle, on the page, starts at the page's corner and is made as large as
+          // the drawer allows. What actually shows is limited by DrawArea and the zoom.
+          Rectangle drawingBounds = new Rectangle(0, 0, DiagramDrawer.MaximalDimension, DiagramDrawer.MaximalDimension);
           drawer.Draw(diagram, drawingBounds);
           // Painting the margins white hides anything drawn past the printable area on the
           // printer.
