@@ -224,7 +224,8 @@ namespace ElleRen
         /// Rebuilding the ribbon clears the title buttons and the ribbon first, because
         /// InitializeRibbon adds tabs, header items and title commands without removing existing
         /// ones; calling it alone would duplicate them. Afterwards the first tab that is not a page
-        /// tab is activated so the File page is not left selected.
+        /// tab is activated so the File page is not left selected, and the tab headers are laid out
+        /// again (only a resize of the ribbon does that by itself).
         /// </summary>
         public void RefreshRibbon()
         {
@@ -232,6 +233,7 @@ namespace ElleRen
             ribbonBar.Clear();
             InitializeRibbon();
             ribbonBar.ActiveTab = ribbonBar.Content.Tabs.FirstOrDefault<RibbonTab>(x => !x.IsPageTab);
+            ribbonBar.Header.UpdateLayout();
         }
 
         /// <summary>

@@ -275,6 +275,42 @@ namespace Tests.Program
         }
 
         /// <summary>
+        /// With a class diagram open, the user gives Undo the keys Ctrl+Z on the ribbon page of the options and confirms
+        /// with OK: the keys are saved, the dialog closes and the window's ribbon is built again whole, its tab headers
+        /// laid out and Ctrl+Z on its Undo.
+        /// </summary>
+        [Fact]
+        public void OptionsDialogClosesAfterAShortcutKeyAndBuildsTheRibbonAgain()
+        {
+            MainWindowTests.StartBehindTheChecks();
+            // the ribbon page shows under a licence that lets the user edit the program's interface
+            ApplicationInfo.Edition = ApplicationEdition.Custom;
+            ApplicationInfo.SetCustomFeatures(new[] { ApplicationFeature.EditingProductUserInterface });
+            using var mainForm = new MainForm();
+            mainForm.Show();
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.NewProject.Command);
+            mainForm.ApplicationProcessor.Execute(UIActionCatalog.UmlClassDiagram.Command);
+
+            WithDialog<NewOptionsForm>(mainForm, UIActionCatalog.Options, (form, controls) =>
+            {
+                var menu = controls.OfType<VerticalMenuControl>().Single();
+                menu.SelectedItem = menu.MenuItems.Single(x => x.Name == "RibbonTab");
+                var editor = All(controls.OfType<ElleRen.Dialogs.Settings.UserActions.RibbonEditorControl>().Single()).ToList();
+                var tree = editor.OfType<GarreTix.Controls.FastTree.FastTree>().Single(c => c.Name == "currentActionsTree");
+                System.Func<System.Collections.Generic.IEnumerable<GarreTix.Controls.FastTree.FastTreeNode>, System.Collections.Generic.IEnumerable<GarreTix.Controls.FastTree.FastTreeNode>> nodes = null;
+                nodes = list => list.SelectMany(node => nodes(node.Nodes).Prepend(node));
+                tree.SelectedNode = nodes(tree.Nodes).First(x => (x.Tag as ElleRen.Dialogs.Settings.UserActions.UserActionItem)?.Action == UIActionCatalog.Undo);
+                editor.OfType<GarreTix.Controls.ShortcutKeys.ShortcutKeysBox>().Single().ShortcutKeys = Keys.Control | Keys.Z;
+                ((Button)typeof(NewOptionsForm).GetField("okButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
+            });
+
+            Assert.True(File.Exists(ApplicationPaths.Instance.UserShortcutKeysFileName));
+            var ribbon = MainWindowTests.All(mainForm).OfType<GarreTix.Ribbon.RibbonControl.RibbonBar>().Single(x => x.Name == "ribbonBar");
+            Assert.All(ribbon.Content.Tabs.Where(x => x.Visible), tab => Assert.False(tab.Header.HeaderBounds.IsEmpty));
+            Assert.Equal(Keys.Control | Keys.Z, ribbon.FindItem("Undo").ShortcutKeys);
+        }
+
+        /// <summary>
         /// The project's image export opens the batch export dialog; each format it offers (but the
         /// Windows metafiles, which Mono's GDI+ cannot write), chosen there and confirmed, writes the
         /// class diagram to a file of that format in the export folder.

@@ -283,17 +283,25 @@ namespace GarreTix.Controls.Base
             e.Cancel = true;
             clickedResult = result;
             var buttons = ControlUtils.GetAllControls(Controls).OfType<Button>().Where(x => x.DialogResult == result).ToList();
-            EventHandler clicked = null;
+            EventHandler clicked = null, idle = null;
             clicked = (sender, args) =>
             {
                 buttons.ForEach(x => x.Click -= clicked);
+                Application.Idle -= idle;
                 DialogResult resultLeft = clickedResult.Value;
                 clickedResult = null;
                 // set here, not by Button.OnClick, the result closes the dialog
                 if (resultLeft != DialogResult.None)
                     base.DialogResult = resultLeft;
             };
+            // a handler that throws skips those after it: the close then waits only until the click is over
+            idle = (sender, args) =>
+            {
+                if (!new System.Diagnostics.StackTrace().GetFrames().Any(x => x.GetMethod() is { Name: "OnClick" } method && method.DeclaringType == typeof(Button)))
+                    clicked(sender, args);
+            };
             buttons.ForEach(x => x.Click += clicked);
+            Application.Idle += idle;
             return true;
         }
 #endif

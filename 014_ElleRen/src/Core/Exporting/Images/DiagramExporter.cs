@@ -227,6 +227,9 @@ public abstract class DiagramExporter
 		}
 
 		Diagram diagram = GetDrawnDiagram();
+		// no element and no diagram (an empty layer's thumbnail): only the background
+		if (diagram == null)
+			return;
 		RectangleF bounds = GetDrawnBounds();
 		float zoom = GetZoom(bounds);
 		using DiagramDrawer drawer = new DiagramDrawer(graphics, diagram, false, ElleRen.Core.Projecting.Settings.RenderingQuality.Best, true, EffectiveDpi);
