@@ -45,7 +45,7 @@ namespace Tests.CoreModel
         /// <summary>
         /// The class tool draws a class where the pen is dragged, and the association tool
         /// dragged from one class to another connects them and their model elements; undo takes
-        /// the connector away and the association off the classes, redo puts it back. A class dragged
+        /// the connector away, off both classes, and the association off the classes, redo puts them back. A class dragged
         /// by the selection tool takes the connector's end along on its border; undo puts both back.
         /// A size handle of the selected class dragged by the selection tool resizes it (the drag
         /// drew a selection rectangle), the connector's end following; one undo gives both back.
@@ -74,8 +74,10 @@ namespace Tests.CoreModel
             project.Undo();
             Assert.Empty(diagram.AllElements.OfType<ConcreteUmlRelation>());
             Assert.Empty(classes[0].ModelElement.Relations);
+            Assert.Empty(classes[0].Relationships.Concat(classes[1].Relationships));
             project.Redo();
             Assert.Same(model, Assert.Single(classes[0].ModelElement.Relations));
+            Assert.Same(association, Assert.Single(classes[1].Relationships));
 
             PointF end = association.EndPoint;
             Drag(CommonToolCatalog.SelectionTool.CreateTool(canvas, new ToolParameters()), new Point(360, 50), new Point(540, 170), classes[1], classes[1]);

@@ -168,31 +168,29 @@ namespace ElleRen.Core.Projecting
 
         public IConcreteDiagramElement AddElement(IConcreteDiagramElement element)
         {
-            if (element == null) return null;
-            currentLayer.AddElement(element);
-            element.ParentDiagram = this;
-            element.OnParentDiagramChanged(this);
-            OnContentChanged(EventArgs.Empty);
-            return element;
+            return AddElement(element, false);
         }
 
-        /// <summary>Adds the element to the current layer; with keepOrderIndex it keeps the order index it has.</summary>
+        /// <summary>Adds the element to the current layer; with keepOrderIndex it keeps the order index it has. A connector joins its ends' relationships again.</summary>
         public IConcreteDiagramElement AddElement(IConcreteDiagramElement element, bool keepOrderIndex)
         {
             if (element == null) return null;
             currentLayer.AddElement(element, keepOrderIndex);
             element.ParentDiagram = this;
             element.OnParentDiagramChanged(this);
+            (element as DiagramItems.Concrete.ConcreteRelation)?.SetJoined(true);
             OnContentChanged(EventArgs.Empty);
             return element;
         }
 
+        /// <summary>Takes the element off its layer; a connector leaves its ends' relationships too.</summary>
         public void RemoveElement(IConcreteDiagramElement element)
         {
             foreach (DiagramLayer layer in layers)
             {
                 if (layer.RemoveElement(element))
                 {
+                    (element as DiagramItems.Concrete.ConcreteRelation)?.SetJoined(false);
                     OnContentChanged(EventArgs.Empty);
                     return;
                 }

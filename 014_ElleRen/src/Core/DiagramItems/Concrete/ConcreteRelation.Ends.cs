@@ -115,6 +115,14 @@ namespace ElleRen.Core.DiagramItems.Concrete
       }
     }
 
+    /// <summary>Takes the relation off its ends' relationships as it leaves a diagram, and puts it back as it joins one; its ends stay set.</summary>
+    public void SetJoined(bool joined)
+    {
+      foreach (IConcreteDiagramElement end in new[] { fromElement, toElement })
+        if (joined) end?.AddRelationship(this);
+        else end?.RemoveRelationship(this);
+    }
+
     protected virtual void OnFromItemChanged()
     {
       InvalidateLayout();
