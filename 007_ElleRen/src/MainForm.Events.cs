@@ -372,7 +372,7 @@ namespace ElleRen {
             generationSidebar = new GenerationSidebar();
             fastEditorSidebar = new FastEditorSidebar();
             styleSidebar = new StyleSidebar();
-            documentationSidebar = new DocumentationSidebar();
+            documentationSidebar = new DocumentationSidebar { MainForm = this };
             layersSidebar = new LayersSidebar();
             toDoSidebar = new ToDoSidebar();
             designPatternsSidebar = new DesignPatternSideBar();
@@ -436,6 +436,7 @@ namespace ElleRen {
             databaseSidebar.Project = project;
             cooperationSidebar.Project = project;
             fastEditorSidebar.Project = project;
+            documentationSidebar.Project = project;
             foreach (var sidebar in actionSidebars)
                 sidebar.Project = project;
         }
@@ -939,7 +940,7 @@ namespace ElleRen {
         }
 
         /// <summary>
-        /// The ribbon's items and the fast editor follow the selection, and the edited field, of the active diagram.
+        /// The ribbon's items, the fast editor and the documentation follow the selection, and the edited field, of the active diagram.
         /// </summary>
         public void OnSelectionChanged(IEnumerable<IConcreteDiagramElement> selection) {
             // The fast editor shows the first selected element; its edit goes to all of them.
@@ -948,7 +949,18 @@ namespace ElleRen {
                 fastEditorSidebar.EditDefinition(selected[0], selected);
             else
                 fastEditorSidebar.Clear();
+            EditDocumentationOf(selected);
             NotifyChangeEvent(RibbonDefinition.StateChangingEvents.SelectionChangeEvent.Instance, applicationProcessor);
+        }
+
+        /// <summary>
+        /// The documentation sidebar edits the selected elements of the active diagram; it is cleared without any.
+        /// </summary>
+        private void EditDocumentationOf(List<IConcreteDiagramElement> selected) {
+            if (selected.Count > 0)
+                documentationSidebar.EditDocumentation(selected[0], selected.ToList<IDocumentable>(), applicationProcessor?.ContextDiagram);
+            else
+                documentationSidebar.ClearDocumentation();
         }
 
         public void OnEditedFieldChanged(Core.Projecting.Fields.IEditableField field) {

@@ -825,8 +825,8 @@ namespace ElleRen {
         }
 
         /// <summary>
-        /// Runs when the active window changes: the last activated window follows it, and with no
-        /// window left the commands lose their editor.
+        /// Runs when the active window changes: the last activated window follows it, with no
+        /// window left the commands lose their editor, and the documentation shows the selection of its diagram.
         /// </summary>
         internal void MainForm_MdiChildActivate(object sender, EventArgs e) {
             if (activeMdiChild != null) {
@@ -838,6 +838,7 @@ namespace ElleRen {
                 applicationProcessor?.EnterContextEditor(null);
             }
 
+            EditDocumentationOf((activeMdiChild as IDiagramControlForm)?.DiagramControl?.Selection.CurrentSelection.Elements.ToList() ?? new List<IConcreteDiagramElement>());
             UpdateWindowsTabSwitch();
         }
 

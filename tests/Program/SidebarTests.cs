@@ -191,6 +191,55 @@ namespace Tests.Program
         }
 
         /// <summary>
+        /// The documentation sidebar, shown by its action, edits the two classes selected on the diagram: a
+        /// text typed into its editor reaches both by one undoable command and is saved with the project;
+        /// without a selection it is cleared; its menu binds the diagram.
+        /// </summary>
+        [Fact]
+        public void DocumentationSidebarEditsTheSelectedClasses()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "orchard-" + Guid.NewGuid() + ".simp");
+            using (var mainForm = EditingTests.ShownClassDiagram(ApplicationFeature.UmlDiagrams, ApplicationFeature.Documentation))
+            {
+                var pressmill = RibbonCommandTest.AddClass(mainForm, "Pressmill", new RectangleF(10, 10, 120, 80));
+                var cidercask = RibbonCommandTest.AddClass(mainForm, "Cidercask", new RectangleF(200, 10, 120, 80));
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.DocumentationSidebar.Command);
+                var sidebar = All(mainForm).OfType<ElleRen.Sidebars.Documentation.DocumentationSidebar>().Single();
+                Func<string> title = () => All(sidebar).OfType<Label>().Single(x => x.Name == "documentationTitleLabel").Text;
+                RibbonCommandTest.Select(mainForm, pressmill, cidercask);
+                Application.DoEvents();
+                Assert.Contains(" && ", title());
+                RibbonCommandTest.Select(mainForm);
+                Assert.Equal("", title());
+                RibbonCommandTest.Select(mainForm, pressmill, cidercask);
+
+                var box = All(sidebar).OfType<GarreTix.Controls.FormattedTextBox.FormattedTextBox>().Single(x => x.Visible);
+                box.Focus();
+                Application.DoEvents();
+                DiagramCommandTests.Type(box, "Windfall");
+                Assert.All(new[] { pressmill, cidercask }, x => Assert.Equal("Windfall", x.Documentations.Single().Documentation.Text));
+                new SimXmlWriter(mainForm.Project, ImageSaveType.EmbedImage).Save(file);
+                mainForm.Project.Undo();
+                Assert.All(new[] { pressmill, cidercask }, x => Assert.Empty(x.Documentations));
+
+                // the ▼ menu shows the selection, its diagram and folder once each, one under another, and binds the one picked
+                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(All(sidebar).OfType<Label>().Single(x => x.Name == "optionsLabel"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                var menu = Application.OpenForms.OfType<GarreTix.Controls.BetterToolbars.Menu.MenuForm>().Single();
+                var items = menu.AssociatedGroup.Items;
+                Assert.Equal(new object[] { null, pressmill.ParentDiagram, pressmill.ParentDiagram.Folder }, items.Select(x => x.Tag));
+                Assert.True(items.Last().Bounds.Bottom <= menu.ClientSize.Height);
+                typeof(GarreTix.Controls.BetterToolbars.Menu.MenuForm).GetMethod("ClickItem", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(menu, new object[] { items[1] });
+                Assert.True(menu.IsDisposed);
+                Assert.Equal(pressmill.ParentDiagram.Name, title());
+                mainForm.Project.IsChanged = false;
+            }
+            var reopened = ProjectHelper.LoadProject(file, false, false, false, addToHistory: false);
+            Assert.Equal("Windfall", reopened.AllModelElements.Single(x => x.Name == "Cidercask").Documentations.Single().Documentation.Text);
+            File.Delete(file);
+        }
+
+        /// <summary>
         /// The data sources sidebar, shown by its action, lists the project's data sources.
         /// </summary>
         [Fact]

@@ -7,6 +7,7 @@ using GarreTix.Common.TextRendering;
 using ElleRen.Controls.FormattedTextEditor;
 using ElleRen.Core.Commands.PropertiesCommands;
 using ElleRen.Core.Projecting;
+using GarreTix.Controls.CustomTabControl;
 
 namespace ElleRen.Controls.Documentation
 {
@@ -17,7 +18,8 @@ namespace ElleRen.Controls.Documentation
     /// </summary>
     public class MultiDocumentationControl : UserControl, ElleRen.Dialogs.Properties.ISaveableEditor
     {
-        private readonly TabControl sectionTabs = new TabControl { Dock = DockStyle.Fill };
+        // Not a TabControl, which the theme replaces once by a copy of its pages at that time.
+        private BetterTabControl sectionTabs = new BetterTabControl { Dock = DockStyle.Fill };
         private readonly Dictionary<string, ItemDocumentation> documentations = new Dictionary<string, ItemDocumentation>();
         private readonly Dictionary<string, FormattedTextEditor.FormattedTextEditor> editors = new Dictionary<string, FormattedTextEditor.FormattedTextEditor>();
         private Project project;
@@ -61,7 +63,8 @@ namespace ElleRen.Controls.Documentation
             binding = true;
             documentations.Clear();
             editors.Clear();
-            sectionTabs.TabPages.Clear();
+            sectionTabs.Dispose();
+            Controls.Add(sectionTabs = new BetterTabControl { Dock = DockStyle.Fill });
             var names = new List<string> { ItemDocumentation.MainSectionName };
             names.AddRange(ActiveElement?.GetPredefinedDocumentationSections() ?? ItemDocumentation.GetDefaultDocumentationSections());
             names.AddRange((sections ?? new List<ItemDocumentation>()).Select(x => x.SectionName ?? ItemDocumentation.MainSectionName));
@@ -80,8 +83,7 @@ namespace ElleRen.Controls.Documentation
         {
             ActiveElement = item;
             SetDocumentations(item?.Documentations?.ToList());
-            if (selectedSection != null && sectionTabs.TabPages.ContainsKey(selectedSection))
-                sectionTabs.SelectedTab = sectionTabs.TabPages[selectedSection];
+            sectionTabs.SwitchToTab(sectionTabs.TabPages.FirstOrDefault(x => x.Name == selectedSection));
         }
 
         /// <summary>The sections as edited, as a dialog's saved state keeps them.</summary>
@@ -106,9 +108,9 @@ namespace ElleRen.Controls.Documentation
             string name = section.SectionName ?? ItemDocumentation.MainSectionName;
             var editor = new FormattedTextEditor.FormattedTextEditor { Dock = DockStyle.Fill, Project = project, FormattedText = section.Documentation };
             editor.FormattedTextChanged += (s, e) => Editor_FormattedTextChanged(name, editor, e);
-            var page = new TabPage(section.IsMain ? "Documentation" : name) { Name = name };
-            page.Controls.Add(editor);
-            sectionTabs.TabPages.Add(page);
+            var page = new BetterTabPage(name, section.IsMain ? "Documentation" : name);
+            page.AddControl(editor);
+            sectionTabs.AddTab(page);
             editors[name] = editor;
         }
 
@@ -129,7 +131,8 @@ namespace ElleRen.Controls.Documentation
         public Command GetCombinedChangeCommand(IEnumerable<IDocumentable> elements)
         {
             var commands = GetChangeCommands(elements?.ToList() ?? new List<IDocumentable>());
-            return commands.Count == 0 ? null : new CombinedCommand("ChangeDocumentation", commands);
+            // One section's command stands alone, so the text typed into it adds to its undo step.
+            return commands.Count == 0 ? null : commands.Count == 1 ? commands[0] : new CombinedCommand("ChangeDocumentation", commands);
         }
 
         /// <summary>One command a section whose text differs from the items' text of that section.</summary>
@@ -159,7 +162,7 @@ namespace ElleRen.Controls.Documentation
 
         public void FocusText()
         {
-            if (sectionTabs.SelectedTab != null && editors.TryGetValue(sectionTabs.SelectedTab.Name, out var editor))
+            if (sectionTabs.ActiveTab != null && editors.TryGetValue(sectionTabs.ActiveTab.Name, out var editor))
                 editor.FocusText();
         }
 

@@ -75,6 +75,7 @@ namespace ElleRen.Sidebars.Documentation
 
         public void ClearDocumentation()
         {
+            activeElement = null;
             editedElements = new List<IDocumentable>();
             documentationTitleLabel.Text = "";
             multiDocumentationControl.Clear();
@@ -105,9 +106,8 @@ namespace ElleRen.Sidebars.Documentation
             }
             else
             {
-                // Only the active element and the context diagram are compared. A different
-                // selection with the same pair keeps the current binding and menu.
-                if (this.activeElement == activeElement && activeDiagram == contextDiagram) return;
+                // The same selection in the same diagram keeps the current binding and menu.
+                if (this.activeElement == activeElement && activeDiagram == contextDiagram && mainEditedElements.SequenceEqual(selectedElements)) return;
 
                 this.activeElement = activeElement;
                 this.activeDiagram = contextDiagram;
@@ -172,7 +172,7 @@ namespace ElleRen.Sidebars.Documentation
 
             List<Diagram> diagrams = elementsToConsider.OfType<ConcreteDiagramElement>().Select(x => x.ParentDiagram).Where(x => x != null).Distinct().ToList();
             // The context diagram is always offered unless it is itself being edited.
-            if (activeDiagram != null && !elementsToConsider.Contains(activeDiagram)) diagrams.Add(activeDiagram);
+            if (activeDiagram != null && !elementsToConsider.Contains(activeDiagram) && !diagrams.Contains(activeDiagram)) diagrams.Add(activeDiagram);
 
             List<Folder> folders = elementsToConsider.OfType<ConcreteDiagramElement>().Select(x => x.ParentDiagram?.Folder).Where(x => x != null)
                 .Union(elementsToConsider.OfType<Diagram>().Select(x => x.Folder).Where(x => x != null))
@@ -235,15 +235,16 @@ namespace ElleRen.Sidebars.Documentation
             if (contextMenu == null) return;
             
             // Both labels open the menu at the same point, below the right edge of the arrow
-            // label.
-            contextMenu.ShowMenu(documentationTitleLabel, new System.Drawing.Point(optionsLabel.Right, optionsLabel.Bottom), true, MenuDirection.DownAlignBottom, true);
+            // label; not as a press, whose flag a label's release never clears (a pick would
+            // leave the menu open).
+            contextMenu.ShowMenu(documentationTitleLabel, new System.Drawing.Point(optionsLabel.Right, optionsLabel.Bottom), true, MenuDirection.DownAlignBottom);
         }
 
         private void DocumentationTitleLabel_MouseDown(object sender, MouseEventArgs e)
         {
             if (contextMenu == null) return;
 
-            contextMenu.ShowMenu(documentationTitleLabel, new System.Drawing.Point(optionsLabel.Right, optionsLabel.Bottom), true, MenuDirection.DownAlignBottom, true);
+            contextMenu.ShowMenu(documentationTitleLabel, new System.Drawing.Point(optionsLabel.Right, optionsLabel.Bottom), true, MenuDirection.DownAlignBottom);
         }
 
         protected override void Dispose(bool disposing)

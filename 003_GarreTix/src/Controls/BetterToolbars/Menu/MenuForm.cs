@@ -671,7 +671,7 @@ public class MenuForm : FloatingForm
                 menu.ContextControl = contextControl;
                 menu.parentMenu = parent;
                 menu.Location = a;
-                menu.Size = size;
+                menu.ClientSize = size;
                 menu.LayoutProcessor = processor;
                 menu.DefaultStyle = processor.Style;
 
@@ -700,7 +700,7 @@ public class MenuForm : FloatingForm
 
                 FloatingForm.DoNotCloseNow = isMouseDown;
 
-                menu.Size = size;
+                menu.ClientSize = size;
 
                 menuControl.GroupOpened(menuDefinition);
 

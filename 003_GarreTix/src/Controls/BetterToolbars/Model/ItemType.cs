@@ -18,7 +18,7 @@ public enum ItemType
     /// </summary>
     LargeIconButton,
     /// <summary>
-    /// A button that opens its items below it; a menu puts it on a line of its own.
+    /// A menu puts such an item (the default one, icon beside text) on a line of its own.
     /// </summary>
-    DropDownButton,
+    DropDownButton = Default,
 }

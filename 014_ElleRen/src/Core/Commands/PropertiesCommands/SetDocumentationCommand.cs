@@ -26,6 +26,22 @@ namespace ElleRen.Core.Commands.PropertiesCommands
             this.text = text;
         }
 
+        /// <summary>Text typed in quick succession into the same section of the same items is one undo step.</summary>
+        public override bool IsAutoCumulative => true;
+
+        public override bool CanBeCumulatedWith(GarreTix.Common.Commands.Command cmd)
+        {
+            return base.CanBeCumulatedWith(cmd) && cmd is SetDocumentationCommand newer && newer.sectionName == sectionName && newer.items.SequenceEqual(items);
+        }
+
+        /// <summary>Undo puts back the sections as they were before the older command.</summary>
+        public override void CumulateWith(GarreTix.Common.Commands.Command command)
+        {
+            base.CumulateWith(command);
+            foreach (var old in ((SetDocumentationCommand)command).oldSections)
+                oldSections[old.Key] = old.Value;
+        }
+
         private ItemDocumentation GetSection(IDocumentable item)
         {
             return item.Documentations.FirstOrDefault(x => (x.SectionName ?? ItemDocumentation.MainSectionName) == sectionName);
