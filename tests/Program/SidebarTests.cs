@@ -206,8 +206,9 @@ namespace Tests.Program
                 mainForm.ApplicationProcessor.Execute(UIActionCatalog.DocumentationSidebar.Command);
                 var sidebar = All(mainForm).OfType<ElleRen.Sidebars.Documentation.DocumentationSidebar>().Single();
                 Func<string> title = () => All(sidebar).OfType<Label>().Single(x => x.Name == "documentationTitleLabel").Text;
-                RibbonCommandTest.Select(mainForm, pressmill, cidercask);
+                RibbonCommandTest.Select(mainForm, pressmill);
                 Application.DoEvents();
+                RibbonCommandTest.Select(mainForm, pressmill, cidercask);
                 Assert.Contains(" && ", title());
                 RibbonCommandTest.Select(mainForm);
                 Assert.Equal("", title());
