@@ -372,7 +372,7 @@ namespace ElleRen {
             generationSidebar = new GenerationSidebar();
             fastEditorSidebar = new FastEditorSidebar();
             styleSidebar = new StyleSidebar();
-            documentationSidebar = new DocumentationSidebar { MainForm = this };
+            documentationSidebar = new DocumentationSidebar();
             layersSidebar = new LayersSidebar();
             toDoSidebar = new ToDoSidebar();
             designPatternsSidebar = new DesignPatternSideBar();
