@@ -206,6 +206,12 @@ namespace Tests.Program
                 mainForm.ApplicationProcessor.Execute(UIActionCatalog.DocumentationSidebar.Command);
                 var sidebar = All(mainForm).OfType<ElleRen.Sidebars.Documentation.DocumentationSidebar>().Single();
                 Func<string> title = () => All(sidebar).OfType<Label>().Single(x => x.Name == "documentationTitleLabel").Text;
+                // a class's documentation wraps at the editor's width, which the editor gets after its text
+                var beehive = RibbonCommandTest.AddClass(mainForm, "Beehive", new RectangleF(400, 10, 120, 80));
+                mainForm.Project.Execute(new ElleRen.Core.Commands.PropertiesCommands.SetDocumentationCommand(new[] { beehive }, "", true, new GarreTix.Common.TextRendering.FormattedText(string.Join(" ", Enumerable.Repeat("Windfall", 40)))));
+                RibbonCommandTest.Select(mainForm, beehive);
+                var shown = All(sidebar).OfType<GarreTix.Controls.FormattedTextBox.FormattedTextBox>().Single(x => x.Visible).Renderer;
+                Assert.All(shown.Rendering.CalculatedPages.SelectMany(x => x.SelectParts()), x => Assert.True(x.BoundsPx.Right <= shown.DrawBounds.Right + 1));
                 RibbonCommandTest.Select(mainForm, pressmill);
                 Application.DoEvents();
                 RibbonCommandTest.Select(mainForm, pressmill, cidercask);

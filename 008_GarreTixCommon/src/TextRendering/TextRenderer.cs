@@ -247,6 +247,7 @@ namespace GarreTix.Common.TextRendering
                 if (value.Width != drawBounds.Width)
                 {
                     text.InvalidateCache();
+                    rendering.PositionVersion = -1;
                 }
 
                 drawBounds = value;
