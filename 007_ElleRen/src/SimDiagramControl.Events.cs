@@ -139,10 +139,12 @@ namespace ElleRen
         /// <summary>
         /// The changed elements fit their size to their content as the auto-size setting says (with
         /// OnlyIfBigger they only grow); the auto-size joins the user's step that it follows, so that
-        /// one undo takes back both.
+        /// one undo takes back both. Elements no longer on the diagram (an undone drawing whose name
+        /// editor closes) are left alone, so the undone step stays to be redone.
         /// </summary>
         private void AutoSizeElements(List<Core.Projecting.IConcreteDiagramElement> elements)
         {
+            elements = elements?.Where(x => Diagram?.Contains(x, true) == true).ToList();
             var type = Core.DiagramItems.DefaultElementSettings.GlobalDefault.AutoSizeType;
             if (type == Core.Layouts.Sizing.AutoSizeType.None || elements == null || elements.Count == 0 || Project == null)
                 return;

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ElleRen;
 using ElleRen.Core;
 using ElleRen.Core.DiagramItems.CalculationDiagram;
+using ElleRen.Core.DiagramItems.Flowchart;
 using ElleRen.Core.DiagramItems.Uml;
 using ElleRen.Core.Diagramming.Canvas;
 using ElleRen.Core.Diagramming.Tools;
@@ -35,6 +36,16 @@ namespace Tests.Program
             mainForm.ApplicationProcessor.Execute(diagramKind.Command);
             Application.DoEvents();
             return mainForm;
+        }
+
+        /// <summary>The tool dragged by the pen over the canvas from one point to another.</summary>
+        private static void Drag(ToolDefinition definition, SimDiagramControl control, Point from, Point to)
+        {
+            var tool = definition.CreateTool(control.CanvasProcessor, new ToolParameters());
+            var pen = new PenModifiers { Mode = PenMode.Primary };
+            tool.PenDown(new PenEventArgs(pen, from));
+            tool.PenMove(new PenEventArgs(pen, to));
+            tool.PenUp(new PenEventArgs(pen, to));
         }
 
         /// <summary>The times the canvas is painted while the window handles its messages for a second.</summary>
@@ -87,6 +98,29 @@ namespace Tests.Program
         }
     
         /// <summary>
+        /// A flow drawn with the flowchart's Flow tool opens its name editor; undone at once, the flow
+        /// leaves the diagram and its ends, and the closing editor adds no step (an auto-size of the
+        /// removed flow took the redo away), so redo puts the flow back on both ends.
+        /// </summary>
+        [Fact]
+        public void FlowUndoneWhileItsNameIsEditedIsRedone()
+        {
+            using (var mainForm = ShownWithNewDiagram(UIActionCatalog.Flowchart))
+            {
+                var from = RibbonCommandTest.Place(mainForm, new ConcreteProcess(new ElleRen.Core.DiagramItems.Flowchart.Process(mainForm.Project, "Open Sluice")) { Bounds = new RectangleF(40, 40, 140, 70) });
+                var to = RibbonCommandTest.Place(mainForm, new ConcreteProcess(new ElleRen.Core.DiagramItems.Flowchart.Process(mainForm.Project, "Turn Wheel")) { Bounds = new RectangleF(380, 40, 140, 70) });
+                var control = mainForm.GetActiveDiagramControl();
+                Drag(FlowchartToolCatalog.FlowTool, control, new Point(110, 75), new Point(450, 75));
+                Assert.NotNull(control.EditedField);
+                mainForm.Undo();
+                Application.DoEvents();
+                Assert.Empty(from.Relationships);
+                mainForm.Redo();
+                Assert.Single(to.Relationships);
+            }
+        }
+
+        /// <summary>
         /// A calculation diagram's function box drawn with its tool by the pen is placed, its
         /// definition's editor opens, and the canvas settles.
         /// </summary>
@@ -96,11 +130,7 @@ namespace Tests.Program
             using (var mainForm = ShownWithNewDiagram(UIActionCatalog.CalculationDiagram))
             {
                 var control = mainForm.GetActiveDiagramControl();
-                var tool = CalculationToolCatalog.FunctionTool.CreateTool(control.CanvasProcessor, new ToolParameters());
-                var pen = new PenModifiers { Mode = PenMode.Primary };
-                tool.PenDown(new PenEventArgs(pen, new Point(40, 40)));
-                tool.PenMove(new PenEventArgs(pen, new Point(190, 100)));
-                tool.PenUp(new PenEventArgs(pen, new Point(190, 100)));
+                Drag(CalculationToolCatalog.FunctionTool, control, new Point(40, 40), new Point(190, 100));
 
                 var function = Assert.Single(control.Diagram.AllElements.OfType<ConcreteCdFunction>());
                 Assert.InRange(PaintsInASecond(control), 0, 10);
