@@ -825,13 +825,15 @@ namespace ElleRen {
         }
 
         /// <summary>
-        /// Runs when the active window changes: the last activated window follows it, with no
-        /// window left the commands lose their editor, and the documentation shows the selection of its diagram.
+        /// Runs when the active window changes: the last activated window follows it and is told of the
+        /// switch (a grid loads its rows), with no window left the commands lose their editor, and the
+        /// documentation shows the selection of its diagram.
         /// </summary>
         internal void MainForm_MdiChildActivate(object sender, EventArgs e) {
             if (activeMdiChild != null) {
                 if (lastActivatedForm != activeMdiChild)
                     LastActivatedForm = activeMdiChild;
+                (activeMdiChild as MainFormChild)?.NotifyWindowSwitch();
             }
             else {
                 lastActivatedForm = null;

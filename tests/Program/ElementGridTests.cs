@@ -75,7 +75,6 @@ namespace Tests.Program
 
             mainForm.ApplicationProcessor.Execute(UIActionCatalog.UseCases.Command);
             var form = mainForm.GetMdiChildren().OfType<UseCasesForm>().Single();
-            form.NotifyWindowSwitch();
             var grid = Grid(form);
 
             var header = grid.Data.Rows[0];
