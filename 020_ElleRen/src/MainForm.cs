@@ -594,15 +594,19 @@ namespace ElleRen {
         #region Main window (IMainForm)
 
         public void Undo() {
-            if (ApplicationProcessor?.Undo() is GarreTix.Common.Commands.CommandCategories.IProjectTreeChangeCommand)
+            var command = ApplicationProcessor?.Undo();
+            if (command is GarreTix.Common.Commands.CommandCategories.IProjectTreeChangeCommand)
                 RefreshProjectTree();
             InvalidateAllDiagramWindows(true);
+            if (command != null) EditDocumentationOfActiveDiagram(true);
         }
 
         public void Redo() {
-            if (ApplicationProcessor?.Redo() is GarreTix.Common.Commands.CommandCategories.IProjectTreeChangeCommand)
+            var command = ApplicationProcessor?.Redo();
+            if (command is GarreTix.Common.Commands.CommandCategories.IProjectTreeChangeCommand)
                 RefreshProjectTree();
             InvalidateAllDiagramWindows(true);
+            if (command != null) EditDocumentationOfActiveDiagram(true);
         }
 
         public void Exit() {
@@ -840,8 +844,18 @@ namespace ElleRen {
                 applicationProcessor?.EnterContextEditor(null);
             }
 
-            EditDocumentationOf((activeMdiChild as IDiagramControlForm)?.DiagramControl?.Selection.CurrentSelection.Elements.ToList() ?? new List<IConcreteDiagramElement>());
+            EditDocumentationOfActiveDiagram(false);
             UpdateWindowsTabSwitch();
+        }
+
+        /// <summary>
+        /// The documentation sidebar edits the selection of the active diagram; anew, it reads the elements'
+        /// text again (a step of the project undone or redone changed it under the same selection).
+        /// </summary>
+        private void EditDocumentationOfActiveDiagram(bool anew) {
+            if (anew)
+                documentationSidebar.ClearDocumentation();
+            EditDocumentationOf((activeMdiChild as IDiagramControlForm)?.DiagramControl?.Selection.CurrentSelection.Elements.ToList() ?? new List<IConcreteDiagramElement>());
         }
 
         /// <summary>

@@ -220,14 +220,19 @@ namespace Tests.Program
                 Assert.Equal("", title());
                 RibbonCommandTest.Select(mainForm, pressmill, cidercask);
 
+                var canvas = EditingTests.Canvas(mainForm);
                 var box = All(sidebar).OfType<GarreTix.Controls.FormattedTextBox.FormattedTextBox>().Single(x => x.Visible);
                 box.Focus();
                 Application.DoEvents();
                 DiagramCommandTests.Type(box, "Windfall");
                 Assert.All(new[] { pressmill, cidercask }, x => Assert.Equal("Windfall", x.Documentations.Single().Documentation.Text));
                 new SimXmlWriter(mainForm.Project, ImageSaveType.EmbedImage).Save(file);
-                mainForm.Project.Undo();
+                // undone from the diagram, the sidebar shows the text that the undo left
+                canvas.Focus();
+                Application.DoEvents();
+                mainForm.ApplicationProcessor.Execute(UIActionCatalog.Undo.Command);
                 Assert.All(new[] { pressmill, cidercask }, x => Assert.Empty(x.Documentations));
+                Assert.Equal("", All(sidebar).OfType<GarreTix.Controls.FormattedTextBox.FormattedTextBox>().Single(x => x.Visible).Text);
 
                 // the ▼ menu shows the selection, its diagram and folder once each, one under another, and binds the one picked
                 typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
