@@ -266,6 +266,7 @@ namespace ElleRen.Dialogs.Print
                     pageBounds.Height - margins.Top - margins.Bottom);
             }
             catch { }
+            printRenderer.Update();
             printPreviewControl.Renderer = printRenderer;
             printPreviewControl.InvalidatePreview();
         }

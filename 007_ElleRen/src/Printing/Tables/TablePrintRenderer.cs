@@ -558,6 +558,20 @@ namespace ElleRen.Printing.Tables
 			}
 		}
 
+		/// <summary>
+		/// Lays the table out on the settings' paper and counts its pages, measured on a bitmap's Graphics:
+		/// a preview counts and draws the pages without printing them first.
+		/// </summary>
+		public void Update()
+		{
+			using (Bitmap bitmap = new Bitmap(1, 1))
+			using (Graphics g = Graphics.FromImage(bitmap))
+			{
+				CalculateLayout(g);
+				totalPages = CalculatePages(printedTable);
+			}
+		}
+
 		public int GetPageCount()
 		{
 			return subpagesX * subpagesY;

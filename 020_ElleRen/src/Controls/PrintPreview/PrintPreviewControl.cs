@@ -65,9 +65,6 @@ namespace ElleRen.Controls.PrintPreview
         public void InvalidatePreview()
         {
             previewIsNotUpToDate = false;
-            // the renderer brings its pages up to date for its page picture (a table is laid out there); Mono's
-            // GDI+ records no metafile, so reading the picture back fails there and the pages are drawn on bitmaps
-            try { renderer?.GetClippedMetafile()?.Dispose(); } catch (ArgumentException) { }
             pageCount = renderer?.GetPageCount() ?? 0;
             ShowPage(Math.Min(pageIndex, Math.Max(0, pageCount - 1)));
         }
