@@ -430,13 +430,14 @@ namespace ElleRen
         }
 
         /// <summary>
-        /// Undo and redo update the title's unsaved mark, refresh the active form with the affected command and then broadcast the
+        /// Undo and redo update the title's unsaved mark and the documentation shown, refresh the active form with the affected command and then broadcast the
         /// same change event used for executed commands, so state-dependent UI updates alike in all
         /// three cases.
         /// </summary>
         public void project_CommandUndone(object sender, GarreTix.Common.Commands.CommandEventArgs e)
         {
             UpdateTitleBar();
+            EditDocumentationOfActiveDiagram(true);
             if (LastActivatedForm is ICommandRefreshable)
             {
                 ((ICommandRefreshable)LastActivatedForm).RefreshData(e.Command);
@@ -446,6 +447,7 @@ namespace ElleRen
         public void project_CommandRedone(object sender, GarreTix.Common.Commands.CommandEventArgs e)
         {
             UpdateTitleBar();
+            EditDocumentationOfActiveDiagram(true);
             if (LastActivatedForm is ICommandRefreshable)
             {
                 ((ICommandRefreshable)LastActivatedForm).RefreshData(e.Command);

@@ -594,19 +594,15 @@ namespace ElleRen {
         #region Main window (IMainForm)
 
         public void Undo() {
-            var command = ApplicationProcessor?.Undo();
-            if (command is GarreTix.Common.Commands.CommandCategories.IProjectTreeChangeCommand)
+            if (ApplicationProcessor?.Undo() is GarreTix.Common.Commands.CommandCategories.IProjectTreeChangeCommand)
                 RefreshProjectTree();
             InvalidateAllDiagramWindows(true);
-            if (command != null) EditDocumentationOfActiveDiagram(true);
         }
 
         public void Redo() {
-            var command = ApplicationProcessor?.Redo();
-            if (command is GarreTix.Common.Commands.CommandCategories.IProjectTreeChangeCommand)
+            if (ApplicationProcessor?.Redo() is GarreTix.Common.Commands.CommandCategories.IProjectTreeChangeCommand)
                 RefreshProjectTree();
             InvalidateAllDiagramWindows(true);
-            if (command != null) EditDocumentationOfActiveDiagram(true);
         }
 
         public void Exit() {
